@@ -1,0 +1,35 @@
+using EvteTo.VimServices.Search;
+using QuabeVia.Utils;
+
+using ConnectVim;
+
+using Debug = VirtualInfrastructure.VIDebug.Debug;
+
+namespace EvteTo.VimServices.Search
+{
+    /// <summary>
+    /// A labeled token value. ToString gives the label, so it returns null when no label is set.
+    /// </summary>
+    internal class TokenValueDescriptorImpl
+        : TokenValueDescriptorInternal
+    {
+        private string _label;
+
+        public override string ToString()
+        {
+            return _label;
+        }
+
+        public string Label
+        {
+            get
+            {
+                return _label;
+            }
+            set
+            {
+                _label = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,6 @@
+namespace EvteTo.SearchControls.Common {
+   /// <summary>
+   /// Summary description for AsyncUICommandDelgate.
+   /// </summary>
+   public delegate void AsyncUICommandDelgate();
+}

@@ -1,0 +1,6 @@
+namespace EvteTo.SearchControls.Helpers {
+   /// <summary>
+   /// Represents a generic command delegate
+   /// </summary>
+   public delegate void Command();
+}

@@ -1,0 +1,5 @@
+namespace EvteTo {
+    internal class Copyright {
+        public const string END_DATE = "2010";
+    }
+}

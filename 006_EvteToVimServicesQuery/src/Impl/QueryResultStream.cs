@@ -1,0 +1,2 @@
+namespace EvteTo.VimServices.Query.Impl {
+}

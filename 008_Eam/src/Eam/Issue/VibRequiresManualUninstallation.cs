@@ -1,0 +1,50 @@
+namespace  Eam.Issue {
+   using System;
+   using VI = QuabeVia;
+   using Vmomi = Vmomi;
+   using Mor = VirtualInfrastructure.ManagedObjectReference;
+
+   /// <summary>
+   ///  The VIB application goal is "uninstall", but additional steps are required
+   ///  to uninstall the VIB.
+   /// </summary>
+   /// <remarks>
+   ///  Such additional steps can not be performed automatically by ESX Agent Manager
+   ///  because they may require the installation of software provided by a third party.
+   ///  For example, the ESX host may need to have custom device drivers installed to
+   ///  provide full hardware functionality.
+   /// </remarks>
+   [global::System.Serializable]
+   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   public class VibRequiresManualUninstallation : VibIssue {
+      /// <summary>
+      /// Built by the data object factory; the cast holds because the requested type is this class.
+      /// </summary>
+      public new static VibRequiresManualUninstallation NewInstance()
+         { return (VibRequiresManualUninstallation)VirtualInfrastructure.DataObject.New(typeof(VibRequiresManualUninstallation)); }
+
+      /// <summary>
+      /// Stays null until set, and nothing here checks for null or empty lists, so readers must
+      /// handle both.
+      /// </summary>
+      protected global::VirtualInfrastructure.StringArray mBulletin;
+      /// <summary>
+      ///  Bulletin ID that must be applied to update this VIB.
+      /// </summary>
+      [VirtualInfrastructure.FilteredAsAttribute("bulletin")]
+      public global::VirtualInfrastructure.StringArray Bulletin {
+         // Returns the same list object that is stored, not a copy, so changes made through it
+         // change this issue.
+         get { return mBulletin; }
+         set { mBulletin = value; }
+      }
+
+      /// <summary>
+      /// The bulletin list is not created here; it stays null until assigned.
+      /// </summary>
+      public VibRequiresManualUninstallation()
+      { /* No default constructor logic required */ }
+
+   }
+
+}

@@ -1,0 +1,39 @@
+namespace  Eam.Issue {
+   using System;
+   using VI = QuabeVia;
+   using Vmomi = Vmomi;
+   using Mor = VirtualInfrastructure.ManagedObjectReference;
+
+   /// <summary>
+   /// Base of the issues tied to one virtual machine; subclasses add only their type or location
+   /// fields.
+   /// </summary>
+   [global::System.Serializable]
+   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   public class VmIssue : AgentIssue {
+      /// <summary>
+      /// Built by the data object factory; the cast holds because the requested type is this class.
+      /// </summary>
+      public new static VmIssue NewInstance()
+         { return (VmIssue)VirtualInfrastructure.DataObject.New(typeof(VmIssue)); }
+
+      /// <summary>
+      /// Null until set; subclasses rely on this field to name the affected machine.
+      /// </summary>
+      protected global::Vmomi.VirtualMachine mVm;
+      /// <summary>
+      ///  There is a problem with virtual machine.
+      /// </summary>
+      [VirtualInfrastructure.FilteredAsAttribute("vm")]
+      public global::Vmomi.VirtualMachine Vm {
+         // Returns the stored reference as is.
+         get { return mVm; }
+         set { mVm = value; }
+      }
+
+      public VmIssue()
+      { /* No default constructor logic required */ }
+
+   }
+
+}

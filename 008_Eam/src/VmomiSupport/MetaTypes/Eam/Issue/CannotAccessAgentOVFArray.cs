@@ -1,0 +1,29 @@
+namespace VmomiSupport.MetaTypes.Eam.Issue {
+    using System;
+    using QuabeVia;
+    using VmomiSupport;
+    
+    /// <summary>
+    /// Path container for an array of CannotAccessAgentOVF issue descriptors.
+    /// </summary>
+    public class CannotAccessAgentOVFArray : VmomiSupport.PropertyContainer {
+        public CannotAccessAgentOVFArray(System.Type pt, string pp) : 
+                base(pt, pp) {
+        }
+        
+        /// <summary>
+        /// Elements are addressed by the issue's Key, so the key object must not be null.
+        /// </summary>
+        public CannotAccessAgentOVF this[global::Eam.Issue.CannotAccessAgentOVF key] {
+            get {
+                return new CannotAccessAgentOVF(this._Provider, this._Path + PropertyContainer.QK(key.Key));
+            }
+        }
+        
+        public QuabeVia.PropertyPath Length {
+            get {
+                return new QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length");
+            }
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System;
+
+namespace VpxClientCommon {
+
+   /// <summary>
+   /// Flags combine, so 0x3 sets both options; None (zero) sets neither.
+   /// </summary>
+   [Flags]
+   public enum Options {
+      None                              =    0,
+      ExpandOnSelfInitiatedNodeAddingTask = 0x00000001,
+      AutoAddMultiVCs = 0x00000002,
+   }
+}

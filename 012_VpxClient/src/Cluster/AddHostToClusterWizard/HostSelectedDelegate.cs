@@ -1,0 +1,7 @@
+namespace VpxClient.Cluster.AddHostToClusterWizard
+{
+   /// <summary>
+   /// Raised when a host has been selected.
+   /// </summary>
+   public delegate void HostSelectedDelegate(object selection);
+}

@@ -1,0 +1,21 @@
+using System.Windows.Forms;
+
+using QuabeVia;
+
+using Vmomi;
+
+using VpxClient.Cluster.ClusterProperties.VMConfig.VMCmpLists;
+using Vmomi.Cluster;
+
+namespace VpxClient.Cluster.ClusterProperties.DAS
+{
+   public interface IVmFaultToleranceEditor
+   {
+      /// <summary>
+      /// Lets editors show primary and secondary fault tolerant machines apart.
+      /// </summary>
+      bool IsSecondaryVm(VirtualMachine vm);
+      bool IsPrimaryVm(VirtualMachine vm);
+      bool IsFtVm(VirtualMachine vm);
+   }
+}

@@ -1,0 +1,10 @@
+namespace VpxClient.Common.Controls
+{
+   public enum MessageType
+   {
+      Neutral,
+      Info,
+      Warning,
+      Error
+   }
+}

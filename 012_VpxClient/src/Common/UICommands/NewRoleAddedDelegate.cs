@@ -1,0 +1,4 @@
+namespace VpxClient.Common.UICommands
+{
+   public delegate void NewRoleAddedDelegate(NewRoleAddedEventArgs args);
+}

@@ -1,0 +1,49 @@
+using System;
+using Vmomi.Dvs;
+using Vmomi.DistributedVirtualSwitch;
+using VpxClient.Common.Localization;
+using VpxClientCommon.Util;
+namespace VpxClient.DVS.DVMirror
+{
+   /// <summary>
+   /// Specifies the traffic direction.
+   /// </summary>
+   public enum TrafficDirection
+   {
+      /// <summary>
+      /// Traffic going out of the dvSwitch.
+      /// </summary>
+      Ingress,
+      /// <summary>
+      /// Traffic coming in to the dvSwitch.
+      /// </summary>
+      Egress,
+      /// <summary>
+      /// Ingress and egress traffic.
+      /// </summary>
+      Both,
+      /// <summary>
+      /// Not Applicable
+      /// </summary>
+      NA
+   }
+   /// <summary>
+   /// This is a utility class 
+   /// </summary>
+   internal class DVMirrorUtil
+   {
+      /// <summary>
+      /// Loaded once when the type is initialized. The resource must use only the {0} placeholder;
+      /// a higher index makes String.Format throw FormatException.
+      /// </summary>
+      private static readonly string sPortFormat = Resource.GetString("DVS.DVMirror.PortIDFormatString");
+
+      /// <summary>
+      /// Formats a port key for display using the localized pattern.
+      /// </summary>
+      public static String GetPortName(String portKey)
+      {
+          return String.Format(sPortFormat, portKey);
+      }
+   }
+}

@@ -1,0 +1,8 @@
+namespace VpxClient.DVS
+{
+  public interface GeneralPropertyControl
+  {
+     void ShowGeneralOrAdvancedPanel(bool showGeneral);
+     void MarkAsUplink();
+  }
+}

@@ -1,0 +1,4 @@
+namespace VpxClient.HostConfig.DatastoresAndVolumes
+{
+   public delegate void PopulateDatastoresList();
+}

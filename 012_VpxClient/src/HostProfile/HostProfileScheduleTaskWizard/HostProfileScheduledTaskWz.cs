@@ -1,0 +1,343 @@
+using System;
+using System.Windows.Forms;
+using System.ComponentModel;
+
+using VpxClient.Common.Localization;
+
+using VpxClientCommon;
+using VpxClientCommon.SchedulableWizardFramework;
+using VpxClientCommon.Wizard;
+using VpxClientCommon.WizardFramework;
+using VpxClient.Common;
+using VpxClient.Common.Session;
+using VpxClient.Common.Util;
+
+
+namespace VpxClient.HostProfile.HostProfileScheduleTaskWizard
+{
+   /// <summary>
+   /// Class HostProfileScheduledTaskWz
+   /// Wizard to perform the initial configuration of a newly created host profile schedule task.
+   /// </summary>
+   public class HostProfileScheduledTaskWz : SchedulableTocWizard
+   {
+      #region Fields
+
+      Vmomi.Profile.ProfileManager mProfileManager;
+      Vmomi.Profile.Profile        mProfile;
+
+      // Wizard pages
+      SelectProfilePage mSelectProfilePage;
+      TocSummaryPage    mPageSummary;
+
+      #endregion
+
+      private System.ComponentModel.IContainer components;
+
+
+      /// <summary>
+      /// Constructor
+      /// </summary>
+      public HostProfileScheduledTaskWz (
+         Vmomi.Profile.ProfileManager profileManager
+         ) 
+      {
+         InitializeComponent();
+
+         // Table of contents width in pixels, set before the pages are created.
+         mTocWidth = 140;  // Client specific width.
+
+         VpxClient.Common.Util.DialogsDisplayParams.SetDialogDisplayParams(this);
+
+         mProfileManager      = profileManager;
+
+         // Pages are created here but only registered in AddPages, where their order sets the
+         // order of the wizard.
+         mSelectProfilePage      = new SelectProfilePage(this);
+         mPageSummary            = new TocSummaryPage(this);
+
+         // Help ID
+         this.mWzContextHelpID   = (string)"IDH_SCHEDTASK_PROFILE";
+         this.mHelpFileName      = VpxClient.Common.Constants.HELP_FILE_NAME;
+      }
+
+      /// <summary>
+      /// Add the wizard pages
+      /// </summary>
+      public override void AddPages()
+      {
+         // Order matters: profile selection comes first and the summary last, so the summary can
+         // list what earlier pages chose.
+         mPages.AddPage(mSelectProfilePage);
+         mPages.AddPage(mPageSummary);
+         // Initialize runs after all pages are added, and the table of contents is rebuilt from
+         // that final page list.
+         mPages.Initialize();
+         RepopulateToc();
+      }
+
+      public Vmomi.Profile.ProfileManager ProfileManager
+      {
+         get { return mProfileManager; }
+      }
+
+      public Vmomi.Profile.Profile Profile
+      {
+         get    { return mProfile; }
+         set    { mProfile = value; }
+      }
+
+      /// <summary>
+      /// Set the schedulable task object
+      /// </summary>
+      protected override void SetTaskManagedObject ()
+      {
+         // The task targets the selected profile; if no profile was chosen, the managed object is
+         // null.
+         this.mManagedObject = this.Profile;
+      }
+
+
+      /// <summary>
+      /// Set the action of the task
+      /// </summary>
+      /// 
+      protected override void SetTaskAction ()
+      {
+         mMethodAction      = new Vmomi.Action.MethodAction();
+         // The scheduled action is a compliance check called on the profile set as the managed
+         // object.
+         mMethodAction.Name = VmomiSupport.MetaTypes.Vmomi.Profile.Host.HostProfile.CheckCompliance;
+
+         // A single argument with a null value is passed to the compliance check.
+         mMethodAction.Argument = new Vmomi.Action.MethodActionArgumentArray();
+         Vmomi.Action.MethodActionArgument argument = Vmomi.Action.MethodActionArgument.NewInstance();
+         argument.Value       = null;
+         mMethodAction.Argument.Append( argument );
+      }
+
+
+      /// <summary>
+      /// Get specified data stored inside the datastructure
+      /// </summary>
+      /// 
+      protected override void InitFromScheduledTaskSpec ()
+      {
+         try
+         {
+             base.InitFromScheduledTaskSpec();
+
+             // The spec is only read back when it is a ScheduledTaskInfo, that is, when an
+             // existing task is being edited; otherwise Profile stays unset.
+             Vmomi.Scheduler.ScheduledTaskInfo scheduledTaskInfo = mScheduledTaskSpec as Vmomi.Scheduler.ScheduledTaskInfo;
+             if ( scheduledTaskInfo != null && scheduledTaskInfo.TaskObject != null )
+             {
+                // The as cast leaves Profile null if the task object is not a profile.
+                Profile = (scheduledTaskInfo.TaskObject as Vmomi.Profile.Profile);
+             }
+         }
+         catch (Exception e)
+         {
+             // Any failure is shown to the user and swallowed, so the wizard still opens with
+             // whatever state was set before the exception.
+             VpxClientCommon.Util.Dialogs.ShowException(e);
+         }
+      }
+
+      #region Dispose and other code generated by the form wizard
+
+      /// <summary>
+      /// Clean up any resources being used.
+      /// </summary>
+      protected override void Dispose( bool disposing )
+      {
+         if( disposing )
+         {
+            if (components != null)
+            {
+               components.Dispose();
+            }
+         }
+         base.Dispose( disposing );
+      }
+
+      #region Designer generated code
+      /// <summary>
+      /// Required method for Designer support - do not modify
+      /// the contents of this method with the code editor.
+      /// </summary>
+      private void InitializeComponent()
+      {
+         System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HostProfileScheduledTaskWz));
+         ((System.ComponentModel.ISupportInitialize)(this.picWatermark)).BeginInit();
+         this.pnlHeading.SuspendLayout();
+         this.pnlButtons.SuspendLayout();
+         this.SuspendLayout();
+         // 
+         // btnBack
+         // 
+         resources.ApplyResources(this.btnBack, "btnBack");
+         // 
+         // btnNext
+         // 
+         resources.ApplyResources(this.btnNext, "btnNext");
+         // 
+         // BtnCancel
+         // 
+         resources.ApplyResources(this.BtnCancel, "BtnCancel");
+         // 
+         // HostProfileScheduledTaskWz
+         // 
+         resources.ApplyResources(this, "$this");
+         this.Name = "HostProfileScheduledTaskWz";
+         this.NextEnabled = true;
+         ((System.ComponentModel.ISupportInitialize)(this.picWatermark)).EndInit();
+         this.pnlHeading.ResumeLayout(false);
+         this.pnlButtons.ResumeLayout(false);
+         this.ResumeLayout(false);
+
+      }
+      #endregion
+      #endregion // Dispose generated code
+   }
+
+
+
+   #region ChooseProfilePage
+
+   /// <summary>
+   /// Class SelectProfilePage
+   /// </summary>
+   public class SelectProfilePage : VpxClientCommon.WizardFramework.TocWzPage
+   {
+      System.ComponentModel.IContainer components;
+
+      #region Fields
+      private HostProfileScheduledTaskWz mParent;                                  // Parent wizard
+      #endregion
+
+      HostProfileList mHostProfileList;
+       private Label mSelectProfileLbl;
+
+      #region Overrides
+      #region Constructor
+      public SelectProfilePage()
+      {
+         InitializeComponent();
+      }
+
+
+      public SelectProfilePage (
+         HostProfileScheduledTaskWz parent
+         ) : base(parent)
+      {
+         InitializeComponent();
+
+         this.mParent         = parent;
+
+         // Depth 0 puts this page at the top level of the table of contents.
+         this.mGroupDepth     = 0;
+         this.mTitle          = Resource.GetString("HostProfileScheduledTaskWz.ChooseProfilePage.Title");
+         this.mSubtitle       = Resource.GetString("HostProfileScheduledTaskWz.ChooseProfilePage.SubTitle");
+         this.mTocEntry       = Resource.GetString("HostProfileScheduledTaskWz.ChooseProfilePage.TOCentry");
+      }
+      #endregion constructors
+
+      /// <summary>
+      /// Page
+      /// </summary>
+      public override void OnActivate()
+      {
+         base.OnActivate();
+
+         // Passing null as the second argument leaves the list to choose its initial selection;
+         // Next is only enabled once a profile is selected.
+         mHostProfileList.Initialize(mParent.ProfileManager, null);
+         this.mParent.NextEnabled = (mHostProfileList.SelectedProfile != null);
+
+         // The handler is added on every activation, so returning to this page adds it again and
+         // it then runs more than once per change.
+         mHostProfileList.OnProfileSelectionChanged += new HostProfileList.ProfileSelectionChanged(mHostProfileList_OnProfileSelectionChanged);
+      }
+
+      /// <summary>
+      /// Event handler for profile selection change event
+      /// </summary>
+      void mHostProfileList_OnProfileSelectionChanged(Vmomi.Profile.Profile profile)
+      {
+         this.mParent.NextEnabled = (mHostProfileList.SelectedProfile != null);
+         // The wizard profile follows the list selection, including null when the selection is
+         // cleared.
+         mParent.Profile = mHostProfileList.SelectedProfile;
+      }
+
+      /// <summary>
+      /// Add summary items.
+      /// Must be overiden by wizard pages that have content to validate on.
+      /// </summary>
+      /// <param name="list">The summary list view.</param>
+      public override void AddSummaryItems(
+          ListView list)
+      {
+          ListViewItem item = new ListViewItem( Resource.GetString("HostProfileScheduledTaskWz.ChooseProfilePage.Summary"));
+          item.SubItems.Add(mHostProfileList.SelectedProfileName);
+          list.Items.Add(item);
+      }
+
+
+      #region Dispose and other code generated by the form wizard
+
+      /// <summary>
+      /// Clean up any resources being used.
+      /// </summary>
+      protected override void Dispose( bool disposing )
+      {
+         if( disposing )
+         {
+            if (components != null)
+            {
+               components.Dispose();
+            }
+         }
+         base.Dispose( disposing );
+      }
+
+      #region Designer generated code
+      /// <summary>
+      /// Required method for Designer support - do not modify
+      /// the contents of this method with the code editor.
+      /// </summary>
+      private void InitializeComponent()
+      {
+          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SelectProfilePage));
+          this.mHostProfileList = new VpxClient.HostProfile.HostProfileList();
+          this.mSelectProfileLbl = new System.Windows.Forms.Label();
+          this.SuspendLayout();
+          // 
+          // mHostProfileList
+          // 
+          resources.ApplyResources(this.mHostProfileList, "mHostProfileList");
+          this.mHostProfileList.Name = "mHostProfileList";
+          // 
+          // mSelectProfileLbl
+          // 
+          resources.ApplyResources(this.mSelectProfileLbl, "mSelectProfileLbl");
+          this.mSelectProfileLbl.Name = "mSelectProfileLbl";
+          // 
+          // SelectProfilePage
+          // 
+          this.Controls.Add(this.mSelectProfileLbl);
+          this.Controls.Add(this.mHostProfileList);
+          resources.ApplyResources(this, "$this");
+          this.Name = "SelectProfilePage";
+          this.ResumeLayout(false);
+          this.PerformLayout();
+
+      }
+      #endregion
+      #endregion // Dispose generated code
+      #endregion Overrides
+   }
+   #endregion ChooseProfilePage
+
+} // namespace VpxClient.HostProfile.HostProfileScheduleTaskWizard

@@ -1,0 +1,9 @@
+namespace VpxClient.ImageLibrary
+{
+   public enum LibraryConnectionState
+   {
+      Unknown,
+      Connected,
+      Disconnected
+   }	
+}

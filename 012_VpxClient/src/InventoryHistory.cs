@@ -1,0 +1,164 @@
+using System.Collections;
+using System.Windows.Forms;
+using VmomiSupport;
+using Vmomi = VimClient;
+using EvteTo.CustomControls;
+using QuabeVia;
+using EvteTo.Vim.Ui.Framework;
+
+namespace VpxClient
+{
+   /// <summary>
+   /// Linear back/forward list of (view, object) pairs. mHistoryMarker indexes the current entry;
+   /// moving back or forward only moves the marker.
+   /// </summary>
+   public class InventoryHistory
+   {
+      public const int MIN_HISTORY_SIZE_LIMIT = 1;
+      public const int MAX_HISTORY_SIZE_LIMIT = 1200;
+      private const int DEFAULT_HISTORY_SIZE_LIMIT = 64;
+      private int mMaxHistorySize = DEFAULT_HISTORY_SIZE_LIMIT;
+
+      public InventoryHistory(InventoryView inventory)
+      {
+         mNavigating = false;
+         mHistory = new ArrayList(128);
+         mInventoryView = inventory;
+      }
+
+      public int MaxHistorySize
+      {
+         get
+         {
+            return mMaxHistorySize;
+         }
+         set
+         {
+            // Clamps to the range [1, 1200], so 0 becomes 1 and 5000 becomes 1200. Lowering the
+            // limit does not trim existing entries. Only the next add removes one entry.
+            if (value < MIN_HISTORY_SIZE_LIMIT)
+               mMaxHistorySize = MIN_HISTORY_SIZE_LIMIT;
+            else if (value > MAX_HISTORY_SIZE_LIMIT)
+               mMaxHistorySize = MAX_HISTORY_SIZE_LIMIT;
+            else
+               mMaxHistorySize = value;
+         }
+      }
+
+      public class HistoryEntry
+      {
+         public ViewID ViewID;
+         public ManagedObject ManagedObject;
+      }
+
+      public void AddToHistory(ViewID viewId, ManagedObject obj)
+      {
+         // Navigating from history selects an object, which reports back here. The flag swallows
+         // exactly that one call, so the revisited entry is not re-added and forward entries
+         // survive.
+         if (mNavigating)
+         {
+            mNavigating = false;
+            return;
+         }
+
+         // Revisiting the same object in the same view as the current entry adds nothing, so
+         // repeats don't pile up.
+         if (mHistory.Count == 0
+            || obj != ((HistoryEntry) mHistory[mHistoryMarker]).ManagedObject
+            || viewId != ((HistoryEntry)mHistory[mHistoryMarker]).ViewID)
+         {
+            // A new visit drops every entry after the marker. For example, with 5 entries and the
+            // marker at 2, indices 3 and 4 are removed.
+            if (mHistory.Count > 0)
+               mHistory.RemoveRange(mHistoryMarker+1, mHistory.Count-1 - mHistoryMarker);
+            // When full, the oldest entry is dropped, one per add.
+            if (mHistory.Count >= mMaxHistorySize)
+               mHistory.RemoveAt(0);
+            HistoryEntry entry = new HistoryEntry();
+            entry.ViewID = viewId;
+            entry.ManagedObject = obj;
+
+            mHistory.Add(entry);
+            mHistoryMarker = mHistory.Count - 1;
+         }
+      }
+
+      public bool CanNavigateBack
+      {
+         get
+         {
+            return mHistoryMarker > 0;
+         }
+      }
+
+      public bool CanNavigateForward
+      {
+         get
+         {
+            return mHistoryMarker < mHistory.Count-1;
+         }
+      }
+
+      public void NavigateBack()
+      {
+         InventoryTreeNode node = null;
+         VpxDebug.Assert(CanNavigateBack);
+         // Walks back past entries whose object no longer has an inventory node, removing each
+         // one.
+         while (node == null && CanNavigateBack)
+         {
+            ManagedObject obj = ((HistoryEntry) mHistory[mHistoryMarker-1]).ManagedObject;
+            node = obj.Service.Inventory.GetNode(obj);
+            if (node == null)
+               mHistory.RemoveAt(mHistoryMarker-1);
+            mHistoryMarker--;
+         }
+
+         if (node != null)
+         {
+            mNavigating = true;
+            NavigateTo((HistoryEntry) mHistory[mHistoryMarker]);
+         }
+      }
+
+      public void NavigateForward()
+      {
+         InventoryTreeNode node = null;
+         VpxDebug.Assert(CanNavigateForward);
+         // A removal shifts the next entry into marker+1, so the marker advances only once a live
+         // node is found.
+         while (node == null && CanNavigateForward)
+         {
+            ManagedObject obj = ((HistoryEntry) mHistory[mHistoryMarker+1]).ManagedObject;
+            node = obj.Service.Inventory.GetNode(obj);
+            if (node == null)
+               mHistory.RemoveAt(mHistoryMarker+1);
+            else
+               mHistoryMarker++;
+         }
+
+         if (node != null)
+         {
+            mNavigating = true;
+            NavigateTo((HistoryEntry) mHistory[mHistoryMarker]);
+         }
+      }
+
+      private void NavigateTo(HistoryEntry place)
+      {
+         // Switches the main view only when the entry's view differs from the current one, then
+         // selects the object.
+         if (mInventoryView.InventoryViewType != place.ViewID)
+            Common.Globals.TheApp.MainView.SetActiveView(place.ViewID);
+
+         mInventoryView.NavView.SelectedObject = place.ManagedObject;
+      }
+
+      // Private variables
+      private ArrayList mHistory;
+      private int mHistoryMarker;
+      private bool mNavigating;
+      InventoryView mInventoryView;
+   }
+}

@@ -1,0 +1,32 @@
+#region Using Directives
+
+using VpxClient.Common.ControlBinding;
+using mgt = EvteTo.Vim.ManagedObjectReference;
+using VmomiSupport;
+using Vmomi = EvteTo.Vim;
+#endregion
+
+namespace VpxClient.StoragePod
+{
+   /// <summary>
+   /// Bound fields for a storage cluster's settings.
+   /// </summary>
+   public interface IStoragePodConfig
+   {
+      ITextField PodName { get; }
+      Vmomi.StoragePod StoragePod { get; }
+      IBoolean EnableStorageDrsService { get; }
+      bool EnableIoMetrics { get; set; }
+      IEnum Automation { get; }
+      /// <summary>
+      /// The I/O latency threshold has a getter only, while the other thresholds can be set.
+      /// </summary>
+      INumericalField IoLatencyThreshold { get; }
+      INumericalField IoLoadImbalanceThreshold { get; set; }
+      INumericalField SpaceUtilizationThreshold { get; set; }
+      INumericalField MinSpaceUtilizationDifference { get; set; }
+      INumericalField LoadBalanceInterval { get; }
+      Vmomi.ManagedEntityArray Datastores { get; set; }
+      Vmomi.Option.OptionValueArray AdvancedOptions { get; set; }
+   }
+}

@@ -1,0 +1,19 @@
+using System.Windows.Forms;
+using EvteTo.CustomControls;
+using VpxClientCommon.Util;
+using VpxClient.Common.Wizard;
+using VpxClient.Common.Localization;
+using Vmomi.VmDiskFileOp;
+
+namespace VpxClient.VMMigration
+{
+   /// <summary>
+   /// Subclass of ListViewEx that adds no behaviour of its own.
+   /// </summary>
+   public class ListViewExDatastores : ListViewEx
+   {
+      public ListViewExDatastores()
+      {
+      }
+   }
+}
