@@ -189,5 +189,21 @@ namespace EvteToRemoteConsoleTypeLib
 
         [DispId(103), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType = MethodCodeType.Runtime)]
         public extern virtual bool isReadyToStart();
+
+        public extern virtual event _IVMwareEmbeddedRemoteConsoleEvents_onMessageEventHandler onMessage;
+
+        public extern virtual event _IVMwareEmbeddedRemoteConsoleEvents_onConnectionStateChangeEventHandler onConnectionStateChange;
+
+        public extern virtual event _IVMwareEmbeddedRemoteConsoleEvents_onGrabStateChangeEventHandler onGrabStateChange;
+
+        public extern virtual event _IVMwareEmbeddedRemoteConsoleEvents_onScreenSizeChangeEventHandler onScreenSizeChange;
+
+        public extern virtual event _IVMwareEmbeddedRemoteConsoleEvents_onFullscreenChangeEventHandler onFullscreenChange;
+
+        public extern virtual event _IVMwareEmbeddedRemoteConsoleEvents_onDeviceStateChangeEventHandler onDeviceStateChange;
+
+        public extern virtual event _IVMwareEmbeddedRemoteConsoleEvents_onVirtualDevicesChangeEventHandler onVirtualDevicesChange;
+
+        public extern virtual event _IVMwareEmbeddedRemoteConsoleEvents_onPhysicalClientDevicesChangeEventHandler onPhysicalClientDevicesChange;
     }
 }
