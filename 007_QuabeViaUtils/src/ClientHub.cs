@@ -1,5 +1,5 @@
 using System;
-using VirtualInfrastructure.Diagnostics;
+using QuabeVia.Utils;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Lifetime;
 using System.Runtime.Remoting.Channels;

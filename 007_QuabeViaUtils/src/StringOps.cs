@@ -275,7 +275,7 @@ namespace QuabeVia.Utils
             while (prevPos <= pos)
             {
                 prevPos = pos + 1;
-                pos = FindIndex(s, delimChars, searchOptions, '\"', '\"', prevPos, end);
+                pos = (prevPos > end) ? -1 : FindIndex(s, delimChars, searchOptions, '\"', '\"', prevPos, end);
                 // With no delimiter found, the rest of the string is taken. Otherwise the text
                 // before the delimiter is taken.
                 int length = ((pos == -1) ? end : pos - 1) - prevPos + 1;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using VirtualInfrastructure.Diagnostics;
+using QuabeVia.Utils;
 
 namespace QuabeVia.Utils.Collections
 {
