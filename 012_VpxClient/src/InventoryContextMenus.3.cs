@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EvteTo.VIClient.Plugins2;
 using EvteTo.Vim.Ui.Framework;
-using Vmomi = EvteTo.Vim.Ui.VimClient.Vmomi;
-using VmomiSupport = EvteTo.Vim.Ui.VimClient.Vmomi.VmomiSupport;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = EvteTo.Vim.Ui.VimClient.VirtualInfrastructure;
 
 

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using Vmomi = VimClient;
+using Vmomi = Vmomi;
 
 namespace VpxClient {
    public partial class InventoryContextMenus : UserControl, VimInventoryContextMenus2 {

@@ -4,8 +4,8 @@ namespace VpxClient {
    using System.Windows.Forms;
    using VirtualInfrastructure.Events;
    using QuabeVia.Utils;
-   using VmomiSupport = EvteTo.VimClient;
-   using Vim = EvteTo.Vim;
+   using VmomiSupport = VmomiSupport;
+   using Vim = Vmomi;
    using VensUtil = VirtualInfrastructure.VensUtils;
    using EvteTo.CustomControls;
    using EvteTo.CustomControls.Win32;

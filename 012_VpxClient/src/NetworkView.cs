@@ -14,7 +14,7 @@ using EvteTo.Vim.Ui.Framework;
 using QuabeVia;
 using VmomiSupport;
 using EvteTo.CustomControls;
-using Vmomi = VirtualInfrastructure.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient
 {

@@ -13,7 +13,7 @@ using EvteTo.Vim.Ui.Framework;
 
 using QuabeVia;
 using VmomiSupport;
-using Vmomi = VirtualInfrastructure.Vmomi;
+using Vmomi = Vmomi;
 using Client = VpxClientCommon;
 
 namespace VpxClient {

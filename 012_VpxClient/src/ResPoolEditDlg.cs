@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Vmomi = Vmacore.Vim.Types;
+using Vmomi = Vmomi;
 using VirtualInfrastructure = Vmacore.VirtualInfrastructure;
 using VpxClient.VMConfig;
 using VpxClientCommon.Util;

@@ -1,4 +1,4 @@
-using Vmomi = Vmacore.Vim.Types;
+using Vmomi = Vmomi;
 using VirtualInfrastructure = Vmacore.VirtualInfrastructure;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.VIClient.Plugins2;

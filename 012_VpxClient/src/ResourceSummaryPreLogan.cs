@@ -3,13 +3,13 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Vim = EvteTo.Vim;
+using Vim = Vmomi;
 using VpxClientCommon.Util;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClient.Common.Controls;
 
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using EvteTo.CustomControls;
 
 namespace VpxClient

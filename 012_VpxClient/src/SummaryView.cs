@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Vim = VpxClient.Vim;
+using Vim = Vmomi;
 using Vmomi = Vmomi;
 using System.Drawing;
 using VpxClient.VM.PowerOps;

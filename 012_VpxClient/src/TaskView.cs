@@ -9,10 +9,10 @@ using EvteTo.CustomControls;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClientCommon;
-using Vmomi=VmomiSupport.VI.Vmomi;
+using Vmomi=Vmomi;
 using Util=EvteTo.CustomControls.Util;
 using VimB=EvteTo.Vim.VimClient;
-using VmomiSupport=VpxClient.VmomiSupport;
+using VmomiSupport=VmomiSupport;
 
 namespace VpxClient
 {

@@ -14,7 +14,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.Common.Interfaces;
 using VpxClientCommon;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 
 namespace VpxClient
 {

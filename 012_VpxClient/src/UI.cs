@@ -10,9 +10,9 @@ namespace VpxClient {
    using System.Timers;
    using System.Threading;
    using System.Windows.Forms;
-   using Vmomi = EvteTo.Vim;
-   using VmomiSupport = EvteTo.VimClient;
-   using Vmodl = EvteTo.Vim;
+   using Vmomi = Vmomi;
+   using VmomiSupport = VmomiSupport;
+   using Vmodl = Vmomi;
    using QuabeVia;
    using VirtualInfrastructure.Events;
    using QuabeVia.Utils;

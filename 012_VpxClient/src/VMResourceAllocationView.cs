@@ -9,7 +9,7 @@ using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using QuabeVia;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using VmomiSupport;
 using VpxClient.Common.UiCommands;
 

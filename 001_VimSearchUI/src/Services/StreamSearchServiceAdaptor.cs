@@ -3,7 +3,7 @@ using System.Linq;
 using EvteTo.SearchControls.Configuration;
 using EvteTo.SearchControls.Results;
 using EvteTo.VimServices.Search;
-using VmomiSupport = EvteTo.VimServices.VmomiSupport;
+using VmomiSupport = VmomiSupport;
 using VimSearchUI.Common;
 using VimSearchUI.Result;
 

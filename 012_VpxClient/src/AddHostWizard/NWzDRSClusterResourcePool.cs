@@ -6,7 +6,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using System.Diagnostics;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 
 namespace VpxClient.AddHostWizard {
     /// lang:eng

@@ -6,7 +6,7 @@ using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using VpxClient.Common;
-using Vmomi = VirtualInfrastructure.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.AddHostWizard
 {

@@ -6,7 +6,7 @@ using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using Vmomi = VirtualInfrastructure.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.AddHostWizard
 {

@@ -6,7 +6,7 @@ using VpxClient.Common;
 using VpxClientCommon;
 using VpxClient.Common.UICommands;
 using VpxClientCommon.SchedulableWizardFramework;
-using Vmomi   = VirtualInfrastructure.Vmomi;
+using Vmomi   = Vmomi;
 
 namespace VpxClient.Admin
 {

@@ -1,6 +1,6 @@
 using System;
-using Vmomi = VimClient;
-using VmomiSupport = VimClient.VmomiSupport;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 using VpxClient.Common.Util;
 
 namespace VpxClient.Admin

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
-using Vmomi = VimClient;
-using VmomiSupport = VimClient.VmomiSupport;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = VimClient.VirtualInfrastructure;
 using VpxDebug = VimClient.VpxDebug;
 using EvteTo.CustomControls.Util;

@@ -7,8 +7,8 @@ namespace VpxClient.Admin
    using System.Collections;
    using EvteTo.CustomControls;
    using VpxClientCommon.Util;
-   using Vmomi = EvteTo.Vim.Vmomi;
-   using VmomiSupport = EvteTo.Vim.VmomiSupport;
+   using Vmomi = Vmomi;
+   using VmomiSupport = VmomiSupport;
 
    public class RolePrivilegeControl : System.Windows.Forms.UserControl
    {

@@ -8,7 +8,7 @@ using VmomiSupport;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 
-using Vmomi = VMOMI;
+using Vmomi = Vmomi;
 
 namespace VpxClient.AllPathsDown
 {

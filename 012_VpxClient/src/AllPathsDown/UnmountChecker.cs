@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Vmomi = VMOMI;
+using Vmomi = Vmomi;
 using QuabeVia;
 using VmomiSupport;
 using VpxClient.Common;

@@ -1,7 +1,7 @@
 using System.Resources;
 using QuabeVia;
 using VpxClientCommon;
-using Vmomi = VpxClientCommon.Vmomi;
+using Vmomi = Vmomi;
 
 
 namespace VpxClient.Cluster

@@ -1,6 +1,6 @@
 using System;
 using GOSInstall = VpxClient.GOSInstall;
-using Vmomi=global::EvteTo.Vim;
+using Vmomi=Vmomi;
 
 namespace VpxClient.Common
 {

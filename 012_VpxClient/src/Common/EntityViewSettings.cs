@@ -4,7 +4,7 @@ using EvteTo.CustomControls;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
-   using Vmomi=global::EvteTo.Vim;
+   using Vmomi=Vmomi;
 
 namespace VpxClient.Common {
 

@@ -4,7 +4,7 @@ namespace VpxClient.Common {
 	using VirtualInfrastructure.Model.Operations;
 	using VpxClientCommon.Util;
 	using VpxClient.VMConfig;
-	using Vmomi = VirtualInfrastructure.Model.Vmomi;
+	using Vmomi = Vmomi;
 
 	/// <summary>
 	/// Maps each supported enum type to a table of server key string to localized display text. The

@@ -2,7 +2,7 @@ namespace VpxClient.Common
 {
    using QuabeVia;
    using QuabeVia.Utils;
-   using VmomiSupport= VirtualInfrastructure.Vmomi.Support;
+   using VmomiSupport= VmomiSupport;
    using System;
    using System.Collections.Generic;
    using VpxClient.Common.UICommands;

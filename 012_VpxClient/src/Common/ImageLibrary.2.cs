@@ -2,7 +2,7 @@ namespace VpxClient.Common
 {
    using System;
    using System.Collections;
-   using VmomiSupport= VirtualInfrastructure.Vmomi.Support;
+   using VmomiSupport= VmomiSupport;
    using SvcInst = VpxClient.Common;
    using System.Windows.Forms;
    using VpxClient.ImageLibrary;

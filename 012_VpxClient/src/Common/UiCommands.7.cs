@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Text;
-using Vmomi = VmomiSupport.VI2;
+using Vmomi = Vmomi;
 using Vnode = VmomiSupport.Inventory.Vnode;
 using VpxClientCommon.Util;
 using VpxClientCommon;

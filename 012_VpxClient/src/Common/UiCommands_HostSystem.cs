@@ -5,7 +5,7 @@ namespace VpxClient.Common
     using System.Windows.Forms;
 
     using Vim   = QuabeVia;
-    using Vmomi = VirtualInfrastructure.Inventory;
+    using Vmomi = Vmomi;
 
     using VpxClient.Common.Localization;
     using VpxClient.HostConfig.Escher;

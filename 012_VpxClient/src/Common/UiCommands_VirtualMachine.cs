@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using VpxClient.Common;
 using Vim = QuabeVia;
-using Vmomi = VirtualInfrastructure.Inventory;
+using Vmomi = Vmomi;
 using VpxClientCommon;
 
 namespace VpxClient.Common {

@@ -11,7 +11,7 @@ namespace VpxClient.DVS {
    using EvteTo.CustomControls;
    using EvteTo.Vim.Ui.Framework;
 
-   using Vmomi = VmomiSupport.Vmomi;
+   using Vmomi = Vmomi;
    using Event = VmomiSupport.Vmomi.Event;
    using VmomiSupport;
 

@@ -8,7 +8,7 @@ namespace VpxClient.DVS {
    using EvteTo.CustomControls;
    using EvteTo.Vim.Ui.Framework;
 
-   using Vmomi = VmomiSupport.Vmomi;
+   using Vmomi = Vmomi;
    using Event = VmomiSupport.Vmomi.Event;
    using Dvs = VmomiSupport.Vmomi.Dvs;
 

@@ -18,7 +18,7 @@ using VpxClientGraphics.DVS.Diagram.Data;
 
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using Vim = Vmomi.Vim;
+using Vim = Vmomi;
 #endregion
 
 namespace VpxClient.DVS

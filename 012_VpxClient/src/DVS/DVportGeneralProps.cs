@@ -7,11 +7,11 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using Vim = EvteTo.Vim;
+using Vim = Vmomi;
 using Vmom = EvteTo.Vim;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using EvteTo.CustomControls;
-using Vmodl = VirtualInfrastructure.Vmodl;
+using Vmodl = Vmomi;
 
 namespace VpxClient.DVS
 {

@@ -9,7 +9,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Client.Common.Util;
-using Vmomi = VimClient.VimApi.V4;
+using Vmomi = Vmomi;
 
 namespace VpxClient.DVS
 {

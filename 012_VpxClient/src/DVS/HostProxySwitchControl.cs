@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using VI.Client;
 using VI.Utils;
 using QuabeVia;

@@ -18,8 +18,8 @@ using QuabeVia;
 using Vmomi = VmomiSupport;
 using VmomiSupport;
 
-using Vmodl = VmomiSupport.Vmodl;
-using Vim = Vmomi.Vim;
+using Vmodl = QuabeVia;
+using Vim = Vmomi;
 using VimSoap = VimService; // VC Web Services Proxy: namespace="VimService"
 
 using VimClient = VpxClient.VimClient;

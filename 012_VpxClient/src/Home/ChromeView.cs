@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
-using Vmomi = EvteTo.Vim.Vmomi;
+using Vmomi = Vmomi;
 using EvteTo.Vim.Ui.Framework;
 using QuabeVia.Utils;
 using QuabeVia;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using QuabeVia.Utils;
 using EvteTo.CustomControls.Util;
 

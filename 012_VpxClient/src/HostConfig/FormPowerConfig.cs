@@ -1,7 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Vmomi = VMODL.EvteTo.Vim;
+using Vmomi = Vmomi;
 using QuabeVia;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;

@@ -14,8 +14,8 @@ using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Licensing;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using Vmomi = VirtualInfrastructure.VirtualObjects.Vmomi;
-using VmomiSupport = VirtualInfrastructure.VirtualObjects.VmomiSupport;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 
 namespace VpxClient.HostConfig
 {

@@ -13,7 +13,7 @@ using VpxClient.Common.Vim;
 using VpxClient.Common.Util; 
 using VpxClient.Licensing;
 using VpxClientCommon.Util;
-using Vmomi = VpxClient.Common.Vim; 
+using Vmomi = Vmomi; 
 
 namespace VpxClient.HostConfig
 {

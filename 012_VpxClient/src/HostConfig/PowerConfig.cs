@@ -7,9 +7,9 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig;
 
-using Vmomi = VimClient;
+using Vmomi = Vmomi;
 using VirtualInfrastructure = VimClient.VI;
-using VmomiSupport = VimClient.VI.VmomiSupport;
+using VmomiSupport = VmomiSupport;
 
 using VpxClientCommon.Util;
 

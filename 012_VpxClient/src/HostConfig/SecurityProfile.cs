@@ -8,7 +8,7 @@ using VpxClient.Common.Localization;
 using EvteTo.Vim.Ui.Framework;
 using VirtualInfrastructure = EvteTo.Vim;
 using Vmomi.Core;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using Vpx = EvteTo.VirtualCenter;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Widgets;

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.CustomControls;
 
-using Vmomi = Vim25.Api;
+using Vmomi = Vmomi;
 
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;

@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using Vmomi = Vim.Version.Version9;
+using Vmomi = Vmomi;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using VpxClient.Common.Localization;
-using Vmomi = VirtualInfrastructure.Vmomi;
+using Vmomi = Vmomi;
 using QuabeVia.Utils;
 
 using VpxClient.Common.UI;

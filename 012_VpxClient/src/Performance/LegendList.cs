@@ -4,7 +4,7 @@ using System.Drawing;
 using System.ComponentModel;
 using EvteTo.CustomControls;
 using VIExt = QuabeVia;
-using Vmomi = VirtualInfrastructure.Compatibility.Vmomi;
+using Vmomi = Vmomi;
 using VimUtil = VirtualInfrastructure.Utilities;
 
 

@@ -1,6 +1,6 @@
 #region Using Directives
 using System.Collections;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using Util = EvteTo.Vim.Utilities;
 #endregion
 

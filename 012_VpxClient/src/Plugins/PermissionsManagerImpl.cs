@@ -2,8 +2,8 @@ using System;
 
 using VpxClient.Common.Localization;
 
-using Vmomi = VpxClient.Common.VI.VirtualInfrastructure;
-using VmomiSupport = VpxClient.Common.VI.VmomiSupport;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 
 
 namespace VpxClient.Plugins

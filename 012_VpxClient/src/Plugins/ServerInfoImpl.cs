@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EvteTo.VIClient.Plugins2;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;

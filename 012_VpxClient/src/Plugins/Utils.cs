@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;

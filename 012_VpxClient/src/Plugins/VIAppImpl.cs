@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using EvteTo.VIClient.Plugins2;
 using QuabeVia;
 using QuabeVia.Utils;

@@ -5,7 +5,7 @@ namespace VpxClient.Plugins
    using System.Text;
    using System.Windows.Forms;
    using System.Diagnostics;
-   using Vmomi = EvteTo.Vim;
+   using Vmomi = VmomiSupport;
    using VI = QuabeVia;
    using VimClient = EvteTo.Vim.Ui.Framework;
    using CustomControls = EvteTo.CustomControls;
@@ -973,7 +973,7 @@ namespace VpxClient.Plugins
    using System;
    using System.Collections.Generic;
 
-   using Vmomi = EvteTo.Vim;
+   using Vmomi = VmomiSupport;
    using VI = QuabeVia;
    using CustomControls = EvteTo.CustomControls;
 

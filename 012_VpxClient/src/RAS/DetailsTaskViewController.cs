@@ -5,7 +5,7 @@ namespace VpxClient.RAS
    using System.Windows.Forms;
    using System.Xml;
    using VmomiSupport = Vmomi;
-   using Vmomi = VpxClient.Common.VimTypes;
+   using Vmomi = Vmomi;
    using VirtualInfrastructure = VpxClient.Common.VirtualInfrastructure;
    using VpxClientCommon.Localization;
    using VpxClientCommon.RAS;

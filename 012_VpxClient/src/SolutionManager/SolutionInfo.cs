@@ -1,8 +1,8 @@
 using System;
 using System.Threading;
 using VpxClient.Common.Util;
-using Vmomi = VpxClient.Interop.Vmomi;
-using VmomiSupport = VpxClient.Interop.VmomiSupport;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 
 namespace VpxClient.SolutionManager {
    using System.Xml;

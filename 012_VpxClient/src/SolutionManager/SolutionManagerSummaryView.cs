@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using Vmomi = VpxClient.Health.Common.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.SolutionManager {
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using VmomiSupport = VirtualInfrastructure.VmomiSupport;
+using VmomiSupport = VmomiSupport;
 using EvteTo.CustomControls;
 
 namespace VpxClient.SolutionManager {

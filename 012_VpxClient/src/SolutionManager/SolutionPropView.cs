@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Vmomi = Vmodl;
-using VmomiSupport = VirtualInfrastructure.VmomiSupport;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 
 namespace VpxClient.SolutionManager {
 

@@ -4,7 +4,7 @@ using EvteTo.Vim;
 using VmomiSupport;
 using Sps.Datastore;
 using Sps.Profile;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 #endregion
 
 namespace VpxClient.StoragePBM

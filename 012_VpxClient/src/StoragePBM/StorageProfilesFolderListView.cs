@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Vim = EvteTo.Vim;
+using Vim = Vmomi;
 using VimUiApps = EvteTo.Vim.Ui.Framework;
 using VpxClientApps = VpxClient;
 using VmomiApps = QuabeVia;

@@ -7,7 +7,7 @@ using EvteTo.CustomControls;
 using VpxClient.Common;
 using VpxClient.Common.ComponentManager;
 using VpxClient.Common.Localization;
-using Vmomi = VpxClient.Common.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.StoragePod
 {

@@ -3,7 +3,7 @@
 using VpxClient.Common.ControlBinding;
 using mgt = EvteTo.Vim.ManagedObjectReference;
 using VmomiSupport;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 #endregion
 
 namespace VpxClient.StoragePod

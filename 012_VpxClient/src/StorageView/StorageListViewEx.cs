@@ -13,7 +13,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using Vmomi = VmomiSupport.Vmodl.Vim;
+using Vmomi = Vmomi;
 using QuabeVia;
 using QuabeVia.Utils;
 

@@ -1,6 +1,6 @@
 using System.Text;
 using System.ComponentModel;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using VpxClient.Common.Util;
 using VpxClient.Common;
 using VpxClient.Common.UiCommands;

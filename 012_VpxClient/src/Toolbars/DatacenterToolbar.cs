@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Security.Permissions;
 using VmomiSupport;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using QuabeVia;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;

@@ -1,7 +1,7 @@
 namespace VpxClient.Toolbars
 {
-    using Vmomi = EvteTo.Vim;
-    using VmomiSupport = EvteTo.Vim;
+    using Vmomi = Vmomi;
+    using VmomiSupport = VmomiSupport;
     using System;
     using System.Windows.Forms;
     using System.ComponentModel;

@@ -5,7 +5,7 @@ namespace VpxClient.Toolbars
     using EvteTo.CustomControls;
     using EvteTo.Vim;
     using EvteTo.Vim.NativePluginFramework;
-    using Vmomi = EvteTo.Vim;
+    using Vmomi = VmomiSupport;
 
     using global::VpxClient.Common;
     using global::VpxClient.Common.Localization;

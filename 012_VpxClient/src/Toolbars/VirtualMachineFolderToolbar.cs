@@ -5,8 +5,8 @@ namespace VpxClient.Toolbars
     using System.ComponentModel;
     using EvteTo.CustomControls;
     using EvteTo.Vim;
-    using VmomiSupport = EvteTo.Vim;
-    using Vmomi = EvteTo.Vim;
+    using VmomiSupport = VmomiSupport;
+    using Vmomi = Vmomi;
     using EvteTo.VIClient.Plugins2;
 
     using global::VpxClient.Common;

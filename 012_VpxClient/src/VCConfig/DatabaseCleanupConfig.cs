@@ -7,7 +7,7 @@ using VpxClient.Common.Model;
 using MessageBox = VpxClient.Common.Util.JocMessageBox;
 using Message = VpxClient.Common.Localization.Message;
 using VmomiType = VpxClient.Common.Model.VmomiType;
-using VimApi = VpxClient.Common.AdapterUtil.VimApi;
+using VimApi = Vmomi;
 
 namespace VpxClient.VCConfig
 {

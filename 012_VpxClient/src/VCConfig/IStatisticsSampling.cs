@@ -1,7 +1,7 @@
 #region Using Directives
 
 using VpxClient.Common.ControlBinding;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 
 #endregion
 

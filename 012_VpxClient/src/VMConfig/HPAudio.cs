@@ -2,7 +2,7 @@ namespace VpxClient.VMConfig {
    using System;
    using System.Diagnostics;
    using System.Windows.Forms;
-   using Vmodl = Vmomi.Vmodl;
+   using Vmodl = Vmomi;
    using Vm = Vmomi.Vm;
     using Vmdl = Vmomi.Vmodl;
     using VimUtils = QuabeVia.Utils;

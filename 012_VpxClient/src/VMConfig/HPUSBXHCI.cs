@@ -6,8 +6,8 @@ namespace VpxClient.VMConfig {
    using VpxClient.Common.Localization;
 
    using Vim = QuabeVia;
-   using Vmodl = VMX.VMODL;
-   using Vmomi = VimVmomi;
+   using Vmodl = Vmomi;
+   using Vmomi = Vmomi;
    using VimUtils2 = EvteTo.Vim.VimUtils;
 
    public class HPUSBXHCI : HardwarePage {

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using VpxClient.Common.Util;
 using VpxClient.VMConfig.Vmomi.Vm.Device;
 using VpxClientCommon.Util;
-using VI = VpxClient.VMConfig.VirtualInfrastructure;
+using VI = QuabeVia;
 
 namespace VpxClient.VMConfig
 {

@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using VI = VpxClient.VMConfig.VirtualInfrastructure;
+using VI = Vmomi;
 using VpxClientCommon.Util;
 using VpxClient.VMConfig.Vmomi.Vm.Device;
 

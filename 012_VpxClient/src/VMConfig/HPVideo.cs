@@ -3,8 +3,8 @@ using System.Windows.Forms;
 
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
-using Vmomi = VpxClient.VMConfig.Vmomi;
-using VI = VpxClient.VMConfig.VirtualInfrastructure;
+using Vmomi = Vmomi;
+using VI = QuabeVia;
 
 namespace VpxClient.VMConfig
 {

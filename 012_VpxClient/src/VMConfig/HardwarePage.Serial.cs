@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Text;
 using System.Windows.Forms;
 
-using Vim = Vmomi.Vim;
+using Vim = Vmomi;
 using Vm = Vmomi.Vm;
 using Vpx = Vmomi.Vpx;
 

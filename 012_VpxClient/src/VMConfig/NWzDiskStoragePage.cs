@@ -8,12 +8,12 @@ using VpxClientCommon.Wizards;
 using VpxClientCommon.Util;
 using VpxClient.VMMigration;
 using VpxClient.VmTemplateOps;
-using VmomiSupport = EvteTo.Vim;
+using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = EvteTo.VirtualInfrastructure;
 using VpxClient.Common.Wizards;
 using VpxClient.Common.Localization;
 
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using VpxDebug = EvteTo.VihostUpdate.Asserts;
 
 namespace VpxClient.VMConfig {

@@ -3,10 +3,10 @@ using System.Collections.Generic;
 
 using EvteTo.Vim;
 using EvteTo.Vcl;
-using VmomiSupport = EvteTo.Vim.VmomiSupport;
+using VmomiSupport = VmomiSupport;
 
 using VpxClient.Common.SchedTask;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using VirtualInfrastructure = EvteTo.Client;
 using IntArray = EvteTo.Client.IntArray;
 using VpxClient.VMConfig;

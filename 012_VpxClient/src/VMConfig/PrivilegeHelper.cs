@@ -2,8 +2,8 @@ using System;
 using VpxClient.Common.Service;
 using VpxClient.Common.Util;
 using VirtualInfrastructure = EvteTo.Client;
-using VmomiSupport = EvteTo.Vim.VmomiSupport;
-using Vmomi = EvteTo.Vim;
+using VmomiSupport = VmomiSupport;
+using Vmomi = Vmomi;
 
 namespace VpxClient.VMConfig
 {

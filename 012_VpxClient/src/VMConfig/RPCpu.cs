@@ -5,7 +5,7 @@ using EvteTo.CustomControls;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
-using Vmomi = VpxClient.SDKBindings.Vim;
+using Vmomi = Vmomi;
 
 
 namespace VpxClient.VMConfig

@@ -12,8 +12,8 @@ using VpxClient.Common.Localization;
 using VpxClient.StoragePod;
 using vCommon = VpxClient.Common;
 
-using VmomiSupport = global::EvteTo.Vim.VmomiSupport;
-using Vmomi = global::EvteTo.Vim;
+using VmomiSupport = VmomiSupport;
+using Vmomi = Vmomi;
 using VpxClient.VMConfig;
 
 namespace VpxClient.VMMigration

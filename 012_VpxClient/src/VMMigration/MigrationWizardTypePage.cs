@@ -1,6 +1,6 @@
 using System;
-using Vmomi = Vmomi.VimClient;
-using VmomiSupport = VmomiSupport.VimClient;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 
 using System.Drawing;
 using System.ComponentModel;

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-using Vmomi = Vmomi.VimClient;
+using Vmomi = VmomiSupport;
 using ClipboardImpl = VpxClient.Common.Util.ClipboardImpl;
 using Clipboard = VpxClient.Common.Util.Clipboard;
 

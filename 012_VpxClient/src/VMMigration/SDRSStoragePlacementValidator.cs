@@ -3,8 +3,8 @@ using System.Collections.Generic;
 using QuabeVia.Utils;
 using QuabeVia;
 
-using Vmomi = Vmomi.VimClient;
-using VmomiSupport = VmomiSupport.VimClient;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 
 namespace VpxClient.VMMigration
 {

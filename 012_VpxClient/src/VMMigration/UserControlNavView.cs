@@ -5,8 +5,8 @@ namespace VpxClient.VMMigration
    using System.Drawing;
    using System.Windows.Forms;
    using QuabeVia;
-   using VmomiSupport = VimClient.VmomiSupport;
-   using Vmomi = Vim;
+   using VmomiSupport = VmomiSupport;
+   using Vmomi = Vmomi;
    using VpxClientCommon;
    using VpxClientCommon.Util;
 

@@ -6,8 +6,8 @@ namespace VpxClient.VMRC
    using QuabeVia;
    using QuabeVia.Utils;
    using EvteTo.Vim.Ui.Framework;
-   using VmomiSupport = VimClient.VmomiSupport;
-   using Vmomi = Vim;
+   using VmomiSupport = VmomiSupport;
+   using Vmomi = Vmomi;
 
    /// <summary>
    /// Logs where the embedded console COM component is registered and the versions of its files.

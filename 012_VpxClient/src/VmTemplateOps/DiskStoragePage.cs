@@ -10,7 +10,7 @@ using VpxClient.Common.Wizards;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using VpxDebug = EvteTo.VihostUpdate.Asserts;
 
 namespace VpxClient.VmTemplateOps {

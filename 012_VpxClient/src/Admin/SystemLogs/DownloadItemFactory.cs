@@ -10,7 +10,7 @@ namespace VpxClient.Admin.SystemLogs
    using VpxClient.Common.Localization;
    using VpxClient.Common.Util;
    using EvteTo.CustomControls.Util;
-   using Vmomi = VimVmomi.Vim25.Vmomi;
+   using Vmomi = Vmomi;
 
    // Factory to create individual download items with appropariate properties
    // for each selected host.

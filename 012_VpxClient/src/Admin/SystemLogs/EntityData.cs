@@ -1,8 +1,8 @@
 namespace VpxClient.Admin.SystemLogs
 {
    using System.Collections.Generic;
-   using Vmomi = VimVmomi.Vim25.Vmomi;
-   using Vmodl = VimVmomi.Vim25.Vmodl;
+   using Vmomi = Vmomi;
+   using Vmodl = Vmomi;
 
    // Wraps an entity whose Diagnostic Data is to be exported
    //

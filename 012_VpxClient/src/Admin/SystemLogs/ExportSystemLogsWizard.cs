@@ -10,7 +10,7 @@ namespace VpxClient.Admin.SystemLogs
    using VpxClient.Common;
    using VpxClient.Common.Localization;
 
-   using Vmomi = VimVmomi.Vim25.Vmomi;
+   using Vmomi = Vmomi;
 
    // Wizard facilitating export of system logs
    //

@@ -13,7 +13,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VclUtil = VpxClient.Common.Util;
 using EvteTo.CustomControls;
-using Vmomi = VpxClientCommon.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.Migration
 {

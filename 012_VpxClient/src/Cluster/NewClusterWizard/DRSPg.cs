@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Resources;
 
 // Vmomi
-using Vmomi = VirtualInfrastructure.Vmomi;
+using Vmomi = Vmomi;
 
 using QuabeVia;
 

@@ -9,7 +9,7 @@ using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 
 // Vmomi
-using Vmomi = VirtualInfrastructure.Vmomi;
+using Vmomi = Vmomi;
 
 using QuabeVia;
 

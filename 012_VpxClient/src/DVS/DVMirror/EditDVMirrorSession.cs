@@ -9,8 +9,8 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 using Vmom = EvteTo.Vim;
-using Vmomi = EvteTo.Vim;
-using Vmodl = VirtualInfrastructure.Vmodl;
+using Vmomi = Vmomi;
+using Vmodl = Vmomi;
 
 namespace VpxClient.DVS.DVMirror
 {

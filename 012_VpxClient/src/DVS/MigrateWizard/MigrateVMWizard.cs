@@ -3,7 +3,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.Common;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using System.Collections.Generic;
 
 namespace VpxClient.DVS.MigrateWizard

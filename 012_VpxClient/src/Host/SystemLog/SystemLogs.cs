@@ -11,7 +11,7 @@ using VpxClient.Common.Services;
 using VpxClientCommon;
 using VpxClientCommon.Data;
 using VpxClientCommon.Util;
-using Vmomi = EvteTo.Vim.Ui;
+using Vmomi = Vmomi;
 
 namespace VpxClient.Host.SystemLog
 {

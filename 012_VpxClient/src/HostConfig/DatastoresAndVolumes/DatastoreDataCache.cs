@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 
 using Vim = Vmomi;
-using VimApi = VirtualInfrastructure.VimApi;
+using VimApi = Vmomi;
 
 using VpxClient.Common.Localization;
 

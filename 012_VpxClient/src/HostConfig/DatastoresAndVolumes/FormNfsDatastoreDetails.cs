@@ -4,7 +4,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
    using System.ComponentModel;
    using System.Windows.Forms;
 
-   using Vmomi = VimClient;
+   using Vmomi = Vmomi;
    using Common = VpxClient.Common;
    
    /// <summary>

@@ -4,7 +4,7 @@ using System.Drawing;
 using VpxClient.Common.Localization;
 
 using Vim = Vmomi;
-using VimApi = VirtualInfrastructure.VimApi;
+using VimApi = Vmomi;
 using VpxClientCommon.Util;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes {

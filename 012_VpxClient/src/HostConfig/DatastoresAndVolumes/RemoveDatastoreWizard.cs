@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using System.Collections;
 using Resource = VpxClient.Common.Localization.Resource;
-using Vmomi = VimClient;
+using Vmomi = Vmomi;
 using VpxClient.HostConfig.DatastoresAndVolumes.Common;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;

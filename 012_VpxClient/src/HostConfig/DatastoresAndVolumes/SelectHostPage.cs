@@ -10,7 +10,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;
 using QuabeVia;
-using Vmomi = VimClient;
+using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes {
     /// <summary>

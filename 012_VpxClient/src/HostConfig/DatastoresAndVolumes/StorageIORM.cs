@@ -5,7 +5,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
    using System.Drawing;
    using System.Windows.Forms;
 
-   using Vmomi = VimClient;
+   using Vmomi = Vmomi;
    using Common = VpxClient.Common;
 
    /// <summary>

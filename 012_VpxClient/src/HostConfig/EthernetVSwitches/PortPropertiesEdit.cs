@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Common;
-using Vmodl=EvteTo.Vim;
+using Vmodl=Vmomi;
 using Vmomi.Host;
 
 namespace VpxClient.HostConfig.EthernetVSwitches {

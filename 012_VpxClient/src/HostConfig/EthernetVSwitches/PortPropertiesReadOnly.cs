@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
-using Vmodl=EvteTo.Vim;
+using Vmodl=Vmomi;
 using Vmomi.Host;
 
 namespace VpxClient.HostConfig.EthernetVSwitches {

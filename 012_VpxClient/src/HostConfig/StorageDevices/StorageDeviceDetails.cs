@@ -6,7 +6,7 @@ using EvteTo.CustomControls;
 using VirtualInfrastructure.VpxClientUtils;
 using QuabeVia.Utils;
 
-using Vmomi = Vim25.Api;
+using Vmomi = Vmomi;
 
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;

@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using VpxClientCommon;
-using VmomiSupport = EvteTo.Vim.VmomiSupport;
+using VmomiSupport = VmomiSupport;
 using ManagedObjectReference = VpxClient.PropertyCollection.ManagedObjectReference;
 
 using VpxClient.Common;

@@ -1,6 +1,6 @@
 using VirtualInfrastructure = VirtualInfrastructure_6_0.VirtualInfrastructure;
-using Vmomi = Vmomi_6_0.Vmomi;
-using VmomiSupport  = VmomiSupport_6_0.VmomiSupport;
+using Vmomi = Vmomi;
+using VmomiSupport  = VmomiSupport;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 
 using VirtualInfrastructure = VpxClient;
 using VpxDebug = VpxClientCommon.Util.Debug;

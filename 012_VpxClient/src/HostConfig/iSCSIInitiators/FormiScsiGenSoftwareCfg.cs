@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
-using Vmomi = VimClient.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.iSCSIInitiators
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using QuabeVia;
 using VmomiSupport;
-using Vmomi = VimClient.Vmomi;
+using Vmomi = Vmomi;
 
 using PropertyCollector = Vmomi.Core.PropertyCollector;
 

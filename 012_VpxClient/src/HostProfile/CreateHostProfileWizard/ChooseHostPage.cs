@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
-using VmomiSupport = VirtualInfrastructure.VmomiSupport;
-using Vmomi = VirtualInfrastructure.Vmomi;
+using VmomiSupport = VmomiSupport;
+using Vmomi = Vmomi;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;

@@ -1,8 +1,8 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using VmomiSupport = VirtualInfrastructure.VmomiSupport;
-using Vmomi = VirtualInfrastructure.Vmomi;
+using VmomiSupport = VmomiSupport;
+using Vmomi = Vmomi;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;

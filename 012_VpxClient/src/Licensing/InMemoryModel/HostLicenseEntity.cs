@@ -1,7 +1,7 @@
 #region Using Directives
 
 using System;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 
 #endregion
 

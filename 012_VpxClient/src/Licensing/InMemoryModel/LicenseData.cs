@@ -2,7 +2,7 @@
 
 using System;
 using System.Collections.Generic;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 
 #endregion
 

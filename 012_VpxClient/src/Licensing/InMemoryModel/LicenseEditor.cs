@@ -2,7 +2,7 @@
 
 using System.Collections.Generic;
 using mgt = EvteTo.Vim.ManagedObjectReference;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 
 #endregion
 

@@ -3,7 +3,7 @@
 using System.Collections.Generic;
 using EvteTo.Vim;
 using VmomiSupport;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 
 #endregion
 

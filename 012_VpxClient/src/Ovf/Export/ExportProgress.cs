@@ -2,7 +2,7 @@ using System;
 using VpxClient.Common;
 using VpxClient.Common.ProgressForm;
 using VpxClient.Common.Localization;
-using Vmomi = VirtualInfrastructure.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.Ovf.Export {
     public class ExportProgress {

@@ -7,7 +7,7 @@ using VpxClient.Common.ProgressForm;
 using VpxClient.Common.Util;
 using QuabeVia;
 using VirtualInfrastructure.ObjectLoader;
-using Vmomi = VirtualInfrastructure.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.Ovf.Export {
     public class OvfExport {

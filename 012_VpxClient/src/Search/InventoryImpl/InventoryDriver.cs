@@ -1,7 +1,7 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using QuabeVia;
 using VmomiSupport;
 using VimSearchUI.Result;

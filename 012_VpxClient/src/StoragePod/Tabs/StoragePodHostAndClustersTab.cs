@@ -7,11 +7,11 @@ using VpxClient.Common.Util;
 
 using VpxClientCommon;
 using VpxClientCommon.Util.Localization;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using Core = EvteTo.Vim.Core;
 using Res = VpxClient.Common.Localization.Resource;
 using VpxClient.Common.Localization;
-using VmomiSupport = EvteTo.Vim.Ui.Framework.VmomiSupport;
+using VmomiSupport = VmomiSupport;
 using EvteTo.CustomControls;
 using QuabeVia.Utils;
 using EvteTo.CustomControls.ListViewEx.Utils;

@@ -1,6 +1,6 @@
 using System;
 
-using Vmomi = VirtualInfrastructure.Data.Vim;
+using Vmomi = Vmomi;
 using EvteTo.Vim.Ui.Framework;
 
 using VpxClient.VMConfig.HWzInternals.CdRom;

@@ -5,7 +5,7 @@ namespace VpxClient.VMConfig.HWzInternals
    using System.Security;
 
 
-   using Vmomi = VpxClient.Vmomi;
+   using Vmomi = Vmomi;
    using System.Collections;
    using VpxClient.Common.ControlBinding;
    using VpxClient.Common;

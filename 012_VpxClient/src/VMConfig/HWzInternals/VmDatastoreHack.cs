@@ -4,7 +4,7 @@ namespace VpxClient.VMConfig.HWzInternals
    using System.Windows.Forms;
    using System.Security;
 
-   using Vmomi = VpxClient.Vmomi;
+   using Vmomi = Vmomi;
 
    using VpxClient.VMConfig.HWzInternals;
 

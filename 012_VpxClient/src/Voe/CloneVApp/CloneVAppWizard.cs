@@ -9,8 +9,8 @@ namespace VpxClient.Voe.CloneVApp
    using QuabeVia;
    using QuabeVia.Utils;
    using VpxClient.Common.Localization;
-   using VmomiSupport = global::vim.version.version8;
-   using Vmomi = global::vim.version.version8;
+   using VmomiSupport = VmomiSupport;
+   using Vmomi = Vmomi;
    using VMConfig = global::VpxClient.VMConfig;
 
     // Voe Clone VApp Wizard.

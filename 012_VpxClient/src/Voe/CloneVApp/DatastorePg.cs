@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Vmomi = VirtualInfrastructure.Primitives;
+using Vmomi = Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Wizard;
 using VpxClient.VMConfig;

@@ -6,7 +6,7 @@ using QuabeVia.Utils;
 using VirtualInfrastructure.VcRemoteService;
 
 using VmomiSupport;
-using Vmomi = VirtualInfrastructure.Primitives;
+using Vmomi = Vmomi;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Controls;

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 #region Library Imports
 using QuabeVia;
 using QuabeVia.Utils;
-using VmomiSupport = VirtualInfrastructure.Vmomi.VmomiSupport;
+using VmomiSupport = VmomiSupport;
 using VpxClientCommon.Util;
 using Vmomi.ManagedEntity;
 using VpxClient.Common.Logging;

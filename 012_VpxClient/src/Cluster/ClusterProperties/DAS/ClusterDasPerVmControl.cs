@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Vmomi = VI.Vmomi;
+using Vmomi = Vmomi;
 using VpxClient.Cluster.Util;
 using VI.Utils.ProgramOps;
 using VpxClientCommon.Util;

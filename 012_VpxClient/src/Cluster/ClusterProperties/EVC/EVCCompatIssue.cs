@@ -1,4 +1,4 @@
-using Vmomi = VimVmomi.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.ClusterProperties.EVC
 {

@@ -1,7 +1,7 @@
 using System;
 
 using VpxClient.Common.Localization;
-using Vmomi = VMOMI;
+using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.ClusterProperties.EVC
 {

@@ -2,7 +2,7 @@ using System;
 using QuabeVia;
 using VpxClientCommon;
 using EvteTo.CustomControls;
-using Vmomi = VimVmomi.Vmomi;
+using Vmomi = Vmomi;
 using VmomiSupport;
 
 namespace VpxClient.Cluster.ClusterProperties.EVC

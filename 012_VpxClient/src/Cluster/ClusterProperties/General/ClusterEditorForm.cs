@@ -2,7 +2,7 @@ using System;
 using VpxClient.Common.Forms;
 using QuabeVia;
 
-using Vmomi = VirtualInfrastructure.Vmomi;
+using Vmomi = Vmomi;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using View = VirtualInfrastructure.View;

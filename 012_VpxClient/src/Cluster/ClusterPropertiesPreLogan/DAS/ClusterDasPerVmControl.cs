@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using Vmomi = VirtualInfrastructure.VirtualInfrastructure;
+using Vmomi = Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;

@@ -12,8 +12,8 @@ using VpxClient.Common.GUICommon;
 using VpxClient.Cluster.ClusterProperties.EVC;
 
 
-using Vmomi = VpxClient.Vmomi;
-using VI = VpxClient.VI;
+using Vmomi = Vmomi;
+using VI = Vmomi;
 using VirtualInfrastructure.Common.OpExec;
 using QuabeVia;
 using VpxClient.Cluster.ClusterPropertiesPreLogan.DAS;

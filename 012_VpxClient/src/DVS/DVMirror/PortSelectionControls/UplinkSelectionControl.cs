@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia.Utils;
 using EvteTo.CustomControls;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 
 namespace VpxClient.DVS.DVMirror.PortSelectionControls
 {

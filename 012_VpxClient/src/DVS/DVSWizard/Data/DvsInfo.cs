@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using QuabeVia;
 using QuabeVia.Utils;
 
-using Vmomi = Vmodl.Query.Vim;
+using Vmomi = Vmomi;
 
 namespace VpxClient.DVS.DVSWizard.Data {
    /// <summary>

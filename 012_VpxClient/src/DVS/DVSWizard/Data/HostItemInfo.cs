@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using QuabeVia;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using VpxClient.DVS.Localization;
 using VpxClient.HostConfig.EthernetVSwitches;
 

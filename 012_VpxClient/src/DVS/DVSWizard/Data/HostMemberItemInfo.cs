@@ -1,4 +1,4 @@
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using VpxClient.DVS.Localization;
 using System.Windows.Forms;
 

@@ -1,7 +1,7 @@
 using QuabeVia;
 using QuabeVia.Utils;
 
-using Vmomi = Vmodl.Query.Vim;
+using Vmomi = Vmomi;
 
 namespace VpxClient.DVS.DVSWizard.Data {
    /// <summary>

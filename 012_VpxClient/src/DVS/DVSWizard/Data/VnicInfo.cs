@@ -1,6 +1,6 @@
 using EvteTo.Vim;
 using VpxClient.HostConfig.EthernetVSwitches;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 
 namespace VpxClient.DVS.DVSWizard.Data
 {

@@ -4,7 +4,7 @@ using Vmodl.Task;
 using VpxClient.DVS.DVSWizard.Command;
 using VpxClient.DVS.DVSWizard.Data;
 
-using Vmomi = Vmodl.Query.Vim;
+using Vmomi = Vmomi;
 
 namespace VpxClient.DVS.DVSWizard.Engine {
    /// <summary>

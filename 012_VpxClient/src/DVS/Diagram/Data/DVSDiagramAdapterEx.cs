@@ -14,7 +14,7 @@ namespace VpxClient.DVS.Diagram.Data {
 
    using QuabeVia.Utils;
 
-   using Vmomi = VmomiSupport.Vmomi;
+   using Vmomi = Vmomi;
    using Vim = QuabeVia;
    using Task = VpxClient.Common.Task;
 

@@ -1,6 +1,6 @@
 using System;
 using QuabeVia.Utils;
-using Vmomi = VMODL.EvteTo.Vim;
+using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.iSCSIInitiators.IscsiPortInfoList
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using QuabeVia;
-using Vmomi = VMODL.EvteTo.Vim;
+using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.iSCSIInitiators.IscsiPortInfoList
 {

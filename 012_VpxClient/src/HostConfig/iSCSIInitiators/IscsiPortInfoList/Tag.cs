@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia;
-using Vmomi = VMODL.EvteTo.Vim;
+using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.iSCSIInitiators.IscsiPortInfoList
 {

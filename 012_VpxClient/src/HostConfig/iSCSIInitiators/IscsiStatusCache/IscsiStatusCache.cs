@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using QuabeVia;
-using Vmomi = Vim25Api;
+using Vmomi = Vmomi;
 using VpxClientCommon.Util;
 using System.Runtime.CompilerServices;
 using System.Threading;

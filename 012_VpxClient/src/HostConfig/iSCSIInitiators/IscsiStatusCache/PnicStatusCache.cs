@@ -1,5 +1,5 @@
 using QuabeVia;
-using Vmomi = Vim25Api;
+using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache
 {

@@ -1,6 +1,6 @@
 using System;
-using Vim = VpxClientCommon.Vim;
-using Vmomi = VpxClientCommon.Vmomi;
+using Vim = Vmomi;
+using Vmomi = Vmomi;
 using AdminSupport = VpxClientCommon.AdminSupport;
 using Util = VpxClientCommon.Util;
 using VpxDebug = VpxClientCommon.VpxDebug;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using VpxClientCommon.Util;
 using Strings = global::VpxClient.Common.Localization.Resource;
-using Vmomi = Vim.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.Licensing.InMemoryModel.Impl {
 

@@ -1,5 +1,5 @@
 using VpxClientCommon;
-using Vmomi = VpxClientCommon.Vmomi;
+using Vmomi = Vmomi;
 using VmomiSupport;
 
 namespace VpxClient.Licensing.InMemoryModel.Impl

@@ -1,5 +1,5 @@
 using VpxClientCommon;
-using Vmomi = VpxClientCommon.Vmomi;
+using Vmomi = Vmomi;
 using AdminSupport = VpxClientCommon.AdminSupport;
 using Util = VpxClientCommon.Util;
 using VmomiSupport;

@@ -4,8 +4,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using VmomiSupport;
-using Vmomi = EvteTo.Vim;
-using Vim = EvteTo.Vim;
+using Vmomi = Vmomi;
+using Vim = Vmomi;
 
 #endregion
 

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Vmomi = VimClient.Vmomi;
+using Vmomi = Vmomi;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 

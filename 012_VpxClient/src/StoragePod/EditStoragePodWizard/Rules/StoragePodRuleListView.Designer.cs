@@ -1,6 +1,6 @@
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using Utils = EvteTo.VirtualInfrastructure.Utils;
 using EvteTo.CustomControls;
 using VpxClient.StoragePod.EditStoragePodWizard.Validators;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using VirtualInfrastructure = EvteTo.VirtualInfrastructure;
 using Utils = EvteTo.VirtualInfrastructure.Utils;
 using EvteTo.CustomControls;

@@ -1,6 +1,6 @@
 #region Using Directives
 using System.Collections.Generic;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 #endregion
 
 namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks

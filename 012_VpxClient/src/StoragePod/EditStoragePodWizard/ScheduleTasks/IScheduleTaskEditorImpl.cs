@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Vmomi = VmomiSupport.VimMM.Runtime.Client.Api;
-using VmomiSupport = VmomiSupport.VimMM.Runtime.Client.Types;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = VmomiSupport.VimMM.Runtime.Client;
 using System.Windows.Forms;
 

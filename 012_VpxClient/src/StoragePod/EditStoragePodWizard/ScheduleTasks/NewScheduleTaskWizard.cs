@@ -3,8 +3,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VmomiSupport.VimMM.VcClientSchema;
-using Vmomi = VmomiSupport.VimMM.Runtime.Client.Api;
-using VmomiSupport = VmomiSupport.VimMM.Runtime.Client.Types;
+using Vmomi = Vmomi;
+using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = VmomiSupport.VimMM.Runtime.Client;
 using VpxClient.Common.Util;
 

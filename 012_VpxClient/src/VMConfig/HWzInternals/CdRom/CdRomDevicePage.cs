@@ -4,7 +4,7 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Vim = VirtualInfrastructure.Vm;
+using Vim = Vmomi;
 
 using QuabeVia.Utils;
 using VpxClientCommon.WizardFramework;

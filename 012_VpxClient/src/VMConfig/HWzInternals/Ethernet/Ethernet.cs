@@ -7,7 +7,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Common;
-using Vim = VimClient.Vim;
+using Vim = Vmomi;
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 using Str = VpxClient.Common.Localization.Resource;

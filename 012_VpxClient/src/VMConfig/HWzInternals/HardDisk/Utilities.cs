@@ -1,6 +1,6 @@
 using VpxClient.Common;
 
-using Vmomi = VpxClient.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.VMConfig.HWzInternals.HardDisk
 {

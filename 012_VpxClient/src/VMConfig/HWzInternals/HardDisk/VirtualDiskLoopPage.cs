@@ -9,7 +9,7 @@ using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.UiCommands;
 
-using Vmomi = VpxClient.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.VMConfig.HWzInternals.HardDisk
 {

@@ -1,8 +1,8 @@
 using System;
 using System.Text;
 
-using Vmomi = VirtualInfrastructure.Data.Vim;
-using Vim = VirtualInfrastructure.Data.Vim;
+using Vmomi = Vmomi;
+using Vim = Vmomi;
 using EvteTo.Vim.Ui.Framework;
 
 using VpxClientCommon.Util;

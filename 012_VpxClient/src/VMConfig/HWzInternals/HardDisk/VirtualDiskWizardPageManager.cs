@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 using EvteTo.Vim.Ui.Framework;
 
-using Vmomi = VirtualInfrastructure.Data.Vim;
+using Vmomi = Vmomi;
 
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;

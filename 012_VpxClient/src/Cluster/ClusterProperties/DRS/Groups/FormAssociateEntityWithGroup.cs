@@ -6,7 +6,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Groups {
     using EvteTo.CustomControls;
     using VpxClient.Common.Util;
     using VpxClientCommon.Util;
-    using Vmomi = Vim.Vmomi.Core.Types.Doc;
+    using Vmomi = Vmomi;
     using QuabeVia;
     using System.Collections;
     using VpxClient.Cluster.ClusterProperties.DAS;

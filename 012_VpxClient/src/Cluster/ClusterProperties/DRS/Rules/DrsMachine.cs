@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-using Vmomi = VpxClient.Vmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.ClusterProperties.DRS.Rules {
     /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using Vmomi = VI2Types;
+using Vmomi = Vmomi;
 using QuabeVia;
 using VpxClient.Common.Localization;
 

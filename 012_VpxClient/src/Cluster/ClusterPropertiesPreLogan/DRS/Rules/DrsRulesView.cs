@@ -3,7 +3,7 @@ using System.Collections;
 using System.Windows.Forms;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using Vmomi = VirtualInfrastructure.Bvmomi;
+using Vmomi = Vmomi;
 
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules

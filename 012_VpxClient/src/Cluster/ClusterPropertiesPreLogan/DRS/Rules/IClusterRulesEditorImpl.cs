@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using QuabeVia;
-using Vmomi = VirtualInfrastructure.Bvmomi;
+using Vmomi = Vmomi;
 
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules

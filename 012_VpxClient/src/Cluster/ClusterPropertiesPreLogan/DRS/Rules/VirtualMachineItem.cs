@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using Vmomi = VirtualInfrastructure.Bvmomi;
+using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules
 {

@@ -7,7 +7,7 @@ using EvteTo.Vise.Util;
 using VpxClient.Common;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
-using Vmomi = EvteTo.Vim;
+using Vmomi = Vmomi;
 using Vsm = EvteTo.VirtualInfrastructure.ServiceModel;
 
 namespace VpxClient.Ovf.OvfConsumer.vService.UI.AddDependency {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using QuabeVia;
 using Vsm = EvteTo.Vim.vService.Vsm;
-using Vmomi = Vim.Eam;
+using Vmomi = Vmomi;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using EvteTo.CustomControls;
