@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EvteTo.VIClient.Plugins2;
 using EvteTo.Vim.Ui.Framework;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = EvteTo.Vim.Ui.VimClient.VirtualInfrastructure;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using Vmomi = Vmomi;
 using VmomiSupport;
 using QuabeVia;
 using QuabeVia.Utils;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using Vmomi = Vmomi;
 
 namespace VpxClient {
    public partial class InventoryContextMenus : UserControl, VimInventoryContextMenus2 {

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Windows.Forms;
 using VmomiSupport;
-using Vmomi = Vmomi;
 using EvteTo.CustomControls;
 using QuabeVia;
 using EvteTo.Vim.Ui.Framework;

@@ -14,7 +14,6 @@ using EvteTo.Vim.Ui.Framework;
 using QuabeVia;
 using VmomiSupport;
 using EvteTo.CustomControls;
-using Vmomi = Vmomi;
 
 namespace VpxClient
 {

@@ -13,7 +13,6 @@ using EvteTo.Vim.Ui.Framework;
 
 using QuabeVia;
 using VmomiSupport;
-using Vmomi = Vmomi;
 using Client = VpxClientCommon;
 
 namespace VpxClient {

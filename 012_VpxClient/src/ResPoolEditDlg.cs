@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Vmomi = Vmomi;
 using VirtualInfrastructure = Vmacore.VirtualInfrastructure;
 using VpxClient.VMConfig;
 using VpxClientCommon.Util;

@@ -14,7 +14,6 @@ using VpxClient.Common.Util;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using Helper = VpxClient.Common.Util.Helper;
-using Vmomi = Vmomi;
 using Prop = VmomiSupport.MetaTypes.Vmomi;
 using VmomiResource = VmomiSupport.PrivilegeIds.Resource;
 using VmomiVApp = VmomiSupport.PrivilegeIds.VApp;

@@ -1,4 +1,3 @@
-using Vmomi = Vmomi;
 using VirtualInfrastructure = Vmacore.VirtualInfrastructure;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.VIClient.Plugins2;

@@ -9,7 +9,6 @@ using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClient.Common.Controls;
 
-using Vmomi = Vmomi;
 using EvteTo.CustomControls;
 
 namespace VpxClient

@@ -3,7 +3,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Vim = Vmomi;
-using Vmomi = Vmomi;
 using System.Drawing;
 using VpxClient.VM.PowerOps;
 using EvteTo.Vim.Ui.Framework;

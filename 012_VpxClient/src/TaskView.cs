@@ -9,10 +9,8 @@ using EvteTo.CustomControls;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClientCommon;
-using Vmomi=Vmomi;
 using Util=EvteTo.CustomControls.Util;
 using VimB=EvteTo.Vim.VimClient;
-using VmomiSupport=VmomiSupport;
 
 namespace VpxClient
 {

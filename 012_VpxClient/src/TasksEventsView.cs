@@ -14,7 +14,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.Common.Interfaces;
 using VpxClientCommon;
-using Vmomi = Vmomi;
 
 namespace VpxClient
 {

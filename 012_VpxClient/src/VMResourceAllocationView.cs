@@ -9,7 +9,6 @@ using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using QuabeVia;
-using Vmomi = Vmomi;
 using VmomiSupport;
 using VpxClient.Common.UiCommands;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VimUiFramework;
-using Vmomi = Vmomi;
 using Resource = VpxClient.Common.Localization.Resource;
 using VpxClient.Common;
 using VpxClientCommon;

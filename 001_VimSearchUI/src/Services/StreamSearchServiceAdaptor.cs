@@ -3,7 +3,6 @@ using System.Linq;
 using EvteTo.SearchControls.Configuration;
 using EvteTo.SearchControls.Results;
 using EvteTo.VimServices.Search;
-using VmomiSupport = VmomiSupport;
 using VimSearchUI.Common;
 using VimSearchUI.Result;
 

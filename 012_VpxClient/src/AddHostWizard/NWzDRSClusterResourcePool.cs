@@ -6,7 +6,6 @@ using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using System.Diagnostics;
-using Vmomi = Vmomi;
 
 namespace VpxClient.AddHostWizard {
     /// lang:eng

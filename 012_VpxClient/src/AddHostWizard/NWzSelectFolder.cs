@@ -6,7 +6,6 @@ using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using VpxClient.Common;
-using Vmomi = Vmomi;
 
 namespace VpxClient.AddHostWizard
 {

@@ -6,7 +6,6 @@ using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi;
 
 namespace VpxClient.AddHostWizard
 {

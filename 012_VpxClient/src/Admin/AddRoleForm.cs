@@ -6,7 +6,6 @@ using VpxClient.Common;
 using VpxClientCommon;
 using VpxClient.Common.UICommands;
 using VpxClientCommon.SchedulableWizardFramework;
-using Vmomi   = Vmomi;
 
 namespace VpxClient.Admin
 {

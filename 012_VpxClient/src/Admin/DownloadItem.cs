@@ -1,6 +1,4 @@
 using System;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VpxClient.Common.Util;
 
 namespace VpxClient.Admin

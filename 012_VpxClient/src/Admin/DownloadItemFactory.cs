@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = VimClient.VirtualInfrastructure;
 using VpxDebug = VimClient.VpxDebug;
 using EvteTo.CustomControls.Util;

@@ -5,8 +5,6 @@ using EvteTo.CustomControls;
 
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = VimClient.VirtualInfrastructure;
 using VpxDebug = VimClient.VpxDebug;
  

@@ -8,7 +8,6 @@ using VmomiSupport;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 
-using Vmomi = Vmomi;
 
 namespace VpxClient.AllPathsDown
 {

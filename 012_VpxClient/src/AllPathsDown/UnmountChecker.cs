@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Vmomi = Vmomi;
 using QuabeVia;
 using VmomiSupport;
 using VpxClient.Common;

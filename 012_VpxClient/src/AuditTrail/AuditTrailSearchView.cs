@@ -23,7 +23,6 @@ using EvteTo.SearchControls.Common.UI;
 using EvteTo.SearchControls.Configuration;
 using EvteTo.SearchControls.Results;
 
-using Vmomi = Vmomi;
 using VpxClientCommon;
 using EvteTo.Vim.Ui.Framework;
 

@@ -1,7 +1,6 @@
 using System.Resources;
 using QuabeVia;
 using VpxClientCommon;
-using Vmomi = Vmomi;
 
 
 namespace VpxClient.Cluster

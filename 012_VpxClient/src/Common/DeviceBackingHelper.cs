@@ -1,6 +1,5 @@
 using System;
 using GOSInstall = VpxClient.GOSInstall;
-using Vmomi=Vmomi;
 
 namespace VpxClient.Common
 {

@@ -4,7 +4,6 @@ using EvteTo.CustomControls;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
-   using Vmomi=Vmomi;
 
 namespace VpxClient.Common {
 

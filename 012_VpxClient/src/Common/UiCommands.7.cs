@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Text;
-using Vmomi = Vmomi;
 using Vnode = VmomiSupport.Inventory.Vnode;
 using VpxClientCommon.Util;
 using VpxClientCommon;

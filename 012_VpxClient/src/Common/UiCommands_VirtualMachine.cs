@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using VpxClient.Common;
 using Vim = QuabeVia;
-using Vmomi = Vmomi;
 using VpxClientCommon;
 
 namespace VpxClient.Common {

@@ -9,7 +9,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using Vim = Vmomi;
 using Vmom = EvteTo.Vim;
-using Vmomi = Vmomi;
 using EvteTo.CustomControls;
 using Vmodl = Vmomi;
 

@@ -9,7 +9,6 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Client.Common.Util;
-using Vmomi = Vmomi;
 
 namespace VpxClient.DVS
 {

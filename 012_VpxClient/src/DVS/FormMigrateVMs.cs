@@ -7,7 +7,6 @@ using System.ComponentModel;
 using VpxClientCommon.Communication;
 using VmomiSupport;
 using EvteTo.CustomControls;
-using Vmomi = Vmomi;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
 

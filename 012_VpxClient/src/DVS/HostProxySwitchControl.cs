@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using Vmomi = Vmomi;
 using VI.Client;
 using VI.Utils;
 using QuabeVia;

@@ -3,8 +3,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VpxClientCommon = EvteTo.Vim.VpxClientCommon;
 using VpxClientGraphics = EvteTo.Vim.VpxClientGraphics;
 using VirtualInfrastructure = EvteTo.Vim.VirtualInfrastructure;

@@ -1,7 +1,6 @@
 using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;
 using System.Diagnostics.CodeAnalysis;
-using Vmomi = Vmomi;
 using VpxClient.Common;
 using VimCmd = VpxClient.Common.UiCommands;
 using System.Windows.Forms;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
-using Vmomi = global::Vmomi;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;

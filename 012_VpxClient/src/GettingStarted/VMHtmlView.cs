@@ -9,7 +9,6 @@ using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;
 using VpxClientCommon;
 
-using Vmomi = Vmomi;
 using VpxClient.Common;
 using VimCmd = VpxClient.Common.UiCommands;
 using System.Diagnostics.CodeAnalysis;

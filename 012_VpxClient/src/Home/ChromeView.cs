@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Reflection;
 using System.Runtime.InteropServices;
 
-using Vmomi = Vmomi;
 using EvteTo.Vim.Ui.Framework;
 using QuabeVia.Utils;
 using QuabeVia;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Vmomi = Vmomi;
 using QuabeVia.Utils;
 using EvteTo.CustomControls.Util;
 

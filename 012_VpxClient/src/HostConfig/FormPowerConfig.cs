@@ -1,7 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using Vmomi = Vmomi;
 using QuabeVia;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;

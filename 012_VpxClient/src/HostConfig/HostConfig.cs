@@ -14,8 +14,6 @@ using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Licensing;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 
 namespace VpxClient.HostConfig
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Vmomi = Vmomi;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using VpxClient.Common;

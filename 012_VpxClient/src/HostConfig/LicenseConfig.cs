@@ -13,7 +13,6 @@ using VpxClient.Common.Vim;
 using VpxClient.Common.Util; 
 using VpxClient.Licensing;
 using VpxClientCommon.Util;
-using Vmomi = Vmomi; 
 
 namespace VpxClient.HostConfig
 {

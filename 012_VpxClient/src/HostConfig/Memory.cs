@@ -4,8 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using VirtualInfrastructure = EvteTo.Vim;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 
 using VpxClient.Common.Placeholders;
 using VpxClient.Common.Util;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Vmomi = Vmomi;
 using VirtualInfrastructure = EvteTo.Vim;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using VmomiSupport = VmomiSupport;
-using Vmomi = Vmomi;
 using VpxClient.Common.Localization;
 using VirtualInfrastructure = VpxClient.Common.VirtualInfrastructure;
 using VpxClient.Common.Misc;

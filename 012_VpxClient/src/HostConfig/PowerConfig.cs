@@ -7,9 +7,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig;
 
-using Vmomi = Vmomi;
 using VirtualInfrastructure = VimClient.VI;
-using VmomiSupport = VmomiSupport;
 
 using VpxClientCommon.Util;
 

@@ -8,7 +8,6 @@ using VpxClient.Common.Localization;
 using EvteTo.Vim.Ui.Framework;
 using VirtualInfrastructure = EvteTo.Vim;
 using Vmomi.Core;
-using Vmomi = Vmomi;
 using Vpx = EvteTo.VirtualCenter;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Widgets;

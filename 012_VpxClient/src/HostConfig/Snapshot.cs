@@ -4,13 +4,11 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using VmomiSupport = VmomiSupport;
 using MetaTypes = global::EvteTo.Vim.VmomiSupport.MetaTypes;
 using CoreCtrl = global::EvteTo.Vim.CoreCtrl;
 using ViCore = global::EvteTo.Vim.Vmomi.Core;
 using VICtrls = global::EvteTo.Vim.Controls;
 using VirtualInfrastructure = global::EvteTo.Vim.VirtualInfrastructure;
-using Vmomi = Vmomi;
 
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;

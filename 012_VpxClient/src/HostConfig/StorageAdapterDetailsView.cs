@@ -2,8 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using VirtualInfrastructure = VpxClient.Common.VirtualInfrastructure;
-using VmomiSupport = VmomiSupport;
-using Vmomi = Vmomi;
 using VpxClient.Common.Content;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Misc;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.CustomControls;
 
-using Vmomi = Vmomi;
 
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using QuabeVia;
 using VmomiSupport;
 
-using Vmomi = Vmomi;
 using VimUtil = EvteTo.Vim.Client.Common.Util;
 using VimNet = EvteTo.Vim.Client.Common.Network;
 using VUDialogs = EvteTo.Vim.Client.Common.Util.Dialogs;

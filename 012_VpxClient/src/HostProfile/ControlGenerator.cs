@@ -4,8 +4,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using VpxClient.Common.Util;
 using EvteTo.CustomControls;
-using VmomiSupport = VmomiSupport;
-using Vmomi = Vmomi;
 using QuabeVia;
 using EvteTo.CustomControls.Util;
 using System.Drawing;

@@ -6,7 +6,6 @@ using VpxClientCommon;
 using EvteTo.Vim.Ui.Framework.Views;
 using VpxClient.Common;
 using VpxClient.Common.Logging;
-using VmomiSupport = VmomiSupport;
 using VmUtil = VI.VmUtil;
 using EvteTo.CustomControls;
 using VpxClient.Perf;

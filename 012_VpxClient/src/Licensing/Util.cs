@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using System.Xml;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using Vmomi = Vmomi;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi;
 using QuabeVia.Utils;
 
 using VpxClient.Common.UI;

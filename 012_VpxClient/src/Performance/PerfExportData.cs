@@ -1,6 +1,5 @@
 #region Using Directives
 using System.Collections;
-using Vmomi = Vmomi;
 using Util = EvteTo.Vim.Utilities;
 #endregion
 

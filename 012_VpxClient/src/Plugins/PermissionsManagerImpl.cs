@@ -2,8 +2,6 @@ using System;
 
 using VpxClient.Common.Localization;
 
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 
 
 namespace VpxClient.Plugins

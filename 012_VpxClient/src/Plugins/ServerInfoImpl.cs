@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using EvteTo.VIClient.Plugins2;
-using Vmomi = Vmomi;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;

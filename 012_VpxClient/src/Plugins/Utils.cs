@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vmomi = Vmomi;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;

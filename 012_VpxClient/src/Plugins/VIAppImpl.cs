@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using Vmomi = Vmomi;
 using EvteTo.VIClient.Plugins2;
 using QuabeVia;
 using QuabeVia.Utils;

@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using VpxClient.Common.Util;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 
 namespace VpxClient.SolutionManager {
    using System.Xml;

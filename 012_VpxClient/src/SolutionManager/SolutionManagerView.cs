@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using VmomiSupport = VmomiSupport;
 using EvteTo.CustomControls;
 
 namespace VpxClient.SolutionManager {

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 
 namespace VpxClient.SolutionManager {
 

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = EvteTo.Vim.VirtualInfrastructure;
 using VpxClientCommon = VpxClient.Common;
 

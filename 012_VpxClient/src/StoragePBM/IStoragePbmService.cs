@@ -4,7 +4,6 @@ using EvteTo.Vim;
 using VmomiSupport;
 using Sps.Datastore;
 using Sps.Profile;
-using Vmomi = Vmomi;
 #endregion
 
 namespace VpxClient.StoragePBM

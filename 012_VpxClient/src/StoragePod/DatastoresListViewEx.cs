@@ -7,7 +7,6 @@ using EvteTo.CustomControls;
 using VpxClient.Common;
 using VpxClient.Common.ComponentManager;
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi;
 
 namespace VpxClient.StoragePod
 {

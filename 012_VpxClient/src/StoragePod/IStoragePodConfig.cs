@@ -3,7 +3,6 @@
 using VpxClient.Common.ControlBinding;
 using mgt = EvteTo.Vim.ManagedObjectReference;
 using VmomiSupport;
-using Vmomi = Vmomi;
 #endregion
 
 namespace VpxClient.StoragePod

@@ -13,7 +13,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using Vmomi = Vmomi;
 using QuabeVia;
 using QuabeVia.Utils;
 

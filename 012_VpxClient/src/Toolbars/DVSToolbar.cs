@@ -1,6 +1,5 @@
 using System.Text;
 using System.ComponentModel;
-using Vmomi = Vmomi;
 using VpxClient.Common.Util;
 using VpxClient.Common;
 using VpxClient.Common.UiCommands;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Security.Permissions;
 using VmomiSupport;
-using Vmomi = Vmomi;
 using QuabeVia;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;

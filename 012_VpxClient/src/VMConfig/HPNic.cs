@@ -8,7 +8,6 @@ using QuabeVia;
 using VpxClientCommon.Util;
 using VpxClientCommon.Widgets;
 using Vim = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VI = Vmomi;
 using ViExt = Vmomi.Ext;
 using VpxClient.Common.Localization;

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
-using Vmomi = Vmomi;
 using VI = QuabeVia;
 
 namespace VpxClient.VMConfig

@@ -8,12 +8,10 @@ using VpxClientCommon.Wizards;
 using VpxClientCommon.Util;
 using VpxClient.VMMigration;
 using VpxClient.VmTemplateOps;
-using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = EvteTo.VirtualInfrastructure;
 using VpxClient.Common.Wizards;
 using VpxClient.Common.Localization;
 
-using Vmomi = Vmomi;
 using VpxDebug = EvteTo.VihostUpdate.Asserts;
 
 namespace VpxClient.VMConfig {

@@ -9,7 +9,6 @@ using VpxClient.VMMigration;
 using VpxClient.Voe;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
-using Vmomi = Vmomi;
 
 namespace VpxClient.VMConfig
 {

@@ -3,10 +3,8 @@ using System.Collections.Generic;
 
 using EvteTo.Vim;
 using EvteTo.Vcl;
-using VmomiSupport = VmomiSupport;
 
 using VpxClient.Common.SchedTask;
-using Vmomi = Vmomi;
 using VirtualInfrastructure = EvteTo.Client;
 using IntArray = EvteTo.Client.IntArray;
 using VpxClient.VMConfig;

@@ -2,8 +2,6 @@ using System;
 using VpxClient.Common.Service;
 using VpxClient.Common.Util;
 using VirtualInfrastructure = EvteTo.Client;
-using VmomiSupport = VmomiSupport;
-using Vmomi = Vmomi;
 
 namespace VpxClient.VMConfig
 {

@@ -5,7 +5,6 @@ using EvteTo.CustomControls;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi;
 
 
 namespace VpxClient.VMConfig

@@ -3,7 +3,6 @@ using QuabeVia;
 using VirtualInfrastructure.VcRemoteService;
 
 using VmomiSupport;
-using Vmomi = Vmomi;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Wizard;

@@ -5,14 +5,12 @@ using System.Windows.Forms;
 
 using VpxClient.StoragePBM;
 using VpxClient.VMMigration.IUI;
-using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = EvteTo.VirtualInfrastructure;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 
-using Vmomi = Vmomi;
 using VpxDebug = EvteTo.VihostUpdate.Asserts;
 
 namespace VpxClient.VMMigration {

@@ -12,8 +12,6 @@ using VpxClient.Common.Localization;
 using VpxClient.StoragePod;
 using vCommon = VpxClient.Common;
 
-using VmomiSupport = VmomiSupport;
-using Vmomi = Vmomi;
 using VpxClient.VMConfig;
 
 namespace VpxClient.VMMigration

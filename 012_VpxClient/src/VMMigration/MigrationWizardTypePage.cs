@@ -1,6 +1,4 @@
 using System;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 
 using System.Drawing;
 using System.ComponentModel;

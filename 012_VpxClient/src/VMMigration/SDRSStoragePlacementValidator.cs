@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using QuabeVia.Utils;
 using QuabeVia;
 
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 
 namespace VpxClient.VMMigration
 {

@@ -10,7 +10,6 @@ using VpxClient.Common.Wizards;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 
-using Vmomi = Vmomi;
 using VpxDebug = EvteTo.VihostUpdate.Asserts;
 
 namespace VpxClient.VmTemplateOps {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
-using Vmomi = Vmomi;
 using VmomiSupport;
 using VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;

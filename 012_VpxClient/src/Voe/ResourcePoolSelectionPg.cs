@@ -6,7 +6,6 @@ using QuabeVia;
 using QuabeVia.Utils;
 using Utils = QuabeVia.Utils;
 using VmomiSupport;
-using Vmomi = Vmomi;
 using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;

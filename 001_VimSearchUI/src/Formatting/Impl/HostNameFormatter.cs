@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using VimSearchUI.Result;
-using Vmomi = Vmomi;
 using VpxClientCommon.Localization;
 
 using VU = VimSearchUI.Common.Utils;

@@ -5,7 +5,6 @@ using System.Drawing;
 using VimSearchUI.Result;
 using VimSearchUI.Resources;
 using VimSearchUI.Registry;
-using Vmomi = Vmomi;
 using VpxClientCommon.Util;
 
 using VU = VimSearchUI.Common.Utils;

@@ -9,7 +9,6 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using EvteTo.VpxExtensions;

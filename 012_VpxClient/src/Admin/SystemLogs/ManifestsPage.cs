@@ -6,8 +6,6 @@ using EvteTo.CustomControls;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = QuabeVia;
 using ResourceStrings = VpxClient.Common.Localization;
 

@@ -13,7 +13,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VclUtil = VpxClient.Common.Util;
 using EvteTo.CustomControls;
-using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.Migration
 {

@@ -4,7 +4,6 @@ using VpxClient.Cluster.ClusterProperties.DRS;
 using VpxClient.Common.Localization;
 using VpxClient.Common.ServiceSupport;
 using VpxClientCommon.WizardFramework;
-using Vmomi = global::Vmomi;
 
 namespace VpxClient.Cluster.NewClusterWizard
 {

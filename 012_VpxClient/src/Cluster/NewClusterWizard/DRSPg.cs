@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Resources;
 
 // Vmomi
-using Vmomi = Vmomi;
 
 using QuabeVia;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using VpxClient.Cluster.ClusterProperties.EVC;
 using VpxClient.Common.Localization;
 using VpxClientCommon.WizardFramework;
-using Vmomi = global::Vmomi;
 
 namespace VpxClient.Cluster.NewClusterWizard
 {

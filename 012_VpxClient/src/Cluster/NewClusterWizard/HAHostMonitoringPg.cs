@@ -5,7 +5,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Shared;
 using VpxClientCommon.WizardFramework;
 using QuabeVia;
-using Vmomi = global::Vmomi;
 
 namespace VpxClient.Cluster.NewClusterWizard
 {

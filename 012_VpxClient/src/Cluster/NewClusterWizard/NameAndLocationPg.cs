@@ -9,7 +9,6 @@ using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 
 // Vmomi
-using Vmomi = Vmomi;
 
 using QuabeVia;
 

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EvteTo.Vim;
 using VpxClientCommon.WizardFramework;
-using Vmomi = Vmomi;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.DVS.DVMirror

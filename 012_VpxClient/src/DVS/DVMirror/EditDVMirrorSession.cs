@@ -9,7 +9,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 using Vmom = EvteTo.Vim;
-using Vmomi = Vmomi;
 using Vmodl = Vmomi;
 
 namespace VpxClient.DVS.DVMirror

@@ -6,7 +6,6 @@ using System.Text;
 using System.Collections.Specialized;
 using EvteTo.CustomControls;
 using VpxClientCommon.Util;
-using Vmomi = Vmomi;
 using VpxClient.DVS.DVSWizard.Engine;
 using QuabeVia;
 using QuabeVia.Utils;

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Collections.Specialized;
 
-using Vmomi = Vmomi;
 
 using VpxClient.DVS.DVSWizard.Engine;
 using VpxClient.DVS.DVSWizard.Data;

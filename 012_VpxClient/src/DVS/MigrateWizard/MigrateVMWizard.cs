@@ -3,7 +3,6 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.Common;
-using Vmomi = Vmomi;
 using System.Collections.Generic;
 
 namespace VpxClient.DVS.MigrateWizard

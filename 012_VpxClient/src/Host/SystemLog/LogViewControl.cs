@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClientCommon;
-using Vmomi = Vmomi;
 using System.Windows.Forms.VisualStyles;
 
 namespace VpxClient.Host.SystemLog

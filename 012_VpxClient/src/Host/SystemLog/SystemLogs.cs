@@ -11,7 +11,6 @@ using VpxClient.Common.Services;
 using VpxClientCommon;
 using VpxClientCommon.Data;
 using VpxClientCommon.Util;
-using Vmomi = Vmomi;
 
 namespace VpxClient.Host.SystemLog
 {

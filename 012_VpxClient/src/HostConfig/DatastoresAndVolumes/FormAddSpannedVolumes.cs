@@ -6,7 +6,6 @@ using VirtualInfrastructure.Design;
 using EvteTo.CustomControls;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {

@@ -8,7 +8,6 @@ using VpxClient.Common.SearchData;
 using VpxClient.Common.Util;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {

@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Collections;
 using Resource = VpxClient.Common.Localization.Resource;
-using Vmomi = Vmomi;
 using VpxClient.HostConfig.DatastoresAndVolumes.Common;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;

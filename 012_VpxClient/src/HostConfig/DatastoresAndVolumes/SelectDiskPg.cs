@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Vmomi = Vmomi;
 using EvteTo.Vim;
 using VpxClientCommon.WizardFramework;
 using EvteTo.CustomControls;
@@ -8,7 +7,6 @@ using System.Resources;
 using System.Collections;
 using System.ComponentModel;
 using System.Drawing;
-using VmomiSupport = VmomiSupport;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 namespace VpxClient.HostConfig.DatastoresAndVolumes

@@ -10,7 +10,6 @@ using VpxClient.Common.Util;
 using VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;
 using QuabeVia;
-using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes {
     /// <summary>

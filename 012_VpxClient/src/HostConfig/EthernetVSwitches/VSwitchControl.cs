@@ -7,8 +7,6 @@ using System.Windows.Forms;
 
 using System.Drawing.Drawing2D;
 using Util = VpxClientCommon.Util.VPXUtil;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = VpxClientCommon.VirtualInfrastructure;
 
 namespace VpxClient.HostConfig.EthernetVSwitches

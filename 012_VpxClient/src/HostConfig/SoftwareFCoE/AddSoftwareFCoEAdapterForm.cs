@@ -10,7 +10,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.VMConfig;
 
-using Vmomi = Vmomi;
 using VmomiHost = VimClient.Host;
 using VirtualInfrastructure = VimClient.VI;
 using EvteTo.CustomControls;

@@ -6,7 +6,6 @@ using EvteTo.CustomControls;
 using VirtualInfrastructure.VpxClientUtils;
 using QuabeVia.Utils;
 
-using Vmomi = Vmomi;
 
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;

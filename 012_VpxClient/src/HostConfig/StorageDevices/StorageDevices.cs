@@ -1,6 +1,4 @@
 using VirtualInfrastructure = VirtualInfrastructure_6_0.VirtualInfrastructure;
-using Vmomi = Vmomi;
-using VmomiSupport  = VmomiSupport;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Vmomi = Vmomi;
 
 using VirtualInfrastructure = VpxClient;
 using VpxDebug = VpxClientCommon.Util.Debug;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.iSCSIInitiators
 {

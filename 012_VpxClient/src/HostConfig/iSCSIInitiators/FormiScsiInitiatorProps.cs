@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using QuabeVia;
 using VmomiSupport;
-using Vmomi = Vmomi;
 
 using PropertyCollector = Vmomi.Core.PropertyCollector;
 

@@ -6,7 +6,6 @@ using EvteTo.CustomControls;
 using EvteTo.CustomControls.Util;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VmomiSupport = VmomiSupport;
 using VpxClient.DVS.DVSWizard;
 using VpxClient.HostConfig.EthernetVSwitches;
 using VpxClientCommon.Util;

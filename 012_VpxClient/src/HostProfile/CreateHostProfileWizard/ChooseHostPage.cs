@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using VmomiSupport = VmomiSupport;
-using Vmomi = Vmomi;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;

@@ -1,8 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using VmomiSupport = VmomiSupport;
-using Vmomi = Vmomi;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;

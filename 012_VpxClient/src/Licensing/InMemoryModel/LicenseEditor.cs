@@ -2,7 +2,6 @@
 
 using System.Collections.Generic;
 using mgt = EvteTo.Vim.ManagedObjectReference;
-using Vmomi = Vmomi;
 
 #endregion
 

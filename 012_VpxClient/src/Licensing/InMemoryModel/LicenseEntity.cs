@@ -3,7 +3,6 @@
 using System.Collections.Generic;
 using EvteTo.Vim;
 using VmomiSupport;
-using Vmomi = Vmomi;
 
 #endregion
 

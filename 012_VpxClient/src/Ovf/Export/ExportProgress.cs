@@ -2,7 +2,6 @@ using System;
 using VpxClient.Common;
 using VpxClient.Common.ProgressForm;
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi;
 
 namespace VpxClient.Ovf.Export {
     public class ExportProgress {

@@ -7,7 +7,6 @@ using VpxClient.Common.ProgressForm;
 using VpxClient.Common.Util;
 using QuabeVia;
 using VirtualInfrastructure.ObjectLoader;
-using Vmomi = Vmomi;
 
 namespace VpxClient.Ovf.Export {
     public class OvfExport {

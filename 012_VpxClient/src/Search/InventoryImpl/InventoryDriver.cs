@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using Vmomi = Vmomi;
 using QuabeVia;
 using VmomiSupport;
 using VimSearchUI.Result;

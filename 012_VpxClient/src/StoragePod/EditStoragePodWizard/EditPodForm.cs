@@ -7,8 +7,6 @@ using VpxClient.Cluster.ClusterProperties.General;
 using VpxClient.StoragePod.Controls;
 using VpxClientCommon = VpxClient.Common;
 
-using VmomiSupport = VmomiSupport;
-using Vmomi = Vmomi;
 using VirtualInfrastructure = EvteTo.Vim.VirtualInfrastructure;
 
 namespace VpxClient.StoragePod.EditStoragePodWizard

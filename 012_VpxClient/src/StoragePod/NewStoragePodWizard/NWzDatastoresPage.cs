@@ -7,8 +7,6 @@ using System.Text;
 using System.Windows.Forms;
 using QuabeVia;
 using QuabeVia.Utils;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using EvteTo.CustomControls;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;

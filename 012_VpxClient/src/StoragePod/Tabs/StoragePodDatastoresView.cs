@@ -8,7 +8,6 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.UiCommands;
 using System.ComponentModel;
 using VpxClient.Common.Localization;
-using Vmomi = global::Vmomi;
 using VMEntityAlias = VirtualInfrastructure.ManagedEntity;
 using VimContextAlias = EvteTo.Vim.Ui.Framework.VimContext;
 using VpxClientCommon;

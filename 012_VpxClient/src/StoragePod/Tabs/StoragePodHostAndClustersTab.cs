@@ -7,11 +7,9 @@ using VpxClient.Common.Util;
 
 using VpxClientCommon;
 using VpxClientCommon.Util.Localization;
-using Vmomi = Vmomi;
 using Core = EvteTo.Vim.Core;
 using Res = VpxClient.Common.Localization.Resource;
 using VpxClient.Common.Localization;
-using VmomiSupport = VmomiSupport;
 using EvteTo.CustomControls;
 using QuabeVia.Utils;
 using EvteTo.CustomControls.ListViewEx.Utils;

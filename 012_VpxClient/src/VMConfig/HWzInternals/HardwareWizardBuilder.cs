@@ -1,6 +1,5 @@
 using System;
 
-using Vmomi = Vmomi;
 using EvteTo.Vim.Ui.Framework;
 
 using VpxClient.VMConfig.HWzInternals.CdRom;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Vmomi = Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Wizard;
 using VpxClient.VMConfig;

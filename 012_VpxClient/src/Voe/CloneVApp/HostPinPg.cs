@@ -6,7 +6,6 @@ using QuabeVia.Utils;
 using VirtualInfrastructure.VcRemoteService;
 
 using VmomiSupport;
-using Vmomi = Vmomi;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Controls;

@@ -8,7 +8,6 @@ using System.Collections.Generic;
 #region Library Imports
 using QuabeVia;
 using QuabeVia.Utils;
-using VmomiSupport = VmomiSupport;
 using VpxClientCommon.Util;
 using Vmomi.ManagedEntity;
 using VpxClient.Common.Logging;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Vmomi = Vmomi;
 using VpxClient.Cluster.Util;
 using VI.Utils.ProgramOps;
 using VpxClientCommon.Util;

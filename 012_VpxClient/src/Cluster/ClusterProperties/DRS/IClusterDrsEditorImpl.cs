@@ -2,7 +2,6 @@ using System;
 using QuabeVia;
 using VpxClient.Common.ControlBinding;
 
-using Vmomi = global::Vmomi;
 namespace VpxClient.Cluster.ClusterProperties.DRS
 {
    internal class IClusterDrsEditorImpl : IClusterDrsEditor

@@ -9,7 +9,6 @@ using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon;
-using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.ClusterProperties.EVC
 {

@@ -1,4 +1,3 @@
-using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.ClusterProperties.EVC
 {

@@ -1,7 +1,6 @@
 using System;
 
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.ClusterProperties.EVC
 {

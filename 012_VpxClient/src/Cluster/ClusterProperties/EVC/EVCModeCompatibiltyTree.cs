@@ -2,7 +2,6 @@ using System;
 using QuabeVia;
 using VpxClientCommon;
 using EvteTo.CustomControls;
-using Vmomi = Vmomi;
 using VmomiSupport;
 
 namespace VpxClient.Cluster.ClusterProperties.EVC

@@ -2,7 +2,6 @@ using System;
 using VpxClient.Common.Forms;
 using QuabeVia;
 
-using Vmomi = Vmomi;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using View = VirtualInfrastructure.View;

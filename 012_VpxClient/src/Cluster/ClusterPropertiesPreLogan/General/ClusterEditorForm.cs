@@ -12,7 +12,6 @@ using VpxClient.Common.GUICommon;
 using VpxClient.Cluster.ClusterProperties.EVC;
 
 
-using Vmomi = Vmomi;
 using VI = Vmomi;
 using VirtualInfrastructure.Common.OpExec;
 using QuabeVia;

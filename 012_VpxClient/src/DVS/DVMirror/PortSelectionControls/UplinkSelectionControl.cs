@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia.Utils;
 using EvteTo.CustomControls;
-using Vmomi = Vmomi;
 
 namespace VpxClient.DVS.DVMirror.PortSelectionControls
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using QuabeVia;
 using QuabeVia.Utils;
 
-using Vmomi = Vmomi;
 
 namespace VpxClient.DVS.DVSWizard.Data {
    /// <summary>

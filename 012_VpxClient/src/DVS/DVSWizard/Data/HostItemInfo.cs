@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeVia;
-using Vmomi = Vmomi;
 using VpxClient.DVS.Localization;
 using VpxClient.HostConfig.EthernetVSwitches;
 

@@ -1,4 +1,3 @@
-using Vmomi = Vmomi;
 using VpxClient.DVS.Localization;
 using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 using QuabeVia;
 using QuabeVia.Utils;
 
-using Vmomi = Vmomi;
 
 namespace VpxClient.DVS.DVSWizard.Data {
    /// <summary>

@@ -1,6 +1,5 @@
 using EvteTo.Vim;
 using VpxClient.HostConfig.EthernetVSwitches;
-using Vmomi = Vmomi;
 
 namespace VpxClient.DVS.DVSWizard.Data
 {

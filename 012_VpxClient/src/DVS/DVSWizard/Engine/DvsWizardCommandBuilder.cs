@@ -4,7 +4,6 @@ using Vmodl.Task;
 using VpxClient.DVS.DVSWizard.Command;
 using VpxClient.DVS.DVSWizard.Data;
 
-using Vmomi = Vmomi;
 
 namespace VpxClient.DVS.DVSWizard.Engine {
    /// <summary>

@@ -5,7 +5,6 @@ using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.HostConfig.EthernetVSwitches;
-using VmomiSupport = VmomiSupport;
 using VVi = Vmomi;
 using VpxClientGraphics.DVS.Diagram;
 using VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache;

@@ -1,6 +1,5 @@
 using System;
 using QuabeVia.Utils;
-using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.iSCSIInitiators.IscsiPortInfoList
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using QuabeVia;
-using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.iSCSIInitiators.IscsiPortInfoList
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeVia;
-using Vmomi = Vmomi;
 using VpxClientCommon.Util;
 using System.Runtime.CompilerServices;
 using System.Threading;

@@ -1,5 +1,4 @@
 using QuabeVia;
-using Vmomi = Vmomi;
 
 namespace VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache
 {

@@ -1,6 +1,5 @@
 using System;
 using Vim = Vmomi;
-using Vmomi = Vmomi;
 using AdminSupport = VpxClientCommon.AdminSupport;
 using Util = VpxClientCommon.Util;
 using VpxDebug = VpxClientCommon.VpxDebug;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using VpxClientCommon.Util;
 using Strings = global::VpxClient.Common.Localization.Resource;
-using Vmomi = Vmomi;
 
 namespace VpxClient.Licensing.InMemoryModel.Impl {
 

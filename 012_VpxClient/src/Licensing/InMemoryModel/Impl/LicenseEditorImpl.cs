@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using Vmomi = Vmomi;
 using VimUiFramework.Navigator;
 using QuabeVia.Utils;
 

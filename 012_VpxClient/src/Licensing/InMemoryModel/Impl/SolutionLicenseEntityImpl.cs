@@ -1,5 +1,4 @@
 using VpxClientCommon;
-using Vmomi = Vmomi;
 using VmomiSupport;
 
 namespace VpxClient.Licensing.InMemoryModel.Impl

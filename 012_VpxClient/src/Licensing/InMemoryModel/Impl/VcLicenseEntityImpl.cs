@@ -1,5 +1,4 @@
 using VpxClientCommon;
-using Vmomi = Vmomi;
 using AdminSupport = VpxClientCommon.AdminSupport;
 using Util = VpxClientCommon.Util;
 using VmomiSupport;

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Vmomi = Vmomi;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 

@@ -1,6 +1,5 @@
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using Vmomi = Vmomi;
 using Utils = EvteTo.VirtualInfrastructure.Utils;
 using EvteTo.CustomControls;
 using VpxClient.StoragePod.EditStoragePodWizard.Validators;

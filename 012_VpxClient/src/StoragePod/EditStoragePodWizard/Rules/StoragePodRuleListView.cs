@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using Vmomi = Vmomi;
 using VirtualInfrastructure = EvteTo.VirtualInfrastructure;
 using Utils = EvteTo.VirtualInfrastructure.Utils;
 using EvteTo.CustomControls;

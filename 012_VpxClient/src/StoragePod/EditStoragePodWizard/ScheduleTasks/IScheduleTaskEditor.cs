@@ -1,6 +1,5 @@
 #region Using Directives
 using System.Collections.Generic;
-using Vmomi = Vmomi;
 #endregion
 
 namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = VmomiSupport.VimMM.Runtime.Client;
 using System.Windows.Forms;
 

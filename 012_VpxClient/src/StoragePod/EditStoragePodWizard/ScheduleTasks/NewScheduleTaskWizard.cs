@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VmomiSupport.VimMM.VcClientSchema;
-using Vmomi = Vmomi;
-using VmomiSupport = VmomiSupport;
 using VirtualInfrastructure = VmomiSupport.VimMM.Runtime.Client;
 using VpxClient.Common.Util;
 

@@ -1,6 +1,5 @@
 using VpxClient.Common;
 
-using Vmomi = Vmomi;
 
 namespace VpxClient.VMConfig.HWzInternals.HardDisk
 {

@@ -9,7 +9,6 @@ using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.UiCommands;
 
-using Vmomi = Vmomi;
 
 namespace VpxClient.VMConfig.HWzInternals.HardDisk
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 
-using Vmomi = Vmomi;
 using Vim = Vmomi;
 using EvteTo.Vim.Ui.Framework;
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 
 using EvteTo.Vim.Ui.Framework;
 
-using Vmomi = Vmomi;
 
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 
-using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.ClusterProperties.DRS.Rules {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Vmomi = Vmomi;
 using QuabeVia;
 using VpxClient.Common.Localization;
 

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Windows.Forms;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi;
 
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using QuabeVia;
-using Vmomi = Vmomi;
 
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi;
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules
 {

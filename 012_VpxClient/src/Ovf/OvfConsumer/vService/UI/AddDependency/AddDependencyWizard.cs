@@ -7,7 +7,6 @@ using EvteTo.Vise.Util;
 using VpxClient.Common;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
-using Vmomi = Vmomi;
 using Vsm = EvteTo.VirtualInfrastructure.ServiceModel;
 
 namespace VpxClient.Ovf.OvfConsumer.vService.UI.AddDependency {

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using QuabeVia;
 using Vsm = EvteTo.Vim.vService.Vsm;
-using Vmomi = Vmomi;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using EvteTo.CustomControls;
