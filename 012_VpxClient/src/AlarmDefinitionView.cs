@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 using VpxClientCommon;
 using Vmomi;

@@ -14,7 +14,7 @@ using VpxClient.Cluster.ClusterProperties.DAS;
 using VmomiSupport;
 using Vmomi;
 using Vmomi.Alarm;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using PropertyCollector = Vmomi.Core.PropertyCollector;
 
 namespace VpxClient

@@ -8,7 +8,7 @@ using EvteTo.Vim.Ui.Framework;
 
 using VpxClientCommon;
 using Vmomi;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using EvteTo.Vim;
 using QuabeVia;
 using QuabeVia.Utils;

@@ -6,7 +6,7 @@ using Vmomi;
 using Vmomi.Fault;
 using Vmomi.Core;
 using Vmomi.Event;
-using Vmomi.RBAC;
+using Vmomi;
 using VpxClient.Common.Util;
 using EvteTo.CustomControls;
 using VmomiSupport;

@@ -11,7 +11,7 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using Vmomi.Event;
 using Vmomi;
-using Vmomi.Core.Types;
+using Vmomi;
 
 namespace VpxClient
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using EvteTo.CustomControls;
 using EvteTo.CustomControls.Utils;
 using VmomiSupport;
@@ -15,8 +15,8 @@ using Vmomi.Event;
 using Vmomi.Cluster;
 using Vmomi;
 using QuabeVia;
-using Vmomi.Event.EventDescription;
-using Vmomi.UnmarshalUtil;
+using static Vmomi.Event.EventDescription;
+using Vmomi;
 
 namespace VpxClient {
 
@@ -315,11 +315,11 @@ namespace VpxClient {
       /// </summary>
       private static int GetIssueImageIndex(EventCategory? category) {
          switch (category) {
-            case EventCategory.eventCategoryError:
+            case EventCategory.error:
             return 2;
-            case EventCategory.eventCategoryWarning:
+            case EventCategory.warning:
             return 1;
-            case EventCategory.eventCategoryInfo:
+            case EventCategory.info:
                return 0;
             default:
                break;

@@ -3,7 +3,6 @@
 using System;
 
 using QuabeVia;
-using Vmomi = VmomiSupport;
 
 using VpxClientGraphics;
 

@@ -11,7 +11,7 @@ namespace VpxClient {
    using VpxClient.Common.Localization;
    using VpxClient.Common.UiCommands;
    using VpxClient.Cluster;
-   using Vmomi.Core;
+   using static Vmomi.Core.PropertyCollector;
    using Vmomi;
    using VpxClient.Common.Util;
    using VpxClient.DVS;

@@ -683,13 +683,13 @@ namespace VpxClient
 
          // Run needs exactly one task that is not running. Remove works on several tasks but is
          // decided from the first task's state and entity only.
-         miScheduledTaskRun.Enabled = scheduledTask.State != Vmomi.TaskInfo.State.Running &&
+         miScheduledTaskRun.Enabled = scheduledTask.State != Vmomi.TaskInfo.State.running &&
                                        isJustOne &&
                                        Common.Util.Helper.HasPrivilege(scheduledTask.Entity,
                                                                      null, // prefetched method status is not available here.
                                                                      null,
                                                                      VmomiSupport.PrivilegeIds.ScheduledTask.Run);
-         miScheduledTaskRemove.Enabled = scheduledTask.State != Vmomi.TaskInfo.State.Running &&
+         miScheduledTaskRemove.Enabled = scheduledTask.State != Vmomi.TaskInfo.State.running &&
                                        Common.Util.Helper.HasPrivilege(scheduledTask.Entity,
                                                                      null, // prefetched method status is not available here.
                                                                      null,

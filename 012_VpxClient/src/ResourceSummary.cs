@@ -20,7 +20,7 @@ using VmomiSupport;
 using VmomiSupport.Providers;
 using Vmomi;
 using Vmomi.Core;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 namespace VpxClient {
    /// <summary>

@@ -10,7 +10,7 @@ using Vmomi;
 using Vmomi.Core;
 using Vmomi.Option;
 using VmomiSupport;
-using VmomiSupport.MetaTypes.Vpx;
+using MetaTypes = VmomiSupport.MetaTypes;
 using VpxClient.Common;
 using VpxClient.Common.TablessTree;
 using VpxClient.Common.Util;
@@ -565,7 +565,7 @@ namespace VpxClient
 							}
 							else if (c.Name == MetaTypes.Vmomi.VirtualMachine.PropertyPath.ConfigIssue)
 							{
-								UpdateConfigIssues((Event.EventArray)c.Val);
+								UpdateConfigIssues((Vmomi.Event.EventArray)c.Val);
 							}
 							else if (c.Name == MetaTypes.Vmomi.VirtualMachine.PropertyPath.Runtime.Question)
 							{

@@ -387,7 +387,7 @@ namespace VpxClient
          mLabelActiveTasks.Text = activeTasks.ToString();
       }
 
-      void UpdateConfigIssues(EventArray issues)
+      void UpdateConfigIssues(Vmomi.Event.EventArray issues)
       {
          if (mConfigIssueList == null)
          {

@@ -143,7 +143,7 @@ namespace VpxClient {
       /// node counts as powered off.
       /// </summary>
       protected override void OnUpdates(
-            EvteTo.Vim.Core.PropertyCollector.FilterUpdateArray fUpdates) {
+            Vmomi.Core.PropertyCollector.FilterUpdateArray fUpdates) {
          // check power state so we can default stats if powered off
          VirtualMachineNode e = (VirtualMachineNode)
                         mManagedObject.Service.Inventory.GetNode(mManagedObject);
@@ -152,10 +152,10 @@ namespace VpxClient {
          PropertiesDataObject updateCPUObject = new PropertiesDataObject();
          PropertiesDataObject updateMemoryObject = new PropertiesDataObject();
          try {
-            foreach (EvteTo.Vim.Core.PropertyCollector.FilterUpdate fu in fUpdates) {
-               EvteTo.Vim.Core.PropertyCollector.ObjectUpdateArray oUpdates = fu.ObjectSet;
-               foreach (EvteTo.Vim.Core.PropertyCollector.ObjectUpdate ou in oUpdates) {
-                  foreach (EvteTo.Vim.Core.PropertyCollector.Change change in
+            foreach (Vmomi.Core.PropertyCollector.FilterUpdate fu in fUpdates) {
+               Vmomi.Core.PropertyCollector.ObjectUpdateArray oUpdates = fu.ObjectSet;
+               foreach (Vmomi.Core.PropertyCollector.ObjectUpdate ou in oUpdates) {
+                  foreach (Vmomi.Core.PropertyCollector.Change change in
                                                                 ou.ChangeSet) {
                      // HandleChange runs before ExtractUpdateValues for each change, so a cluster
                      // configuration change updates mDrsEnabled before the DRS-dependent branch
@@ -235,7 +235,7 @@ namespace VpxClient {
       /// Only a cluster ConfigInfoEx change is used here. A missing DrsConfig leaves mDrsEnabled
       /// unchanged, and a null Enabled counts as disabled.
       /// </summary>
-      protected void HandleChange(EvteTo.Vim.Core.PropertyCollector.Change change,
+      protected void HandleChange(Vmomi.Core.PropertyCollector.Change change,
                                  ref PropertiesDataObject updateMemoryObject,
                                  ref PropertiesDataObject updateCPUObject) {
          if(change.Val is EvteTo.Vim.Cluster.ConfigInfoEx) {
@@ -334,15 +334,15 @@ namespace VpxClient {
       /// cluster's ConfigurationEx is added only when the VM's compute resource is a cluster, which
       /// is the only source of mDrsEnabled.
       /// </summary>
-      protected EvteTo.Vim.Core.PropertyCollector.FilterSpec ViewFilterSpec() {
-         EvteTo.Vim.Core.PropertyCollector.FilterSpec spec = 
-                  EvteTo.Vim.Core.PropertyCollector.FilterSpec.NewInstance();
+      protected Vmomi.Core.PropertyCollector.FilterSpec ViewFilterSpec() {
+         Vmomi.Core.PropertyCollector.FilterSpec spec = 
+                  Vmomi.Core.PropertyCollector.FilterSpec.NewInstance();
 
-         EvteTo.Vim.Core.PropertyCollector.ObjectSpec os =
-            EvteTo.Vim.Core.PropertyCollector.ObjectSpec.NewInstance();
+         Vmomi.Core.PropertyCollector.ObjectSpec os =
+            Vmomi.Core.PropertyCollector.ObjectSpec.NewInstance();
          os.Obj = mManagedObject as EvteTo.Vim.VirtualMachine;
-         EvteTo.Vim.Core.PropertyCollector.PropertySpec ps =
-            EvteTo.Vim.Core.PropertyCollector.PropertySpec.NewInstance();
+         Vmomi.Core.PropertyCollector.PropertySpec ps =
+            Vmomi.Core.PropertyCollector.PropertySpec.NewInstance();
          ps.Type = typeof(EvteTo.Vim.VirtualMachine);
          ps.PathSet.Append(
             VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.ResourceConfig);
@@ -358,9 +358,9 @@ namespace VpxClient {
             mManagedObject.Service.Inventory.ComputeResourceFor[
                mManagedObject as EvteTo.Vim.VirtualMachine];
          if(computeResource is EvteTo.Vim.ClusterComputeResource) {
-            EvteTo.Vim.Core.PropertyCollector.ObjectSpec objForComputeResource =
+            Vmomi.Core.PropertyCollector.ObjectSpec objForComputeResource =
                computeResource.ToObjectSpec();
-            EvteTo.Vim.Core.PropertyCollector.PropertySpec pSpecForComputeResource =
+            Vmomi.Core.PropertyCollector.PropertySpec pSpecForComputeResource =
                VmomiSupport.MetaTypes.ClusterComputeResource.PropertyPath.
                                              ConfigurationEx.ToPropertySpec();
             spec.ObjectSet.Append(objForComputeResource);
@@ -383,7 +383,7 @@ namespace VpxClient {
       /// Must list every path the filter requests, or those changes are silently ignored.
       /// </summary>
       protected bool ShouldHandleChange(
-            EvteTo.Vim.Core.PropertyCollector.Change change) {
+            Vmomi.Core.PropertyCollector.Change change) {
          return change.Name == VmomiSupport.MetaTypes.VirtualMachine.
                    PropertyPath.Summary.Config ||
                 change.Name == VmomiSupport.MetaTypes.VirtualMachine.
@@ -401,7 +401,7 @@ namespace VpxClient {
       /// has just powered off stops polling and shows zeros.
       /// </summary>
       private void OnQuickstatPoll(
-            EvteTo.Vim.Core.PropertyCollector.ObjectContentArray ocArr) {
+            Vmomi.Core.PropertyCollector.ObjectContentArray ocArr) {
          VirtualMachineNode e = (VirtualMachineNode)
                   mManagedObject.Service.Inventory.GetNode(mManagedObject);
          mPoweredOn = (e != null)
@@ -409,9 +409,9 @@ namespace VpxClient {
          PropertiesDataObject updateCPUObject = new PropertiesDataObject();
          PropertiesDataObject updateMemoryObject = new PropertiesDataObject();
          EnableDisableQuickstatsPoll();
-         foreach(EvteTo.Vim.Core.PropertyCollector.ObjectContent oc in ocArr) {
-            EvteTo.Vim.DynamicPropertyArray propSet = oc.PropSet;
-            foreach(EvteTo.Vim.DynamicProperty prop in propSet) {
+         foreach(Vmomi.Core.PropertyCollector.ObjectContent oc in ocArr) {
+            Vmomi.DynamicPropertyArray propSet = oc.PropSet;
+            foreach(Vmomi.DynamicProperty prop in propSet) {
                if((prop.Val != null) && (CheckForQuickstatsPollName(prop.Name))) {
                   ExtractUpdateValues(prop, ref updateCPUObject,
                                                    ref updateMemoryObject);
@@ -448,18 +448,18 @@ namespace VpxClient {
          base.CleanupManagedObjectRelatedData();
       }
 
-     protected EvteTo.Vim.Core.PropertyCollector.FilterSpec
+     protected Vmomi.Core.PropertyCollector.FilterSpec
                  QuickStatsPollerFilterSpec() {
-         EvteTo.Vim.Core.PropertyCollector.FilterSpec spec =
-            EvteTo.Vim.Core.PropertyCollector.FilterSpec.NewInstance();
+         Vmomi.Core.PropertyCollector.FilterSpec spec =
+            Vmomi.Core.PropertyCollector.FilterSpec.NewInstance();
 
-         EvteTo.Vim.Core.PropertyCollector.ObjectSpec os =
-            EvteTo.Vim.Core.PropertyCollector.ObjectSpec.NewInstance();
+         Vmomi.Core.PropertyCollector.ObjectSpec os =
+            Vmomi.Core.PropertyCollector.ObjectSpec.NewInstance();
          os.Obj = mManagedObject as EvteTo.Vim.VirtualMachine;
          spec.ObjectSet.Append(os);
 
-         EvteTo.Vim.Core.PropertyCollector.PropertySpec ps =
-            EvteTo.Vim.Core.PropertyCollector.PropertySpec.NewInstance();
+         Vmomi.Core.PropertyCollector.PropertySpec ps =
+            Vmomi.Core.PropertyCollector.PropertySpec.NewInstance();
          ps.Type = typeof(EvteTo.Vim.VirtualMachine);
          ps.PathSet.Append(VmomiSupport.MetaTypes.VirtualMachine.
                               PropertyPath.Summary.QuickStats_);

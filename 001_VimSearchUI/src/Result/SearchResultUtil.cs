@@ -6,7 +6,7 @@ namespace VimSearchUI.Result
    using QuabeVia;
 
    using VmomiSupport;
-   using Vmomi = VmomiSupport.MetaTypes.Vmomi;
+   using Vmomi = Vmomi;
 
    using VpxClientCommon;
 

@@ -83,7 +83,7 @@ namespace VpxClient.Admin
          // add the root node
          AddNode( null, allPrivLabel, allPrivLabel );
 
-         EvteTo.Vim.Vmomi.ServiceInstanceContent svcInst = ((mService as VmomiSupport.VcService).ServiceInstanceContent) as EvteTo.Vim.Vmomi.ServiceInstanceContent;
+         Vmomi.ServiceInstanceContent svcInst = ((mService as VmomiSupport.VcService).ServiceInstanceContent) as Vmomi.ServiceInstanceContent;
          if( mPrivileges == null )
          {
             mPrivileges = svcInst.AuthorizationManager.GetPrivilegeList();
@@ -128,7 +128,7 @@ namespace VpxClient.Admin
             // PrivIds all reuse it.
             if( mPrivileges == null )
             {
-               EvteTo.Vim.Vmomi.ServiceInstanceContent svcInst = ((mService as VmomiSupport.VcService).ServiceInstanceContent) as EvteTo.Vim.Vmomi.ServiceInstanceContent;
+               Vmomi.ServiceInstanceContent svcInst = ((mService as VmomiSupport.VcService).ServiceInstanceContent) as Vmomi.ServiceInstanceContent;
                mPrivileges = svcInst.AuthorizationManager.GetPrivilegeList();
             }
             foreach( Vmomi.AuthorizationManager.Privilege priv in mPrivileges )
@@ -230,7 +230,7 @@ namespace VpxClient.Admin
 
             if( mPrivileges == null )
             {
-               EvteTo.Vim.Vmomi.ServiceInstanceContent svcInst = ((mService as VmomiSupport.VcService).ServiceInstanceContent) as EvteTo.Vim.Vmomi.ServiceInstanceContent;
+               Vmomi.ServiceInstanceContent svcInst = ((mService as VmomiSupport.VcService).ServiceInstanceContent) as Vmomi.ServiceInstanceContent;
                mPrivileges = svcInst.AuthorizationManager.GetPrivilegeList();
             }
             // The result follows the order of the server's privilege list, not the tree order.
@@ -910,7 +910,7 @@ namespace VpxClient.Admin
             foreach( Vmomi.Core.PropertyCollector.ObjectUpdate change in objUpdates)
             {
                VpxDebug.Assert(change != null);
-               if( change.Kind_ == Vmomi.Core.PropertyCollector.ObjectUpdate.Kind.ENTER || change.Kind_ == Vmomi.Core.PropertyCollector.ObjectUpdate.Kind.MODIFY )
+               if( change.Kind_ == Vmomi.Core.PropertyCollector.ObjectUpdate.Kind.enter || change.Kind_ == Vmomi.Core.PropertyCollector.ObjectUpdate.Kind.modify )
                {
                   // The first change in the set is taken to be the role list watched by the filter
                   // created in RefreshManagedObjectRelatedData.

@@ -14,6 +14,7 @@ using VpxClient.Common.Util;
 using Vmomi;
 using Vmomi.Core;
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 using QuabeVia.Utils;
 
 namespace VpxClient.Admin

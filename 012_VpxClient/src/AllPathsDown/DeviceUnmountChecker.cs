@@ -5,7 +5,7 @@ using Vmomi.Host;
 using QuabeVia;
 using Vmomi.Core;
 using VpxClient.Common.Localization;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi.Vm.Device;
 using HostPropertyPath = VmomiSupport.MetaTypes.Vmomi.HostSystem.PropertyPath;
 using VMPropertyPath = VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath;

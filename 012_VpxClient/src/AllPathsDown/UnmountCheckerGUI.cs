@@ -2,7 +2,7 @@ using VmomiSupport;
 using Vmomi;
 using QuabeVia;
 using Vmomi.Core;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using System.Web.UI.WebControls;
 using QuabeVia.Utils;
 using System.Windows.Forms;

@@ -3,7 +3,7 @@ using Vmomi;
 using QuabeVia;
 using Vmomi.Core;
 using VpxClient.Common;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 namespace VpxClient.AllPathsDown
 {

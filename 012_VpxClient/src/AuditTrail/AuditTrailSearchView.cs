@@ -766,12 +766,12 @@ namespace VpxClient.AuditTrail {
          LinkObject o = e.LinkObject as LinkObject;
 
          if (Globals.TheApp == null ||
-             !(o.LinkData is Vmomi.ManagedObject)) {
+             !(o.LinkData is QuabeVia.ManagedObject)) {
             o.Disabled = true;
             return;
          }
 
-         Vmomi.ManagedObject mo = (Vmomi.ManagedObject)(o.LinkData);
+         QuabeVia.ManagedObject mo = (QuabeVia.ManagedObject)(o.LinkData);
 
          if (mo is Vmomi.ManagedEntity) {
             ManagedEntityTopology topol = mo.Service.Inventory.Topology;

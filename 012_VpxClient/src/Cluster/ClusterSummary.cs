@@ -8,7 +8,7 @@ using VpxClient.Common.Controls;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using Vmomi;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using QuabeVia.Utils;
 using VmomiSupport;
 using System.Collections.Generic;
@@ -372,7 +372,7 @@ namespace VpxClient.Cluster {
             propPaths.Append(ClusterComputeResource.PropertyPath.ConfigurationEx);
             propPaths.Append(ClusterComputeResource.PropertyPath.Recommendation);
             propPaths.Append(ClusterComputeResource.PropertyPath.DrsFault);
-            propPaths.Append(((ManagedEntity.PropertyPathsMetaType)ClusterComputeResource.PropertyPath).AlarmActionsEnabled);
+            propPaths.Append(((VmomiSupport.MetaTypes.Vmomi.ManagedEntity)ClusterComputeResource.PropertyPath).AlarmActionsEnabled);
             /* ----------------- STORAGE_DRS_START ----------------*/
             if (ReleaseFeatures.StorageDrs) {
                 // With StorageDrs, the datastore count and list come from this filter. Otherwise
@@ -698,7 +698,7 @@ namespace VpxClient.Cluster {
                      DisplaySummaryData(mSummary);
                   }
                }
-               else if (change.Name == ((ManagedEntity.PropertyPathsMetaType)ClusterComputeResource.PropertyPath).ConfigIssue) {
+               else if (change.Name == ((VmomiSupport.MetaTypes.Vmomi.ManagedEntity)ClusterComputeResource.PropertyPath).ConfigIssue) {
                   UpdateConfigIssues((Vmomi.Event.EventArray)change.Val);
                }
                else if (change.Val is Vmomi.Cluster.ConfigInfoEx) {
@@ -755,7 +755,7 @@ namespace VpxClient.Cluster {
                      mNumDrsFaults.Text = "0";
                   }
                }
-               else if (change.Name == ((ManagedEntity.PropertyPathsMetaType)ClusterComputeResource.PropertyPath).AlarmActionsEnabled && change.Val != null) {
+               else if (change.Name == ((VmomiSupport.MetaTypes.Vmomi.ManagedEntity)ClusterComputeResource.PropertyPath).AlarmActionsEnabled && change.Val != null) {
                   // The notice panel is visible only while alarm actions are disabled.
                   mPnlAlarmActions.Visible = !(bool)change.Val;
                }

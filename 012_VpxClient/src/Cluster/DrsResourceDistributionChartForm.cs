@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using QuabeVia;
 using EvteTo.CustomControls;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi.Host;
 using Vmomi.View;
 using Vmomi.Vm;

@@ -89,22 +89,22 @@ namespace VpxClient.Common
          /// </summary>
          private static void OnAddLibraryCompletion(VpxClientCommon.TaskMonitor tm)
          {
-            VpxClient.Common.Vmomi.TaskInfo taskInfo = tm.TaskInfo;
+            Vmomi.TaskInfo taskInfo = tm.TaskInfo;
             // A task that did not end in error falls through to the refresh below; an error never
             // refreshes.
             if (taskInfo.State_ == SvcInst.Vmomi.TaskInfo.State.error)
             {
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.NotFound)
+               if(taskInfo.Error is Vmomi.Fault.NotFound)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.AddLibrary.NotFound"), Resource.GetString("Common.UiCommands.AddLibrary.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.InvalidLogin)
+               if(taskInfo.Error is Vmomi.Fault.InvalidLogin)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.AddLibrary.InvalidLogin"), Resource.GetString("Common.UiCommands.AddLibrary.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.AlreadyExists)
+               if(taskInfo.Error is Vmomi.Fault.AlreadyExists)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.AddLibrary.AlreadyExists"), Resource.GetString("Common.UiCommands.AddLibrary.Caption"));
                   return;
@@ -125,7 +125,7 @@ namespace VpxClient.Common
          private static Hashtable mTaskTable = new Hashtable();
          private static void OnPublishMediaCompletion(VpxClientCommon.TaskMonitor tm)
          {
-            VpxClient.Common.Vmomi.TaskInfo taskInfo = tm.TaskInfo;
+            Vmomi.TaskInfo taskInfo = tm.TaskInfo;
             Media media=null;
             ViLibrary library=null;
             // The entry is removed before the task state is checked, so it is cleared even on
@@ -143,29 +143,29 @@ namespace VpxClient.Common
             }
             if (taskInfo.State_ == SvcInst.Vmomi.TaskInfo.State.error)
             {
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.InvalidDatastore)
+               if(taskInfo.Error is Vmomi.Fault.InvalidDatastore)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.PublishToLibrary.InvalidDatastore"), Resource.GetString("Common.UiCommands.PublishToLibrary.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.FileNotFound)
+               if(taskInfo.Error is Vmomi.Fault.FileNotFound)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.PublishToLibrary.FileNotFound"), Resource.GetString("Common.UiCommands.PublishToLibrary.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.FileLocked)
+               if(taskInfo.Error is Vmomi.Fault.FileLocked)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.PublishToLibrary.FileLocked"), Resource.GetString("Common.UiCommands.PublishToLibrary.Caption"));
                   return;
                }
                // FileFault comes after FileNotFound and FileLocked, so those keep their own
                // messages, assuming they derive from it; moving it earlier would hide them.
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.FileFault)
+               if(taskInfo.Error is Vmomi.Fault.FileFault)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.PublishToLibrary.FileFault"), Resource.GetString("Common.UiCommands.PublishToLibrary.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.LibraryFault)
+               if(taskInfo.Error is Vmomi.Fault.LibraryFault)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.PublishToLibrary.LibraryFault"), Resource.GetString("Common.UiCommands.PublishToLibrary.Caption"));
                   return;
@@ -183,32 +183,32 @@ namespace VpxClient.Common
          /// </summary>
          private static void OnSaveToDatastoreCompletion(VpxClientCommon.TaskMonitor tm)
          {
-            VpxClient.Common.Vmomi.TaskInfo taskInfo = tm.TaskInfo;
+            Vmomi.TaskInfo taskInfo = tm.TaskInfo;
             if (taskInfo.State_ == SvcInst.Vmomi.TaskInfo.State.error)
             {
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.InvalidDatastore)
+               if(taskInfo.Error is Vmomi.Fault.InvalidDatastore)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.SaveToDatastore.InvalidDatastore"), Resource.GetString("Common.UiCommands.SaveToDatastore.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.FileAlreadyExists)
+               if(taskInfo.Error is Vmomi.Fault.FileAlreadyExists)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.SaveToDatastore.FileAlreadyExists"), Resource.GetString("Common.UiCommands.SaveToDatastore.Caption"));
                   return;
                }
                // NoDiskSpace is shown with the FileLocked resource string.
-               if (taskInfo.Error is VpxClient.Common.Vmomi.Fault.NoDiskSpace)
+               if (taskInfo.Error is Vmomi.Fault.NoDiskSpace)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.SaveToDatastore.FileLocked"), Resource.GetString("Common.UiCommands.SaveToDatastore.Caption"));
                   return;
                }
                // Kept after the more specific file faults so they are matched first.
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.FileFault)
+               if(taskInfo.Error is Vmomi.Fault.FileFault)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.SaveToDatastore.FileFault"), Resource.GetString("Common.UiCommands.SaveToDatastore.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.LibraryFault)
+               if(taskInfo.Error is Vmomi.Fault.LibraryFault)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.SaveToDatastore.LibraryFault"), Resource.GetString("Common.UiCommands.SaveToDatastore.Caption"));
                   return;
@@ -224,7 +224,7 @@ namespace VpxClient.Common
          /// </summary>
          private static void OnExportMediaToLibraryCompletion(VpxClientCommon.TaskMonitor tm)
          {
-            VpxClient.Common.Vmomi.TaskInfo taskInfo = tm.TaskInfo;
+            Vmomi.TaskInfo taskInfo = tm.TaskInfo;
             Media media=null;
             ViLibrary library=null;
             object []paramArray = mTaskTable[taskInfo.Task.Suid] as object[];
@@ -238,27 +238,27 @@ namespace VpxClient.Common
             }
             if (taskInfo.State_ == SvcInst.Vmomi.TaskInfo.State.error)
             {
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.InvalidDatastore)
+               if(taskInfo.Error is Vmomi.Fault.InvalidDatastore)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.ExportMediaToLibrary.InvalidDatastore"), Resource.GetString("Common.UiCommands.ExportMediaToLibrary.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.FileNotFound)
+               if(taskInfo.Error is Vmomi.Fault.FileNotFound)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.ExportMediaToLibrary.FileNotFound"), Resource.GetString("Common.UiCommands.ExportMediaToLibrary.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.FileLocked)
+               if(taskInfo.Error is Vmomi.Fault.FileLocked)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.ExportMediaToLibrary.FileLocked"), Resource.GetString("Common.UiCommands.ExportMediaToLibrary.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.FileFault)
+               if(taskInfo.Error is Vmomi.Fault.FileFault)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.ExportMediaToLibrary.FileFault"), Resource.GetString("Common.UiCommands.ExportMediaToLibrary.Caption"));
                   return;
                }
-               if(taskInfo.Error is VpxClient.Common.Vmomi.Fault.LibraryFault)
+               if(taskInfo.Error is Vmomi.Fault.LibraryFault)
                {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.ExportMediaToLibrary.LibraryFault"), Resource.GetString("Common.UiCommands.ExportMediaToLibrary.Caption"));
                   return;
@@ -298,7 +298,7 @@ namespace VpxClient.Common
          /// Adds media according to the user.
          /// </summary>
          /// <param name="service">The service that will be used for adding media.</param>
-         public static void ImportCustomizationSpecFromVC(VmomiSupport.Service service, VpxClient.Common.Vmomi.CustomizationSpecItem specItem)
+         public static void ImportCustomizationSpecFromVC(VmomiSupport.Service service, Vmomi.CustomizationSpecItem specItem)
          {
             VpxDebug.Assert(null != specItem);
 

@@ -4,7 +4,7 @@ namespace VpxClient.Common {
    using System.Collections;
    using System.Windows.Forms;
     using QuabeVia.Utils;
-    using Vmomi.Core.PropertyCollector;
+    using static Vmomi.Core.PropertyCollector;
     using VmomiSupport;
     using Vmomi;
     using VpxClientCommon.Util;

@@ -1028,7 +1028,7 @@ namespace VpxClient.Common
                 {
                     // Only a failed reconnect opens the wizard so that new credentials can be
                     // given; success needs nothing further.
-                    if (info.State_ == Vmomi.TaskInfo.State.Error)
+                    if (info.State_ == Vmomi.TaskInfo.State.error)
                     {
                         Vmomi.HostSystem host = (Vmomi.HostSystem)info.Entity;
 

@@ -9,7 +9,7 @@ namespace VpxClient.DVS {
    using EvteTo.Vim.Ui.Framework;
 
    using Vmomi = Vmomi;
-   using Event = VmomiSupport.Vmomi.Event;
+   using Event = Vmomi.Event;
    using Dvs = VmomiSupport.Vmomi.Dvs;
 
    /// <summary>

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi.Dvs;
 using QuabeVia;
 using QuabeVia.Utils;

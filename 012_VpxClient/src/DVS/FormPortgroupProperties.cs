@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using Vmomi.Dvs;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;

@@ -7,7 +7,7 @@ using QuabeVia;
 using QuabeVia.Utils;
 using Vmomi.Core;
 using Vmomi.Dvs;
-using Vmomi.Common;
+using Vmomi;
 
 using sysdrawing = System.Drawing;
 

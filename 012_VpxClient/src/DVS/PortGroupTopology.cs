@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi;
 using Vmomi.Dvs;
 
@@ -112,7 +112,7 @@ namespace VpxClient.DVS
 
                     if (objectUpdate.Obj is DistributedVirtualPortgroup) {
                         DistributedVirtualPortgroup portgroup = (DistributedVirtualPortgroup) objectUpdate.Obj;
-                        if (objectUpdate.Kind_ == ObjectUpdate.Kind.Leave) {
+                        if (objectUpdate.Kind_ == ObjectUpdate.Kind.leave) {
                             // With no Uuid received yet, Remove returns without doing anything and
                             // the entry stays in the map.
                             mPortGroupMap.Remove(mDvsTopologyItem.DvsUuid, portgroup);
@@ -121,7 +121,7 @@ namespace VpxClient.DVS
                         {
                             PortGroupTopologyItem portgroupTopologyItem;
 
-                            if (objectUpdate.Kind_ == ObjectUpdate.Kind.Modify)
+                            if (objectUpdate.Kind_ == ObjectUpdate.Kind.modify)
                             {
                                 portgroupTopologyItem = mPortGroupMap.GetPortGroupTopologyItem(portgroup.Guid);
 

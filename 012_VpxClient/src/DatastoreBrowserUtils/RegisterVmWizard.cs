@@ -15,7 +15,6 @@ using VpxClientCommon;
 using VpxClientCommon.Util;
 
 using QuabeVia;
-using Vmomi = VmomiSupport;
 using VmomiSupport;
 
 using Vmodl = QuabeVia;
@@ -321,7 +320,7 @@ namespace VpxClient.DatastoreBrowserUtils
             {
                 return true;
             }
-            Vmomi.ResourcePoolNode resourcePoolNode = resourcePool.Service.Inventory.GetNode<Vmomi.ResourcePoolNode>(resourcePool);
+            VmomiSupport.ResourcePoolNode resourcePoolNode = resourcePool.Service.Inventory.GetNode<VmomiSupport.ResourcePoolNode>(resourcePool);
             // Walks up the parent pools until a vApp or the root is found. The top pool's parent
             // is not a ResourcePool, so the cast yields null and the walk stops with false.
             return IsVAppRelated((resourcePoolNode.Parent as Vim.ResourcePool));
@@ -330,7 +329,7 @@ namespace VpxClient.DatastoreBrowserUtils
         private void OnRegisterVmTaskCompletion(TaskMonitor tm)
         {
             Vim.TaskInfo ti = tm.TaskInfo;
-            if (ti != null && ti.State_ == Vim.TaskInfo.State.Error)
+            if (ti != null && ti.State_ == Vim.TaskInfo.State.error)
             {
                 string title;
                 string message;

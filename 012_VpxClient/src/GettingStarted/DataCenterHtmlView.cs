@@ -2,6 +2,7 @@ using System;
 using Vmomi;
 using QuabeVia;
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
 
@@ -250,7 +251,7 @@ namespace VpxClient.GettingStarted
        {
          Vmomi.TaskInfo taskInfo = tm.TaskInfo;
          mLockHtmlFromUpdates = false;
-         if (taskInfo.State_ == TaskInfo.State.Success)
+         if (taskInfo.State_ == TaskInfo.State.success)
          {
             NavigateTo("Getting_Started\\gs_congratulations_host.html");
          }

@@ -15,7 +15,7 @@ using VpxClient.Common.Localization;
 
 using Vmomi;
 using Vmomi.Event;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 using VmomiSupport;
 
@@ -414,7 +414,7 @@ namespace VpxClient.GettingStarted
       {
          Vmomi.TaskInfo taskInfo = tm.TaskInfo;
          mLockHtmlFromUpdates = false;              // See bug 303031
-         if (taskInfo.State_ == TaskInfo.State.Success)
+         if (taskInfo.State_ == TaskInfo.State.success)
          {
             // Congratulate user and link to recent tasks
             NavigateTo("Getting_Started\\gs_congratulations_VM.html");

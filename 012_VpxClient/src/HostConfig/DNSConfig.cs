@@ -4,7 +4,6 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Vmomi = VmomiSupport;
 using QuabeVia;
 using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;

@@ -3,7 +3,7 @@ using System.Resources;
 using System.Windows.Forms;
 using Vim = Vmomi;
 using VmomiSupport;
-using Vmomi.Core.StructUtil;
+using Vmomi;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
 using VpxClientGraphics;

@@ -318,7 +318,7 @@ namespace VpxClient.HostConfig {
       }
 
       private void OnCacheConfigTaskComplete(TaskMonitor tm) {
-         if(tm.TaskInfo.State_ == Vmomi.TaskInfo.State.Error)
+         if(tm.TaskInfo.State_ == Vmomi.TaskInfo.State.error)
          {
             Dialogs.ShowError(tm.TaskInfo.Error.Message);
          }

@@ -4,9 +4,9 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using MetaTypes = global::EvteTo.Vim.VmomiSupport.MetaTypes;
+using MetaTypes = global::VmomiSupport.MetaTypes;
 using CoreCtrl = global::EvteTo.Vim.CoreCtrl;
-using ViCore = global::EvteTo.Vim.Vmomi.Core;
+using ViCore = global::Vmomi.Core;
 using VICtrls = global::EvteTo.Vim.Controls;
 using VirtualInfrastructure = global::EvteTo.Vim.VirtualInfrastructure;
 

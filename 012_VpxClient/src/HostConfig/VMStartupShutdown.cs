@@ -7,7 +7,7 @@ using VirtualInfrastructure.Exceptions;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VpxClientCommon.Util;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi.Host;
 using VmomiSupport;
 using ManagedObject = VirtualInfrastructure.ManagedObject;

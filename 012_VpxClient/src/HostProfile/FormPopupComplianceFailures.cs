@@ -3,7 +3,7 @@ using System.Windows.Forms;
 
 using QuabeVia;
 using Vmomi.Profile.Host;
-using VmomiBase = Vmomi.Base;
+using VmomiBase = Vmomi;
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Listviews;

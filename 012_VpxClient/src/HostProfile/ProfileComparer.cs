@@ -2,9 +2,9 @@ using System;
 using System.Collections;
 using QuabeVia;
 using Vmomi;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi.Profile;
-using Vmomi.Search;
+using Vmomi;
 
 namespace VpxClient.HostProfile
 {

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using VpxClientCommon;
 using QuabeVia;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi.Profile.Host;
 using Vmomi.Profile;
 using VpxClient.HostProfile;

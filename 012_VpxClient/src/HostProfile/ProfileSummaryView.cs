@@ -11,7 +11,7 @@ using System.Drawing;
 using Vmomi.Profile;
 using Vmomi.Core;
 using QuabeVia;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using System.Text;
 using EvteTo.CustomControls;
 using VpxClient.Common;

@@ -1,9 +1,9 @@
 using System;
 using Vmomi.Fault;
-using Vmomi.Search;
+using Vmomi;
 using Vmomi.Profile;
 using System.Collections;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi.Event;
 using QuabeVia;
 using QuabeVia.Utils;

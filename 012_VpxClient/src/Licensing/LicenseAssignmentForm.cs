@@ -3,7 +3,7 @@
 using System;
 using System.Windows.Forms;
 using QuabeVia;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using VmomiSupport;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;

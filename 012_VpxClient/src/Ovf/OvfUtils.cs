@@ -6,7 +6,7 @@ using VpxClientCommon.Util;
 using Vmomi.Fault;
 using VpxClient.Ovf.Import;
 using Vmomi;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using VpxClient.VMConfig;
 using Vmomi.Vm;
 using System.Windows.Forms;

@@ -43,7 +43,7 @@ namespace VpxClient.Plugins
       /// </summary>
       private Vmomi.ManagedEntity ValidatedEntity(EvteTo.VIClient.Plugins2.ManagedObjectReference entity)
       {
-         Vmomi.ManagedObject mo = Utils.ToManagedObject(entity);
+         QuabeVia.ManagedObject mo = Utils.ToManagedObject(entity);
          if(!(mo is Vmomi.ManagedEntity))
          {
             string msg = string.Format(Resource.GetString("InvalidArgumentType"), "entity",

@@ -9,7 +9,7 @@ using QuabeVia.Utils.Threading;
 using VmomiSupport;
 using MetaTypes = VmomiSupport.MetaTypes;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi;
 using ThreadUtil = System.Threading.Thread;
 

@@ -4,7 +4,7 @@ namespace VpxClient.RAS
    using System.Diagnostics;
    using System.Windows.Forms;
    using System.Xml;
-   using VmomiSupport = Vmomi;
+   using VmomiSupport = VmomiSupport;
    using Vmomi = Vmomi;
    using VirtualInfrastructure = VpxClient.Common.VirtualInfrastructure;
    using VpxClientCommon.Localization;

@@ -271,7 +271,7 @@ namespace VpxClient.StoragePBM
                {
                   ProcessHostSystemData(oc);
                }
-               else if (oc.Obj is LicenseManager)
+               else if (oc.Obj is Vmomi.LicenseManager)
                {
                   ProcessLicenseManagerData(oc);
                }

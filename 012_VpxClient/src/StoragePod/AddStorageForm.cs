@@ -13,7 +13,7 @@ using VpxClient.Common.Localization;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 using VpxClient.StoragePBM;
 

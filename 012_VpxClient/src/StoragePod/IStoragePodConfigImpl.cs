@@ -11,7 +11,7 @@ using QuabeVia;
 using QuabeVia.Utils;
 using System.Windows.Forms;
 using VpxClientCommon;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using VmomiSupport;
 using Option = Vmomi.Option;
 using StorageDrs = Vmomi.StorageDrs;

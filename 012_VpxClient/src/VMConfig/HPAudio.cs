@@ -4,7 +4,7 @@ namespace VpxClient.VMConfig {
    using System.Windows.Forms;
    using Vmodl = Vmomi;
    using Vm = Vmomi.Vm;
-    using Vmdl = Vmomi.Vmodl;
+    using Vmdl = Vmomi;
     using VimUtils = QuabeVia.Utils;
    using VpxDebug = VpxClientCommon.Util.VpxTrace;
    using DlgUtils = VpxClientCommon.Util.Dialogs;

@@ -3,7 +3,7 @@ using VirtualInfrastructure.Forms;
 using QuabeVia.Utils;
 using VpxClient.VMConfig;
 using VpxClientCommon.DatastoreBrowserClient;
-using Vmomi.HostConfig;
+using Vmomi;
 using Vmomi.HostSystem;
 using Vmomi.View;
 using Vmomi.Vm;

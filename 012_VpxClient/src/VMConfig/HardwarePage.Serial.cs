@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using Vim = Vmomi;
 using Vm = Vmomi.Vm;
-using Vpx = Vmomi.Vpx;
+using Vpx = Vmomi;
 
 using QuabeVia;
 using QuabeVia.Utils;

@@ -8,7 +8,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Ovf;
 using VpxClient.Ovf.Import;
 using Vmomi.OvfManager;
-using Vmomi.VirtualInfrastructure.Facade;
+using Vmomi;
 using Vmomi.VApp;
 using Vmomi;
 using VpxClient.Common.Util;

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Vmomi = VmomiSupport;
 using VpxClient.Common.Localization;
 using System.IO;
 using VpxClientCommon.WizardFramework;
@@ -351,7 +350,7 @@ namespace VpxClient.VMConfig
 
             if (mNWz.OutCluster is Vmomi.ClusterComputeResource)
             {
-               Vmomi.ClusterNode clusterNode = (Vmomi.ClusterNode)Service.Inventory.GetNode(mNWz.OutCluster);
+               VmomiSupport.ClusterNode clusterNode = (VmomiSupport.ClusterNode)Service.Inventory.GetNode(mNWz.OutCluster);
 
                // Enabled.Value throws if the DRS setting is unset. A virtual app is rejected on a
                // cluster with DRS turned off.

@@ -19,7 +19,6 @@ using VpxClient.Common.Exceptions;
 using VI.Exceptions;
 using VpxClientCommon.Main;
 using VmomiSupport;
-using Vmomi = VmomiSupport;
 
 namespace VpxClient.VMConfig
 {
@@ -190,7 +189,7 @@ namespace VpxClient.VMConfig
 
             if (mNWz.OutCluster is Vmomi.ClusterComputeResource)
             {
-               Vmomi.ClusterNode clusterNode = (Vmomi.ClusterNode)Service.Inventory.GetNode(mNWz.OutCluster);
+               VmomiSupport.ClusterNode clusterNode = (VmomiSupport.ClusterNode)Service.Inventory.GetNode(mNWz.OutCluster);
 
                if (!clusterNode.DrsConfig.Enabled.Value && mNWz.OvfParseInfo.IsVirtualApp)
                {

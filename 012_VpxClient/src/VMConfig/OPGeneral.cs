@@ -234,7 +234,7 @@ namespace VpxClient.VMConfig {
 
       protected void SummarizeGOSList() {
          // Rebuilds the list of selectable descriptors and per-family counts from mCE.Options. In
-         // add mode every descriptor is listed; otherwise only those supported for create.
+         // edit mode every descriptor is listed; otherwise only those supported for create.
          mSupportedGOSArray.Clear();
          mDefaultGOS = null;
          mNumWindows = 0;
@@ -244,7 +244,7 @@ namespace VpxClient.VMConfig {
          Vmomi.Vm.ConfigOption options = mCE.Options;
          Vmomi.Vm.GuestOsDescriptor.GuestOsFamily family;
          foreach (Vmomi.Vm.GuestOsDescriptor desc in options.GuestOSDescriptor) {
-            if (Vmomi.HostConfigManager.CIMConfigManager.SpecOperation.add == mCE.Mode ||
+            if (ConfigEditor.EditorMode.Edit == mCE.Mode ||
                 desc.SupportedForCreate) {
                mSupportedGOSArray.Append(desc);
 

@@ -11,7 +11,7 @@ using EvteTo.CustomControls;
 
 using Vmomi.Vm.Device;
 using Sps.Profile;
-using Vmomi.Core.PropertyCollector;
+using Vmomi.Core;
 
 using QuabeVia;
 using VpxClientCommon.Util;

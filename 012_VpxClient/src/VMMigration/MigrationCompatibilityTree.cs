@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Vmomi;
-using Vmomi.Core.Types;
+using Vmomi;
 using Vmomi.Vm;
 using Vmomi.Vm.Check;
 using Vmomi.Action;

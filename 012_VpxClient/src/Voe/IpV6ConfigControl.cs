@@ -7,8 +7,8 @@ namespace VpxClient.Voe
    using System.Windows.Forms;
    using System.Net;
    using System.Net.Sockets;
-   using Vmomi.VmodlTypes;
-   using Vmomi.VimService;
+   using Vmomi;
+   using Vmomi;
    using Vmomi.VApp;
    using Vmomi.Fault;
    using VpxClient.Common.Localization;

@@ -8,7 +8,7 @@ namespace VimSearchUI.Result.Impl
 
    using VpxClientCommon;
 
-   using Vmomi = VmomiSupport.MetaTypes.Vmomi;
+   using Vmomi = Vmomi;
 
    /// <summary>
    /// The folder result column creator.

@@ -53,7 +53,7 @@ namespace VpxClient.Admin.SystemLogs
          }
       }
 
-      public void DownloadLogBundles(EvteTo.Vim.ManagedEntityArray entities)
+      public void DownloadLogBundles(Vmomi.ManagedEntityArray entities)
       {
          // Clear any spec left from an earlier export so that cancelling the wizard starts
          // nothing.
@@ -113,7 +113,7 @@ namespace VpxClient.Admin.SystemLogs
          StartDownloadLogBundles();
          foreach (VmomiSupport.Service service in mItemsAwaitingLogGeneration.Keys)
          {
-            EvteTo.Vim.DiagnosticManager diagnosticManager = service.ServiceInstanceContent.DiagnosticManager;
+            Vmomi.DiagnosticManager diagnosticManager = service.ServiceInstanceContent.DiagnosticManager;
             VpxDebug.Assert(null != diagnosticManager);
             if (null != diagnosticManager)
             {

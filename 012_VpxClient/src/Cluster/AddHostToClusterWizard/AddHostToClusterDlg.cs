@@ -6,7 +6,7 @@ using QuabeVia;
 using Vmomi.Cluster;
 using VmomiCluster = Vmomi.Cluster;
 using Vmomi;
-using Vim;
+using Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 

@@ -19,7 +19,7 @@ using VmomiSupport;
 using Vmomi;
 using Vmomi.StorageDrs;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 using VmomiSupport.MetaTypes.Vmomi;
 using VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource;

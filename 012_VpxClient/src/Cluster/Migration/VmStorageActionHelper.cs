@@ -6,7 +6,7 @@ using QuabeVia;
 using Vmomi;
 using Vmomi.StorageDrs;
 using Vmomi.Vm.Device;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using QuabeVia.Utils;
 
 namespace VpxClient.Cluster.Migration

@@ -4,8 +4,8 @@ using System.Drawing;
 using Vmomi.Dvs;
 using Vmomi.Host;
 using VpxClientGraphics.DVS.Diagram.Data;
-using Vim;
-using Vim.Fault;
+using Vmomi;
+using Vmomi.Fault;
 using VpxClient.DVS.Diagram.Popups;
 using VpxClient.Common.BridgeImpl;
 

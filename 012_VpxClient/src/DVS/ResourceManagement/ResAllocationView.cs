@@ -632,7 +632,7 @@ namespace VpxClient.DVS.ResourceManagement
                // When a host leaves the filter, its network info is dropped so its NICs no longer
                // count toward the totals. Only HostSystem objects are tracked in
                // mHostsNetworkInfo.
-               if (objectUpdate.Kind_ == Vmomi.Core.PropertyCollector.ObjectUpdate.Kind.Leave)
+               if (objectUpdate.Kind_ == Vmomi.Core.PropertyCollector.ObjectUpdate.Kind.leave)
                {
                   if (objectUpdate.Obj is Vmomi.HostSystem)
                   {
@@ -662,7 +662,7 @@ namespace VpxClient.DVS.ResourceManagement
                   }
                   else if (change.Name.Super == VmomiSupport.MetaTypes.Vmomi.DistributedVirtualSwitch.PropertyPath.NetworkResourcePool)
                   {
-                     if (change.Op_ == Vmomi.Core.PropertyCollector.Change.Op.Add)
+                     if (change.Op_ == Vmomi.Core.PropertyCollector.Change.Op.add)
                      {
                         Vmomi.Dvs.NetworkResourcePool added = change.Val as Vmomi.Dvs.NetworkResourcePool;
                         // Sorting is suspended while rows are inserted or changed one by one. It
@@ -671,7 +671,7 @@ namespace VpxClient.DVS.ResourceManagement
                         rpShouldBeSorted = true;
                         AddResourcePoolItem(added);
                      }
-                     else if (change.Op_ == Vmomi.Core.PropertyCollector.Change.Op.Assign)
+                     else if (change.Op_ == Vmomi.Core.PropertyCollector.Change.Op.assign)
                      {
                         Vmomi.Dvs.NetworkResourcePool modified = change.Val as Vmomi.Dvs.NetworkResourcePool;
                         mResourcePoolsList.DisableSorting();

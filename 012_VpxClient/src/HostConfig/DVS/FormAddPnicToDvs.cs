@@ -8,7 +8,7 @@ using VpxClientCommon.Helpers;
 
 using VpxClient.Common.Localization;
 using VpxClient.Common.Exceptions;
-using Vmomi.Query;
+using Vmomi;
 using VpxClient.Common.Util;
 
 using Vmomi.Host;

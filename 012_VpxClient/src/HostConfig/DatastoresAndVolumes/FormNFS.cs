@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Vim.Fault;
+using Vmomi.Fault;
 using EvteTo.Vim;
 using VpxClient.Common.Forms;
 

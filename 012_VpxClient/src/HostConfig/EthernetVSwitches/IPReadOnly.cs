@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using Vmomi.Host;
-using Vim;
+using Vmomi;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

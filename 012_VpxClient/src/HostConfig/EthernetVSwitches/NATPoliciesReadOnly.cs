@@ -1,5 +1,5 @@
 using System.Windows.Forms;
-using Vim;
+using Vmomi;
 using Vmomi.Host;
 
 namespace VpxClient.HostConfig.EthernetVSwitches

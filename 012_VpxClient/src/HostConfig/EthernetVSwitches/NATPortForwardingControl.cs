@@ -1,7 +1,7 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Vmomi.VimType;
+using Vmomi;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

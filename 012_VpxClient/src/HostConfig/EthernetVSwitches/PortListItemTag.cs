@@ -1,4 +1,4 @@
-using Vim;
+using Vmomi;
 using Vmomi.Host;
 
 namespace VpxClient.HostConfig.EthernetVSwitches

@@ -3,7 +3,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
    using System.Windows.Forms;
    using VpxClient.Common.Localization;
    using System;
-   using Vim25Api=Vmomi.Api;
+   using Vim25Api=Vmomi;
    using System.Collections.Generic;
    using EvteTo.CustomControls;
    using System.Diagnostics.CodeAnalysis;

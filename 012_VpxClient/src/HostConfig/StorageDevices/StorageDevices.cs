@@ -2,7 +2,7 @@ using VirtualInfrastructure = VirtualInfrastructure_6_0.VirtualInfrastructure;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using VmomiSupport;
 using VM = Vmomi.VirtualMachine;
 using VpxClientCommon.Util;

@@ -12,7 +12,7 @@ using Vmomi.Host;
 using Vmomi.Host.CacheConfigurationManager;
 using VpxClient.Common.Localization;
 using QuabeVia.Utils;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 

@@ -331,7 +331,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
 
                foreach (PropertyCollector.Change change in oUpdate.ChangeSet)
                {
-                  if (PropertyCollector.Change.Op.Modify == change.Op_)
+                  if (PropertyCollector.Change.Op.assign == change.Op_)
                   {
                      if (MetaTypes.Vmomi.HostSystem.PropertyPath.Summary.RebootRequired == change.Name)
                      {
@@ -339,7 +339,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
 
                         // On the first report the warning shows only if a reboot is already
                         // needed. On later updates the state is recorded without a warning.
-                        if (oUpdate.Kind_ == PropertyCollector.ObjectUpdate.Kind.Enter)
+                        if (oUpdate.Kind_ == PropertyCollector.ObjectUpdate.Kind.enter)
                         {
                            if (!mInitRebootNeededState)
                            {
@@ -350,7 +350,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
                               }
                            }
                         }
-                        else if (oUpdate.Kind_ == PropertyCollector.ObjectUpdate.Kind.Modify)
+                        else if (oUpdate.Kind_ == PropertyCollector.ObjectUpdate.Kind.modify)
                         {
                            mInitRebootNeededState = rebootNeeded;
                         }
@@ -358,7 +358,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
                      }
                      else if (change.Name == MetaTypes.Vmomi.HostSystem.PropertyPath.Config.StorageDevice)
                      {
-                        if (oUpdate.Kind_ == PropertyCollector.ObjectUpdate.Kind.Enter)
+                        if (oUpdate.Kind_ == PropertyCollector.ObjectUpdate.Kind.enter)
                         {
                            // With no adapter yet, the first iSCSI adapter whose port binding is
                            // optional is picked up.

@@ -1,6 +1,6 @@
 using Vim = Vmomi;
 using VmomiSupport;
-using Vmomi.Core.StructUtil;  
+using Vmomi;  
 
 using System.Windows.Forms;
 using EvteTo.Vim.Ui.Framework;

@@ -16,7 +16,7 @@ using VpxClientCommon;
 using VpxClientCommon.Util;
 using Eam;
 using Vmomi;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using VmomiSupport;
 using VpxClient.Common.Util;
 using VpxClient.Eam;

@@ -7,7 +7,7 @@ using VpxClient.Common.Util;
 
 using VpxClientCommon;
 using VpxClientCommon.Util.Localization;
-using Core = EvteTo.Vim.Core;
+using Core = Vmomi.Core;
 using Res = VpxClient.Common.Localization.Resource;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
@@ -106,7 +106,7 @@ namespace VpxClient.StoragePod.Tabs
                      // A datastore leaving the filter is removed from every cache. Its change set
                      // is still walked afterward, so any values carried with the leave update can
                      // re-add it.
-                     if (ou.Kind_ == Core.PropertyCollector.ObjectUpdate.Kind.LEAVE)
+                     if (ou.Kind_ == Core.PropertyCollector.ObjectUpdate.Kind.leave)
                      {
                         RemoveDatastore(ds);
                      }

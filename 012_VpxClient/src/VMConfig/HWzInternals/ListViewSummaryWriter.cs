@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using VmomiHelper = VpxClient.Common.VmomiHelper;
-using Vmomi.Vmodl;
+using Vmomi;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.VMConfig.HWzInternals

@@ -1,7 +1,6 @@
 using System;
-using Vmomi = Vmomi.Core.Types;
 using Vmomi.Action;
-using Vmomi.Task;
+using static Vmomi.Task;
 using VpxClient.VMMigration;
 using VpxClientCommon.WizardFramework;
 using QuabeVia;

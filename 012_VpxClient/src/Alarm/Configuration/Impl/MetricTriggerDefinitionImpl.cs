@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Vmomi = Vmomi.Core.Types;
-using Vmomi.PerformanceManager;
+using static Vmomi.PerformanceManager;
 using Vmomi.Alarm;
 using VirtualInfrastructure.Exceptions;
 using VpxClient.Common.Localization;
@@ -120,7 +119,7 @@ namespace VpxClient.Alarm.Configuration.Impl
                CounterId = mCounterId,
                Instance = this.CounterInstance
             },
-            Operator = MetricAlarmExpression.MetricOperator.isAbove,
+            Operator = MetricAlarmExpression.MetricOperator.IsAbove,
             Yellow = this.DefaultWarningValue == null ? (int?)null : ConvertUiToApiValue((int)this.DefaultWarningValue),
             YellowInterval = this.SupportDuration ? this.DefaultWarningDuration ?? DEFAULT_WARNING_INTERVAL : (int?)null,
             Red = this.DefaultAlertValue == null ? (int?)null : ConvertUiToApiValue((int)this.DefaultAlertValue),

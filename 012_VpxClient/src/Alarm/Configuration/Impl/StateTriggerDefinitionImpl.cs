@@ -1,8 +1,7 @@
 using System;
-using Vmomi = Vmomi.Core.Types;
 using Vmomi.Alarm;
 using QuabeVia;
-using Vmomi.Task;
+using static Vmomi.Task;
 using VirtualInfrastructure.Exceptions;
 using VpxClient.Common.Localization;
 

@@ -1,8 +1,7 @@
 using System;
 using System.Collections.Generic;
-using Vmomi = Vmomi.Core.Types;
 using Vmomi.Alarm;
-using Vmomi.PerformanceManager;
+using static Vmomi.PerformanceManager;
 
 namespace VpxClient.Alarm.Configuration.Impl
 {

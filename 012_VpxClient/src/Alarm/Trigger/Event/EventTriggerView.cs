@@ -9,7 +9,7 @@ using System.Collections.Generic;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
-using Vmomi.ManagedEntity;
+using static Vmomi.ManagedEntity;
 using VpxClient.Common.Logging;
 using EvteTo.CustomControls;
 #endregion

@@ -9,7 +9,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using Vmomi.Alarm.EventAlarmExpression;
+using static Vmomi.Alarm.EventAlarmExpression;
 
 namespace VpxClient.Alarm.Trigger.Event {
 

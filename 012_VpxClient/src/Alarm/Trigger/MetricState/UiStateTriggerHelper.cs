@@ -4,7 +4,7 @@ using QuabeVia.Utils;
 using Vmomi;
 using Vmomi.Alarm;
 using Vmomi.Event;
-using Vmomi.VirtualInfrastructure.Data.Vim;
+using Vmomi;
 using VpxClient.Alarm.Configuration;
 using VpxClient.Common.Localization;
 

@@ -1,7 +1,6 @@
 using VpxClient.Common;
 using VpxClient.Common.ControlBinding;
 
-using Vmomi = Vmomi.Cluster;
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS
 {
@@ -14,7 +13,7 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS
       {
       }
 
-      public void Initialize(Vmomi.DpmConfigInfo info) 
+      public void Initialize(Vmomi.Cluster.DpmConfigInfo info) 
       {
          VpxDebug.Assert(null != info);
          if(null != info)
@@ -31,9 +30,9 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS
          }
       }
 
-      public Vmomi.DpmConfigInfo BuildReconfigureSpec() 
+      public Vmomi.Cluster.DpmConfigInfo BuildReconfigureSpec() 
       {
-         Vmomi.DpmConfigInfo spec = new Vmomi.DpmConfigInfo();
+         Vmomi.Cluster.DpmConfigInfo spec = new Vmomi.Cluster.DpmConfigInfo();
          // Enabled is set only for Automated, Manual or Disabled; any other level leaves it unset
          // in the spec.
          DpmAutomation.Level automationLevel = (DpmAutomation.Level)mAutomation.State;

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using QuabeVia;
-using Vmodl.Task;
+using Vmomi;
 using VpxClient.DVS.DVSWizard.Command;
 using VpxClient.DVS.DVSWizard.Data;
 

@@ -4,7 +4,7 @@ using System.Collections;
 using Vmomi;
 using Vmomi.Dvs;
 using Vmomi.Host;
-using Vmomi.Task;
+using static Vmomi.Task;
 using Vmomi.Vm.Device;
 using VpxClient.DVS.DVSWizard.Data;
 using QuabeVia;

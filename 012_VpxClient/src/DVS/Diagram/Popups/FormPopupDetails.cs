@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Vim;
+using Vmomi;
 using Vmomi.Dvs;
 using Vmomi.Host;
 using VpxClient.Common.Controls;

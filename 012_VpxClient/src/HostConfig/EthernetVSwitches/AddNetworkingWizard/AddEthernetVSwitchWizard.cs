@@ -10,7 +10,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using DialogsDisplayParams = VpxClient.Common.Util.DialogsDisplayParams;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using QuabeVia.Utils;
 
 namespace VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard 

@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using QuabeVia.Utils;
 using VmomiSupport;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi.Host.IscsiManager;
 using QuabeVia;
 using VpxClientCommon.Util;

@@ -1,10 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Vmomi.AuthorizationManager;
-using Vmomi.Core.PropertyCollector;
-using Vmomi.LicenseManager;
-using Vmomi.ServiceDirectory;
+using static Vmomi.AuthorizationManager;
+using static Vmomi.Core.PropertyCollector;
+using static Vmomi.LicenseManager;
+using static Vmomi.ServiceDirectory;
 using Vmomi.View;
 using QuabeVia.Utils;
 using VmomiSupport;

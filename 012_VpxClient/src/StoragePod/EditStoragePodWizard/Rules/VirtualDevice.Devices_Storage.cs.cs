@@ -318,7 +318,7 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.Rules
             ruleSpec.Operation_ = BuildOperation();
             // RemoveKey is set only for Remove. Info is still built for a Remove, so a rule being
             // removed must still hold valid disk or VM lists for its type.
-            if (ArrayUpdateSpec.Operation.Remove == ruleSpec.Operation_)
+            if (ArrayUpdateSpec.Operation.remove == ruleSpec.Operation_)
             {
                 ruleSpec.RemoveKey = mRuleInfo.Key;
             }
@@ -430,15 +430,15 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.Rules
 
             if (MarkedForDeletion && ExistingRule)
             {
-                ruleOperation = ArrayUpdateSpec.Operation.Remove;
+                ruleOperation = ArrayUpdateSpec.Operation.remove;
             }
             else if (!MarkedForDeletion && ExistingRule)
             {
-                ruleOperation = ArrayUpdateSpec.Operation.Edit;
+                ruleOperation = ArrayUpdateSpec.Operation.edit;
             }
             else if (!MarkedForDeletion && !ExistingRule)
             {
-                ruleOperation = ArrayUpdateSpec.Operation.Add;
+                ruleOperation = ArrayUpdateSpec.Operation.add;
             }
             else
             {

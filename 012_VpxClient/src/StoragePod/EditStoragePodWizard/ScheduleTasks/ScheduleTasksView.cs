@@ -6,9 +6,10 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
    using EvteTo.CustomControls;
    using Vmomi;
    using Vmomi.Action;
-   using Vmomi.Core.PropertyCollector;
+   using static Vmomi.Core.PropertyCollector;
    using Vmomi.Scheduler;
    using VmomiSupport;
+   using MetaTypes = VmomiSupport.MetaTypes;
    using VpxClient.Common;
    using VpxClient.Common.Localization;
    using VpxClientCommon.Util;

@@ -12,7 +12,7 @@ using VirtualInfrastructure.UI.Wizard;
 
 using EvteTo.Vim.Ui.Framework;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 using VmomiSupport.MetaTypes.Vmomi.StoragePod;
 

@@ -17,7 +17,7 @@ using QuabeVia.Utils;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using VmomiSupport.MetaTypes.Vmomi.StoragePod;
 using VpxClient.Cluster;
 using VpxClient.Cluster.Migration;

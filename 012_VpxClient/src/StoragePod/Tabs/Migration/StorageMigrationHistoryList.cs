@@ -12,7 +12,7 @@ using VirtualInfrastructure.UI.Wizard;
 
 using VmomiSupport.MetaTypes.Vmomi.StoragePod;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 namespace VpxClient.StoragePod.Tabs.Migration
 {

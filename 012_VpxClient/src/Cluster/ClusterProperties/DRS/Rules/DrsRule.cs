@@ -267,7 +267,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
             spec.Info = BuildRuleSpec();
             spec.Operation_ = BuildOperation();
             // RemoveKey is set only for Remove. Add and Edit carry the key, if any, inside Info.
-            if (ArrayUpdateSpec.Operation.Remove == spec.Operation_)
+            if (ArrayUpdateSpec.Operation.remove == spec.Operation_)
             {
                 spec.RemoveKey = mRuleInfo.Key;
             }
@@ -279,15 +279,15 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
             ArrayUpdateSpec.Operation operation;
             if (MarkedForDeletion && ExistingRule)
             {
-                operation = ArrayUpdateSpec.Operation.Remove;
+                operation = ArrayUpdateSpec.Operation.remove;
             }
             else if (!MarkedForDeletion && ExistingRule)
             {
-                operation = ArrayUpdateSpec.Operation.Edit;
+                operation = ArrayUpdateSpec.Operation.edit;
             }
             else if (!MarkedForDeletion && !ExistingRule)
             {
-                operation = ArrayUpdateSpec.Operation.Add;
+                operation = ArrayUpdateSpec.Operation.add;
             }
             else
             {
