@@ -643,7 +643,7 @@ namespace VpxClient
          {
             imageIndex = (int)OBjectColumnImageIndex.Datastore;
          }
-         else if (entity is StoragePod)
+         else if (entity is Vmomi.StoragePod)
          {
              imageIndex = (int)OBjectColumnImageIndex.StoragePod;
          }

@@ -381,7 +381,7 @@ namespace VpxClient {
          else if (entity is Folder) {
            // StoragePod is tested inside the Folder branch, so it has to come before the plain
            // folder icon.
-           if(entity is StoragePod)
+           if(entity is Vmomi.StoragePod)
               ndx = EventImageIndex.StoragePod;
             else 
               ndx = EventImageIndex.Folder;

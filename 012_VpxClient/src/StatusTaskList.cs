@@ -882,7 +882,7 @@ namespace VpxClient
          } else if (entity is Datacenter) {
             entityIndex = TasksImageIndex.Datacenter;
          } else if (entity is Folder) {
-            if (entity is StoragePod) {
+            if (entity is Vmomi.StoragePod) {
                 entityIndex = TasksImageIndex.StoragePod;
             } else {
                 entityIndex = TasksImageIndex.Folder;

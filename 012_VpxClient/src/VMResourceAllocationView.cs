@@ -238,11 +238,11 @@ namespace VpxClient {
       protected void HandleChange(EvteTo.Vim.Core.PropertyCollector.Change change,
                                  ref PropertiesDataObject updateMemoryObject,
                                  ref PropertiesDataObject updateCPUObject) {
-         if(change.Val is EvteTo.Vim.Cluster.ConfigInfoEx) {
-            EvteTo.Vim.Cluster.ConfigInfoEx cci =
-               (EvteTo.Vim.Cluster.ConfigInfoEx)change.Val;
+         if(change.Val is Vmomi.Cluster.ConfigInfoEx) {
+            Vmomi.Cluster.ConfigInfoEx cci =
+               (Vmomi.Cluster.ConfigInfoEx)change.Val;
             if(cci != null) {
-               EvteTo.Vim.Cluster.DrsConfigInfo drsFlags = cci.DrsConfig;
+               Vmomi.Cluster.DrsConfigInfo drsFlags = cci.DrsConfig;
                if(drsFlags != null) {
                   mDrsEnabled = drsFlags.Enabled ?? false;
                }
@@ -354,14 +354,14 @@ namespace VpxClient {
             VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.Summary.QuickStats_);
          spec.ObjectSet.Append(os);
          spec.PropSet.Append(ps);
-         EvteTo.Vim.ComputeResource computeResource =
+         Vmomi.ComputeResource computeResource =
             mManagedObject.Service.Inventory.ComputeResourceFor[
                mManagedObject as EvteTo.Vim.VirtualMachine];
-         if(computeResource is EvteTo.Vim.ClusterComputeResource) {
+         if(computeResource is Vmomi.ClusterComputeResource) {
             EvteTo.Vim.Core.PropertyCollector.ObjectSpec objForComputeResource =
                computeResource.ToObjectSpec();
             EvteTo.Vim.Core.PropertyCollector.PropertySpec pSpecForComputeResource =
-               VmomiSupport.MetaTypes.ClusterComputeResource.PropertyPath.
+               VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.PropertyPath.
                                              ConfigurationEx.ToPropertySpec();
             spec.ObjectSet.Append(objForComputeResource);
             spec.PropSet.Append(pSpecForComputeResource);
@@ -392,7 +392,7 @@ namespace VpxClient {
                    PropertyPath.ResourceConfig ||
                 change.Name == VmomiSupport.MetaTypes.VirtualMachine.
                    PropertyPath.Summary.QuickStats_ ||
-                change.Name == VmomiSupport.MetaTypes.ClusterComputeResource.
+                change.Name == VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.
                    PropertyPath.ConfigurationEx;
       }
 
@@ -663,9 +663,9 @@ namespace VpxClient {
       /// memory allocation throws here.
       /// </summary>
       private long? GetResourceConfigStatsValue(
-            EvteTo.Vim.ResourceConfigSpec spec, StatsId id, bool isCPU) {
+            Vmomi.ResourceConfigSpec spec, StatsId id, bool isCPU) {
          VpxDebug.Assert(spec != null);
-         EvteTo.Vim.ResourceAllocationInfo allocation = null;
+         Vmomi.ResourceAllocationInfo allocation = null;
          if(isCPU) {
             allocation = spec.CpuAllocation;
          } else {
@@ -682,7 +682,7 @@ namespace VpxClient {
                // from the level and the VM's vCPU count (CPU) or memory size in MB (memory). It
                // returns null when the VM or its config is unavailable.
                if(allocation.Shares != null) {
-                  if(allocation.Shares.Level_ == EvteTo.Vim.SharesInfo.Level.custom)
+                  if(allocation.Shares.Level_ == Vmomi.SharesInfo.Level.custom)
                      value = allocation.Shares.Shares;
                   else {
                      EvteTo.Vim.VirtualMachine vm =

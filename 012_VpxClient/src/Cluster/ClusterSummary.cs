@@ -258,8 +258,8 @@ namespace VpxClient.Cluster {
             mLeftSideCommandList.ImageList = il;
             // Image indices 2, 1 and 0 refer to the order the icons were added above.
             mNewVmCommandItem = mLeftSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.NewVM"), 2, new CommandListItemInfo(Folder.CreateVm, new ArrayList()));
-            mLeftSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.AddHost"), 1, new CommandListItemInfo(ClusterComputeResource.AddHost, PrivilegeIds.Host.Inventory.AddHostToCluster));
-            mNewResPoolCommandItem = mLeftSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.NewResourcePool"), 0, new CommandListItemInfo(ResourcePool.CreateResourcePool, PrivilegeIds.Resource.CreatePool));
+            mLeftSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.AddHost"), 1, new CommandListItemInfo(VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.AddHost, PrivilegeIds.Host.Inventory.AddHostToCluster));
+            mNewResPoolCommandItem = mLeftSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.NewResourcePool"), 0, new CommandListItemInfo(VmomiSupport.MetaTypes.Vmomi.ResourcePool.CreateResourcePool, PrivilegeIds.Resource.CreatePool));
             mLeftSideCommandList.ItemClicked += new CommandList.CommandListItemClickedEventHandler(mCommandList_ItemClicked);
             // Do layout
             mLeftSideCommandList.LayoutItems();
@@ -288,7 +288,7 @@ namespace VpxClient.Cluster {
                 mRightSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.NewStoragePod"), 1, new CommandListItemInfo(Folder.CreateStoragePod, PrivilegeIds.Folder.Create));
             }
 
-            mEditPropertiesCommandItem = mRightSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.Edit"), 0, new CommandListItemInfo(ClusterComputeResource.ReconfigureEx, PrivilegeIds.Host.Inventory.EditCluster));
+            mEditPropertiesCommandItem = mRightSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.Edit"), 0, new CommandListItemInfo(VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.ReconfigureEx, PrivilegeIds.Host.Inventory.EditCluster));
             mRightSideCommandList.ItemClicked += new CommandList.CommandListItemClickedEventHandler(mCommandList_ItemClicked);
 
             // Do layout
@@ -372,13 +372,13 @@ namespace VpxClient.Cluster {
             propPaths.Append(ClusterComputeResource.PropertyPath.ConfigurationEx);
             propPaths.Append(ClusterComputeResource.PropertyPath.Recommendation);
             propPaths.Append(ClusterComputeResource.PropertyPath.DrsFault);
-            propPaths.Append(((ManagedEntity.PropertyPathsMetaType)ClusterComputeResource.PropertyPath).AlarmActionsEnabled);
+            propPaths.Append(ClusterComputeResource.PropertyPath.AlarmActionsEnabled);
             /* ----------------- STORAGE_DRS_START ----------------*/
             if (ReleaseFeatures.StorageDrs) {
                 // With StorageDrs, the datastore count and list come from this filter. Otherwise
                 // the separate summary filter below supplies the datastore capacities.
-                propPaths.Append(((ComputeResource.PropertyPathsMetaType)ClusterComputeResource.PropertyPath).Datastore.Length);
-                propPaths.Append(((ComputeResource.PropertyPathsMetaType)ClusterComputeResource.PropertyPath).Datastore);
+                propPaths.Append(ClusterComputeResource.PropertyPath.Datastore.Length);
+                propPaths.Append(ClusterComputeResource.PropertyPath.Datastore);
             }
             /* ----------------- STORAGE_DRS_END ----------------*/
             propPaths.Append(ManagedEntity.PropertyPath.ConfigIssue);
@@ -698,7 +698,7 @@ namespace VpxClient.Cluster {
                      DisplaySummaryData(mSummary);
                   }
                }
-               else if (change.Name == ((ManagedEntity.PropertyPathsMetaType)ClusterComputeResource.PropertyPath).ConfigIssue) {
+               else if (change.Name == ClusterComputeResource.PropertyPath.ConfigIssue) {
                   UpdateConfigIssues((Vmomi.Event.EventArray)change.Val);
                }
                else if (change.Val is Vmomi.Cluster.ConfigInfoEx) {
@@ -755,15 +755,15 @@ namespace VpxClient.Cluster {
                      mNumDrsFaults.Text = "0";
                   }
                }
-               else if (change.Name == ((ManagedEntity.PropertyPathsMetaType)ClusterComputeResource.PropertyPath).AlarmActionsEnabled && change.Val != null) {
+               else if (change.Name == ClusterComputeResource.PropertyPath.AlarmActionsEnabled && change.Val != null) {
                   // The notice panel is visible only while alarm actions are disabled.
                   mPnlAlarmActions.Visible = !(bool)change.Val;
                }
-               else if (change.Name == ((ComputeResource.PropertyPathsMetaType)ClusterComputeResource.PropertyPath).Datastore.Length) {
+               else if (change.Name == ClusterComputeResource.PropertyPath.Datastore.Length) {
                   mTotalDatastoresLabel.Text = change.Val.ToString();
                }
                /* ----------------- STORAGE_DRS_START ----------------*/
-               else if (change.Name == ((ComputeResource.PropertyPathsMetaType)ClusterComputeResource.PropertyPath).Datastore) {
+               else if (change.Name == ClusterComputeResource.PropertyPath.Datastore) {
                   DatastoreArray datastoreArray = change.Val as DatastoreArray;
                   RefreshStoragePodNumberLabel(datastoreArray);
                }
@@ -788,9 +788,9 @@ namespace VpxClient.Cluster {
       private void RefreshStoragePodNumberLabel(DatastoreArray dsArray) {
          // The capacity cache is rebuilt from the full datastore list each time the list changes.
          mCapacityContainer.Clear();
-         List<StoragePod> storagePodList = new List<StoragePod>();
+         List<Vmomi.StoragePod> storagePodList = new List<Vmomi.StoragePod>();
          foreach (Datastore ds in dsArray) {
-            StoragePod pod = this.VimContext.Service.Inventory.GetParent(ds) as StoragePod;
+            Vmomi.StoragePod pod = this.VimContext.Service.Inventory.GetParent(ds) as Vmomi.StoragePod;
             if (pod != null) {
                // A pod holding several of the cluster's datastores is counted once.
                if (!storagePodList.Contains(pod)) {
@@ -2318,11 +2318,11 @@ namespace VpxClient.Cluster {
          if (item.Tag is CommandListItemInfo) {
             CommandListItemInfo cInfo = (CommandListItemInfo)item.Tag;
             MethodName m = cInfo.Method;
-            if (m == ResourcePool.CreateResourcePool) {
+            if (m == VmomiSupport.MetaTypes.Vmomi.ResourcePool.CreateResourcePool) {
                ClusterNode cNode = (ClusterNode)VIService.Inventory.GetNode(mManagedObject);
                // New Resource Pool opens the pool editor on the cluster's root resource pool.
                VpxClient.Common.UiCommands.ResourcePool.EditResourcePool(((ResourcePoolNode)(cNode.RootResourcePool)).ManagedObject as ResourcePool, null, null);
-            } else if (m == ClusterComputeResource.AddHost) {
+            } else if (m == VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.AddHost) {
                VpxClient.Common.UiCommands.Cluster.AddHost((ClusterComputeResource)mManagedObject, null);
             } else if (m == Folder.CreateVm) {
                VpxClient.Common.UiCommands.VirtualMachine.NewVM(cluster);

@@ -6,12 +6,12 @@ namespace VpxClient.Common
    using System;
    using System.Collections.Generic;
    using VpxClient.Common.UICommands;
-   using VpxClient.Common.Vmomi.Profile.Host;
+   using Vmomi.Profile.Host;
    using VpxClient.Common.Localization;
 
    using VpxClient.HostProfile;
    using VpxClient.HostProfile.CreateHostProfileWizard;
-   using VpxClient.Common.Vmomi;
+   using Vmomi;
    using System.Windows.Forms;
 
 

@@ -1,5 +1,6 @@
 using System.Windows.Forms;
 using Vmomi;
+using Dvs = Vmomi.Dvs;
 using VpxClient.Common.Util;
 
 namespace VpxClient.DVS

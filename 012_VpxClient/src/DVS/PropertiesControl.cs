@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClient.DVS.DVPortGroupCommon;
 using Vmomi.Dvs;
-using Vmomi.DistributedVirtualSwitch;
+using static Vmomi.DistributedVirtualSwitch;
 using VpxClient.DVS.ResourceManagement;
 using VpxClient.NetworkPassthrough;
 

@@ -138,7 +138,7 @@ namespace VpxClient.DatastoreBrowserUtils
                {
                   datastores.Add(item);
                }
-               else if (item is StoragePod)
+               else if (item is Vmomi.StoragePod)
                {
                   pods.Add(item);
                }

@@ -96,7 +96,7 @@ namespace VpxClient.HostProfile
                     mHPComplianceStatusLabel.Text = NSVpx.Common.Localization.Resource.GetString("ComplianceStatus.Compliant");
 
                 }
-                else if (cr == Vmomi.Profile.ComplianceResult.Status.nonCompliant)
+                else if (cr == Vmomi.Profile.ComplianceResult.Status.noncompliant)
                 {
                     mHPComplianceImage.Image = NSVpx.Common.Localization.Resource.GetImage("icons/non-compliant");
                     mHPComplianceStatusLabel.Text = NSVpx.Common.Localization.Resource.GetString("ComplianceStatus.NonCompliant");

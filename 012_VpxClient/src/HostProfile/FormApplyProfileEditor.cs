@@ -2071,7 +2071,7 @@ namespace VpxClient.HostProfile {
                BuildTree(childNode, -1);
             } else if (tag.Type != null && tag.Profile == null) {
                // Add a Profile
-               object o = mProfileManager.CreateDefaultProfile(tag.Type);
+               object o = mProfileManager.CreateDefaultProfile(tag.Type, null, null);
 
                // An empty typed slot gets a default profile, and its subtree is built in place.
                tag.Profile = o;

@@ -5,6 +5,7 @@ using QuabeVia;
 using Vmomi.Core.PropertyCollector;
 using Vmomi.Profile.Host;
 using Vmomi.Profile;
+using ProfileManager = Vmomi.Profile.Host.ProfileManager;
 using VpxClient.HostProfile;
 
 namespace VpxClient.HostProfile

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Threading;
 
 namespace VpxClient.SolutionManager {
+   using Vmomi = VpxClient.SolutionManager;
 
    /// <summary>
    /// Summary tab for the Solution Manager root, showing how many solutions are installed and how

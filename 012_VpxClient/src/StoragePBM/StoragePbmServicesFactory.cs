@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using VmomiSupport;
 using Sps;
 using Sps.Datastore;
-using Sps.Policy;
 using Sps.Profile;
 using QuabeVia;
 using VmomiSupport.Services;

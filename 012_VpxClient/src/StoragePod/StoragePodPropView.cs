@@ -5,7 +5,6 @@ using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.VIClient.Plugins2;
 
-using Vmomi = VmomiSupport.MetaTypes.Vmomi;
 
 using VpxClient.Common;
 

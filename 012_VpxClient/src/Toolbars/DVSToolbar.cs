@@ -94,7 +94,7 @@ using VpxClientCommon.Toolbars;
 
          // Clicks do nothing unless the current object is a switch; a null object is ignored the
          // same way.
-         EvteTo.Vim.DistributedVirtualSwitch dvs = mManagedObject as EvteTo.Vim.DistributedVirtualSwitch;
+         Vmomi.DistributedVirtualSwitch dvs = mManagedObject as Vmomi.DistributedVirtualSwitch;
          if (dvs == null)
          {
             return;

@@ -12,7 +12,7 @@ namespace VpxClient.VMConfig
 	using EvteTo.Vim.Client.Common.Util;
 	using VpxClient.Common.Util;
 
-	using Vmomi.StorageResourceManager;
+	using static Vmomi.StorageResourceManager;
 	using Vmomi.Vm;
 	using Vmomi.Vm.Device;
 

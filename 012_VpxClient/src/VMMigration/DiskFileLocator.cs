@@ -126,7 +126,7 @@ namespace VpxClient.VMMigration {
                new StorageSummaryInfo(srcLocator.Storage.Entity as Datastore);
          } else {
             mTargetStorage =
-               new StorageSummaryInfo(srcLocator.Storage.Entity as StoragePod);
+               new StorageSummaryInfo(srcLocator.Storage.Entity as Vmomi.StoragePod);
          }
          mDatastoreInfoArray =
             (Vm.DatastoreInfoArray)srcLocator.mDatastoreInfoArray.ValueClone();

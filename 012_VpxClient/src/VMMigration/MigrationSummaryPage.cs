@@ -418,7 +418,7 @@ namespace VpxClient.VMMigration
                 // A disk is dropped only when a concrete destination datastore equals its source
                 // datastore. Disks sent to a storage pod or a still-unresolved target are always
                 // kept for recommendation.
-                if (diskLocator.Storage.Entity is StoragePod ||
+                if (diskLocator.Storage.Entity is Vmomi.StoragePod ||
                     diskLocator.Storage.Parent != null)
                 {
                     // Storage cluster case or particular datastore selected
@@ -686,11 +686,11 @@ namespace VpxClient.VMMigration
 					StoragePodArray recommendedPods = new StoragePodArray();
 					foreach (Vmomi.Cluster.Recommendation rec in result.Recommendations)
 					{
-						VpxDebug.Assert(rec.Target is StoragePod);
-						if (rec.Target is StoragePod
+						VpxDebug.Assert(rec.Target is Vmomi.StoragePod);
+						if (rec.Target is Vmomi.StoragePod
 							&& !recommendedPods.Contains(rec.Target))
 						{
-							recommendedPods.Append(rec.Target as StoragePod);
+							recommendedPods.Append(rec.Target as Vmomi.StoragePod);
 						}
 					}
 				}

@@ -1309,7 +1309,7 @@ namespace VpxClient.VMMigration
                continue;
             }
 
-            StoragePod currentVMStoragePodVmx = currentVM.Service.Inventory.GetParent(vmxLocator.SourceDatastore) as StoragePod;
+            Vmomi.StoragePod currentVMStoragePodVmx = currentVM.Service.Inventory.GetParent(vmxLocator.SourceDatastore) as Vmomi.StoragePod;
 
             if (currentVMStoragePodVmx != null && currentVMStoragePodVmx.Equals(storage))
             {
@@ -1327,7 +1327,7 @@ namespace VpxClient.VMMigration
                   VpxDebug.Assert(false, "Disk location is not set correctly for VM: " + currentVM.ToString());
                   continue;
                }
-               StoragePod currentVMStoragePodDisks = currentVM.Service.Inventory.GetParent(diskDatastore) as StoragePod;
+               Vmomi.StoragePod currentVMStoragePodDisks = currentVM.Service.Inventory.GetParent(diskDatastore) as Vmomi.StoragePod;
                if (currentVMStoragePodDisks != null && currentVMStoragePodDisks.Equals(storage))
                {
                   return true;
@@ -1351,7 +1351,7 @@ namespace VpxClient.VMMigration
 			}
 
 			MigrationWizard wizard = (MigrationWizard)mWizard;
-			if (!IsAdvancedMode && wizard.StorageSummaryInfo != null && wizard.StorageSummaryInfo.Entity is StoragePod)
+			if (!IsAdvancedMode && wizard.StorageSummaryInfo != null && wizard.StorageSummaryInfo.Entity is Vmomi.StoragePod)
 			{
 				// This returns the field itself, not a copy, so callers must not change it.
 				return mVirtualMachines;
@@ -1362,7 +1362,7 @@ namespace VpxClient.VMMigration
 				foreach (VirtualMachine vm in mVirtualMachines)
 				{
 					ManagedEntity vmxEntity = GetVmxStorage(vm);
-					if (vmxEntity != null && vmxEntity is StoragePod)
+					if (vmxEntity != null && vmxEntity is Vmomi.StoragePod)
 					{
 						vmsOnPod.Append(vm);
 						continue;
@@ -1373,7 +1373,7 @@ namespace VpxClient.VMMigration
 					{
 						foreach (DiskFileLocator vmdkDestination in diskLocationArray)
 						{
-							if (vmdkDestination.Storage != null && vmdkDestination.Storage.Entity is StoragePod)
+							if (vmdkDestination.Storage != null && vmdkDestination.Storage.Entity is Vmomi.StoragePod)
 							{
 								vmsOnPod.Append(vm);
 								break;

@@ -527,17 +527,17 @@ namespace VpxClient.VMMigration
          // behaviour, or DRS turned off all return false.
          if (isDrsEnabled)
          {
-            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.FullyAutomated
+            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.fullyAutomated
                 && configInfo.DefaultVmBehavior != null)
             {
                return true;
             }
-            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.PartiallyAutomated
+            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.partiallyAutomated
                && configInfo.DefaultVmBehavior != null)
             {
                return true;
             }
-            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.Manual
+            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.manual
                && configInfo.DefaultVmBehavior != null)
             {
                return false;

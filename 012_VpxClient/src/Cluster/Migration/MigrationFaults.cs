@@ -10,7 +10,7 @@ using EvteTo.CustomControls;
 using System.Windows.Forms;
 using VpxClientCommon;
 using VpxClient.Common.Localization;
-using Vmomi.Cluster.Recommendation;
+using static Vmomi.Cluster.Recommendation;
 using System.Text;
 using System.Globalization;
 using VpxClient.Common;

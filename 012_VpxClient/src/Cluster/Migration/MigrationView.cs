@@ -135,11 +135,11 @@ namespace VpxClient.Cluster.Migration
             // threshold is still shown if the rate has a value.
             if (drsConfigSpec.Enabled.Value)
             {
-               if (drsConfigSpec.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.FullyAutomated)
+               if (drsConfigSpec.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.fullyAutomated)
                {
                   autoLevel = Resource.GetString("Cluster.ClusterSummary.FullyAuto");
                }
-               else if (drsConfigSpec.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.PartiallyAutomated)
+               else if (drsConfigSpec.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.partiallyAutomated)
                {
                   autoLevel = Resource.GetString("Cluster.ClusterSummary.PartiallyAutomated");
                }
@@ -191,11 +191,11 @@ namespace VpxClient.Cluster.Migration
             if (dpmConfig.Enabled.Value)
             {
                // A behavior other than Automated or Manual leaves the level at the Off text.
-               if (dpmConfig.DefaultDpmBehavior == Vmomi.Cluster.DpmConfigInfo.DpmBehavior.Automated)
+               if (dpmConfig.DefaultDpmBehavior == Vmomi.Cluster.DpmConfigInfo.DpmBehavior.automated)
                {
                   dpmAutoLevel = Resource.GetString("Cluster.ClusterDPMSummary.Automatic");
                }
-               else if (dpmConfig.DefaultDpmBehavior == Vmomi.Cluster.DpmConfigInfo.DpmBehavior.Manual)
+               else if (dpmConfig.DefaultDpmBehavior == Vmomi.Cluster.DpmConfigInfo.DpmBehavior.manual)
                {
                   dpmAutoLevel = Resource.GetString("Cluster.ClusterDPMSummary.Manual");
                }

@@ -66,7 +66,7 @@ namespace VpxClient.Cluster.NewClusterWizard {
       private void InitializeDasConfigSpec() {
          // The server expects enum names with a lowercase first letter, so Medium is sent as
          // "medium".
-         mParent.Cluster.DasConfig.DefaultVmSettings.RestartPriority_ = GetServerFormatValue(Vmomi.Cluster.DasVmSettings.RestartPriority.Medium.ToString());
+         mParent.Cluster.DasConfig.DefaultVmSettings.RestartPriority_ = GetServerFormatValue(Vmomi.Cluster.DasVmSettings.RestartPriority.medium.ToString());
       }
 
       /// <summary>

@@ -7,6 +7,7 @@ namespace VpxClient.Common.Util
    using VpxClientCommon;
    using VpxClientCommon.Util;
    using Vmomi;
+   using Cluster = Vmomi.Cluster;
    using VpxClient.Common.Localization;
 
    /// <summary>

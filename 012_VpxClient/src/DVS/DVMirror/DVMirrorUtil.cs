@@ -1,6 +1,6 @@
 using System;
 using Vmomi.Dvs;
-using Vmomi.DistributedVirtualSwitch;
+using static Vmomi.DistributedVirtualSwitch;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 namespace VpxClient.DVS.DVMirror

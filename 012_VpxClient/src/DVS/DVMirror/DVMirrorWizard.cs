@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using QuabeVia.Utils;
-using Vmomi.DistributedVirtualSwitch;
+using static Vmomi.DistributedVirtualSwitch;
 using Vmomi.Dvs;
 using VpxClient.Common;
 using VpxClient.Common.Util;

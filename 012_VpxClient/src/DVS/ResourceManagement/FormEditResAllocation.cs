@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using Vmomi.Dvs;
+using Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;

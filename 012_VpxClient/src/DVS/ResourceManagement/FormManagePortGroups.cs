@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using Vmomi;
+using Dvs = Vmomi.Dvs;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.DVS.DVPortGroupCommon;

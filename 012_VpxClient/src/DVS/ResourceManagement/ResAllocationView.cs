@@ -250,7 +250,7 @@ namespace VpxClient.DVS.ResourceManagement
                   // A null spec from the dialog means there is nothing to send.
                   if (newConfig != null)
                   {
-                     mDvs.UpdateNetworkResourcePool(new Vmomi.Dvs.NetworkResourcePool.ConfigSpecArray(newConfig),
+                     mDvs.UpdateNetworkResourcePool(new Vmomi.Dvs.NetworkResourcePool.ConfigSpecArray(new[] { newConfig }),
                                                     VpxClient.Common.Util.AsyncError.Handler);
                   }
                }
@@ -273,7 +273,7 @@ namespace VpxClient.DVS.ResourceManagement
                {
                   if (newConfig != null)
                   {
-                     mDvs.AddNetworkResourcePool(new Vmomi.Dvs.NetworkResourcePool.ConfigSpecArray(newConfig),
+                     mDvs.AddNetworkResourcePool(new Vmomi.Dvs.NetworkResourcePool.ConfigSpecArray(new[] { newConfig }),
                                                  VpxClient.Common.Util.AsyncError.Handler);
                   }
                }

@@ -6,9 +6,9 @@ using VpxClient.Common.Localization;
 using QuabeVia.Utils;
 
 using VpxClient.CommonUtils;
-using Vmomi.DistributedVirtualSwitch;
+using static Vmomi.DistributedVirtualSwitch;
 using Vmomi.Dvs;
-using Vmomi.SharesInfo;
+using static Vmomi.SharesInfo;
 
 
 namespace VpxClient.DVS.ResourceManagement

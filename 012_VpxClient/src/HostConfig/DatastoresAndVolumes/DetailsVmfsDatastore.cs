@@ -7,7 +7,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
    using VpxClient.StoragePBM;
    using VpxClientCommon.Util;
    using Vmomi.Host;
-   using Vmomi.Datastore;
+   using Summary = Vmomi.Datastore.Summary;
    
    using EvteTo.CustomControls;
    using System.Windows.Forms;

@@ -68,7 +68,7 @@ namespace VpxClient.StoragePBM.StorageCapabilies {
          } );
       }
 
-      public void LoadStorageCapabilitiesForPod(StoragePod pod) {
+      public void LoadStorageCapabilitiesForPod(Vmomi.StoragePod pod) {
          ResetLabels();
 
          if (pod == null) {

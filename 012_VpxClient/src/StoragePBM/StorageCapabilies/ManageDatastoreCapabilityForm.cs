@@ -6,7 +6,6 @@ using System.Windows.Forms;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using Sps.StorageConstraint;
 using Sps.Datastore;
 using Common.Moref;
 using Vmomi;

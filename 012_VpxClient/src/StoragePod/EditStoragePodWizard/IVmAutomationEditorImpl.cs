@@ -2,6 +2,7 @@ using QuabeVia;
 using System;
 using System.Collections.Generic;
 using Vmomi;
+using StorageDrs = Vmomi.StorageDrs;
 
 namespace VpxClient.StoragePod.EditStoragePodWizard
 {

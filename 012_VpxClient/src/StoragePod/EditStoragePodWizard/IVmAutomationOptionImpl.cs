@@ -1,6 +1,7 @@
 using QuabeVia;
 using System;
 using Vmomi;
+using StorageDrs = Vmomi.StorageDrs;
 
 namespace VpxClient.StoragePod.EditStoragePodWizard
 {

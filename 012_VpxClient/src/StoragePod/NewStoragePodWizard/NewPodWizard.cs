@@ -3,6 +3,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Common.StoragePod;
 using EvteTo.CustomControls;
 using Vmomi;
+using StorageDrs = Vmomi.StorageDrs;
 using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClient.Common.Util;

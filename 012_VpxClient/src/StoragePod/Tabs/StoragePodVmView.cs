@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Collections;
 using QuabeVia;
-using Vmomi = VmomiSupport.MetaTypes.Vmomi;
 
 using VpxClient.Common;
 using VpxClient.Common.Localization;

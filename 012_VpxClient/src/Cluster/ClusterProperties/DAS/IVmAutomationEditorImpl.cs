@@ -7,6 +7,7 @@ using VpxClient.Cluster.Wizard.DRS;
 using VpxClient.Common.ControlBinding;
 using Vmomi.Option;
 using VpxClient.Cluster.ClusterProperties.EVC;
+using EVCMode = VpxClient.Cluster.ClusterProperties.EVC.EVCMode;
 using QuabeVia.Utils;
 using System.Collections;
 

@@ -1,10 +1,10 @@
 using VpxClient.Common;
 using VpxClient.Common.ControlBinding;
 
-using Vmomi = Vmomi.Cluster;
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS
 {
+   using Vmomi = Vmomi.Cluster;
    internal class IClusterDPMEditorImpl : IClusterDPMEditor 
    {
       //

@@ -5,6 +5,7 @@ using System.Data;
 using System.Windows.Forms;
 using QuabeVia;
 using Vmomi;
+using Dvs = Vmomi.Dvs;
 using VpxClientGraphics.DVS.Diagram.Data;
 using VpxClientGraphics.DVS.Diagram.Structs;
 using VpxClientCommon.Util;

@@ -12,7 +12,8 @@ using VpxClient.DVS.ResourceManagement;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClient.DVS.Localization;
-using Vmomi.DistributedVirtualSwitch;
+using static Vmomi.DistributedVirtualSwitch;
+using Capability = Vmomi.DistributedVirtualSwitch.Capability;
 
 namespace VpxClient.DVS.Diagram.Popups
 {

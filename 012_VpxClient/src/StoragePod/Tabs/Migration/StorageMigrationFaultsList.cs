@@ -14,7 +14,7 @@ using EvteTo.Vim.Ui.Framework;
 
 using Vmomi.Core.PropertyCollector;
 
-using VmomiSupport.MetaTypes.Vmomi.StoragePod;
+using static VmomiSupport.MetaTypes.Vmomi.StoragePod;
 
 namespace VpxClient.StoragePod.Tabs.Migration
 {

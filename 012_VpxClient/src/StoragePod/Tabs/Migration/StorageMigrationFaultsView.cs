@@ -18,7 +18,7 @@ using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 
 using Vmomi.Core.PropertyCollector;
-using VmomiSupport.MetaTypes.Vmomi.StoragePod;
+using static VmomiSupport.MetaTypes.Vmomi.StoragePod;
 using VpxClient.Cluster;
 using VpxClient.Cluster.Migration;
 

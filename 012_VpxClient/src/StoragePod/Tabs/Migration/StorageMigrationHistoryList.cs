@@ -10,7 +10,7 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VirtualInfrastructure.UI.Wizard;
 
-using VmomiSupport.MetaTypes.Vmomi.StoragePod;
+using static VmomiSupport.MetaTypes.Vmomi.StoragePod;
 
 using Vmomi.Core.PropertyCollector;
 

@@ -12,7 +12,6 @@ using VmomiSupport;
 using VpxClient.Common.UiCommands;
 using EvteTo.Vim.Ui.Framework;
 
-using Vmomi = VmomiSupport.MetaTypes.Vmomi;
 
 namespace VpxClient.StoragePod.Tabs.Migration
 {
@@ -151,7 +150,7 @@ namespace VpxClient.StoragePod.Tabs.Migration
       private bool IsConfigureStoragePodAllowed() {
          Vmomi.StoragePod manageObject = mManagedObject as Vmomi.StoragePod;
          QuabeVia.Utils.ReadOnlySet<QuabeVia.MethodName> disabledMethodsForEntity = manageObject.Service.PermissionsManager.MethodsDisabledOnEntity(manageObject);
-         if (Common.Util.Helper.HasPrivilege(manageObject, disabledMethodsForEntity, Vmomi.StorageResourceManager.ConfigureStorageDrsForPod, VmomiSupport.PrivilegeIds.StoragePod.Config) == true) {
+         if (Common.Util.Helper.HasPrivilege(manageObject, disabledMethodsForEntity, VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.ConfigureStorageDrsForPod, VmomiSupport.PrivilegeIds.StoragePod.Config) == true) {
             return true;
          }
          return false;
