@@ -18,11 +18,11 @@ namespace VpxClient {
 
 			// Enabled only counts as unprotected while the machine is not powered on. A powered-on
 			// Enabled machine, or a Running one, hides the row.
-			if ((ftState == Vmomi.VirtualMachine.FaultToleranceState.NeedSecondary) ||
-				(ftState == Vmomi.VirtualMachine.FaultToleranceState.Starting) ||
-				(ftState == Vmomi.VirtualMachine.FaultToleranceState.Disabled) ||
-				((ftState == Vmomi.VirtualMachine.FaultToleranceState.Enabled) &&
-					(node.PowerState != Vmomi.VirtualMachine.PowerState.PoweredOn)
+			if ((ftState == Vmomi.VirtualMachine.FaultToleranceState.needSecondary) ||
+				(ftState == Vmomi.VirtualMachine.FaultToleranceState.starting) ||
+				(ftState == Vmomi.VirtualMachine.FaultToleranceState.disabled) ||
+				((ftState == Vmomi.VirtualMachine.FaultToleranceState.enabled) &&
+					(node.PowerState != Vmomi.VirtualMachine.PowerState.poweredOn)
 				))
 			{
 				visible = true;
@@ -45,17 +45,17 @@ namespace VpxClient {
 
 			// This must be tested before the Enabled-or-Running branch below. An Enabled machine
 			// that is not powered on would otherwise be reported as protected.
-			if ((ftState == Vmomi.VirtualMachine.FaultToleranceState.Disabled) ||
-				(ftState == Vmomi.VirtualMachine.FaultToleranceState.NeedSecondary) ||
-				(ftState == Vmomi.VirtualMachine.FaultToleranceState.Starting) ||
-				((ftState == Vmomi.VirtualMachine.FaultToleranceState.Enabled) &&
-				(node.PowerState != Vmomi.VirtualMachine.PowerState.PoweredOn)
+			if ((ftState == Vmomi.VirtualMachine.FaultToleranceState.disabled) ||
+				(ftState == Vmomi.VirtualMachine.FaultToleranceState.needSecondary) ||
+				(ftState == Vmomi.VirtualMachine.FaultToleranceState.starting) ||
+				((ftState == Vmomi.VirtualMachine.FaultToleranceState.enabled) &&
+				(node.PowerState != Vmomi.VirtualMachine.PowerState.poweredOn)
 				))
 			{
 				ftStatus = FAULT_TOLERANCE_STATUS_NOT_PROTECTED;
 			}
-			else if ((ftState == Vmomi.VirtualMachine.FaultToleranceState.Enabled) ||
-					 (ftState == Vmomi.VirtualMachine.FaultToleranceState.Running))
+			else if ((ftState == Vmomi.VirtualMachine.FaultToleranceState.enabled) ||
+					 (ftState == Vmomi.VirtualMachine.FaultToleranceState.running))
 			{
 				ftStatus = FAULT_TOLERANCE_STATUS_PROTECTED;
 			}
@@ -128,7 +128,7 @@ namespace VpxClient {
 		{
 			// A machine with no fault-tolerance setup, or no config object, hides the whole panel.
 			// The return also keeps the role lookup below from reading a null config.
-			if (mCurrentFTState == Vmomi.VirtualMachine.FaultToleranceState.NotConfigured || mCurrentFTConfig == null)
+			if (mCurrentFTState == Vmomi.VirtualMachine.FaultToleranceState.notConfigured || mCurrentFTConfig == null)
 			{
 				slidePanelFaultTolerance.Visible = false;
 				return;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using QuabeVia;
 using QuabeVia.Utils;
 using Vmomi;
+using Vm = Vmomi.Vm;
 using Vmomi.Core;
 using Vmomi.Option;
 using VmomiSupport;

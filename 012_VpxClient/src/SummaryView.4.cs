@@ -15,7 +15,9 @@ using VpxClientCommon.Util;
 
 using EvteTo.CustomControls;
 
-using VimApi;
+using Vmomi.Vm;
+using Vmomi.Vm.Device;
+using Vmomi.VApp;
 
 using QuabeVia;
 
@@ -171,7 +173,7 @@ namespace VpxClient
 
          PrivilegeId privilegeId;
          // A powered-on VM needs the hot migrate privilege and any other state needs cold migrate.
-         if (vmNode != null && vmNode.PowerState == VirtualMachine.PowerState.POWERED_ON)
+         if (vmNode != null && vmNode.PowerState == VirtualMachine.PowerState.poweredOn)
          {
             privilegeId = VmomiSupport.PrivilegeIds.Resource.HotMigrate;
          } else
@@ -263,7 +265,7 @@ namespace VpxClient
             VirtualMachineNode vmNode = vm.Service.Inventory.GetNode(
                vm) as VirtualMachineNode;
            
-            if ( vmNode != null && vmNode.PowerState != VirtualMachine.PowerState.POWERED_ON)
+            if ( vmNode != null && vmNode.PowerState != VirtualMachine.PowerState.poweredOn)
             {
                item.Enabled = false;
             }
@@ -558,7 +560,7 @@ namespace VpxClient
 
          switch (powerState)
          {
-            case VirtualMachine.PowerState.POWERED_ON:
+            case VirtualMachine.PowerState.poweredOn:
                if (String.IsNullOrEmpty(appUrl))
                {
                   mStateLabel.Text = Resource.GetString("vpxClient.SummaryView.PoweredOn");
@@ -584,12 +586,12 @@ namespace VpxClient
                }
 
                break;
-            case VirtualMachine.PowerState.POWERED_OFF:
+            case VirtualMachine.PowerState.poweredOff:
                mStateLabel.Text = Resource.GetString("vpxClient.SummaryView.PoweredOff");
                mStateLabel.Visible = true;
                mStateLinkLabel.Visible = false;
                break;
-            case VirtualMachine.PowerState.SUSPENDED:
+            case VirtualMachine.PowerState.suspended:
                mStateLabel.Text = Resource.GetString("vpxClient.SummaryView.Suspended");
                mStateLabel.Visible = true;
                mStateLinkLabel.Visible = false;

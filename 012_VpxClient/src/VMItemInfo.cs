@@ -4,6 +4,7 @@ using EvteTo.CustomControls;
 using QuabeVia;
 using VIHelpers;
 using Vmomi;
+using Vm = Vmomi.Vm;
 using VClientCommon;
 
 #endregion

@@ -206,7 +206,7 @@ namespace VpxClient
             return;
 
          MethodInvocation mi = taskMonitor.MethodInvocation;
-         if (mi != null && mi.Error == null && mi.MethodName == Vmomi.VirtualMachine.Reconfigure)
+         if (mi != null && mi.Error == null && mi.MethodName == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.Reconfigure)
          {
             RetrieveContents(false);
          }

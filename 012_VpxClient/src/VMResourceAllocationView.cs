@@ -48,7 +48,7 @@ namespace VpxClient {
          get {
             EvteTo.Vim.Ui.Framework.DynamicPropertySpecImpl propertySpec =
                                new EvteTo.Vim.Ui.Framework.DynamicPropertySpecImpl();
-            propertySpec.AddPropertyId(typeof(EvteTo.Vim.VirtualMachine));
+            propertySpec.AddPropertyId(typeof(Vmomi.VirtualMachine));
             return propertySpec;
          }
       }
@@ -114,7 +114,7 @@ namespace VpxClient {
             VmomiSupport.VcService vcService = vm.Service as VmomiSupport.VcService;
             if(vcService != null) {
                bool isPrivilegePresent = VpxClient.Common.Util.Helper.HasPrivilege(vm,
-                  e.DisabledMethods, VmomiSupport.MetaTypes.VirtualMachine.Reconfigure,
+                  e.DisabledMethods, VmomiSupport.MetaTypes.Vmomi.VirtualMachine.Reconfigure,
                   vcService.PrivilegeIDs.VmConfigPrivIds);
                //Secondary Vms can't be powered on
                enable = isPrivilegePresent && !VmHelper.IsSecondaryVm(vm);
@@ -143,19 +143,19 @@ namespace VpxClient {
       /// node counts as powered off.
       /// </summary>
       protected override void OnUpdates(
-            EvteTo.Vim.Core.PropertyCollector.FilterUpdateArray fUpdates) {
+            Vmomi.Core.PropertyCollector.FilterUpdateArray fUpdates) {
          // check power state so we can default stats if powered off
          VirtualMachineNode e = (VirtualMachineNode)
                         mManagedObject.Service.Inventory.GetNode(mManagedObject);
          mPoweredOn = (e != null)
-               && (e.PowerState == EvteTo.Vim.VirtualMachine.PowerState.poweredOn);
+               && (e.PowerState == Vmomi.VirtualMachine.PowerState.poweredOn);
          PropertiesDataObject updateCPUObject = new PropertiesDataObject();
          PropertiesDataObject updateMemoryObject = new PropertiesDataObject();
          try {
-            foreach (EvteTo.Vim.Core.PropertyCollector.FilterUpdate fu in fUpdates) {
-               EvteTo.Vim.Core.PropertyCollector.ObjectUpdateArray oUpdates = fu.ObjectSet;
-               foreach (EvteTo.Vim.Core.PropertyCollector.ObjectUpdate ou in oUpdates) {
-                  foreach (EvteTo.Vim.Core.PropertyCollector.Change change in
+            foreach (Vmomi.Core.PropertyCollector.FilterUpdate fu in fUpdates) {
+               Vmomi.Core.PropertyCollector.ObjectUpdateArray oUpdates = fu.ObjectSet;
+               foreach (Vmomi.Core.PropertyCollector.ObjectUpdate ou in oUpdates) {
+                  foreach (Vmomi.Core.PropertyCollector.Change change in
                                                                 ou.ChangeSet) {
                      // HandleChange runs before ExtractUpdateValues for each change, so a cluster
                      // configuration change updates mDrsEnabled before the DRS-dependent branch
@@ -235,14 +235,14 @@ namespace VpxClient {
       /// Only a cluster ConfigInfoEx change is used here. A missing DrsConfig leaves mDrsEnabled
       /// unchanged, and a null Enabled counts as disabled.
       /// </summary>
-      protected void HandleChange(EvteTo.Vim.Core.PropertyCollector.Change change,
+      protected void HandleChange(Vmomi.Core.PropertyCollector.Change change,
                                  ref PropertiesDataObject updateMemoryObject,
                                  ref PropertiesDataObject updateCPUObject) {
-         if(change.Val is EvteTo.Vim.Cluster.ConfigInfoEx) {
-            EvteTo.Vim.Cluster.ConfigInfoEx cci =
-               (EvteTo.Vim.Cluster.ConfigInfoEx)change.Val;
+         if(change.Val is Vmomi.Cluster.ConfigInfoEx) {
+            Vmomi.Cluster.ConfigInfoEx cci =
+               (Vmomi.Cluster.ConfigInfoEx)change.Val;
             if(cci != null) {
-               EvteTo.Vim.Cluster.DrsConfigInfo drsFlags = cci.DrsConfig;
+               Vmomi.Cluster.DrsConfigInfo drsFlags = cci.DrsConfig;
                if(drsFlags != null) {
                   mDrsEnabled = drsFlags.Enabled ?? false;
                }
@@ -334,33 +334,33 @@ namespace VpxClient {
       /// cluster's ConfigurationEx is added only when the VM's compute resource is a cluster, which
       /// is the only source of mDrsEnabled.
       /// </summary>
-      protected EvteTo.Vim.Core.PropertyCollector.FilterSpec ViewFilterSpec() {
-         EvteTo.Vim.Core.PropertyCollector.FilterSpec spec = 
-                  EvteTo.Vim.Core.PropertyCollector.FilterSpec.NewInstance();
+      protected Vmomi.Core.PropertyCollector.FilterSpec ViewFilterSpec() {
+         Vmomi.Core.PropertyCollector.FilterSpec spec = 
+                  Vmomi.Core.PropertyCollector.FilterSpec.NewInstance();
 
-         EvteTo.Vim.Core.PropertyCollector.ObjectSpec os =
-            EvteTo.Vim.Core.PropertyCollector.ObjectSpec.NewInstance();
-         os.Obj = mManagedObject as EvteTo.Vim.VirtualMachine;
-         EvteTo.Vim.Core.PropertyCollector.PropertySpec ps =
-            EvteTo.Vim.Core.PropertyCollector.PropertySpec.NewInstance();
-         ps.Type = typeof(EvteTo.Vim.VirtualMachine);
+         Vmomi.Core.PropertyCollector.ObjectSpec os =
+            Vmomi.Core.PropertyCollector.ObjectSpec.NewInstance();
+         os.Obj = mManagedObject as Vmomi.VirtualMachine;
+         Vmomi.Core.PropertyCollector.PropertySpec ps =
+            Vmomi.Core.PropertyCollector.PropertySpec.NewInstance();
+         ps.Type = typeof(Vmomi.VirtualMachine);
          ps.PathSet.Append(
-            VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.ResourceConfig);
+            VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.ResourceConfig);
          ps.PathSet.Append(
-            VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.Summary.Config);
+            VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.Summary.Config);
          ps.PathSet.Append(
-            VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.Summary.Runtime);
+            VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.Summary.Runtime);
          ps.PathSet.Append(
-            VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.Summary.QuickStats_);
+            VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.Summary.QuickStats_);
          spec.ObjectSet.Append(os);
          spec.PropSet.Append(ps);
-         EvteTo.Vim.ComputeResource computeResource =
+         Vmomi.ComputeResource computeResource =
             mManagedObject.Service.Inventory.ComputeResourceFor[
-               mManagedObject as EvteTo.Vim.VirtualMachine];
-         if(computeResource is EvteTo.Vim.ClusterComputeResource) {
-            EvteTo.Vim.Core.PropertyCollector.ObjectSpec objForComputeResource =
+               mManagedObject as Vmomi.VirtualMachine];
+         if(computeResource is Vmomi.ClusterComputeResource) {
+            Vmomi.Core.PropertyCollector.ObjectSpec objForComputeResource =
                computeResource.ToObjectSpec();
-            EvteTo.Vim.Core.PropertyCollector.PropertySpec pSpecForComputeResource =
+            Vmomi.Core.PropertyCollector.PropertySpec pSpecForComputeResource =
                VmomiSupport.MetaTypes.ClusterComputeResource.PropertyPath.
                                              ConfigurationEx.ToPropertySpec();
             spec.ObjectSet.Append(objForComputeResource);
@@ -383,14 +383,14 @@ namespace VpxClient {
       /// Must list every path the filter requests, or those changes are silently ignored.
       /// </summary>
       protected bool ShouldHandleChange(
-            EvteTo.Vim.Core.PropertyCollector.Change change) {
-         return change.Name == VmomiSupport.MetaTypes.VirtualMachine.
+            Vmomi.Core.PropertyCollector.Change change) {
+         return change.Name == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                    PropertyPath.Summary.Config ||
-                change.Name == VmomiSupport.MetaTypes.VirtualMachine.
+                change.Name == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                    PropertyPath.Summary.Runtime ||
-                change.Name == VmomiSupport.MetaTypes.VirtualMachine.
+                change.Name == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                    PropertyPath.ResourceConfig ||
-                change.Name == VmomiSupport.MetaTypes.VirtualMachine.
+                change.Name == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                    PropertyPath.Summary.QuickStats_ ||
                 change.Name == VmomiSupport.MetaTypes.ClusterComputeResource.
                    PropertyPath.ConfigurationEx;
@@ -401,17 +401,17 @@ namespace VpxClient {
       /// has just powered off stops polling and shows zeros.
       /// </summary>
       private void OnQuickstatPoll(
-            EvteTo.Vim.Core.PropertyCollector.ObjectContentArray ocArr) {
+            Vmomi.Core.PropertyCollector.ObjectContentArray ocArr) {
          VirtualMachineNode e = (VirtualMachineNode)
                   mManagedObject.Service.Inventory.GetNode(mManagedObject);
          mPoweredOn = (e != null)
-            && (e.PowerState == EvteTo.Vim.VirtualMachine.PowerState.poweredOn);
+            && (e.PowerState == Vmomi.VirtualMachine.PowerState.poweredOn);
          PropertiesDataObject updateCPUObject = new PropertiesDataObject();
          PropertiesDataObject updateMemoryObject = new PropertiesDataObject();
          EnableDisableQuickstatsPoll();
-         foreach(EvteTo.Vim.Core.PropertyCollector.ObjectContent oc in ocArr) {
-            EvteTo.Vim.DynamicPropertyArray propSet = oc.PropSet;
-            foreach(EvteTo.Vim.DynamicProperty prop in propSet) {
+         foreach(Vmomi.Core.PropertyCollector.ObjectContent oc in ocArr) {
+            Vmomi.DynamicPropertyArray propSet = oc.PropSet;
+            foreach(Vmomi.DynamicProperty prop in propSet) {
                if((prop.Val != null) && (CheckForQuickstatsPollName(prop.Name))) {
                   ExtractUpdateValues(prop, ref updateCPUObject,
                                                    ref updateMemoryObject);
@@ -448,27 +448,27 @@ namespace VpxClient {
          base.CleanupManagedObjectRelatedData();
       }
 
-     protected EvteTo.Vim.Core.PropertyCollector.FilterSpec
+     protected Vmomi.Core.PropertyCollector.FilterSpec
                  QuickStatsPollerFilterSpec() {
-         EvteTo.Vim.Core.PropertyCollector.FilterSpec spec =
-            EvteTo.Vim.Core.PropertyCollector.FilterSpec.NewInstance();
+         Vmomi.Core.PropertyCollector.FilterSpec spec =
+            Vmomi.Core.PropertyCollector.FilterSpec.NewInstance();
 
-         EvteTo.Vim.Core.PropertyCollector.ObjectSpec os =
-            EvteTo.Vim.Core.PropertyCollector.ObjectSpec.NewInstance();
-         os.Obj = mManagedObject as EvteTo.Vim.VirtualMachine;
+         Vmomi.Core.PropertyCollector.ObjectSpec os =
+            Vmomi.Core.PropertyCollector.ObjectSpec.NewInstance();
+         os.Obj = mManagedObject as Vmomi.VirtualMachine;
          spec.ObjectSet.Append(os);
 
-         EvteTo.Vim.Core.PropertyCollector.PropertySpec ps =
-            EvteTo.Vim.Core.PropertyCollector.PropertySpec.NewInstance();
-         ps.Type = typeof(EvteTo.Vim.VirtualMachine);
-         ps.PathSet.Append(VmomiSupport.MetaTypes.VirtualMachine.
+         Vmomi.Core.PropertyCollector.PropertySpec ps =
+            Vmomi.Core.PropertyCollector.PropertySpec.NewInstance();
+         ps.Type = typeof(Vmomi.VirtualMachine);
+         ps.PathSet.Append(VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                               PropertyPath.Summary.QuickStats_);
          spec.PropSet.Append(ps);
          return spec;
       }
 
       protected bool CheckForQuickstatsPollName(QuabeVia.PropertyPath path) {
-         return path == VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.Summary.QuickStats_;
+         return path == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.Summary.QuickStats_;
       }
 
 
@@ -513,7 +513,7 @@ namespace VpxClient {
       /// Memory demand is not reported and returns null.
       /// </summary>
       private float? GetQuickStatsValue(
-            EvteTo.Vim.Vm.Summary.QuickStats quickStats,
+            Vmomi.Vm.Summary.QuickStats quickStats,
             StatsId id, bool isCPU) {
          VpxDebug.Assert(quickStats != null);
          switch (id) {
@@ -625,7 +625,7 @@ namespace VpxClient {
       /// PopulateHostMemoryMaximumValue. The memory overhead arrives in bytes and is converted to
       /// MB.
       /// </summary>
-      private long? GetRuntimeStatsValue(EvteTo.Vim.Vm.RuntimeInfo info,
+      private long? GetRuntimeStatsValue(Vmomi.Vm.RuntimeInfo info,
                   StatsId id, bool isCPU) {
          VpxDebug.Assert(info != null);
          if(isCPU && (id == StatsId.HostMaximum)) {
@@ -642,7 +642,7 @@ namespace VpxClient {
       /// GuestMaximum and Configured both map to the configured memory size in MB.
       /// </summary>
       private long? GetSummaryConfigStatsValue(
-            EvteTo.Vim.Vm.Summary.ConfigSummary configSummary, StatsId id) {
+            Vmomi.Vm.Summary.ConfigSummary configSummary, StatsId id) {
          VpxDebug.Assert(configSummary != null);
          switch (id) {
             case StatsId.GuestMaximum: {
@@ -663,9 +663,9 @@ namespace VpxClient {
       /// memory allocation throws here.
       /// </summary>
       private long? GetResourceConfigStatsValue(
-            EvteTo.Vim.ResourceConfigSpec spec, StatsId id, bool isCPU) {
+            Vmomi.ResourceConfigSpec spec, StatsId id, bool isCPU) {
          VpxDebug.Assert(spec != null);
-         EvteTo.Vim.ResourceAllocationInfo allocation = null;
+         Vmomi.ResourceAllocationInfo allocation = null;
          if(isCPU) {
             allocation = spec.CpuAllocation;
          } else {
@@ -682,15 +682,15 @@ namespace VpxClient {
                // from the level and the VM's vCPU count (CPU) or memory size in MB (memory). It
                // returns null when the VM or its config is unavailable.
                if(allocation.Shares != null) {
-                  if(allocation.Shares.Level_ == EvteTo.Vim.SharesInfo.Level.custom)
+                  if(allocation.Shares.Level_ == Vmomi.SharesInfo.Level.custom)
                      value = allocation.Shares.Shares;
                   else {
-                     EvteTo.Vim.VirtualMachine vm =
-                        (mManagedObject as EvteTo.Vim.VirtualMachine);
+                     Vmomi.VirtualMachine vm =
+                        (mManagedObject as Vmomi.VirtualMachine);
                      if(vm == null) {
                         return null;
                      }
-                     EvteTo.Vim.Vm.ConfigInfo vmConfig = vm.GetConfig();
+                     Vmomi.Vm.ConfigInfo vmConfig = vm.GetConfig();
                      if(vmConfig == null) {
                         return null;
                      }
@@ -722,7 +722,7 @@ namespace VpxClient {
       /// The VM is read from the context data rather than from mManagedObject.
       /// </summary>
       public void HandleEdit() {
-         EvteTo.Vim.VirtualMachine vm = mVimContext.Data.Properties<EvteTo.Vim.VirtualMachine>();
+         Vmomi.VirtualMachine vm = mVimContext.Data.Properties<Vmomi.VirtualMachine>();
          VpxClient.Common.UiCommands.VirtualMachine.Edit(vm);
       }
 

@@ -8,7 +8,7 @@ using VpxClient.Common.Localization;
 using Vmomi.Core.PropertyCollector;
 using Vmomi.Vm.Device;
 using HostPropertyPath = VmomiSupport.MetaTypes.Vmomi.HostSystem.PropertyPath;
-using VMPropertyPath = VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath;
+using VMPropertyPath = VmomiSupport.MetaTypes.Vmomi.VirtualMachine;
 
 namespace VpxClient.AllPathsDown
 {
@@ -158,7 +158,7 @@ namespace VpxClient.AllPathsDown
          }
 
          Utilities.RetrieveContents( mHost.Service.UpdatesManager, typeof( Vmomi.VirtualMachine ),
-                                     ( (PropertyPath)VMPropertyPath.Config.Hardware.Device ),
+                                     ( (PropertyPath)VMPropertyPath.PropertyPath.Config.Hardware.Device ),
                                      ( mVirtualMachines.ToArray() ),
                                      OnVMConfigInfoRetrieved );
       }
@@ -318,7 +318,7 @@ namespace VpxClient.AllPathsDown
          {
             foreach ( DynamicProperty dp in objectContent.PropSet )
             {
-               if ( dp.Name == (PropertyPath)VMPropertyPath.Config.Hardware.Device )
+               if ( dp.Name == (PropertyPath)VMPropertyPath.PropertyPath.Config.Hardware.Device )
                {
                   mVMDevices.Add( ( VirtualDeviceArray ) dp.Val );
                }

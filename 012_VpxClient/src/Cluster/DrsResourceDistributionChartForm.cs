@@ -476,8 +476,8 @@ namespace VpxClient.Cluster {
                   // Powered-off and suspended VMs are skipped. The continue here moves on to the
                   // next property of the same object.
                   switch (vmSummary.Runtime.PowerState) {
-                     case Vmomi.VirtualMachine.PowerState.PoweredOff:
-                     case Vmomi.VirtualMachine.PowerState.Suspended:
+                     case Vmomi.VirtualMachine.PowerState.poweredOff:
+                     case Vmomi.VirtualMachine.PowerState.suspended:
                         continue;
                   }
 

@@ -241,7 +241,7 @@ namespace VpxClient.Common {
          if (vmNode != null) {
             // A VM not powered on returns without setting mIsConnecting, so queued requests for it
             // stay waiting.
-            if (vmNode.PowerState != Vmomi.VirtualMachine.PowerState.PoweredOn) {
+            if (vmNode.PowerState != Vmomi.VirtualMachine.PowerState.poweredOn) {
                return;
             }
          }

@@ -120,15 +120,15 @@ namespace VpxClient.Common
            Media media = new Media();
            if (fileInfo is Vmomi.Host.DatastoreBrowser.FloppyImageInfo)
            {
-              media.Type = Vmomi.ImageLibraryManager.MediaType.FLOPPY.ToString();
+              media.Type = Vmomi.ImageLibraryManager.MediaType.floppy.ToString();
            }
            else if (fileInfo is Vmomi.Host.DatastoreBrowser.IsoImageInfo)
             {
-               media.Type = Vmomi.ImageLibraryManager.MediaType.ISO.ToString();
+               media.Type = Vmomi.ImageLibraryManager.MediaType.iso.ToString();
             }
             else if (fileInfo is Vmomi.Host.DatastoreBrowser.VmDiskInfo)
             {
-               media.Type = Vmomi.ImageLibraryManager.MediaType.VMDK.ToString();
+               media.Type = Vmomi.ImageLibraryManager.MediaType.vmdk.ToString();
             }
             else
             {

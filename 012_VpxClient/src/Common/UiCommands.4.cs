@@ -961,7 +961,7 @@ namespace VpxClient.Common
                   {
                      // Memory is captured only for a powered-on VM; quiesce is always false for
                      // the default snapshot.
-                     bool isVMOn = vmNode.PowerState == Vmomi.VirtualMachine.PowerState.PoweredOn;
+                     bool isVMOn = vmNode.PowerState == Vmomi.VirtualMachine.PowerState.poweredOn;
                      vm.CreateSnapshot(
                         Resource.GetString("Common.UiCommands.EvteToServerSnapshotName"),
                         "",
@@ -973,7 +973,7 @@ namespace VpxClient.Common
                   // false.
                   return;
                }
-               bool powerOn = vmNode.PowerState == Vmomi.VirtualMachine.PowerState.PoweredOn;
+               bool powerOn = vmNode.PowerState == Vmomi.VirtualMachine.PowerState.poweredOn;
                // Memory snapshots need the VM to be on, the capability to be present, and, under
                // fault tolerance, a role other than 1.
                bool memorySnapshotPossible = powerOn;

@@ -525,10 +525,10 @@ namespace VpxClient.Common {
          // export an vm or vapp ovf for the appropriate library
          public static void UploadTemplateToLibrary(ManagedEntity entity) {
             string entityName = null;
-            if(entity is VirtualMachine) {
-               entityName = ((VirtualMachine)entity).GetName();
-            } else if(entity is VirtualApp) {
-               entityName = ((VirtualApp)entity).GetName();
+            if(entity is Vmomi.VirtualMachine) {
+               entityName = ((Vmomi.VirtualMachine)entity).GetName();
+            } else if(entity is Vmomi.VirtualApp) {
+               entityName = ((Vmomi.VirtualApp)entity).GetName();
             } else {
                return;
             }

@@ -442,7 +442,7 @@ namespace VpxClient.Common
          {
             // Uploaded items need a running VM; the status set by Connect is cleared so the device
             // does not stay shown as CONNECTING.
-            if (cd.VmPowerState != Vmomi.VirtualMachine.PowerState.PoweredOn)
+            if (cd.VmPowerState != Vmomi.VirtualMachine.PowerState.poweredOn)
             {
                Dialogs.ShowInfo(Localization.Resource.GetString("Toolbars.VirtualMachineToolbar.ConnectToUploadedItemHint"));
                RemoveStatus(deviceConnectionInfo.VirtualMachineEntity, deviceConnectionInfo.VMDeviceToBeConnected.Key);
@@ -682,7 +682,7 @@ namespace VpxClient.Common
          devSpec.Device.Backing = backingInfo;
 
          // if vm is not powered off, set "connected" flag         
-         if (GetVmPowerState(vm) != Vmomi.VirtualMachine.PowerState.PoweredOff)
+         if (GetVmPowerState(vm) != Vmomi.VirtualMachine.PowerState.poweredOff)
          {
             devSpec.Device.Connectable.Connected = true;
          }
@@ -732,7 +732,7 @@ namespace VpxClient.Common
          devSpec.Device.Backing = backingInfo;
 
          // if vm is not powered off, set "connected" flag         
-         if (GetVmPowerState(vm) != Vmomi.VirtualMachine.PowerState.PoweredOff)
+         if (GetVmPowerState(vm) != Vmomi.VirtualMachine.PowerState.poweredOff)
          {
             devSpec.Device.Connectable.Connected = true;
          }
@@ -752,7 +752,7 @@ namespace VpxClient.Common
       {
          // Defaults to PoweredOff when the VM or its inventory node is missing, so the Connected
          // flag is then not set.
-         Vmomi.VirtualMachine.PowerState state = Vmomi.VirtualMachine.PowerState.PoweredOff;
+         Vmomi.VirtualMachine.PowerState state = Vmomi.VirtualMachine.PowerState.poweredOff;
          if (vm != null)
          {
              VmomiSupport.VirtualMachineNode node = ((VmomiSupport.VirtualMachineNode)vm.Service.Inventory.GetNode(vm));
@@ -928,7 +928,7 @@ namespace VpxClient.Common
       public string Urn = null;
       public CDDVDConnectionDetails CdDvdDetails = null;
       public Vmomi.Vm.Device.VirtualIDEController CdController = null;
-      public Vmomi.VirtualMachine.PowerState VmPowerState = Vmomi.VirtualMachine.PowerState.PoweredOff;
+      public Vmomi.VirtualMachine.PowerState VmPowerState = Vmomi.VirtualMachine.PowerState.poweredOff;
       public Vmomi.Vm.DatastoreInfoArray Datastores = null;
    }
 

@@ -117,22 +117,22 @@ namespace VpxClient.Common
       
             if ((speedMask & 1u) > 0)
             {
-                speeds.Append(VpxClient.VMConfig.ConfigHelpers.StringifyEnum(Vmomi.Vm.UsbInfo.Speed.LOW));
+                speeds.Append(VpxClient.VMConfig.ConfigHelpers.StringifyEnum(Vmomi.Vm.UsbInfo.Speed.low));
             }
 
             if ((speedMask & 2u) > 0)
             {
-                speeds.Append(VpxClient.VMConfig.ConfigHelpers.StringifyEnum(Vmomi.Vm.UsbInfo.Speed.FULL));   
+                speeds.Append(VpxClient.VMConfig.ConfigHelpers.StringifyEnum(Vmomi.Vm.UsbInfo.Speed.full));   
             }
 
             if ((speedMask & 4u) > 0)
             {
-                speeds.Append(VpxClient.VMConfig.ConfigHelpers.StringifyEnum(Vmomi.Vm.UsbInfo.Speed.HIGH));
+                speeds.Append(VpxClient.VMConfig.ConfigHelpers.StringifyEnum(Vmomi.Vm.UsbInfo.Speed.high));
             }
 
             if ((speedMask & 8u) > 0)
             {
-                speeds.Append(VpxClient.VMConfig.ConfigHelpers.StringifyEnum(Vmomi.Vm.UsbInfo.Speed.SUPERSPEED));
+                speeds.Append(VpxClient.VMConfig.ConfigHelpers.StringifyEnum(Vmomi.Vm.UsbInfo.Speed.superSpeed));
             }
             return speeds;
         }

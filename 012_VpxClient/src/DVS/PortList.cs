@@ -1414,7 +1414,7 @@ namespace VpxClient.DVS
 						if (oc.PropSet[0].Val != null)
 						{
 							Vmomi.VirtualMachine.ConnectionState vmConState = (Vmomi.VirtualMachine.ConnectionState)oc.PropSet[0].Val;
-							entityStateMap[oc.Obj] = vmConState == Vmomi.VirtualMachine.ConnectionState.Connected;
+							entityStateMap[oc.Obj] = vmConState == Vmomi.VirtualMachine.ConnectionState.connected;
 						}
 					}
 				}

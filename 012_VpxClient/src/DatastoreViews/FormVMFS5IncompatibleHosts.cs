@@ -9,8 +9,6 @@ using Vmomi.Host;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
-using Vmomi.Screens;
-using Vmomi.Screens.Host;
 using QuabeVia;
 
 namespace VpxClient.DatastoreViews

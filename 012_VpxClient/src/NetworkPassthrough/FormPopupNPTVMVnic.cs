@@ -3,6 +3,7 @@ using Vmomi.Vm;
 using Vmomi.Vm.Device;
 
 using Vmomi.Host;
+using Capability = Vmomi.Host.Capability;
 
 namespace VpxClient.NetworkPassthrough
 {

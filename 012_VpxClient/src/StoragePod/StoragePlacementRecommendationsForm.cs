@@ -20,7 +20,7 @@ using Vim      = Vmomi;
 using VimCluster = Vmomi.Cluster;
 using VimStoragePod = Vmomi.StorageDrs;
 
-using VmPropertyPath  = VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath;
+using VmPropertyPath  = VmomiSupport.MetaTypes.Vmomi.VirtualMachine;
 using QuabeVia;
 using QuabeVia.Utils;
 
@@ -502,9 +502,9 @@ namespace VpxClient.StoragePod
 
          Vim.Core.PropertyCollector.FilterSpecArray filterSpecArray =
             PropertyCollectorOps.ToFilterSpecArray(vms, new[] {
-               VmPropertyPath.Config.Name,
-               VmPropertyPath.Runtime.Host,
-               VmPropertyPath.Config.Hardware.Device
+               VmPropertyPath.PropertyPath.Config.Name,
+               VmPropertyPath.PropertyPath.Runtime.Host,
+               VmPropertyPath.PropertyPath.Config.Hardware.Device
             });
 
          // Kick off processing by requesting the properties from all VMs
@@ -537,15 +537,15 @@ namespace VpxClient.StoragePod
 
                   foreach(Vim.DynamicProperty property in content.PropSet)
                   {
-                     if(property.Name == VmPropertyPath.Config.Name)
+                     if(property.Name == VmPropertyPath.PropertyPath.Config.Name)
                      {
                         info.Name = (string) property.Val;
                      }
-                     else if(property.Name == VmPropertyPath.Runtime.Host)
+                     else if(property.Name == VmPropertyPath.PropertyPath.Runtime.Host)
                      {
                         info.HostSystem = (Vim.HostSystem)property.Val;
                      }
-                     else if(property.Name == VmPropertyPath.Config.Hardware.Device)
+                     else if(property.Name == VmPropertyPath.PropertyPath.Config.Hardware.Device)
                      {
                         var devices = (Vim.Vm.Device.VirtualDeviceArray)property.Val;
                         info.VirtualDisks = GetVirtualDisks(devices);

@@ -52,15 +52,15 @@ namespace VpxClient.TaskScheduler
 			{
 				if (mRadioAcceptPoweredOff.Checked)
 				{
-					return Vmomi.VirtualMachine.PowerState.PoweredOff;
+					return Vmomi.VirtualMachine.PowerState.poweredOff;
 				}
 				else if (mRadioAcceptPoweredOn.Checked)
 				{
-					return Vmomi.VirtualMachine.PowerState.PoweredOn;
+					return Vmomi.VirtualMachine.PowerState.poweredOn;
 				}
 				else if (mRadioAcceptSuspended.Checked)
 				{
-					return Vmomi.VirtualMachine.PowerState.Suspended;
+					return Vmomi.VirtualMachine.PowerState.suspended;
 				}
 				else
 				{

@@ -72,7 +72,7 @@ namespace VpxClient.Toolbars
                         global::VpxClient.Common.UiCommands.VirtualApp.PowerOff(mManagedObjects);
                         break;
                     }
-                    global::VpxClient.Common.UiCommands.VirtualApp.PowerOff((Vmomi.VirtualApp)mManagedObject);
+                    global::VpxClient.Common.UiCommands.VirtualApp.PowerOff((global::Vmomi.VirtualApp)mManagedObject);
                     break;
                 case ID_POWER_ON:
                     if (MultipleSelection)
@@ -80,7 +80,7 @@ namespace VpxClient.Toolbars
                         global::VpxClient.Common.UiCommands.VirtualApp.PowerOn(mManagedObjects);
                         break;
                     }
-                    global::VpxClient.Common.UiCommands.VirtualApp.PowerOn((Vmomi.VirtualApp)mManagedObject);
+                    global::VpxClient.Common.UiCommands.VirtualApp.PowerOn((global::Vmomi.VirtualApp)mManagedObject);
                     break;
                 case ID_SUSPEND:
                     if (MultipleSelection)
@@ -88,7 +88,7 @@ namespace VpxClient.Toolbars
                         global::VpxClient.Common.UiCommands.VirtualApp.Suspend(mManagedObjects);
                         break;
                     }
-                    global::VpxClient.Common.UiCommands.VirtualApp.Suspend((Vmomi.VirtualApp)mManagedObject);
+                    global::VpxClient.Common.UiCommands.VirtualApp.Suspend((global::Vmomi.VirtualApp)mManagedObject);
                     break;
             }
         }
@@ -108,7 +108,7 @@ namespace VpxClient.Toolbars
             canPowerOn = true; canPowerOff = true; canSuspend = true;
             foreach (ManagedObject mo in mos)
             {
-                Vmomi.VirtualApp virtualApp = mo as Vmomi.VirtualApp;
+                global::Vmomi.VirtualApp virtualApp = mo as global::Vmomi.VirtualApp;
                 if (virtualApp == null) {
                     canPowerOn = canPowerOff = canSuspend = false;
                     break;
@@ -119,9 +119,9 @@ namespace VpxClient.Toolbars
                 ReadOnlySet<MethodName> disabledMethods = virtualApp.Service.PermissionsManager.MethodsDisabledOnEntity(virtualApp);
 
                 // User level logic:checking user privilege
-                canPowerOff &= Helper.HasPrivilege(virtualApp, disabledMethods, Vmomi.MetaTypes.VirtualApp.PowerOff, Vmomi.PrivilegeIds.VApp.PowerOff);
-                canPowerOn &= Helper.HasPrivilege(virtualApp, disabledMethods, Vmomi.MetaTypes.VirtualApp.PowerOn, Vmomi.PrivilegeIds.VApp.PowerOn);
-                canSuspend &= Helper.HasPrivilege(virtualApp, disabledMethods, Vmomi.MetaTypes.VirtualApp.Suspend, Vmomi.PrivilegeIds.VApp.Suspend);
+                canPowerOff &= Helper.HasPrivilege(virtualApp, disabledMethods, Vmomi.MetaTypes.Vmomi.VirtualApp.PowerOff, Vmomi.PrivilegeIds.VApp.PowerOff);
+                canPowerOn &= Helper.HasPrivilege(virtualApp, disabledMethods, Vmomi.MetaTypes.Vmomi.VirtualApp.PowerOn, Vmomi.PrivilegeIds.VApp.PowerOn);
+                canSuspend &= Helper.HasPrivilege(virtualApp, disabledMethods, Vmomi.MetaTypes.Vmomi.VirtualApp.Suspend, Vmomi.PrivilegeIds.VApp.Suspend);
             }
         }
 

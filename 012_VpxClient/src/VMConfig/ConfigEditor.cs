@@ -810,7 +810,7 @@ namespace VpxClient.VMConfig
       protected void FinishConstruction() {
          // Any state other than PoweredOff, including suspended, counts as powered on for the bus
          // managers.
-         bool vmIsPoweredOn = (mVMPowerState != Vmomi.VirtualMachine.PowerState.PoweredOff);
+         bool vmIsPoweredOn = (mVMPowerState != Vmomi.VirtualMachine.PowerState.poweredOff);
          mBmgrSCSI = new BusNodeManager(
             mSpec,
             mLimitChecker.MaximumSCSIControllers,

@@ -7,7 +7,6 @@ using QuabeVia.Utils;
 using VirtualInfrastructure.View;
 using Vmomi;
 using Vmomi.Vm.Device;
-using Vmomi.Vm.Option;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.VMConfig
@@ -341,24 +340,24 @@ namespace VpxClient.VMConfig
             mBtnType.Visible = AllowTypeChange;
             // Type changes need the VM powered off unless the controller was added in this
             // session. The limit checker must also allow updates.
-            mBtnType.Enabled = (mCE.VMPowerState == VirtualMachine.PowerState.PoweredOff ||
+            mBtnType.Enabled = (mCE.VMPowerState == VirtualMachine.PowerState.poweredOff ||
                                  ((DeviceTagObject)mToken).op == DeviceOp.Added) &&
                                  mCE.LimitChecker.AllowUpdate;
             // Unlike the type button, sharing has no exception for newly added controllers. It
             // always needs the VM powered off.
-            mGrpSharing.Enabled = (IsSharingEnabled() && mCE.VMPowerState == VirtualMachine.PowerState.PoweredOff);
+            mGrpSharing.Enabled = (IsSharingEnabled() && mCE.VMPowerState == VirtualMachine.PowerState.poweredOff);
 
             // Setting Checked raises OnSharingChanged. Because mIsActivated is still false, the
             // handler ignores it, and showing the current value does not mark the device dirty.
             switch (mCtlr.SharedBus)
             {
-               case VirtualSCSIController.Sharing.NoSharing:
+               case VirtualSCSIController.Sharing.noSharing:
                   mRadNone.Checked = true;
                   break;
-               case VirtualSCSIController.Sharing.VirtualSharing:
+               case VirtualSCSIController.Sharing.virtualSharing:
                   mRadVirtual.Checked = true;
                   break;
-               case VirtualSCSIController.Sharing.PhysicalSharing:
+               case VirtualSCSIController.Sharing.physicalSharing:
                   mRadPhysical.Checked = true;
                   break;
             }
@@ -384,7 +383,7 @@ namespace VpxClient.VMConfig
          if (mCE.mBmgrSCSI.BusInUse(ID) ||
              !mCE.Privileges.AddRemoveDevice ||
              mCE.Options.HardwareOptions.DeviceListReadonly ||
-             mCE.VMPowerState != VirtualMachine.PowerState.PoweredOn ||
+             mCE.VMPowerState != VirtualMachine.PowerState.poweredOn ||
              !mCE.LimitChecker.IsHotRemoveAllowed(mCtlr))
          {
             return false;
@@ -423,13 +422,13 @@ namespace VpxClient.VMConfig
          // With no option for the current type, all three modes are disabled.
          mRadNone.Enabled =
             (controllerOption != null && 
-             controllerOption.Sharing.Contains (VirtualSCSIController.Sharing.NoSharing));
+             controllerOption.Sharing.Contains (VirtualSCSIController.Sharing.noSharing));
          mRadVirtual.Enabled =
             (controllerOption != null && 
-             controllerOption.Sharing.Contains (VirtualSCSIController.Sharing.VirtualSharing));
+             controllerOption.Sharing.Contains (VirtualSCSIController.Sharing.virtualSharing));
          mRadPhysical.Enabled =
             (controllerOption != null && 
-             controllerOption.Sharing.Contains (VirtualSCSIController.Sharing.PhysicalSharing));
+             controllerOption.Sharing.Contains (VirtualSCSIController.Sharing.physicalSharing));
       }
 
       /// <summary>
@@ -658,14 +657,14 @@ namespace VpxClient.VMConfig
          if (mIsActivated)
          {
             // If no button is checked, the mode falls back to NoSharing.
-            var sharedBus = VirtualSCSIController.Sharing.NoSharing;
+            var sharedBus = VirtualSCSIController.Sharing.noSharing;
             if (mRadVirtual.Checked)
             {
-               sharedBus = VirtualSCSIController.Sharing.VirtualSharing;
+               sharedBus = VirtualSCSIController.Sharing.virtualSharing;
             }
             else if (mRadPhysical.Checked)
             {
-               sharedBus = VirtualSCSIController.Sharing.PhysicalSharing;
+               sharedBus = VirtualSCSIController.Sharing.physicalSharing;
             }
 
             if (mCtlr.SharedBus != sharedBus)

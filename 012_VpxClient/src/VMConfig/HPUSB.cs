@@ -67,13 +67,13 @@ namespace VpxClient.VMConfig
          // Cold removal must be allowed in every power state, and a suspended machine never allows
          // removal.
          if (!mCE.LimitChecker.IsColdRemoveAllowed(mUSB) ||
-             mCE.VMPowerState == VirtualMachine.PowerState.Suspended)
+             mCE.VMPowerState == VirtualMachine.PowerState.suspended)
          {
             return false;
          }
 
          // A running machine also needs hot removal to be allowed.
-         if (mCE.VMPowerState == VirtualMachine.PowerState.PoweredOn &&
+         if (mCE.VMPowerState == VirtualMachine.PowerState.poweredOn &&
              !mCE.LimitChecker.IsHotRemoveAllowed(mUSB))
          {
             return false;

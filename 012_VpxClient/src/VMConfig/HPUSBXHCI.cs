@@ -91,12 +91,12 @@ namespace VpxClient.VMConfig {
          // a) Can't remove at this time because it's being upgraded, etc
          // b) VM is suspended.
          if (!mCE.LimitChecker.IsColdRemoveAllowed(mDevice) ||
-                  mCE.VMPowerState == Vmomi.VirtualMachine.PowerState.SUSPENDED) {
+                  mCE.VMPowerState == Vmomi.VirtualMachine.PowerState.suspended) {
             // These rejections apply in every power state, whatever hot removal allows.
             return false;
          }
          // c) Can remove only if Off, unless supports hot remove
-         if (mCE.VMPowerState == Vmomi.VirtualMachine.PowerState.POWERED_ON &&
+         if (mCE.VMPowerState == Vmomi.VirtualMachine.PowerState.poweredOn &&
                   !mCE.LimitChecker.IsHotRemoveAllowed(mDevice)) {
             // When powered on, hot removal must be allowed on top of cold removal.
             return false;

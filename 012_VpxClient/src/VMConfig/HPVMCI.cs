@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClient.Common.Util;
-using VpxClient.VMConfig.Vmomi.Vm.Device;
+using Vmomi.Vm.Device;
 using VpxClientCommon.Util;
 using VI = QuabeVia;
 

@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VI = Vmomi;
 using VpxClientCommon.Util;
-using VpxClient.VMConfig.Vmomi.Vm.Device;
+using Vmomi.Vm.Device;
 
 namespace VpxClient.VMConfig
 {

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using Vmomi;
 using VpxClient.Common.Localization;
-using Vmomi.OvfManager.CreateImportSpecParams;
+using static Vmomi.OvfManager.CreateImportSpecParams;
 using VpxClient.Ovf;
 using VpxClient.Ovf.Util;
 using VpxClient.Ovf.Import;

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 using Vmomi;
-using Vmomi.OvfManager.CreateImportSpecParams;
+using static Vmomi.OvfManager.CreateImportSpecParams;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClient.Common.Localization;

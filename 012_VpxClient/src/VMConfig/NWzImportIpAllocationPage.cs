@@ -7,7 +7,7 @@ using VpxClient.Common.Config;
 using VpxClient.Common.Localization;
 using VpxClient.Ovf;
 using VpxClient.Ovf.Import;
-using Vmomi.OvfManager;
+using static Vmomi.OvfManager;
 using Vmomi.VirtualInfrastructure.Facade;
 using Vmomi.VApp;
 using Vmomi;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Vmomi.OvfManager;
+using static Vmomi.OvfManager;
 using Vmomi.VApp;
 using Vmomi;
 using VpxClient.Common;

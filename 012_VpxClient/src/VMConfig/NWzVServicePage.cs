@@ -310,7 +310,7 @@ namespace VpxClient.VMConfig
                   try
                   {
                      // Filter the isntantiation OST for the VimService opaque section
-                     OstNode rootNode = importSpec.InstantiationOst.ToOstNode();
+                     OstNode rootNode = Ovf.OvfUtils.ToOstNode(importSpec.InstantiationOst);
                      mImportSpecVServiceOst = OstNode.FilterTree(
                         rootNode, VSERVICE_SECTIONS);
 
@@ -408,13 +408,13 @@ namespace VpxClient.VMConfig
          // Copy the collapsed dependency list to the ImportSpec's OST
          try
          {
-            OstNode rootNode = importSpec.InstantiationOst.ToOstNode();
+            OstNode rootNode = Ovf.OvfUtils.ToOstNode(importSpec.InstantiationOst);
             // The old vService sections are removed before the merge so they are not duplicated.
             rootNode.DeleteSectionsByType(this.VSERVICE_SECTIONS);
             rootNode = OstNode.MergeTrees(rootNode, mImportSpecVServiceOst);
             // The spec receives only the filtered vService tree; the merged rootNode is not used
             // afterwards.
-            importSpec.InstantiationOst = mImportSpecVServiceOst.ToVmomiOstNode();
+            importSpec.InstantiationOst = Ovf.OvfUtils.ToVmomiOstNode(mImportSpecVServiceOst);
          }
          catch (System.Exception exception)
          {

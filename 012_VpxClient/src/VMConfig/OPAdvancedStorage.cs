@@ -5,7 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using QuabeVia.Utils;
-using Vmomi.Vm.ConfigSpec;
+using static Vmomi.Vm.ConfigSpec;
 using QuabeVia;
 
 using VpxClientCommon.Util;

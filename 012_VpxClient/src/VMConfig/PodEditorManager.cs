@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 
-using EvteTo.Vim;
+using Vmomi;
 using EvteTo.Vcl;
 
 using VpxClient.Common.SchedTask;

@@ -286,7 +286,7 @@ namespace VpxClient.VMConfig
          {
             // Disks being removed are left out of the list.
             if (change.Operation_.HasValue
-                && (change.Operation_ == VirtualDeviceSpec.Operation.REMOVE))
+                && (change.Operation_ == VirtualDeviceSpec.Operation.remove))
             {
                continue;
             }

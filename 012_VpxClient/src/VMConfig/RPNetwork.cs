@@ -65,7 +65,7 @@ namespace VpxClient.VMConfig {
          mShaper = mCE.OutSpec.NetworkShaper;
 
          // Is this control read-only?
-         mReadOnly = mCE.VMPowerState != Vmomi.VirtualMachine.PowerState.POWERED_OFF || !mCE.Privileges.Resource;
+         mReadOnly = mCE.VMPowerState != Vmomi.VirtualMachine.PowerState.poweredOff || !mCE.Privileges.Resource;
 
          // Sanity check
          if (mShaper.Enabled == true) {

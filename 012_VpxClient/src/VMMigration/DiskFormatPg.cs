@@ -1,6 +1,6 @@
 using System;
 using QuabeVia;
-using VirtualInfrastructure.VcRemoteService;
+using Vmomi;
 
 using VmomiSupport;
 using VpxClient.Common.Controls;

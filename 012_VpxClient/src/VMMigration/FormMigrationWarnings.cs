@@ -8,7 +8,6 @@ using Vmomi.Vm.Check;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClient.Common.Wizard;
-using Vmomi.VmDiskFileOp;
 
 namespace VpxClient.VMMigration
 {

@@ -3,7 +3,6 @@ using EvteTo.CustomControls;
 using VpxClientCommon.Util;
 using VpxClient.Common.Wizard;
 using VpxClient.Common.Localization;
-using Vmomi.VmDiskFileOp;
 
 namespace VpxClient.VMMigration
 {

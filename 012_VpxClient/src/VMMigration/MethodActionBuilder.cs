@@ -4,7 +4,6 @@ using QuabeVia;
 using Vmomi;
 using VmomiSupport;
 using VpxClient.Common.Wizard;
-using Vmomi.VmDiskFileOp;
 
 namespace VpxClient.VMMigration
 {

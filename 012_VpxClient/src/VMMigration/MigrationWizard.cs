@@ -1968,7 +1968,7 @@ namespace VpxClient.VMMigration
          // dialog keeps the wizard open by returning false.
          if(mPageSummary.PopUpRecommendationsAfter() && StoragePlacementResult != null && StoragePlacementResult.Count > 0)
          {
-            Vmomi.VirtualMachine[] vmArray = new global::EvteTo.Vim.VirtualMachine[this.StoragePlacementResult.Count];
+            Vmomi.VirtualMachine[] vmArray = new global::Vmomi.VirtualMachine[this.StoragePlacementResult.Count];
             this.StoragePlacementResult.Keys.CopyTo(vmArray, 0);
             Vmomi.StorageDrs.StoragePlacementResult tempResult = this.StoragePlacementResult[vmArray[0]];
             using (VpxClient.StoragePod.StoragePlacementRecommendationsForm recommendForm =

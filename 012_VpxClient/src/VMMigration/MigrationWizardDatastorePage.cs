@@ -8,6 +8,7 @@ using VpxClient.VMConfig;
 using QuabeVia;
 using QuabeVia.Utils;
 using Vmomi;
+using Vm = Vmomi.Vm;
 using Vmomi.Vm;
 
 namespace VpxClient.VMMigration

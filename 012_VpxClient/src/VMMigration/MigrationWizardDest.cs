@@ -709,7 +709,7 @@ namespace VpxClient.VMMigration
          // top of the usual set.
          if (mMigrationValidator.IsPoweredOn() && mMigrationValidator.ResourcePool != null)
          {
-            RunAppropriateTests(Vmomi.Vm.Check.TestType.ResourcePoolTests);
+            RunAppropriateTests(Vmomi.Vm.Check.TestType.resourcePoolTests);
             return;
          }
 
@@ -726,9 +726,9 @@ namespace VpxClient.VMMigration
          {
             case MigrationWizard.MigrationType.Host:
                tests.AddRange(new Vmomi.Vm.Check.TestType[]{
-               Vmomi.Vm.Check.TestType.SourceTests,
-               Vmomi.Vm.Check.TestType.HostTests,
-               Vmomi.Vm.Check.TestType.DatastoreTests
+               Vmomi.Vm.Check.TestType.sourceTests,
+               Vmomi.Vm.Check.TestType.hostTests,
+               Vmomi.Vm.Check.TestType.datastoreTests
                });
                break;
             case MigrationWizard.MigrationType.Datastore:
@@ -741,16 +741,16 @@ namespace VpxClient.VMMigration
                if (migrationWizard != null && migrationWizard.Datastore != null && !migrationWizard.FromScheduledTask)
                {
                   tests.AddRange(new Vmomi.Vm.Check.TestType[]{
-                  Vmomi.Vm.Check.TestType.SourceTests,
-                  Vmomi.Vm.Check.TestType.HostTests,
-                  Vmomi.Vm.Check.TestType.DatastoreTests
+                  Vmomi.Vm.Check.TestType.sourceTests,
+                  Vmomi.Vm.Check.TestType.hostTests,
+                  Vmomi.Vm.Check.TestType.datastoreTests
                });
                }
                else
                {
                   tests.AddRange(new Vmomi.Vm.Check.TestType[]{
-                  Vmomi.Vm.Check.TestType.SourceTests,
-                  Vmomi.Vm.Check.TestType.HostTests
+                  Vmomi.Vm.Check.TestType.sourceTests,
+                  Vmomi.Vm.Check.TestType.hostTests
                   });
                }
                break;

@@ -8,9 +8,9 @@ using System.Windows.Forms;
 using System.Net;
 
 using VpxClient.Common.Localization;
-using Vmomi = Vmomi.VApp;
 
 namespace VpxClient.Voe {
+   using Vmomi = Vmomi.VApp;
    public class IpV4ConfigControl : UserControl {
       private System.ComponentModel.IContainer components;
       private EvteTo.CustomControls.LinkLabelEx llView;

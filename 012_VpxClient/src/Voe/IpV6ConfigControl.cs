@@ -7,8 +7,6 @@ namespace VpxClient.Voe
    using System.Windows.Forms;
    using System.Net;
    using System.Net.Sockets;
-   using Vmomi.VmodlTypes;
-   using Vmomi.VimService;
    using Vmomi.VApp;
    using Vmomi.Fault;
    using VpxClient.Common.Localization;

@@ -16,6 +16,7 @@ using System.Drawing.Imaging;
 using System.Runtime.Remoting;
 using VpxClient.Ovf;
 using Vmomi;
+using VApp = Vmomi.VApp;
 using EvteTo.CustomControls;
 using System.Text;
 
@@ -422,7 +423,7 @@ namespace VpxClient.Voe
 
          VApp.ProductInfo product = summary.Product;
          // A missing state is treated as stopped.
-         VirtualApp.VAppState state = summary.VAppState ?? VirtualApp.VAppState.Stopped;
+         VirtualApp.VAppState state = summary.VAppState ?? VirtualApp.VAppState.stopped;
          if(mManagedObject as VirtualApp != null)
          {
             VirtualApp vapp = mManagedObject as VirtualApp;
@@ -433,7 +434,7 @@ namespace VpxClient.Voe
          String progressString = null;
          switch (state)
          {
-            case VirtualApp.VAppState.Started:      // running
+            case VirtualApp.VAppState.started:      // running
                // The service link is shown only for an absolute, well-formed URL. Otherwise a
                // plain "running" status is shown.
                if (!string.IsNullOrEmpty(product.AppUrl) &&
@@ -459,7 +460,7 @@ namespace VpxClient.Voe
                   mServiceUrl.Visible = false;
                }
                break;
-            case VirtualApp.VAppState.Stopped:      // poweredOff
+            case VirtualApp.VAppState.stopped:      // poweredOff
                // The stopped state covers both powered off and suspended; the suspended flag tells
                // them apart. The same flag picks the wording in the two transitional states below.
                if (summary.Suspended ?? false)
@@ -471,7 +472,7 @@ namespace VpxClient.Voe
                   progressString = Resource.GetString("vpxClient.vAppSummary.Stopped");
                }
                break;
-            case VirtualApp.VAppState.Stopping:     // poweringOff or suspending
+            case VirtualApp.VAppState.stopping:     // poweringOff or suspending
                if (summary.Suspended ?? false)
                {
                   progressString = Resource.GetString("vpxClient.vAppSummary.Suspending");
@@ -481,7 +482,7 @@ namespace VpxClient.Voe
                   progressString = Resource.GetString("vpxClient.vAppSummary.Stopping");
                }
                break;
-            case VirtualApp.VAppState.Starting:     // poweringOn or resuming
+            case VirtualApp.VAppState.starting:     // poweringOn or resuming
                if (summary.Suspended ?? false)
                {
                   progressString = Resource.GetString("vpxClient.vAppSummary.Resuming");

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Net;
 using Vmomi;
 using System.Net.Sockets;
-using Vmomi.VApp.IpPool;
+using static Vmomi.VApp.IpPool;
 
 namespace VpxClient.Voe {
    /// <summary>

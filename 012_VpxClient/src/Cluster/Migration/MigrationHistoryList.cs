@@ -25,6 +25,8 @@ using VmomiSupport.MetaTypes.Vmomi;
 using VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource;
 
 using Vmomi.Cluster;
+using VirtualMachine = Vmomi.VirtualMachine;
+using VirtualMachineArray = Vmomi.VirtualMachineArray;
 
 namespace VpxClient.Cluster.Migration
 {

@@ -8,7 +8,7 @@ using VpxClient.Common.Localization;
 using MetaTypes = VmomiSupport.MetaTypes;
 using PropertyCollector = Vmomi.Core.PropertyCollector;
 using Service = VmomiSupport.Service;
-using VMPath = VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath;
+using VMPath = VmomiSupport.MetaTypes.Vmomi.VirtualMachine;
 
 namespace VpxClient.Common.Util
 {
@@ -73,8 +73,8 @@ namespace VpxClient.Common.Util
                 }
 
                 Dictionary<Service, PropertyCollector.FilterSpec> specsByService =
-            PropertyCollectorOps.ToFilterSpecs(mObjs, new PropertyPath[]{VMPath.Summary.Guest,
-		                VMPath.Config.DefaultPowerOps});
+            PropertyCollectorOps.ToFilterSpecs(mObjs, new PropertyPath[]{VMPath.PropertyPath.Summary.Guest,
+		                VMPath.PropertyPath.Config.DefaultPowerOps});
 
                 // Copied into a list so the asynchronous chain can walk the services one at a time
                 // by index.
@@ -126,8 +126,8 @@ namespace VpxClient.Common.Util
                 }
 
                 Dictionary<Service, PropertyCollector.FilterSpec> specsByService =
-                    PropertyCollectorOps.ToFilterSpecs(mObjs, new PropertyPath[]{VMPath.Summary.Guest,
-		                VMPath.Config.DefaultPowerOps});
+                    PropertyCollectorOps.ToFilterSpecs(mObjs, new PropertyPath[]{VMPath.PropertyPath.Summary.Guest,
+		                VMPath.PropertyPath.Config.DefaultPowerOps});
 
                 PropertyCollector.FilterSpec filterSpec;
                 // One blocking RetrieveContents call per service; an exception stops the loop but
@@ -259,13 +259,13 @@ namespace VpxClient.Common.Util
             // when that string is absent.
             if (info.ToolsRunningStatus != null)
             {
-                settings.ToolsRunning = info.ToolsRunningStatus == TypeOps.ServerGivenEnumName(Vmomi.Vm.GuestInfo.ToolsRunningStatus.GuestToolsRunning);
+                settings.ToolsRunning = info.ToolsRunningStatus == TypeOps.ServerGivenEnumName(Vmomi.Vm.GuestInfo.ToolsRunningStatus.guestToolsRunning);
             }
             else if (info.ToolsStatus.HasValue)
             {
                 // ToolsOld still counts as running; any other value, such as not installed, counts
                 // as not running.
-                settings.ToolsRunning = (info.ToolsStatus == Vmomi.Vm.GuestInfo.ToolsStatus.ToolsOk || info.ToolsStatus == Vmomi.Vm.GuestInfo.ToolsStatus.ToolsOld);
+                settings.ToolsRunning = (info.ToolsStatus == Vmomi.Vm.GuestInfo.ToolsStatus.toolsOk || info.ToolsStatus == Vmomi.Vm.GuestInfo.ToolsStatus.toolsOld);
             }
         }
 

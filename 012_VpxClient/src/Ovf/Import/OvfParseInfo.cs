@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using QuabeVia;
 using VirtualInfrastructure.TypeSystem;
 using Vmomi;
-using Vmomi.OvfManager;
+using static Vmomi.OvfManager;
 
 namespace VpxClient.Ovf.Import
 {

@@ -155,7 +155,7 @@ namespace VpxClient.SolutionManager.VmList {
 
          if (isSecondary) {
             if (summary.Runtime.FaultToleranceState
-                == VirtualMachine.FaultToleranceState.NeedSecondary) {
+                == VirtualMachine.FaultToleranceState.needSecondary) {
                return isSva ?
                   VMImageIndex.VirtualMachineSecondaryRestartingSVA :
                   VMImageIndex.VirtualMachineSecondaryRestarting;
@@ -173,7 +173,7 @@ namespace VpxClient.SolutionManager.VmList {
          }
 
          switch (summary.Runtime.PowerState) {
-         case VirtualMachine.PowerState.POWERED_ON:
+         case VirtualMachine.PowerState.poweredOn:
             if (isPrimary) {
                return isSva ?
                   VMImageIndex.VirtualMachinePrimaryOnSVA :
@@ -187,7 +187,7 @@ namespace VpxClient.SolutionManager.VmList {
             return isSva ?
                VMImageIndex.VirtualMachineOnSVA :
                VMImageIndex.VirtualMachineOn;
-         case VirtualMachine.PowerState.SUSPENDED:
+         case VirtualMachine.PowerState.suspended:
             if (isPrimary) {
                return isSva ?
                   VMImageIndex.VirtualMachineSuspendedFTSVA :
@@ -341,9 +341,9 @@ namespace VpxClient.SolutionManager.VmList {
             VMItemInfo info = GetVMItemInfo(item);
             if (info != null) {
                VirtualMachine.PowerState state = info.Summary.Runtime.PowerState;
-               if (state == VirtualMachine.PowerState.POWERED_ON
-                   || state == VirtualMachine.PowerState.POWERED_OFF
-                   || state == VirtualMachine.PowerState.SUSPENDED) {
+               if (state == VirtualMachine.PowerState.poweredOn
+                   || state == VirtualMachine.PowerState.poweredOff
+                   || state == VirtualMachine.PowerState.suspended) {
                   return true;
                }
             }
@@ -1086,7 +1086,7 @@ namespace VpxClient.SolutionManager.VmList {
 
          // Quick stats are shown only for powered-on VMs. This reads info.Summary before the null
          // check further down, so it relies on ItemInitialized having set the summary.
-         bool vmInReadyState = info.Summary.Runtime.PowerState == VirtualMachine.PowerState.POWERED_ON;
+         bool vmInReadyState = info.Summary.Runtime.PowerState == VirtualMachine.PowerState.poweredOn;
 
          info.OverallCpu = 0;
          info.OverallMem = 0;
@@ -1157,9 +1157,9 @@ namespace VpxClient.SolutionManager.VmList {
             // for restarting or FT disabled, appended to its name in that order.
             if (VpxClientCommon.Util.VmHelper.IsSecondaryVm(ftRole)) {
                name += VpxClient.Common.Localization.Resource.GetString("vpxClient.VMList.Secondary");
-               if (summary.Runtime.FaultToleranceState == VirtualMachine.FaultToleranceState.NeedSecondary) {
+               if (summary.Runtime.FaultToleranceState == VirtualMachine.FaultToleranceState.needSecondary) {
                   name += VpxClient.Common.Localization.Resource.GetString("ResourceAllocationList.FaultTolerance.Restarting");
-               } else if (summary.Runtime.FaultToleranceState == VirtualMachine.FaultToleranceState.NotConfigured) {
+               } else if (summary.Runtime.FaultToleranceState == VirtualMachine.FaultToleranceState.notConfigured) {
                   name += VpxClient.Common.Localization.Resource.GetString("VpxClient.VMlist.FtDisabled");
                }
             }
@@ -1188,18 +1188,18 @@ namespace VpxClient.SolutionManager.VmList {
          // Orphaned, invalid or inaccessible VMs are renamed with a suffix and greyed in italics
          // only once. The MarkInvalid style keeps later updates from rewriting the name and icon
          // and causing blinking.
-         if (summary.Runtime.ConnectionState == VirtualMachine.ConnectionState.ORPHANED ||
-             summary.Runtime.ConnectionState == VirtualMachine.ConnectionState.INVALID ||
-             summary.Runtime.ConnectionState == VirtualMachine.ConnectionState.INACCESSIBLE) {
+         if (summary.Runtime.ConnectionState == VirtualMachine.ConnectionState.orphaned ||
+             summary.Runtime.ConnectionState == VirtualMachine.ConnectionState.invalid ||
+             summary.Runtime.ConnectionState == VirtualMachine.ConnectionState.inaccessible) {
             // take care of the orphaned/inaccessible and anything unnamed
             var textObj = GetObject(curItem.SubItems[(int) ColumnIdx.Name]) as TextObject;
             if (info != null && info.Style != ItemStyle.MarkInvalid) {
                // don't update icon or status to prevent blinking
                textObj.TextList[0] = name;
-               if (summary.Runtime.ConnectionState == VirtualMachine.ConnectionState.ORPHANED) {
+               if (summary.Runtime.ConnectionState == VirtualMachine.ConnectionState.orphaned) {
                   textObj.TextList[0] += " " + VpxClient.Common.Localization.Resource.GetString("vpxClient.NavView.Orphaned");
                }
-               if (summary.Runtime.ConnectionState == VirtualMachine.ConnectionState.INACCESSIBLE) {
+               if (summary.Runtime.ConnectionState == VirtualMachine.ConnectionState.inaccessible) {
                   if (name.Length == 0) {
                      textObj.TextList[0] = VpxClient.Common.Localization.Resource.GetString("vpxClient.SummaryView.Unknown");
                   }
@@ -1291,21 +1291,21 @@ namespace VpxClient.SolutionManager.VmList {
          var toolsStatus = ((Vmomi.Vm.GuestInfo.ToolsVersionStatus) enumValue);
          int img = -1;
          switch (toolsStatus) {
-            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.NotInstalled:
-            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.NeedUpgrade:
-            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.TooOld:
-            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.TooNew:
-            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.Blacklisted:
+            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.guestToolsNotInstalled:
+            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.guestToolsNeedUpgrade:
+            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.guestToolsTooOld:
+            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.guestToolsTooNew:
+            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.guestToolsBlacklisted:
                img = (int)ToolsVersionStatusImgIndex.Red;
                break;
-            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.Current:
-            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.SupportedNew:
+            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.guestToolsCurrent:
+            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.guestToolsSupportedNew:
                img = (int)ToolsVersionStatusImgIndex.Green;
                break;
-            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.SupportedOld:
+            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.guestToolsSupportedOld:
                img = (int)ToolsVersionStatusImgIndex.Yellow;
                break;
-            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.Unmanaged:
+            case Vmomi.Vm.GuestInfo.ToolsVersionStatus.guestToolsUnmanaged:
                img = (int)ToolsVersionStatusImgIndex.Unknown;
                break;
          }

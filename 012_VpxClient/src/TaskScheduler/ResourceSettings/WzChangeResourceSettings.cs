@@ -8,7 +8,7 @@ using PropertyCollector = Vmomi.Core.PropertyCollector;
 using VpxClientCommon.SchedulableWizardFramework;
 using VpxClientCommon.WizardFramework;
 using Vm = Vmomi.Vm;
-using VmPropertyPath = VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath;
+using VmPropertyPath = VmomiSupport.MetaTypes.Vmomi.VirtualMachine;
 
 
 namespace VpxClient.TaskScheduler.ResourceSettings
@@ -205,10 +205,10 @@ namespace VpxClient.TaskScheduler.ResourceSettings
             QuabeVia.PropertyPath[] paths =
                 new QuabeVia.PropertyPath[]
 					{
-						VmPropertyPath.EnvironmentBrowser,
-						VmPropertyPath.Config,
-						VmPropertyPath.Capability,
-						VmPropertyPath.Runtime.PowerState
+						VmPropertyPath.PropertyPath.EnvironmentBrowser,
+						VmPropertyPath.PropertyPath.Config,
+						VmPropertyPath.PropertyPath.Capability,
+						VmPropertyPath.PropertyPath.Runtime.PowerState
 					} ;
             PropertyCollector.FilterSpecArray vmSpecs = PropertyCollectorOps.ToFilterSpecArray( vms, paths );
 
@@ -227,19 +227,19 @@ namespace VpxClient.TaskScheduler.ResourceSettings
                                 // without a value stays at its default.
                                 if (dpc.Val != null)
                                 {
-                                    if (dpc.Name == VmPropertyPath.EnvironmentBrowser)
+                                    if (dpc.Name == VmPropertyPath.PropertyPath.EnvironmentBrowser)
                                     {
                                         environmentBrowser = (EnvironmentBrowser)dpc.Val;
                                     }
-                                    else if (dpc.Name == VmPropertyPath.Config)
+                                    else if (dpc.Name == VmPropertyPath.PropertyPath.Config)
                                     {
                                         vmConfig = (Vm.ConfigInfo)dpc.Val;
                                     }
-                                    else if (dpc.Name == VmPropertyPath.Capability)
+                                    else if (dpc.Name == VmPropertyPath.PropertyPath.Capability)
                                     {
                                         vmCapability = (Vm.Capability)dpc.Val;
                                     }
-                                    else if (dpc.Name == VmPropertyPath.Runtime.PowerState)
+                                    else if (dpc.Name == VmPropertyPath.PropertyPath.Runtime.PowerState)
                                     {
                                         powerState = (VirtualMachine.PowerState)dpc.Val;
                                     }

@@ -130,7 +130,7 @@ namespace VpxClient.VMConfig.HWzInternals {
             // Leaves out specs with the Add operation, so only devices already in the output that
             // are not being added are returned. An empty change list gives an empty collection.
             foreach(VirtualDeviceSpec devSpec in (ArrayObject)VirtualContext.OutputDeviceSpecs.DeviceChange) {
-                if(VirtualDeviceSpec.Operation.Add != devSpec.Operation_) {
+                if(VirtualDeviceSpec.Operation.add != devSpec.Operation_) {
                     devices.Add(devSpec.Device);
                 }
             }

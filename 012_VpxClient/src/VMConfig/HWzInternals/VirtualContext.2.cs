@@ -10,6 +10,7 @@ namespace VpxClient.VMConfig.HWzInternals
    using Vmomi;
    using Vmomi.Host;
    using Vmomi.Vm;
+   using ConfigSpec = Vmomi.Vm.ConfigSpec;
    using Vmomi.Vm.Device;
 
    public interface IVirtualContext

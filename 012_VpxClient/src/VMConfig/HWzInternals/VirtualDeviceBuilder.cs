@@ -258,7 +258,7 @@ namespace VpxClient.VMConfig.HWzInternals
 
             spec = Vmomi.Vm.Device.VirtualDeviceSpec.NewInstance();
             spec.Device = device;
-            spec.Operation_ = Vmomi.Vm.Device.VirtualDeviceSpec.Operation.ADD;
+            spec.Operation_ = Vmomi.Vm.Device.VirtualDeviceSpec.Operation.add;
             // This may be null, in which case the spec carries no file operation.
             spec.FileOperation_ = mFileOperation;
 
@@ -313,7 +313,7 @@ namespace VpxClient.VMConfig.HWzInternals
          {
             if (ReferenceEquals(null, mFileOperation) == true)
             {
-               mFileOperation = Vmomi.Vm.Device.VirtualDeviceSpec.FileOperation.CREATE;
+               mFileOperation = Vmomi.Vm.Device.VirtualDeviceSpec.FileOperation.create;
             }
             mFileOperation = value;
          }

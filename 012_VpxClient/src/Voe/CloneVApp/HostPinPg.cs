@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure.VcRemoteService;
+using Vmomi;
 
 using VmomiSupport;
 using VpxClient.Common;

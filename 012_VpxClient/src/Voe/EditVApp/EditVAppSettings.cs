@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Vmomi;
+using VApp = Vmomi.VApp;
 using VmomiSupport;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;

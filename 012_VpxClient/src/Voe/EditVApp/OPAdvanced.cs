@@ -63,8 +63,8 @@ namespace VpxClient.Voe.EditVApp
 
             // A page with editing disabled stays read-only even when the user has the privilege.
             enabled = !mEVS.EditDisabled ? enabled : false;
-            bool inTransition = ((mEVS.State == Vmomi.VirtualApp.VAppState.STARTING) || 
-               (mEVS.State == Vmomi.VirtualApp.VAppState.STOPPING));
+            bool inTransition = ((mEVS.State == Vmomi.VirtualApp.VAppState.starting) || 
+               (mEVS.State == Vmomi.VirtualApp.VAppState.stopping));
             // Properties are also blocked while the vApp is starting or stopping. IP allocation is
             // not.
             mPropertiesButton.Enabled = inTransition ? false : enabled;
@@ -202,7 +202,7 @@ namespace VpxClient.Voe.EditVApp
          }
 
          // The dialog allows editing only when the vApp is stopped.
-         bool enabled = mEVS.State == Vmomi.VirtualApp.VAppState.STOPPED;
+         bool enabled = mEVS.State == Vmomi.VirtualApp.VAppState.stopped;
          List<string> parentNames = VAppTools.GetParentPropertyNames(mEVS.VirtualApp);
 
          // launch property configuration wizard

@@ -50,8 +50,8 @@ namespace VpxClient.Voe.EditVApp
 
           // Both state flags are passed through to the list control. The "suspended" flag is true
           // for STOPPED or STOPPING.
-          bool em_running = mEVS.State == Vmomi.VirtualApp.VAppState.STARTED;
-          bool em_suspended = mEVS.State == Vmomi.VirtualApp.VAppState.STOPPED || mEVS.State == Vmomi.VirtualApp.VAppState.STOPPING;
+          bool em_running = mEVS.State == Vmomi.VirtualApp.VAppState.started;
+          bool em_suspended = mEVS.State == Vmomi.VirtualApp.VAppState.stopped || mEVS.State == Vmomi.VirtualApp.VAppState.stopping;
          
           // With no properties, the list gets an empty array, an empty policy and IPv4, and stays
           // disabled.

@@ -5,6 +5,7 @@ using VpxClient.Cluster.ClusterPropertiesPreLogan.DAS;
 using VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules;
 using VpxClient.Cluster.ClusterProperties.EVC;
 using Vmomi;
+using Vm = Vmomi.Vm;
 using QuabeVia.Utils;
 using VpxClientCommon;
 using VpxClientCommon.Util;

@@ -1,5 +1,6 @@
 using System;
 using Vmomi;
+using Vm = Vmomi.Vm;
 using Vmomi.Fault;
 using QuabeVia.Utils;
 using VpxClientCommon;

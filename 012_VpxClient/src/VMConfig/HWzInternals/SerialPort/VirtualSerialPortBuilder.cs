@@ -153,9 +153,9 @@ namespace VpxClient.VMConfig.HWzInternals.SerialPort {
       /// Strings for the wire direction values: server goes with Publish and client with Project,
       /// as InitConnectionDirections and BuildURIBackingInfo use them.
       /// </summary>
-      private static string sPublish = ConfigHelpers.StringifyEnum(VirtualSerialPortOption.URIBackingOption.Direction._server);
+      private static string sPublish = ConfigHelpers.StringifyEnum(VirtualSerialPortOption.URIBackingOption.Direction.server);
 
-      private static string sProject = ConfigHelpers.StringifyEnum(VirtualSerialPortOption.URIBackingOption.Direction._client);
+      private static string sProject = ConfigHelpers.StringifyEnum(VirtualSerialPortOption.URIBackingOption.Direction.client);
 
       public enum Direction {
          None,

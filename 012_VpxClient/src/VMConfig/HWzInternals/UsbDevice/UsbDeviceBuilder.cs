@@ -7,6 +7,7 @@ using Vmomi;
 using Vmomi.Host;
 using Vmomi.Vm;
 using Vmomi.Vm.Device;
+using ConfigSpec = Vmomi.Vm.ConfigSpec;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
