@@ -72,7 +72,7 @@ namespace VpxClient.Toolbars
          mAttachedUSBDevicesDict = new Dictionary<string, IConnectableDevice>();
 
          // default value should be 'none'
-         mRecordReplayState = VWVirtualMachine.RecordReplayState.inactive;
+         mRecordReplayState = VWVirtualMachine.RecordReplayState.none;
 
          mFloppyDevices = new List<IConnectableDevice>();
          mCDDevices = new List<IConnectableDevice>();
