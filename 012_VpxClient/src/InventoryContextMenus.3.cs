@@ -130,7 +130,7 @@ namespace VpxClient
                ((VirtualInfrastructure.ManagedObject) hs).Service.PermissionsManager.MethodsDisabledOnEntity(
                   hs);
 
-            Boolean isHostConnected = (hn.ConnectionState == Vmomi.HostSystem.ConnectionState.Connected);
+            Boolean isHostConnected = (hn.ConnectionState == Vmomi.HostSystem.ConnectionState.connected);
 
             miHostNewVM.Enabled = Common.Util.Helper.ShowNewVmCommandInHost(hn);
 
@@ -250,7 +250,7 @@ namespace VpxClient
             VirtualInfrastructure.Utils.ReadOnlySet<VirtualInfrastructure.MethodName> disabledMethods =
                ((VirtualInfrastructure.ManagedObject) hs).Service.PermissionsManager.MethodsDisabledOnEntity(
                   hs);
-            Boolean isHostConnected = (hn.ConnectionState == Vmomi.HostSystem.ConnectionState.Connected);
+            Boolean isHostConnected = (hn.ConnectionState == Vmomi.HostSystem.ConnectionState.connected);
 
             // Removal is driven by capability and happens inside the loop, so one host without the
             // capability is enough to remove the item for the whole selection.

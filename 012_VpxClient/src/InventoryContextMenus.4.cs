@@ -488,7 +488,7 @@ namespace VpxClient
             // Properties is offered only for a single VMFS datastore on a connected, non-legacy
             // host whose mount info is present and not reported inaccessible or unmounted; null
             // flags count as true.
-            if (   hostNode.ConnectionState == Vmomi.HostSystem.ConnectionState.Connected
+            if (   hostNode.ConnectionState == Vmomi.HostSystem.ConnectionState.connected
                 && !hostNode.IsLegacy
                 && (dsInfo != null) && (dsInfo.fsv != null)
                 && (dsInfo.fsv.Type == "VMFS")
@@ -509,7 +509,7 @@ namespace VpxClient
 
          // A disconnected host cannot browse, delete or unmount, whatever the privilege checks
          // above allowed.
-         if (hostNode.ConnectionState != Vmomi.HostSystem.ConnectionState.Connected)
+         if (hostNode.ConnectionState != Vmomi.HostSystem.ConnectionState.connected)
          {
             this.miDatastoreBrowse.Enabled = false;
 

@@ -459,7 +459,7 @@ namespace VpxClient
          HostSystemNode node = (HostSystemNode)host.Service.Inventory.GetNode(host);
          // A connected host in a cluster can only be dragged out while in maintenance mode. Hosts
          // not in a cluster, not responding, or missing a tree node are always allowed.
-         if (node != null && node.ParentNode is ClusterNode && node.ConnectionState != HostSystem.ConnectionState.NotResponding && !Helper.HostInMaintenanceMode(host))
+         if (node != null && node.ParentNode is ClusterNode && node.ConnectionState != HostSystem.ConnectionState.notResponding && !Helper.HostInMaintenanceMode(host))
          {
             return false;
          }

@@ -390,7 +390,7 @@ namespace VimSearchUI.Common
             // A host with no connection state read is treated as not responding, and below, a
             // missing power state as unknown.
             if (value == null)
-               return Vmomi.HostSystem.ConnectionState.NotResponding;
+               return Vmomi.HostSystem.ConnectionState.notResponding;
 
             return (Vmomi.HostSystem.ConnectionState)value;
          }
@@ -401,7 +401,7 @@ namespace VimSearchUI.Common
             var value = row[path];
 
             if (value == null)
-               return Vmomi.HostSystem.PowerState.Unknown;
+               return Vmomi.HostSystem.PowerState.unknown;
 
             return (Vmomi.HostSystem.PowerState)value;
          }

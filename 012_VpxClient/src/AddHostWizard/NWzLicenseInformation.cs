@@ -153,7 +153,7 @@ namespace VpxClient.AddHostWizard {
                                                                     connectInfo.License.Resource,
                                                                     connectInfo.Host.Config != null ? connectInfo.Host.Config.Product : null,
                                                                     connectInfo.License != null ? connectInfo.License.Evaluation : null,
-                                                                    Vmomi.HostSystem.ConnectionState.Connected);
+                                                                    Vmomi.HostSystem.ConnectionState.connected);
 
 
             LicenseDataImpl originalLicenseData = null;

@@ -446,7 +446,7 @@ namespace VpxClient.Cluster {
                   Vmomi.HostSystem.ConnectionState hostConnectionState = hostSummary.Runtime.ConnectionState;
                   // Only connected hosts get a block. VMs running on any other host find no parent
                   // in AssociateVmsWithHost and are left out of the chart.
-                  if (hostConnectionState == Vmomi.HostSystem.ConnectionState.Connected) {
+                  if (hostConnectionState == Vmomi.HostSystem.ConnectionState.connected) {
                      Vmomi.Host.Summary.HardwareSummary hwSummary = hostSummary.Hardware;
                      string hostName = hostSummary.Config.Name;
                      // The host Suid is the join key: the block Id here and each VM's ParentId

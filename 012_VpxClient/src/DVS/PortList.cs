@@ -1404,7 +1404,7 @@ namespace VpxClient.DVS
 						if (oc.PropSet[0].Val != null)
 						{
 							Vmomi.HostSystem.ConnectionState hsConState = (Vmomi.HostSystem.ConnectionState)oc.PropSet[0].Val;
-							entityStateMap[oc.Obj] = hsConState == Vmomi.HostSystem.ConnectionState.Connected;
+							entityStateMap[oc.Obj] = hsConState == Vmomi.HostSystem.ConnectionState.connected;
 						}
 					}
 					else if (oc.Obj is Vmomi.VirtualMachine &&

@@ -226,7 +226,7 @@ namespace VpxClient.HostConfig
                // A failed heartbeat read leaves the checkbox as it was.
                try
                {
-                  mContinueOnHeartbeat.Checked = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.Enabled == mAPI.WaitForHeartbeat;                  
+                  mContinueOnHeartbeat.Checked = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.enabled == mAPI.WaitForHeartbeat;                  
                }
                catch
                {
@@ -303,7 +303,7 @@ namespace VpxClient.HostConfig
                // Default mode stores -1 with a system-default heartbeat setting.
                mAPI.StartDelay = - 1;               
                mAPI.StartAction = Action.None.ToString();
-               mAPI.WaitForHeartbeat = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.SystemDefault;
+               mAPI.WaitForHeartbeat = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.systemDefault;
             }
             else
             {                        
@@ -311,11 +311,11 @@ namespace VpxClient.HostConfig
                mAPI.StartDelay = Convert.ToInt32(mStartupDelay.Text);
                if (mContinueOnHeartbeat.Checked)
                {                  
-                  mAPI.WaitForHeartbeat = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.Enabled;
+                  mAPI.WaitForHeartbeat = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.enabled;
                }
                else
                {                  
-                  mAPI.WaitForHeartbeat = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.Disabled;
+                  mAPI.WaitForHeartbeat = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.disabled;
                }
             }
          }
@@ -326,7 +326,7 @@ namespace VpxClient.HostConfig
             if (mShutdownUseDefault.Checked)
             {
                mAPI.StopDelay = - 1;               
-               mAPI.StopAction = System.Enum.Format(typeof(Action), Action.SystemDefault, "G");
+               mAPI.StopAction = System.Enum.Format(typeof(Action), Action.systemDefault, "G");
             }
             else
             {               

@@ -268,9 +268,9 @@ namespace VpxClient.HostConfig
         {
             // Entries whose StartAction is None sort after every other entry and tie with each
             // other.
-            if (api1.StartAction == Vmomi.Host.AutoStartManager.Action.None.ToString())
+            if (api1.StartAction == Vmomi.Host.AutoStartManager.Action.none.ToString())
             {
-                if (api2.StartAction == Vmomi.Host.AutoStartManager.Action.None.ToString())
+                if (api2.StartAction == Vmomi.Host.AutoStartManager.Action.none.ToString())
                 {
                     return 0;
                 }
@@ -284,7 +284,7 @@ namespace VpxClient.HostConfig
             // entries with action None, and ties with other -1 entries.
             if (api1.StartOrder == -1)
             {
-                if (api2.StartAction == Vmomi.Host.AutoStartManager.Action.None.ToString())
+                if (api2.StartAction == Vmomi.Host.AutoStartManager.Action.none.ToString())
                 {
                     return -1;
                 }
@@ -503,17 +503,17 @@ namespace VpxClient.HostConfig
             {
                     case 0:
                         {
-                            mAutoStartCfg.Defaults.StopAction = Vmomi.Host.AutoStartManager.Action.GuestShutdown.ToString();
+                            mAutoStartCfg.Defaults.StopAction = Vmomi.Host.AutoStartManager.Action.guestShutdown.ToString();
                             break;
                         }
                     case 1:
                         {
-                            mAutoStartCfg.Defaults.StopAction = Vmomi.Host.AutoStartManager.Action.PowerOff.ToString();
+                            mAutoStartCfg.Defaults.StopAction = Vmomi.Host.AutoStartManager.Action.powerOff.ToString();
                             break;
                         }
                     case 2:
                         {
-                            mAutoStartCfg.Defaults.StopAction = Vmomi.Host.AutoStartManager.Action.Suspend.ToString();
+                            mAutoStartCfg.Defaults.StopAction = Vmomi.Host.AutoStartManager.Action.suspend.ToString();
                             break;
                         }
                 default:

@@ -153,7 +153,7 @@ namespace VpxClient.HostConfig
          if (hostNode != null) {
             mInMaintenanceMode = hostNode.InMaintenanceMode;
             mHostAboutInfo = hostNode.AboutInfo;
-            mHostConnected = hostNode.ConnectionState == Vmomi.HostSystem.ConnectionState.Connected;
+            mHostConnected = hostNode.ConnectionState == Vmomi.HostSystem.ConnectionState.connected;
             DetermineEnabledStateOnAllLinks();
 
          }
@@ -637,12 +637,12 @@ namespace VpxClient.HostConfig
          foreach (Vmomi.Host.Ruleset.Rule rule in ruleSet.Rule_)
          {
             if (bInPorts &&
-                rule.Direction_ == Vmomi.Host.Ruleset.Rule.Direction.Inbound)
+                rule.Direction_ == Vmomi.Host.Ruleset.Rule.Direction.inbound)
             {
                arrPorts.Add(rule);
             }
             else if (!(bInPorts) &&
-                      rule.Direction_ == Vmomi.Host.Ruleset.Rule.Direction.Outbound)
+                      rule.Direction_ == Vmomi.Host.Ruleset.Rule.Direction.outbound)
             {
                arrPorts.Add(rule);
             }
@@ -1298,7 +1298,7 @@ namespace VpxClient.HostConfig
          // An unrecognised level name asserts in debug builds. Otherwise it falls back to
          // EvteToCertified.
          VpxDebug.Assert(normKey.HasValue, "An invalid acceptance level was passed: " + level);
-         return normKey ?? Vmomi.Host.ImageConfigManager.AcceptanceLevel.EvteToCertified;
+         return normKey ?? Vmomi.Host.ImageConfigManager.AcceptanceLevel.certified;
       }
 
       void LoadImageAcceptLevel() {

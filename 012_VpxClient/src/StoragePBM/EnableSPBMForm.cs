@@ -404,7 +404,7 @@ namespace VpxClient.StoragePBM
                         VmomiSupport.MetaTypes.Vmomi.HostSystem.PropertyPath.Runtime.ConnectionState)
                {
                   hostInfo.IsConnected =
-                     ((HostSystem.ConnectionState)dp.Val) == HostSystem.ConnectionState.Connected;
+                     ((HostSystem.ConnectionState)dp.Val) == HostSystem.ConnectionState.connected;
                }
             }
          }

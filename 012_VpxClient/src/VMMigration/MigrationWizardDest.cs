@@ -472,7 +472,7 @@ namespace VpxClient.VMMigration
 
          VmomiSupport.HostSystemNode hostSystemNode = (VmomiSupport.HostSystemNode)Service.Inventory.GetNode(hostSystem);
 
-         bool hasValidConnectionState = (HostSystem.ConnectionState.Connected == hostSystemNode.ConnectionState);
+         bool hasValidConnectionState = (HostSystem.ConnectionState.connected == hostSystemNode.ConnectionState);
          string str;
 
          if (!hasValidConnectionState)

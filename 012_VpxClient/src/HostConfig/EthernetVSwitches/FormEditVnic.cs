@@ -351,13 +351,13 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                   {
                      if (mVirtualNicSettings.EnableHA)
                      {
-                        mParent.VnicManager.SelectVnic(QuabeVia.Utils.TypeOps.ServerGivenEnumName(VirtualNicManager.NicType.vsphereReplication),
+                        mParent.VnicManager.SelectVnic(QuabeVia.Utils.TypeOps.ServerGivenEnumName(VirtualNicManager.NicType.vSphereReplication),
                            mVnic.Device,
                            new MethodInvocationReturnHandler(VpxClient.Common.Util.AsyncError.Handler));
                      }
                      else
                      {
-                        mParent.VnicManager.DeselectVnic(QuabeVia.Utils.TypeOps.ServerGivenEnumName(VirtualNicManager.NicType.vsphereReplication),
+                        mParent.VnicManager.DeselectVnic(QuabeVia.Utils.TypeOps.ServerGivenEnumName(VirtualNicManager.NicType.vSphereReplication),
                            mVnic.Device,
                            new MethodInvocationReturnHandler(VpxClient.Common.Util.AsyncError.Handler));
                      }
