@@ -3,6 +3,7 @@ using System.ComponentModel;
 using QuabeVia;
 using Vmomi;
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 #pragma warning disable 1591
 

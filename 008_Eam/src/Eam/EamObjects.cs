@@ -4,6 +4,7 @@ using System.Collections;
 using QuabeVia;
 using Vmomi;
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 namespace Eam {
    /// <summary>
    /// Client stub for a server-side agency; every member forwards to the server through the

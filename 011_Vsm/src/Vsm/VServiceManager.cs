@@ -1,6 +1,7 @@
 using Vmomi;
 using QuabeVia;
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 using System;
 using System.ComponentModel;
 using System.Collections.Generic;

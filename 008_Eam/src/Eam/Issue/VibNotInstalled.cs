@@ -2,7 +2,7 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    ///  The VIB application goal is "install", but the VIB is not installed.
@@ -13,14 +13,14 @@ namespace  Eam.Issue {
    ///  other reason.
    /// </remarks>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VibNotInstalled : VibIssue {
       /// <summary>
       /// Creates the instance through the data object factory rather than the constructor, so the
       /// framework can set it up; the cast holds because the requested type is this class.
       /// </summary>
       public new static VibNotInstalled NewInstance()
-         { return (VibNotInstalled)VirtualInfrastructure.DataObject.New(typeof(VibNotInstalled)); }
+         { return (VibNotInstalled)QuabeVia.DataObject.New(typeof(VibNotInstalled)); }
 
       /// <summary>
       /// Carries no fields of its own; all state comes from the base issue type.

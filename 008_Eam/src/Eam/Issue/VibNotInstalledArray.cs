@@ -9,7 +9,7 @@ namespace Eam.Issue
    /// casting.
    /// </summary>
    [global::System.Serializable]
-   public class VibNotInstalledArray : global::VirtualInfrastructure.ArrayObject
+   public class VibNotInstalledArray : global::QuabeVia.ArrayObject
    {
       public VibNotInstalledArray() {}
       public VibNotInstalledArray(global::System.Int32 capacity) : base (capacity) {}

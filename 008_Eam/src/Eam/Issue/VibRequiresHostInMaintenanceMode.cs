@@ -2,7 +2,7 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    ///  The operation requires the host to be in maintenance mode.
@@ -12,13 +12,13 @@ namespace  Eam.Issue {
    ///  in which case the host must first be put into maintenance mode.
    /// </remarks>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VibRequiresHostInMaintenanceMode : VibIssue {
       /// <summary>
       /// Built by the data object factory; the cast holds because the requested type is this class.
       /// </summary>
       public new static VibRequiresHostInMaintenanceMode NewInstance()
-         { return (VibRequiresHostInMaintenanceMode)VirtualInfrastructure.DataObject.New(typeof(VibRequiresHostInMaintenanceMode)); }
+         { return (VibRequiresHostInMaintenanceMode)QuabeVia.DataObject.New(typeof(VibRequiresHostInMaintenanceMode)); }
 
       /// <summary>
       /// No fields of its own; the issue is conveyed by its type alone.

@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of maintenance mode issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VibRequiresHostInMaintenanceModeArray : global::VirtualInfrastructure.ArrayObject
+   public class VibRequiresHostInMaintenanceModeArray : global::QuabeVia.ArrayObject
    {
       public VibRequiresHostInMaintenanceModeArray() {}
       /// <summary>

@@ -2,7 +2,7 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    ///  The VIB application goal is "install", but the VIB is not installed.
@@ -13,13 +13,13 @@ namespace  Eam.Issue {
    ///  a VIB installation). To successfully reinstall such VIBs, a host reboot is required.
    /// </remarks>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VibRequiresHostReboot : VibIssue {
       /// <summary>
       /// Built by the data object factory; the cast holds because the requested type is this class.
       /// </summary>
       public new static VibRequiresHostReboot NewInstance()
-         { return (VibRequiresHostReboot)VirtualInfrastructure.DataObject.New(typeof(VibRequiresHostReboot)); }
+         { return (VibRequiresHostReboot)QuabeVia.DataObject.New(typeof(VibRequiresHostReboot)); }
 
       /// <summary>
       /// No fields of its own; the reboot need is conveyed by the type alone.

@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of reboot issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VibRequiresHostRebootArray : global::VirtualInfrastructure.ArrayObject
+   public class VibRequiresHostRebootArray : global::QuabeVia.ArrayObject
    {
       public VibRequiresHostRebootArray() {}
       public VibRequiresHostRebootArray(global::System.Int32 capacity) : base (capacity) {}

@@ -2,7 +2,7 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    ///  The VIB application goal is "install", but additional steps are required
@@ -15,24 +15,24 @@ namespace  Eam.Issue {
    ///  provide full hardware functionality.
    /// </remarks>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VibRequiresManualInstallation : VibIssue {
       /// <summary>
       /// Built by the data object factory; the cast holds because the requested type is this class.
       /// </summary>
       public new static VibRequiresManualInstallation NewInstance()
-         { return (VibRequiresManualInstallation)VirtualInfrastructure.DataObject.New(typeof(VibRequiresManualInstallation)); }
+         { return (VibRequiresManualInstallation)QuabeVia.DataObject.New(typeof(VibRequiresManualInstallation)); }
 
       /// <summary>
       /// Stays null until set, and nothing here checks for null or empty lists, so readers must
       /// handle both.
       /// </summary>
-      protected global::VirtualInfrastructure.StringArray mBulletin;
+      protected global::QuabeVia.StringArray mBulletin;
       /// <summary>
       ///  Bulletin ID that must be applied to update this VIB.
       /// </summary>
-      [VirtualInfrastructure.FilteredAsAttribute("bulletin")]
-      public global::VirtualInfrastructure.StringArray Bulletin {
+      [QuabeVia.FilteredAsAttribute("bulletin")]
+      public global::QuabeVia.StringArray Bulletin {
          // Returns the same list object that is stored, not a copy, so changes made through it
          // change this issue.
          get { return mBulletin; }

@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of manual install issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VibRequiresManualInstallationArray : global::VirtualInfrastructure.ArrayObject
+   public class VibRequiresManualInstallationArray : global::QuabeVia.ArrayObject
    {
       public VibRequiresManualInstallationArray() {}
       public VibRequiresManualInstallationArray(global::System.Int32 capacity) : base (capacity) {}

@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of manual uninstall issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VibRequiresManualUninstallationArray : global::VirtualInfrastructure.ArrayObject
+   public class VibRequiresManualUninstallationArray : global::QuabeVia.ArrayObject
    {
       public VibRequiresManualUninstallationArray() {}
       public VibRequiresManualUninstallationArray(global::System.Int32 capacity) : base (capacity) {}

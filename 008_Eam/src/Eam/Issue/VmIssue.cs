@@ -2,20 +2,20 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    /// Base of the issues tied to one virtual machine; subclasses add only their type or location
    /// fields.
    /// </summary>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VmIssue : AgentIssue {
       /// <summary>
       /// Built by the data object factory; the cast holds because the requested type is this class.
       /// </summary>
       public new static VmIssue NewInstance()
-         { return (VmIssue)VirtualInfrastructure.DataObject.New(typeof(VmIssue)); }
+         { return (VmIssue)QuabeVia.DataObject.New(typeof(VmIssue)); }
 
       /// <summary>
       /// Null until set; subclasses rely on this field to name the affected machine.
@@ -24,7 +24,7 @@ namespace  Eam.Issue {
       /// <summary>
       ///  There is a problem with virtual machine.
       /// </summary>
-      [VirtualInfrastructure.FilteredAsAttribute("vm")]
+      [QuabeVia.FilteredAsAttribute("vm")]
       public global::Vmomi.VirtualMachine Vm {
          // Returns the stored reference as is.
          get { return mVm; }

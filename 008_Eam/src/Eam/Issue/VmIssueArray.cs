@@ -9,7 +9,7 @@ namespace Eam.Issue
    /// issues.
    /// </summary>
    [global::System.Serializable]
-   public class VmIssueArray : global::VirtualInfrastructure.ArrayObject
+   public class VmIssueArray : global::QuabeVia.ArrayObject
    {
       public VmIssueArray() {}
       public VmIssueArray(global::System.Int32 capacity) : base (capacity) {}

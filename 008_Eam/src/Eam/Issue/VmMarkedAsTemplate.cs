@@ -2,7 +2,7 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    ///  The virtual machine is marked as a template.
@@ -13,13 +13,13 @@ namespace  Eam.Issue {
    ///  then move it and break the conditions required for its proper operation.
    /// </remarks>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VmMarkedAsTemplate : VmIssue {
       /// <summary>
       /// Built by the data object factory; the cast holds because the requested type is this class.
       /// </summary>
       public new static VmMarkedAsTemplate NewInstance()
-         { return (VmMarkedAsTemplate)VirtualInfrastructure.DataObject.New(typeof(VmMarkedAsTemplate)); }
+         { return (VmMarkedAsTemplate)QuabeVia.DataObject.New(typeof(VmMarkedAsTemplate)); }
 
       /// <summary>
       /// No fields of its own; the affected machine comes from the inherited Vm.

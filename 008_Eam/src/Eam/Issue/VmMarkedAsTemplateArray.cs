@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of template issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VmMarkedAsTemplateArray : global::VirtualInfrastructure.ArrayObject
+   public class VmMarkedAsTemplateArray : global::QuabeVia.ArrayObject
    {
       public VmMarkedAsTemplateArray() {}
       public VmMarkedAsTemplateArray(global::System.Int32 capacity) : base (capacity) {}

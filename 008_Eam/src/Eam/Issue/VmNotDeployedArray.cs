@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of not-deployed issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VmNotDeployedArray : global::VirtualInfrastructure.ArrayObject
+   public class VmNotDeployedArray : global::QuabeVia.ArrayObject
    {
       public VmNotDeployedArray() {}
       public VmNotDeployedArray(global::System.Int32 capacity) : base (capacity) {}

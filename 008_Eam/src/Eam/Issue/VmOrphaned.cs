@@ -2,19 +2,19 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    ///  The virtual machine is orphaned.
    /// </summary>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VmOrphaned : VmIssue {
       /// <summary>
       /// Built by the data object factory; the cast holds because the requested type is this class.
       /// </summary>
       public new static VmOrphaned NewInstance()
-         { return (VmOrphaned)VirtualInfrastructure.DataObject.New(typeof(VmOrphaned)); }
+         { return (VmOrphaned)QuabeVia.DataObject.New(typeof(VmOrphaned)); }
 
       /// <summary>
       /// No fields of its own; the affected machine comes from the inherited Vm.

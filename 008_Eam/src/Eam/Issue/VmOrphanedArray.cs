@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of orphaned issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VmOrphanedArray : global::VirtualInfrastructure.ArrayObject
+   public class VmOrphanedArray : global::QuabeVia.ArrayObject
    {
       public VmOrphanedArray() {}
       public VmOrphanedArray(global::System.Int32 capacity) : base (capacity) {}

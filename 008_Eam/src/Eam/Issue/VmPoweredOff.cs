@@ -2,7 +2,7 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    ///  The virtual machine is powered off.
@@ -13,13 +13,13 @@ namespace  Eam.Issue {
    ///  the user.
    /// </remarks>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VmPoweredOff : VmIssue {
       /// <summary>
       /// Built by the data object factory; the cast holds because the requested type is this class.
       /// </summary>
       public new static VmPoweredOff NewInstance()
-         { return (VmPoweredOff)VirtualInfrastructure.DataObject.New(typeof(VmPoweredOff)); }
+         { return (VmPoweredOff)QuabeVia.DataObject.New(typeof(VmPoweredOff)); }
 
       /// <summary>
       /// No fields of its own; the affected machine comes from the inherited Vm.

@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of powered-off issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VmPoweredOffArray : global::VirtualInfrastructure.ArrayObject
+   public class VmPoweredOffArray : global::QuabeVia.ArrayObject
    {
       public VmPoweredOffArray() {}
       public VmPoweredOffArray(global::System.Int32 capacity) : base (capacity) {}

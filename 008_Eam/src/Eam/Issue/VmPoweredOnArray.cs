@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of powered-on issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VmPoweredOnArray : global::VirtualInfrastructure.ArrayObject
+   public class VmPoweredOnArray : global::QuabeVia.ArrayObject
    {
       public VmPoweredOnArray() {}
       public VmPoweredOnArray(global::System.Int32 capacity) : base (capacity) {}

@@ -2,7 +2,7 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    ///  The virtual machine is suspended, consider power cycling it.
@@ -14,13 +14,13 @@ namespace  Eam.Issue {
    ///  powered on automatically by ESX Agent Manager.
    /// </remarks>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VmSuspended : VmIssue {
       /// <summary>
       /// Built by the data object factory; the cast holds because the requested type is this class.
       /// </summary>
       public new static VmSuspended NewInstance()
-         { return (VmSuspended)VirtualInfrastructure.DataObject.New(typeof(VmSuspended)); }
+         { return (VmSuspended)QuabeVia.DataObject.New(typeof(VmSuspended)); }
 
       /// <summary>
       /// No fields of its own; the affected machine comes from the inherited Vm.

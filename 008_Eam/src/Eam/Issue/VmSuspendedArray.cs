@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of suspended issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VmSuspendedArray : global::VirtualInfrastructure.ArrayObject
+   public class VmSuspendedArray : global::QuabeVia.ArrayObject
    {
       public VmSuspendedArray() {}
       public VmSuspendedArray(global::System.Int32 capacity) : base (capacity) {}

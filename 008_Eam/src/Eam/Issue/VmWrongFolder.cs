@@ -2,7 +2,7 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    ///  The virtual machine is located in the wrong folder.
@@ -12,13 +12,13 @@ namespace  Eam.Issue {
    ///  folder for their proper operation.
    /// </remarks>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VmWrongFolder : VmIssue {
       /// <summary>
       /// Built by the data object factory; the cast holds because the requested type is this class.
       /// </summary>
       public new static VmWrongFolder NewInstance()
-         { return (VmWrongFolder)VirtualInfrastructure.DataObject.New(typeof(VmWrongFolder)); }
+         { return (VmWrongFolder)QuabeVia.DataObject.New(typeof(VmWrongFolder)); }
 
       /// <summary>
       /// Null until set; nothing here makes it differ from the required folder, so the two may be
@@ -28,7 +28,7 @@ namespace  Eam.Issue {
       /// <summary>
       ///  The current folder in which this virtual machine is located.
       /// </summary>
-      [VirtualInfrastructure.FilteredAsAttribute("currentFolder")]
+      [QuabeVia.FilteredAsAttribute("currentFolder")]
       public global::Vmomi.Folder CurrentFolder {
          get { return mCurrentFolder; }
          set { mCurrentFolder = value; }
@@ -42,7 +42,7 @@ namespace  Eam.Issue {
       /// <summary>
       ///  The required folder in which this virtual machine must be located.
       /// </summary>
-      [VirtualInfrastructure.FilteredAsAttribute("requiredFolder")]
+      [QuabeVia.FilteredAsAttribute("requiredFolder")]
       public global::Vmomi.Folder RequiredFolder {
          get { return mRequiredFolder; }
          set { mRequiredFolder = value; }

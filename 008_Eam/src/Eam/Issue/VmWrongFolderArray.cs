@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of wrong-folder issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VmWrongFolderArray : global::VirtualInfrastructure.ArrayObject
+   public class VmWrongFolderArray : global::QuabeVia.ArrayObject
    {
       public VmWrongFolderArray() {}
       public VmWrongFolderArray(global::System.Int32 capacity) : base (capacity) {}

@@ -2,7 +2,7 @@ namespace  Eam.Issue {
    using System;
    using VI = QuabeVia;
    using Vmomi = Vmomi;
-   using Mor = VirtualInfrastructure.ManagedObjectReference;
+   using Mor = QuabeVia.ManagedObjectReference;
 
    /// <summary>
    ///  The virtual machine is located in the wrong resource pool.
@@ -12,13 +12,13 @@ namespace  Eam.Issue {
    ///  resource pool for their proper operation.
    /// </remarks>
    [global::System.Serializable]
-   [VirtualInfrastructure.VmodlVersionAttribute("eam.version.version1")]
+   [QuabeVia.VmodlVersionAttribute("eam.version.version1")]
    public class VmWrongResourcePool : VmIssue {
       /// <summary>
       /// Built by the data object factory; the cast holds because the requested type is this class.
       /// </summary>
       public new static VmWrongResourcePool NewInstance()
-         { return (VmWrongResourcePool)VirtualInfrastructure.DataObject.New(typeof(VmWrongResourcePool)); }
+         { return (VmWrongResourcePool)QuabeVia.DataObject.New(typeof(VmWrongResourcePool)); }
 
       /// <summary>
       /// Null until set; nothing here makes it differ from the required pool, so the two may be
@@ -28,7 +28,7 @@ namespace  Eam.Issue {
       /// <summary>
       ///  The current resource pool in which this virtual machine is located.
       /// </summary>
-      [VirtualInfrastructure.FilteredAsAttribute("currentResourcePool")]
+      [QuabeVia.FilteredAsAttribute("currentResourcePool")]
       public global::Vmomi.ResourcePool CurrentResourcePool {
          get { return mCurrentResourcePool; }
          set { mCurrentResourcePool = value; }
@@ -42,7 +42,7 @@ namespace  Eam.Issue {
       /// <summary>
       ///  The required resource pool in which this virtual machine must be located.
       /// </summary>
-      [VirtualInfrastructure.FilteredAsAttribute("requiredResourcePool")]
+      [QuabeVia.FilteredAsAttribute("requiredResourcePool")]
       public global::Vmomi.ResourcePool RequiredResourcePool {
          get { return mRequiredResourcePool; }
          set { mRequiredResourcePool = value; }

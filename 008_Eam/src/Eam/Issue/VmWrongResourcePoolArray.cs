@@ -8,7 +8,7 @@ namespace Eam.Issue
    /// Typed list of wrong-resource-pool issues over the shared array object.
    /// </summary>
    [global::System.Serializable]
-   public class VmWrongResourcePoolArray : global::VirtualInfrastructure.ArrayObject
+   public class VmWrongResourcePoolArray : global::QuabeVia.ArrayObject
    {
       public VmWrongResourcePoolArray() {}
       public VmWrongResourcePoolArray(global::System.Int32 capacity) : base (capacity) {}

@@ -1,6 +1,6 @@
 namespace VISoap.Support
 {
-   using VirtualInfrastructure.Soap.Interfaces;
+   using QuabeVia.Soap.Interfaces;
    using System.Reflection;
    using Eam;
    using Eam.Fault;

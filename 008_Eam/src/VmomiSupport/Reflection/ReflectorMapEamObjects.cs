@@ -795,7 +795,7 @@ namespace VmomiSupport.Reflection
       }
 
       /// <summary>
-      /// Expects VirtualInfrastructure.StringArray, not string[]; a plain array fails the cast.
+      /// Expects QuabeVia.StringArray, not string[]; a plain array fails the cast.
       /// </summary>
       private static void Set15__InstalledBulletin(object dst, object fieldValue)
       {
@@ -958,7 +958,7 @@ namespace VmomiSupport.Reflection
       }
 
       /// <summary>
-      /// Expects VirtualInfrastructure.StringArray.
+      /// Expects QuabeVia.StringArray.
       /// </summary>
       private static void Set16__VmciService(object dst, object fieldValue)
       {
@@ -2403,7 +2403,7 @@ namespace VmomiSupport.Reflection
 
       /// <summary>
       /// Registers OvfInvalidFormat. Its "error" field holds a
-      /// VirtualInfrastructure.MethodFaultArray.
+      /// QuabeVia.MethodFaultArray.
       /// </summary>
       private static void Define57(IReflector r)
       {

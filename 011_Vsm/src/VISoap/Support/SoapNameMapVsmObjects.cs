@@ -1,5 +1,5 @@
 using System.Reflection;
-using VirtualInfrastructure.Soap.Interfaces;
+using QuabeVia.Soap.Interfaces;
 
 namespace VISoap.Support
 {

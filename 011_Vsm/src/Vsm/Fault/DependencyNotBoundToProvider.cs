@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.Serialization;
-using VmomiVersionAttribute = VirtualInfrastructure.VmodlVersionAttribute;
+using VmomiVersionAttribute = QuabeVia.VmodlVersionAttribute;
 
 namespace Vsm.Fault
 {

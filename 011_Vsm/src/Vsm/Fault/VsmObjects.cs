@@ -527,7 +527,7 @@ namespace VmomiSupport.MetaTypes.Vsm.Fault {
    /// This fault derives from RuntimeFault, not VServiceManagerFault, so code that handles
    /// VServiceManagerFault and its subclasses does not cover it.
    /// </summary>
-   public class NoPermission : RuntimeFault {
+   public class NoPermission : Vmomi.Fault.RuntimeFault {
       private static System.Type MirroredType = typeof(global::Vsm.Fault.NoPermission);
 
       public NoPermission(System.Type pt, string pp) : base(pt, pp) {}
@@ -562,7 +562,7 @@ namespace VmomiSupport.MetaTypes.Vsm.Fault {
    /// Common base of the six specific faults below. Each of them also has a typed list in
    /// Vsm.Fault.
    /// </summary>
-   public class VServiceManagerFault : MethodFault {
+   public class VServiceManagerFault : Vmomi.Fault.MethodFault {
       private static System.Type MirroredType = typeof(global::Vsm.Fault.VServiceManagerFault);
 
       public VServiceManagerFault(System.Type pt, string pp) : base(pt, pp) {}

@@ -35,11 +35,11 @@ namespace VmomiSupport.MetaTypes.Eam.Issue {
         }
         
         /// <summary>
-        /// StringArray comes from the VmomiSupport.MetaTypes.Vmomi import in this file.
+        /// A path to a string array, the meta type VmomiSupport.MetaTypes.StringArray.
         /// </summary>
-        public StringArray CustomAgentVmNetworkName {
+        public VmomiSupport.MetaTypes.StringArray CustomAgentVmNetworkName {
             get {
-                return new StringArray(this._Provider, this._Path + this._Resolver + "customAgentVmNetworkName");
+                return new VmomiSupport.MetaTypes.StringArray(this._Provider, this._Path + this._Resolver + "customAgentVmNetworkName");
             }
         }
         

@@ -26,9 +26,9 @@ namespace VmomiSupport.MetaTypes.Eam.Issue {
         /// <summary>
         /// The fault is a MethodFault descriptor, so its members can be appended to the path.
         /// </summary>
-        public MethodFault Error {
+        public VmomiSupport.MetaTypes.Vmomi.Fault.MethodFault Error {
             get {
-                return new MethodFault(this._Provider, this._Path + this._Resolver + "error");
+                return new VmomiSupport.MetaTypes.Vmomi.Fault.MethodFault(this._Provider, this._Path + this._Resolver + "error");
             }
         }
         

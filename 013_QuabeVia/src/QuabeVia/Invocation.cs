@@ -1,0 +1,65 @@
+using System;
+using System.Threading;
+
+namespace QuabeVia {
+   /// <summary>
+   /// A call started without waiting. Once it completes, ReturnValue holds the result, or Error
+   /// the exception (a fault of its type, or the transport's error), and the return handler runs.
+   /// </summary>
+   public abstract class Invocation {
+      private readonly ManagedObject mTarget;
+      private readonly Type mReturnType;
+      private object mReturnValue;
+      private Exception mError;
+
+      internal Invocation(ManagedObject target, Type returnType) {
+         mTarget = target;
+         mReturnType = returnType;
+      }
+
+      public ManagedObject Target {
+         get { return mTarget; }
+      }
+
+      public Type ReturnType {
+         get { return mReturnType; }
+      }
+
+      public object ReturnValue {
+         get { return mReturnValue; }
+      }
+
+      public Exception Error {
+         get { return mError; }
+      }
+
+      /// <summary>
+      /// Free for the caller, to match a completed invocation to what started it.
+      /// </summary>
+      public object Tag { get; set; }
+
+      internal abstract object Call();
+
+      internal abstract void Return();
+
+      /// <summary>
+      /// Runs the call on a pool thread. The handler runs on the synchronization context of the
+      /// thread that started the call, such as the UI thread, or else on the pool thread.
+      /// </summary>
+      internal void Start() {
+         SynchronizationContext context = SynchronizationContext.Current;
+         ThreadPool.QueueUserWorkItem(delegate {
+            try {
+               mReturnValue = Call();
+            } catch (Exception e) {
+               mError = e;
+            }
+            if (context != null) {
+               context.Post(delegate { Return(); }, null);
+            } else {
+               Return();
+            }
+         });
+      }
+   }
+}

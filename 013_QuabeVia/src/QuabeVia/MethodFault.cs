@@ -1,0 +1,30 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace QuabeVia {
+   /// <summary>
+   /// Base of the faults an operation can raise. A fault read from a reply is thrown as the
+   /// exception of its fault type, with the reply's fault text as its message.
+   /// </summary>
+   [Serializable]
+   public class MethodFault : Exception {
+      private string mFaultMessage;
+
+      protected MethodFault() {
+      }
+      public MethodFault(string message) : base(message) {
+      }
+      protected MethodFault(string message, Exception inner) : base(message, inner) {
+      }
+      protected MethodFault(SerializationInfo info, StreamingContext context) : base(info, context) {
+      }
+
+      public override string Message {
+         get { return mFaultMessage ?? base.Message; }
+      }
+
+      internal string FaultMessage {
+         set { mFaultMessage = value; }
+      }
+   }
+}

@@ -1,0 +1,38 @@
+namespace QuabeVia {
+   /// <summary>
+   /// An operation started with a MethodInvocationReturnHandler.
+   /// </summary>
+   public class MethodInvocation : Invocation {
+      private readonly VmomiSupport.Service mService;
+      private readonly MethodName mMethodName;
+      private readonly object[] mArgs;
+      private readonly MethodInvocationReturnHandler mHandler;
+
+      internal MethodInvocation(ManagedObject target, VmomiSupport.Service service, MethodName method,
+            object[] args, MethodInvocationReturnHandler h)
+         : base(target, method.Method == null ? null : method.Method.ReturnType) {
+         mService = service;
+         mMethodName = method;
+         mArgs = args;
+         mHandler = h;
+      }
+
+      public MethodName MethodName {
+         get { return mMethodName; }
+      }
+
+      public object[] Args {
+         get { return mArgs; }
+      }
+
+      internal override object Call() {
+         return mService.InvokeMethod(Target, mMethodName, mArgs);
+      }
+
+      internal override void Return() {
+         if (mHandler != null) {
+            mHandler(this);
+         }
+      }
+   }
+}

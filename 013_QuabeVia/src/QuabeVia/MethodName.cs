@@ -1,0 +1,66 @@
+using System;
+using System.Reflection;
+
+namespace QuabeVia {
+   /// <summary>
+   /// One operation of a managed object type: its C# name and its API name, such as
+   /// "QueryRuntime" and "queryRuntime". The blocking C# method of that name gives the call's
+   /// parameters and result type.
+   /// </summary>
+   public class MethodName {
+      private readonly Type mType;
+      private readonly string mName;
+      private readonly string mWireName;
+      private MethodInfo mMethod;
+
+      public MethodName(Type type, string name, string wireName) {
+         mType = type;
+         mName = name;
+         mWireName = wireName;
+      }
+
+      public string Name {
+         get { return mName; }
+      }
+
+      public string WireName {
+         get { return mWireName; }
+      }
+
+      /// <summary>
+      /// The blocking method, or null when the type has none of that name.
+      /// </summary>
+      internal MethodInfo Method {
+         get {
+            if (mMethod == null && mType != null) {
+               mMethod = FindMethod(mType, mName);
+            }
+            return mMethod;
+         }
+      }
+
+      public override string ToString() {
+         return mWireName;
+      }
+
+      /// <summary>
+      /// The public instance method of type called name without the Async mark, or null.
+      /// </summary>
+      internal static MethodInfo FindMethod(Type type, string name) {
+         foreach (MethodInfo m in type.GetMethods(BindingFlags.Public | BindingFlags.Instance)) {
+            if (m.Name == name && !m.IsDefined(typeof(AsyncAttribute), false)) {
+               return m;
+            }
+         }
+         return null;
+      }
+
+      /// <summary>
+      /// The key of a method in the method maps: the full name of the type that declares it, with
+      /// nested types joined by dots, and the method name, such as "Eam.EamObject.Resolve".
+      /// </summary>
+      internal static string PathOf(MethodInfo method) {
+         return method.DeclaringType.FullName.Replace('+', '.') + "." + method.Name;
+      }
+   }
+}

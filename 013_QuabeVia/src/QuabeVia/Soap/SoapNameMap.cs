@@ -1,0 +1,70 @@
+using System;
+using System.Collections.Generic;
+using QuabeVia.Soap.Interfaces;
+
+namespace QuabeVia.Soap {
+   /// <summary>
+   /// The wire names of types and the SOAP operations of methods, both ways, as the name maps fill
+   /// them. When two maps give the same wire name, the type registered first is the one read back.
+   /// </summary>
+   public class SoapNameMap : ISoapNameMap, ISoapMethodMap {
+      private readonly Dictionary<Type, string> mWireNames = new Dictionary<Type, string>();
+      private readonly Dictionary<string, Type> mTypes = new Dictionary<string, Type>();
+      private readonly Dictionary<string, string> mOperations = new Dictionary<string, string>();
+      private readonly Dictionary<string, string> mMethodPaths = new Dictionary<string, string>();
+
+      public void AddTypeMap(Type type, string wireName) {
+         mWireNames[type] = wireName;
+         if (!mTypes.ContainsKey(wireName)) {
+            mTypes[wireName] = type;
+         }
+      }
+
+      public void AddMethod(string methodPath, string operation) {
+         mOperations[methodPath] = operation;
+         if (!mMethodPaths.ContainsKey(operation)) {
+            mMethodPaths[operation] = methodPath;
+         }
+      }
+
+      /// <summary>
+      /// The mapped wire name of type; an unmapped type is named by its own name after those of
+      /// the types it is nested in, as the maps name nested types (VServiceManagerBindResult).
+      /// </summary>
+      internal string WireNameOf(Type type) {
+         string name;
+         if (mWireNames.TryGetValue(type, out name)) {
+            return name;
+         }
+         name = type.Name;
+         for (Type outer = type.DeclaringType; outer != null; outer = outer.DeclaringType) {
+            name = outer.Name + name;
+         }
+         return name;
+      }
+
+      /// <summary>
+      /// The type mapped to wireName, or null.
+      /// </summary>
+      internal Type TypeOf(string wireName) {
+         Type type;
+         return mTypes.TryGetValue(wireName, out type) ? type : null;
+      }
+
+      /// <summary>
+      /// The operation mapped to methodPath, or null.
+      /// </summary>
+      internal string OperationOf(string methodPath) {
+         string operation;
+         return mOperations.TryGetValue(methodPath, out operation) ? operation : null;
+      }
+
+      /// <summary>
+      /// The method path mapped to operation, or null.
+      /// </summary>
+      internal string MethodPathOf(string operation) {
+         string methodPath;
+         return mMethodPaths.TryGetValue(operation, out methodPath) ? methodPath : null;
+      }
+   }
+}

@@ -1,0 +1,190 @@
+using System;
+using System.IO;
+using System.Net;
+using System.Reflection;
+using System.Text;
+using QuabeVia;
+using QuabeVia.Soap;
+using QuabeVia.Utils;
+
+namespace VmomiSupport {
+   /// <summary>
+   /// One SOAP service the client talks to: its URL, its session cookie and SOAP headers, the
+   /// API it speaks (name maps and reflector maps) and its managed objects. Each call is a SOAP
+   /// 1.1 request posted to the URL; the reply is read into data objects, or its fault thrown as
+   /// the exception of the fault's type.
+   /// </summary>
+   public class Service {
+      private readonly ClientSpec mClientSpec;
+      private readonly CookieContainer mCookies = new CookieContainer();
+      private readonly SoapHeaders mHeaders = new SoapHeaders();
+      private readonly ManagedObjectTable mManagedObjects;
+      private Uri mUrl;
+      private Cookie mSessionCookie;
+
+      public Service(ClientSpec spec) {
+         if (spec == null || spec.SoapServiceInfo == null) {
+            throw new ArgumentException("The client spec names no SOAP service", "spec");
+         }
+         mClientSpec = spec;
+         mManagedObjects = new ManagedObjectTable(this);
+      }
+
+      public SoapServiceInfo SoapServiceInfo {
+         get { return mClientSpec.SoapServiceInfo; }
+      }
+
+      public Uri Url {
+         get { return mUrl; }
+      }
+
+      /// <summary>
+      /// The cookie the server last set, or the one the connection spec handed in; it goes with
+      /// every request.
+      /// </summary>
+      public Cookie SessionCookie {
+         get { return mSessionCookie; }
+      }
+
+      /// <summary>
+      /// Seconds a call may take; 0 leaves the HTTP default.
+      /// </summary>
+      public int DefaultTimeoutSecs { get; set; }
+
+      public SoapHeaders Headers {
+         get { return mHeaders; }
+      }
+
+      public ManagedObjectTable ManagedObjects {
+         get { return mManagedObjects; }
+      }
+
+      /// <summary>
+      /// Points the service at the spec's URL and adds the spec's cookie, if any, for it.
+      /// </summary>
+      public virtual void EstablishConnection(ConnectionSpec spec) {
+         if (spec == null || spec.Url == null || !spec.Url.IsAbsoluteUri) {
+            throw new ArgumentException("The connection spec names no absolute URL", "spec");
+         }
+         mUrl = spec.Url;
+         if (spec.Cookie != null) {
+            Cookie cookie = new Cookie(spec.Cookie.Name, spec.Cookie.Value);
+            mCookies.Add(mUrl, cookie);
+            mSessionCookie = cookie;
+         }
+      }
+
+      internal Logger Log {
+         get { return mClientSpec.Log ?? Logger.Unknown; }
+      }
+
+      /// <summary>
+      /// Sends the operation and returns its result, read as the blocking method's result type.
+      /// The operation is the one the method map gives the method, or else the method's API name
+      /// with a capital first letter.
+      /// </summary>
+      internal object InvokeMethod(ManagedObject target, MethodName method, object[] args) {
+         MethodInfo m = method.Method;
+         if (m == null) {
+            throw new MissingMethodException(target.GetType().FullName, method.Name);
+         }
+         string operation = SoapServiceInfo.NameMap.OperationOf(MethodName.PathOf(m))
+            ?? StringOps.CapFirstChar(method.WireName);
+         return Call(operation, target, m.GetParameters(), args, m.ReturnType);
+      }
+
+      /// <summary>
+      /// Reads the property by sending the blocking accessor that carries its name
+      /// (PropertyAccessor), such as GetRuntime for "runtime", as an operation of that name; the
+      /// rest of a dotted path is then read from the value.
+      /// </summary>
+      internal object InvokePropertyGet(ManagedObject target, PropertyPath path) {
+         string[] segments = path.ToString().Split('.');
+         MethodInfo accessor = FindAccessor(target.GetType(), segments[0]);
+         if (accessor == null) {
+            throw new MissingMemberException(target.GetType().FullName, segments[0]);
+         }
+         string operation = SoapServiceInfo.NameMap.OperationOf(MethodName.PathOf(accessor)) ?? accessor.Name;
+         object value = Call(operation, target, new ParameterInfo[0], new object[0], accessor.ReturnType);
+         for (int i = 1; i < segments.Length && value != null; i++) {
+            value = new SoapSerializer(this).FieldValue(value, segments[i]);
+         }
+         return value;
+      }
+
+      private static MethodInfo FindAccessor(Type type, string property) {
+         foreach (MethodInfo m in type.GetMethods(BindingFlags.Public | BindingFlags.Instance)) {
+            if (m.IsDefined(typeof(AsyncAttribute), false)) {
+               continue;
+            }
+            foreach (PropertyAccessorAttribute a in m.GetCustomAttributes(typeof(PropertyAccessorAttribute), false)) {
+               if (a.Name == property) {
+                  return m;
+               }
+            }
+         }
+         return null;
+      }
+
+      private object Call(string operation, ManagedObject target, ParameterInfo[] parameters, object[] args,
+            Type returnType) {
+         if (mUrl == null) {
+            throw new InvalidOperationException("The service has no connection");
+         }
+         SoapSerializer serializer = new SoapSerializer(this);
+         string reply = Post(serializer.WriteRequest(operation, target, parameters, args));
+         return serializer.ReadResponse(reply, returnType);
+      }
+
+      /// <summary>
+      /// Posts the request and returns the reply's text. An HTTP error whose body is a SOAP fault
+      /// returns that body, for the fault to be read from it; any other error is thrown.
+      /// </summary>
+      private string Post(string request) {
+         HttpWebRequest http = (HttpWebRequest)WebRequest.Create(mUrl);
+         http.Method = "POST";
+         http.ContentType = "text/xml; charset=utf-8";
+         http.Headers.Add("SOAPAction", "\"" + SoapServiceInfo.SoapAction + "\"");
+         http.CookieContainer = mCookies;
+         if (DefaultTimeoutSecs > 0) {
+            http.Timeout = DefaultTimeoutSecs * 1000;
+            http.ReadWriteTimeout = DefaultTimeoutSecs * 1000;
+         }
+         byte[] body = new UTF8Encoding(false).GetBytes(request);
+         http.ContentLength = body.Length;
+         using (Stream s = http.GetRequestStream()) {
+            s.Write(body, 0, body.Length);
+         }
+         HttpWebResponse response;
+         try {
+            response = (HttpWebResponse)http.GetResponse();
+         } catch (WebException e) {
+            response = e.Response as HttpWebResponse;
+            if (response == null) {
+               Log.Trace("Call to " + mUrl + " failed", e);
+               throw;
+            }
+            using (response) {
+               string text = ReadBody(response);
+               if (!SoapSerializer.IsFault(text)) {
+                  Log.Trace("Call to " + mUrl + " failed", e);
+                  throw;
+               }
+               return text;
+            }
+         }
+         using (response) {
+            if (response.Cookies.Count > 0) {
+               mSessionCookie = response.Cookies[0];
+            }
+            return ReadBody(response);
+         }
+      }
+
+      private static string ReadBody(HttpWebResponse response) {
+         using (StreamReader reader = new StreamReader(response.GetResponseStream(), Encoding.UTF8)) {
+            return reader.ReadToEnd();
+         }
+      }
+   }
+}
