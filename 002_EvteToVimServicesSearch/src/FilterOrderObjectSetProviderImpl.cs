@@ -8,6 +8,7 @@ using Vmomi = VirtualInfrastructure.Vmomi;
 using VmomiSupport;
 using VmomiSupport.MetaTypes.Vmomi;
 using VirtualInfrastructure.Providers;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace EvteTo.VimServices.Search {
    /// <seealso cref="FilterOrderObjectSetProvider&lt;T&gt;"/>

@@ -8,6 +8,7 @@ using EvteTo.VimServices.Search.Impl;
 using VmomiSupport;
 using Vmomi;
 using VimServices = EvteTo.VimServices;
+using MetaTypes = VmomiSupport.MetaTypes;
 namespace EvteTo.VimServices.Search {
     public class Utils {
        public static PropertyDescriptor VcIdPropertyDescriptor;

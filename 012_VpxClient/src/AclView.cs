@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using EvteTo.Vim.Ui.Framework;
 using VpxClientCommon;
 using QuabeVia;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient
 {

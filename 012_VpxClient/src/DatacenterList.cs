@@ -17,6 +17,7 @@ using VpxClientCommon;
 using EvteTo.CustomControls;
 using VpxClient.Common.Util;
 using VpxClient.Common;
+using MetaTypes = VmomiSupport.MetaTypes;
 using ValidationResultList = System.Collections.Generic.List<QuabeVia.Utils.ValidationUtils.ValidationResult>;
 
 namespace VpxClient

@@ -18,6 +18,7 @@ using VpxClientCommon.DatastoreBrowserClient;
 using VpxClient.DatastoreBrowserUtils;
 using VpxClient.Common.Localization;
 using VpxClient.StoragePBM.StorageCapabilies;
+using MetaTypes = VmomiSupport.MetaTypes;
 namespace VpxClient {
 
     ///<summary>

@@ -22,6 +22,7 @@ namespace VpxClient {
    using QuabeVia.Utils;
    using EvteTo.Vim.Common;
    using VmomiSupport;
+   using MetaTypes = VmomiSupport.MetaTypes;
 
    /// <summary>
    /// Represents a list of HostSystem managed entities owned by some ManagedEntity, which is probably a folder.

@@ -11,6 +11,7 @@ using VpxClientCommon.Util;
 using VpxClient.Common.Globals;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 
 namespace VpxClient

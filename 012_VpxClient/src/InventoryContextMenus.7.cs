@@ -22,6 +22,7 @@ using VmomiSupport;
 using UiCommands = VpxClient.Common.UiCommands;
 using Helper = VpxClient.Common.Util.Helper;
 using Dialogs = VpxClientCommon.Util.Dialogs;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient
 {

@@ -16,6 +16,7 @@ using VpxClient.Common;
 using VpxClient.Home;
 using VpxClient.DVS;
 using VpxClient.Cluster.ClusterProperties.DAS;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient
 {

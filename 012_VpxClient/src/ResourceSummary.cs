@@ -21,6 +21,7 @@ using VmomiSupport.Providers;
 using Vmomi;
 using Vmomi.Core;
 using Vmomi.Core.PropertyCollector;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient {
    /// <summary>

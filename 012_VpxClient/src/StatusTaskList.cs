@@ -20,6 +20,7 @@ using VpxClientCommon.Util;
 using VpxClientCommon.Util.Inventory;
 using VpxClient.Common.Localization;
 using EvteTo.VIClient.Plugins2;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient
 {

@@ -25,6 +25,7 @@ using VpxClientCommon.Util;
 using VpxClientCommon.Wizards.AssignLicense;
 using VpxClientCommon.Wizards.BrowseForDatastore;
 using VpxClientCommon.Wizards.ReportIssue;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient
 {

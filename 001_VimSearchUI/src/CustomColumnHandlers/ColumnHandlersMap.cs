@@ -3,6 +3,7 @@ using String = VimSearchUI.Resources.InternalResource;
 using QuabeVia;
 using EvteTo.SearchControls.Configuration;
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VimSearchUI.CustomColumnHandlers {
    /// <summary>

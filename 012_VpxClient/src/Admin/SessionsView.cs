@@ -15,6 +15,7 @@ using Vmomi;
 using Vmomi.Core;
 using VmomiSupport;
 using QuabeVia.Utils;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.Admin
 {

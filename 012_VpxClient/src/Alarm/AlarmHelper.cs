@@ -15,6 +15,7 @@ using VpxClient.Alarm.Trigger.MetricState;
 using VpxClient.Common;
 
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.Alarm
 {

@@ -9,6 +9,7 @@ namespace VpxClient.Common {
     using Vmomi;
     using VpxClientCommon.Util;
     using VpxClient.Common.Localization;
+    using MetaTypes = VmomiSupport.MetaTypes;
 
    public partial class UiCommands {
 

@@ -25,6 +25,7 @@ using QuabeVia;
 using VpxClient.Common.Util;
 using Vmomi;
 using VpxClient.StoragePBM;
+using MetaTypes = VmomiSupport.MetaTypes;
 #endregion 
 
 #endregion

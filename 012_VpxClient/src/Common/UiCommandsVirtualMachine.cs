@@ -17,6 +17,7 @@ namespace VpxClient.Common
 	using VpxClientCommon.Util;
 
 	using PropertyCollector = Vmomi.Core.PropertyCollector;
+	using MetaTypes = VmomiSupport.MetaTypes;
 	
 	public partial class UiCommands
 	{

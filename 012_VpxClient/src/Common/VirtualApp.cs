@@ -11,6 +11,7 @@ using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Voe;
 using VpxClientCommon.Util;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.Common
 {

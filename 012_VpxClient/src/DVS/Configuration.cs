@@ -15,6 +15,7 @@ using VpxClientCommon;
 using VpxClientGraphics.DVS.Diagram.ZoomWidget;
 using VpxClientGraphics.DVS.Diagram;
 using VpxClientGraphics.DVS.Diagram.Data;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.DVS
 {

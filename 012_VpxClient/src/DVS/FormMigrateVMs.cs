@@ -9,6 +9,7 @@ using VmomiSupport;
 using EvteTo.CustomControls;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.DVS
 {

@@ -24,6 +24,7 @@ using Reflection = System.Reflection;
 
 using VpxClientCommon;
 using VpxClientCommon.Util;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.DevTools
 {

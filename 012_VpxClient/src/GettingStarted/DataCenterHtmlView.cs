@@ -4,6 +4,7 @@ using QuabeVia;
 using VmomiSupport;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.GettingStarted
 {

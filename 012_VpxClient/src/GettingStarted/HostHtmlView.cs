@@ -18,6 +18,7 @@ using Vmomi.Event;
 using Vmomi.Core.PropertyCollector;
 
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.GettingStarted
 {

@@ -11,6 +11,7 @@ using EvteTo.Vim.Ui.Framework;
 using VimCmd = VpxClient.Common.UiCommands;
 using VpxClient.Common;
 using VmomiFilter = Vmomi.Core.PropertyCollector;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.GettingStarted
 {

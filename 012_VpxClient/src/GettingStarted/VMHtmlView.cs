@@ -13,6 +13,7 @@ using VpxClient.Common;
 using VimCmd = VpxClient.Common.UiCommands;
 using System.Diagnostics.CodeAnalysis;
 using VmomiFilter = Vmomi.Core.PropertyCollector;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.GettingStarted
 {

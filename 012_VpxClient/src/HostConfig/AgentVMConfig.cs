@@ -11,6 +11,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VmomiSupport;
 using VpxClientCommon.Util;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig
 {

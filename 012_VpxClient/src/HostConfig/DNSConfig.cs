@@ -16,6 +16,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.DataCollector;
 using VpxClient.Common;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig
 {

@@ -12,6 +12,7 @@ using VpxClient.HostConfig.iSCSIInitiators;
 using VpxClientCommon.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using Resource = VpxClient.Common.Localization.Resource;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig {
     public class SCSIAdapters : HostConfigPage {

@@ -15,6 +15,7 @@ using VpxClientCommon.Util;
 using VpxClientCommon.App;
 using QuabeVia;
 using VpxClientCommon.Widgets;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig
 {

@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using MetaTypes = global::EvteTo.Vim.VmomiSupport.MetaTypes;
+using MetaTypes = VmomiSupport.MetaTypes;
 using CoreCtrl = global::EvteTo.Vim.CoreCtrl;
 using ViCore = global::EvteTo.Vim.Vmomi.Core;
 using VICtrls = global::EvteTo.Vim.Controls;

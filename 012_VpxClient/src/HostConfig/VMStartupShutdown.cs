@@ -13,6 +13,7 @@ using VmomiSupport;
 using ManagedObject = VirtualInfrastructure.ManagedObject;
 using Resource = VpxClient.Common.Localization.Resource;
 using Format = VpxClient.Common.Util.Format;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig
 {

@@ -14,6 +14,7 @@ using VirtualInfrastructure.ObjectNames;
 using VpxClientCommon.SearchIn;
 using EvteTo.SearchLibrary.Filter;
 using EvteTo.Cryptography;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.ImageLibrary {
    internal class Util

@@ -18,6 +18,7 @@ using VpxClient.Ovf.OvfConsumer;
 using System.Collections.Generic;
 using SysNet = System.Net;
 using Vmomi.OvfConsumer;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.Ovf
 {

@@ -15,6 +15,7 @@ using Vmomi.Core.PropertyCollector;
 using VmomiSupport;
 using Option = Vmomi.Option;
 using StorageDrs = Vmomi.StorageDrs;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.StoragePod
 {

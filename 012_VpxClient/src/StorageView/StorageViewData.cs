@@ -11,6 +11,7 @@ using VmomiSupport;
 using QuabeVia;
 using VmomiSupport.Inventory;
 using QuabeVia.Utils;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.StorageView {
     /// <summary>

@@ -5,6 +5,7 @@ using VpxClient.Common;
 using VpxClient.Common.UiCommands;
 using VmomiSupport;
 using Util = VpxClient.Common.Util;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 
 namespace VpxClient.Toolbars

@@ -2,6 +2,7 @@ using System;
 using QuabeVia.Utils;
 using Vmomi;
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.VMConfig
 {

@@ -13,6 +13,7 @@ using VpxClientCommon;
 using VpxClientCommon.Controls;
 using VpxClientCommon.SchedulableWizardFramework;
 using VpxClientCommon.WizardFramework;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.VMConfig
 {

@@ -5,6 +5,7 @@ using Vmomi;
 using VmomiSupport;
 using VpxClient.Common.Wizard;
 using Vmomi.VmDiskFileOp;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.VMMigration
 {

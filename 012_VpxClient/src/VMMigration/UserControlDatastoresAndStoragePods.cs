@@ -15,6 +15,7 @@ using QuabeVia;
 using Vmomi.Core;
 using VmomiSupport;
 using Vmomi.Host;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.VMMigration
 {

@@ -12,6 +12,7 @@ using VpxClient.Common.Util;
 using VpxClient.VMMigration;
 using VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 
 namespace VpxClient.Voe

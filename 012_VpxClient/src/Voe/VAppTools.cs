@@ -7,6 +7,7 @@ using VmomiSupport;
 using VpxClient.Common.Util;
 using VpxClient.Common.View.VimObject;
 using VpxClient.Voe.EditVApp;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.Voe {
 

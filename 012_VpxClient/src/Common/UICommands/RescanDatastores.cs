@@ -23,6 +23,7 @@ using VpxClient.HostConfig;
 
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.Common.UICommands
 {

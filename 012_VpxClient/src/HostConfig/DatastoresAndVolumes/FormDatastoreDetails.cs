@@ -14,6 +14,7 @@ using QuabeVia;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {

@@ -13,6 +13,7 @@ using Vmomi.Host;
 using Vmomi.Fault;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Common;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig.StorageDevices
 {

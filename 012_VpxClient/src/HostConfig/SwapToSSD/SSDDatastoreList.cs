@@ -15,6 +15,7 @@ using QuabeVia.Utils;
 using Vmomi.Core.PropertyCollector;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig.DatastoresAndVolumes;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig.SwapToSSD {
    public class SSDDatastoreList : ListViewData {

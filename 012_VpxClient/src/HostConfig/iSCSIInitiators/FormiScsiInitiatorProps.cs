@@ -13,6 +13,7 @@ using VpxClient.Common.Localization;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClientCommon.Util;
 using VmomiSupport.Vdl;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig.iSCSIInitiators
 {

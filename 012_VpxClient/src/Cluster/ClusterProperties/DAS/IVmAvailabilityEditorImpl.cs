@@ -10,6 +10,7 @@ using Vmomi.Option;
 using Vmomi.Vm;
 using VmomiSupport;
 using VpxClient.Common.Util;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.Cluster.ClusterProperties.DAS
 {

@@ -14,6 +14,7 @@ using VmomiSupport;
 using VpxClient.DVS.DVSWizard.Engine;
 using VpxClient.DVS.Localization;
 using VpxClientCommon.Util;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.DVS.DVSWizard.Data
 {

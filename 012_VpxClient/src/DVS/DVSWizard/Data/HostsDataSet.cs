@@ -5,6 +5,7 @@ namespace VpxClient.DVS.DVSWizard.Data {
    using QuabeVia;
    using QuabeVia.Utils;
    using VmomiSupport;
+   using MetaTypes = VmomiSupport.MetaTypes;
 
    /// <summary>
    /// Collects host data for the distributed switch wizard (compatible hosts, per-host network

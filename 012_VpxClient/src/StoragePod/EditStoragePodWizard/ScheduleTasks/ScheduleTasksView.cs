@@ -14,6 +14,7 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
    using VpxClientCommon.Util;
    using QuabeVia;
    using QuabeVia.Utils;
+   using MetaTypes = VmomiSupport.MetaTypes;
 
    public partial class ScheduleTasksView : UserControl
    {

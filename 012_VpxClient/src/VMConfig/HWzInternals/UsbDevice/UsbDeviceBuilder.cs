@@ -10,6 +10,7 @@ using Vmomi.Vm.Device;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.VMConfig.HWzInternals.UsbDevice
 {
