@@ -272,7 +272,7 @@ namespace VpxClient
 
             // The Alarm Actions row appears only when the call returns a bool that is false. A
             // null value, a non-bool value or true adds no row.
-            object isAlarmActionEnalbed = mHost.IsAlarmActionsEnabled();
+            object isAlarmActionEnalbed = mHost.GetAlarmActionsEnabled();
             if (isAlarmActionEnalbed != null && isAlarmActionEnalbed is bool)
             {
                 if (!(bool)isAlarmActionEnalbed)

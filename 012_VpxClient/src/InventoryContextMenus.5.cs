@@ -69,8 +69,8 @@ namespace VpxClient {
                ComputeDVPgSpecificMenu(dvPg);
                // The &= keeps the permission result from ComputeDVPgSpecificMenu and also turns
                // the entries off when the port group is viewed from a host.
-               miNetworkRemove.Enabled &= !(vpsD is VmomiSupport.VMODL.HostSystem);
-               miNetworkProperties.Enabled &= !(vpsD is VmomiSupport.VMODL.HostSystem);
+               miNetworkRemove.Enabled &= !(vpsD is Vmomi.HostSystem);
+               miNetworkProperties.Enabled &= !(vpsD is Vmomi.HostSystem);
             } else {
                // !DVPg
 
@@ -78,8 +78,8 @@ namespace VpxClient {
                contextMenuNetwork.Items.Remove(miNetworkRemove);
                contextMenuNetwork.Items.Remove(miNetworkAlarm);
                contextMenuNetwork.Items.Remove(miNetworkAlarmSeparator);
-               if (vpsD is VmomiSupport.VMODL.HostSystem) {
-                  ShowNetworkPropertyChecker(vpsD as VmomiSupport.VMODL.HostSystem, networkName);
+               if (vpsD is Vmomi.HostSystem) {
+                  ShowNetworkPropertyChecker(vpsD as Vmomi.HostSystem, networkName);
                } else {
                   contextMenuNetwork.Items.Remove(miNetworkProperties);
                }
@@ -112,7 +112,7 @@ namespace VpxClient {
       /// The properties entry stays only for a connected, non-legacy host where the user has the
       /// network configuration privilege. If no inventory node is found, the menu is left as it is.
       /// </summary>
-      private void ShowNetworkPropertyChecker(VmomiSupport.VMODL.HostSystem networkHostSystem, string networkName) {
+      private void ShowNetworkPropertyChecker(Vmomi.HostSystem networkHostSystem, string networkName) {
          VmomiSupport.HostSystemNode hostNode = (VmomiSupport.HostSystemNode) networkHostSystem.Service.Inventory.GetNode(networkHostSystem);
          if (hostNode == null) {
             return;
@@ -121,7 +121,7 @@ namespace VpxClient {
             contextMenuNetwork.Items.Remove(miNetworkProperties);
             return;
          }
-         if (hostNode.ConnectionState == VmomiSupport.VMODL.HostSystem.ConnectionState.connected) {
+         if (hostNode.ConnectionState == Vmomi.HostSystem.ConnectionState.connected) {
             if (!networkHostSystem.CheckPrivilegeOnEntity(VmomiSupport.PrivilegeIds.Host.Config.Network)) {
                contextMenuNetwork.Items.Remove(miNetworkProperties);
                return;

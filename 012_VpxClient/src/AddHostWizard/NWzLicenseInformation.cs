@@ -8,7 +8,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Licensing;
-using Vmomi.Host.Summary;
+using static Vmomi.Host.Summary;
 using VpxClient.Licensing.InMemoryModel;
 using VpxClient.Licensing.InMemoryModel.Impl;
 

@@ -248,7 +248,7 @@ namespace VpxClient.Common
             }
          }
 
-         public static void CreateProfileFromHost(ProfileManager profileManager, HostSystem host)
+         public static void CreateProfileFromHost(ProfileManager profileManager, Vmomi.HostSystem host)
          {
             using (CreateHostProfileWizard CHPW = new CreateHostProfileWizard(profileManager, host))
             {

@@ -179,7 +179,7 @@ namespace VpxClient.Common
             /// </summary>
             public static Vmomi.StorageDrs.StoragePlacementSpec BuildRecommendationSpecForCreateVm(Vmomi.Vm.ConfigSpec configSpec,
                                                                                                    Folder folder,
-                                                                                                   HostSystem host,
+                                                                                                   Vmomi.HostSystem host,
                                                                                                    ResourcePool pool,
                                                                                                    StorageSummaryInfo vmStorageInfo,
                                                                                                    List<IStoragePodConfigImpl> podEditors)
@@ -270,7 +270,7 @@ namespace VpxClient.Common
                                                                                                            Vmomi.VirtualMachine vm,
                                                                                                            string vmName,
                                                                                                            Folder folder,
-                                                                                                           HostSystem host,
+                                                                                                           Vmomi.HostSystem host,
                                                                                                            ResourcePool pool,
                                                                                                            StorageSummaryInfo vmStorageInfo,
                                                                                                            DiskFileLocatorArray diskFileLocators,
@@ -358,7 +358,7 @@ namespace VpxClient.Common
                                                                                                     Vmomi.VirtualMachine vm,
                                                                                                     Vmomi.VirtualMachine.MovePriority movePriority,
                                                                                                     ResourcePool resourcePool,
-                                                                                                    HostSystem hostSystem,
+                                                                                                    Vmomi.HostSystem hostSystem,
                                                                                                     StorageSummaryInfo vmStorageInfo,
                                                                                                     DiskFileLocatorArray diskLocators,
                                                                                                     Datastore currentDatastore)
@@ -439,7 +439,7 @@ namespace VpxClient.Common
             private static Vmomi.StorageDrs.StoragePlacementSpec BuildStoragePlacementSpec(Vmomi.StorageDrs.StoragePlacementSpec.PlacementType type,
                                                                   Vmomi.VirtualMachine vm,
                                                                   Folder folder,
-                                                                  HostSystem host,
+                                                                  Vmomi.HostSystem host,
                                                                   ResourcePool pool,
                                                                   StorageSummaryInfo vmStorageInfo,
                                                                   Dictionary<StorageSummaryInfo, Vmomi.StorageDrs.PodSelectionSpec.DiskLocatorArray> podDiskLocatorsMap,

@@ -19,6 +19,7 @@ using Vmomi.Host;
 #region VPX Namespaces
 using QuabeVia.Utils;
 using VmomiSupport;
+using Service = VmomiSupport.Service;
 using VpxClient.AllPathsDown;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using QuabeVia;
@@ -500,7 +501,7 @@ namespace VpxClient.Common
          /// </summary>
          /// <param name="host"></param>
          /// <param name="datastores"></param>
-         public static void RemoveMulti(HostSystem host, System.Collections.ArrayList datastores)
+         public static void RemoveMulti(Vmomi.HostSystem host, System.Collections.ArrayList datastores)
          {
             try
             {
@@ -605,7 +606,7 @@ namespace VpxClient.Common
                         // Only the hosts picked in the wizard are handled; a cancelled wizard
                         // removes nothing.
                         System.Collections.ArrayList hosts = dialog.HostsToRemove;
-                        foreach (HostSystem host in hosts)
+                        foreach (Vmomi.HostSystem host in hosts)
                         {
                            Remove(datastore, host);
                         }
@@ -736,7 +737,7 @@ namespace VpxClient.Common
          /// </summary>
          /// <param name="datastore"></param>
          /// <param name="host"></param>      
-         public static void Remove(Vmomi.Datastore datastore, HostSystem host)
+         public static void Remove(Vmomi.Datastore datastore, Vmomi.HostSystem host)
          {
             // The host config manager is fetched first; the removal starts only in this callback,
             // once the manager is there.
@@ -773,7 +774,7 @@ namespace VpxClient.Common
          /// </summary>
          /// <param name="datastores">Collection of one or more datastores to unmount</param> 
          /// <param name="host"></param>
-         public static void UnmountMulti(HostSystem host, System.Collections.ArrayList datastores)
+         public static void UnmountMulti(Vmomi.HostSystem host, System.Collections.ArrayList datastores)
          {
             // A null or empty list returns before any dialog is shown.
             if (datastores == null || datastores.Count == 0)
@@ -796,7 +797,7 @@ namespace VpxClient.Common
                   {
                      // A regular VMFS unmount is confirmed in a dialog that lists the affected
                      // host.
-                     QuabeVia.Utils.Set<HostSystem> hostsForUnmount = new QuabeVia.Utils.Set<HostSystem>();
+                     QuabeVia.Utils.Set<Vmomi.HostSystem> hostsForUnmount = new QuabeVia.Utils.Set<Vmomi.HostSystem>();
                      hostsForUnmount.Add(host);
                      using (FormConfirmUnmount confirmUnmount = new FormConfirmUnmount(datastore, hostsForUnmount))
                      {
@@ -880,7 +881,7 @@ namespace VpxClient.Common
                   }
                   else
                   {
-                     var hostsForUnmount = new Set<HostSystem>();
+                     var hostsForUnmount = new Set<Vmomi.HostSystem>();
                      // Hosts that cannot mount VMFS, lack the unmount privilege, or already show
                      // it unmounted are left out; an unknown mount state counts as mounted.
                      var datastoreHosts = GetDatastoreHosts(datastore);
@@ -1003,7 +1004,7 @@ namespace VpxClient.Common
                      // A null host list from the wizard is treated as no selection.
                      if (hosts != null)
                      {
-                        foreach (HostSystem host in hosts)
+                        foreach (Vmomi.HostSystem host in hosts)
                         {
                            UnmountVmfs(datastore, host);
                         }
@@ -1061,7 +1062,7 @@ namespace VpxClient.Common
          public static void UnmountAutoMountedVMFSMulti(Vmomi.Datastore datastore, ArrayList hosts)
          {
             // Each host gets its own unmount call, in the order the list gives.
-            foreach (HostSystem host in hosts)
+            foreach (Vmomi.HostSystem host in hosts)
             {
                UnmountAutoMountedVMFS(datastore, host);
             }

@@ -8,6 +8,7 @@ using Vmomi;
 using Vmomi.Host;
 
 using VmomiSupport;
+using Service = VmomiSupport.Service;
 
 using VpxClient.Common.UiCommands;
 

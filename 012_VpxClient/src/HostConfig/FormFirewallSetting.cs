@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Vmomi.Host.Ruleset;
+using static Vmomi.Host.Ruleset;
 using QuabeVia;
 using Vim.Security;
 using EvteTo.CustomControls;

@@ -10,7 +10,7 @@ namespace VpxClient.HostConfig
    using VpxClientCommon;
    using VpxClientCommon.Util;
    using VpxClient.Common;
-   using Vmomi.Host.AutoStartManager;
+   using static Vmomi.Host.AutoStartManager;
    using VpxClient.Common.Localization;
    using Action = Vmomi.Host.AutoStartManager.Action;
 
@@ -302,7 +302,7 @@ namespace VpxClient.HostConfig
             {
                // Default mode stores -1 with a system-default heartbeat setting.
                mAPI.StartDelay = - 1;               
-               mAPI.StartAction = Action.None.ToString();
+               mAPI.StartAction = Action.none.ToString();
                mAPI.WaitForHeartbeat = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.systemDefault;
             }
             else
@@ -335,13 +335,13 @@ namespace VpxClient.HostConfig
                switch (mShutdownActionCombo.SelectedIndex)
                {
                   case 0:
-                     mAPI.StopAction = System.Enum.Format(typeof(Action), Action.GuestShutdown, "G");
+                     mAPI.StopAction = System.Enum.Format(typeof(Action), Action.guestShutdown, "G");
                      break;
                   case 1:
-                     mAPI.StopAction = System.Enum.Format(typeof(Action), Action.PowerOff, "G");
+                     mAPI.StopAction = System.Enum.Format(typeof(Action), Action.powerOff, "G");
                      break;
                   case 2:
-                     mAPI.StopAction = System.Enum.Format(typeof(Action), Action.Suspend, "G");
+                     mAPI.StopAction = System.Enum.Format(typeof(Action), Action.suspend, "G");
                      break;
                }
             }

@@ -10,7 +10,7 @@ namespace VpxClient.HostConfig
    using VpxClientCommon;
    using VpxClientCommon.Util;
    using VpxClient.Common;
-   using Vmomi.Host.AutoStartManager;
+   using static Vmomi.Host.AutoStartManager;
    using VpxClient.Common.Localization;
 
    /// <summary>

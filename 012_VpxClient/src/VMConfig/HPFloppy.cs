@@ -4,7 +4,7 @@ using QuabeVia.Utils;
 using VpxClient.VMConfig;
 using VpxClientCommon.DatastoreBrowserClient;
 using Vmomi.HostConfig;
-using Vmomi.HostSystem;
+using static Vmomi.HostSystem;
 using Vmomi.View;
 using Vmomi.Vm;
 using Vmomi.Vm.Device;

@@ -45,7 +45,7 @@ namespace VpxClient.VMMigration
          mLabelVmName.Text = name;
       }
 
-      public void AddIssue (QuabeVia.MethodFault issue, Vim.HostSystem host, bool isError)
+      public void AddIssue (QuabeVia.MethodFault issue, Vmomi.HostSystem host, bool isError)
       {
          // Issues without a host are dropped here and add nothing.
          if (host != null)

@@ -1,5 +1,5 @@
 using System.Net;
-using VMomiSupport = VmomiSupport.MetaTypes.Vmomi;
+using VMomiSupport = Vmomi;
 
 namespace VpxClient.Admin.SystemLogs
 {

@@ -38,7 +38,7 @@ namespace VpxClient.Common.Util
          }
       }
 
-      public Host.ConnectInfo QueryConnectionInfo(
+      public Vmomi.Host.ConnectInfo QueryConnectionInfo(
          Datacenter dc,
          string hostname,
          int port,
@@ -55,7 +55,7 @@ namespace VpxClient.Common.Util
                sslThumbprint,
                OnMethodComplete );
          WaitForCompletion();
-         return (Host.ConnectInfo)mInvocation.ReturnValue;
+         return (Vmomi.Host.ConnectInfo)mInvocation.ReturnValue;
       }
 
       /// <summary>
@@ -63,7 +63,7 @@ namespace VpxClient.Common.Util
       /// that task to finish. Returns an empty array when there is no manager or no result.
       /// </summary>
       public Cluster.TransitionalEVCManager.CheckResultArray CheckAddHost(
-         Host.ConnectSpec spec,
+         Vmomi.Host.ConnectSpec spec,
          ClusterComputeResource cluster )
       {
          VpxDebug.Assert( cluster != null );

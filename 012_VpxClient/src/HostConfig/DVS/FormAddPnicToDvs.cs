@@ -39,7 +39,7 @@ namespace VpxClient.HostConfig.DVS
       PhysicalNic.NetworkHintArray mNWHints;
       PhysicalNic mSelectedPnic;
 
-      HostSystem mHost;
+      Vmomi.HostSystem mHost;
       private System.ComponentModel.IContainer components;
       private Button mOKButton;
       private Button mCancelButton;
@@ -72,7 +72,7 @@ namespace VpxClient.HostConfig.DVS
       /// Initialize this Form's controls.
       /// </summary>
       public void Init(HostProxySwitch proxySwitch,
-         HostSystem host, NetworkSystem networkSystem,
+         Vmomi.HostSystem host, NetworkSystem networkSystem,
          NetworkInfo networkInfo, NetCapabilities capabilities,
          Dictionary<string, PciDevice> pciDeviceMap,
          Dictionary<PhysicalNic, object> pnicToSwitchMap,

@@ -3,7 +3,7 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VpxClientCommon.WizardFramework;
 using System.Collections.Generic;
-using ED = EvteTo.Vim;
+using ED = Vmomi;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using EvteTo.CustomControls.Util;
@@ -313,7 +313,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
       /// <summary>
       /// Both maps start empty, so a new instance never holds null here unless they are replaced.
       /// </summary>
-      public Dictionary<string, EvteTo.Vim.Host.DiskPartitionInfo> PartitionMap = new Dictionary<string, ED.Host.DiskPartitionInfo>();
+      public Dictionary<string, Vmomi.Host.DiskPartitionInfo> PartitionMap = new Dictionary<string, ED.Host.DiskPartitionInfo>();
       public Dictionary<string, long> Extents = new Dictionary<string, long>();
    }
 

@@ -14,12 +14,12 @@ using VpxClientCommon.DatastoreBrowserClient;
 using VpxClientCommon.Util;
 using VmomiSupport;
 using Vmomi;
-using Host = Vmomi.Host;
 using PropertyCollector = Vmomi.Core.PropertyCollector;
 
 #endregion
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes {
+   using Host = Vmomi.Host;
    public class DatastoresAndVolumes : HostConfigPage {
       private const string FILESYSTEM_VMFS = "vmfs";
       private const string FILESYSTEM_NFS = "nfs";

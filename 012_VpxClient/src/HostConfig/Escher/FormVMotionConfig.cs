@@ -14,7 +14,7 @@ namespace VpxClient.HostConfig.Escher
 	using VpxClient.Common;
 	using VpxClient.Common.ExportUtil;
 	using Vmomi.Host;
-	using Vmomi.Host.VirtualNic;
+	using static Vmomi.Host.VirtualNic;
 	using VpxClient.Common.Localization;
 	using VpxClient.HostConfig.EthernetVSwitches;
 	using QuabeVia;

@@ -13,6 +13,7 @@ using VpxClientCommon.Util;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {
+   using Host = Vmomi.Host;
    /// <summary>
    /// Lists the host's physical adapters, grouped as unclaimed or by their current switch. OK moves
    /// the checked ones onto mvSwitch as active adapters. Call Init after the four-argument

@@ -6,7 +6,7 @@ using EvteTo.CustomControls;
 using VpxClient.Connect;
 using Util = EvteTo.CustomControls.Util;
 using VpxClient.Common.Util;
-using Vmomi.Host.IpConfig;
+using static Vmomi.Host.IpConfig;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

@@ -8,8 +8,8 @@ using VpxClient.HostConfig.EthernetVSwitches;
 
 using EvteTo.CustomControls;
 using VpxClient.Common.CustomRenderers;
-using Vmomi.Host.IpConfig;
-using Vmomi.Host.PhysicalNic;
+using static Vmomi.Host.IpConfig;
+using static Vmomi.Host.PhysicalNic;
 using Vmomi.Host;
 
 namespace VpxClient.HostConfig.EthernetVSwitches

@@ -2,7 +2,7 @@ using System.Data;
 
 using VpxClient.Common.Localization;
 
-using Vmomi.Host.VirtualNic;
+using static Vmomi.Host.VirtualNic;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

@@ -5,7 +5,7 @@ using VpxClient.Connect;
 
 using EvteTo.CustomControls;
 using VpxClient.Common.CustomRenderers;
-using Vmomi.Host.PhysicalNic;
+using static Vmomi.Host.PhysicalNic;
 using Vmomi.Host;
 using System.Windows.Forms;
 using Util = VpxClient.HostConfig.NetworkConfig.Util;

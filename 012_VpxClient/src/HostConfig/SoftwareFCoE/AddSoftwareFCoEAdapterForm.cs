@@ -10,7 +10,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.VMConfig;
 
-using VmomiHost = VimClient.Host;
+using VmomiHost = Vmomi.Host;
 using VirtualInfrastructure = VimClient.VI;
 using EvteTo.CustomControls;
 

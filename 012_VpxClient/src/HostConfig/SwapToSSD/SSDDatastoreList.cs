@@ -9,7 +9,7 @@ using VpxClientCommon;
 using EvteTo.CustomControls;
 using Vmomi;
 using Vmomi.Host;
-using Vmomi.Host.CacheConfigurationManager;
+using static Vmomi.Host.CacheConfigurationManager;
 using VpxClient.Common.Localization;
 using QuabeVia.Utils;
 using Vmomi.Core.PropertyCollector;

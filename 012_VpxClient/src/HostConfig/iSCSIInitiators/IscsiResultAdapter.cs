@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using VmomiSupport;
 using Vmomi;
 using Vmomi.Host;
-using Vmomi.Host.IscsiManager;
+using static Vmomi.Host.IscsiManager;
 using Vmomi.Fault;
 using VpxClientCommon.Util;
 using Vmomi.Core.PropertyCollector;

@@ -24,11 +24,11 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
       /// Called after an edit, or after a rescan finishes, so the owner can refresh.
       /// </summary>
       public HostConfig.DatastoresAndVolumes.SCSIAdapters.ScsiConfigChangedHandler ScsiConfigChangedHandler;
-      private QuabeVia.Vmomi.HostSystem mHost;
-      private QuabeVia.Vmomi.Host.NetworkInfo mNetworkInfo;
-      private QuabeVia.Vmomi.Host.NetCapabilities mNetCapabilities;
-      private QuabeVia.Vmomi.Host.InternetScsiHba miScsiHba;
-      private QuabeVia.Vmomi.Host.StorageSystem mStorageSystem;
+      private Vmomi.HostSystem mHost;
+      private Vmomi.Host.NetworkInfo mNetworkInfo;
+      private Vmomi.Host.NetCapabilities mNetCapabilities;
+      private Vmomi.Host.InternetScsiHba miScsiHba;
+      private Vmomi.Host.StorageSystem mStorageSystem;
       private bool miScsiSoftwareInitEnabled;
       private TextBox miSCSINameLabel;
       private Label staticIPv6Address;
@@ -40,7 +40,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
       private bool mIPStorageEnabled;
 
       #region Constructor
-      public QuabeVia.Vmomi.Host.StorageSystem StorageSystem {
+      public Vmomi.Host.StorageSystem StorageSystem {
          get {
             return mStorageSystem;
          }
@@ -53,7 +53,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
       /// Runs the layout pass, which reads miScsiHba. That means the adapter constructor must have
       /// run before Host is set.
       /// </summary>
-      public QuabeVia.Vmomi.HostSystem Host {
+      public Vmomi.HostSystem Host {
          set {
             mHost = value;
             QuabeVia.Util.InitNetworkingInfo(mHost,
@@ -70,9 +70,9 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
          this.mEditLinkButton.LinkArea = new LinkArea(0, this.mEditLinkButton.Text.Length);
       }
 
-      public iSCSIInitiators(QuabeVia.Vmomi.Host.ScsiTopology.Interface scsiInt,
-                             QuabeVia.Vmomi.Host.PlugStoreTopology.Adapter pstAdapter,
-                             QuabeVia.Vmomi.Host.PlugStoreTopology storeTopology,
+      public iSCSIInitiators(Vmomi.Host.ScsiTopology.Interface scsiInt,
+                             Vmomi.Host.PlugStoreTopology.Adapter pstAdapter,
+                             Vmomi.Host.PlugStoreTopology storeTopology,
                              bool biScsiSoftwareInitEnabled,
                              bool bIPStorageEnabled,
                              bool bIsHostConnected,
@@ -88,7 +88,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
          // Without an iSCSI adapter, the labels keep their designer text and miScsiHba stays null,
          // so editing does nothing.
          if (scsiInt != null && scsiInt.Adapter != null) {
-            miScsiHba = scsiInt.Adapter as QuabeVia.Vmomi.Host.InternetScsiHba;
+            miScsiHba = scsiInt.Adapter as Vmomi.Host.InternetScsiHba;
             if (miScsiHba != null) {
                miSCSIAliasLabel.Text = miScsiHba.IScsiAlias;
                miSCSINameLabel.Text = miScsiHba.IScsiName;

@@ -9,7 +9,7 @@ namespace VpxClient.VMConfig.HWzInternals
    using VpxClientCommon.Util;
 
    using Vmomi;
-   using Vmomi.Host.DatastoreBrowser;
+   using static Vmomi.Host.DatastoreBrowser;
    using Vmomi.Vm;
    using Vmomi.Vm.Device;
 

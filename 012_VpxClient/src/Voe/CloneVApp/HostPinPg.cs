@@ -15,7 +15,7 @@ using VpxClient.Common.Wizard;
 using VpxClient.VMMigration;
 using VpxClientCommon.WizardFramework;
 
-using VirtualInfrastructure.Primitives.Default;
+using Vmomi;
 
 namespace VpxClient.Voe.CloneVApp
 {

@@ -1,4 +1,4 @@
-using EvteTo.Vim;
+using Vmomi;
 using VpxClient.HostConfig.EthernetVSwitches;
 
 namespace VpxClient.DVS.DVSWizard.Data

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using QuabeVia;
-using Vmomi.Host.IscsiManager;
+using static Vmomi.Host.IscsiManager;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
 using VpxClientCommon.DataAccess;

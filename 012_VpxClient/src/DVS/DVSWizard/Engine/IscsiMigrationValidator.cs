@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using QuabeVia;
-using Vmomi.Host.IscsiManager;
+using static Vmomi.Host.IscsiManager;
 using Vmomi.Host;
 using Vmomi.Dvs;
 using VpxClientCommon.Util;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using QuabeVia.Utils;
 using VmomiSupport;
 using Vmomi.Core.PropertyCollector;
-using Vmomi.Host.IscsiManager;
+using static Vmomi.Host.IscsiManager;
 using QuabeVia;
 using VpxClientCommon.Util;
 using System;

@@ -8,7 +8,7 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk {
     using VpxClient.Common.Localization;
     using VimUtil = QuabeVia.Utils;
     using Vmomi;
-    using Vmomi.Host.DatastoreBrowser;
+    using static Vmomi.Host.DatastoreBrowser;
     using Sps.Profile;
     using VmomiSupport;
     using Vmomi.Vm;

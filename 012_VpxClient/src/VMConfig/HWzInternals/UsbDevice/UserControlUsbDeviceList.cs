@@ -9,7 +9,7 @@ namespace VpxClient.VMConfig.HWzInternals.UsbDevice
    using VpxClient.Common.ControlBinding;
    using VpxClient.Common.Localization;
    using Vmomi;
-   using Vmomi.Host.DatastoreBrowser;
+   using static Vmomi.Host.DatastoreBrowser;
    using Vmomi.Vm;
    using Vmomi.Vm.Device;
    using QuabeVia;
