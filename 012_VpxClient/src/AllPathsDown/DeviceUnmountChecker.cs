@@ -7,7 +7,7 @@ using Vmomi.Core;
 using VpxClient.Common.Localization;
 using Vmomi.Core.PropertyCollector;
 using Vmomi.Vm.Device;
-using HostPropertyPath = VmomiSupport.MetaTypes.Vmomi.HostSystem.PropertyPath;
+using HostSystemMeta = VmomiSupport.MetaTypes.Vmomi.HostSystem;
 using VMPropertyPath = VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath;
 
 namespace VpxClient.AllPathsDown
@@ -109,7 +109,7 @@ namespace VpxClient.AllPathsDown
       void GetFileSystemVolumeInfo()
       {
          Utilities.RetrieveContents( mHost.Service.UpdatesManager, typeof( HostSystem ),
-                                     ( (PropertyPath)HostPropertyPath.Config.FileSystemVolume ),
+                                     ( (PropertyPath)HostSystemMeta.PropertyPath.Config.FileSystemVolume ),
                                      mHost,
                                      OnFileSystemVolumeInfoRetrieved );
       }
@@ -133,7 +133,7 @@ namespace VpxClient.AllPathsDown
       void GetHostVM()
       {
          Utilities.RetrieveContents( mHost.Service.UpdatesManager, typeof( HostSystem ),
-                                     ( (PropertyPath)HostPropertyPath.Vm ),
+                                     ( (PropertyPath)HostSystemMeta.PropertyPath.Vm ),
                                      mHost,
                                      OnHostVMRetrieved );
       }
@@ -166,7 +166,7 @@ namespace VpxClient.AllPathsDown
       void GetDiagnosticSystem()
       {
          Utilities.RetrieveContents( mHost.Service.UpdatesManager, typeof( HostSystem ),
-                                     ( (PropertyPath)HostPropertyPath.ConfigManager.DiagnosticSystem ),
+                                     ( (PropertyPath)HostSystemMeta.PropertyPath.ConfigManager.DiagnosticSystem ),
                                      mHost,
                                      OnDiagnosticSystemRetrieved );
       }
@@ -262,7 +262,7 @@ namespace VpxClient.AllPathsDown
          {
             foreach ( DynamicProperty dp in objectContent.PropSet )
             {
-               if ( dp.Name == (PropertyPath)HostPropertyPath.Config.FileSystemVolume )
+               if ( dp.Name == (PropertyPath)HostSystemMeta.PropertyPath.Config.FileSystemVolume )
                {
                   mFileSystemVolumeInfo = ( FileSystemVolumeInfo ) dp.Val;
                   CheckDatastoreUsage();
@@ -287,7 +287,7 @@ namespace VpxClient.AllPathsDown
          {
             foreach ( DynamicProperty dp in objectContent.PropSet )
             {
-               if ( dp.Name == (PropertyPath)HostPropertyPath.Vm )
+               if ( dp.Name == (PropertyPath)HostSystemMeta.PropertyPath.Vm )
                {
                   mVirtualMachines = ( VirtualMachineArray ) dp.Val;
                   // The VM list comes first so that all their device lists can be requested in one
@@ -343,7 +343,7 @@ namespace VpxClient.AllPathsDown
          {
             foreach ( DynamicProperty dp in objectContent.PropSet )
             {
-               if ( dp.Name == (PropertyPath)HostPropertyPath.ConfigManager.DiagnosticSystem )
+               if ( dp.Name == (PropertyPath)HostSystemMeta.PropertyPath.ConfigManager.DiagnosticSystem )
                {
                   DiagnosticSystem diagnosticSystem = ( DiagnosticSystem ) dp.Val;
                   // The partition list needs a second call on the diagnostic system object. The
