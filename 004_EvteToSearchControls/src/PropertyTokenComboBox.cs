@@ -49,7 +49,7 @@ namespace EvteTo.SearchControls
     }
     #endregion
 
-    internal class PropertyTokenComboBox : ComboBox, IPropertyTokenControl
+    internal class PropertyTokenComboBox : ComboBox, IPropertyTokenControl, ITokenPublisher
     {
         #region Method Definitions
 

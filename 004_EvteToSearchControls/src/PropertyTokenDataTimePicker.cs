@@ -13,7 +13,7 @@ namespace EvteTo.SearchControls
     /**
      * Show the border, If the right window of the control is current inactivate.
      */
-    internal class PropertyTokenDataTimePicker : DateTimePicker, IPropertyTokenControl
+    internal class PropertyTokenDataTimePicker : DateTimePicker, IPropertyTokenControl, ITokenPublisher
     {
         #region Win32APIs
         /// <summary>

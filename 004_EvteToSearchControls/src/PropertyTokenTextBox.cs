@@ -9,7 +9,7 @@ using EvteTo.SearchControls.Views;
 
 namespace EvteTo.SearchControls
 {
-    class PropertyTokenTextBox : TextBox, IPropertyTokenControl
+    class PropertyTokenTextBox : TextBox, IPropertyTokenControl, ITokenPublisher
     {
         #region Method Definitions
         public PropertyTokenTextBox()

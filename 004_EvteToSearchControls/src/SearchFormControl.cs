@@ -64,13 +64,13 @@ namespace EvteTo.SearchControls
          ControllerManager.BindController<ISearchFormView>(this, controller);
 
          // register for the token and property notifications so that we can refresh accordingly
-         IRegister<Notification.ITokenObserver> tokenRegister = EventAggregator.CreateInstance<Notification.ITokenObserver>();
+         IRegister<Notification.ITokenObserver> tokenRegister = EventAggregator.CreateInstance();
          tokenRegister.Register(this);
        
-         IRegister<Notification.IPropertyObserver> propertyRegister = EventAggregator.CreateInstance<Notification.IPropertyObserver>();
+         IRegister<Notification.IPropertyObserver> propertyRegister = EventAggregator.CreateInstance();
          propertyRegister.Register(this);
 
-         IRegister<Notification.IPropertyContainerObserver> propertyContainerRegister = EventAggregator.CreateInstance<Notification.IPropertyContainerObserver>();
+         IRegister<Notification.IPropertyContainerObserver> propertyContainerRegister = EventAggregator.CreateInstance();
          propertyContainerRegister.Register(this);
 
          // Undoes the three registrations above. They are made only in the constructor, so after

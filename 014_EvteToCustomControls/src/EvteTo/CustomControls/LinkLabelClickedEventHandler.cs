@@ -1,0 +1,4 @@
+namespace EvteTo.CustomControls
+{
+   public delegate void LinkLabelClickedEventHandler(object sender, LinkLabelClickedEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace EvteTo.CustomControls
+{
+   public delegate void ListViewCancelEventHandler(object sender, ListViewCancelEventArgs e);
+}

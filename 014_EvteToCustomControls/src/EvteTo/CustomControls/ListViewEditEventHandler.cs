@@ -1,0 +1,4 @@
+namespace EvteTo.CustomControls
+{
+   public delegate void ListViewEditEventHandler(object sender, LabelEditEventArgsEx e);
+}
