@@ -7,11 +7,13 @@ namespace EvteTo.CustomControls
    {
       Correct = 0,
       Valid = Correct,
-      Incorrect = 1,
-      Invalid = Incorrect,
-      Violation = Incorrect,
+      /// <summary>The text is not a number, or outside the range allowed.</summary>
+      Violation = 1,
+      Incorrect = Violation,
+      Invalid = Violation,
+      TooBig = Violation,
+      /// <summary>The box is blank.</summary>
       Empty = 2,
-      BLANK = Empty,
-      TooBig = 3
+      BLANK = Empty
    }
 }

@@ -76,7 +76,7 @@ namespace EvteTo.CustomControls
       public event EventHandler FilteringCompleted;
       public event ListViewLoadingChanged LoadingChanged;
       public event ContextMenuEventHandler ShowingContextMenu;
-      public event ItemRemovedEventHandler ItemRemoved;
+      public event ItemRemovedEventHandler AfterItemRemoved;
       public event AllItemsRemovedEventHandler AllItemsRemoved;
 
       public ListViewEx()
@@ -856,9 +856,9 @@ namespace EvteTo.CustomControls
          {
             mUnfiltered.Remove(item);
          }
-         if (ItemRemoved != null)
+         if (AfterItemRemoved != null)
          {
-            ItemRemoved(this, new ItemRemovedEventArgs(item));
+            AfterItemRemoved(this, new ItemRemovedEventArgs(item));
          }
       }
 
@@ -1004,7 +1004,7 @@ namespace EvteTo.CustomControls
          {
             ListViewItem before = roots[index];
             roots.Insert(index, item);
-            int at = before.ListView == this ? before.Index : Items.Count;
+            int at = before.ListView == this ? Items.IndexOf(before) : Items.Count;
             Items.Insert(at, item);
          }
          return item;
@@ -1114,7 +1114,7 @@ namespace EvteTo.CustomControls
 
       private int LastShownIndexOf(ListViewItem item)
       {
-         int last = item.Index;
+         int last = Items.IndexOf(item);
          ItemInfo info = item.Tag as ItemInfo;
          if (info != null)
          {
@@ -1147,7 +1147,7 @@ namespace EvteTo.CustomControls
          else
          {
             ItemInfo parentInfo = GetItemInfo(parent);
-            int at = parent.Index + 1;
+            int at = Items.IndexOf(parent) + 1;
             foreach (ListViewItem sibling in parentInfo.ChildItems)
             {
                if (sibling == item)
@@ -2046,9 +2046,9 @@ namespace EvteTo.CustomControls
       public bool DuplicateText(string name, int index, bool ignoreCase)
       {
          StringComparison comparison = ignoreCase ? StringComparison.CurrentCultureIgnoreCase : StringComparison.CurrentCulture;
-         foreach (ListViewItem item in Items)
+         for (int i = 0; i < Items.Count; i++)
          {
-            if (item.Index != index && string.Equals(item.Text.Trim(), name, comparison))
+            if (i != index && string.Equals(Items[i].Text.Trim(), name, comparison))
             {
                return true;
             }
@@ -2175,7 +2175,7 @@ namespace EvteTo.CustomControls
          {
             return;
          }
-         if (col == 0 && column != null && !column.AllowDuplicateText && DuplicateText(text.Trim(), item.Index))
+         if (col == 0 && column != null && !column.AllowDuplicateText && DuplicateText(text.Trim(), Items.IndexOf(item)))
          {
             return;
          }
@@ -3002,6 +3002,30 @@ namespace EvteTo.CustomControls
          if (FilteringCompleted != null)
          {
             FilteringCompleted(this, EventArgs.Empty);
+         }
+      }
+
+      #endregion
+
+      #region Sizing by a border
+
+      private Win32.HitTestSizing mHitTestSizing = Win32.HitTestSizing.None;
+
+      /// <summary>
+      /// Which border of the list the mouse sizes its window by; None for none.
+      /// </summary>
+      public void SetHitTestSizing(Win32.HitTestSizing hitTest)
+      {
+         mHitTestSizing = hitTest;
+      }
+
+      protected override void WndProc(ref Message m)
+      {
+         base.WndProc(ref m);
+         if (m.Msg == 0x0084 && mHitTestSizing != Win32.HitTestSizing.None && m.Result.ToInt32() == 1
+             && ViewEx.OnSizingBorder(PointToClient(Cursor.Position), mHitTestSizing, ClientSize))
+         {
+            m.Result = new IntPtr((int)mHitTestSizing);
          }
       }
 

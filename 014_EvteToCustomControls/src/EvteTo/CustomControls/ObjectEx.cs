@@ -1,3 +1,4 @@
+using System.Collections.Specialized;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -18,6 +19,8 @@ namespace EvteTo.CustomControls
       private object mID;
       private bool mDisabled;
       private int mImageIndex = -1;
+      private readonly StringCollection mTextList = new StringCollection();
+      private int mMultiLineIndex;
 
       public ObjectEx()
       {
@@ -45,7 +48,7 @@ namespace EvteTo.CustomControls
       /// </summary>
       public int Row
       {
-         get { return mItem != null ? mItem.Index : -1; }
+         get { return mItem != null && mItem.ListView != null ? mItem.ListView.Items.IndexOf(mItem) : -1; }
       }
 
       /// <summary>
@@ -140,12 +143,41 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// The text of the cell.
+      /// The text of the cell, or the choices of a drop-down cell.
+      /// </summary>
+      public StringCollection TextList
+      {
+         get { return mTextList; }
+      }
+
+      /// <summary>
+      /// Which entry of TextList the cell shows.
+      /// </summary>
+      public int MultiLineIndex
+      {
+         get { return mMultiLineIndex; }
+         set { mMultiLineIndex = value; }
+      }
+
+      /// <summary>
+      /// Adds a line of text (or a choice) to TextList.
+      /// </summary>
+      public void Add(string text)
+      {
+         mTextList.Add(text ?? string.Empty);
+      }
+
+      /// <summary>
+      /// The text of the cell: the entry MultiLineIndex of TextList, else the text of its cell.
       /// </summary>
       public virtual string Text
       {
          get
          {
+            if (mMultiLineIndex >= 0 && mMultiLineIndex < mTextList.Count)
+            {
+               return mTextList[mMultiLineIndex];
+            }
             if (mItem != null && mCol >= 0 && mCol < mItem.SubItems.Count)
             {
                return mItem.SubItems[mCol].Text;

@@ -7,8 +7,7 @@ using System.Windows.Forms;
 namespace EvteTo.CustomControls
 {
    /// <summary>
-   /// A text cell of a ListViewEx. TextList holds its text, or the choices of a drop-down cell,
-   /// of which MultiLineIndex is the one shown. The cell can also carry a check box, an expand
+   /// A text cell of a ListViewEx (its text is in TextList, see ObjectEx). The cell can also carry a check box, an expand
    /// glyph for a row with child rows, an image, and a link.
    /// </summary>
    public class TextObject : ObjectEx
@@ -17,8 +16,6 @@ namespace EvteTo.CustomControls
       private const int GLYPH_SIZE = 9;
       private const int CHECK_SIZE = 13;
 
-      private readonly StringCollection mTextList = new StringCollection();
-      private int mMultiLineIndex;
       private CheckBoxState mCheckBoxState = CheckBoxState.None;
       private bool mCheckboxVisible;
       private int mIndentation;
@@ -37,44 +34,7 @@ namespace EvteTo.CustomControls
 
       public TextObject(string text)
       {
-         mTextList.Add(text ?? string.Empty);
-      }
-
-      /// <summary>
-      /// The text of the cell, or the choices of a drop-down cell.
-      /// </summary>
-      public StringCollection TextList
-      {
-         get { return mTextList; }
-      }
-
-      /// <summary>
-      /// Which entry of TextList the cell shows.
-      /// </summary>
-      public int MultiLineIndex
-      {
-         get { return mMultiLineIndex; }
-         set { mMultiLineIndex = value; }
-      }
-
-      /// <summary>
-      /// Adds a line of text (or a choice) to TextList.
-      /// </summary>
-      public void Add(string text)
-      {
-         mTextList.Add(text ?? string.Empty);
-      }
-
-      public override string Text
-      {
-         get
-         {
-            if (mMultiLineIndex >= 0 && mMultiLineIndex < mTextList.Count)
-            {
-               return mTextList[mMultiLineIndex];
-            }
-            return base.Text;
-         }
+         Add(text);
       }
 
       public CheckBoxState CheckBoxState

@@ -1,0 +1,452 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EvteTo.CustomControls
+{
+   /// <summary>
+   /// A tree with its own check boxes (CheckBoxesEx): each node shows one of the CheckBoxStateEx
+   /// states as its state image. A click on a node's box checks or clears it, and with PropagateUp
+   /// its children follow and its parent shows whether all, some or none of its children are
+   /// checked. Text colour and font can be chosen per node (GetTextColor, GetTextFont), and a right
+   /// click raises ShowingContextMenu and DoContextMenu.
+   /// </summary>
+   public class TreeViewEx : TreeView
+   {
+      /// <summary>
+      /// The check box a node shows; the value is its state image index.
+      /// </summary>
+      public enum CheckBoxStateEx
+      {
+         NoCheckBox = 0,
+         NoCheckbox = NoCheckBox,
+         checkedBoxOnly = NoCheckBox,
+         Unknown = NoCheckBox,
+         Unchecked = 1,
+         UncheckedEx = Unchecked,
+         Checked = 2,
+         CHECKED = Checked,
+         CheckedEx = Checked,
+         On = Checked,
+         UncheckedDisabled = 3,
+         Indeterminate = 4,
+         ThirdState = Indeterminate,
+         CheckedDisabled = 5
+      }
+
+      private const int STATE_COUNT = 6;
+
+      private bool mCheckBoxesEx;
+      private bool mLoading;
+      private int mUpdateCount;
+      private ImageList mCheckBoxImages;
+      private readonly Dictionary<TreeNode, CheckBoxStateEx> mStates = new Dictionary<TreeNode, CheckBoxStateEx>();
+
+      public event TreeContextMenuEventHandler ShowingContextMenu;
+
+      public TreeViewEx()
+      {
+         DisplayMessage = string.Empty;
+         MaxLengthInlineEditing = 80;
+         PropagateUp = true;
+         PropagateUpAsIndeterminateAndAllowParentOnlyCheck = true;
+         DrawMode = TreeViewDrawMode.OwnerDrawText;
+      }
+
+      #region Designer properties
+
+      public bool AntiAliasedText { get; set; }
+      public string DisplayMessage { get; set; }
+      public bool FireNodeAddedEvent { get; set; }
+      public bool IsSelectionOnly { get; set; }
+      public bool TopLevelContextMenu { get; set; }
+      public int MaxLengthInlineEditing { get; set; }
+      public bool EnableRedrawOptimizations { get; set; }
+
+      /// <summary>
+      /// A check passes to the children, and parents show the state of their children.
+      /// </summary>
+      public bool PropagateUp { get; set; }
+
+      /// <summary>
+      /// A parent with some children checked shows Indeterminate; when cleared, a parent shows
+      /// Checked as soon as one child is.
+      /// </summary>
+      public bool PropagateUpAsIndeterminateAndAllowParentOnlyCheck { get; set; }
+
+      /// <summary>
+      /// The user cannot change the check boxes.
+      /// </summary>
+      public bool ReadOnlyCheckBoxesEx { get; set; }
+
+      public bool Loading
+      {
+         get { return mLoading; }
+         set
+         {
+            mLoading = value;
+            Cursor = value ? Cursors.WaitCursor : Cursors.Default;
+         }
+      }
+
+      #endregion
+
+      #region Check boxes
+
+      public bool CheckBoxesEx
+      {
+         get { return mCheckBoxesEx; }
+         set
+         {
+            mCheckBoxesEx = value;
+            if (value && StateImageList == null)
+            {
+               StateImageList = CheckBoxImages;
+            }
+         }
+      }
+
+      private ImageList CheckBoxImages
+      {
+         get
+         {
+            if (mCheckBoxImages == null)
+            {
+               mCheckBoxImages = new ImageList();
+               mCheckBoxImages.ImageSize = new Size(16, 16);
+               for (int state = 0; state < STATE_COUNT; state++)
+               {
+                  mCheckBoxImages.Images.Add(DrawCheckBox((CheckBoxStateEx)state));
+               }
+            }
+            return mCheckBoxImages;
+         }
+      }
+
+      private static Bitmap DrawCheckBox(CheckBoxStateEx state)
+      {
+         Bitmap bitmap = new Bitmap(16, 16);
+         using (Graphics g = Graphics.FromImage(bitmap))
+         {
+            g.Clear(Color.Transparent);
+            if (state == CheckBoxStateEx.NoCheckBox)
+            {
+               return bitmap;
+            }
+            System.Windows.Forms.ButtonState look = System.Windows.Forms.ButtonState.Flat;
+            if (state == CheckBoxStateEx.Checked || state == CheckBoxStateEx.CheckedDisabled)
+            {
+               look |= System.Windows.Forms.ButtonState.Checked;
+            }
+            if (state == CheckBoxStateEx.UncheckedDisabled || state == CheckBoxStateEx.CheckedDisabled)
+            {
+               look |= System.Windows.Forms.ButtonState.Inactive;
+            }
+            Rectangle box = new Rectangle(1, 1, 13, 13);
+            ControlPaint.DrawCheckBox(g, box, look);
+            if (state == CheckBoxStateEx.Indeterminate)
+            {
+               g.FillRectangle(SystemBrushes.ControlDark, Rectangle.Inflate(box, -3, -3));
+            }
+         }
+         return bitmap;
+      }
+
+      /// <summary>
+      /// Replaces the images of the check box states; returns the list used before.
+      /// </summary>
+      protected ImageList SetCheckBoxStateImageList(ImageList imageList)
+      {
+         ImageList old = StateImageList ?? CheckBoxImages;
+         StateImageList = imageList;
+         mCheckBoxImages = imageList;
+         return old;
+      }
+
+      public CheckBoxStateEx GetCheckBoxStateEx(TreeNode node)
+      {
+         CheckBoxStateEx state;
+         return node != null && mStates.TryGetValue(node, out state) ? state : CheckBoxStateEx.NoCheckBox;
+      }
+
+      public void SetCheckBoxStateEx(TreeNode node, CheckBoxStateEx state)
+      {
+         if (node == null)
+         {
+            return;
+         }
+         mStates[node] = state;
+         node.StateImageIndex = (int)state;
+      }
+
+      /// <summary>
+      /// Checks or clears node (and, with PropagateUp, its children and the states of its
+      /// parents).
+      /// </summary>
+      public void SetNodeCheckedState(TreeNode node, bool check)
+      {
+         if (node == null)
+         {
+            return;
+         }
+         CheckBoxStateEx state = check ? CheckBoxStateEx.Checked : CheckBoxStateEx.Unchecked;
+         if (PropagateUp)
+         {
+            SetCheckedStateForNodeAndDescendents(node, state);
+            UpdateParents(node.Parent);
+         }
+         else if (GetCheckBoxStateEx(node) != CheckBoxStateEx.NoCheckBox)
+         {
+            SetCheckBoxStateEx(node, state);
+         }
+      }
+
+      /// <summary>
+      /// Gives node and every node under it the state (nodes without a box keep none).
+      /// </summary>
+      protected virtual void SetCheckedStateForNodeAndDescendents(TreeNode node, CheckBoxStateEx state)
+      {
+         if (node == null)
+         {
+            return;
+         }
+         CheckBoxStateEx current = GetCheckBoxStateEx(node);
+         if (current != CheckBoxStateEx.NoCheckBox && current != CheckBoxStateEx.UncheckedDisabled
+             && current != CheckBoxStateEx.CheckedDisabled)
+         {
+            SetCheckBoxStateEx(node, state);
+         }
+         foreach (TreeNode child in node.Nodes)
+         {
+            SetCheckedStateForNodeAndDescendents(child, state);
+         }
+      }
+
+      private void UpdateParents(TreeNode parent)
+      {
+         while (parent != null && GetCheckBoxStateEx(parent) != CheckBoxStateEx.NoCheckBox)
+         {
+            int total = 0, checkedCount = 0, partial = 0;
+            foreach (TreeNode child in parent.Nodes)
+            {
+               CheckBoxStateEx s = GetCheckBoxStateEx(child);
+               if (s == CheckBoxStateEx.NoCheckBox)
+               {
+                  continue;
+               }
+               total++;
+               if (s == CheckBoxStateEx.Checked || s == CheckBoxStateEx.CheckedDisabled)
+               {
+                  checkedCount++;
+               }
+               else if (s == CheckBoxStateEx.Indeterminate)
+               {
+                  partial++;
+               }
+            }
+            if (total == 0)
+            {
+               break;
+            }
+            CheckBoxStateEx state;
+            if (checkedCount == total)
+            {
+               state = CheckBoxStateEx.Checked;
+            }
+            else if (checkedCount == 0 && partial == 0)
+            {
+               state = CheckBoxStateEx.Unchecked;
+            }
+            else
+            {
+               state = PropagateUpAsIndeterminateAndAllowParentOnlyCheck ? CheckBoxStateEx.Indeterminate : CheckBoxStateEx.Checked;
+            }
+            SetCheckBoxStateEx(parent, state);
+            parent = parent.Parent;
+         }
+      }
+
+      /// <summary>
+      /// Adds a node with text and image imageIndex to collection, with a check box checked
+      /// or not.
+      /// </summary>
+      public TreeNode AddCheckedTreeNode(TreeNodeCollection collection, string text, int imageIndex, bool check)
+      {
+         TreeNode node = new TreeNode(text, imageIndex, imageIndex);
+         collection.Add(node);
+         SetCheckBoxStateEx(node, check ? CheckBoxStateEx.Checked : CheckBoxStateEx.Unchecked);
+         return node;
+      }
+
+      protected override void OnNodeMouseClick(TreeNodeMouseClickEventArgs e)
+      {
+         base.OnNodeMouseClick(e);
+         if (!mCheckBoxesEx || ReadOnlyCheckBoxesEx || e.Button != MouseButtons.Left)
+         {
+            return;
+         }
+         TreeViewHitTestInfo hit = HitTest(e.Location);
+         if (hit.Location != TreeViewHitTestLocations.StateImage)
+         {
+            return;
+         }
+         CheckBoxStateEx state = GetCheckBoxStateEx(e.Node);
+         if (state == CheckBoxStateEx.NoCheckBox || state == CheckBoxStateEx.UncheckedDisabled
+             || state == CheckBoxStateEx.CheckedDisabled)
+         {
+            return;
+         }
+         TreeViewCancelEventArgs before = new TreeViewCancelEventArgs(e.Node, false, TreeViewAction.ByMouse);
+         OnBeforeCheck(before);
+         if (before.Cancel)
+         {
+            return;
+         }
+         SetNodeCheckedState(e.Node, state != CheckBoxStateEx.Checked);
+         OnAfterCheck(new TreeViewEventArgs(e.Node, TreeViewAction.ByMouse));
+      }
+
+      #endregion
+
+      #region Drawing
+
+      /// <summary>
+      /// Colour of the text of node.
+      /// </summary>
+      protected virtual Color GetTextColor(TreeNode node)
+      {
+         return node.ForeColor.IsEmpty ? ForeColor : node.ForeColor;
+      }
+
+      /// <summary>
+      /// Font of the text of node.
+      /// </summary>
+      protected virtual Font GetTextFont(TreeNode node)
+      {
+         return node.NodeFont ?? Font;
+      }
+
+      /// <summary>
+      /// Colour behind the nodes.
+      /// </summary>
+      protected virtual Color GetBackgroundColor()
+      {
+         return BackColor;
+      }
+
+      protected override void OnDrawNode(DrawTreeNodeEventArgs e)
+      {
+         base.OnDrawNode(e);
+         if (e.Bounds.IsEmpty)
+         {
+            return;
+         }
+         bool selected = (e.State & TreeNodeStates.Selected) != 0;
+         Color back = selected ? (Focused ? SystemColors.Highlight : SystemColors.ControlLight) : GetBackgroundColor();
+         Color fore = selected && Focused ? SystemColors.HighlightText : GetTextColor(e.Node);
+         using (Brush brush = new SolidBrush(back))
+         {
+            e.Graphics.FillRectangle(brush, e.Bounds);
+         }
+         TextRenderer.DrawText(e.Graphics, e.Node.Text, GetTextFont(e.Node), e.Bounds, fore,
+                               TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.NoPrefix);
+      }
+
+      #endregion
+
+      #region Context menu
+
+      /// <summary>
+      /// Shows the menu for node at pt (client coordinates); trees with menus override it.
+      /// </summary>
+      protected virtual void DoContextMenu(TreeNode node, Point pt)
+      {
+      }
+
+      protected override void OnMouseUp(MouseEventArgs e)
+      {
+         base.OnMouseUp(e);
+         if (e.Button != MouseButtons.Right)
+         {
+            return;
+         }
+         TreeNode node = GetNodeAt(e.Location);
+         if (node != null)
+         {
+            SelectedNode = node;
+         }
+         if (ShowingContextMenu != null)
+         {
+            ShowingContextMenu(this, new TreeContextMenuEventArgs(node, PointToScreen(e.Location)));
+         }
+         if (node != null)
+         {
+            DoContextMenu(node, e.Location);
+         }
+      }
+
+      /// <summary>
+      /// The context menu of the tree closed; the tree is repainted.
+      /// </summary>
+      public void OnContexMenuClosed(object sender, ToolStripDropDownClosedEventArgs e)
+      {
+         Invalidate();
+      }
+
+      #endregion
+
+      #region Updates
+
+      /// <summary>
+      /// Suspends drawing; calls nest with DoEndUpdate.
+      /// </summary>
+      public void DoBeginUpdate()
+      {
+         if (mUpdateCount++ == 0)
+         {
+            BeginUpdate();
+         }
+      }
+
+      public void DoEndUpdate()
+      {
+         if (mUpdateCount > 0 && --mUpdateCount == 0)
+         {
+            EndUpdate();
+         }
+      }
+
+      /// <summary>
+      /// Repaints the tree once the messages waiting have been handled.
+      /// </summary>
+      public void PostRefresh()
+      {
+         if (IsHandleCreated)
+         {
+            BeginInvoke((MethodInvoker)Refresh);
+         }
+         else
+         {
+            Refresh();
+         }
+      }
+
+      /// <summary>
+      /// Selects node once the messages waiting have been handled.
+      /// </summary>
+      public void PostSelectNode(TreeNode node)
+      {
+         if (IsHandleCreated)
+         {
+            BeginInvoke((MethodInvoker)delegate { SelectedNode = node; });
+         }
+         else
+         {
+            SelectedNode = node;
+         }
+      }
+
+      #endregion
+   }
+}

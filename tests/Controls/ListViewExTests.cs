@@ -1,0 +1,193 @@
+using System.Collections.Specialized;
+using System.Linq;
+using System.Windows.Forms;
+using EvteTo.CustomControls;
+using ColumnStyle = EvteTo.CustomControls.ColumnStyle;
+using Xunit;
+
+namespace VpxClient.Tests.Controls
+{
+    /// <summary>
+    /// The list most screens are built from: rows made as the screens make them (AddItem,
+    /// AddTextSubItem, AddChildItem, AddCategory), sorted by a column, edited in place, checked.
+    /// </summary>
+    public class ListViewExTests
+    {
+        static ListViewEx NewList(params ColumnHeaderEx[] columns)
+        {
+            ListViewEx list = new ListViewEx();
+            foreach (ColumnHeaderEx column in columns)
+            {
+                list.ColumnsEx.Add(column);
+                list.Columns.Add(column);
+            }
+            return list;
+        }
+
+        static ListViewItem AddRow(ListViewEx list, string name, string size)
+        {
+            ListViewItem item = list.AddItem(name, -1);
+            list.AddTextSubItem(item, null, 1, size);
+            list.Items.Add(item);
+            return item;
+        }
+
+        static string[] Names(ListViewEx list)
+        {
+            return list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+        }
+
+        [Fact]
+        public void SizeColumnSortsByBytesAndAClickOnTheSameHeaderTurnsTheOrder()
+        {
+            // As a search result list: a text column and a storage size column.
+            ListViewEx list = NewList(new ColumnHeaderEx { ColumnStyle = ColumnStyle.Text },
+                                      new ColumnHeaderEx { ColumnStyle = ColumnStyle.Integers });
+            AddRow(list, "b", "1.50 GB");
+            AddRow(list, "a", "512 MB");
+            AddRow(list, "C", "2 GB");
+            AddRow(list, "d", "");
+
+            list.DoSort(1);
+            Assert.Equal(new[] { "d", "a", "b", "C" }, Names(list));
+            Assert.Equal("1-Ascending", list.SortedColumnProp);
+
+            list.DoSort(1);
+            Assert.Equal(new[] { "C", "b", "a", "d" }, Names(list));
+
+            list.DoSort(0);
+            Assert.Equal(new[] { "a", "b", "C", "d" }, Names(list));
+        }
+
+        [Fact]
+        public void SortValueWinsOverTextAndDescendingColumnsStartLargestFirst()
+        {
+            ListViewEx list = NewList(new ColumnHeaderEx(), new ColumnHeaderEx { ColumnStyle = ColumnStyle.NumberDescending });
+            ListViewItem early = list.AddItem("early", -1);
+            list.AddSubItemEx(early, "yesterday", 1);
+            list.Items.Add(early);
+            ListViewItem late = list.AddItem("late", -1);
+            list.AddSubItemEx(late, "today", 2);
+            list.Items.Add(late);
+
+            list.DoSort(1);
+
+            Assert.Equal(new[] { "late", "early" }, Names(list));
+        }
+
+        [Fact]
+        public void ChildRowsStayUnderTheirParentWhenSortedAndComeBackSortedWhenExpanded()
+        {
+            ListViewEx list = NewList(new ColumnHeaderEx());
+            ListViewItem rule2 = list.AddChildItem(list.AddItem("rule 2", -1), -1);
+            ListViewItem rule1 = list.AddChildItem(list.AddItem("rule 1", -1), -1);
+            list.AddChildItem(list.AddItem("vm b", -1), rule1, -1);
+            list.AddChildItem(list.AddItem("vm a", -1), rule1, -1);
+            list.AddChildItem(list.AddItem("vm c", -1), rule2, -1);
+
+            list.DoSort(0);
+            Assert.Equal(new[] { "rule 1", "vm a", "vm b", "rule 2", "vm c" }, Names(list));
+
+            list.CollapseItem(rule1);
+            Assert.Equal(new[] { "rule 1", "rule 2", "vm c" }, Names(list));
+            list.DoSort(0);
+            list.ExpandItem(rule1);
+            Assert.Equal(new[] { "rule 2", "vm c", "rule 1", "vm b", "vm a" }, Names(list));
+        }
+
+        [Fact]
+        public void CategoryRowsKeepTheirOrderAndSortTheRowsUnderThem()
+        {
+            ListViewEx list = NewList(new ColumnHeaderEx());
+            ListViewItem automatic = list.AddCategory("Automatic");
+            ListViewItem manual = list.AddCategory("Manual");
+            foreach (string name in new[] { "y", "x" })
+            {
+                list.SetParentItem(new ListViewItem(name), manual, true);
+                list.SetParentItem(new ListViewItem(name + "2"), automatic, true);
+            }
+            Assert.Equal(new[] { "Automatic", "y2", "x2", "Manual", "y", "x" }, Names(list));
+
+            list.DoSort(0);
+
+            Assert.Equal(new[] { "Automatic", "x2", "y2", "Manual", "x", "y" }, Names(list));
+        }
+
+        class RenamingList : ListViewEx
+        {
+            public override bool OnEndEdit(ListViewItem item, string text, object tag)
+            {
+                // As a role list refusing an empty name: shown a message, and the edit escaped.
+                if (text.Trim().Length == 0)
+                {
+                    EscapeEdit = true;
+                }
+                return base.OnEndEdit(item, text, tag);
+            }
+        }
+
+        [Fact]
+        public void InPlaceEditKeepsTheOldTextWhenRefusedAndTakesTheCheckedText()
+        {
+            RenamingList list = new RenamingList();
+            list.Columns.Add(new ColumnHeaderEx { CanEdit = true });
+            ListViewItem item = AddRow(list, "old", null);
+            string ended = null;
+            list.EndEdit += (s, e) => { if (e.Label == "taken") e.CancelEdit = true; else e.Label = e.Label.Trim(); };
+            list.AfterEndEdit += (s, e) => ended = e.Label;
+
+            list.DoEndEdit(item, item.SubItems[0], "   ", null);
+            list.DoEndEdit(item, item.SubItems[0], "taken", null);
+            Assert.Equal("old", item.Text);
+            Assert.Null(ended);
+
+            list.DoEndEdit(item, item.SubItems[0], " new ", null);
+            Assert.Equal("new", item.Text);
+            Assert.Equal("new", ((TextObject)list.GetObject(item.SubItems[0])).TextList[0]);
+            Assert.Equal("new", ended);
+        }
+
+        [Fact]
+        public void DropDownCellShowsTheChosenEntry()
+        {
+            ListViewEx list = NewList(new ColumnHeaderEx(), new ColumnHeaderEx { CanEdit = true });
+            StringCollection types = new StringCollection { "SELECT", "isolated", "community" };
+            ListViewItem item = list.AddItem("101", -1);
+            TextObject type = list.AddTextSubItem(item, types, 0, "", 1);
+            list.Items.Add(item);
+            Assert.Equal("SELECT", item.SubItems[1].Text);
+
+            list.DoEndEdit(item, item.SubItems[1], "community", null);
+
+            Assert.Equal(2, type.MultiLineIndex);
+            Assert.Equal("community", item.SubItems[1].Text);
+        }
+
+        [Fact]
+        public void CheckingAParentChecksItsChildrenAndAParentShowsWhetherSomeChildrenAreChecked()
+        {
+            ListViewEx list = NewList(new ColumnHeaderEx());
+            ListViewItem host = list.AddChildItem(list.AddItem("host", -1), -1);
+            ListViewItem nic1 = list.AddChildItem(list.AddItem("nic1", -1), host, -1);
+            ListViewItem nic2 = list.AddChildItem(list.AddItem("nic2", -1), host, -1);
+            foreach (ListViewItem item in new[] { host, nic1, nic2 })
+            {
+                ((TextObject)list.GetObject(item.SubItems[0])).CheckBoxState = CheckBoxState.Unchecked;
+            }
+            CheckBoxState before = CheckBoxState.None;
+            list.BeforeCheckBoxStateChanged += (s, e) => { if (e.Item == nic2) before = e.State; };
+
+            list.SetCheckBoxState(host, CheckBoxState.Checked, true);
+            Assert.Equal(CheckBoxState.Checked, list.GetCheckBoxState(nic1));
+            Assert.Equal(CheckBoxState.Checked, list.GetCheckBoxState(nic2));
+
+            list.SetCheckBoxState(nic2, CheckBoxState.Unchecked, true);
+            Assert.Equal(CheckBoxState.Checked, before);
+            Assert.Equal(CheckBoxState.Mixed, list.GetCheckBoxState(host));
+
+            list.BeforeCheckBoxStateChanged += (s, e) => e.Cancel = true;
+            list.SetCheckBoxState(nic1, CheckBoxState.Unchecked, true);
+            Assert.Equal(CheckBoxState.Checked, list.GetCheckBoxState(nic1));
+        }
+    }
+}
