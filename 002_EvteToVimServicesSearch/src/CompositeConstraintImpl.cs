@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using Debug = VirtualInfrastructure.VIDebug.Debug;
-using OptionalAttribute = VirtualInfrastructure.OptionalAttribute;
+using Debug = QuabeVia.Utils.Diagnostics;
+using OptionalAttribute = QuabeVia.OptionalAttribute;
 
 using EvteTo.VimServices.Search;
 using EvteTo.VimServices.Search.Impl;
@@ -158,7 +158,7 @@ namespace EvteTo.VimServices.Search
                 // AND keeps the most derived of two related types, for example ManagedObject
                 // followed by one subclass gives that subclass. Unrelated types fall back to a
                 // common type and stop the scan.
-                if (_conjoiner == ConstraintConjoiner.AND)
+                if (_conjoiner == ConstraintConjoiner.And)
                 {   // Compute narrowest search target
                     if (result.SearchTarget.IsAssignableFrom(itemSearchTarget))
                     {

@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using Debug = VirtualInfrastructure.VIDebug.Debug;
-using OptionalAttribute = VirtualInfrastructure.OptionalAttribute;
+using Debug = QuabeVia.Utils.Diagnostics;
+using OptionalAttribute = QuabeVia.OptionalAttribute;
 
 using EvteTo.VimServices.Search;
 using EvteTo.VimServices.Search.Impl;
@@ -168,7 +168,7 @@ namespace EvteTo.VimServices.Search
                 desc = base.ToString();
             // Parameter values are added only when present, for example "Name -- {...}".
             if (_paramValues != null && _paramValues.Count > 0)
-                desc = String.Format("{0} -- {1}", desc, Utils.ToString(_paramValues));
+                desc = String.Format("{0} -- {1}", desc, Impl.Utils.ToString(_paramValues));
             return desc;
         }
 

@@ -1,4 +1,4 @@
-using Debug = VirtualInfrastructure.VIDebug.Debug;
+using Debug = QuabeVia.Utils.Diagnostics;
 
 using EvteTo.VimServices.Search;
 

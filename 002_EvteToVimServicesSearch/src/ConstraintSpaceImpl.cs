@@ -313,7 +313,7 @@ namespace EvteTo.VimServices.Search {
          var qheDict = Owner.QueryExpressionDictionary;
          // Turns a dotted property path into an XQuery step path, for example "a.b.c" becomes
          // "a/b/c".
-         qheDict[propDescriptor, LanguageId.XQUERY] = value.Replace('.', '/');
+         qheDict[propDescriptor, LanguageId.OptimizedXQuery] = value.Replace('.', '/');
       }
 
       private void InitializeTypeDescriptors() {
@@ -359,12 +359,12 @@ namespace EvteTo.VimServices.Search {
             var propertyName = mapping.PropertyName;
             // When no property is found, prop is null and the dictionary insert below throws.
             var prop = PropertyDescriptorFor(type, propertyName);
-            var relationshipDescriptor = new TypeRelationDescriptorImpl {
+            TypeRelationDescriptorInternal relationshipDescriptor = new TypeRelationDescriptorImpl {
                ConstraintSpace = this,
-               Relationship = prop,
                Id = mapping.Id,
                InverseRelationshipId = mapping.InverseRelationship
             };
+            relationshipDescriptor.Relationship = prop;
             _relationshipDescriptorsById[mapping.Id] = relationshipDescriptor;
             var key = new KeyValuePair<Type, Type>(relationshipDescriptor.RelationshipSource,
                                                    relationshipDescriptor.RelationshipTarget);

@@ -1,5 +1,5 @@
 using Service = VmomiSupport.Service;
-using ManagedObjectReference = VmomiSupport.ManagedObjectReference;
+using ManagedObjectReference = QuabeVia.ManagedObjectReference;
 using System;
 using QuabeVia;
 using QuabeVia.Utils;

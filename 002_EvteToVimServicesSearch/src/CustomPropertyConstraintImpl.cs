@@ -1,7 +1,7 @@
 using System;
 
-using Debug = VirtualInfrastructure.VIDebug.Debug;
-using OptionalAttribute = VirtualInfrastructure.OptionalAttribute;
+using Debug = QuabeVia.Utils.Diagnostics;
+using OptionalAttribute = QuabeVia.OptionalAttribute;
 
 using EvteTo.VimServices.Search;
 using EvteTo.VimServices.Search.Impl;

@@ -2,10 +2,9 @@
 
 using System;
 using System.Collections.Generic;
-using QuabeVia.Utils.Diagnostics;
+using static QuabeVia.Utils.Diagnostics;
 using EvteTo.VimServices.Search;
 using EvteTo.VimServices.Search.Impl;
-using Vmomi = EvteTo.Vim;
 
 #endregion
 

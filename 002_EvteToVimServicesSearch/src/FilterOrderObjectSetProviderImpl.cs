@@ -4,10 +4,8 @@ using QuabeVia;
 using QuabeVia.Utils;
 
 using VmomiSupport.Providers;
-using Vmomi = VirtualInfrastructure.Vmomi;
 using VmomiSupport;
 using VmomiSupport.MetaTypes.Vmomi;
-using VirtualInfrastructure.Providers;
 using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace EvteTo.VimServices.Search {

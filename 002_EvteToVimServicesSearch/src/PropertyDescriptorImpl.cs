@@ -4,10 +4,9 @@ using System.Collections.Generic;
 using EvteTo.VimServices.Search;
 using QuabeVia.Utils;
 using System.Collections;
-using ConnectVim;
 
-using PropertyPath = VirtualInfrastructure.PropertyPath;
-using Debug = VirtualInfrastructure.VIDebug.Debug;
+using PropertyPath = QuabeVia.PropertyPath;
+using Debug = QuabeVia.Utils.Diagnostics;
 
 namespace EvteTo.VimServices.Search
 {

@@ -132,10 +132,10 @@ namespace EvteTo.VimServices.Search
                 var spec = constraint.Spec;
                 var queryExprs = spec.Owner.QueryExpressionDictionary;
                 IDictionary<ConstraintTokenDescriptor, object> paramVals = constraint.ParamValues;
-                paramVals = Utils.ResolveQueryExpressions(paramVals, queryExprs, LanguageId.XPath);
+                paramVals = Impl.Utils.ResolveQueryExpressions(paramVals, queryExprs, LanguageId.OptimizedXQuery);
 
-                string exprGeneric = queryExprs[spec, LanguageId.XPath];
-                string expr = Utils.Format(exprGeneric, paramVals, CommonXQueryUtils.TokenTransform);
+                string exprGeneric = queryExprs[spec, LanguageId.OptimizedXQuery];
+                string expr = Impl.Utils.Format(exprGeneric, paramVals, CommonXQueryUtils.TokenTransform);
 
                 ConditionalExpr finalContext = null;
                 // An empty expression adds no filter of its own, so any joins are attached
@@ -162,7 +162,7 @@ namespace EvteTo.VimServices.Search
                         exprContext = new ConditionalExpr();
                         conditional.AddSubExpr(exprContext);
                     }
-                    exprContext.EntityType = Utils.SearchTargetType(constraint);
+                    exprContext.EntityType = Impl.Utils.SearchTargetType(constraint);
                     exprContext.Expr = expr;
                 }
 
@@ -246,7 +246,7 @@ namespace EvteTo.VimServices.Search
                 builder.Append("]");
 
                 conditional.Expr = builder.ToString();
-                conditional.EntityType = Utils.SearchTargetType(constraint);
+                conditional.EntityType = Impl.Utils.SearchTargetType(constraint);
             }
 
             // possibly always only called by ObjectRetriever.Search
@@ -259,12 +259,12 @@ namespace EvteTo.VimServices.Search
                     throw new NotImplementedException("Can only handle ManagedObject target for now");
 
                 var moRef = (ManagedObject)constraint.Target;
-                var searchMoRef = Utils.GetUriFromMO(moRef);
+                var searchMoRef = Impl.Utils.GetUriFromMO(moRef);
                 // For a target whose URI is u, the predicate is @qs:id="u".
                 var predicate = string.Format("@qs:id=\"{0}\"", searchMoRef);
 
                 conditional.Expr = predicate;
-                conditional.EntityType = Utils.SearchTargetType(constraint);
+                conditional.EntityType = Impl.Utils.SearchTargetType(constraint);
             }
 
             // might be called from multiple search scenarios
@@ -312,7 +312,7 @@ namespace EvteTo.VimServices.Search
                 {
                     // For relationship constraints, TargetRelativesForReturn
                     //  contains the mapped entities (those queried for) 
-                    string targetId = Utils.DefaultTargetId;
+                    string targetId = Impl.Utils.DefaultTargetId;
                     relatedEntitySetForReturn = OptimizedXQueryUtils.RelatedEntitySetForReturn(
                         relationship, entitySetForTarget, targetId);
                     context.Query.AddTargetRelativeForReturn(relatedEntitySetForReturn);
@@ -360,7 +360,7 @@ namespace EvteTo.VimServices.Search
                     // set constraint target to root node if the provider didn't (root-level constraint)
                     if (clause.Conditional == null)
                     {
-                        var id = Utils.DefaultTargetId;
+                        var id = Impl.Utils.DefaultTargetId;
 
                         // there may already be a target constraining set created with the default target id
                         EntitySetDescriptor targetSet =
@@ -448,7 +448,7 @@ namespace EvteTo.VimServices.Search
                     if (i > 0)
                     {
                         QueryJoin join = joins[i - 1];
-                        joinExpr = Utils.Format(join.Expression, paramVals, CommonXQueryUtils.TokenTransform);
+                        joinExpr = Impl.Utils.Format(join.Expression, paramVals, CommonXQueryUtils.TokenTransform);
                         joinArgId = join.Id;
                         xarg = join; // relationship target
                     }
@@ -504,7 +504,7 @@ namespace EvteTo.VimServices.Search
                 }
                 else
                 {
-                    relativeTargetId = Utils.DefaultTargetId;
+                    relativeTargetId = Impl.Utils.DefaultTargetId;
                 }
 
                 foreach (var joinAndEntitySet in entitySetsForJoinTargets)
@@ -532,7 +532,7 @@ namespace EvteTo.VimServices.Search
 
                 entitySet.IsCardinalityMultiple = join.Relationship.IsCardinalityMultiple;
 
-                string expr = Utils.Format(join.Expression, paramVals, CommonXQueryUtils.TokenTransform);
+                string expr = Impl.Utils.Format(join.Expression, paramVals, CommonXQueryUtils.TokenTransform);
                 OptimizedXQueryUtils.AddConditionalExprTo(entitySet, expr);
                 return entitySet;
             }
@@ -557,11 +557,11 @@ namespace EvteTo.VimServices.Search
                 // places no filter.
                 if (searchable != null)
                 {
-                    string exprRef = queryExprs[searchable, LanguageId.XPath];
+                    string exprRef = queryExprs[searchable, LanguageId.OptimizedXQuery];
                     string expr = string.Format(info.ExprFormat, exprRef, info.KeywordText);
                     var conditional = new ConditionalExpr();
                     conditional.Expr = expr;
-                    conditional.EntityType = Utils.SearchTargetType(constraint);
+                    conditional.EntityType = Impl.Utils.SearchTargetType(constraint);
                     context.AddSubExpr(conditional);
                 }
             }
@@ -597,10 +597,10 @@ namespace EvteTo.VimServices.Search
                     PropertyDescriptor searchable = constraintSpace.PropertyDescriptorFor(constraint.ObjectProperty);
                     if (searchable != null)
                     {
-                        string exprRef = queryExprs[searchable, LanguageId.XPath];
+                        string exprRef = queryExprs[searchable, LanguageId.OptimizedXQuery];
                         var conditional = new ConditionalExpr();
                         conditional.Expr = string.Format("{0}{1}\"{2}\"", exprRef, oper, EscapeStringLiteral(objectValue));
-                        conditional.EntityType = Utils.SearchTargetType(constraint);
+                        conditional.EntityType = Impl.Utils.SearchTargetType(constraint);
                         context.AddSubExpr(conditional);
                     }
                 }
@@ -650,7 +650,7 @@ namespace EvteTo.VimServices.Search
                 var searchables = constraintSpace.TextSearchProperties(entityType);
                 // A match on any one searchable property is enough, so the sub-expressions are
                 // combined by union.
-                context.Conjoiner = ConstraintConjoiner.union;
+                context.Conjoiner = ConstraintConjoiner.Or;
 
                 // Several searchables can map to the same expression; each distinct expression is
                 // added only once.
@@ -658,13 +658,13 @@ namespace EvteTo.VimServices.Search
 
                 foreach (var searchable in searchables)
                 {
-                    string exprRef = queryExprs[(PropertyDescriptor)searchable, LanguageId.XPath];
+                    string exprRef = queryExprs[(PropertyDescriptor)searchable, LanguageId.OptimizedXQuery];
                     if (!searchablesSeen.Contains(exprRef))
                     {
                         string expr = string.Format(info.ExprFormat, exprRef, info.KeywordText);
                         var conditional = new ConditionalExpr();
                         conditional.Expr = expr;
-                        conditional.EntityType = Utils.SearchTargetType(constraint);
+                        conditional.EntityType = Impl.Utils.SearchTargetType(constraint);
                         context.AddSubExpr(conditional);
 
                         searchablesSeen.Add(exprRef);
@@ -795,7 +795,7 @@ namespace EvteTo.VimServices.Search
                         SubstituteOld(oldExpr, newExpr);
                     }
                 }
-                else if (nSimplifiableExprs > 0 && constraint.Conjoiner == ConstraintConjoiner.intersection)
+                else if (nSimplifiableExprs > 0 && constraint.Conjoiner == ConstraintConjoiner.And)
                 {
                     var vContext = GetVisitContext(constraint);
                     if (vContext != null)

@@ -53,8 +53,8 @@ namespace EvteTo.VimServices.Search
         }
 
         /// <summary>
-        /// Lookup order: exact language first, then the Unknown language entry, then the
-        /// XQuery/ConstraintAsXml pair as mutual fallbacks. Returns null if none of these match.
+        /// Lookup order: exact language first, then the Generic language entry, then the
+        /// OptimizedXQuery/NaiveXQuery pair as mutual fallbacks. Returns null if none of these match.
         /// </summary>
         private String GetValue(Object descriptor, LanguageId ql)
         {
@@ -65,13 +65,13 @@ namespace EvteTo.VimServices.Search
             String srcCode = _queryExpressions[new KeyValuePair<Object, LanguageId>(descriptor, ql)];
             if (srcCode != null)
                 return srcCode;
-            srcCode = _queryExpressions[new KeyValuePair<Object, LanguageId>(descriptor, LanguageId.Unknown)];
+            srcCode = _queryExpressions[new KeyValuePair<Object, LanguageId>(descriptor, LanguageId.Generic)];
             if (srcCode != null)
                 return srcCode;
-            if (ql == LanguageId.XQuery)
-                srcCode = _queryExpressions[new KeyValuePair<Object, LanguageId>(descriptor, LanguageId.ConstraintAsXml)];
-            else if (ql == LanguageId.ConstraintAsXml)
-                srcCode = _queryExpressions[new KeyValuePair<Object, LanguageId>(descriptor, LanguageId.XQuery)];
+            if (ql == LanguageId.OptimizedXQuery)
+                srcCode = _queryExpressions[new KeyValuePair<Object, LanguageId>(descriptor, LanguageId.NaiveXQuery)];
+            else if (ql == LanguageId.NaiveXQuery)
+                srcCode = _queryExpressions[new KeyValuePair<Object, LanguageId>(descriptor, LanguageId.OptimizedXQuery)];
             return srcCode;
         }
 

@@ -1,4 +1,4 @@
-using ManagedObjectReference = VmomiSupport.ManagedObjectReference;
+using ManagedObjectReference = QuabeVia.ManagedObjectReference;
 
 namespace EvteTo.VimServices.Search
 {

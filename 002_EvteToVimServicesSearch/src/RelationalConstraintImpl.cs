@@ -1,8 +1,8 @@
 using System;
 using System.Collections.Generic;
 
-using Debug = VirtualInfrastructure.VIDebug.Debug;
-using OptionalAttribute = VirtualInfrastructure.OptionalAttribute;
+using Debug = QuabeVia.Utils.Diagnostics;
+using OptionalAttribute = QuabeVia.OptionalAttribute;
 
 using EvteTo.VimServices.Search;
 using EvteTo.VimServices.Search.Impl;

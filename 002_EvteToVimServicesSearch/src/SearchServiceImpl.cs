@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Net;
 using QuabeVia;
 using QuabeVia.Utils;
-using ManagedObjectReference = VmomiSupport.ManagedObjectReference;
+using ManagedObjectReference = QuabeVia.ManagedObjectReference;
 using Service = VmomiSupport.Service;
 using VcService2 = VmomiSupport.VcService2;
 using ServiceInternal = VmomiSupport.Services.ServiceInternal;

@@ -1,5 +1,5 @@
 using System;
-using ManagedObjectReference = VmomiSupport.ManagedObjectReference;
+using ManagedObjectReference = QuabeVia.ManagedObjectReference;
 using VmomiSupport;
 
 namespace EvteTo.VimServices.Search

@@ -1,13 +1,13 @@
 using System;
 
-using Debug = VirtualInfrastructure.VIDebug.Debug;
-using OptionalAttribute = VirtualInfrastructure.OptionalAttribute;
+using Debug = QuabeVia.Utils.Diagnostics;
+using OptionalAttribute = QuabeVia.OptionalAttribute;
 
 using EvteTo.VimServices;
 using EvteTo.VimServices.Search;
 using EvteTo.VimServices.Search.Impl;
 using QuabeVia.Utils;
-using PropertyPath = VirtualInfrastructure.PropertyPath;
+using PropertyPath = QuabeVia.PropertyPath;
 
 namespace EvteTo.VimServices.Search
 {

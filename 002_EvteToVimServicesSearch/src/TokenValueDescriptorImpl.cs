@@ -1,9 +1,8 @@
 using EvteTo.VimServices.Search;
 using QuabeVia.Utils;
 
-using ConnectVim;
 
-using Debug = VirtualInfrastructure.VIDebug.Debug;
+using Debug = QuabeVia.Utils.Diagnostics;
 
 namespace EvteTo.VimServices.Search
 {

@@ -2,8 +2,8 @@ using QuabeVia.Utils;
 
 using EvteTo.VimServices.Search;
 
-using Debug = VirtualInfrastructure.VIDebug.Debug;
-using PropertyPath = VirtualInfrastructure.PropertyPath;
+using Debug = QuabeVia.Utils.Diagnostics;
+using PropertyPath = QuabeVia.PropertyPath;
 
 namespace EvteTo.VimServices.Search
 {

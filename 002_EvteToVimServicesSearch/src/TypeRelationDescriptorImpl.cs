@@ -2,7 +2,7 @@ using QuabeVia;
 
 using EvteTo.VimServices.Search;
 
-using PropertyPath = VirtualInfrastructure.PropertyPath;
+using PropertyPath = QuabeVia.PropertyPath;
 
 namespace EvteTo.VimServices.Search
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using EvteTo.VimServices.Query;
 using QuabeVia;
-using VirtualInfrastructure.VManage;
 using QuabeVia.Utils;
 using EvteTo.VimServices.Search.Impl;
 using VmomiSupport;
@@ -24,7 +23,7 @@ namespace EvteTo.VimServices.Search {
        public static SearchService NewSearchService(Service startupService, LoginSpec loginSpec) {
          SearchServiceInternal service = new SearchServiceImpl();
          service.RedirectTo(startupService, loginSpec);
-         service.ConstraintSpace.Source = Factory.NewConstraintSource();
+         service.ConstraintSpace.Source = Query.Factory.NewConstraintSource();
          return service;
       }
       public static VimServerSpec NewVimServerSpec() {
@@ -77,7 +76,7 @@ namespace EvteTo.VimServices.Search {
          CompositeConstraint compConstraint = factory.NewCompositeConstraint();
          query.Constraint = compConstraint;
          SimplePropertyConstraint propConstraint = factory.NewSimplePropertyConstraint();
-         propConstraint.ComparisonOperator = ComparisonOperator.Equals;
+         propConstraint.ComparisonOperator = ComparisonOperator.equals;
          propConstraint.ObjectProperty = MetaTypes.Vmomi.VirtualMachine.PropertyPath.Runtime.PowerState;
          propConstraint.ComparativeValues = new object[] { Vmomi.VirtualMachine.PowerState.poweredOn };
          ObjectIdentityConstraint identityConstraint = factory.NewObjectIdentityConstraint();
@@ -124,7 +123,7 @@ namespace EvteTo.VimServices.Search {
          CompositeConstraint compConstraint = factory.NewCompositeConstraint();
          query.Constraint = compConstraint;
          SimplePropertyConstraint propConstraint = factory.NewSimplePropertyConstraint();
-         propConstraint.ComparisonOperator = ComparisonOperator.NotEquals;
+         propConstraint.ComparisonOperator = ComparisonOperator.notEquals;
          propConstraint.ObjectProperty = MetaTypes.Vmomi.VirtualMachine.PropertyPath.Runtime.FaultToleranceState;
          propConstraint.ComparativeValues = new object[] { Vmomi.VirtualMachine.FaultToleranceState.notConfigured };
          ObjectIdentityConstraint identityConstraint = factory.NewObjectIdentityConstraint();

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Xml;
 using QuabeVia.Utils;
-using QuabeVia.Utils.Logging;
 
 namespace EvteTo.VimServices.Query {
     /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Text.RegularExpressions;
-using VirtualInfrastructure.Async;
 using QuabeVia.Utils;
 using EvteTo.VimServices.Query;
 using VmomiSupport;
@@ -82,7 +81,7 @@ namespace EvteTo.VimServices.Search.Impl
          String funcDefns = string.Empty;
          Dictionary<string, XQueryFunction> xQueryFunctions = new Dictionary<string, XQueryFunction>();
 
-         for (Match match = xQueryfunctionPattern.Match(constraintsXQuery); match.Success; match = match.NextMatch())
+         for (System.Text.RegularExpressions.Match match = xQueryfunctionPattern.Match(constraintsXQuery); match.Success; match = match.NextMatch())
          {
             foreach (Capture c in match.Captures)
             {
@@ -151,7 +150,7 @@ namespace EvteTo.VimServices.Search.Impl
              return null;
          }
 
-         string matchingPath = exprDictionary[type, LanguageId.XQuery];
+         string matchingPath = exprDictionary[type, LanguageId.OptimizedXQuery];
          if (matchingPath == null)
          {
              return string.Empty;

@@ -432,23 +432,23 @@ namespace EvteTo.VimServices.Search.Impl
 
          switch (comparisonOp)
          {
-            case ComparisonOperator.EQUALS:
+            case ComparisonOperator.equals:
                // Equality uses Object.Equals, so values of different types, such as an int and a
                // long, do not match.
                return Object.Equals(value, comparativeVals[0]);
 
-            case ComparisonOperator.NOT_EQUALS:
+            case ComparisonOperator.notEquals:
                return !Object.Equals(value, comparativeVals[0]);
 
-            case ComparisonOperator.CONTAINS:
-            case ComparisonOperator.CONTAINS_TEXT:
+            case ComparisonOperator.contains:
+            case ComparisonOperator.containsTight:
                if (!(value is string) || !(comparativeVals[0] is string))
                {
                   return false;
                }
                return ((string)value).IndexOf((string)comparativeVals[0], StringComparison.OrdinalIgnoreCase) >= 0;
 
-            case ComparisonOperator.CONTAINS_TEXT_ANY:
+            case ComparisonOperator.fullText:
                if (!(value is string) || !(comparativeVals[0] is Regex))
                {
                   return false;
@@ -476,7 +476,7 @@ namespace EvteTo.VimServices.Search.Impl
             object[] comparativeVals = propConstr.ComparativeValues;
             // The keyword string is compiled into a regex once per constraint, not once per
             // property value.
-            if (propConstr.ComparisonOperator == ComparisonOperator.CONTAINS_TEXT_ANY)
+            if (propConstr.ComparisonOperator == ComparisonOperator.fullText)
             {
                Regex keywordsRegEx = ToTextuallyMatchingRegex((string)comparativeVals[0]);
                comparativeVals = new object[1] { keywordsRegEx };

@@ -3,14 +3,12 @@ using System.Collections.Generic;
 
 using EvteTo.VimServices.Query;
 
-using VI = EvteTo.Vim;
-using R = EvteTo.Vim;
+using VI = Vmomi;
+using R = Vmomi;
 
 using QuabeVia;
-using VT = VirtualInfrastructure.Threading;
 using VU = QuabeVia.Utils;
 
-using VimVmomiFlattened; 
 
 namespace EvteTo.VimServices.Search.Impl  {
     internal class NaiveXQueryUtils {
@@ -32,7 +30,7 @@ namespace EvteTo.VimServices.Search.Impl  {
         internal static string ToQuery( QuerySpecInternal querySpec , ResponseSpec resultsSpec ) {
 
             Constraint          constraint              = querySpec . Constraint ;
-            ConstraintDescriptorInternal constraintSpec = constraint.Spec ;
+            ConstraintDescriptorInternal constraintSpec = (ConstraintDescriptorInternal) constraint.Spec ;
 
             string              iterationClause         = ToIterationClause( ( ConstraintInternal ) constraint  ) ;
 
@@ -66,7 +64,7 @@ namespace EvteTo.VimServices.Search.Impl  {
             // Parameter tokens are resolved only after all clauses are joined, so one pass covers
             // tokens coming from every nested constraint.
             string returnValue =  string.Join( "  ", clauses.ToArray() );
-            returnValue = Utils.ResolveParamTokens( returnValue, constraint, LanguageId.XPath20, CommonXQueryUtils.TokenTransform ) ;
+            returnValue = Utils.ResolveParamTokens( returnValue, constraint, LanguageId.NaiveXQuery, CommonXQueryUtils.TokenTransform ) ;
 
             return returnValue ;
         }
@@ -127,7 +125,7 @@ namespace EvteTo.VimServices.Search.Impl  {
                 // Add the iteration clause for the target provider 
                 foreach ( TypeRelationDescriptor pRelDescriptor in ((RelationalConstraint)constraint).TypeRelationSpec) {
                     string typeAlias = constraintSpace.DescriptorFor(pRelDescriptor.RelationshipTarget).Alias;
-                    string target = queryExpressionDictionary[pRelDescriptor, LanguageId.XPath20];
+                    string target = queryExpressionDictionary[pRelDescriptor, LanguageId.NaiveXQuery];
                     target = target.Replace( "$"+ Utils.DefaultTargetId, "$" + docIdJoiningWith );
 
                     string cIter = ToIterationClause(typeAlias, target);
@@ -215,7 +213,7 @@ namespace EvteTo.VimServices.Search.Impl  {
             ConstraintDescriptorInternal descriptor = queryJoin.ConstraintDescriptor ;
             QueryExpressionDictionary queryExpressionDictionary = descriptor.Owner.QueryExpressionDictionary ;
             TypeRelationDescriptorInternal typeRelationSpec = queryJoin.Relationship ;
-            string jointTargetIter = queryExpressionDictionary[ typeRelationSpec , LanguageId.XPath20 ] ;
+            string jointTargetIter = queryExpressionDictionary[ typeRelationSpec , LanguageId.NaiveXQuery ] ;
             if (!string.IsNullOrEmpty(jointTargetIter)) {
                 jointTargetIter = jointTargetIter.Replace( "$" + Utils.DefaultTargetId, "$" + docIdJoiningWith );
                 return ToIterationClause(docIdJoined, jointTargetIter);
@@ -328,10 +326,10 @@ namespace EvteTo.VimServices.Search.Impl  {
             IDictionary<ConstraintTokenDescriptor ,object> paramValues = constraint.ParamValues;
             // Parameter values that are types or descriptors are replaced by their query
             // expressions before formatting, so the template receives query text.
-            paramValues = Utils.ResolveQueryExpressions( paramValues, queryExprDictionary, LanguageId.XPath20);
+            paramValues = Utils.ResolveQueryExpressions( paramValues, queryExprDictionary, LanguageId.NaiveXQuery);
 
             // Handle a regular constraint clause
-            string constraintClauseExpr     =  queryExprDictionary[ descriptor as ConstraintDescriptor, LanguageId.XPath20 ];
+            string constraintClauseExpr     =  queryExprDictionary[ descriptor as ConstraintDescriptor, LanguageId.NaiveXQuery ];
             string query                    = Utils.Format(constraintClauseExpr, paramValues, CommonXQueryUtils.TokenTransform);
             return query;
         }
@@ -343,7 +341,7 @@ namespace EvteTo.VimServices.Search.Impl  {
             ManagedObject targetId = ( ManagedObject ) constraint.Target ;
             string idField = Utils.DefaultTargetId ;
             QueryExpressionDictionary queryExprDictionary = constraint.Spec.Owner.QueryExpressionDictionary ;
-            string constraintObjType = queryExprDictionary[ targetId . GetType () , LanguageId.XPath20 ] ;
+            string constraintObjType = queryExprDictionary[ targetId . GetType () , LanguageId.NaiveXQuery ] ;
             // Handle a regular constraint clause
             string query = string.Format( @"${0}/@id=""{1}"" and ${0}/@sourceId=""{2}"" and ${0}/@type=""{3}""" , 
                                             idField, targetId.Id, targetId.ServerUuid, constraintObjType ) ;
@@ -354,7 +352,7 @@ namespace EvteTo.VimServices.Search.Impl  {
 
         private static string ToQueryConditional( SimplePropertyConstraintInternal constraint ) {
 
-            if ( constraint.ComparisonOperator == ComparisonOperator.Text ) {
+            if ( constraint.ComparisonOperator == ComparisonOperator.fullText ) {
                 return ToQueryConditionalForTextualConstraint( constraint ) ;
             }
 
@@ -397,23 +395,23 @@ namespace EvteTo.VimServices.Search.Impl  {
             if ( propertyDescriptor == null ) 
                 return null ;
 
-            string objPropQueryExpr = queryExpressionDictionary[ propertyDescriptor, LanguageId.XPath20 ] ;
+            string objPropQueryExpr = queryExpressionDictionary[ propertyDescriptor, LanguageId.NaiveXQuery ] ;
             // Produces text such as $X/path="value", with X being the default alias.
             string query = string.Format( @"${0}/{1}{2}""{3}""" , docIdJoiningWith, objPropQueryExpr , binaryOp, valueStr ) ;
             return query ;
         }
 
         /// <summary>
-        /// Only Equals and NotEquals map to an operator; null tells the caller to fail with
+        /// Only equals and notEquals map to an operator; null tells the caller to fail with
         /// NotImplementedException.
         /// </summary>
         private static string ToBinaryOpQueryExpr( ComparisonOperator comparisonOperator ) {
 
             switch ( comparisonOperator ) {
-                case ComparisonOperator.Equals:
+                case ComparisonOperator.equals:
                     return "=" ;
 
-                case ComparisonOperator.NotEquals:
+                case ComparisonOperator.notEquals:
                     return "!=" ;
             }
 
@@ -445,7 +443,7 @@ namespace EvteTo.VimServices.Search.Impl  {
             VU.Set<string> alreadyFound = new VU.Set<string>( textSearchPropertyDescriptors.Count ) ;
             
             foreach ( PropertyDescriptorInternal pDesc in textSearchPropertyDescriptors ) {
-                string propertyXPath = queryExpressionDictionary[ pDesc, LanguageId.XPath20 ] ;
+                string propertyXPath = queryExpressionDictionary[ pDesc, LanguageId.NaiveXQuery ] ;
                 string fragment = string.Format ( "${0}/{1}" , docIdJoiningWith, propertyXPath );
                 if ( ! alreadyFound.Contains( fragment ) ) {
                     string completeFragment = string.Format( searchInfo.ExprFormat, fragment, searchInfo.KeywordText ) ;
@@ -587,7 +585,7 @@ namespace EvteTo.VimServices.Search.Impl  {
 
                 xQueryFragment += CommonXQueryUtils.PropertyGroupTagFor( tagName, propGroupAttrVal );
                 foreach ( PropertyDescriptor property in properties ) {
-                    string singleQueryFragment = queryExprDictionary[property, LanguageId.XPath20];
+                    string singleQueryFragment = queryExprDictionary[property, LanguageId.NaiveXQuery];
                     singleQueryFragment = CommonXQueryUtils.ToQualifiedXPath( id.Id, singleQueryFragment ) ;
                     if ( !alreadyFound.Contains( singleQueryFragment ) ) {
                         string propertyTagName = property.Name ;

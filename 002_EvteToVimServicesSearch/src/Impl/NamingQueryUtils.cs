@@ -141,9 +141,9 @@ namespace EvteTo.VimServices.Search.Impl
             ConstraintDescriptorInternal spec = constraint.Spec;
             QueryExpressionDictionary qexDict = spec.Owner.QueryExpressionDictionary;
             IDictionary<ConstraintTokenDescriptor, Object> paramValues = constraint.ParamValues;
-            paramValues = Utils.ResolveQueryExpressions(paramValues, qexDict, LanguageId.ConstraintAsQuery);
+            paramValues = Utils.ResolveQueryExpressions(paramValues, qexDict, LanguageId.Url);
 
-            string qexpr = qexDict[spec, LanguageId.ConstraintAsQuery];
+            string qexpr = qexDict[spec, LanguageId.Url];
             string queryConstraint = Utils.Format(qexpr, paramValues);
             return queryConstraint;
         }
@@ -159,7 +159,7 @@ namespace EvteTo.VimServices.Search.Impl
             QueryExpressionDictionary qexDictionary = searchService.QueryExpressionDictionary;
             ManagedObject mobject = (ManagedObject)((ObjectIdentityConstraint)constraint).Target;
             string propConstraint = String.Format("entityId={0}", mobject.Id);
-            string owningTypeExpr = qexDictionary[mobject.GetType(), LanguageId.ConstraintAsQuery];
+            string owningTypeExpr = qexDictionary[mobject.GetType(), LanguageId.Url];
             string constraintExpr = String.Format("{0};{1}", owningTypeExpr, propConstraint);
             return constraintExpr;
         }
@@ -187,9 +187,9 @@ namespace EvteTo.VimServices.Search.Impl
 
         private static String ToQueryConditional(SimplePropertyConstraintInternal constraint)
         {
-            // Like maps to a wildcard text search, and Eq/NotEq map to binary operators. Any other
+            // fullText maps to a wildcard text search, and equals/notEquals map to binary operators. Any other
             // operator throws.
-            if (((SimplePropertyConstraint)constraint).ComparisonOperator == ComparisonOperator.Like)
+            if (((SimplePropertyConstraint)constraint).ComparisonOperator == ComparisonOperator.fullText)
                 return ToQueryConditionalForTextualConstraint(constraint);
             String queryBinaryOp = ToBinaryOpQueryExpr(((SimplePropertyConstraint)constraint).ComparisonOperator);
             if (queryBinaryOp != null)
@@ -222,7 +222,7 @@ namespace EvteTo.VimServices.Search.Impl
             Set<string> propExpressionIndex = new Set<string>(properties.Count);
             foreach (PropertyDescriptorInternal property in properties)
             {
-                string propName = qexDictionary[property, LanguageId.ConstraintAsQuery];
+                string propName = qexDictionary[property, LanguageId.Url];
                 if (propName == null || propExpressionIndex.Contains(propName))
                     continue;
                 string propExpr = String.Format("{0}={1}", propName, value);
@@ -233,7 +233,7 @@ namespace EvteTo.VimServices.Search.Impl
             // "n=*a*,*b*,d=*a*,*b*".
             string propJunction = String.Join(ToQueryExpression(ConstraintConjoiner.Or),
                                               propertyConstraintExpressions.ToArray());
-            string typeName = qexDictionary[searchTarget, LanguageId.ConstraintAsQuery];
+            string typeName = qexDictionary[searchTarget, LanguageId.Url];
             string constraintExpr = String.Format("{0};{1}", typeName, propJunction);
             return constraintExpr;
         }
@@ -265,9 +265,9 @@ namespace EvteTo.VimServices.Search.Impl
             // RemoveFirstWord.
             if (propDescriptor == null)
                 return null;
-            string queryProperty = qexDictionary[propDescriptor, LanguageId.ConstraintAsQuery];
+            string queryProperty = qexDictionary[propDescriptor, LanguageId.Url];
             string constraintExpr = String.Format("{0}{1}{2}", queryProperty, binaryOp, valueExpr);
-            string typeName = qexDictionary[searchTarget, LanguageId.ConstraintAsQuery];
+            string typeName = qexDictionary[searchTarget, LanguageId.Url];
             string queryConstraint = String.Format("{0};{1}", typeName, constraintExpr);
             return queryConstraint;
         }
@@ -276,9 +276,9 @@ namespace EvteTo.VimServices.Search.Impl
         {
             switch (comparisonOperator)
             {
-                case ComparisonOperator.Eq:
+                case ComparisonOperator.equals:
                     return "=";
-                case ComparisonOperator.NotEq: 
+                case ComparisonOperator.notEquals: 
                     return "!=";
             }
             return null;
@@ -321,7 +321,7 @@ namespace EvteTo.VimServices.Search.Impl
             foreach (PropertyPath propPath in propPaths)
             {
                 PropertyDescriptor pDescriptor = constraintSpace.PropertyDescriptorFor(propPath);
-                string qexProp = qexDictionary[pDescriptor, LanguageId.ConstraintAsQuery];
+                string qexProp = qexDictionary[pDescriptor, LanguageId.Url];
                 if (!String.IsNullOrEmpty(qexProp))
                     propertyList.Add(qexProp);
             }

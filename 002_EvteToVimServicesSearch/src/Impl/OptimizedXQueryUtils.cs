@@ -165,7 +165,7 @@ namespace EvteTo.VimServices.Search.Impl {
          if (! relationship.IsCardinalityMultiple) {
             entitySet.Conditional = null;
          }
-         string defnForEntitySet = exprDictionary[relationship, LanguageId.Query];
+         string defnForEntitySet = exprDictionary[relationship, LanguageId.OptimizedXQuery];
          defnForEntitySet = CommonXQueryUtils.ReplaceTargetIdWith(defnForEntitySet, prevEntityDefId);
          entitySet.Expr = defnForEntitySet;
          return entitySet;
@@ -187,7 +187,7 @@ namespace EvteTo.VimServices.Search.Impl {
             entitySetId = FormatRelatedEntitySetId(targetType, prevEntitySetId, constraintSpace);
          }
          TypeRelationDescriptorInternal inverseRelationship = relationship.InverseRelationship;
-         string defnForEntitySet = exprDictionary[inverseRelationship, LanguageId.Query];
+         string defnForEntitySet = exprDictionary[inverseRelationship, LanguageId.OptimizedXQuery];
          string prevEntitySetIterationSource = string.Format("{0}Set", prevEntitySetId);
          defnForEntitySet = CommonXQueryUtils.ReplaceTargetIdWith(defnForEntitySet, prevEntitySetIterationSource);
          EntitySetDescriptor resultEntitySet = EntitySetFor(entitySetId, targetType, defnForEntitySet, context);
@@ -394,7 +394,7 @@ namespace EvteTo.VimServices.Search.Impl {
                   // Each such relation adds a relative set, so the same relation can be added once
                   // for each property requested through it.
                   EntitySetDescriptor entitySet = EntitySetDescriptor.NewInstance(query, providerInfo.Id, relation.RelationshipTarget);
-                  entitySet.Expr = exprDictionary[relation, LanguageId.Query];
+                  entitySet.Expr = exprDictionary[relation, LanguageId.OptimizedXQuery];
                   entitySet.IsCardinalityMultiple = relation.Relationship.IsCardinalityMultiple;
                   entitySet.WriteExprAsSingular = true;
                   query.AddTargetRelativeForReturn(entitySet);
@@ -430,7 +430,7 @@ namespace EvteTo.VimServices.Search.Impl {
             string openTag = CommonXQueryUtils.PropertyGroupTagFor(tagName, moRef);
             propertyListExpr += openTag;
             foreach (PropertyDescriptorInternal prop in propDescriptors) {
-               string fqDef = exprDictionary[prop, LanguageId.Query];
+               string fqDef = exprDictionary[prop, LanguageId.OptimizedXQuery];
                // A self-relation placeholder is replaced by the provider variable; an expression
                // that does not yet mention the provider id is qualified by it.
                if (fqDef.IndexOf(Utils.SelfRelationDescriptor.Id, System.StringComparison.Ordinal) != -1) {

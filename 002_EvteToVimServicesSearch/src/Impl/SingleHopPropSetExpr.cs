@@ -45,7 +45,7 @@ namespace EvteTo.VimServices.Search.Impl {
          // These are the documents of the relationship's source type that match the child
          // predicate.
          string itemsOfDesiredType = CommonXQueryUtils.PredicatedDocsExpr(srcEntityType, predicateExpr, queryExprDict);
-         string listItemExpr = queryExprDict[Relationship, LanguageId.XQuery];
+         string listItemExpr = queryExprDict[Relationship, LanguageId.OptimizedXQuery];
          // The result has the form "for $ID in DOCS return HOP", where ID is
          // Utils.DefaultTargetId. The hop expression from the dictionary must refer to that
          // variable.

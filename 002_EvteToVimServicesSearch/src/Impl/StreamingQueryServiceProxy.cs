@@ -170,7 +170,7 @@ namespace EvteTo.VimServices.Search.Impl
            Notify(Search, false, null, Notifee);
        }
 
-       private void OnEventListeners(ServiceEventArgs args)
+       private void OnEventListeners(Query.ServiceEventArgs args)
        {
            if (_eventListeners != null)
            {
@@ -285,7 +285,7 @@ namespace EvteTo.VimServices.Search.Impl
            get { return _queryService.Authenticated; }
        }
 
-       public LoginSpec LoginSpec
+       public Query.LoginSpec LoginSpec
        {
            get
            {
@@ -326,8 +326,8 @@ namespace EvteTo.VimServices.Search.Impl
            get { return _queryService.SessionCookies; }
        }
 
-       private NotifyHandler<ServiceEventArgs> _eventListeners;
-       public event NotifyHandler<ServiceEventArgs> EventListeners
+       private NotifyHandler<Query.ServiceEventArgs> _eventListeners;
+       public event NotifyHandler<Query.ServiceEventArgs> EventListeners
        {
            [MethodImpl(MethodImplOptions.Synchronized)]
            add

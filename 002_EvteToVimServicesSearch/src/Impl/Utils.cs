@@ -16,7 +16,7 @@ namespace EvteTo.VimServices.Search.Impl
 
         internal static TypeRelationDescriptorInternal SelfRelationDescriptor;
 
-        static private Query::LanguageId QueryMethod = Query::LanguageId.XPath2;
+        static private Query::LanguageId QueryMethod = Query::LanguageId.OptimizedXQuery;
 
         static Utils()
         {
@@ -411,10 +411,10 @@ namespace EvteTo.VimServices.Search.Impl
                 return false;
             }
 
-            // Only Match comparisons count as textual; other kinds are never detected here.
+            // Only fullText comparisons count as textual; other kinds are never detected here.
             if (kind == ConstraintKind.Textual
                 && constraint is SimplePropertyConstraint
-                && ((SimplePropertyConstraint)constraint).ComparisonOperator == ComparisonOperator.Match)
+                && ((SimplePropertyConstraint)constraint).ComparisonOperator == ComparisonOperator.fullText)
             {
                 return true;
             }
@@ -523,7 +523,7 @@ namespace EvteTo.VimServices.Search.Impl
 
         internal static Set<PropertyDescriptor> ResultPropertyDescriptorsFor(SearchInstanceInternal search)
         {
-            ConstraintDescriptorInternal constraintDescriptor = ((QuerySpec)search.QuerySpec).Constraint.Spec;
+            ConstraintDescriptorInternal constraintDescriptor = (ConstraintDescriptorInternal)((QuerySpec)search.QuerySpec).Constraint.Spec;
             ConstraintSpaceInternal constraintSpace = search.Source.ConstraintSpace;
 
             Set<PropertyDescriptor> propDescriptors = new Set<PropertyDescriptor>();
@@ -747,26 +747,26 @@ namespace EvteTo.VimServices.Search.Impl
 
         /**
          * vCenter supports 3 query methods:
-         * Query::LanguageId.Naming (NamingQuery.ToQuery(QuerySpec spec) - aka NSX)
-         * Query::LanguageId.Xpath (NaiveXQueryUtils.ToQuery(QuerySpec spec) - aka XNC)
-         * Query::LanguageId.XPath2 (OptimizedXQureyUtils.ToQuery(QuerySpec spec) - translation business logic in nsx)
+         * Query::LanguageId.Url (NamingQuery.ToQuery(QuerySpec spec) - aka NSX)
+         * Query::LanguageId.NaiveXQuery (NaiveXQueryUtils.ToQuery(QuerySpec spec) - aka XNC)
+         * Query::LanguageId.OptimizedXQuery (OptimizedXQureyUtils.ToQuery(QuerySpec spec) - translation business logic in nsx)
          *
          */
         private static Query::LanguageId UserSpecifiedQueryMethod(Service service)
         {
             if (!service.UserOptions.IsSpecified("queryFormat"))
             {
-                return Query::LanguageId.Unspecified;
+                return Query::LanguageId.Generic;
             }
 
             string propValue = service.UserOptions.GetValue("queryFormat");
 
             switch (propValue)
             {
-                case "naive": return Query::LanguageId.Xpath;
-                case "optimized": return Query::LanguageId.XPath2;
-                case "naming": return Query::LanguageId.Naming;
-                default: return Query::LanguageId.Unspecified;
+                case "naive": return Query::LanguageId.NaiveXQuery;
+                case "optimized": return Query::LanguageId.OptimizedXQuery;
+                case "naming": return Query::LanguageId.Url;
+                default: return Query::LanguageId.Generic;
             }
         }
 
@@ -829,7 +829,7 @@ namespace EvteTo.VimServices.Search.Impl
                 ResultsPageInternal results = new ResultsPageImpl {Search = search};
 
                 results.Results =
-                    deserializer.Deserialize(resultSet, 0, pageSize);
+                    deserializer.Deserialize(resultSet, i * pageSize, pageSize);
 
                 results.PageNumber = i;
 
@@ -1123,11 +1123,11 @@ namespace EvteTo.VimServices.Search.Impl
         {
             Service service = ((SearchService2)search.Source).StartupService;
 
-            // A valid "queryFormat" user option overrides the default XPath2; a missing or
+            // A valid "queryFormat" user option overrides the default OptimizedXQuery; a missing or
             // unrecognised value falls back to it.
             Query::LanguageId result = UserSpecifiedQueryMethod(service);
 
-            if (result == Query::LanguageId.Unspecified)
+            if (result == Query::LanguageId.Generic)
             {
                 result = Utils.QueryMethod;
             }
@@ -1138,12 +1138,12 @@ namespace EvteTo.VimServices.Search.Impl
             System.Type searchTargetType = search.QuerySpec.Constraint.Spec.SearchTarget;
 
             // A null or object target means a search over everything. The naming service cannot
-            // run that, so a Naming choice is switched to XPath2.
+            // run that, so a Url (naming) choice is switched to OptimizedXQuery.
             if (searchTargetType == null || searchTargetType == typeof(object))
             {
-                if (result == Query::LanguageId.Naming)
+                if (result == Query::LanguageId.Url)
                 {
-                    result = Query::LanguageId.XPath2;
+                    result = Query::LanguageId.OptimizedXQuery;
                     service.VIDebug.Log.Trace("Everything searches are not supported by the naming service; switching to xquery.");
                 }
             }
@@ -1154,13 +1154,13 @@ namespace EvteTo.VimServices.Search.Impl
         private static string CreateQuery(SearchInstanceInternal search, Query::LanguageId queryMethod)
         {
             string queryStr;
-            // Every language other than Xpath and XPath2, Naming included, is built by
+            // Every language other than NaiveXQuery and OptimizedXQuery, Url included, is built by
             // NamingQueryUtils.
-            if (queryMethod == Query::LanguageId.Xpath)
+            if (queryMethod == Query::LanguageId.NaiveXQuery)
             {
                 queryStr = NaiveXQueryUtils.ToQuery(search.QuerySpec, search.ResultsSpec);
             }
-            else if (queryMethod == Query::LanguageId.XPath2)
+            else if (queryMethod == Query::LanguageId.OptimizedXQuery)
             {
                 queryStr = OptimizedXQueryUtils.ToQuery(search.QuerySpec, search.ResultsSpec);
             }

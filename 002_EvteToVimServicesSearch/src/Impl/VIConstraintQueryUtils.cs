@@ -2,15 +2,13 @@ using System.Collections;
 using System.Collections.Generic;
 
 using EvteTo.VimServices.Query;
-using VI = EvteTo.Vim;
-using R = EvteTo.Vim;
+using VI = Vmomi;
+using R = Vmomi;
 
 using QuabeVia;
-using VirtualInfrastructure.Threading;
 
 using VU = QuabeVia.Utils;
 
-using VimVmomiFlattened;
 
 namespace EvteTo.VimServices.Search.Impl {
     /// <summary>

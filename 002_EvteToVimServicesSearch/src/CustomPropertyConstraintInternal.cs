@@ -1,0 +1,11 @@
+namespace EvteTo.VimServices.Search
+{
+   /// <summary>
+   /// Internal interface implemented by custom property constraints.
+   /// </summary>
+   internal interface CustomPropertyConstraintInternal
+      : CustomPropertyConstraint,
+        ConstraintInternal
+   {
+   }
+}

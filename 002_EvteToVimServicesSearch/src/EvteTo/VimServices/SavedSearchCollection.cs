@@ -1,0 +1,9 @@
+namespace EvteTo.VimServices
+{
+   /// <summary>
+   /// The searches saved with a search service.
+   /// </summary>
+   public interface SavedSearchCollection
+   {
+   }
+}

@@ -1,0 +1,9 @@
+namespace EvteTo.VimServices
+{
+   /// <summary>
+   /// Reference to a search saved under a title.
+   /// </summary>
+   public interface SavedSearchReference
+   {
+   }
+}

@@ -1,0 +1,9 @@
+namespace EvteTo.VimServices
+{
+   /// <summary>
+   /// Connection details of a server.
+   /// </summary>
+   public interface VimServerSpec
+   {
+   }
+}

@@ -1,0 +1,9 @@
+namespace EvteTo.VimServices.Search
+{
+   /// <summary>
+   /// Describes a constraint over related objects.
+   /// </summary>
+   public interface RelationalConstraintDescriptor : ConstraintDescriptor
+   {
+   }
+}

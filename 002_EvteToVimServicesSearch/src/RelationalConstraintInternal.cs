@@ -1,0 +1,11 @@
+namespace EvteTo.VimServices.Search
+{
+   /// <summary>
+   /// Internal interface implemented by relational constraints.
+   /// </summary>
+   internal interface RelationalConstraintInternal
+      : RelationalConstraint,
+        ConstraintInternal
+   {
+   }
+}

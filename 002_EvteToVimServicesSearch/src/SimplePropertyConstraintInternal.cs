@@ -1,0 +1,11 @@
+namespace EvteTo.VimServices.Search
+{
+   /// <summary>
+   /// Internal interface implemented by simple property constraints.
+   /// </summary>
+   internal interface SimplePropertyConstraintInternal
+      : SimplePropertyConstraint,
+        ConstraintInternal
+   {
+   }
+}
