@@ -14,6 +14,5 @@ namespace EvteTo.VimServices.Search
       new CompositeConstraintDescriptor Spec { get; }
 
       void Add(Constraint constraint);
-      void Remove(Constraint constraint);
    }
 }

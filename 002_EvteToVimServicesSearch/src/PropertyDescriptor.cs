@@ -10,7 +10,6 @@ namespace EvteTo.VimServices.Search
    {
       string Name { get; }
       Type ProviderType { get; }
-      string Title { get; }
       string FullTitle { get; }
       PropertyPath PathSpec { get; }
    }

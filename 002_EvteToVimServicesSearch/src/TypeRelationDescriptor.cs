@@ -12,6 +12,5 @@ namespace EvteTo.VimServices.Search
       string Title { get; }
       Type RelationshipSource { get; }
       Type RelationshipTarget { get; }
-      PropertyDescriptor Relationship { get; }
    }
 }

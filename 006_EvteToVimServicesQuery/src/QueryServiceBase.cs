@@ -208,7 +208,8 @@ namespace EvteTo.VimServices.Query
 				//if LoginSpec.AuthenticationTicket == null -> SSPI
 				loginQSCmd = new LoginBySSPIQueryCommand(this, this);
 			}
-			loginQSCmd.Execute();
+			// The result is disposed so the response gives its connection back.
+			using (loginQSCmd.Execute()) { }
 		}
 
 		/// <summary>
@@ -242,7 +243,7 @@ namespace EvteTo.VimServices.Query
 		public void Logout()
 		{
 			WebCommand logoutQryCmd = new LogoutQueryCommand(this, this);
-			logoutQryCmd.Execute();
+			using (logoutQryCmd.Execute()) { }
 		}
 		#endregion Constructors
 

@@ -123,8 +123,9 @@ namespace EvteTo.VimServices.Query
 		{
 			WebCommand command = new PingQueryCommand(this, this);
 			WebResult result = command.Execute();
-			// True whenever no error was recorded; the response content is not inspected.
-			return (result.Error == null);
+			// True whenever no error was recorded; the response content is not inspected. The
+			// result is disposed so the response gives its connection back.
+			using (result) return (result.Error == null);
 		}
 		
 		// Register a listener that is to be notified with an event when the
