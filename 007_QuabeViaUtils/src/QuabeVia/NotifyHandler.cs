@@ -1,0 +1,7 @@
+namespace QuabeVia
+{
+    /// <summary>
+    /// Receives one notification with its argument.
+    /// </summary>
+    public delegate void NotifyHandler<T>(T arg);
+}
