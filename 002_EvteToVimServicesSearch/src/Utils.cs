@@ -2,12 +2,12 @@ using System;
 using System.Collections.Generic;
 using EvteTo.VimServices.Query;
 using QuabeVia;
-using VirtualInfrastructure.VManage;
 using QuabeVia.Utils;
 using EvteTo.VimServices.Search.Impl;
 using VmomiSupport;
 using Vmomi;
 using VimServices = EvteTo.VimServices;
+using MetaTypes = VmomiSupport.MetaTypes;
 namespace EvteTo.VimServices.Search {
     public class Utils {
        public static PropertyDescriptor VcIdPropertyDescriptor;
@@ -23,7 +23,7 @@ namespace EvteTo.VimServices.Search {
        public static SearchService NewSearchService(Service startupService, LoginSpec loginSpec) {
          SearchServiceInternal service = new SearchServiceImpl();
          service.RedirectTo(startupService, loginSpec);
-         service.ConstraintSpace.Source = Factory.NewConstraintSource();
+         service.ConstraintSpace.Source = Query.Factory.NewConstraintSource();
          return service;
       }
       public static VimServerSpec NewVimServerSpec() {
@@ -76,7 +76,7 @@ namespace EvteTo.VimServices.Search {
          CompositeConstraint compConstraint = factory.NewCompositeConstraint();
          query.Constraint = compConstraint;
          SimplePropertyConstraint propConstraint = factory.NewSimplePropertyConstraint();
-         propConstraint.ComparisonOperator = ComparisonOperator.Equals;
+         propConstraint.ComparisonOperator = ComparisonOperator.equals;
          propConstraint.ObjectProperty = MetaTypes.Vmomi.VirtualMachine.PropertyPath.Runtime.PowerState;
          propConstraint.ComparativeValues = new object[] { Vmomi.VirtualMachine.PowerState.poweredOn };
          ObjectIdentityConstraint identityConstraint = factory.NewObjectIdentityConstraint();
@@ -123,7 +123,7 @@ namespace EvteTo.VimServices.Search {
          CompositeConstraint compConstraint = factory.NewCompositeConstraint();
          query.Constraint = compConstraint;
          SimplePropertyConstraint propConstraint = factory.NewSimplePropertyConstraint();
-         propConstraint.ComparisonOperator = ComparisonOperator.NotEquals;
+         propConstraint.ComparisonOperator = ComparisonOperator.notEquals;
          propConstraint.ObjectProperty = MetaTypes.Vmomi.VirtualMachine.PropertyPath.Runtime.FaultToleranceState;
          propConstraint.ComparativeValues = new object[] { Vmomi.VirtualMachine.FaultToleranceState.notConfigured };
          ObjectIdentityConstraint identityConstraint = factory.NewObjectIdentityConstraint();

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EvteTo.VIClient.Plugins2;
 using EvteTo.Vim.Ui.Framework;
-using Vmomi = EvteTo.Vim.Ui.VimClient.Vmomi;
-using VmomiSupport = EvteTo.Vim.Ui.VimClient.Vmomi.VmomiSupport;
 using VirtualInfrastructure = EvteTo.Vim.Ui.VimClient.VirtualInfrastructure;
 
 

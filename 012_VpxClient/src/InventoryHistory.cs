@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Windows.Forms;
 using VmomiSupport;
-using Vmomi = VimClient;
 using EvteTo.CustomControls;
 using QuabeVia;
 using EvteTo.Vim.Ui.Framework;

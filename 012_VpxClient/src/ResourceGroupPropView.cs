@@ -1,4 +1,3 @@
-using Vmomi = Vmacore.Vim.Types;
 using VirtualInfrastructure = Vmacore.VirtualInfrastructure;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.VIClient.Plugins2;

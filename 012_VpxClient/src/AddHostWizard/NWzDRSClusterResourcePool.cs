@@ -6,7 +6,6 @@ using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using System.Diagnostics;
-using Vmomi = EvteTo.Vim;
 
 namespace VpxClient.AddHostWizard {
     /// lang:eng

@@ -6,7 +6,6 @@ using VpxClient.Common;
 using VpxClientCommon;
 using VpxClient.Common.UICommands;
 using VpxClientCommon.SchedulableWizardFramework;
-using Vmomi   = VirtualInfrastructure.Vmomi;
 
 namespace VpxClient.Admin
 {

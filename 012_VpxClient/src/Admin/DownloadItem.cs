@@ -1,6 +1,4 @@
 using System;
-using Vmomi = VimClient;
-using VmomiSupport = VimClient.VmomiSupport;
 using VpxClient.Common.Util;
 
 namespace VpxClient.Admin

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using Vmomi = VimClient;
-using VmomiSupport = VimClient.VmomiSupport;
 using VirtualInfrastructure = VimClient.VirtualInfrastructure;
 using VpxDebug = VimClient.VpxDebug;
 using EvteTo.CustomControls.Util;

@@ -5,8 +5,6 @@ using EvteTo.CustomControls;
 
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using Vmomi = VimClient;
-using VmomiSupport = VimClient.VmomiSupport;
 using VirtualInfrastructure = VimClient.VirtualInfrastructure;
 using VpxDebug = VimClient.VpxDebug;
  

@@ -1,6 +1,5 @@
 using System;
 using GOSInstall = VpxClient.GOSInstall;
-using Vmomi=global::EvteTo.Vim;
 
 namespace VpxClient.Common
 {

@@ -7,9 +7,9 @@ using System.ComponentModel;
 using VpxClientCommon.Communication;
 using VmomiSupport;
 using EvteTo.CustomControls;
-using Vmomi = VimClient.Vmomi;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.DVS
 {

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using Vmomi = EvteTo.Vim;
 using VI.Client;
 using VI.Utils;
 using QuabeVia;

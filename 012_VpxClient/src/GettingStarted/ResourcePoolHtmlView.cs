@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Windows.Forms;
 
-using Vmomi = global::Vmomi;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
@@ -12,6 +11,7 @@ using EvteTo.Vim.Ui.Framework;
 using VimCmd = VpxClient.Common.UiCommands;
 using VpxClient.Common;
 using VmomiFilter = Vmomi.Core.PropertyCollector;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.GettingStarted
 {

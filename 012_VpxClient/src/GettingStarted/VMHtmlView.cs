@@ -9,11 +9,11 @@ using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;
 using VpxClientCommon;
 
-using Vmomi = Vmomi;
 using VpxClient.Common;
 using VimCmd = VpxClient.Common.UiCommands;
 using System.Diagnostics.CodeAnalysis;
 using VmomiFilter = Vmomi.Core.PropertyCollector;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.GettingStarted
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
-using Vmomi = EvteTo.Vim;
 using QuabeVia.Utils;
 using EvteTo.CustomControls.Util;
 

@@ -14,8 +14,6 @@ using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Licensing;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using Vmomi = VirtualInfrastructure.VirtualObjects.Vmomi;
-using VmomiSupport = VirtualInfrastructure.VirtualObjects.VmomiSupport;
 
 namespace VpxClient.HostConfig
 {

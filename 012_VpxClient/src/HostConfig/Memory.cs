@@ -4,8 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using VirtualInfrastructure = EvteTo.Vim;
-using Vmomi = EvteTo.Vim;
-using VmomiSupport = EvteTo.Vim;
 
 using VpxClient.Common.Placeholders;
 using VpxClient.Common.Util;

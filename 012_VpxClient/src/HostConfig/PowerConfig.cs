@@ -7,9 +7,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig;
 
-using Vmomi = VimClient;
 using VirtualInfrastructure = VimClient.VI;
-using VmomiSupport = VimClient.VI.VmomiSupport;
 
 using VpxClientCommon.Util;
 

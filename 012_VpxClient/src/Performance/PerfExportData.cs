@@ -1,6 +1,5 @@
 #region Using Directives
 using System.Collections;
-using Vmomi = EvteTo.Vim;
 using Util = EvteTo.Vim.Utilities;
 #endregion
 

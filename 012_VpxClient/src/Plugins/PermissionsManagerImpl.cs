@@ -2,8 +2,6 @@ using System;
 
 using VpxClient.Common.Localization;
 
-using Vmomi = VpxClient.Common.VI.VirtualInfrastructure;
-using VmomiSupport = VpxClient.Common.VI.VmomiSupport;
 
 
 namespace VpxClient.Plugins

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vmomi = EvteTo.Vim;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;

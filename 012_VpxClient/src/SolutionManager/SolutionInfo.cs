@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using VpxClient.Common.Util;
-using Vmomi = VpxClient.Interop.Vmomi;
-using VmomiSupport = VpxClient.Interop.VmomiSupport;
 
 namespace VpxClient.SolutionManager {
    using System.Xml;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Vmomi = Vmodl;
-using VmomiSupport = VirtualInfrastructure.VmomiSupport;
 
 namespace VpxClient.SolutionManager {
 

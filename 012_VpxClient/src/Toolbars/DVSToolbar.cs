@@ -1,11 +1,11 @@
 using System.Text;
 using System.ComponentModel;
-using Vmomi = EvteTo.Vim;
 using VpxClient.Common.Util;
 using VpxClient.Common;
 using VpxClient.Common.UiCommands;
 using VmomiSupport;
 using Util = VpxClient.Common.Util;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 
 namespace VpxClient.Toolbars

@@ -2,8 +2,6 @@ using System;
 using VpxClient.Common.Service;
 using VpxClient.Common.Util;
 using VirtualInfrastructure = EvteTo.Client;
-using VmomiSupport = EvteTo.Vim.VmomiSupport;
-using Vmomi = EvteTo.Vim;
 
 namespace VpxClient.VMConfig
 {

@@ -1,6 +1,4 @@
 using System;
-using Vmomi = Vmomi.VimClient;
-using VmomiSupport = VmomiSupport.VimClient;
 
 using System.Drawing;
 using System.ComponentModel;

@@ -6,13 +6,13 @@ using QuabeVia;
 using QuabeVia.Utils;
 using Utils = QuabeVia.Utils;
 using VmomiSupport;
-using Vmomi = Vmomi;
 using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClient.VMMigration;
 using VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 
 namespace VpxClient.Voe

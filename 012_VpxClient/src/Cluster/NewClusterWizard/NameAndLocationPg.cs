@@ -9,7 +9,6 @@ using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 
 // Vmomi
-using Vmomi = VirtualInfrastructure.Vmomi;
 
 using QuabeVia;
 

@@ -7,8 +7,6 @@ using System.Windows.Forms;
 
 using System.Drawing.Drawing2D;
 using Util = VpxClientCommon.Util.VPXUtil;
-using Vmomi = VpxClientCommon.Vmomi;
-using VmomiSupport = VpxClientCommon.VmomiSupport;
 using VirtualInfrastructure = VpxClientCommon.VirtualInfrastructure;
 
 namespace VpxClient.HostConfig.EthernetVSwitches

@@ -1,6 +1,4 @@
 using VirtualInfrastructure = VirtualInfrastructure_6_0.VirtualInfrastructure;
-using Vmomi = Vmomi_6_0.Vmomi;
-using VmomiSupport  = VmomiSupport_6_0.VmomiSupport;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
@@ -15,6 +13,7 @@ using Vmomi.Host;
 using Vmomi.Fault;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Common;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig.StorageDevices
 {

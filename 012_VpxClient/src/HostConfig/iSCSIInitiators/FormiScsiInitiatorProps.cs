@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using QuabeVia;
 using VmomiSupport;
-using Vmomi = VimClient.Vmomi;
 
 using PropertyCollector = Vmomi.Core.PropertyCollector;
 
@@ -14,6 +13,7 @@ using VpxClient.Common.Localization;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClientCommon.Util;
 using VmomiSupport.Vdl;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig.iSCSIInitiators
 {

@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 
-using Vmomi = EvteTo.Vim;
 using QuabeVia;
 using VmomiSupport;
 using VimSearchUI.Result;

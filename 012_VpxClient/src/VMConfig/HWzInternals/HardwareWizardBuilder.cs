@@ -1,6 +1,5 @@
 using System;
 
-using Vmomi = VirtualInfrastructure.Data.Vim;
 using EvteTo.Vim.Ui.Framework;
 
 using VpxClient.VMConfig.HWzInternals.CdRom;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using Vmomi = VirtualInfrastructure.Primitives;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Wizard;
 using VpxClient.VMConfig;

@@ -1,4 +1,3 @@
-using Vmomi = VimVmomi.Vmomi;
 
 namespace VpxClient.Cluster.ClusterProperties.EVC
 {

@@ -12,8 +12,7 @@ using VpxClient.Common.GUICommon;
 using VpxClient.Cluster.ClusterProperties.EVC;
 
 
-using Vmomi = VpxClient.Vmomi;
-using VI = VpxClient.VI;
+using VI = Vmomi;
 using VirtualInfrastructure.Common.OpExec;
 using QuabeVia;
 using VpxClient.Cluster.ClusterPropertiesPreLogan.DAS;

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia.Utils;
 using EvteTo.CustomControls;
-using Vmomi = EvteTo.Vim;
 
 namespace VpxClient.DVS.DVMirror.PortSelectionControls
 {

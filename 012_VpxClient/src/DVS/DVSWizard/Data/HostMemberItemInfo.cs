@@ -1,4 +1,3 @@
-using Vmomi = EvteTo.Vim;
 using VpxClient.DVS.Localization;
 using System.Windows.Forms;
 

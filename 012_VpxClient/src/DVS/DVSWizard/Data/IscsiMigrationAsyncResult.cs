@@ -1,7 +1,6 @@
 using QuabeVia;
 using QuabeVia.Utils;
 
-using Vmomi = Vmodl.Query.Vim;
 
 namespace VpxClient.DVS.DVSWizard.Data {
    /// <summary>

@@ -1,6 +1,5 @@
 using EvteTo.Vim;
 using VpxClient.HostConfig.EthernetVSwitches;
-using Vmomi = EvteTo.Vim;
 
 namespace VpxClient.DVS.DVSWizard.Data
 {

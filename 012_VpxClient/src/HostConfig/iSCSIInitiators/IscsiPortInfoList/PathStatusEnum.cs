@@ -1,6 +1,5 @@
 using System;
 using QuabeVia.Utils;
-using Vmomi = VMODL.EvteTo.Vim;
 
 namespace VpxClient.HostConfig.iSCSIInitiators.IscsiPortInfoList
 {

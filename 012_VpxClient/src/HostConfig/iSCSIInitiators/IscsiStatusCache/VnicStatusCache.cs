@@ -1,5 +1,4 @@
 using QuabeVia;
-using Vmomi = Vim25Api;
 
 namespace VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache
 {

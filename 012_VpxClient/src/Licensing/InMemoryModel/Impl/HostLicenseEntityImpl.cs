@@ -1,6 +1,5 @@
 using System;
-using Vim = VpxClientCommon.Vim;
-using Vmomi = VpxClientCommon.Vmomi;
+using Vim = Vmomi;
 using AdminSupport = VpxClientCommon.AdminSupport;
 using Util = VpxClientCommon.Util;
 using VpxDebug = VpxClientCommon.VpxDebug;

@@ -1,5 +1,4 @@
 using VpxClientCommon;
-using Vmomi = VpxClientCommon.Vmomi;
 using VmomiSupport;
 
 namespace VpxClient.Licensing.InMemoryModel.Impl

@@ -1,5 +1,4 @@
 using VpxClientCommon;
-using Vmomi = VpxClientCommon.Vmomi;
 using AdminSupport = VpxClientCommon.AdminSupport;
 using Util = VpxClientCommon.Util;
 using VmomiSupport;

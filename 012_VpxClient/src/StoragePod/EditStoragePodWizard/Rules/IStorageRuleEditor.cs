@@ -4,8 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using VmomiSupport;
-using Vmomi = EvteTo.Vim;
-using Vim = EvteTo.Vim;
+using Vim = Vmomi;
 
 #endregion
 

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Vmomi = VimClient.Vmomi;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 

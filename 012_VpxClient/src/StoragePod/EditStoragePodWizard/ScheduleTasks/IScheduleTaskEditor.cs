@@ -1,6 +1,5 @@
 #region Using Directives
 using System.Collections.Generic;
-using Vmomi = EvteTo.Vim;
 #endregion
 
 namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks

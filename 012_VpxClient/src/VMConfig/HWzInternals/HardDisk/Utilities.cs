@@ -1,6 +1,5 @@
 using VpxClient.Common;
 
-using Vmomi = VpxClient.Vmomi;
 
 namespace VpxClient.VMConfig.HWzInternals.HardDisk
 {

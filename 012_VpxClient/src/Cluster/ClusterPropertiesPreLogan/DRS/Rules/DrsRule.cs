@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Vmomi = VI2Types;
 using QuabeVia;
 using VpxClient.Common.Localization;
 
