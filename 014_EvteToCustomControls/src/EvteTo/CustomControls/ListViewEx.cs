@@ -37,7 +37,10 @@ namespace EvteTo.CustomControls
 
       private Control mEditor;
       private ListViewItem mEditItem;
-      private int mEditCol = -1;
+      /// <summary>
+      /// Column of the cell being edited in place, -1 while none is.
+      /// </summary>
+      protected int m_textBoxIndex = -1;
       private object mEditTag;
       private StringCollection mEditList;
       private bool mEnding;
@@ -349,6 +352,31 @@ namespace EvteTo.CustomControls
          }
       }
 
+      /// <summary>
+      /// True for a column the user added (ColumnHeaderEx.Custom).
+      /// </summary>
+      public bool CustomColumn(int col)
+      {
+         ColumnHeaderEx column = GetColumnHeader(col);
+         return column != null && column.Custom;
+      }
+
+      /// <summary>
+      /// Adds a column the user asked for, standing for tag (shown by its text).
+      /// </summary>
+      protected virtual ColumnHeaderEx AddCustomColumn(object tag)
+      {
+         ColumnHeaderEx column = new ColumnHeaderEx();
+         column.Custom = true;
+         column.Tag = tag;
+         column.Text = tag != null ? tag.ToString() : string.Empty;
+         column.Width = 100;
+         column.WidthEx = 100;
+         mColumnsEx.Add(column);
+         Columns.Add(column);
+         return column;
+      }
+
       public void RemoveColumn(ColumnHeaderEx column)
       {
          if (column == null)
@@ -632,6 +660,18 @@ namespace EvteTo.CustomControls
          MeterObject obj = new MeterObject();
          obj.Tag = tag;
          obj.Level = level;
+         return AttachObject(item, col, obj);
+      }
+
+      /// <summary>
+      /// Puts a progress cell (a bar of its Level, else the text of TextList) in column col of
+      /// item.
+      /// </summary>
+      public ProgressObject AddProgressSubItem(ListViewItem item, object tag, int col)
+      {
+         ProgressObject obj = new ProgressObject();
+         obj.Tag = tag;
+         obj.Add(string.Empty);
          return AttachObject(item, col, obj);
       }
 
@@ -946,6 +986,19 @@ namespace EvteTo.CustomControls
       {
          ItemInfo info = item != null ? item.Tag as ItemInfo : null;
          return info != null && info.IntegralItemParent != null;
+      }
+
+      public bool IsIntegralItem(ListViewItem item)
+      {
+         return IsExtendedItem(item);
+      }
+
+      /// <summary>
+      /// Whether the child rows of item are shown.
+      /// </summary>
+      public bool GetItemExpandState(ListViewItem item)
+      {
+         return IsExpanded(item);
       }
 
       /// <summary>
@@ -1900,7 +1953,7 @@ namespace EvteTo.CustomControls
             }
          }
          mEditItem = item;
-         mEditCol = col;
+         m_textBoxIndex = col;
          mEditTag = tag;
          if (!OnBeginEdit(item, subItem, tag))
          {
@@ -1971,7 +2024,7 @@ namespace EvteTo.CustomControls
       private void ClearEditState()
       {
          mEditItem = null;
-         mEditCol = -1;
+         m_textBoxIndex = -1;
          mEditTag = null;
          mEditList = null;
       }
@@ -1982,8 +2035,8 @@ namespace EvteTo.CustomControls
       /// </summary>
       public virtual bool OnBeginEdit(ListViewItem item, ListViewItem.ListViewSubItem subItem, object tag)
       {
-         ColumnHeaderEx column = GetColumnHeader(mEditCol);
-         if (column != null && !column.CanEdit && mEditCol != DefaultInlineEditColumnIndex)
+         ColumnHeaderEx column = GetColumnHeader(m_textBoxIndex);
+         if (column != null && !column.CanEdit && m_textBoxIndex != DefaultInlineEditColumnIndex)
          {
             return false;
          }
@@ -2001,7 +2054,7 @@ namespace EvteTo.CustomControls
       /// </summary>
       public virtual bool OnEndEdit(ListViewItem item, string text, object tag)
       {
-         ListViewItem.ListViewSubItem subItem = mEditCol >= 0 && mEditCol < item.SubItems.Count ? item.SubItems[mEditCol] : null;
+         ListViewItem.ListViewSubItem subItem = m_textBoxIndex >= 0 && m_textBoxIndex < item.SubItems.Count ? item.SubItems[m_textBoxIndex] : null;
          LabelEditEventArgsEx e = new LabelEditEventArgsEx(item, subItem, text, tag);
          if (EndEdit != null)
          {
@@ -2068,7 +2121,7 @@ namespace EvteTo.CustomControls
          }
          CloseEditor();
          mEditItem = item;
-         mEditCol = col;
+         m_textBoxIndex = col;
          ObjectEx obj = GetObject(item, col);
          mEditTag = tag ?? (obj != null ? obj.Tag : null);
          Commit(text, -1);
@@ -2149,7 +2202,7 @@ namespace EvteTo.CustomControls
       private void Commit(string text, int comboIndex)
       {
          ListViewItem item = mEditItem;
-         int col = mEditCol;
+         int col = m_textBoxIndex;
          object tag = mEditTag;
          if (item == null || col < 0)
          {
@@ -2252,6 +2305,56 @@ namespace EvteTo.CustomControls
       /// </summary>
       public virtual void OnExportList()
       {
+      }
+
+      /// <summary>
+      /// The rows to export: the texts of the shown columns, headers first, then each row;
+      /// preparedCount gets the number of rows.
+      /// </summary>
+      public ArrayList GetExportList(ref int preparedCount)
+      {
+         List<int> shown = ColumnsInDisplayOrder().Where(i => Columns[i].Width > 0).ToList();
+         ArrayList data = new ArrayList();
+         data.Add(shown.Select(i => Columns[i].Text).ToArray());
+         preparedCount = 0;
+         foreach (ListViewItem item in Items)
+         {
+            data.Add(shown.Select(i => CellText(item, i)).ToArray());
+            preparedCount++;
+         }
+         return data;
+      }
+
+      private string CellText(ListViewItem item, int col)
+      {
+         if (col >= item.SubItems.Count)
+         {
+            return string.Empty;
+         }
+         ObjectEx obj = GetObject(item.SubItems[col]);
+         return obj != null ? obj.Text : item.SubItems[col].Text;
+      }
+
+      /// <summary>
+      /// Adds a Copy command (Ctrl+C) to menu that copies the selected rows, or all rows with
+      /// copyAll, to the clipboard; after a separator when addSeparator and the menu has items.
+      /// onCopy, when given, is called instead.
+      /// </summary>
+      public void AddClipboardContextMenu(ContextMenuStrip menu, EventHandler onCopy, bool addSeparator, bool copyAll)
+      {
+         if (menu == null || !EnableClipboardCopying)
+         {
+            return;
+         }
+         if (addSeparator && menu.Items.Count > 0)
+         {
+            menu.Items.Add(new ToolStripSeparator());
+         }
+         ToolStripMenuItem copy = new ToolStripMenuItem("Copy");
+         copy.ShortcutKeys = Keys.Control | Keys.C;
+         copy.Enabled = copyAll ? Items.Count > 0 : SelectedItems.Count > 0;
+         copy.Click += onCopy ?? (EventHandler)delegate { CopyToClipboard(copyAll); };
+         menu.Items.Add(copy);
       }
 
       /// <summary>
@@ -2538,8 +2641,13 @@ namespace EvteTo.CustomControls
 
       private void CopySelectionToClipboard()
       {
+         CopyToClipboard(false);
+      }
+
+      private void CopyToClipboard(bool all)
+      {
          StringBuilder sb = new StringBuilder();
-         foreach (ListViewItem item in SelectedItems)
+         foreach (ListViewItem item in all ? (IList)Items : SelectedItems)
          {
             for (int i = 0; i < item.SubItems.Count; i++)
             {
@@ -2547,7 +2655,7 @@ namespace EvteTo.CustomControls
                {
                   sb.Append('\t');
                }
-               sb.Append(item.SubItems[i].Text);
+               sb.Append(CellText(item, i));
             }
             sb.AppendLine();
          }
@@ -2929,9 +3037,21 @@ namespace EvteTo.CustomControls
          mFilterControl.Visible = true;
       }
 
+      private string CurrentFilterText
+      {
+         get
+         {
+            if (mForcedFilter != null)
+            {
+               return mForcedFilter;
+            }
+            return mFilterControl != null && mFilterControl.Visible ? mFilterControl.FilterText : string.Empty;
+         }
+      }
+
       private bool PassesFilter(ListViewItem item)
       {
-         string filter = mFilterControl != null && mFilterControl.Visible ? mFilterControl.FilterText : string.Empty;
+         string filter = CurrentFilterText;
          if (string.IsNullOrEmpty(filter))
          {
             return true;
@@ -2961,12 +3081,74 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
+      /// Filters the rows by text in columns (the filter box shows them).
+      /// </summary>
+      public void DoFilter(EvteTo.CustomControls.ColumnHeaderCollection columns, string text)
+      {
+         if (mFilterControl == null)
+         {
+            mFilterControl = new FilterControl(this);
+            mFilterControl.Visible = false;
+         }
+         mFilterControl.FilterColumns.Clear();
+         if (columns != null)
+         {
+            foreach (ColumnHeaderEx column in columns)
+            {
+               mFilterControl.FilterColumns.Add(column);
+            }
+         }
+         mForcedFilter = text;
+         try
+         {
+            ApplyFilter();
+         }
+         finally
+         {
+            mForcedFilter = null;
+         }
+      }
+      private string mForcedFilter;
+
+      /// <summary>
+      /// Shows every row of the row cache again.
+      /// </summary>
+      public void AddAllItemsFromCache()
+      {
+         BeginUpdate();
+         try
+         {
+            foreach (ListViewItem item in mCacheOrder)
+            {
+               if (item.ListView != this)
+               {
+                  Items.Add(item);
+                  ItemAddedFromCache(item);
+               }
+            }
+         }
+         finally
+         {
+            EndUpdate();
+         }
+         mUnfiltered = null;
+      }
+
+      /// <summary>
+      /// Empties the list and the row cache; the list is filled again by its refresh.
+      /// </summary>
+      public void DoResetItems()
+      {
+         RemoveItems(true);
+      }
+
+      /// <summary>
       /// Shows the rows that match the filter text, from the row cache, or from the rows the list
       /// had when filtering began.
       /// </summary>
       public void ApplyFilter()
       {
-         string filter = mFilterControl != null ? mFilterControl.FilterText : string.Empty;
+         string filter = CurrentFilterText;
          List<ListViewItem> source;
          if (mCacheOrder.Count > 0)
          {
