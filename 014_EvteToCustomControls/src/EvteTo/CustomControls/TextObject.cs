@@ -17,7 +17,6 @@ namespace EvteTo.CustomControls
       private const int CHECK_SIZE = 13;
 
       private CheckBoxState mCheckBoxState = CheckBoxState.None;
-      private bool mCheckboxVisible;
       private int mIndentation;
       private string mCustomToolTipText;
       private bool mExpanded = true;
@@ -44,16 +43,13 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Whether the cell shows its check box. A state other than None shows it too.
+      /// Whether the cell shows its check box: it does while its state is not None, unless this is
+      /// cleared.
       /// </summary>
       public bool CheckboxVisible
       {
-         get { return mCheckboxVisible || (mCheckBoxState != CheckBoxState.None && !mCheckboxHidden); }
-         set
-         {
-            mCheckboxVisible = value;
-            mCheckboxHidden = !value;
-         }
+         get { return !mCheckboxHidden && mCheckBoxState != CheckBoxState.None; }
+         set { mCheckboxHidden = !value; }
       }
       private bool mCheckboxHidden;
 
