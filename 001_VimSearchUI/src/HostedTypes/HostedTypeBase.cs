@@ -133,7 +133,7 @@ namespace VimSearchUI.HostedTypes
          if (matchedObject is DataObject)
             return true;
          
-         VpxClientCommon.VpxDebug.Assert(matchedObject is ManagedObject, "The argument should be of the ManagedObject type");
+         VpxClient.VpxDebug.Assert(matchedObject is ManagedObject, "The argument should be of the ManagedObject type");
 
          var matchedManagedObject = (ManagedObject)matchedObject;
          return matchedManagedObject.Service != null;

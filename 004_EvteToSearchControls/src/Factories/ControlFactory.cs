@@ -88,7 +88,7 @@ namespace EvteTo.SearchControls.Factories
             staticLabel.AutoSize = true;
             staticLabel.TokenInfo = tokenInfo;
             // Only a single possible value is expected; with none, the index access below throws.
-            VpxClientCommon.VpxDebug.Assert(tokenInfo.PossibleValues.Count == 1,
+            VpxClient.VpxDebug.Assert(tokenInfo.PossibleValues.Count == 1,
                                             "LabelToken always should have only one possible value");
             staticLabel.Text = tokenInfo.PossibleValues[0].Key;
             return staticLabel;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using VirtualInfrastructure = VimClient.VirtualInfrastructure;
-using VpxDebug = VimClient.VpxDebug;
+using VpxDebug = VpxClient.VpxDebug;
 using EvteTo.CustomControls.Util;
 using System.IO;
 using System.Windows.Forms;

@@ -6,7 +6,7 @@ using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VirtualInfrastructure = VimClient.VirtualInfrastructure;
-using VpxDebug = VimClient.VpxDebug;
+using VpxDebug = VpxClient.VpxDebug;
  
 namespace VpxClient.Admin
 {

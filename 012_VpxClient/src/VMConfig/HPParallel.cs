@@ -4,7 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using VpxDebug = QuabeVia.Utils.VpxDebug;
+using VpxDebug = VpxClient.VpxDebug;
 using Resource = VpxClient.Common.Localization.Resource;
 
 using VpxClientCommon.Util;

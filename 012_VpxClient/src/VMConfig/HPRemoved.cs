@@ -4,7 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using Tracer = QuabeVia.Utils.VpxDebug;
+using Tracer = VpxClient.VpxDebug;
 using VmomiHelpers = QuabeVia.Utils.VmomiHelpers;
 
 

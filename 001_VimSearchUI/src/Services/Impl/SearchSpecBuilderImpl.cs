@@ -180,7 +180,7 @@ namespace VimSearchUI.Services.Impl {
       }
 
       private IList<SearchPropertyInfo> GetNestedProperties(PropertyOwner owner, Type parentType) {
-         VpxClientCommon.VpxDebug.Assert(_searchService != null);
+         VpxClient.VpxDebug.Assert(_searchService != null);
          var nestedProperties = new List<SearchPropertyInfo>();
 
 

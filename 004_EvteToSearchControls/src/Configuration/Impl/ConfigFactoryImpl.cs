@@ -306,11 +306,11 @@ namespace EvteTo.SearchControls.Configuration.Impl {
       /// gives 16 px icons at the strip's full height.
       /// </summary>
       void SetImageList(Bitmap bmp, int count, Color transparentColor) {
-         VpxClientCommon.VpxDebug.Assert(count > 0);
+         VpxClient.VpxDebug.Assert(count > 0);
          int width = bmp.Width / count;
          int height = bmp.Height;
-         VpxClientCommon.VpxDebug.Assert(width > 0);
-         VpxClientCommon.VpxDebug.Assert(height > 0);
+         VpxClient.VpxDebug.Assert(width > 0);
+         VpxClient.VpxDebug.Assert(height > 0);
          // Changes the caller's bitmap in place.
          bmp.MakeTransparent(transparentColor);
          // ImageSize and ColorDepth must be set before AddStrip. Changing them on an ImageList

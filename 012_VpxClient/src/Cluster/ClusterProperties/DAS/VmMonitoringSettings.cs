@@ -165,7 +165,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       /// <param name="clusterConfiguration">The VM monitoring configuration</param>
       public void Populate(VmMonitoringConfiguration clusterConfiguration)
       {
-         VpxClientCommon.VpxDebug.Assert(mMode == Mode.PerCluster);
+         VpxClient.VpxDebug.Assert(mMode == Mode.PerCluster);
          InitConfiguration(clusterConfiguration);
       }
 
@@ -175,7 +175,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       /// <param name="vmConfiguration">The per VM monitoring configuration</param>
       public void Populate(VmMonitoringPerVmConfiguration vmConfiguration)
       {
-         VpxClientCommon.VpxDebug.Assert(mMode == Mode.PerVM);
+         VpxClient.VpxDebug.Assert(mMode == Mode.PerVM);
          // Disabled and ClusterSettings carry no values of their own, so the timing fields keep
          // whatever they held before.
          if (vmConfiguration == VmMonitoringPerVmConfiguration.Disabled || vmConfiguration == VmMonitoringPerVmConfiguration.ClusterSettings)
@@ -205,7 +205,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
                   Populate(DEFAULT_VM_CONFIGURATION);
                   break;
                default:
-                  VpxClientCommon.VpxDebug.Assert(false, "Unsupported VM Monitoring mode.");
+                  VpxClient.VpxDebug.Assert(false, "Unsupported VM Monitoring mode.");
                   break;
             }
          }
@@ -245,7 +245,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       /// <param name="advancedOptions">An array of advanced options for HA</param>
       public void Populate(Vmomi.Option.OptionValueArray advancedOptions)
       {
-         VpxClientCommon.VpxDebug.Assert(mMode == Mode.PerCluster);
+         VpxClient.VpxDebug.Assert(mMode == Mode.PerCluster);
 
          int? failureInterval = GetOptionValue<int>(advancedOptions, DAS_FAILURE_INTERVAL_NAME);
          int? minUptime = GetOptionValue<int>(advancedOptions, DAS_MIN_UPTIME_NAME);
@@ -325,7 +325,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       {
          // The values are copied without recalculating the preset, so the per-machine
          // configuration stays ClusterSettings.
-         VpxClientCommon.VpxDebug.Assert(mMode == Mode.PerVM && mVMConfiguration == VmMonitoringPerVmConfiguration.ClusterSettings);
+         VpxClient.VpxDebug.Assert(mMode == Mode.PerVM && mVMConfiguration == VmMonitoringPerVmConfiguration.ClusterSettings);
 
          mFailureInterval = clusterSettings.FailureInterval;
          mMinUptime = clusterSettings.MinUptime;
@@ -502,7 +502,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
                   mVMConfiguration = VmMonitoringPerVmConfiguration.Custom;
                   break;
                default:
-                  VpxClientCommon.VpxDebug.Assert(false, "Invalid VM Monitoring configuration.");
+                  VpxClient.VpxDebug.Assert(false, "Invalid VM Monitoring configuration.");
                   break;
             }
          }
@@ -521,7 +521,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       /// Otherwise, the VM will be reset no more than maximumResets times within the window.</param>
       private void PopulateNoRecalc(VmMonitoringConfiguration clusterConfiguration, int failureInterval, int minUptime, uint maxFailures, int maxFailureWindow)
       {
-         VpxClientCommon.VpxDebug.Assert(mMode == Mode.PerCluster);
+         VpxClient.VpxDebug.Assert(mMode == Mode.PerCluster);
          mClusterConfiguration = clusterConfiguration;
 
          mFailureInterval = TimeSpan.FromSeconds(failureInterval);
@@ -543,7 +543,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       /// Otherwise, the VM will be reset no more than maximumResets times within the window.</param>
       private void PopulateNoRecalc(VmMonitoringPerVmConfiguration vmConfiguration, int failureInterval, int minUptime, uint maxFailures, int maxFailureWindow)
       {
-         VpxClientCommon.VpxDebug.Assert(mMode == Mode.PerVM);
+         VpxClient.VpxDebug.Assert(mMode == Mode.PerVM);
          mVMConfiguration = vmConfiguration;
 
          mFailureInterval = TimeSpan.FromSeconds(failureInterval);

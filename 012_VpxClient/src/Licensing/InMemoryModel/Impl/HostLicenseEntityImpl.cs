@@ -2,7 +2,7 @@ using System;
 using Vim = Vmomi;
 using AdminSupport = VpxClientCommon.AdminSupport;
 using Util = VpxClientCommon.Util;
-using VpxDebug = VpxClientCommon.VpxDebug;
+using VpxDebug = VpxClient.VpxDebug;
 using VpxClient.Licensing.Util;
 using VmomiSupport;
 
