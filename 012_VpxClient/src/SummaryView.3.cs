@@ -26,6 +26,7 @@ using VpxClientCommon.Util;
 using VpxClientCommon.Wizards.AssignLicense;
 using VpxClientCommon.Wizards.BrowseForDatastore;
 using VpxClientCommon.Wizards.ReportIssue;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient
 {

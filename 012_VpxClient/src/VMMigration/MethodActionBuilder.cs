@@ -4,6 +4,7 @@ using QuabeVia;
 using Vmomi;
 using VmomiSupport;
 using VpxClient.Common.Wizard;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.VMMigration
 {

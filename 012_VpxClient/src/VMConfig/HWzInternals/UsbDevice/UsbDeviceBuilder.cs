@@ -11,6 +11,7 @@ using ConfigSpec = Vmomi.Vm.ConfigSpec;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.VMConfig.HWzInternals.UsbDevice
 {
