@@ -4,10 +4,9 @@ using QuabeVia;
 using QuabeVia.Utils;
 
 using VmomiSupport.Providers;
-using Vmomi = VirtualInfrastructure.Vmomi;
 using VmomiSupport;
 using VmomiSupport.MetaTypes.Vmomi;
-using VirtualInfrastructure.Providers;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace EvteTo.VimServices.Search {
    /// <seealso cref="FilterOrderObjectSetProvider&lt;T&gt;"/>

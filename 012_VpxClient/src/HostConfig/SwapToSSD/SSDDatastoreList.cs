@@ -9,12 +9,13 @@ using VpxClientCommon;
 using EvteTo.CustomControls;
 using Vmomi;
 using Vmomi.Host;
-using Vmomi.Host.CacheConfigurationManager;
+using static Vmomi.Host.CacheConfigurationManager;
 using VpxClient.Common.Localization;
 using QuabeVia.Utils;
 using Vmomi.Core.PropertyCollector;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig.DatastoresAndVolumes;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig.SwapToSSD {
    public class SSDDatastoreList : ListViewData {
