@@ -354,7 +354,7 @@ namespace VpxClient {
                   Datacenter.AddHost(dc);
                }
                else if (ManagedObject is Vmomi.DistributedVirtualSwitch) {
-                  DistributedVirtualSwitch.AddHost((Vmomi.DistributedVirtualSwitch)ManagedObject);
+                  UiCommands.DistributedVirtualSwitch.AddHost((Vmomi.DistributedVirtualSwitch)ManagedObject);
                }
                else if ((ManagedObject is Vmomi.StoragePod || ManagedObject.Service.Inventory.GetParent(ManagedObject) is Vmomi.StoragePod) && mDatastore != null) {
                   Vmomi.Datacenter dc = mDatastore.Service.Inventory.DatacenterFor[(Vmomi.ManagedEntity)mDatastore] as Vmomi.Datacenter;
@@ -363,7 +363,7 @@ namespace VpxClient {
                break;
             case 2: // "Manage hosts" for DVS
                if (ManagedObject is Vmomi.DistributedVirtualSwitch) {
-                  DistributedVirtualSwitch.ManageHosts((Vmomi.DistributedVirtualSwitch)ManagedObject);
+                  UiCommands.DistributedVirtualSwitch.ManageHosts((Vmomi.DistributedVirtualSwitch)ManagedObject);
                }
                break;
          }
@@ -538,7 +538,7 @@ namespace VpxClient {
 
             // Only rows whose info carries a host are sent. An empty list sends no call.
             if (hosts.Count > 0) {
-               DistributedVirtualSwitch.RemoveHost(this.ManagedObject as Vmomi.DistributedVirtualSwitch, hosts);
+               UiCommands.DistributedVirtualSwitch.RemoveHost(this.ManagedObject as Vmomi.DistributedVirtualSwitch, hosts);
             }
          }
       }

@@ -112,7 +112,7 @@ namespace VpxClient.Common
         /// the media type passed to the ImageLibraryManager.ExportMediaToLibrary()
         /// API
         /// </param>
-        static public void ExportMediaToLibrary(Datastore srcDs, string srcPath, Vmomi.Host.DatastoreBrowser.FileInfo fileInfo)
+        static public void ExportMediaToLibrary(Vmomi.Datastore srcDs, string srcPath, Vmomi.Host.DatastoreBrowser.FileInfo fileInfo)
         {
            VcService service = (VcService)srcDs.Service;
            VpxDebug.Assert(null != service);

@@ -917,7 +917,7 @@ namespace VpxClient.Common
             mf.MigrateOrRelocate(vms, dest, resPool);
          }
 
-         public static void RelocateDatastore(Vmomi.VirtualMachineArray vms, Datastore destination)
+         public static void RelocateDatastore(Vmomi.VirtualMachineArray vms, Vmomi.Datastore destination)
          {
             if (!VerifyManagedEntityListOperation(vms.List))
             {

@@ -180,7 +180,7 @@ namespace VpxClient.Common
             public static Vmomi.StorageDrs.StoragePlacementSpec BuildRecommendationSpecForCreateVm(Vmomi.Vm.ConfigSpec configSpec,
                                                                                                    Folder folder,
                                                                                                    Vmomi.HostSystem host,
-                                                                                                   ResourcePool pool,
+                                                                                                   Vmomi.ResourcePool pool,
                                                                                                    StorageSummaryInfo vmStorageInfo,
                                                                                                    List<IStoragePodConfigImpl> podEditors)
             {
@@ -271,7 +271,7 @@ namespace VpxClient.Common
                                                                                                            string vmName,
                                                                                                            Folder folder,
                                                                                                            Vmomi.HostSystem host,
-                                                                                                           ResourcePool pool,
+                                                                                                           Vmomi.ResourcePool pool,
                                                                                                            StorageSummaryInfo vmStorageInfo,
                                                                                                            DiskFileLocatorArray diskFileLocators,
                                                                                                            List<IStoragePodConfigImpl> podEditors)
@@ -357,11 +357,11 @@ namespace VpxClient.Common
             public static Vmomi.StorageDrs.StoragePlacementSpec BuildRecommendationSpecForMigrateVm(Vmomi.Vm.ConfigSpec configSpec,
                                                                                                     Vmomi.VirtualMachine vm,
                                                                                                     Vmomi.VirtualMachine.MovePriority movePriority,
-                                                                                                    ResourcePool resourcePool,
+                                                                                                    Vmomi.ResourcePool resourcePool,
                                                                                                     Vmomi.HostSystem hostSystem,
                                                                                                     StorageSummaryInfo vmStorageInfo,
                                                                                                     DiskFileLocatorArray diskLocators,
-                                                                                                    Datastore currentDatastore)
+                                                                                                    Vmomi.Datastore currentDatastore)
             {
                 VpxDebug.Assert(vm != null);
 
@@ -386,7 +386,7 @@ namespace VpxClient.Common
 
                     if (vmStorageInfo != null)
                     {
-                        spec.RelocateSpec.Datastore = vmStorageInfo.Entity as Datastore;
+                        spec.RelocateSpec.Datastore = vmStorageInfo.Entity as Vmomi.Datastore;
                     }
 
                     return spec;
@@ -440,7 +440,7 @@ namespace VpxClient.Common
                                                                   Vmomi.VirtualMachine vm,
                                                                   Folder folder,
                                                                   Vmomi.HostSystem host,
-                                                                  ResourcePool pool,
+                                                                  Vmomi.ResourcePool pool,
                                                                   StorageSummaryInfo vmStorageInfo,
                                                                   Dictionary<StorageSummaryInfo, Vmomi.StorageDrs.PodSelectionSpec.DiskLocatorArray> podDiskLocatorsMap,
                                                                   List<IStoragePodConfigImpl> podEditors)
@@ -504,7 +504,7 @@ namespace VpxClient.Common
                         {
                             podsRelatedToCurrentPlacement.Add(((Vmomi.StoragePod)info.Entity).Id);
                         }
-                        else if (info.Entity is Datastore && info.Parent != null)
+                        else if (info.Entity is Vmomi.Datastore && info.Parent != null)
                         {
                             // For a datastore key with a parent, the parent is expected to be a
                             // pod; the cast below fails otherwise.
@@ -749,7 +749,7 @@ namespace VpxClient.Common
                 {
                     pod = (Vmomi.StoragePod)info.Entity;
                 }
-                else if (info.Entity is Datastore)
+                else if (info.Entity is Vmomi.Datastore)
                 {
                     pod = (Vmomi.StoragePod)info.Parent;
                 }

@@ -339,7 +339,7 @@ namespace VpxClient.Common
             foreach (Recommendation rec in recommendations)
             {
                // If the recommendation if for existing object, then only do the apply.
-               if (rec.Target is StoragePod)
+               if (rec.Target is Vmomi.StoragePod)
                {
                   keys.Append(rec.Key);
                }

@@ -89,7 +89,7 @@ namespace VpxClient.Common {
             // Get the corresponding datastore from the destination service
             string dsPath;
             VcService vcService = destinationDC.Service as VcService;
-            Datastore datastore = VpxClient.ImageLibrary.Util.GetDatastoreForPublishedMedia(vcService, media, out dsPath);
+            Vmomi.Datastore datastore = VpxClient.ImageLibrary.Util.GetDatastoreForPublishedMedia(vcService, media, out dsPath);
             
             if (datastore == null) {
                VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("ImageLibrary.SaveToDatastore.DSNoAccess"), Resource.GetString("ImageLibrary.SaveToDatastore.Caption"));
@@ -211,7 +211,7 @@ namespace VpxClient.Common {
             }
 
             string dsPath = null;
-            Datastore datastore = VpxClient.ImageLibrary.Util.GetDatastoreForPublishedMedia(downloadService, media, out dsPath);
+            Vmomi.Datastore datastore = VpxClient.ImageLibrary.Util.GetDatastoreForPublishedMedia(downloadService, media, out dsPath);
             if ( datastore == null ) {
                   VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.DownloadPublishedMedia.MissingDatastore"));
                   return;
@@ -423,7 +423,7 @@ namespace VpxClient.Common {
          }
 
          // publish a datastore file for the currently connected library
-         public static void PublishMedia(Datastore srcDs, string srcPath, Vmomi.Host.DatastoreBrowser.FileInfo fileInfo) {
+         public static void PublishMedia(Vmomi.Datastore srcDs, string srcPath, Vmomi.Host.DatastoreBrowser.FileInfo fileInfo) {
             VcService service = (VcService)srcDs.Service;
             VpxDebug.Assert(null != service);
 
@@ -670,7 +670,7 @@ namespace VpxClient.Common {
                   // The returned task is not monitored here. Errors raised while starting the
                   // import reach the catch below.
                   ovfManager.ImportOvfAtUrl(ovfHref, importSpecParams, 
-                     deployOvfWizard.OutFolder, deployOvfWizard.OutResPool, (Datastore)deployOvfWizard.OutDatastore.Entity, 
+                     deployOvfWizard.OutFolder, deployOvfWizard.OutResPool, (Vmomi.Datastore)deployOvfWizard.OutDatastore.Entity, 
                      lib.GetRequestHeaders(), null);
                }
             } catch (Exception exc) {

@@ -12,7 +12,7 @@ namespace VpxClient.DVS {
    using EvteTo.Vim.Ui.Framework;
 
    using Vmomi = Vmomi;
-   using Event = VmomiSupport.Vmomi.Event;
+   using Event = Vmomi.Event;
    using VmomiSupport;
 
    /// <summary>

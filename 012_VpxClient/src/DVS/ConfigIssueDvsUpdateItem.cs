@@ -9,8 +9,8 @@ namespace VpxClient.DVS {
    using EvteTo.Vim.Ui.Framework;
 
    using Vmomi = Vmomi;
-   using Event = VmomiSupport.Vmomi.Event;
-   using Dvs = VmomiSupport.Vmomi.Dvs;
+   using Event = Vmomi.Event;
+   using Dvs = Vmomi.Dvs;
 
    /// <summary>
    /// Offers accept and reject links for an available switch upgrade.

@@ -32,7 +32,7 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.General
    /// </summary>
    public class ClusterEditorForm : System.Windows.Forms.Form
    {
-      private VpxClient.Vmomi.ClusterComputeResource mCluster = null;
+      private Vmomi.ClusterComputeResource mCluster = null;
 
       private IClusterEditorImpl mClusterEditor = new IClusterEditorImpl();
 
@@ -85,7 +85,7 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.General
       /// Call this before the form loads, because the tree nodes and page editors are created here.
       /// OnLoad and the tree rebuild both depend on them.
       /// </summary>
-      public void Initialize(VpxClient.Vmomi.ClusterComputeResource  cluster)
+      public void Initialize(Vmomi.ClusterComputeResource  cluster)
       {
          mCluster = cluster;
         
