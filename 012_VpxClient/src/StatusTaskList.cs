@@ -21,6 +21,7 @@ using VpxClientCommon.Util;
 using VpxClientCommon.Util.Inventory;
 using VpxClient.Common.Localization;
 using EvteTo.VIClient.Plugins2;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient
 {
@@ -883,7 +884,7 @@ namespace VpxClient
          } else if (entity is Datacenter) {
             entityIndex = TasksImageIndex.Datacenter;
          } else if (entity is Folder) {
-            if (entity is StoragePod) {
+            if (entity is Vmomi.StoragePod) {
                 entityIndex = TasksImageIndex.StoragePod;
             } else {
                 entityIndex = TasksImageIndex.Folder;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using QuabeVia;
 using QuabeVia.Utils;
 using Vmomi;
+using Vm = Vmomi.Vm;
 using Vmomi.Core;
 using Vmomi.Option;
 using VmomiSupport;
@@ -25,6 +26,7 @@ using VpxClientCommon.Util;
 using VpxClientCommon.Wizards.AssignLicense;
 using VpxClientCommon.Wizards.BrowseForDatastore;
 using VpxClientCommon.Wizards.ReportIssue;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient
 {

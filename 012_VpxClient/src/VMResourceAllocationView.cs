@@ -48,7 +48,7 @@ namespace VpxClient {
          get {
             EvteTo.Vim.Ui.Framework.DynamicPropertySpecImpl propertySpec =
                                new EvteTo.Vim.Ui.Framework.DynamicPropertySpecImpl();
-            propertySpec.AddPropertyId(typeof(EvteTo.Vim.VirtualMachine));
+            propertySpec.AddPropertyId(typeof(Vmomi.VirtualMachine));
             return propertySpec;
          }
       }
@@ -114,7 +114,7 @@ namespace VpxClient {
             VmomiSupport.VcService vcService = vm.Service as VmomiSupport.VcService;
             if(vcService != null) {
                bool isPrivilegePresent = VpxClient.Common.Util.Helper.HasPrivilege(vm,
-                  e.DisabledMethods, VmomiSupport.MetaTypes.VirtualMachine.Reconfigure,
+                  e.DisabledMethods, VmomiSupport.MetaTypes.Vmomi.VirtualMachine.Reconfigure,
                   vcService.PrivilegeIDs.VmConfigPrivIds);
                //Secondary Vms can't be powered on
                enable = isPrivilegePresent && !VmHelper.IsSecondaryVm(vm);
@@ -148,7 +148,7 @@ namespace VpxClient {
          VirtualMachineNode e = (VirtualMachineNode)
                         mManagedObject.Service.Inventory.GetNode(mManagedObject);
          mPoweredOn = (e != null)
-               && (e.PowerState == EvteTo.Vim.VirtualMachine.PowerState.poweredOn);
+               && (e.PowerState == Vmomi.VirtualMachine.PowerState.poweredOn);
          PropertiesDataObject updateCPUObject = new PropertiesDataObject();
          PropertiesDataObject updateMemoryObject = new PropertiesDataObject();
          try {
@@ -238,11 +238,11 @@ namespace VpxClient {
       protected void HandleChange(Vmomi.Core.PropertyCollector.Change change,
                                  ref PropertiesDataObject updateMemoryObject,
                                  ref PropertiesDataObject updateCPUObject) {
-         if(change.Val is EvteTo.Vim.Cluster.ConfigInfoEx) {
-            EvteTo.Vim.Cluster.ConfigInfoEx cci =
-               (EvteTo.Vim.Cluster.ConfigInfoEx)change.Val;
+         if(change.Val is Vmomi.Cluster.ConfigInfoEx) {
+            Vmomi.Cluster.ConfigInfoEx cci =
+               (Vmomi.Cluster.ConfigInfoEx)change.Val;
             if(cci != null) {
-               EvteTo.Vim.Cluster.DrsConfigInfo drsFlags = cci.DrsConfig;
+               Vmomi.Cluster.DrsConfigInfo drsFlags = cci.DrsConfig;
                if(drsFlags != null) {
                   mDrsEnabled = drsFlags.Enabled ?? false;
                }
@@ -340,28 +340,28 @@ namespace VpxClient {
 
          Vmomi.Core.PropertyCollector.ObjectSpec os =
             Vmomi.Core.PropertyCollector.ObjectSpec.NewInstance();
-         os.Obj = mManagedObject as EvteTo.Vim.VirtualMachine;
+         os.Obj = mManagedObject as Vmomi.VirtualMachine;
          Vmomi.Core.PropertyCollector.PropertySpec ps =
             Vmomi.Core.PropertyCollector.PropertySpec.NewInstance();
-         ps.Type = typeof(EvteTo.Vim.VirtualMachine);
+         ps.Type = typeof(Vmomi.VirtualMachine);
          ps.PathSet.Append(
-            VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.ResourceConfig);
+            VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.ResourceConfig);
          ps.PathSet.Append(
-            VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.Summary.Config);
+            VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.Summary.Config);
          ps.PathSet.Append(
-            VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.Summary.Runtime);
+            VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.Summary.Runtime);
          ps.PathSet.Append(
-            VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.Summary.QuickStats_);
+            VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.Summary.QuickStats_);
          spec.ObjectSet.Append(os);
          spec.PropSet.Append(ps);
-         EvteTo.Vim.ComputeResource computeResource =
+         Vmomi.ComputeResource computeResource =
             mManagedObject.Service.Inventory.ComputeResourceFor[
-               mManagedObject as EvteTo.Vim.VirtualMachine];
-         if(computeResource is EvteTo.Vim.ClusterComputeResource) {
+               mManagedObject as Vmomi.VirtualMachine];
+         if(computeResource is Vmomi.ClusterComputeResource) {
             Vmomi.Core.PropertyCollector.ObjectSpec objForComputeResource =
                computeResource.ToObjectSpec();
             Vmomi.Core.PropertyCollector.PropertySpec pSpecForComputeResource =
-               VmomiSupport.MetaTypes.ClusterComputeResource.PropertyPath.
+               VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.PropertyPath.
                                              ConfigurationEx.ToPropertySpec();
             spec.ObjectSet.Append(objForComputeResource);
             spec.PropSet.Append(pSpecForComputeResource);
@@ -384,15 +384,15 @@ namespace VpxClient {
       /// </summary>
       protected bool ShouldHandleChange(
             Vmomi.Core.PropertyCollector.Change change) {
-         return change.Name == VmomiSupport.MetaTypes.VirtualMachine.
+         return change.Name == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                    PropertyPath.Summary.Config ||
-                change.Name == VmomiSupport.MetaTypes.VirtualMachine.
+                change.Name == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                    PropertyPath.Summary.Runtime ||
-                change.Name == VmomiSupport.MetaTypes.VirtualMachine.
+                change.Name == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                    PropertyPath.ResourceConfig ||
-                change.Name == VmomiSupport.MetaTypes.VirtualMachine.
+                change.Name == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                    PropertyPath.Summary.QuickStats_ ||
-                change.Name == VmomiSupport.MetaTypes.ClusterComputeResource.
+                change.Name == VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.
                    PropertyPath.ConfigurationEx;
       }
 
@@ -405,7 +405,7 @@ namespace VpxClient {
          VirtualMachineNode e = (VirtualMachineNode)
                   mManagedObject.Service.Inventory.GetNode(mManagedObject);
          mPoweredOn = (e != null)
-            && (e.PowerState == EvteTo.Vim.VirtualMachine.PowerState.poweredOn);
+            && (e.PowerState == Vmomi.VirtualMachine.PowerState.poweredOn);
          PropertiesDataObject updateCPUObject = new PropertiesDataObject();
          PropertiesDataObject updateMemoryObject = new PropertiesDataObject();
          EnableDisableQuickstatsPoll();
@@ -455,20 +455,20 @@ namespace VpxClient {
 
          Vmomi.Core.PropertyCollector.ObjectSpec os =
             Vmomi.Core.PropertyCollector.ObjectSpec.NewInstance();
-         os.Obj = mManagedObject as EvteTo.Vim.VirtualMachine;
+         os.Obj = mManagedObject as Vmomi.VirtualMachine;
          spec.ObjectSet.Append(os);
 
          Vmomi.Core.PropertyCollector.PropertySpec ps =
             Vmomi.Core.PropertyCollector.PropertySpec.NewInstance();
-         ps.Type = typeof(EvteTo.Vim.VirtualMachine);
-         ps.PathSet.Append(VmomiSupport.MetaTypes.VirtualMachine.
+         ps.Type = typeof(Vmomi.VirtualMachine);
+         ps.PathSet.Append(VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                               PropertyPath.Summary.QuickStats_);
          spec.PropSet.Append(ps);
          return spec;
       }
 
       protected bool CheckForQuickstatsPollName(QuabeVia.PropertyPath path) {
-         return path == VmomiSupport.MetaTypes.VirtualMachine.PropertyPath.Summary.QuickStats_;
+         return path == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.Summary.QuickStats_;
       }
 
 
@@ -513,7 +513,7 @@ namespace VpxClient {
       /// Memory demand is not reported and returns null.
       /// </summary>
       private float? GetQuickStatsValue(
-            EvteTo.Vim.Vm.Summary.QuickStats quickStats,
+            Vmomi.Vm.Summary.QuickStats quickStats,
             StatsId id, bool isCPU) {
          VpxDebug.Assert(quickStats != null);
          switch (id) {
@@ -625,7 +625,7 @@ namespace VpxClient {
       /// PopulateHostMemoryMaximumValue. The memory overhead arrives in bytes and is converted to
       /// MB.
       /// </summary>
-      private long? GetRuntimeStatsValue(EvteTo.Vim.Vm.RuntimeInfo info,
+      private long? GetRuntimeStatsValue(Vmomi.Vm.RuntimeInfo info,
                   StatsId id, bool isCPU) {
          VpxDebug.Assert(info != null);
          if(isCPU && (id == StatsId.HostMaximum)) {
@@ -642,7 +642,7 @@ namespace VpxClient {
       /// GuestMaximum and Configured both map to the configured memory size in MB.
       /// </summary>
       private long? GetSummaryConfigStatsValue(
-            EvteTo.Vim.Vm.Summary.ConfigSummary configSummary, StatsId id) {
+            Vmomi.Vm.Summary.ConfigSummary configSummary, StatsId id) {
          VpxDebug.Assert(configSummary != null);
          switch (id) {
             case StatsId.GuestMaximum: {
@@ -663,9 +663,9 @@ namespace VpxClient {
       /// memory allocation throws here.
       /// </summary>
       private long? GetResourceConfigStatsValue(
-            EvteTo.Vim.ResourceConfigSpec spec, StatsId id, bool isCPU) {
+            Vmomi.ResourceConfigSpec spec, StatsId id, bool isCPU) {
          VpxDebug.Assert(spec != null);
-         EvteTo.Vim.ResourceAllocationInfo allocation = null;
+         Vmomi.ResourceAllocationInfo allocation = null;
          if(isCPU) {
             allocation = spec.CpuAllocation;
          } else {
@@ -682,15 +682,15 @@ namespace VpxClient {
                // from the level and the VM's vCPU count (CPU) or memory size in MB (memory). It
                // returns null when the VM or its config is unavailable.
                if(allocation.Shares != null) {
-                  if(allocation.Shares.Level_ == EvteTo.Vim.SharesInfo.Level.custom)
+                  if(allocation.Shares.Level_ == Vmomi.SharesInfo.Level.custom)
                      value = allocation.Shares.Shares;
                   else {
-                     EvteTo.Vim.VirtualMachine vm =
-                        (mManagedObject as EvteTo.Vim.VirtualMachine);
+                     Vmomi.VirtualMachine vm =
+                        (mManagedObject as Vmomi.VirtualMachine);
                      if(vm == null) {
                         return null;
                      }
-                     EvteTo.Vim.Vm.ConfigInfo vmConfig = vm.GetConfig();
+                     Vmomi.Vm.ConfigInfo vmConfig = vm.GetConfig();
                      if(vmConfig == null) {
                         return null;
                      }
@@ -722,7 +722,7 @@ namespace VpxClient {
       /// The VM is read from the context data rather than from mManagedObject.
       /// </summary>
       public void HandleEdit() {
-         EvteTo.Vim.VirtualMachine vm = mVimContext.Data.Properties<EvteTo.Vim.VirtualMachine>();
+         Vmomi.VirtualMachine vm = mVimContext.Data.Properties<Vmomi.VirtualMachine>();
          VpxClient.Common.UiCommands.VirtualMachine.Edit(vm);
       }
 

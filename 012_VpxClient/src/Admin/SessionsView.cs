@@ -16,6 +16,7 @@ using Vmomi.Core;
 using VmomiSupport;
 using MetaTypes = VmomiSupport.MetaTypes;
 using QuabeVia.Utils;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.Admin
 {

@@ -112,7 +112,7 @@ namespace VpxClient.Common
         /// the media type passed to the ImageLibraryManager.ExportMediaToLibrary()
         /// API
         /// </param>
-        static public void ExportMediaToLibrary(Datastore srcDs, string srcPath, Vmomi.Host.DatastoreBrowser.FileInfo fileInfo)
+        static public void ExportMediaToLibrary(Vmomi.Datastore srcDs, string srcPath, Vmomi.Host.DatastoreBrowser.FileInfo fileInfo)
         {
            VcService service = (VcService)srcDs.Service;
            VpxDebug.Assert(null != service);
@@ -120,15 +120,15 @@ namespace VpxClient.Common
            Media media = new Media();
            if (fileInfo is Vmomi.Host.DatastoreBrowser.FloppyImageInfo)
            {
-              media.Type = Vmomi.ImageLibraryManager.MediaType.FLOPPY.ToString();
+              media.Type = Vmomi.ImageLibraryManager.MediaType.floppy.ToString();
            }
            else if (fileInfo is Vmomi.Host.DatastoreBrowser.IsoImageInfo)
             {
-               media.Type = Vmomi.ImageLibraryManager.MediaType.ISO.ToString();
+               media.Type = Vmomi.ImageLibraryManager.MediaType.iso.ToString();
             }
             else if (fileInfo is Vmomi.Host.DatastoreBrowser.VmDiskInfo)
             {
-               media.Type = Vmomi.ImageLibraryManager.MediaType.VMDK.ToString();
+               media.Type = Vmomi.ImageLibraryManager.MediaType.vmdk.ToString();
             }
             else
             {

@@ -10,7 +10,7 @@ namespace VpxClient.DVS {
 
    using Vmomi = Vmomi;
    using Event = Vmomi.Event;
-   using Dvs = VmomiSupport.Vmomi.Dvs;
+   using Dvs = Vmomi.Dvs;
 
    /// <summary>
    /// Offers accept and reject links for an available switch upgrade.

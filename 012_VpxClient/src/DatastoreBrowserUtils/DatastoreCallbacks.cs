@@ -8,6 +8,7 @@ using Vmomi;
 using Vmomi.Host;
 
 using VmomiSupport;
+using Service = VmomiSupport.Service;
 
 using VpxClient.Common.UiCommands;
 
@@ -138,7 +139,7 @@ namespace VpxClient.DatastoreBrowserUtils
                {
                   datastores.Add(item);
                }
-               else if (item is StoragePod)
+               else if (item is Vmomi.StoragePod)
                {
                   pods.Add(item);
                }

@@ -5,6 +5,7 @@ using VmomiSupport;
 using MetaTypes = VmomiSupport.MetaTypes;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.GettingStarted
 {

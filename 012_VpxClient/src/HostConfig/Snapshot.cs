@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using MetaTypes = global::VmomiSupport.MetaTypes;
+using MetaTypes = VmomiSupport.MetaTypes;
 using CoreCtrl = global::EvteTo.Vim.CoreCtrl;
 using ViCore = global::Vmomi.Core;
 using VICtrls = global::EvteTo.Vim.Controls;

@@ -4,7 +4,7 @@ using QuabeVia;
 using Vmomi;
 using VmomiSupport;
 using VpxClient.Common.Wizard;
-using Vmomi.VmDiskFileOp;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.VMMigration
 {

@@ -472,7 +472,7 @@ namespace VpxClient.VMMigration
 
          VmomiSupport.HostSystemNode hostSystemNode = (VmomiSupport.HostSystemNode)Service.Inventory.GetNode(hostSystem);
 
-         bool hasValidConnectionState = (HostSystem.ConnectionState.Connected == hostSystemNode.ConnectionState);
+         bool hasValidConnectionState = (HostSystem.ConnectionState.connected == hostSystemNode.ConnectionState);
          string str;
 
          if (!hasValidConnectionState)
@@ -527,17 +527,17 @@ namespace VpxClient.VMMigration
          // behaviour, or DRS turned off all return false.
          if (isDrsEnabled)
          {
-            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.FullyAutomated
+            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.fullyAutomated
                 && configInfo.DefaultVmBehavior != null)
             {
                return true;
             }
-            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.PartiallyAutomated
+            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.partiallyAutomated
                && configInfo.DefaultVmBehavior != null)
             {
                return true;
             }
-            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.Manual
+            if (configInfo.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.manual
                && configInfo.DefaultVmBehavior != null)
             {
                return false;
@@ -709,7 +709,7 @@ namespace VpxClient.VMMigration
          // top of the usual set.
          if (mMigrationValidator.IsPoweredOn() && mMigrationValidator.ResourcePool != null)
          {
-            RunAppropriateTests(Vmomi.Vm.Check.TestType.ResourcePoolTests);
+            RunAppropriateTests(Vmomi.Vm.Check.TestType.resourcePoolTests);
             return;
          }
 
@@ -726,9 +726,9 @@ namespace VpxClient.VMMigration
          {
             case MigrationWizard.MigrationType.Host:
                tests.AddRange(new Vmomi.Vm.Check.TestType[]{
-               Vmomi.Vm.Check.TestType.SourceTests,
-               Vmomi.Vm.Check.TestType.HostTests,
-               Vmomi.Vm.Check.TestType.DatastoreTests
+               Vmomi.Vm.Check.TestType.sourceTests,
+               Vmomi.Vm.Check.TestType.hostTests,
+               Vmomi.Vm.Check.TestType.datastoreTests
                });
                break;
             case MigrationWizard.MigrationType.Datastore:
@@ -741,16 +741,16 @@ namespace VpxClient.VMMigration
                if (migrationWizard != null && migrationWizard.Datastore != null && !migrationWizard.FromScheduledTask)
                {
                   tests.AddRange(new Vmomi.Vm.Check.TestType[]{
-                  Vmomi.Vm.Check.TestType.SourceTests,
-                  Vmomi.Vm.Check.TestType.HostTests,
-                  Vmomi.Vm.Check.TestType.DatastoreTests
+                  Vmomi.Vm.Check.TestType.sourceTests,
+                  Vmomi.Vm.Check.TestType.hostTests,
+                  Vmomi.Vm.Check.TestType.datastoreTests
                });
                }
                else
                {
                   tests.AddRange(new Vmomi.Vm.Check.TestType[]{
-                  Vmomi.Vm.Check.TestType.SourceTests,
-                  Vmomi.Vm.Check.TestType.HostTests
+                  Vmomi.Vm.Check.TestType.sourceTests,
+                  Vmomi.Vm.Check.TestType.hostTests
                   });
                }
                break;

@@ -10,6 +10,7 @@ using System.Net;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.Voe {
+   using Vmomi = Vmomi.VApp;
    public class IpV4ConfigControl : UserControl {
       private System.ComponentModel.IContainer components;
       private EvteTo.CustomControls.LinkLabelEx llView;

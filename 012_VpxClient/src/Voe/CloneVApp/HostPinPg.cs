@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using System.Drawing;
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure.VcRemoteService;
+using Vmomi;
 
 using VmomiSupport;
 using VpxClient.Common;
@@ -15,7 +15,7 @@ using VpxClient.Common.Wizard;
 using VpxClient.VMMigration;
 using VpxClientCommon.WizardFramework;
 
-using VirtualInfrastructure.Primitives.Default;
+using Vmomi;
 
 namespace VpxClient.Voe.CloneVApp
 {

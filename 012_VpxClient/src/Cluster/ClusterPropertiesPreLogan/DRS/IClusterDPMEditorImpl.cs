@@ -4,6 +4,7 @@ using VpxClient.Common.ControlBinding;
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS
 {
+   using Vmomi = Vmomi.Cluster;
    internal class IClusterDPMEditorImpl : IClusterDPMEditor 
    {
       //

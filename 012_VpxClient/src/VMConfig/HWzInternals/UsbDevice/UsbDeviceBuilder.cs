@@ -7,9 +7,11 @@ using Vmomi;
 using Vmomi.Host;
 using Vmomi.Vm;
 using Vmomi.Vm.Device;
+using ConfigSpec = Vmomi.Vm.ConfigSpec;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
+using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.VMConfig.HWzInternals.UsbDevice
 {
