@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VmomiSupport;
-using MetaTypes = VmomiSupport.MetaTypes;
 using Vmomi;
 using static Vmomi.Core.PropertyCollector;
 using System.Collections.Generic;

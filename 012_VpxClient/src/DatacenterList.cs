@@ -9,7 +9,6 @@ using QuabeVia;
 using QuabeVia.Utils;
 using Vmomi;
 using VmomiSupport;
-using MetaTypes = VmomiSupport.MetaTypes;
 using VmomiSupport.Inventory;
 using VmomiActions = VpxClient.Common.Vmomi.ActionForwarders;
 using VpxClient.Common.Localization;

@@ -8,7 +8,6 @@ using Vmomi;
 using Vmomi.Core;
 using Vmomi.Dvs;
 using VmomiSupport;
-using MetaTypes = VmomiSupport.MetaTypes;
 using QuabeVia;
 using QuabeVia.Utils;
 using EvteTo.CustomControls;

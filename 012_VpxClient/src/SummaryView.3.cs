@@ -11,7 +11,6 @@ using Vm = Vmomi.Vm;
 using Vmomi.Core;
 using Vmomi.Option;
 using VmomiSupport;
-using MetaTypes = VmomiSupport.MetaTypes;
 using VpxClient.Common;
 using VpxClient.Common.TablessTree;
 using VpxClient.Common.Util;

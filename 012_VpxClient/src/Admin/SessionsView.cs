@@ -14,7 +14,6 @@ using VpxClient.Common.Util;
 using Vmomi;
 using Vmomi.Core;
 using VmomiSupport;
-using MetaTypes = VmomiSupport.MetaTypes;
 using QuabeVia.Utils;
 using MetaTypes = VmomiSupport.MetaTypes;
 

@@ -2,7 +2,6 @@ using System;
 using Vmomi;
 using QuabeVia;
 using VmomiSupport;
-using MetaTypes = VmomiSupport.MetaTypes;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
 using MetaTypes = VmomiSupport.MetaTypes;

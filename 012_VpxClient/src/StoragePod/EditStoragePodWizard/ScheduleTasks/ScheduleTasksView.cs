@@ -9,7 +9,6 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
    using static Vmomi.Core.PropertyCollector;
    using Vmomi.Scheduler;
    using VmomiSupport;
-   using MetaTypes = VmomiSupport.MetaTypes;
    using VpxClient.Common;
    using VpxClient.Common.Localization;
    using VpxClientCommon.Util;
