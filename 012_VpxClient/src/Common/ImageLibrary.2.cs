@@ -92,7 +92,7 @@ namespace VpxClient.Common
             Vmomi.TaskInfo taskInfo = tm.TaskInfo;
             // A task that did not end in error falls through to the refresh below; an error never
             // refreshes.
-            if (taskInfo.State_ == SvcInst.Vmomi.TaskInfo.State.error)
+            if (taskInfo.State_ == Vmomi.TaskInfo.State.error)
             {
                if(taskInfo.Error is Vmomi.Fault.NotFound)
                {
@@ -141,7 +141,7 @@ namespace VpxClient.Common
                else if(obj is ViLibrary)
                library = obj as ViLibrary;
             }
-            if (taskInfo.State_ == SvcInst.Vmomi.TaskInfo.State.error)
+            if (taskInfo.State_ == Vmomi.TaskInfo.State.error)
             {
                if(taskInfo.Error is Vmomi.Fault.InvalidDatastore)
                {
@@ -184,7 +184,7 @@ namespace VpxClient.Common
          private static void OnSaveToDatastoreCompletion(VpxClientCommon.TaskMonitor tm)
          {
             Vmomi.TaskInfo taskInfo = tm.TaskInfo;
-            if (taskInfo.State_ == SvcInst.Vmomi.TaskInfo.State.error)
+            if (taskInfo.State_ == Vmomi.TaskInfo.State.error)
             {
                if(taskInfo.Error is Vmomi.Fault.InvalidDatastore)
                {
@@ -236,7 +236,7 @@ namespace VpxClient.Common
                else if(obj is ViLibrary)
                library = obj as ViLibrary;
             }
-            if (taskInfo.State_ == SvcInst.Vmomi.TaskInfo.State.error)
+            if (taskInfo.State_ == Vmomi.TaskInfo.State.error)
             {
                if(taskInfo.Error is Vmomi.Fault.InvalidDatastore)
                {

@@ -31,9 +31,9 @@ namespace VpxClient.Voe {
          InitializeComponent();
       }
 
-      public void SetIpPool(Vmomi.VApp.IpPool ipPool) {
+      public void SetIpPool(Vmomi.IpPool ipPool) {
          if (ipPool != null && ipPool.Ipv4Config != null) {
-            Vmomi.VApp.IpPool.IpPoolConfigInfo pool = ipPool.Ipv4Config;
+            Vmomi.IpPool.IpPoolConfigInfo pool = ipPool.Ipv4Config;
             if (pool.SubnetAddress != null) {
                mSubnet.AddressString = pool.SubnetAddress;
             } else {
@@ -76,10 +76,10 @@ namespace VpxClient.Voe {
          }
       }
 
-      public void UpdateIpPool(Vmomi.VApp.IpPool ipPool) {
+      public void UpdateIpPool(Vmomi.IpPool ipPool) {
          VpxDebug.Assert(ipPool != null, "ipPool cannot be null");
          if (ipPool.Ipv4Config == null) 
-            ipPool.Ipv4Config = new Vmomi.VApp.IpPool.IpPoolConfigInfo();
+            ipPool.Ipv4Config = new Vmomi.IpPool.IpPoolConfigInfo();
 
          ipPool.Ipv4Config.SubnetAddress = mSubnet.AddressString;
          // The netmask is always rebuilt from the prefix length, so any netmask text loaded into

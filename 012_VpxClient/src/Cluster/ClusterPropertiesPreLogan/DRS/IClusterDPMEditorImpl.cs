@@ -14,7 +14,7 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS
       {
       }
 
-      public void Initialize(Vmomi.Cluster.DpmConfigInfo info) 
+      public void Initialize(Vmomi.DpmConfigInfo info) 
       {
          VpxDebug.Assert(null != info);
          if(null != info)
@@ -31,9 +31,9 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS
          }
       }
 
-      public Vmomi.Cluster.DpmConfigInfo BuildReconfigureSpec() 
+      public Vmomi.DpmConfigInfo BuildReconfigureSpec() 
       {
-         Vmomi.Cluster.DpmConfigInfo spec = new Vmomi.Cluster.DpmConfigInfo();
+         Vmomi.DpmConfigInfo spec = new Vmomi.DpmConfigInfo();
          // Enabled is set only for Automated, Manual or Disabled; any other level leaves it unset
          // in the spec.
          DpmAutomation.Level automationLevel = (DpmAutomation.Level)mAutomation.State;
