@@ -257,7 +257,7 @@ namespace VpxClient.Cluster {
             il.Images.Add(Localization.Resource.GetImage("icons/new-vm-16"));
             mLeftSideCommandList.ImageList = il;
             // Image indices 2, 1 and 0 refer to the order the icons were added above.
-            mNewVmCommandItem = mLeftSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.NewVM"), 2, new CommandListItemInfo(Folder.CreateVm, new ArrayList()));
+            mNewVmCommandItem = mLeftSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.NewVM"), 2, new CommandListItemInfo(VmomiSupport.MetaTypes.Vmomi.Folder.CreateVm, new ArrayList()));
             mLeftSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.AddHost"), 1, new CommandListItemInfo(VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.AddHost, PrivilegeIds.Host.Inventory.AddHostToCluster));
             mNewResPoolCommandItem = mLeftSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.NewResourcePool"), 0, new CommandListItemInfo(VmomiSupport.MetaTypes.Vmomi.ResourcePool.CreateResourcePool, PrivilegeIds.Resource.CreatePool));
             mLeftSideCommandList.ItemClicked += new CommandList.CommandListItemClickedEventHandler(mCommandList_ItemClicked);
@@ -285,7 +285,7 @@ namespace VpxClient.Cluster {
 
             if (ReleaseFeatures.StorageDrs) {
                 // Index 1 is the storage pod icon. Index 0, used by Edit, is the edit icon.
-                mRightSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.NewStoragePod"), 1, new CommandListItemInfo(Folder.CreateStoragePod, PrivilegeIds.Folder.Create));
+                mRightSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.NewStoragePod"), 1, new CommandListItemInfo(VmomiSupport.MetaTypes.Vmomi.Folder.CreateStoragePod, PrivilegeIds.Folder.Create));
             }
 
             mEditPropertiesCommandItem = mRightSideCommandList.Items.Add(Localization.Resource.GetString("Cluster.ClusterSummary.Edit"), 0, new CommandListItemInfo(VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.ReconfigureEx, PrivilegeIds.Host.Inventory.EditCluster));
@@ -2324,9 +2324,9 @@ namespace VpxClient.Cluster {
                VpxClient.Common.UiCommands.ResourcePool.EditResourcePool(((ResourcePoolNode)(cNode.RootResourcePool)).ManagedObject as ResourcePool, null, null);
             } else if (m == VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.AddHost) {
                VpxClient.Common.UiCommands.Cluster.AddHost((ClusterComputeResource)mManagedObject, null);
-            } else if (m == Folder.CreateVm) {
+            } else if (m == VmomiSupport.MetaTypes.Vmomi.Folder.CreateVm) {
                VpxClient.Common.UiCommands.VirtualMachine.NewVM(cluster);
-            } else if (m == Folder.CreateStoragePod) {
+            } else if (m == VmomiSupport.MetaTypes.Vmomi.Folder.CreateStoragePod) {
                Datacenter datacenter = this.ManagedObject.Service.Inventory.DatacenterFor[cluster];
                VpxClient.Common.UiCommands.Datacenter.CreateStoragePod(datacenter);
             }
