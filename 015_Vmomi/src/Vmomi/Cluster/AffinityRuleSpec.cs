@@ -1,0 +1,17 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Cluster {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class AffinityRuleSpec : global::Vmomi.Cluster.RuleInfo {
+      public static new global::Vmomi.Cluster.AffinityRuleSpec NewInstance() {
+         return (global::Vmomi.Cluster.AffinityRuleSpec)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Cluster.AffinityRuleSpec));
+      }
+      protected global::Vmomi.VirtualMachineArray mVm;
+      [global::QuabeVia.FilteredAsAttribute("vm")]
+      public global::Vmomi.VirtualMachineArray Vm {
+         get { return this.mVm; }
+         set { this.mVm = value; }
+      }
+   }
+}

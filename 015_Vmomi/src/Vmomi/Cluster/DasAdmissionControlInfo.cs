@@ -1,0 +1,11 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Cluster {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class DasAdmissionControlInfo : global::Vmomi.DynamicData {
+      public static new global::Vmomi.Cluster.DasAdmissionControlInfo NewInstance() {
+         return (global::Vmomi.Cluster.DasAdmissionControlInfo)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Cluster.DasAdmissionControlInfo));
+      }
+   }
+}

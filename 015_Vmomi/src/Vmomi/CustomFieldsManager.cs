@@ -1,0 +1,110 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class CustomFieldsManager : global::QuabeVia.ManagedObject {
+      protected internal CustomFieldsManager() {
+      }
+      [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+      [System.Serializable]
+      public class FieldDef : global::Vmomi.DynamicData {
+         public static new global::Vmomi.CustomFieldsManager.FieldDef NewInstance() {
+            return (global::Vmomi.CustomFieldsManager.FieldDef)global::QuabeVia.DataObject.New(typeof(global::Vmomi.CustomFieldsManager.FieldDef));
+         }
+         protected int mKey;
+         protected string mName = "";
+         protected System.Type mManagedObjectType;
+         [global::QuabeVia.FilteredAsAttribute("key")]
+         public int Key {
+            get { return this.mKey; }
+            set { this.mKey = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("name")]
+         public string Name {
+            get { return this.mName; }
+            set { this.mName = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("managedObjectType")]
+         [global::QuabeVia.OptionalAttribute()]
+         public System.Type ManagedObjectType {
+            get { return this.mManagedObjectType; }
+            set { this.mManagedObjectType = value; }
+         }
+      }
+      [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+      [System.Serializable]
+      public class Value : global::Vmomi.DynamicData {
+         public static new global::Vmomi.CustomFieldsManager.Value NewInstance() {
+            return (global::Vmomi.CustomFieldsManager.Value)global::QuabeVia.DataObject.New(typeof(global::Vmomi.CustomFieldsManager.Value));
+         }
+         protected int mKey;
+         [global::QuabeVia.FilteredAsAttribute("key")]
+         public int Key {
+            get { return this.mKey; }
+            set { this.mKey = value; }
+         }
+      }
+      [System.Serializable]
+      public class ValueArray : global::QuabeVia.ArrayObject {
+         public ValueArray() {
+         }
+         public ValueArray(int capacity) : base(capacity) {
+         }
+         public ValueArray(global::Vmomi.CustomFieldsManager.Value[] c) : base(c) {
+         }
+         public static implicit operator ValueArray(global::Vmomi.CustomFieldsManager.Value[] rhs) {
+            return new ValueArray(rhs);
+         }
+         public new global::Vmomi.CustomFieldsManager.Value this[int index] {
+            get { return (global::Vmomi.CustomFieldsManager.Value)GetElement(index); }
+         }
+         public void Append(global::Vmomi.CustomFieldsManager.Value item) {
+            Append((object)item);
+         }
+         public void Insert(int index, global::Vmomi.CustomFieldsManager.Value val) {
+            Insert(index, (object)val);
+         }
+         public void Remove(global::Vmomi.CustomFieldsManager.Value item) {
+            Remove((object)item);
+         }
+      }
+      [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+      [System.Serializable]
+      public class StringValue : global::Vmomi.CustomFieldsManager.Value {
+         public static new global::Vmomi.CustomFieldsManager.StringValue NewInstance() {
+            return (global::Vmomi.CustomFieldsManager.StringValue)global::QuabeVia.DataObject.New(typeof(global::Vmomi.CustomFieldsManager.StringValue));
+         }
+         protected string mValue = "";
+         [global::QuabeVia.FilteredAsAttribute("value")]
+         public string Value {
+            get { return this.mValue; }
+            set { this.mValue = value; }
+         }
+      }
+   }
+   [System.Serializable]
+   public class CustomFieldsManagerArray : global::QuabeVia.ManagedObjectArray {
+      public CustomFieldsManagerArray() {
+      }
+      public CustomFieldsManagerArray(int capacity) : base(capacity) {
+      }
+      public CustomFieldsManagerArray(global::Vmomi.CustomFieldsManager[] c) : base(c) {
+      }
+      public static implicit operator CustomFieldsManagerArray(global::Vmomi.CustomFieldsManager[] rhs) {
+         return new CustomFieldsManagerArray(rhs);
+      }
+      public new global::Vmomi.CustomFieldsManager this[int index] {
+         get { return (global::Vmomi.CustomFieldsManager)GetElement(index); }
+      }
+      public void Append(global::Vmomi.CustomFieldsManager item) {
+         Append((object)item);
+      }
+      public void Insert(int index, global::Vmomi.CustomFieldsManager val) {
+         Insert(index, (object)val);
+      }
+      public void Remove(global::Vmomi.CustomFieldsManager item) {
+         Remove((object)item);
+      }
+   }
+}

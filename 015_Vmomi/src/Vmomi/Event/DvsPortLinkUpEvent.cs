@@ -1,0 +1,17 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Event {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class DvsPortLinkUpEvent : global::Vmomi.Event.Event {
+      public static new global::Vmomi.Event.DvsPortLinkUpEvent NewInstance() {
+         return (global::Vmomi.Event.DvsPortLinkUpEvent)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Event.DvsPortLinkUpEvent));
+      }
+      protected string mPortKey = "";
+      [global::QuabeVia.FilteredAsAttribute("portKey")]
+      public string PortKey {
+         get { return this.mPortKey; }
+         set { this.mPortKey = value; }
+      }
+   }
+}

@@ -1,0 +1,18 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Event {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class VmMessageErrorEvent : global::Vmomi.Event.Event {
+      public static new global::Vmomi.Event.VmMessageErrorEvent NewInstance() {
+         return (global::Vmomi.Event.VmMessageErrorEvent)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Event.VmMessageErrorEvent));
+      }
+      protected global::Vmomi.Vm.MessageArray mMessageInfo;
+      [global::QuabeVia.FilteredAsAttribute("messageInfo")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.Vm.MessageArray MessageInfo {
+         get { return this.mMessageInfo; }
+         set { this.mMessageInfo = value; }
+      }
+   }
+}

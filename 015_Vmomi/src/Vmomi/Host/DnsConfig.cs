@@ -1,0 +1,30 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Host {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class DnsConfig : global::Vmomi.DynamicData {
+      public static new global::Vmomi.Host.DnsConfig NewInstance() {
+         return (global::Vmomi.Host.DnsConfig)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Host.DnsConfig));
+      }
+      protected string mHostName = "";
+      protected string mDomainName = "";
+      protected global::QuabeVia.StringArray mAddress;
+      [global::QuabeVia.FilteredAsAttribute("hostName")]
+      public string HostName {
+         get { return this.mHostName; }
+         set { this.mHostName = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("domainName")]
+      public string DomainName {
+         get { return this.mDomainName; }
+         set { this.mDomainName = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("address")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::QuabeVia.StringArray Address {
+         get { return this.mAddress; }
+         set { this.mAddress = value; }
+      }
+   }
+}

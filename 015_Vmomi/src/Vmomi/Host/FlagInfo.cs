@@ -1,0 +1,18 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Host {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class FlagInfo : global::Vmomi.DynamicData {
+      public static new global::Vmomi.Host.FlagInfo NewInstance() {
+         return (global::Vmomi.Host.FlagInfo)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Host.FlagInfo));
+      }
+      protected bool? mBackgroundSnapshotsEnabled;
+      [global::QuabeVia.FilteredAsAttribute("backgroundSnapshotsEnabled")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool? BackgroundSnapshotsEnabled {
+         get { return this.mBackgroundSnapshotsEnabled; }
+         set { this.mBackgroundSnapshotsEnabled = value; }
+      }
+   }
+}

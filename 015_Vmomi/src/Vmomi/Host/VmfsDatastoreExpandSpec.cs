@@ -1,0 +1,23 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Host {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class VmfsDatastoreExpandSpec : global::Vmomi.Host.VmfsDatastoreSpec {
+      public static new global::Vmomi.Host.VmfsDatastoreExpandSpec NewInstance() {
+         return (global::Vmomi.Host.VmfsDatastoreExpandSpec)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Host.VmfsDatastoreExpandSpec));
+      }
+      protected global::Vmomi.Host.DiskPartitionInfo.Specification mPartition;
+      protected global::Vmomi.Host.ScsiDisk.Partition mExtent;
+      [global::QuabeVia.FilteredAsAttribute("partition")]
+      public global::Vmomi.Host.DiskPartitionInfo.Specification Partition {
+         get { return this.mPartition; }
+         set { this.mPartition = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("extent")]
+      public global::Vmomi.Host.ScsiDisk.Partition Extent {
+         get { return this.mExtent; }
+         set { this.mExtent = value; }
+      }
+   }
+}

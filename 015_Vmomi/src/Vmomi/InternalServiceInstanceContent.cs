@@ -1,0 +1,18 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class InternalServiceInstanceContent : global::Vmomi.DynamicData {
+      public static new global::Vmomi.InternalServiceInstanceContent NewInstance() {
+         return (global::Vmomi.InternalServiceInstanceContent)global::QuabeVia.DataObject.New(typeof(global::Vmomi.InternalServiceInstanceContent));
+      }
+      protected global::Vmomi.ServiceDirectory mServiceDirectory;
+      [global::QuabeVia.FilteredAsAttribute("serviceDirectory")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.ServiceDirectory ServiceDirectory {
+         get { return this.mServiceDirectory; }
+         set { this.mServiceDirectory = value; }
+      }
+   }
+}

@@ -1,0 +1,18 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Option {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class OptionType : global::Vmomi.DynamicData {
+      public static new global::Vmomi.Option.OptionType NewInstance() {
+         return (global::Vmomi.Option.OptionType)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Option.OptionType));
+      }
+      protected bool? mValueIsReadonly;
+      [global::QuabeVia.FilteredAsAttribute("valueIsReadonly")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool? ValueIsReadonly {
+         get { return this.mValueIsReadonly; }
+         set { this.mValueIsReadonly = value; }
+      }
+   }
+}

@@ -1,0 +1,12 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Profile {
+   public enum NumericComparator {
+      lessThan,
+      lessThanEqual,
+      equal,
+      notEqual,
+      greaterThanEqual,
+      greaterThan,
+   }
+}

@@ -1,0 +1,34 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Vm.Check {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class CompatibilityChecker : global::QuabeVia.ManagedObject {
+      protected internal CompatibilityChecker() {
+      }
+   }
+   [System.Serializable]
+   public class CompatibilityCheckerArray : global::QuabeVia.ManagedObjectArray {
+      public CompatibilityCheckerArray() {
+      }
+      public CompatibilityCheckerArray(int capacity) : base(capacity) {
+      }
+      public CompatibilityCheckerArray(global::Vmomi.Vm.Check.CompatibilityChecker[] c) : base(c) {
+      }
+      public static implicit operator CompatibilityCheckerArray(global::Vmomi.Vm.Check.CompatibilityChecker[] rhs) {
+         return new CompatibilityCheckerArray(rhs);
+      }
+      public new global::Vmomi.Vm.Check.CompatibilityChecker this[int index] {
+         get { return (global::Vmomi.Vm.Check.CompatibilityChecker)GetElement(index); }
+      }
+      public void Append(global::Vmomi.Vm.Check.CompatibilityChecker item) {
+         Append((object)item);
+      }
+      public void Insert(int index, global::Vmomi.Vm.Check.CompatibilityChecker val) {
+         Insert(index, (object)val);
+      }
+      public void Remove(global::Vmomi.Vm.Check.CompatibilityChecker item) {
+         Remove((object)item);
+      }
+   }
+}

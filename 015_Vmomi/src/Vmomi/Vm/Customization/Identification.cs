@@ -1,0 +1,18 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Vm.Customization {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class Identification : global::Vmomi.DynamicData {
+      public static new global::Vmomi.Vm.Customization.Identification NewInstance() {
+         return (global::Vmomi.Vm.Customization.Identification)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Vm.Customization.Identification));
+      }
+      protected global::Vmomi.Vm.Customization.Password mDomainAdminPassword;
+      [global::QuabeVia.FilteredAsAttribute("domainAdminPassword")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.Vm.Customization.Password DomainAdminPassword {
+         get { return this.mDomainAdminPassword; }
+         set { this.mDomainAdminPassword = value; }
+      }
+   }
+}

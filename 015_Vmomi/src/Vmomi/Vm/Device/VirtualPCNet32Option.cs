@@ -1,0 +1,11 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Vm.Device {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class VirtualPCNet32Option : global::Vmomi.Vm.Device.VirtualEthernetCardOption {
+      public static new global::Vmomi.Vm.Device.VirtualPCNet32Option NewInstance() {
+         return (global::Vmomi.Vm.Device.VirtualPCNet32Option)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Vm.Device.VirtualPCNet32Option));
+      }
+   }
+}

@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Alarm {
+   public class OrAlarmExpression : global::VmomiSupport.MetaTypes.Vmomi.Alarm.AlarmExpression {
+      private static System.Type MirroredType = typeof(global::Vmomi.Alarm.OrAlarmExpression);
+      public OrAlarmExpression(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Alarm.OrAlarmExpression PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Alarm.OrAlarmExpression(MirroredType, ""); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Alarm.AlarmExpressionArray Expression {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Alarm.AlarmExpressionArray(this._Provider, this._Path + this._Resolver + "expression"); }
+      }
+   }
+   public class OrAlarmExpressionArray : global::VmomiSupport.PropertyContainer {
+      public OrAlarmExpressionArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Cluster {
+   public class DasFdmHostState : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
+      private static System.Type MirroredType = typeof(global::Vmomi.Cluster.DasFdmHostState);
+      public DasFdmHostState(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Cluster.DasFdmHostState PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Cluster.DasFdmHostState(MirroredType, ""); }
+      }
+      public global::QuabeVia.PropertyPath State {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "state", typeof(string)); }
+      }
+   }
+   public class DasFdmHostStateArray : global::VmomiSupport.PropertyContainer {
+      public DasFdmHostStateArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,28 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Event {
+   public class DvsPortLinkUpEvent : global::VmomiSupport.MetaTypes.Vmomi.Event.Event {
+      private static System.Type MirroredType = typeof(global::Vmomi.Event.DvsPortLinkUpEvent);
+      public DvsPortLinkUpEvent(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Event.DvsPortLinkUpEvent PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Event.DvsPortLinkUpEvent(MirroredType, ""); }
+      }
+      public global::QuabeVia.PropertyPath PortKey {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "portKey", typeof(string)); }
+      }
+   }
+   public class DvsPortLinkUpEventArray : global::VmomiSupport.PropertyContainer {
+      public DvsPortLinkUpEventArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Event.DvsPortLinkUpEvent this[global::Vmomi.Event.DvsPortLinkUpEvent key] {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Event.DvsPortLinkUpEvent(this._Provider, this._Path + QK(key.Key)); }
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,28 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Event {
+   public class VmMessageWarningEvent : global::VmomiSupport.MetaTypes.Vmomi.Event.Event {
+      private static System.Type MirroredType = typeof(global::Vmomi.Event.VmMessageWarningEvent);
+      public VmMessageWarningEvent(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Event.VmMessageWarningEvent PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Event.VmMessageWarningEvent(MirroredType, ""); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Vm.MessageArray MessageInfo {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.MessageArray(this._Provider, this._Path + this._Resolver + "messageInfo"); }
+      }
+   }
+   public class VmMessageWarningEventArray : global::VmomiSupport.PropertyContainer {
+      public VmMessageWarningEventArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Event.VmMessageWarningEvent this[global::Vmomi.Event.VmMessageWarningEvent key] {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Event.VmMessageWarningEvent(this._Provider, this._Path + QK(key.Key)); }
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

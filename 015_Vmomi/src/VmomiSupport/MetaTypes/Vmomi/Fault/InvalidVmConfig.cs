@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Fault {
+   public class InvalidVmConfig : global::VmomiSupport.MetaTypes.Vmomi.Fault.VimFault {
+      private static System.Type MirroredType = typeof(global::Vmomi.Fault.InvalidVmConfig);
+      public InvalidVmConfig(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Fault.InvalidVmConfig PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Fault.InvalidVmConfig(MirroredType, ""); }
+      }
+      public global::QuabeVia.PropertyPath Property {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "property", typeof(string)); }
+      }
+   }
+   public class InvalidVmConfigArray : global::VmomiSupport.PropertyContainer {
+      public InvalidVmConfigArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Fault {
+   public class ManagedObjectNotFound : global::VmomiSupport.MetaTypes.Vmomi.Fault.RuntimeFault {
+      private static System.Type MirroredType = typeof(global::Vmomi.Fault.ManagedObjectNotFound);
+      public ManagedObjectNotFound(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Fault.ManagedObjectNotFound PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Fault.ManagedObjectNotFound(MirroredType, ""); }
+      }
+      public global::QuabeVia.PropertyPath Obj {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "obj", typeof(global::QuabeVia.ManagedObject)); }
+      }
+   }
+   public class ManagedObjectNotFoundArray : global::VmomiSupport.PropertyContainer {
+      public ManagedObjectNotFoundArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

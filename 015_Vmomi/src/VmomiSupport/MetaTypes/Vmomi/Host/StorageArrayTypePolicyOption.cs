@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Host {
+   public class StorageArrayTypePolicyOption : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
+      private static System.Type MirroredType = typeof(global::Vmomi.Host.StorageArrayTypePolicyOption);
+      public StorageArrayTypePolicyOption(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Host.StorageArrayTypePolicyOption PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Host.StorageArrayTypePolicyOption(MirroredType, ""); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.ElementDescription Policy {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.ElementDescription(this._Provider, this._Path + this._Resolver + "policy"); }
+      }
+   }
+   public class StorageArrayTypePolicyOptionArray : global::VmomiSupport.PropertyContainer {
+      public StorageArrayTypePolicyOptionArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

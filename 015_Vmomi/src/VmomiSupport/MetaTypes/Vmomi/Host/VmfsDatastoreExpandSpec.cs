@@ -1,0 +1,28 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Host {
+   public class VmfsDatastoreExpandSpec : global::VmomiSupport.MetaTypes.Vmomi.Host.VmfsDatastoreSpec {
+      private static System.Type MirroredType = typeof(global::Vmomi.Host.VmfsDatastoreExpandSpec);
+      public VmfsDatastoreExpandSpec(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Host.VmfsDatastoreExpandSpec PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Host.VmfsDatastoreExpandSpec(MirroredType, ""); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Host.DiskPartitionInfo.Specification Partition {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Host.DiskPartitionInfo.Specification(this._Provider, this._Path + this._Resolver + "partition"); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Host.ScsiDisk.Partition Extent {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Host.ScsiDisk.Partition(this._Provider, this._Path + this._Resolver + "extent"); }
+      }
+   }
+   public class VmfsDatastoreExpandSpecArray : global::VmomiSupport.PropertyContainer {
+      public VmfsDatastoreExpandSpecArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,28 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Profile {
+   public class ExpressionMetadata : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
+      private static System.Type MirroredType = typeof(global::Vmomi.Profile.ExpressionMetadata);
+      public ExpressionMetadata(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Profile.ExpressionMetadata PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Profile.ExpressionMetadata(MirroredType, ""); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.ExtendedElementDescription ExpressionId {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.ExtendedElementDescription(this._Provider, this._Path + this._Resolver + "expressionId"); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Profile.ParameterMetadataArray Parameter {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Profile.ParameterMetadataArray(this._Provider, this._Path + this._Resolver + "parameter"); }
+      }
+   }
+   public class ExpressionMetadataArray : global::VmomiSupport.PropertyContainer {
+      public ExpressionMetadataArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Vm.Check {
+   public class CompatibilityChecker : global::VmomiSupport.PropertyContainer {
+      private static System.Type MirroredType = typeof(global::Vmomi.Vm.Check.CompatibilityChecker);
+      public CompatibilityChecker(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker(MirroredType, ""); }
+      }
+   }
+   public class CompatibilityCheckerArray : global::VmomiSupport.PropertyContainer {
+      public CompatibilityCheckerArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker this[global::Vmomi.Vm.Check.CompatibilityChecker key] {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker(this._Provider, this._Path + QK(key)); }
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

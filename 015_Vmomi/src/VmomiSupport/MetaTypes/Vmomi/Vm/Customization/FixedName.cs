@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Vm.Customization {
+   public class FixedName : global::VmomiSupport.MetaTypes.Vmomi.Vm.Customization.NameGenerator {
+      private static System.Type MirroredType = typeof(global::Vmomi.Vm.Customization.FixedName);
+      public FixedName(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Vm.Customization.FixedName PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Customization.FixedName(MirroredType, ""); }
+      }
+      public global::QuabeVia.PropertyPath Name {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "name", typeof(string)); }
+      }
+   }
+   public class FixedNameArray : global::VmomiSupport.PropertyContainer {
+      public FixedNameArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Vm.Customization {
+   public class GuiRunOnce : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
+      private static System.Type MirroredType = typeof(global::Vmomi.Vm.Customization.GuiRunOnce);
+      public GuiRunOnce(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Vm.Customization.GuiRunOnce PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Customization.GuiRunOnce(MirroredType, ""); }
+      }
+      public global::QuabeVia.PropertyPath CommandList {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "commandList", typeof(global::QuabeVia.StringArray)); }
+      }
+   }
+   public class GuiRunOnceArray : global::VmomiSupport.PropertyContainer {
+      public GuiRunOnceArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

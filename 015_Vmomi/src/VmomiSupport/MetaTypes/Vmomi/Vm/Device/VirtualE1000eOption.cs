@@ -1,0 +1,22 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Vm.Device {
+   public class VirtualE1000eOption : global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualEthernetCardOption {
+      private static System.Type MirroredType = typeof(global::Vmomi.Vm.Device.VirtualE1000eOption);
+      public VirtualE1000eOption(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualE1000eOption PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualE1000eOption(MirroredType, ""); }
+      }
+   }
+   public class VirtualE1000eOptionArray : global::VmomiSupport.PropertyContainer {
+      public VirtualE1000eOptionArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,22 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Vm.Device {
+   public class VirtualSoundBlaster16Option : global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualSoundCardOption {
+      private static System.Type MirroredType = typeof(global::Vmomi.Vm.Device.VirtualSoundBlaster16Option);
+      public VirtualSoundBlaster16Option(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualSoundBlaster16Option PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualSoundBlaster16Option(MirroredType, ""); }
+      }
+   }
+   public class VirtualSoundBlaster16OptionArray : global::VmomiSupport.PropertyContainer {
+      public VirtualSoundBlaster16OptionArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Vm.Device {
+   public class VirtualUSBXHCIControllerOption : global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualControllerOption {
+      private static System.Type MirroredType = typeof(global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption);
+      public VirtualUSBXHCIControllerOption(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualUSBXHCIControllerOption PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualUSBXHCIControllerOption(MirroredType, ""); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Option.BoolOption AutoConnectDevices {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Option.BoolOption(this._Provider, this._Path + this._Resolver + "autoConnectDevices"); }
+      }
+   }
+   public class VirtualUSBXHCIControllerOptionArray : global::VmomiSupport.PropertyContainer {
+      public VirtualUSBXHCIControllerOptionArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Vm.Device {
+   public class VirtualVmxnet3 : global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualVmxnet {
+      private static System.Type MirroredType = typeof(global::Vmomi.Vm.Device.VirtualVmxnet3);
+      public VirtualVmxnet3(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualVmxnet3 PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualVmxnet3(MirroredType, ""); }
+      }
+   }
+   public class VirtualVmxnet3Array : global::VmomiSupport.PropertyContainer {
+      public VirtualVmxnet3Array(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualVmxnet3 this[global::Vmomi.Vm.Device.VirtualVmxnet3 key] {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualVmxnet3(this._Provider, this._Path + QK(key.Key)); }
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}

@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Vm {
+   public class NetworkInfo : global::VmomiSupport.MetaTypes.Vmomi.Vm.TargetInfo {
+      private static System.Type MirroredType = typeof(global::Vmomi.Vm.NetworkInfo);
+      public NetworkInfo(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Vm.NetworkInfo PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.NetworkInfo(MirroredType, ""); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Network.Summary Network {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Network.Summary(this._Provider, this._Path + this._Resolver + "network"); }
+      }
+   }
+   public class NetworkInfoArray : global::VmomiSupport.PropertyContainer {
+      public NetworkInfoArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}
