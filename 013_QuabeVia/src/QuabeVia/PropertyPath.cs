@@ -34,6 +34,13 @@ namespace QuabeVia {
          get { return mType; }
       }
 
+      /// <summary>
+      /// The type whose objects the path is read from.
+      /// </summary>
+      internal Type ProviderType {
+         get { return _Provider; }
+      }
+
       public static implicit operator string(PropertyPath path) {
          return path == null ? null : path._Path;
       }

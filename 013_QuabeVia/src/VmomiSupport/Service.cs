@@ -14,7 +14,7 @@ namespace VmomiSupport {
    /// 1.1 request posted to the URL; the reply is read into data objects, or its fault thrown as
    /// the exception of the fault's type.
    /// </summary>
-   public class Service {
+   public partial class Service {
       private readonly ClientSpec mClientSpec;
       private readonly CookieContainer mCookies = new CookieContainer();
       private readonly SoapHeaders mHeaders = new SoapHeaders();

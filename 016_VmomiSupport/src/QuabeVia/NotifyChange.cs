@@ -1,0 +1,6 @@
+namespace QuabeVia {
+   /// <summary>
+   /// Told that something of the sender changed.
+   /// </summary>
+   public delegate void NotifyChange(object sender);
+}

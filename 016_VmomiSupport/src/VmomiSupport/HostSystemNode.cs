@@ -1,0 +1,100 @@
+using System.Collections.Generic;
+using QuabeVia;
+using Vmomi;
+
+namespace VmomiSupport {
+   /// <summary>
+   /// A host: its connection, power and maintenance state, product, capabilities, summary,
+   /// datastores and networks.
+   /// </summary>
+   public class HostSystemNode : InventoryTreeNode {
+      internal HostSystemNode(InventoryData inventory, HostSystem host) : base(inventory, host) {
+      }
+
+      public event PropertyChangeListener<HostSystemNode, Vmomi.Host.Summary> SummaryChangeListeners;
+
+      public event PropertyChangeListener<HostSystemNode, NetworkArray> NetworksChangeListeners;
+
+      public event PropertyChangeListener<HostSystemNode, Vmomi.Host.CpuSchedulerSystem.HyperThreadScheduleInfo>
+         HyperThreadChangeListeners;
+
+      public new HostSystem ManagedObject {
+         get { return (HostSystem)Entity; }
+      }
+
+      public HostSystem.ConnectionState ConnectionState {
+         get { return Value<HostSystem.ConnectionState>("runtime.connectionState"); }
+      }
+
+      public HostSystem.PowerState PowerState {
+         get { return Value<HostSystem.PowerState>("runtime.powerState"); }
+      }
+
+      public bool InMaintenanceMode {
+         get { return Value<bool>("runtime.inMaintenanceMode"); }
+      }
+
+      public Vmomi.Host.Summary Summary {
+         get { return Value<Vmomi.Host.Summary>("summary"); }
+      }
+
+      /// <summary>
+      /// The product the host runs, from its summary.
+      /// </summary>
+      public AboutInfo AboutInfo {
+         get { return Value<AboutInfo>("summary.config.product"); }
+      }
+
+      /// <summary>
+      /// Whether the host runs a 2.x product.
+      /// </summary>
+      public bool IsLegacy {
+         get {
+            AboutInfo about = AboutInfo;
+            return about != null && about.Version != null && about.Version.StartsWith("2.");
+         }
+      }
+
+      public bool VMotionEnabled {
+         get { return Value<bool>("summary.config.vmotionEnabled"); }
+      }
+
+      public Vmomi.Host.Capability Capability {
+         get { return Value<Vmomi.Host.Capability>("capability"); }
+      }
+
+      public Vmomi.Event.EventArray ConfigIssues {
+         get { return Value<Vmomi.Event.EventArray>("configIssue"); }
+      }
+
+      public DatastoreArray Datastores {
+         get { return Value<DatastoreArray>("datastore"); }
+      }
+
+      public NetworkArray Networks {
+         get { return Value<NetworkArray>("network"); }
+      }
+
+      /// <summary>
+      /// The root pool of the compute resource the host is in.
+      /// </summary>
+      public ResourcePoolNode RootResourcePool {
+         get {
+            ComputeResourceNode parent = ParentNode as ComputeResourceNode;
+            return parent == null ? null : parent.RootResourcePool;
+         }
+      }
+
+      internal override void OnValuesChanged(ICollection<string> paths) {
+         if (SummaryChangeListeners != null && Changed(paths, "summary")) {
+            SummaryChangeListeners(this, Summary);
+         }
+         if (NetworksChangeListeners != null && Changed(paths, "network")) {
+            NetworksChangeListeners(this, Networks);
+         }
+         if (HyperThreadChangeListeners != null && Changed(paths, "config.hyperThread")) {
+            HyperThreadChangeListeners(this, Value<Vmomi.Host.CpuSchedulerSystem.HyperThreadScheduleInfo>("config.hyperThread"));
+         }
+      }
+   }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.Collections.Generic;
+using QuabeVia;
+using Vmomi;
+
+namespace VmomiSupport {
+   /// <summary>
+   /// The services the client is logged in to together: the one it started with and the linked
+   /// servers its service directory names. Disposing the group disposes each service.
+   /// </summary>
+   public class MultiServiceGroup : IDisposable {
+      private readonly List<Service> mServices = new List<Service>();
+      private ServiceDirectory.ServiceEndpointArray mEndpoints;
+
+      internal MultiServiceGroup(Service first) {
+         Add(first);
+      }
+
+      /// <summary>
+      /// Raised when services join or leave the group.
+      /// </summary>
+      public event NotifyHandler<ServiceAddRemoveEventArgs> ServiceAddRemoveListeners;
+
+      public Service[] ParticipatingServices {
+         get {
+            lock (mServices) {
+               return mServices.ToArray();
+            }
+         }
+      }
+
+      public Service[] ConnectedServices {
+         get { return Select(true); }
+      }
+
+      public Service[] DisconnectedServices {
+         get { return Select(false); }
+      }
+
+      /// <summary>
+      /// The endpoints the service directory lists; null when there is no directory.
+      /// </summary>
+      public ServiceDirectory.ServiceEndpointArray VimServiceEndpoints {
+         get { return mEndpoints; }
+         internal set { mEndpoints = value; }
+      }
+
+      /// <summary>
+      /// Seconds each service's calls may take.
+      /// </summary>
+      public int TimeoutSecs {
+         get {
+            Service[] services = ParticipatingServices;
+            return services.Length == 0 ? 0 : services[0].DefaultTimeoutSecs;
+         }
+         set {
+            foreach (Service s in ParticipatingServices) {
+               s.DefaultTimeoutSecs = value;
+            }
+         }
+      }
+
+      internal void Add(Service service) {
+         lock (mServices) {
+            if (mServices.Contains(service)) {
+               return;
+            }
+            mServices.Add(service);
+         }
+         service.MultiServiceGroup = this;
+         NotifyHandler<ServiceAddRemoveEventArgs> listeners = ServiceAddRemoveListeners;
+         if (listeners != null) {
+            listeners(new ServiceAddRemoveEventArgs(new Service[] { service }, true));
+         }
+      }
+
+      public void Dispose() {
+         Service[] services = ParticipatingServices;
+         lock (mServices) {
+            mServices.Clear();
+         }
+         foreach (Service s in services) {
+            s.Dispose();
+         }
+         NotifyHandler<ServiceAddRemoveEventArgs> listeners = ServiceAddRemoveListeners;
+         if (listeners != null && services.Length > 0) {
+            listeners(new ServiceAddRemoveEventArgs(services, false));
+         }
+      }
+
+      private Service[] Select(bool connected) {
+         List<Service> selected = new List<Service>();
+         foreach (Service s in ParticipatingServices) {
+            if (s.Connected == connected) {
+               selected.Add(s);
+            }
+         }
+         return selected.ToArray();
+      }
+   }
+}

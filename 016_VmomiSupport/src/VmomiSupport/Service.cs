@@ -1,0 +1,153 @@
+using System;
+using QuabeVia;
+using QuabeVia.Utils;
+using Vmomi;
+
+namespace VmomiSupport {
+   /// <summary>
+   /// The client side of a service beyond its calls: the content of its service instance, its
+   /// inventory copy, permissions and updates, its connection and the events it raises. A plain
+   /// (extension) service has only what its calls need; VcService fills the rest at login.
+   /// </summary>
+   public partial class Service : IDisposable {
+      private ServiceInstanceContent mServiceInstanceContent;
+      private InventoryData mInventory;
+      private PermissionsManager mPermissionsManager;
+      private UpdatesManager mUpdatesManager;
+      private ConnectionInfo mConnectionInfo;
+      private MultiServiceGroup mMultiServiceGroup;
+      private bool mConnected;
+
+      /// <summary>
+      /// Raised on the service's events: login, logout, a dropped connection.
+      /// </summary>
+      public event NotifyHandler<ServiceEventArgs> EventListeners;
+
+      public ServiceInstanceContent ServiceInstanceContent {
+         get { return mServiceInstanceContent; }
+         protected set { mServiceInstanceContent = value; }
+      }
+
+      /// <summary>
+      /// The inventory copy; null until login.
+      /// </summary>
+      public InventoryData Inventory {
+         get { return mInventory; }
+         protected set { mInventory = value; }
+      }
+
+      public PermissionsManager PermissionsManager {
+         get { return mPermissionsManager; }
+         protected set { mPermissionsManager = value; }
+      }
+
+      /// <summary>
+      /// The updates of the service's property collector, made on first use.
+      /// </summary>
+      public UpdatesManager UpdatesManager {
+         get {
+            lock (this) {
+               if (mUpdatesManager == null && mServiceInstanceContent != null
+                     && mServiceInstanceContent.PropertyCollector != null) {
+                  mUpdatesManager = new UpdatesManager(this, mServiceInstanceContent.PropertyCollector);
+               }
+               return mUpdatesManager;
+            }
+         }
+      }
+
+      /// <summary>
+      /// Where and in which locale the service was reached.
+      /// </summary>
+      public ConnectionInfo ConnectionInfo {
+         get { return mConnectionInfo; }
+         protected set { mConnectionInfo = value; }
+      }
+
+      /// <summary>
+      /// Whether the service holds a session that still answers.
+      /// </summary>
+      public bool Connected {
+         get { return mConnected; }
+         protected set { mConnected = value; }
+      }
+
+      /// <summary>
+      /// The group of linked services this one belongs to.
+      /// </summary>
+      public MultiServiceGroup MultiServiceGroup {
+         get { return mMultiServiceGroup; }
+         internal set { mMultiServiceGroup = value; }
+      }
+
+      /// <summary>
+      /// The options the user started the client with (the command line), for the services that
+      /// read theirs there, such as "queryService".
+      /// </summary>
+      public CommandLine UserOptions {
+         get { return new CommandLine(); }
+      }
+
+      /// <summary>
+      /// Seconds an asynchronous call may take, handed on to the services made from this one.
+      /// </summary>
+      public int DefaultAsyncTimeoutSecs { get; set; }
+
+      /// <summary>
+      /// Seconds the calls now made may take.
+      /// </summary>
+      public int ActiveTimeoutSecs {
+         get { return DefaultTimeoutSecs; }
+      }
+
+      /// <summary>
+      /// Stops the updates and forgets the inventory; the service makes no more calls.
+      /// </summary>
+      public virtual void Dispose() {
+         if (mPermissionsManager != null) {
+            mPermissionsManager.Dispose();
+         }
+         if (mInventory != null) {
+            mInventory.Dispose();
+         }
+         if (mUpdatesManager != null) {
+            mUpdatesManager.Dispose();
+         }
+         if (mInventory != null) {
+            mInventory.Topology.Dispose();
+         }
+         bool wasConnected = mConnected;
+         mConnected = false;
+         if (wasConnected) {
+            RaiseEvent(ServiceEventType.Stopped, null, null);
+         }
+      }
+
+      /// <summary>
+      /// Waiting for updates failed: the connection is taken as dropped.
+      /// </summary>
+      internal void OnUpdatesFailed(Exception error) {
+         if (!mConnected) {
+            return;
+         }
+         mConnected = false;
+         RaiseEvent(ServiceEventType.ConnectionDropped, error.Message, error);
+      }
+
+      protected internal void RaiseEvent(ServiceEventType type, string message, Exception error) {
+         NotifyHandler<ServiceEventArgs> listeners = EventListeners;
+         if (listeners == null) {
+            return;
+         }
+         try {
+            listeners(new ServiceEventArgs(this, type, message, error));
+         } catch (Exception e) {
+            Log.Trace("Service event listener failed", e);
+         }
+      }
+
+      public override string ToString() {
+         return Url == null ? base.ToString() : Url.ToString();
+      }
+   }
+}
