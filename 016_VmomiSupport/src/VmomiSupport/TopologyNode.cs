@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using QuabeVia;
 using QuabeVia.Utils;
 using Vmomi;
 
@@ -84,6 +85,16 @@ namespace VmomiSupport {
                   }
                }
             }
+         }
+         // Arrays in properties of any type arrive untyped (ArrayOfManagedObjectReference): they are
+         // copied into the typed array asked for.
+         ArrayObject array = value as ArrayObject;
+         if (array != null && !(value is T) && typeof(ArrayObject).IsAssignableFrom(typeof(T))) {
+            ArrayObject typed = (ArrayObject)Activator.CreateInstance(typeof(T));
+            foreach (object element in array) {
+               typed.Append(element);
+            }
+            value = typed;
          }
          return value is T ? (T)value : default(T);
       }

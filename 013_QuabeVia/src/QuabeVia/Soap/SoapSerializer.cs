@@ -206,7 +206,7 @@ namespace QuabeVia.Soap {
             return;
          }
          declared = Nullable.GetUnderlyingType(declared) ?? declared;
-         Type type = value.GetType();
+         Type type = value is Type ? typeof(Type) : value.GetType();
          ManagedObject mo = value as ManagedObject;
          bool typed = declared == typeof(object)
             || type != declared && !(mo != null && typeof(ManagedObject).IsAssignableFrom(declared));
@@ -373,7 +373,8 @@ namespace QuabeVia.Soap {
          if (elements.Count == 0) {
             return null;
          }
-         if (IsArrayType(declared) && !(elements.Count == 1 && IsArrayType(XsiTypeOf(elements[0], declared)))) {
+         if (IsArrayType(declared) && !(elements.Count == 1 && elements[0].Attribute(XsiType) != null
+               && IsArrayType(XsiTypeOf(elements[0], declared)))) {
             ArrayObject array = mReflector.ConstructArray(declared);
             Type elementType = array.ElementType;
             foreach (XElement e in elements) {
