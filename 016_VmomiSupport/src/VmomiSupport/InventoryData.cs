@@ -149,6 +149,14 @@ namespace VmomiSupport {
          return mTopology.Find(entity);
       }
 
+      /// <summary>
+      /// Hands the entity's node (null when it is not in the inventory) to h once the inventory
+      /// is loaded: at once when it is, else on the thread that loads it.
+      /// </summary>
+      public void GetNode(ManagedObject entity, NotifyHandler<InventoryTreeNode> h) {
+         Inventory.Utils.WaitForTopologyConstruction(mService, delegate { h(GetNode(entity)); });
+      }
+
       public T GetNode<T>(ManagedObject entity) where T : class {
          return mTopology.Find(entity) as T;
       }
