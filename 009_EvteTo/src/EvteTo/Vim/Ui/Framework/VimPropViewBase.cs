@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using EvteTo.CustomControls.Win32;
@@ -42,5 +43,28 @@ namespace EvteTo.Vim.Ui.Framework {
       /// Tabs are identified by ViewID, the same key VimChromeView uses to map views.
       /// </summary>
       void RemoveTab (ViewID viewID);
+
+      /// <summary>
+      /// The context of the object the view shows; the property view clears it when the object
+      /// leaves the inventory.
+      /// </summary>
+      VimContext VimContext {
+         get;
+         set;
+      }
+
+      void ShowView (bool show);
+      void DoViewShown ();
+      void DoViewHidden ();
+      void SetRedraw (int redraw);
+      /// <summary>
+      /// The id of the tab at the position; (0, 0) is the view's first tab.
+      /// </summary>
+      ViewID GetViewID (int tab, int subTab);
+      ArrayList GetCurrSelectionObject (bool ignoreFocus);
+      bool CanRemove ();
+      bool CanFilter ();
+      bool FilteringVisible ();
+      void ShowFiltering ();
    }
 }
