@@ -6,6 +6,16 @@ namespace Vmomi {
    public class CustomFieldsManager : global::QuabeVia.ManagedObject {
       protected internal CustomFieldsManager() {
       }
+      [global::QuabeVia.PropertyAccessorAttribute("field")]
+      public global::Vmomi.CustomFieldsManager.FieldDefArray GetField() {
+         object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.PropertyPath.Field);
+         return (global::Vmomi.CustomFieldsManager.FieldDefArray)rv;
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("field")]
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.PropertyInvocation GetField(global::QuabeVia.PropertyInvocationReturnHandler h) {
+         return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.PropertyPath.Field);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class FieldDef : global::Vmomi.DynamicData {
@@ -30,6 +40,30 @@ namespace Vmomi {
          public System.Type ManagedObjectType {
             get { return this.mManagedObjectType; }
             set { this.mManagedObjectType = value; }
+         }
+      }
+      [System.Serializable]
+      public class FieldDefArray : global::QuabeVia.ArrayObject {
+         public FieldDefArray() {
+         }
+         public FieldDefArray(int capacity) : base(capacity) {
+         }
+         public FieldDefArray(global::Vmomi.CustomFieldsManager.FieldDef[] c) : base(c) {
+         }
+         public static implicit operator FieldDefArray(global::Vmomi.CustomFieldsManager.FieldDef[] rhs) {
+            return new FieldDefArray(rhs);
+         }
+         public new global::Vmomi.CustomFieldsManager.FieldDef this[int index] {
+            get { return (global::Vmomi.CustomFieldsManager.FieldDef)GetElement(index); }
+         }
+         public void Append(global::Vmomi.CustomFieldsManager.FieldDef item) {
+            Append((object)item);
+         }
+         public void Insert(int index, global::Vmomi.CustomFieldsManager.FieldDef val) {
+            Insert(index, (object)val);
+         }
+         public void Remove(global::Vmomi.CustomFieldsManager.FieldDef item) {
+            Remove((object)item);
          }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]

@@ -237,6 +237,7 @@ namespace Vmomi.Core {
          protected System.Type mType;
          protected global::QuabeVia.PropertyPath mPath;
          protected global::Vmomi.Core.PropertyCollector.SelectionSpecArray mSelectSet;
+         protected bool? mSkip;
          [global::QuabeVia.FilteredAsAttribute("type")]
          public System.Type Type {
             get { return this.mType; }
@@ -252,6 +253,12 @@ namespace Vmomi.Core {
          public global::Vmomi.Core.PropertyCollector.SelectionSpecArray SelectSet {
             get { return this.mSelectSet; }
             set { this.mSelectSet = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("skip")]
+         [global::QuabeVia.OptionalAttribute()]
+         public bool? Skip {
+            get { return this.mSkip; }
+            set { this.mSkip = value; }
          }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]

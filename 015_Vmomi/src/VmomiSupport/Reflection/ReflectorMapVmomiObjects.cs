@@ -8150,6 +8150,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("managedObjectType", new ReflectorFieldGetter(Get282__ManagedObjectType), new ReflectorFieldSetter(Set282__ManagedObjectType)));
          r.AddFields(typeof(global::Vmomi.CustomFieldsManager.FieldDef), fields);
          r.AddConstructor(typeof(global::Vmomi.CustomFieldsManager.FieldDef), new ReflectorConstructor(Create282));
+         r.AddArrayConstructor(typeof(global::Vmomi.CustomFieldsManager.FieldDefArray), new ReflectorArrayConstructor(CreateArrayOf282));
       }
       private static object Get282__Key(object src) {
          return ((global::Vmomi.CustomFieldsManager.FieldDef)src).Key;
@@ -8171,6 +8172,9 @@ namespace VmomiSupport.Reflection {
       }
       private static object Create282() {
          return new global::Vmomi.CustomFieldsManager.FieldDef();
+      }
+      private static object CreateArrayOf282(int capacity) {
+         return new global::Vmomi.CustomFieldsManager.FieldDefArray(capacity);
       }
       private static void Define283(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
@@ -8328,10 +8332,11 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Core.PropertyCollector.SelectionSpecArray(capacity);
       }
       private static void Define290(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get290__Type), new ReflectorFieldSetter(Set290__Type)));
          fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get290__Path), new ReflectorFieldSetter(Set290__Path)));
          fields.Add(new ReflectorFieldInfo("selectSet", new ReflectorFieldGetter(Get290__SelectSet), new ReflectorFieldSetter(Set290__SelectSet)));
+         fields.Add(new ReflectorFieldInfo("skip", new ReflectorFieldGetter(Get290__Skip), new ReflectorFieldSetter(Set290__Skip)));
          r.AddFields(typeof(global::Vmomi.Core.PropertyCollector.TraversalSpec), fields);
          r.AddConstructor(typeof(global::Vmomi.Core.PropertyCollector.TraversalSpec), new ReflectorConstructor(Create290));
       }
@@ -8352,6 +8357,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set290__SelectSet(object dst, object fieldValue) {
          ((global::Vmomi.Core.PropertyCollector.TraversalSpec)dst).SelectSet = (global::Vmomi.Core.PropertyCollector.SelectionSpecArray)fieldValue;
+      }
+      private static object Get290__Skip(object src) {
+         return ((global::Vmomi.Core.PropertyCollector.TraversalSpec)src).Skip;
+      }
+      private static void Set290__Skip(object dst, object fieldValue) {
+         ((global::Vmomi.Core.PropertyCollector.TraversalSpec)dst).Skip = (bool?)fieldValue;
       }
       private static object Create290() {
          return new global::Vmomi.Core.PropertyCollector.TraversalSpec();

@@ -11,6 +11,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager PropertyPath {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager(MirroredType, ""); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.FieldDefArray Field {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.FieldDefArray(this._Provider, this._Path + this._Resolver + "field"); }
+      }
       public class FieldDef : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.CustomFieldsManager.FieldDef);
          public FieldDef(System.Type pt, string pp) : base(pt, pp) {

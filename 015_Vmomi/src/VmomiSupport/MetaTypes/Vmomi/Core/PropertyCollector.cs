@@ -140,6 +140,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Core {
          public global::VmomiSupport.MetaTypes.Vmomi.Core.PropertyCollector.SelectionSpecArray SelectSet {
             get { return new global::VmomiSupport.MetaTypes.Vmomi.Core.PropertyCollector.SelectionSpecArray(this._Provider, this._Path + this._Resolver + "selectSet"); }
          }
+         public global::QuabeVia.PropertyPath Skip {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "skip", typeof(bool?)); }
+         }
       }
       public class TraversalSpecArray : global::VmomiSupport.PropertyContainer {
          public TraversalSpecArray(System.Type pt, string pp) : base(pt, pp) {
