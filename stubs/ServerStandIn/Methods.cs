@@ -1,0 +1,797 @@
+// Stand-in for the management server (see Program.cs): what it answers. Each request is read with
+// the program's own SOAP serializer; a property read (Get<Name>) is answered from the store, a
+// method from the table below. A method that changes the inventory applies the change, and when
+// it returns a task, the task has run to success (or failed with the fault the change raised)
+// and an event is logged. A method not in the table gets the NotSupported fault. The licence
+// manager holds no licence and refuses every key.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using QuabeVia;
+using QuabeVia.Soap;
+using Vmomi;
+using PC = Vmomi.Core.PropertyCollector;
+
+namespace ServerStandIn {
+   internal class Methods {
+      /// <summary>
+      /// The calls a client may make before it logs in.
+      /// </summary>
+      private static readonly string[] sOpen = { "ServiceInstance.RetrieveContent", "ServiceInstance.CurrentTime",
+         "SessionManager.Login" };
+
+      private static readonly string[] sNamePaths = { "config.name", "summary.name", "summary.config.name", "info.name" };
+
+      private readonly VmomiSupport.Service mService;
+      private readonly Store mStore;
+      private readonly Collector mCollector;
+      private readonly Dictionary<string, Session> mSessions = new Dictionary<string, Session>();
+      private readonly Dictionary<string, Func<Call, object>> mHandlers = new Dictionary<string, Func<Call, object>>();
+      private readonly List<Logged> mEvents = new List<Logged>();
+      private readonly List<Logged> mTasks = new List<Logged>();
+      private readonly List<History> mHistories = new List<History>();
+      private int mEventKey;
+
+      /// <summary>
+      /// A call: its session, target, method and arguments by parameter name.
+      /// </summary>
+      private class Call {
+         public Session Session;
+         public ManagedObject Target;
+         public string Operation;
+         public MethodInfo Method;
+         public object[] Args;
+         public string NewKey;
+
+         public object this[string name] {
+            get {
+               ParameterInfo[] ps = Method.GetParameters();
+               for (int i = 0; i < ps.Length; i++) {
+                  if (ps[i].Name == name) {
+                     return Args[i];
+                  }
+               }
+               throw new ArgumentException("No parameter " + name);
+            }
+         }
+
+         public T Arg<T>(string name) where T : class {
+            return this[name] as T;
+         }
+      }
+
+      /// <summary>
+      /// A logged event or task info, with the entity it is about.
+      /// </summary>
+      private class Logged {
+         public object Item;
+         public ManagedObject Entity;
+      }
+
+      /// <summary>
+      /// A task or event history collector: its filter's entity, its latest page size and cursor.
+      /// </summary>
+      private class History {
+         public ManagedObject Object;
+         public bool Tasks;
+         public ManagedObject Entity;
+         public bool SelfOnly;
+         public int PageSize = 10;
+         public int Cursor = 10;
+      }
+
+      public Methods(string dataFile) {
+         Assembly api = typeof(ServiceInstance).Assembly;
+         Data.LoadNames(api);
+         ClientSpec spec = new ClientSpec();
+         spec.SoapServiceInfo = new SoapServiceInfo(api);
+         spec.SoapServiceInfo.SoapServiceId = "vim25";
+         spec.SoapServiceInfo.SoapVersionId = "5.0";
+         mService = new VmomiSupport.Service(spec);
+         mStore = new Store(mService);
+         mStore.Load(dataFile);
+         mCollector = new Collector(mStore);
+         lock (mStore.Lock) {
+            foreach (ManagedObject mo in mStore.Objects.ToList()) {
+               SetName(mo, mStore.Get(mo, "name") as string);
+            }
+         }
+         Define();
+      }
+
+      /// <summary>
+      /// Answers one request envelope; newKey is the session key a login made, fault whether the
+      /// reply is a fault.
+      /// </summary>
+      public string Answer(string envelope, string key, out string newKey, out bool fault) {
+         SoapSerializer serializer = new SoapSerializer(mService);
+         newKey = null;
+         fault = false;
+         try {
+            SoapRequest request = serializer.ReadRequest(envelope);
+            lock (mStore.Lock) {
+               Session session;
+               mSessions.TryGetValue(key ?? "", out session);
+               Call c = new Call { Session = session, Target = request.Target, Operation = request.Operation,
+                  Method = request.Method, Args = request.Args };
+               object result = Dispatch(c);
+               newKey = c.NewKey;
+               return serializer.WriteResponse(request, result);
+            }
+         } catch (MethodFault f) {
+            fault = true;
+            return serializer.WriteFault(f);
+         } catch (Exception e) {
+            Console.Error.WriteLine("stand-in: " + e);
+            fault = true;
+            return serializer.WriteFault(Fault<Vmomi.Fault.SystemError>(e.Message, "reason", e.Message));
+         }
+      }
+
+      private object Dispatch(Call c) {
+         if (c.Method == null) {
+            throw Fault<Vmomi.Fault.NotSupported>("The operation " + c.Operation + " is not supported");
+         }
+         string key = c.Method.DeclaringType.FullName.Replace('+', '.').Substring("Vmomi.".Length) + "." + c.Method.Name;
+         if (c.Session == null && !sOpen.Contains(key)) {
+            throw Fault<Vmomi.Fault.NoPermission>("The session is not authenticated", "object", c.Target,
+               "privilegeId", "System.View");
+         }
+         if (!mStore.Exists(c.Target)) {
+            throw Fault<Vmomi.Fault.ManagedObjectNotFound>("The object has already been deleted or has not been completely created",
+               "obj", c.Target);
+         }
+         foreach (PropertyAccessorAttribute a in c.Method.GetCustomAttributes(typeof(PropertyAccessorAttribute), false)) {
+            return mCollector.Read(c.Session, c.Target, a.Name);
+         }
+         Func<Call, object> handler;
+         if (!mHandlers.TryGetValue(key, out handler)) {
+            throw Fault<Vmomi.Fault.NotSupported>("The operation " + c.Operation + " is not supported");
+         }
+         if (c.Method.ReturnType == typeof(Task)) {
+            return RunTask(c, handler);
+         }
+         return Data.Convert(handler(c), c.Method.ReturnType);
+      }
+
+      private static MethodFault Fault<T>(string message, params object[] pairs) where T : MethodFault {
+         MethodFault f = (MethodFault)Activator.CreateInstance(typeof(T), message);
+         for (int i = 0; i + 1 < pairs.Length; i += 2) {
+            Data.Set(f, (string)pairs[i], pairs[i + 1]);
+         }
+         return f;
+      }
+
+      private void On(string key, Func<Call, object> handler) {
+         mHandlers[key] = handler;
+      }
+
+      private void On(string key, Action<Call> handler) {
+         mHandlers[key] = c => { handler(c); return null; };
+      }
+
+      private void Define() {
+         // ---- service instance and sessions
+         On("ServiceInstance.RetrieveContent", c => mStore.Get(c.Target, "content"));
+         On("ServiceInstance.CurrentTime", c => DateTime.UtcNow);
+         On("ServiceInstance.RetrieveInternalContent", c => Data.New(typeof(InternalServiceInstanceContent)));
+         On("SessionManager.Login", c => Login(c));
+         On("SessionManager.Logout", c => Logout(c.Session));
+         On("SessionManager.TerminateSession", c => {
+            foreach (string id in Store.Items(c["sessionId"]).Cast<string>().Where(mSessions.ContainsKey).ToList()) {
+               Logout(mSessions[id]);
+            }
+         });
+
+         // ---- property collector
+         On("Core.PropertyCollector.RetrieveContents", c => Store.Items(c["specSet"]).Cast<PC.FilterSpec>()
+            .SelectMany(s => mCollector.Retrieve(c.Session, s)).ToList());
+         On("Core.PropertyCollector.CreateFilter", c => mCollector.CreateFilter(c.Session, c.Arg<PC.FilterSpec>("spec")));
+         On("Core.PropertyCollector.WaitForUpdates", c => mCollector.WaitForUpdates(c.Session));
+         On("Core.PropertyCollector.CancelWaitForUpdates", c => mCollector.CancelWait(c.Session));
+         On("Core.PropertyCollector.Filter.DestroyPropertyFilter", c => mCollector.DestroyFilter(c.Session, c.Target));
+
+         // ---- tasks and events
+         On("Task.Cancel", c => { throw Fault<Vmomi.Fault.InvalidState>("The task has already completed"); });
+         On("TaskManager.CreateCollector", c => NewHistory(typeof(TaskHistoryCollector), true, c["filter"]));
+         On("TaskHistoryCollector.ReadNext", c => Read(c.Target, -(int)c["maxCount"]));
+         On("TaskHistoryCollector.ReadPrev", c => Read(c.Target, (int)c["maxCount"]));
+         On("TaskHistoryCollector.Remove", c => RemoveHistory(c.Target));
+         On("Event.EventManager.CreateCollector", c => NewHistory(typeof(Vmomi.Event.EventHistoryCollector), false, c["filter"]));
+         On("Event.EventManager.QueryLastEvent", c => Store.Items(Data.Get(c["filter"], "entity"))
+            .Select(e => mEvents.FirstOrDefault(l => l.Entity == e)).Where(l => l != null).Select(l => l.Item).ToList());
+         On("Event.EventManager.LogUserEvent", c => LogEvent(c.Session, c.Arg<ManagedObject>("entity"),
+            Data.New(typeof(Vmomi.Event.GeneralEvent), "message", c["msg"]), (string)c["msg"]));
+         On("Event.EventManager.PostEvent", c => LogEvent(c.Session, null, c["eventToPost"],
+            (string)Data.Get(c["eventToPost"], "fullFormattedMessage")));
+         On("Event.EventHistoryCollector.ReadNext", c => Read(c.Target, -(int)c["maxCount"]));
+         On("Event.EventHistoryCollector.ReadPrev", c => Read(c.Target, (int)c["maxCount"]));
+         On("Event.EventHistoryCollector.Reset", c => { History h = HistoryOf(c.Target); h.Cursor = h.PageSize; });
+         On("Event.EventHistoryCollector.SetLatestPageSize", c => {
+            History h = HistoryOf(c.Target);
+            h.PageSize = h.Cursor = (int)c["maxCount"];
+            Refresh(h);
+         });
+         On("Event.EventHistoryCollector.Remove", c => RemoveHistory(c.Target));
+
+         // ---- licences: none held, every key refused
+         Func<Call, object> refuse = c => { throw Fault<Vmomi.Fault.InvalidArgument>("The licence key is not valid", "invalidProperty", "licenseKey"); };
+         foreach (string m in new[] { "AddLicense", "DecodeLicense", "RemoveLicense", "UpdateLabel", "RemoveLabel" }) {
+            On("LicenseManager." + m, refuse);
+         }
+         On("LicenseManager.CheckFeature", c => false);
+         On("LicenseAssignmentManager.QueryAssignedLicenses", c => null);
+         On("LicenseAssignmentManager.UpdateAssignedLicense", refuse);
+         On("LicenseAssignmentManager.RemoveAssignedLicense", c => null);
+
+         // ---- any entity
+         On("ManagedEntity.Rename", c => Rename(c.Target, (string)c["newName"]));
+         On("ManagedEntity.Destroy", c => Destroy(c.Target));
+
+         // ---- folders
+         On("Folder.CreateFolder", c => {
+            ManagedObject f = New(typeof(Folder), "group", (string)c["name"], c.Target);
+            mStore.Set(f, "childType", Data.Copy(mStore.Get(c.Target, "childType")));
+            return f;
+         });
+         On("Folder.CreateDatacenter", c => NewDatacenter(c.Target, (string)c["name"]));
+         On("Folder.CreateClusterEx", c => NewComputeResource(typeof(ClusterComputeResource), "domain-c", c.Target,
+            (string)c["name"], c["spec"]));
+         On("Folder.CreateStoragePod", c => New(typeof(StoragePod), "group-p", (string)c["name"], c.Target));
+         On("Folder.CreateDistributedVirtualSwitch", c => {
+            object config = Data.Get(c["spec"], "configSpec");
+            ManagedObject dvs = New(typeof(DistributedVirtualSwitch), "dvs", (string)Data.Get(config, "name"), c.Target);
+            Reconfigure(dvs, "config", config);
+            string uuid = Guid.NewGuid().ToString();
+            foreach (string path in new[] { "uuid", "config.uuid", "summary.uuid" }) {
+               mStore.Set(dvs, path, uuid);
+            }
+            return dvs;
+         });
+         On("Folder.CreateVm", c => NewVm(c.Target, c["config"], c.Arg<ManagedObject>("pool"), c.Arg<ManagedObject>("host")));
+         On("Folder.RegisterVm", c => RegisterVm(c.Target, c, c.Arg<ManagedObject>("pool")));
+         On("Folder.AddStandaloneHost", c => {
+            RefuseKey(c["license"]);
+            string name = (string)Data.Get(c["spec"], "hostName");
+            ManagedObject cr = NewComputeResource(typeof(ComputeResource), "domain-s", c.Target, name, c["compResSpec"]);
+            NewHost(cr, c["spec"], (bool)c["addConnected"]);
+            return cr;
+         });
+         On("Folder.MoveInto", c => MoveInto(c.Target, c["list"]));
+         On("Folder.UnregisterAndDestroy", c => Destroy(c.Target));
+         On("Datacenter.PowerOnVm", c => {
+            foreach (ManagedObject vm in Store.Items(c["vm"])) {
+               Power(vm, "poweredOn");
+            }
+         });
+
+         // ---- clusters, hosts, pools
+         On("ComputeResource.ReconfigureEx", c => Reconfigure(c.Target, "configurationEx", c["spec"]));
+         On("ClusterComputeResource.AddHost", c => {
+            RefuseKey(c["license"]);
+            return NewHost(c.Target, c["spec"], (bool)c["asConnected"]);
+         });
+         On("ClusterComputeResource.MoveHostInto", c => MoveHost(c.Arg<ManagedObject>("host"), c.Target));
+         On("ClusterComputeResource.MoveInto", c => {
+            foreach (ManagedObject host in Store.Items(c["host"])) {
+               MoveHost(host, c.Target);
+            }
+         });
+         On("HostSystem.EnterMaintenanceMode", c => HostState(c.Target, "inMaintenanceMode", true));
+         On("HostSystem.ExitMaintenanceMode", c => HostState(c.Target, "inMaintenanceMode", false));
+         On("HostSystem.EnterStandbyMode", c => HostState(c.Target, "powerState", "standBy"));
+         On("HostSystem.ExitStandbyMode", c => HostState(c.Target, "powerState", "poweredOn"));
+         On("HostSystem.Shutdown", c => HostState(c.Target, "powerState", "poweredOff"));
+         On("HostSystem.Reboot", c => HostState(c.Target, "powerState", "poweredOn"));
+         On("HostSystem.Disconnect", c => HostState(c.Target, "connectionState", "disconnected"));
+         On("HostSystem.Reconnect", c => HostState(c.Target, "connectionState", "connected"));
+         On("HostSystem.DisableAdmin", c => mStore.Set(c.Target, "config.adminDisabled", true));
+         On("HostSystem.EnableAdmin", c => mStore.Set(c.Target, "config.adminDisabled", false));
+         On("ResourcePool.CreateResourcePool", c => {
+            ManagedObject pool = New(typeof(ResourcePool), "resgroup", (string)c["name"], c.Target);
+            mStore.Set(pool, "config", Data.Copy(c["spec"]));
+            mStore.Set(pool, "summary.config", Data.Copy(c["spec"]));
+            return pool;
+         });
+         On("ResourcePool.UpdateConfig", c => {
+            if (c["name"] != null) {
+               Rename(c.Target, (string)c["name"]);
+            }
+            if (c["config"] != null) {
+               Reconfigure(c.Target, "config", c["config"]);
+               mStore.Set(c.Target, "summary.config", Data.Copy(mStore.Get(c.Target, "config")));
+            }
+         });
+         On("ResourcePool.MoveInto", c => MoveInto(c.Target, c["list"]));
+         On("ResourcePool.CreateVm", c => NewVm(VmFolderOf(c.Target), c["config"], c.Target, c.Arg<ManagedObject>("host")));
+         On("ResourcePool.RegisterVm", c => RegisterVm(VmFolderOf(c.Target), c, c.Target));
+
+         // ---- virtual machines
+         On("VirtualMachine.PowerOn", c => {
+            if (c["host"] != null) {
+               SetHost(c.Target, c.Arg<ManagedObject>("host"));
+            }
+            Power(c.Target, "poweredOn");
+         });
+         On("VirtualMachine.PowerOff", c => Power(c.Target, "poweredOff"));
+         On("VirtualMachine.ShutdownGuest", c => Power(c.Target, "poweredOff"));
+         On("VirtualMachine.Suspend", c => Power(c.Target, "suspended"));
+         On("VirtualMachine.StandbyGuest", c => Power(c.Target, "suspended"));
+         On("VirtualMachine.Reset", c => Power(c.Target, "poweredOn"));
+         On("VirtualMachine.RebootGuest", c => Power(c.Target, "poweredOn"));
+         On("VirtualMachine.Reconfigure", c => ReconfigureVm(c.Target, c["spec"]));
+         On("VirtualMachine.Clone", c => CloneVm(c.Target, c.Arg<ManagedObject>("folder"), (string)c["name"], c["spec"]));
+         On("VirtualMachine.MarkAsTemplate", c => {
+            Template(c.Target, true);
+            SetPool(c.Target, null);
+         });
+         On("VirtualMachine.MarkAsVirtualMachine", c => {
+            Template(c.Target, false);
+            SetPool(c.Target, c.Arg<ManagedObject>("pool"));
+            if (c["host"] != null) {
+               SetHost(c.Target, c.Arg<ManagedObject>("host"));
+            }
+         });
+         On("VirtualMachine.Migrate", c => Relocate(c.Target, c.Arg<ManagedObject>("pool"), c.Arg<ManagedObject>("host"), null));
+         On("VirtualMachine.Relocate", c => Relocate(c.Target, Data.Get(c["spec"], "pool") as ManagedObject,
+            Data.Get(c["spec"], "host") as ManagedObject, Data.Get(c["spec"], "datastore") as ManagedObject));
+         On("VirtualMachine.Unregister", c => Destroy(c.Target));
+
+         // ---- datastores and networks
+         On("Datastore.Refresh", c => null);
+         On("Datastore.RefreshStorageInfo", c => null);
+         On("Datastore.EnterMaintenanceMode", c => {
+            mStore.Set(c.Target, "summary.maintenanceMode", "inMaintenance");
+            return Data.New(c.Method.ReturnType);
+         });
+         On("Datastore.ExitMaintenanceMode", c => mStore.Set(c.Target, "summary.maintenanceMode", "normal"));
+         On("DistributedVirtualSwitch.Reconfigure", c => Reconfigure(c.Target, "config", c["spec"]));
+         On("DistributedVirtualSwitch.AddPortgroups", c => {
+            foreach (object spec in Store.Items(c["spec"])) {
+               NewPortgroup(c.Target, spec);
+            }
+         });
+         On("Dvs.DistributedVirtualPortgroup.Reconfigure", c => Reconfigure(c.Target, "config", c["spec"]));
+      }
+
+      // ---- sessions
+
+      private object Login(Call c) {
+         if (string.IsNullOrEmpty((string)c["userName"]) || string.IsNullOrEmpty((string)c["password"])) {
+            throw Fault<Vmomi.Fault.InvalidLogin>("Cannot complete login due to an incorrect user name or password.");
+         }
+         Session s = new Session { Key = Guid.NewGuid().ToString() };
+         DateTime now = DateTime.UtcNow;
+         s.User = Data.New(typeof(UserSession), "key", s.Key, "userName", c["userName"], "fullName", c["userName"],
+            "loginTime", now, "lastActiveTime", now, "locale", c["locale"] ?? "en");
+         mSessions[s.Key] = s;
+         mStore.Append(c.Target, "sessionList", s.User);
+         c.NewKey = s.Key;
+         return s.User;
+      }
+
+      private void Logout(Session s) {
+         mSessions.Remove(s.Key);
+         foreach (Collector.Filter f in s.Filters.ToList()) {
+            mCollector.DestroyFilter(s, f.Object);
+         }
+         mStore.RemoveItem(mStore.Find<SessionManager>(), "sessionList", s.User);
+         s.Cancelled = s.Waiting > 0;
+      }
+
+      private static string UserOf(Session s) {
+         return s == null ? "" : (string)Data.Get(s.User, "userName");
+      }
+
+      // ---- tasks, events and their collectors
+
+      /// <summary>
+      /// Runs the change and returns its task, run to success with the change's result, or
+      /// failed with the fault the change raised; the task and its event are logged.
+      /// </summary>
+      private Task RunTask(Call c, Func<Call, object> handler) {
+         ManagedObject entity = c.Target is ManagedEntity ? c.Target : null;
+         string entityName = (string)mStore.Get(entity, "name");
+         object result = null;
+         MethodFault error = null;
+         try {
+            result = handler(c);
+         } catch (MethodFault f) {
+            error = f;
+         }
+         Task task = (Task)mStore.Create(typeof(Task), "task", null, null);
+         string description = WireTypeOf(c.Target) + "." + char.ToLowerInvariant(c.Operation[0]) + c.Operation.Substring(1);
+         DateTime now = DateTime.UtcNow;
+         object info = Data.New(typeof(TaskInfo), "key", IdOf(task), "task", task, "name", c.Operation,
+            "descriptionId", description, "entity", entity, "entityName", entityName,
+            "state", error == null ? "success" : "error", "cancelled", false, "cancelable", false, "error", error,
+            "result", result, "progress", 100, "reason", Data.New(typeof(TaskReasonUser), "userName", UserOf(c.Session)),
+            "queueTime", now, "startTime", now, "completeTime", now, "eventChainId", mEventKey + 1);
+         mStore.Set(task, "info", info);
+         mStore.Append(mStore.Find<TaskManager>(), "recentTask", task);
+         if (entity != null && mStore.Exists(entity) && Data.PropType(entity.GetType(), "recentTask") != null) {
+            mStore.Append(entity, "recentTask", task);
+         }
+         mTasks.Insert(0, new Logged { Item = info, Entity = entity });
+         LogEvent(c.Session, entity, Data.New(typeof(Vmomi.Event.TaskEvent), "info", info), "Task: " + description);
+         return task;
+      }
+
+      /// <summary>
+      /// Logs the event about the entity, with the entity and those above it as its arguments,
+      /// and shows it to the event collectors.
+      /// </summary>
+      private object LogEvent(Session session, ManagedObject entity, object e, string message) {
+         mEventKey++;
+         Data.Set(e, "key", mEventKey);
+         Data.Set(e, "chainId", mEventKey);
+         Data.Set(e, "createdTime", DateTime.UtcNow);
+         Data.Set(e, "userName", UserOf(session));
+         Data.Set(e, "fullFormattedMessage", message);
+         for (ManagedObject mo = entity; mo != null && mStore.Exists(mo); mo = mStore.Get(mo, "parent") as ManagedObject) {
+            string field = mo is VirtualMachine ? "vm" : mo is HostSystem ? "host" : mo is ComputeResource ? "computeResource"
+               : mo is Datacenter ? "datacenter" : mo is Datastore ? "ds" : mo is DistributedVirtualSwitch ? "dvs"
+               : mo is Network ? "net" : null;
+            PropertyInfo p = field == null ? null : Data.Field(e.GetType(), field);
+            if (p == null || p.GetValue(e, null) != null) {
+               continue;
+            }
+            object arg = Data.New(p.PropertyType, "name", mStore.Get(mo, "name"));
+            foreach (PropertyInfo f in Data.Fields(p.PropertyType).Values.Where(f => f.PropertyType.IsInstanceOfType(mo))) {
+               f.SetValue(arg, mo, null);
+            }
+            p.SetValue(e, arg, null);
+         }
+         mEvents.Insert(0, new Logged { Item = e, Entity = entity });
+         foreach (History h in mHistories) {
+            Refresh(h);
+         }
+         return null;
+      }
+
+      private ManagedObject NewHistory(Type type, bool tasks, object filter) {
+         History h = new History { Object = mStore.Create(type, tasks ? "task-collector" : "event-collector", null, null),
+            Tasks = tasks, Entity = Data.Get(filter, "entity.entity") as ManagedObject,
+            SelfOnly = Convert.ToString(Data.Get(filter, "entity.recursion")) == "self" };
+         mHistories.Add(h);
+         Refresh(h);
+         return h.Object;
+      }
+
+      private History HistoryOf(ManagedObject mo) {
+         return mHistories.First(h => h.Object == mo);
+      }
+
+      private void RemoveHistory(ManagedObject mo) {
+         mHistories.Remove(HistoryOf(mo));
+         mStore.Remove(new[] { mo });
+      }
+
+      /// <summary>
+      /// The items the collector covers, newest first.
+      /// </summary>
+      private List<object> Items(History h) {
+         return (h.Tasks ? mTasks : mEvents).Where(l => h.Entity == null || l.Entity == h.Entity
+            || !h.SelfOnly && l.Entity != null && mStore.IsBelow(l.Entity, h.Entity)).Select(l => l.Item).ToList();
+      }
+
+      private void Refresh(History h) {
+         mStore.Set(h.Object, "latestPage", Items(h).Take(h.PageSize).ToList());
+      }
+
+      /// <summary>
+      /// Reads count items older than the cursor (newer ones for a negative count) and moves it.
+      /// </summary>
+      private List<object> Read(ManagedObject collector, int count) {
+         History h = HistoryOf(collector);
+         List<object> items = Items(h);
+         int from = count >= 0 ? Math.Min(h.Cursor, items.Count) : Math.Max(0, Math.Min(h.Cursor, items.Count) + count);
+         int to = count >= 0 ? Math.Min(items.Count, from + count) : Math.Min(h.Cursor, items.Count);
+         h.Cursor = count >= 0 ? to : from;
+         return items.GetRange(from, to - from);
+      }
+
+      // ---- inventory changes
+
+      private static string IdOf(ManagedObject mo) {
+         return mo.Suid.Substring(mo.Suid.IndexOf(':') + 1);
+      }
+
+      private static string WireTypeOf(ManagedObject mo) {
+         return mo.Suid.Substring(0, mo.Suid.IndexOf(':'));
+      }
+
+      /// <summary>
+      /// A new entity below parent, named; a sibling of the same name is refused.
+      /// </summary>
+      private ManagedObject New(Type type, string idPrefix, string name, ManagedObject parent) {
+         CheckName(parent, name, null);
+         ManagedObject mo = mStore.Create(type, idPrefix, null, parent);
+         SetName(mo, name);
+         return mo;
+      }
+
+      private void CheckName(ManagedObject parent, string name, ManagedObject self) {
+         foreach (ManagedObject sibling in Store.Items(mStore.Get(parent, "childEntity"))) {
+            if (sibling != self && (string)mStore.Get(sibling, "name") == name) {
+               throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.", "name", name, "object", sibling);
+            }
+         }
+      }
+
+      private void SetName(ManagedObject mo, string name) {
+         if (name == null) {
+            return;
+         }
+         mStore.Set(mo, "name", name);
+         foreach (string path in sNamePaths) {
+            object owner = mStore.Get(mo, path.Substring(0, path.LastIndexOf('.')));
+            if (owner != null && Data.Field(owner.GetType(), "name") != null) {
+               mStore.Set(mo, path, name);
+            }
+         }
+      }
+
+      private void Rename(ManagedObject mo, string name) {
+         CheckName(mStore.Get(mo, "parent") as ManagedObject, name, mo);
+         SetName(mo, name);
+      }
+
+      private void Destroy(ManagedObject entity) {
+         List<ManagedObject> gone = mStore.Subtree(entity);
+         mStore.Unlink(entity);
+         mStore.Remove(gone);
+      }
+
+      private void MoveInto(ManagedObject target, object list) {
+         foreach (ManagedObject mo in Store.Items(list)) {
+            if (mo is VirtualMachine && target is ResourcePool) {
+               SetPool(mo, target);
+            } else {
+               CheckName(target, (string)mStore.Get(mo, "name"), mo);
+               mStore.Unlink(mo);
+               mStore.Link(mo, target);
+            }
+         }
+      }
+
+      /// <summary>
+      /// Applies the spec to the info object in the property (configuration, config), and its
+      /// name, where it gives one, to the entity.
+      /// </summary>
+      private void Reconfigure(ManagedObject mo, string prop, object spec) {
+         object info = mStore.Get(mo, prop);
+         if (spec == null || info == null) {
+            return;
+         }
+         Data.Merge(spec, info);
+         mStore.Touch(mo, prop);
+         if (Data.Field(spec.GetType(), "name") != null && Data.Get(spec, "name") != null) {
+            Rename(mo, (string)Data.Get(spec, "name"));
+         }
+      }
+
+      private ManagedObject NewDatacenter(ManagedObject folder, string name) {
+         ManagedObject dc = New(typeof(Datacenter), "datacenter", name, folder);
+         string[][] folders = {
+            new[] { "vmFolder", "vm", "Folder", "VirtualMachine", "VirtualApp" },
+            new[] { "hostFolder", "host", "Folder", "ComputeResource" },
+            new[] { "datastoreFolder", "datastore", "Folder", "Datastore", "StoragePod" },
+            new[] { "networkFolder", "network", "Folder", "Network", "DistributedVirtualSwitch" } };
+         foreach (string[] f in folders) {
+            ManagedObject child = New(typeof(Folder), "group", f[1], dc);
+            mStore.Set(child, "childType", f.Skip(2).ToList());
+            mStore.Set(dc, f[0], child);
+         }
+         return dc;
+      }
+
+      private ManagedObject NewComputeResource(Type type, string idPrefix, ManagedObject folder, string name, object spec) {
+         ManagedObject cr = New(type, idPrefix, name, folder);
+         Reconfigure(cr, "configurationEx", spec);
+         New(typeof(ResourcePool), "resgroup", "Resources", cr);
+         return cr;
+      }
+
+      private ManagedObject NewHost(ManagedObject cr, object spec, bool connected) {
+         ManagedObject host = New(typeof(HostSystem), "host", (string)Data.Get(spec, "hostName"), cr);
+         HostState(host, "connectionState", connected ? "connected" : "disconnected");
+         return host;
+      }
+
+      /// <summary>
+      /// Moves a host into a cluster; a standalone host's compute resource goes with it.
+      /// </summary>
+      private void MoveHost(ManagedObject host, ManagedObject cluster) {
+         ManagedObject old = mStore.Get(host, "parent") as ManagedObject;
+         mStore.Unlink(host);
+         mStore.Link(host, cluster);
+         if (old != null && !(old is ClusterComputeResource) && Store.Items(mStore.Get(old, "host")).Count == 0) {
+            Destroy(old);
+         }
+      }
+
+      private void HostState(ManagedObject host, string field, object value) {
+         mStore.Set(host, "runtime." + field, value);
+         mStore.Set(host, "summary.runtime." + field, value);
+      }
+
+      private void NewPortgroup(ManagedObject dvs, object spec) {
+         ManagedObject pg = New(typeof(Vmomi.Dvs.DistributedVirtualPortgroup), "dvportgroup", (string)Data.Get(spec, "name"),
+            mStore.Get(dvs, "parent") as ManagedObject);
+         Reconfigure(pg, "config", spec);
+         mStore.Set(pg, "key", IdOf(pg));
+         mStore.Set(pg, "config.key", IdOf(pg));
+         mStore.Set(pg, "config.distributedVirtualSwitch", dvs);
+         mStore.Append(dvs, "portgroup", pg);
+         ManagedObject dc = mStore.Above<Datacenter>(dvs);
+         if (dc != null) {
+            mStore.Append(dc, "network", pg);
+         }
+      }
+
+      private static void RefuseKey(object key) {
+         if (!string.IsNullOrEmpty(key as string)) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("The licence key is not valid", "invalidProperty", "license");
+         }
+      }
+
+      // ---- virtual machines
+
+      private ManagedObject VmFolderOf(ManagedObject entity) {
+         return mStore.Get(mStore.Above<Datacenter>(entity), "vmFolder") as ManagedObject;
+      }
+
+      private void Power(ManagedObject vm, string state) {
+         mStore.Set(vm, "runtime.powerState", state);
+         mStore.Set(vm, "summary.runtime.powerState", state);
+      }
+
+      private void Template(ManagedObject vm, bool template) {
+         mStore.Set(vm, "config.template", template);
+         mStore.Set(vm, "summary.config.template", template);
+      }
+
+      private void SetPool(ManagedObject vm, ManagedObject pool) {
+         ManagedObject old = mStore.Get(vm, "resourcePool") as ManagedObject;
+         if (old != null) {
+            mStore.RemoveItem(old, "vm", vm);
+         }
+         mStore.Set(vm, "resourcePool", pool);
+         if (pool != null) {
+            mStore.Append(pool, "vm", vm);
+         }
+      }
+
+      private void SetHost(ManagedObject vm, ManagedObject host) {
+         ManagedObject old = mStore.Get(vm, "runtime.host") as ManagedObject;
+         if (old != null) {
+            mStore.RemoveItem(old, "vm", vm);
+         }
+         mStore.Set(vm, "runtime.host", host);
+         mStore.Set(vm, "summary.runtime.host", host);
+         if (host != null) {
+            mStore.Append(host, "vm", vm);
+         }
+      }
+
+      private void SetDatastore(ManagedObject vm, ManagedObject ds) {
+         foreach (ManagedObject old in Store.Items(mStore.Get(vm, "datastore"))) {
+            mStore.RemoveItem(old, "vm", vm);
+         }
+         mStore.Set(vm, "datastore", new List<object> { ds });
+         mStore.Append(ds, "vm", vm);
+      }
+
+      private void Relocate(ManagedObject vm, ManagedObject pool, ManagedObject host, ManagedObject ds) {
+         if (pool != null) {
+            SetPool(vm, pool);
+         }
+         if (host != null) {
+            SetHost(vm, host);
+         }
+         if (ds != null) {
+            SetDatastore(vm, ds);
+         }
+      }
+
+      /// <summary>
+      /// A new virtual machine in the folder from the type's defaults and the config spec, in the
+      /// pool (or the root pool of the host's compute resource), on the host (or the pool's first
+      /// host), on the datastore its path names.
+      /// </summary>
+      private ManagedObject NewVm(ManagedObject folder, object spec, ManagedObject pool, ManagedObject host) {
+         ManagedObject vm = New(typeof(VirtualMachine), "vm", (string)Data.Get(spec, "name"), folder);
+         pool = pool ?? mStore.Get(mStore.Get(host, "parent") as ManagedObject, "resourcePool") as ManagedObject;
+         host = host ?? Store.Items(mStore.Get(mStore.Above<ComputeResource>(pool), "host")).FirstOrDefault() as ManagedObject;
+         Relocate(vm, pool, host, null);
+         ReconfigureVm(vm, spec);
+         return vm;
+      }
+
+      private ManagedObject RegisterVm(ManagedObject folder, Call c, ManagedObject pool) {
+         string path = (string)c["path"];
+         ManagedObject vm = NewVm(folder, null, pool, c.Arg<ManagedObject>("host"));
+         Rename(vm, (string)c["name"] ?? Path.GetFileNameWithoutExtension(path.Substring(path.IndexOf(']') + 1).Trim()));
+         mStore.Set(vm, "config.files.vmPathName", path);
+         ReconfigureVm(vm, null);
+         if (c.Method.GetParameters().Any(p => p.Name == "asTemplate") && (bool)c["asTemplate"]) {
+            Template(vm, true);
+            SetPool(vm, null);
+         }
+         return vm;
+      }
+
+      private ManagedObject CloneVm(ManagedObject source, ManagedObject folder, string name, object spec) {
+         CheckName(folder, name, null);
+         ManagedObject vm = mStore.Create(typeof(VirtualMachine), "vm", null, folder);
+         foreach (string prop in mStore.PropNames(source).Except(new[] { "parent", "resourcePool", "datastore", "recentTask" }).ToList()) {
+            mStore.Set(vm, prop, Data.Copy(mStore.Get(source, prop)));
+         }
+         SetName(vm, name);
+         object location = Data.Get(spec, "location");
+         Relocate(vm, Data.Get(location, "pool") as ManagedObject ?? mStore.Get(source, "resourcePool") as ManagedObject,
+            Data.Get(location, "host") as ManagedObject ?? mStore.Get(source, "runtime.host") as ManagedObject,
+            Data.Get(location, "datastore") as ManagedObject ?? Store.Items(mStore.Get(source, "datastore")).FirstOrDefault() as ManagedObject);
+         ReconfigureVm(vm, Data.Get(spec, "config"));
+         Template(vm, true.Equals(Data.Get(spec, "template")));
+         if (true.Equals(Data.Get(spec, "template"))) {
+            SetPool(vm, null);
+         }
+         Power(vm, true.Equals(Data.Get(spec, "powerOn")) ? "poweredOn" : "poweredOff");
+         return vm;
+      }
+
+      /// <summary>
+      /// Applies a config spec to the machine's config: the fields of the same name, the CPU and
+      /// memory sizes, the device changes by device key; then its summary and datastore follow.
+      /// </summary>
+      private void ReconfigureVm(ManagedObject vm, object spec) {
+         object config = mStore.Get(vm, "config");
+         if (config == null) {
+            return;
+         }
+         object hardware = Data.Get(config, "hardware");
+         if (spec != null) {
+            Data.Merge(spec, config);
+            if (hardware != null) {
+               foreach (string[] f in new[] { new[] { "numCPUs", "numCPU" }, new[] { "memoryMB", "memoryMB" } }) {
+                  if (Data.Get(spec, f[0]) != null) {
+                     Data.Set(hardware, f[1], Data.Get(spec, f[0]));
+                  }
+               }
+               List<object> devices = Store.Items(Data.Get(hardware, "device"));
+               foreach (object change in Store.Items(Data.Get(spec, "deviceChange"))) {
+                  object device = Data.Get(change, "device");
+                  devices.RemoveAll(d => Equals(Data.Get(d, "key"), Data.Get(device, "key")));
+                  if (Convert.ToString(Data.Get(change, "operation")) != "remove") {
+                     if ((int)Data.Get(device, "key") < 0) {
+                        Data.Set(device, "key", 4000 + devices.Count);
+                     }
+                     devices.Add(device);
+                  }
+               }
+               Data.Set(hardware, "device", devices);
+            }
+            if (Data.Get(spec, "name") != null) {
+               Rename(vm, (string)Data.Get(spec, "name"));
+            }
+         }
+         mStore.Touch(vm, "config");
+         foreach (string[] f in new[] { new[] { "numCpu", "hardware.numCPU" }, new[] { "memorySizeMB", "hardware.memoryMB" },
+               new[] { "annotation", "annotation" }, new[] { "template", "template" } }) {
+            if (Data.Get(config, f[1]) != null) {
+               mStore.Set(vm, "summary.config." + f[0], Data.Get(config, f[1]));
+            }
+         }
+         string path = Data.Get(config, "files.vmPathName") as string;
+         ManagedObject ds = path == null || !path.StartsWith("[") ? null : mStore.Objects.OfType<Datastore>()
+            .FirstOrDefault(d => (string)mStore.Get(d, "name") == path.Substring(1, path.IndexOf(']') - 1));
+         if (ds != null) {
+            SetDatastore(vm, ds);
+         }
+      }
+   }
+}
