@@ -557,16 +557,20 @@ namespace QuabeVia.Soap {
 
       /// <summary>
       /// The blocking method of targetType that operation stands for: the one the method map
-      /// gives it, or else the method named like the operation.
+      /// gives that operation, or else the unmapped method named like the operation. Several
+      /// types may map the same operation (Destroy, Reconfigure), so the target's type decides.
       /// </summary>
       private MethodInfo MethodOf(string operation, Type targetType) {
-         string path = mNames.MethodPathOf(operation);
-         if (path == null) {
-            MethodInfo m = MethodName.FindMethod(targetType, operation);
-            return m != null && mNames.OperationOf(MethodName.PathOf(m)) == null ? m : null;
+         foreach (MethodInfo m in targetType.GetMethods(BindingFlags.Public | BindingFlags.Instance)) {
+            if (m.IsDefined(typeof(AsyncAttribute), false)) {
+               continue;
+            }
+            string mapped = mNames.OperationOf(MethodName.PathOf(m));
+            if (mapped == operation || mapped == null && m.Name == operation) {
+               return m;
+            }
          }
-         MethodInfo method = MethodName.FindMethod(targetType, path.Substring(path.LastIndexOf('.') + 1));
-         return method != null && MethodName.PathOf(method) == path ? method : null;
+         return null;
       }
    }
 }
