@@ -19,8 +19,8 @@ namespace ServerStandIn {
       /// <summary>
       /// The calls a client may make before it logs in.
       /// </summary>
-      private static readonly string[] sOpen = { "ServiceInstance.RetrieveContent", "ServiceInstance.CurrentTime",
-         "SessionManager.Login" };
+      private static readonly string[] sOpen = { "ServiceInstance.RetrieveContent", "ServiceInstance.GetContent",
+         "ServiceInstance.CurrentTime", "SessionManager.Login" };
 
       private static readonly string[] sNamePaths = { "config.name", "summary.name", "summary.config.name", "info.name" };
 
@@ -378,7 +378,7 @@ namespace ServerStandIn {
             mCollector.DestroyFilter(s, f.Object);
          }
          mStore.RemoveItem(mStore.Find<SessionManager>(), "sessionList", s.User);
-         s.Cancelled = s.Waiting > 0;
+         mCollector.CancelWait(s);
       }
 
       private static string UserOf(Session s) {
@@ -527,10 +527,7 @@ namespace ServerStandIn {
          }
          mStore.Set(mo, "name", name);
          foreach (string path in sNamePaths) {
-            object owner = mStore.Get(mo, path.Substring(0, path.LastIndexOf('.')));
-            if (owner != null && Data.Field(owner.GetType(), "name") != null) {
-               mStore.Set(mo, path, name);
-            }
+            mStore.Set(mo, path, name);
          }
       }
 

@@ -87,7 +87,7 @@ namespace ServerStandIn {
 
       /// <summary>
       /// Sets the value at a dotted property path (a nested one only where the objects on the way
-      /// are there) and records the change of the top property.
+      /// are there and the last one has the field) and records the change of the top property.
       /// </summary>
       public void Set(ManagedObject mo, string path, object value) {
          int dot = path.IndexOf('.');
@@ -98,7 +98,7 @@ namespace ServerStandIn {
          } else {
             int last = path.LastIndexOf('.');
             object owner = Get(mo, path.Substring(0, last));
-            if (owner == null) {
+            if (owner == null || Data.Field(owner.GetType(), path.Substring(last + 1)) == null) {
                return;
             }
             Data.Set(owner, path.Substring(last + 1), value);
