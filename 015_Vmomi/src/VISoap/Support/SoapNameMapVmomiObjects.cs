@@ -828,6 +828,7 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.Vm.Capability), "VmCapability");
          map.AddTypeMap(typeof(global::Vmomi.VApp.VAppConfigInfo), "VAppConfigInfo");
          map.AddTypeMap(typeof(global::Vmomi.Fault.RequestCanceled), "RequestCanceled");
+         map.AddTypeMap(typeof(global::Vmomi.Event.GeneralEvent), "GeneralEvent");
          map.AddTypeMap(typeof(global::Vmomi.VirtualMachine), "VirtualMachine");
          map.AddTypeMap(typeof(global::Vmomi.VirtualMachine.ConnectionState), "VirtualMachineConnectionState");
          map.AddTypeMap(typeof(global::Vmomi.VirtualMachine.FaultToleranceState), "VirtualMachineFaultToleranceState");

@@ -757,18 +757,18 @@ namespace VmomiSupport.Reflection {
          Define818(r);
          Define819(r);
          Define820(r);
-         Define823(r);
-         Define827(r);
+         Define821(r);
+         Define824(r);
          Define828(r);
          Define829(r);
          Define830(r);
          Define831(r);
          Define832(r);
          Define833(r);
-         Define836(r);
+         Define834(r);
          Define837(r);
          Define838(r);
-         Define840(r);
+         Define839(r);
          Define841(r);
          Define842(r);
          Define843(r);
@@ -783,7 +783,7 @@ namespace VmomiSupport.Reflection {
          Define852(r);
          Define853(r);
          Define854(r);
-         Define856(r);
+         Define855(r);
          Define857(r);
          Define858(r);
          Define859(r);
@@ -799,7 +799,7 @@ namespace VmomiSupport.Reflection {
          Define869(r);
          Define870(r);
          Define871(r);
-         Define873(r);
+         Define872(r);
          Define874(r);
          Define875(r);
          Define876(r);
@@ -828,8 +828,8 @@ namespace VmomiSupport.Reflection {
          Define899(r);
          Define900(r);
          Define901(r);
-         Define903(r);
-         Define906(r);
+         Define902(r);
+         Define904(r);
          Define907(r);
          Define908(r);
          Define909(r);
@@ -839,7 +839,7 @@ namespace VmomiSupport.Reflection {
          Define913(r);
          Define914(r);
          Define915(r);
-         Define918(r);
+         Define916(r);
          Define919(r);
          Define920(r);
          Define921(r);
@@ -859,7 +859,7 @@ namespace VmomiSupport.Reflection {
          Define935(r);
          Define936(r);
          Define937(r);
-         Define939(r);
+         Define938(r);
          Define940(r);
          Define941(r);
          Define942(r);
@@ -903,7 +903,7 @@ namespace VmomiSupport.Reflection {
          Define980(r);
          Define981(r);
          Define982(r);
-         Define984(r);
+         Define983(r);
          Define985(r);
          Define986(r);
          Define987(r);
@@ -935,17 +935,17 @@ namespace VmomiSupport.Reflection {
          Define1013(r);
          Define1014(r);
          Define1015(r);
-         Define1018(r);
+         Define1016(r);
          Define1019(r);
          Define1020(r);
          Define1021(r);
          Define1022(r);
          Define1023(r);
-         Define1029(r);
+         Define1024(r);
          Define1030(r);
          Define1031(r);
-         Define1035(r);
-         Define1040(r);
+         Define1032(r);
+         Define1036(r);
          Define1041(r);
          Define1042(r);
          Define1043(r);
@@ -954,10 +954,10 @@ namespace VmomiSupport.Reflection {
          Define1046(r);
          Define1047(r);
          Define1048(r);
-         Define1050(r);
+         Define1049(r);
          Define1051(r);
          Define1052(r);
-         Define1054(r);
+         Define1053(r);
          Define1055(r);
          Define1056(r);
          Define1057(r);
@@ -972,17 +972,17 @@ namespace VmomiSupport.Reflection {
          Define1066(r);
          Define1067(r);
          Define1068(r);
-         Define1070(r);
+         Define1069(r);
          Define1071(r);
          Define1072(r);
          Define1073(r);
          Define1074(r);
-         Define1076(r);
+         Define1075(r);
          Define1077(r);
-         Define1079(r);
+         Define1078(r);
          Define1080(r);
          Define1081(r);
-         Define1083(r);
+         Define1082(r);
          Define1084(r);
          Define1085(r);
          Define1086(r);
@@ -997,20 +997,21 @@ namespace VmomiSupport.Reflection {
          Define1095(r);
          Define1096(r);
          Define1097(r);
-         Define1099(r);
+         Define1098(r);
          Define1100(r);
          Define1101(r);
          Define1102(r);
          Define1103(r);
          Define1104(r);
-         Define1106(r);
+         Define1105(r);
          Define1107(r);
          Define1108(r);
          Define1109(r);
          Define1110(r);
          Define1111(r);
-         Define1113(r);
+         Define1112(r);
          Define1114(r);
+         Define1115(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -20588,5863 +20589,5878 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Fault.RequestCanceled();
       }
       private static void Define820(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.VirtualMachine), new ReflectorConstructor(Create820));
-         r.AddArrayConstructor(typeof(global::Vmomi.VirtualMachineArray), new ReflectorArrayConstructor(CreateArrayOf820));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("message", new ReflectorFieldGetter(Get820__Message), new ReflectorFieldSetter(Set820__Message)));
+         r.AddFields(typeof(global::Vmomi.Event.GeneralEvent), fields);
+         r.AddConstructor(typeof(global::Vmomi.Event.GeneralEvent), new ReflectorConstructor(Create820));
+      }
+      private static object Get820__Message(object src) {
+         return ((global::Vmomi.Event.GeneralEvent)src).Message;
+      }
+      private static void Set820__Message(object dst, object fieldValue) {
+         ((global::Vmomi.Event.GeneralEvent)dst).Message = (string)fieldValue;
       }
       private static object Create820() {
+         return new global::Vmomi.Event.GeneralEvent();
+      }
+      private static void Define821(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.VirtualMachine), new ReflectorConstructor(Create821));
+         r.AddArrayConstructor(typeof(global::Vmomi.VirtualMachineArray), new ReflectorArrayConstructor(CreateArrayOf821));
+      }
+      private static object Create821() {
          return new global::Vmomi.VirtualMachine();
       }
-      private static object CreateArrayOf820(int capacity) {
+      private static object CreateArrayOf821(int capacity) {
          return new global::Vmomi.VirtualMachineArray(capacity);
       }
-      private static void Define823(IReflector r) {
+      private static void Define824(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
-         fields.Add(new ReflectorFieldInfo("cfgFile", new ReflectorFieldGetter(Get823__CfgFile), new ReflectorFieldSetter(Set823__CfgFile)));
-         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get823__Host), new ReflectorFieldSetter(Set823__Host)));
-         fields.Add(new ReflectorFieldInfo("port", new ReflectorFieldGetter(Get823__Port), new ReflectorFieldSetter(Set823__Port)));
-         fields.Add(new ReflectorFieldInfo("sslThumbprint", new ReflectorFieldGetter(Get823__SslThumbprint), new ReflectorFieldSetter(Set823__SslThumbprint)));
-         fields.Add(new ReflectorFieldInfo("ticket", new ReflectorFieldGetter(Get823__Ticket), new ReflectorFieldSetter(Set823__Ticket)));
+         fields.Add(new ReflectorFieldInfo("cfgFile", new ReflectorFieldGetter(Get824__CfgFile), new ReflectorFieldSetter(Set824__CfgFile)));
+         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get824__Host), new ReflectorFieldSetter(Set824__Host)));
+         fields.Add(new ReflectorFieldInfo("port", new ReflectorFieldGetter(Get824__Port), new ReflectorFieldSetter(Set824__Port)));
+         fields.Add(new ReflectorFieldInfo("sslThumbprint", new ReflectorFieldGetter(Get824__SslThumbprint), new ReflectorFieldSetter(Set824__SslThumbprint)));
+         fields.Add(new ReflectorFieldInfo("ticket", new ReflectorFieldGetter(Get824__Ticket), new ReflectorFieldSetter(Set824__Ticket)));
          r.AddFields(typeof(global::Vmomi.VirtualMachine.MksTicket), fields);
-         r.AddConstructor(typeof(global::Vmomi.VirtualMachine.MksTicket), new ReflectorConstructor(Create823));
+         r.AddConstructor(typeof(global::Vmomi.VirtualMachine.MksTicket), new ReflectorConstructor(Create824));
       }
-      private static object Get823__CfgFile(object src) {
+      private static object Get824__CfgFile(object src) {
          return ((global::Vmomi.VirtualMachine.MksTicket)src).CfgFile;
       }
-      private static void Set823__CfgFile(object dst, object fieldValue) {
+      private static void Set824__CfgFile(object dst, object fieldValue) {
          ((global::Vmomi.VirtualMachine.MksTicket)dst).CfgFile = (string)fieldValue;
       }
-      private static object Get823__Host(object src) {
+      private static object Get824__Host(object src) {
          return ((global::Vmomi.VirtualMachine.MksTicket)src).Host;
       }
-      private static void Set823__Host(object dst, object fieldValue) {
+      private static void Set824__Host(object dst, object fieldValue) {
          ((global::Vmomi.VirtualMachine.MksTicket)dst).Host = (string)fieldValue;
       }
-      private static object Get823__Port(object src) {
+      private static object Get824__Port(object src) {
          return ((global::Vmomi.VirtualMachine.MksTicket)src).Port;
       }
-      private static void Set823__Port(object dst, object fieldValue) {
+      private static void Set824__Port(object dst, object fieldValue) {
          ((global::Vmomi.VirtualMachine.MksTicket)dst).Port = (int?)fieldValue;
       }
-      private static object Get823__SslThumbprint(object src) {
+      private static object Get824__SslThumbprint(object src) {
          return ((global::Vmomi.VirtualMachine.MksTicket)src).SslThumbprint;
       }
-      private static void Set823__SslThumbprint(object dst, object fieldValue) {
+      private static void Set824__SslThumbprint(object dst, object fieldValue) {
          ((global::Vmomi.VirtualMachine.MksTicket)dst).SslThumbprint = (string)fieldValue;
       }
-      private static object Get823__Ticket(object src) {
+      private static object Get824__Ticket(object src) {
          return ((global::Vmomi.VirtualMachine.MksTicket)src).Ticket;
       }
-      private static void Set823__Ticket(object dst, object fieldValue) {
+      private static void Set824__Ticket(object dst, object fieldValue) {
          ((global::Vmomi.VirtualMachine.MksTicket)dst).Ticket = (string)fieldValue;
       }
-      private static object Create823() {
+      private static object Create824() {
          return new global::Vmomi.VirtualMachine.MksTicket();
       }
-      private static void Define827(IReflector r) {
+      private static void Define828(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("affinitySet", new ReflectorFieldGetter(Get827__AffinitySet), new ReflectorFieldSetter(Set827__AffinitySet)));
+         fields.Add(new ReflectorFieldInfo("affinitySet", new ReflectorFieldGetter(Get828__AffinitySet), new ReflectorFieldSetter(Set828__AffinitySet)));
          r.AddFields(typeof(global::Vmomi.Vm.AffinityInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.AffinityInfo), new ReflectorConstructor(Create827));
+         r.AddConstructor(typeof(global::Vmomi.Vm.AffinityInfo), new ReflectorConstructor(Create828));
       }
-      private static object Get827__AffinitySet(object src) {
+      private static object Get828__AffinitySet(object src) {
          return ((global::Vmomi.Vm.AffinityInfo)src).AffinitySet;
       }
-      private static void Set827__AffinitySet(object dst, object fieldValue) {
+      private static void Set828__AffinitySet(object dst, object fieldValue) {
          ((global::Vmomi.Vm.AffinityInfo)dst).AffinitySet = (global::QuabeVia.IntArray)fieldValue;
       }
-      private static object Create827() {
+      private static object Create828() {
          return new global::Vmomi.Vm.AffinityInfo();
       }
-      private static void Define828(IReflector r) {
+      private static void Define829(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("bootDelay", new ReflectorFieldGetter(Get828__BootDelay), new ReflectorFieldSetter(Set828__BootDelay)));
-         fields.Add(new ReflectorFieldInfo("bootRetryDelay", new ReflectorFieldGetter(Get828__BootRetryDelay), new ReflectorFieldSetter(Set828__BootRetryDelay)));
-         fields.Add(new ReflectorFieldInfo("bootRetryEnabled", new ReflectorFieldGetter(Get828__BootRetryEnabled), new ReflectorFieldSetter(Set828__BootRetryEnabled)));
-         fields.Add(new ReflectorFieldInfo("enterBIOSSetup", new ReflectorFieldGetter(Get828__EnterBIOSSetup), new ReflectorFieldSetter(Set828__EnterBIOSSetup)));
+         fields.Add(new ReflectorFieldInfo("bootDelay", new ReflectorFieldGetter(Get829__BootDelay), new ReflectorFieldSetter(Set829__BootDelay)));
+         fields.Add(new ReflectorFieldInfo("bootRetryDelay", new ReflectorFieldGetter(Get829__BootRetryDelay), new ReflectorFieldSetter(Set829__BootRetryDelay)));
+         fields.Add(new ReflectorFieldInfo("bootRetryEnabled", new ReflectorFieldGetter(Get829__BootRetryEnabled), new ReflectorFieldSetter(Set829__BootRetryEnabled)));
+         fields.Add(new ReflectorFieldInfo("enterBIOSSetup", new ReflectorFieldGetter(Get829__EnterBIOSSetup), new ReflectorFieldSetter(Set829__EnterBIOSSetup)));
          r.AddFields(typeof(global::Vmomi.Vm.BootOptions), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.BootOptions), new ReflectorConstructor(Create828));
+         r.AddConstructor(typeof(global::Vmomi.Vm.BootOptions), new ReflectorConstructor(Create829));
       }
-      private static object Get828__BootDelay(object src) {
+      private static object Get829__BootDelay(object src) {
          return ((global::Vmomi.Vm.BootOptions)src).BootDelay;
       }
-      private static void Set828__BootDelay(object dst, object fieldValue) {
+      private static void Set829__BootDelay(object dst, object fieldValue) {
          ((global::Vmomi.Vm.BootOptions)dst).BootDelay = (long?)fieldValue;
       }
-      private static object Get828__BootRetryDelay(object src) {
+      private static object Get829__BootRetryDelay(object src) {
          return ((global::Vmomi.Vm.BootOptions)src).BootRetryDelay;
       }
-      private static void Set828__BootRetryDelay(object dst, object fieldValue) {
+      private static void Set829__BootRetryDelay(object dst, object fieldValue) {
          ((global::Vmomi.Vm.BootOptions)dst).BootRetryDelay = (long?)fieldValue;
       }
-      private static object Get828__BootRetryEnabled(object src) {
+      private static object Get829__BootRetryEnabled(object src) {
          return ((global::Vmomi.Vm.BootOptions)src).BootRetryEnabled;
       }
-      private static void Set828__BootRetryEnabled(object dst, object fieldValue) {
+      private static void Set829__BootRetryEnabled(object dst, object fieldValue) {
          ((global::Vmomi.Vm.BootOptions)dst).BootRetryEnabled = (bool?)fieldValue;
       }
-      private static object Get828__EnterBIOSSetup(object src) {
+      private static object Get829__EnterBIOSSetup(object src) {
          return ((global::Vmomi.Vm.BootOptions)src).EnterBIOSSetup;
       }
-      private static void Set828__EnterBIOSSetup(object dst, object fieldValue) {
+      private static void Set829__EnterBIOSSetup(object dst, object fieldValue) {
          ((global::Vmomi.Vm.BootOptions)dst).EnterBIOSSetup = (bool?)fieldValue;
       }
-      private static object Create828() {
+      private static object Create829() {
          return new global::Vmomi.Vm.BootOptions();
       }
-      private static void Define829(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.CdromInfo), new ReflectorConstructor(Create829));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.CdromInfoArray), new ReflectorArrayConstructor(CreateArrayOf829));
-      }
-      private static object Create829() {
-         return new global::Vmomi.Vm.CdromInfo();
-      }
-      private static object CreateArrayOf829(int capacity) {
-         return new global::Vmomi.Vm.CdromInfoArray(capacity);
-      }
       private static void Define830(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get830__Error), new ReflectorFieldSetter(Set830__Error)));
-         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get830__Host), new ReflectorFieldSetter(Set830__Host)));
-         fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get830__Vm), new ReflectorFieldSetter(Set830__Vm)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get830__Warning), new ReflectorFieldSetter(Set830__Warning)));
-         r.AddFields(typeof(global::Vmomi.Vm.Check.Result), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Check.Result), new ReflectorConstructor(Create830));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Check.ResultArray), new ReflectorArrayConstructor(CreateArrayOf830));
-      }
-      private static object Get830__Error(object src) {
-         return ((global::Vmomi.Vm.Check.Result)src).Error;
-      }
-      private static void Set830__Error(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Check.Result)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get830__Host(object src) {
-         return ((global::Vmomi.Vm.Check.Result)src).Host;
-      }
-      private static void Set830__Host(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Check.Result)dst).Host = (global::Vmomi.HostSystem)fieldValue;
-      }
-      private static object Get830__Vm(object src) {
-         return ((global::Vmomi.Vm.Check.Result)src).Vm;
-      }
-      private static void Set830__Vm(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Check.Result)dst).Vm = (global::Vmomi.VirtualMachine)fieldValue;
-      }
-      private static object Get830__Warning(object src) {
-         return ((global::Vmomi.Vm.Check.Result)src).Warning;
-      }
-      private static void Set830__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Check.Result)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.CdromInfo), new ReflectorConstructor(Create830));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.CdromInfoArray), new ReflectorArrayConstructor(CreateArrayOf830));
       }
       private static object Create830() {
-         return new global::Vmomi.Vm.Check.Result();
+         return new global::Vmomi.Vm.CdromInfo();
       }
       private static object CreateArrayOf830(int capacity) {
-         return new global::Vmomi.Vm.Check.ResultArray(capacity);
+         return new global::Vmomi.Vm.CdromInfoArray(capacity);
       }
       private static void Define831(IReflector r) {
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Check.TestTypeArray), new ReflectorArrayConstructor(CreateArrayOf831));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get831__Error), new ReflectorFieldSetter(Set831__Error)));
+         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get831__Host), new ReflectorFieldSetter(Set831__Host)));
+         fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get831__Vm), new ReflectorFieldSetter(Set831__Vm)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get831__Warning), new ReflectorFieldSetter(Set831__Warning)));
+         r.AddFields(typeof(global::Vmomi.Vm.Check.Result), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Check.Result), new ReflectorConstructor(Create831));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Check.ResultArray), new ReflectorArrayConstructor(CreateArrayOf831));
+      }
+      private static object Get831__Error(object src) {
+         return ((global::Vmomi.Vm.Check.Result)src).Error;
+      }
+      private static void Set831__Error(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Check.Result)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get831__Host(object src) {
+         return ((global::Vmomi.Vm.Check.Result)src).Host;
+      }
+      private static void Set831__Host(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Check.Result)dst).Host = (global::Vmomi.HostSystem)fieldValue;
+      }
+      private static object Get831__Vm(object src) {
+         return ((global::Vmomi.Vm.Check.Result)src).Vm;
+      }
+      private static void Set831__Vm(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Check.Result)dst).Vm = (global::Vmomi.VirtualMachine)fieldValue;
+      }
+      private static object Get831__Warning(object src) {
+         return ((global::Vmomi.Vm.Check.Result)src).Warning;
+      }
+      private static void Set831__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Check.Result)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Create831() {
+         return new global::Vmomi.Vm.Check.Result();
       }
       private static object CreateArrayOf831(int capacity) {
-         return new global::Vmomi.Vm.Check.TestTypeArray(capacity);
+         return new global::Vmomi.Vm.Check.ResultArray(capacity);
       }
       private static void Define832(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
-         fields.Add(new ReflectorFieldInfo("config", new ReflectorFieldGetter(Get832__Config), new ReflectorFieldSetter(Set832__Config)));
-         fields.Add(new ReflectorFieldInfo("customization", new ReflectorFieldGetter(Get832__Customization), new ReflectorFieldSetter(Set832__Customization)));
-         fields.Add(new ReflectorFieldInfo("location", new ReflectorFieldGetter(Get832__Location), new ReflectorFieldSetter(Set832__Location)));
-         fields.Add(new ReflectorFieldInfo("powerOn", new ReflectorFieldGetter(Get832__PowerOn), new ReflectorFieldSetter(Set832__PowerOn)));
-         fields.Add(new ReflectorFieldInfo("template", new ReflectorFieldGetter(Get832__Template), new ReflectorFieldSetter(Set832__Template)));
-         r.AddFields(typeof(global::Vmomi.Vm.CloneSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.CloneSpec), new ReflectorConstructor(Create832));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Check.TestTypeArray), new ReflectorArrayConstructor(CreateArrayOf832));
       }
-      private static object Get832__Config(object src) {
-         return ((global::Vmomi.Vm.CloneSpec)src).Config;
-      }
-      private static void Set832__Config(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.CloneSpec)dst).Config = (global::Vmomi.Vm.ConfigSpec)fieldValue;
-      }
-      private static object Get832__Customization(object src) {
-         return ((global::Vmomi.Vm.CloneSpec)src).Customization;
-      }
-      private static void Set832__Customization(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.CloneSpec)dst).Customization = (global::Vmomi.Vm.Customization.Specification)fieldValue;
-      }
-      private static object Get832__Location(object src) {
-         return ((global::Vmomi.Vm.CloneSpec)src).Location;
-      }
-      private static void Set832__Location(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.CloneSpec)dst).Location = (global::Vmomi.Vm.RelocateSpec)fieldValue;
-      }
-      private static object Get832__PowerOn(object src) {
-         return ((global::Vmomi.Vm.CloneSpec)src).PowerOn;
-      }
-      private static void Set832__PowerOn(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.CloneSpec)dst).PowerOn = (bool)fieldValue;
-      }
-      private static object Get832__Template(object src) {
-         return ((global::Vmomi.Vm.CloneSpec)src).Template;
-      }
-      private static void Set832__Template(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.CloneSpec)dst).Template = (bool)fieldValue;
-      }
-      private static object Create832() {
-         return new global::Vmomi.Vm.CloneSpec();
+      private static object CreateArrayOf832(int capacity) {
+         return new global::Vmomi.Vm.Check.TestTypeArray(capacity);
       }
       private static void Define833(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get833__Name), new ReflectorFieldSetter(Set833__Name)));
-         fields.Add(new ReflectorFieldInfo("url", new ReflectorFieldGetter(Get833__Url), new ReflectorFieldSetter(Set833__Url)));
-         r.AddFields(typeof(global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair), new ReflectorConstructor(Create833));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.ConfigInfo.DatastoreUrlPairArray), new ReflectorArrayConstructor(CreateArrayOf833));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         fields.Add(new ReflectorFieldInfo("config", new ReflectorFieldGetter(Get833__Config), new ReflectorFieldSetter(Set833__Config)));
+         fields.Add(new ReflectorFieldInfo("customization", new ReflectorFieldGetter(Get833__Customization), new ReflectorFieldSetter(Set833__Customization)));
+         fields.Add(new ReflectorFieldInfo("location", new ReflectorFieldGetter(Get833__Location), new ReflectorFieldSetter(Set833__Location)));
+         fields.Add(new ReflectorFieldInfo("powerOn", new ReflectorFieldGetter(Get833__PowerOn), new ReflectorFieldSetter(Set833__PowerOn)));
+         fields.Add(new ReflectorFieldInfo("template", new ReflectorFieldGetter(Get833__Template), new ReflectorFieldSetter(Set833__Template)));
+         r.AddFields(typeof(global::Vmomi.Vm.CloneSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.CloneSpec), new ReflectorConstructor(Create833));
       }
-      private static object Get833__Name(object src) {
-         return ((global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair)src).Name;
+      private static object Get833__Config(object src) {
+         return ((global::Vmomi.Vm.CloneSpec)src).Config;
       }
-      private static void Set833__Name(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair)dst).Name = (string)fieldValue;
+      private static void Set833__Config(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.CloneSpec)dst).Config = (global::Vmomi.Vm.ConfigSpec)fieldValue;
       }
-      private static object Get833__Url(object src) {
-         return ((global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair)src).Url;
+      private static object Get833__Customization(object src) {
+         return ((global::Vmomi.Vm.CloneSpec)src).Customization;
       }
-      private static void Set833__Url(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair)dst).Url = (string)fieldValue;
+      private static void Set833__Customization(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.CloneSpec)dst).Customization = (global::Vmomi.Vm.Customization.Specification)fieldValue;
+      }
+      private static object Get833__Location(object src) {
+         return ((global::Vmomi.Vm.CloneSpec)src).Location;
+      }
+      private static void Set833__Location(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.CloneSpec)dst).Location = (global::Vmomi.Vm.RelocateSpec)fieldValue;
+      }
+      private static object Get833__PowerOn(object src) {
+         return ((global::Vmomi.Vm.CloneSpec)src).PowerOn;
+      }
+      private static void Set833__PowerOn(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.CloneSpec)dst).PowerOn = (bool)fieldValue;
+      }
+      private static object Get833__Template(object src) {
+         return ((global::Vmomi.Vm.CloneSpec)src).Template;
+      }
+      private static void Set833__Template(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.CloneSpec)dst).Template = (bool)fieldValue;
       }
       private static object Create833() {
+         return new global::Vmomi.Vm.CloneSpec();
+      }
+      private static void Define834(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get834__Name), new ReflectorFieldSetter(Set834__Name)));
+         fields.Add(new ReflectorFieldInfo("url", new ReflectorFieldGetter(Get834__Url), new ReflectorFieldSetter(Set834__Url)));
+         r.AddFields(typeof(global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair), new ReflectorConstructor(Create834));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.ConfigInfo.DatastoreUrlPairArray), new ReflectorArrayConstructor(CreateArrayOf834));
+      }
+      private static object Get834__Name(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair)src).Name;
+      }
+      private static void Set834__Name(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair)dst).Name = (string)fieldValue;
+      }
+      private static object Get834__Url(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair)src).Url;
+      }
+      private static void Set834__Url(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair)dst).Url = (string)fieldValue;
+      }
+      private static object Create834() {
          return new global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair();
       }
-      private static object CreateArrayOf833(int capacity) {
+      private static object CreateArrayOf834(int capacity) {
          return new global::Vmomi.Vm.ConfigInfo.DatastoreUrlPairArray(capacity);
       }
-      private static void Define836(IReflector r) {
+      private static void Define837(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
-         fields.Add(new ReflectorFieldInfo("capabilities", new ReflectorFieldGetter(Get836__Capabilities), new ReflectorFieldSetter(Set836__Capabilities)));
-         fields.Add(new ReflectorFieldInfo("defaultDevice", new ReflectorFieldGetter(Get836__DefaultDevice), new ReflectorFieldSetter(Set836__DefaultDevice)));
-         fields.Add(new ReflectorFieldInfo("guestOSDefaultIndex", new ReflectorFieldGetter(Get836__GuestOSDefaultIndex), new ReflectorFieldSetter(Set836__GuestOSDefaultIndex)));
-         fields.Add(new ReflectorFieldInfo("guestOSDescriptor", new ReflectorFieldGetter(Get836__GuestOSDescriptor), new ReflectorFieldSetter(Set836__GuestOSDescriptor)));
-         fields.Add(new ReflectorFieldInfo("hardwareOptions", new ReflectorFieldGetter(Get836__HardwareOptions), new ReflectorFieldSetter(Set836__HardwareOptions)));
-         fields.Add(new ReflectorFieldInfo("supportedMonitorType", new ReflectorFieldGetter(Get836__SupportedMonitorType), new ReflectorFieldSetter(Set836__SupportedMonitorType)));
-         fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get836__Version), new ReflectorFieldSetter(Set836__Version)));
+         fields.Add(new ReflectorFieldInfo("capabilities", new ReflectorFieldGetter(Get837__Capabilities), new ReflectorFieldSetter(Set837__Capabilities)));
+         fields.Add(new ReflectorFieldInfo("defaultDevice", new ReflectorFieldGetter(Get837__DefaultDevice), new ReflectorFieldSetter(Set837__DefaultDevice)));
+         fields.Add(new ReflectorFieldInfo("guestOSDefaultIndex", new ReflectorFieldGetter(Get837__GuestOSDefaultIndex), new ReflectorFieldSetter(Set837__GuestOSDefaultIndex)));
+         fields.Add(new ReflectorFieldInfo("guestOSDescriptor", new ReflectorFieldGetter(Get837__GuestOSDescriptor), new ReflectorFieldSetter(Set837__GuestOSDescriptor)));
+         fields.Add(new ReflectorFieldInfo("hardwareOptions", new ReflectorFieldGetter(Get837__HardwareOptions), new ReflectorFieldSetter(Set837__HardwareOptions)));
+         fields.Add(new ReflectorFieldInfo("supportedMonitorType", new ReflectorFieldGetter(Get837__SupportedMonitorType), new ReflectorFieldSetter(Set837__SupportedMonitorType)));
+         fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get837__Version), new ReflectorFieldSetter(Set837__Version)));
          r.AddFields(typeof(global::Vmomi.Vm.ConfigOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.ConfigOption), new ReflectorConstructor(Create836));
+         r.AddConstructor(typeof(global::Vmomi.Vm.ConfigOption), new ReflectorConstructor(Create837));
       }
-      private static object Get836__Capabilities(object src) {
+      private static object Get837__Capabilities(object src) {
          return ((global::Vmomi.Vm.ConfigOption)src).Capabilities;
       }
-      private static void Set836__Capabilities(object dst, object fieldValue) {
+      private static void Set837__Capabilities(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOption)dst).Capabilities = (global::Vmomi.Vm.Capability)fieldValue;
       }
-      private static object Get836__DefaultDevice(object src) {
+      private static object Get837__DefaultDevice(object src) {
          return ((global::Vmomi.Vm.ConfigOption)src).DefaultDevice;
       }
-      private static void Set836__DefaultDevice(object dst, object fieldValue) {
+      private static void Set837__DefaultDevice(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOption)dst).DefaultDevice = (global::Vmomi.Vm.Device.VirtualDeviceArray)fieldValue;
       }
-      private static object Get836__GuestOSDefaultIndex(object src) {
+      private static object Get837__GuestOSDefaultIndex(object src) {
          return ((global::Vmomi.Vm.ConfigOption)src).GuestOSDefaultIndex;
       }
-      private static void Set836__GuestOSDefaultIndex(object dst, object fieldValue) {
+      private static void Set837__GuestOSDefaultIndex(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOption)dst).GuestOSDefaultIndex = (int)fieldValue;
       }
-      private static object Get836__GuestOSDescriptor(object src) {
+      private static object Get837__GuestOSDescriptor(object src) {
          return ((global::Vmomi.Vm.ConfigOption)src).GuestOSDescriptor;
       }
-      private static void Set836__GuestOSDescriptor(object dst, object fieldValue) {
+      private static void Set837__GuestOSDescriptor(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOption)dst).GuestOSDescriptor = (global::Vmomi.Vm.GuestOsDescriptorArray)fieldValue;
       }
-      private static object Get836__HardwareOptions(object src) {
+      private static object Get837__HardwareOptions(object src) {
          return ((global::Vmomi.Vm.ConfigOption)src).HardwareOptions;
       }
-      private static void Set836__HardwareOptions(object dst, object fieldValue) {
+      private static void Set837__HardwareOptions(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOption)dst).HardwareOptions = (global::Vmomi.Vm.VirtualHardwareOption)fieldValue;
       }
-      private static object Get836__SupportedMonitorType(object src) {
+      private static object Get837__SupportedMonitorType(object src) {
          return ((global::Vmomi.Vm.ConfigOption)src).SupportedMonitorType;
       }
-      private static void Set836__SupportedMonitorType(object dst, object fieldValue) {
+      private static void Set837__SupportedMonitorType(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOption)dst).SupportedMonitorType = (global::QuabeVia.StringArray)fieldValue;
       }
-      private static object Get836__Version(object src) {
+      private static object Get837__Version(object src) {
          return ((global::Vmomi.Vm.ConfigOption)src).Version;
       }
-      private static void Set836__Version(object dst, object fieldValue) {
+      private static void Set837__Version(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOption)dst).Version = (string)fieldValue;
       }
-      private static object Create836() {
+      private static object Create837() {
          return new global::Vmomi.Vm.ConfigOption();
       }
-      private static void Define837(IReflector r) {
+      private static void Define838(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("createSupported", new ReflectorFieldGetter(Get837__CreateSupported), new ReflectorFieldSetter(Set837__CreateSupported)));
-         fields.Add(new ReflectorFieldInfo("defaultConfigOption", new ReflectorFieldGetter(Get837__DefaultConfigOption), new ReflectorFieldSetter(Set837__DefaultConfigOption)));
-         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get837__Host), new ReflectorFieldSetter(Set837__Host)));
-         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get837__Key), new ReflectorFieldSetter(Set837__Key)));
+         fields.Add(new ReflectorFieldInfo("createSupported", new ReflectorFieldGetter(Get838__CreateSupported), new ReflectorFieldSetter(Set838__CreateSupported)));
+         fields.Add(new ReflectorFieldInfo("defaultConfigOption", new ReflectorFieldGetter(Get838__DefaultConfigOption), new ReflectorFieldSetter(Set838__DefaultConfigOption)));
+         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get838__Host), new ReflectorFieldSetter(Set838__Host)));
+         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get838__Key), new ReflectorFieldSetter(Set838__Key)));
          r.AddFields(typeof(global::Vmomi.Vm.ConfigOptionDescriptor), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.ConfigOptionDescriptor), new ReflectorConstructor(Create837));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.ConfigOptionDescriptorArray), new ReflectorArrayConstructor(CreateArrayOf837));
+         r.AddConstructor(typeof(global::Vmomi.Vm.ConfigOptionDescriptor), new ReflectorConstructor(Create838));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.ConfigOptionDescriptorArray), new ReflectorArrayConstructor(CreateArrayOf838));
       }
-      private static object Get837__CreateSupported(object src) {
+      private static object Get838__CreateSupported(object src) {
          return ((global::Vmomi.Vm.ConfigOptionDescriptor)src).CreateSupported;
       }
-      private static void Set837__CreateSupported(object dst, object fieldValue) {
+      private static void Set838__CreateSupported(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOptionDescriptor)dst).CreateSupported = (bool)fieldValue;
       }
-      private static object Get837__DefaultConfigOption(object src) {
+      private static object Get838__DefaultConfigOption(object src) {
          return ((global::Vmomi.Vm.ConfigOptionDescriptor)src).DefaultConfigOption;
       }
-      private static void Set837__DefaultConfigOption(object dst, object fieldValue) {
+      private static void Set838__DefaultConfigOption(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOptionDescriptor)dst).DefaultConfigOption = (bool)fieldValue;
       }
-      private static object Get837__Host(object src) {
+      private static object Get838__Host(object src) {
          return ((global::Vmomi.Vm.ConfigOptionDescriptor)src).Host;
       }
-      private static void Set837__Host(object dst, object fieldValue) {
+      private static void Set838__Host(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOptionDescriptor)dst).Host = (global::Vmomi.HostSystemArray)fieldValue;
       }
-      private static object Get837__Key(object src) {
+      private static object Get838__Key(object src) {
          return ((global::Vmomi.Vm.ConfigOptionDescriptor)src).Key;
       }
-      private static void Set837__Key(object dst, object fieldValue) {
+      private static void Set838__Key(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigOptionDescriptor)dst).Key = (string)fieldValue;
       }
-      private static object Create837() {
+      private static object Create838() {
          return new global::Vmomi.Vm.ConfigOptionDescriptor();
       }
-      private static object CreateArrayOf837(int capacity) {
+      private static object CreateArrayOf838(int capacity) {
          return new global::Vmomi.Vm.ConfigOptionDescriptorArray(capacity);
       }
-      private static void Define838(IReflector r) {
+      private static void Define839(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(36);
-         fields.Add(new ReflectorFieldInfo("alternateGuestName", new ReflectorFieldGetter(Get838__AlternateGuestName), new ReflectorFieldSetter(Set838__AlternateGuestName)));
-         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get838__Annotation), new ReflectorFieldSetter(Set838__Annotation)));
-         fields.Add(new ReflectorFieldInfo("bootOptions", new ReflectorFieldGetter(Get838__BootOptions), new ReflectorFieldSetter(Set838__BootOptions)));
-         fields.Add(new ReflectorFieldInfo("changeVersion", new ReflectorFieldGetter(Get838__ChangeVersion), new ReflectorFieldSetter(Set838__ChangeVersion)));
-         fields.Add(new ReflectorFieldInfo("cpuAffinity", new ReflectorFieldGetter(Get838__CpuAffinity), new ReflectorFieldSetter(Set838__CpuAffinity)));
-         fields.Add(new ReflectorFieldInfo("cpuAllocation", new ReflectorFieldGetter(Get838__CpuAllocation), new ReflectorFieldSetter(Set838__CpuAllocation)));
-         fields.Add(new ReflectorFieldInfo("cpuFeatureMask", new ReflectorFieldGetter(Get838__CpuFeatureMask), new ReflectorFieldSetter(Set838__CpuFeatureMask)));
-         fields.Add(new ReflectorFieldInfo("cpuHotAddEnabled", new ReflectorFieldGetter(Get838__CpuHotAddEnabled), new ReflectorFieldSetter(Set838__CpuHotAddEnabled)));
-         fields.Add(new ReflectorFieldInfo("cpuHotRemoveEnabled", new ReflectorFieldGetter(Get838__CpuHotRemoveEnabled), new ReflectorFieldSetter(Set838__CpuHotRemoveEnabled)));
-         fields.Add(new ReflectorFieldInfo("deviceChange", new ReflectorFieldGetter(Get838__DeviceChange), new ReflectorFieldSetter(Set838__DeviceChange)));
-         fields.Add(new ReflectorFieldInfo("extraConfig", new ReflectorFieldGetter(Get838__ExtraConfig), new ReflectorFieldSetter(Set838__ExtraConfig)));
-         fields.Add(new ReflectorFieldInfo("files", new ReflectorFieldGetter(Get838__Files), new ReflectorFieldSetter(Set838__Files)));
-         fields.Add(new ReflectorFieldInfo("firmware", new ReflectorFieldGetter(Get838__Firmware), new ReflectorFieldSetter(Set838__Firmware)));
-         fields.Add(new ReflectorFieldInfo("flags", new ReflectorFieldGetter(Get838__Flags), new ReflectorFieldSetter(Set838__Flags)));
-         fields.Add(new ReflectorFieldInfo("guestId", new ReflectorFieldGetter(Get838__GuestId), new ReflectorFieldSetter(Set838__GuestId)));
-         fields.Add(new ReflectorFieldInfo("memoryAffinity", new ReflectorFieldGetter(Get838__MemoryAffinity), new ReflectorFieldSetter(Set838__MemoryAffinity)));
-         fields.Add(new ReflectorFieldInfo("memoryAllocation", new ReflectorFieldGetter(Get838__MemoryAllocation), new ReflectorFieldSetter(Set838__MemoryAllocation)));
-         fields.Add(new ReflectorFieldInfo("memoryHotAddEnabled", new ReflectorFieldGetter(Get838__MemoryHotAddEnabled), new ReflectorFieldSetter(Set838__MemoryHotAddEnabled)));
-         fields.Add(new ReflectorFieldInfo("memoryMB", new ReflectorFieldGetter(Get838__MemoryMB), new ReflectorFieldSetter(Set838__MemoryMB)));
-         fields.Add(new ReflectorFieldInfo("memoryReservationLockedToMax", new ReflectorFieldGetter(Get838__MemoryReservationLockedToMax), new ReflectorFieldSetter(Set838__MemoryReservationLockedToMax)));
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get838__Name), new ReflectorFieldSetter(Set838__Name)));
-         fields.Add(new ReflectorFieldInfo("networkShaper", new ReflectorFieldGetter(Get838__NetworkShaper), new ReflectorFieldSetter(Set838__NetworkShaper)));
-         fields.Add(new ReflectorFieldInfo("npivDesiredNodeWwns", new ReflectorFieldGetter(Get838__NpivDesiredNodeWwns), new ReflectorFieldSetter(Set838__NpivDesiredNodeWwns)));
-         fields.Add(new ReflectorFieldInfo("npivDesiredPortWwns", new ReflectorFieldGetter(Get838__NpivDesiredPortWwns), new ReflectorFieldSetter(Set838__NpivDesiredPortWwns)));
-         fields.Add(new ReflectorFieldInfo("npivTemporaryDisabled", new ReflectorFieldGetter(Get838__NpivTemporaryDisabled), new ReflectorFieldSetter(Set838__NpivTemporaryDisabled)));
-         fields.Add(new ReflectorFieldInfo("npivWorldWideNameOp", new ReflectorFieldGetter(Get838__NpivWorldWideNameOp), new ReflectorFieldSetter(Set838__NpivWorldWideNameOp)));
-         fields.Add(new ReflectorFieldInfo("numCoresPerSocket", new ReflectorFieldGetter(Get838__NumCoresPerSocket), new ReflectorFieldSetter(Set838__NumCoresPerSocket)));
-         fields.Add(new ReflectorFieldInfo("numCPUs", new ReflectorFieldGetter(Get838__NumCPUs), new ReflectorFieldSetter(Set838__NumCPUs)));
-         fields.Add(new ReflectorFieldInfo("powerOpInfo", new ReflectorFieldGetter(Get838__PowerOpInfo), new ReflectorFieldSetter(Set838__PowerOpInfo)));
-         fields.Add(new ReflectorFieldInfo("tools", new ReflectorFieldGetter(Get838__Tools), new ReflectorFieldSetter(Set838__Tools)));
-         fields.Add(new ReflectorFieldInfo("vAppConfig", new ReflectorFieldGetter(Get838__VAppConfig), new ReflectorFieldSetter(Set838__VAppConfig)));
-         fields.Add(new ReflectorFieldInfo("vAppConfigRemoved", new ReflectorFieldGetter(Get838__VAppConfigRemoved), new ReflectorFieldSetter(Set838__VAppConfigRemoved)));
-         fields.Add(new ReflectorFieldInfo("vAssertsEnabled", new ReflectorFieldGetter(Get838__VAssertsEnabled), new ReflectorFieldSetter(Set838__VAssertsEnabled)));
-         fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get838__Version), new ReflectorFieldSetter(Set838__Version)));
-         fields.Add(new ReflectorFieldInfo("virtualICH7MPresent", new ReflectorFieldGetter(Get838__VirtualICH7MPresent), new ReflectorFieldSetter(Set838__VirtualICH7MPresent)));
-         fields.Add(new ReflectorFieldInfo("virtualSMCPresent", new ReflectorFieldGetter(Get838__VirtualSMCPresent), new ReflectorFieldSetter(Set838__VirtualSMCPresent)));
+         fields.Add(new ReflectorFieldInfo("alternateGuestName", new ReflectorFieldGetter(Get839__AlternateGuestName), new ReflectorFieldSetter(Set839__AlternateGuestName)));
+         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get839__Annotation), new ReflectorFieldSetter(Set839__Annotation)));
+         fields.Add(new ReflectorFieldInfo("bootOptions", new ReflectorFieldGetter(Get839__BootOptions), new ReflectorFieldSetter(Set839__BootOptions)));
+         fields.Add(new ReflectorFieldInfo("changeVersion", new ReflectorFieldGetter(Get839__ChangeVersion), new ReflectorFieldSetter(Set839__ChangeVersion)));
+         fields.Add(new ReflectorFieldInfo("cpuAffinity", new ReflectorFieldGetter(Get839__CpuAffinity), new ReflectorFieldSetter(Set839__CpuAffinity)));
+         fields.Add(new ReflectorFieldInfo("cpuAllocation", new ReflectorFieldGetter(Get839__CpuAllocation), new ReflectorFieldSetter(Set839__CpuAllocation)));
+         fields.Add(new ReflectorFieldInfo("cpuFeatureMask", new ReflectorFieldGetter(Get839__CpuFeatureMask), new ReflectorFieldSetter(Set839__CpuFeatureMask)));
+         fields.Add(new ReflectorFieldInfo("cpuHotAddEnabled", new ReflectorFieldGetter(Get839__CpuHotAddEnabled), new ReflectorFieldSetter(Set839__CpuHotAddEnabled)));
+         fields.Add(new ReflectorFieldInfo("cpuHotRemoveEnabled", new ReflectorFieldGetter(Get839__CpuHotRemoveEnabled), new ReflectorFieldSetter(Set839__CpuHotRemoveEnabled)));
+         fields.Add(new ReflectorFieldInfo("deviceChange", new ReflectorFieldGetter(Get839__DeviceChange), new ReflectorFieldSetter(Set839__DeviceChange)));
+         fields.Add(new ReflectorFieldInfo("extraConfig", new ReflectorFieldGetter(Get839__ExtraConfig), new ReflectorFieldSetter(Set839__ExtraConfig)));
+         fields.Add(new ReflectorFieldInfo("files", new ReflectorFieldGetter(Get839__Files), new ReflectorFieldSetter(Set839__Files)));
+         fields.Add(new ReflectorFieldInfo("firmware", new ReflectorFieldGetter(Get839__Firmware), new ReflectorFieldSetter(Set839__Firmware)));
+         fields.Add(new ReflectorFieldInfo("flags", new ReflectorFieldGetter(Get839__Flags), new ReflectorFieldSetter(Set839__Flags)));
+         fields.Add(new ReflectorFieldInfo("guestId", new ReflectorFieldGetter(Get839__GuestId), new ReflectorFieldSetter(Set839__GuestId)));
+         fields.Add(new ReflectorFieldInfo("memoryAffinity", new ReflectorFieldGetter(Get839__MemoryAffinity), new ReflectorFieldSetter(Set839__MemoryAffinity)));
+         fields.Add(new ReflectorFieldInfo("memoryAllocation", new ReflectorFieldGetter(Get839__MemoryAllocation), new ReflectorFieldSetter(Set839__MemoryAllocation)));
+         fields.Add(new ReflectorFieldInfo("memoryHotAddEnabled", new ReflectorFieldGetter(Get839__MemoryHotAddEnabled), new ReflectorFieldSetter(Set839__MemoryHotAddEnabled)));
+         fields.Add(new ReflectorFieldInfo("memoryMB", new ReflectorFieldGetter(Get839__MemoryMB), new ReflectorFieldSetter(Set839__MemoryMB)));
+         fields.Add(new ReflectorFieldInfo("memoryReservationLockedToMax", new ReflectorFieldGetter(Get839__MemoryReservationLockedToMax), new ReflectorFieldSetter(Set839__MemoryReservationLockedToMax)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get839__Name), new ReflectorFieldSetter(Set839__Name)));
+         fields.Add(new ReflectorFieldInfo("networkShaper", new ReflectorFieldGetter(Get839__NetworkShaper), new ReflectorFieldSetter(Set839__NetworkShaper)));
+         fields.Add(new ReflectorFieldInfo("npivDesiredNodeWwns", new ReflectorFieldGetter(Get839__NpivDesiredNodeWwns), new ReflectorFieldSetter(Set839__NpivDesiredNodeWwns)));
+         fields.Add(new ReflectorFieldInfo("npivDesiredPortWwns", new ReflectorFieldGetter(Get839__NpivDesiredPortWwns), new ReflectorFieldSetter(Set839__NpivDesiredPortWwns)));
+         fields.Add(new ReflectorFieldInfo("npivTemporaryDisabled", new ReflectorFieldGetter(Get839__NpivTemporaryDisabled), new ReflectorFieldSetter(Set839__NpivTemporaryDisabled)));
+         fields.Add(new ReflectorFieldInfo("npivWorldWideNameOp", new ReflectorFieldGetter(Get839__NpivWorldWideNameOp), new ReflectorFieldSetter(Set839__NpivWorldWideNameOp)));
+         fields.Add(new ReflectorFieldInfo("numCoresPerSocket", new ReflectorFieldGetter(Get839__NumCoresPerSocket), new ReflectorFieldSetter(Set839__NumCoresPerSocket)));
+         fields.Add(new ReflectorFieldInfo("numCPUs", new ReflectorFieldGetter(Get839__NumCPUs), new ReflectorFieldSetter(Set839__NumCPUs)));
+         fields.Add(new ReflectorFieldInfo("powerOpInfo", new ReflectorFieldGetter(Get839__PowerOpInfo), new ReflectorFieldSetter(Set839__PowerOpInfo)));
+         fields.Add(new ReflectorFieldInfo("tools", new ReflectorFieldGetter(Get839__Tools), new ReflectorFieldSetter(Set839__Tools)));
+         fields.Add(new ReflectorFieldInfo("vAppConfig", new ReflectorFieldGetter(Get839__VAppConfig), new ReflectorFieldSetter(Set839__VAppConfig)));
+         fields.Add(new ReflectorFieldInfo("vAppConfigRemoved", new ReflectorFieldGetter(Get839__VAppConfigRemoved), new ReflectorFieldSetter(Set839__VAppConfigRemoved)));
+         fields.Add(new ReflectorFieldInfo("vAssertsEnabled", new ReflectorFieldGetter(Get839__VAssertsEnabled), new ReflectorFieldSetter(Set839__VAssertsEnabled)));
+         fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get839__Version), new ReflectorFieldSetter(Set839__Version)));
+         fields.Add(new ReflectorFieldInfo("virtualICH7MPresent", new ReflectorFieldGetter(Get839__VirtualICH7MPresent), new ReflectorFieldSetter(Set839__VirtualICH7MPresent)));
+         fields.Add(new ReflectorFieldInfo("virtualSMCPresent", new ReflectorFieldGetter(Get839__VirtualSMCPresent), new ReflectorFieldSetter(Set839__VirtualSMCPresent)));
          r.AddFields(typeof(global::Vmomi.Vm.ConfigSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.ConfigSpec), new ReflectorConstructor(Create838));
+         r.AddConstructor(typeof(global::Vmomi.Vm.ConfigSpec), new ReflectorConstructor(Create839));
       }
-      private static object Get838__AlternateGuestName(object src) {
+      private static object Get839__AlternateGuestName(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).AlternateGuestName;
       }
-      private static void Set838__AlternateGuestName(object dst, object fieldValue) {
+      private static void Set839__AlternateGuestName(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).AlternateGuestName = (string)fieldValue;
       }
-      private static object Get838__Annotation(object src) {
+      private static object Get839__Annotation(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).Annotation;
       }
-      private static void Set838__Annotation(object dst, object fieldValue) {
+      private static void Set839__Annotation(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).Annotation = (string)fieldValue;
       }
-      private static object Get838__BootOptions(object src) {
+      private static object Get839__BootOptions(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).BootOptions;
       }
-      private static void Set838__BootOptions(object dst, object fieldValue) {
+      private static void Set839__BootOptions(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).BootOptions = (global::Vmomi.Vm.BootOptions)fieldValue;
       }
-      private static object Get838__ChangeVersion(object src) {
+      private static object Get839__ChangeVersion(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).ChangeVersion;
       }
-      private static void Set838__ChangeVersion(object dst, object fieldValue) {
+      private static void Set839__ChangeVersion(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).ChangeVersion = (string)fieldValue;
       }
-      private static object Get838__CpuAffinity(object src) {
+      private static object Get839__CpuAffinity(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).CpuAffinity;
       }
-      private static void Set838__CpuAffinity(object dst, object fieldValue) {
+      private static void Set839__CpuAffinity(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).CpuAffinity = (global::Vmomi.Vm.AffinityInfo)fieldValue;
       }
-      private static object Get838__CpuAllocation(object src) {
+      private static object Get839__CpuAllocation(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).CpuAllocation;
       }
-      private static void Set838__CpuAllocation(object dst, object fieldValue) {
+      private static void Set839__CpuAllocation(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).CpuAllocation = (global::Vmomi.ResourceAllocationInfo)fieldValue;
       }
-      private static object Get838__CpuFeatureMask(object src) {
+      private static object Get839__CpuFeatureMask(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).CpuFeatureMask;
       }
-      private static void Set838__CpuFeatureMask(object dst, object fieldValue) {
+      private static void Set839__CpuFeatureMask(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).CpuFeatureMask = (global::Vmomi.Host.CpuIdInfoArray)fieldValue;
       }
-      private static object Get838__CpuHotAddEnabled(object src) {
+      private static object Get839__CpuHotAddEnabled(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).CpuHotAddEnabled;
       }
-      private static void Set838__CpuHotAddEnabled(object dst, object fieldValue) {
+      private static void Set839__CpuHotAddEnabled(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).CpuHotAddEnabled = (bool?)fieldValue;
       }
-      private static object Get838__CpuHotRemoveEnabled(object src) {
+      private static object Get839__CpuHotRemoveEnabled(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).CpuHotRemoveEnabled;
       }
-      private static void Set838__CpuHotRemoveEnabled(object dst, object fieldValue) {
+      private static void Set839__CpuHotRemoveEnabled(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).CpuHotRemoveEnabled = (bool?)fieldValue;
       }
-      private static object Get838__DeviceChange(object src) {
+      private static object Get839__DeviceChange(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).DeviceChange;
       }
-      private static void Set838__DeviceChange(object dst, object fieldValue) {
+      private static void Set839__DeviceChange(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).DeviceChange = (global::Vmomi.Vm.Device.VirtualDeviceSpecArray)fieldValue;
       }
-      private static object Get838__ExtraConfig(object src) {
+      private static object Get839__ExtraConfig(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).ExtraConfig;
       }
-      private static void Set838__ExtraConfig(object dst, object fieldValue) {
+      private static void Set839__ExtraConfig(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).ExtraConfig = (global::Vmomi.Option.OptionValueArray)fieldValue;
       }
-      private static object Get838__Files(object src) {
+      private static object Get839__Files(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).Files;
       }
-      private static void Set838__Files(object dst, object fieldValue) {
+      private static void Set839__Files(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).Files = (global::Vmomi.Vm.FileInfo)fieldValue;
       }
-      private static object Get838__Firmware(object src) {
+      private static object Get839__Firmware(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).Firmware;
       }
-      private static void Set838__Firmware(object dst, object fieldValue) {
+      private static void Set839__Firmware(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).Firmware = (string)fieldValue;
       }
-      private static object Get838__Flags(object src) {
+      private static object Get839__Flags(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).Flags;
       }
-      private static void Set838__Flags(object dst, object fieldValue) {
+      private static void Set839__Flags(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).Flags = (global::Vmomi.Vm.FlagInfo)fieldValue;
       }
-      private static object Get838__GuestId(object src) {
+      private static object Get839__GuestId(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).GuestId;
       }
-      private static void Set838__GuestId(object dst, object fieldValue) {
+      private static void Set839__GuestId(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).GuestId = (string)fieldValue;
       }
-      private static object Get838__MemoryAffinity(object src) {
+      private static object Get839__MemoryAffinity(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).MemoryAffinity;
       }
-      private static void Set838__MemoryAffinity(object dst, object fieldValue) {
+      private static void Set839__MemoryAffinity(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).MemoryAffinity = (global::Vmomi.Vm.AffinityInfo)fieldValue;
       }
-      private static object Get838__MemoryAllocation(object src) {
+      private static object Get839__MemoryAllocation(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).MemoryAllocation;
       }
-      private static void Set838__MemoryAllocation(object dst, object fieldValue) {
+      private static void Set839__MemoryAllocation(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).MemoryAllocation = (global::Vmomi.ResourceAllocationInfo)fieldValue;
       }
-      private static object Get838__MemoryHotAddEnabled(object src) {
+      private static object Get839__MemoryHotAddEnabled(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).MemoryHotAddEnabled;
       }
-      private static void Set838__MemoryHotAddEnabled(object dst, object fieldValue) {
+      private static void Set839__MemoryHotAddEnabled(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).MemoryHotAddEnabled = (bool?)fieldValue;
       }
-      private static object Get838__MemoryMB(object src) {
+      private static object Get839__MemoryMB(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).MemoryMB;
       }
-      private static void Set838__MemoryMB(object dst, object fieldValue) {
+      private static void Set839__MemoryMB(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).MemoryMB = (int?)fieldValue;
       }
-      private static object Get838__MemoryReservationLockedToMax(object src) {
+      private static object Get839__MemoryReservationLockedToMax(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).MemoryReservationLockedToMax;
       }
-      private static void Set838__MemoryReservationLockedToMax(object dst, object fieldValue) {
+      private static void Set839__MemoryReservationLockedToMax(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).MemoryReservationLockedToMax = (bool?)fieldValue;
       }
-      private static object Get838__Name(object src) {
+      private static object Get839__Name(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).Name;
       }
-      private static void Set838__Name(object dst, object fieldValue) {
+      private static void Set839__Name(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).Name = (string)fieldValue;
       }
-      private static object Get838__NetworkShaper(object src) {
+      private static object Get839__NetworkShaper(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).NetworkShaper;
       }
-      private static void Set838__NetworkShaper(object dst, object fieldValue) {
+      private static void Set839__NetworkShaper(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).NetworkShaper = (global::Vmomi.Vm.NetworkShaperInfo)fieldValue;
       }
-      private static object Get838__NpivDesiredNodeWwns(object src) {
+      private static object Get839__NpivDesiredNodeWwns(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).NpivDesiredNodeWwns;
       }
-      private static void Set838__NpivDesiredNodeWwns(object dst, object fieldValue) {
+      private static void Set839__NpivDesiredNodeWwns(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).NpivDesiredNodeWwns = (int?)fieldValue;
       }
-      private static object Get838__NpivDesiredPortWwns(object src) {
+      private static object Get839__NpivDesiredPortWwns(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).NpivDesiredPortWwns;
       }
-      private static void Set838__NpivDesiredPortWwns(object dst, object fieldValue) {
+      private static void Set839__NpivDesiredPortWwns(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).NpivDesiredPortWwns = (int?)fieldValue;
       }
-      private static object Get838__NpivTemporaryDisabled(object src) {
+      private static object Get839__NpivTemporaryDisabled(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).NpivTemporaryDisabled;
       }
-      private static void Set838__NpivTemporaryDisabled(object dst, object fieldValue) {
+      private static void Set839__NpivTemporaryDisabled(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).NpivTemporaryDisabled = (bool?)fieldValue;
       }
-      private static object Get838__NpivWorldWideNameOp(object src) {
+      private static object Get839__NpivWorldWideNameOp(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).NpivWorldWideNameOp;
       }
-      private static void Set838__NpivWorldWideNameOp(object dst, object fieldValue) {
+      private static void Set839__NpivWorldWideNameOp(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).NpivWorldWideNameOp = (string)fieldValue;
       }
-      private static object Get838__NumCoresPerSocket(object src) {
+      private static object Get839__NumCoresPerSocket(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).NumCoresPerSocket;
       }
-      private static void Set838__NumCoresPerSocket(object dst, object fieldValue) {
+      private static void Set839__NumCoresPerSocket(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).NumCoresPerSocket = (int?)fieldValue;
       }
-      private static object Get838__NumCPUs(object src) {
+      private static object Get839__NumCPUs(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).NumCPUs;
       }
-      private static void Set838__NumCPUs(object dst, object fieldValue) {
+      private static void Set839__NumCPUs(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).NumCPUs = (int?)fieldValue;
       }
-      private static object Get838__PowerOpInfo(object src) {
+      private static object Get839__PowerOpInfo(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).PowerOpInfo;
       }
-      private static void Set838__PowerOpInfo(object dst, object fieldValue) {
+      private static void Set839__PowerOpInfo(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).PowerOpInfo = (global::Vmomi.Vm.DefaultPowerOpInfo)fieldValue;
       }
-      private static object Get838__Tools(object src) {
+      private static object Get839__Tools(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).Tools;
       }
-      private static void Set838__Tools(object dst, object fieldValue) {
+      private static void Set839__Tools(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).Tools = (global::Vmomi.Vm.ToolsConfigInfo)fieldValue;
       }
-      private static object Get838__VAppConfig(object src) {
+      private static object Get839__VAppConfig(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).VAppConfig;
       }
-      private static void Set838__VAppConfig(object dst, object fieldValue) {
+      private static void Set839__VAppConfig(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).VAppConfig = (global::Vmomi.VApp.VmConfigSpec)fieldValue;
       }
-      private static object Get838__VAppConfigRemoved(object src) {
+      private static object Get839__VAppConfigRemoved(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).VAppConfigRemoved;
       }
-      private static void Set838__VAppConfigRemoved(object dst, object fieldValue) {
+      private static void Set839__VAppConfigRemoved(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).VAppConfigRemoved = (bool?)fieldValue;
       }
-      private static object Get838__VAssertsEnabled(object src) {
+      private static object Get839__VAssertsEnabled(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).VAssertsEnabled;
       }
-      private static void Set838__VAssertsEnabled(object dst, object fieldValue) {
+      private static void Set839__VAssertsEnabled(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).VAssertsEnabled = (bool?)fieldValue;
       }
-      private static object Get838__Version(object src) {
+      private static object Get839__Version(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).Version;
       }
-      private static void Set838__Version(object dst, object fieldValue) {
+      private static void Set839__Version(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).Version = (string)fieldValue;
       }
-      private static object Get838__VirtualICH7MPresent(object src) {
+      private static object Get839__VirtualICH7MPresent(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).VirtualICH7MPresent;
       }
-      private static void Set838__VirtualICH7MPresent(object dst, object fieldValue) {
+      private static void Set839__VirtualICH7MPresent(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).VirtualICH7MPresent = (bool?)fieldValue;
       }
-      private static object Get838__VirtualSMCPresent(object src) {
+      private static object Get839__VirtualSMCPresent(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).VirtualSMCPresent;
       }
-      private static void Set838__VirtualSMCPresent(object dst, object fieldValue) {
+      private static void Set839__VirtualSMCPresent(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).VirtualSMCPresent = (bool?)fieldValue;
       }
-      private static object Create838() {
+      private static object Create839() {
          return new global::Vmomi.Vm.ConfigSpec();
       }
-      private static void Define840(IReflector r) {
+      private static void Define841(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(20);
-         fields.Add(new ReflectorFieldInfo("autoVmotion", new ReflectorFieldGetter(Get840__AutoVmotion), new ReflectorFieldSetter(Set840__AutoVmotion)));
-         fields.Add(new ReflectorFieldInfo("cdRom", new ReflectorFieldGetter(Get840__CdRom), new ReflectorFieldSetter(Set840__CdRom)));
-         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get840__Datastore), new ReflectorFieldSetter(Set840__Datastore)));
-         fields.Add(new ReflectorFieldInfo("distributedVirtualPortgroup", new ReflectorFieldGetter(Get840__DistributedVirtualPortgroup), new ReflectorFieldSetter(Set840__DistributedVirtualPortgroup)));
-         fields.Add(new ReflectorFieldInfo("distributedVirtualSwitch", new ReflectorFieldGetter(Get840__DistributedVirtualSwitch), new ReflectorFieldSetter(Set840__DistributedVirtualSwitch)));
-         fields.Add(new ReflectorFieldInfo("floppy", new ReflectorFieldGetter(Get840__Floppy), new ReflectorFieldSetter(Set840__Floppy)));
-         fields.Add(new ReflectorFieldInfo("legacyNetworkInfo", new ReflectorFieldGetter(Get840__LegacyNetworkInfo), new ReflectorFieldSetter(Set840__LegacyNetworkInfo)));
-         fields.Add(new ReflectorFieldInfo("maxMemMBOptimalPerf", new ReflectorFieldGetter(Get840__MaxMemMBOptimalPerf), new ReflectorFieldSetter(Set840__MaxMemMBOptimalPerf)));
-         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get840__Network), new ReflectorFieldSetter(Set840__Network)));
-         fields.Add(new ReflectorFieldInfo("numCpuCores", new ReflectorFieldGetter(Get840__NumCpuCores), new ReflectorFieldSetter(Set840__NumCpuCores)));
-         fields.Add(new ReflectorFieldInfo("numCpus", new ReflectorFieldGetter(Get840__NumCpus), new ReflectorFieldSetter(Set840__NumCpus)));
-         fields.Add(new ReflectorFieldInfo("numNumaNodes", new ReflectorFieldGetter(Get840__NumNumaNodes), new ReflectorFieldSetter(Set840__NumNumaNodes)));
-         fields.Add(new ReflectorFieldInfo("parallel", new ReflectorFieldGetter(Get840__Parallel), new ReflectorFieldSetter(Set840__Parallel)));
-         fields.Add(new ReflectorFieldInfo("pciPassthrough", new ReflectorFieldGetter(Get840__PciPassthrough), new ReflectorFieldSetter(Set840__PciPassthrough)));
-         fields.Add(new ReflectorFieldInfo("resourcePool", new ReflectorFieldGetter(Get840__ResourcePool), new ReflectorFieldSetter(Set840__ResourcePool)));
-         fields.Add(new ReflectorFieldInfo("scsiDisk", new ReflectorFieldGetter(Get840__ScsiDisk), new ReflectorFieldSetter(Set840__ScsiDisk)));
-         fields.Add(new ReflectorFieldInfo("scsiPassthrough", new ReflectorFieldGetter(Get840__ScsiPassthrough), new ReflectorFieldSetter(Set840__ScsiPassthrough)));
-         fields.Add(new ReflectorFieldInfo("serial", new ReflectorFieldGetter(Get840__Serial), new ReflectorFieldSetter(Set840__Serial)));
-         fields.Add(new ReflectorFieldInfo("sound", new ReflectorFieldGetter(Get840__Sound), new ReflectorFieldSetter(Set840__Sound)));
-         fields.Add(new ReflectorFieldInfo("usb", new ReflectorFieldGetter(Get840__Usb), new ReflectorFieldSetter(Set840__Usb)));
+         fields.Add(new ReflectorFieldInfo("autoVmotion", new ReflectorFieldGetter(Get841__AutoVmotion), new ReflectorFieldSetter(Set841__AutoVmotion)));
+         fields.Add(new ReflectorFieldInfo("cdRom", new ReflectorFieldGetter(Get841__CdRom), new ReflectorFieldSetter(Set841__CdRom)));
+         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get841__Datastore), new ReflectorFieldSetter(Set841__Datastore)));
+         fields.Add(new ReflectorFieldInfo("distributedVirtualPortgroup", new ReflectorFieldGetter(Get841__DistributedVirtualPortgroup), new ReflectorFieldSetter(Set841__DistributedVirtualPortgroup)));
+         fields.Add(new ReflectorFieldInfo("distributedVirtualSwitch", new ReflectorFieldGetter(Get841__DistributedVirtualSwitch), new ReflectorFieldSetter(Set841__DistributedVirtualSwitch)));
+         fields.Add(new ReflectorFieldInfo("floppy", new ReflectorFieldGetter(Get841__Floppy), new ReflectorFieldSetter(Set841__Floppy)));
+         fields.Add(new ReflectorFieldInfo("legacyNetworkInfo", new ReflectorFieldGetter(Get841__LegacyNetworkInfo), new ReflectorFieldSetter(Set841__LegacyNetworkInfo)));
+         fields.Add(new ReflectorFieldInfo("maxMemMBOptimalPerf", new ReflectorFieldGetter(Get841__MaxMemMBOptimalPerf), new ReflectorFieldSetter(Set841__MaxMemMBOptimalPerf)));
+         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get841__Network), new ReflectorFieldSetter(Set841__Network)));
+         fields.Add(new ReflectorFieldInfo("numCpuCores", new ReflectorFieldGetter(Get841__NumCpuCores), new ReflectorFieldSetter(Set841__NumCpuCores)));
+         fields.Add(new ReflectorFieldInfo("numCpus", new ReflectorFieldGetter(Get841__NumCpus), new ReflectorFieldSetter(Set841__NumCpus)));
+         fields.Add(new ReflectorFieldInfo("numNumaNodes", new ReflectorFieldGetter(Get841__NumNumaNodes), new ReflectorFieldSetter(Set841__NumNumaNodes)));
+         fields.Add(new ReflectorFieldInfo("parallel", new ReflectorFieldGetter(Get841__Parallel), new ReflectorFieldSetter(Set841__Parallel)));
+         fields.Add(new ReflectorFieldInfo("pciPassthrough", new ReflectorFieldGetter(Get841__PciPassthrough), new ReflectorFieldSetter(Set841__PciPassthrough)));
+         fields.Add(new ReflectorFieldInfo("resourcePool", new ReflectorFieldGetter(Get841__ResourcePool), new ReflectorFieldSetter(Set841__ResourcePool)));
+         fields.Add(new ReflectorFieldInfo("scsiDisk", new ReflectorFieldGetter(Get841__ScsiDisk), new ReflectorFieldSetter(Set841__ScsiDisk)));
+         fields.Add(new ReflectorFieldInfo("scsiPassthrough", new ReflectorFieldGetter(Get841__ScsiPassthrough), new ReflectorFieldSetter(Set841__ScsiPassthrough)));
+         fields.Add(new ReflectorFieldInfo("serial", new ReflectorFieldGetter(Get841__Serial), new ReflectorFieldSetter(Set841__Serial)));
+         fields.Add(new ReflectorFieldInfo("sound", new ReflectorFieldGetter(Get841__Sound), new ReflectorFieldSetter(Set841__Sound)));
+         fields.Add(new ReflectorFieldInfo("usb", new ReflectorFieldGetter(Get841__Usb), new ReflectorFieldSetter(Set841__Usb)));
          r.AddFields(typeof(global::Vmomi.Vm.ConfigTarget), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.ConfigTarget), new ReflectorConstructor(Create840));
+         r.AddConstructor(typeof(global::Vmomi.Vm.ConfigTarget), new ReflectorConstructor(Create841));
       }
-      private static object Get840__AutoVmotion(object src) {
+      private static object Get841__AutoVmotion(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).AutoVmotion;
       }
-      private static void Set840__AutoVmotion(object dst, object fieldValue) {
+      private static void Set841__AutoVmotion(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).AutoVmotion = (bool?)fieldValue;
       }
-      private static object Get840__CdRom(object src) {
+      private static object Get841__CdRom(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).CdRom;
       }
-      private static void Set840__CdRom(object dst, object fieldValue) {
+      private static void Set841__CdRom(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).CdRom = (global::Vmomi.Vm.CdromInfoArray)fieldValue;
       }
-      private static object Get840__Datastore(object src) {
+      private static object Get841__Datastore(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).Datastore;
       }
-      private static void Set840__Datastore(object dst, object fieldValue) {
+      private static void Set841__Datastore(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).Datastore = (global::Vmomi.Vm.DatastoreInfoArray)fieldValue;
       }
-      private static object Get840__DistributedVirtualPortgroup(object src) {
+      private static object Get841__DistributedVirtualPortgroup(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).DistributedVirtualPortgroup;
       }
-      private static void Set840__DistributedVirtualPortgroup(object dst, object fieldValue) {
+      private static void Set841__DistributedVirtualPortgroup(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).DistributedVirtualPortgroup = (global::Vmomi.Dvs.DistributedVirtualPortgroupInfoArray)fieldValue;
       }
-      private static object Get840__DistributedVirtualSwitch(object src) {
+      private static object Get841__DistributedVirtualSwitch(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).DistributedVirtualSwitch;
       }
-      private static void Set840__DistributedVirtualSwitch(object dst, object fieldValue) {
+      private static void Set841__DistributedVirtualSwitch(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).DistributedVirtualSwitch = (global::Vmomi.Dvs.DistributedVirtualSwitchInfoArray)fieldValue;
       }
-      private static object Get840__Floppy(object src) {
+      private static object Get841__Floppy(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).Floppy;
       }
-      private static void Set840__Floppy(object dst, object fieldValue) {
+      private static void Set841__Floppy(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).Floppy = (global::Vmomi.Vm.FloppyInfoArray)fieldValue;
       }
-      private static object Get840__LegacyNetworkInfo(object src) {
+      private static object Get841__LegacyNetworkInfo(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).LegacyNetworkInfo;
       }
-      private static void Set840__LegacyNetworkInfo(object dst, object fieldValue) {
+      private static void Set841__LegacyNetworkInfo(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).LegacyNetworkInfo = (global::Vmomi.Vm.LegacyNetworkSwitchInfoArray)fieldValue;
       }
-      private static object Get840__MaxMemMBOptimalPerf(object src) {
+      private static object Get841__MaxMemMBOptimalPerf(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).MaxMemMBOptimalPerf;
       }
-      private static void Set840__MaxMemMBOptimalPerf(object dst, object fieldValue) {
+      private static void Set841__MaxMemMBOptimalPerf(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).MaxMemMBOptimalPerf = (long?)fieldValue;
       }
-      private static object Get840__Network(object src) {
+      private static object Get841__Network(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).Network;
       }
-      private static void Set840__Network(object dst, object fieldValue) {
+      private static void Set841__Network(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).Network = (global::Vmomi.Vm.NetworkInfoArray)fieldValue;
       }
-      private static object Get840__NumCpuCores(object src) {
+      private static object Get841__NumCpuCores(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).NumCpuCores;
       }
-      private static void Set840__NumCpuCores(object dst, object fieldValue) {
+      private static void Set841__NumCpuCores(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).NumCpuCores = (int)fieldValue;
       }
-      private static object Get840__NumCpus(object src) {
+      private static object Get841__NumCpus(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).NumCpus;
       }
-      private static void Set840__NumCpus(object dst, object fieldValue) {
+      private static void Set841__NumCpus(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).NumCpus = (int)fieldValue;
       }
-      private static object Get840__NumNumaNodes(object src) {
+      private static object Get841__NumNumaNodes(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).NumNumaNodes;
       }
-      private static void Set840__NumNumaNodes(object dst, object fieldValue) {
+      private static void Set841__NumNumaNodes(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).NumNumaNodes = (int)fieldValue;
       }
-      private static object Get840__Parallel(object src) {
+      private static object Get841__Parallel(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).Parallel;
       }
-      private static void Set840__Parallel(object dst, object fieldValue) {
+      private static void Set841__Parallel(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).Parallel = (global::Vmomi.Vm.ParallelInfoArray)fieldValue;
       }
-      private static object Get840__PciPassthrough(object src) {
+      private static object Get841__PciPassthrough(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).PciPassthrough;
       }
-      private static void Set840__PciPassthrough(object dst, object fieldValue) {
+      private static void Set841__PciPassthrough(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).PciPassthrough = (global::Vmomi.Vm.PciPassthroughInfoArray)fieldValue;
       }
-      private static object Get840__ResourcePool(object src) {
+      private static object Get841__ResourcePool(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).ResourcePool;
       }
-      private static void Set840__ResourcePool(object dst, object fieldValue) {
+      private static void Set841__ResourcePool(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).ResourcePool = (global::Vmomi.ResourcePool.RuntimeInfo)fieldValue;
       }
-      private static object Get840__ScsiDisk(object src) {
+      private static object Get841__ScsiDisk(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).ScsiDisk;
       }
-      private static void Set840__ScsiDisk(object dst, object fieldValue) {
+      private static void Set841__ScsiDisk(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).ScsiDisk = (global::Vmomi.Vm.ScsiDiskDeviceInfoArray)fieldValue;
       }
-      private static object Get840__ScsiPassthrough(object src) {
+      private static object Get841__ScsiPassthrough(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).ScsiPassthrough;
       }
-      private static void Set840__ScsiPassthrough(object dst, object fieldValue) {
+      private static void Set841__ScsiPassthrough(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).ScsiPassthrough = (global::Vmomi.Vm.ScsiPassthroughInfoArray)fieldValue;
       }
-      private static object Get840__Serial(object src) {
+      private static object Get841__Serial(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).Serial;
       }
-      private static void Set840__Serial(object dst, object fieldValue) {
+      private static void Set841__Serial(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).Serial = (global::Vmomi.Vm.SerialInfoArray)fieldValue;
       }
-      private static object Get840__Sound(object src) {
+      private static object Get841__Sound(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).Sound;
       }
-      private static void Set840__Sound(object dst, object fieldValue) {
+      private static void Set841__Sound(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).Sound = (global::Vmomi.Vm.SoundInfoArray)fieldValue;
       }
-      private static object Get840__Usb(object src) {
+      private static object Get841__Usb(object src) {
          return ((global::Vmomi.Vm.ConfigTarget)src).Usb;
       }
-      private static void Set840__Usb(object dst, object fieldValue) {
+      private static void Set841__Usb(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigTarget)dst).Usb = (global::Vmomi.Vm.UsbInfoArray)fieldValue;
       }
-      private static object Create840() {
-         return new global::Vmomi.Vm.ConfigTarget();
-      }
-      private static void Define841(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("adapter", new ReflectorFieldGetter(Get841__Adapter), new ReflectorFieldSetter(Set841__Adapter)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.AdapterMapping), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.AdapterMapping), new ReflectorConstructor(Create841));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Customization.AdapterMappingArray), new ReflectorArrayConstructor(CreateArrayOf841));
-      }
-      private static object Get841__Adapter(object src) {
-         return ((global::Vmomi.Vm.Customization.AdapterMapping)src).Adapter;
-      }
-      private static void Set841__Adapter(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.AdapterMapping)dst).Adapter = (global::Vmomi.Vm.Customization.IPSettings)fieldValue;
-      }
       private static object Create841() {
-         return new global::Vmomi.Vm.Customization.AdapterMapping();
-      }
-      private static object CreateArrayOf841(int capacity) {
-         return new global::Vmomi.Vm.Customization.AdapterMappingArray(capacity);
+         return new global::Vmomi.Vm.ConfigTarget();
       }
       private static void Define842(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("argument", new ReflectorFieldGetter(Get842__Argument), new ReflectorFieldSetter(Set842__Argument)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.CustomIpGenerator), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.CustomIpGenerator), new ReflectorConstructor(Create842));
+         fields.Add(new ReflectorFieldInfo("adapter", new ReflectorFieldGetter(Get842__Adapter), new ReflectorFieldSetter(Set842__Adapter)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.AdapterMapping), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.AdapterMapping), new ReflectorConstructor(Create842));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Customization.AdapterMappingArray), new ReflectorArrayConstructor(CreateArrayOf842));
       }
-      private static object Get842__Argument(object src) {
-         return ((global::Vmomi.Vm.Customization.CustomIpGenerator)src).Argument;
+      private static object Get842__Adapter(object src) {
+         return ((global::Vmomi.Vm.Customization.AdapterMapping)src).Adapter;
       }
-      private static void Set842__Argument(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.CustomIpGenerator)dst).Argument = (string)fieldValue;
+      private static void Set842__Adapter(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.AdapterMapping)dst).Adapter = (global::Vmomi.Vm.Customization.IPSettings)fieldValue;
       }
       private static object Create842() {
-         return new global::Vmomi.Vm.Customization.CustomIpGenerator();
+         return new global::Vmomi.Vm.Customization.AdapterMapping();
+      }
+      private static object CreateArrayOf842(int capacity) {
+         return new global::Vmomi.Vm.Customization.AdapterMappingArray(capacity);
       }
       private static void Define843(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
          fields.Add(new ReflectorFieldInfo("argument", new ReflectorFieldGetter(Get843__Argument), new ReflectorFieldSetter(Set843__Argument)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.CustomNameGenerator), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.CustomNameGenerator), new ReflectorConstructor(Create843));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.CustomIpGenerator), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.CustomIpGenerator), new ReflectorConstructor(Create843));
       }
       private static object Get843__Argument(object src) {
-         return ((global::Vmomi.Vm.Customization.CustomNameGenerator)src).Argument;
+         return ((global::Vmomi.Vm.Customization.CustomIpGenerator)src).Argument;
       }
       private static void Set843__Argument(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.CustomNameGenerator)dst).Argument = (string)fieldValue;
+         ((global::Vmomi.Vm.Customization.CustomIpGenerator)dst).Argument = (string)fieldValue;
       }
       private static object Create843() {
-         return new global::Vmomi.Vm.Customization.CustomNameGenerator();
+         return new global::Vmomi.Vm.Customization.CustomIpGenerator();
       }
       private static void Define844(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.DhcpIpGenerator), new ReflectorConstructor(Create844));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("argument", new ReflectorFieldGetter(Get844__Argument), new ReflectorFieldSetter(Set844__Argument)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.CustomNameGenerator), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.CustomNameGenerator), new ReflectorConstructor(Create844));
+      }
+      private static object Get844__Argument(object src) {
+         return ((global::Vmomi.Vm.Customization.CustomNameGenerator)src).Argument;
+      }
+      private static void Set844__Argument(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.CustomNameGenerator)dst).Argument = (string)fieldValue;
       }
       private static object Create844() {
-         return new global::Vmomi.Vm.Customization.DhcpIpGenerator();
+         return new global::Vmomi.Vm.Customization.CustomNameGenerator();
       }
       private static void Define845(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("ipAddress", new ReflectorFieldGetter(Get845__IpAddress), new ReflectorFieldSetter(Set845__IpAddress)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.FixedIp), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.FixedIp), new ReflectorConstructor(Create845));
-      }
-      private static object Get845__IpAddress(object src) {
-         return ((global::Vmomi.Vm.Customization.FixedIp)src).IpAddress;
-      }
-      private static void Set845__IpAddress(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.FixedIp)dst).IpAddress = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.DhcpIpGenerator), new ReflectorConstructor(Create845));
       }
       private static object Create845() {
-         return new global::Vmomi.Vm.Customization.FixedIp();
+         return new global::Vmomi.Vm.Customization.DhcpIpGenerator();
       }
       private static void Define846(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get846__Name), new ReflectorFieldSetter(Set846__Name)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.FixedName), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.FixedName), new ReflectorConstructor(Create846));
+         fields.Add(new ReflectorFieldInfo("ipAddress", new ReflectorFieldGetter(Get846__IpAddress), new ReflectorFieldSetter(Set846__IpAddress)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.FixedIp), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.FixedIp), new ReflectorConstructor(Create846));
       }
-      private static object Get846__Name(object src) {
-         return ((global::Vmomi.Vm.Customization.FixedName)src).Name;
+      private static object Get846__IpAddress(object src) {
+         return ((global::Vmomi.Vm.Customization.FixedIp)src).IpAddress;
       }
-      private static void Set846__Name(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.FixedName)dst).Name = (string)fieldValue;
+      private static void Set846__IpAddress(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.FixedIp)dst).IpAddress = (string)fieldValue;
       }
       private static object Create846() {
-         return new global::Vmomi.Vm.Customization.FixedName();
+         return new global::Vmomi.Vm.Customization.FixedIp();
       }
       private static void Define847(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("dnsServerList", new ReflectorFieldGetter(Get847__DnsServerList), new ReflectorFieldSetter(Set847__DnsServerList)));
-         fields.Add(new ReflectorFieldInfo("dnsSuffixList", new ReflectorFieldGetter(Get847__DnsSuffixList), new ReflectorFieldSetter(Set847__DnsSuffixList)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.GlobalIPSettings), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.GlobalIPSettings), new ReflectorConstructor(Create847));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get847__Name), new ReflectorFieldSetter(Set847__Name)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.FixedName), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.FixedName), new ReflectorConstructor(Create847));
       }
-      private static object Get847__DnsServerList(object src) {
-         return ((global::Vmomi.Vm.Customization.GlobalIPSettings)src).DnsServerList;
+      private static object Get847__Name(object src) {
+         return ((global::Vmomi.Vm.Customization.FixedName)src).Name;
       }
-      private static void Set847__DnsServerList(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.GlobalIPSettings)dst).DnsServerList = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get847__DnsSuffixList(object src) {
-         return ((global::Vmomi.Vm.Customization.GlobalIPSettings)src).DnsSuffixList;
-      }
-      private static void Set847__DnsSuffixList(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.GlobalIPSettings)dst).DnsSuffixList = (global::QuabeVia.StringArray)fieldValue;
+      private static void Set847__Name(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.FixedName)dst).Name = (string)fieldValue;
       }
       private static object Create847() {
-         return new global::Vmomi.Vm.Customization.GlobalIPSettings();
+         return new global::Vmomi.Vm.Customization.FixedName();
       }
       private static void Define848(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("commandList", new ReflectorFieldGetter(Get848__CommandList), new ReflectorFieldSetter(Set848__CommandList)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.GuiRunOnce), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.GuiRunOnce), new ReflectorConstructor(Create848));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("dnsServerList", new ReflectorFieldGetter(Get848__DnsServerList), new ReflectorFieldSetter(Set848__DnsServerList)));
+         fields.Add(new ReflectorFieldInfo("dnsSuffixList", new ReflectorFieldGetter(Get848__DnsSuffixList), new ReflectorFieldSetter(Set848__DnsSuffixList)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.GlobalIPSettings), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.GlobalIPSettings), new ReflectorConstructor(Create848));
       }
-      private static object Get848__CommandList(object src) {
-         return ((global::Vmomi.Vm.Customization.GuiRunOnce)src).CommandList;
+      private static object Get848__DnsServerList(object src) {
+         return ((global::Vmomi.Vm.Customization.GlobalIPSettings)src).DnsServerList;
       }
-      private static void Set848__CommandList(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.GuiRunOnce)dst).CommandList = (global::QuabeVia.StringArray)fieldValue;
+      private static void Set848__DnsServerList(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.GlobalIPSettings)dst).DnsServerList = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get848__DnsSuffixList(object src) {
+         return ((global::Vmomi.Vm.Customization.GlobalIPSettings)src).DnsSuffixList;
+      }
+      private static void Set848__DnsSuffixList(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.GlobalIPSettings)dst).DnsSuffixList = (global::QuabeVia.StringArray)fieldValue;
       }
       private static object Create848() {
-         return new global::Vmomi.Vm.Customization.GuiRunOnce();
+         return new global::Vmomi.Vm.Customization.GlobalIPSettings();
       }
       private static void Define849(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("autoLogon", new ReflectorFieldGetter(Get849__AutoLogon), new ReflectorFieldSetter(Set849__AutoLogon)));
-         fields.Add(new ReflectorFieldInfo("autoLogonCount", new ReflectorFieldGetter(Get849__AutoLogonCount), new ReflectorFieldSetter(Set849__AutoLogonCount)));
-         fields.Add(new ReflectorFieldInfo("password", new ReflectorFieldGetter(Get849__Password), new ReflectorFieldSetter(Set849__Password)));
-         fields.Add(new ReflectorFieldInfo("timeZone", new ReflectorFieldGetter(Get849__TimeZone), new ReflectorFieldSetter(Set849__TimeZone)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.GuiUnattended), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.GuiUnattended), new ReflectorConstructor(Create849));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("commandList", new ReflectorFieldGetter(Get849__CommandList), new ReflectorFieldSetter(Set849__CommandList)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.GuiRunOnce), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.GuiRunOnce), new ReflectorConstructor(Create849));
       }
-      private static object Get849__AutoLogon(object src) {
-         return ((global::Vmomi.Vm.Customization.GuiUnattended)src).AutoLogon;
+      private static object Get849__CommandList(object src) {
+         return ((global::Vmomi.Vm.Customization.GuiRunOnce)src).CommandList;
       }
-      private static void Set849__AutoLogon(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.GuiUnattended)dst).AutoLogon = (bool)fieldValue;
-      }
-      private static object Get849__AutoLogonCount(object src) {
-         return ((global::Vmomi.Vm.Customization.GuiUnattended)src).AutoLogonCount;
-      }
-      private static void Set849__AutoLogonCount(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.GuiUnattended)dst).AutoLogonCount = (int)fieldValue;
-      }
-      private static object Get849__Password(object src) {
-         return ((global::Vmomi.Vm.Customization.GuiUnattended)src).Password;
-      }
-      private static void Set849__Password(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.GuiUnattended)dst).Password = (global::Vmomi.Vm.Customization.Password)fieldValue;
-      }
-      private static object Get849__TimeZone(object src) {
-         return ((global::Vmomi.Vm.Customization.GuiUnattended)src).TimeZone;
-      }
-      private static void Set849__TimeZone(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.GuiUnattended)dst).TimeZone = (int)fieldValue;
+      private static void Set849__CommandList(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.GuiRunOnce)dst).CommandList = (global::QuabeVia.StringArray)fieldValue;
       }
       private static object Create849() {
-         return new global::Vmomi.Vm.Customization.GuiUnattended();
+         return new global::Vmomi.Vm.Customization.GuiRunOnce();
       }
       private static void Define850(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
-         fields.Add(new ReflectorFieldInfo("dnsServerList", new ReflectorFieldGetter(Get850__DnsServerList), new ReflectorFieldSetter(Set850__DnsServerList)));
-         fields.Add(new ReflectorFieldInfo("gateway", new ReflectorFieldGetter(Get850__Gateway), new ReflectorFieldSetter(Set850__Gateway)));
-         fields.Add(new ReflectorFieldInfo("ip", new ReflectorFieldGetter(Get850__Ip), new ReflectorFieldSetter(Set850__Ip)));
-         fields.Add(new ReflectorFieldInfo("primaryWINS", new ReflectorFieldGetter(Get850__PrimaryWINS), new ReflectorFieldSetter(Set850__PrimaryWINS)));
-         fields.Add(new ReflectorFieldInfo("secondaryWINS", new ReflectorFieldGetter(Get850__SecondaryWINS), new ReflectorFieldSetter(Set850__SecondaryWINS)));
-         fields.Add(new ReflectorFieldInfo("subnetMask", new ReflectorFieldGetter(Get850__SubnetMask), new ReflectorFieldSetter(Set850__SubnetMask)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.IPSettings), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.IPSettings), new ReflectorConstructor(Create850));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("autoLogon", new ReflectorFieldGetter(Get850__AutoLogon), new ReflectorFieldSetter(Set850__AutoLogon)));
+         fields.Add(new ReflectorFieldInfo("autoLogonCount", new ReflectorFieldGetter(Get850__AutoLogonCount), new ReflectorFieldSetter(Set850__AutoLogonCount)));
+         fields.Add(new ReflectorFieldInfo("password", new ReflectorFieldGetter(Get850__Password), new ReflectorFieldSetter(Set850__Password)));
+         fields.Add(new ReflectorFieldInfo("timeZone", new ReflectorFieldGetter(Get850__TimeZone), new ReflectorFieldSetter(Set850__TimeZone)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.GuiUnattended), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.GuiUnattended), new ReflectorConstructor(Create850));
       }
-      private static object Get850__DnsServerList(object src) {
-         return ((global::Vmomi.Vm.Customization.IPSettings)src).DnsServerList;
+      private static object Get850__AutoLogon(object src) {
+         return ((global::Vmomi.Vm.Customization.GuiUnattended)src).AutoLogon;
       }
-      private static void Set850__DnsServerList(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.IPSettings)dst).DnsServerList = (global::QuabeVia.StringArray)fieldValue;
+      private static void Set850__AutoLogon(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.GuiUnattended)dst).AutoLogon = (bool)fieldValue;
       }
-      private static object Get850__Gateway(object src) {
-         return ((global::Vmomi.Vm.Customization.IPSettings)src).Gateway;
+      private static object Get850__AutoLogonCount(object src) {
+         return ((global::Vmomi.Vm.Customization.GuiUnattended)src).AutoLogonCount;
       }
-      private static void Set850__Gateway(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.IPSettings)dst).Gateway = (global::QuabeVia.StringArray)fieldValue;
+      private static void Set850__AutoLogonCount(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.GuiUnattended)dst).AutoLogonCount = (int)fieldValue;
       }
-      private static object Get850__Ip(object src) {
-         return ((global::Vmomi.Vm.Customization.IPSettings)src).Ip;
+      private static object Get850__Password(object src) {
+         return ((global::Vmomi.Vm.Customization.GuiUnattended)src).Password;
       }
-      private static void Set850__Ip(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.IPSettings)dst).Ip = (global::Vmomi.Vm.Customization.IpGenerator)fieldValue;
+      private static void Set850__Password(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.GuiUnattended)dst).Password = (global::Vmomi.Vm.Customization.Password)fieldValue;
       }
-      private static object Get850__PrimaryWINS(object src) {
-         return ((global::Vmomi.Vm.Customization.IPSettings)src).PrimaryWINS;
+      private static object Get850__TimeZone(object src) {
+         return ((global::Vmomi.Vm.Customization.GuiUnattended)src).TimeZone;
       }
-      private static void Set850__PrimaryWINS(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.IPSettings)dst).PrimaryWINS = (string)fieldValue;
-      }
-      private static object Get850__SecondaryWINS(object src) {
-         return ((global::Vmomi.Vm.Customization.IPSettings)src).SecondaryWINS;
-      }
-      private static void Set850__SecondaryWINS(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.IPSettings)dst).SecondaryWINS = (string)fieldValue;
-      }
-      private static object Get850__SubnetMask(object src) {
-         return ((global::Vmomi.Vm.Customization.IPSettings)src).SubnetMask;
-      }
-      private static void Set850__SubnetMask(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.IPSettings)dst).SubnetMask = (string)fieldValue;
+      private static void Set850__TimeZone(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.GuiUnattended)dst).TimeZone = (int)fieldValue;
       }
       private static object Create850() {
-         return new global::Vmomi.Vm.Customization.IPSettings();
+         return new global::Vmomi.Vm.Customization.GuiUnattended();
       }
       private static void Define851(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("domainAdminPassword", new ReflectorFieldGetter(Get851__DomainAdminPassword), new ReflectorFieldSetter(Set851__DomainAdminPassword)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.Identification), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Identification), new ReflectorConstructor(Create851));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("dnsServerList", new ReflectorFieldGetter(Get851__DnsServerList), new ReflectorFieldSetter(Set851__DnsServerList)));
+         fields.Add(new ReflectorFieldInfo("gateway", new ReflectorFieldGetter(Get851__Gateway), new ReflectorFieldSetter(Set851__Gateway)));
+         fields.Add(new ReflectorFieldInfo("ip", new ReflectorFieldGetter(Get851__Ip), new ReflectorFieldSetter(Set851__Ip)));
+         fields.Add(new ReflectorFieldInfo("primaryWINS", new ReflectorFieldGetter(Get851__PrimaryWINS), new ReflectorFieldSetter(Set851__PrimaryWINS)));
+         fields.Add(new ReflectorFieldInfo("secondaryWINS", new ReflectorFieldGetter(Get851__SecondaryWINS), new ReflectorFieldSetter(Set851__SecondaryWINS)));
+         fields.Add(new ReflectorFieldInfo("subnetMask", new ReflectorFieldGetter(Get851__SubnetMask), new ReflectorFieldSetter(Set851__SubnetMask)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.IPSettings), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.IPSettings), new ReflectorConstructor(Create851));
       }
-      private static object Get851__DomainAdminPassword(object src) {
-         return ((global::Vmomi.Vm.Customization.Identification)src).DomainAdminPassword;
+      private static object Get851__DnsServerList(object src) {
+         return ((global::Vmomi.Vm.Customization.IPSettings)src).DnsServerList;
       }
-      private static void Set851__DomainAdminPassword(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Identification)dst).DomainAdminPassword = (global::Vmomi.Vm.Customization.Password)fieldValue;
+      private static void Set851__DnsServerList(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.IPSettings)dst).DnsServerList = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get851__Gateway(object src) {
+         return ((global::Vmomi.Vm.Customization.IPSettings)src).Gateway;
+      }
+      private static void Set851__Gateway(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.IPSettings)dst).Gateway = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get851__Ip(object src) {
+         return ((global::Vmomi.Vm.Customization.IPSettings)src).Ip;
+      }
+      private static void Set851__Ip(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.IPSettings)dst).Ip = (global::Vmomi.Vm.Customization.IpGenerator)fieldValue;
+      }
+      private static object Get851__PrimaryWINS(object src) {
+         return ((global::Vmomi.Vm.Customization.IPSettings)src).PrimaryWINS;
+      }
+      private static void Set851__PrimaryWINS(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.IPSettings)dst).PrimaryWINS = (string)fieldValue;
+      }
+      private static object Get851__SecondaryWINS(object src) {
+         return ((global::Vmomi.Vm.Customization.IPSettings)src).SecondaryWINS;
+      }
+      private static void Set851__SecondaryWINS(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.IPSettings)dst).SecondaryWINS = (string)fieldValue;
+      }
+      private static object Get851__SubnetMask(object src) {
+         return ((global::Vmomi.Vm.Customization.IPSettings)src).SubnetMask;
+      }
+      private static void Set851__SubnetMask(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.IPSettings)dst).SubnetMask = (string)fieldValue;
       }
       private static object Create851() {
-         return new global::Vmomi.Vm.Customization.Identification();
+         return new global::Vmomi.Vm.Customization.IPSettings();
       }
       private static void Define852(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.IdentitySettings), new ReflectorConstructor(Create852));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("domainAdminPassword", new ReflectorFieldGetter(Get852__DomainAdminPassword), new ReflectorFieldSetter(Set852__DomainAdminPassword)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.Identification), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Identification), new ReflectorConstructor(Create852));
+      }
+      private static object Get852__DomainAdminPassword(object src) {
+         return ((global::Vmomi.Vm.Customization.Identification)src).DomainAdminPassword;
+      }
+      private static void Set852__DomainAdminPassword(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Identification)dst).DomainAdminPassword = (global::Vmomi.Vm.Customization.Password)fieldValue;
       }
       private static object Create852() {
-         return new global::Vmomi.Vm.Customization.IdentitySettings();
+         return new global::Vmomi.Vm.Customization.Identification();
       }
       private static void Define853(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.IpGenerator), new ReflectorConstructor(Create853));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.IdentitySettings), new ReflectorConstructor(Create853));
       }
       private static object Create853() {
-         return new global::Vmomi.Vm.Customization.IpGenerator();
+         return new global::Vmomi.Vm.Customization.IdentitySettings();
       }
       private static void Define854(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("autoMode", new ReflectorFieldGetter(Get854__AutoMode_), new ReflectorFieldSetter(Set854__AutoMode_)));
-         fields.Add(new ReflectorFieldInfo("autoUsers", new ReflectorFieldGetter(Get854__AutoUsers), new ReflectorFieldSetter(Set854__AutoUsers)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.LicenseFilePrintData), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.LicenseFilePrintData), new ReflectorConstructor(Create854));
-      }
-      private static object Get854__AutoMode_(object src) {
-         return ((global::Vmomi.Vm.Customization.LicenseFilePrintData)src).AutoMode_;
-      }
-      private static void Set854__AutoMode_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.LicenseFilePrintData)dst).AutoMode_ = (global::Vmomi.Vm.Customization.LicenseFilePrintData.AutoMode)fieldValue;
-      }
-      private static object Get854__AutoUsers(object src) {
-         return ((global::Vmomi.Vm.Customization.LicenseFilePrintData)src).AutoUsers;
-      }
-      private static void Set854__AutoUsers(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.LicenseFilePrintData)dst).AutoUsers = (int?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.IpGenerator), new ReflectorConstructor(Create854));
       }
       private static object Create854() {
+         return new global::Vmomi.Vm.Customization.IpGenerator();
+      }
+      private static void Define855(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("autoMode", new ReflectorFieldGetter(Get855__AutoMode_), new ReflectorFieldSetter(Set855__AutoMode_)));
+         fields.Add(new ReflectorFieldInfo("autoUsers", new ReflectorFieldGetter(Get855__AutoUsers), new ReflectorFieldSetter(Set855__AutoUsers)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.LicenseFilePrintData), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.LicenseFilePrintData), new ReflectorConstructor(Create855));
+      }
+      private static object Get855__AutoMode_(object src) {
+         return ((global::Vmomi.Vm.Customization.LicenseFilePrintData)src).AutoMode_;
+      }
+      private static void Set855__AutoMode_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.LicenseFilePrintData)dst).AutoMode_ = (global::Vmomi.Vm.Customization.LicenseFilePrintData.AutoMode)fieldValue;
+      }
+      private static object Get855__AutoUsers(object src) {
+         return ((global::Vmomi.Vm.Customization.LicenseFilePrintData)src).AutoUsers;
+      }
+      private static void Set855__AutoUsers(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.LicenseFilePrintData)dst).AutoUsers = (int?)fieldValue;
+      }
+      private static object Create855() {
          return new global::Vmomi.Vm.Customization.LicenseFilePrintData();
       }
-      private static void Define856(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.LinuxOptions), new ReflectorConstructor(Create856));
-      }
-      private static object Create856() {
-         return new global::Vmomi.Vm.Customization.LinuxOptions();
-      }
       private static void Define857(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("domain", new ReflectorFieldGetter(Get857__Domain), new ReflectorFieldSetter(Set857__Domain)));
-         fields.Add(new ReflectorFieldInfo("hostName", new ReflectorFieldGetter(Get857__HostName), new ReflectorFieldSetter(Set857__HostName)));
-         fields.Add(new ReflectorFieldInfo("hwClockUTC", new ReflectorFieldGetter(Get857__HwClockUTC), new ReflectorFieldSetter(Set857__HwClockUTC)));
-         fields.Add(new ReflectorFieldInfo("timeZone", new ReflectorFieldGetter(Get857__TimeZone), new ReflectorFieldSetter(Set857__TimeZone)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.LinuxPrep), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.LinuxPrep), new ReflectorConstructor(Create857));
-      }
-      private static object Get857__Domain(object src) {
-         return ((global::Vmomi.Vm.Customization.LinuxPrep)src).Domain;
-      }
-      private static void Set857__Domain(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.LinuxPrep)dst).Domain = (string)fieldValue;
-      }
-      private static object Get857__HostName(object src) {
-         return ((global::Vmomi.Vm.Customization.LinuxPrep)src).HostName;
-      }
-      private static void Set857__HostName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.LinuxPrep)dst).HostName = (global::Vmomi.Vm.Customization.NameGenerator)fieldValue;
-      }
-      private static object Get857__HwClockUTC(object src) {
-         return ((global::Vmomi.Vm.Customization.LinuxPrep)src).HwClockUTC;
-      }
-      private static void Set857__HwClockUTC(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.LinuxPrep)dst).HwClockUTC = (bool?)fieldValue;
-      }
-      private static object Get857__TimeZone(object src) {
-         return ((global::Vmomi.Vm.Customization.LinuxPrep)src).TimeZone;
-      }
-      private static void Set857__TimeZone(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.LinuxPrep)dst).TimeZone = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.LinuxOptions), new ReflectorConstructor(Create857));
       }
       private static object Create857() {
-         return new global::Vmomi.Vm.Customization.LinuxPrep();
+         return new global::Vmomi.Vm.Customization.LinuxOptions();
       }
       private static void Define858(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.NameGenerator), new ReflectorConstructor(Create858));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("domain", new ReflectorFieldGetter(Get858__Domain), new ReflectorFieldSetter(Set858__Domain)));
+         fields.Add(new ReflectorFieldInfo("hostName", new ReflectorFieldGetter(Get858__HostName), new ReflectorFieldSetter(Set858__HostName)));
+         fields.Add(new ReflectorFieldInfo("hwClockUTC", new ReflectorFieldGetter(Get858__HwClockUTC), new ReflectorFieldSetter(Set858__HwClockUTC)));
+         fields.Add(new ReflectorFieldInfo("timeZone", new ReflectorFieldGetter(Get858__TimeZone), new ReflectorFieldSetter(Set858__TimeZone)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.LinuxPrep), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.LinuxPrep), new ReflectorConstructor(Create858));
+      }
+      private static object Get858__Domain(object src) {
+         return ((global::Vmomi.Vm.Customization.LinuxPrep)src).Domain;
+      }
+      private static void Set858__Domain(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.LinuxPrep)dst).Domain = (string)fieldValue;
+      }
+      private static object Get858__HostName(object src) {
+         return ((global::Vmomi.Vm.Customization.LinuxPrep)src).HostName;
+      }
+      private static void Set858__HostName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.LinuxPrep)dst).HostName = (global::Vmomi.Vm.Customization.NameGenerator)fieldValue;
+      }
+      private static object Get858__HwClockUTC(object src) {
+         return ((global::Vmomi.Vm.Customization.LinuxPrep)src).HwClockUTC;
+      }
+      private static void Set858__HwClockUTC(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.LinuxPrep)dst).HwClockUTC = (bool?)fieldValue;
+      }
+      private static object Get858__TimeZone(object src) {
+         return ((global::Vmomi.Vm.Customization.LinuxPrep)src).TimeZone;
+      }
+      private static void Set858__TimeZone(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.LinuxPrep)dst).TimeZone = (string)fieldValue;
       }
       private static object Create858() {
-         return new global::Vmomi.Vm.Customization.NameGenerator();
+         return new global::Vmomi.Vm.Customization.LinuxPrep();
       }
       private static void Define859(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Options), new ReflectorConstructor(Create859));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.NameGenerator), new ReflectorConstructor(Create859));
       }
       private static object Create859() {
-         return new global::Vmomi.Vm.Customization.Options();
+         return new global::Vmomi.Vm.Customization.NameGenerator();
       }
       private static void Define860(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("plainText", new ReflectorFieldGetter(Get860__PlainText), new ReflectorFieldSetter(Set860__PlainText)));
-         fields.Add(new ReflectorFieldInfo("value", new ReflectorFieldGetter(Get860__Value), new ReflectorFieldSetter(Set860__Value)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.Password), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Password), new ReflectorConstructor(Create860));
-      }
-      private static object Get860__PlainText(object src) {
-         return ((global::Vmomi.Vm.Customization.Password)src).PlainText;
-      }
-      private static void Set860__PlainText(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Password)dst).PlainText = (bool)fieldValue;
-      }
-      private static object Get860__Value(object src) {
-         return ((global::Vmomi.Vm.Customization.Password)src).Value;
-      }
-      private static void Set860__Value(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Password)dst).Value = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Options), new ReflectorConstructor(Create860));
       }
       private static object Create860() {
-         return new global::Vmomi.Vm.Customization.Password();
+         return new global::Vmomi.Vm.Customization.Options();
       }
       private static void Define861(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("base", new ReflectorFieldGetter(Get861__Base), new ReflectorFieldSetter(Set861__Base)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.PrefixNameGenerator), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.PrefixNameGenerator), new ReflectorConstructor(Create861));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("plainText", new ReflectorFieldGetter(Get861__PlainText), new ReflectorFieldSetter(Set861__PlainText)));
+         fields.Add(new ReflectorFieldInfo("value", new ReflectorFieldGetter(Get861__Value), new ReflectorFieldSetter(Set861__Value)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.Password), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Password), new ReflectorConstructor(Create861));
       }
-      private static object Get861__Base(object src) {
-         return ((global::Vmomi.Vm.Customization.PrefixNameGenerator)src).Base;
+      private static object Get861__PlainText(object src) {
+         return ((global::Vmomi.Vm.Customization.Password)src).PlainText;
       }
-      private static void Set861__Base(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.PrefixNameGenerator)dst).Base = (string)fieldValue;
+      private static void Set861__PlainText(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Password)dst).PlainText = (bool)fieldValue;
+      }
+      private static object Get861__Value(object src) {
+         return ((global::Vmomi.Vm.Customization.Password)src).Value;
+      }
+      private static void Set861__Value(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Password)dst).Value = (string)fieldValue;
       }
       private static object Create861() {
-         return new global::Vmomi.Vm.Customization.PrefixNameGenerator();
+         return new global::Vmomi.Vm.Customization.Password();
       }
       private static void Define862(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
-         fields.Add(new ReflectorFieldInfo("encryptionKey", new ReflectorFieldGetter(Get862__EncryptionKey), new ReflectorFieldSetter(Set862__EncryptionKey)));
-         fields.Add(new ReflectorFieldInfo("globalIPSettings", new ReflectorFieldGetter(Get862__GlobalIPSettings), new ReflectorFieldSetter(Set862__GlobalIPSettings)));
-         fields.Add(new ReflectorFieldInfo("identity", new ReflectorFieldGetter(Get862__Identity), new ReflectorFieldSetter(Set862__Identity)));
-         fields.Add(new ReflectorFieldInfo("nicSettingMap", new ReflectorFieldGetter(Get862__NicSettingMap), new ReflectorFieldSetter(Set862__NicSettingMap)));
-         fields.Add(new ReflectorFieldInfo("options", new ReflectorFieldGetter(Get862__Options), new ReflectorFieldSetter(Set862__Options)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.Specification), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Specification), new ReflectorConstructor(Create862));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("base", new ReflectorFieldGetter(Get862__Base), new ReflectorFieldSetter(Set862__Base)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.PrefixNameGenerator), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.PrefixNameGenerator), new ReflectorConstructor(Create862));
       }
-      private static object Get862__EncryptionKey(object src) {
-         return ((global::Vmomi.Vm.Customization.Specification)src).EncryptionKey;
+      private static object Get862__Base(object src) {
+         return ((global::Vmomi.Vm.Customization.PrefixNameGenerator)src).Base;
       }
-      private static void Set862__EncryptionKey(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Specification)dst).EncryptionKey = (global::QuabeVia.SbyteArray)fieldValue;
-      }
-      private static object Get862__GlobalIPSettings(object src) {
-         return ((global::Vmomi.Vm.Customization.Specification)src).GlobalIPSettings;
-      }
-      private static void Set862__GlobalIPSettings(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Specification)dst).GlobalIPSettings = (global::Vmomi.Vm.Customization.GlobalIPSettings)fieldValue;
-      }
-      private static object Get862__Identity(object src) {
-         return ((global::Vmomi.Vm.Customization.Specification)src).Identity;
-      }
-      private static void Set862__Identity(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Specification)dst).Identity = (global::Vmomi.Vm.Customization.IdentitySettings)fieldValue;
-      }
-      private static object Get862__NicSettingMap(object src) {
-         return ((global::Vmomi.Vm.Customization.Specification)src).NicSettingMap;
-      }
-      private static void Set862__NicSettingMap(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Specification)dst).NicSettingMap = (global::Vmomi.Vm.Customization.AdapterMappingArray)fieldValue;
-      }
-      private static object Get862__Options(object src) {
-         return ((global::Vmomi.Vm.Customization.Specification)src).Options;
-      }
-      private static void Set862__Options(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Specification)dst).Options = (global::Vmomi.Vm.Customization.Options)fieldValue;
+      private static void Set862__Base(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.PrefixNameGenerator)dst).Base = (string)fieldValue;
       }
       private static object Create862() {
-         return new global::Vmomi.Vm.Customization.Specification();
+         return new global::Vmomi.Vm.Customization.PrefixNameGenerator();
       }
       private static void Define863(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
-         fields.Add(new ReflectorFieldInfo("guiRunOnce", new ReflectorFieldGetter(Get863__GuiRunOnce), new ReflectorFieldSetter(Set863__GuiRunOnce)));
-         fields.Add(new ReflectorFieldInfo("guiUnattended", new ReflectorFieldGetter(Get863__GuiUnattended), new ReflectorFieldSetter(Set863__GuiUnattended)));
-         fields.Add(new ReflectorFieldInfo("identification", new ReflectorFieldGetter(Get863__Identification), new ReflectorFieldSetter(Set863__Identification)));
-         fields.Add(new ReflectorFieldInfo("licenseFilePrintData", new ReflectorFieldGetter(Get863__LicenseFilePrintData), new ReflectorFieldSetter(Set863__LicenseFilePrintData)));
-         fields.Add(new ReflectorFieldInfo("userData", new ReflectorFieldGetter(Get863__UserData), new ReflectorFieldSetter(Set863__UserData)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.Sysprep), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Sysprep), new ReflectorConstructor(Create863));
+         fields.Add(new ReflectorFieldInfo("encryptionKey", new ReflectorFieldGetter(Get863__EncryptionKey), new ReflectorFieldSetter(Set863__EncryptionKey)));
+         fields.Add(new ReflectorFieldInfo("globalIPSettings", new ReflectorFieldGetter(Get863__GlobalIPSettings), new ReflectorFieldSetter(Set863__GlobalIPSettings)));
+         fields.Add(new ReflectorFieldInfo("identity", new ReflectorFieldGetter(Get863__Identity), new ReflectorFieldSetter(Set863__Identity)));
+         fields.Add(new ReflectorFieldInfo("nicSettingMap", new ReflectorFieldGetter(Get863__NicSettingMap), new ReflectorFieldSetter(Set863__NicSettingMap)));
+         fields.Add(new ReflectorFieldInfo("options", new ReflectorFieldGetter(Get863__Options), new ReflectorFieldSetter(Set863__Options)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.Specification), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Specification), new ReflectorConstructor(Create863));
       }
-      private static object Get863__GuiRunOnce(object src) {
-         return ((global::Vmomi.Vm.Customization.Sysprep)src).GuiRunOnce;
+      private static object Get863__EncryptionKey(object src) {
+         return ((global::Vmomi.Vm.Customization.Specification)src).EncryptionKey;
       }
-      private static void Set863__GuiRunOnce(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Sysprep)dst).GuiRunOnce = (global::Vmomi.Vm.Customization.GuiRunOnce)fieldValue;
+      private static void Set863__EncryptionKey(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Specification)dst).EncryptionKey = (global::QuabeVia.SbyteArray)fieldValue;
       }
-      private static object Get863__GuiUnattended(object src) {
-         return ((global::Vmomi.Vm.Customization.Sysprep)src).GuiUnattended;
+      private static object Get863__GlobalIPSettings(object src) {
+         return ((global::Vmomi.Vm.Customization.Specification)src).GlobalIPSettings;
       }
-      private static void Set863__GuiUnattended(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Sysprep)dst).GuiUnattended = (global::Vmomi.Vm.Customization.GuiUnattended)fieldValue;
+      private static void Set863__GlobalIPSettings(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Specification)dst).GlobalIPSettings = (global::Vmomi.Vm.Customization.GlobalIPSettings)fieldValue;
       }
-      private static object Get863__Identification(object src) {
-         return ((global::Vmomi.Vm.Customization.Sysprep)src).Identification;
+      private static object Get863__Identity(object src) {
+         return ((global::Vmomi.Vm.Customization.Specification)src).Identity;
       }
-      private static void Set863__Identification(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Sysprep)dst).Identification = (global::Vmomi.Vm.Customization.Identification)fieldValue;
+      private static void Set863__Identity(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Specification)dst).Identity = (global::Vmomi.Vm.Customization.IdentitySettings)fieldValue;
       }
-      private static object Get863__LicenseFilePrintData(object src) {
-         return ((global::Vmomi.Vm.Customization.Sysprep)src).LicenseFilePrintData;
+      private static object Get863__NicSettingMap(object src) {
+         return ((global::Vmomi.Vm.Customization.Specification)src).NicSettingMap;
       }
-      private static void Set863__LicenseFilePrintData(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Sysprep)dst).LicenseFilePrintData = (global::Vmomi.Vm.Customization.LicenseFilePrintData)fieldValue;
+      private static void Set863__NicSettingMap(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Specification)dst).NicSettingMap = (global::Vmomi.Vm.Customization.AdapterMappingArray)fieldValue;
       }
-      private static object Get863__UserData(object src) {
-         return ((global::Vmomi.Vm.Customization.Sysprep)src).UserData;
+      private static object Get863__Options(object src) {
+         return ((global::Vmomi.Vm.Customization.Specification)src).Options;
       }
-      private static void Set863__UserData(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.Sysprep)dst).UserData = (global::Vmomi.Vm.Customization.UserData)fieldValue;
+      private static void Set863__Options(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Specification)dst).Options = (global::Vmomi.Vm.Customization.Options)fieldValue;
       }
       private static object Create863() {
-         return new global::Vmomi.Vm.Customization.Sysprep();
+         return new global::Vmomi.Vm.Customization.Specification();
       }
       private static void Define864(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("value", new ReflectorFieldGetter(Get864__Value), new ReflectorFieldSetter(Set864__Value)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.SysprepText), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.SysprepText), new ReflectorConstructor(Create864));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         fields.Add(new ReflectorFieldInfo("guiRunOnce", new ReflectorFieldGetter(Get864__GuiRunOnce), new ReflectorFieldSetter(Set864__GuiRunOnce)));
+         fields.Add(new ReflectorFieldInfo("guiUnattended", new ReflectorFieldGetter(Get864__GuiUnattended), new ReflectorFieldSetter(Set864__GuiUnattended)));
+         fields.Add(new ReflectorFieldInfo("identification", new ReflectorFieldGetter(Get864__Identification), new ReflectorFieldSetter(Set864__Identification)));
+         fields.Add(new ReflectorFieldInfo("licenseFilePrintData", new ReflectorFieldGetter(Get864__LicenseFilePrintData), new ReflectorFieldSetter(Set864__LicenseFilePrintData)));
+         fields.Add(new ReflectorFieldInfo("userData", new ReflectorFieldGetter(Get864__UserData), new ReflectorFieldSetter(Set864__UserData)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.Sysprep), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Sysprep), new ReflectorConstructor(Create864));
       }
-      private static object Get864__Value(object src) {
-         return ((global::Vmomi.Vm.Customization.SysprepText)src).Value;
+      private static object Get864__GuiRunOnce(object src) {
+         return ((global::Vmomi.Vm.Customization.Sysprep)src).GuiRunOnce;
       }
-      private static void Set864__Value(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.SysprepText)dst).Value = (string)fieldValue;
+      private static void Set864__GuiRunOnce(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Sysprep)dst).GuiRunOnce = (global::Vmomi.Vm.Customization.GuiRunOnce)fieldValue;
+      }
+      private static object Get864__GuiUnattended(object src) {
+         return ((global::Vmomi.Vm.Customization.Sysprep)src).GuiUnattended;
+      }
+      private static void Set864__GuiUnattended(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Sysprep)dst).GuiUnattended = (global::Vmomi.Vm.Customization.GuiUnattended)fieldValue;
+      }
+      private static object Get864__Identification(object src) {
+         return ((global::Vmomi.Vm.Customization.Sysprep)src).Identification;
+      }
+      private static void Set864__Identification(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Sysprep)dst).Identification = (global::Vmomi.Vm.Customization.Identification)fieldValue;
+      }
+      private static object Get864__LicenseFilePrintData(object src) {
+         return ((global::Vmomi.Vm.Customization.Sysprep)src).LicenseFilePrintData;
+      }
+      private static void Set864__LicenseFilePrintData(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Sysprep)dst).LicenseFilePrintData = (global::Vmomi.Vm.Customization.LicenseFilePrintData)fieldValue;
+      }
+      private static object Get864__UserData(object src) {
+         return ((global::Vmomi.Vm.Customization.Sysprep)src).UserData;
+      }
+      private static void Set864__UserData(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Sysprep)dst).UserData = (global::Vmomi.Vm.Customization.UserData)fieldValue;
       }
       private static object Create864() {
-         return new global::Vmomi.Vm.Customization.SysprepText();
+         return new global::Vmomi.Vm.Customization.Sysprep();
       }
       private static void Define865(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.UnknownIpGenerator), new ReflectorConstructor(Create865));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("value", new ReflectorFieldGetter(Get865__Value), new ReflectorFieldSetter(Set865__Value)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.SysprepText), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.SysprepText), new ReflectorConstructor(Create865));
+      }
+      private static object Get865__Value(object src) {
+         return ((global::Vmomi.Vm.Customization.SysprepText)src).Value;
+      }
+      private static void Set865__Value(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.SysprepText)dst).Value = (string)fieldValue;
       }
       private static object Create865() {
-         return new global::Vmomi.Vm.Customization.UnknownIpGenerator();
+         return new global::Vmomi.Vm.Customization.SysprepText();
       }
       private static void Define866(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.UnknownNameGenerator), new ReflectorConstructor(Create866));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.UnknownIpGenerator), new ReflectorConstructor(Create866));
       }
       private static object Create866() {
-         return new global::Vmomi.Vm.Customization.UnknownNameGenerator();
+         return new global::Vmomi.Vm.Customization.UnknownIpGenerator();
       }
       private static void Define867(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("computerName", new ReflectorFieldGetter(Get867__ComputerName), new ReflectorFieldSetter(Set867__ComputerName)));
-         fields.Add(new ReflectorFieldInfo("fullName", new ReflectorFieldGetter(Get867__FullName), new ReflectorFieldSetter(Set867__FullName)));
-         fields.Add(new ReflectorFieldInfo("orgName", new ReflectorFieldGetter(Get867__OrgName), new ReflectorFieldSetter(Set867__OrgName)));
-         fields.Add(new ReflectorFieldInfo("productId", new ReflectorFieldGetter(Get867__ProductId), new ReflectorFieldSetter(Set867__ProductId)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.UserData), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.UserData), new ReflectorConstructor(Create867));
-      }
-      private static object Get867__ComputerName(object src) {
-         return ((global::Vmomi.Vm.Customization.UserData)src).ComputerName;
-      }
-      private static void Set867__ComputerName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.UserData)dst).ComputerName = (global::Vmomi.Vm.Customization.NameGenerator)fieldValue;
-      }
-      private static object Get867__FullName(object src) {
-         return ((global::Vmomi.Vm.Customization.UserData)src).FullName;
-      }
-      private static void Set867__FullName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.UserData)dst).FullName = (string)fieldValue;
-      }
-      private static object Get867__OrgName(object src) {
-         return ((global::Vmomi.Vm.Customization.UserData)src).OrgName;
-      }
-      private static void Set867__OrgName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.UserData)dst).OrgName = (string)fieldValue;
-      }
-      private static object Get867__ProductId(object src) {
-         return ((global::Vmomi.Vm.Customization.UserData)src).ProductId;
-      }
-      private static void Set867__ProductId(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.UserData)dst).ProductId = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.UnknownNameGenerator), new ReflectorConstructor(Create867));
       }
       private static object Create867() {
-         return new global::Vmomi.Vm.Customization.UserData();
+         return new global::Vmomi.Vm.Customization.UnknownNameGenerator();
       }
       private static void Define868(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.VirtualMachineNameGenerator), new ReflectorConstructor(Create868));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("computerName", new ReflectorFieldGetter(Get868__ComputerName), new ReflectorFieldSetter(Set868__ComputerName)));
+         fields.Add(new ReflectorFieldInfo("fullName", new ReflectorFieldGetter(Get868__FullName), new ReflectorFieldSetter(Set868__FullName)));
+         fields.Add(new ReflectorFieldInfo("orgName", new ReflectorFieldGetter(Get868__OrgName), new ReflectorFieldSetter(Set868__OrgName)));
+         fields.Add(new ReflectorFieldInfo("productId", new ReflectorFieldGetter(Get868__ProductId), new ReflectorFieldSetter(Set868__ProductId)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.UserData), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.UserData), new ReflectorConstructor(Create868));
+      }
+      private static object Get868__ComputerName(object src) {
+         return ((global::Vmomi.Vm.Customization.UserData)src).ComputerName;
+      }
+      private static void Set868__ComputerName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.UserData)dst).ComputerName = (global::Vmomi.Vm.Customization.NameGenerator)fieldValue;
+      }
+      private static object Get868__FullName(object src) {
+         return ((global::Vmomi.Vm.Customization.UserData)src).FullName;
+      }
+      private static void Set868__FullName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.UserData)dst).FullName = (string)fieldValue;
+      }
+      private static object Get868__OrgName(object src) {
+         return ((global::Vmomi.Vm.Customization.UserData)src).OrgName;
+      }
+      private static void Set868__OrgName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.UserData)dst).OrgName = (string)fieldValue;
+      }
+      private static object Get868__ProductId(object src) {
+         return ((global::Vmomi.Vm.Customization.UserData)src).ProductId;
+      }
+      private static void Set868__ProductId(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.UserData)dst).ProductId = (string)fieldValue;
       }
       private static object Create868() {
-         return new global::Vmomi.Vm.Customization.VirtualMachineNameGenerator();
+         return new global::Vmomi.Vm.Customization.UserData();
       }
       private static void Define869(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("changeSID", new ReflectorFieldGetter(Get869__ChangeSID), new ReflectorFieldSetter(Set869__ChangeSID)));
-         fields.Add(new ReflectorFieldInfo("deleteAccounts", new ReflectorFieldGetter(Get869__DeleteAccounts), new ReflectorFieldSetter(Set869__DeleteAccounts)));
-         r.AddFields(typeof(global::Vmomi.Vm.Customization.WinOptions), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.WinOptions), new ReflectorConstructor(Create869));
-      }
-      private static object Get869__ChangeSID(object src) {
-         return ((global::Vmomi.Vm.Customization.WinOptions)src).ChangeSID;
-      }
-      private static void Set869__ChangeSID(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.WinOptions)dst).ChangeSID = (bool)fieldValue;
-      }
-      private static object Get869__DeleteAccounts(object src) {
-         return ((global::Vmomi.Vm.Customization.WinOptions)src).DeleteAccounts;
-      }
-      private static void Set869__DeleteAccounts(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Customization.WinOptions)dst).DeleteAccounts = (bool)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.VirtualMachineNameGenerator), new ReflectorConstructor(Create869));
       }
       private static object Create869() {
-         return new global::Vmomi.Vm.Customization.WinOptions();
+         return new global::Vmomi.Vm.Customization.VirtualMachineNameGenerator();
       }
       private static void Define870(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
-         fields.Add(new ReflectorFieldInfo("capability", new ReflectorFieldGetter(Get870__Capability), new ReflectorFieldSetter(Set870__Capability)));
-         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get870__Datastore), new ReflectorFieldSetter(Set870__Datastore)));
-         fields.Add(new ReflectorFieldInfo("mode", new ReflectorFieldGetter(Get870__Mode), new ReflectorFieldSetter(Set870__Mode)));
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get870__Name), new ReflectorFieldSetter(Set870__Name)));
-         fields.Add(new ReflectorFieldInfo("vStorageSupport", new ReflectorFieldGetter(Get870__VStorageSupport), new ReflectorFieldSetter(Set870__VStorageSupport)));
-         r.AddFields(typeof(global::Vmomi.Vm.DatastoreInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.DatastoreInfo), new ReflectorConstructor(Create870));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.DatastoreInfoArray), new ReflectorArrayConstructor(CreateArrayOf870));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("changeSID", new ReflectorFieldGetter(Get870__ChangeSID), new ReflectorFieldSetter(Set870__ChangeSID)));
+         fields.Add(new ReflectorFieldInfo("deleteAccounts", new ReflectorFieldGetter(Get870__DeleteAccounts), new ReflectorFieldSetter(Set870__DeleteAccounts)));
+         r.AddFields(typeof(global::Vmomi.Vm.Customization.WinOptions), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Customization.WinOptions), new ReflectorConstructor(Create870));
       }
-      private static object Get870__Capability(object src) {
-         return ((global::Vmomi.Vm.DatastoreInfo)src).Capability;
+      private static object Get870__ChangeSID(object src) {
+         return ((global::Vmomi.Vm.Customization.WinOptions)src).ChangeSID;
       }
-      private static void Set870__Capability(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DatastoreInfo)dst).Capability = (global::Vmomi.Datastore.Capability)fieldValue;
+      private static void Set870__ChangeSID(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.WinOptions)dst).ChangeSID = (bool)fieldValue;
       }
-      private static object Get870__Datastore(object src) {
-         return ((global::Vmomi.Vm.DatastoreInfo)src).Datastore;
+      private static object Get870__DeleteAccounts(object src) {
+         return ((global::Vmomi.Vm.Customization.WinOptions)src).DeleteAccounts;
       }
-      private static void Set870__Datastore(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DatastoreInfo)dst).Datastore = (global::Vmomi.Datastore.Summary)fieldValue;
-      }
-      private static object Get870__Mode(object src) {
-         return ((global::Vmomi.Vm.DatastoreInfo)src).Mode;
-      }
-      private static void Set870__Mode(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DatastoreInfo)dst).Mode = (string)fieldValue;
-      }
-      private static object Get870__Name(object src) {
-         return ((global::Vmomi.Vm.DatastoreInfo)src).Name;
-      }
-      private static void Set870__Name(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DatastoreInfo)dst).Name = (string)fieldValue;
-      }
-      private static object Get870__VStorageSupport(object src) {
-         return ((global::Vmomi.Vm.DatastoreInfo)src).VStorageSupport;
-      }
-      private static void Set870__VStorageSupport(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DatastoreInfo)dst).VStorageSupport = (string)fieldValue;
+      private static void Set870__DeleteAccounts(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.WinOptions)dst).DeleteAccounts = (bool)fieldValue;
       }
       private static object Create870() {
-         return new global::Vmomi.Vm.DatastoreInfo();
-      }
-      private static object CreateArrayOf870(int capacity) {
-         return new global::Vmomi.Vm.DatastoreInfoArray(capacity);
+         return new global::Vmomi.Vm.Customization.WinOptions();
       }
       private static void Define871(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
-         fields.Add(new ReflectorFieldInfo("defaultPowerOffType", new ReflectorFieldGetter(Get871__DefaultPowerOffType), new ReflectorFieldSetter(Set871__DefaultPowerOffType)));
-         fields.Add(new ReflectorFieldInfo("defaultResetType", new ReflectorFieldGetter(Get871__DefaultResetType), new ReflectorFieldSetter(Set871__DefaultResetType)));
-         fields.Add(new ReflectorFieldInfo("defaultSuspendType", new ReflectorFieldGetter(Get871__DefaultSuspendType), new ReflectorFieldSetter(Set871__DefaultSuspendType)));
-         fields.Add(new ReflectorFieldInfo("powerOffType", new ReflectorFieldGetter(Get871__PowerOffType), new ReflectorFieldSetter(Set871__PowerOffType)));
-         fields.Add(new ReflectorFieldInfo("resetType", new ReflectorFieldGetter(Get871__ResetType), new ReflectorFieldSetter(Set871__ResetType)));
-         fields.Add(new ReflectorFieldInfo("standbyAction", new ReflectorFieldGetter(Get871__StandbyAction), new ReflectorFieldSetter(Set871__StandbyAction)));
-         fields.Add(new ReflectorFieldInfo("suspendType", new ReflectorFieldGetter(Get871__SuspendType), new ReflectorFieldSetter(Set871__SuspendType)));
-         r.AddFields(typeof(global::Vmomi.Vm.DefaultPowerOpInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.DefaultPowerOpInfo), new ReflectorConstructor(Create871));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         fields.Add(new ReflectorFieldInfo("capability", new ReflectorFieldGetter(Get871__Capability), new ReflectorFieldSetter(Set871__Capability)));
+         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get871__Datastore), new ReflectorFieldSetter(Set871__Datastore)));
+         fields.Add(new ReflectorFieldInfo("mode", new ReflectorFieldGetter(Get871__Mode), new ReflectorFieldSetter(Set871__Mode)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get871__Name), new ReflectorFieldSetter(Set871__Name)));
+         fields.Add(new ReflectorFieldInfo("vStorageSupport", new ReflectorFieldGetter(Get871__VStorageSupport), new ReflectorFieldSetter(Set871__VStorageSupport)));
+         r.AddFields(typeof(global::Vmomi.Vm.DatastoreInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.DatastoreInfo), new ReflectorConstructor(Create871));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.DatastoreInfoArray), new ReflectorArrayConstructor(CreateArrayOf871));
       }
-      private static object Get871__DefaultPowerOffType(object src) {
-         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).DefaultPowerOffType;
+      private static object Get871__Capability(object src) {
+         return ((global::Vmomi.Vm.DatastoreInfo)src).Capability;
       }
-      private static void Set871__DefaultPowerOffType(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).DefaultPowerOffType = (string)fieldValue;
+      private static void Set871__Capability(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DatastoreInfo)dst).Capability = (global::Vmomi.Datastore.Capability)fieldValue;
       }
-      private static object Get871__DefaultResetType(object src) {
-         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).DefaultResetType;
+      private static object Get871__Datastore(object src) {
+         return ((global::Vmomi.Vm.DatastoreInfo)src).Datastore;
       }
-      private static void Set871__DefaultResetType(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).DefaultResetType = (string)fieldValue;
+      private static void Set871__Datastore(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DatastoreInfo)dst).Datastore = (global::Vmomi.Datastore.Summary)fieldValue;
       }
-      private static object Get871__DefaultSuspendType(object src) {
-         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).DefaultSuspendType;
+      private static object Get871__Mode(object src) {
+         return ((global::Vmomi.Vm.DatastoreInfo)src).Mode;
       }
-      private static void Set871__DefaultSuspendType(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).DefaultSuspendType = (string)fieldValue;
+      private static void Set871__Mode(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DatastoreInfo)dst).Mode = (string)fieldValue;
       }
-      private static object Get871__PowerOffType(object src) {
-         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).PowerOffType;
+      private static object Get871__Name(object src) {
+         return ((global::Vmomi.Vm.DatastoreInfo)src).Name;
       }
-      private static void Set871__PowerOffType(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).PowerOffType = (string)fieldValue;
+      private static void Set871__Name(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DatastoreInfo)dst).Name = (string)fieldValue;
       }
-      private static object Get871__ResetType(object src) {
-         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).ResetType;
+      private static object Get871__VStorageSupport(object src) {
+         return ((global::Vmomi.Vm.DatastoreInfo)src).VStorageSupport;
       }
-      private static void Set871__ResetType(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).ResetType = (string)fieldValue;
-      }
-      private static object Get871__StandbyAction(object src) {
-         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).StandbyAction;
-      }
-      private static void Set871__StandbyAction(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).StandbyAction = (string)fieldValue;
-      }
-      private static object Get871__SuspendType(object src) {
-         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).SuspendType;
-      }
-      private static void Set871__SuspendType(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).SuspendType = (string)fieldValue;
+      private static void Set871__VStorageSupport(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DatastoreInfo)dst).VStorageSupport = (string)fieldValue;
       }
       private static object Create871() {
+         return new global::Vmomi.Vm.DatastoreInfo();
+      }
+      private static object CreateArrayOf871(int capacity) {
+         return new global::Vmomi.Vm.DatastoreInfoArray(capacity);
+      }
+      private static void Define872(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
+         fields.Add(new ReflectorFieldInfo("defaultPowerOffType", new ReflectorFieldGetter(Get872__DefaultPowerOffType), new ReflectorFieldSetter(Set872__DefaultPowerOffType)));
+         fields.Add(new ReflectorFieldInfo("defaultResetType", new ReflectorFieldGetter(Get872__DefaultResetType), new ReflectorFieldSetter(Set872__DefaultResetType)));
+         fields.Add(new ReflectorFieldInfo("defaultSuspendType", new ReflectorFieldGetter(Get872__DefaultSuspendType), new ReflectorFieldSetter(Set872__DefaultSuspendType)));
+         fields.Add(new ReflectorFieldInfo("powerOffType", new ReflectorFieldGetter(Get872__PowerOffType), new ReflectorFieldSetter(Set872__PowerOffType)));
+         fields.Add(new ReflectorFieldInfo("resetType", new ReflectorFieldGetter(Get872__ResetType), new ReflectorFieldSetter(Set872__ResetType)));
+         fields.Add(new ReflectorFieldInfo("standbyAction", new ReflectorFieldGetter(Get872__StandbyAction), new ReflectorFieldSetter(Set872__StandbyAction)));
+         fields.Add(new ReflectorFieldInfo("suspendType", new ReflectorFieldGetter(Get872__SuspendType), new ReflectorFieldSetter(Set872__SuspendType)));
+         r.AddFields(typeof(global::Vmomi.Vm.DefaultPowerOpInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.DefaultPowerOpInfo), new ReflectorConstructor(Create872));
+      }
+      private static object Get872__DefaultPowerOffType(object src) {
+         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).DefaultPowerOffType;
+      }
+      private static void Set872__DefaultPowerOffType(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).DefaultPowerOffType = (string)fieldValue;
+      }
+      private static object Get872__DefaultResetType(object src) {
+         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).DefaultResetType;
+      }
+      private static void Set872__DefaultResetType(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).DefaultResetType = (string)fieldValue;
+      }
+      private static object Get872__DefaultSuspendType(object src) {
+         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).DefaultSuspendType;
+      }
+      private static void Set872__DefaultSuspendType(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).DefaultSuspendType = (string)fieldValue;
+      }
+      private static object Get872__PowerOffType(object src) {
+         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).PowerOffType;
+      }
+      private static void Set872__PowerOffType(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).PowerOffType = (string)fieldValue;
+      }
+      private static object Get872__ResetType(object src) {
+         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).ResetType;
+      }
+      private static void Set872__ResetType(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).ResetType = (string)fieldValue;
+      }
+      private static object Get872__StandbyAction(object src) {
+         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).StandbyAction;
+      }
+      private static void Set872__StandbyAction(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).StandbyAction = (string)fieldValue;
+      }
+      private static object Get872__SuspendType(object src) {
+         return ((global::Vmomi.Vm.DefaultPowerOpInfo)src).SuspendType;
+      }
+      private static void Set872__SuspendType(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DefaultPowerOpInfo)dst).SuspendType = (string)fieldValue;
+      }
+      private static object Create872() {
          return new global::Vmomi.Vm.DefaultPowerOpInfo();
       }
-      private static void Define873(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.ParaVirtualSCSIController), new ReflectorConstructor(Create873));
-      }
-      private static object Create873() {
-         return new global::Vmomi.Vm.Device.ParaVirtualSCSIController();
-      }
       private static void Define874(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.ParaVirtualSCSIControllerOption), new ReflectorConstructor(Create874));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.ParaVirtualSCSIController), new ReflectorConstructor(Create874));
       }
       private static object Create874() {
-         return new global::Vmomi.Vm.Device.ParaVirtualSCSIControllerOption();
+         return new global::Vmomi.Vm.Device.ParaVirtualSCSIController();
       }
       private static void Define875(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualBusLogicController), new ReflectorConstructor(Create875));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.ParaVirtualSCSIControllerOption), new ReflectorConstructor(Create875));
       }
       private static object Create875() {
-         return new global::Vmomi.Vm.Device.VirtualBusLogicController();
+         return new global::Vmomi.Vm.Device.ParaVirtualSCSIControllerOption();
       }
       private static void Define876(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualBusLogicControllerOption), new ReflectorConstructor(Create876));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualBusLogicController), new ReflectorConstructor(Create876));
       }
       private static object Create876() {
-         return new global::Vmomi.Vm.Device.VirtualBusLogicControllerOption();
+         return new global::Vmomi.Vm.Device.VirtualBusLogicController();
       }
       private static void Define877(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom), new ReflectorConstructor(Create877));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromArray), new ReflectorArrayConstructor(CreateArrayOf877));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualBusLogicControllerOption), new ReflectorConstructor(Create877));
       }
       private static object Create877() {
-         return new global::Vmomi.Vm.Device.VirtualCdrom();
-      }
-      private static object CreateArrayOf877(int capacity) {
-         return new global::Vmomi.Vm.Device.VirtualCdromArray(capacity);
+         return new global::Vmomi.Vm.Device.VirtualBusLogicControllerOption();
       }
       private static void Define878(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom.AtapiBackingInfo), new ReflectorConstructor(Create878));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom), new ReflectorConstructor(Create878));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromArray), new ReflectorArrayConstructor(CreateArrayOf878));
       }
       private static object Create878() {
-         return new global::Vmomi.Vm.Device.VirtualCdrom.AtapiBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualCdrom();
+      }
+      private static object CreateArrayOf878(int capacity) {
+         return new global::Vmomi.Vm.Device.VirtualCdromArray(capacity);
       }
       private static void Define879(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom.IsoBackingInfo), new ReflectorConstructor(Create879));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom.AtapiBackingInfo), new ReflectorConstructor(Create879));
       }
       private static object Create879() {
-         return new global::Vmomi.Vm.Device.VirtualCdrom.IsoBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualCdrom.AtapiBackingInfo();
       }
       private static void Define880(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("exclusive", new ReflectorFieldGetter(Get880__Exclusive), new ReflectorFieldSetter(Set880__Exclusive)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualCdrom.PassthroughBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom.PassthroughBackingInfo), new ReflectorConstructor(Create880));
-      }
-      private static object Get880__Exclusive(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualCdrom.PassthroughBackingInfo)src).Exclusive;
-      }
-      private static void Set880__Exclusive(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualCdrom.PassthroughBackingInfo)dst).Exclusive = (bool)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom.IsoBackingInfo), new ReflectorConstructor(Create880));
       }
       private static object Create880() {
-         return new global::Vmomi.Vm.Device.VirtualCdrom.PassthroughBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualCdrom.IsoBackingInfo();
       }
       private static void Define881(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom.RemoteAtapiBackingInfo), new ReflectorConstructor(Create881));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("exclusive", new ReflectorFieldGetter(Get881__Exclusive), new ReflectorFieldSetter(Set881__Exclusive)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualCdrom.PassthroughBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom.PassthroughBackingInfo), new ReflectorConstructor(Create881));
+      }
+      private static object Get881__Exclusive(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualCdrom.PassthroughBackingInfo)src).Exclusive;
+      }
+      private static void Set881__Exclusive(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualCdrom.PassthroughBackingInfo)dst).Exclusive = (bool)fieldValue;
       }
       private static object Create881() {
-         return new global::Vmomi.Vm.Device.VirtualCdrom.RemoteAtapiBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualCdrom.PassthroughBackingInfo();
       }
       private static void Define882(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("exclusive", new ReflectorFieldGetter(Get882__Exclusive), new ReflectorFieldSetter(Set882__Exclusive)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualCdrom.RemotePassthroughBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom.RemotePassthroughBackingInfo), new ReflectorConstructor(Create882));
-      }
-      private static object Get882__Exclusive(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualCdrom.RemotePassthroughBackingInfo)src).Exclusive;
-      }
-      private static void Set882__Exclusive(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualCdrom.RemotePassthroughBackingInfo)dst).Exclusive = (bool)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom.RemoteAtapiBackingInfo), new ReflectorConstructor(Create882));
       }
       private static object Create882() {
-         return new global::Vmomi.Vm.Device.VirtualCdrom.RemotePassthroughBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualCdrom.RemoteAtapiBackingInfo();
       }
       private static void Define883(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption), new ReflectorConstructor(Create883));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("exclusive", new ReflectorFieldGetter(Get883__Exclusive), new ReflectorFieldSetter(Set883__Exclusive)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualCdrom.RemotePassthroughBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdrom.RemotePassthroughBackingInfo), new ReflectorConstructor(Create883));
+      }
+      private static object Get883__Exclusive(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualCdrom.RemotePassthroughBackingInfo)src).Exclusive;
+      }
+      private static void Set883__Exclusive(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualCdrom.RemotePassthroughBackingInfo)dst).Exclusive = (bool)fieldValue;
       }
       private static object Create883() {
-         return new global::Vmomi.Vm.Device.VirtualCdromOption();
+         return new global::Vmomi.Vm.Device.VirtualCdrom.RemotePassthroughBackingInfo();
       }
       private static void Define884(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption.AtapiBackingOption), new ReflectorConstructor(Create884));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption), new ReflectorConstructor(Create884));
       }
       private static object Create884() {
-         return new global::Vmomi.Vm.Device.VirtualCdromOption.AtapiBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualCdromOption();
       }
       private static void Define885(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption.IsoBackingOption), new ReflectorConstructor(Create885));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption.AtapiBackingOption), new ReflectorConstructor(Create885));
       }
       private static object Create885() {
-         return new global::Vmomi.Vm.Device.VirtualCdromOption.IsoBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualCdromOption.AtapiBackingOption();
       }
       private static void Define886(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption.PassthroughBackingOption), new ReflectorConstructor(Create886));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption.IsoBackingOption), new ReflectorConstructor(Create886));
       }
       private static object Create886() {
-         return new global::Vmomi.Vm.Device.VirtualCdromOption.PassthroughBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualCdromOption.IsoBackingOption();
       }
       private static void Define887(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption.RemoteAtapiBackingOption), new ReflectorConstructor(Create887));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption.PassthroughBackingOption), new ReflectorConstructor(Create887));
       }
       private static object Create887() {
-         return new global::Vmomi.Vm.Device.VirtualCdromOption.RemoteAtapiBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualCdromOption.PassthroughBackingOption();
       }
       private static void Define888(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption.RemotePassthroughBackingOption), new ReflectorConstructor(Create888));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption.RemoteAtapiBackingOption), new ReflectorConstructor(Create888));
       }
       private static object Create888() {
-         return new global::Vmomi.Vm.Device.VirtualCdromOption.RemotePassthroughBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualCdromOption.RemoteAtapiBackingOption();
       }
       private static void Define889(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("busNumber", new ReflectorFieldGetter(Get889__BusNumber), new ReflectorFieldSetter(Set889__BusNumber)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualController), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualController), new ReflectorConstructor(Create889));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualControllerArray), new ReflectorArrayConstructor(CreateArrayOf889));
-      }
-      private static object Get889__BusNumber(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualController)src).BusNumber;
-      }
-      private static void Set889__BusNumber(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualController)dst).BusNumber = (int)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualCdromOption.RemotePassthroughBackingOption), new ReflectorConstructor(Create889));
       }
       private static object Create889() {
-         return new global::Vmomi.Vm.Device.VirtualController();
-      }
-      private static object CreateArrayOf889(int capacity) {
-         return new global::Vmomi.Vm.Device.VirtualControllerArray(capacity);
+         return new global::Vmomi.Vm.Device.VirtualCdromOption.RemotePassthroughBackingOption();
       }
       private static void Define890(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("devices", new ReflectorFieldGetter(Get890__Devices), new ReflectorFieldSetter(Set890__Devices)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualControllerOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualControllerOption), new ReflectorConstructor(Create890));
+         fields.Add(new ReflectorFieldInfo("busNumber", new ReflectorFieldGetter(Get890__BusNumber), new ReflectorFieldSetter(Set890__BusNumber)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualController), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualController), new ReflectorConstructor(Create890));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualControllerArray), new ReflectorArrayConstructor(CreateArrayOf890));
       }
-      private static object Get890__Devices(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualControllerOption)src).Devices;
+      private static object Get890__BusNumber(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualController)src).BusNumber;
       }
-      private static void Set890__Devices(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualControllerOption)dst).Devices = (global::Vmomi.Option.IntOption)fieldValue;
+      private static void Set890__BusNumber(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualController)dst).BusNumber = (int)fieldValue;
       }
       private static object Create890() {
-         return new global::Vmomi.Vm.Device.VirtualControllerOption();
+         return new global::Vmomi.Vm.Device.VirtualController();
+      }
+      private static object CreateArrayOf890(int capacity) {
+         return new global::Vmomi.Vm.Device.VirtualControllerArray(capacity);
       }
       private static void Define891(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
-         fields.Add(new ReflectorFieldInfo("backing", new ReflectorFieldGetter(Get891__Backing), new ReflectorFieldSetter(Set891__Backing)));
-         fields.Add(new ReflectorFieldInfo("connectable", new ReflectorFieldGetter(Get891__Connectable), new ReflectorFieldSetter(Set891__Connectable)));
-         fields.Add(new ReflectorFieldInfo("controllerKey", new ReflectorFieldGetter(Get891__ControllerKey), new ReflectorFieldSetter(Set891__ControllerKey)));
-         fields.Add(new ReflectorFieldInfo("deviceInfo", new ReflectorFieldGetter(Get891__DeviceInfo), new ReflectorFieldSetter(Set891__DeviceInfo)));
-         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get891__Key), new ReflectorFieldSetter(Set891__Key)));
-         fields.Add(new ReflectorFieldInfo("unitNumber", new ReflectorFieldGetter(Get891__UnitNumber), new ReflectorFieldSetter(Set891__UnitNumber)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDevice), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice), new ReflectorConstructor(Create891));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceArray), new ReflectorArrayConstructor(CreateArrayOf891));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("devices", new ReflectorFieldGetter(Get891__Devices), new ReflectorFieldSetter(Set891__Devices)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualControllerOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualControllerOption), new ReflectorConstructor(Create891));
       }
-      private static object Get891__Backing(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice)src).Backing;
+      private static object Get891__Devices(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualControllerOption)src).Devices;
       }
-      private static void Set891__Backing(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice)dst).Backing = (global::Vmomi.Vm.Device.VirtualDevice.BackingInfo)fieldValue;
-      }
-      private static object Get891__Connectable(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice)src).Connectable;
-      }
-      private static void Set891__Connectable(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice)dst).Connectable = (global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)fieldValue;
-      }
-      private static object Get891__ControllerKey(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice)src).ControllerKey;
-      }
-      private static void Set891__ControllerKey(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice)dst).ControllerKey = (int?)fieldValue;
-      }
-      private static object Get891__DeviceInfo(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice)src).DeviceInfo;
-      }
-      private static void Set891__DeviceInfo(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice)dst).DeviceInfo = (global::Vmomi.Description)fieldValue;
-      }
-      private static object Get891__Key(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice)src).Key;
-      }
-      private static void Set891__Key(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice)dst).Key = (int)fieldValue;
-      }
-      private static object Get891__UnitNumber(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice)src).UnitNumber;
-      }
-      private static void Set891__UnitNumber(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice)dst).UnitNumber = (int?)fieldValue;
+      private static void Set891__Devices(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualControllerOption)dst).Devices = (global::Vmomi.Option.IntOption)fieldValue;
       }
       private static object Create891() {
-         return new global::Vmomi.Vm.Device.VirtualDevice();
-      }
-      private static object CreateArrayOf891(int capacity) {
-         return new global::Vmomi.Vm.Device.VirtualDeviceArray(capacity);
+         return new global::Vmomi.Vm.Device.VirtualControllerOption();
       }
       private static void Define892(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice.BackingInfo), new ReflectorConstructor(Create892));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("backing", new ReflectorFieldGetter(Get892__Backing), new ReflectorFieldSetter(Set892__Backing)));
+         fields.Add(new ReflectorFieldInfo("connectable", new ReflectorFieldGetter(Get892__Connectable), new ReflectorFieldSetter(Set892__Connectable)));
+         fields.Add(new ReflectorFieldInfo("controllerKey", new ReflectorFieldGetter(Get892__ControllerKey), new ReflectorFieldSetter(Set892__ControllerKey)));
+         fields.Add(new ReflectorFieldInfo("deviceInfo", new ReflectorFieldGetter(Get892__DeviceInfo), new ReflectorFieldSetter(Set892__DeviceInfo)));
+         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get892__Key), new ReflectorFieldSetter(Set892__Key)));
+         fields.Add(new ReflectorFieldInfo("unitNumber", new ReflectorFieldGetter(Get892__UnitNumber), new ReflectorFieldSetter(Set892__UnitNumber)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDevice), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice), new ReflectorConstructor(Create892));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceArray), new ReflectorArrayConstructor(CreateArrayOf892));
+      }
+      private static object Get892__Backing(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice)src).Backing;
+      }
+      private static void Set892__Backing(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice)dst).Backing = (global::Vmomi.Vm.Device.VirtualDevice.BackingInfo)fieldValue;
+      }
+      private static object Get892__Connectable(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice)src).Connectable;
+      }
+      private static void Set892__Connectable(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice)dst).Connectable = (global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)fieldValue;
+      }
+      private static object Get892__ControllerKey(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice)src).ControllerKey;
+      }
+      private static void Set892__ControllerKey(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice)dst).ControllerKey = (int?)fieldValue;
+      }
+      private static object Get892__DeviceInfo(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice)src).DeviceInfo;
+      }
+      private static void Set892__DeviceInfo(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice)dst).DeviceInfo = (global::Vmomi.Description)fieldValue;
+      }
+      private static object Get892__Key(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice)src).Key;
+      }
+      private static void Set892__Key(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice)dst).Key = (int)fieldValue;
+      }
+      private static object Get892__UnitNumber(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice)src).UnitNumber;
+      }
+      private static void Set892__UnitNumber(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice)dst).UnitNumber = (int?)fieldValue;
       }
       private static object Create892() {
-         return new global::Vmomi.Vm.Device.VirtualDevice.BackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualDevice();
+      }
+      private static object CreateArrayOf892(int capacity) {
+         return new global::Vmomi.Vm.Device.VirtualDeviceArray(capacity);
       }
       private static void Define893(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("allowGuestControl", new ReflectorFieldGetter(Get893__AllowGuestControl), new ReflectorFieldSetter(Set893__AllowGuestControl)));
-         fields.Add(new ReflectorFieldInfo("connected", new ReflectorFieldGetter(Get893__Connected), new ReflectorFieldSetter(Set893__Connected)));
-         fields.Add(new ReflectorFieldInfo("startConnected", new ReflectorFieldGetter(Get893__StartConnected), new ReflectorFieldSetter(Set893__StartConnected)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo), new ReflectorConstructor(Create893));
-      }
-      private static object Get893__AllowGuestControl(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)src).AllowGuestControl;
-      }
-      private static void Set893__AllowGuestControl(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)dst).AllowGuestControl = (bool)fieldValue;
-      }
-      private static object Get893__Connected(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)src).Connected;
-      }
-      private static void Set893__Connected(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)dst).Connected = (bool)fieldValue;
-      }
-      private static object Get893__StartConnected(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)src).StartConnected;
-      }
-      private static void Set893__StartConnected(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)dst).StartConnected = (bool)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice.BackingInfo), new ReflectorConstructor(Create893));
       }
       private static object Create893() {
-         return new global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo();
+         return new global::Vmomi.Vm.Device.VirtualDevice.BackingInfo();
       }
       private static void Define894(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("deviceName", new ReflectorFieldGetter(Get894__DeviceName), new ReflectorFieldSetter(Set894__DeviceName)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDevice.DeviceBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice.DeviceBackingInfo), new ReflectorConstructor(Create894));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("allowGuestControl", new ReflectorFieldGetter(Get894__AllowGuestControl), new ReflectorFieldSetter(Set894__AllowGuestControl)));
+         fields.Add(new ReflectorFieldInfo("connected", new ReflectorFieldGetter(Get894__Connected), new ReflectorFieldSetter(Set894__Connected)));
+         fields.Add(new ReflectorFieldInfo("startConnected", new ReflectorFieldGetter(Get894__StartConnected), new ReflectorFieldSetter(Set894__StartConnected)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo), new ReflectorConstructor(Create894));
       }
-      private static object Get894__DeviceName(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice.DeviceBackingInfo)src).DeviceName;
+      private static object Get894__AllowGuestControl(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)src).AllowGuestControl;
       }
-      private static void Set894__DeviceName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice.DeviceBackingInfo)dst).DeviceName = (string)fieldValue;
+      private static void Set894__AllowGuestControl(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)dst).AllowGuestControl = (bool)fieldValue;
+      }
+      private static object Get894__Connected(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)src).Connected;
+      }
+      private static void Set894__Connected(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)dst).Connected = (bool)fieldValue;
+      }
+      private static object Get894__StartConnected(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)src).StartConnected;
+      }
+      private static void Set894__StartConnected(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo)dst).StartConnected = (bool)fieldValue;
       }
       private static object Create894() {
-         return new global::Vmomi.Vm.Device.VirtualDevice.DeviceBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo();
       }
       private static void Define895(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get895__Datastore), new ReflectorFieldSetter(Set895__Datastore)));
-         fields.Add(new ReflectorFieldInfo("fileName", new ReflectorFieldGetter(Get895__FileName), new ReflectorFieldSetter(Set895__FileName)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo), new ReflectorConstructor(Create895));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("deviceName", new ReflectorFieldGetter(Get895__DeviceName), new ReflectorFieldSetter(Set895__DeviceName)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDevice.DeviceBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice.DeviceBackingInfo), new ReflectorConstructor(Create895));
       }
-      private static object Get895__Datastore(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo)src).Datastore;
+      private static object Get895__DeviceName(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice.DeviceBackingInfo)src).DeviceName;
       }
-      private static void Set895__Datastore(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
-      }
-      private static object Get895__FileName(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo)src).FileName;
-      }
-      private static void Set895__FileName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo)dst).FileName = (string)fieldValue;
+      private static void Set895__DeviceName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice.DeviceBackingInfo)dst).DeviceName = (string)fieldValue;
       }
       private static object Create895() {
-         return new global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualDevice.DeviceBackingInfo();
       }
       private static void Define896(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("deviceName", new ReflectorFieldGetter(Get896__DeviceName), new ReflectorFieldSetter(Set896__DeviceName)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo), new ReflectorConstructor(Create896));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get896__Datastore), new ReflectorFieldSetter(Set896__Datastore)));
+         fields.Add(new ReflectorFieldInfo("fileName", new ReflectorFieldGetter(Get896__FileName), new ReflectorFieldSetter(Set896__FileName)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo), new ReflectorConstructor(Create896));
       }
-      private static object Get896__DeviceName(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo)src).DeviceName;
+      private static object Get896__Datastore(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo)src).Datastore;
       }
-      private static void Set896__DeviceName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo)dst).DeviceName = (string)fieldValue;
+      private static void Set896__Datastore(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
+      }
+      private static object Get896__FileName(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo)src).FileName;
+      }
+      private static void Set896__FileName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo)dst).FileName = (string)fieldValue;
       }
       private static object Create896() {
-         return new global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualDevice.FileBackingInfo();
       }
       private static void Define897(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
-         fields.Add(new ReflectorFieldInfo("autoAssignController", new ReflectorFieldGetter(Get897__AutoAssignController), new ReflectorFieldSetter(Set897__AutoAssignController)));
-         fields.Add(new ReflectorFieldInfo("backingOption", new ReflectorFieldGetter(Get897__BackingOption_), new ReflectorFieldSetter(Set897__BackingOption_)));
-         fields.Add(new ReflectorFieldInfo("connectOption", new ReflectorFieldGetter(Get897__ConnectOption_), new ReflectorFieldSetter(Set897__ConnectOption_)));
-         fields.Add(new ReflectorFieldInfo("controllerType", new ReflectorFieldGetter(Get897__ControllerType), new ReflectorFieldSetter(Set897__ControllerType)));
-         fields.Add(new ReflectorFieldInfo("defaultBackingOptionIndex", new ReflectorFieldGetter(Get897__DefaultBackingOptionIndex), new ReflectorFieldSetter(Set897__DefaultBackingOptionIndex)));
-         fields.Add(new ReflectorFieldInfo("deprecated", new ReflectorFieldGetter(Get897__Deprecated), new ReflectorFieldSetter(Set897__Deprecated)));
-         fields.Add(new ReflectorFieldInfo("plugAndPlay", new ReflectorFieldGetter(Get897__PlugAndPlay), new ReflectorFieldSetter(Set897__PlugAndPlay)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption), new ReflectorConstructor(Create897));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOptionArray), new ReflectorArrayConstructor(CreateArrayOf897));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("deviceName", new ReflectorFieldGetter(Get897__DeviceName), new ReflectorFieldSetter(Set897__DeviceName)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo), new ReflectorConstructor(Create897));
       }
-      private static object Get897__AutoAssignController(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).AutoAssignController;
+      private static object Get897__DeviceName(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo)src).DeviceName;
       }
-      private static void Set897__AutoAssignController(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).AutoAssignController = (global::Vmomi.Option.BoolOption)fieldValue;
-      }
-      private static object Get897__BackingOption_(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).BackingOption_;
-      }
-      private static void Set897__BackingOption_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).BackingOption_ = (global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOptionArray)fieldValue;
-      }
-      private static object Get897__ConnectOption_(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).ConnectOption_;
-      }
-      private static void Set897__ConnectOption_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).ConnectOption_ = (global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption)fieldValue;
-      }
-      private static object Get897__ControllerType(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).ControllerType;
-      }
-      private static void Set897__ControllerType(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).ControllerType = (System.Type)fieldValue;
-      }
-      private static object Get897__DefaultBackingOptionIndex(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).DefaultBackingOptionIndex;
-      }
-      private static void Set897__DefaultBackingOptionIndex(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).DefaultBackingOptionIndex = (int?)fieldValue;
-      }
-      private static object Get897__Deprecated(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).Deprecated;
-      }
-      private static void Set897__Deprecated(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).Deprecated = (bool)fieldValue;
-      }
-      private static object Get897__PlugAndPlay(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).PlugAndPlay;
-      }
-      private static void Set897__PlugAndPlay(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).PlugAndPlay = (bool)fieldValue;
+      private static void Set897__DeviceName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo)dst).DeviceName = (string)fieldValue;
       }
       private static object Create897() {
-         return new global::Vmomi.Vm.Device.VirtualDeviceOption();
-      }
-      private static object CreateArrayOf897(int capacity) {
-         return new global::Vmomi.Vm.Device.VirtualDeviceOptionArray(capacity);
+         return new global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo();
       }
       private static void Define898(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOption), new ReflectorConstructor(Create898));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOptionArray), new ReflectorArrayConstructor(CreateArrayOf898));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
+         fields.Add(new ReflectorFieldInfo("autoAssignController", new ReflectorFieldGetter(Get898__AutoAssignController), new ReflectorFieldSetter(Set898__AutoAssignController)));
+         fields.Add(new ReflectorFieldInfo("backingOption", new ReflectorFieldGetter(Get898__BackingOption_), new ReflectorFieldSetter(Set898__BackingOption_)));
+         fields.Add(new ReflectorFieldInfo("connectOption", new ReflectorFieldGetter(Get898__ConnectOption_), new ReflectorFieldSetter(Set898__ConnectOption_)));
+         fields.Add(new ReflectorFieldInfo("controllerType", new ReflectorFieldGetter(Get898__ControllerType), new ReflectorFieldSetter(Set898__ControllerType)));
+         fields.Add(new ReflectorFieldInfo("defaultBackingOptionIndex", new ReflectorFieldGetter(Get898__DefaultBackingOptionIndex), new ReflectorFieldSetter(Set898__DefaultBackingOptionIndex)));
+         fields.Add(new ReflectorFieldInfo("deprecated", new ReflectorFieldGetter(Get898__Deprecated), new ReflectorFieldSetter(Set898__Deprecated)));
+         fields.Add(new ReflectorFieldInfo("plugAndPlay", new ReflectorFieldGetter(Get898__PlugAndPlay), new ReflectorFieldSetter(Set898__PlugAndPlay)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption), new ReflectorConstructor(Create898));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOptionArray), new ReflectorArrayConstructor(CreateArrayOf898));
+      }
+      private static object Get898__AutoAssignController(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).AutoAssignController;
+      }
+      private static void Set898__AutoAssignController(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).AutoAssignController = (global::Vmomi.Option.BoolOption)fieldValue;
+      }
+      private static object Get898__BackingOption_(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).BackingOption_;
+      }
+      private static void Set898__BackingOption_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).BackingOption_ = (global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOptionArray)fieldValue;
+      }
+      private static object Get898__ConnectOption_(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).ConnectOption_;
+      }
+      private static void Set898__ConnectOption_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).ConnectOption_ = (global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption)fieldValue;
+      }
+      private static object Get898__ControllerType(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).ControllerType;
+      }
+      private static void Set898__ControllerType(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).ControllerType = (System.Type)fieldValue;
+      }
+      private static object Get898__DefaultBackingOptionIndex(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).DefaultBackingOptionIndex;
+      }
+      private static void Set898__DefaultBackingOptionIndex(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).DefaultBackingOptionIndex = (int?)fieldValue;
+      }
+      private static object Get898__Deprecated(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).Deprecated;
+      }
+      private static void Set898__Deprecated(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).Deprecated = (bool)fieldValue;
+      }
+      private static object Get898__PlugAndPlay(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).PlugAndPlay;
+      }
+      private static void Set898__PlugAndPlay(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).PlugAndPlay = (bool)fieldValue;
       }
       private static object Create898() {
-         return new global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOption();
+         return new global::Vmomi.Vm.Device.VirtualDeviceOption();
       }
       private static object CreateArrayOf898(int capacity) {
-         return new global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOptionArray(capacity);
+         return new global::Vmomi.Vm.Device.VirtualDeviceOptionArray(capacity);
       }
       private static void Define899(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("allowGuestControl", new ReflectorFieldGetter(Get899__AllowGuestControl), new ReflectorFieldSetter(Set899__AllowGuestControl)));
-         fields.Add(new ReflectorFieldInfo("startConnected", new ReflectorFieldGetter(Get899__StartConnected), new ReflectorFieldSetter(Set899__StartConnected)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption), new ReflectorConstructor(Create899));
-      }
-      private static object Get899__AllowGuestControl(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption)src).AllowGuestControl;
-      }
-      private static void Set899__AllowGuestControl(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption)dst).AllowGuestControl = (global::Vmomi.Option.BoolOption)fieldValue;
-      }
-      private static object Get899__StartConnected(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption)src).StartConnected;
-      }
-      private static void Set899__StartConnected(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption)dst).StartConnected = (global::Vmomi.Option.BoolOption)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOption), new ReflectorConstructor(Create899));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOptionArray), new ReflectorArrayConstructor(CreateArrayOf899));
       }
       private static object Create899() {
-         return new global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption();
+         return new global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOption();
+      }
+      private static object CreateArrayOf899(int capacity) {
+         return new global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOptionArray(capacity);
       }
       private static void Define900(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.FileBackingOption), new ReflectorConstructor(Create900));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("allowGuestControl", new ReflectorFieldGetter(Get900__AllowGuestControl), new ReflectorFieldSetter(Set900__AllowGuestControl)));
+         fields.Add(new ReflectorFieldInfo("startConnected", new ReflectorFieldGetter(Get900__StartConnected), new ReflectorFieldSetter(Set900__StartConnected)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption), new ReflectorConstructor(Create900));
+      }
+      private static object Get900__AllowGuestControl(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption)src).AllowGuestControl;
+      }
+      private static void Set900__AllowGuestControl(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption)dst).AllowGuestControl = (global::Vmomi.Option.BoolOption)fieldValue;
+      }
+      private static object Get900__StartConnected(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption)src).StartConnected;
+      }
+      private static void Set900__StartConnected(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption)dst).StartConnected = (global::Vmomi.Option.BoolOption)fieldValue;
       }
       private static object Create900() {
-         return new global::Vmomi.Vm.Device.VirtualDeviceOption.FileBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualDeviceOption.ConnectOption();
       }
       private static void Define901(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("directions", new ReflectorFieldGetter(Get901__Directions), new ReflectorFieldSetter(Set901__Directions)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.URIBackingOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.URIBackingOption), new ReflectorConstructor(Create901));
-      }
-      private static object Get901__Directions(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDeviceOption.URIBackingOption)src).Directions;
-      }
-      private static void Set901__Directions(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDeviceOption.URIBackingOption)dst).Directions = (global::Vmomi.Option.ChoiceOption)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.FileBackingOption), new ReflectorConstructor(Create901));
       }
       private static object Create901() {
+         return new global::Vmomi.Vm.Device.VirtualDeviceOption.FileBackingOption();
+      }
+      private static void Define902(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("directions", new ReflectorFieldGetter(Get902__Directions), new ReflectorFieldSetter(Set902__Directions)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.URIBackingOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.URIBackingOption), new ReflectorConstructor(Create902));
+      }
+      private static object Get902__Directions(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption.URIBackingOption)src).Directions;
+      }
+      private static void Set902__Directions(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption.URIBackingOption)dst).Directions = (global::Vmomi.Option.ChoiceOption)fieldValue;
+      }
+      private static object Create902() {
          return new global::Vmomi.Vm.Device.VirtualDeviceOption.URIBackingOption();
       }
-      private static void Define903(IReflector r) {
+      private static void Define904(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("clientTag", new ReflectorFieldGetter(Get903__ClientTag), new ReflectorFieldSetter(Set903__ClientTag)));
-         fields.Add(new ReflectorFieldInfo("device", new ReflectorFieldGetter(Get903__Device), new ReflectorFieldSetter(Set903__Device)));
-         fields.Add(new ReflectorFieldInfo("fileOperation", new ReflectorFieldGetter(Get903__FileOperation_), new ReflectorFieldSetter(Set903__FileOperation_)));
-         fields.Add(new ReflectorFieldInfo("operation", new ReflectorFieldGetter(Get903__Operation_), new ReflectorFieldSetter(Set903__Operation_)));
+         fields.Add(new ReflectorFieldInfo("clientTag", new ReflectorFieldGetter(Get904__ClientTag), new ReflectorFieldSetter(Set904__ClientTag)));
+         fields.Add(new ReflectorFieldInfo("device", new ReflectorFieldGetter(Get904__Device), new ReflectorFieldSetter(Set904__Device)));
+         fields.Add(new ReflectorFieldInfo("fileOperation", new ReflectorFieldGetter(Get904__FileOperation_), new ReflectorFieldSetter(Set904__FileOperation_)));
+         fields.Add(new ReflectorFieldInfo("operation", new ReflectorFieldGetter(Get904__Operation_), new ReflectorFieldSetter(Set904__Operation_)));
          r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDeviceSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceSpec), new ReflectorConstructor(Create903));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceSpecArray), new ReflectorArrayConstructor(CreateArrayOf903));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceSpec), new ReflectorConstructor(Create904));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceSpecArray), new ReflectorArrayConstructor(CreateArrayOf904));
       }
-      private static object Get903__ClientTag(object src) {
+      private static object Get904__ClientTag(object src) {
          return ((global::Vmomi.Vm.Device.VirtualDeviceSpec)src).ClientTag;
       }
-      private static void Set903__ClientTag(object dst, object fieldValue) {
+      private static void Set904__ClientTag(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDeviceSpec)dst).ClientTag = (object)fieldValue;
       }
-      private static object Get903__Device(object src) {
+      private static object Get904__Device(object src) {
          return ((global::Vmomi.Vm.Device.VirtualDeviceSpec)src).Device;
       }
-      private static void Set903__Device(object dst, object fieldValue) {
+      private static void Set904__Device(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDeviceSpec)dst).Device = (global::Vmomi.Vm.Device.VirtualDevice)fieldValue;
       }
-      private static object Get903__FileOperation_(object src) {
+      private static object Get904__FileOperation_(object src) {
          return ((global::Vmomi.Vm.Device.VirtualDeviceSpec)src).FileOperation_;
       }
-      private static void Set903__FileOperation_(object dst, object fieldValue) {
+      private static void Set904__FileOperation_(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDeviceSpec)dst).FileOperation_ = (global::Vmomi.Vm.Device.VirtualDeviceSpec.FileOperation?)fieldValue;
       }
-      private static object Get903__Operation_(object src) {
+      private static object Get904__Operation_(object src) {
          return ((global::Vmomi.Vm.Device.VirtualDeviceSpec)src).Operation_;
       }
-      private static void Set903__Operation_(object dst, object fieldValue) {
+      private static void Set904__Operation_(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDeviceSpec)dst).Operation_ = (global::Vmomi.Vm.Device.VirtualDeviceSpec.Operation?)fieldValue;
       }
-      private static object Create903() {
+      private static object Create904() {
          return new global::Vmomi.Vm.Device.VirtualDeviceSpec();
       }
-      private static object CreateArrayOf903(int capacity) {
+      private static object CreateArrayOf904(int capacity) {
          return new global::Vmomi.Vm.Device.VirtualDeviceSpecArray(capacity);
       }
-      private static void Define906(IReflector r) {
+      private static void Define907(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("capacityInKB", new ReflectorFieldGetter(Get906__CapacityInKB), new ReflectorFieldSetter(Set906__CapacityInKB)));
-         fields.Add(new ReflectorFieldInfo("shares", new ReflectorFieldGetter(Get906__Shares), new ReflectorFieldSetter(Set906__Shares)));
-         fields.Add(new ReflectorFieldInfo("storageIOAllocation", new ReflectorFieldGetter(Get906__StorageIOAllocation), new ReflectorFieldSetter(Set906__StorageIOAllocation)));
+         fields.Add(new ReflectorFieldInfo("capacityInKB", new ReflectorFieldGetter(Get907__CapacityInKB), new ReflectorFieldSetter(Set907__CapacityInKB)));
+         fields.Add(new ReflectorFieldInfo("shares", new ReflectorFieldGetter(Get907__Shares), new ReflectorFieldSetter(Set907__Shares)));
+         fields.Add(new ReflectorFieldInfo("storageIOAllocation", new ReflectorFieldGetter(Get907__StorageIOAllocation), new ReflectorFieldSetter(Set907__StorageIOAllocation)));
          r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk), new ReflectorConstructor(Create906));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskArray), new ReflectorArrayConstructor(CreateArrayOf906));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk), new ReflectorConstructor(Create907));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskArray), new ReflectorArrayConstructor(CreateArrayOf907));
       }
-      private static object Get906__CapacityInKB(object src) {
+      private static object Get907__CapacityInKB(object src) {
          return ((global::Vmomi.Vm.Device.VirtualDisk)src).CapacityInKB;
       }
-      private static void Set906__CapacityInKB(object dst, object fieldValue) {
+      private static void Set907__CapacityInKB(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDisk)dst).CapacityInKB = (long)fieldValue;
       }
-      private static object Get906__Shares(object src) {
+      private static object Get907__Shares(object src) {
          return ((global::Vmomi.Vm.Device.VirtualDisk)src).Shares;
       }
-      private static void Set906__Shares(object dst, object fieldValue) {
+      private static void Set907__Shares(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDisk)dst).Shares = (global::Vmomi.SharesInfo)fieldValue;
       }
-      private static object Get906__StorageIOAllocation(object src) {
+      private static object Get907__StorageIOAllocation(object src) {
          return ((global::Vmomi.Vm.Device.VirtualDisk)src).StorageIOAllocation;
       }
-      private static void Set906__StorageIOAllocation(object dst, object fieldValue) {
+      private static void Set907__StorageIOAllocation(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDisk)dst).StorageIOAllocation = (global::Vmomi.StorageResourceManager.IOAllocationInfo)fieldValue;
       }
-      private static object Create906() {
+      private static object Create907() {
          return new global::Vmomi.Vm.Device.VirtualDisk();
       }
-      private static object CreateArrayOf906(int capacity) {
+      private static object CreateArrayOf907(int capacity) {
          return new global::Vmomi.Vm.Device.VirtualDiskArray(capacity);
       }
-      private static void Define907(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.FlatVer1BackingInfo), new ReflectorConstructor(Create907));
-      }
-      private static object Create907() {
-         return new global::Vmomi.Vm.Device.VirtualDisk.FlatVer1BackingInfo();
-      }
       private static void Define908(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
-         fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get908__DiskMode), new ReflectorFieldSetter(Set908__DiskMode)));
-         fields.Add(new ReflectorFieldInfo("eagerlyScrub", new ReflectorFieldGetter(Get908__EagerlyScrub), new ReflectorFieldSetter(Set908__EagerlyScrub)));
-         fields.Add(new ReflectorFieldInfo("split", new ReflectorFieldGetter(Get908__Split), new ReflectorFieldSetter(Set908__Split)));
-         fields.Add(new ReflectorFieldInfo("thinProvisioned", new ReflectorFieldGetter(Get908__ThinProvisioned), new ReflectorFieldSetter(Set908__ThinProvisioned)));
-         fields.Add(new ReflectorFieldInfo("writeThrough", new ReflectorFieldGetter(Get908__WriteThrough), new ReflectorFieldSetter(Set908__WriteThrough)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo), new ReflectorConstructor(Create908));
-      }
-      private static object Get908__DiskMode(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).DiskMode;
-      }
-      private static void Set908__DiskMode(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).DiskMode = (string)fieldValue;
-      }
-      private static object Get908__EagerlyScrub(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).EagerlyScrub;
-      }
-      private static void Set908__EagerlyScrub(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).EagerlyScrub = (bool?)fieldValue;
-      }
-      private static object Get908__Split(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).Split;
-      }
-      private static void Set908__Split(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).Split = (bool?)fieldValue;
-      }
-      private static object Get908__ThinProvisioned(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).ThinProvisioned;
-      }
-      private static void Set908__ThinProvisioned(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).ThinProvisioned = (bool?)fieldValue;
-      }
-      private static object Get908__WriteThrough(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).WriteThrough;
-      }
-      private static void Set908__WriteThrough(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).WriteThrough = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.FlatVer1BackingInfo), new ReflectorConstructor(Create908));
       }
       private static object Create908() {
-         return new global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualDisk.FlatVer1BackingInfo();
       }
       private static void Define909(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.PartitionedRawDiskVer2BackingInfo), new ReflectorConstructor(Create909));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get909__DiskMode), new ReflectorFieldSetter(Set909__DiskMode)));
+         fields.Add(new ReflectorFieldInfo("eagerlyScrub", new ReflectorFieldGetter(Get909__EagerlyScrub), new ReflectorFieldSetter(Set909__EagerlyScrub)));
+         fields.Add(new ReflectorFieldInfo("split", new ReflectorFieldGetter(Get909__Split), new ReflectorFieldSetter(Set909__Split)));
+         fields.Add(new ReflectorFieldInfo("thinProvisioned", new ReflectorFieldGetter(Get909__ThinProvisioned), new ReflectorFieldSetter(Set909__ThinProvisioned)));
+         fields.Add(new ReflectorFieldInfo("writeThrough", new ReflectorFieldGetter(Get909__WriteThrough), new ReflectorFieldSetter(Set909__WriteThrough)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo), new ReflectorConstructor(Create909));
+      }
+      private static object Get909__DiskMode(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).DiskMode;
+      }
+      private static void Set909__DiskMode(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).DiskMode = (string)fieldValue;
+      }
+      private static object Get909__EagerlyScrub(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).EagerlyScrub;
+      }
+      private static void Set909__EagerlyScrub(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).EagerlyScrub = (bool?)fieldValue;
+      }
+      private static object Get909__Split(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).Split;
+      }
+      private static void Set909__Split(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).Split = (bool?)fieldValue;
+      }
+      private static object Get909__ThinProvisioned(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).ThinProvisioned;
+      }
+      private static void Set909__ThinProvisioned(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).ThinProvisioned = (bool?)fieldValue;
+      }
+      private static object Get909__WriteThrough(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).WriteThrough;
+      }
+      private static void Set909__WriteThrough(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).WriteThrough = (bool?)fieldValue;
       }
       private static object Create909() {
-         return new global::Vmomi.Vm.Device.VirtualDisk.PartitionedRawDiskVer2BackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo();
       }
       private static void Define910(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("compatibilityMode", new ReflectorFieldGetter(Get910__CompatibilityMode), new ReflectorFieldSetter(Set910__CompatibilityMode)));
-         fields.Add(new ReflectorFieldInfo("deviceName", new ReflectorFieldGetter(Get910__DeviceName), new ReflectorFieldSetter(Set910__DeviceName)));
-         fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get910__DiskMode), new ReflectorFieldSetter(Set910__DiskMode)));
-         fields.Add(new ReflectorFieldInfo("lunUuid", new ReflectorFieldGetter(Get910__LunUuid), new ReflectorFieldSetter(Set910__LunUuid)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo), new ReflectorConstructor(Create910));
-      }
-      private static object Get910__CompatibilityMode(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)src).CompatibilityMode;
-      }
-      private static void Set910__CompatibilityMode(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).CompatibilityMode = (string)fieldValue;
-      }
-      private static object Get910__DeviceName(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)src).DeviceName;
-      }
-      private static void Set910__DeviceName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).DeviceName = (string)fieldValue;
-      }
-      private static object Get910__DiskMode(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)src).DiskMode;
-      }
-      private static void Set910__DiskMode(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).DiskMode = (string)fieldValue;
-      }
-      private static object Get910__LunUuid(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)src).LunUuid;
-      }
-      private static void Set910__LunUuid(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).LunUuid = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.PartitionedRawDiskVer2BackingInfo), new ReflectorConstructor(Create910));
       }
       private static object Create910() {
-         return new global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualDisk.PartitionedRawDiskVer2BackingInfo();
       }
       private static void Define911(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.RawDiskVer2BackingInfo), new ReflectorConstructor(Create911));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("compatibilityMode", new ReflectorFieldGetter(Get911__CompatibilityMode), new ReflectorFieldSetter(Set911__CompatibilityMode)));
+         fields.Add(new ReflectorFieldInfo("deviceName", new ReflectorFieldGetter(Get911__DeviceName), new ReflectorFieldSetter(Set911__DeviceName)));
+         fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get911__DiskMode), new ReflectorFieldSetter(Set911__DiskMode)));
+         fields.Add(new ReflectorFieldInfo("lunUuid", new ReflectorFieldGetter(Get911__LunUuid), new ReflectorFieldSetter(Set911__LunUuid)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo), new ReflectorConstructor(Create911));
+      }
+      private static object Get911__CompatibilityMode(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)src).CompatibilityMode;
+      }
+      private static void Set911__CompatibilityMode(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).CompatibilityMode = (string)fieldValue;
+      }
+      private static object Get911__DeviceName(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)src).DeviceName;
+      }
+      private static void Set911__DeviceName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).DeviceName = (string)fieldValue;
+      }
+      private static object Get911__DiskMode(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)src).DiskMode;
+      }
+      private static void Set911__DiskMode(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).DiskMode = (string)fieldValue;
+      }
+      private static object Get911__LunUuid(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)src).LunUuid;
+      }
+      private static void Set911__LunUuid(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).LunUuid = (string)fieldValue;
       }
       private static object Create911() {
-         return new global::Vmomi.Vm.Device.VirtualDisk.RawDiskVer2BackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo();
       }
       private static void Define912(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.SparseVer1BackingInfo), new ReflectorConstructor(Create912));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.RawDiskVer2BackingInfo), new ReflectorConstructor(Create912));
       }
       private static object Create912() {
-         return new global::Vmomi.Vm.Device.VirtualDisk.SparseVer1BackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualDisk.RawDiskVer2BackingInfo();
       }
       private static void Define913(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get913__DiskMode), new ReflectorFieldSetter(Set913__DiskMode)));
-         fields.Add(new ReflectorFieldInfo("split", new ReflectorFieldGetter(Get913__Split), new ReflectorFieldSetter(Set913__Split)));
-         fields.Add(new ReflectorFieldInfo("writeThrough", new ReflectorFieldGetter(Get913__WriteThrough), new ReflectorFieldSetter(Set913__WriteThrough)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo), new ReflectorConstructor(Create913));
-      }
-      private static object Get913__DiskMode(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)src).DiskMode;
-      }
-      private static void Set913__DiskMode(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)dst).DiskMode = (string)fieldValue;
-      }
-      private static object Get913__Split(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)src).Split;
-      }
-      private static void Set913__Split(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)dst).Split = (bool?)fieldValue;
-      }
-      private static object Get913__WriteThrough(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)src).WriteThrough;
-      }
-      private static void Set913__WriteThrough(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)dst).WriteThrough = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.SparseVer1BackingInfo), new ReflectorConstructor(Create913));
       }
       private static object Create913() {
-         return new global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualDisk.SparseVer1BackingInfo();
       }
       private static void Define914(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("diskId", new ReflectorFieldGetter(Get914__DiskId), new ReflectorFieldSetter(Set914__DiskId)));
-         fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get914__Vm), new ReflectorFieldSetter(Set914__Vm)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDiskId), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskId), new ReflectorConstructor(Create914));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get914__DiskMode), new ReflectorFieldSetter(Set914__DiskMode)));
+         fields.Add(new ReflectorFieldInfo("split", new ReflectorFieldGetter(Get914__Split), new ReflectorFieldSetter(Set914__Split)));
+         fields.Add(new ReflectorFieldInfo("writeThrough", new ReflectorFieldGetter(Get914__WriteThrough), new ReflectorFieldSetter(Set914__WriteThrough)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo), new ReflectorConstructor(Create914));
       }
-      private static object Get914__DiskId(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskId)src).DiskId;
+      private static object Get914__DiskMode(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)src).DiskMode;
       }
-      private static void Set914__DiskId(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskId)dst).DiskId = (int)fieldValue;
+      private static void Set914__DiskMode(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)dst).DiskMode = (string)fieldValue;
       }
-      private static object Get914__Vm(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskId)src).Vm;
+      private static object Get914__Split(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)src).Split;
       }
-      private static void Set914__Vm(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskId)dst).Vm = (global::Vmomi.VirtualMachine)fieldValue;
+      private static void Set914__Split(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)dst).Split = (bool?)fieldValue;
+      }
+      private static object Get914__WriteThrough(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)src).WriteThrough;
+      }
+      private static void Set914__WriteThrough(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)dst).WriteThrough = (bool?)fieldValue;
       }
       private static object Create914() {
-         return new global::Vmomi.Vm.Device.VirtualDiskId();
+         return new global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo();
       }
       private static void Define915(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("capacityInKB", new ReflectorFieldGetter(Get915__CapacityInKB), new ReflectorFieldSetter(Set915__CapacityInKB)));
-         fields.Add(new ReflectorFieldInfo("ioAllocationOption", new ReflectorFieldGetter(Get915__IoAllocationOption), new ReflectorFieldSetter(Set915__IoAllocationOption)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDiskOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption), new ReflectorConstructor(Create915));
+         fields.Add(new ReflectorFieldInfo("diskId", new ReflectorFieldGetter(Get915__DiskId), new ReflectorFieldSetter(Set915__DiskId)));
+         fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get915__Vm), new ReflectorFieldSetter(Set915__Vm)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDiskId), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskId), new ReflectorConstructor(Create915));
       }
-      private static object Get915__CapacityInKB(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskOption)src).CapacityInKB;
+      private static object Get915__DiskId(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskId)src).DiskId;
       }
-      private static void Set915__CapacityInKB(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskOption)dst).CapacityInKB = (global::Vmomi.Option.LongOption)fieldValue;
+      private static void Set915__DiskId(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskId)dst).DiskId = (int)fieldValue;
       }
-      private static object Get915__IoAllocationOption(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskOption)src).IoAllocationOption;
+      private static object Get915__Vm(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskId)src).Vm;
       }
-      private static void Set915__IoAllocationOption(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskOption)dst).IoAllocationOption = (global::Vmomi.StorageResourceManager.IOAllocationOption)fieldValue;
+      private static void Set915__Vm(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskId)dst).Vm = (global::Vmomi.VirtualMachine)fieldValue;
       }
       private static object Create915() {
+         return new global::Vmomi.Vm.Device.VirtualDiskId();
+      }
+      private static void Define916(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("capacityInKB", new ReflectorFieldGetter(Get916__CapacityInKB), new ReflectorFieldSetter(Set916__CapacityInKB)));
+         fields.Add(new ReflectorFieldInfo("ioAllocationOption", new ReflectorFieldGetter(Get916__IoAllocationOption), new ReflectorFieldSetter(Set916__IoAllocationOption)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDiskOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption), new ReflectorConstructor(Create916));
+      }
+      private static object Get916__CapacityInKB(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskOption)src).CapacityInKB;
+      }
+      private static void Set916__CapacityInKB(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskOption)dst).CapacityInKB = (global::Vmomi.Option.LongOption)fieldValue;
+      }
+      private static object Get916__IoAllocationOption(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskOption)src).IoAllocationOption;
+      }
+      private static void Set916__IoAllocationOption(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskOption)dst).IoAllocationOption = (global::Vmomi.StorageResourceManager.IOAllocationOption)fieldValue;
+      }
+      private static object Create916() {
          return new global::Vmomi.Vm.Device.VirtualDiskOption();
       }
-      private static void Define918(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer1BackingOption), new ReflectorConstructor(Create918));
-      }
-      private static object Create918() {
-         return new global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer1BackingOption();
-      }
       private static void Define919(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
-         fields.Add(new ReflectorFieldInfo("eagerlyScrub", new ReflectorFieldGetter(Get919__EagerlyScrub), new ReflectorFieldSetter(Set919__EagerlyScrub)));
-         fields.Add(new ReflectorFieldInfo("growable", new ReflectorFieldGetter(Get919__Growable), new ReflectorFieldSetter(Set919__Growable)));
-         fields.Add(new ReflectorFieldInfo("hotGrowable", new ReflectorFieldGetter(Get919__HotGrowable), new ReflectorFieldSetter(Set919__HotGrowable)));
-         fields.Add(new ReflectorFieldInfo("split", new ReflectorFieldGetter(Get919__Split), new ReflectorFieldSetter(Set919__Split)));
-         fields.Add(new ReflectorFieldInfo("thinProvisioned", new ReflectorFieldGetter(Get919__ThinProvisioned), new ReflectorFieldSetter(Set919__ThinProvisioned)));
-         fields.Add(new ReflectorFieldInfo("writeThrough", new ReflectorFieldGetter(Get919__WriteThrough), new ReflectorFieldSetter(Set919__WriteThrough)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption), new ReflectorConstructor(Create919));
-      }
-      private static object Get919__EagerlyScrub(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).EagerlyScrub;
-      }
-      private static void Set919__EagerlyScrub(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).EagerlyScrub = (global::Vmomi.Option.BoolOption)fieldValue;
-      }
-      private static object Get919__Growable(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).Growable;
-      }
-      private static void Set919__Growable(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).Growable = (bool)fieldValue;
-      }
-      private static object Get919__HotGrowable(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).HotGrowable;
-      }
-      private static void Set919__HotGrowable(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).HotGrowable = (bool)fieldValue;
-      }
-      private static object Get919__Split(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).Split;
-      }
-      private static void Set919__Split(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).Split = (global::Vmomi.Option.BoolOption)fieldValue;
-      }
-      private static object Get919__ThinProvisioned(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).ThinProvisioned;
-      }
-      private static void Set919__ThinProvisioned(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).ThinProvisioned = (global::Vmomi.Option.BoolOption)fieldValue;
-      }
-      private static object Get919__WriteThrough(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).WriteThrough;
-      }
-      private static void Set919__WriteThrough(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).WriteThrough = (global::Vmomi.Option.BoolOption)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer1BackingOption), new ReflectorConstructor(Create919));
       }
       private static object Create919() {
-         return new global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption();
+         return new global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer1BackingOption();
       }
       private static void Define920(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.PartitionedRawDiskVer2BackingOption), new ReflectorConstructor(Create920));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("eagerlyScrub", new ReflectorFieldGetter(Get920__EagerlyScrub), new ReflectorFieldSetter(Set920__EagerlyScrub)));
+         fields.Add(new ReflectorFieldInfo("growable", new ReflectorFieldGetter(Get920__Growable), new ReflectorFieldSetter(Set920__Growable)));
+         fields.Add(new ReflectorFieldInfo("hotGrowable", new ReflectorFieldGetter(Get920__HotGrowable), new ReflectorFieldSetter(Set920__HotGrowable)));
+         fields.Add(new ReflectorFieldInfo("split", new ReflectorFieldGetter(Get920__Split), new ReflectorFieldSetter(Set920__Split)));
+         fields.Add(new ReflectorFieldInfo("thinProvisioned", new ReflectorFieldGetter(Get920__ThinProvisioned), new ReflectorFieldSetter(Set920__ThinProvisioned)));
+         fields.Add(new ReflectorFieldInfo("writeThrough", new ReflectorFieldGetter(Get920__WriteThrough), new ReflectorFieldSetter(Set920__WriteThrough)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption), new ReflectorConstructor(Create920));
+      }
+      private static object Get920__EagerlyScrub(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).EagerlyScrub;
+      }
+      private static void Set920__EagerlyScrub(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).EagerlyScrub = (global::Vmomi.Option.BoolOption)fieldValue;
+      }
+      private static object Get920__Growable(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).Growable;
+      }
+      private static void Set920__Growable(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).Growable = (bool)fieldValue;
+      }
+      private static object Get920__HotGrowable(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).HotGrowable;
+      }
+      private static void Set920__HotGrowable(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).HotGrowable = (bool)fieldValue;
+      }
+      private static object Get920__Split(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).Split;
+      }
+      private static void Set920__Split(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).Split = (global::Vmomi.Option.BoolOption)fieldValue;
+      }
+      private static object Get920__ThinProvisioned(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).ThinProvisioned;
+      }
+      private static void Set920__ThinProvisioned(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).ThinProvisioned = (global::Vmomi.Option.BoolOption)fieldValue;
+      }
+      private static object Get920__WriteThrough(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)src).WriteThrough;
+      }
+      private static void Set920__WriteThrough(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption)dst).WriteThrough = (global::Vmomi.Option.BoolOption)fieldValue;
       }
       private static object Create920() {
-         return new global::Vmomi.Vm.Device.VirtualDiskOption.PartitionedRawDiskVer2BackingOption();
+         return new global::Vmomi.Vm.Device.VirtualDiskOption.FlatVer2BackingOption();
       }
       private static void Define921(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.RawDiskMappingVer1BackingOption), new ReflectorConstructor(Create921));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.PartitionedRawDiskVer2BackingOption), new ReflectorConstructor(Create921));
       }
       private static object Create921() {
-         return new global::Vmomi.Vm.Device.VirtualDiskOption.RawDiskMappingVer1BackingOption();
+         return new global::Vmomi.Vm.Device.VirtualDiskOption.PartitionedRawDiskVer2BackingOption();
       }
       private static void Define922(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.RawDiskVer2BackingOption), new ReflectorConstructor(Create922));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.RawDiskMappingVer1BackingOption), new ReflectorConstructor(Create922));
       }
       private static object Create922() {
-         return new global::Vmomi.Vm.Device.VirtualDiskOption.RawDiskVer2BackingOption();
+         return new global::Vmomi.Vm.Device.VirtualDiskOption.RawDiskMappingVer1BackingOption();
       }
       private static void Define923(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer1BackingOption), new ReflectorConstructor(Create923));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.RawDiskVer2BackingOption), new ReflectorConstructor(Create923));
       }
       private static object Create923() {
-         return new global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer1BackingOption();
+         return new global::Vmomi.Vm.Device.VirtualDiskOption.RawDiskVer2BackingOption();
       }
       private static void Define924(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("growable", new ReflectorFieldGetter(Get924__Growable), new ReflectorFieldSetter(Set924__Growable)));
-         fields.Add(new ReflectorFieldInfo("hotGrowable", new ReflectorFieldGetter(Get924__HotGrowable), new ReflectorFieldSetter(Set924__HotGrowable)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption), new ReflectorConstructor(Create924));
-      }
-      private static object Get924__Growable(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption)src).Growable;
-      }
-      private static void Set924__Growable(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption)dst).Growable = (bool)fieldValue;
-      }
-      private static object Get924__HotGrowable(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption)src).HotGrowable;
-      }
-      private static void Set924__HotGrowable(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption)dst).HotGrowable = (bool)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer1BackingOption), new ReflectorConstructor(Create924));
       }
       private static object Create924() {
-         return new global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption();
+         return new global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer1BackingOption();
       }
       private static void Define925(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualE1000), new ReflectorConstructor(Create925));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("growable", new ReflectorFieldGetter(Get925__Growable), new ReflectorFieldSetter(Set925__Growable)));
+         fields.Add(new ReflectorFieldInfo("hotGrowable", new ReflectorFieldGetter(Get925__HotGrowable), new ReflectorFieldSetter(Set925__HotGrowable)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption), new ReflectorConstructor(Create925));
+      }
+      private static object Get925__Growable(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption)src).Growable;
+      }
+      private static void Set925__Growable(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption)dst).Growable = (bool)fieldValue;
+      }
+      private static object Get925__HotGrowable(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption)src).HotGrowable;
+      }
+      private static void Set925__HotGrowable(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption)dst).HotGrowable = (bool)fieldValue;
       }
       private static object Create925() {
-         return new global::Vmomi.Vm.Device.VirtualE1000();
+         return new global::Vmomi.Vm.Device.VirtualDiskOption.SparseVer2BackingOption();
       }
       private static void Define926(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualE1000Option), new ReflectorConstructor(Create926));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualE1000), new ReflectorConstructor(Create926));
       }
       private static object Create926() {
-         return new global::Vmomi.Vm.Device.VirtualE1000Option();
+         return new global::Vmomi.Vm.Device.VirtualE1000();
       }
       private static void Define927(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualE1000e), new ReflectorConstructor(Create927));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualE1000Option), new ReflectorConstructor(Create927));
       }
       private static object Create927() {
-         return new global::Vmomi.Vm.Device.VirtualE1000e();
+         return new global::Vmomi.Vm.Device.VirtualE1000Option();
       }
       private static void Define928(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualE1000eOption), new ReflectorConstructor(Create928));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualE1000e), new ReflectorConstructor(Create928));
       }
       private static object Create928() {
-         return new global::Vmomi.Vm.Device.VirtualE1000eOption();
+         return new global::Vmomi.Vm.Device.VirtualE1000e();
       }
       private static void Define929(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEnsoniq1371), new ReflectorConstructor(Create929));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualE1000eOption), new ReflectorConstructor(Create929));
       }
       private static object Create929() {
-         return new global::Vmomi.Vm.Device.VirtualEnsoniq1371();
+         return new global::Vmomi.Vm.Device.VirtualE1000eOption();
       }
       private static void Define930(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEnsoniq1371Option), new ReflectorConstructor(Create930));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEnsoniq1371), new ReflectorConstructor(Create930));
       }
       private static object Create930() {
-         return new global::Vmomi.Vm.Device.VirtualEnsoniq1371Option();
+         return new global::Vmomi.Vm.Device.VirtualEnsoniq1371();
       }
       private static void Define931(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("addressType", new ReflectorFieldGetter(Get931__AddressType), new ReflectorFieldSetter(Set931__AddressType)));
-         fields.Add(new ReflectorFieldInfo("macAddress", new ReflectorFieldGetter(Get931__MacAddress), new ReflectorFieldSetter(Set931__MacAddress)));
-         fields.Add(new ReflectorFieldInfo("wakeOnLanEnabled", new ReflectorFieldGetter(Get931__WakeOnLanEnabled), new ReflectorFieldSetter(Set931__WakeOnLanEnabled)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard), new ReflectorConstructor(Create931));
-      }
-      private static object Get931__AddressType(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualEthernetCard)src).AddressType;
-      }
-      private static void Set931__AddressType(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualEthernetCard)dst).AddressType = (string)fieldValue;
-      }
-      private static object Get931__MacAddress(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualEthernetCard)src).MacAddress;
-      }
-      private static void Set931__MacAddress(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualEthernetCard)dst).MacAddress = (string)fieldValue;
-      }
-      private static object Get931__WakeOnLanEnabled(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualEthernetCard)src).WakeOnLanEnabled;
-      }
-      private static void Set931__WakeOnLanEnabled(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualEthernetCard)dst).WakeOnLanEnabled = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEnsoniq1371Option), new ReflectorConstructor(Create931));
       }
       private static object Create931() {
-         return new global::Vmomi.Vm.Device.VirtualEthernetCard();
+         return new global::Vmomi.Vm.Device.VirtualEnsoniq1371Option();
       }
       private static void Define932(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("port", new ReflectorFieldGetter(Get932__Port), new ReflectorFieldSetter(Set932__Port)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo), new ReflectorConstructor(Create932));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("addressType", new ReflectorFieldGetter(Get932__AddressType), new ReflectorFieldSetter(Set932__AddressType)));
+         fields.Add(new ReflectorFieldInfo("macAddress", new ReflectorFieldGetter(Get932__MacAddress), new ReflectorFieldSetter(Set932__MacAddress)));
+         fields.Add(new ReflectorFieldInfo("wakeOnLanEnabled", new ReflectorFieldGetter(Get932__WakeOnLanEnabled), new ReflectorFieldSetter(Set932__WakeOnLanEnabled)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard), new ReflectorConstructor(Create932));
       }
-      private static object Get932__Port(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo)src).Port;
+      private static object Get932__AddressType(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualEthernetCard)src).AddressType;
       }
-      private static void Set932__Port(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo)dst).Port = (global::Vmomi.Dvs.PortConnection)fieldValue;
+      private static void Set932__AddressType(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualEthernetCard)dst).AddressType = (string)fieldValue;
+      }
+      private static object Get932__MacAddress(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualEthernetCard)src).MacAddress;
+      }
+      private static void Set932__MacAddress(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualEthernetCard)dst).MacAddress = (string)fieldValue;
+      }
+      private static object Get932__WakeOnLanEnabled(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualEthernetCard)src).WakeOnLanEnabled;
+      }
+      private static void Set932__WakeOnLanEnabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualEthernetCard)dst).WakeOnLanEnabled = (bool?)fieldValue;
       }
       private static object Create932() {
-         return new global::Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualEthernetCard();
       }
       private static void Define933(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard.LegacyNetworkBackingInfo), new ReflectorConstructor(Create933));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("port", new ReflectorFieldGetter(Get933__Port), new ReflectorFieldSetter(Set933__Port)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo), new ReflectorConstructor(Create933));
+      }
+      private static object Get933__Port(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo)src).Port;
+      }
+      private static void Set933__Port(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo)dst).Port = (global::Vmomi.Dvs.PortConnection)fieldValue;
       }
       private static object Create933() {
-         return new global::Vmomi.Vm.Device.VirtualEthernetCard.LegacyNetworkBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo();
       }
       private static void Define934(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get934__Network), new ReflectorFieldSetter(Set934__Network)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo), new ReflectorConstructor(Create934));
-      }
-      private static object Get934__Network(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo)src).Network;
-      }
-      private static void Set934__Network(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo)dst).Network = (global::Vmomi.Network)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard.LegacyNetworkBackingInfo), new ReflectorConstructor(Create934));
       }
       private static object Create934() {
-         return new global::Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualEthernetCard.LegacyNetworkBackingInfo();
       }
       private static void Define935(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("supportsMorphing", new ReflectorFieldGetter(Get935__SupportsMorphing), new ReflectorFieldSetter(Set935__SupportsMorphing)));
-         fields.Add(new ReflectorFieldInfo("vmDirectPathGen2Supported", new ReflectorFieldGetter(Get935__VmDirectPathGen2Supported), new ReflectorFieldSetter(Set935__VmDirectPathGen2Supported)));
-         fields.Add(new ReflectorFieldInfo("wakeOnLanEnabled", new ReflectorFieldGetter(Get935__WakeOnLanEnabled), new ReflectorFieldSetter(Set935__WakeOnLanEnabled)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption), new ReflectorConstructor(Create935));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get935__Network), new ReflectorFieldSetter(Set935__Network)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo), new ReflectorConstructor(Create935));
       }
-      private static object Get935__SupportsMorphing(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)src).SupportsMorphing;
+      private static object Get935__Network(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo)src).Network;
       }
-      private static void Set935__SupportsMorphing(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)dst).SupportsMorphing = (bool)fieldValue;
-      }
-      private static object Get935__VmDirectPathGen2Supported(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)src).VmDirectPathGen2Supported;
-      }
-      private static void Set935__VmDirectPathGen2Supported(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)dst).VmDirectPathGen2Supported = (bool)fieldValue;
-      }
-      private static object Get935__WakeOnLanEnabled(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)src).WakeOnLanEnabled;
-      }
-      private static void Set935__WakeOnLanEnabled(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)dst).WakeOnLanEnabled = (global::Vmomi.Option.BoolOption)fieldValue;
+      private static void Set935__Network(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo)dst).Network = (global::Vmomi.Network)fieldValue;
       }
       private static object Create935() {
-         return new global::Vmomi.Vm.Device.VirtualEthernetCardOption();
+         return new global::Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo();
       }
       private static void Define936(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption.DistributedVirtualPortBackingOption), new ReflectorConstructor(Create936));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("supportsMorphing", new ReflectorFieldGetter(Get936__SupportsMorphing), new ReflectorFieldSetter(Set936__SupportsMorphing)));
+         fields.Add(new ReflectorFieldInfo("vmDirectPathGen2Supported", new ReflectorFieldGetter(Get936__VmDirectPathGen2Supported), new ReflectorFieldSetter(Set936__VmDirectPathGen2Supported)));
+         fields.Add(new ReflectorFieldInfo("wakeOnLanEnabled", new ReflectorFieldGetter(Get936__WakeOnLanEnabled), new ReflectorFieldSetter(Set936__WakeOnLanEnabled)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption), new ReflectorConstructor(Create936));
+      }
+      private static object Get936__SupportsMorphing(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)src).SupportsMorphing;
+      }
+      private static void Set936__SupportsMorphing(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)dst).SupportsMorphing = (bool)fieldValue;
+      }
+      private static object Get936__VmDirectPathGen2Supported(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)src).VmDirectPathGen2Supported;
+      }
+      private static void Set936__VmDirectPathGen2Supported(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)dst).VmDirectPathGen2Supported = (bool)fieldValue;
+      }
+      private static object Get936__WakeOnLanEnabled(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)src).WakeOnLanEnabled;
+      }
+      private static void Set936__WakeOnLanEnabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualEthernetCardOption)dst).WakeOnLanEnabled = (global::Vmomi.Option.BoolOption)fieldValue;
       }
       private static object Create936() {
-         return new global::Vmomi.Vm.Device.VirtualEthernetCardOption.DistributedVirtualPortBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualEthernetCardOption();
       }
       private static void Define937(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get937__Type), new ReflectorFieldSetter(Set937__Type)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption), new ReflectorConstructor(Create937));
-      }
-      private static object Get937__Type(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption)src).Type;
-      }
-      private static void Set937__Type(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption)dst).Type = (System.Type)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption.DistributedVirtualPortBackingOption), new ReflectorConstructor(Create937));
       }
       private static object Create937() {
+         return new global::Vmomi.Vm.Device.VirtualEthernetCardOption.DistributedVirtualPortBackingOption();
+      }
+      private static void Define938(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get938__Type), new ReflectorFieldSetter(Set938__Type)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption), new ReflectorConstructor(Create938));
+      }
+      private static object Get938__Type(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption)src).Type;
+      }
+      private static void Set938__Type(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption)dst).Type = (System.Type)fieldValue;
+      }
+      private static object Create938() {
          return new global::Vmomi.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption();
       }
-      private static void Define939(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption.NetworkBackingOption), new ReflectorConstructor(Create939));
-      }
-      private static object Create939() {
-         return new global::Vmomi.Vm.Device.VirtualEthernetCardOption.NetworkBackingOption();
-      }
       private static void Define940(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppy), new ReflectorConstructor(Create940));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualEthernetCardOption.NetworkBackingOption), new ReflectorConstructor(Create940));
       }
       private static object Create940() {
-         return new global::Vmomi.Vm.Device.VirtualFloppy();
+         return new global::Vmomi.Vm.Device.VirtualEthernetCardOption.NetworkBackingOption();
       }
       private static void Define941(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppy.DeviceBackingInfo), new ReflectorConstructor(Create941));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppy), new ReflectorConstructor(Create941));
       }
       private static object Create941() {
-         return new global::Vmomi.Vm.Device.VirtualFloppy.DeviceBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualFloppy();
       }
       private static void Define942(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppy.ImageBackingInfo), new ReflectorConstructor(Create942));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppy.DeviceBackingInfo), new ReflectorConstructor(Create942));
       }
       private static object Create942() {
-         return new global::Vmomi.Vm.Device.VirtualFloppy.ImageBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualFloppy.DeviceBackingInfo();
       }
       private static void Define943(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppy.RemoteDeviceBackingInfo), new ReflectorConstructor(Create943));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppy.ImageBackingInfo), new ReflectorConstructor(Create943));
       }
       private static object Create943() {
-         return new global::Vmomi.Vm.Device.VirtualFloppy.RemoteDeviceBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualFloppy.ImageBackingInfo();
       }
       private static void Define944(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppyOption), new ReflectorConstructor(Create944));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppy.RemoteDeviceBackingInfo), new ReflectorConstructor(Create944));
       }
       private static object Create944() {
-         return new global::Vmomi.Vm.Device.VirtualFloppyOption();
+         return new global::Vmomi.Vm.Device.VirtualFloppy.RemoteDeviceBackingInfo();
       }
       private static void Define945(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppyOption.DeviceBackingOption), new ReflectorConstructor(Create945));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppyOption), new ReflectorConstructor(Create945));
       }
       private static object Create945() {
-         return new global::Vmomi.Vm.Device.VirtualFloppyOption.DeviceBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualFloppyOption();
       }
       private static void Define946(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppyOption.ImageBackingOption), new ReflectorConstructor(Create946));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppyOption.DeviceBackingOption), new ReflectorConstructor(Create946));
       }
       private static object Create946() {
-         return new global::Vmomi.Vm.Device.VirtualFloppyOption.ImageBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualFloppyOption.DeviceBackingOption();
       }
       private static void Define947(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppyOption.RemoteDeviceBackingOption), new ReflectorConstructor(Create947));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppyOption.ImageBackingOption), new ReflectorConstructor(Create947));
       }
       private static object Create947() {
-         return new global::Vmomi.Vm.Device.VirtualFloppyOption.RemoteDeviceBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualFloppyOption.ImageBackingOption();
       }
       private static void Define948(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualHdAudioCard), new ReflectorConstructor(Create948));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualFloppyOption.RemoteDeviceBackingOption), new ReflectorConstructor(Create948));
       }
       private static object Create948() {
-         return new global::Vmomi.Vm.Device.VirtualHdAudioCard();
+         return new global::Vmomi.Vm.Device.VirtualFloppyOption.RemoteDeviceBackingOption();
       }
       private static void Define949(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualHdAudioCardOption), new ReflectorConstructor(Create949));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualHdAudioCard), new ReflectorConstructor(Create949));
       }
       private static object Create949() {
-         return new global::Vmomi.Vm.Device.VirtualHdAudioCardOption();
+         return new global::Vmomi.Vm.Device.VirtualHdAudioCard();
       }
       private static void Define950(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualIDEController), new ReflectorConstructor(Create950));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualHdAudioCardOption), new ReflectorConstructor(Create950));
       }
       private static object Create950() {
-         return new global::Vmomi.Vm.Device.VirtualIDEController();
+         return new global::Vmomi.Vm.Device.VirtualHdAudioCardOption();
       }
       private static void Define951(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualLsiLogicController), new ReflectorConstructor(Create951));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualIDEController), new ReflectorConstructor(Create951));
       }
       private static object Create951() {
-         return new global::Vmomi.Vm.Device.VirtualLsiLogicController();
+         return new global::Vmomi.Vm.Device.VirtualIDEController();
       }
       private static void Define952(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualLsiLogicControllerOption), new ReflectorConstructor(Create952));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualLsiLogicController), new ReflectorConstructor(Create952));
       }
       private static object Create952() {
-         return new global::Vmomi.Vm.Device.VirtualLsiLogicControllerOption();
+         return new global::Vmomi.Vm.Device.VirtualLsiLogicController();
       }
       private static void Define953(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualLsiLogicSASController), new ReflectorConstructor(Create953));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualLsiLogicControllerOption), new ReflectorConstructor(Create953));
       }
       private static object Create953() {
-         return new global::Vmomi.Vm.Device.VirtualLsiLogicSASController();
+         return new global::Vmomi.Vm.Device.VirtualLsiLogicControllerOption();
       }
       private static void Define954(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualLsiLogicSASControllerOption), new ReflectorConstructor(Create954));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualLsiLogicSASController), new ReflectorConstructor(Create954));
       }
       private static object Create954() {
-         return new global::Vmomi.Vm.Device.VirtualLsiLogicSASControllerOption();
+         return new global::Vmomi.Vm.Device.VirtualLsiLogicSASController();
       }
       private static void Define955(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIController), new ReflectorConstructor(Create955));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualLsiLogicSASControllerOption), new ReflectorConstructor(Create955));
       }
       private static object Create955() {
-         return new global::Vmomi.Vm.Device.VirtualPCIController();
+         return new global::Vmomi.Vm.Device.VirtualLsiLogicSASControllerOption();
       }
       private static void Define956(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("numPCIPassthroughDevices", new ReflectorFieldGetter(Get956__NumPCIPassthroughDevices), new ReflectorFieldSetter(Set956__NumPCIPassthroughDevices)));
-         fields.Add(new ReflectorFieldInfo("numSCSIControllers", new ReflectorFieldGetter(Get956__NumSCSIControllers), new ReflectorFieldSetter(Set956__NumSCSIControllers)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualPCIControllerOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIControllerOption), new ReflectorConstructor(Create956));
-      }
-      private static object Get956__NumPCIPassthroughDevices(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualPCIControllerOption)src).NumPCIPassthroughDevices;
-      }
-      private static void Set956__NumPCIPassthroughDevices(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualPCIControllerOption)dst).NumPCIPassthroughDevices = (global::Vmomi.Option.IntOption)fieldValue;
-      }
-      private static object Get956__NumSCSIControllers(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualPCIControllerOption)src).NumSCSIControllers;
-      }
-      private static void Set956__NumSCSIControllers(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualPCIControllerOption)dst).NumSCSIControllers = (global::Vmomi.Option.IntOption)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIController), new ReflectorConstructor(Create956));
       }
       private static object Create956() {
-         return new global::Vmomi.Vm.Device.VirtualPCIControllerOption();
+         return new global::Vmomi.Vm.Device.VirtualPCIController();
       }
       private static void Define957(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIPassthrough), new ReflectorConstructor(Create957));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("numPCIPassthroughDevices", new ReflectorFieldGetter(Get957__NumPCIPassthroughDevices), new ReflectorFieldSetter(Set957__NumPCIPassthroughDevices)));
+         fields.Add(new ReflectorFieldInfo("numSCSIControllers", new ReflectorFieldGetter(Get957__NumSCSIControllers), new ReflectorFieldSetter(Set957__NumSCSIControllers)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualPCIControllerOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIControllerOption), new ReflectorConstructor(Create957));
+      }
+      private static object Get957__NumPCIPassthroughDevices(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualPCIControllerOption)src).NumPCIPassthroughDevices;
+      }
+      private static void Set957__NumPCIPassthroughDevices(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualPCIControllerOption)dst).NumPCIPassthroughDevices = (global::Vmomi.Option.IntOption)fieldValue;
+      }
+      private static object Get957__NumSCSIControllers(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualPCIControllerOption)src).NumSCSIControllers;
+      }
+      private static void Set957__NumSCSIControllers(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualPCIControllerOption)dst).NumSCSIControllers = (global::Vmomi.Option.IntOption)fieldValue;
       }
       private static object Create957() {
-         return new global::Vmomi.Vm.Device.VirtualPCIPassthrough();
+         return new global::Vmomi.Vm.Device.VirtualPCIControllerOption();
       }
       private static void Define958(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get958__DeviceId), new ReflectorFieldSetter(Set958__DeviceId)));
-         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get958__Id), new ReflectorFieldSetter(Set958__Id)));
-         fields.Add(new ReflectorFieldInfo("systemId", new ReflectorFieldGetter(Get958__SystemId), new ReflectorFieldSetter(Set958__SystemId)));
-         fields.Add(new ReflectorFieldInfo("vendorId", new ReflectorFieldGetter(Get958__VendorId), new ReflectorFieldSetter(Set958__VendorId)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo), new ReflectorConstructor(Create958));
-      }
-      private static object Get958__DeviceId(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)src).DeviceId;
-      }
-      private static void Set958__DeviceId(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)dst).DeviceId = (string)fieldValue;
-      }
-      private static object Get958__Id(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)src).Id;
-      }
-      private static void Set958__Id(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)dst).Id = (string)fieldValue;
-      }
-      private static object Get958__SystemId(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)src).SystemId;
-      }
-      private static void Set958__SystemId(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)dst).SystemId = (string)fieldValue;
-      }
-      private static object Get958__VendorId(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)src).VendorId;
-      }
-      private static void Set958__VendorId(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)dst).VendorId = (short)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIPassthrough), new ReflectorConstructor(Create958));
       }
       private static object Create958() {
-         return new global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualPCIPassthrough();
       }
       private static void Define959(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIPassthroughOption), new ReflectorConstructor(Create959));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get959__DeviceId), new ReflectorFieldSetter(Set959__DeviceId)));
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get959__Id), new ReflectorFieldSetter(Set959__Id)));
+         fields.Add(new ReflectorFieldInfo("systemId", new ReflectorFieldGetter(Get959__SystemId), new ReflectorFieldSetter(Set959__SystemId)));
+         fields.Add(new ReflectorFieldInfo("vendorId", new ReflectorFieldGetter(Get959__VendorId), new ReflectorFieldSetter(Set959__VendorId)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo), new ReflectorConstructor(Create959));
+      }
+      private static object Get959__DeviceId(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)src).DeviceId;
+      }
+      private static void Set959__DeviceId(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)dst).DeviceId = (string)fieldValue;
+      }
+      private static object Get959__Id(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)src).Id;
+      }
+      private static void Set959__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)dst).Id = (string)fieldValue;
+      }
+      private static object Get959__SystemId(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)src).SystemId;
+      }
+      private static void Set959__SystemId(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)dst).SystemId = (string)fieldValue;
+      }
+      private static object Get959__VendorId(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)src).VendorId;
+      }
+      private static void Set959__VendorId(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo)dst).VendorId = (short)fieldValue;
       }
       private static object Create959() {
-         return new global::Vmomi.Vm.Device.VirtualPCIPassthroughOption();
+         return new global::Vmomi.Vm.Device.VirtualPCIPassthrough.DeviceBackingInfo();
       }
       private static void Define960(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIPassthroughOption.DeviceBackingOption), new ReflectorConstructor(Create960));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIPassthroughOption), new ReflectorConstructor(Create960));
       }
       private static object Create960() {
-         return new global::Vmomi.Vm.Device.VirtualPCIPassthroughOption.DeviceBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualPCIPassthroughOption();
       }
       private static void Define961(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCNet32), new ReflectorConstructor(Create961));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCIPassthroughOption.DeviceBackingOption), new ReflectorConstructor(Create961));
       }
       private static object Create961() {
-         return new global::Vmomi.Vm.Device.VirtualPCNet32();
+         return new global::Vmomi.Vm.Device.VirtualPCIPassthroughOption.DeviceBackingOption();
       }
       private static void Define962(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCNet32Option), new ReflectorConstructor(Create962));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCNet32), new ReflectorConstructor(Create962));
       }
       private static object Create962() {
-         return new global::Vmomi.Vm.Device.VirtualPCNet32Option();
+         return new global::Vmomi.Vm.Device.VirtualPCNet32();
       }
       private static void Define963(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPort), new ReflectorConstructor(Create963));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualPCNet32Option), new ReflectorConstructor(Create963));
       }
       private static object Create963() {
-         return new global::Vmomi.Vm.Device.VirtualParallelPort();
+         return new global::Vmomi.Vm.Device.VirtualPCNet32Option();
       }
       private static void Define964(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPort.DeviceBackingInfo), new ReflectorConstructor(Create964));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPort), new ReflectorConstructor(Create964));
       }
       private static object Create964() {
-         return new global::Vmomi.Vm.Device.VirtualParallelPort.DeviceBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualParallelPort();
       }
       private static void Define965(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPort.FileBackingInfo), new ReflectorConstructor(Create965));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPort.DeviceBackingInfo), new ReflectorConstructor(Create965));
       }
       private static object Create965() {
-         return new global::Vmomi.Vm.Device.VirtualParallelPort.FileBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualParallelPort.DeviceBackingInfo();
       }
       private static void Define966(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPortOption), new ReflectorConstructor(Create966));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPort.FileBackingInfo), new ReflectorConstructor(Create966));
       }
       private static object Create966() {
-         return new global::Vmomi.Vm.Device.VirtualParallelPortOption();
+         return new global::Vmomi.Vm.Device.VirtualParallelPort.FileBackingInfo();
       }
       private static void Define967(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPortOption.DeviceBackingOption), new ReflectorConstructor(Create967));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPortOption), new ReflectorConstructor(Create967));
       }
       private static object Create967() {
-         return new global::Vmomi.Vm.Device.VirtualParallelPortOption.DeviceBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualParallelPortOption();
       }
       private static void Define968(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPortOption.FileBackingOption), new ReflectorConstructor(Create968));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPortOption.DeviceBackingOption), new ReflectorConstructor(Create968));
       }
       private static object Create968() {
-         return new global::Vmomi.Vm.Device.VirtualParallelPortOption.FileBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualParallelPortOption.DeviceBackingOption();
       }
       private static void Define969(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("hotAddRemove", new ReflectorFieldGetter(Get969__HotAddRemove), new ReflectorFieldSetter(Set969__HotAddRemove)));
-         fields.Add(new ReflectorFieldInfo("sharedBus", new ReflectorFieldGetter(Get969__SharedBus), new ReflectorFieldSetter(Set969__SharedBus)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSCSIController), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIController), new ReflectorConstructor(Create969));
-      }
-      private static object Get969__HotAddRemove(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSCSIController)src).HotAddRemove;
-      }
-      private static void Set969__HotAddRemove(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSCSIController)dst).HotAddRemove = (bool?)fieldValue;
-      }
-      private static object Get969__SharedBus(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSCSIController)src).SharedBus;
-      }
-      private static void Set969__SharedBus(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSCSIController)dst).SharedBus = (global::Vmomi.Vm.Device.VirtualSCSIController.Sharing)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualParallelPortOption.FileBackingOption), new ReflectorConstructor(Create969));
       }
       private static object Create969() {
-         return new global::Vmomi.Vm.Device.VirtualSCSIController();
+         return new global::Vmomi.Vm.Device.VirtualParallelPortOption.FileBackingOption();
       }
       private static void Define970(IReflector r) {
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIController.SharingArray), new ReflectorArrayConstructor(CreateArrayOf970));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("hotAddRemove", new ReflectorFieldGetter(Get970__HotAddRemove), new ReflectorFieldSetter(Set970__HotAddRemove)));
+         fields.Add(new ReflectorFieldInfo("sharedBus", new ReflectorFieldGetter(Get970__SharedBus), new ReflectorFieldSetter(Set970__SharedBus)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSCSIController), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIController), new ReflectorConstructor(Create970));
       }
-      private static object CreateArrayOf970(int capacity) {
-         return new global::Vmomi.Vm.Device.VirtualSCSIController.SharingArray(capacity);
+      private static object Get970__HotAddRemove(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSCSIController)src).HotAddRemove;
+      }
+      private static void Set970__HotAddRemove(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSCSIController)dst).HotAddRemove = (bool?)fieldValue;
+      }
+      private static object Get970__SharedBus(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSCSIController)src).SharedBus;
+      }
+      private static void Set970__SharedBus(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSCSIController)dst).SharedBus = (global::Vmomi.Vm.Device.VirtualSCSIController.Sharing)fieldValue;
+      }
+      private static object Create970() {
+         return new global::Vmomi.Vm.Device.VirtualSCSIController();
       }
       private static void Define971(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("numSCSIPassthrough", new ReflectorFieldGetter(Get971__NumSCSIPassthrough), new ReflectorFieldSetter(Set971__NumSCSIPassthrough)));
-         fields.Add(new ReflectorFieldInfo("sharing", new ReflectorFieldGetter(Get971__Sharing), new ReflectorFieldSetter(Set971__Sharing)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSCSIControllerOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIControllerOption), new ReflectorConstructor(Create971));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIController.SharingArray), new ReflectorArrayConstructor(CreateArrayOf971));
       }
-      private static object Get971__NumSCSIPassthrough(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSCSIControllerOption)src).NumSCSIPassthrough;
-      }
-      private static void Set971__NumSCSIPassthrough(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSCSIControllerOption)dst).NumSCSIPassthrough = (global::Vmomi.Option.IntOption)fieldValue;
-      }
-      private static object Get971__Sharing(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSCSIControllerOption)src).Sharing;
-      }
-      private static void Set971__Sharing(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSCSIControllerOption)dst).Sharing = (global::Vmomi.Vm.Device.VirtualSCSIController.SharingArray)fieldValue;
-      }
-      private static object Create971() {
-         return new global::Vmomi.Vm.Device.VirtualSCSIControllerOption();
+      private static object CreateArrayOf971(int capacity) {
+         return new global::Vmomi.Vm.Device.VirtualSCSIController.SharingArray(capacity);
       }
       private static void Define972(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIPassthrough), new ReflectorConstructor(Create972));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("numSCSIPassthrough", new ReflectorFieldGetter(Get972__NumSCSIPassthrough), new ReflectorFieldSetter(Set972__NumSCSIPassthrough)));
+         fields.Add(new ReflectorFieldInfo("sharing", new ReflectorFieldGetter(Get972__Sharing), new ReflectorFieldSetter(Set972__Sharing)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSCSIControllerOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIControllerOption), new ReflectorConstructor(Create972));
+      }
+      private static object Get972__NumSCSIPassthrough(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSCSIControllerOption)src).NumSCSIPassthrough;
+      }
+      private static void Set972__NumSCSIPassthrough(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSCSIControllerOption)dst).NumSCSIPassthrough = (global::Vmomi.Option.IntOption)fieldValue;
+      }
+      private static object Get972__Sharing(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSCSIControllerOption)src).Sharing;
+      }
+      private static void Set972__Sharing(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSCSIControllerOption)dst).Sharing = (global::Vmomi.Vm.Device.VirtualSCSIController.SharingArray)fieldValue;
       }
       private static object Create972() {
-         return new global::Vmomi.Vm.Device.VirtualSCSIPassthrough();
+         return new global::Vmomi.Vm.Device.VirtualSCSIControllerOption();
       }
       private static void Define973(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIPassthrough.DeviceBackingInfo), new ReflectorConstructor(Create973));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIPassthrough), new ReflectorConstructor(Create973));
       }
       private static object Create973() {
-         return new global::Vmomi.Vm.Device.VirtualSCSIPassthrough.DeviceBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualSCSIPassthrough();
       }
       private static void Define974(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIPassthroughOption), new ReflectorConstructor(Create974));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIPassthrough.DeviceBackingInfo), new ReflectorConstructor(Create974));
       }
       private static object Create974() {
-         return new global::Vmomi.Vm.Device.VirtualSCSIPassthroughOption();
+         return new global::Vmomi.Vm.Device.VirtualSCSIPassthrough.DeviceBackingInfo();
       }
       private static void Define975(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("numFloppyDrives", new ReflectorFieldGetter(Get975__NumFloppyDrives), new ReflectorFieldSetter(Set975__NumFloppyDrives)));
-         fields.Add(new ReflectorFieldInfo("numParallelPorts", new ReflectorFieldGetter(Get975__NumParallelPorts), new ReflectorFieldSetter(Set975__NumParallelPorts)));
-         fields.Add(new ReflectorFieldInfo("numSerialPorts", new ReflectorFieldGetter(Get975__NumSerialPorts), new ReflectorFieldSetter(Set975__NumSerialPorts)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSIOControllerOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSIOControllerOption), new ReflectorConstructor(Create975));
-      }
-      private static object Get975__NumFloppyDrives(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)src).NumFloppyDrives;
-      }
-      private static void Set975__NumFloppyDrives(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)dst).NumFloppyDrives = (global::Vmomi.Option.IntOption)fieldValue;
-      }
-      private static object Get975__NumParallelPorts(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)src).NumParallelPorts;
-      }
-      private static void Set975__NumParallelPorts(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)dst).NumParallelPorts = (global::Vmomi.Option.IntOption)fieldValue;
-      }
-      private static object Get975__NumSerialPorts(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)src).NumSerialPorts;
-      }
-      private static void Set975__NumSerialPorts(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)dst).NumSerialPorts = (global::Vmomi.Option.IntOption)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSCSIPassthroughOption), new ReflectorConstructor(Create975));
       }
       private static object Create975() {
-         return new global::Vmomi.Vm.Device.VirtualSIOControllerOption();
+         return new global::Vmomi.Vm.Device.VirtualSCSIPassthroughOption();
       }
       private static void Define976(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("yieldOnPoll", new ReflectorFieldGetter(Get976__YieldOnPoll), new ReflectorFieldSetter(Set976__YieldOnPoll)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSerialPort), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPort), new ReflectorConstructor(Create976));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("numFloppyDrives", new ReflectorFieldGetter(Get976__NumFloppyDrives), new ReflectorFieldSetter(Set976__NumFloppyDrives)));
+         fields.Add(new ReflectorFieldInfo("numParallelPorts", new ReflectorFieldGetter(Get976__NumParallelPorts), new ReflectorFieldSetter(Set976__NumParallelPorts)));
+         fields.Add(new ReflectorFieldInfo("numSerialPorts", new ReflectorFieldGetter(Get976__NumSerialPorts), new ReflectorFieldSetter(Set976__NumSerialPorts)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSIOControllerOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSIOControllerOption), new ReflectorConstructor(Create976));
       }
-      private static object Get976__YieldOnPoll(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSerialPort)src).YieldOnPoll;
+      private static object Get976__NumFloppyDrives(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)src).NumFloppyDrives;
       }
-      private static void Set976__YieldOnPoll(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSerialPort)dst).YieldOnPoll = (bool)fieldValue;
+      private static void Set976__NumFloppyDrives(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)dst).NumFloppyDrives = (global::Vmomi.Option.IntOption)fieldValue;
+      }
+      private static object Get976__NumParallelPorts(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)src).NumParallelPorts;
+      }
+      private static void Set976__NumParallelPorts(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)dst).NumParallelPorts = (global::Vmomi.Option.IntOption)fieldValue;
+      }
+      private static object Get976__NumSerialPorts(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)src).NumSerialPorts;
+      }
+      private static void Set976__NumSerialPorts(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSIOControllerOption)dst).NumSerialPorts = (global::Vmomi.Option.IntOption)fieldValue;
       }
       private static object Create976() {
-         return new global::Vmomi.Vm.Device.VirtualSerialPort();
+         return new global::Vmomi.Vm.Device.VirtualSIOControllerOption();
       }
       private static void Define977(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.DeviceBackingInfo), new ReflectorConstructor(Create977));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("yieldOnPoll", new ReflectorFieldGetter(Get977__YieldOnPoll), new ReflectorFieldSetter(Set977__YieldOnPoll)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSerialPort), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPort), new ReflectorConstructor(Create977));
+      }
+      private static object Get977__YieldOnPoll(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSerialPort)src).YieldOnPoll;
+      }
+      private static void Set977__YieldOnPoll(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSerialPort)dst).YieldOnPoll = (bool)fieldValue;
       }
       private static object Create977() {
-         return new global::Vmomi.Vm.Device.VirtualSerialPort.DeviceBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualSerialPort();
       }
       private static void Define978(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.FileBackingInfo), new ReflectorConstructor(Create978));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.DeviceBackingInfo), new ReflectorConstructor(Create978));
       }
       private static object Create978() {
-         return new global::Vmomi.Vm.Device.VirtualSerialPort.FileBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualSerialPort.DeviceBackingInfo();
       }
       private static void Define979(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("endpoint", new ReflectorFieldGetter(Get979__Endpoint), new ReflectorFieldSetter(Set979__Endpoint)));
-         fields.Add(new ReflectorFieldInfo("noRxLoss", new ReflectorFieldGetter(Get979__NoRxLoss), new ReflectorFieldSetter(Set979__NoRxLoss)));
-         fields.Add(new ReflectorFieldInfo("pipeName", new ReflectorFieldGetter(Get979__PipeName), new ReflectorFieldSetter(Set979__PipeName)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo), new ReflectorConstructor(Create979));
-      }
-      private static object Get979__Endpoint(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)src).Endpoint;
-      }
-      private static void Set979__Endpoint(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)dst).Endpoint = (string)fieldValue;
-      }
-      private static object Get979__NoRxLoss(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)src).NoRxLoss;
-      }
-      private static void Set979__NoRxLoss(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)dst).NoRxLoss = (bool?)fieldValue;
-      }
-      private static object Get979__PipeName(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)src).PipeName;
-      }
-      private static void Set979__PipeName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)dst).PipeName = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.FileBackingInfo), new ReflectorConstructor(Create979));
       }
       private static object Create979() {
-         return new global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualSerialPort.FileBackingInfo();
       }
       private static void Define980(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("direction", new ReflectorFieldGetter(Get980__Direction), new ReflectorFieldSetter(Set980__Direction)));
-         fields.Add(new ReflectorFieldInfo("proxyURI", new ReflectorFieldGetter(Get980__ProxyURI), new ReflectorFieldSetter(Set980__ProxyURI)));
-         fields.Add(new ReflectorFieldInfo("serviceURI", new ReflectorFieldGetter(Get980__ServiceURI), new ReflectorFieldSetter(Set980__ServiceURI)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo), new ReflectorConstructor(Create980));
+         fields.Add(new ReflectorFieldInfo("endpoint", new ReflectorFieldGetter(Get980__Endpoint), new ReflectorFieldSetter(Set980__Endpoint)));
+         fields.Add(new ReflectorFieldInfo("noRxLoss", new ReflectorFieldGetter(Get980__NoRxLoss), new ReflectorFieldSetter(Set980__NoRxLoss)));
+         fields.Add(new ReflectorFieldInfo("pipeName", new ReflectorFieldGetter(Get980__PipeName), new ReflectorFieldSetter(Set980__PipeName)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo), new ReflectorConstructor(Create980));
       }
-      private static object Get980__Direction(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)src).Direction;
+      private static object Get980__Endpoint(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)src).Endpoint;
       }
-      private static void Set980__Direction(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)dst).Direction = (string)fieldValue;
+      private static void Set980__Endpoint(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)dst).Endpoint = (string)fieldValue;
       }
-      private static object Get980__ProxyURI(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)src).ProxyURI;
+      private static object Get980__NoRxLoss(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)src).NoRxLoss;
       }
-      private static void Set980__ProxyURI(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)dst).ProxyURI = (string)fieldValue;
+      private static void Set980__NoRxLoss(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)dst).NoRxLoss = (bool?)fieldValue;
       }
-      private static object Get980__ServiceURI(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)src).ServiceURI;
+      private static object Get980__PipeName(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)src).PipeName;
       }
-      private static void Set980__ServiceURI(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)dst).ServiceURI = (string)fieldValue;
+      private static void Set980__PipeName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo)dst).PipeName = (string)fieldValue;
       }
       private static object Create980() {
-         return new global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualSerialPort.PipeBackingInfo();
       }
       private static void Define981(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("yieldOnPoll", new ReflectorFieldGetter(Get981__YieldOnPoll), new ReflectorFieldSetter(Set981__YieldOnPoll)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption), new ReflectorConstructor(Create981));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("direction", new ReflectorFieldGetter(Get981__Direction), new ReflectorFieldSetter(Set981__Direction)));
+         fields.Add(new ReflectorFieldInfo("proxyURI", new ReflectorFieldGetter(Get981__ProxyURI), new ReflectorFieldSetter(Set981__ProxyURI)));
+         fields.Add(new ReflectorFieldInfo("serviceURI", new ReflectorFieldGetter(Get981__ServiceURI), new ReflectorFieldSetter(Set981__ServiceURI)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo), new ReflectorConstructor(Create981));
       }
-      private static object Get981__YieldOnPoll(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSerialPortOption)src).YieldOnPoll;
+      private static object Get981__Direction(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)src).Direction;
       }
-      private static void Set981__YieldOnPoll(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSerialPortOption)dst).YieldOnPoll = (global::Vmomi.Option.BoolOption)fieldValue;
+      private static void Set981__Direction(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)dst).Direction = (string)fieldValue;
+      }
+      private static object Get981__ProxyURI(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)src).ProxyURI;
+      }
+      private static void Set981__ProxyURI(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)dst).ProxyURI = (string)fieldValue;
+      }
+      private static object Get981__ServiceURI(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)src).ServiceURI;
+      }
+      private static void Set981__ServiceURI(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo)dst).ServiceURI = (string)fieldValue;
       }
       private static object Create981() {
-         return new global::Vmomi.Vm.Device.VirtualSerialPortOption();
+         return new global::Vmomi.Vm.Device.VirtualSerialPort.URIBackingInfo();
       }
       private static void Define982(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption.DeviceBackingOption), new ReflectorConstructor(Create982));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("yieldOnPoll", new ReflectorFieldGetter(Get982__YieldOnPoll), new ReflectorFieldSetter(Set982__YieldOnPoll)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption), new ReflectorConstructor(Create982));
+      }
+      private static object Get982__YieldOnPoll(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSerialPortOption)src).YieldOnPoll;
+      }
+      private static void Set982__YieldOnPoll(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSerialPortOption)dst).YieldOnPoll = (global::Vmomi.Option.BoolOption)fieldValue;
       }
       private static object Create982() {
+         return new global::Vmomi.Vm.Device.VirtualSerialPortOption();
+      }
+      private static void Define983(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption.DeviceBackingOption), new ReflectorConstructor(Create983));
+      }
+      private static object Create983() {
          return new global::Vmomi.Vm.Device.VirtualSerialPortOption.DeviceBackingOption();
       }
-      private static void Define984(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption.FileBackingOption), new ReflectorConstructor(Create984));
-      }
-      private static object Create984() {
-         return new global::Vmomi.Vm.Device.VirtualSerialPortOption.FileBackingOption();
-      }
       private static void Define985(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("endpoint", new ReflectorFieldGetter(Get985__Endpoint), new ReflectorFieldSetter(Set985__Endpoint)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption.PipeBackingOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption.PipeBackingOption), new ReflectorConstructor(Create985));
-      }
-      private static object Get985__Endpoint(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSerialPortOption.PipeBackingOption)src).Endpoint;
-      }
-      private static void Set985__Endpoint(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSerialPortOption.PipeBackingOption)dst).Endpoint = (global::Vmomi.Option.ChoiceOption)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption.FileBackingOption), new ReflectorConstructor(Create985));
       }
       private static object Create985() {
-         return new global::Vmomi.Vm.Device.VirtualSerialPortOption.PipeBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualSerialPortOption.FileBackingOption();
       }
       private static void Define986(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption.URIBackingOption), new ReflectorConstructor(Create986));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("endpoint", new ReflectorFieldGetter(Get986__Endpoint), new ReflectorFieldSetter(Set986__Endpoint)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption.PipeBackingOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption.PipeBackingOption), new ReflectorConstructor(Create986));
+      }
+      private static object Get986__Endpoint(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSerialPortOption.PipeBackingOption)src).Endpoint;
+      }
+      private static void Set986__Endpoint(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSerialPortOption.PipeBackingOption)dst).Endpoint = (global::Vmomi.Option.ChoiceOption)fieldValue;
       }
       private static object Create986() {
-         return new global::Vmomi.Vm.Device.VirtualSerialPortOption.URIBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualSerialPortOption.PipeBackingOption();
       }
       private static void Define987(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundBlaster16), new ReflectorConstructor(Create987));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSerialPortOption.URIBackingOption), new ReflectorConstructor(Create987));
       }
       private static object Create987() {
-         return new global::Vmomi.Vm.Device.VirtualSoundBlaster16();
+         return new global::Vmomi.Vm.Device.VirtualSerialPortOption.URIBackingOption();
       }
       private static void Define988(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundBlaster16Option), new ReflectorConstructor(Create988));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundBlaster16), new ReflectorConstructor(Create988));
       }
       private static object Create988() {
-         return new global::Vmomi.Vm.Device.VirtualSoundBlaster16Option();
+         return new global::Vmomi.Vm.Device.VirtualSoundBlaster16();
       }
       private static void Define989(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundCard), new ReflectorConstructor(Create989));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundBlaster16Option), new ReflectorConstructor(Create989));
       }
       private static object Create989() {
-         return new global::Vmomi.Vm.Device.VirtualSoundCard();
+         return new global::Vmomi.Vm.Device.VirtualSoundBlaster16Option();
       }
       private static void Define990(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("useAutoDetect", new ReflectorFieldGetter(Get990__UseAutoDetect), new ReflectorFieldSetter(Set990__UseAutoDetect)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSoundCard.DeviceBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundCard.DeviceBackingInfo), new ReflectorConstructor(Create990));
-      }
-      private static object Get990__UseAutoDetect(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSoundCard.DeviceBackingInfo)src).UseAutoDetect;
-      }
-      private static void Set990__UseAutoDetect(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSoundCard.DeviceBackingInfo)dst).UseAutoDetect = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundCard), new ReflectorConstructor(Create990));
       }
       private static object Create990() {
-         return new global::Vmomi.Vm.Device.VirtualSoundCard.DeviceBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualSoundCard();
       }
       private static void Define991(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundCardOption), new ReflectorConstructor(Create991));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("useAutoDetect", new ReflectorFieldGetter(Get991__UseAutoDetect), new ReflectorFieldSetter(Set991__UseAutoDetect)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSoundCard.DeviceBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundCard.DeviceBackingInfo), new ReflectorConstructor(Create991));
+      }
+      private static object Get991__UseAutoDetect(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSoundCard.DeviceBackingInfo)src).UseAutoDetect;
+      }
+      private static void Set991__UseAutoDetect(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSoundCard.DeviceBackingInfo)dst).UseAutoDetect = (bool?)fieldValue;
       }
       private static object Create991() {
-         return new global::Vmomi.Vm.Device.VirtualSoundCardOption();
+         return new global::Vmomi.Vm.Device.VirtualSoundCard.DeviceBackingInfo();
       }
       private static void Define992(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("autoDetectAvailable", new ReflectorFieldGetter(Get992__AutoDetectAvailable), new ReflectorFieldSetter(Set992__AutoDetectAvailable)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSoundCardOption.DeviceBackingOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundCardOption.DeviceBackingOption), new ReflectorConstructor(Create992));
-      }
-      private static object Get992__AutoDetectAvailable(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualSoundCardOption.DeviceBackingOption)src).AutoDetectAvailable;
-      }
-      private static void Set992__AutoDetectAvailable(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualSoundCardOption.DeviceBackingOption)dst).AutoDetectAvailable = (global::Vmomi.Option.BoolOption)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundCardOption), new ReflectorConstructor(Create992));
       }
       private static object Create992() {
-         return new global::Vmomi.Vm.Device.VirtualSoundCardOption.DeviceBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualSoundCardOption();
       }
       private static void Define993(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("connected", new ReflectorFieldGetter(Get993__Connected), new ReflectorFieldSetter(Set993__Connected)));
-         fields.Add(new ReflectorFieldInfo("speed", new ReflectorFieldGetter(Get993__Speed), new ReflectorFieldSetter(Set993__Speed)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSB), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSB), new ReflectorConstructor(Create993));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("autoDetectAvailable", new ReflectorFieldGetter(Get993__AutoDetectAvailable), new ReflectorFieldSetter(Set993__AutoDetectAvailable)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualSoundCardOption.DeviceBackingOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualSoundCardOption.DeviceBackingOption), new ReflectorConstructor(Create993));
       }
-      private static object Get993__Connected(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualUSB)src).Connected;
+      private static object Get993__AutoDetectAvailable(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualSoundCardOption.DeviceBackingOption)src).AutoDetectAvailable;
       }
-      private static void Set993__Connected(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualUSB)dst).Connected = (bool)fieldValue;
-      }
-      private static object Get993__Speed(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualUSB)src).Speed;
-      }
-      private static void Set993__Speed(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualUSB)dst).Speed = (global::QuabeVia.StringArray)fieldValue;
+      private static void Set993__AutoDetectAvailable(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualSoundCardOption.DeviceBackingOption)dst).AutoDetectAvailable = (global::Vmomi.Option.BoolOption)fieldValue;
       }
       private static object Create993() {
-         return new global::Vmomi.Vm.Device.VirtualUSB();
+         return new global::Vmomi.Vm.Device.VirtualSoundCardOption.DeviceBackingOption();
       }
       private static void Define994(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("hostname", new ReflectorFieldGetter(Get994__Hostname), new ReflectorFieldSetter(Set994__Hostname)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSB.RemoteClientBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSB.RemoteClientBackingInfo), new ReflectorConstructor(Create994));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("connected", new ReflectorFieldGetter(Get994__Connected), new ReflectorFieldSetter(Set994__Connected)));
+         fields.Add(new ReflectorFieldInfo("speed", new ReflectorFieldGetter(Get994__Speed), new ReflectorFieldSetter(Set994__Speed)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSB), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSB), new ReflectorConstructor(Create994));
       }
-      private static object Get994__Hostname(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualUSB.RemoteClientBackingInfo)src).Hostname;
+      private static object Get994__Connected(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualUSB)src).Connected;
       }
-      private static void Set994__Hostname(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualUSB.RemoteClientBackingInfo)dst).Hostname = (string)fieldValue;
+      private static void Set994__Connected(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualUSB)dst).Connected = (bool)fieldValue;
+      }
+      private static object Get994__Speed(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualUSB)src).Speed;
+      }
+      private static void Set994__Speed(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualUSB)dst).Speed = (global::QuabeVia.StringArray)fieldValue;
       }
       private static object Create994() {
-         return new global::Vmomi.Vm.Device.VirtualUSB.RemoteClientBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualUSB();
       }
       private static void Define995(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
          fields.Add(new ReflectorFieldInfo("hostname", new ReflectorFieldGetter(Get995__Hostname), new ReflectorFieldSetter(Set995__Hostname)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSB.RemoteHostBackingInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSB.RemoteHostBackingInfo), new ReflectorConstructor(Create995));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSB.RemoteClientBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSB.RemoteClientBackingInfo), new ReflectorConstructor(Create995));
       }
       private static object Get995__Hostname(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualUSB.RemoteHostBackingInfo)src).Hostname;
+         return ((global::Vmomi.Vm.Device.VirtualUSB.RemoteClientBackingInfo)src).Hostname;
       }
       private static void Set995__Hostname(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualUSB.RemoteHostBackingInfo)dst).Hostname = (string)fieldValue;
+         ((global::Vmomi.Vm.Device.VirtualUSB.RemoteClientBackingInfo)dst).Hostname = (string)fieldValue;
       }
       private static object Create995() {
-         return new global::Vmomi.Vm.Device.VirtualUSB.RemoteHostBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualUSB.RemoteClientBackingInfo();
       }
       private static void Define996(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSB.USBBackingInfo), new ReflectorConstructor(Create996));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("hostname", new ReflectorFieldGetter(Get996__Hostname), new ReflectorFieldSetter(Set996__Hostname)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSB.RemoteHostBackingInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSB.RemoteHostBackingInfo), new ReflectorConstructor(Create996));
+      }
+      private static object Get996__Hostname(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualUSB.RemoteHostBackingInfo)src).Hostname;
+      }
+      private static void Set996__Hostname(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualUSB.RemoteHostBackingInfo)dst).Hostname = (string)fieldValue;
       }
       private static object Create996() {
-         return new global::Vmomi.Vm.Device.VirtualUSB.USBBackingInfo();
+         return new global::Vmomi.Vm.Device.VirtualUSB.RemoteHostBackingInfo();
       }
       private static void Define997(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("autoConnectDevices", new ReflectorFieldGetter(Get997__AutoConnectDevices), new ReflectorFieldSetter(Set997__AutoConnectDevices)));
-         fields.Add(new ReflectorFieldInfo("ehciEnabled", new ReflectorFieldGetter(Get997__EhciEnabled), new ReflectorFieldSetter(Set997__EhciEnabled)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSBController), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBController), new ReflectorConstructor(Create997));
-      }
-      private static object Get997__AutoConnectDevices(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualUSBController)src).AutoConnectDevices;
-      }
-      private static void Set997__AutoConnectDevices(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualUSBController)dst).AutoConnectDevices = (bool?)fieldValue;
-      }
-      private static object Get997__EhciEnabled(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualUSBController)src).EhciEnabled;
-      }
-      private static void Set997__EhciEnabled(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualUSBController)dst).EhciEnabled = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSB.USBBackingInfo), new ReflectorConstructor(Create997));
       }
       private static object Create997() {
-         return new global::Vmomi.Vm.Device.VirtualUSBController();
+         return new global::Vmomi.Vm.Device.VirtualUSB.USBBackingInfo();
       }
       private static void Define998(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
          fields.Add(new ReflectorFieldInfo("autoConnectDevices", new ReflectorFieldGetter(Get998__AutoConnectDevices), new ReflectorFieldSetter(Set998__AutoConnectDevices)));
-         fields.Add(new ReflectorFieldInfo("ehciSupported", new ReflectorFieldGetter(Get998__EhciSupported), new ReflectorFieldSetter(Set998__EhciSupported)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSBControllerOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBControllerOption), new ReflectorConstructor(Create998));
+         fields.Add(new ReflectorFieldInfo("ehciEnabled", new ReflectorFieldGetter(Get998__EhciEnabled), new ReflectorFieldSetter(Set998__EhciEnabled)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSBController), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBController), new ReflectorConstructor(Create998));
       }
       private static object Get998__AutoConnectDevices(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualUSBControllerOption)src).AutoConnectDevices;
+         return ((global::Vmomi.Vm.Device.VirtualUSBController)src).AutoConnectDevices;
       }
       private static void Set998__AutoConnectDevices(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualUSBControllerOption)dst).AutoConnectDevices = (global::Vmomi.Option.BoolOption)fieldValue;
+         ((global::Vmomi.Vm.Device.VirtualUSBController)dst).AutoConnectDevices = (bool?)fieldValue;
       }
-      private static object Get998__EhciSupported(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualUSBControllerOption)src).EhciSupported;
+      private static object Get998__EhciEnabled(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualUSBController)src).EhciEnabled;
       }
-      private static void Set998__EhciSupported(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualUSBControllerOption)dst).EhciSupported = (global::Vmomi.Option.BoolOption)fieldValue;
+      private static void Set998__EhciEnabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualUSBController)dst).EhciEnabled = (bool?)fieldValue;
       }
       private static object Create998() {
-         return new global::Vmomi.Vm.Device.VirtualUSBControllerOption();
+         return new global::Vmomi.Vm.Device.VirtualUSBController();
       }
       private static void Define999(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBOption), new ReflectorConstructor(Create999));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("autoConnectDevices", new ReflectorFieldGetter(Get999__AutoConnectDevices), new ReflectorFieldSetter(Set999__AutoConnectDevices)));
+         fields.Add(new ReflectorFieldInfo("ehciSupported", new ReflectorFieldGetter(Get999__EhciSupported), new ReflectorFieldSetter(Set999__EhciSupported)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSBControllerOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBControllerOption), new ReflectorConstructor(Create999));
+      }
+      private static object Get999__AutoConnectDevices(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualUSBControllerOption)src).AutoConnectDevices;
+      }
+      private static void Set999__AutoConnectDevices(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualUSBControllerOption)dst).AutoConnectDevices = (global::Vmomi.Option.BoolOption)fieldValue;
+      }
+      private static object Get999__EhciSupported(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualUSBControllerOption)src).EhciSupported;
+      }
+      private static void Set999__EhciSupported(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualUSBControllerOption)dst).EhciSupported = (global::Vmomi.Option.BoolOption)fieldValue;
       }
       private static object Create999() {
-         return new global::Vmomi.Vm.Device.VirtualUSBOption();
+         return new global::Vmomi.Vm.Device.VirtualUSBControllerOption();
       }
       private static void Define1000(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBOption.RemoteClientBackingOption), new ReflectorConstructor(Create1000));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBOption), new ReflectorConstructor(Create1000));
       }
       private static object Create1000() {
-         return new global::Vmomi.Vm.Device.VirtualUSBOption.RemoteClientBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualUSBOption();
       }
       private static void Define1001(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBOption.RemoteHostBackingOption), new ReflectorConstructor(Create1001));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBOption.RemoteClientBackingOption), new ReflectorConstructor(Create1001));
       }
       private static object Create1001() {
-         return new global::Vmomi.Vm.Device.VirtualUSBOption.RemoteHostBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualUSBOption.RemoteClientBackingOption();
       }
       private static void Define1002(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBOption.USBBackingOption), new ReflectorConstructor(Create1002));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBOption.RemoteHostBackingOption), new ReflectorConstructor(Create1002));
       }
       private static object Create1002() {
-         return new global::Vmomi.Vm.Device.VirtualUSBOption.USBBackingOption();
+         return new global::Vmomi.Vm.Device.VirtualUSBOption.RemoteHostBackingOption();
       }
       private static void Define1003(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("autoConnectDevices", new ReflectorFieldGetter(Get1003__AutoConnectDevices), new ReflectorFieldSetter(Set1003__AutoConnectDevices)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSBXHCIController), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBXHCIController), new ReflectorConstructor(Create1003));
-      }
-      private static object Get1003__AutoConnectDevices(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualUSBXHCIController)src).AutoConnectDevices;
-      }
-      private static void Set1003__AutoConnectDevices(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualUSBXHCIController)dst).AutoConnectDevices = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBOption.USBBackingOption), new ReflectorConstructor(Create1003));
       }
       private static object Create1003() {
-         return new global::Vmomi.Vm.Device.VirtualUSBXHCIController();
+         return new global::Vmomi.Vm.Device.VirtualUSBOption.USBBackingOption();
       }
       private static void Define1004(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
          fields.Add(new ReflectorFieldInfo("autoConnectDevices", new ReflectorFieldGetter(Get1004__AutoConnectDevices), new ReflectorFieldSetter(Set1004__AutoConnectDevices)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption), new ReflectorConstructor(Create1004));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSBXHCIController), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBXHCIController), new ReflectorConstructor(Create1004));
       }
       private static object Get1004__AutoConnectDevices(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption)src).AutoConnectDevices;
+         return ((global::Vmomi.Vm.Device.VirtualUSBXHCIController)src).AutoConnectDevices;
       }
       private static void Set1004__AutoConnectDevices(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption)dst).AutoConnectDevices = (global::Vmomi.Option.BoolOption)fieldValue;
+         ((global::Vmomi.Vm.Device.VirtualUSBXHCIController)dst).AutoConnectDevices = (bool?)fieldValue;
       }
       private static object Create1004() {
-         return new global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption();
+         return new global::Vmomi.Vm.Device.VirtualUSBXHCIController();
       }
       private static void Define1005(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROM), new ReflectorConstructor(Create1005));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("autoConnectDevices", new ReflectorFieldGetter(Get1005__AutoConnectDevices), new ReflectorFieldSetter(Set1005__AutoConnectDevices)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption), new ReflectorConstructor(Create1005));
+      }
+      private static object Get1005__AutoConnectDevices(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption)src).AutoConnectDevices;
+      }
+      private static void Set1005__AutoConnectDevices(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption)dst).AutoConnectDevices = (global::Vmomi.Option.BoolOption)fieldValue;
       }
       private static object Create1005() {
-         return new global::Vmomi.Vm.Device.VirtualVMIROM();
+         return new global::Vmomi.Vm.Device.VirtualUSBXHCIControllerOption();
       }
       private static void Define1006(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("enable3DSupport", new ReflectorFieldGetter(Get1006__Enable3DSupport), new ReflectorFieldSetter(Set1006__Enable3DSupport)));
-         fields.Add(new ReflectorFieldInfo("numDisplays", new ReflectorFieldGetter(Get1006__NumDisplays), new ReflectorFieldSetter(Set1006__NumDisplays)));
-         fields.Add(new ReflectorFieldInfo("useAutoDetect", new ReflectorFieldGetter(Get1006__UseAutoDetect), new ReflectorFieldSetter(Set1006__UseAutoDetect)));
-         fields.Add(new ReflectorFieldInfo("videoRamSizeInKB", new ReflectorFieldGetter(Get1006__VideoRamSizeInKB), new ReflectorFieldSetter(Set1006__VideoRamSizeInKB)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVideoCard), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVideoCard), new ReflectorConstructor(Create1006));
-      }
-      private static object Get1006__Enable3DSupport(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVideoCard)src).Enable3DSupport;
-      }
-      private static void Set1006__Enable3DSupport(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVideoCard)dst).Enable3DSupport = (bool?)fieldValue;
-      }
-      private static object Get1006__NumDisplays(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVideoCard)src).NumDisplays;
-      }
-      private static void Set1006__NumDisplays(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVideoCard)dst).NumDisplays = (int?)fieldValue;
-      }
-      private static object Get1006__UseAutoDetect(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVideoCard)src).UseAutoDetect;
-      }
-      private static void Set1006__UseAutoDetect(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVideoCard)dst).UseAutoDetect = (bool?)fieldValue;
-      }
-      private static object Get1006__VideoRamSizeInKB(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVideoCard)src).VideoRamSizeInKB;
-      }
-      private static void Set1006__VideoRamSizeInKB(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVideoCard)dst).VideoRamSizeInKB = (long?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROM), new ReflectorConstructor(Create1006));
       }
       private static object Create1006() {
-         return new global::Vmomi.Vm.Device.VirtualVideoCard();
+         return new global::Vmomi.Vm.Device.VirtualVMIROM();
       }
       private static void Define1007(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("enable3DSupport", new ReflectorFieldGetter(Get1007__Enable3DSupport), new ReflectorFieldSetter(Set1007__Enable3DSupport)));
          fields.Add(new ReflectorFieldInfo("numDisplays", new ReflectorFieldGetter(Get1007__NumDisplays), new ReflectorFieldSetter(Set1007__NumDisplays)));
          fields.Add(new ReflectorFieldInfo("useAutoDetect", new ReflectorFieldGetter(Get1007__UseAutoDetect), new ReflectorFieldSetter(Set1007__UseAutoDetect)));
          fields.Add(new ReflectorFieldInfo("videoRamSizeInKB", new ReflectorFieldGetter(Get1007__VideoRamSizeInKB), new ReflectorFieldSetter(Set1007__VideoRamSizeInKB)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVideoCardOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVideoCardOption), new ReflectorConstructor(Create1007));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVideoCard), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVideoCard), new ReflectorConstructor(Create1007));
+      }
+      private static object Get1007__Enable3DSupport(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVideoCard)src).Enable3DSupport;
+      }
+      private static void Set1007__Enable3DSupport(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVideoCard)dst).Enable3DSupport = (bool?)fieldValue;
       }
       private static object Get1007__NumDisplays(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVideoCardOption)src).NumDisplays;
+         return ((global::Vmomi.Vm.Device.VirtualVideoCard)src).NumDisplays;
       }
       private static void Set1007__NumDisplays(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVideoCardOption)dst).NumDisplays = (global::Vmomi.Option.IntOption)fieldValue;
+         ((global::Vmomi.Vm.Device.VirtualVideoCard)dst).NumDisplays = (int?)fieldValue;
       }
       private static object Get1007__UseAutoDetect(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVideoCardOption)src).UseAutoDetect;
+         return ((global::Vmomi.Vm.Device.VirtualVideoCard)src).UseAutoDetect;
       }
       private static void Set1007__UseAutoDetect(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVideoCardOption)dst).UseAutoDetect = (global::Vmomi.Option.BoolOption)fieldValue;
+         ((global::Vmomi.Vm.Device.VirtualVideoCard)dst).UseAutoDetect = (bool?)fieldValue;
       }
       private static object Get1007__VideoRamSizeInKB(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVideoCardOption)src).VideoRamSizeInKB;
+         return ((global::Vmomi.Vm.Device.VirtualVideoCard)src).VideoRamSizeInKB;
       }
       private static void Set1007__VideoRamSizeInKB(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVideoCardOption)dst).VideoRamSizeInKB = (global::Vmomi.Option.LongOption)fieldValue;
+         ((global::Vmomi.Vm.Device.VirtualVideoCard)dst).VideoRamSizeInKB = (long?)fieldValue;
       }
       private static object Create1007() {
-         return new global::Vmomi.Vm.Device.VirtualVideoCardOption();
+         return new global::Vmomi.Vm.Device.VirtualVideoCard();
       }
       private static void Define1008(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnet), new ReflectorConstructor(Create1008));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("numDisplays", new ReflectorFieldGetter(Get1008__NumDisplays), new ReflectorFieldSetter(Set1008__NumDisplays)));
+         fields.Add(new ReflectorFieldInfo("useAutoDetect", new ReflectorFieldGetter(Get1008__UseAutoDetect), new ReflectorFieldSetter(Set1008__UseAutoDetect)));
+         fields.Add(new ReflectorFieldInfo("videoRamSizeInKB", new ReflectorFieldGetter(Get1008__VideoRamSizeInKB), new ReflectorFieldSetter(Set1008__VideoRamSizeInKB)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVideoCardOption), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVideoCardOption), new ReflectorConstructor(Create1008));
+      }
+      private static object Get1008__NumDisplays(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVideoCardOption)src).NumDisplays;
+      }
+      private static void Set1008__NumDisplays(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVideoCardOption)dst).NumDisplays = (global::Vmomi.Option.IntOption)fieldValue;
+      }
+      private static object Get1008__UseAutoDetect(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVideoCardOption)src).UseAutoDetect;
+      }
+      private static void Set1008__UseAutoDetect(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVideoCardOption)dst).UseAutoDetect = (global::Vmomi.Option.BoolOption)fieldValue;
+      }
+      private static object Get1008__VideoRamSizeInKB(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVideoCardOption)src).VideoRamSizeInKB;
+      }
+      private static void Set1008__VideoRamSizeInKB(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVideoCardOption)dst).VideoRamSizeInKB = (global::Vmomi.Option.LongOption)fieldValue;
       }
       private static object Create1008() {
-         return new global::Vmomi.Vm.Device.VirtualVmxnet();
+         return new global::Vmomi.Vm.Device.VirtualVideoCardOption();
       }
       private static void Define1009(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnet2), new ReflectorConstructor(Create1009));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnet), new ReflectorConstructor(Create1009));
       }
       private static object Create1009() {
-         return new global::Vmomi.Vm.Device.VirtualVmxnet2();
+         return new global::Vmomi.Vm.Device.VirtualVmxnet();
       }
       private static void Define1010(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnet2Option), new ReflectorConstructor(Create1010));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnet2), new ReflectorConstructor(Create1010));
       }
       private static object Create1010() {
-         return new global::Vmomi.Vm.Device.VirtualVmxnet2Option();
+         return new global::Vmomi.Vm.Device.VirtualVmxnet2();
       }
       private static void Define1011(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnet3), new ReflectorConstructor(Create1011));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnet2Option), new ReflectorConstructor(Create1011));
       }
       private static object Create1011() {
-         return new global::Vmomi.Vm.Device.VirtualVmxnet3();
+         return new global::Vmomi.Vm.Device.VirtualVmxnet2Option();
       }
       private static void Define1012(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnet3Option), new ReflectorConstructor(Create1012));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnet3), new ReflectorConstructor(Create1012));
       }
       private static object Create1012() {
-         return new global::Vmomi.Vm.Device.VirtualVmxnet3Option();
+         return new global::Vmomi.Vm.Device.VirtualVmxnet3();
       }
       private static void Define1013(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnetOption), new ReflectorConstructor(Create1013));
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnet3Option), new ReflectorConstructor(Create1013));
       }
       private static object Create1013() {
-         return new global::Vmomi.Vm.Device.VirtualVmxnetOption();
+         return new global::Vmomi.Vm.Device.VirtualVmxnet3Option();
       }
       private static void Define1014(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1014__Key), new ReflectorFieldSetter(Set1014__Key)));
-         fields.Add(new ReflectorFieldInfo("runtimeState", new ReflectorFieldGetter(Get1014__RuntimeState), new ReflectorFieldSetter(Set1014__RuntimeState)));
-         r.AddFields(typeof(global::Vmomi.Vm.DeviceRuntimeInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.DeviceRuntimeInfo), new ReflectorConstructor(Create1014));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.DeviceRuntimeInfoArray), new ReflectorArrayConstructor(CreateArrayOf1014));
-      }
-      private static object Get1014__Key(object src) {
-         return ((global::Vmomi.Vm.DeviceRuntimeInfo)src).Key;
-      }
-      private static void Set1014__Key(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DeviceRuntimeInfo)dst).Key = (int)fieldValue;
-      }
-      private static object Get1014__RuntimeState(object src) {
-         return ((global::Vmomi.Vm.DeviceRuntimeInfo)src).RuntimeState;
-      }
-      private static void Set1014__RuntimeState(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DeviceRuntimeInfo)dst).RuntimeState = (global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVmxnetOption), new ReflectorConstructor(Create1014));
       }
       private static object Create1014() {
-         return new global::Vmomi.Vm.DeviceRuntimeInfo();
-      }
-      private static object CreateArrayOf1014(int capacity) {
-         return new global::Vmomi.Vm.DeviceRuntimeInfoArray(capacity);
+         return new global::Vmomi.Vm.Device.VirtualVmxnetOption();
       }
       private static void Define1015(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("vmDirectPathGen2Active", new ReflectorFieldGetter(Get1015__VmDirectPathGen2Active), new ReflectorFieldSetter(Set1015__VmDirectPathGen2Active)));
-         fields.Add(new ReflectorFieldInfo("vmDirectPathGen2InactiveReasonExtended", new ReflectorFieldGetter(Get1015__VmDirectPathGen2InactiveReasonExtended), new ReflectorFieldSetter(Set1015__VmDirectPathGen2InactiveReasonExtended)));
-         fields.Add(new ReflectorFieldInfo("vmDirectPathGen2InactiveReasonOther", new ReflectorFieldGetter(Get1015__VmDirectPathGen2InactiveReasonOther_), new ReflectorFieldSetter(Set1015__VmDirectPathGen2InactiveReasonOther_)));
-         fields.Add(new ReflectorFieldInfo("vmDirectPathGen2InactiveReasonVm", new ReflectorFieldGetter(Get1015__VmDirectPathGen2InactiveReasonVm_), new ReflectorFieldSetter(Set1015__VmDirectPathGen2InactiveReasonVm_)));
-         r.AddFields(typeof(global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState), new ReflectorConstructor(Create1015));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1015__Key), new ReflectorFieldSetter(Set1015__Key)));
+         fields.Add(new ReflectorFieldInfo("runtimeState", new ReflectorFieldGetter(Get1015__RuntimeState), new ReflectorFieldSetter(Set1015__RuntimeState)));
+         r.AddFields(typeof(global::Vmomi.Vm.DeviceRuntimeInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.DeviceRuntimeInfo), new ReflectorConstructor(Create1015));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.DeviceRuntimeInfoArray), new ReflectorArrayConstructor(CreateArrayOf1015));
       }
-      private static object Get1015__VmDirectPathGen2Active(object src) {
-         return ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)src).VmDirectPathGen2Active;
+      private static object Get1015__Key(object src) {
+         return ((global::Vmomi.Vm.DeviceRuntimeInfo)src).Key;
       }
-      private static void Set1015__VmDirectPathGen2Active(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)dst).VmDirectPathGen2Active = (bool)fieldValue;
+      private static void Set1015__Key(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DeviceRuntimeInfo)dst).Key = (int)fieldValue;
       }
-      private static object Get1015__VmDirectPathGen2InactiveReasonExtended(object src) {
-         return ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)src).VmDirectPathGen2InactiveReasonExtended;
+      private static object Get1015__RuntimeState(object src) {
+         return ((global::Vmomi.Vm.DeviceRuntimeInfo)src).RuntimeState;
       }
-      private static void Set1015__VmDirectPathGen2InactiveReasonExtended(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)dst).VmDirectPathGen2InactiveReasonExtended = (string)fieldValue;
-      }
-      private static object Get1015__VmDirectPathGen2InactiveReasonOther_(object src) {
-         return ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)src).VmDirectPathGen2InactiveReasonOther_;
-      }
-      private static void Set1015__VmDirectPathGen2InactiveReasonOther_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)dst).VmDirectPathGen2InactiveReasonOther_ = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1015__VmDirectPathGen2InactiveReasonVm_(object src) {
-         return ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)src).VmDirectPathGen2InactiveReasonVm_;
-      }
-      private static void Set1015__VmDirectPathGen2InactiveReasonVm_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)dst).VmDirectPathGen2InactiveReasonVm_ = (global::QuabeVia.StringArray)fieldValue;
+      private static void Set1015__RuntimeState(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DeviceRuntimeInfo)dst).RuntimeState = (global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)fieldValue;
       }
       private static object Create1015() {
+         return new global::Vmomi.Vm.DeviceRuntimeInfo();
+      }
+      private static object CreateArrayOf1015(int capacity) {
+         return new global::Vmomi.Vm.DeviceRuntimeInfoArray(capacity);
+      }
+      private static void Define1016(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("vmDirectPathGen2Active", new ReflectorFieldGetter(Get1016__VmDirectPathGen2Active), new ReflectorFieldSetter(Set1016__VmDirectPathGen2Active)));
+         fields.Add(new ReflectorFieldInfo("vmDirectPathGen2InactiveReasonExtended", new ReflectorFieldGetter(Get1016__VmDirectPathGen2InactiveReasonExtended), new ReflectorFieldSetter(Set1016__VmDirectPathGen2InactiveReasonExtended)));
+         fields.Add(new ReflectorFieldInfo("vmDirectPathGen2InactiveReasonOther", new ReflectorFieldGetter(Get1016__VmDirectPathGen2InactiveReasonOther_), new ReflectorFieldSetter(Set1016__VmDirectPathGen2InactiveReasonOther_)));
+         fields.Add(new ReflectorFieldInfo("vmDirectPathGen2InactiveReasonVm", new ReflectorFieldGetter(Get1016__VmDirectPathGen2InactiveReasonVm_), new ReflectorFieldSetter(Set1016__VmDirectPathGen2InactiveReasonVm_)));
+         r.AddFields(typeof(global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState), new ReflectorConstructor(Create1016));
+      }
+      private static object Get1016__VmDirectPathGen2Active(object src) {
+         return ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)src).VmDirectPathGen2Active;
+      }
+      private static void Set1016__VmDirectPathGen2Active(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)dst).VmDirectPathGen2Active = (bool)fieldValue;
+      }
+      private static object Get1016__VmDirectPathGen2InactiveReasonExtended(object src) {
+         return ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)src).VmDirectPathGen2InactiveReasonExtended;
+      }
+      private static void Set1016__VmDirectPathGen2InactiveReasonExtended(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)dst).VmDirectPathGen2InactiveReasonExtended = (string)fieldValue;
+      }
+      private static object Get1016__VmDirectPathGen2InactiveReasonOther_(object src) {
+         return ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)src).VmDirectPathGen2InactiveReasonOther_;
+      }
+      private static void Set1016__VmDirectPathGen2InactiveReasonOther_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)dst).VmDirectPathGen2InactiveReasonOther_ = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1016__VmDirectPathGen2InactiveReasonVm_(object src) {
+         return ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)src).VmDirectPathGen2InactiveReasonVm_;
+      }
+      private static void Set1016__VmDirectPathGen2InactiveReasonVm_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState)dst).VmDirectPathGen2InactiveReasonVm_ = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Create1016() {
          return new global::Vmomi.Vm.DeviceRuntimeInfo.VirtualEthernetCardRuntimeState();
       }
-      private static void Define1018(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.DiskDeviceInfo), new ReflectorConstructor(Create1018));
-      }
-      private static object Create1018() {
-         return new global::Vmomi.Vm.DiskDeviceInfo();
-      }
       private static void Define1019(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("secondaries", new ReflectorFieldGetter(Get1019__Secondaries), new ReflectorFieldSetter(Set1019__Secondaries)));
-         r.AddFields(typeof(global::Vmomi.Vm.FaultTolerancePrimaryConfigInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.FaultTolerancePrimaryConfigInfo), new ReflectorConstructor(Create1019));
-      }
-      private static object Get1019__Secondaries(object src) {
-         return ((global::Vmomi.Vm.FaultTolerancePrimaryConfigInfo)src).Secondaries;
-      }
-      private static void Set1019__Secondaries(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FaultTolerancePrimaryConfigInfo)dst).Secondaries = (global::Vmomi.VirtualMachineArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.DiskDeviceInfo), new ReflectorConstructor(Create1019));
       }
       private static object Create1019() {
-         return new global::Vmomi.Vm.FaultTolerancePrimaryConfigInfo();
+         return new global::Vmomi.Vm.DiskDeviceInfo();
       }
       private static void Define1020(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("primaryVM", new ReflectorFieldGetter(Get1020__PrimaryVM), new ReflectorFieldSetter(Set1020__PrimaryVM)));
-         r.AddFields(typeof(global::Vmomi.Vm.FaultToleranceSecondaryConfigInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.FaultToleranceSecondaryConfigInfo), new ReflectorConstructor(Create1020));
+         fields.Add(new ReflectorFieldInfo("secondaries", new ReflectorFieldGetter(Get1020__Secondaries), new ReflectorFieldSetter(Set1020__Secondaries)));
+         r.AddFields(typeof(global::Vmomi.Vm.FaultTolerancePrimaryConfigInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.FaultTolerancePrimaryConfigInfo), new ReflectorConstructor(Create1020));
       }
-      private static object Get1020__PrimaryVM(object src) {
-         return ((global::Vmomi.Vm.FaultToleranceSecondaryConfigInfo)src).PrimaryVM;
+      private static object Get1020__Secondaries(object src) {
+         return ((global::Vmomi.Vm.FaultTolerancePrimaryConfigInfo)src).Secondaries;
       }
-      private static void Set1020__PrimaryVM(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FaultToleranceSecondaryConfigInfo)dst).PrimaryVM = (global::Vmomi.VirtualMachine)fieldValue;
+      private static void Set1020__Secondaries(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FaultTolerancePrimaryConfigInfo)dst).Secondaries = (global::Vmomi.VirtualMachineArray)fieldValue;
       }
       private static object Create1020() {
-         return new global::Vmomi.Vm.FaultToleranceSecondaryConfigInfo();
+         return new global::Vmomi.Vm.FaultTolerancePrimaryConfigInfo();
       }
       private static void Define1021(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("powerOnResult", new ReflectorFieldGetter(Get1021__PowerOnResult), new ReflectorFieldSetter(Set1021__PowerOnResult)));
-         r.AddFields(typeof(global::Vmomi.Vm.FaultToleranceSecondaryOpResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.FaultToleranceSecondaryOpResult), new ReflectorConstructor(Create1021));
+         fields.Add(new ReflectorFieldInfo("primaryVM", new ReflectorFieldGetter(Get1021__PrimaryVM), new ReflectorFieldSetter(Set1021__PrimaryVM)));
+         r.AddFields(typeof(global::Vmomi.Vm.FaultToleranceSecondaryConfigInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.FaultToleranceSecondaryConfigInfo), new ReflectorConstructor(Create1021));
       }
-      private static object Get1021__PowerOnResult(object src) {
-         return ((global::Vmomi.Vm.FaultToleranceSecondaryOpResult)src).PowerOnResult;
+      private static object Get1021__PrimaryVM(object src) {
+         return ((global::Vmomi.Vm.FaultToleranceSecondaryConfigInfo)src).PrimaryVM;
       }
-      private static void Set1021__PowerOnResult(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FaultToleranceSecondaryOpResult)dst).PowerOnResult = (global::Vmomi.Cluster.PowerOnVmResult)fieldValue;
+      private static void Set1021__PrimaryVM(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FaultToleranceSecondaryConfigInfo)dst).PrimaryVM = (global::Vmomi.VirtualMachine)fieldValue;
       }
       private static object Create1021() {
-         return new global::Vmomi.Vm.FaultToleranceSecondaryOpResult();
+         return new global::Vmomi.Vm.FaultToleranceSecondaryConfigInfo();
       }
       private static void Define1022(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("snapshotDirectory", new ReflectorFieldGetter(Get1022__SnapshotDirectory), new ReflectorFieldSetter(Set1022__SnapshotDirectory)));
-         fields.Add(new ReflectorFieldInfo("vmPathName", new ReflectorFieldGetter(Get1022__VmPathName), new ReflectorFieldSetter(Set1022__VmPathName)));
-         r.AddFields(typeof(global::Vmomi.Vm.FileInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.FileInfo), new ReflectorConstructor(Create1022));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("powerOnResult", new ReflectorFieldGetter(Get1022__PowerOnResult), new ReflectorFieldSetter(Set1022__PowerOnResult)));
+         r.AddFields(typeof(global::Vmomi.Vm.FaultToleranceSecondaryOpResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.FaultToleranceSecondaryOpResult), new ReflectorConstructor(Create1022));
       }
-      private static object Get1022__SnapshotDirectory(object src) {
-         return ((global::Vmomi.Vm.FileInfo)src).SnapshotDirectory;
+      private static object Get1022__PowerOnResult(object src) {
+         return ((global::Vmomi.Vm.FaultToleranceSecondaryOpResult)src).PowerOnResult;
       }
-      private static void Set1022__SnapshotDirectory(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FileInfo)dst).SnapshotDirectory = (string)fieldValue;
-      }
-      private static object Get1022__VmPathName(object src) {
-         return ((global::Vmomi.Vm.FileInfo)src).VmPathName;
-      }
-      private static void Set1022__VmPathName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FileInfo)dst).VmPathName = (string)fieldValue;
+      private static void Set1022__PowerOnResult(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FaultToleranceSecondaryOpResult)dst).PowerOnResult = (global::Vmomi.Cluster.PowerOnVmResult)fieldValue;
       }
       private static object Create1022() {
-         return new global::Vmomi.Vm.FileInfo();
+         return new global::Vmomi.Vm.FaultToleranceSecondaryOpResult();
       }
       private static void Define1023(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(10);
-         fields.Add(new ReflectorFieldInfo("disableAcceleration", new ReflectorFieldGetter(Get1023__DisableAcceleration), new ReflectorFieldSetter(Set1023__DisableAcceleration)));
-         fields.Add(new ReflectorFieldInfo("enableLogging", new ReflectorFieldGetter(Get1023__EnableLogging), new ReflectorFieldSetter(Set1023__EnableLogging)));
-         fields.Add(new ReflectorFieldInfo("htSharing", new ReflectorFieldGetter(Get1023__HtSharing_), new ReflectorFieldSetter(Set1023__HtSharing_)));
-         fields.Add(new ReflectorFieldInfo("monitorType", new ReflectorFieldGetter(Get1023__MonitorType_), new ReflectorFieldSetter(Set1023__MonitorType_)));
-         fields.Add(new ReflectorFieldInfo("recordReplayEnabled", new ReflectorFieldGetter(Get1023__RecordReplayEnabled), new ReflectorFieldSetter(Set1023__RecordReplayEnabled)));
-         fields.Add(new ReflectorFieldInfo("runWithDebugInfo", new ReflectorFieldGetter(Get1023__RunWithDebugInfo), new ReflectorFieldSetter(Set1023__RunWithDebugInfo)));
-         fields.Add(new ReflectorFieldInfo("snapshotDisabled", new ReflectorFieldGetter(Get1023__SnapshotDisabled), new ReflectorFieldSetter(Set1023__SnapshotDisabled)));
-         fields.Add(new ReflectorFieldInfo("snapshotPowerOffBehavior", new ReflectorFieldGetter(Get1023__SnapshotPowerOffBehavior), new ReflectorFieldSetter(Set1023__SnapshotPowerOffBehavior)));
-         fields.Add(new ReflectorFieldInfo("virtualExecUsage", new ReflectorFieldGetter(Get1023__VirtualExecUsage_), new ReflectorFieldSetter(Set1023__VirtualExecUsage_)));
-         fields.Add(new ReflectorFieldInfo("virtualMmuUsage", new ReflectorFieldGetter(Get1023__VirtualMmuUsage_), new ReflectorFieldSetter(Set1023__VirtualMmuUsage_)));
-         r.AddFields(typeof(global::Vmomi.Vm.FlagInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.FlagInfo), new ReflectorConstructor(Create1023));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("snapshotDirectory", new ReflectorFieldGetter(Get1023__SnapshotDirectory), new ReflectorFieldSetter(Set1023__SnapshotDirectory)));
+         fields.Add(new ReflectorFieldInfo("vmPathName", new ReflectorFieldGetter(Get1023__VmPathName), new ReflectorFieldSetter(Set1023__VmPathName)));
+         r.AddFields(typeof(global::Vmomi.Vm.FileInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.FileInfo), new ReflectorConstructor(Create1023));
       }
-      private static object Get1023__DisableAcceleration(object src) {
-         return ((global::Vmomi.Vm.FlagInfo)src).DisableAcceleration;
+      private static object Get1023__SnapshotDirectory(object src) {
+         return ((global::Vmomi.Vm.FileInfo)src).SnapshotDirectory;
       }
-      private static void Set1023__DisableAcceleration(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FlagInfo)dst).DisableAcceleration = (bool?)fieldValue;
+      private static void Set1023__SnapshotDirectory(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FileInfo)dst).SnapshotDirectory = (string)fieldValue;
       }
-      private static object Get1023__EnableLogging(object src) {
-         return ((global::Vmomi.Vm.FlagInfo)src).EnableLogging;
+      private static object Get1023__VmPathName(object src) {
+         return ((global::Vmomi.Vm.FileInfo)src).VmPathName;
       }
-      private static void Set1023__EnableLogging(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FlagInfo)dst).EnableLogging = (bool?)fieldValue;
-      }
-      private static object Get1023__HtSharing_(object src) {
-         return ((global::Vmomi.Vm.FlagInfo)src).HtSharing_;
-      }
-      private static void Set1023__HtSharing_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FlagInfo)dst).HtSharing_ = (string)fieldValue;
-      }
-      private static object Get1023__MonitorType_(object src) {
-         return ((global::Vmomi.Vm.FlagInfo)src).MonitorType_;
-      }
-      private static void Set1023__MonitorType_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FlagInfo)dst).MonitorType_ = (string)fieldValue;
-      }
-      private static object Get1023__RecordReplayEnabled(object src) {
-         return ((global::Vmomi.Vm.FlagInfo)src).RecordReplayEnabled;
-      }
-      private static void Set1023__RecordReplayEnabled(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FlagInfo)dst).RecordReplayEnabled = (bool?)fieldValue;
-      }
-      private static object Get1023__RunWithDebugInfo(object src) {
-         return ((global::Vmomi.Vm.FlagInfo)src).RunWithDebugInfo;
-      }
-      private static void Set1023__RunWithDebugInfo(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FlagInfo)dst).RunWithDebugInfo = (bool?)fieldValue;
-      }
-      private static object Get1023__SnapshotDisabled(object src) {
-         return ((global::Vmomi.Vm.FlagInfo)src).SnapshotDisabled;
-      }
-      private static void Set1023__SnapshotDisabled(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FlagInfo)dst).SnapshotDisabled = (bool?)fieldValue;
-      }
-      private static object Get1023__SnapshotPowerOffBehavior(object src) {
-         return ((global::Vmomi.Vm.FlagInfo)src).SnapshotPowerOffBehavior;
-      }
-      private static void Set1023__SnapshotPowerOffBehavior(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FlagInfo)dst).SnapshotPowerOffBehavior = (string)fieldValue;
-      }
-      private static object Get1023__VirtualExecUsage_(object src) {
-         return ((global::Vmomi.Vm.FlagInfo)src).VirtualExecUsage_;
-      }
-      private static void Set1023__VirtualExecUsage_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FlagInfo)dst).VirtualExecUsage_ = (string)fieldValue;
-      }
-      private static object Get1023__VirtualMmuUsage_(object src) {
-         return ((global::Vmomi.Vm.FlagInfo)src).VirtualMmuUsage_;
-      }
-      private static void Set1023__VirtualMmuUsage_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.FlagInfo)dst).VirtualMmuUsage_ = (string)fieldValue;
+      private static void Set1023__VmPathName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FileInfo)dst).VmPathName = (string)fieldValue;
       }
       private static object Create1023() {
+         return new global::Vmomi.Vm.FileInfo();
+      }
+      private static void Define1024(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(10);
+         fields.Add(new ReflectorFieldInfo("disableAcceleration", new ReflectorFieldGetter(Get1024__DisableAcceleration), new ReflectorFieldSetter(Set1024__DisableAcceleration)));
+         fields.Add(new ReflectorFieldInfo("enableLogging", new ReflectorFieldGetter(Get1024__EnableLogging), new ReflectorFieldSetter(Set1024__EnableLogging)));
+         fields.Add(new ReflectorFieldInfo("htSharing", new ReflectorFieldGetter(Get1024__HtSharing_), new ReflectorFieldSetter(Set1024__HtSharing_)));
+         fields.Add(new ReflectorFieldInfo("monitorType", new ReflectorFieldGetter(Get1024__MonitorType_), new ReflectorFieldSetter(Set1024__MonitorType_)));
+         fields.Add(new ReflectorFieldInfo("recordReplayEnabled", new ReflectorFieldGetter(Get1024__RecordReplayEnabled), new ReflectorFieldSetter(Set1024__RecordReplayEnabled)));
+         fields.Add(new ReflectorFieldInfo("runWithDebugInfo", new ReflectorFieldGetter(Get1024__RunWithDebugInfo), new ReflectorFieldSetter(Set1024__RunWithDebugInfo)));
+         fields.Add(new ReflectorFieldInfo("snapshotDisabled", new ReflectorFieldGetter(Get1024__SnapshotDisabled), new ReflectorFieldSetter(Set1024__SnapshotDisabled)));
+         fields.Add(new ReflectorFieldInfo("snapshotPowerOffBehavior", new ReflectorFieldGetter(Get1024__SnapshotPowerOffBehavior), new ReflectorFieldSetter(Set1024__SnapshotPowerOffBehavior)));
+         fields.Add(new ReflectorFieldInfo("virtualExecUsage", new ReflectorFieldGetter(Get1024__VirtualExecUsage_), new ReflectorFieldSetter(Set1024__VirtualExecUsage_)));
+         fields.Add(new ReflectorFieldInfo("virtualMmuUsage", new ReflectorFieldGetter(Get1024__VirtualMmuUsage_), new ReflectorFieldSetter(Set1024__VirtualMmuUsage_)));
+         r.AddFields(typeof(global::Vmomi.Vm.FlagInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.FlagInfo), new ReflectorConstructor(Create1024));
+      }
+      private static object Get1024__DisableAcceleration(object src) {
+         return ((global::Vmomi.Vm.FlagInfo)src).DisableAcceleration;
+      }
+      private static void Set1024__DisableAcceleration(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FlagInfo)dst).DisableAcceleration = (bool?)fieldValue;
+      }
+      private static object Get1024__EnableLogging(object src) {
+         return ((global::Vmomi.Vm.FlagInfo)src).EnableLogging;
+      }
+      private static void Set1024__EnableLogging(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FlagInfo)dst).EnableLogging = (bool?)fieldValue;
+      }
+      private static object Get1024__HtSharing_(object src) {
+         return ((global::Vmomi.Vm.FlagInfo)src).HtSharing_;
+      }
+      private static void Set1024__HtSharing_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FlagInfo)dst).HtSharing_ = (string)fieldValue;
+      }
+      private static object Get1024__MonitorType_(object src) {
+         return ((global::Vmomi.Vm.FlagInfo)src).MonitorType_;
+      }
+      private static void Set1024__MonitorType_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FlagInfo)dst).MonitorType_ = (string)fieldValue;
+      }
+      private static object Get1024__RecordReplayEnabled(object src) {
+         return ((global::Vmomi.Vm.FlagInfo)src).RecordReplayEnabled;
+      }
+      private static void Set1024__RecordReplayEnabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FlagInfo)dst).RecordReplayEnabled = (bool?)fieldValue;
+      }
+      private static object Get1024__RunWithDebugInfo(object src) {
+         return ((global::Vmomi.Vm.FlagInfo)src).RunWithDebugInfo;
+      }
+      private static void Set1024__RunWithDebugInfo(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FlagInfo)dst).RunWithDebugInfo = (bool?)fieldValue;
+      }
+      private static object Get1024__SnapshotDisabled(object src) {
+         return ((global::Vmomi.Vm.FlagInfo)src).SnapshotDisabled;
+      }
+      private static void Set1024__SnapshotDisabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FlagInfo)dst).SnapshotDisabled = (bool?)fieldValue;
+      }
+      private static object Get1024__SnapshotPowerOffBehavior(object src) {
+         return ((global::Vmomi.Vm.FlagInfo)src).SnapshotPowerOffBehavior;
+      }
+      private static void Set1024__SnapshotPowerOffBehavior(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FlagInfo)dst).SnapshotPowerOffBehavior = (string)fieldValue;
+      }
+      private static object Get1024__VirtualExecUsage_(object src) {
+         return ((global::Vmomi.Vm.FlagInfo)src).VirtualExecUsage_;
+      }
+      private static void Set1024__VirtualExecUsage_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FlagInfo)dst).VirtualExecUsage_ = (string)fieldValue;
+      }
+      private static object Get1024__VirtualMmuUsage_(object src) {
+         return ((global::Vmomi.Vm.FlagInfo)src).VirtualMmuUsage_;
+      }
+      private static void Set1024__VirtualMmuUsage_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FlagInfo)dst).VirtualMmuUsage_ = (string)fieldValue;
+      }
+      private static object Create1024() {
          return new global::Vmomi.Vm.FlagInfo();
       }
-      private static void Define1029(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.FloppyInfo), new ReflectorConstructor(Create1029));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.FloppyInfoArray), new ReflectorArrayConstructor(CreateArrayOf1029));
-      }
-      private static object Create1029() {
-         return new global::Vmomi.Vm.FloppyInfo();
-      }
-      private static object CreateArrayOf1029(int capacity) {
-         return new global::Vmomi.Vm.FloppyInfoArray(capacity);
-      }
       private static void Define1030(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
-         fields.Add(new ReflectorFieldInfo("hostName", new ReflectorFieldGetter(Get1030__HostName), new ReflectorFieldSetter(Set1030__HostName)));
-         fields.Add(new ReflectorFieldInfo("ipAddress", new ReflectorFieldGetter(Get1030__IpAddress), new ReflectorFieldSetter(Set1030__IpAddress)));
-         fields.Add(new ReflectorFieldInfo("net", new ReflectorFieldGetter(Get1030__Net), new ReflectorFieldSetter(Set1030__Net)));
-         fields.Add(new ReflectorFieldInfo("toolsRunningStatus", new ReflectorFieldGetter(Get1030__ToolsRunningStatus_), new ReflectorFieldSetter(Set1030__ToolsRunningStatus_)));
-         fields.Add(new ReflectorFieldInfo("toolsStatus", new ReflectorFieldGetter(Get1030__ToolsStatus_), new ReflectorFieldSetter(Set1030__ToolsStatus_)));
-         fields.Add(new ReflectorFieldInfo("toolsVersionStatus2", new ReflectorFieldGetter(Get1030__ToolsVersionStatus2), new ReflectorFieldSetter(Set1030__ToolsVersionStatus2)));
-         r.AddFields(typeof(global::Vmomi.Vm.GuestInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.GuestInfo), new ReflectorConstructor(Create1030));
-      }
-      private static object Get1030__HostName(object src) {
-         return ((global::Vmomi.Vm.GuestInfo)src).HostName;
-      }
-      private static void Set1030__HostName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.GuestInfo)dst).HostName = (string)fieldValue;
-      }
-      private static object Get1030__IpAddress(object src) {
-         return ((global::Vmomi.Vm.GuestInfo)src).IpAddress;
-      }
-      private static void Set1030__IpAddress(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.GuestInfo)dst).IpAddress = (string)fieldValue;
-      }
-      private static object Get1030__Net(object src) {
-         return ((global::Vmomi.Vm.GuestInfo)src).Net;
-      }
-      private static void Set1030__Net(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.GuestInfo)dst).Net = (global::Vmomi.Vm.GuestInfo.NicInfoArray)fieldValue;
-      }
-      private static object Get1030__ToolsRunningStatus_(object src) {
-         return ((global::Vmomi.Vm.GuestInfo)src).ToolsRunningStatus_;
-      }
-      private static void Set1030__ToolsRunningStatus_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.GuestInfo)dst).ToolsRunningStatus_ = (string)fieldValue;
-      }
-      private static object Get1030__ToolsStatus_(object src) {
-         return ((global::Vmomi.Vm.GuestInfo)src).ToolsStatus_;
-      }
-      private static void Set1030__ToolsStatus_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.GuestInfo)dst).ToolsStatus_ = (global::Vmomi.Vm.GuestInfo.ToolsStatus?)fieldValue;
-      }
-      private static object Get1030__ToolsVersionStatus2(object src) {
-         return ((global::Vmomi.Vm.GuestInfo)src).ToolsVersionStatus2;
-      }
-      private static void Set1030__ToolsVersionStatus2(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.GuestInfo)dst).ToolsVersionStatus2 = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.FloppyInfo), new ReflectorConstructor(Create1030));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.FloppyInfoArray), new ReflectorArrayConstructor(CreateArrayOf1030));
       }
       private static object Create1030() {
-         return new global::Vmomi.Vm.GuestInfo();
+         return new global::Vmomi.Vm.FloppyInfo();
+      }
+      private static object CreateArrayOf1030(int capacity) {
+         return new global::Vmomi.Vm.FloppyInfoArray(capacity);
       }
       private static void Define1031(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("connected", new ReflectorFieldGetter(Get1031__Connected), new ReflectorFieldSetter(Set1031__Connected)));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("hostName", new ReflectorFieldGetter(Get1031__HostName), new ReflectorFieldSetter(Set1031__HostName)));
          fields.Add(new ReflectorFieldInfo("ipAddress", new ReflectorFieldGetter(Get1031__IpAddress), new ReflectorFieldSetter(Set1031__IpAddress)));
-         r.AddFields(typeof(global::Vmomi.Vm.GuestInfo.NicInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.GuestInfo.NicInfo), new ReflectorConstructor(Create1031));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.GuestInfo.NicInfoArray), new ReflectorArrayConstructor(CreateArrayOf1031));
+         fields.Add(new ReflectorFieldInfo("net", new ReflectorFieldGetter(Get1031__Net), new ReflectorFieldSetter(Set1031__Net)));
+         fields.Add(new ReflectorFieldInfo("toolsRunningStatus", new ReflectorFieldGetter(Get1031__ToolsRunningStatus_), new ReflectorFieldSetter(Set1031__ToolsRunningStatus_)));
+         fields.Add(new ReflectorFieldInfo("toolsStatus", new ReflectorFieldGetter(Get1031__ToolsStatus_), new ReflectorFieldSetter(Set1031__ToolsStatus_)));
+         fields.Add(new ReflectorFieldInfo("toolsVersionStatus2", new ReflectorFieldGetter(Get1031__ToolsVersionStatus2), new ReflectorFieldSetter(Set1031__ToolsVersionStatus2)));
+         r.AddFields(typeof(global::Vmomi.Vm.GuestInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.GuestInfo), new ReflectorConstructor(Create1031));
       }
-      private static object Get1031__Connected(object src) {
-         return ((global::Vmomi.Vm.GuestInfo.NicInfo)src).Connected;
+      private static object Get1031__HostName(object src) {
+         return ((global::Vmomi.Vm.GuestInfo)src).HostName;
       }
-      private static void Set1031__Connected(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.GuestInfo.NicInfo)dst).Connected = (bool)fieldValue;
+      private static void Set1031__HostName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestInfo)dst).HostName = (string)fieldValue;
       }
       private static object Get1031__IpAddress(object src) {
-         return ((global::Vmomi.Vm.GuestInfo.NicInfo)src).IpAddress;
+         return ((global::Vmomi.Vm.GuestInfo)src).IpAddress;
       }
       private static void Set1031__IpAddress(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.GuestInfo.NicInfo)dst).IpAddress = (global::QuabeVia.StringArray)fieldValue;
+         ((global::Vmomi.Vm.GuestInfo)dst).IpAddress = (string)fieldValue;
+      }
+      private static object Get1031__Net(object src) {
+         return ((global::Vmomi.Vm.GuestInfo)src).Net;
+      }
+      private static void Set1031__Net(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestInfo)dst).Net = (global::Vmomi.Vm.GuestInfo.NicInfoArray)fieldValue;
+      }
+      private static object Get1031__ToolsRunningStatus_(object src) {
+         return ((global::Vmomi.Vm.GuestInfo)src).ToolsRunningStatus_;
+      }
+      private static void Set1031__ToolsRunningStatus_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestInfo)dst).ToolsRunningStatus_ = (string)fieldValue;
+      }
+      private static object Get1031__ToolsStatus_(object src) {
+         return ((global::Vmomi.Vm.GuestInfo)src).ToolsStatus_;
+      }
+      private static void Set1031__ToolsStatus_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestInfo)dst).ToolsStatus_ = (global::Vmomi.Vm.GuestInfo.ToolsStatus?)fieldValue;
+      }
+      private static object Get1031__ToolsVersionStatus2(object src) {
+         return ((global::Vmomi.Vm.GuestInfo)src).ToolsVersionStatus2;
+      }
+      private static void Set1031__ToolsVersionStatus2(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestInfo)dst).ToolsVersionStatus2 = (string)fieldValue;
       }
       private static object Create1031() {
+         return new global::Vmomi.Vm.GuestInfo();
+      }
+      private static void Define1032(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("connected", new ReflectorFieldGetter(Get1032__Connected), new ReflectorFieldSetter(Set1032__Connected)));
+         fields.Add(new ReflectorFieldInfo("ipAddress", new ReflectorFieldGetter(Get1032__IpAddress), new ReflectorFieldSetter(Set1032__IpAddress)));
+         r.AddFields(typeof(global::Vmomi.Vm.GuestInfo.NicInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.GuestInfo.NicInfo), new ReflectorConstructor(Create1032));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.GuestInfo.NicInfoArray), new ReflectorArrayConstructor(CreateArrayOf1032));
+      }
+      private static object Get1032__Connected(object src) {
+         return ((global::Vmomi.Vm.GuestInfo.NicInfo)src).Connected;
+      }
+      private static void Set1032__Connected(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestInfo.NicInfo)dst).Connected = (bool)fieldValue;
+      }
+      private static object Get1032__IpAddress(object src) {
+         return ((global::Vmomi.Vm.GuestInfo.NicInfo)src).IpAddress;
+      }
+      private static void Set1032__IpAddress(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestInfo.NicInfo)dst).IpAddress = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Create1032() {
          return new global::Vmomi.Vm.GuestInfo.NicInfo();
       }
-      private static object CreateArrayOf1031(int capacity) {
+      private static object CreateArrayOf1032(int capacity) {
          return new global::Vmomi.Vm.GuestInfo.NicInfoArray(capacity);
       }
-      private static void Define1035(IReflector r) {
+      private static void Define1036(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(28);
-         fields.Add(new ReflectorFieldInfo("cpuFeatureMask", new ReflectorFieldGetter(Get1035__CpuFeatureMask), new ReflectorFieldSetter(Set1035__CpuFeatureMask)));
-         fields.Add(new ReflectorFieldInfo("family", new ReflectorFieldGetter(Get1035__Family), new ReflectorFieldSetter(Set1035__Family)));
-         fields.Add(new ReflectorFieldInfo("fullName", new ReflectorFieldGetter(Get1035__FullName), new ReflectorFieldSetter(Set1035__FullName)));
-         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1035__Id), new ReflectorFieldSetter(Set1035__Id)));
-         fields.Add(new ReflectorFieldInfo("numSupportedCoresPerSocket", new ReflectorFieldGetter(Get1035__NumSupportedCoresPerSocket), new ReflectorFieldSetter(Set1035__NumSupportedCoresPerSocket)));
-         fields.Add(new ReflectorFieldInfo("numSupportedPhysicalSockets", new ReflectorFieldGetter(Get1035__NumSupportedPhysicalSockets), new ReflectorFieldSetter(Set1035__NumSupportedPhysicalSockets)));
-         fields.Add(new ReflectorFieldInfo("recommendedDiskController", new ReflectorFieldGetter(Get1035__RecommendedDiskController), new ReflectorFieldSetter(Set1035__RecommendedDiskController)));
-         fields.Add(new ReflectorFieldInfo("recommendedDiskSizeMB", new ReflectorFieldGetter(Get1035__RecommendedDiskSizeMB), new ReflectorFieldSetter(Set1035__RecommendedDiskSizeMB)));
-         fields.Add(new ReflectorFieldInfo("recommendedEthernetCard", new ReflectorFieldGetter(Get1035__RecommendedEthernetCard), new ReflectorFieldSetter(Set1035__RecommendedEthernetCard)));
-         fields.Add(new ReflectorFieldInfo("recommendedFirmware", new ReflectorFieldGetter(Get1035__RecommendedFirmware), new ReflectorFieldSetter(Set1035__RecommendedFirmware)));
-         fields.Add(new ReflectorFieldInfo("recommendedMemMB", new ReflectorFieldGetter(Get1035__RecommendedMemMB), new ReflectorFieldSetter(Set1035__RecommendedMemMB)));
-         fields.Add(new ReflectorFieldInfo("recommendedSCSIController", new ReflectorFieldGetter(Get1035__RecommendedSCSIController), new ReflectorFieldSetter(Set1035__RecommendedSCSIController)));
-         fields.Add(new ReflectorFieldInfo("recommendedUSBController", new ReflectorFieldGetter(Get1035__RecommendedUSBController), new ReflectorFieldSetter(Set1035__RecommendedUSBController)));
-         fields.Add(new ReflectorFieldInfo("supportedDiskControllerList", new ReflectorFieldGetter(Get1035__SupportedDiskControllerList), new ReflectorFieldSetter(Set1035__SupportedDiskControllerList)));
-         fields.Add(new ReflectorFieldInfo("supportedEthernetCard", new ReflectorFieldGetter(Get1035__SupportedEthernetCard), new ReflectorFieldSetter(Set1035__SupportedEthernetCard)));
-         fields.Add(new ReflectorFieldInfo("supportedFirmware", new ReflectorFieldGetter(Get1035__SupportedFirmware), new ReflectorFieldSetter(Set1035__SupportedFirmware)));
-         fields.Add(new ReflectorFieldInfo("supportedForCreate", new ReflectorFieldGetter(Get1035__SupportedForCreate), new ReflectorFieldSetter(Set1035__SupportedForCreate)));
-         fields.Add(new ReflectorFieldInfo("supportedMaxCPUs", new ReflectorFieldGetter(Get1035__SupportedMaxCPUs), new ReflectorFieldSetter(Set1035__SupportedMaxCPUs)));
-         fields.Add(new ReflectorFieldInfo("supportedMaxMemMB", new ReflectorFieldGetter(Get1035__SupportedMaxMemMB), new ReflectorFieldSetter(Set1035__SupportedMaxMemMB)));
-         fields.Add(new ReflectorFieldInfo("supportedMinMemMB", new ReflectorFieldGetter(Get1035__SupportedMinMemMB), new ReflectorFieldSetter(Set1035__SupportedMinMemMB)));
-         fields.Add(new ReflectorFieldInfo("supportedUSBControllerList", new ReflectorFieldGetter(Get1035__SupportedUSBControllerList), new ReflectorFieldSetter(Set1035__SupportedUSBControllerList)));
-         fields.Add(new ReflectorFieldInfo("supportLevel", new ReflectorFieldGetter(Get1035__SupportLevel_), new ReflectorFieldSetter(Set1035__SupportLevel_)));
-         fields.Add(new ReflectorFieldInfo("supports3D", new ReflectorFieldGetter(Get1035__Supports3D), new ReflectorFieldSetter(Set1035__Supports3D)));
-         fields.Add(new ReflectorFieldInfo("supportsCpuHotAdd", new ReflectorFieldGetter(Get1035__SupportsCpuHotAdd), new ReflectorFieldSetter(Set1035__SupportsCpuHotAdd)));
-         fields.Add(new ReflectorFieldInfo("supportsCpuHotRemove", new ReflectorFieldGetter(Get1035__SupportsCpuHotRemove), new ReflectorFieldSetter(Set1035__SupportsCpuHotRemove)));
-         fields.Add(new ReflectorFieldInfo("supportsMemoryHotAdd", new ReflectorFieldGetter(Get1035__SupportsMemoryHotAdd), new ReflectorFieldSetter(Set1035__SupportsMemoryHotAdd)));
-         fields.Add(new ReflectorFieldInfo("supportsVMI", new ReflectorFieldGetter(Get1035__SupportsVMI), new ReflectorFieldSetter(Set1035__SupportsVMI)));
-         fields.Add(new ReflectorFieldInfo("supportsWakeOnLan", new ReflectorFieldGetter(Get1035__SupportsWakeOnLan), new ReflectorFieldSetter(Set1035__SupportsWakeOnLan)));
+         fields.Add(new ReflectorFieldInfo("cpuFeatureMask", new ReflectorFieldGetter(Get1036__CpuFeatureMask), new ReflectorFieldSetter(Set1036__CpuFeatureMask)));
+         fields.Add(new ReflectorFieldInfo("family", new ReflectorFieldGetter(Get1036__Family), new ReflectorFieldSetter(Set1036__Family)));
+         fields.Add(new ReflectorFieldInfo("fullName", new ReflectorFieldGetter(Get1036__FullName), new ReflectorFieldSetter(Set1036__FullName)));
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1036__Id), new ReflectorFieldSetter(Set1036__Id)));
+         fields.Add(new ReflectorFieldInfo("numSupportedCoresPerSocket", new ReflectorFieldGetter(Get1036__NumSupportedCoresPerSocket), new ReflectorFieldSetter(Set1036__NumSupportedCoresPerSocket)));
+         fields.Add(new ReflectorFieldInfo("numSupportedPhysicalSockets", new ReflectorFieldGetter(Get1036__NumSupportedPhysicalSockets), new ReflectorFieldSetter(Set1036__NumSupportedPhysicalSockets)));
+         fields.Add(new ReflectorFieldInfo("recommendedDiskController", new ReflectorFieldGetter(Get1036__RecommendedDiskController), new ReflectorFieldSetter(Set1036__RecommendedDiskController)));
+         fields.Add(new ReflectorFieldInfo("recommendedDiskSizeMB", new ReflectorFieldGetter(Get1036__RecommendedDiskSizeMB), new ReflectorFieldSetter(Set1036__RecommendedDiskSizeMB)));
+         fields.Add(new ReflectorFieldInfo("recommendedEthernetCard", new ReflectorFieldGetter(Get1036__RecommendedEthernetCard), new ReflectorFieldSetter(Set1036__RecommendedEthernetCard)));
+         fields.Add(new ReflectorFieldInfo("recommendedFirmware", new ReflectorFieldGetter(Get1036__RecommendedFirmware), new ReflectorFieldSetter(Set1036__RecommendedFirmware)));
+         fields.Add(new ReflectorFieldInfo("recommendedMemMB", new ReflectorFieldGetter(Get1036__RecommendedMemMB), new ReflectorFieldSetter(Set1036__RecommendedMemMB)));
+         fields.Add(new ReflectorFieldInfo("recommendedSCSIController", new ReflectorFieldGetter(Get1036__RecommendedSCSIController), new ReflectorFieldSetter(Set1036__RecommendedSCSIController)));
+         fields.Add(new ReflectorFieldInfo("recommendedUSBController", new ReflectorFieldGetter(Get1036__RecommendedUSBController), new ReflectorFieldSetter(Set1036__RecommendedUSBController)));
+         fields.Add(new ReflectorFieldInfo("supportedDiskControllerList", new ReflectorFieldGetter(Get1036__SupportedDiskControllerList), new ReflectorFieldSetter(Set1036__SupportedDiskControllerList)));
+         fields.Add(new ReflectorFieldInfo("supportedEthernetCard", new ReflectorFieldGetter(Get1036__SupportedEthernetCard), new ReflectorFieldSetter(Set1036__SupportedEthernetCard)));
+         fields.Add(new ReflectorFieldInfo("supportedFirmware", new ReflectorFieldGetter(Get1036__SupportedFirmware), new ReflectorFieldSetter(Set1036__SupportedFirmware)));
+         fields.Add(new ReflectorFieldInfo("supportedForCreate", new ReflectorFieldGetter(Get1036__SupportedForCreate), new ReflectorFieldSetter(Set1036__SupportedForCreate)));
+         fields.Add(new ReflectorFieldInfo("supportedMaxCPUs", new ReflectorFieldGetter(Get1036__SupportedMaxCPUs), new ReflectorFieldSetter(Set1036__SupportedMaxCPUs)));
+         fields.Add(new ReflectorFieldInfo("supportedMaxMemMB", new ReflectorFieldGetter(Get1036__SupportedMaxMemMB), new ReflectorFieldSetter(Set1036__SupportedMaxMemMB)));
+         fields.Add(new ReflectorFieldInfo("supportedMinMemMB", new ReflectorFieldGetter(Get1036__SupportedMinMemMB), new ReflectorFieldSetter(Set1036__SupportedMinMemMB)));
+         fields.Add(new ReflectorFieldInfo("supportedUSBControllerList", new ReflectorFieldGetter(Get1036__SupportedUSBControllerList), new ReflectorFieldSetter(Set1036__SupportedUSBControllerList)));
+         fields.Add(new ReflectorFieldInfo("supportLevel", new ReflectorFieldGetter(Get1036__SupportLevel_), new ReflectorFieldSetter(Set1036__SupportLevel_)));
+         fields.Add(new ReflectorFieldInfo("supports3D", new ReflectorFieldGetter(Get1036__Supports3D), new ReflectorFieldSetter(Set1036__Supports3D)));
+         fields.Add(new ReflectorFieldInfo("supportsCpuHotAdd", new ReflectorFieldGetter(Get1036__SupportsCpuHotAdd), new ReflectorFieldSetter(Set1036__SupportsCpuHotAdd)));
+         fields.Add(new ReflectorFieldInfo("supportsCpuHotRemove", new ReflectorFieldGetter(Get1036__SupportsCpuHotRemove), new ReflectorFieldSetter(Set1036__SupportsCpuHotRemove)));
+         fields.Add(new ReflectorFieldInfo("supportsMemoryHotAdd", new ReflectorFieldGetter(Get1036__SupportsMemoryHotAdd), new ReflectorFieldSetter(Set1036__SupportsMemoryHotAdd)));
+         fields.Add(new ReflectorFieldInfo("supportsVMI", new ReflectorFieldGetter(Get1036__SupportsVMI), new ReflectorFieldSetter(Set1036__SupportsVMI)));
+         fields.Add(new ReflectorFieldInfo("supportsWakeOnLan", new ReflectorFieldGetter(Get1036__SupportsWakeOnLan), new ReflectorFieldSetter(Set1036__SupportsWakeOnLan)));
          r.AddFields(typeof(global::Vmomi.Vm.GuestOsDescriptor), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.GuestOsDescriptor), new ReflectorConstructor(Create1035));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.GuestOsDescriptorArray), new ReflectorArrayConstructor(CreateArrayOf1035));
+         r.AddConstructor(typeof(global::Vmomi.Vm.GuestOsDescriptor), new ReflectorConstructor(Create1036));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.GuestOsDescriptorArray), new ReflectorArrayConstructor(CreateArrayOf1036));
       }
-      private static object Get1035__CpuFeatureMask(object src) {
+      private static object Get1036__CpuFeatureMask(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).CpuFeatureMask;
       }
-      private static void Set1035__CpuFeatureMask(object dst, object fieldValue) {
+      private static void Set1036__CpuFeatureMask(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).CpuFeatureMask = (global::Vmomi.Host.CpuIdInfoArray)fieldValue;
       }
-      private static object Get1035__Family(object src) {
+      private static object Get1036__Family(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).Family;
       }
-      private static void Set1035__Family(object dst, object fieldValue) {
+      private static void Set1036__Family(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).Family = (string)fieldValue;
       }
-      private static object Get1035__FullName(object src) {
+      private static object Get1036__FullName(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).FullName;
       }
-      private static void Set1035__FullName(object dst, object fieldValue) {
+      private static void Set1036__FullName(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).FullName = (string)fieldValue;
       }
-      private static object Get1035__Id(object src) {
+      private static object Get1036__Id(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).Id;
       }
-      private static void Set1035__Id(object dst, object fieldValue) {
+      private static void Set1036__Id(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).Id = (string)fieldValue;
       }
-      private static object Get1035__NumSupportedCoresPerSocket(object src) {
+      private static object Get1036__NumSupportedCoresPerSocket(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).NumSupportedCoresPerSocket;
       }
-      private static void Set1035__NumSupportedCoresPerSocket(object dst, object fieldValue) {
+      private static void Set1036__NumSupportedCoresPerSocket(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).NumSupportedCoresPerSocket = (int)fieldValue;
       }
-      private static object Get1035__NumSupportedPhysicalSockets(object src) {
+      private static object Get1036__NumSupportedPhysicalSockets(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).NumSupportedPhysicalSockets;
       }
-      private static void Set1035__NumSupportedPhysicalSockets(object dst, object fieldValue) {
+      private static void Set1036__NumSupportedPhysicalSockets(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).NumSupportedPhysicalSockets = (int)fieldValue;
       }
-      private static object Get1035__RecommendedDiskController(object src) {
+      private static object Get1036__RecommendedDiskController(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).RecommendedDiskController;
       }
-      private static void Set1035__RecommendedDiskController(object dst, object fieldValue) {
+      private static void Set1036__RecommendedDiskController(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).RecommendedDiskController = (System.Type)fieldValue;
       }
-      private static object Get1035__RecommendedDiskSizeMB(object src) {
+      private static object Get1036__RecommendedDiskSizeMB(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).RecommendedDiskSizeMB;
       }
-      private static void Set1035__RecommendedDiskSizeMB(object dst, object fieldValue) {
+      private static void Set1036__RecommendedDiskSizeMB(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).RecommendedDiskSizeMB = (long)fieldValue;
       }
-      private static object Get1035__RecommendedEthernetCard(object src) {
+      private static object Get1036__RecommendedEthernetCard(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).RecommendedEthernetCard;
       }
-      private static void Set1035__RecommendedEthernetCard(object dst, object fieldValue) {
+      private static void Set1036__RecommendedEthernetCard(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).RecommendedEthernetCard = (System.Type)fieldValue;
       }
-      private static object Get1035__RecommendedFirmware(object src) {
+      private static object Get1036__RecommendedFirmware(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).RecommendedFirmware;
       }
-      private static void Set1035__RecommendedFirmware(object dst, object fieldValue) {
+      private static void Set1036__RecommendedFirmware(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).RecommendedFirmware = (string)fieldValue;
       }
-      private static object Get1035__RecommendedMemMB(object src) {
+      private static object Get1036__RecommendedMemMB(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).RecommendedMemMB;
       }
-      private static void Set1035__RecommendedMemMB(object dst, object fieldValue) {
+      private static void Set1036__RecommendedMemMB(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).RecommendedMemMB = (int)fieldValue;
       }
-      private static object Get1035__RecommendedSCSIController(object src) {
+      private static object Get1036__RecommendedSCSIController(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).RecommendedSCSIController;
       }
-      private static void Set1035__RecommendedSCSIController(object dst, object fieldValue) {
+      private static void Set1036__RecommendedSCSIController(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).RecommendedSCSIController = (System.Type)fieldValue;
       }
-      private static object Get1035__RecommendedUSBController(object src) {
+      private static object Get1036__RecommendedUSBController(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).RecommendedUSBController;
       }
-      private static void Set1035__RecommendedUSBController(object dst, object fieldValue) {
+      private static void Set1036__RecommendedUSBController(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).RecommendedUSBController = (System.Type)fieldValue;
       }
-      private static object Get1035__SupportedDiskControllerList(object src) {
+      private static object Get1036__SupportedDiskControllerList(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportedDiskControllerList;
       }
-      private static void Set1035__SupportedDiskControllerList(object dst, object fieldValue) {
+      private static void Set1036__SupportedDiskControllerList(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportedDiskControllerList = (global::QuabeVia.TypeArray)fieldValue;
       }
-      private static object Get1035__SupportedEthernetCard(object src) {
+      private static object Get1036__SupportedEthernetCard(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportedEthernetCard;
       }
-      private static void Set1035__SupportedEthernetCard(object dst, object fieldValue) {
+      private static void Set1036__SupportedEthernetCard(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportedEthernetCard = (global::QuabeVia.TypeArray)fieldValue;
       }
-      private static object Get1035__SupportedFirmware(object src) {
+      private static object Get1036__SupportedFirmware(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportedFirmware;
       }
-      private static void Set1035__SupportedFirmware(object dst, object fieldValue) {
+      private static void Set1036__SupportedFirmware(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportedFirmware = (global::QuabeVia.StringArray)fieldValue;
       }
-      private static object Get1035__SupportedForCreate(object src) {
+      private static object Get1036__SupportedForCreate(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportedForCreate;
       }
-      private static void Set1035__SupportedForCreate(object dst, object fieldValue) {
+      private static void Set1036__SupportedForCreate(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportedForCreate = (bool)fieldValue;
       }
-      private static object Get1035__SupportedMaxCPUs(object src) {
+      private static object Get1036__SupportedMaxCPUs(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportedMaxCPUs;
       }
-      private static void Set1035__SupportedMaxCPUs(object dst, object fieldValue) {
+      private static void Set1036__SupportedMaxCPUs(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportedMaxCPUs = (int)fieldValue;
       }
-      private static object Get1035__SupportedMaxMemMB(object src) {
+      private static object Get1036__SupportedMaxMemMB(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportedMaxMemMB;
       }
-      private static void Set1035__SupportedMaxMemMB(object dst, object fieldValue) {
+      private static void Set1036__SupportedMaxMemMB(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportedMaxMemMB = (int)fieldValue;
       }
-      private static object Get1035__SupportedMinMemMB(object src) {
+      private static object Get1036__SupportedMinMemMB(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportedMinMemMB;
       }
-      private static void Set1035__SupportedMinMemMB(object dst, object fieldValue) {
+      private static void Set1036__SupportedMinMemMB(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportedMinMemMB = (int)fieldValue;
       }
-      private static object Get1035__SupportedUSBControllerList(object src) {
+      private static object Get1036__SupportedUSBControllerList(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportedUSBControllerList;
       }
-      private static void Set1035__SupportedUSBControllerList(object dst, object fieldValue) {
+      private static void Set1036__SupportedUSBControllerList(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportedUSBControllerList = (global::QuabeVia.TypeArray)fieldValue;
       }
-      private static object Get1035__SupportLevel_(object src) {
+      private static object Get1036__SupportLevel_(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportLevel_;
       }
-      private static void Set1035__SupportLevel_(object dst, object fieldValue) {
+      private static void Set1036__SupportLevel_(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportLevel_ = (string)fieldValue;
       }
-      private static object Get1035__Supports3D(object src) {
+      private static object Get1036__Supports3D(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).Supports3D;
       }
-      private static void Set1035__Supports3D(object dst, object fieldValue) {
+      private static void Set1036__Supports3D(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).Supports3D = (bool)fieldValue;
       }
-      private static object Get1035__SupportsCpuHotAdd(object src) {
+      private static object Get1036__SupportsCpuHotAdd(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportsCpuHotAdd;
       }
-      private static void Set1035__SupportsCpuHotAdd(object dst, object fieldValue) {
+      private static void Set1036__SupportsCpuHotAdd(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportsCpuHotAdd = (bool)fieldValue;
       }
-      private static object Get1035__SupportsCpuHotRemove(object src) {
+      private static object Get1036__SupportsCpuHotRemove(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportsCpuHotRemove;
       }
-      private static void Set1035__SupportsCpuHotRemove(object dst, object fieldValue) {
+      private static void Set1036__SupportsCpuHotRemove(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportsCpuHotRemove = (bool)fieldValue;
       }
-      private static object Get1035__SupportsMemoryHotAdd(object src) {
+      private static object Get1036__SupportsMemoryHotAdd(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportsMemoryHotAdd;
       }
-      private static void Set1035__SupportsMemoryHotAdd(object dst, object fieldValue) {
+      private static void Set1036__SupportsMemoryHotAdd(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportsMemoryHotAdd = (bool)fieldValue;
       }
-      private static object Get1035__SupportsVMI(object src) {
+      private static object Get1036__SupportsVMI(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportsVMI;
       }
-      private static void Set1035__SupportsVMI(object dst, object fieldValue) {
+      private static void Set1036__SupportsVMI(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportsVMI = (bool)fieldValue;
       }
-      private static object Get1035__SupportsWakeOnLan(object src) {
+      private static object Get1036__SupportsWakeOnLan(object src) {
          return ((global::Vmomi.Vm.GuestOsDescriptor)src).SupportsWakeOnLan;
       }
-      private static void Set1035__SupportsWakeOnLan(object dst, object fieldValue) {
+      private static void Set1036__SupportsWakeOnLan(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportsWakeOnLan = (bool)fieldValue;
       }
-      private static object Create1035() {
+      private static object Create1036() {
          return new global::Vmomi.Vm.GuestOsDescriptor();
       }
-      private static object CreateArrayOf1035(int capacity) {
+      private static object CreateArrayOf1036(int capacity) {
          return new global::Vmomi.Vm.GuestOsDescriptorArray(capacity);
       }
-      private static void Define1040(IReflector r) {
+      private static void Define1041(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1040__Name), new ReflectorFieldSetter(Set1040__Name)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1041__Name), new ReflectorFieldSetter(Set1041__Name)));
          r.AddFields(typeof(global::Vmomi.Vm.LegacyNetworkSwitchInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.LegacyNetworkSwitchInfo), new ReflectorConstructor(Create1040));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.LegacyNetworkSwitchInfoArray), new ReflectorArrayConstructor(CreateArrayOf1040));
+         r.AddConstructor(typeof(global::Vmomi.Vm.LegacyNetworkSwitchInfo), new ReflectorConstructor(Create1041));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.LegacyNetworkSwitchInfoArray), new ReflectorArrayConstructor(CreateArrayOf1041));
       }
-      private static object Get1040__Name(object src) {
+      private static object Get1041__Name(object src) {
          return ((global::Vmomi.Vm.LegacyNetworkSwitchInfo)src).Name;
       }
-      private static void Set1040__Name(object dst, object fieldValue) {
+      private static void Set1041__Name(object dst, object fieldValue) {
          ((global::Vmomi.Vm.LegacyNetworkSwitchInfo)dst).Name = (string)fieldValue;
       }
-      private static object Create1040() {
+      private static object Create1041() {
          return new global::Vmomi.Vm.LegacyNetworkSwitchInfo();
       }
-      private static object CreateArrayOf1040(int capacity) {
+      private static object CreateArrayOf1041(int capacity) {
          return new global::Vmomi.Vm.LegacyNetworkSwitchInfoArray(capacity);
       }
-      private static void Define1041(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Message), new ReflectorConstructor(Create1041));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.MessageArray), new ReflectorArrayConstructor(CreateArrayOf1041));
-      }
-      private static object Create1041() {
-         return new global::Vmomi.Vm.Message();
-      }
-      private static object CreateArrayOf1041(int capacity) {
-         return new global::Vmomi.Vm.MessageArray(capacity);
-      }
       private static void Define1042(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1042__Network), new ReflectorFieldSetter(Set1042__Network)));
-         r.AddFields(typeof(global::Vmomi.Vm.NetworkInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.NetworkInfo), new ReflectorConstructor(Create1042));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.NetworkInfoArray), new ReflectorArrayConstructor(CreateArrayOf1042));
-      }
-      private static object Get1042__Network(object src) {
-         return ((global::Vmomi.Vm.NetworkInfo)src).Network;
-      }
-      private static void Set1042__Network(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.NetworkInfo)dst).Network = (global::Vmomi.Network.Summary)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Message), new ReflectorConstructor(Create1042));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.MessageArray), new ReflectorArrayConstructor(CreateArrayOf1042));
       }
       private static object Create1042() {
-         return new global::Vmomi.Vm.NetworkInfo();
+         return new global::Vmomi.Vm.Message();
       }
       private static object CreateArrayOf1042(int capacity) {
-         return new global::Vmomi.Vm.NetworkInfoArray(capacity);
+         return new global::Vmomi.Vm.MessageArray(capacity);
       }
       private static void Define1043(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("averageBps", new ReflectorFieldGetter(Get1043__AverageBps), new ReflectorFieldSetter(Set1043__AverageBps)));
-         fields.Add(new ReflectorFieldInfo("burstSize", new ReflectorFieldGetter(Get1043__BurstSize), new ReflectorFieldSetter(Set1043__BurstSize)));
-         fields.Add(new ReflectorFieldInfo("enabled", new ReflectorFieldGetter(Get1043__Enabled), new ReflectorFieldSetter(Set1043__Enabled)));
-         fields.Add(new ReflectorFieldInfo("peakBps", new ReflectorFieldGetter(Get1043__PeakBps), new ReflectorFieldSetter(Set1043__PeakBps)));
-         r.AddFields(typeof(global::Vmomi.Vm.NetworkShaperInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.NetworkShaperInfo), new ReflectorConstructor(Create1043));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1043__Network), new ReflectorFieldSetter(Set1043__Network)));
+         r.AddFields(typeof(global::Vmomi.Vm.NetworkInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.NetworkInfo), new ReflectorConstructor(Create1043));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.NetworkInfoArray), new ReflectorArrayConstructor(CreateArrayOf1043));
       }
-      private static object Get1043__AverageBps(object src) {
-         return ((global::Vmomi.Vm.NetworkShaperInfo)src).AverageBps;
+      private static object Get1043__Network(object src) {
+         return ((global::Vmomi.Vm.NetworkInfo)src).Network;
       }
-      private static void Set1043__AverageBps(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.NetworkShaperInfo)dst).AverageBps = (long?)fieldValue;
-      }
-      private static object Get1043__BurstSize(object src) {
-         return ((global::Vmomi.Vm.NetworkShaperInfo)src).BurstSize;
-      }
-      private static void Set1043__BurstSize(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.NetworkShaperInfo)dst).BurstSize = (long?)fieldValue;
-      }
-      private static object Get1043__Enabled(object src) {
-         return ((global::Vmomi.Vm.NetworkShaperInfo)src).Enabled;
-      }
-      private static void Set1043__Enabled(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.NetworkShaperInfo)dst).Enabled = (bool?)fieldValue;
-      }
-      private static object Get1043__PeakBps(object src) {
-         return ((global::Vmomi.Vm.NetworkShaperInfo)src).PeakBps;
-      }
-      private static void Set1043__PeakBps(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.NetworkShaperInfo)dst).PeakBps = (long?)fieldValue;
+      private static void Set1043__Network(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.NetworkInfo)dst).Network = (global::Vmomi.Network.Summary)fieldValue;
       }
       private static object Create1043() {
-         return new global::Vmomi.Vm.NetworkShaperInfo();
+         return new global::Vmomi.Vm.NetworkInfo();
+      }
+      private static object CreateArrayOf1043(int capacity) {
+         return new global::Vmomi.Vm.NetworkInfoArray(capacity);
       }
       private static void Define1044(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.ParallelInfo), new ReflectorConstructor(Create1044));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.ParallelInfoArray), new ReflectorArrayConstructor(CreateArrayOf1044));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("averageBps", new ReflectorFieldGetter(Get1044__AverageBps), new ReflectorFieldSetter(Set1044__AverageBps)));
+         fields.Add(new ReflectorFieldInfo("burstSize", new ReflectorFieldGetter(Get1044__BurstSize), new ReflectorFieldSetter(Set1044__BurstSize)));
+         fields.Add(new ReflectorFieldInfo("enabled", new ReflectorFieldGetter(Get1044__Enabled), new ReflectorFieldSetter(Set1044__Enabled)));
+         fields.Add(new ReflectorFieldInfo("peakBps", new ReflectorFieldGetter(Get1044__PeakBps), new ReflectorFieldSetter(Set1044__PeakBps)));
+         r.AddFields(typeof(global::Vmomi.Vm.NetworkShaperInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.NetworkShaperInfo), new ReflectorConstructor(Create1044));
+      }
+      private static object Get1044__AverageBps(object src) {
+         return ((global::Vmomi.Vm.NetworkShaperInfo)src).AverageBps;
+      }
+      private static void Set1044__AverageBps(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.NetworkShaperInfo)dst).AverageBps = (long?)fieldValue;
+      }
+      private static object Get1044__BurstSize(object src) {
+         return ((global::Vmomi.Vm.NetworkShaperInfo)src).BurstSize;
+      }
+      private static void Set1044__BurstSize(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.NetworkShaperInfo)dst).BurstSize = (long?)fieldValue;
+      }
+      private static object Get1044__Enabled(object src) {
+         return ((global::Vmomi.Vm.NetworkShaperInfo)src).Enabled;
+      }
+      private static void Set1044__Enabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.NetworkShaperInfo)dst).Enabled = (bool?)fieldValue;
+      }
+      private static object Get1044__PeakBps(object src) {
+         return ((global::Vmomi.Vm.NetworkShaperInfo)src).PeakBps;
+      }
+      private static void Set1044__PeakBps(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.NetworkShaperInfo)dst).PeakBps = (long?)fieldValue;
       }
       private static object Create1044() {
-         return new global::Vmomi.Vm.ParallelInfo();
-      }
-      private static object CreateArrayOf1044(int capacity) {
-         return new global::Vmomi.Vm.ParallelInfoArray(capacity);
+         return new global::Vmomi.Vm.NetworkShaperInfo();
       }
       private static void Define1045(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("pciDevice", new ReflectorFieldGetter(Get1045__PciDevice), new ReflectorFieldSetter(Set1045__PciDevice)));
-         fields.Add(new ReflectorFieldInfo("systemId", new ReflectorFieldGetter(Get1045__SystemId), new ReflectorFieldSetter(Set1045__SystemId)));
-         r.AddFields(typeof(global::Vmomi.Vm.PciPassthroughInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.PciPassthroughInfo), new ReflectorConstructor(Create1045));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.PciPassthroughInfoArray), new ReflectorArrayConstructor(CreateArrayOf1045));
-      }
-      private static object Get1045__PciDevice(object src) {
-         return ((global::Vmomi.Vm.PciPassthroughInfo)src).PciDevice;
-      }
-      private static void Set1045__PciDevice(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.PciPassthroughInfo)dst).PciDevice = (global::Vmomi.Host.PciDevice)fieldValue;
-      }
-      private static object Get1045__SystemId(object src) {
-         return ((global::Vmomi.Vm.PciPassthroughInfo)src).SystemId;
-      }
-      private static void Set1045__SystemId(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.PciPassthroughInfo)dst).SystemId = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.ParallelInfo), new ReflectorConstructor(Create1045));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.ParallelInfoArray), new ReflectorArrayConstructor(CreateArrayOf1045));
       }
       private static object Create1045() {
-         return new global::Vmomi.Vm.PciPassthroughInfo();
+         return new global::Vmomi.Vm.ParallelInfo();
       }
       private static object CreateArrayOf1045(int capacity) {
-         return new global::Vmomi.Vm.PciPassthroughInfoArray(capacity);
+         return new global::Vmomi.Vm.ParallelInfoArray(capacity);
       }
       private static void Define1046(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.QuestionInfo), new ReflectorConstructor(Create1046));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("pciDevice", new ReflectorFieldGetter(Get1046__PciDevice), new ReflectorFieldSetter(Set1046__PciDevice)));
+         fields.Add(new ReflectorFieldInfo("systemId", new ReflectorFieldGetter(Get1046__SystemId), new ReflectorFieldSetter(Set1046__SystemId)));
+         r.AddFields(typeof(global::Vmomi.Vm.PciPassthroughInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.PciPassthroughInfo), new ReflectorConstructor(Create1046));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.PciPassthroughInfoArray), new ReflectorArrayConstructor(CreateArrayOf1046));
+      }
+      private static object Get1046__PciDevice(object src) {
+         return ((global::Vmomi.Vm.PciPassthroughInfo)src).PciDevice;
+      }
+      private static void Set1046__PciDevice(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.PciPassthroughInfo)dst).PciDevice = (global::Vmomi.Host.PciDevice)fieldValue;
+      }
+      private static object Get1046__SystemId(object src) {
+         return ((global::Vmomi.Vm.PciPassthroughInfo)src).SystemId;
+      }
+      private static void Set1046__SystemId(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.PciPassthroughInfo)dst).SystemId = (string)fieldValue;
       }
       private static object Create1046() {
-         return new global::Vmomi.Vm.QuestionInfo();
+         return new global::Vmomi.Vm.PciPassthroughInfo();
+      }
+      private static object CreateArrayOf1046(int capacity) {
+         return new global::Vmomi.Vm.PciPassthroughInfoArray(capacity);
       }
       private static void Define1047(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
-         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get1047__Datastore), new ReflectorFieldSetter(Set1047__Datastore)));
-         fields.Add(new ReflectorFieldInfo("disk", new ReflectorFieldGetter(Get1047__Disk), new ReflectorFieldSetter(Set1047__Disk)));
-         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get1047__Host), new ReflectorFieldSetter(Set1047__Host)));
-         fields.Add(new ReflectorFieldInfo("pool", new ReflectorFieldGetter(Get1047__Pool), new ReflectorFieldSetter(Set1047__Pool)));
-         fields.Add(new ReflectorFieldInfo("transform", new ReflectorFieldGetter(Get1047__Transform), new ReflectorFieldSetter(Set1047__Transform)));
-         r.AddFields(typeof(global::Vmomi.Vm.RelocateSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.RelocateSpec), new ReflectorConstructor(Create1047));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.RelocateSpecArray), new ReflectorArrayConstructor(CreateArrayOf1047));
-      }
-      private static object Get1047__Datastore(object src) {
-         return ((global::Vmomi.Vm.RelocateSpec)src).Datastore;
-      }
-      private static void Set1047__Datastore(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.RelocateSpec)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
-      }
-      private static object Get1047__Disk(object src) {
-         return ((global::Vmomi.Vm.RelocateSpec)src).Disk;
-      }
-      private static void Set1047__Disk(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.RelocateSpec)dst).Disk = (global::Vmomi.Vm.RelocateSpec.DiskLocatorArray)fieldValue;
-      }
-      private static object Get1047__Host(object src) {
-         return ((global::Vmomi.Vm.RelocateSpec)src).Host;
-      }
-      private static void Set1047__Host(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.RelocateSpec)dst).Host = (global::Vmomi.HostSystem)fieldValue;
-      }
-      private static object Get1047__Pool(object src) {
-         return ((global::Vmomi.Vm.RelocateSpec)src).Pool;
-      }
-      private static void Set1047__Pool(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.RelocateSpec)dst).Pool = (global::Vmomi.ResourcePool)fieldValue;
-      }
-      private static object Get1047__Transform(object src) {
-         return ((global::Vmomi.Vm.RelocateSpec)src).Transform;
-      }
-      private static void Set1047__Transform(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.RelocateSpec)dst).Transform = (global::Vmomi.Vm.RelocateSpec.Transformation?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.QuestionInfo), new ReflectorConstructor(Create1047));
       }
       private static object Create1047() {
-         return new global::Vmomi.Vm.RelocateSpec();
-      }
-      private static object CreateArrayOf1047(int capacity) {
-         return new global::Vmomi.Vm.RelocateSpecArray(capacity);
+         return new global::Vmomi.Vm.QuestionInfo();
       }
       private static void Define1048(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
          fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get1048__Datastore), new ReflectorFieldSetter(Set1048__Datastore)));
-         fields.Add(new ReflectorFieldInfo("diskBackingInfo", new ReflectorFieldGetter(Get1048__DiskBackingInfo), new ReflectorFieldSetter(Set1048__DiskBackingInfo)));
-         fields.Add(new ReflectorFieldInfo("diskId", new ReflectorFieldGetter(Get1048__DiskId), new ReflectorFieldSetter(Set1048__DiskId)));
-         fields.Add(new ReflectorFieldInfo("diskMoveType", new ReflectorFieldGetter(Get1048__DiskMoveType), new ReflectorFieldSetter(Set1048__DiskMoveType)));
-         r.AddFields(typeof(global::Vmomi.Vm.RelocateSpec.DiskLocator), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.RelocateSpec.DiskLocator), new ReflectorConstructor(Create1048));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.RelocateSpec.DiskLocatorArray), new ReflectorArrayConstructor(CreateArrayOf1048));
+         fields.Add(new ReflectorFieldInfo("disk", new ReflectorFieldGetter(Get1048__Disk), new ReflectorFieldSetter(Set1048__Disk)));
+         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get1048__Host), new ReflectorFieldSetter(Set1048__Host)));
+         fields.Add(new ReflectorFieldInfo("pool", new ReflectorFieldGetter(Get1048__Pool), new ReflectorFieldSetter(Set1048__Pool)));
+         fields.Add(new ReflectorFieldInfo("transform", new ReflectorFieldGetter(Get1048__Transform), new ReflectorFieldSetter(Set1048__Transform)));
+         r.AddFields(typeof(global::Vmomi.Vm.RelocateSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.RelocateSpec), new ReflectorConstructor(Create1048));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.RelocateSpecArray), new ReflectorArrayConstructor(CreateArrayOf1048));
       }
       private static object Get1048__Datastore(object src) {
-         return ((global::Vmomi.Vm.RelocateSpec.DiskLocator)src).Datastore;
+         return ((global::Vmomi.Vm.RelocateSpec)src).Datastore;
       }
       private static void Set1048__Datastore(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.RelocateSpec.DiskLocator)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
+         ((global::Vmomi.Vm.RelocateSpec)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
       }
-      private static object Get1048__DiskBackingInfo(object src) {
-         return ((global::Vmomi.Vm.RelocateSpec.DiskLocator)src).DiskBackingInfo;
+      private static object Get1048__Disk(object src) {
+         return ((global::Vmomi.Vm.RelocateSpec)src).Disk;
       }
-      private static void Set1048__DiskBackingInfo(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.RelocateSpec.DiskLocator)dst).DiskBackingInfo = (global::Vmomi.Vm.Device.VirtualDevice.BackingInfo)fieldValue;
+      private static void Set1048__Disk(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.RelocateSpec)dst).Disk = (global::Vmomi.Vm.RelocateSpec.DiskLocatorArray)fieldValue;
       }
-      private static object Get1048__DiskId(object src) {
-         return ((global::Vmomi.Vm.RelocateSpec.DiskLocator)src).DiskId;
+      private static object Get1048__Host(object src) {
+         return ((global::Vmomi.Vm.RelocateSpec)src).Host;
       }
-      private static void Set1048__DiskId(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.RelocateSpec.DiskLocator)dst).DiskId = (int)fieldValue;
+      private static void Set1048__Host(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.RelocateSpec)dst).Host = (global::Vmomi.HostSystem)fieldValue;
       }
-      private static object Get1048__DiskMoveType(object src) {
-         return ((global::Vmomi.Vm.RelocateSpec.DiskLocator)src).DiskMoveType;
+      private static object Get1048__Pool(object src) {
+         return ((global::Vmomi.Vm.RelocateSpec)src).Pool;
       }
-      private static void Set1048__DiskMoveType(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.RelocateSpec.DiskLocator)dst).DiskMoveType = (string)fieldValue;
+      private static void Set1048__Pool(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.RelocateSpec)dst).Pool = (global::Vmomi.ResourcePool)fieldValue;
+      }
+      private static object Get1048__Transform(object src) {
+         return ((global::Vmomi.Vm.RelocateSpec)src).Transform;
+      }
+      private static void Set1048__Transform(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.RelocateSpec)dst).Transform = (global::Vmomi.Vm.RelocateSpec.Transformation?)fieldValue;
       }
       private static object Create1048() {
-         return new global::Vmomi.Vm.RelocateSpec.DiskLocator();
+         return new global::Vmomi.Vm.RelocateSpec();
       }
       private static object CreateArrayOf1048(int capacity) {
+         return new global::Vmomi.Vm.RelocateSpecArray(capacity);
+      }
+      private static void Define1049(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get1049__Datastore), new ReflectorFieldSetter(Set1049__Datastore)));
+         fields.Add(new ReflectorFieldInfo("diskBackingInfo", new ReflectorFieldGetter(Get1049__DiskBackingInfo), new ReflectorFieldSetter(Set1049__DiskBackingInfo)));
+         fields.Add(new ReflectorFieldInfo("diskId", new ReflectorFieldGetter(Get1049__DiskId), new ReflectorFieldSetter(Set1049__DiskId)));
+         fields.Add(new ReflectorFieldInfo("diskMoveType", new ReflectorFieldGetter(Get1049__DiskMoveType), new ReflectorFieldSetter(Set1049__DiskMoveType)));
+         r.AddFields(typeof(global::Vmomi.Vm.RelocateSpec.DiskLocator), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.RelocateSpec.DiskLocator), new ReflectorConstructor(Create1049));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.RelocateSpec.DiskLocatorArray), new ReflectorArrayConstructor(CreateArrayOf1049));
+      }
+      private static object Get1049__Datastore(object src) {
+         return ((global::Vmomi.Vm.RelocateSpec.DiskLocator)src).Datastore;
+      }
+      private static void Set1049__Datastore(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.RelocateSpec.DiskLocator)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
+      }
+      private static object Get1049__DiskBackingInfo(object src) {
+         return ((global::Vmomi.Vm.RelocateSpec.DiskLocator)src).DiskBackingInfo;
+      }
+      private static void Set1049__DiskBackingInfo(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.RelocateSpec.DiskLocator)dst).DiskBackingInfo = (global::Vmomi.Vm.Device.VirtualDevice.BackingInfo)fieldValue;
+      }
+      private static object Get1049__DiskId(object src) {
+         return ((global::Vmomi.Vm.RelocateSpec.DiskLocator)src).DiskId;
+      }
+      private static void Set1049__DiskId(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.RelocateSpec.DiskLocator)dst).DiskId = (int)fieldValue;
+      }
+      private static object Get1049__DiskMoveType(object src) {
+         return ((global::Vmomi.Vm.RelocateSpec.DiskLocator)src).DiskMoveType;
+      }
+      private static void Set1049__DiskMoveType(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.RelocateSpec.DiskLocator)dst).DiskMoveType = (string)fieldValue;
+      }
+      private static object Create1049() {
+         return new global::Vmomi.Vm.RelocateSpec.DiskLocator();
+      }
+      private static object CreateArrayOf1049(int capacity) {
          return new global::Vmomi.Vm.RelocateSpec.DiskLocatorArray(capacity);
       }
-      private static void Define1050(IReflector r) {
+      private static void Define1051(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("dasProtected", new ReflectorFieldGetter(Get1050__DasProtected), new ReflectorFieldSetter(Set1050__DasProtected)));
+         fields.Add(new ReflectorFieldInfo("dasProtected", new ReflectorFieldGetter(Get1051__DasProtected), new ReflectorFieldSetter(Set1051__DasProtected)));
          r.AddFields(typeof(global::Vmomi.Vm.RuntimeInfo.DasProtectionState), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.RuntimeInfo.DasProtectionState), new ReflectorConstructor(Create1050));
+         r.AddConstructor(typeof(global::Vmomi.Vm.RuntimeInfo.DasProtectionState), new ReflectorConstructor(Create1051));
       }
-      private static object Get1050__DasProtected(object src) {
+      private static object Get1051__DasProtected(object src) {
          return ((global::Vmomi.Vm.RuntimeInfo.DasProtectionState)src).DasProtected;
       }
-      private static void Set1050__DasProtected(object dst, object fieldValue) {
+      private static void Set1051__DasProtected(object dst, object fieldValue) {
          ((global::Vmomi.Vm.RuntimeInfo.DasProtectionState)dst).DasProtected = (bool)fieldValue;
       }
-      private static object Create1050() {
+      private static object Create1051() {
          return new global::Vmomi.Vm.RuntimeInfo.DasProtectionState();
       }
-      private static void Define1051(IReflector r) {
+      private static void Define1052(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("capacity", new ReflectorFieldGetter(Get1051__Capacity), new ReflectorFieldSetter(Set1051__Capacity)));
-         fields.Add(new ReflectorFieldInfo("disk", new ReflectorFieldGetter(Get1051__Disk), new ReflectorFieldSetter(Set1051__Disk)));
-         fields.Add(new ReflectorFieldInfo("lunNumber", new ReflectorFieldGetter(Get1051__LunNumber), new ReflectorFieldSetter(Set1051__LunNumber)));
-         fields.Add(new ReflectorFieldInfo("transportHint", new ReflectorFieldGetter(Get1051__TransportHint), new ReflectorFieldSetter(Set1051__TransportHint)));
+         fields.Add(new ReflectorFieldInfo("capacity", new ReflectorFieldGetter(Get1052__Capacity), new ReflectorFieldSetter(Set1052__Capacity)));
+         fields.Add(new ReflectorFieldInfo("disk", new ReflectorFieldGetter(Get1052__Disk), new ReflectorFieldSetter(Set1052__Disk)));
+         fields.Add(new ReflectorFieldInfo("lunNumber", new ReflectorFieldGetter(Get1052__LunNumber), new ReflectorFieldSetter(Set1052__LunNumber)));
+         fields.Add(new ReflectorFieldInfo("transportHint", new ReflectorFieldGetter(Get1052__TransportHint), new ReflectorFieldSetter(Set1052__TransportHint)));
          r.AddFields(typeof(global::Vmomi.Vm.ScsiDiskDeviceInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.ScsiDiskDeviceInfo), new ReflectorConstructor(Create1051));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.ScsiDiskDeviceInfoArray), new ReflectorArrayConstructor(CreateArrayOf1051));
+         r.AddConstructor(typeof(global::Vmomi.Vm.ScsiDiskDeviceInfo), new ReflectorConstructor(Create1052));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.ScsiDiskDeviceInfoArray), new ReflectorArrayConstructor(CreateArrayOf1052));
       }
-      private static object Get1051__Capacity(object src) {
+      private static object Get1052__Capacity(object src) {
          return ((global::Vmomi.Vm.ScsiDiskDeviceInfo)src).Capacity;
       }
-      private static void Set1051__Capacity(object dst, object fieldValue) {
+      private static void Set1052__Capacity(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ScsiDiskDeviceInfo)dst).Capacity = (long?)fieldValue;
       }
-      private static object Get1051__Disk(object src) {
+      private static object Get1052__Disk(object src) {
          return ((global::Vmomi.Vm.ScsiDiskDeviceInfo)src).Disk;
       }
-      private static void Set1051__Disk(object dst, object fieldValue) {
+      private static void Set1052__Disk(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ScsiDiskDeviceInfo)dst).Disk = (global::Vmomi.Host.ScsiDisk)fieldValue;
       }
-      private static object Get1051__LunNumber(object src) {
+      private static object Get1052__LunNumber(object src) {
          return ((global::Vmomi.Vm.ScsiDiskDeviceInfo)src).LunNumber;
       }
-      private static void Set1051__LunNumber(object dst, object fieldValue) {
+      private static void Set1052__LunNumber(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ScsiDiskDeviceInfo)dst).LunNumber = (int?)fieldValue;
       }
-      private static object Get1051__TransportHint(object src) {
+      private static object Get1052__TransportHint(object src) {
          return ((global::Vmomi.Vm.ScsiDiskDeviceInfo)src).TransportHint;
       }
-      private static void Set1051__TransportHint(object dst, object fieldValue) {
+      private static void Set1052__TransportHint(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ScsiDiskDeviceInfo)dst).TransportHint = (string)fieldValue;
       }
-      private static object Create1051() {
+      private static object Create1052() {
          return new global::Vmomi.Vm.ScsiDiskDeviceInfo();
       }
-      private static object CreateArrayOf1051(int capacity) {
+      private static object CreateArrayOf1052(int capacity) {
          return new global::Vmomi.Vm.ScsiDiskDeviceInfoArray(capacity);
       }
-      private static void Define1052(IReflector r) {
+      private static void Define1053(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("physicalUnitNumber", new ReflectorFieldGetter(Get1052__PhysicalUnitNumber), new ReflectorFieldSetter(Set1052__PhysicalUnitNumber)));
-         fields.Add(new ReflectorFieldInfo("scsiClass", new ReflectorFieldGetter(Get1052__ScsiClass_), new ReflectorFieldSetter(Set1052__ScsiClass_)));
-         fields.Add(new ReflectorFieldInfo("vendor", new ReflectorFieldGetter(Get1052__Vendor), new ReflectorFieldSetter(Set1052__Vendor)));
+         fields.Add(new ReflectorFieldInfo("physicalUnitNumber", new ReflectorFieldGetter(Get1053__PhysicalUnitNumber), new ReflectorFieldSetter(Set1053__PhysicalUnitNumber)));
+         fields.Add(new ReflectorFieldInfo("scsiClass", new ReflectorFieldGetter(Get1053__ScsiClass_), new ReflectorFieldSetter(Set1053__ScsiClass_)));
+         fields.Add(new ReflectorFieldInfo("vendor", new ReflectorFieldGetter(Get1053__Vendor), new ReflectorFieldSetter(Set1053__Vendor)));
          r.AddFields(typeof(global::Vmomi.Vm.ScsiPassthroughInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.ScsiPassthroughInfo), new ReflectorConstructor(Create1052));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.ScsiPassthroughInfoArray), new ReflectorArrayConstructor(CreateArrayOf1052));
+         r.AddConstructor(typeof(global::Vmomi.Vm.ScsiPassthroughInfo), new ReflectorConstructor(Create1053));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.ScsiPassthroughInfoArray), new ReflectorArrayConstructor(CreateArrayOf1053));
       }
-      private static object Get1052__PhysicalUnitNumber(object src) {
+      private static object Get1053__PhysicalUnitNumber(object src) {
          return ((global::Vmomi.Vm.ScsiPassthroughInfo)src).PhysicalUnitNumber;
       }
-      private static void Set1052__PhysicalUnitNumber(object dst, object fieldValue) {
+      private static void Set1053__PhysicalUnitNumber(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ScsiPassthroughInfo)dst).PhysicalUnitNumber = (int)fieldValue;
       }
-      private static object Get1052__ScsiClass_(object src) {
+      private static object Get1053__ScsiClass_(object src) {
          return ((global::Vmomi.Vm.ScsiPassthroughInfo)src).ScsiClass_;
       }
-      private static void Set1052__ScsiClass_(object dst, object fieldValue) {
+      private static void Set1053__ScsiClass_(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ScsiPassthroughInfo)dst).ScsiClass_ = (string)fieldValue;
       }
-      private static object Get1052__Vendor(object src) {
+      private static object Get1053__Vendor(object src) {
          return ((global::Vmomi.Vm.ScsiPassthroughInfo)src).Vendor;
       }
-      private static void Set1052__Vendor(object dst, object fieldValue) {
+      private static void Set1053__Vendor(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ScsiPassthroughInfo)dst).Vendor = (string)fieldValue;
       }
-      private static object Create1052() {
+      private static object Create1053() {
          return new global::Vmomi.Vm.ScsiPassthroughInfo();
       }
-      private static object CreateArrayOf1052(int capacity) {
+      private static object CreateArrayOf1053(int capacity) {
          return new global::Vmomi.Vm.ScsiPassthroughInfoArray(capacity);
       }
-      private static void Define1054(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.SerialInfo), new ReflectorConstructor(Create1054));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.SerialInfoArray), new ReflectorArrayConstructor(CreateArrayOf1054));
-      }
-      private static object Create1054() {
-         return new global::Vmomi.Vm.SerialInfo();
-      }
-      private static object CreateArrayOf1054(int capacity) {
-         return new global::Vmomi.Vm.SerialInfoArray(capacity);
-      }
       private static void Define1055(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Snapshot), new ReflectorConstructor(Create1055));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.SnapshotArray), new ReflectorArrayConstructor(CreateArrayOf1055));
+         r.AddConstructor(typeof(global::Vmomi.Vm.SerialInfo), new ReflectorConstructor(Create1055));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.SerialInfoArray), new ReflectorArrayConstructor(CreateArrayOf1055));
       }
       private static object Create1055() {
-         return new global::Vmomi.Vm.Snapshot();
+         return new global::Vmomi.Vm.SerialInfo();
       }
       private static object CreateArrayOf1055(int capacity) {
-         return new global::Vmomi.Vm.SnapshotArray(capacity);
+         return new global::Vmomi.Vm.SerialInfoArray(capacity);
       }
       private static void Define1056(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("currentSnapshot", new ReflectorFieldGetter(Get1056__CurrentSnapshot), new ReflectorFieldSetter(Set1056__CurrentSnapshot)));
-         fields.Add(new ReflectorFieldInfo("rootSnapshotList", new ReflectorFieldGetter(Get1056__RootSnapshotList), new ReflectorFieldSetter(Set1056__RootSnapshotList)));
-         r.AddFields(typeof(global::Vmomi.Vm.SnapshotInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.SnapshotInfo), new ReflectorConstructor(Create1056));
-      }
-      private static object Get1056__CurrentSnapshot(object src) {
-         return ((global::Vmomi.Vm.SnapshotInfo)src).CurrentSnapshot;
-      }
-      private static void Set1056__CurrentSnapshot(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.SnapshotInfo)dst).CurrentSnapshot = (global::Vmomi.Vm.Snapshot)fieldValue;
-      }
-      private static object Get1056__RootSnapshotList(object src) {
-         return ((global::Vmomi.Vm.SnapshotInfo)src).RootSnapshotList;
-      }
-      private static void Set1056__RootSnapshotList(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.SnapshotInfo)dst).RootSnapshotList = (global::Vmomi.Vm.SnapshotTreeArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Snapshot), new ReflectorConstructor(Create1056));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.SnapshotArray), new ReflectorArrayConstructor(CreateArrayOf1056));
       }
       private static object Create1056() {
-         return new global::Vmomi.Vm.SnapshotInfo();
+         return new global::Vmomi.Vm.Snapshot();
+      }
+      private static object CreateArrayOf1056(int capacity) {
+         return new global::Vmomi.Vm.SnapshotArray(capacity);
       }
       private static void Define1057(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
-         fields.Add(new ReflectorFieldInfo("childSnapshotList", new ReflectorFieldGetter(Get1057__ChildSnapshotList), new ReflectorFieldSetter(Set1057__ChildSnapshotList)));
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1057__Name), new ReflectorFieldSetter(Set1057__Name)));
-         fields.Add(new ReflectorFieldInfo("replaySupported", new ReflectorFieldGetter(Get1057__ReplaySupported), new ReflectorFieldSetter(Set1057__ReplaySupported)));
-         fields.Add(new ReflectorFieldInfo("snapshot", new ReflectorFieldGetter(Get1057__Snapshot), new ReflectorFieldSetter(Set1057__Snapshot)));
-         fields.Add(new ReflectorFieldInfo("state", new ReflectorFieldGetter(Get1057__State), new ReflectorFieldSetter(Set1057__State)));
-         fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get1057__Vm), new ReflectorFieldSetter(Set1057__Vm)));
-         r.AddFields(typeof(global::Vmomi.Vm.SnapshotTree), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.SnapshotTree), new ReflectorConstructor(Create1057));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.SnapshotTreeArray), new ReflectorArrayConstructor(CreateArrayOf1057));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("currentSnapshot", new ReflectorFieldGetter(Get1057__CurrentSnapshot), new ReflectorFieldSetter(Set1057__CurrentSnapshot)));
+         fields.Add(new ReflectorFieldInfo("rootSnapshotList", new ReflectorFieldGetter(Get1057__RootSnapshotList), new ReflectorFieldSetter(Set1057__RootSnapshotList)));
+         r.AddFields(typeof(global::Vmomi.Vm.SnapshotInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.SnapshotInfo), new ReflectorConstructor(Create1057));
       }
-      private static object Get1057__ChildSnapshotList(object src) {
-         return ((global::Vmomi.Vm.SnapshotTree)src).ChildSnapshotList;
+      private static object Get1057__CurrentSnapshot(object src) {
+         return ((global::Vmomi.Vm.SnapshotInfo)src).CurrentSnapshot;
       }
-      private static void Set1057__ChildSnapshotList(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.SnapshotTree)dst).ChildSnapshotList = (global::Vmomi.Vm.SnapshotTreeArray)fieldValue;
+      private static void Set1057__CurrentSnapshot(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.SnapshotInfo)dst).CurrentSnapshot = (global::Vmomi.Vm.Snapshot)fieldValue;
       }
-      private static object Get1057__Name(object src) {
-         return ((global::Vmomi.Vm.SnapshotTree)src).Name;
+      private static object Get1057__RootSnapshotList(object src) {
+         return ((global::Vmomi.Vm.SnapshotInfo)src).RootSnapshotList;
       }
-      private static void Set1057__Name(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.SnapshotTree)dst).Name = (string)fieldValue;
-      }
-      private static object Get1057__ReplaySupported(object src) {
-         return ((global::Vmomi.Vm.SnapshotTree)src).ReplaySupported;
-      }
-      private static void Set1057__ReplaySupported(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.SnapshotTree)dst).ReplaySupported = (bool?)fieldValue;
-      }
-      private static object Get1057__Snapshot(object src) {
-         return ((global::Vmomi.Vm.SnapshotTree)src).Snapshot;
-      }
-      private static void Set1057__Snapshot(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.SnapshotTree)dst).Snapshot = (global::Vmomi.Vm.Snapshot)fieldValue;
-      }
-      private static object Get1057__State(object src) {
-         return ((global::Vmomi.Vm.SnapshotTree)src).State;
-      }
-      private static void Set1057__State(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.SnapshotTree)dst).State = (global::Vmomi.VirtualMachine.PowerState)fieldValue;
-      }
-      private static object Get1057__Vm(object src) {
-         return ((global::Vmomi.Vm.SnapshotTree)src).Vm;
-      }
-      private static void Set1057__Vm(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.SnapshotTree)dst).Vm = (global::Vmomi.VirtualMachine)fieldValue;
+      private static void Set1057__RootSnapshotList(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.SnapshotInfo)dst).RootSnapshotList = (global::Vmomi.Vm.SnapshotTreeArray)fieldValue;
       }
       private static object Create1057() {
-         return new global::Vmomi.Vm.SnapshotTree();
-      }
-      private static object CreateArrayOf1057(int capacity) {
-         return new global::Vmomi.Vm.SnapshotTreeArray(capacity);
+         return new global::Vmomi.Vm.SnapshotInfo();
       }
       private static void Define1058(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.SoundInfo), new ReflectorConstructor(Create1058));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.SoundInfoArray), new ReflectorArrayConstructor(CreateArrayOf1058));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("childSnapshotList", new ReflectorFieldGetter(Get1058__ChildSnapshotList), new ReflectorFieldSetter(Set1058__ChildSnapshotList)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1058__Name), new ReflectorFieldSetter(Set1058__Name)));
+         fields.Add(new ReflectorFieldInfo("replaySupported", new ReflectorFieldGetter(Get1058__ReplaySupported), new ReflectorFieldSetter(Set1058__ReplaySupported)));
+         fields.Add(new ReflectorFieldInfo("snapshot", new ReflectorFieldGetter(Get1058__Snapshot), new ReflectorFieldSetter(Set1058__Snapshot)));
+         fields.Add(new ReflectorFieldInfo("state", new ReflectorFieldGetter(Get1058__State), new ReflectorFieldSetter(Set1058__State)));
+         fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get1058__Vm), new ReflectorFieldSetter(Set1058__Vm)));
+         r.AddFields(typeof(global::Vmomi.Vm.SnapshotTree), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.SnapshotTree), new ReflectorConstructor(Create1058));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.SnapshotTreeArray), new ReflectorArrayConstructor(CreateArrayOf1058));
+      }
+      private static object Get1058__ChildSnapshotList(object src) {
+         return ((global::Vmomi.Vm.SnapshotTree)src).ChildSnapshotList;
+      }
+      private static void Set1058__ChildSnapshotList(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.SnapshotTree)dst).ChildSnapshotList = (global::Vmomi.Vm.SnapshotTreeArray)fieldValue;
+      }
+      private static object Get1058__Name(object src) {
+         return ((global::Vmomi.Vm.SnapshotTree)src).Name;
+      }
+      private static void Set1058__Name(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.SnapshotTree)dst).Name = (string)fieldValue;
+      }
+      private static object Get1058__ReplaySupported(object src) {
+         return ((global::Vmomi.Vm.SnapshotTree)src).ReplaySupported;
+      }
+      private static void Set1058__ReplaySupported(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.SnapshotTree)dst).ReplaySupported = (bool?)fieldValue;
+      }
+      private static object Get1058__Snapshot(object src) {
+         return ((global::Vmomi.Vm.SnapshotTree)src).Snapshot;
+      }
+      private static void Set1058__Snapshot(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.SnapshotTree)dst).Snapshot = (global::Vmomi.Vm.Snapshot)fieldValue;
+      }
+      private static object Get1058__State(object src) {
+         return ((global::Vmomi.Vm.SnapshotTree)src).State;
+      }
+      private static void Set1058__State(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.SnapshotTree)dst).State = (global::Vmomi.VirtualMachine.PowerState)fieldValue;
+      }
+      private static object Get1058__Vm(object src) {
+         return ((global::Vmomi.Vm.SnapshotTree)src).Vm;
+      }
+      private static void Set1058__Vm(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.SnapshotTree)dst).Vm = (global::Vmomi.VirtualMachine)fieldValue;
       }
       private static object Create1058() {
-         return new global::Vmomi.Vm.SoundInfo();
+         return new global::Vmomi.Vm.SnapshotTree();
       }
       private static object CreateArrayOf1058(int capacity) {
-         return new global::Vmomi.Vm.SoundInfoArray(capacity);
+         return new global::Vmomi.Vm.SnapshotTreeArray(capacity);
       }
       private static void Define1059(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("perDatastoreUsage", new ReflectorFieldGetter(Get1059__PerDatastoreUsage), new ReflectorFieldSetter(Set1059__PerDatastoreUsage)));
-         r.AddFields(typeof(global::Vmomi.Vm.StorageInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.StorageInfo), new ReflectorConstructor(Create1059));
-      }
-      private static object Get1059__PerDatastoreUsage(object src) {
-         return ((global::Vmomi.Vm.StorageInfo)src).PerDatastoreUsage;
-      }
-      private static void Set1059__PerDatastoreUsage(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.StorageInfo)dst).PerDatastoreUsage = (global::Vmomi.Vm.StorageInfo.UsageOnDatastoreArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.SoundInfo), new ReflectorConstructor(Create1059));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.SoundInfoArray), new ReflectorArrayConstructor(CreateArrayOf1059));
       }
       private static object Create1059() {
-         return new global::Vmomi.Vm.StorageInfo();
+         return new global::Vmomi.Vm.SoundInfo();
+      }
+      private static object CreateArrayOf1059(int capacity) {
+         return new global::Vmomi.Vm.SoundInfoArray(capacity);
       }
       private static void Define1060(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("committed", new ReflectorFieldGetter(Get1060__Committed), new ReflectorFieldSetter(Set1060__Committed)));
-         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get1060__Datastore), new ReflectorFieldSetter(Set1060__Datastore)));
-         fields.Add(new ReflectorFieldInfo("uncommitted", new ReflectorFieldGetter(Get1060__Uncommitted), new ReflectorFieldSetter(Set1060__Uncommitted)));
-         r.AddFields(typeof(global::Vmomi.Vm.StorageInfo.UsageOnDatastore), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.StorageInfo.UsageOnDatastore), new ReflectorConstructor(Create1060));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.StorageInfo.UsageOnDatastoreArray), new ReflectorArrayConstructor(CreateArrayOf1060));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("perDatastoreUsage", new ReflectorFieldGetter(Get1060__PerDatastoreUsage), new ReflectorFieldSetter(Set1060__PerDatastoreUsage)));
+         r.AddFields(typeof(global::Vmomi.Vm.StorageInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.StorageInfo), new ReflectorConstructor(Create1060));
       }
-      private static object Get1060__Committed(object src) {
-         return ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)src).Committed;
+      private static object Get1060__PerDatastoreUsage(object src) {
+         return ((global::Vmomi.Vm.StorageInfo)src).PerDatastoreUsage;
       }
-      private static void Set1060__Committed(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)dst).Committed = (long)fieldValue;
-      }
-      private static object Get1060__Datastore(object src) {
-         return ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)src).Datastore;
-      }
-      private static void Set1060__Datastore(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
-      }
-      private static object Get1060__Uncommitted(object src) {
-         return ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)src).Uncommitted;
-      }
-      private static void Set1060__Uncommitted(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)dst).Uncommitted = (long)fieldValue;
+      private static void Set1060__PerDatastoreUsage(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.StorageInfo)dst).PerDatastoreUsage = (global::Vmomi.Vm.StorageInfo.UsageOnDatastoreArray)fieldValue;
       }
       private static object Create1060() {
-         return new global::Vmomi.Vm.StorageInfo.UsageOnDatastore();
-      }
-      private static object CreateArrayOf1060(int capacity) {
-         return new global::Vmomi.Vm.StorageInfo.UsageOnDatastoreArray(capacity);
+         return new global::Vmomi.Vm.StorageInfo();
       }
       private static void Define1061(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(8);
-         fields.Add(new ReflectorFieldInfo("config", new ReflectorFieldGetter(Get1061__Config), new ReflectorFieldSetter(Set1061__Config)));
-         fields.Add(new ReflectorFieldInfo("customValue", new ReflectorFieldGetter(Get1061__CustomValue), new ReflectorFieldSetter(Set1061__CustomValue)));
-         fields.Add(new ReflectorFieldInfo("guest", new ReflectorFieldGetter(Get1061__Guest), new ReflectorFieldSetter(Set1061__Guest)));
-         fields.Add(new ReflectorFieldInfo("overallStatus", new ReflectorFieldGetter(Get1061__OverallStatus), new ReflectorFieldSetter(Set1061__OverallStatus)));
-         fields.Add(new ReflectorFieldInfo("quickStats", new ReflectorFieldGetter(Get1061__QuickStats_), new ReflectorFieldSetter(Set1061__QuickStats_)));
-         fields.Add(new ReflectorFieldInfo("runtime", new ReflectorFieldGetter(Get1061__Runtime), new ReflectorFieldSetter(Set1061__Runtime)));
-         fields.Add(new ReflectorFieldInfo("storage", new ReflectorFieldGetter(Get1061__Storage), new ReflectorFieldSetter(Set1061__Storage)));
-         fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get1061__Vm), new ReflectorFieldSetter(Set1061__Vm)));
-         r.AddFields(typeof(global::Vmomi.Vm.Summary), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Summary), new ReflectorConstructor(Create1061));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.SummaryArray), new ReflectorArrayConstructor(CreateArrayOf1061));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("committed", new ReflectorFieldGetter(Get1061__Committed), new ReflectorFieldSetter(Set1061__Committed)));
+         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get1061__Datastore), new ReflectorFieldSetter(Set1061__Datastore)));
+         fields.Add(new ReflectorFieldInfo("uncommitted", new ReflectorFieldGetter(Get1061__Uncommitted), new ReflectorFieldSetter(Set1061__Uncommitted)));
+         r.AddFields(typeof(global::Vmomi.Vm.StorageInfo.UsageOnDatastore), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.StorageInfo.UsageOnDatastore), new ReflectorConstructor(Create1061));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.StorageInfo.UsageOnDatastoreArray), new ReflectorArrayConstructor(CreateArrayOf1061));
       }
-      private static object Get1061__Config(object src) {
-         return ((global::Vmomi.Vm.Summary)src).Config;
+      private static object Get1061__Committed(object src) {
+         return ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)src).Committed;
       }
-      private static void Set1061__Config(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary)dst).Config = (global::Vmomi.Vm.Summary.ConfigSummary)fieldValue;
+      private static void Set1061__Committed(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)dst).Committed = (long)fieldValue;
       }
-      private static object Get1061__CustomValue(object src) {
-         return ((global::Vmomi.Vm.Summary)src).CustomValue;
+      private static object Get1061__Datastore(object src) {
+         return ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)src).Datastore;
       }
-      private static void Set1061__CustomValue(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary)dst).CustomValue = (global::Vmomi.CustomFieldsManager.ValueArray)fieldValue;
+      private static void Set1061__Datastore(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
       }
-      private static object Get1061__Guest(object src) {
-         return ((global::Vmomi.Vm.Summary)src).Guest;
+      private static object Get1061__Uncommitted(object src) {
+         return ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)src).Uncommitted;
       }
-      private static void Set1061__Guest(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary)dst).Guest = (global::Vmomi.Vm.Summary.GuestSummary)fieldValue;
-      }
-      private static object Get1061__OverallStatus(object src) {
-         return ((global::Vmomi.Vm.Summary)src).OverallStatus;
-      }
-      private static void Set1061__OverallStatus(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary)dst).OverallStatus = (global::Vmomi.ManagedEntity.Status)fieldValue;
-      }
-      private static object Get1061__QuickStats_(object src) {
-         return ((global::Vmomi.Vm.Summary)src).QuickStats_;
-      }
-      private static void Set1061__QuickStats_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary)dst).QuickStats_ = (global::Vmomi.Vm.Summary.QuickStats)fieldValue;
-      }
-      private static object Get1061__Runtime(object src) {
-         return ((global::Vmomi.Vm.Summary)src).Runtime;
-      }
-      private static void Set1061__Runtime(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary)dst).Runtime = (global::Vmomi.Vm.RuntimeInfo)fieldValue;
-      }
-      private static object Get1061__Storage(object src) {
-         return ((global::Vmomi.Vm.Summary)src).Storage;
-      }
-      private static void Set1061__Storage(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary)dst).Storage = (global::Vmomi.Vm.Summary.StorageSummary)fieldValue;
-      }
-      private static object Get1061__Vm(object src) {
-         return ((global::Vmomi.Vm.Summary)src).Vm;
-      }
-      private static void Set1061__Vm(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary)dst).Vm = (global::Vmomi.VirtualMachine)fieldValue;
+      private static void Set1061__Uncommitted(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.StorageInfo.UsageOnDatastore)dst).Uncommitted = (long)fieldValue;
       }
       private static object Create1061() {
-         return new global::Vmomi.Vm.Summary();
+         return new global::Vmomi.Vm.StorageInfo.UsageOnDatastore();
       }
       private static object CreateArrayOf1061(int capacity) {
-         return new global::Vmomi.Vm.SummaryArray(capacity);
+         return new global::Vmomi.Vm.StorageInfo.UsageOnDatastoreArray(capacity);
       }
       private static void Define1062(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(13);
-         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1062__Annotation), new ReflectorFieldSetter(Set1062__Annotation)));
-         fields.Add(new ReflectorFieldInfo("ftInfo", new ReflectorFieldGetter(Get1062__FtInfo), new ReflectorFieldSetter(Set1062__FtInfo)));
-         fields.Add(new ReflectorFieldInfo("guestFullName", new ReflectorFieldGetter(Get1062__GuestFullName), new ReflectorFieldSetter(Set1062__GuestFullName)));
-         fields.Add(new ReflectorFieldInfo("installBootRequired", new ReflectorFieldGetter(Get1062__InstallBootRequired), new ReflectorFieldSetter(Set1062__InstallBootRequired)));
-         fields.Add(new ReflectorFieldInfo("memoryReservation", new ReflectorFieldGetter(Get1062__MemoryReservation), new ReflectorFieldSetter(Set1062__MemoryReservation)));
-         fields.Add(new ReflectorFieldInfo("memorySizeMB", new ReflectorFieldGetter(Get1062__MemorySizeMB), new ReflectorFieldSetter(Set1062__MemorySizeMB)));
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1062__Name), new ReflectorFieldSetter(Set1062__Name)));
-         fields.Add(new ReflectorFieldInfo("numCpu", new ReflectorFieldGetter(Get1062__NumCpu), new ReflectorFieldSetter(Set1062__NumCpu)));
-         fields.Add(new ReflectorFieldInfo("numEthernetCards", new ReflectorFieldGetter(Get1062__NumEthernetCards), new ReflectorFieldSetter(Set1062__NumEthernetCards)));
-         fields.Add(new ReflectorFieldInfo("product", new ReflectorFieldGetter(Get1062__Product), new ReflectorFieldSetter(Set1062__Product)));
-         fields.Add(new ReflectorFieldInfo("template", new ReflectorFieldGetter(Get1062__Template), new ReflectorFieldSetter(Set1062__Template)));
-         fields.Add(new ReflectorFieldInfo("uuid", new ReflectorFieldGetter(Get1062__Uuid), new ReflectorFieldSetter(Set1062__Uuid)));
-         fields.Add(new ReflectorFieldInfo("vmPathName", new ReflectorFieldGetter(Get1062__VmPathName), new ReflectorFieldSetter(Set1062__VmPathName)));
-         r.AddFields(typeof(global::Vmomi.Vm.Summary.ConfigSummary), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Summary.ConfigSummary), new ReflectorConstructor(Create1062));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(8);
+         fields.Add(new ReflectorFieldInfo("config", new ReflectorFieldGetter(Get1062__Config), new ReflectorFieldSetter(Set1062__Config)));
+         fields.Add(new ReflectorFieldInfo("customValue", new ReflectorFieldGetter(Get1062__CustomValue), new ReflectorFieldSetter(Set1062__CustomValue)));
+         fields.Add(new ReflectorFieldInfo("guest", new ReflectorFieldGetter(Get1062__Guest), new ReflectorFieldSetter(Set1062__Guest)));
+         fields.Add(new ReflectorFieldInfo("overallStatus", new ReflectorFieldGetter(Get1062__OverallStatus), new ReflectorFieldSetter(Set1062__OverallStatus)));
+         fields.Add(new ReflectorFieldInfo("quickStats", new ReflectorFieldGetter(Get1062__QuickStats_), new ReflectorFieldSetter(Set1062__QuickStats_)));
+         fields.Add(new ReflectorFieldInfo("runtime", new ReflectorFieldGetter(Get1062__Runtime), new ReflectorFieldSetter(Set1062__Runtime)));
+         fields.Add(new ReflectorFieldInfo("storage", new ReflectorFieldGetter(Get1062__Storage), new ReflectorFieldSetter(Set1062__Storage)));
+         fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get1062__Vm), new ReflectorFieldSetter(Set1062__Vm)));
+         r.AddFields(typeof(global::Vmomi.Vm.Summary), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Summary), new ReflectorConstructor(Create1062));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.SummaryArray), new ReflectorArrayConstructor(CreateArrayOf1062));
       }
-      private static object Get1062__Annotation(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).Annotation;
+      private static object Get1062__Config(object src) {
+         return ((global::Vmomi.Vm.Summary)src).Config;
       }
-      private static void Set1062__Annotation(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).Annotation = (string)fieldValue;
+      private static void Set1062__Config(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary)dst).Config = (global::Vmomi.Vm.Summary.ConfigSummary)fieldValue;
       }
-      private static object Get1062__FtInfo(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).FtInfo;
+      private static object Get1062__CustomValue(object src) {
+         return ((global::Vmomi.Vm.Summary)src).CustomValue;
       }
-      private static void Set1062__FtInfo(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).FtInfo = (global::Vmomi.Vm.FaultToleranceConfigInfo)fieldValue;
+      private static void Set1062__CustomValue(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary)dst).CustomValue = (global::Vmomi.CustomFieldsManager.ValueArray)fieldValue;
       }
-      private static object Get1062__GuestFullName(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).GuestFullName;
+      private static object Get1062__Guest(object src) {
+         return ((global::Vmomi.Vm.Summary)src).Guest;
       }
-      private static void Set1062__GuestFullName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).GuestFullName = (string)fieldValue;
+      private static void Set1062__Guest(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary)dst).Guest = (global::Vmomi.Vm.Summary.GuestSummary)fieldValue;
       }
-      private static object Get1062__InstallBootRequired(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).InstallBootRequired;
+      private static object Get1062__OverallStatus(object src) {
+         return ((global::Vmomi.Vm.Summary)src).OverallStatus;
       }
-      private static void Set1062__InstallBootRequired(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).InstallBootRequired = (bool?)fieldValue;
+      private static void Set1062__OverallStatus(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary)dst).OverallStatus = (global::Vmomi.ManagedEntity.Status)fieldValue;
       }
-      private static object Get1062__MemoryReservation(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).MemoryReservation;
+      private static object Get1062__QuickStats_(object src) {
+         return ((global::Vmomi.Vm.Summary)src).QuickStats_;
       }
-      private static void Set1062__MemoryReservation(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).MemoryReservation = (int?)fieldValue;
+      private static void Set1062__QuickStats_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary)dst).QuickStats_ = (global::Vmomi.Vm.Summary.QuickStats)fieldValue;
       }
-      private static object Get1062__MemorySizeMB(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).MemorySizeMB;
+      private static object Get1062__Runtime(object src) {
+         return ((global::Vmomi.Vm.Summary)src).Runtime;
       }
-      private static void Set1062__MemorySizeMB(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).MemorySizeMB = (int?)fieldValue;
+      private static void Set1062__Runtime(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary)dst).Runtime = (global::Vmomi.Vm.RuntimeInfo)fieldValue;
       }
-      private static object Get1062__Name(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).Name;
+      private static object Get1062__Storage(object src) {
+         return ((global::Vmomi.Vm.Summary)src).Storage;
       }
-      private static void Set1062__Name(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).Name = (string)fieldValue;
+      private static void Set1062__Storage(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary)dst).Storage = (global::Vmomi.Vm.Summary.StorageSummary)fieldValue;
       }
-      private static object Get1062__NumCpu(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).NumCpu;
+      private static object Get1062__Vm(object src) {
+         return ((global::Vmomi.Vm.Summary)src).Vm;
       }
-      private static void Set1062__NumCpu(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).NumCpu = (int?)fieldValue;
-      }
-      private static object Get1062__NumEthernetCards(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).NumEthernetCards;
-      }
-      private static void Set1062__NumEthernetCards(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).NumEthernetCards = (int?)fieldValue;
-      }
-      private static object Get1062__Product(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).Product;
-      }
-      private static void Set1062__Product(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).Product = (global::Vmomi.VApp.ProductInfo)fieldValue;
-      }
-      private static object Get1062__Template(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).Template;
-      }
-      private static void Set1062__Template(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).Template = (bool)fieldValue;
-      }
-      private static object Get1062__Uuid(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).Uuid;
-      }
-      private static void Set1062__Uuid(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).Uuid = (string)fieldValue;
-      }
-      private static object Get1062__VmPathName(object src) {
-         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).VmPathName;
-      }
-      private static void Set1062__VmPathName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).VmPathName = (string)fieldValue;
+      private static void Set1062__Vm(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary)dst).Vm = (global::Vmomi.VirtualMachine)fieldValue;
       }
       private static object Create1062() {
-         return new global::Vmomi.Vm.Summary.ConfigSummary();
+         return new global::Vmomi.Vm.Summary();
+      }
+      private static object CreateArrayOf1062(int capacity) {
+         return new global::Vmomi.Vm.SummaryArray(capacity);
       }
       private static void Define1063(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(13);
+         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1063__Annotation), new ReflectorFieldSetter(Set1063__Annotation)));
+         fields.Add(new ReflectorFieldInfo("ftInfo", new ReflectorFieldGetter(Get1063__FtInfo), new ReflectorFieldSetter(Set1063__FtInfo)));
          fields.Add(new ReflectorFieldInfo("guestFullName", new ReflectorFieldGetter(Get1063__GuestFullName), new ReflectorFieldSetter(Set1063__GuestFullName)));
-         fields.Add(new ReflectorFieldInfo("hostName", new ReflectorFieldGetter(Get1063__HostName), new ReflectorFieldSetter(Set1063__HostName)));
-         fields.Add(new ReflectorFieldInfo("ipAddress", new ReflectorFieldGetter(Get1063__IpAddress), new ReflectorFieldSetter(Set1063__IpAddress)));
-         fields.Add(new ReflectorFieldInfo("toolsRunningStatus", new ReflectorFieldGetter(Get1063__ToolsRunningStatus), new ReflectorFieldSetter(Set1063__ToolsRunningStatus)));
-         fields.Add(new ReflectorFieldInfo("toolsStatus", new ReflectorFieldGetter(Get1063__ToolsStatus), new ReflectorFieldSetter(Set1063__ToolsStatus)));
-         fields.Add(new ReflectorFieldInfo("toolsVersionStatus2", new ReflectorFieldGetter(Get1063__ToolsVersionStatus2), new ReflectorFieldSetter(Set1063__ToolsVersionStatus2)));
-         r.AddFields(typeof(global::Vmomi.Vm.Summary.GuestSummary), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Summary.GuestSummary), new ReflectorConstructor(Create1063));
+         fields.Add(new ReflectorFieldInfo("installBootRequired", new ReflectorFieldGetter(Get1063__InstallBootRequired), new ReflectorFieldSetter(Set1063__InstallBootRequired)));
+         fields.Add(new ReflectorFieldInfo("memoryReservation", new ReflectorFieldGetter(Get1063__MemoryReservation), new ReflectorFieldSetter(Set1063__MemoryReservation)));
+         fields.Add(new ReflectorFieldInfo("memorySizeMB", new ReflectorFieldGetter(Get1063__MemorySizeMB), new ReflectorFieldSetter(Set1063__MemorySizeMB)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1063__Name), new ReflectorFieldSetter(Set1063__Name)));
+         fields.Add(new ReflectorFieldInfo("numCpu", new ReflectorFieldGetter(Get1063__NumCpu), new ReflectorFieldSetter(Set1063__NumCpu)));
+         fields.Add(new ReflectorFieldInfo("numEthernetCards", new ReflectorFieldGetter(Get1063__NumEthernetCards), new ReflectorFieldSetter(Set1063__NumEthernetCards)));
+         fields.Add(new ReflectorFieldInfo("product", new ReflectorFieldGetter(Get1063__Product), new ReflectorFieldSetter(Set1063__Product)));
+         fields.Add(new ReflectorFieldInfo("template", new ReflectorFieldGetter(Get1063__Template), new ReflectorFieldSetter(Set1063__Template)));
+         fields.Add(new ReflectorFieldInfo("uuid", new ReflectorFieldGetter(Get1063__Uuid), new ReflectorFieldSetter(Set1063__Uuid)));
+         fields.Add(new ReflectorFieldInfo("vmPathName", new ReflectorFieldGetter(Get1063__VmPathName), new ReflectorFieldSetter(Set1063__VmPathName)));
+         r.AddFields(typeof(global::Vmomi.Vm.Summary.ConfigSummary), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Summary.ConfigSummary), new ReflectorConstructor(Create1063));
+      }
+      private static object Get1063__Annotation(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).Annotation;
+      }
+      private static void Set1063__Annotation(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).Annotation = (string)fieldValue;
+      }
+      private static object Get1063__FtInfo(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).FtInfo;
+      }
+      private static void Set1063__FtInfo(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).FtInfo = (global::Vmomi.Vm.FaultToleranceConfigInfo)fieldValue;
       }
       private static object Get1063__GuestFullName(object src) {
-         return ((global::Vmomi.Vm.Summary.GuestSummary)src).GuestFullName;
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).GuestFullName;
       }
       private static void Set1063__GuestFullName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.GuestSummary)dst).GuestFullName = (string)fieldValue;
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).GuestFullName = (string)fieldValue;
       }
-      private static object Get1063__HostName(object src) {
-         return ((global::Vmomi.Vm.Summary.GuestSummary)src).HostName;
+      private static object Get1063__InstallBootRequired(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).InstallBootRequired;
       }
-      private static void Set1063__HostName(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.GuestSummary)dst).HostName = (string)fieldValue;
+      private static void Set1063__InstallBootRequired(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).InstallBootRequired = (bool?)fieldValue;
       }
-      private static object Get1063__IpAddress(object src) {
-         return ((global::Vmomi.Vm.Summary.GuestSummary)src).IpAddress;
+      private static object Get1063__MemoryReservation(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).MemoryReservation;
       }
-      private static void Set1063__IpAddress(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.GuestSummary)dst).IpAddress = (string)fieldValue;
+      private static void Set1063__MemoryReservation(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).MemoryReservation = (int?)fieldValue;
       }
-      private static object Get1063__ToolsRunningStatus(object src) {
-         return ((global::Vmomi.Vm.Summary.GuestSummary)src).ToolsRunningStatus;
+      private static object Get1063__MemorySizeMB(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).MemorySizeMB;
       }
-      private static void Set1063__ToolsRunningStatus(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.GuestSummary)dst).ToolsRunningStatus = (string)fieldValue;
+      private static void Set1063__MemorySizeMB(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).MemorySizeMB = (int?)fieldValue;
       }
-      private static object Get1063__ToolsStatus(object src) {
-         return ((global::Vmomi.Vm.Summary.GuestSummary)src).ToolsStatus;
+      private static object Get1063__Name(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).Name;
       }
-      private static void Set1063__ToolsStatus(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.GuestSummary)dst).ToolsStatus = (global::Vmomi.Vm.GuestInfo.ToolsStatus?)fieldValue;
+      private static void Set1063__Name(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).Name = (string)fieldValue;
       }
-      private static object Get1063__ToolsVersionStatus2(object src) {
-         return ((global::Vmomi.Vm.Summary.GuestSummary)src).ToolsVersionStatus2;
+      private static object Get1063__NumCpu(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).NumCpu;
       }
-      private static void Set1063__ToolsVersionStatus2(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.GuestSummary)dst).ToolsVersionStatus2 = (string)fieldValue;
+      private static void Set1063__NumCpu(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).NumCpu = (int?)fieldValue;
+      }
+      private static object Get1063__NumEthernetCards(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).NumEthernetCards;
+      }
+      private static void Set1063__NumEthernetCards(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).NumEthernetCards = (int?)fieldValue;
+      }
+      private static object Get1063__Product(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).Product;
+      }
+      private static void Set1063__Product(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).Product = (global::Vmomi.VApp.ProductInfo)fieldValue;
+      }
+      private static object Get1063__Template(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).Template;
+      }
+      private static void Set1063__Template(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).Template = (bool)fieldValue;
+      }
+      private static object Get1063__Uuid(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).Uuid;
+      }
+      private static void Set1063__Uuid(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).Uuid = (string)fieldValue;
+      }
+      private static object Get1063__VmPathName(object src) {
+         return ((global::Vmomi.Vm.Summary.ConfigSummary)src).VmPathName;
+      }
+      private static void Set1063__VmPathName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.ConfigSummary)dst).VmPathName = (string)fieldValue;
       }
       private static object Create1063() {
-         return new global::Vmomi.Vm.Summary.GuestSummary();
+         return new global::Vmomi.Vm.Summary.ConfigSummary();
       }
       private static void Define1064(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(18);
-         fields.Add(new ReflectorFieldInfo("balloonedMemory", new ReflectorFieldGetter(Get1064__BalloonedMemory), new ReflectorFieldSetter(Set1064__BalloonedMemory)));
-         fields.Add(new ReflectorFieldInfo("compressedMemory", new ReflectorFieldGetter(Get1064__CompressedMemory), new ReflectorFieldSetter(Set1064__CompressedMemory)));
-         fields.Add(new ReflectorFieldInfo("consumedOverheadMemory", new ReflectorFieldGetter(Get1064__ConsumedOverheadMemory), new ReflectorFieldSetter(Set1064__ConsumedOverheadMemory)));
-         fields.Add(new ReflectorFieldInfo("distributedCpuEntitlement", new ReflectorFieldGetter(Get1064__DistributedCpuEntitlement), new ReflectorFieldSetter(Set1064__DistributedCpuEntitlement)));
-         fields.Add(new ReflectorFieldInfo("distributedMemoryEntitlement", new ReflectorFieldGetter(Get1064__DistributedMemoryEntitlement), new ReflectorFieldSetter(Set1064__DistributedMemoryEntitlement)));
-         fields.Add(new ReflectorFieldInfo("ftLatencyStatus", new ReflectorFieldGetter(Get1064__FtLatencyStatus), new ReflectorFieldSetter(Set1064__FtLatencyStatus)));
-         fields.Add(new ReflectorFieldInfo("ftLogBandwidth", new ReflectorFieldGetter(Get1064__FtLogBandwidth), new ReflectorFieldSetter(Set1064__FtLogBandwidth)));
-         fields.Add(new ReflectorFieldInfo("ftSecondaryLatency", new ReflectorFieldGetter(Get1064__FtSecondaryLatency), new ReflectorFieldSetter(Set1064__FtSecondaryLatency)));
-         fields.Add(new ReflectorFieldInfo("guestMemoryUsage", new ReflectorFieldGetter(Get1064__GuestMemoryUsage), new ReflectorFieldSetter(Set1064__GuestMemoryUsage)));
-         fields.Add(new ReflectorFieldInfo("hostMemoryUsage", new ReflectorFieldGetter(Get1064__HostMemoryUsage), new ReflectorFieldSetter(Set1064__HostMemoryUsage)));
-         fields.Add(new ReflectorFieldInfo("overallCpuDemand", new ReflectorFieldGetter(Get1064__OverallCpuDemand), new ReflectorFieldSetter(Set1064__OverallCpuDemand)));
-         fields.Add(new ReflectorFieldInfo("overallCpuUsage", new ReflectorFieldGetter(Get1064__OverallCpuUsage), new ReflectorFieldSetter(Set1064__OverallCpuUsage)));
-         fields.Add(new ReflectorFieldInfo("privateMemory", new ReflectorFieldGetter(Get1064__PrivateMemory), new ReflectorFieldSetter(Set1064__PrivateMemory)));
-         fields.Add(new ReflectorFieldInfo("sharedMemory", new ReflectorFieldGetter(Get1064__SharedMemory), new ReflectorFieldSetter(Set1064__SharedMemory)));
-         fields.Add(new ReflectorFieldInfo("staticCpuEntitlement", new ReflectorFieldGetter(Get1064__StaticCpuEntitlement), new ReflectorFieldSetter(Set1064__StaticCpuEntitlement)));
-         fields.Add(new ReflectorFieldInfo("staticMemoryEntitlement", new ReflectorFieldGetter(Get1064__StaticMemoryEntitlement), new ReflectorFieldSetter(Set1064__StaticMemoryEntitlement)));
-         fields.Add(new ReflectorFieldInfo("swappedMemory", new ReflectorFieldGetter(Get1064__SwappedMemory), new ReflectorFieldSetter(Set1064__SwappedMemory)));
-         fields.Add(new ReflectorFieldInfo("uptimeSeconds", new ReflectorFieldGetter(Get1064__UptimeSeconds), new ReflectorFieldSetter(Set1064__UptimeSeconds)));
-         r.AddFields(typeof(global::Vmomi.Vm.Summary.QuickStats), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Summary.QuickStats), new ReflectorConstructor(Create1064));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("guestFullName", new ReflectorFieldGetter(Get1064__GuestFullName), new ReflectorFieldSetter(Set1064__GuestFullName)));
+         fields.Add(new ReflectorFieldInfo("hostName", new ReflectorFieldGetter(Get1064__HostName), new ReflectorFieldSetter(Set1064__HostName)));
+         fields.Add(new ReflectorFieldInfo("ipAddress", new ReflectorFieldGetter(Get1064__IpAddress), new ReflectorFieldSetter(Set1064__IpAddress)));
+         fields.Add(new ReflectorFieldInfo("toolsRunningStatus", new ReflectorFieldGetter(Get1064__ToolsRunningStatus), new ReflectorFieldSetter(Set1064__ToolsRunningStatus)));
+         fields.Add(new ReflectorFieldInfo("toolsStatus", new ReflectorFieldGetter(Get1064__ToolsStatus), new ReflectorFieldSetter(Set1064__ToolsStatus)));
+         fields.Add(new ReflectorFieldInfo("toolsVersionStatus2", new ReflectorFieldGetter(Get1064__ToolsVersionStatus2), new ReflectorFieldSetter(Set1064__ToolsVersionStatus2)));
+         r.AddFields(typeof(global::Vmomi.Vm.Summary.GuestSummary), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Summary.GuestSummary), new ReflectorConstructor(Create1064));
       }
-      private static object Get1064__BalloonedMemory(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).BalloonedMemory;
+      private static object Get1064__GuestFullName(object src) {
+         return ((global::Vmomi.Vm.Summary.GuestSummary)src).GuestFullName;
       }
-      private static void Set1064__BalloonedMemory(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).BalloonedMemory = (int?)fieldValue;
+      private static void Set1064__GuestFullName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.GuestSummary)dst).GuestFullName = (string)fieldValue;
       }
-      private static object Get1064__CompressedMemory(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).CompressedMemory;
+      private static object Get1064__HostName(object src) {
+         return ((global::Vmomi.Vm.Summary.GuestSummary)src).HostName;
       }
-      private static void Set1064__CompressedMemory(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).CompressedMemory = (long?)fieldValue;
+      private static void Set1064__HostName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.GuestSummary)dst).HostName = (string)fieldValue;
       }
-      private static object Get1064__ConsumedOverheadMemory(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).ConsumedOverheadMemory;
+      private static object Get1064__IpAddress(object src) {
+         return ((global::Vmomi.Vm.Summary.GuestSummary)src).IpAddress;
       }
-      private static void Set1064__ConsumedOverheadMemory(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).ConsumedOverheadMemory = (int?)fieldValue;
+      private static void Set1064__IpAddress(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.GuestSummary)dst).IpAddress = (string)fieldValue;
       }
-      private static object Get1064__DistributedCpuEntitlement(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).DistributedCpuEntitlement;
+      private static object Get1064__ToolsRunningStatus(object src) {
+         return ((global::Vmomi.Vm.Summary.GuestSummary)src).ToolsRunningStatus;
       }
-      private static void Set1064__DistributedCpuEntitlement(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).DistributedCpuEntitlement = (int?)fieldValue;
+      private static void Set1064__ToolsRunningStatus(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.GuestSummary)dst).ToolsRunningStatus = (string)fieldValue;
       }
-      private static object Get1064__DistributedMemoryEntitlement(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).DistributedMemoryEntitlement;
+      private static object Get1064__ToolsStatus(object src) {
+         return ((global::Vmomi.Vm.Summary.GuestSummary)src).ToolsStatus;
       }
-      private static void Set1064__DistributedMemoryEntitlement(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).DistributedMemoryEntitlement = (int?)fieldValue;
+      private static void Set1064__ToolsStatus(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.GuestSummary)dst).ToolsStatus = (global::Vmomi.Vm.GuestInfo.ToolsStatus?)fieldValue;
       }
-      private static object Get1064__FtLatencyStatus(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).FtLatencyStatus;
+      private static object Get1064__ToolsVersionStatus2(object src) {
+         return ((global::Vmomi.Vm.Summary.GuestSummary)src).ToolsVersionStatus2;
       }
-      private static void Set1064__FtLatencyStatus(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).FtLatencyStatus = (global::Vmomi.ManagedEntity.Status?)fieldValue;
-      }
-      private static object Get1064__FtLogBandwidth(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).FtLogBandwidth;
-      }
-      private static void Set1064__FtLogBandwidth(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).FtLogBandwidth = (int?)fieldValue;
-      }
-      private static object Get1064__FtSecondaryLatency(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).FtSecondaryLatency;
-      }
-      private static void Set1064__FtSecondaryLatency(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).FtSecondaryLatency = (long?)fieldValue;
-      }
-      private static object Get1064__GuestMemoryUsage(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).GuestMemoryUsage;
-      }
-      private static void Set1064__GuestMemoryUsage(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).GuestMemoryUsage = (int?)fieldValue;
-      }
-      private static object Get1064__HostMemoryUsage(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).HostMemoryUsage;
-      }
-      private static void Set1064__HostMemoryUsage(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).HostMemoryUsage = (int?)fieldValue;
-      }
-      private static object Get1064__OverallCpuDemand(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).OverallCpuDemand;
-      }
-      private static void Set1064__OverallCpuDemand(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).OverallCpuDemand = (int?)fieldValue;
-      }
-      private static object Get1064__OverallCpuUsage(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).OverallCpuUsage;
-      }
-      private static void Set1064__OverallCpuUsage(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).OverallCpuUsage = (int?)fieldValue;
-      }
-      private static object Get1064__PrivateMemory(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).PrivateMemory;
-      }
-      private static void Set1064__PrivateMemory(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).PrivateMemory = (int?)fieldValue;
-      }
-      private static object Get1064__SharedMemory(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).SharedMemory;
-      }
-      private static void Set1064__SharedMemory(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).SharedMemory = (int?)fieldValue;
-      }
-      private static object Get1064__StaticCpuEntitlement(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).StaticCpuEntitlement;
-      }
-      private static void Set1064__StaticCpuEntitlement(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).StaticCpuEntitlement = (int?)fieldValue;
-      }
-      private static object Get1064__StaticMemoryEntitlement(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).StaticMemoryEntitlement;
-      }
-      private static void Set1064__StaticMemoryEntitlement(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).StaticMemoryEntitlement = (int?)fieldValue;
-      }
-      private static object Get1064__SwappedMemory(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).SwappedMemory;
-      }
-      private static void Set1064__SwappedMemory(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).SwappedMemory = (int?)fieldValue;
-      }
-      private static object Get1064__UptimeSeconds(object src) {
-         return ((global::Vmomi.Vm.Summary.QuickStats)src).UptimeSeconds;
-      }
-      private static void Set1064__UptimeSeconds(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.QuickStats)dst).UptimeSeconds = (int?)fieldValue;
+      private static void Set1064__ToolsVersionStatus2(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.GuestSummary)dst).ToolsVersionStatus2 = (string)fieldValue;
       }
       private static object Create1064() {
-         return new global::Vmomi.Vm.Summary.QuickStats();
+         return new global::Vmomi.Vm.Summary.GuestSummary();
       }
       private static void Define1065(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("committed", new ReflectorFieldGetter(Get1065__Committed), new ReflectorFieldSetter(Set1065__Committed)));
-         fields.Add(new ReflectorFieldInfo("timestamp", new ReflectorFieldGetter(Get1065__Timestamp), new ReflectorFieldSetter(Set1065__Timestamp)));
-         fields.Add(new ReflectorFieldInfo("uncommitted", new ReflectorFieldGetter(Get1065__Uncommitted), new ReflectorFieldSetter(Set1065__Uncommitted)));
-         fields.Add(new ReflectorFieldInfo("unshared", new ReflectorFieldGetter(Get1065__Unshared), new ReflectorFieldSetter(Set1065__Unshared)));
-         r.AddFields(typeof(global::Vmomi.Vm.Summary.StorageSummary), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Summary.StorageSummary), new ReflectorConstructor(Create1065));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(18);
+         fields.Add(new ReflectorFieldInfo("balloonedMemory", new ReflectorFieldGetter(Get1065__BalloonedMemory), new ReflectorFieldSetter(Set1065__BalloonedMemory)));
+         fields.Add(new ReflectorFieldInfo("compressedMemory", new ReflectorFieldGetter(Get1065__CompressedMemory), new ReflectorFieldSetter(Set1065__CompressedMemory)));
+         fields.Add(new ReflectorFieldInfo("consumedOverheadMemory", new ReflectorFieldGetter(Get1065__ConsumedOverheadMemory), new ReflectorFieldSetter(Set1065__ConsumedOverheadMemory)));
+         fields.Add(new ReflectorFieldInfo("distributedCpuEntitlement", new ReflectorFieldGetter(Get1065__DistributedCpuEntitlement), new ReflectorFieldSetter(Set1065__DistributedCpuEntitlement)));
+         fields.Add(new ReflectorFieldInfo("distributedMemoryEntitlement", new ReflectorFieldGetter(Get1065__DistributedMemoryEntitlement), new ReflectorFieldSetter(Set1065__DistributedMemoryEntitlement)));
+         fields.Add(new ReflectorFieldInfo("ftLatencyStatus", new ReflectorFieldGetter(Get1065__FtLatencyStatus), new ReflectorFieldSetter(Set1065__FtLatencyStatus)));
+         fields.Add(new ReflectorFieldInfo("ftLogBandwidth", new ReflectorFieldGetter(Get1065__FtLogBandwidth), new ReflectorFieldSetter(Set1065__FtLogBandwidth)));
+         fields.Add(new ReflectorFieldInfo("ftSecondaryLatency", new ReflectorFieldGetter(Get1065__FtSecondaryLatency), new ReflectorFieldSetter(Set1065__FtSecondaryLatency)));
+         fields.Add(new ReflectorFieldInfo("guestMemoryUsage", new ReflectorFieldGetter(Get1065__GuestMemoryUsage), new ReflectorFieldSetter(Set1065__GuestMemoryUsage)));
+         fields.Add(new ReflectorFieldInfo("hostMemoryUsage", new ReflectorFieldGetter(Get1065__HostMemoryUsage), new ReflectorFieldSetter(Set1065__HostMemoryUsage)));
+         fields.Add(new ReflectorFieldInfo("overallCpuDemand", new ReflectorFieldGetter(Get1065__OverallCpuDemand), new ReflectorFieldSetter(Set1065__OverallCpuDemand)));
+         fields.Add(new ReflectorFieldInfo("overallCpuUsage", new ReflectorFieldGetter(Get1065__OverallCpuUsage), new ReflectorFieldSetter(Set1065__OverallCpuUsage)));
+         fields.Add(new ReflectorFieldInfo("privateMemory", new ReflectorFieldGetter(Get1065__PrivateMemory), new ReflectorFieldSetter(Set1065__PrivateMemory)));
+         fields.Add(new ReflectorFieldInfo("sharedMemory", new ReflectorFieldGetter(Get1065__SharedMemory), new ReflectorFieldSetter(Set1065__SharedMemory)));
+         fields.Add(new ReflectorFieldInfo("staticCpuEntitlement", new ReflectorFieldGetter(Get1065__StaticCpuEntitlement), new ReflectorFieldSetter(Set1065__StaticCpuEntitlement)));
+         fields.Add(new ReflectorFieldInfo("staticMemoryEntitlement", new ReflectorFieldGetter(Get1065__StaticMemoryEntitlement), new ReflectorFieldSetter(Set1065__StaticMemoryEntitlement)));
+         fields.Add(new ReflectorFieldInfo("swappedMemory", new ReflectorFieldGetter(Get1065__SwappedMemory), new ReflectorFieldSetter(Set1065__SwappedMemory)));
+         fields.Add(new ReflectorFieldInfo("uptimeSeconds", new ReflectorFieldGetter(Get1065__UptimeSeconds), new ReflectorFieldSetter(Set1065__UptimeSeconds)));
+         r.AddFields(typeof(global::Vmomi.Vm.Summary.QuickStats), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Summary.QuickStats), new ReflectorConstructor(Create1065));
       }
-      private static object Get1065__Committed(object src) {
-         return ((global::Vmomi.Vm.Summary.StorageSummary)src).Committed;
+      private static object Get1065__BalloonedMemory(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).BalloonedMemory;
       }
-      private static void Set1065__Committed(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.StorageSummary)dst).Committed = (long)fieldValue;
+      private static void Set1065__BalloonedMemory(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).BalloonedMemory = (int?)fieldValue;
       }
-      private static object Get1065__Timestamp(object src) {
-         return ((global::Vmomi.Vm.Summary.StorageSummary)src).Timestamp;
+      private static object Get1065__CompressedMemory(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).CompressedMemory;
       }
-      private static void Set1065__Timestamp(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.StorageSummary)dst).Timestamp = (System.DateTime)fieldValue;
+      private static void Set1065__CompressedMemory(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).CompressedMemory = (long?)fieldValue;
       }
-      private static object Get1065__Uncommitted(object src) {
-         return ((global::Vmomi.Vm.Summary.StorageSummary)src).Uncommitted;
+      private static object Get1065__ConsumedOverheadMemory(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).ConsumedOverheadMemory;
       }
-      private static void Set1065__Uncommitted(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.StorageSummary)dst).Uncommitted = (long)fieldValue;
+      private static void Set1065__ConsumedOverheadMemory(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).ConsumedOverheadMemory = (int?)fieldValue;
       }
-      private static object Get1065__Unshared(object src) {
-         return ((global::Vmomi.Vm.Summary.StorageSummary)src).Unshared;
+      private static object Get1065__DistributedCpuEntitlement(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).DistributedCpuEntitlement;
       }
-      private static void Set1065__Unshared(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Summary.StorageSummary)dst).Unshared = (long)fieldValue;
+      private static void Set1065__DistributedCpuEntitlement(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).DistributedCpuEntitlement = (int?)fieldValue;
+      }
+      private static object Get1065__DistributedMemoryEntitlement(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).DistributedMemoryEntitlement;
+      }
+      private static void Set1065__DistributedMemoryEntitlement(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).DistributedMemoryEntitlement = (int?)fieldValue;
+      }
+      private static object Get1065__FtLatencyStatus(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).FtLatencyStatus;
+      }
+      private static void Set1065__FtLatencyStatus(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).FtLatencyStatus = (global::Vmomi.ManagedEntity.Status?)fieldValue;
+      }
+      private static object Get1065__FtLogBandwidth(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).FtLogBandwidth;
+      }
+      private static void Set1065__FtLogBandwidth(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).FtLogBandwidth = (int?)fieldValue;
+      }
+      private static object Get1065__FtSecondaryLatency(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).FtSecondaryLatency;
+      }
+      private static void Set1065__FtSecondaryLatency(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).FtSecondaryLatency = (long?)fieldValue;
+      }
+      private static object Get1065__GuestMemoryUsage(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).GuestMemoryUsage;
+      }
+      private static void Set1065__GuestMemoryUsage(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).GuestMemoryUsage = (int?)fieldValue;
+      }
+      private static object Get1065__HostMemoryUsage(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).HostMemoryUsage;
+      }
+      private static void Set1065__HostMemoryUsage(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).HostMemoryUsage = (int?)fieldValue;
+      }
+      private static object Get1065__OverallCpuDemand(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).OverallCpuDemand;
+      }
+      private static void Set1065__OverallCpuDemand(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).OverallCpuDemand = (int?)fieldValue;
+      }
+      private static object Get1065__OverallCpuUsage(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).OverallCpuUsage;
+      }
+      private static void Set1065__OverallCpuUsage(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).OverallCpuUsage = (int?)fieldValue;
+      }
+      private static object Get1065__PrivateMemory(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).PrivateMemory;
+      }
+      private static void Set1065__PrivateMemory(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).PrivateMemory = (int?)fieldValue;
+      }
+      private static object Get1065__SharedMemory(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).SharedMemory;
+      }
+      private static void Set1065__SharedMemory(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).SharedMemory = (int?)fieldValue;
+      }
+      private static object Get1065__StaticCpuEntitlement(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).StaticCpuEntitlement;
+      }
+      private static void Set1065__StaticCpuEntitlement(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).StaticCpuEntitlement = (int?)fieldValue;
+      }
+      private static object Get1065__StaticMemoryEntitlement(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).StaticMemoryEntitlement;
+      }
+      private static void Set1065__StaticMemoryEntitlement(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).StaticMemoryEntitlement = (int?)fieldValue;
+      }
+      private static object Get1065__SwappedMemory(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).SwappedMemory;
+      }
+      private static void Set1065__SwappedMemory(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).SwappedMemory = (int?)fieldValue;
+      }
+      private static object Get1065__UptimeSeconds(object src) {
+         return ((global::Vmomi.Vm.Summary.QuickStats)src).UptimeSeconds;
+      }
+      private static void Set1065__UptimeSeconds(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.QuickStats)dst).UptimeSeconds = (int?)fieldValue;
       }
       private static object Create1065() {
-         return new global::Vmomi.Vm.Summary.StorageSummary();
+         return new global::Vmomi.Vm.Summary.QuickStats();
       }
       private static void Define1066(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1066__Name), new ReflectorFieldSetter(Set1066__Name)));
-         r.AddFields(typeof(global::Vmomi.Vm.TargetInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.TargetInfo), new ReflectorConstructor(Create1066));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("committed", new ReflectorFieldGetter(Get1066__Committed), new ReflectorFieldSetter(Set1066__Committed)));
+         fields.Add(new ReflectorFieldInfo("timestamp", new ReflectorFieldGetter(Get1066__Timestamp), new ReflectorFieldSetter(Set1066__Timestamp)));
+         fields.Add(new ReflectorFieldInfo("uncommitted", new ReflectorFieldGetter(Get1066__Uncommitted), new ReflectorFieldSetter(Set1066__Uncommitted)));
+         fields.Add(new ReflectorFieldInfo("unshared", new ReflectorFieldGetter(Get1066__Unshared), new ReflectorFieldSetter(Set1066__Unshared)));
+         r.AddFields(typeof(global::Vmomi.Vm.Summary.StorageSummary), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Summary.StorageSummary), new ReflectorConstructor(Create1066));
       }
-      private static object Get1066__Name(object src) {
-         return ((global::Vmomi.Vm.TargetInfo)src).Name;
+      private static object Get1066__Committed(object src) {
+         return ((global::Vmomi.Vm.Summary.StorageSummary)src).Committed;
       }
-      private static void Set1066__Name(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.TargetInfo)dst).Name = (string)fieldValue;
+      private static void Set1066__Committed(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.StorageSummary)dst).Committed = (long)fieldValue;
+      }
+      private static object Get1066__Timestamp(object src) {
+         return ((global::Vmomi.Vm.Summary.StorageSummary)src).Timestamp;
+      }
+      private static void Set1066__Timestamp(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.StorageSummary)dst).Timestamp = (System.DateTime)fieldValue;
+      }
+      private static object Get1066__Uncommitted(object src) {
+         return ((global::Vmomi.Vm.Summary.StorageSummary)src).Uncommitted;
+      }
+      private static void Set1066__Uncommitted(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.StorageSummary)dst).Uncommitted = (long)fieldValue;
+      }
+      private static object Get1066__Unshared(object src) {
+         return ((global::Vmomi.Vm.Summary.StorageSummary)src).Unshared;
+      }
+      private static void Set1066__Unshared(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Summary.StorageSummary)dst).Unshared = (long)fieldValue;
       }
       private static object Create1066() {
-         return new global::Vmomi.Vm.TargetInfo();
+         return new global::Vmomi.Vm.Summary.StorageSummary();
       }
       private static void Define1067(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
-         fields.Add(new ReflectorFieldInfo("afterPowerOn", new ReflectorFieldGetter(Get1067__AfterPowerOn), new ReflectorFieldSetter(Set1067__AfterPowerOn)));
-         fields.Add(new ReflectorFieldInfo("afterResume", new ReflectorFieldGetter(Get1067__AfterResume), new ReflectorFieldSetter(Set1067__AfterResume)));
-         fields.Add(new ReflectorFieldInfo("beforeGuestReboot", new ReflectorFieldGetter(Get1067__BeforeGuestReboot), new ReflectorFieldSetter(Set1067__BeforeGuestReboot)));
-         fields.Add(new ReflectorFieldInfo("beforeGuestShutdown", new ReflectorFieldGetter(Get1067__BeforeGuestShutdown), new ReflectorFieldSetter(Set1067__BeforeGuestShutdown)));
-         fields.Add(new ReflectorFieldInfo("beforeGuestStandby", new ReflectorFieldGetter(Get1067__BeforeGuestStandby), new ReflectorFieldSetter(Set1067__BeforeGuestStandby)));
-         fields.Add(new ReflectorFieldInfo("toolsVersion", new ReflectorFieldGetter(Get1067__ToolsVersion), new ReflectorFieldSetter(Set1067__ToolsVersion)));
-         r.AddFields(typeof(global::Vmomi.Vm.ToolsConfigInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.ToolsConfigInfo), new ReflectorConstructor(Create1067));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1067__Name), new ReflectorFieldSetter(Set1067__Name)));
+         r.AddFields(typeof(global::Vmomi.Vm.TargetInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.TargetInfo), new ReflectorConstructor(Create1067));
       }
-      private static object Get1067__AfterPowerOn(object src) {
-         return ((global::Vmomi.Vm.ToolsConfigInfo)src).AfterPowerOn;
+      private static object Get1067__Name(object src) {
+         return ((global::Vmomi.Vm.TargetInfo)src).Name;
       }
-      private static void Set1067__AfterPowerOn(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.ToolsConfigInfo)dst).AfterPowerOn = (bool?)fieldValue;
-      }
-      private static object Get1067__AfterResume(object src) {
-         return ((global::Vmomi.Vm.ToolsConfigInfo)src).AfterResume;
-      }
-      private static void Set1067__AfterResume(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.ToolsConfigInfo)dst).AfterResume = (bool?)fieldValue;
-      }
-      private static object Get1067__BeforeGuestReboot(object src) {
-         return ((global::Vmomi.Vm.ToolsConfigInfo)src).BeforeGuestReboot;
-      }
-      private static void Set1067__BeforeGuestReboot(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.ToolsConfigInfo)dst).BeforeGuestReboot = (bool?)fieldValue;
-      }
-      private static object Get1067__BeforeGuestShutdown(object src) {
-         return ((global::Vmomi.Vm.ToolsConfigInfo)src).BeforeGuestShutdown;
-      }
-      private static void Set1067__BeforeGuestShutdown(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.ToolsConfigInfo)dst).BeforeGuestShutdown = (bool?)fieldValue;
-      }
-      private static object Get1067__BeforeGuestStandby(object src) {
-         return ((global::Vmomi.Vm.ToolsConfigInfo)src).BeforeGuestStandby;
-      }
-      private static void Set1067__BeforeGuestStandby(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.ToolsConfigInfo)dst).BeforeGuestStandby = (bool?)fieldValue;
-      }
-      private static object Get1067__ToolsVersion(object src) {
-         return ((global::Vmomi.Vm.ToolsConfigInfo)src).ToolsVersion;
-      }
-      private static void Set1067__ToolsVersion(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.ToolsConfigInfo)dst).ToolsVersion = (int?)fieldValue;
+      private static void Set1067__Name(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.TargetInfo)dst).Name = (string)fieldValue;
       }
       private static object Create1067() {
-         return new global::Vmomi.Vm.ToolsConfigInfo();
+         return new global::Vmomi.Vm.TargetInfo();
       }
       private static void Define1068(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1068__Description), new ReflectorFieldSetter(Set1068__Description)));
-         fields.Add(new ReflectorFieldInfo("physicalPath", new ReflectorFieldGetter(Get1068__PhysicalPath), new ReflectorFieldSetter(Set1068__PhysicalPath)));
-         fields.Add(new ReflectorFieldInfo("speed", new ReflectorFieldGetter(Get1068__Speed_), new ReflectorFieldSetter(Set1068__Speed_)));
-         fields.Add(new ReflectorFieldInfo("summary", new ReflectorFieldGetter(Get1068__Summary), new ReflectorFieldSetter(Set1068__Summary)));
-         r.AddFields(typeof(global::Vmomi.Vm.UsbInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.UsbInfo), new ReflectorConstructor(Create1068));
-         r.AddArrayConstructor(typeof(global::Vmomi.Vm.UsbInfoArray), new ReflectorArrayConstructor(CreateArrayOf1068));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("afterPowerOn", new ReflectorFieldGetter(Get1068__AfterPowerOn), new ReflectorFieldSetter(Set1068__AfterPowerOn)));
+         fields.Add(new ReflectorFieldInfo("afterResume", new ReflectorFieldGetter(Get1068__AfterResume), new ReflectorFieldSetter(Set1068__AfterResume)));
+         fields.Add(new ReflectorFieldInfo("beforeGuestReboot", new ReflectorFieldGetter(Get1068__BeforeGuestReboot), new ReflectorFieldSetter(Set1068__BeforeGuestReboot)));
+         fields.Add(new ReflectorFieldInfo("beforeGuestShutdown", new ReflectorFieldGetter(Get1068__BeforeGuestShutdown), new ReflectorFieldSetter(Set1068__BeforeGuestShutdown)));
+         fields.Add(new ReflectorFieldInfo("beforeGuestStandby", new ReflectorFieldGetter(Get1068__BeforeGuestStandby), new ReflectorFieldSetter(Set1068__BeforeGuestStandby)));
+         fields.Add(new ReflectorFieldInfo("toolsVersion", new ReflectorFieldGetter(Get1068__ToolsVersion), new ReflectorFieldSetter(Set1068__ToolsVersion)));
+         r.AddFields(typeof(global::Vmomi.Vm.ToolsConfigInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.ToolsConfigInfo), new ReflectorConstructor(Create1068));
       }
-      private static object Get1068__Description(object src) {
-         return ((global::Vmomi.Vm.UsbInfo)src).Description;
+      private static object Get1068__AfterPowerOn(object src) {
+         return ((global::Vmomi.Vm.ToolsConfigInfo)src).AfterPowerOn;
       }
-      private static void Set1068__Description(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.UsbInfo)dst).Description = (string)fieldValue;
+      private static void Set1068__AfterPowerOn(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ToolsConfigInfo)dst).AfterPowerOn = (bool?)fieldValue;
       }
-      private static object Get1068__PhysicalPath(object src) {
-         return ((global::Vmomi.Vm.UsbInfo)src).PhysicalPath;
+      private static object Get1068__AfterResume(object src) {
+         return ((global::Vmomi.Vm.ToolsConfigInfo)src).AfterResume;
       }
-      private static void Set1068__PhysicalPath(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.UsbInfo)dst).PhysicalPath = (string)fieldValue;
+      private static void Set1068__AfterResume(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ToolsConfigInfo)dst).AfterResume = (bool?)fieldValue;
       }
-      private static object Get1068__Speed_(object src) {
-         return ((global::Vmomi.Vm.UsbInfo)src).Speed_;
+      private static object Get1068__BeforeGuestReboot(object src) {
+         return ((global::Vmomi.Vm.ToolsConfigInfo)src).BeforeGuestReboot;
       }
-      private static void Set1068__Speed_(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.UsbInfo)dst).Speed_ = (global::QuabeVia.StringArray)fieldValue;
+      private static void Set1068__BeforeGuestReboot(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ToolsConfigInfo)dst).BeforeGuestReboot = (bool?)fieldValue;
       }
-      private static object Get1068__Summary(object src) {
-         return ((global::Vmomi.Vm.UsbInfo)src).Summary;
+      private static object Get1068__BeforeGuestShutdown(object src) {
+         return ((global::Vmomi.Vm.ToolsConfigInfo)src).BeforeGuestShutdown;
       }
-      private static void Set1068__Summary(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.UsbInfo)dst).Summary = (global::Vmomi.Host.Summary)fieldValue;
+      private static void Set1068__BeforeGuestShutdown(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ToolsConfigInfo)dst).BeforeGuestShutdown = (bool?)fieldValue;
+      }
+      private static object Get1068__BeforeGuestStandby(object src) {
+         return ((global::Vmomi.Vm.ToolsConfigInfo)src).BeforeGuestStandby;
+      }
+      private static void Set1068__BeforeGuestStandby(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ToolsConfigInfo)dst).BeforeGuestStandby = (bool?)fieldValue;
+      }
+      private static object Get1068__ToolsVersion(object src) {
+         return ((global::Vmomi.Vm.ToolsConfigInfo)src).ToolsVersion;
+      }
+      private static void Set1068__ToolsVersion(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ToolsConfigInfo)dst).ToolsVersion = (int?)fieldValue;
       }
       private static object Create1068() {
+         return new global::Vmomi.Vm.ToolsConfigInfo();
+      }
+      private static void Define1069(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1069__Description), new ReflectorFieldSetter(Set1069__Description)));
+         fields.Add(new ReflectorFieldInfo("physicalPath", new ReflectorFieldGetter(Get1069__PhysicalPath), new ReflectorFieldSetter(Set1069__PhysicalPath)));
+         fields.Add(new ReflectorFieldInfo("speed", new ReflectorFieldGetter(Get1069__Speed_), new ReflectorFieldSetter(Set1069__Speed_)));
+         fields.Add(new ReflectorFieldInfo("summary", new ReflectorFieldGetter(Get1069__Summary), new ReflectorFieldSetter(Set1069__Summary)));
+         r.AddFields(typeof(global::Vmomi.Vm.UsbInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.UsbInfo), new ReflectorConstructor(Create1069));
+         r.AddArrayConstructor(typeof(global::Vmomi.Vm.UsbInfoArray), new ReflectorArrayConstructor(CreateArrayOf1069));
+      }
+      private static object Get1069__Description(object src) {
+         return ((global::Vmomi.Vm.UsbInfo)src).Description;
+      }
+      private static void Set1069__Description(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.UsbInfo)dst).Description = (string)fieldValue;
+      }
+      private static object Get1069__PhysicalPath(object src) {
+         return ((global::Vmomi.Vm.UsbInfo)src).PhysicalPath;
+      }
+      private static void Set1069__PhysicalPath(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.UsbInfo)dst).PhysicalPath = (string)fieldValue;
+      }
+      private static object Get1069__Speed_(object src) {
+         return ((global::Vmomi.Vm.UsbInfo)src).Speed_;
+      }
+      private static void Set1069__Speed_(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.UsbInfo)dst).Speed_ = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1069__Summary(object src) {
+         return ((global::Vmomi.Vm.UsbInfo)src).Summary;
+      }
+      private static void Set1069__Summary(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.UsbInfo)dst).Summary = (global::Vmomi.Host.Summary)fieldValue;
+      }
+      private static object Create1069() {
          return new global::Vmomi.Vm.UsbInfo();
       }
-      private static object CreateArrayOf1068(int capacity) {
+      private static object CreateArrayOf1069(int capacity) {
          return new global::Vmomi.Vm.UsbInfoArray(capacity);
       }
-      private static void Define1070(IReflector r) {
+      private static void Define1071(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("device", new ReflectorFieldGetter(Get1070__Device), new ReflectorFieldSetter(Set1070__Device)));
-         fields.Add(new ReflectorFieldInfo("memoryMB", new ReflectorFieldGetter(Get1070__MemoryMB), new ReflectorFieldSetter(Set1070__MemoryMB)));
-         fields.Add(new ReflectorFieldInfo("numCoresPerSocket", new ReflectorFieldGetter(Get1070__NumCoresPerSocket), new ReflectorFieldSetter(Set1070__NumCoresPerSocket)));
-         fields.Add(new ReflectorFieldInfo("numCPU", new ReflectorFieldGetter(Get1070__NumCPU), new ReflectorFieldSetter(Set1070__NumCPU)));
+         fields.Add(new ReflectorFieldInfo("device", new ReflectorFieldGetter(Get1071__Device), new ReflectorFieldSetter(Set1071__Device)));
+         fields.Add(new ReflectorFieldInfo("memoryMB", new ReflectorFieldGetter(Get1071__MemoryMB), new ReflectorFieldSetter(Set1071__MemoryMB)));
+         fields.Add(new ReflectorFieldInfo("numCoresPerSocket", new ReflectorFieldGetter(Get1071__NumCoresPerSocket), new ReflectorFieldSetter(Set1071__NumCoresPerSocket)));
+         fields.Add(new ReflectorFieldInfo("numCPU", new ReflectorFieldGetter(Get1071__NumCPU), new ReflectorFieldSetter(Set1071__NumCPU)));
          r.AddFields(typeof(global::Vmomi.Vm.VirtualHardware), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.VirtualHardware), new ReflectorConstructor(Create1070));
+         r.AddConstructor(typeof(global::Vmomi.Vm.VirtualHardware), new ReflectorConstructor(Create1071));
       }
-      private static object Get1070__Device(object src) {
+      private static object Get1071__Device(object src) {
          return ((global::Vmomi.Vm.VirtualHardware)src).Device;
       }
-      private static void Set1070__Device(object dst, object fieldValue) {
+      private static void Set1071__Device(object dst, object fieldValue) {
          ((global::Vmomi.Vm.VirtualHardware)dst).Device = (global::Vmomi.Vm.Device.VirtualDeviceArray)fieldValue;
       }
-      private static object Get1070__MemoryMB(object src) {
+      private static object Get1071__MemoryMB(object src) {
          return ((global::Vmomi.Vm.VirtualHardware)src).MemoryMB;
       }
-      private static void Set1070__MemoryMB(object dst, object fieldValue) {
+      private static void Set1071__MemoryMB(object dst, object fieldValue) {
          ((global::Vmomi.Vm.VirtualHardware)dst).MemoryMB = (int)fieldValue;
       }
-      private static object Get1070__NumCoresPerSocket(object src) {
+      private static object Get1071__NumCoresPerSocket(object src) {
          return ((global::Vmomi.Vm.VirtualHardware)src).NumCoresPerSocket;
       }
-      private static void Set1070__NumCoresPerSocket(object dst, object fieldValue) {
+      private static void Set1071__NumCoresPerSocket(object dst, object fieldValue) {
          ((global::Vmomi.Vm.VirtualHardware)dst).NumCoresPerSocket = (int?)fieldValue;
       }
-      private static object Get1070__NumCPU(object src) {
+      private static object Get1071__NumCPU(object src) {
          return ((global::Vmomi.Vm.VirtualHardware)src).NumCPU;
       }
-      private static void Set1070__NumCPU(object dst, object fieldValue) {
+      private static void Set1071__NumCPU(object dst, object fieldValue) {
          ((global::Vmomi.Vm.VirtualHardware)dst).NumCPU = (int)fieldValue;
       }
-      private static object Create1070() {
+      private static object Create1071() {
          return new global::Vmomi.Vm.VirtualHardware();
       }
-      private static void Define1071(IReflector r) {
+      private static void Define1072(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
-         fields.Add(new ReflectorFieldInfo("deviceListReadonly", new ReflectorFieldGetter(Get1071__DeviceListReadonly), new ReflectorFieldSetter(Set1071__DeviceListReadonly)));
-         fields.Add(new ReflectorFieldInfo("memoryMB", new ReflectorFieldGetter(Get1071__MemoryMB), new ReflectorFieldSetter(Set1071__MemoryMB)));
-         fields.Add(new ReflectorFieldInfo("numCPU", new ReflectorFieldGetter(Get1071__NumCPU), new ReflectorFieldSetter(Set1071__NumCPU)));
-         fields.Add(new ReflectorFieldInfo("numCpuReadonly", new ReflectorFieldGetter(Get1071__NumCpuReadonly), new ReflectorFieldSetter(Set1071__NumCpuReadonly)));
-         fields.Add(new ReflectorFieldInfo("virtualDeviceOption", new ReflectorFieldGetter(Get1071__VirtualDeviceOption), new ReflectorFieldSetter(Set1071__VirtualDeviceOption)));
+         fields.Add(new ReflectorFieldInfo("deviceListReadonly", new ReflectorFieldGetter(Get1072__DeviceListReadonly), new ReflectorFieldSetter(Set1072__DeviceListReadonly)));
+         fields.Add(new ReflectorFieldInfo("memoryMB", new ReflectorFieldGetter(Get1072__MemoryMB), new ReflectorFieldSetter(Set1072__MemoryMB)));
+         fields.Add(new ReflectorFieldInfo("numCPU", new ReflectorFieldGetter(Get1072__NumCPU), new ReflectorFieldSetter(Set1072__NumCPU)));
+         fields.Add(new ReflectorFieldInfo("numCpuReadonly", new ReflectorFieldGetter(Get1072__NumCpuReadonly), new ReflectorFieldSetter(Set1072__NumCpuReadonly)));
+         fields.Add(new ReflectorFieldInfo("virtualDeviceOption", new ReflectorFieldGetter(Get1072__VirtualDeviceOption), new ReflectorFieldSetter(Set1072__VirtualDeviceOption)));
          r.AddFields(typeof(global::Vmomi.Vm.VirtualHardwareOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.VirtualHardwareOption), new ReflectorConstructor(Create1071));
+         r.AddConstructor(typeof(global::Vmomi.Vm.VirtualHardwareOption), new ReflectorConstructor(Create1072));
       }
-      private static object Get1071__DeviceListReadonly(object src) {
+      private static object Get1072__DeviceListReadonly(object src) {
          return ((global::Vmomi.Vm.VirtualHardwareOption)src).DeviceListReadonly;
       }
-      private static void Set1071__DeviceListReadonly(object dst, object fieldValue) {
+      private static void Set1072__DeviceListReadonly(object dst, object fieldValue) {
          ((global::Vmomi.Vm.VirtualHardwareOption)dst).DeviceListReadonly = (bool)fieldValue;
       }
-      private static object Get1071__MemoryMB(object src) {
+      private static object Get1072__MemoryMB(object src) {
          return ((global::Vmomi.Vm.VirtualHardwareOption)src).MemoryMB;
       }
-      private static void Set1071__MemoryMB(object dst, object fieldValue) {
+      private static void Set1072__MemoryMB(object dst, object fieldValue) {
          ((global::Vmomi.Vm.VirtualHardwareOption)dst).MemoryMB = (global::Vmomi.Option.LongOption)fieldValue;
       }
-      private static object Get1071__NumCPU(object src) {
+      private static object Get1072__NumCPU(object src) {
          return ((global::Vmomi.Vm.VirtualHardwareOption)src).NumCPU;
       }
-      private static void Set1071__NumCPU(object dst, object fieldValue) {
+      private static void Set1072__NumCPU(object dst, object fieldValue) {
          ((global::Vmomi.Vm.VirtualHardwareOption)dst).NumCPU = (global::QuabeVia.IntArray)fieldValue;
       }
-      private static object Get1071__NumCpuReadonly(object src) {
+      private static object Get1072__NumCpuReadonly(object src) {
          return ((global::Vmomi.Vm.VirtualHardwareOption)src).NumCpuReadonly;
       }
-      private static void Set1071__NumCpuReadonly(object dst, object fieldValue) {
+      private static void Set1072__NumCpuReadonly(object dst, object fieldValue) {
          ((global::Vmomi.Vm.VirtualHardwareOption)dst).NumCpuReadonly = (bool)fieldValue;
       }
-      private static object Get1071__VirtualDeviceOption(object src) {
+      private static object Get1072__VirtualDeviceOption(object src) {
          return ((global::Vmomi.Vm.VirtualHardwareOption)src).VirtualDeviceOption;
       }
-      private static void Set1071__VirtualDeviceOption(object dst, object fieldValue) {
+      private static void Set1072__VirtualDeviceOption(object dst, object fieldValue) {
          ((global::Vmomi.Vm.VirtualHardwareOption)dst).VirtualDeviceOption = (global::Vmomi.Vm.Device.VirtualDeviceOptionArray)fieldValue;
       }
-      private static object Create1071() {
+      private static object Create1072() {
          return new global::Vmomi.Vm.VirtualHardwareOption();
       }
-      private static void Define1072(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.VirtualApp), new ReflectorConstructor(Create1072));
-         r.AddArrayConstructor(typeof(global::Vmomi.VirtualAppArray), new ReflectorArrayConstructor(CreateArrayOf1072));
-      }
-      private static object Create1072() {
-         return new global::Vmomi.VirtualApp();
-      }
-      private static object CreateArrayOf1072(int capacity) {
-         return new global::Vmomi.VirtualAppArray(capacity);
-      }
       private static void Define1073(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1073__Key), new ReflectorFieldSetter(Set1073__Key)));
-         r.AddFields(typeof(global::Vmomi.VirtualApp.LinkInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.VirtualApp.LinkInfo), new ReflectorConstructor(Create1073));
-         r.AddArrayConstructor(typeof(global::Vmomi.VirtualApp.LinkInfoArray), new ReflectorArrayConstructor(CreateArrayOf1073));
-      }
-      private static object Get1073__Key(object src) {
-         return ((global::Vmomi.VirtualApp.LinkInfo)src).Key;
-      }
-      private static void Set1073__Key(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualApp.LinkInfo)dst).Key = (global::Vmomi.ManagedEntity)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.VirtualApp), new ReflectorConstructor(Create1073));
+         r.AddArrayConstructor(typeof(global::Vmomi.VirtualAppArray), new ReflectorArrayConstructor(CreateArrayOf1073));
       }
       private static object Create1073() {
-         return new global::Vmomi.VirtualApp.LinkInfo();
+         return new global::Vmomi.VirtualApp();
       }
       private static object CreateArrayOf1073(int capacity) {
-         return new global::Vmomi.VirtualApp.LinkInfoArray(capacity);
+         return new global::Vmomi.VirtualAppArray(capacity);
       }
       private static void Define1074(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("installBootRequired", new ReflectorFieldGetter(Get1074__InstallBootRequired), new ReflectorFieldSetter(Set1074__InstallBootRequired)));
-         fields.Add(new ReflectorFieldInfo("product", new ReflectorFieldGetter(Get1074__Product), new ReflectorFieldSetter(Set1074__Product)));
-         fields.Add(new ReflectorFieldInfo("suspended", new ReflectorFieldGetter(Get1074__Suspended), new ReflectorFieldSetter(Set1074__Suspended)));
-         fields.Add(new ReflectorFieldInfo("vAppState", new ReflectorFieldGetter(Get1074__VAppState), new ReflectorFieldSetter(Set1074__VAppState)));
-         r.AddFields(typeof(global::Vmomi.VirtualApp.Summary), fields);
-         r.AddConstructor(typeof(global::Vmomi.VirtualApp.Summary), new ReflectorConstructor(Create1074));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1074__Key), new ReflectorFieldSetter(Set1074__Key)));
+         r.AddFields(typeof(global::Vmomi.VirtualApp.LinkInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.VirtualApp.LinkInfo), new ReflectorConstructor(Create1074));
+         r.AddArrayConstructor(typeof(global::Vmomi.VirtualApp.LinkInfoArray), new ReflectorArrayConstructor(CreateArrayOf1074));
       }
-      private static object Get1074__InstallBootRequired(object src) {
-         return ((global::Vmomi.VirtualApp.Summary)src).InstallBootRequired;
+      private static object Get1074__Key(object src) {
+         return ((global::Vmomi.VirtualApp.LinkInfo)src).Key;
       }
-      private static void Set1074__InstallBootRequired(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualApp.Summary)dst).InstallBootRequired = (bool?)fieldValue;
-      }
-      private static object Get1074__Product(object src) {
-         return ((global::Vmomi.VirtualApp.Summary)src).Product;
-      }
-      private static void Set1074__Product(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualApp.Summary)dst).Product = (global::Vmomi.VApp.ProductInfo)fieldValue;
-      }
-      private static object Get1074__Suspended(object src) {
-         return ((global::Vmomi.VirtualApp.Summary)src).Suspended;
-      }
-      private static void Set1074__Suspended(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualApp.Summary)dst).Suspended = (bool?)fieldValue;
-      }
-      private static object Get1074__VAppState(object src) {
-         return ((global::Vmomi.VirtualApp.Summary)src).VAppState;
-      }
-      private static void Set1074__VAppState(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualApp.Summary)dst).VAppState = (global::Vmomi.VirtualApp.VAppState?)fieldValue;
+      private static void Set1074__Key(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualApp.LinkInfo)dst).Key = (global::Vmomi.ManagedEntity)fieldValue;
       }
       private static object Create1074() {
+         return new global::Vmomi.VirtualApp.LinkInfo();
+      }
+      private static object CreateArrayOf1074(int capacity) {
+         return new global::Vmomi.VirtualApp.LinkInfoArray(capacity);
+      }
+      private static void Define1075(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("installBootRequired", new ReflectorFieldGetter(Get1075__InstallBootRequired), new ReflectorFieldSetter(Set1075__InstallBootRequired)));
+         fields.Add(new ReflectorFieldInfo("product", new ReflectorFieldGetter(Get1075__Product), new ReflectorFieldSetter(Set1075__Product)));
+         fields.Add(new ReflectorFieldInfo("suspended", new ReflectorFieldGetter(Get1075__Suspended), new ReflectorFieldSetter(Set1075__Suspended)));
+         fields.Add(new ReflectorFieldInfo("vAppState", new ReflectorFieldGetter(Get1075__VAppState), new ReflectorFieldSetter(Set1075__VAppState)));
+         r.AddFields(typeof(global::Vmomi.VirtualApp.Summary), fields);
+         r.AddConstructor(typeof(global::Vmomi.VirtualApp.Summary), new ReflectorConstructor(Create1075));
+      }
+      private static object Get1075__InstallBootRequired(object src) {
+         return ((global::Vmomi.VirtualApp.Summary)src).InstallBootRequired;
+      }
+      private static void Set1075__InstallBootRequired(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualApp.Summary)dst).InstallBootRequired = (bool?)fieldValue;
+      }
+      private static object Get1075__Product(object src) {
+         return ((global::Vmomi.VirtualApp.Summary)src).Product;
+      }
+      private static void Set1075__Product(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualApp.Summary)dst).Product = (global::Vmomi.VApp.ProductInfo)fieldValue;
+      }
+      private static object Get1075__Suspended(object src) {
+         return ((global::Vmomi.VirtualApp.Summary)src).Suspended;
+      }
+      private static void Set1075__Suspended(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualApp.Summary)dst).Suspended = (bool?)fieldValue;
+      }
+      private static object Get1075__VAppState(object src) {
+         return ((global::Vmomi.VirtualApp.Summary)src).VAppState;
+      }
+      private static void Set1075__VAppState(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualApp.Summary)dst).VAppState = (global::Vmomi.VirtualApp.VAppState?)fieldValue;
+      }
+      private static object Create1075() {
          return new global::Vmomi.VirtualApp.Summary();
       }
-      private static void Define1076(IReflector r) {
+      private static void Define1077(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
-         fields.Add(new ReflectorFieldInfo("location", new ReflectorFieldGetter(Get1076__Location), new ReflectorFieldSetter(Set1076__Location)));
-         fields.Add(new ReflectorFieldInfo("networkMapping", new ReflectorFieldGetter(Get1076__NetworkMapping), new ReflectorFieldSetter(Set1076__NetworkMapping)));
-         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1076__Property), new ReflectorFieldSetter(Set1076__Property)));
-         fields.Add(new ReflectorFieldInfo("provisioning", new ReflectorFieldGetter(Get1076__Provisioning), new ReflectorFieldSetter(Set1076__Provisioning)));
-         fields.Add(new ReflectorFieldInfo("resourceMapping", new ReflectorFieldGetter(Get1076__ResourceMapping), new ReflectorFieldSetter(Set1076__ResourceMapping)));
-         fields.Add(new ReflectorFieldInfo("resourceSpec", new ReflectorFieldGetter(Get1076__ResourceSpec), new ReflectorFieldSetter(Set1076__ResourceSpec)));
-         fields.Add(new ReflectorFieldInfo("vmFolder", new ReflectorFieldGetter(Get1076__VmFolder), new ReflectorFieldSetter(Set1076__VmFolder)));
+         fields.Add(new ReflectorFieldInfo("location", new ReflectorFieldGetter(Get1077__Location), new ReflectorFieldSetter(Set1077__Location)));
+         fields.Add(new ReflectorFieldInfo("networkMapping", new ReflectorFieldGetter(Get1077__NetworkMapping), new ReflectorFieldSetter(Set1077__NetworkMapping)));
+         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1077__Property), new ReflectorFieldSetter(Set1077__Property)));
+         fields.Add(new ReflectorFieldInfo("provisioning", new ReflectorFieldGetter(Get1077__Provisioning), new ReflectorFieldSetter(Set1077__Provisioning)));
+         fields.Add(new ReflectorFieldInfo("resourceMapping", new ReflectorFieldGetter(Get1077__ResourceMapping), new ReflectorFieldSetter(Set1077__ResourceMapping)));
+         fields.Add(new ReflectorFieldInfo("resourceSpec", new ReflectorFieldGetter(Get1077__ResourceSpec), new ReflectorFieldSetter(Set1077__ResourceSpec)));
+         fields.Add(new ReflectorFieldInfo("vmFolder", new ReflectorFieldGetter(Get1077__VmFolder), new ReflectorFieldSetter(Set1077__VmFolder)));
          r.AddFields(typeof(global::Vmomi.VApp.CloneSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.CloneSpec), new ReflectorConstructor(Create1076));
+         r.AddConstructor(typeof(global::Vmomi.VApp.CloneSpec), new ReflectorConstructor(Create1077));
       }
-      private static object Get1076__Location(object src) {
+      private static object Get1077__Location(object src) {
          return ((global::Vmomi.VApp.CloneSpec)src).Location;
       }
-      private static void Set1076__Location(object dst, object fieldValue) {
+      private static void Set1077__Location(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec)dst).Location = (global::Vmomi.Datastore)fieldValue;
       }
-      private static object Get1076__NetworkMapping(object src) {
+      private static object Get1077__NetworkMapping(object src) {
          return ((global::Vmomi.VApp.CloneSpec)src).NetworkMapping;
       }
-      private static void Set1076__NetworkMapping(object dst, object fieldValue) {
+      private static void Set1077__NetworkMapping(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec)dst).NetworkMapping = (global::Vmomi.VApp.CloneSpec.NetworkMappingPairArray)fieldValue;
       }
-      private static object Get1076__Property(object src) {
+      private static object Get1077__Property(object src) {
          return ((global::Vmomi.VApp.CloneSpec)src).Property;
       }
-      private static void Set1076__Property(object dst, object fieldValue) {
+      private static void Set1077__Property(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec)dst).Property = (global::Vmomi.KeyValueArray)fieldValue;
       }
-      private static object Get1076__Provisioning(object src) {
+      private static object Get1077__Provisioning(object src) {
          return ((global::Vmomi.VApp.CloneSpec)src).Provisioning;
       }
-      private static void Set1076__Provisioning(object dst, object fieldValue) {
+      private static void Set1077__Provisioning(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec)dst).Provisioning = (string)fieldValue;
       }
-      private static object Get1076__ResourceMapping(object src) {
+      private static object Get1077__ResourceMapping(object src) {
          return ((global::Vmomi.VApp.CloneSpec)src).ResourceMapping;
       }
-      private static void Set1076__ResourceMapping(object dst, object fieldValue) {
+      private static void Set1077__ResourceMapping(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec)dst).ResourceMapping = (global::Vmomi.VApp.CloneSpec.ResourceMapArray)fieldValue;
       }
-      private static object Get1076__ResourceSpec(object src) {
+      private static object Get1077__ResourceSpec(object src) {
          return ((global::Vmomi.VApp.CloneSpec)src).ResourceSpec;
       }
-      private static void Set1076__ResourceSpec(object dst, object fieldValue) {
+      private static void Set1077__ResourceSpec(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec)dst).ResourceSpec = (global::Vmomi.ResourceConfigSpec)fieldValue;
       }
-      private static object Get1076__VmFolder(object src) {
+      private static object Get1077__VmFolder(object src) {
          return ((global::Vmomi.VApp.CloneSpec)src).VmFolder;
       }
-      private static void Set1076__VmFolder(object dst, object fieldValue) {
+      private static void Set1077__VmFolder(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec)dst).VmFolder = (global::Vmomi.Folder)fieldValue;
       }
-      private static object Create1076() {
+      private static object Create1077() {
          return new global::Vmomi.VApp.CloneSpec();
       }
-      private static void Define1077(IReflector r) {
+      private static void Define1078(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("destination", new ReflectorFieldGetter(Get1077__Destination), new ReflectorFieldSetter(Set1077__Destination)));
-         fields.Add(new ReflectorFieldInfo("source", new ReflectorFieldGetter(Get1077__Source), new ReflectorFieldSetter(Set1077__Source)));
+         fields.Add(new ReflectorFieldInfo("destination", new ReflectorFieldGetter(Get1078__Destination), new ReflectorFieldSetter(Set1078__Destination)));
+         fields.Add(new ReflectorFieldInfo("source", new ReflectorFieldGetter(Get1078__Source), new ReflectorFieldSetter(Set1078__Source)));
          r.AddFields(typeof(global::Vmomi.VApp.CloneSpec.NetworkMappingPair), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.CloneSpec.NetworkMappingPair), new ReflectorConstructor(Create1077));
-         r.AddArrayConstructor(typeof(global::Vmomi.VApp.CloneSpec.NetworkMappingPairArray), new ReflectorArrayConstructor(CreateArrayOf1077));
+         r.AddConstructor(typeof(global::Vmomi.VApp.CloneSpec.NetworkMappingPair), new ReflectorConstructor(Create1078));
+         r.AddArrayConstructor(typeof(global::Vmomi.VApp.CloneSpec.NetworkMappingPairArray), new ReflectorArrayConstructor(CreateArrayOf1078));
       }
-      private static object Get1077__Destination(object src) {
+      private static object Get1078__Destination(object src) {
          return ((global::Vmomi.VApp.CloneSpec.NetworkMappingPair)src).Destination;
       }
-      private static void Set1077__Destination(object dst, object fieldValue) {
+      private static void Set1078__Destination(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec.NetworkMappingPair)dst).Destination = (global::Vmomi.Network)fieldValue;
       }
-      private static object Get1077__Source(object src) {
+      private static object Get1078__Source(object src) {
          return ((global::Vmomi.VApp.CloneSpec.NetworkMappingPair)src).Source;
       }
-      private static void Set1077__Source(object dst, object fieldValue) {
+      private static void Set1078__Source(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec.NetworkMappingPair)dst).Source = (global::Vmomi.Network)fieldValue;
       }
-      private static object Create1077() {
+      private static object Create1078() {
          return new global::Vmomi.VApp.CloneSpec.NetworkMappingPair();
       }
-      private static object CreateArrayOf1077(int capacity) {
+      private static object CreateArrayOf1078(int capacity) {
          return new global::Vmomi.VApp.CloneSpec.NetworkMappingPairArray(capacity);
       }
-      private static void Define1079(IReflector r) {
+      private static void Define1080(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("location", new ReflectorFieldGetter(Get1079__Location), new ReflectorFieldSetter(Set1079__Location)));
-         fields.Add(new ReflectorFieldInfo("source", new ReflectorFieldGetter(Get1079__Source), new ReflectorFieldSetter(Set1079__Source)));
+         fields.Add(new ReflectorFieldInfo("location", new ReflectorFieldGetter(Get1080__Location), new ReflectorFieldSetter(Set1080__Location)));
+         fields.Add(new ReflectorFieldInfo("source", new ReflectorFieldGetter(Get1080__Source), new ReflectorFieldSetter(Set1080__Source)));
          r.AddFields(typeof(global::Vmomi.VApp.CloneSpec.ResourceMap), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.CloneSpec.ResourceMap), new ReflectorConstructor(Create1079));
-         r.AddArrayConstructor(typeof(global::Vmomi.VApp.CloneSpec.ResourceMapArray), new ReflectorArrayConstructor(CreateArrayOf1079));
+         r.AddConstructor(typeof(global::Vmomi.VApp.CloneSpec.ResourceMap), new ReflectorConstructor(Create1080));
+         r.AddArrayConstructor(typeof(global::Vmomi.VApp.CloneSpec.ResourceMapArray), new ReflectorArrayConstructor(CreateArrayOf1080));
       }
-      private static object Get1079__Location(object src) {
+      private static object Get1080__Location(object src) {
          return ((global::Vmomi.VApp.CloneSpec.ResourceMap)src).Location;
       }
-      private static void Set1079__Location(object dst, object fieldValue) {
+      private static void Set1080__Location(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec.ResourceMap)dst).Location = (global::Vmomi.Datastore)fieldValue;
       }
-      private static object Get1079__Source(object src) {
+      private static object Get1080__Source(object src) {
          return ((global::Vmomi.VApp.CloneSpec.ResourceMap)src).Source;
       }
-      private static void Set1079__Source(object dst, object fieldValue) {
+      private static void Set1080__Source(object dst, object fieldValue) {
          ((global::Vmomi.VApp.CloneSpec.ResourceMap)dst).Source = (global::Vmomi.ManagedEntity)fieldValue;
       }
-      private static object Create1079() {
+      private static object Create1080() {
          return new global::Vmomi.VApp.CloneSpec.ResourceMap();
       }
-      private static object CreateArrayOf1079(int capacity) {
+      private static object CreateArrayOf1080(int capacity) {
          return new global::Vmomi.VApp.CloneSpec.ResourceMapArray(capacity);
       }
-      private static void Define1080(IReflector r) {
+      private static void Define1081(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(8);
-         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1080__Key), new ReflectorFieldSetter(Set1080__Key)));
-         fields.Add(new ReflectorFieldInfo("startAction", new ReflectorFieldGetter(Get1080__StartAction), new ReflectorFieldSetter(Set1080__StartAction)));
-         fields.Add(new ReflectorFieldInfo("startDelay", new ReflectorFieldGetter(Get1080__StartDelay), new ReflectorFieldSetter(Set1080__StartDelay)));
-         fields.Add(new ReflectorFieldInfo("startOrder", new ReflectorFieldGetter(Get1080__StartOrder), new ReflectorFieldSetter(Set1080__StartOrder)));
-         fields.Add(new ReflectorFieldInfo("stopAction", new ReflectorFieldGetter(Get1080__StopAction), new ReflectorFieldSetter(Set1080__StopAction)));
-         fields.Add(new ReflectorFieldInfo("stopDelay", new ReflectorFieldGetter(Get1080__StopDelay), new ReflectorFieldSetter(Set1080__StopDelay)));
-         fields.Add(new ReflectorFieldInfo("tag", new ReflectorFieldGetter(Get1080__Tag), new ReflectorFieldSetter(Set1080__Tag)));
-         fields.Add(new ReflectorFieldInfo("waitingForGuest", new ReflectorFieldGetter(Get1080__WaitingForGuest), new ReflectorFieldSetter(Set1080__WaitingForGuest)));
+         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1081__Key), new ReflectorFieldSetter(Set1081__Key)));
+         fields.Add(new ReflectorFieldInfo("startAction", new ReflectorFieldGetter(Get1081__StartAction), new ReflectorFieldSetter(Set1081__StartAction)));
+         fields.Add(new ReflectorFieldInfo("startDelay", new ReflectorFieldGetter(Get1081__StartDelay), new ReflectorFieldSetter(Set1081__StartDelay)));
+         fields.Add(new ReflectorFieldInfo("startOrder", new ReflectorFieldGetter(Get1081__StartOrder), new ReflectorFieldSetter(Set1081__StartOrder)));
+         fields.Add(new ReflectorFieldInfo("stopAction", new ReflectorFieldGetter(Get1081__StopAction), new ReflectorFieldSetter(Set1081__StopAction)));
+         fields.Add(new ReflectorFieldInfo("stopDelay", new ReflectorFieldGetter(Get1081__StopDelay), new ReflectorFieldSetter(Set1081__StopDelay)));
+         fields.Add(new ReflectorFieldInfo("tag", new ReflectorFieldGetter(Get1081__Tag), new ReflectorFieldSetter(Set1081__Tag)));
+         fields.Add(new ReflectorFieldInfo("waitingForGuest", new ReflectorFieldGetter(Get1081__WaitingForGuest), new ReflectorFieldSetter(Set1081__WaitingForGuest)));
          r.AddFields(typeof(global::Vmomi.VApp.EntityConfigInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.EntityConfigInfo), new ReflectorConstructor(Create1080));
-         r.AddArrayConstructor(typeof(global::Vmomi.VApp.EntityConfigInfoArray), new ReflectorArrayConstructor(CreateArrayOf1080));
+         r.AddConstructor(typeof(global::Vmomi.VApp.EntityConfigInfo), new ReflectorConstructor(Create1081));
+         r.AddArrayConstructor(typeof(global::Vmomi.VApp.EntityConfigInfoArray), new ReflectorArrayConstructor(CreateArrayOf1081));
       }
-      private static object Get1080__Key(object src) {
+      private static object Get1081__Key(object src) {
          return ((global::Vmomi.VApp.EntityConfigInfo)src).Key;
       }
-      private static void Set1080__Key(object dst, object fieldValue) {
+      private static void Set1081__Key(object dst, object fieldValue) {
          ((global::Vmomi.VApp.EntityConfigInfo)dst).Key = (global::Vmomi.ManagedEntity)fieldValue;
       }
-      private static object Get1080__StartAction(object src) {
+      private static object Get1081__StartAction(object src) {
          return ((global::Vmomi.VApp.EntityConfigInfo)src).StartAction;
       }
-      private static void Set1080__StartAction(object dst, object fieldValue) {
+      private static void Set1081__StartAction(object dst, object fieldValue) {
          ((global::Vmomi.VApp.EntityConfigInfo)dst).StartAction = (string)fieldValue;
       }
-      private static object Get1080__StartDelay(object src) {
+      private static object Get1081__StartDelay(object src) {
          return ((global::Vmomi.VApp.EntityConfigInfo)src).StartDelay;
       }
-      private static void Set1080__StartDelay(object dst, object fieldValue) {
+      private static void Set1081__StartDelay(object dst, object fieldValue) {
          ((global::Vmomi.VApp.EntityConfigInfo)dst).StartDelay = (int?)fieldValue;
       }
-      private static object Get1080__StartOrder(object src) {
+      private static object Get1081__StartOrder(object src) {
          return ((global::Vmomi.VApp.EntityConfigInfo)src).StartOrder;
       }
-      private static void Set1080__StartOrder(object dst, object fieldValue) {
+      private static void Set1081__StartOrder(object dst, object fieldValue) {
          ((global::Vmomi.VApp.EntityConfigInfo)dst).StartOrder = (int?)fieldValue;
       }
-      private static object Get1080__StopAction(object src) {
+      private static object Get1081__StopAction(object src) {
          return ((global::Vmomi.VApp.EntityConfigInfo)src).StopAction;
       }
-      private static void Set1080__StopAction(object dst, object fieldValue) {
+      private static void Set1081__StopAction(object dst, object fieldValue) {
          ((global::Vmomi.VApp.EntityConfigInfo)dst).StopAction = (string)fieldValue;
       }
-      private static object Get1080__StopDelay(object src) {
+      private static object Get1081__StopDelay(object src) {
          return ((global::Vmomi.VApp.EntityConfigInfo)src).StopDelay;
       }
-      private static void Set1080__StopDelay(object dst, object fieldValue) {
+      private static void Set1081__StopDelay(object dst, object fieldValue) {
          ((global::Vmomi.VApp.EntityConfigInfo)dst).StopDelay = (int?)fieldValue;
       }
-      private static object Get1080__Tag(object src) {
+      private static object Get1081__Tag(object src) {
          return ((global::Vmomi.VApp.EntityConfigInfo)src).Tag;
       }
-      private static void Set1080__Tag(object dst, object fieldValue) {
+      private static void Set1081__Tag(object dst, object fieldValue) {
          ((global::Vmomi.VApp.EntityConfigInfo)dst).Tag = (string)fieldValue;
       }
-      private static object Get1080__WaitingForGuest(object src) {
+      private static object Get1081__WaitingForGuest(object src) {
          return ((global::Vmomi.VApp.EntityConfigInfo)src).WaitingForGuest;
       }
-      private static void Set1080__WaitingForGuest(object dst, object fieldValue) {
+      private static void Set1081__WaitingForGuest(object dst, object fieldValue) {
          ((global::Vmomi.VApp.EntityConfigInfo)dst).WaitingForGuest = (bool?)fieldValue;
       }
-      private static object Create1080() {
+      private static object Create1081() {
          return new global::Vmomi.VApp.EntityConfigInfo();
       }
-      private static object CreateArrayOf1080(int capacity) {
+      private static object CreateArrayOf1081(int capacity) {
          return new global::Vmomi.VApp.EntityConfigInfoArray(capacity);
       }
-      private static void Define1081(IReflector r) {
+      private static void Define1082(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("ipAllocationPolicy", new ReflectorFieldGetter(Get1081__IpAllocationPolicy_), new ReflectorFieldSetter(Set1081__IpAllocationPolicy_)));
-         fields.Add(new ReflectorFieldInfo("ipProtocol", new ReflectorFieldGetter(Get1081__IpProtocol), new ReflectorFieldSetter(Set1081__IpProtocol)));
-         fields.Add(new ReflectorFieldInfo("supportedAllocationScheme", new ReflectorFieldGetter(Get1081__SupportedAllocationScheme), new ReflectorFieldSetter(Set1081__SupportedAllocationScheme)));
-         fields.Add(new ReflectorFieldInfo("supportedIpProtocol", new ReflectorFieldGetter(Get1081__SupportedIpProtocol), new ReflectorFieldSetter(Set1081__SupportedIpProtocol)));
+         fields.Add(new ReflectorFieldInfo("ipAllocationPolicy", new ReflectorFieldGetter(Get1082__IpAllocationPolicy_), new ReflectorFieldSetter(Set1082__IpAllocationPolicy_)));
+         fields.Add(new ReflectorFieldInfo("ipProtocol", new ReflectorFieldGetter(Get1082__IpProtocol), new ReflectorFieldSetter(Set1082__IpProtocol)));
+         fields.Add(new ReflectorFieldInfo("supportedAllocationScheme", new ReflectorFieldGetter(Get1082__SupportedAllocationScheme), new ReflectorFieldSetter(Set1082__SupportedAllocationScheme)));
+         fields.Add(new ReflectorFieldInfo("supportedIpProtocol", new ReflectorFieldGetter(Get1082__SupportedIpProtocol), new ReflectorFieldSetter(Set1082__SupportedIpProtocol)));
          r.AddFields(typeof(global::Vmomi.VApp.IPAssignmentInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.IPAssignmentInfo), new ReflectorConstructor(Create1081));
+         r.AddConstructor(typeof(global::Vmomi.VApp.IPAssignmentInfo), new ReflectorConstructor(Create1082));
       }
-      private static object Get1081__IpAllocationPolicy_(object src) {
+      private static object Get1082__IpAllocationPolicy_(object src) {
          return ((global::Vmomi.VApp.IPAssignmentInfo)src).IpAllocationPolicy_;
       }
-      private static void Set1081__IpAllocationPolicy_(object dst, object fieldValue) {
+      private static void Set1082__IpAllocationPolicy_(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IPAssignmentInfo)dst).IpAllocationPolicy_ = (string)fieldValue;
       }
-      private static object Get1081__IpProtocol(object src) {
+      private static object Get1082__IpProtocol(object src) {
          return ((global::Vmomi.VApp.IPAssignmentInfo)src).IpProtocol;
       }
-      private static void Set1081__IpProtocol(object dst, object fieldValue) {
+      private static void Set1082__IpProtocol(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IPAssignmentInfo)dst).IpProtocol = (string)fieldValue;
       }
-      private static object Get1081__SupportedAllocationScheme(object src) {
+      private static object Get1082__SupportedAllocationScheme(object src) {
          return ((global::Vmomi.VApp.IPAssignmentInfo)src).SupportedAllocationScheme;
       }
-      private static void Set1081__SupportedAllocationScheme(object dst, object fieldValue) {
+      private static void Set1082__SupportedAllocationScheme(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IPAssignmentInfo)dst).SupportedAllocationScheme = (global::QuabeVia.StringArray)fieldValue;
       }
-      private static object Get1081__SupportedIpProtocol(object src) {
+      private static object Get1082__SupportedIpProtocol(object src) {
          return ((global::Vmomi.VApp.IPAssignmentInfo)src).SupportedIpProtocol;
       }
-      private static void Set1081__SupportedIpProtocol(object dst, object fieldValue) {
+      private static void Set1082__SupportedIpProtocol(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IPAssignmentInfo)dst).SupportedIpProtocol = (global::QuabeVia.StringArray)fieldValue;
       }
-      private static object Create1081() {
+      private static object Create1082() {
          return new global::Vmomi.VApp.IPAssignmentInfo();
       }
-      private static void Define1083(IReflector r) {
+      private static void Define1084(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(9);
-         fields.Add(new ReflectorFieldInfo("dnsDomain", new ReflectorFieldGetter(Get1083__DnsDomain), new ReflectorFieldSetter(Set1083__DnsDomain)));
-         fields.Add(new ReflectorFieldInfo("dnsSearchPath", new ReflectorFieldGetter(Get1083__DnsSearchPath), new ReflectorFieldSetter(Set1083__DnsSearchPath)));
-         fields.Add(new ReflectorFieldInfo("hostPrefix", new ReflectorFieldGetter(Get1083__HostPrefix), new ReflectorFieldSetter(Set1083__HostPrefix)));
-         fields.Add(new ReflectorFieldInfo("httpProxy", new ReflectorFieldGetter(Get1083__HttpProxy), new ReflectorFieldSetter(Set1083__HttpProxy)));
-         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1083__Id), new ReflectorFieldSetter(Set1083__Id)));
-         fields.Add(new ReflectorFieldInfo("ipv4Config", new ReflectorFieldGetter(Get1083__Ipv4Config), new ReflectorFieldSetter(Set1083__Ipv4Config)));
-         fields.Add(new ReflectorFieldInfo("ipv6Config", new ReflectorFieldGetter(Get1083__Ipv6Config), new ReflectorFieldSetter(Set1083__Ipv6Config)));
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1083__Name), new ReflectorFieldSetter(Set1083__Name)));
-         fields.Add(new ReflectorFieldInfo("networkAssociation", new ReflectorFieldGetter(Get1083__NetworkAssociation), new ReflectorFieldSetter(Set1083__NetworkAssociation)));
+         fields.Add(new ReflectorFieldInfo("dnsDomain", new ReflectorFieldGetter(Get1084__DnsDomain), new ReflectorFieldSetter(Set1084__DnsDomain)));
+         fields.Add(new ReflectorFieldInfo("dnsSearchPath", new ReflectorFieldGetter(Get1084__DnsSearchPath), new ReflectorFieldSetter(Set1084__DnsSearchPath)));
+         fields.Add(new ReflectorFieldInfo("hostPrefix", new ReflectorFieldGetter(Get1084__HostPrefix), new ReflectorFieldSetter(Set1084__HostPrefix)));
+         fields.Add(new ReflectorFieldInfo("httpProxy", new ReflectorFieldGetter(Get1084__HttpProxy), new ReflectorFieldSetter(Set1084__HttpProxy)));
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1084__Id), new ReflectorFieldSetter(Set1084__Id)));
+         fields.Add(new ReflectorFieldInfo("ipv4Config", new ReflectorFieldGetter(Get1084__Ipv4Config), new ReflectorFieldSetter(Set1084__Ipv4Config)));
+         fields.Add(new ReflectorFieldInfo("ipv6Config", new ReflectorFieldGetter(Get1084__Ipv6Config), new ReflectorFieldSetter(Set1084__Ipv6Config)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1084__Name), new ReflectorFieldSetter(Set1084__Name)));
+         fields.Add(new ReflectorFieldInfo("networkAssociation", new ReflectorFieldGetter(Get1084__NetworkAssociation), new ReflectorFieldSetter(Set1084__NetworkAssociation)));
          r.AddFields(typeof(global::Vmomi.VApp.IpPool), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.IpPool), new ReflectorConstructor(Create1083));
-         r.AddArrayConstructor(typeof(global::Vmomi.VApp.IpPoolArray), new ReflectorArrayConstructor(CreateArrayOf1083));
+         r.AddConstructor(typeof(global::Vmomi.VApp.IpPool), new ReflectorConstructor(Create1084));
+         r.AddArrayConstructor(typeof(global::Vmomi.VApp.IpPoolArray), new ReflectorArrayConstructor(CreateArrayOf1084));
       }
-      private static object Get1083__DnsDomain(object src) {
+      private static object Get1084__DnsDomain(object src) {
          return ((global::Vmomi.VApp.IpPool)src).DnsDomain;
       }
-      private static void Set1083__DnsDomain(object dst, object fieldValue) {
+      private static void Set1084__DnsDomain(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool)dst).DnsDomain = (string)fieldValue;
       }
-      private static object Get1083__DnsSearchPath(object src) {
+      private static object Get1084__DnsSearchPath(object src) {
          return ((global::Vmomi.VApp.IpPool)src).DnsSearchPath;
       }
-      private static void Set1083__DnsSearchPath(object dst, object fieldValue) {
+      private static void Set1084__DnsSearchPath(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool)dst).DnsSearchPath = (string)fieldValue;
       }
-      private static object Get1083__HostPrefix(object src) {
+      private static object Get1084__HostPrefix(object src) {
          return ((global::Vmomi.VApp.IpPool)src).HostPrefix;
       }
-      private static void Set1083__HostPrefix(object dst, object fieldValue) {
+      private static void Set1084__HostPrefix(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool)dst).HostPrefix = (string)fieldValue;
       }
-      private static object Get1083__HttpProxy(object src) {
+      private static object Get1084__HttpProxy(object src) {
          return ((global::Vmomi.VApp.IpPool)src).HttpProxy;
       }
-      private static void Set1083__HttpProxy(object dst, object fieldValue) {
+      private static void Set1084__HttpProxy(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool)dst).HttpProxy = (string)fieldValue;
       }
-      private static object Get1083__Id(object src) {
+      private static object Get1084__Id(object src) {
          return ((global::Vmomi.VApp.IpPool)src).Id;
       }
-      private static void Set1083__Id(object dst, object fieldValue) {
+      private static void Set1084__Id(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool)dst).Id = (int?)fieldValue;
       }
-      private static object Get1083__Ipv4Config(object src) {
+      private static object Get1084__Ipv4Config(object src) {
          return ((global::Vmomi.VApp.IpPool)src).Ipv4Config;
       }
-      private static void Set1083__Ipv4Config(object dst, object fieldValue) {
+      private static void Set1084__Ipv4Config(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool)dst).Ipv4Config = (global::Vmomi.VApp.IpPool.IpPoolConfigInfo)fieldValue;
       }
-      private static object Get1083__Ipv6Config(object src) {
+      private static object Get1084__Ipv6Config(object src) {
          return ((global::Vmomi.VApp.IpPool)src).Ipv6Config;
       }
-      private static void Set1083__Ipv6Config(object dst, object fieldValue) {
+      private static void Set1084__Ipv6Config(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool)dst).Ipv6Config = (global::Vmomi.VApp.IpPool.IpPoolConfigInfo)fieldValue;
       }
-      private static object Get1083__Name(object src) {
+      private static object Get1084__Name(object src) {
          return ((global::Vmomi.VApp.IpPool)src).Name;
       }
-      private static void Set1083__Name(object dst, object fieldValue) {
+      private static void Set1084__Name(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool)dst).Name = (string)fieldValue;
       }
-      private static object Get1083__NetworkAssociation(object src) {
+      private static object Get1084__NetworkAssociation(object src) {
          return ((global::Vmomi.VApp.IpPool)src).NetworkAssociation;
       }
-      private static void Set1083__NetworkAssociation(object dst, object fieldValue) {
+      private static void Set1084__NetworkAssociation(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool)dst).NetworkAssociation = (global::Vmomi.VApp.IpPool.AssociationArray)fieldValue;
       }
-      private static object Create1083() {
+      private static object Create1084() {
          return new global::Vmomi.VApp.IpPool();
       }
-      private static object CreateArrayOf1083(int capacity) {
+      private static object CreateArrayOf1084(int capacity) {
          return new global::Vmomi.VApp.IpPoolArray(capacity);
       }
-      private static void Define1084(IReflector r) {
+      private static void Define1085(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1084__Network), new ReflectorFieldSetter(Set1084__Network)));
-         fields.Add(new ReflectorFieldInfo("networkName", new ReflectorFieldGetter(Get1084__NetworkName), new ReflectorFieldSetter(Set1084__NetworkName)));
+         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1085__Network), new ReflectorFieldSetter(Set1085__Network)));
+         fields.Add(new ReflectorFieldInfo("networkName", new ReflectorFieldGetter(Get1085__NetworkName), new ReflectorFieldSetter(Set1085__NetworkName)));
          r.AddFields(typeof(global::Vmomi.VApp.IpPool.Association), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.IpPool.Association), new ReflectorConstructor(Create1084));
-         r.AddArrayConstructor(typeof(global::Vmomi.VApp.IpPool.AssociationArray), new ReflectorArrayConstructor(CreateArrayOf1084));
+         r.AddConstructor(typeof(global::Vmomi.VApp.IpPool.Association), new ReflectorConstructor(Create1085));
+         r.AddArrayConstructor(typeof(global::Vmomi.VApp.IpPool.AssociationArray), new ReflectorArrayConstructor(CreateArrayOf1085));
       }
-      private static object Get1084__Network(object src) {
+      private static object Get1085__Network(object src) {
          return ((global::Vmomi.VApp.IpPool.Association)src).Network;
       }
-      private static void Set1084__Network(object dst, object fieldValue) {
+      private static void Set1085__Network(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool.Association)dst).Network = (global::Vmomi.Network)fieldValue;
       }
-      private static object Get1084__NetworkName(object src) {
+      private static object Get1085__NetworkName(object src) {
          return ((global::Vmomi.VApp.IpPool.Association)src).NetworkName;
       }
-      private static void Set1084__NetworkName(object dst, object fieldValue) {
+      private static void Set1085__NetworkName(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool.Association)dst).NetworkName = (string)fieldValue;
       }
-      private static object Create1084() {
+      private static object Create1085() {
          return new global::Vmomi.VApp.IpPool.Association();
       }
-      private static object CreateArrayOf1084(int capacity) {
+      private static object CreateArrayOf1085(int capacity) {
          return new global::Vmomi.VApp.IpPool.AssociationArray(capacity);
       }
-      private static void Define1085(IReflector r) {
+      private static void Define1086(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
-         fields.Add(new ReflectorFieldInfo("dhcpServerAvailable", new ReflectorFieldGetter(Get1085__DhcpServerAvailable), new ReflectorFieldSetter(Set1085__DhcpServerAvailable)));
-         fields.Add(new ReflectorFieldInfo("dns", new ReflectorFieldGetter(Get1085__Dns), new ReflectorFieldSetter(Set1085__Dns)));
-         fields.Add(new ReflectorFieldInfo("gateway", new ReflectorFieldGetter(Get1085__Gateway), new ReflectorFieldSetter(Set1085__Gateway)));
-         fields.Add(new ReflectorFieldInfo("ipPoolEnabled", new ReflectorFieldGetter(Get1085__IpPoolEnabled), new ReflectorFieldSetter(Set1085__IpPoolEnabled)));
-         fields.Add(new ReflectorFieldInfo("netmask", new ReflectorFieldGetter(Get1085__Netmask), new ReflectorFieldSetter(Set1085__Netmask)));
-         fields.Add(new ReflectorFieldInfo("range", new ReflectorFieldGetter(Get1085__Range), new ReflectorFieldSetter(Set1085__Range)));
-         fields.Add(new ReflectorFieldInfo("subnetAddress", new ReflectorFieldGetter(Get1085__SubnetAddress), new ReflectorFieldSetter(Set1085__SubnetAddress)));
+         fields.Add(new ReflectorFieldInfo("dhcpServerAvailable", new ReflectorFieldGetter(Get1086__DhcpServerAvailable), new ReflectorFieldSetter(Set1086__DhcpServerAvailable)));
+         fields.Add(new ReflectorFieldInfo("dns", new ReflectorFieldGetter(Get1086__Dns), new ReflectorFieldSetter(Set1086__Dns)));
+         fields.Add(new ReflectorFieldInfo("gateway", new ReflectorFieldGetter(Get1086__Gateway), new ReflectorFieldSetter(Set1086__Gateway)));
+         fields.Add(new ReflectorFieldInfo("ipPoolEnabled", new ReflectorFieldGetter(Get1086__IpPoolEnabled), new ReflectorFieldSetter(Set1086__IpPoolEnabled)));
+         fields.Add(new ReflectorFieldInfo("netmask", new ReflectorFieldGetter(Get1086__Netmask), new ReflectorFieldSetter(Set1086__Netmask)));
+         fields.Add(new ReflectorFieldInfo("range", new ReflectorFieldGetter(Get1086__Range), new ReflectorFieldSetter(Set1086__Range)));
+         fields.Add(new ReflectorFieldInfo("subnetAddress", new ReflectorFieldGetter(Get1086__SubnetAddress), new ReflectorFieldSetter(Set1086__SubnetAddress)));
          r.AddFields(typeof(global::Vmomi.VApp.IpPool.IpPoolConfigInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.IpPool.IpPoolConfigInfo), new ReflectorConstructor(Create1085));
+         r.AddConstructor(typeof(global::Vmomi.VApp.IpPool.IpPoolConfigInfo), new ReflectorConstructor(Create1086));
       }
-      private static object Get1085__DhcpServerAvailable(object src) {
+      private static object Get1086__DhcpServerAvailable(object src) {
          return ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)src).DhcpServerAvailable;
       }
-      private static void Set1085__DhcpServerAvailable(object dst, object fieldValue) {
+      private static void Set1086__DhcpServerAvailable(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)dst).DhcpServerAvailable = (bool?)fieldValue;
       }
-      private static object Get1085__Dns(object src) {
+      private static object Get1086__Dns(object src) {
          return ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)src).Dns;
       }
-      private static void Set1085__Dns(object dst, object fieldValue) {
+      private static void Set1086__Dns(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)dst).Dns = (global::QuabeVia.StringArray)fieldValue;
       }
-      private static object Get1085__Gateway(object src) {
+      private static object Get1086__Gateway(object src) {
          return ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)src).Gateway;
       }
-      private static void Set1085__Gateway(object dst, object fieldValue) {
+      private static void Set1086__Gateway(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)dst).Gateway = (string)fieldValue;
       }
-      private static object Get1085__IpPoolEnabled(object src) {
+      private static object Get1086__IpPoolEnabled(object src) {
          return ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)src).IpPoolEnabled;
       }
-      private static void Set1085__IpPoolEnabled(object dst, object fieldValue) {
+      private static void Set1086__IpPoolEnabled(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)dst).IpPoolEnabled = (bool?)fieldValue;
       }
-      private static object Get1085__Netmask(object src) {
+      private static object Get1086__Netmask(object src) {
          return ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)src).Netmask;
       }
-      private static void Set1085__Netmask(object dst, object fieldValue) {
+      private static void Set1086__Netmask(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)dst).Netmask = (string)fieldValue;
       }
-      private static object Get1085__Range(object src) {
+      private static object Get1086__Range(object src) {
          return ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)src).Range;
       }
-      private static void Set1085__Range(object dst, object fieldValue) {
+      private static void Set1086__Range(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)dst).Range = (string)fieldValue;
       }
-      private static object Get1085__SubnetAddress(object src) {
+      private static object Get1086__SubnetAddress(object src) {
          return ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)src).SubnetAddress;
       }
-      private static void Set1085__SubnetAddress(object dst, object fieldValue) {
+      private static void Set1086__SubnetAddress(object dst, object fieldValue) {
          ((global::Vmomi.VApp.IpPool.IpPoolConfigInfo)dst).SubnetAddress = (string)fieldValue;
       }
-      private static object Create1085() {
+      private static object Create1086() {
          return new global::Vmomi.VApp.IpPool.IpPoolConfigInfo();
       }
-      private static void Define1086(IReflector r) {
+      private static void Define1087(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("contents", new ReflectorFieldGetter(Get1086__Contents), new ReflectorFieldSetter(Set1086__Contents)));
+         fields.Add(new ReflectorFieldInfo("contents", new ReflectorFieldGetter(Get1087__Contents), new ReflectorFieldSetter(Set1087__Contents)));
          r.AddFields(typeof(global::Vmomi.VApp.OvfSectionInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.OvfSectionInfo), new ReflectorConstructor(Create1086));
-         r.AddArrayConstructor(typeof(global::Vmomi.VApp.OvfSectionInfoArray), new ReflectorArrayConstructor(CreateArrayOf1086));
+         r.AddConstructor(typeof(global::Vmomi.VApp.OvfSectionInfo), new ReflectorConstructor(Create1087));
+         r.AddArrayConstructor(typeof(global::Vmomi.VApp.OvfSectionInfoArray), new ReflectorArrayConstructor(CreateArrayOf1087));
       }
-      private static object Get1086__Contents(object src) {
+      private static object Get1087__Contents(object src) {
          return ((global::Vmomi.VApp.OvfSectionInfo)src).Contents;
       }
-      private static void Set1086__Contents(object dst, object fieldValue) {
+      private static void Set1087__Contents(object dst, object fieldValue) {
          ((global::Vmomi.VApp.OvfSectionInfo)dst).Contents = (string)fieldValue;
       }
-      private static object Create1086() {
+      private static object Create1087() {
          return new global::Vmomi.VApp.OvfSectionInfo();
       }
-      private static object CreateArrayOf1086(int capacity) {
+      private static object CreateArrayOf1087(int capacity) {
          return new global::Vmomi.VApp.OvfSectionInfoArray(capacity);
       }
-      private static void Define1087(IReflector r) {
+      private static void Define1088(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(10);
-         fields.Add(new ReflectorFieldInfo("appUrl", new ReflectorFieldGetter(Get1087__AppUrl), new ReflectorFieldSetter(Set1087__AppUrl)));
-         fields.Add(new ReflectorFieldInfo("classId", new ReflectorFieldGetter(Get1087__ClassId), new ReflectorFieldSetter(Set1087__ClassId)));
-         fields.Add(new ReflectorFieldInfo("fullVersion", new ReflectorFieldGetter(Get1087__FullVersion), new ReflectorFieldSetter(Set1087__FullVersion)));
-         fields.Add(new ReflectorFieldInfo("instanceId", new ReflectorFieldGetter(Get1087__InstanceId), new ReflectorFieldSetter(Set1087__InstanceId)));
-         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1087__Key), new ReflectorFieldSetter(Set1087__Key)));
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1087__Name), new ReflectorFieldSetter(Set1087__Name)));
-         fields.Add(new ReflectorFieldInfo("productUrl", new ReflectorFieldGetter(Get1087__ProductUrl), new ReflectorFieldSetter(Set1087__ProductUrl)));
-         fields.Add(new ReflectorFieldInfo("vendor", new ReflectorFieldGetter(Get1087__Vendor), new ReflectorFieldSetter(Set1087__Vendor)));
-         fields.Add(new ReflectorFieldInfo("vendorUrl", new ReflectorFieldGetter(Get1087__VendorUrl), new ReflectorFieldSetter(Set1087__VendorUrl)));
-         fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get1087__Version), new ReflectorFieldSetter(Set1087__Version)));
+         fields.Add(new ReflectorFieldInfo("appUrl", new ReflectorFieldGetter(Get1088__AppUrl), new ReflectorFieldSetter(Set1088__AppUrl)));
+         fields.Add(new ReflectorFieldInfo("classId", new ReflectorFieldGetter(Get1088__ClassId), new ReflectorFieldSetter(Set1088__ClassId)));
+         fields.Add(new ReflectorFieldInfo("fullVersion", new ReflectorFieldGetter(Get1088__FullVersion), new ReflectorFieldSetter(Set1088__FullVersion)));
+         fields.Add(new ReflectorFieldInfo("instanceId", new ReflectorFieldGetter(Get1088__InstanceId), new ReflectorFieldSetter(Set1088__InstanceId)));
+         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1088__Key), new ReflectorFieldSetter(Set1088__Key)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1088__Name), new ReflectorFieldSetter(Set1088__Name)));
+         fields.Add(new ReflectorFieldInfo("productUrl", new ReflectorFieldGetter(Get1088__ProductUrl), new ReflectorFieldSetter(Set1088__ProductUrl)));
+         fields.Add(new ReflectorFieldInfo("vendor", new ReflectorFieldGetter(Get1088__Vendor), new ReflectorFieldSetter(Set1088__Vendor)));
+         fields.Add(new ReflectorFieldInfo("vendorUrl", new ReflectorFieldGetter(Get1088__VendorUrl), new ReflectorFieldSetter(Set1088__VendorUrl)));
+         fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get1088__Version), new ReflectorFieldSetter(Set1088__Version)));
          r.AddFields(typeof(global::Vmomi.VApp.ProductInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.ProductInfo), new ReflectorConstructor(Create1087));
-         r.AddArrayConstructor(typeof(global::Vmomi.VApp.ProductInfoArray), new ReflectorArrayConstructor(CreateArrayOf1087));
+         r.AddConstructor(typeof(global::Vmomi.VApp.ProductInfo), new ReflectorConstructor(Create1088));
+         r.AddArrayConstructor(typeof(global::Vmomi.VApp.ProductInfoArray), new ReflectorArrayConstructor(CreateArrayOf1088));
       }
-      private static object Get1087__AppUrl(object src) {
+      private static object Get1088__AppUrl(object src) {
          return ((global::Vmomi.VApp.ProductInfo)src).AppUrl;
       }
-      private static void Set1087__AppUrl(object dst, object fieldValue) {
+      private static void Set1088__AppUrl(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductInfo)dst).AppUrl = (string)fieldValue;
       }
-      private static object Get1087__ClassId(object src) {
+      private static object Get1088__ClassId(object src) {
          return ((global::Vmomi.VApp.ProductInfo)src).ClassId;
       }
-      private static void Set1087__ClassId(object dst, object fieldValue) {
+      private static void Set1088__ClassId(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductInfo)dst).ClassId = (string)fieldValue;
       }
-      private static object Get1087__FullVersion(object src) {
+      private static object Get1088__FullVersion(object src) {
          return ((global::Vmomi.VApp.ProductInfo)src).FullVersion;
       }
-      private static void Set1087__FullVersion(object dst, object fieldValue) {
+      private static void Set1088__FullVersion(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductInfo)dst).FullVersion = (string)fieldValue;
       }
-      private static object Get1087__InstanceId(object src) {
+      private static object Get1088__InstanceId(object src) {
          return ((global::Vmomi.VApp.ProductInfo)src).InstanceId;
       }
-      private static void Set1087__InstanceId(object dst, object fieldValue) {
+      private static void Set1088__InstanceId(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductInfo)dst).InstanceId = (string)fieldValue;
       }
-      private static object Get1087__Key(object src) {
+      private static object Get1088__Key(object src) {
          return ((global::Vmomi.VApp.ProductInfo)src).Key;
       }
-      private static void Set1087__Key(object dst, object fieldValue) {
+      private static void Set1088__Key(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductInfo)dst).Key = (int)fieldValue;
       }
-      private static object Get1087__Name(object src) {
+      private static object Get1088__Name(object src) {
          return ((global::Vmomi.VApp.ProductInfo)src).Name;
       }
-      private static void Set1087__Name(object dst, object fieldValue) {
+      private static void Set1088__Name(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductInfo)dst).Name = (string)fieldValue;
       }
-      private static object Get1087__ProductUrl(object src) {
+      private static object Get1088__ProductUrl(object src) {
          return ((global::Vmomi.VApp.ProductInfo)src).ProductUrl;
       }
-      private static void Set1087__ProductUrl(object dst, object fieldValue) {
+      private static void Set1088__ProductUrl(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductInfo)dst).ProductUrl = (string)fieldValue;
       }
-      private static object Get1087__Vendor(object src) {
+      private static object Get1088__Vendor(object src) {
          return ((global::Vmomi.VApp.ProductInfo)src).Vendor;
       }
-      private static void Set1087__Vendor(object dst, object fieldValue) {
+      private static void Set1088__Vendor(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductInfo)dst).Vendor = (string)fieldValue;
       }
-      private static object Get1087__VendorUrl(object src) {
+      private static object Get1088__VendorUrl(object src) {
          return ((global::Vmomi.VApp.ProductInfo)src).VendorUrl;
       }
-      private static void Set1087__VendorUrl(object dst, object fieldValue) {
+      private static void Set1088__VendorUrl(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductInfo)dst).VendorUrl = (string)fieldValue;
       }
-      private static object Get1087__Version(object src) {
+      private static object Get1088__Version(object src) {
          return ((global::Vmomi.VApp.ProductInfo)src).Version;
       }
-      private static void Set1087__Version(object dst, object fieldValue) {
+      private static void Set1088__Version(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductInfo)dst).Version = (string)fieldValue;
       }
-      private static object Create1087() {
+      private static object Create1088() {
          return new global::Vmomi.VApp.ProductInfo();
       }
-      private static object CreateArrayOf1087(int capacity) {
+      private static object CreateArrayOf1088(int capacity) {
          return new global::Vmomi.VApp.ProductInfoArray(capacity);
       }
-      private static void Define1088(IReflector r) {
+      private static void Define1089(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("info", new ReflectorFieldGetter(Get1088__Info), new ReflectorFieldSetter(Set1088__Info)));
+         fields.Add(new ReflectorFieldInfo("info", new ReflectorFieldGetter(Get1089__Info), new ReflectorFieldSetter(Set1089__Info)));
          r.AddFields(typeof(global::Vmomi.VApp.ProductSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.ProductSpec), new ReflectorConstructor(Create1088));
-         r.AddArrayConstructor(typeof(global::Vmomi.VApp.ProductSpecArray), new ReflectorArrayConstructor(CreateArrayOf1088));
+         r.AddConstructor(typeof(global::Vmomi.VApp.ProductSpec), new ReflectorConstructor(Create1089));
+         r.AddArrayConstructor(typeof(global::Vmomi.VApp.ProductSpecArray), new ReflectorArrayConstructor(CreateArrayOf1089));
       }
-      private static object Get1088__Info(object src) {
+      private static object Get1089__Info(object src) {
          return ((global::Vmomi.VApp.ProductSpec)src).Info;
       }
-      private static void Set1088__Info(object dst, object fieldValue) {
+      private static void Set1089__Info(object dst, object fieldValue) {
          ((global::Vmomi.VApp.ProductSpec)dst).Info = (global::Vmomi.VApp.ProductInfo)fieldValue;
       }
-      private static object Create1088() {
+      private static object Create1089() {
          return new global::Vmomi.VApp.ProductSpec();
       }
-      private static object CreateArrayOf1088(int capacity) {
+      private static object CreateArrayOf1089(int capacity) {
          return new global::Vmomi.VApp.ProductSpecArray(capacity);
       }
-      private static void Define1089(IReflector r) {
+      private static void Define1090(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(11);
-         fields.Add(new ReflectorFieldInfo("category", new ReflectorFieldGetter(Get1089__Category), new ReflectorFieldSetter(Set1089__Category)));
-         fields.Add(new ReflectorFieldInfo("classId", new ReflectorFieldGetter(Get1089__ClassId), new ReflectorFieldSetter(Set1089__ClassId)));
-         fields.Add(new ReflectorFieldInfo("defaultValue", new ReflectorFieldGetter(Get1089__DefaultValue), new ReflectorFieldSetter(Set1089__DefaultValue)));
-         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1089__Description), new ReflectorFieldSetter(Set1089__Description)));
-         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1089__Id), new ReflectorFieldSetter(Set1089__Id)));
-         fields.Add(new ReflectorFieldInfo("instanceId", new ReflectorFieldGetter(Get1089__InstanceId), new ReflectorFieldSetter(Set1089__InstanceId)));
-         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1089__Key), new ReflectorFieldSetter(Set1089__Key)));
-         fields.Add(new ReflectorFieldInfo("label", new ReflectorFieldGetter(Get1089__Label), new ReflectorFieldSetter(Set1089__Label)));
-         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1089__Type), new ReflectorFieldSetter(Set1089__Type)));
-         fields.Add(new ReflectorFieldInfo("userConfigurable", new ReflectorFieldGetter(Get1089__UserConfigurable), new ReflectorFieldSetter(Set1089__UserConfigurable)));
-         fields.Add(new ReflectorFieldInfo("value", new ReflectorFieldGetter(Get1089__Value), new ReflectorFieldSetter(Set1089__Value)));
+         fields.Add(new ReflectorFieldInfo("category", new ReflectorFieldGetter(Get1090__Category), new ReflectorFieldSetter(Set1090__Category)));
+         fields.Add(new ReflectorFieldInfo("classId", new ReflectorFieldGetter(Get1090__ClassId), new ReflectorFieldSetter(Set1090__ClassId)));
+         fields.Add(new ReflectorFieldInfo("defaultValue", new ReflectorFieldGetter(Get1090__DefaultValue), new ReflectorFieldSetter(Set1090__DefaultValue)));
+         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1090__Description), new ReflectorFieldSetter(Set1090__Description)));
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1090__Id), new ReflectorFieldSetter(Set1090__Id)));
+         fields.Add(new ReflectorFieldInfo("instanceId", new ReflectorFieldGetter(Get1090__InstanceId), new ReflectorFieldSetter(Set1090__InstanceId)));
+         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1090__Key), new ReflectorFieldSetter(Set1090__Key)));
+         fields.Add(new ReflectorFieldInfo("label", new ReflectorFieldGetter(Get1090__Label), new ReflectorFieldSetter(Set1090__Label)));
+         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1090__Type), new ReflectorFieldSetter(Set1090__Type)));
+         fields.Add(new ReflectorFieldInfo("userConfigurable", new ReflectorFieldGetter(Get1090__UserConfigurable), new ReflectorFieldSetter(Set1090__UserConfigurable)));
+         fields.Add(new ReflectorFieldInfo("value", new ReflectorFieldGetter(Get1090__Value), new ReflectorFieldSetter(Set1090__Value)));
          r.AddFields(typeof(global::Vmomi.VApp.PropertyInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.PropertyInfo), new ReflectorConstructor(Create1089));
-         r.AddArrayConstructor(typeof(global::Vmomi.VApp.PropertyInfoArray), new ReflectorArrayConstructor(CreateArrayOf1089));
+         r.AddConstructor(typeof(global::Vmomi.VApp.PropertyInfo), new ReflectorConstructor(Create1090));
+         r.AddArrayConstructor(typeof(global::Vmomi.VApp.PropertyInfoArray), new ReflectorArrayConstructor(CreateArrayOf1090));
       }
-      private static object Get1089__Category(object src) {
+      private static object Get1090__Category(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).Category;
       }
-      private static void Set1089__Category(object dst, object fieldValue) {
+      private static void Set1090__Category(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).Category = (string)fieldValue;
       }
-      private static object Get1089__ClassId(object src) {
+      private static object Get1090__ClassId(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).ClassId;
       }
-      private static void Set1089__ClassId(object dst, object fieldValue) {
+      private static void Set1090__ClassId(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).ClassId = (string)fieldValue;
       }
-      private static object Get1089__DefaultValue(object src) {
+      private static object Get1090__DefaultValue(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).DefaultValue;
       }
-      private static void Set1089__DefaultValue(object dst, object fieldValue) {
+      private static void Set1090__DefaultValue(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).DefaultValue = (string)fieldValue;
       }
-      private static object Get1089__Description(object src) {
+      private static object Get1090__Description(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).Description;
       }
-      private static void Set1089__Description(object dst, object fieldValue) {
+      private static void Set1090__Description(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).Description = (string)fieldValue;
       }
-      private static object Get1089__Id(object src) {
+      private static object Get1090__Id(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).Id;
       }
-      private static void Set1089__Id(object dst, object fieldValue) {
+      private static void Set1090__Id(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).Id = (string)fieldValue;
       }
-      private static object Get1089__InstanceId(object src) {
+      private static object Get1090__InstanceId(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).InstanceId;
       }
-      private static void Set1089__InstanceId(object dst, object fieldValue) {
+      private static void Set1090__InstanceId(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).InstanceId = (string)fieldValue;
       }
-      private static object Get1089__Key(object src) {
+      private static object Get1090__Key(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).Key;
       }
-      private static void Set1089__Key(object dst, object fieldValue) {
+      private static void Set1090__Key(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).Key = (int)fieldValue;
       }
-      private static object Get1089__Label(object src) {
+      private static object Get1090__Label(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).Label;
       }
-      private static void Set1089__Label(object dst, object fieldValue) {
+      private static void Set1090__Label(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).Label = (string)fieldValue;
       }
-      private static object Get1089__Type(object src) {
+      private static object Get1090__Type(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).Type;
       }
-      private static void Set1089__Type(object dst, object fieldValue) {
+      private static void Set1090__Type(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).Type = (string)fieldValue;
       }
-      private static object Get1089__UserConfigurable(object src) {
+      private static object Get1090__UserConfigurable(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).UserConfigurable;
       }
-      private static void Set1089__UserConfigurable(object dst, object fieldValue) {
+      private static void Set1090__UserConfigurable(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).UserConfigurable = (bool?)fieldValue;
       }
-      private static object Get1089__Value(object src) {
+      private static object Get1090__Value(object src) {
          return ((global::Vmomi.VApp.PropertyInfo)src).Value;
       }
-      private static void Set1089__Value(object dst, object fieldValue) {
+      private static void Set1090__Value(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertyInfo)dst).Value = (string)fieldValue;
       }
-      private static object Create1089() {
+      private static object Create1090() {
          return new global::Vmomi.VApp.PropertyInfo();
       }
-      private static object CreateArrayOf1089(int capacity) {
+      private static object CreateArrayOf1090(int capacity) {
          return new global::Vmomi.VApp.PropertyInfoArray(capacity);
       }
-      private static void Define1090(IReflector r) {
+      private static void Define1091(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("info", new ReflectorFieldGetter(Get1090__Info), new ReflectorFieldSetter(Set1090__Info)));
+         fields.Add(new ReflectorFieldInfo("info", new ReflectorFieldGetter(Get1091__Info), new ReflectorFieldSetter(Set1091__Info)));
          r.AddFields(typeof(global::Vmomi.VApp.PropertySpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.PropertySpec), new ReflectorConstructor(Create1090));
-         r.AddArrayConstructor(typeof(global::Vmomi.VApp.PropertySpecArray), new ReflectorArrayConstructor(CreateArrayOf1090));
+         r.AddConstructor(typeof(global::Vmomi.VApp.PropertySpec), new ReflectorConstructor(Create1091));
+         r.AddArrayConstructor(typeof(global::Vmomi.VApp.PropertySpecArray), new ReflectorArrayConstructor(CreateArrayOf1091));
       }
-      private static object Get1090__Info(object src) {
+      private static object Get1091__Info(object src) {
          return ((global::Vmomi.VApp.PropertySpec)src).Info;
       }
-      private static void Set1090__Info(object dst, object fieldValue) {
+      private static void Set1091__Info(object dst, object fieldValue) {
          ((global::Vmomi.VApp.PropertySpec)dst).Info = (global::Vmomi.VApp.PropertyInfo)fieldValue;
       }
-      private static object Create1090() {
+      private static object Create1091() {
          return new global::Vmomi.VApp.PropertySpec();
       }
-      private static object CreateArrayOf1090(int capacity) {
+      private static object CreateArrayOf1091(int capacity) {
          return new global::Vmomi.VApp.PropertySpecArray(capacity);
       }
-      private static void Define1091(IReflector r) {
+      private static void Define1092(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
-         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1091__Annotation), new ReflectorFieldSetter(Set1091__Annotation)));
-         fields.Add(new ReflectorFieldInfo("entityConfig", new ReflectorFieldGetter(Get1091__EntityConfig), new ReflectorFieldSetter(Set1091__EntityConfig)));
-         fields.Add(new ReflectorFieldInfo("ipAssignment", new ReflectorFieldGetter(Get1091__IpAssignment), new ReflectorFieldSetter(Set1091__IpAssignment)));
-         fields.Add(new ReflectorFieldInfo("product", new ReflectorFieldGetter(Get1091__Product), new ReflectorFieldSetter(Set1091__Product)));
-         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1091__Property), new ReflectorFieldSetter(Set1091__Property)));
+         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1092__Annotation), new ReflectorFieldSetter(Set1092__Annotation)));
+         fields.Add(new ReflectorFieldInfo("entityConfig", new ReflectorFieldGetter(Get1092__EntityConfig), new ReflectorFieldSetter(Set1092__EntityConfig)));
+         fields.Add(new ReflectorFieldInfo("ipAssignment", new ReflectorFieldGetter(Get1092__IpAssignment), new ReflectorFieldSetter(Set1092__IpAssignment)));
+         fields.Add(new ReflectorFieldInfo("product", new ReflectorFieldGetter(Get1092__Product), new ReflectorFieldSetter(Set1092__Product)));
+         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1092__Property), new ReflectorFieldSetter(Set1092__Property)));
          r.AddFields(typeof(global::Vmomi.VApp.VAppConfigSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.VAppConfigSpec), new ReflectorConstructor(Create1091));
+         r.AddConstructor(typeof(global::Vmomi.VApp.VAppConfigSpec), new ReflectorConstructor(Create1092));
       }
-      private static object Get1091__Annotation(object src) {
+      private static object Get1092__Annotation(object src) {
          return ((global::Vmomi.VApp.VAppConfigSpec)src).Annotation;
       }
-      private static void Set1091__Annotation(object dst, object fieldValue) {
+      private static void Set1092__Annotation(object dst, object fieldValue) {
          ((global::Vmomi.VApp.VAppConfigSpec)dst).Annotation = (string)fieldValue;
       }
-      private static object Get1091__EntityConfig(object src) {
+      private static object Get1092__EntityConfig(object src) {
          return ((global::Vmomi.VApp.VAppConfigSpec)src).EntityConfig;
       }
-      private static void Set1091__EntityConfig(object dst, object fieldValue) {
+      private static void Set1092__EntityConfig(object dst, object fieldValue) {
          ((global::Vmomi.VApp.VAppConfigSpec)dst).EntityConfig = (global::Vmomi.VApp.EntityConfigInfoArray)fieldValue;
       }
-      private static object Get1091__IpAssignment(object src) {
+      private static object Get1092__IpAssignment(object src) {
          return ((global::Vmomi.VApp.VAppConfigSpec)src).IpAssignment;
       }
-      private static void Set1091__IpAssignment(object dst, object fieldValue) {
+      private static void Set1092__IpAssignment(object dst, object fieldValue) {
          ((global::Vmomi.VApp.VAppConfigSpec)dst).IpAssignment = (global::Vmomi.VApp.IPAssignmentInfo)fieldValue;
       }
-      private static object Get1091__Product(object src) {
+      private static object Get1092__Product(object src) {
          return ((global::Vmomi.VApp.VAppConfigSpec)src).Product;
       }
-      private static void Set1091__Product(object dst, object fieldValue) {
+      private static void Set1092__Product(object dst, object fieldValue) {
          ((global::Vmomi.VApp.VAppConfigSpec)dst).Product = (global::Vmomi.VApp.ProductSpecArray)fieldValue;
       }
-      private static object Get1091__Property(object src) {
+      private static object Get1092__Property(object src) {
          return ((global::Vmomi.VApp.VAppConfigSpec)src).Property;
       }
-      private static void Set1091__Property(object dst, object fieldValue) {
+      private static void Set1092__Property(object dst, object fieldValue) {
          ((global::Vmomi.VApp.VAppConfigSpec)dst).Property = (global::Vmomi.VApp.PropertySpecArray)fieldValue;
       }
-      private static object Create1091() {
+      private static object Create1092() {
          return new global::Vmomi.VApp.VAppConfigSpec();
       }
-      private static void Define1092(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1092__Property), new ReflectorFieldSetter(Set1092__Property)));
-         r.AddFields(typeof(global::Vmomi.VApp.VmConfigInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.VmConfigInfo), new ReflectorConstructor(Create1092));
-      }
-      private static object Get1092__Property(object src) {
-         return ((global::Vmomi.VApp.VmConfigInfo)src).Property;
-      }
-      private static void Set1092__Property(object dst, object fieldValue) {
-         ((global::Vmomi.VApp.VmConfigInfo)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
-      }
-      private static object Create1092() {
-         return new global::Vmomi.VApp.VmConfigInfo();
-      }
       private static void Define1093(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
-         fields.Add(new ReflectorFieldInfo("eula", new ReflectorFieldGetter(Get1093__Eula), new ReflectorFieldSetter(Set1093__Eula)));
-         fields.Add(new ReflectorFieldInfo("installBootRequired", new ReflectorFieldGetter(Get1093__InstallBootRequired), new ReflectorFieldSetter(Set1093__InstallBootRequired)));
-         fields.Add(new ReflectorFieldInfo("installBootStopDelay", new ReflectorFieldGetter(Get1093__InstallBootStopDelay), new ReflectorFieldSetter(Set1093__InstallBootStopDelay)));
-         fields.Add(new ReflectorFieldInfo("ipAssignment", new ReflectorFieldGetter(Get1093__IpAssignment), new ReflectorFieldSetter(Set1093__IpAssignment)));
-         fields.Add(new ReflectorFieldInfo("ovfEnvironmentTransport", new ReflectorFieldGetter(Get1093__OvfEnvironmentTransport), new ReflectorFieldSetter(Set1093__OvfEnvironmentTransport)));
-         fields.Add(new ReflectorFieldInfo("product", new ReflectorFieldGetter(Get1093__Product), new ReflectorFieldSetter(Set1093__Product)));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
          fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1093__Property), new ReflectorFieldSetter(Set1093__Property)));
-         r.AddFields(typeof(global::Vmomi.VApp.VmConfigSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VApp.VmConfigSpec), new ReflectorConstructor(Create1093));
-      }
-      private static object Get1093__Eula(object src) {
-         return ((global::Vmomi.VApp.VmConfigSpec)src).Eula;
-      }
-      private static void Set1093__Eula(object dst, object fieldValue) {
-         ((global::Vmomi.VApp.VmConfigSpec)dst).Eula = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1093__InstallBootRequired(object src) {
-         return ((global::Vmomi.VApp.VmConfigSpec)src).InstallBootRequired;
-      }
-      private static void Set1093__InstallBootRequired(object dst, object fieldValue) {
-         ((global::Vmomi.VApp.VmConfigSpec)dst).InstallBootRequired = (bool?)fieldValue;
-      }
-      private static object Get1093__InstallBootStopDelay(object src) {
-         return ((global::Vmomi.VApp.VmConfigSpec)src).InstallBootStopDelay;
-      }
-      private static void Set1093__InstallBootStopDelay(object dst, object fieldValue) {
-         ((global::Vmomi.VApp.VmConfigSpec)dst).InstallBootStopDelay = (int?)fieldValue;
-      }
-      private static object Get1093__IpAssignment(object src) {
-         return ((global::Vmomi.VApp.VmConfigSpec)src).IpAssignment;
-      }
-      private static void Set1093__IpAssignment(object dst, object fieldValue) {
-         ((global::Vmomi.VApp.VmConfigSpec)dst).IpAssignment = (global::Vmomi.VApp.IPAssignmentInfo)fieldValue;
-      }
-      private static object Get1093__OvfEnvironmentTransport(object src) {
-         return ((global::Vmomi.VApp.VmConfigSpec)src).OvfEnvironmentTransport;
-      }
-      private static void Set1093__OvfEnvironmentTransport(object dst, object fieldValue) {
-         ((global::Vmomi.VApp.VmConfigSpec)dst).OvfEnvironmentTransport = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1093__Product(object src) {
-         return ((global::Vmomi.VApp.VmConfigSpec)src).Product;
-      }
-      private static void Set1093__Product(object dst, object fieldValue) {
-         ((global::Vmomi.VApp.VmConfigSpec)dst).Product = (global::Vmomi.VApp.ProductSpecArray)fieldValue;
+         r.AddFields(typeof(global::Vmomi.VApp.VmConfigInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.VApp.VmConfigInfo), new ReflectorConstructor(Create1093));
       }
       private static object Get1093__Property(object src) {
-         return ((global::Vmomi.VApp.VmConfigSpec)src).Property;
+         return ((global::Vmomi.VApp.VmConfigInfo)src).Property;
       }
       private static void Set1093__Property(object dst, object fieldValue) {
-         ((global::Vmomi.VApp.VmConfigSpec)dst).Property = (global::Vmomi.VApp.PropertySpecArray)fieldValue;
+         ((global::Vmomi.VApp.VmConfigInfo)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
       }
       private static object Create1093() {
-         return new global::Vmomi.VApp.VmConfigSpec();
+         return new global::Vmomi.VApp.VmConfigInfo();
       }
       private static void Define1094(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.OvfManager), new ReflectorConstructor(Create1094));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfManagerArray), new ReflectorArrayConstructor(CreateArrayOf1094));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
+         fields.Add(new ReflectorFieldInfo("eula", new ReflectorFieldGetter(Get1094__Eula), new ReflectorFieldSetter(Set1094__Eula)));
+         fields.Add(new ReflectorFieldInfo("installBootRequired", new ReflectorFieldGetter(Get1094__InstallBootRequired), new ReflectorFieldSetter(Set1094__InstallBootRequired)));
+         fields.Add(new ReflectorFieldInfo("installBootStopDelay", new ReflectorFieldGetter(Get1094__InstallBootStopDelay), new ReflectorFieldSetter(Set1094__InstallBootStopDelay)));
+         fields.Add(new ReflectorFieldInfo("ipAssignment", new ReflectorFieldGetter(Get1094__IpAssignment), new ReflectorFieldSetter(Set1094__IpAssignment)));
+         fields.Add(new ReflectorFieldInfo("ovfEnvironmentTransport", new ReflectorFieldGetter(Get1094__OvfEnvironmentTransport), new ReflectorFieldSetter(Set1094__OvfEnvironmentTransport)));
+         fields.Add(new ReflectorFieldInfo("product", new ReflectorFieldGetter(Get1094__Product), new ReflectorFieldSetter(Set1094__Product)));
+         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1094__Property), new ReflectorFieldSetter(Set1094__Property)));
+         r.AddFields(typeof(global::Vmomi.VApp.VmConfigSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.VApp.VmConfigSpec), new ReflectorConstructor(Create1094));
+      }
+      private static object Get1094__Eula(object src) {
+         return ((global::Vmomi.VApp.VmConfigSpec)src).Eula;
+      }
+      private static void Set1094__Eula(object dst, object fieldValue) {
+         ((global::Vmomi.VApp.VmConfigSpec)dst).Eula = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1094__InstallBootRequired(object src) {
+         return ((global::Vmomi.VApp.VmConfigSpec)src).InstallBootRequired;
+      }
+      private static void Set1094__InstallBootRequired(object dst, object fieldValue) {
+         ((global::Vmomi.VApp.VmConfigSpec)dst).InstallBootRequired = (bool?)fieldValue;
+      }
+      private static object Get1094__InstallBootStopDelay(object src) {
+         return ((global::Vmomi.VApp.VmConfigSpec)src).InstallBootStopDelay;
+      }
+      private static void Set1094__InstallBootStopDelay(object dst, object fieldValue) {
+         ((global::Vmomi.VApp.VmConfigSpec)dst).InstallBootStopDelay = (int?)fieldValue;
+      }
+      private static object Get1094__IpAssignment(object src) {
+         return ((global::Vmomi.VApp.VmConfigSpec)src).IpAssignment;
+      }
+      private static void Set1094__IpAssignment(object dst, object fieldValue) {
+         ((global::Vmomi.VApp.VmConfigSpec)dst).IpAssignment = (global::Vmomi.VApp.IPAssignmentInfo)fieldValue;
+      }
+      private static object Get1094__OvfEnvironmentTransport(object src) {
+         return ((global::Vmomi.VApp.VmConfigSpec)src).OvfEnvironmentTransport;
+      }
+      private static void Set1094__OvfEnvironmentTransport(object dst, object fieldValue) {
+         ((global::Vmomi.VApp.VmConfigSpec)dst).OvfEnvironmentTransport = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1094__Product(object src) {
+         return ((global::Vmomi.VApp.VmConfigSpec)src).Product;
+      }
+      private static void Set1094__Product(object dst, object fieldValue) {
+         ((global::Vmomi.VApp.VmConfigSpec)dst).Product = (global::Vmomi.VApp.ProductSpecArray)fieldValue;
+      }
+      private static object Get1094__Property(object src) {
+         return ((global::Vmomi.VApp.VmConfigSpec)src).Property;
+      }
+      private static void Set1094__Property(object dst, object fieldValue) {
+         ((global::Vmomi.VApp.VmConfigSpec)dst).Property = (global::Vmomi.VApp.PropertySpecArray)fieldValue;
       }
       private static object Create1094() {
-         return new global::Vmomi.OvfManager();
-      }
-      private static object CreateArrayOf1094(int capacity) {
-         return new global::Vmomi.OvfManagerArray(capacity);
+         return new global::Vmomi.VApp.VmConfigSpec();
       }
       private static void Define1095(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateDescriptorParams), new ReflectorConstructor(Create1095));
+         r.AddConstructor(typeof(global::Vmomi.OvfManager), new ReflectorConstructor(Create1095));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfManagerArray), new ReflectorArrayConstructor(CreateArrayOf1095));
       }
       private static object Create1095() {
-         return new global::Vmomi.OvfManager.CreateDescriptorParams();
+         return new global::Vmomi.OvfManager();
+      }
+      private static object CreateArrayOf1095(int capacity) {
+         return new global::Vmomi.OvfManagerArray(capacity);
       }
       private static void Define1096(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1096__Error), new ReflectorFieldSetter(Set1096__Error)));
-         fields.Add(new ReflectorFieldInfo("includeImageFiles", new ReflectorFieldGetter(Get1096__IncludeImageFiles), new ReflectorFieldSetter(Set1096__IncludeImageFiles)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1096__Warning), new ReflectorFieldSetter(Set1096__Warning)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.CreateDescriptorResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateDescriptorResult), new ReflectorConstructor(Create1096));
-      }
-      private static object Get1096__Error(object src) {
-         return ((global::Vmomi.OvfManager.CreateDescriptorResult)src).Error;
-      }
-      private static void Set1096__Error(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateDescriptorResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1096__IncludeImageFiles(object src) {
-         return ((global::Vmomi.OvfManager.CreateDescriptorResult)src).IncludeImageFiles;
-      }
-      private static void Set1096__IncludeImageFiles(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateDescriptorResult)dst).IncludeImageFiles = (bool?)fieldValue;
-      }
-      private static object Get1096__Warning(object src) {
-         return ((global::Vmomi.OvfManager.CreateDescriptorResult)src).Warning;
-      }
-      private static void Set1096__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateDescriptorResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateDescriptorParams), new ReflectorConstructor(Create1096));
       }
       private static object Create1096() {
-         return new global::Vmomi.OvfManager.CreateDescriptorResult();
+         return new global::Vmomi.OvfManager.CreateDescriptorParams();
       }
       private static void Define1097(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(8);
-         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1097__DeploymentOption), new ReflectorFieldSetter(Set1097__DeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("entityName", new ReflectorFieldGetter(Get1097__EntityName), new ReflectorFieldSetter(Set1097__EntityName)));
-         fields.Add(new ReflectorFieldInfo("hostSystem", new ReflectorFieldGetter(Get1097__HostSystem), new ReflectorFieldSetter(Set1097__HostSystem)));
-         fields.Add(new ReflectorFieldInfo("ipAllocationPolicy", new ReflectorFieldGetter(Get1097__IpAllocationPolicy), new ReflectorFieldSetter(Set1097__IpAllocationPolicy)));
-         fields.Add(new ReflectorFieldInfo("ipProtocol", new ReflectorFieldGetter(Get1097__IpProtocol), new ReflectorFieldSetter(Set1097__IpProtocol)));
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1097__Locale), new ReflectorFieldSetter(Set1097__Locale)));
-         fields.Add(new ReflectorFieldInfo("networkMapping", new ReflectorFieldGetter(Get1097__NetworkMapping), new ReflectorFieldSetter(Set1097__NetworkMapping)));
-         fields.Add(new ReflectorFieldInfo("propertyMapping", new ReflectorFieldGetter(Get1097__PropertyMapping), new ReflectorFieldSetter(Set1097__PropertyMapping)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.CreateImportSpecParams), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateImportSpecParams), new ReflectorConstructor(Create1097));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1097__Error), new ReflectorFieldSetter(Set1097__Error)));
+         fields.Add(new ReflectorFieldInfo("includeImageFiles", new ReflectorFieldGetter(Get1097__IncludeImageFiles), new ReflectorFieldSetter(Set1097__IncludeImageFiles)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1097__Warning), new ReflectorFieldSetter(Set1097__Warning)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.CreateDescriptorResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateDescriptorResult), new ReflectorConstructor(Create1097));
       }
-      private static object Get1097__DeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).DeploymentOption;
+      private static object Get1097__Error(object src) {
+         return ((global::Vmomi.OvfManager.CreateDescriptorResult)src).Error;
       }
-      private static void Set1097__DeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).DeploymentOption = (string)fieldValue;
+      private static void Set1097__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateDescriptorResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
       }
-      private static object Get1097__EntityName(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).EntityName;
+      private static object Get1097__IncludeImageFiles(object src) {
+         return ((global::Vmomi.OvfManager.CreateDescriptorResult)src).IncludeImageFiles;
       }
-      private static void Set1097__EntityName(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).EntityName = (string)fieldValue;
+      private static void Set1097__IncludeImageFiles(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateDescriptorResult)dst).IncludeImageFiles = (bool?)fieldValue;
       }
-      private static object Get1097__HostSystem(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).HostSystem;
+      private static object Get1097__Warning(object src) {
+         return ((global::Vmomi.OvfManager.CreateDescriptorResult)src).Warning;
       }
-      private static void Set1097__HostSystem(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).HostSystem = (global::Vmomi.HostSystem)fieldValue;
-      }
-      private static object Get1097__IpAllocationPolicy(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).IpAllocationPolicy;
-      }
-      private static void Set1097__IpAllocationPolicy(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).IpAllocationPolicy = (string)fieldValue;
-      }
-      private static object Get1097__IpProtocol(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).IpProtocol;
-      }
-      private static void Set1097__IpProtocol(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).IpProtocol = (string)fieldValue;
-      }
-      private static object Get1097__Locale(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).Locale;
-      }
-      private static void Set1097__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).Locale = (string)fieldValue;
-      }
-      private static object Get1097__NetworkMapping(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).NetworkMapping;
-      }
-      private static void Set1097__NetworkMapping(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).NetworkMapping = (global::Vmomi.OvfManager.NetworkMappingArray)fieldValue;
-      }
-      private static object Get1097__PropertyMapping(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).PropertyMapping;
-      }
-      private static void Set1097__PropertyMapping(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).PropertyMapping = (global::Vmomi.KeyValueArray)fieldValue;
+      private static void Set1097__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateDescriptorResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
       }
       private static object Create1097() {
+         return new global::Vmomi.OvfManager.CreateDescriptorResult();
+      }
+      private static void Define1098(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(8);
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1098__DeploymentOption), new ReflectorFieldSetter(Set1098__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("entityName", new ReflectorFieldGetter(Get1098__EntityName), new ReflectorFieldSetter(Set1098__EntityName)));
+         fields.Add(new ReflectorFieldInfo("hostSystem", new ReflectorFieldGetter(Get1098__HostSystem), new ReflectorFieldSetter(Set1098__HostSystem)));
+         fields.Add(new ReflectorFieldInfo("ipAllocationPolicy", new ReflectorFieldGetter(Get1098__IpAllocationPolicy), new ReflectorFieldSetter(Set1098__IpAllocationPolicy)));
+         fields.Add(new ReflectorFieldInfo("ipProtocol", new ReflectorFieldGetter(Get1098__IpProtocol), new ReflectorFieldSetter(Set1098__IpProtocol)));
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1098__Locale), new ReflectorFieldSetter(Set1098__Locale)));
+         fields.Add(new ReflectorFieldInfo("networkMapping", new ReflectorFieldGetter(Get1098__NetworkMapping), new ReflectorFieldSetter(Set1098__NetworkMapping)));
+         fields.Add(new ReflectorFieldInfo("propertyMapping", new ReflectorFieldGetter(Get1098__PropertyMapping), new ReflectorFieldSetter(Set1098__PropertyMapping)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.CreateImportSpecParams), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateImportSpecParams), new ReflectorConstructor(Create1098));
+      }
+      private static object Get1098__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).DeploymentOption;
+      }
+      private static void Set1098__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).DeploymentOption = (string)fieldValue;
+      }
+      private static object Get1098__EntityName(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).EntityName;
+      }
+      private static void Set1098__EntityName(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).EntityName = (string)fieldValue;
+      }
+      private static object Get1098__HostSystem(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).HostSystem;
+      }
+      private static void Set1098__HostSystem(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).HostSystem = (global::Vmomi.HostSystem)fieldValue;
+      }
+      private static object Get1098__IpAllocationPolicy(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).IpAllocationPolicy;
+      }
+      private static void Set1098__IpAllocationPolicy(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).IpAllocationPolicy = (string)fieldValue;
+      }
+      private static object Get1098__IpProtocol(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).IpProtocol;
+      }
+      private static void Set1098__IpProtocol(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).IpProtocol = (string)fieldValue;
+      }
+      private static object Get1098__Locale(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).Locale;
+      }
+      private static void Set1098__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1098__NetworkMapping(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).NetworkMapping;
+      }
+      private static void Set1098__NetworkMapping(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).NetworkMapping = (global::Vmomi.OvfManager.NetworkMappingArray)fieldValue;
+      }
+      private static object Get1098__PropertyMapping(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).PropertyMapping;
+      }
+      private static void Set1098__PropertyMapping(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).PropertyMapping = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Create1098() {
          return new global::Vmomi.OvfManager.CreateImportSpecParams();
       }
-      private static void Define1099(IReflector r) {
+      private static void Define1100(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1099__Description), new ReflectorFieldSetter(Set1099__Description)));
-         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1099__Key), new ReflectorFieldSetter(Set1099__Key)));
-         fields.Add(new ReflectorFieldInfo("label", new ReflectorFieldGetter(Get1099__Label), new ReflectorFieldSetter(Set1099__Label)));
+         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1100__Description), new ReflectorFieldSetter(Set1100__Description)));
+         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1100__Key), new ReflectorFieldSetter(Set1100__Key)));
+         fields.Add(new ReflectorFieldInfo("label", new ReflectorFieldGetter(Get1100__Label), new ReflectorFieldSetter(Set1100__Label)));
          r.AddFields(typeof(global::Vmomi.OvfManager.DeploymentOption), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.DeploymentOption), new ReflectorConstructor(Create1099));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.DeploymentOptionArray), new ReflectorArrayConstructor(CreateArrayOf1099));
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.DeploymentOption), new ReflectorConstructor(Create1100));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.DeploymentOptionArray), new ReflectorArrayConstructor(CreateArrayOf1100));
       }
-      private static object Get1099__Description(object src) {
+      private static object Get1100__Description(object src) {
          return ((global::Vmomi.OvfManager.DeploymentOption)src).Description;
       }
-      private static void Set1099__Description(object dst, object fieldValue) {
+      private static void Set1100__Description(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.DeploymentOption)dst).Description = (string)fieldValue;
       }
-      private static object Get1099__Key(object src) {
+      private static object Get1100__Key(object src) {
          return ((global::Vmomi.OvfManager.DeploymentOption)src).Key;
       }
-      private static void Set1099__Key(object dst, object fieldValue) {
+      private static void Set1100__Key(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.DeploymentOption)dst).Key = (string)fieldValue;
       }
-      private static object Get1099__Label(object src) {
+      private static object Get1100__Label(object src) {
          return ((global::Vmomi.OvfManager.DeploymentOption)src).Label;
       }
-      private static void Set1099__Label(object dst, object fieldValue) {
+      private static void Set1100__Label(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.DeploymentOption)dst).Label = (string)fieldValue;
       }
-      private static object Create1099() {
+      private static object Create1100() {
          return new global::Vmomi.OvfManager.DeploymentOption();
       }
-      private static object CreateArrayOf1099(int capacity) {
+      private static object CreateArrayOf1100(int capacity) {
          return new global::Vmomi.OvfManager.DeploymentOptionArray(capacity);
       }
-      private static void Define1100(IReflector r) {
+      private static void Define1101(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
-         fields.Add(new ReflectorFieldInfo("chunkSize", new ReflectorFieldGetter(Get1100__ChunkSize), new ReflectorFieldSetter(Set1100__ChunkSize)));
-         fields.Add(new ReflectorFieldInfo("compressionMethod", new ReflectorFieldGetter(Get1100__CompressionMethod), new ReflectorFieldSetter(Set1100__CompressionMethod)));
-         fields.Add(new ReflectorFieldInfo("create", new ReflectorFieldGetter(Get1100__Create), new ReflectorFieldSetter(Set1100__Create)));
-         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get1100__DeviceId), new ReflectorFieldSetter(Set1100__DeviceId)));
-         fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get1100__Path), new ReflectorFieldSetter(Set1100__Path)));
-         fields.Add(new ReflectorFieldInfo("size", new ReflectorFieldGetter(Get1100__Size), new ReflectorFieldSetter(Set1100__Size)));
+         fields.Add(new ReflectorFieldInfo("chunkSize", new ReflectorFieldGetter(Get1101__ChunkSize), new ReflectorFieldSetter(Set1101__ChunkSize)));
+         fields.Add(new ReflectorFieldInfo("compressionMethod", new ReflectorFieldGetter(Get1101__CompressionMethod), new ReflectorFieldSetter(Set1101__CompressionMethod)));
+         fields.Add(new ReflectorFieldInfo("create", new ReflectorFieldGetter(Get1101__Create), new ReflectorFieldSetter(Set1101__Create)));
+         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get1101__DeviceId), new ReflectorFieldSetter(Set1101__DeviceId)));
+         fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get1101__Path), new ReflectorFieldSetter(Set1101__Path)));
+         fields.Add(new ReflectorFieldInfo("size", new ReflectorFieldGetter(Get1101__Size), new ReflectorFieldSetter(Set1101__Size)));
          r.AddFields(typeof(global::Vmomi.OvfManager.FileItem), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.FileItem), new ReflectorConstructor(Create1100));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.FileItemArray), new ReflectorArrayConstructor(CreateArrayOf1100));
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.FileItem), new ReflectorConstructor(Create1101));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.FileItemArray), new ReflectorArrayConstructor(CreateArrayOf1101));
       }
-      private static object Get1100__ChunkSize(object src) {
+      private static object Get1101__ChunkSize(object src) {
          return ((global::Vmomi.OvfManager.FileItem)src).ChunkSize;
       }
-      private static void Set1100__ChunkSize(object dst, object fieldValue) {
+      private static void Set1101__ChunkSize(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.FileItem)dst).ChunkSize = (long?)fieldValue;
       }
-      private static object Get1100__CompressionMethod(object src) {
+      private static object Get1101__CompressionMethod(object src) {
          return ((global::Vmomi.OvfManager.FileItem)src).CompressionMethod;
       }
-      private static void Set1100__CompressionMethod(object dst, object fieldValue) {
+      private static void Set1101__CompressionMethod(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.FileItem)dst).CompressionMethod = (string)fieldValue;
       }
-      private static object Get1100__Create(object src) {
+      private static object Get1101__Create(object src) {
          return ((global::Vmomi.OvfManager.FileItem)src).Create;
       }
-      private static void Set1100__Create(object dst, object fieldValue) {
+      private static void Set1101__Create(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.FileItem)dst).Create = (bool)fieldValue;
       }
-      private static object Get1100__DeviceId(object src) {
+      private static object Get1101__DeviceId(object src) {
          return ((global::Vmomi.OvfManager.FileItem)src).DeviceId;
       }
-      private static void Set1100__DeviceId(object dst, object fieldValue) {
+      private static void Set1101__DeviceId(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.FileItem)dst).DeviceId = (string)fieldValue;
       }
-      private static object Get1100__Path(object src) {
+      private static object Get1101__Path(object src) {
          return ((global::Vmomi.OvfManager.FileItem)src).Path;
       }
-      private static void Set1100__Path(object dst, object fieldValue) {
+      private static void Set1101__Path(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.FileItem)dst).Path = (string)fieldValue;
       }
-      private static object Get1100__Size(object src) {
+      private static object Get1101__Size(object src) {
          return ((global::Vmomi.OvfManager.FileItem)src).Size;
       }
-      private static void Set1100__Size(object dst, object fieldValue) {
+      private static void Set1101__Size(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.FileItem)dst).Size = (long?)fieldValue;
       }
-      private static object Create1100() {
+      private static object Create1101() {
          return new global::Vmomi.OvfManager.FileItem();
       }
-      private static object CreateArrayOf1100(int capacity) {
-         return new global::Vmomi.OvfManager.FileItemArray(capacity);
-      }
-      private static void Define1101(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1101__Description), new ReflectorFieldSetter(Set1101__Description)));
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1101__Name), new ReflectorFieldSetter(Set1101__Name)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.NetworkInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.NetworkInfo), new ReflectorConstructor(Create1101));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.NetworkInfoArray), new ReflectorArrayConstructor(CreateArrayOf1101));
-      }
-      private static object Get1101__Description(object src) {
-         return ((global::Vmomi.OvfManager.NetworkInfo)src).Description;
-      }
-      private static void Set1101__Description(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.NetworkInfo)dst).Description = (string)fieldValue;
-      }
-      private static object Get1101__Name(object src) {
-         return ((global::Vmomi.OvfManager.NetworkInfo)src).Name;
-      }
-      private static void Set1101__Name(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.NetworkInfo)dst).Name = (string)fieldValue;
-      }
-      private static object Create1101() {
-         return new global::Vmomi.OvfManager.NetworkInfo();
-      }
       private static object CreateArrayOf1101(int capacity) {
-         return new global::Vmomi.OvfManager.NetworkInfoArray(capacity);
+         return new global::Vmomi.OvfManager.FileItemArray(capacity);
       }
       private static void Define1102(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1102__Description), new ReflectorFieldSetter(Set1102__Description)));
          fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1102__Name), new ReflectorFieldSetter(Set1102__Name)));
-         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1102__Network), new ReflectorFieldSetter(Set1102__Network)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.NetworkMapping), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.NetworkMapping), new ReflectorConstructor(Create1102));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.NetworkMappingArray), new ReflectorArrayConstructor(CreateArrayOf1102));
+         r.AddFields(typeof(global::Vmomi.OvfManager.NetworkInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.NetworkInfo), new ReflectorConstructor(Create1102));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.NetworkInfoArray), new ReflectorArrayConstructor(CreateArrayOf1102));
+      }
+      private static object Get1102__Description(object src) {
+         return ((global::Vmomi.OvfManager.NetworkInfo)src).Description;
+      }
+      private static void Set1102__Description(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.NetworkInfo)dst).Description = (string)fieldValue;
       }
       private static object Get1102__Name(object src) {
-         return ((global::Vmomi.OvfManager.NetworkMapping)src).Name;
+         return ((global::Vmomi.OvfManager.NetworkInfo)src).Name;
       }
       private static void Set1102__Name(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.NetworkMapping)dst).Name = (string)fieldValue;
-      }
-      private static object Get1102__Network(object src) {
-         return ((global::Vmomi.OvfManager.NetworkMapping)src).Network;
-      }
-      private static void Set1102__Network(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.NetworkMapping)dst).Network = (global::Vmomi.Network)fieldValue;
+         ((global::Vmomi.OvfManager.NetworkInfo)dst).Name = (string)fieldValue;
       }
       private static object Create1102() {
-         return new global::Vmomi.OvfManager.NetworkMapping();
+         return new global::Vmomi.OvfManager.NetworkInfo();
       }
       private static object CreateArrayOf1102(int capacity) {
-         return new global::Vmomi.OvfManager.NetworkMappingArray(capacity);
+         return new global::Vmomi.OvfManager.NetworkInfoArray(capacity);
       }
       private static void Define1103(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get1103__Datastore), new ReflectorFieldSetter(Set1103__Datastore)));
-         fields.Add(new ReflectorFieldInfo("source", new ReflectorFieldGetter(Get1103__Source), new ReflectorFieldSetter(Set1103__Source)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ResourceMap), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ResourceMap), new ReflectorConstructor(Create1103));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.ResourceMapArray), new ReflectorArrayConstructor(CreateArrayOf1103));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1103__Name), new ReflectorFieldSetter(Set1103__Name)));
+         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1103__Network), new ReflectorFieldSetter(Set1103__Network)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.NetworkMapping), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.NetworkMapping), new ReflectorConstructor(Create1103));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.NetworkMappingArray), new ReflectorArrayConstructor(CreateArrayOf1103));
       }
-      private static object Get1103__Datastore(object src) {
-         return ((global::Vmomi.OvfManager.ResourceMap)src).Datastore;
+      private static object Get1103__Name(object src) {
+         return ((global::Vmomi.OvfManager.NetworkMapping)src).Name;
       }
-      private static void Set1103__Datastore(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ResourceMap)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
+      private static void Set1103__Name(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.NetworkMapping)dst).Name = (string)fieldValue;
       }
-      private static object Get1103__Source(object src) {
-         return ((global::Vmomi.OvfManager.ResourceMap)src).Source;
+      private static object Get1103__Network(object src) {
+         return ((global::Vmomi.OvfManager.NetworkMapping)src).Network;
       }
-      private static void Set1103__Source(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ResourceMap)dst).Source = (string)fieldValue;
+      private static void Set1103__Network(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.NetworkMapping)dst).Network = (global::Vmomi.Network)fieldValue;
       }
       private static object Create1103() {
-         return new global::Vmomi.OvfManager.ResourceMap();
+         return new global::Vmomi.OvfManager.NetworkMapping();
       }
       private static object CreateArrayOf1103(int capacity) {
-         return new global::Vmomi.OvfManager.ResourceMapArray(capacity);
+         return new global::Vmomi.OvfManager.NetworkMappingArray(capacity);
       }
       private static void Define1104(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("child", new ReflectorFieldGetter(Get1104__Child), new ReflectorFieldSetter(Set1104__Child)));
-         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1104__Id), new ReflectorFieldSetter(Set1104__Id)));
-         fields.Add(new ReflectorFieldInfo("section", new ReflectorFieldGetter(Get1104__Section), new ReflectorFieldSetter(Set1104__Section)));
-         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1104__Type), new ReflectorFieldSetter(Set1104__Type)));
-         r.AddFields(typeof(global::Vmomi.OvfConsumer.OstNode), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfConsumer.OstNode), new ReflectorConstructor(Create1104));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfConsumer.OstNodeArray), new ReflectorArrayConstructor(CreateArrayOf1104));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get1104__Datastore), new ReflectorFieldSetter(Set1104__Datastore)));
+         fields.Add(new ReflectorFieldInfo("source", new ReflectorFieldGetter(Get1104__Source), new ReflectorFieldSetter(Set1104__Source)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ResourceMap), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ResourceMap), new ReflectorConstructor(Create1104));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.ResourceMapArray), new ReflectorArrayConstructor(CreateArrayOf1104));
       }
-      private static object Get1104__Child(object src) {
-         return ((global::Vmomi.OvfConsumer.OstNode)src).Child;
+      private static object Get1104__Datastore(object src) {
+         return ((global::Vmomi.OvfManager.ResourceMap)src).Datastore;
       }
-      private static void Set1104__Child(object dst, object fieldValue) {
-         ((global::Vmomi.OvfConsumer.OstNode)dst).Child = (global::Vmomi.OvfConsumer.OstNodeArray)fieldValue;
+      private static void Set1104__Datastore(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ResourceMap)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
       }
-      private static object Get1104__Id(object src) {
-         return ((global::Vmomi.OvfConsumer.OstNode)src).Id;
+      private static object Get1104__Source(object src) {
+         return ((global::Vmomi.OvfManager.ResourceMap)src).Source;
       }
-      private static void Set1104__Id(object dst, object fieldValue) {
-         ((global::Vmomi.OvfConsumer.OstNode)dst).Id = (string)fieldValue;
-      }
-      private static object Get1104__Section(object src) {
-         return ((global::Vmomi.OvfConsumer.OstNode)src).Section;
-      }
-      private static void Set1104__Section(object dst, object fieldValue) {
-         ((global::Vmomi.OvfConsumer.OstNode)dst).Section = (global::Vmomi.OvfConsumer.OvfSectionArray)fieldValue;
-      }
-      private static object Get1104__Type(object src) {
-         return ((global::Vmomi.OvfConsumer.OstNode)src).Type;
-      }
-      private static void Set1104__Type(object dst, object fieldValue) {
-         ((global::Vmomi.OvfConsumer.OstNode)dst).Type = (string)fieldValue;
+      private static void Set1104__Source(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ResourceMap)dst).Source = (string)fieldValue;
       }
       private static object Create1104() {
-         return new global::Vmomi.OvfConsumer.OstNode();
+         return new global::Vmomi.OvfManager.ResourceMap();
       }
       private static object CreateArrayOf1104(int capacity) {
+         return new global::Vmomi.OvfManager.ResourceMapArray(capacity);
+      }
+      private static void Define1105(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("child", new ReflectorFieldGetter(Get1105__Child), new ReflectorFieldSetter(Set1105__Child)));
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1105__Id), new ReflectorFieldSetter(Set1105__Id)));
+         fields.Add(new ReflectorFieldInfo("section", new ReflectorFieldGetter(Get1105__Section), new ReflectorFieldSetter(Set1105__Section)));
+         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1105__Type), new ReflectorFieldSetter(Set1105__Type)));
+         r.AddFields(typeof(global::Vmomi.OvfConsumer.OstNode), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfConsumer.OstNode), new ReflectorConstructor(Create1105));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfConsumer.OstNodeArray), new ReflectorArrayConstructor(CreateArrayOf1105));
+      }
+      private static object Get1105__Child(object src) {
+         return ((global::Vmomi.OvfConsumer.OstNode)src).Child;
+      }
+      private static void Set1105__Child(object dst, object fieldValue) {
+         ((global::Vmomi.OvfConsumer.OstNode)dst).Child = (global::Vmomi.OvfConsumer.OstNodeArray)fieldValue;
+      }
+      private static object Get1105__Id(object src) {
+         return ((global::Vmomi.OvfConsumer.OstNode)src).Id;
+      }
+      private static void Set1105__Id(object dst, object fieldValue) {
+         ((global::Vmomi.OvfConsumer.OstNode)dst).Id = (string)fieldValue;
+      }
+      private static object Get1105__Section(object src) {
+         return ((global::Vmomi.OvfConsumer.OstNode)src).Section;
+      }
+      private static void Set1105__Section(object dst, object fieldValue) {
+         ((global::Vmomi.OvfConsumer.OstNode)dst).Section = (global::Vmomi.OvfConsumer.OvfSectionArray)fieldValue;
+      }
+      private static object Get1105__Type(object src) {
+         return ((global::Vmomi.OvfConsumer.OstNode)src).Type;
+      }
+      private static void Set1105__Type(object dst, object fieldValue) {
+         ((global::Vmomi.OvfConsumer.OstNode)dst).Type = (string)fieldValue;
+      }
+      private static object Create1105() {
+         return new global::Vmomi.OvfConsumer.OstNode();
+      }
+      private static object CreateArrayOf1105(int capacity) {
          return new global::Vmomi.OvfConsumer.OstNodeArray(capacity);
       }
-      private static void Define1106(IReflector r) {
+      private static void Define1107(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("xml", new ReflectorFieldGetter(Get1106__Xml), new ReflectorFieldSetter(Set1106__Xml)));
+         fields.Add(new ReflectorFieldInfo("xml", new ReflectorFieldGetter(Get1107__Xml), new ReflectorFieldSetter(Set1107__Xml)));
          r.AddFields(typeof(global::Vmomi.OvfConsumer.OvfSection), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfConsumer.OvfSection), new ReflectorConstructor(Create1106));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfConsumer.OvfSectionArray), new ReflectorArrayConstructor(CreateArrayOf1106));
+         r.AddConstructor(typeof(global::Vmomi.OvfConsumer.OvfSection), new ReflectorConstructor(Create1107));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfConsumer.OvfSectionArray), new ReflectorArrayConstructor(CreateArrayOf1107));
       }
-      private static object Get1106__Xml(object src) {
+      private static object Get1107__Xml(object src) {
          return ((global::Vmomi.OvfConsumer.OvfSection)src).Xml;
       }
-      private static void Set1106__Xml(object dst, object fieldValue) {
+      private static void Set1107__Xml(object dst, object fieldValue) {
          ((global::Vmomi.OvfConsumer.OvfSection)dst).Xml = (string)fieldValue;
       }
-      private static object Create1106() {
+      private static object Create1107() {
          return new global::Vmomi.OvfConsumer.OvfSection();
       }
-      private static object CreateArrayOf1106(int capacity) {
+      private static object CreateArrayOf1107(int capacity) {
          return new global::Vmomi.OvfConsumer.OvfSectionArray(capacity);
       }
-      private static void Define1107(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.HttpNfcLease), new ReflectorConstructor(Create1107));
-         r.AddArrayConstructor(typeof(global::Vmomi.HttpNfcLeaseArray), new ReflectorArrayConstructor(CreateArrayOf1107));
-      }
-      private static object Create1107() {
-         return new global::Vmomi.HttpNfcLease();
-      }
-      private static object CreateArrayOf1107(int capacity) {
-         return new global::Vmomi.HttpNfcLeaseArray(capacity);
-      }
       private static void Define1108(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("datastoreKey", new ReflectorFieldGetter(Get1108__DatastoreKey), new ReflectorFieldSetter(Set1108__DatastoreKey)));
-         fields.Add(new ReflectorFieldInfo("hosts", new ReflectorFieldGetter(Get1108__Hosts), new ReflectorFieldSetter(Set1108__Hosts)));
-         r.AddFields(typeof(global::Vmomi.HttpNfcLease.DatastoreLeaseInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.HttpNfcLease.DatastoreLeaseInfo), new ReflectorConstructor(Create1108));
-         r.AddArrayConstructor(typeof(global::Vmomi.HttpNfcLease.DatastoreLeaseInfoArray), new ReflectorArrayConstructor(CreateArrayOf1108));
-      }
-      private static object Get1108__DatastoreKey(object src) {
-         return ((global::Vmomi.HttpNfcLease.DatastoreLeaseInfo)src).DatastoreKey;
-      }
-      private static void Set1108__DatastoreKey(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.DatastoreLeaseInfo)dst).DatastoreKey = (string)fieldValue;
-      }
-      private static object Get1108__Hosts(object src) {
-         return ((global::Vmomi.HttpNfcLease.DatastoreLeaseInfo)src).Hosts;
-      }
-      private static void Set1108__Hosts(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.DatastoreLeaseInfo)dst).Hosts = (global::Vmomi.HttpNfcLease.HostInfoArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.HttpNfcLease), new ReflectorConstructor(Create1108));
+         r.AddArrayConstructor(typeof(global::Vmomi.HttpNfcLeaseArray), new ReflectorArrayConstructor(CreateArrayOf1108));
       }
       private static object Create1108() {
-         return new global::Vmomi.HttpNfcLease.DatastoreLeaseInfo();
+         return new global::Vmomi.HttpNfcLease();
       }
       private static object CreateArrayOf1108(int capacity) {
-         return new global::Vmomi.HttpNfcLease.DatastoreLeaseInfoArray(capacity);
+         return new global::Vmomi.HttpNfcLeaseArray(capacity);
       }
       private static void Define1109(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
          fields.Add(new ReflectorFieldInfo("datastoreKey", new ReflectorFieldGetter(Get1109__DatastoreKey), new ReflectorFieldSetter(Set1109__DatastoreKey)));
-         fields.Add(new ReflectorFieldInfo("importKey", new ReflectorFieldGetter(Get1109__ImportKey), new ReflectorFieldSetter(Set1109__ImportKey)));
-         fields.Add(new ReflectorFieldInfo("sslThumbprint", new ReflectorFieldGetter(Get1109__SslThumbprint), new ReflectorFieldSetter(Set1109__SslThumbprint)));
-         fields.Add(new ReflectorFieldInfo("targetId", new ReflectorFieldGetter(Get1109__TargetId), new ReflectorFieldSetter(Set1109__TargetId)));
-         fields.Add(new ReflectorFieldInfo("url", new ReflectorFieldGetter(Get1109__Url), new ReflectorFieldSetter(Set1109__Url)));
-         r.AddFields(typeof(global::Vmomi.HttpNfcLease.DeviceUrl), fields);
-         r.AddConstructor(typeof(global::Vmomi.HttpNfcLease.DeviceUrl), new ReflectorConstructor(Create1109));
-         r.AddArrayConstructor(typeof(global::Vmomi.HttpNfcLease.DeviceUrlArray), new ReflectorArrayConstructor(CreateArrayOf1109));
+         fields.Add(new ReflectorFieldInfo("hosts", new ReflectorFieldGetter(Get1109__Hosts), new ReflectorFieldSetter(Set1109__Hosts)));
+         r.AddFields(typeof(global::Vmomi.HttpNfcLease.DatastoreLeaseInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.HttpNfcLease.DatastoreLeaseInfo), new ReflectorConstructor(Create1109));
+         r.AddArrayConstructor(typeof(global::Vmomi.HttpNfcLease.DatastoreLeaseInfoArray), new ReflectorArrayConstructor(CreateArrayOf1109));
       }
       private static object Get1109__DatastoreKey(object src) {
-         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).DatastoreKey;
+         return ((global::Vmomi.HttpNfcLease.DatastoreLeaseInfo)src).DatastoreKey;
       }
       private static void Set1109__DatastoreKey(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).DatastoreKey = (string)fieldValue;
+         ((global::Vmomi.HttpNfcLease.DatastoreLeaseInfo)dst).DatastoreKey = (string)fieldValue;
       }
-      private static object Get1109__ImportKey(object src) {
-         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).ImportKey;
+      private static object Get1109__Hosts(object src) {
+         return ((global::Vmomi.HttpNfcLease.DatastoreLeaseInfo)src).Hosts;
       }
-      private static void Set1109__ImportKey(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).ImportKey = (string)fieldValue;
-      }
-      private static object Get1109__SslThumbprint(object src) {
-         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).SslThumbprint;
-      }
-      private static void Set1109__SslThumbprint(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).SslThumbprint = (string)fieldValue;
-      }
-      private static object Get1109__TargetId(object src) {
-         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).TargetId;
-      }
-      private static void Set1109__TargetId(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).TargetId = (string)fieldValue;
-      }
-      private static object Get1109__Url(object src) {
-         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).Url;
-      }
-      private static void Set1109__Url(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).Url = (string)fieldValue;
+      private static void Set1109__Hosts(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.DatastoreLeaseInfo)dst).Hosts = (global::Vmomi.HttpNfcLease.HostInfoArray)fieldValue;
       }
       private static object Create1109() {
-         return new global::Vmomi.HttpNfcLease.DeviceUrl();
+         return new global::Vmomi.HttpNfcLease.DatastoreLeaseInfo();
       }
       private static object CreateArrayOf1109(int capacity) {
-         return new global::Vmomi.HttpNfcLease.DeviceUrlArray(capacity);
+         return new global::Vmomi.HttpNfcLease.DatastoreLeaseInfoArray(capacity);
       }
       private static void Define1110(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         fields.Add(new ReflectorFieldInfo("datastoreKey", new ReflectorFieldGetter(Get1110__DatastoreKey), new ReflectorFieldSetter(Set1110__DatastoreKey)));
+         fields.Add(new ReflectorFieldInfo("importKey", new ReflectorFieldGetter(Get1110__ImportKey), new ReflectorFieldSetter(Set1110__ImportKey)));
          fields.Add(new ReflectorFieldInfo("sslThumbprint", new ReflectorFieldGetter(Get1110__SslThumbprint), new ReflectorFieldSetter(Set1110__SslThumbprint)));
+         fields.Add(new ReflectorFieldInfo("targetId", new ReflectorFieldGetter(Get1110__TargetId), new ReflectorFieldSetter(Set1110__TargetId)));
          fields.Add(new ReflectorFieldInfo("url", new ReflectorFieldGetter(Get1110__Url), new ReflectorFieldSetter(Set1110__Url)));
-         r.AddFields(typeof(global::Vmomi.HttpNfcLease.HostInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.HttpNfcLease.HostInfo), new ReflectorConstructor(Create1110));
-         r.AddArrayConstructor(typeof(global::Vmomi.HttpNfcLease.HostInfoArray), new ReflectorArrayConstructor(CreateArrayOf1110));
+         r.AddFields(typeof(global::Vmomi.HttpNfcLease.DeviceUrl), fields);
+         r.AddConstructor(typeof(global::Vmomi.HttpNfcLease.DeviceUrl), new ReflectorConstructor(Create1110));
+         r.AddArrayConstructor(typeof(global::Vmomi.HttpNfcLease.DeviceUrlArray), new ReflectorArrayConstructor(CreateArrayOf1110));
+      }
+      private static object Get1110__DatastoreKey(object src) {
+         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).DatastoreKey;
+      }
+      private static void Set1110__DatastoreKey(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).DatastoreKey = (string)fieldValue;
+      }
+      private static object Get1110__ImportKey(object src) {
+         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).ImportKey;
+      }
+      private static void Set1110__ImportKey(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).ImportKey = (string)fieldValue;
       }
       private static object Get1110__SslThumbprint(object src) {
-         return ((global::Vmomi.HttpNfcLease.HostInfo)src).SslThumbprint;
+         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).SslThumbprint;
       }
       private static void Set1110__SslThumbprint(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.HostInfo)dst).SslThumbprint = (string)fieldValue;
+         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).SslThumbprint = (string)fieldValue;
+      }
+      private static object Get1110__TargetId(object src) {
+         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).TargetId;
+      }
+      private static void Set1110__TargetId(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).TargetId = (string)fieldValue;
       }
       private static object Get1110__Url(object src) {
-         return ((global::Vmomi.HttpNfcLease.HostInfo)src).Url;
+         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).Url;
       }
       private static void Set1110__Url(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.HostInfo)dst).Url = (string)fieldValue;
+         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).Url = (string)fieldValue;
       }
       private static object Create1110() {
-         return new global::Vmomi.HttpNfcLease.HostInfo();
+         return new global::Vmomi.HttpNfcLease.DeviceUrl();
       }
       private static object CreateArrayOf1110(int capacity) {
-         return new global::Vmomi.HttpNfcLease.HostInfoArray(capacity);
+         return new global::Vmomi.HttpNfcLease.DeviceUrlArray(capacity);
       }
       private static void Define1111(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("deviceUrl", new ReflectorFieldGetter(Get1111__DeviceUrl), new ReflectorFieldSetter(Set1111__DeviceUrl)));
-         fields.Add(new ReflectorFieldInfo("entity", new ReflectorFieldGetter(Get1111__Entity), new ReflectorFieldSetter(Set1111__Entity)));
-         fields.Add(new ReflectorFieldInfo("hostMap", new ReflectorFieldGetter(Get1111__HostMap), new ReflectorFieldSetter(Set1111__HostMap)));
-         fields.Add(new ReflectorFieldInfo("leaseTimeout", new ReflectorFieldGetter(Get1111__LeaseTimeout), new ReflectorFieldSetter(Set1111__LeaseTimeout)));
-         r.AddFields(typeof(global::Vmomi.HttpNfcLease.Info), fields);
-         r.AddConstructor(typeof(global::Vmomi.HttpNfcLease.Info), new ReflectorConstructor(Create1111));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("sslThumbprint", new ReflectorFieldGetter(Get1111__SslThumbprint), new ReflectorFieldSetter(Set1111__SslThumbprint)));
+         fields.Add(new ReflectorFieldInfo("url", new ReflectorFieldGetter(Get1111__Url), new ReflectorFieldSetter(Set1111__Url)));
+         r.AddFields(typeof(global::Vmomi.HttpNfcLease.HostInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.HttpNfcLease.HostInfo), new ReflectorConstructor(Create1111));
+         r.AddArrayConstructor(typeof(global::Vmomi.HttpNfcLease.HostInfoArray), new ReflectorArrayConstructor(CreateArrayOf1111));
       }
-      private static object Get1111__DeviceUrl(object src) {
-         return ((global::Vmomi.HttpNfcLease.Info)src).DeviceUrl;
+      private static object Get1111__SslThumbprint(object src) {
+         return ((global::Vmomi.HttpNfcLease.HostInfo)src).SslThumbprint;
       }
-      private static void Set1111__DeviceUrl(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.Info)dst).DeviceUrl = (global::Vmomi.HttpNfcLease.DeviceUrlArray)fieldValue;
+      private static void Set1111__SslThumbprint(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.HostInfo)dst).SslThumbprint = (string)fieldValue;
       }
-      private static object Get1111__Entity(object src) {
-         return ((global::Vmomi.HttpNfcLease.Info)src).Entity;
+      private static object Get1111__Url(object src) {
+         return ((global::Vmomi.HttpNfcLease.HostInfo)src).Url;
       }
-      private static void Set1111__Entity(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.Info)dst).Entity = (global::Vmomi.ManagedEntity)fieldValue;
-      }
-      private static object Get1111__HostMap(object src) {
-         return ((global::Vmomi.HttpNfcLease.Info)src).HostMap;
-      }
-      private static void Set1111__HostMap(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.Info)dst).HostMap = (global::Vmomi.HttpNfcLease.DatastoreLeaseInfoArray)fieldValue;
-      }
-      private static object Get1111__LeaseTimeout(object src) {
-         return ((global::Vmomi.HttpNfcLease.Info)src).LeaseTimeout;
-      }
-      private static void Set1111__LeaseTimeout(object dst, object fieldValue) {
-         ((global::Vmomi.HttpNfcLease.Info)dst).LeaseTimeout = (int)fieldValue;
+      private static void Set1111__Url(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.HostInfo)dst).Url = (string)fieldValue;
       }
       private static object Create1111() {
+         return new global::Vmomi.HttpNfcLease.HostInfo();
+      }
+      private static object CreateArrayOf1111(int capacity) {
+         return new global::Vmomi.HttpNfcLease.HostInfoArray(capacity);
+      }
+      private static void Define1112(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("deviceUrl", new ReflectorFieldGetter(Get1112__DeviceUrl), new ReflectorFieldSetter(Set1112__DeviceUrl)));
+         fields.Add(new ReflectorFieldInfo("entity", new ReflectorFieldGetter(Get1112__Entity), new ReflectorFieldSetter(Set1112__Entity)));
+         fields.Add(new ReflectorFieldInfo("hostMap", new ReflectorFieldGetter(Get1112__HostMap), new ReflectorFieldSetter(Set1112__HostMap)));
+         fields.Add(new ReflectorFieldInfo("leaseTimeout", new ReflectorFieldGetter(Get1112__LeaseTimeout), new ReflectorFieldSetter(Set1112__LeaseTimeout)));
+         r.AddFields(typeof(global::Vmomi.HttpNfcLease.Info), fields);
+         r.AddConstructor(typeof(global::Vmomi.HttpNfcLease.Info), new ReflectorConstructor(Create1112));
+      }
+      private static object Get1112__DeviceUrl(object src) {
+         return ((global::Vmomi.HttpNfcLease.Info)src).DeviceUrl;
+      }
+      private static void Set1112__DeviceUrl(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.Info)dst).DeviceUrl = (global::Vmomi.HttpNfcLease.DeviceUrlArray)fieldValue;
+      }
+      private static object Get1112__Entity(object src) {
+         return ((global::Vmomi.HttpNfcLease.Info)src).Entity;
+      }
+      private static void Set1112__Entity(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.Info)dst).Entity = (global::Vmomi.ManagedEntity)fieldValue;
+      }
+      private static object Get1112__HostMap(object src) {
+         return ((global::Vmomi.HttpNfcLease.Info)src).HostMap;
+      }
+      private static void Set1112__HostMap(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.Info)dst).HostMap = (global::Vmomi.HttpNfcLease.DatastoreLeaseInfoArray)fieldValue;
+      }
+      private static object Get1112__LeaseTimeout(object src) {
+         return ((global::Vmomi.HttpNfcLease.Info)src).LeaseTimeout;
+      }
+      private static void Set1112__LeaseTimeout(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.Info)dst).LeaseTimeout = (int)fieldValue;
+      }
+      private static object Create1112() {
          return new global::Vmomi.HttpNfcLease.Info();
       }
-      private static void Define1113(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.ImageLibraryManager), new ReflectorConstructor(Create1113));
-         r.AddArrayConstructor(typeof(global::Vmomi.ImageLibraryManagerArray), new ReflectorArrayConstructor(CreateArrayOf1113));
-      }
-      private static object Create1113() {
-         return new global::Vmomi.ImageLibraryManager();
-      }
-      private static object CreateArrayOf1113(int capacity) {
-         return new global::Vmomi.ImageLibraryManagerArray(capacity);
-      }
       private static void Define1114(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("custom", new ReflectorFieldGetter(Get1114__Custom), new ReflectorFieldSetter(Set1114__Custom)));
-         r.AddFields(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), fields);
-         r.AddConstructor(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), new ReflectorConstructor(Create1114));
-      }
-      private static object Get1114__Custom(object src) {
-         return ((global::Vmomi.ImageLibraryManager.MediaInfo)src).Custom;
-      }
-      private static void Set1114__Custom(object dst, object fieldValue) {
-         ((global::Vmomi.ImageLibraryManager.MediaInfo)dst).Custom = (global::Vmomi.KeyValueArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.ImageLibraryManager), new ReflectorConstructor(Create1114));
+         r.AddArrayConstructor(typeof(global::Vmomi.ImageLibraryManagerArray), new ReflectorArrayConstructor(CreateArrayOf1114));
       }
       private static object Create1114() {
+         return new global::Vmomi.ImageLibraryManager();
+      }
+      private static object CreateArrayOf1114(int capacity) {
+         return new global::Vmomi.ImageLibraryManagerArray(capacity);
+      }
+      private static void Define1115(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("custom", new ReflectorFieldGetter(Get1115__Custom), new ReflectorFieldSetter(Set1115__Custom)));
+         r.AddFields(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), fields);
+         r.AddConstructor(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), new ReflectorConstructor(Create1115));
+      }
+      private static object Get1115__Custom(object src) {
+         return ((global::Vmomi.ImageLibraryManager.MediaInfo)src).Custom;
+      }
+      private static void Set1115__Custom(object dst, object fieldValue) {
+         ((global::Vmomi.ImageLibraryManager.MediaInfo)dst).Custom = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Create1115() {
          return new global::Vmomi.ImageLibraryManager.MediaInfo();
       }
    }
