@@ -68,6 +68,13 @@ namespace QuabeVia {
          return mList.GetEnumerator();
       }
 
+      /// <summary>
+      /// The element type of the array type arrayType, as ElementType gives it for its instances.
+      /// </summary>
+      public static Type GetElementType(Type arrayType) {
+         return ElementTypeOf(arrayType);
+      }
+
       internal static Type ElementTypeOf(Type arrayType) {
          lock (sElementTypes) {
             Type elementType;

@@ -6,7 +6,7 @@ namespace QuabeVia {
    /// defaults apply, and filled field by field through the reflector maps.
    /// </summary>
    [Serializable]
-   public class DataObject {
+   public class DataObject : VIObject, IDataObject {
       /// <summary>
       /// A new instance of type, which must be a data object type that can be created.
       /// </summary>

@@ -7,7 +7,7 @@ namespace QuabeVia {
    /// calls. Instances come from the service's ManagedObjects table, one per object.
    /// </summary>
    [Serializable]
-   public class ManagedObject {
+   public class ManagedObject : VIObject {
       [NonSerialized]
       private VmomiSupport.Service mService;
       private ManagedObjectReference mMoRef;
@@ -24,6 +24,46 @@ namespace QuabeVia {
       /// </summary>
       public string Suid {
          get { return mMoRef == null ? null : mMoRef.ToString(); }
+      }
+
+      /// <summary>
+      /// The id of the object on its server, such as "vm-12".
+      /// </summary>
+      public string Id {
+         get { return mMoRef == null ? null : mMoRef.Value; }
+      }
+
+      /// <summary>
+      /// The wire name of the object's type, such as "VirtualMachine".
+      /// </summary>
+      public string WsdlTypeName {
+         get { return mMoRef == null ? null : mMoRef.Type; }
+      }
+
+      /// <summary>
+      /// The instance uuid of the server the object lives on; null while that is not known.
+      /// </summary>
+      public string ServerUuid {
+         get { return mService == null ? null : mService.ServerUuid; }
+      }
+
+      /// <summary>
+      /// The key that names the object in the client, "Type:id", as the service's ManagedObjects
+      /// table takes it back.
+      /// </summary>
+      public string Guid {
+         get { return Suid; }
+      }
+
+      /// <summary>
+      /// A proxy of type for the object named "Type:id" (or just its id), bound to no service.
+      /// </summary>
+      public static ManagedObject ConstructDetachedMO(Type type, string moUuid) {
+         ManagedObject mo = (ManagedObject)Activator.CreateInstance(type, true);
+         int colon = moUuid == null ? -1 : moUuid.IndexOf(':');
+         string wireType = colon < 0 ? type.Name : moUuid.Substring(0, colon);
+         mo.Attach(null, new ManagedObjectReference(wireType, colon < 0 ? moUuid : moUuid.Substring(colon + 1)));
+         return mo;
       }
 
       internal ManagedObjectReference MoRef {

@@ -9,7 +9,7 @@ namespace VmomiSupport {
    /// inventory copy, permissions and updates, its connection and the events it raises. A plain
    /// (extension) service has only what its calls need; VcService fills the rest at login.
    /// </summary>
-   public partial class Service : IDisposable {
+   public partial class Service : IDisposable, VmomiSupport.Services.ServiceInternal {
       private ServiceInstanceContent mServiceInstanceContent;
       private InventoryData mInventory;
       private PermissionsManager mPermissionsManager;
@@ -17,6 +17,8 @@ namespace VmomiSupport {
       private ConnectionInfo mConnectionInfo;
       private MultiServiceGroup mMultiServiceGroup;
       private bool mConnected;
+      private Diagnostics mVIDebug;
+      private TypeDomainConverter mTypeDomainConverter;
 
       /// <summary>
       /// Raised on the service's events: login, logout, a dropped connection.
@@ -98,6 +100,44 @@ namespace VmomiSupport {
       /// </summary>
       public int ActiveTimeoutSecs {
          get { return DefaultTimeoutSecs; }
+      }
+
+      /// <summary>
+      /// The asserts and log of the service, writing to the service's log.
+      /// </summary>
+      public Diagnostics VIDebug {
+         get {
+            lock (this) {
+               if (mVIDebug == null) {
+                  mVIDebug = new Diagnostics(Log);
+               }
+               return mVIDebug;
+            }
+         }
+      }
+
+      /// <summary>
+      /// Converts between the API's types and their names and XML forms on this service.
+      /// </summary>
+      public TypeDomainConverter TypeDomainConverter {
+         get {
+            lock (this) {
+               if (mTypeDomainConverter == null) {
+                  mTypeDomainConverter = new TypeDomainConverter(this);
+               }
+               return mTypeDomainConverter;
+            }
+         }
+      }
+
+      /// <summary>
+      /// The instance uuid of the server, from its service content; null before that is read.
+      /// </summary>
+      public string ServerUuid {
+         get {
+            return mServiceInstanceContent == null || mServiceInstanceContent.About == null
+               ? null : mServiceInstanceContent.About.InstanceUuid;
+         }
       }
 
       /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Reflection;
 using QuabeVia;
 using QuabeVia.Utils;
@@ -11,7 +12,7 @@ namespace VmomiSupport {
    /// content without a session; Login opens the session (SessionManager.Login), then loads the
    /// inventory from the property collector and follows its updates and the permissions.
    /// </summary>
-   public class VcService : Service {
+   public class VcService : Service, VcService2 {
       private UserSession mCurrentSession;
       private InternalServiceInstanceContent mInternalContent;
       private TimeSpan mServerTimeSkew;
@@ -19,6 +20,7 @@ namespace VmomiSupport {
       private CustomFieldsManager.FieldDefArray mCustomFields = new CustomFieldsManager.FieldDefArray();
       private FilterTicket mCustomFieldsFilter;
       private readonly PrivilegeIdSets mPrivilegeIds = new PrivilegeIdSets();
+      private readonly List<Services.ServiceInternal> mSearchExtenders = new List<Services.ServiceInternal>();
 
       public VcService(ClientSpec spec) : base(spec) {
       }
@@ -78,6 +80,20 @@ namespace VmomiSupport {
       /// </summary>
       public PrivilegeIdSets PrivilegeIDs {
          get { return mPrivilegeIds; }
+      }
+
+      public void RegisterSearchExtenderService(Services.ServiceInternal service) {
+         lock (mSearchExtenders) {
+            if (!mSearchExtenders.Contains(service)) {
+               mSearchExtenders.Add(service);
+            }
+         }
+      }
+
+      public Services.ServiceInternal[] GetSearchExtenders() {
+         lock (mSearchExtenders) {
+            return mSearchExtenders.ToArray();
+         }
       }
 
       /// <summary>

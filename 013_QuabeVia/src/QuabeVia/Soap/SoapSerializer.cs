@@ -134,6 +134,13 @@ namespace QuabeVia.Soap {
       }
 
       /// <summary>
+      /// Reads one element, as a reply's returnval is read, as the declared type.
+      /// </summary>
+      internal object ReadElement(XElement e, Type declared) {
+         return ReadValue(e, declared);
+      }
+
+      /// <summary>
       /// Whether text is a SOAP envelope whose body is a fault.
       /// </summary>
       internal static bool IsFault(string text) {

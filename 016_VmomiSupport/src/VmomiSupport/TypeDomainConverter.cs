@@ -1,0 +1,83 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Linq;
+using QuabeVia;
+using QuabeVia.Soap;
+using QuabeVia.Utils;
+
+namespace VmomiSupport {
+   /// <summary>
+   /// Converts between the API's types and the forms other services write them in: the wire
+   /// (WSDL) name of a type, the API's text of an enum value, and an XML element holding a data
+   /// object, as the query service's result documents hold them.
+   /// </summary>
+   public class TypeDomainConverter {
+      private static readonly XNamespace XLinkNs = "http://www.w3.org/1999/xlink";
+      private readonly Service mService;
+
+      internal TypeDomainConverter(Service service) {
+         mService = service;
+      }
+
+      /// <summary>
+      /// The type the service's API names wsdlName, or null.
+      /// </summary>
+      public Type FromWsdlNameToType(string wsdlName) {
+         return wsdlName == null ? null : mService.SoapServiceInfo.NameMap.TypeOf(wsdlName);
+      }
+
+      /// <summary>
+      /// The name by which the service's API names type.
+      /// </summary>
+      public string ToVmodlTypeName(Type type) {
+         return type == null ? null : mService.SoapServiceInfo.NameMap.WireNameOf(type);
+      }
+
+      /// <summary>
+      /// The API's text of an enum value, as a request writes it ("poweredOn").
+      /// </summary>
+      public string ToVmodlEnum(object value) {
+         return value == null ? null : StringOps.UncapFirstChar(value.ToString());
+      }
+
+      /// <summary>
+      /// Reads the element xml as type. A data object type (or an array of them, read as one of
+      /// its elements) gives the data object with its fields, converted set true; its managed
+      /// object fields, which the documents write as links, are left for the caller. A simple
+      /// array type gives one element's value. Any other type gives null: the caller reads it.
+      /// </summary>
+      public object FromXmlToObject(string xml, Type type, out bool converted) {
+         converted = false;
+         Type elementType = typeof(ArrayObject).IsAssignableFrom(type) ? ArrayObject.GetElementType(type) : type;
+         bool dataObject = typeof(DataObject).IsAssignableFrom(elementType)
+            || typeof(MethodFault).IsAssignableFrom(elementType);
+         if (!dataObject && elementType == type) {
+            return null;
+         }
+         XElement e = XElement.Parse(xml);
+         if (typeof(ManagedObject).IsAssignableFrom(elementType)) {
+            return null;
+         }
+         if (dataObject) {
+            RemoveLinks(e);
+            converted = true;
+         }
+         return new SoapSerializer(mService).ReadElement(e, elementType);
+      }
+
+      /// <summary>
+      /// Drops the empty elements that only link to a managed object (xlink:href).
+      /// </summary>
+      private static void RemoveLinks(XElement e) {
+         List<XElement> links = new List<XElement>();
+         foreach (XElement d in e.Descendants()) {
+            if (!d.HasElements && d.Value.Length == 0 && d.Attribute(XLinkNs + "href") != null) {
+               links.Add(d);
+            }
+         }
+         foreach (XElement link in links) {
+            link.Remove();
+         }
+      }
+   }
+}
