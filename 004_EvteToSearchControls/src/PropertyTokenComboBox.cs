@@ -6,7 +6,7 @@ using EvteTo.SearchControls.Configuration;
 using EvteTo.SearchControls.Helpers;
 using EvteTo.SearchControls.Notification;
 using EvteTo.SearchControls.Views;
-using VpxClientCommon;
+using VpxDebug = VpxClient.VpxDebug;
 
 namespace EvteTo.SearchControls
 {

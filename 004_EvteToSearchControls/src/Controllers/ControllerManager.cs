@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using EvteTo.SearchControls.Views;
-using VpxClientCommon;
+using VpxDebug = VpxClient.VpxDebug;
 
 namespace EvteTo.SearchControls.Controllers {
 
