@@ -139,6 +139,16 @@ namespace Vmomi {
       public global::QuabeVia.PropertyInvocation GetDisabledMethod(global::QuabeVia.PropertyInvocationReturnHandler h) {
          return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.ManagedEntity.PropertyPath.DisabledMethod);
       }
+      [global::QuabeVia.PropertyAccessorAttribute("recentTask")]
+      public global::Vmomi.TaskArray GetRecentTask() {
+         object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.ManagedEntity.PropertyPath.RecentTask);
+         return (global::Vmomi.TaskArray)rv;
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("recentTask")]
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.PropertyInvocation GetRecentTask(global::QuabeVia.PropertyInvocationReturnHandler h) {
+         return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.ManagedEntity.PropertyPath.RecentTask);
+      }
       public enum Status {
          gray,
          green,

@@ -65,6 +65,16 @@ namespace Vmomi {
          object[] args = new object[] {};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.SessionManager.Logout, args);
       }
+      public string AcquireCloneTicket() {
+         object[] args = new object[] {};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.SessionManager.AcquireCloneTicket, args);
+         return (string)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation AcquireCloneTicket(global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.SessionManager.AcquireCloneTicket, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class HttpServiceRequestSpec : global::Vmomi.DynamicData {

@@ -1125,6 +1125,7 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager), "ImageLibraryManager");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), "ImageLibraryManagerMediaInfo");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaType), "ImageLibraryManagerMediaType");
+         map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");
@@ -1216,6 +1217,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.SessionManager.AcquireGenericServiceTicket", "AcquireGenericServiceTicket");
          map.AddMethod("Vmomi.SessionManager.Login", "Login");
          map.AddMethod("Vmomi.SessionManager.Logout", "Logout");
+         map.AddMethod("Vmomi.SessionManager.AcquireCloneTicket", "AcquireCloneTicket");
          map.AddMethod("Vmomi.UserDirectory.RetrieveUserGroups", "RetrieveUserGroups");
          map.AddMethod("Vmomi.AuthorizationManager.RetrieveEntityPermissions", "RetrieveEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.SetEntityPermissions", "SetEntityPermissions");

@@ -1012,6 +1012,7 @@ namespace VmomiSupport.Reflection {
          Define1112(r);
          Define1114(r);
          Define1115(r);
+         Define1117(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -26462,6 +26463,12 @@ namespace VmomiSupport.Reflection {
       }
       private static object Create1115() {
          return new global::Vmomi.ImageLibraryManager.MediaInfo();
+      }
+      private static void Define1117(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.TaskReasonSystem), new ReflectorConstructor(Create1117));
+      }
+      private static object Create1117() {
+         return new global::Vmomi.TaskReasonSystem();
       }
    }
 }

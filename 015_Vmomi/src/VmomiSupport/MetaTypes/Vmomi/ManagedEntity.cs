@@ -51,6 +51,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::QuabeVia.PropertyPath DisabledMethod {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "disabledMethod", typeof(global::QuabeVia.MethodNameArray)); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.TaskArray RecentTask {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.TaskArray(this._Provider, this._Path + this._Resolver + "recentTask"); }
+      }
    }
    public class ManagedEntityArray : global::VmomiSupport.PropertyContainer {
       public ManagedEntityArray(System.Type pt, string pp) : base(pt, pp) {
