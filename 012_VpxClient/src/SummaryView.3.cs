@@ -22,9 +22,9 @@ using VpxClientCommon.Softkeys;
 using VpxClientCommon;
 using VpxClientCommon.Search;
 using VpxClientCommon.Util;
-using VpxClientCommon.Wizards.AssignLicense;
-using VpxClientCommon.Wizards.BrowseForDatastore;
-using VpxClientCommon.Wizards.ReportIssue;
+using VpxClientCommon.WizardFramework;
+using VpxClientCommon.WizardFramework;
+using VpxClientCommon.WizardFramework;
 using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient

@@ -82,7 +82,7 @@ namespace VpxClient
 					{
 						// none selected! that's not allowed
 						mSummaryOption = String.Empty;
-						return PageValidationResult.PageInvalid;
+						return PageValidationResult.Failure;
 					}
 					// This runs only after MethodName has been set, so the parent wizard works
 					// from the new operation.

@@ -182,7 +182,7 @@ namespace VpxClient.AddHostWizard
                                 Resource.GetString("AddHostWizard.NWzConnectionSettings.InvalidHostNameCaption"),
                                 MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
             mNetworkAddressHost.Focus();
-            return PageValidationResult.DoNotAdvance;
+            return PageValidationResult.Failure;
          }
 
          // The wizard fields must be copied before QueryConnectionInfo, because it reads them from
@@ -211,7 +211,7 @@ namespace VpxClient.AddHostWizard
             catch (AsyncBlocker.InterruptedBeforeCompletionException)
             {
                // bail on VC search cancelation
-               return PageValidationResult.DoNotAdvance;
+               return PageValidationResult.Failure;
             }
             catch (Exception e)
             {
@@ -251,7 +251,7 @@ namespace VpxClient.AddHostWizard
                   Dialogs.ShowException(e);
                }
 
-               return PageValidationResult.DoNotAdvance;
+               return PageValidationResult.Failure;
             }
          } while (queryAgain);
 
@@ -268,14 +268,14 @@ namespace VpxClient.AddHostWizard
          catch(AsyncBlocker.InterruptedBeforeCompletionException)
          {
             // bail on VC search cancelation
-            return PageValidationResult.DoNotAdvance;
+            return PageValidationResult.Failure;
          }
          catch(Exception e)
          {
             SetControlState(true);
 
             Dialogs.ShowException(e);
-            return PageValidationResult.DoNotAdvance;
+            return PageValidationResult.Failure;
          }
 
          SetControlState(true);
@@ -295,9 +295,9 @@ namespace VpxClient.AddHostWizard
          if (!String.IsNullOrEmpty(strResult))
          {
             Dialogs.ShowError(strResult);
-            return PageValidationResult.DoNotAdvance;
+            return PageValidationResult.Failure;
          }
-         return PageValidationResult.Advance;
+         return PageValidationResult.Success;
       }
 
       void ValidateText()

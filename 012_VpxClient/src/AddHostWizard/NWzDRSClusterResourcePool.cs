@@ -166,7 +166,7 @@ namespace VpxClient.AddHostWizard {
             if (mRadioNewResourcePool.Checked && mTextRpName.Text == "") {
                 Dialogs.ShowError(Resource.GetString("AddHostWizard.NWzDRSClusterResourcePool.EnterNewResourcePool"), Resource.GetString("Common.Util.Error"));
 
-                return PageValidationResult.NotValid;
+                return PageValidationResult.Failure;
             } 
 
             Debug.Assert(!mRadioNewResourcePool.Checked || mTextRpName.Text != "");
@@ -176,7 +176,7 @@ namespace VpxClient.AddHostWizard {
                 Dialogs.ShowError(errorMsg, mTocEntry);
                 mTextRpName.Focus();
                 mTextRpName.SelectAll();
-                return PageValidationResult.NotValid;
+                return PageValidationResult.Failure;
             }
 
             // This only warns. The partial storage connection never blocks the page, and

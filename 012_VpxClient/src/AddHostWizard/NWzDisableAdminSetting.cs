@@ -48,7 +48,7 @@ namespace VpxClient.AddHostWizard
          // the add method from this value.
          myWizard.DisableAdmin = mchkEnableLockDownMode.Checked;
 
-         return PageValidationResult.Advance;
+         return PageValidationResult.Success;
       }
 
       public override void AddSummaryItems(ListView list)

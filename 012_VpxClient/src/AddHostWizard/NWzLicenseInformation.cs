@@ -224,23 +224,23 @@ namespace VpxClient.AddHostWizard {
         public override PageValidationResult	ValidateData() 
         {
             if (!mHostLicenseAssignmentControl.IsControlValid || mHostLicenseAssignmentControl.LicenseKey == null) {
-                return PageValidationResult.StayOnPage; 
+                return PageValidationResult.Failure; 
             } else {
                 // The extra confirmation only appears when the user keeps the host's original key
                 // from the other server; Cancel keeps the user on this page.
                 if (mIsLicenseFromAnotherVc && mHostLicenseAssignmentControl.LicenseKey == mOriginalLicenseKey) {
                     LicenseFromAnotherVcWarning warning = new LicenseFromAnotherVcWarning();
                     if(warning.ShowDialog() == DialogResult.Cancel) {
-                        return PageValidationResult.StayOnPage;
+                        return PageValidationResult.Failure;
                     }
                 }
                
                 // Checked after the other server confirmation; a rejected downgrade also keeps the
                 // user on this page.
                 if (!mHostLicenseAssignmentControl.CheckForLicenseDowngrade()) {
-                    return PageValidationResult.StayOnPage;
+                    return PageValidationResult.Failure;
                 }
-                return PageValidationResult.OK;
+                return PageValidationResult.Success;
             }
         }
 

@@ -85,10 +85,10 @@ namespace VpxClient.AddHostWizard
 
          if (!((VpxClientCommon.SchedulableWizardFramework.SchedulableTocWizard)this.mWizard).ValidateTaskPermissions(parent.HostFolder))
          {
-            return PageValidationResult.INVALID;
+            return PageValidationResult.Failure;
          }
 
-         return PageValidationResult.VALID;
+         return PageValidationResult.Success;
       }
 
 		/// <summary>

@@ -70,7 +70,7 @@ namespace VpxClient.AddHostWizard
             if (datacenter.RootVirtualMachineFolder == null)
             {
                VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("AddHostWizard.NWzVirtualMachineLocation.NoPermissionVMDatacenter"), Resource.GetString("Common.Util.Error"));
-               return PageValidationResult.INVALID;
+               return PageValidationResult.Failure;
             }
 
             ((NWz)this.mWizard).VMFolder = ((Vmomi.Folder)((VmomiSupport.InventoryTreeNode)datacenter.RootVirtualMachineFolder).ManagedObject);

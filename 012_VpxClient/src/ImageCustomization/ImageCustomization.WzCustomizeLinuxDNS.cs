@@ -107,7 +107,7 @@ namespace VpxClient.ImageCustomization {
          // At least one search domain is required, while all three DNS servers may be left empty.
          if (mList.Items.Count == 0) {
             Dialogs.ShowError(Resource.GetString("ImageCustomization.WzCustomizeLinuxDns.NoDomainError"), mTitle);
-            return PageValidationResult.Failed;
+            return PageValidationResult.Failure;
          }
 
          // Empty DNS fields are allowed and skipped; only non-empty ones are checked. The || chain
@@ -116,7 +116,7 @@ namespace VpxClient.ImageCustomization {
              (mTxtDNS2.NetworkAddress.Length > 0 && !ValidateIPAddress(mTxtDNS2, mLabelSecondaryDNS.Text)) ||
              (mTxtDNS3.NetworkAddress.Length > 0 && !ValidateIPAddress(mTxtDNS3, mLabelTertiaryDNS.Text)))
          {
-            return PageValidationResult.Failed;
+            return PageValidationResult.Failure;
          }
 
          WzCustomize wizard = (WzCustomize)mWizard;
@@ -144,7 +144,7 @@ namespace VpxClient.ImageCustomization {
          for (int i = 0; i < mList.Items.Count; i++) {
             globalIP.DnsSuffixList.Append(mList.Items[i].Text);
          }
-         return PageValidationResult.Passed;
+         return PageValidationResult.Success;
       }
 
       public override void AddSummaryItems(ListView list) {

@@ -60,19 +60,19 @@ namespace VpxClient.ImageCustomization {
 			// the rule that keeps Next disabled.
 			if (mTxtName.Text.Length == 0) {
 				Dialogs.ShowError(Resource.GetString("ImageCustomization.WzCustomizeNameOrg.NoNameError"), mTitle);
-				return PageValidationResult.Failed;
+				return PageValidationResult.Failure;
 			}
 
 			if (mTxtOrg.Text.Length == 0) {
 				Dialogs.ShowError(Resource.GetString("ImageCustomization.WzCustomizeNameOrg.NoOrgNameError"), mTitle);
-				return PageValidationResult.Failed;
+				return PageValidationResult.Failure;
 			}
 
 			WzCustomize wizard = (WzCustomize)mWizard;
 			Vmomi.Vm.Customization.Sysprep sysprep = (Vmomi.Vm.Customization.Sysprep)wizard.SpecData.Identity;
 			sysprep.UserData.OrgName = mTxtOrg.Text;
 			sysprep.UserData.FullName = mTxtName.Text;
-			return PageValidationResult.Passed;
+			return PageValidationResult.Success;
 		}
 
 		public override void AddSummaryItems(System.Windows.Forms.ListView list) {

@@ -103,7 +103,7 @@ namespace VpxClient.ImageCustomization
 			if (mTxtPassword.Text != mTxtConfirmPassword.Text)
 			{
 				Dialogs.ShowError(Resource.GetString("ImageCustomization.WzCustomizeAdminPassword.PasswordsDontMatch"), Resource.GetString("ImageCustomization.WzCustomizeAdminPassword.Title"));
-				return PageValidationResult.FailButAllowNext;
+				return PageValidationResult.Failure;
 			}
 
 			bool isBlank = false;
@@ -114,7 +114,7 @@ namespace VpxClient.ImageCustomization
 					Resource.GetString("Common.Util.Warning"),
 					MessageBoxButtons.YesNo,
 					MessageBoxDefaultButton.Button2) == DialogResult.No)
-					return PageValidationResult.FailButAllowNext;
+					return PageValidationResult.Failure;
 
 				// A blank password is swapped for "*" before the length check and encryption run.
 				// The spec later stores null instead.
@@ -128,7 +128,7 @@ namespace VpxClient.ImageCustomization
 			if (mTxtPassword.Text.Trim().Length > MAX_PASSWORD_LENGTH && m_pwChanged)
 			{
 				Dialogs.ShowError(String.Format(Resource.GetString("ImageCustomization.WzCustomizeAdminPassword.Length"), MAX_PASSWORD_LENGTH), Resource.GetString("ImageCustomization.WzCustomizeAdminPassword.Title"));
-				return PageValidationResult.FailButAllowNext;
+				return PageValidationResult.Failure;
 			}
 
 			QuabeVia.SbyteArray encKey = null;
@@ -160,7 +160,7 @@ namespace VpxClient.ImageCustomization
 				mTxtConfirmPassword.Text = "";
 				QuabeVia.Utils.Log.Trace(exc.Message);
 				Dialogs.ShowError(Resource.GetString("ImageCustomization.WzCustomizeAdminPassword.EncryptionError"), mTitle);
-				return PageValidationResult.FailButAllowNext;
+				return PageValidationResult.Failure;
 			}
 
 			WzCustomize wizard = (WzCustomize)mWizard;

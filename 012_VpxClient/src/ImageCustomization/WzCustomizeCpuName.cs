@@ -160,7 +160,7 @@ namespace VpxClient.ImageCustomization {
 					string msg = resource.GetString(ResourcePrefix + "BlankNameError");
 					Dialogs.ShowError(msg, mTitle);
 					mTxtName.Select();
-					return PageValidationResult.Invalid;
+					return PageValidationResult.Failure;
 				}
 				// if entered name is not '*' then validate it to prevent invalid computer names 
 				// also computer name cannot be just number and need not be with domain before 
@@ -170,7 +170,7 @@ namespace VpxClient.ImageCustomization {
 					string msg = resource.GetString(ResourcePrefix + "InvalidNameError");
 					Dialogs.ShowError(msg, mTitle);
 					mTxtName.Select();
-					return PageValidationResult.Invalid;
+					return PageValidationResult.Failure;
 				}
 			}
 			// The domain is required only for Linux guests; Windows identities do not take it
@@ -181,13 +181,13 @@ namespace VpxClient.ImageCustomization {
 				if (mTxtDomain.Text.Length == 0) {
 					Dialogs.ShowError(resource.GetString(ResourcePrefix + "BlankDomainError"), mTitle);
 					mTxtDomain.Select();
-					return PageValidationResult.Invalid;
+					return PageValidationResult.Failure;
 				}
 				string strMsg;
 				if (!NetworkAddress.ValidateDomainName(mTxtDomain.Text, out strMsg)) {
 					Dialogs.ShowError(strMsg, resource.GetString("Common.Util.Error"));
 					mTxtDomain.Focus();
-					return PageValidationResult.Invalid;
+					return PageValidationResult.Failure;
 				}
 			}
 			WzCustomize wizard = (WzCustomize)mWizard;
@@ -220,7 +220,7 @@ namespace VpxClient.ImageCustomization {
 				Vim.Vm.Customization.Sysprep sysprep = (Vim.Vm.Customization.Sysprep)wizard.SpecData.Identity;
 				sysprep.UserData.ComputerName = cpuName;
 			}
-			return PageValidationResult.Valid;
+			return PageValidationResult.Success;
 		}
 
 		public override void AddSummaryItems(ListView list) {

@@ -76,24 +76,24 @@ namespace VpxClient.ImageCustomization {
 		public override PageValidationResult ValidateData() {
 			if (mImportFile.Checked) {
 				if (!ImportFile()) {
-					return PageValidationResult.Invalid;
+					return PageValidationResult.Failure;
 				}
 				if (mSysprepText.Text.Trim().Length == 0) {
 					Dialogs.ShowError(Resource.GetString("ImageCustomization.WzCustomize.EmptySysPrepFile"), mTitle);
-					return PageValidationResult.Invalid;
+					return PageValidationResult.Failure;
 				}
 			} else {
 				// Typed-in mode fails silently on blank text; Next should already be disabled in
 				// that state.
 				if (mSysprepText.Text.Trim().Length == 0) {
-					return PageValidationResult.Invalid;
+					return PageValidationResult.Failure;
 				}
 			}
 			WzCustomize wizard = (WzCustomize)mWizard;
 			vim.Vm.Customization.SysprepText sysprep = (vim.Vm.Customization.SysprepText)wizard.SpecData.Identity;
 			// Leading and trailing whitespace is stripped before the text is stored.
 			sysprep.Value = mSysprepText.Text.Trim();
-			return PageValidationResult.Valid;
+			return PageValidationResult.Success;
 		}
 
 		public override void AddSummaryItems(ListView list) {

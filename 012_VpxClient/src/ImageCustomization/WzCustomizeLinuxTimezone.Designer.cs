@@ -170,7 +170,7 @@ namespace VpxClient.ImageCustomization
         {
             if (mComboArea.SelectedItem == null || mListLocations.SelectedItem == null)
             {
-                return PageValidationResult.UnableToMoveNext;
+                return PageValidationResult.Failure;
             }
 
             WzCustomize wizard = (WzCustomize)mWizard;

@@ -120,7 +120,7 @@ namespace VpxClient.ImageCustomization
 			}
 			mNicSettings = parent.SpecData.NicSettingMap;
 
-			return PageValidationResult.OK;
+			return PageValidationResult.Success;
 		}
 
 		public override void AddSummaryItems(ListView list)

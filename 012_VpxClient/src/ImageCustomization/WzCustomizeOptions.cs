@@ -95,7 +95,7 @@ namespace VpxClient.ImageCustomization
             options.ChangeSID = this.mCheckNewSID.Checked;
             options.DeleteAccounts = this.mCheckDeleteUsers.Checked;
 
-            return VmcWzFramework.PageValidationResult.Valid;
+            return VmcWzFramework.PageValidationResult.Success;
         }
 
         /// <summary>

@@ -145,7 +145,7 @@ namespace VpxClient.ImageCustomization
                 if (this.mTxtMaxConnections.Text.Trim() == "")
                 {
                     VmcCommonUtil.Dialogs.ShowError(Resource.GetString("ImageCustomization.WzCustomizeProductLicense.EnterMaxConn"), mTitle);
-                    return VmcWzFramework.PageValidationResult.Invalid;
+                    return VmcWzFramework.PageValidationResult.Failure;
                 }
             }
 
@@ -177,7 +177,7 @@ namespace VpxClient.ImageCustomization
                 // Clearing the checkbox removes server licensing from the spec entirely.
                 identity.LicenseFilePrintData = null;
             }
-            return VmcWzFramework.PageValidationResult.Valid;
+            return VmcWzFramework.PageValidationResult.Success;
         }
 
         /// <summary>

@@ -152,7 +152,7 @@ namespace VpxClient.ImageCustomization
             {
                 identity.GuiRunOnce = null;
             }
-            return VmcWzFramework.PageValidationResult.Valid;
+            return VmcWzFramework.PageValidationResult.Success;
         }
 
         public override void AddSummaryItems(ListView list)

@@ -104,7 +104,7 @@ namespace VpxClient.ImageCustomization
          // spec info.
          if (!Save)
          {
-            return PageValidationResult.Continue;
+            return PageValidationResult.Success;
          }
 
          // Make sure name/description doesn't have leading/ending spaces.
@@ -114,21 +114,21 @@ namespace VpxClient.ImageCustomization
          // Check name is not blank.
          if (mName.Text.Length <= 0 && mSaveSpec.Checked)
          {
-            return PageValidationResult.Stop;
+            return PageValidationResult.Failure;
          }
 
          // Server does not allow specs to have duplicated names.
          bool ifNameUnique = CheckUniqueSpecName();
          if (!ifNameUnique)
          {
-            return PageValidationResult.Stop;
+            return PageValidationResult.Failure;
          }
 
          WzCustomize wizard = (WzCustomize)mWizard;
          wizard.SpecInfo.Name = mName.Text;
          wizard.SpecInfo.Description = mDescription.Text;
 
-         return PageValidationResult.Continue;
+         return PageValidationResult.Success;
       }
       #endregion
 

@@ -129,18 +129,18 @@ namespace VpxClient.ImageCustomization
       {
          if (mGuestOs.SelectedIndex == -1)
          {
-            return PageValidationResult.Stop;
+            return PageValidationResult.Failure;
          }
          if ((mName.Text.Trim().Length <= 0) && (groupBox2.Visible))
          {
-            return PageValidationResult.Stop;
+            return PageValidationResult.Failure;
          }
          WzCustomize wizard = (WzCustomize)mWizard;
 
          wizard.SpecInfo.Name = mName.Text.Trim();
          wizard.SpecInfo.Description = mDescription.Text.Trim();
 
-         return PageValidationResult.Continue;
+         return PageValidationResult.Success;
       }
       #endregion
 

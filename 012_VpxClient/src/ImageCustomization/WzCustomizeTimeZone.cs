@@ -78,7 +78,7 @@ namespace VpxClient.ImageCustomization
       {
          if (mComboTimeZone.SelectedItem == null)
          {
-            return PageValidationResult.Stop;
+            return PageValidationResult.Failure;
          }
 
          WzCustomize wizard = (WzCustomize)mWizard;
@@ -97,11 +97,11 @@ namespace VpxClient.ImageCustomization
          if (!noError)
          {
             Dialogs.ShowError(Resource.GetString("ImageCustomization.WzCustomizeTimeZone.TimeZoneError"), mTitle);
-            return PageValidationResult.Stop;
+            return PageValidationResult.Failure;
          }
          id.GuiUnattended.TimeZone = tzIndex;
             
-         return PageValidationResult.Continue;
+         return PageValidationResult.Success;
       }
       #endregion
 

@@ -50,7 +50,7 @@ namespace VpxClient.Licensing
 
       public override PageValidationResult ValidateData()
       {
-         return mRemoveLicensesControl.ValidateData() ? PageValidationResult.Approved : PageValidationResult.Denied;
+         return mRemoveLicensesControl.ValidateData() ? PageValidationResult.Success : PageValidationResult.Failure;
       }
 
       #endregion

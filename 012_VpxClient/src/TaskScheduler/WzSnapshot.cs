@@ -98,8 +98,8 @@ namespace VpxClient.TaskScheduler
 		{
 			// Only an empty name fails here, so a name of just spaces passes.
 			if(mSnapshotName.Text.Length > 0)
-				return PageValidationResult.ContinueProcessing;
-			return PageValidationResult.DiscontinueProcessing;
+				return PageValidationResult.Success;
+			return PageValidationResult.Failure;
 		}
 
 		// Notifies derived class when it becomes the active page.
@@ -107,7 +107,7 @@ namespace VpxClient.TaskScheduler
 		{
 			// Update the next btn status.
 			mWizard.NextEnabled = (
-				PageValidationResult.ContinueProcessing == ValidateData());
+				PageValidationResult.Success == ValidateData());
 		}
 
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.Wizards;
+using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using PageValidationResult = VpxClientCommon.WizardFramework.PageValidationResult;
 using VmomiSupport;
@@ -360,11 +360,11 @@ namespace VpxClient.TaskScheduler {
             Vmomi.ManagedEntity entity = mNavView.SelectedObject as Vmomi.ManagedEntity;
 
             if ((entity == null) || !myWizard.ValidateTaskPermissions(entity)) {
-               return PageValidationResult.Invalid;
+               return PageValidationResult.Failure;
             }
          }
 
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
 
       public override void AddSummaryItems(ListView list) {

@@ -37,7 +37,7 @@ namespace VpxClient.TaskScheduler
         {
             // this page has no data to validate
             // so the validation is always result in continue processing
-            return PageValidationResult.ContinueProcessing;
+            return PageValidationResult.Success;
         } 
 
 

@@ -553,7 +553,7 @@ namespace VpxClient.VCConfig
             mNumericUpDownTimeout.Focus();
 
             // Focus goes to the empty field and the wizard stays on this page.
-            return PageValidationResult.Failed;
+            return PageValidationResult.Failure;
          }
 
          // The period is required only while its group is enabled, which follows the validation
@@ -565,10 +565,10 @@ namespace VpxClient.VCConfig
             Dialogs.ShowError(msgStr, mTitle);
             mNumericUpDownValidationPeriod.Focus();
 
-            return PageValidationResult.Failed;
+            return PageValidationResult.Failure;
          }
 
-         return PageValidationResult.Successful;
+         return PageValidationResult.Success;
       }
 
 

@@ -162,7 +162,7 @@ namespace VpxClient.VMConfig
                 string msg = VpxClient.Common.Localization.Resource.GetString("ImageCustomization.WzCustomizeCpuName.BlankNameError");
                 Dialogs.ShowError(msg, mTitle);
                 mComputerNameEdit.Select();
-                return PageValidationResult.Cancel;
+                return PageValidationResult.Failure;
             }
 
             // A single "*" is let through as a name. Any other name must use only letters, digits
@@ -171,7 +171,7 @@ namespace VpxClient.VMConfig
                string msg = Resource.GetString("ImageCustomization.WzCustomizeCpuName.InvalidNameError");
                Dialogs.ShowError(msg, mTitle);
                mComputerNameEdit.Select();
-               return PageValidationResult.Cancel;
+               return PageValidationResult.Failure;
             }
 
             var newComputerName = new Vmomi.Vm.Customization.FixedName();
@@ -203,12 +203,12 @@ namespace VpxClient.VMConfig
                if (row.IPv4Address.Length == 0) {
                   Dialogs.ShowError(string.Format(Resource.GetString("NWz.NWzCustomizeInputPage.NoIPAddress"), row.LinkName));
                   row.FocusIPv4Address();
-                  return PageValidationResult.Cancel;
+                  return PageValidationResult.Failure;
                }
                if (!IPAddressEdit.CheckIp(row.IPv4Address)) {
                   Dialogs.ShowError(string.Format(VpxClient.Common.Localization.Resource.GetString("NWz.NWzCustomizeInputPage.BadIPAddress"), row.LinkName));
                   row.FocusIPv4Address();
-                  return PageValidationResult.Cancel;
+                  return PageValidationResult.Failure;
                }
          
                var newFixedIP = new Vmomi.Vm.Customization.FixedIp();
@@ -216,7 +216,7 @@ namespace VpxClient.VMConfig
                mSpec.NicSettingMap[index-1].Adapter.Ip = newFixedIP;
             }
          }
-         return PageValidationResult.Ok;
+         return PageValidationResult.Success;
       }
 
 

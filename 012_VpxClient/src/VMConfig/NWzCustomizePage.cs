@@ -239,7 +239,7 @@ namespace VpxClient.VMConfig
             mNWz.OutCloneSpec.PowerOn = mPowerOnCheckbox.Checked;
          }
          // Any exception from the helper is shown to the user and reported as a failure.
-         PageValidationResult result = PageValidationResult.Failed;
+         PageValidationResult result = PageValidationResult.Failure;
          try
          {
             result = ValidateDataHelper();
@@ -277,7 +277,7 @@ namespace VpxClient.VMConfig
             {
                if (false == Utilities.DisplayPublicKeyError())
                {
-                  return PageValidationResult.Failed;
+                  return PageValidationResult.Failure;
                }
                publicKeyDeleted = true;
             }
@@ -301,7 +301,7 @@ namespace VpxClient.VMConfig
                   }
                   else
                   {
-                     return PageValidationResult.Failed;
+                     return PageValidationResult.Failure;
                   }
                }
             }
@@ -319,7 +319,7 @@ namespace VpxClient.VMConfig
                      wz.AskToSave = false;
                      if (wz.Run(mNWz) == false)
                      {
-                        return PageValidationResult.Failed;
+                        return PageValidationResult.Failure;
                      }
                   }
                }
@@ -384,7 +384,7 @@ namespace VpxClient.VMConfig
                 }
                 else
                 {
-                    return PageValidationResult.Failed;
+                    return PageValidationResult.Failure;
                 }
 
                 if (wz.Save)
@@ -430,7 +430,7 @@ namespace VpxClient.VMConfig
                 {
                     string msg = Resource.GetString(ResourcePrefix + "IncompatibleNicSetting");
                     Dialogs.ShowError(string.Format(msg, specFromServer.NicSettingMap.Count, numOfNics), mTitle);
-                    return PageValidationResult.Failed;
+                    return PageValidationResult.Failure;
                 }
 
                 // Identity types other than LinuxPrep and Sysprep leave the generator null and

@@ -392,7 +392,7 @@ public class NWzDatastorePage : TocWzPage {
 			bDatastorePermissionsPresent = mCtrlDiskLocator.CheckDatastorePermission();
 		}
 
-		return bDatastorePermissionsPresent ? PageValidationResult.Continue : PageValidationResult.Abort;
+		return bDatastorePermissionsPresent ? PageValidationResult.Success : PageValidationResult.Failure;
 	}
 
 	// establishes datastores to be used by wizard

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms.Design;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.Wizards;
+using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.VMMigration;
 using VpxClient.VmTemplateOps;

@@ -438,7 +438,7 @@ namespace VpxClient.VMConfig {
          RefreshNextPages();
          mSummaryValue = mSelGOS.FullName;
 
-         return PageValidationResult.OK;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

@@ -148,23 +148,23 @@ namespace VpxClient.VMConfig
                     bool foundGood = OvfUtils.ValidateImport(mNWz.OvfImporter, mNWz.OutCluster, mNWz.DeploymentOption);
                     if (foundGood == false)
                     {
-                        return PageValidationResult.Fail;
+                        return PageValidationResult.Failure;
                     }
                     else
                     {
-                        return PageValidationResult.Pass;
+                        return PageValidationResult.Success;
                     }
                 }
                 else
                 {
-                    return PageValidationResult.Pass;
+                    return PageValidationResult.Success;
                 }
             }
             else
             {
                 // A refused choice must not leave a stale environment browser for later pages.
                 mNWz.EnvBrowser = null;
-                return PageValidationResult.Fail;
+                return PageValidationResult.Failure;
             }
         }
 

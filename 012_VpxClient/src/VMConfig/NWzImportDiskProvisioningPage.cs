@@ -77,17 +77,17 @@ namespace VpxClient.VMConfig
 
       /// <summary>
       /// After the base checks pass, the user confirms any space shortfall, and only then is the
-      /// choice stored on the wizard. Declining leaves the page with Cancel and does not change
+      /// choice stored on the wizard. Declining holds the wizard on the page and does not change
       /// DiskProvisioning.
       /// </summary>
       public override PageValidationResult ValidateData()
       {
          PageValidationResult result = base.ValidateData();
-         if (result == PageValidationResult.OK)
+         if (result == PageValidationResult.Success)
          {
             if (!ConfirmDiskCapacity())
             {
-               return PageValidationResult.Cancel;
+               return PageValidationResult.Failure;
             }
 
             // Thin is checked before EagerlyZero, so when both are set the result is thin.

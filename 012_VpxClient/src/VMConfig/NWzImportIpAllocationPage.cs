@@ -189,7 +189,7 @@ namespace VpxClient.VMConfig
       
       public override PageValidationResult ValidateData()
       {
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
 
       private void IpAllocationChanged(string policy, string protocol)

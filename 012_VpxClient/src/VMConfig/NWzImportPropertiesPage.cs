@@ -253,7 +253,7 @@ namespace VpxClient.VMConfig
 
          mNWz.ImportPropertyValues = kvArray;
 
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
 
       protected override void Dispose(bool disposing)

@@ -224,7 +224,7 @@ namespace VpxClient.VMConfig
          PageValidationResult retValue = this.ValidateDataCore();
          // A failed check unlocks the source fields so the user can correct a source that was
          // forced on them.
-         if (retValue == PageValidationResult.Fail && !this.ModifyOvfSourceEnabled)
+         if (retValue == PageValidationResult.Failure && !this.ModifyOvfSourceEnabled)
             this.ModifyOvfSourceEnabled = true;
          return retValue;
       }
@@ -332,7 +332,7 @@ namespace VpxClient.VMConfig
                ShowMultipleMessages.ShowOvfImportParseErrors(errors,
                                                              mNWz.OvfImporter.OvfDescriptor,
                                                              mNWz.VimContext.Service);
-               return PageValidationResult.Fail;
+               return PageValidationResult.Failure;
             }
 
             // When the full check is possible, its result decides the outcome and the DRS check
@@ -345,7 +345,7 @@ namespace VpxClient.VMConfig
                }
                else
                {
-                  return PageValidationResult.Fail;
+                  return PageValidationResult.Failure;
                }
             }
 
@@ -378,7 +378,7 @@ namespace VpxClient.VMConfig
       {
          MessageBox.Show(message, Resource.GetString("NWz.FileImportPage.TOCentry"),
                          MessageBoxButtons.OK, MessageBoxIcon.Error);
-         return PageValidationResult.Fail;
+         return PageValidationResult.Failure;
       }
 
       /// <summary>

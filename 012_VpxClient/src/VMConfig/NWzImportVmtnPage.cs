@@ -112,7 +112,7 @@ namespace VpxClient.VMConfig
          // fails at once instead of parsing twice. The flag is cleared in the finally block.
          if (mIsValidating)
          {
-            return PageValidationResult.Fail;
+            return PageValidationResult.Failure;
          }
          mIsValidating = true;
 
@@ -174,7 +174,7 @@ namespace VpxClient.VMConfig
                ShowMultipleMessages.ShowOvfImportParseErrors(errors,
                                                              mNWz.OvfImporter.OvfDescriptor,
                                                              mNWz.VimContext.Service);
-               return PageValidationResult.Fail;
+               return PageValidationResult.Failure;
             }
             if (OvfUtils.IsImportValidationPossible(mNWz, null))
             {
@@ -184,7 +184,7 @@ namespace VpxClient.VMConfig
                }
                else
                {
-                  return PageValidationResult.Fail;
+                  return PageValidationResult.Failure;
                }
             }
 
@@ -246,7 +246,7 @@ namespace VpxClient.VMConfig
       {
          MessageBox.Show(message, Resource.GetString("NWz.ImportVmtnPage.TOCentry"),
                          MessageBoxButtons.OK, MessageBoxIcon.Error);
-         return PageValidationResult.Fail;
+         return PageValidationResult.Failure;
       }
 
       private PageValidationResult ReturnError(string resourceString, Exception ex)

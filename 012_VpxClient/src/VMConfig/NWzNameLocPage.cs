@@ -678,7 +678,7 @@ namespace VpxClient.VMConfig
             Dialogs.ShowError(sError, Resource.GetString("Common.Util.Error"));
             txtName.Focus();
             txtName.SelectAll();
-            return PageValidationResult.AcquireError;
+            return PageValidationResult.Failure;
          }
 
          //check for unique name in resource pool, for vApp case only
@@ -690,13 +690,13 @@ namespace VpxClient.VMConfig
                     MessageBox.Show(msg2, title, MessageBoxButtons.OK, MessageBoxIcon.Error);
             txtName.Focus();
             txtName.SelectAll();
-            return PageValidationResult.AcquireError;
+            return PageValidationResult.Failure;
          }
 
          //skip validating folder selected if we are deploying to a new vApp
          if (noResPool && !mNWz.mForceFolder && mSelFolder == null)
          {
-            return PageValidationResult.AcquireError;
+            return PageValidationResult.Failure;
          }
          // The folder is committed to the wizard only outside a vApp.
          if (noResPool && mSelFolder != null)
@@ -725,7 +725,7 @@ namespace VpxClient.VMConfig
             mNWz.VimContext = vimContext;
             mNWz.SetPageServiceForAll(Service);
          }
-         return PageValidationResult.Succeed;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

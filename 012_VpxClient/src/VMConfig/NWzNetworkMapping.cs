@@ -632,7 +632,7 @@ namespace VpxClient.VMConfig
             // Reads the user's combo choices back into the mapping before the wizard leaves the
             // page.
             GenerateNetworkMapping();
-            return PageValidationResult.OK;
+            return PageValidationResult.Success;
         }
 
         private void GenerateNetworkMapping()

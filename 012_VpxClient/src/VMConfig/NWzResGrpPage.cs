@@ -499,11 +499,11 @@ namespace VpxClient.VMConfig
               string captionText = VpxClient.Common.Localization.Resource.GetString("NWz.ResGrpPage.TOCentry");
              MessageBox.Show(displayMsg, captionText,
                  MessageBoxButtons.OK, MessageBoxIcon.Stop);
-             return PageValidationResult.FAIL;
+             return PageValidationResult.Failure;
          }
 
          mNWz.EstablishResourcePool(mSelGroup);
-         return PageValidationResult.SUCCESS;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

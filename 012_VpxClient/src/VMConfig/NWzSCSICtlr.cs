@@ -251,7 +251,7 @@ namespace VpxClient.VMConfig
             mNWz.CreateSCSIControllers(typeof(Vm.Device.ParaVirtualSCSIController));
             mSummaryValue = radPVSCSI.Text;
          }
-         return PageValidationResult.OK;
+         return PageValidationResult.Success;
       }
 
       #endregion

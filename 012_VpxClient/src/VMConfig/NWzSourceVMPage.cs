@@ -121,7 +121,7 @@ namespace VpxClient.VMConfig
          // A null source is passed through as is, which happens when Next is reached without a VM
          // selection.
          mNWz.EstablishOriginalVm(mSourceVM);
-         return PageValidationResult.OK;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

@@ -233,7 +233,7 @@ namespace VpxClient.VMConfig {
             string block = string.Empty;
             if (!this.mNWz.EasyInstall.CheckInstallConfig(this.mNWz.OutConfig, ref block)) {
                if (Dialogs.ShowWarning(block, Localization.Resource.GetString("NWz.SummaryPage.EasyInstall.WarningBox.Caption"), MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2) != DialogResult.Yes) {
-                  return PageValidationResult.Failed;
+                  return PageValidationResult.Failure;
                }
                this.mNWz.EasyInstall.InstallConfigResult = true;
             } else {

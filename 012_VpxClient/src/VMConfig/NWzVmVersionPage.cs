@@ -53,7 +53,7 @@ namespace VpxClient.VMConfig
          // No key means no radio button was ever checked, so the page cannot pass validation.
          if (mHwKey == null)
          {
-            return PageValidationResult.Fail;
+            return PageValidationResult.Failure;
          }
 
          // The version is only re-established when the choice differs from the wizard's current

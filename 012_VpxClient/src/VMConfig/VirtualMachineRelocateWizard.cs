@@ -256,12 +256,12 @@ namespace VpxClient.VMConfig {
             VpxDebug.Assert(mNWz.OvfImporter != null);
             VpxDebug.Assert(mNWz.OutPinHost != null);
             if(OvfUtils.ValidateImport(mNWz.OvfImporter, mNWz.OutPinHost, mNWz.DeploymentOption)) {
-               return PageValidationResult.OK;
+               return PageValidationResult.Success;
             } else {
-               return PageValidationResult.KO;
+               return PageValidationResult.Failure;
             }
          } else {
-            return PageValidationResult.OK;
+            return PageValidationResult.Success;
          }
       }
 
@@ -572,7 +572,7 @@ namespace VpxClient.VMConfig {
          if (OvfUtils.IsImportValidationPossible(mNWz, key)) {
             bool validateResult = OvfUtils.ValidateImport(mNWz.OvfImporter, mNWz.OutCluster, key);
             if (!validateResult) {
-               return PageValidationResult.KO;
+               return PageValidationResult.Failure;
             }
          }
 
@@ -583,7 +583,7 @@ namespace VpxClient.VMConfig {
          // page.
          if (!importer.EstablishDeploymentOption(key, out warnings)) {
             ShowMultipleMessages.ShowOvfImportParseErrors(warnings, mNWz.OvfImporter.OvfDescriptor, mNWz.VimContext.Service);
-            return PageValidationResult.KO;
+            return PageValidationResult.Failure;
          }
 
          // 
@@ -602,7 +602,7 @@ namespace VpxClient.VMConfig {
          // Save our chosen option into the tlo
          mNWz.DeploymentOption = key;
 
-         return PageValidationResult.OK;
+         return PageValidationResult.Success;
       }
 
       private void cbDeployment_SelectedIndexChanged(object sender, EventArgs e) {

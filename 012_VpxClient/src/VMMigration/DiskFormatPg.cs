@@ -5,7 +5,7 @@ using VirtualInfrastructure.VcRemoteService;
 using VmomiSupport;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Wizard;
+using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
 using VpxClient.Voe.CloneVApp;
 using VpxClientCommon.WizardFramework;

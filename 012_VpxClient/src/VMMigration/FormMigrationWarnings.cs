@@ -7,7 +7,7 @@ using System.Collections.Generic;
 using Vmomi.Vm.Check;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
-using VpxClient.Common.Wizard;
+using VpxClientCommon.WizardFramework;
 using Vmomi.VmDiskFileOp;
 
 namespace VpxClient.VMMigration

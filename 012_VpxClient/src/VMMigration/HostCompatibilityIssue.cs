@@ -9,7 +9,7 @@ using Vmomi;
 using QuabeVia;
 using Vmomi.Vm;
 using Vmomi.Vm.Check;
-using VpxClient.Common.Wizard;
+using VpxClientCommon.WizardFramework;
 using System.Resources;
 using VpxClient.Common.Diagnostics;
 

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClientCommon.Util;
-using VpxClient.Common.Wizard;
+using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using Vmomi.VmDiskFileOp;
 

@@ -3,7 +3,7 @@ using Vmomi.Vm;
 using QuabeVia;
 using Vmomi;
 using VmomiSupport;
-using VpxClient.Common.Wizard;
+using VpxClientCommon.WizardFramework;
 using Vmomi.VmDiskFileOp;
 using MetaTypes = VmomiSupport.MetaTypes;
 

@@ -208,19 +208,19 @@ namespace VpxClient.VMMigration
          // Keeping the current location is always valid. Basic mode needs a selection, and
          // advanced mode needs datastore permission for the chosen targets.
          if (mRadioBtnKeep.Checked)
-            return VpxClientCommon.WizardFramework.PageValidationResult.Valid;
+            return VpxClientCommon.WizardFramework.PageValidationResult.Success;
 
          if (!mUseAdvanced)
          {
             if (mDatastoreAndStoragePodControl.SelectedItem == null)
-               return VpxClientCommon.WizardFramework.PageValidationResult.Invalid;
+               return VpxClientCommon.WizardFramework.PageValidationResult.Failure;
          }
          else if (!mUserControlDiskLocator.CheckDatastorePermission())
          {
-            return VpxClientCommon.WizardFramework.PageValidationResult.Invalid;
+            return VpxClientCommon.WizardFramework.PageValidationResult.Failure;
          }
 
-         return VpxClientCommon.WizardFramework.PageValidationResult.Valid;
+         return VpxClientCommon.WizardFramework.PageValidationResult.Success;
       }
 
       /// <summary>

@@ -100,9 +100,9 @@ namespace VpxClient.VMMigration
       /// </summary>
       public override VpxClientCommon.WizardFramework.PageValidationResult ValidateData() {
          if (VirtualMachineValidator.Validate(GetVirtualMachine())) {
-            return VpxClientCommon.WizardFramework.PageValidationResult.OK;
+            return VpxClientCommon.WizardFramework.PageValidationResult.Success;
          }
-         return VpxClientCommon.WizardFramework.PageValidationResult.FAILED;
+         return VpxClientCommon.WizardFramework.PageValidationResult.Failure;
       }
 
       /// <summary>

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using VpxClient.VMMigration;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.Wizards;
+using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Wizards;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;

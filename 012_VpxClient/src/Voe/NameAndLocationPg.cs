@@ -145,7 +145,7 @@ namespace VpxClient.Voe
          {
              Dialogs.ShowError(msg, Resource.GetString("Common.Util.Error"));
              mName.Focus();
-             return PageValidationResult.Failed;
+             return PageValidationResult.Failure;
          }
          //validate the name further by ensuring that the name is unique within the target resource pool
          if (!IsVAppNameAllowedInResourcePool(name,
@@ -154,7 +154,7 @@ namespace VpxClient.Voe
          {
              Dialogs.ShowError(msg);
              mName.Focus();
-             return PageValidationResult.Failed;
+             return PageValidationResult.Failure;
          }
          //skip over folder location test if it's not visible
          if (mNavView.Visible)
@@ -170,7 +170,7 @@ namespace VpxClient.Voe
                 msg = Resource.GetString("VOE.NameAndLocationPg.InsufficientPrivMessage");
                 Dialogs.ShowError(msg);
                 mNavView.Focus();
-                return PageValidationResult.Failed;
+                return PageValidationResult.Failure;
             }
             //validate the name further by ensuring it is unique within the target folder
             if (!IsVAppNameAllowedInFolder(name,
@@ -179,7 +179,7 @@ namespace VpxClient.Voe
                 msg = Resource.GetString("VOE.NameAndLocationPg.NameNotUniqueInFolder");
                 Dialogs.ShowError(msg);
                 mNavView.Focus();
-                return PageValidationResult.Failed;
+                return PageValidationResult.Failure;
             }
 
             //update the wizard settings when this page is valid
@@ -188,7 +188,7 @@ namespace VpxClient.Voe
         //update the wizard settings when this page is valid
         mParentWizard.TargetVAppName = name;
 
-        return PageValidationResult.Succeeded;
+        return PageValidationResult.Success;
       }
 
       // ------------------------------------------------------------------------

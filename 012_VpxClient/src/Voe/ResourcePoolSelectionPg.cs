@@ -112,13 +112,13 @@ mTargetResourcePool );
          mParentWizard.SetTarget( mTargetComputeResource, mTargetResourcePool );
 
          if ( ! mParentWizard.DoNameUniquenessValidation ) {
-            return PageValidationResult.NoErrorsNextPg;
+            return PageValidationResult.Success;
          }
          else if ( ! ValidateVAppNameUniqueness( mParentWizard.TargetVAppName, mTargetResourcePool ) ) {
-            return PageValidationResult.JumpToSpecifiedPage;
+            return PageValidationResult.Failure;
          }
          else {
-            return PageValidationResult.NoErrorsNextPg;
+            return PageValidationResult.Success;
          }
       }
 

@@ -58,7 +58,7 @@ namespace VpxClient.Admin.SystemLogs
          // Saved on every validation, and the page always passes. The only check is the Next
          // gating done by CheckExportPath.
          RegKey.SaveUIProp(LAST_EXPORT_PATH_REG_KEY, mSelectedPath);
-         return PageValidationResult.Pass;
+         return PageValidationResult.Success;
       }
 
       public ExportPathPage(TocWizard parent)

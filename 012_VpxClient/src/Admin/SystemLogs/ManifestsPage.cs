@@ -836,10 +836,10 @@ namespace VpxClient.Admin.SystemLogs
          {
             Dialogs.ShowError(VpxClient.Common.Localization.Resource.GetString(
                               "Admin.ExportSystemLogs.ManifestsPage.InvalidPerformanceParameters"));
-            return PageValidationResult.Invalid;
+            return PageValidationResult.Failure;
          }
 
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

@@ -97,12 +97,12 @@ namespace VpxClient.Admin.SystemLogs
 
             // Invalid keeps the wizard on this page until at least one host or the server logs are
             // chosen.
-            return PageValidationResult.Invalid;
+            return PageValidationResult.Failure;
          }
          
          ((ExportSystemLogsWizard)mWizard).CollectInputFromSourcePage();
          
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
 
       private void LoadTargetTree()

@@ -13,7 +13,7 @@ using VpxClient.Datastore.DatastoreProperties.Tabs;
 using EvteTo.CustomControls;
 using QuabeVia;
 using VirtualInfrastructure.Data;
-using VirtualInfrastructure.UI.Wizard;
+using VpxClientCommon.WizardFramework;
 using QuabeVia.Utils;
 using VmomiSupport;
 using Vmomi;

@@ -122,7 +122,7 @@ namespace VpxClient.Cluster.NewClusterWizard
                     && mFullyManualRadioButton.Checked == false
                     && mPartiallyAutomatedRadioButton.Checked == false)
          {
-            return PageValidationResult.InvalidSelection;
+            return PageValidationResult.Failure;
          }
          return base.ValidateData();
       }

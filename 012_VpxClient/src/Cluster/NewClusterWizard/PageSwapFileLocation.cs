@@ -45,7 +45,7 @@ namespace VpxClient.Cluster.NewClusterWizard
 
         public override PageValidationResult ValidateData()
         {
-            return PageValidationResult.Pass;
+            return PageValidationResult.Success;
         }	
 
         public override void AddSummaryItems(ListView list)

@@ -8,7 +8,7 @@ using EvteTo.Vim;
 using EvteTo.Vpx.Wizard;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Wizard;
+using VpxClientCommon.WizardFramework;
 using VpxClient.Common.InvtTree;
 using VpxClient.Common.InvtTreeHosts;
 using VpxClient.Common.InvtTreeHosts.VIHost;
@@ -114,7 +114,7 @@ namespace VpxClient.Cluster.NewClusterWizardPreLogan
 			// Leaving the page closes the window in which checkbox changes write to the cluster
 			// config.
 			mIsActivated  = false;
-			return PageValidationResult.Valid;
+			return PageValidationResult.Success;
 		}
 
 		public override void AddSummaryItems(    ListView listView )

@@ -4,7 +4,7 @@ using EvteTo.Vpx.Wizard;
 using EvteTo.Vim;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Wizard;
+using VpxClientCommon.WizardFramework;
 using VpxClient.Common.InvtTree;
 using VpxClient.Common.InvtTreeHosts;
 using VpxClient.Common.InvtTreeHosts.VIHost;
@@ -108,7 +108,7 @@ namespace VpxClient.Cluster.NewClusterWizardPreLogan
 				mFullyManualRadioButton.Checked == false &&
 				mPartiallyAutomatedRadioButton.Checked == false)
 			{
-				return PageValidationResult.Invalid;
+				return PageValidationResult.Failure;
 			}
 			return base.ValidateData ();
 

@@ -59,7 +59,7 @@ namespace VpxClient.Cluster.NewClusterWizardPreLogan
 
         public override PageValidationResult ValidateData()
         {
-            return PageValidationResult.Valid;
+            return PageValidationResult.Success;
         }
 
         public override void AddSummaryItems(ListView list)

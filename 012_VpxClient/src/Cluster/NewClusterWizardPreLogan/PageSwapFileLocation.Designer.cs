@@ -43,7 +43,7 @@ namespace VpxClient.Cluster.NewClusterWizardPreLogan
         /// </summary>
         public override PageValidationResult ValidateData()
         {
-            return PageValidationResult.Valid;
+            return PageValidationResult.Success;
         }
 
         /// <summary>

@@ -70,7 +70,7 @@ namespace VpxClient.DVS.DVMirror
                mDVMirrorPortsSelectionControl.GetConfiguredVspanPorts(TrafficDirection.NA);
          
          // Always valid because Next stays disabled until at least one port is selected.
-         return PageValidationResult.VALID;
+         return PageValidationResult.Success;
       }
 
       #endregion WzPage Member Overrides

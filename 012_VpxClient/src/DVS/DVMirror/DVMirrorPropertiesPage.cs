@@ -119,13 +119,13 @@ namespace VpxClient.DVS.DVMirror
          if (mExistingSessionNames != null && mExistingSessionNames.Contains(mPropertiesControl.SessionName))
          {
             Dialogs.ShowError(Resource.GetString("DVS.DVMirror.DuplicateNameError"));
-            return PageValidationResult.NotValid;
+            return PageValidationResult.Failure;
          }
 
          // Both controls write into the same wizard-owned config object.
          mPropertiesControl.UpdateSpec(mParent.VspanSessionConfig);
          mAdvancedPropertiesControl.UpdateSpec(mParent.VspanSessionConfig);
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
       #endregion
 

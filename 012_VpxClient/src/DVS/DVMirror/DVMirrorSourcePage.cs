@@ -95,7 +95,7 @@ namespace VpxClient.DVS.DVMirror
          mParent.VspanSessionConfig.SourcePortTransmitted = mDVMirrorPortsSelectionControl.GetConfiguredVspanPorts(TrafficDirection.Egress);
 
          // Always valid: Next is enabled only when at least one source is selected.
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
       #endregion
 

@@ -57,7 +57,7 @@ namespace VpxClient.DVS.DVMirror
          // The checkbox is copied only on validation. Unchecked means the session is created
          // disabled.
          mParent.VspanSessionConfig.Enabled = mCheckBoxEnableSession.Checked;
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
       #endregion
 

@@ -54,12 +54,12 @@ namespace VpxClient.DVS.DVPortGroupManageWizard {
             // The policy is fetched only for the selected categories, and only after they
             // validate.
             mParent.ConfiguredPolicy = mPortPolicy.FetchUpdatedPortConfigPolicy(mParent.SelectedPolicyCategories);
-            return PageValidationResult.SUCCEED;
+            return PageValidationResult.Success;
          }
          // reset the port config policy if it has error, so that it's possible to 
          // return from page 3 and from page 2 again
          mParent.ConfiguredPolicy = null;
-         return PageValidationResult.FAIL;
+         return PageValidationResult.Failure;
       }
 
    }

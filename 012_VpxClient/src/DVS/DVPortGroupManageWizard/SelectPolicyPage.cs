@@ -101,7 +101,7 @@ namespace VpxClient.DVS.DVPortGroupManageWizard {
         /// No validating required when switching pages
         /// </summary>
         public override PageValidationResult ValidateData() {
-            return PageValidationResult.OK;
+            return PageValidationResult.Success;
         }
 
         public override void AddSummaryItems(System.Windows.Forms.ListView list) {

@@ -176,7 +176,7 @@ namespace VpxClient.DVS.DVPortGroupWizard
 
          dvPgConfigSpec.DefaultPortConfig = dvPortConfigSetting;
 
-         return PageValidationResult.OK;
+         return PageValidationResult.Success;
       }
 
       private void mTextNetworkLabel_TextChanged(object sender, EventArgs e)

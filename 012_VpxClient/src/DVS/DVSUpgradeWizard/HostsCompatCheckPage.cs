@@ -67,10 +67,9 @@ namespace VpxClient.DVS.DVSUpgradeWizard {
 
       public override PageValidationResult ValidateData() {
          // Next stays blocked until both async calls have answered, and for as long as any host
-         // reported a compatibility error; returning WaitForAsyncComplete instead of a failure
-         // keeps the user on this page.
+         // reported a compatibility error: the failure keeps the user on this page.
          if (!mHostsCompatibilityLoaded || !mHostsPropertiesLoaded || mIncompatibleHostsFound) {
-            return PageValidationResult.WaitForAsyncComplete;
+            return PageValidationResult.Failure;
          }
          return PageValidationResult.Success;
       }

@@ -59,10 +59,10 @@ namespace VpxClient.DVS.DVSUpgradeWizard
          // when the query returned nothing or no newer version exists.
          if (!mProductSpecsLoaded)
          {
-            return PageValidationResult.FAIL;
+            return PageValidationResult.Failure;
          }
 
-         return PageValidationResult.SUCCESS;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

@@ -45,7 +45,7 @@ namespace VpxClient.DVS.DVSUpgradeWizard
       public override PageValidationResult ValidateData()
       {
          // There is nothing to check on this page, so it never blocks the wizard.
-         return PageValidationResult.SUCCESS;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

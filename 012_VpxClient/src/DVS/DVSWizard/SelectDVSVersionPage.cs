@@ -81,10 +81,10 @@ namespace VpxClient.DVS.DVSWizard
       {
          if (!mProductSpecsLoaded)
          {
-            return PageValidationResult.FAIL;
+            return PageValidationResult.Failure;
          }
 
-         return PageValidationResult.SUCCESS;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

@@ -396,7 +396,7 @@ namespace VpxClient.DVS.DVSWizard {
       /// migrations behind.
       /// </summary>
       public override PageValidationResult ValidateData() {
-         PageValidationResult result = PageValidationResult.Valid;
+         PageValidationResult result = PageValidationResult.Success;
          try {
             List<HostItemInfo> hostItemInfoList = DvsWizardMediator.GetSelectedHostsInfo();
             foreach (var hostItemInfo in hostItemInfoList) {
@@ -414,7 +414,7 @@ namespace VpxClient.DVS.DVSWizard {
                      bool hasPermission = VpxClient.Common.Util.Helper.CheckPrivilegeOnEntity(DvsWizardMediator.GetSwitchPortgroup(dstPortgroupKey),
                         PrivilegeIds.Network.Assign);
                      if (!hasPermission) {
-                        result = PageValidationResult.Invalid;
+                        result = PageValidationResult.Failure;
                         Dialogs.ShowError(String.Format(Resource.GetString("DVS.SelectVirtualAdaptersPage.ErrorNoPermissionForNetwork"),
                            dstPortgroupName));
                         // The loop stops at the first error, so at most one error dialog is shown
@@ -428,7 +428,7 @@ namespace VpxClient.DVS.DVSWizard {
                      // Is this the default management vnic?
                      if (Util.IsVnicTheOnlyManagementVnicOnHost(vnicInfo.VNic, hostInfo.NetworkInfo, hostInfo.NetCapabilities) &&
                         !DvsWizardMediator.DvsWizardConfiguration.CheckPnicBackingAfterUpdate(hostInfo, vnicInfo.Switch)) {
-                        result = PageValidationResult.Invalid;
+                        result = PageValidationResult.Failure;
                         Dialogs.ShowError(String.Format(Resource.GetString("DVS.SelectVirtualAdaptersPage.ErrorForMgmtVnic"),
                            VpxClientCommon.Util.Helper.UnescapeSpecialCharacters(GetSwitchName(vnicInfo.Switch)), vnicInfo.VnicName, hostInfo.HostName));
                         break;
@@ -438,7 +438,7 @@ namespace VpxClient.DVS.DVSWizard {
             }
             // The iSCSI results are read only after every row has been applied, because they are
             // computed from the configuration built above.
-            if (result == PageValidationResult.Valid) {
+            if (result == PageValidationResult.Success) {
                // If iSCSI dependencies found, those take priority to show a dialog
                GetVnicIscsiValidationResults(iscsiWarnings);
                GetPnicIscsiValidationResults(iscsiWarnings);
@@ -448,17 +448,17 @@ namespace VpxClient.DVS.DVSWizard {
                      // Cancelling the warnings dialog rejects the page, and the finally block then
                      // undoes the migrations applied above.
                      if (fiscs.ShowDialog() == DialogResult.Cancel) {
-                        result = PageValidationResult.Invalid;
+                        result = PageValidationResult.Failure;
                      }
                   }
                }
             }
          } catch (Exception ex) {
-            result = PageValidationResult.Invalid;
+            result = PageValidationResult.Failure;
             QuabeVia.Utils.Log.Trace(ex);
          } finally {
             // Clean up any DVS config changes if validation fails
-            if (result != PageValidationResult.Valid) {
+            if (result != PageValidationResult.Success) {
                DvsWizardMediator.ResetPageConfiguration(this);
             }
          }

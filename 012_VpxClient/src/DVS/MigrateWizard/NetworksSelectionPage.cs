@@ -80,7 +80,7 @@ namespace VpxClient.DVS.MigrateWizard
          // applies the same rule, so reaching here means the two checks have drifted apart.
          if ((mRadioNetwork.Checked && !mSourceNetworkSelector.IsValidSelection) || !mDestinationNetworkSelector.IsValidSelection) {
             VpxDebug.Assert(false, "Page validation failed. The button Next is not expected to be Enabled.");
-            return PageValidationResult.Invalid;
+            return PageValidationResult.Failure;
          }
 
          if (mRadioNetwork.Checked) {
@@ -111,7 +111,7 @@ namespace VpxClient.DVS.MigrateWizard
                Resource.GetString("DVS.MigrateVMWizard.NetworksSelectionPage.SourceAndDestinationErrorMessage"),
                Resource.GetString("DVS.MigrateVMWizard.NetworksSelectionPage.SourceAndDestinationErrorCaption")
             );
-            return PageValidationResult.Invalid;
+            return PageValidationResult.Failure;
          }
 
          // The user must have the network-assign privilege on the destination, or the page stays
@@ -121,10 +121,10 @@ namespace VpxClient.DVS.MigrateWizard
                Resource.GetString("DVS.MigrateVMWizard.NetworksSelectionPage.DestinationPrivilegeErrorMessage"),
                Resource.GetString("DVS.MigrateVMWizard.NetworksSelectionPage.DestinationPrivilegeErrorCaption")
             );
-            return PageValidationResult.Invalid;
+            return PageValidationResult.Failure;
          }
 
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
       #endregion
 

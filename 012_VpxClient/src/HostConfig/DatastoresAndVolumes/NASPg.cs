@@ -114,7 +114,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
         {
             // Only this check trims; the untrimmed text is what is stored in DatastoreName below.
             if (!mParent.ValidateDatastoreNameAtHostLevel(mTextDatastoreLabel.Text.Trim())) {
-                return PageValidationResult.Error;
+                return PageValidationResult.Failure;
             }
 
             mParent.NFSServerName = mServerNameInput.NetworkAddress;

@@ -79,7 +79,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
                 mParent.ReloadSelectDiskPage();
             }
             mParent.EstablishHost(selectedHost);
-            return PageValidationResult.Pass;
+            return PageValidationResult.Success;
         }
 
         private VmomiSupport.HostSystemNode GetSelectedHostNode( )

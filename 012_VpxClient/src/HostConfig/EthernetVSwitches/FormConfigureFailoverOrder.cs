@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 using VpxClientCommon;
 using Vmomi.Host;
-using VpxClientCommon.WizardPanels;
+using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Operations;
 using VpxClient.Common.Resources;
 using VpxClient.Common.Icons;

@@ -4,7 +4,7 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClientCommon;
-using VpxClientCommon.WizardPanels;
+using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Operations;
 using VpxClient.Common.Resources;
 using VpxClient.Common.Localization;

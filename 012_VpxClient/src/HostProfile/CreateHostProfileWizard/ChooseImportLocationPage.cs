@@ -93,7 +93,7 @@ namespace VpxClient.HostProfile.CreateHostProfileWizard {
          catch (Exception e) {
             // Read errors are shown to the user and keep the wizard on this page.
             Dialogs.ShowException(e);
-            return PageValidationResult.StayHere;
+            return PageValidationResult.Failure;
          }
 
          return base.ValidateData();

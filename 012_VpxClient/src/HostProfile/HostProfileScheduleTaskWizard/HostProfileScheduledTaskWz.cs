@@ -6,7 +6,7 @@ using VpxClient.Common.Localization;
 
 using VpxClientCommon;
 using VpxClientCommon.SchedulableWizardFramework;
-using VpxClientCommon.Wizard;
+using VpxClientCommon.WizardFramework;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common;
 using VpxClient.Common.Session;

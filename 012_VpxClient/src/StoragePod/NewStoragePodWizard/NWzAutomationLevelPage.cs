@@ -49,11 +49,11 @@ namespace VpxClient.StoragePod.NewStoragePodWizard
             // Next is blocked while the control reports invalid input.
             if(mAutomationLevelControl.ValidateData())
             {
-                return VpxClientCommon.WizardFramework.PageValidationResult.Successful;
+                return VpxClientCommon.WizardFramework.PageValidationResult.Success;
             }
             else
             {
-                return VpxClientCommon.WizardFramework.PageValidationResult.Failed;
+                return VpxClientCommon.WizardFramework.PageValidationResult.Failure;
             }
         }
 

@@ -76,7 +76,7 @@ namespace VpxClient.StoragePod.NewStoragePodWizard
                 ref pod))
             {
                 Dialogs.ShowError(pod);
-                return PageValidationResult.HasError;
+                return PageValidationResult.Failure;
             }
 
             return PageValidationResult.Success;
@@ -373,7 +373,7 @@ namespace VpxClient.StoragePod.NewStoragePodWizard
             // Null means the tree has no nodes at all; an empty array still passes and hands an
             // empty target list to the wizard.
             if (null == mArray)
-                return PageValidationResult.HasError;
+                return PageValidationResult.Failure;
 
             ManagedEntityArray computeResources = new ManagedEntityArray();
 

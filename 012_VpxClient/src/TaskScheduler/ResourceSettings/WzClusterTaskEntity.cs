@@ -68,12 +68,12 @@ namespace VpxClient.TaskScheduler.ResourceSettings {
       /// Override the base validation to allow the task to store the managed 
       /// entity being used.
       /// </summary>
-      /// <returns>PageValidationResult.Valid || PageValidationResult.Invalid</returns>
+      /// <returns>PageValidationResult.Success || PageValidationResult.Failure</returns>
       public override PageValidationResult ValidateData() {
          // The entity is stored on the wizard only when the base check passes. The cast requires
          // the owning wizard to be a WzChangeClusterPowerSettings and throws otherwise.
          PageValidationResult ret = base.ValidateData();
-         if (ret == PageValidationResult.Valid) {
+         if (ret == PageValidationResult.Success) {
             ((WzChangeClusterPowerSettings)mWizard).ManagedTaskEntity = SelectedTaskEntity;
          }
          return ret;

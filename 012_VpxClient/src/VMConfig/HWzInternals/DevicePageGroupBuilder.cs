@@ -1,6 +1,6 @@
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.Wizard;
+using VpxClientCommon.WizardFramework;
 using Vmomi.Vm.Device;
 
 namespace VpxClient.VMConfig.HWzInternals

@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using VpxClient.Common.Localization;
-using VpxClient.Common.Wizard;
+using VpxClientCommon.WizardFramework;
 using VpxClient.VMConfig;
 using VpxClient.VMMigration;
 using VpxClient.Common.Controls;

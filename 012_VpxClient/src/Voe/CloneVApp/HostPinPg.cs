@@ -11,7 +11,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Services;
 using VpxClient.Common.Util;
-using VpxClient.Common.Wizard;
+using VpxClientCommon.WizardFramework;
 using VpxClient.VMMigration;
 using VpxClientCommon.WizardFramework;
 

@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using QuabeVia;
 using VirtualInfrastructure.Forms.VC;
-using VpxClient.Wizard.Util;
+using VpxClientCommon.WizardFramework;
 
 namespace VpxClient.Voe.EditVApp
 {

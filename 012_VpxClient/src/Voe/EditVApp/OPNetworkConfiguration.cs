@@ -4,7 +4,7 @@ using QuabeVia;
 using VirtualInfrastructure.Forms.VC;
 using VpxClient.Common.Util;
 using VpxClient.Ovf;
-using VpxClient.Wizard.Util;
+using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Forms;
 using VpxClientCommon.Services;
 

@@ -1,7 +1,7 @@
 using QuabeVia;
 using VirtualInfrastructure.Forms.VC;
 using VpxClient.Common.Util;
-using VpxClient.Wizard.Util;
+using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 
 namespace VpxClient.Voe.EditVApp

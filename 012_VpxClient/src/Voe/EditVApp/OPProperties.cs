@@ -5,7 +5,7 @@ using VirtualInfrastructure.Forms.VC;
 using EvteTo.Vim;
 using VpxClient.Common.Util;
 using VpxClient.Ovf;
-using VpxClient.Wizard.Util;
+using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 
 namespace VpxClient.Voe.EditVApp

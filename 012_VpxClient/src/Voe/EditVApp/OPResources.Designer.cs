@@ -2,7 +2,7 @@ using QuabeVia;
 using VirtualInfrastructure.Forms.VC;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Util;
-using VpxClient.Wizard.Util;
+using VpxClientCommon.WizardFramework;
 
 namespace VpxClient.Voe.EditVApp
 {

@@ -5,7 +5,7 @@ using VirtualInfrastructure.Forms.VC;
 using EvteTo.Vim;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Util;
-using VpxClient.Wizard.Util;
+using VpxClientCommon.WizardFramework;
 
 namespace VpxClient.Voe.EditVApp
 {

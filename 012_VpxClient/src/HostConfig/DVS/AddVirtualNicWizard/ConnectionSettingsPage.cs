@@ -65,7 +65,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard {
 
         public override PageValidationResult ValidateData() {
             if (!mVirtualNicSettings.ValidateData()) {
-                return PageValidationResult.InvalidData;
+                return PageValidationResult.Failure;
             }
             // Warnings appear only for kernel NICs that turn on fault tolerance logging together
             // with vMotion or HA. The check with all three comes first, so it wins over the pairs.
@@ -90,7 +90,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard {
                                          Resource.GetString("Common.Util.Warning"),
                                          MessageBoxButtons.YesNo,
                                          MessageBoxDefaultButton.Button2)) ) {
-                    return PageValidationResult.InvalidData;
+                    return PageValidationResult.Failure;
                 }
             }
             // The traffic choices are copied to the wizard only after the warnings pass, because

@@ -75,7 +75,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard {
       public override VpxClientCommon.WizardFramework.PageValidationResult ValidateData() {
          // The IPv4 settings control validates its own entries
          if (!mVNicIPv4SettingsEdit.ValidateData()) {
-            return VpxClientCommon.WizardFramework.PageValidationResult.Failed;
+            return VpxClientCommon.WizardFramework.PageValidationResult.Failure;
          }
          mParent.NewVnic.Spec.Ip.Dhcp = mVNicIPv4SettingsEdit.Dhcp;
          mParent.NewVnic.Spec.Ip.IpAddress = mVNicIPv4SettingsEdit.IpAddress;

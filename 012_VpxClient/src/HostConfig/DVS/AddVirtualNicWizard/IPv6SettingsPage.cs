@@ -73,7 +73,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard {
          mParent.NewVnic.Spec.Ip.IpV6Config.AutoConfigurationEnabled = mVNicIPv6SettingsEdit.UseAutoConfig;
          // The IPv6 settings control validates its own entries
          if (!mVNicIPv6SettingsEdit.ValidateData()) {
-            return VpxClientCommon.WizardFramework.PageValidationResult.Failed;
+            return VpxClientCommon.WizardFramework.PageValidationResult.Failure;
          }
          return VpxClientCommon.WizardFramework.PageValidationResult.Success;
       }

@@ -315,7 +315,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard
          AddVirtualNicWizard addNicWizard = mWizard as AddVirtualNicWizard;
          if (addNicWizard == null)
          {
-            return PageValidationResult.Error;
+            return PageValidationResult.Failure;
          }
          networkConfig = NetworkConfig.NewInstance();
          VirtualNic.ConfigArray consoleVnicCfgList = new VirtualNic.ConfigArray();
@@ -337,7 +337,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard
                {
                   Dialogs.ShowError(Localization.Resource.GetString("DVS.SelectDVPortsPage.NoPGError"));
                   mListVNics.CreateTextBox(item, 3);
-                  return PageValidationResult.Error;
+                  return PageValidationResult.Failure;
                }
                // For vMotion-type adapters the change is shown as turning vMotion and HA off, and
                // the user may cancel; default button is No.
@@ -354,7 +354,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard
                        String.Format(Localization.Resource.GetString("AddVnicWizard.SelectDVPortsPage.FtNicErrorCaption"), info.VnicName),
                                                                             MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2))
                    {
-                       return PageValidationResult.Error;
+                       return PageValidationResult.Failure;
                    }
                
                   // IscsiStatus may still be unset if no query ran or it failed; only a known
@@ -412,7 +412,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard
             MessageBoxDefaultButton.Button2)
                == DialogResult.No)
          {
-            return PageValidationResult.Error;
+            return PageValidationResult.Failure;
          }
          networkConfig.ConsoleVnic = consoleVnicCfgList;
          networkConfig.Vnic = vmkVnicCfgList;
@@ -440,7 +440,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard
                addNicWizard.ShowPnicsPage(false);
             }  
          }
-         return PageValidationResult.OK;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

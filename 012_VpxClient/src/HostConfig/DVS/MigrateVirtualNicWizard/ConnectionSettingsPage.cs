@@ -149,7 +149,7 @@ namespace VpxClient.HostConfig.DVS.MigrateVirtualNicWizard
 			// port group spec with an invalid name or VLAN.
 			ConstructPGAndVNicSpec();
 
-			return PageValidationResult.VALID;
+			return PageValidationResult.Success;
 		}
 
 		private void ConstructPGAndVNicSpec()

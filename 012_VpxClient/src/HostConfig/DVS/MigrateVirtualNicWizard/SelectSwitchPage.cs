@@ -94,7 +94,7 @@ namespace VpxClient.HostConfig.DVS.MigrateVirtualNicWizard
 			if ( selectedVswitch == null )
 			{
 				QuabeVia.Utils.Log.Trace("Could not find the destination vSwitch");
-				return PageValidationResult.INVALID;
+				return PageValidationResult.Failure;
 			}
 
 			// A switch with a null or empty Pnic list has no uplink. Moving the only management
@@ -108,7 +108,7 @@ namespace VpxClient.HostConfig.DVS.MigrateVirtualNicWizard
                                                     EthernetVSwitches.Util.GetHostManagementVnicTypeString(mParent.Capabilities),
                                                                     selectedVswitch.Name),
                                       Resource.GetString("FormManageVnics.MigrateVnic.Caption"));
-					return PageValidationResult.INVALID;
+					return PageValidationResult.Failure;
 				}
 				else
 				{                    
@@ -120,7 +120,7 @@ namespace VpxClient.HostConfig.DVS.MigrateVirtualNicWizard
 						MessageBoxButtons.YesNo,
 						MessageBoxDefaultButton.Button2 ) )
 					{
-						return PageValidationResult.INVALID;
+						return PageValidationResult.Failure;
 					}
 				}
 			}
@@ -129,7 +129,7 @@ namespace VpxClient.HostConfig.DVS.MigrateVirtualNicWizard
 			// DestinationVSwitch.
 			mParent.DestinationVSwitch = selectedVswitch;
 
-			return PageValidationResult.VALID;
+			return PageValidationResult.Success;
 		}
 
 		private void AddSwitchItem( Vmomi.Host.VirtualSwitch vswitch )

@@ -142,7 +142,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard
 
 			// The page list depends on Type, so it is rebuilt only after Type is final.
 			mParent.UpdatePagesList();
-			return PageValidationResult.Accept;
+			return PageValidationResult.Success;
 		}
 
 		public override void AddSummaryItems(ListView list)

@@ -201,7 +201,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard
                 DialogResult.No == Dialogs.ShowWarning(strWarning, Resource.GetString("Common.Util.Warning"), MessageBoxButtons.YesNo,
                                    MessageBoxDefaultButton.Button2))
             {
-               return PageValidationResult.StayOnThisPage;
+               return PageValidationResult.Failure;
             }
             // These flags are stored only after any warning has been accepted.
             mParent.EnableVmotion = mCheckboxVmotion.Checked;

@@ -73,7 +73,7 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
          // If the weekday choice fails validation, neither task is changed.
          if(!mWeekDaysControl.ValidateWeekDays())
          {
-            return PageValidationResult.Invalid;
+            return PageValidationResult.Failure;
          }
          // Both tasks receive the same ArrayList instance, so changing the days of one also
          // changes the days of the other.
@@ -86,7 +86,7 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
          DateTime endTime = Util.ValidateDateTime(mEndTimeTextBox.Text);
          mParent.EndScheduleTask.Time = endTime;
          mParent.EndScheduleTask.WeekDays = weekDays;
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

@@ -95,11 +95,11 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks {
          string error = Resource.GetString("SDRS.ScheduleTask.NameExists");
          if (fail) {
             Dialogs.ShowError(error);
-            return (PageValidationResult.Invalid);
+            return (PageValidationResult.Failure);
          }
 
          PopulateScheduleTask();
-         return (PageValidationResult.Successful);
+         return (PageValidationResult.Success);
       }
 
       // Prepares the wizard page

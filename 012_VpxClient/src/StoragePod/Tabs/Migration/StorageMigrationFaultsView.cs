@@ -11,7 +11,7 @@ using VpxClient.Cluster.ClusterProperties.DAS;
 
 using QuabeVia;
 using VirtualInfrastructure.Data;
-using VirtualInfrastructure.UI.Wizard;
+using VpxClientCommon.WizardFramework;
 using QuabeVia.Utils;
 
 using EvteTo.CustomControls;

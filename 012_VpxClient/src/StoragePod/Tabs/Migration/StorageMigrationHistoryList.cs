@@ -8,7 +8,7 @@ using VpxClient.Common.Util;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure.UI.Wizard;
+using VpxClientCommon.WizardFramework;
 
 using VmomiSupport.MetaTypes.Vmomi.StoragePod;
 

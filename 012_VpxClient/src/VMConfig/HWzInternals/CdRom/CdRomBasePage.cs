@@ -169,7 +169,7 @@ namespace VpxClient.VMConfig.HWzInternals.CdRom {
 
             // Without a selected slot the page reports invalid input.
             if(!ValidateVirtualNode())
-                return VpxClientCommon.WizardFramework.PageValidationResult.InvalidInput;
+                return VpxClientCommon.WizardFramework.PageValidationResult.Failure;
 
             return VpxClientCommon.WizardFramework.PageValidationResult.Success;
         }

@@ -218,7 +218,7 @@ namespace VpxClient.VMConfig.HWzInternals.CdRom {
       }
 
       public override PageValidationResult ValidateData() {
-         return PageValidationResult.OK;
+         return PageValidationResult.Success;
       }
 
       public override void OnBack() {

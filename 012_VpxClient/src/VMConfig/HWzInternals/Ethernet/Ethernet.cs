@@ -233,10 +233,10 @@ namespace VpxClient.VMConfig.HWzInternals.Ethernet
       {
          if (SelectionValid())
          {
-            return VpxClientCommon.WizardFramework.PageValidationResult.SUCCESS;
+            return VpxClientCommon.WizardFramework.PageValidationResult.Success;
          }
 
-         return VpxClientCommon.WizardFramework.PageValidationResult.FAILURE;
+         return VpxClientCommon.WizardFramework.PageValidationResult.Failure;
       }
 
       private bool SelectionValid()

@@ -377,7 +377,7 @@ namespace VpxClient.VMConfig.HWzInternals.FloppyDisk
         /// </summary>
         public override PageValidationResult ValidateData()
           {
-            return PageValidationResult.Valid;
+            return PageValidationResult.Success;
           }
 
 

@@ -275,7 +275,7 @@ namespace VpxClient.VMConfig.HWzInternals.FloppyDisk
       /// <returns></returns>
       public override PageValidationResult ValidateData()
       {
-         return PageValidationResult.kNoError;
+         return PageValidationResult.Success;
       }
 
       /// <summary>

@@ -155,7 +155,7 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk {
         }
 
         public override PageValidationResult ValidateData() {
-            return PageValidationResult.Continue;
+            return PageValidationResult.Success;
         }
 
         public override void OnBack() {

@@ -171,11 +171,11 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk
          // error dialog.
          if (string.Empty == this.mTextBoxDiskFilePath.Text.Trim() || !ValidateVirtualDiskSelection())
          {
-            return VpxClientCommon.WizardFramework.PageValidationResult.Failed;
+            return VpxClientCommon.WizardFramework.PageValidationResult.Failure;
          }
          
          EnableNextPageButton(true);
-         return VpxClientCommon.WizardFramework.PageValidationResult.Succeeded;
+         return VpxClientCommon.WizardFramework.PageValidationResult.Success;
       }
 
       private void DisplayValidationFailed()

@@ -83,10 +83,10 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk
             // next disk when this page is shown again.
             bAddItemOnNextActivate = true;
 
-            return PageValidationResult.CreateMorePages;
+            return PageValidationResult.Success;
          }
 
-         return PageValidationResult.Selection;
+         return PageValidationResult.Success;
       }
 
       public override void OnActivate()

@@ -129,10 +129,10 @@ namespace VpxClient.VMConfig.HWzInternals.ParallelPort
 		public override PageValidationResult ValidateData()
 		{
 			if( PortBuilder.HasValidBackingFile() )
-				return PageValidationResult.VALID;
+				return PageValidationResult.Success;
 			// else
 			
-			return PageValidationResult.FAILED;						
+			return PageValidationResult.Failure;						
 		}
 
 		public override void OnBack()

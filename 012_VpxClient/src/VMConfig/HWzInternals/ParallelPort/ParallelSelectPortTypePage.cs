@@ -231,9 +231,9 @@ namespace VpxClient.VMConfig.HWzInternals.ParallelPort
          // backing.
          if ( VirtualParallelPortBuilder.BackingOptions.None != PortBuilder.BackingOption )
          {
-            return PageValidationResult.Valid;
+            return PageValidationResult.Success;
          }
-         return PageValidationResult.GuiInvalid;
+         return PageValidationResult.Failure;
       }
 
       public override void OnBack()

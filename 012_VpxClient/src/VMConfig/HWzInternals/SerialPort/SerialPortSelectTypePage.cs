@@ -149,7 +149,7 @@ namespace VpxClient.VMConfig.HWzInternals.SerialPort
 		public override PageValidationResult ValidateData()
 		{
 			// Nothing to validate just pass through
-			return PageValidationResult.Valid;
+			return PageValidationResult.Success;
 		}
 
 		public override void OnBack()

@@ -1,0 +1,70 @@
+using System.Windows.Forms;
+using VpxClient.Common.Localization;
+
+namespace VpxClientCommon.WizardFramework
+{
+   /// <summary>
+   /// The last page of a wizard: an introduction (mIntro1) over a two-column list (mSummaryList)
+   /// that the wizard fills with every page's summary rows each time the page is shown.
+   /// </summary>
+   public class TocSummaryPage : TocWzPage
+   {
+      protected Label mIntro1;
+      protected ListView mSummaryList;
+      private ColumnHeader mOptionColumn;
+      private ColumnHeader mValueColumn;
+
+      public TocSummaryPage()
+      {
+         InitializeComponent();
+      }
+
+      public TocSummaryPage(TocWizard myBoss) : base(myBoss)
+      {
+         InitializeComponent();
+         mTitle = Resource.GetString("TocWizard.Summary.Title");
+         mSubtitle = Resource.GetString("TocWizard.Summary.Subtitle");
+         mTocEntry = Resource.GetString("TocWizard.Summary.TOCstring");
+      }
+
+      public TocSummaryPage(TocWizard myBoss, string bigWelcome, string smallWelcome) : this(myBoss)
+      {
+         mTitle = bigWelcome;
+         mSubtitle = smallWelcome;
+      }
+
+      public override void OnActivate()
+      {
+         mWizard.AccumulateSummary(mSummaryList);
+         foreach (ColumnHeader column in mSummaryList.Columns)
+         {
+            column.Width = -2;
+         }
+      }
+
+      private void InitializeComponent()
+      {
+         mIntro1 = new Label();
+         mSummaryList = new ListView();
+         mOptionColumn = new ColumnHeader();
+         mValueColumn = new ColumnHeader();
+         SuspendLayout();
+
+         mIntro1.Name = "mIntro1";
+         mIntro1.Dock = DockStyle.Top;
+         mIntro1.Height = 32;
+
+         mSummaryList.Name = "mSummaryList";
+         mSummaryList.Dock = DockStyle.Fill;
+         mSummaryList.View = View.Details;
+         mSummaryList.FullRowSelect = true;
+         mSummaryList.HeaderStyle = ColumnHeaderStyle.Nonclickable;
+         mSummaryList.Columns.AddRange(new ColumnHeader[] { mOptionColumn, mValueColumn });
+
+         Controls.Add(mSummaryList);
+         Controls.Add(mIntro1);
+         Name = "TocSummaryPage";
+         ResumeLayout(false);
+      }
+   }
+}
