@@ -8,7 +8,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Licensing;
-using Vmomi.Host.Summary;
+using static Vmomi.Host.Summary;
 using VpxClient.Licensing.InMemoryModel;
 using VpxClient.Licensing.InMemoryModel.Impl;
 
@@ -153,7 +153,7 @@ namespace VpxClient.AddHostWizard {
                                                                     connectInfo.License.Resource,
                                                                     connectInfo.Host.Config != null ? connectInfo.Host.Config.Product : null,
                                                                     connectInfo.License != null ? connectInfo.License.Evaluation : null,
-                                                                    Vmomi.HostSystem.ConnectionState.Connected);
+                                                                    Vmomi.HostSystem.ConnectionState.connected);
 
 
             LicenseDataImpl originalLicenseData = null;

@@ -4,7 +4,6 @@ using QuabeVia;
 using Vmomi;
 using VmomiSupport;
 using VpxClientCommon.WizardFramework;
-using Vmomi.VmDiskFileOp;
 using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.VMMigration

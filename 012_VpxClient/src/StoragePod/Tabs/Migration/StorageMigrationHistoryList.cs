@@ -10,7 +10,7 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VpxClientCommon.WizardFramework;
 
-using VmomiSupport.MetaTypes.Vmomi.StoragePod;
+using static VmomiSupport.MetaTypes.Vmomi.StoragePod;
 
 using Vmomi.Core.PropertyCollector;
 
