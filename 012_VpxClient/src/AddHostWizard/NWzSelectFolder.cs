@@ -27,7 +27,7 @@ namespace VpxClient.AddHostWizard
       {
          InitializeComponent();
 
-         this.mFolders.TreeFilter = TreeFilters.Datacenter;
+         this.mFolders.TreeFilter = TreeFilters.Datacenters;
 
          // Init title strings that are specific for this page.
          this.mTitle    = Resource.GetString("AddHostWizard.NWzSelectFolder.SelectLocationHost");
@@ -153,7 +153,7 @@ namespace VpxClient.AddHostWizard
 			resources.ApplyResources(this.mFolders, "mFolders");
 			this.mFolders.AutoArrangeButtons = false;
 			this.mFolders.BackColor = System.Drawing.SystemColors.Control;
-			this.mFolders.Behavior = VpxClientCommon.Options.Default;
+			this.mFolders.Behavior = VpxClientCommon.Options.None;
 			this.mFolders.BorderColor = System.Drawing.SystemColors.ControlDark;
 			this.mFolders.BottomSeparator = false;
 			this.mFolders.ButtonsStartPosition = new System.Drawing.Point(4, 6);
@@ -177,7 +177,7 @@ namespace VpxClient.AddHostWizard
 			this.mFolders.TabStyleButtons = false;
 			this.mFolders.ToolbarProp = "";
 			this.mFolders.TopSeparator = false;
-			this.mFolders.TreeStyle = VpxClientCommon.TreeStyles.StandardTree;
+			this.mFolders.TreeStyle = VpxClientCommon.TreeStyles.Physical;
 			this.mFolders.ViewID = EvteTo.CustomControls.ViewID.Tree;
 			this.mFolders.ViewType = EvteTo.CustomControls.ViewType.NonTabbedView;
 			// 

@@ -40,7 +40,7 @@ namespace VpxClient.AddHostWizard
 
       protected override void InitWithVIService ()
       {
-         mNavView.TreeFilter = TreeFilters.Folder; //lint !e641
+         mNavView.TreeFilter = TreeFilters.VirtualMachineFolders; //lint !e641
          mNavView.SelectionOnlyMode = true;
          mNavView.ShowDomainSelector = false;
       }
@@ -174,7 +174,7 @@ namespace VpxClient.AddHostWizard
 			this.mNavView.TabIndex = ((int)(resources.GetObject("mNavView.TabIndex")));
 			this.mNavView.TabStyleButtons = false;
 			this.mNavView.TopSeparator = false;
-			this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.ListViews;
+			this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Virtual;
 			this.mNavView.ViewID = EvteTo.CustomControls.ViewID.Tree;
 			this.mNavView.ViewType = EvteTo.CustomControls.ViewType.NonTabbedView;
 			this.mNavView.Visible = ((bool)(resources.GetObject("mNavView.Visible")));

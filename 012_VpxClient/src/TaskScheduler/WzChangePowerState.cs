@@ -2,7 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using VpxClient.Common.Commands;
+using VpxClient.Common.UICommands;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.SchedulableWizardFramework;

@@ -99,7 +99,7 @@ namespace VpxClient.TaskScheduler {
          mGroupDepth = depth;
 
          // mNavView exists only after InitializeComponent, so these lines must follow that call.
-         mNavView.TreeStyle = TreeStyles.CONTINUOUS_BRANCHES;
+         mNavView.TreeStyle = TreeStyles.Unspecified;
          mNavView.SelectionChanged += new SelectionChangedEventHandler(OnNavViewSelectionChanged);
          mPageContextID = "IDH_SCHEDTASK_SELECTVM";
       }
@@ -117,7 +117,7 @@ namespace VpxClient.TaskScheduler {
 
          EntityType t = EntityType.UNKNOWN;
          // Any other string, including null, leaves the type UNKNOWN. The tree then falls back to
-         // ONLY_HOSTS, and a required selection never validates.
+         // hosts only, and a required selection never validates.
          switch (type) {
             case "host":
                t = EntityType.HOST;
@@ -178,30 +178,30 @@ namespace VpxClient.TaskScheduler {
             // Each allowed type adds its tree filter bits, so a combined mask shows the union of
             // the trees.
             if (IsEntityTypeInMask(EntityType.HOST, mEntityType))
-               filter |= TreeFilters.HOST_AND_CLUSTERS;
+               filter |= TreeFilters.HostSystems | TreeFilters.ComputeResources;
 
             if (IsEntityTypeInMask(EntityType.VM, mEntityType))
-               filter |= TreeFilters.VIRTUAL_MACHINES;
+               filter |= TreeFilters.VirtualMachines;
 
             if (IsEntityTypeInMask(EntityType.VMGROUP, mEntityType))
-               filter |= TreeFilters.POWER_PROPS;
+               filter |= TreeFilters.VirtualApps;
 
             if (IsEntityTypeInMask(EntityType.POOL, mEntityType))
-               filter |= TreeFilters.POOLS_WITH_VMS;
+               filter |= TreeFilters.ResourcePools;
 
-            // Adds the VM tree bits without any bits they share with POWER_PROPS.
+            // Adds the VM tree bits without any bits they share with the vApp bits.
             if (IsEntityTypeInMask(EntityType.RPOOL_AND_VM, mEntityType))
-               filter |= TreeFilters.POOLS_WITH_VMS | (TreeFilters.VIRTUAL_MACHINES & ~TreeFilters.POWER_PROPS);
+               filter |= TreeFilters.ResourcePools | (TreeFilters.VirtualMachines & ~TreeFilters.VirtualApps);
 
             if (IsEntityTypeInMask(EntityType.CLUSTER, mEntityType))
-               filter |= TreeFilters.CLUSTERS;
+               filter |= TreeFilters.ComputeResources;
 
             // If nothing was selected, then just pick something and ensure
             // the user is prevented from changing the selection.
             if (filter == 0) {
                // This fallback runs only for an UNKNOWN mask. Validation still rejects every pick
                // while a selection is required.
-               filter = TreeFilters.ONLY_HOSTS;
+               filter = TreeFilters.HostSystems;
             }
 
             return filter;
@@ -417,7 +417,7 @@ namespace VpxClient.TaskScheduler {
          this.mNavView.Active = false;
          this.mNavView.AutoArrangeButtons = true;
          this.mNavView.BackColor = System.Drawing.SystemColors.Control;
-         this.mNavView.Behavior = VpxClientCommon.Options.LABELED;
+         this.mNavView.Behavior = VpxClientCommon.Options.None;
          this.mNavView.BorderColor = System.Drawing.SystemColors.ControlDark;
          this.mNavView.BottomSeparator = false;
          this.mNavView.ButtonsStartPosition = new System.Drawing.Point(4, 6);
@@ -447,8 +447,8 @@ namespace VpxClient.TaskScheduler {
          this.mNavView.TabStyleButtons = false;
          this.mNavView.ToolbarProp = "";
          this.mNavView.TopSeparator = false;
-         this.mNavView.TreeFilter = VpxClientCommon.TreeFilters.CLUSTERED_HOSTS_AND_POOLS_WITH_VMS;
-         this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.CONTINUOUS_BRANCHES;
+         this.mNavView.TreeFilter = VpxClientCommon.TreeFilters.All;
+         this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Unspecified;
          this.mNavView.ViewID = EvteTo.CustomControls.ViewID.Host;
          this.mNavView.ViewType = EvteTo.CustomControls.ViewType.Normal;
          this.mNavView.VimContext = null;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VpxClient.Common.Localization;
 using VpxClientCommon.WizardFramework;
 
 namespace VpxClientCommon.SchedulableWizardFramework
@@ -14,6 +13,10 @@ namespace VpxClientCommon.SchedulableWizardFramework
    /// </summary>
    public class SchedulableTocWizard : TocWizard
    {
+      // The client's string table, read as VpxClient.Common.Localization.Resource reads it.
+      private static readonly QuabeVia.Utils.StringResourceRepository sStrings =
+         new QuabeVia.Utils.StringResourceRepository("VpxClient.vpxClientStrings", typeof(SchedulableTocWizard).Assembly);
+
       protected Vmomi.Action.MethodAction mMethodAction;
       protected Vmomi.ManagedEntity mManagedEntity;
       protected QuabeVia.ManagedObject mManagedObject;
@@ -166,7 +169,7 @@ namespace VpxClientCommon.SchedulableWizardFramework
          {
             return true;
          }
-         VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("TaskScheduler.NoEntityPermissions"));
+         VpxClientCommon.Util.Dialogs.ShowError(sStrings.GetString("TaskScheduler.NoEntityPermissions"));
          return false;
       }
 

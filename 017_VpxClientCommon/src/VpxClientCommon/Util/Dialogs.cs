@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics;
 using System.Windows.Forms;
 using QuabeVia.Utils;
-using VpxClient.Common.Localization;
 
 namespace VpxClientCommon.Util
 {
@@ -14,6 +13,10 @@ namespace VpxClientCommon.Util
    /// </summary>
    public class Dialogs
    {
+      // The client's string table, read as VpxClient.Common.Localization.Resource reads it.
+      private static readonly QuabeVia.Utils.StringResourceRepository sStrings =
+         new QuabeVia.Utils.StringResourceRepository("VpxClient.vpxClientStrings", typeof(Dialogs).Assembly);
+
       private static bool sPopupMessagesEnabled = true;
       private static bool sForceShowStack;
       private static bool sExpandErrorStack;
@@ -175,7 +178,7 @@ namespace VpxClientCommon.Util
 
       private static string ErrorCaption
       {
-         get { return Resource.GetString("Common.Util.Error"); }
+         get { return sStrings.GetString("Common.Util.Error"); }
       }
 
       private static string GetMessage(Exception e)

@@ -284,8 +284,9 @@ namespace VpxClientCommon.WizardFramework
       /// </summary>
       public void CheckSanity()
       {
-         List<int> thread = Thread();
-         QuabeVia.Utils.Diagnostics.Unknown.Assert(thread.Count <= mList.Count, "PageList: the thread runs in a circle");
+         bool circle;
+         List<int> thread = Thread(out circle);
+         QuabeVia.Utils.Diagnostics.Unknown.Assert(!circle, "PageList: the thread runs in a circle");
          QuabeVia.Utils.Diagnostics.Unknown.Assert(mCurrent == -1 || thread.Contains(mCurrent), "PageList: the current page is not in the thread");
       }
 
@@ -415,11 +416,19 @@ namespace VpxClientCommon.WizardFramework
       /// </summary>
       private List<int> Thread()
       {
+         bool circle;
+         return Thread(out circle);
+      }
+
+      private List<int> Thread(out bool circle)
+      {
          List<int> thread = new List<int>();
+         circle = false;
          for (int i = mFirst; i != -1 && i < mList.Count; i = mList[i].NextIndex)
          {
             if (thread.Contains(i))
             {
+               circle = true;
                break;
             }
             thread.Add(i);

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VpxClient.Common.Localization;
 
 namespace VpxClientCommon.WizardFramework
 {
@@ -9,6 +8,10 @@ namespace VpxClientCommon.WizardFramework
    /// </summary>
    public class TocSummaryPage : TocWzPage
    {
+      // The client's string table, read as VpxClient.Common.Localization.Resource reads it.
+      private static readonly QuabeVia.Utils.StringResourceRepository sStrings =
+         new QuabeVia.Utils.StringResourceRepository("VpxClient.vpxClientStrings", typeof(TocSummaryPage).Assembly);
+
       protected Label mIntro1;
       protected ListView mSummaryList;
       private ColumnHeader mOptionColumn;
@@ -22,9 +25,9 @@ namespace VpxClientCommon.WizardFramework
       public TocSummaryPage(TocWizard myBoss) : base(myBoss)
       {
          InitializeComponent();
-         mTitle = Resource.GetString("TocWizard.Summary.Title");
-         mSubtitle = Resource.GetString("TocWizard.Summary.Subtitle");
-         mTocEntry = Resource.GetString("TocWizard.Summary.TOCstring");
+         mTitle = sStrings.GetString("TocWizard.Summary.Title");
+         mSubtitle = sStrings.GetString("TocWizard.Summary.Subtitle");
+         mTocEntry = sStrings.GetString("TocWizard.Summary.TOCstring");
       }
 
       public TocSummaryPage(TocWizard myBoss, string bigWelcome, string smallWelcome) : this(myBoss)

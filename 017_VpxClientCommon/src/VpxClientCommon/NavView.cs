@@ -1,0 +1,563 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using EvteTo.CustomControls;
+using QuabeVia;
+using Vmomi;
+using VmomiSupport;
+using InventoryTypes = VpxClientCommon.Util.Inventory.Types;
+
+namespace VpxClientCommon
+{
+   /// <summary>
+   /// The inventory tree: the entities under the roots given (InitTree, AddInventory), as the
+   /// client's inventory holds them. TreeFilter names the types of entity shown; a container is
+   /// also shown when an entity of those types lies below it. The folders a datacenter holds for
+   /// its hosts, virtual machines, datastores and networks are not shown themselves: their
+   /// contents hang from the datacenter, for the folders that fit the TreeStyle (Physical: hosts,
+   /// Virtual: virtual machines, Datastores, Networks; any other style: all four). The tree
+   /// follows the inventory's changes and keeps its selection.
+   /// </summary>
+   public class NavView : ViewData, VimNavView
+   {
+      public TreeViewEx mTree;
+
+      private TreeStyles mTreeStyle = TreeStyles.Unspecified;
+      private TreeFilters mTreeFilter = TreeFilters.All;
+      private Options mBehavior = Options.None;
+      private bool mShowDomainSelector = true;
+      private bool mSelectionOnlyMode;
+      private bool mSerializable = true;
+      private bool mAutoExpandAll;
+      private bool mCanShowVMs = true;
+      private bool mNeedsRefresh;
+
+      private readonly List<ManagedEntity> mRoots = new List<ManagedEntity>();
+      private readonly List<InventoryData> mInventories = new List<InventoryData>();
+      private readonly Dictionary<ManagedObject, TreeNode> mNodes = new Dictionary<ManagedObject, TreeNode>();
+      private readonly Dictionary<TreeNode, NavNodeInfo> mInfos = new Dictionary<TreeNode, NavNodeInfo>();
+      private readonly List<InventoryTypes> mHiddenTypes = new List<InventoryTypes>();
+
+      public event EventHandler TreeStyleChanged;
+      public event SelectionChangedEventHandler SelectionChanged;
+
+      public NavView()
+      {
+         mTree = new TreeViewEx();
+         mTree.Name = "mTree";
+         mTree.Dock = DockStyle.Fill;
+         mTree.HideSelection = false;
+         mTree.AfterSelect += new TreeViewEventHandler(OnAfterSelect);
+         Controls.Add(mTree);
+      }
+
+      #region Properties
+
+      public TreeStyles TreeStyle
+      {
+         get { return mTreeStyle; }
+         set
+         {
+            if (mTreeStyle == value)
+            {
+               return;
+            }
+            mTreeStyle = value;
+            RefreshTree();
+            if (TreeStyleChanged != null)
+            {
+               TreeStyleChanged(this, EventArgs.Empty);
+            }
+         }
+      }
+
+      public TreeFilters TreeFilter
+      {
+         get { return mTreeFilter; }
+         set
+         {
+            mTreeFilter = value;
+            RefreshTree();
+         }
+      }
+
+      public Options Behavior
+      {
+         get { return mBehavior; }
+         set { mBehavior = value; }
+      }
+
+      public bool ShowDomainSelector
+      {
+         get { return mShowDomainSelector; }
+         set { mShowDomainSelector = value; }
+      }
+
+      /// <summary>
+      /// The tree is only used to pick an entity.
+      /// </summary>
+      public bool SelectionOnlyMode
+      {
+         get { return mSelectionOnlyMode; }
+         set
+         {
+            mSelectionOnlyMode = value;
+            mTree.IsSelectionOnly = value;
+         }
+      }
+
+      public bool Serializable
+      {
+         get { return mSerializable; }
+         set { mSerializable = value; }
+      }
+
+      public bool AutoExpandAll
+      {
+         get { return mAutoExpandAll; }
+         set { mAutoExpandAll = value; }
+      }
+
+      /// <summary>
+      /// False keeps virtual machines out of the tree, whatever the filter.
+      /// </summary>
+      public bool CanShowVMs
+      {
+         get { return mCanShowVMs; }
+         set
+         {
+            mCanShowVMs = value;
+            RefreshTree();
+         }
+      }
+
+      public TreeViewEx NavTree
+      {
+         get { return mTree; }
+      }
+
+      public TreeView NavTreeEx
+      {
+         get { return mTree; }
+      }
+
+      /// <summary>
+      /// The entity of the selected node; setting it selects the entity's node if the tree shows it.
+      /// </summary>
+      public ManagedObject SelectedObject
+      {
+         get
+         {
+            TreeNode node = mTree.SelectedNode;
+            return node != null ? node.Tag as ManagedObject : null;
+         }
+         set
+         {
+            if (value == null)
+            {
+               if (mTree.SelectedNode != null)
+               {
+                  mTree.SelectedNode = null;
+                  FireSelectionChanged();
+               }
+               return;
+            }
+            TreeNode node;
+            if (mNodes.TryGetValue(value, out node) && mTree.SelectedNode != node)
+            {
+               mTree.SelectedNode = node;
+            }
+         }
+      }
+
+      public TreeNode SelectedNode
+      {
+         get { return mTree.SelectedNode; }
+      }
+
+      public NodeInfo InfoForSelectedNode
+      {
+         get
+         {
+            NavNodeInfo info = null;
+            if (mTree.SelectedNode != null)
+            {
+               mInfos.TryGetValue(mTree.SelectedNode, out info);
+            }
+            return info;
+         }
+      }
+
+      #endregion
+
+      #region Roots
+
+      /// <summary>
+      /// Shows the tree under root, in place of what the view showed.
+      /// </summary>
+      public void InitTree(ManagedEntity root)
+      {
+         Clear();
+         AddInventory(root);
+      }
+
+      /// <summary>
+      /// Adds the whole inventory of a connection, from its root folder.
+      /// </summary>
+      public void AddInventory(InventoryData inventory)
+      {
+         AddInventory(inventory.Root.ManagedObject);
+      }
+
+      public void AddInventory(ManagedEntity root)
+      {
+         if (root == null || mRoots.Contains(root))
+         {
+            return;
+         }
+         mRoots.Add(root);
+         InventoryData inventory = root.Service.Inventory;
+         if (!mInventories.Contains(inventory))
+         {
+            mInventories.Add(inventory);
+            inventory.InventoryChangeListeners += new InventoryUpdatesHandler(OnInventoryChanged);
+         }
+         RefreshTree();
+      }
+
+      public void Clear()
+      {
+         foreach (InventoryData inventory in mInventories)
+         {
+            inventory.InventoryChangeListeners -= new InventoryUpdatesHandler(OnInventoryChanged);
+         }
+         mInventories.Clear();
+         mRoots.Clear();
+         bool hadSelection = mTree.SelectedNode != null;
+         mTree.Nodes.Clear();
+         mNodes.Clear();
+         mInfos.Clear();
+         if (hadSelection)
+         {
+            FireSelectionChanged();
+         }
+      }
+
+      #endregion
+
+      #region Tree
+
+      /// <summary>
+      /// Builds the tree again from the inventory, keeping the selection where the entity is still
+      /// shown.
+      /// </summary>
+      public void RefreshTree()
+      {
+         ManagedObject selected = SelectedObject;
+         mTree.BeginUpdate();
+         try
+         {
+            mTree.Nodes.Clear();
+            mNodes.Clear();
+            mInfos.Clear();
+            foreach (ManagedEntity root in mRoots)
+            {
+               InventoryTreeNode node = root.Service.Inventory.GetNode(root);
+               if (node != null)
+               {
+                  AddNode(mTree.Nodes, node);
+               }
+            }
+            if (mAutoExpandAll)
+            {
+               mTree.ExpandAll();
+            }
+            else
+            {
+               foreach (TreeNode node in mTree.Nodes)
+               {
+                  node.Expand();
+               }
+            }
+         }
+         finally
+         {
+            mTree.EndUpdate();
+         }
+         TreeNode keep;
+         if (selected != null && mNodes.TryGetValue(selected, out keep))
+         {
+            mTree.SelectedNode = keep;
+         }
+         else if (selected != null)
+         {
+            FireSelectionChanged();
+         }
+      }
+
+      private void AddNode(TreeNodeCollection into, TopologyNode node)
+      {
+         TreeNode treeNode = new TreeNode(node.Name);
+         treeNode.Tag = node.Entity;
+         into.Add(treeNode);
+         mNodes[node.Entity] = treeNode;
+         NavNodeInfo info = new NavNodeInfo();
+         info.Node = node;
+         mInfos[treeNode] = info;
+         AddChildren(treeNode.Nodes, node);
+      }
+
+      private void AddChildren(TreeNodeCollection into, TopologyNode node)
+      {
+         bool datacenter = node.Entity is Datacenter;
+         foreach (TopologyNode child in node.Children)
+         {
+            if (datacenter && child.Entity is Folder)
+            {
+               // The datacenter's own folders lend it their contents.
+               if (StyleShows(NodeType(child.Entity)))
+               {
+                  AddChildren(into, child);
+               }
+            }
+            else if (Shows(child))
+            {
+               AddNode(into, child);
+            }
+         }
+      }
+
+      /// <summary>
+      /// Whether a node is in the tree: its type passes the filter, or a node below it does.
+      /// </summary>
+      private bool Shows(TopologyNode node)
+      {
+         InventoryTypes type = NodeType(node.Entity);
+         if (mHiddenTypes.Contains(type))
+         {
+            return false;
+         }
+         if (Passes(type))
+         {
+            return true;
+         }
+         bool datacenter = node.Entity is Datacenter;
+         foreach (TopologyNode child in node.Children)
+         {
+            if (datacenter && child.Entity is Folder && !StyleShows(NodeType(child.Entity)))
+            {
+               continue;
+            }
+            if (Shows(child))
+            {
+               return true;
+            }
+         }
+         return false;
+      }
+
+      private bool Passes(InventoryTypes type)
+      {
+         if ((type == InventoryTypes.VirtualMachine || type == InventoryTypes.Template) && !mCanShowVMs)
+         {
+            return false;
+         }
+         TreeFilters bit = FilterOf(type);
+         return bit != TreeFilters.None && (mTreeFilter & bit) != 0;
+      }
+
+      private bool StyleShows(InventoryTypes folderType)
+      {
+         switch (mTreeStyle)
+         {
+            case TreeStyles.Physical:
+               return folderType == InventoryTypes.ComputeResourceFolder;
+            case TreeStyles.Virtual:
+               return folderType == InventoryTypes.VirtualMachineFolder;
+            case TreeStyles.Datastores:
+               return folderType == InventoryTypes.DatastoreFolder;
+            case TreeStyles.Networks:
+               return folderType == InventoryTypes.NetworkFolder;
+            default:
+               return true;
+         }
+      }
+
+      private static TreeFilters FilterOf(InventoryTypes type)
+      {
+         switch (type)
+         {
+            case InventoryTypes.Datacenter: return TreeFilters.Datacenters;
+            case InventoryTypes.DatacenterFolder: return TreeFilters.DatacenterFolders;
+            case InventoryTypes.VirtualMachineFolder: return TreeFilters.VirtualMachineFolders;
+            case InventoryTypes.ComputeResourceFolder: return TreeFilters.ComputeResourceFolders;
+            case InventoryTypes.DatastoreFolder: return TreeFilters.DatastoreFolders;
+            case InventoryTypes.NetworkFolder: return TreeFilters.NetworkFolders;
+            case InventoryTypes.StandAloneComputeResource:
+            case InventoryTypes.Cluster: return TreeFilters.ComputeResources;
+            case InventoryTypes.HostSystem: return TreeFilters.HostSystems;
+            case InventoryTypes.VirtualMachine: return TreeFilters.VirtualMachines;
+            case InventoryTypes.Template: return TreeFilters.Templates;
+            case InventoryTypes.ResourcePool: return TreeFilters.ResourcePools;
+            case InventoryTypes.VirtualApp: return TreeFilters.VirtualApps;
+            case InventoryTypes.Datastore: return TreeFilters.Datastores;
+            case InventoryTypes.Network: return TreeFilters.Networks;
+            case InventoryTypes.DistributedVirtualSwitch: return TreeFilters.DistributedVirtualSwitches;
+            case InventoryTypes.DVPortGroup: return TreeFilters.DVPortGroup;
+            case InventoryTypes.StoragePod: return TreeFilters.StoragePods;
+            default: return TreeFilters.None;
+         }
+      }
+
+      public InventoryTypes NodeType(TreeNode node)
+      {
+         return NodeType(node.Tag as ManagedObject);
+      }
+
+      private static InventoryTypes NodeType(ManagedObject entity)
+      {
+         return VpxClientCommon.Util.Inventory.GetTypeUsingLocalInfo(entity);
+      }
+
+      public TreeNode GetNode(ManagedObject entity)
+      {
+         TreeNode node;
+         return entity != null && mNodes.TryGetValue(entity, out node) ? node : null;
+      }
+
+      public void SetTreeFilter(TreeFilters filter)
+      {
+         TreeFilter = filter;
+      }
+
+      /// <summary>
+      /// Whether entities of the entity's type are shown by this view.
+      /// </summary>
+      public bool EntityTypePotentiallyBelongsInView(ManagedObject entity)
+      {
+         InventoryTypes type = NodeType(entity);
+         return !mHiddenTypes.Contains(type) && Passes(type);
+      }
+
+      public void ExpandNodeIfRepresented(ManagedObject entity)
+      {
+         TreeNode node = GetNode(entity);
+         if (node != null)
+         {
+            node.Expand();
+         }
+      }
+
+      public bool ShowingType(InventoryTypes type)
+      {
+         return !mHiddenTypes.Contains(type);
+      }
+
+      public void ShowType(InventoryTypes type, bool visibility)
+      {
+         if (visibility)
+         {
+            mHiddenTypes.Remove(type);
+         }
+         else if (!mHiddenTypes.Contains(type))
+         {
+            mHiddenTypes.Add(type);
+         }
+         RefreshTree();
+      }
+
+      #endregion
+
+      #region Events
+
+      private void OnAfterSelect(object sender, TreeViewEventArgs e)
+      {
+         FireSelectionChanged();
+      }
+
+      private void FireSelectionChanged()
+      {
+         if (SelectionChanged != null)
+         {
+            SelectionChanged(this);
+         }
+      }
+
+      /// <summary>
+      /// The inventory changed (on the thread that applies the server's updates): the tree is
+      /// built again on the view's thread.
+      /// </summary>
+      private void OnInventoryChanged(InventoryData inventory, InventoryTreeNode[] changedNodes, InventoryTreeNode[] removedNodes)
+      {
+         if (!InvokeRequired)
+         {
+            RefreshTree();
+         }
+         else if (IsHandleCreated)
+         {
+            BeginInvoke(new MethodInvoker(RefreshTree));
+         }
+         else
+         {
+            mNeedsRefresh = true;
+         }
+      }
+
+      protected override void OnHandleCreated(EventArgs e)
+      {
+         base.OnHandleCreated(e);
+         if (mNeedsRefresh)
+         {
+            mNeedsRefresh = false;
+            RefreshTree();
+         }
+      }
+
+      protected override void Dispose(bool disposing)
+      {
+         if (disposing)
+         {
+            Clear();
+         }
+         base.Dispose(disposing);
+      }
+
+      #endregion
+
+      /// <summary>
+      /// What the view keeps for each node of its tree.
+      /// </summary>
+      private class NavNodeInfo : NodeInfo
+      {
+         private bool mIsConnected;
+         private string mSupplementalText;
+         private TopologyNode mNode;
+         private object mPerfViewInfo;
+
+         public bool IsConnected
+         {
+            get { return mIsConnected; }
+            set { mIsConnected = value; }
+         }
+
+         public string SupplementalText
+         {
+            get { return mSupplementalText; }
+            set { mSupplementalText = value; }
+         }
+
+         public TopologyNode Node
+         {
+            get { return mNode; }
+            set { mNode = value; }
+         }
+
+         public object PerfViewInfo
+         {
+            get { return mPerfViewInfo; }
+            set { mPerfViewInfo = value; }
+         }
+      }
+   }
+}
