@@ -5,7 +5,7 @@ using VpxClientCommon;
 using VpxClientCommon.Util;
 using EvteTo.Vim.VimClient.Template;
 using EvteTo.Vim.VimClient.Updates;
-using VpxClient.Common.Dialogs;
+using Dialogs = VpxClientCommon.Util.Dialogs;
 using VpxClient.Common.Util;
 using VpxClient.Common.ListView;
 using QuabeVia;

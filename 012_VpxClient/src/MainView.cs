@@ -62,7 +62,7 @@ namespace VpxClient {
       #endregion
 
       void OnLogoButton(object sender, EventArgs e) {
-         Dialogs.ShowWebPage(Common.Localization.Resource.GetString("Common.Globals.EvteToHomePage"));
+         VpxClientCommon.Util.Dialogs.ShowWebPage(Common.Localization.Resource.GetString("Common.Globals.EvteToHomePage"));
       }
    }
 

@@ -139,8 +139,8 @@ namespace VpxClient.Admin
                   // with the rest.
                   Task t = diagnosticManager.GenerateLogBundles(includeVc, hosts[service]);
                   VpxClientCommon.TaskMonitor.Watch(t, new VpxClientCommon.TaskMonitor.TaskCompletionHandler(OnGenerateLogBundlesComplete),
-                     VpxClientCommon.TaskMonitor.Options.CancelAtFailure |
-                     VpxClientCommon.TaskMonitor.Options.UseDefaultMessage);
+                     VpxClientCommon.TaskMonitor.Options.None |
+                     VpxClientCommon.TaskMonitor.Options.None);
                }
                catch (Exception e)
                {

@@ -179,7 +179,7 @@ namespace VpxClient.Common
                   // The media and library are stored by task id so the completion handler can find
                   // what was exported.
                   mTaskTable.Add(task.Suid, new object[] { media, targetLibrary });
-                  VpxClientCommon.TaskMonitor.Watch(task, OnExportMediaToLibraryCompletion, VpxClientCommon.TaskMonitor.Options.SHOW_ERRORS);
+                  VpxClientCommon.TaskMonitor.Watch(task, OnExportMediaToLibraryCompletion, VpxClientCommon.TaskMonitor.Options.None);
                }
             }
          }

@@ -41,7 +41,7 @@ using VpxClient.VMPlacement;
 using VpxClient.VMSnapshots;
 using VpxClient.Vmomi;
 using VpxClient.Vmomi.Core.PropertyCollector;
-using VpxClientCommon.TaskMonitor;
+using VpxClientCommon;
 using VpxClientCommon.UiBase;
 using VpxClientCommon.Util;
 using VpxClientCommon.VMEdit.Vmx;

@@ -357,7 +357,7 @@ namespace VpxClient.Common
                // completion callback, which keeps each error from appearing twice.
                VpxClientCommon.TaskMonitor.Watch(task4Mob, 
                                                  new VpxClientCommon.TaskMonitor.TaskCompletionHandler(OnApplySdrsRecommendationsCompleted),
-                                                 VpxClientCommon.TaskMonitor.Options.NoErrorDialog);
+                                                 VpxClientCommon.TaskMonitor.Options.Silent);
             }
             catch(Exception exc)
             {

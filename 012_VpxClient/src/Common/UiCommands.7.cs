@@ -212,7 +212,7 @@ namespace VpxClient.Common
                             // failure here is thrown out of this handler rather than passed to an
                             // async error handler.
                             Vmomi.Task t = res.Task.Service.ServiceInstanceContent.StorageResourceManager.ApplyRecommendation(keys);
-                            TaskMonitor.Watch(t, TaskMonitor.Options.PostEvents);
+                            TaskMonitor.Watch(t, TaskMonitor.Options.None);
                         }
                         else if (ret != DialogResult.Ignore)
                         {

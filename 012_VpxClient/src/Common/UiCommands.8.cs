@@ -61,7 +61,7 @@ namespace VpxClient.Common {
                      null,lib.GetRequestHeaders(), destinationDC, destinationPath, true);
                   // Failures of the import task surface through the task manager; the catch below
                   // covers only errors raised while starting the task.
-                  TaskMonitor.Watch(taskImportLibMedia, taskCompletionHandler,TaskMonitor.Options.ShowTaskManagerOnFault);
+                  TaskMonitor.Watch(taskImportLibMedia, taskCompletionHandler,TaskMonitor.Options.None);
                } catch(Exception ex) {
                   VpxClientCommon.Util.Dialogs.ShowException(ex);
                }
@@ -517,7 +517,7 @@ namespace VpxClient.Common {
                   mTaskTable.Add(task.Suid, new object[] { media, lib });
 
                   TaskMonitor.Watch(task, new TaskMonitor.TaskCompletionHandler(OnPublishMediaCompletion), 
-                     TaskMonitor.Options.ShowTaskManagerOnFault);
+                     TaskMonitor.Options.None);
                }
             }
          }
@@ -558,7 +558,7 @@ namespace VpxClient.Common {
                   mTaskTable.Add(exportOvfTask.Suid, new object[] { templ, form.Library });
 
                   TaskMonitor.Watch(exportOvfTask, new TaskMonitor.TaskCompletionHandler(OnUploadOvfToUrlCompleted), 
-                     TaskMonitor.Options.ShowTaskManagerOnFault);
+                     TaskMonitor.Options.None);
                }
             }
          }

@@ -7,7 +7,7 @@ using System.Diagnostics;
 using System.Security.Permissions;
 
 using VpxClient.Common.WizardPages.LocationPage;
-using VpxClient.Common.Dialogs;
+using Dialogs = VpxClientCommon.Util.Dialogs;
 
 
 using VpxClientCommon;

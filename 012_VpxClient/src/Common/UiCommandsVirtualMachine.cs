@@ -52,7 +52,7 @@ namespace VpxClient.Common
 					}
 
 					// The default button is No, so pressing Enter cancels the revert.
-					if (Util.Dialogs.ShowWarning(
+					if (VpxClientCommon.Util.Dialogs.ShowWarning(
 						message,
 						Localization.Resource.GetString("Snapshot.FormManager.Confirm"),
 						MessageBoxButtons.YesNo,
@@ -72,7 +72,7 @@ namespace VpxClient.Common
 				}
 				catch (Exception ex)
 				{
-					Util.Dialogs.ShowException(ex);
+					VpxClientCommon.Util.Dialogs.ShowException(ex);
 				}
 			}
 
@@ -183,7 +183,7 @@ namespace VpxClient.Common
                 {
                     return;
                 }
-                if (Util.Dialogs.ShowWarning(Localization.Resource.GetString("UiCommands.VM.Consolidate.Prompt"),
+                if (VpxClientCommon.Util.Dialogs.ShowWarning(Localization.Resource.GetString("UiCommands.VM.Consolidate.Prompt"),
                     Localization.Resource.GetString("UiCommands.VM.Consolidate.Caption"), MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2) == DialogResult.No)
                 {
                     return;
@@ -224,14 +224,14 @@ namespace VpxClient.Common
 							bool is_supported = VpxClient.Common.Util.Helper.RecordReplayUtils.IsRecordReplaySupported(vm);
 							if (!is_supported)
 							{
-								Util.Dialogs.ShowError(Localization.Resource.GetString("Common.UiCommands.StartRecording.NotSupportedError"));
+								VpxClientCommon.Util.Dialogs.ShowError(Localization.Resource.GetString("Common.UiCommands.StartRecording.NotSupportedError"));
 								return;
 							}
 							vm.StartRecording(frm.RecordingName, frm.RecordingDescription, new MethodInvocationReturnHandler(Util.AsyncError.Handler));
 						}
 						catch (Exception ex)
 						{
-							Util.Dialogs.ShowException(ex);
+							VpxClientCommon.Util.Dialogs.ShowException(ex);
 						}
 					}
 				}
@@ -252,7 +252,7 @@ namespace VpxClient.Common
 				if (!is_supported)
 				{
 					// Replay reuses the recording "not supported" message.
-					Util.Dialogs.ShowError(Localization.Resource.GetString("Common.UiCommands.StartRecording.NotSupportedError"));
+					VpxClientCommon.Util.Dialogs.ShowError(Localization.Resource.GetString("Common.UiCommands.StartRecording.NotSupportedError"));
 					return;
 				}
 				VpxClient.Common.Util.Helper.RecordReplayUtils.PlayLastRecording(vm);
@@ -277,7 +277,7 @@ namespace VpxClient.Common
 					}
 					catch (Exception ex)
 					{
-						Util.Dialogs.ShowException(ex);
+						VpxClientCommon.Util.Dialogs.ShowException(ex);
 					}
 				}
 				else if (rti.RecordReplayState == Vmomi.VirtualMachine.RecordReplayState.replaying)
@@ -288,7 +288,7 @@ namespace VpxClient.Common
 					}
 					catch (Exception ex)
 					{
-						Util.Dialogs.ShowException(ex);
+						VpxClientCommon.Util.Dialogs.ShowException(ex);
 					}
 				}
 				else
@@ -406,7 +406,7 @@ namespace VpxClient.Common
 				}
 				catch (Exception ex)
 				{
-					Util.Dialogs.ShowException(ex);
+					VpxClientCommon.Util.Dialogs.ShowException(ex);
 				}
 			}
 
@@ -516,7 +516,7 @@ namespace VpxClient.Common
 				}
 				catch (Exception ex)
 				{
-					Util.Dialogs.ShowException(ex);
+					VpxClientCommon.Util.Dialogs.ShowException(ex);
 				}
 			}
 
@@ -536,7 +536,7 @@ namespace VpxClient.Common
 				}
 				catch (Exception ex)
 				{
-					Util.Dialogs.ShowException(ex);
+					VpxClientCommon.Util.Dialogs.ShowException(ex);
 				}
 			}
 
@@ -552,7 +552,7 @@ namespace VpxClient.Common
 					// gives false, just as an exception does.
 					if(!ClientDeviceManager.Instance.ConnectCDROM(vm, cdPath, backingType, key))
 					{
-						Util.Dialogs.ShowError(
+						VpxClientCommon.Util.Dialogs.ShowError(
 							Localization.Resource.GetString("Common.UiCommands.CDDriveNotConnected"),
 							Localization.Resource.GetString("Common.UiCommands.CDROMConnectError"));
 						return false;
@@ -562,7 +562,7 @@ namespace VpxClient.Common
 				}
 				catch (Exception ex)
 				{
-					Util.Dialogs.ShowException(ex);
+					VpxClientCommon.Util.Dialogs.ShowException(ex);
 				}
 
 				return false;
@@ -583,7 +583,7 @@ namespace VpxClient.Common
 				{
 					if (!ClientDeviceManager.Instance.ConnectFloppy(vm, floppyPath, backingType, key))
 					{
-						Util.Dialogs.ShowError(
+						VpxClientCommon.Util.Dialogs.ShowError(
 							Localization.Resource.GetString("Common.UiCommands.FloppyDriveNotConnected"),
 							Localization.Resource.GetString("Common.UiCommands.FloppyConnectError"));
 						return false;
@@ -593,7 +593,7 @@ namespace VpxClient.Common
 				}
 				catch (Exception ex)
 				{
-					Util.Dialogs.ShowException(ex);
+					VpxClientCommon.Util.Dialogs.ShowException(ex);
 				}
 
 				return false;
@@ -620,7 +620,7 @@ namespace VpxClient.Common
 				}
 				catch (Exception ex)
 				{
-					Util.Dialogs.ShowException(ex);
+					VpxClientCommon.Util.Dialogs.ShowException(ex);
 					return false;
 				}
 			}
@@ -695,7 +695,7 @@ namespace VpxClient.Common
 					{
 						if (methodInvoke.Error != null)
 						{
-							Util.Dialogs.ShowException(methodInvoke.Error);
+							VpxClientCommon.Util.Dialogs.ShowException(methodInvoke.Error);
 							return;
 						}
 
@@ -735,7 +735,7 @@ namespace VpxClient.Common
 					return;
 				}
 
-				DialogResult ret = Util.Dialogs.ShowWarning(warningMessage,
+				DialogResult ret = VpxClientCommon.Util.Dialogs.ShowWarning(warningMessage,
 									Localization.Resource.GetString("Common.UiCommands.TurnOnTitle"),
 									MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2);
 				if (ret == DialogResult.Yes)
@@ -919,7 +919,7 @@ namespace VpxClient.Common
 					return;
 				}
 
-				DialogResult ret = Util.Dialogs.ShowWarning(Localization.Resource.GetString("Common.UiCommands.DisableWarning"),
+				DialogResult ret = VpxClientCommon.Util.Dialogs.ShowWarning(Localization.Resource.GetString("Common.UiCommands.DisableWarning"),
 									Localization.Resource.GetString("Common.UiCommands.WarningTitle"),
 									MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2);
 				// The secondary is looked up only after confirmation. With no secondary, Yes does

@@ -518,7 +518,7 @@ namespace VpxClient.Common
             {
                VpxClientCommon.TaskMonitor.Watch(task,
                    new VpxClientCommon.TaskMonitor.TaskCompletionHandler(OnShutdownTaskCompleted),
-                   VpxClientCommon.TaskMonitor.Options.SilentMode);
+                   VpxClientCommon.TaskMonitor.Options.Silent);
             }
          }
 

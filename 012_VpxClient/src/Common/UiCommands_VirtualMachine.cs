@@ -195,7 +195,7 @@ namespace VpxClient.Common {
                         task = wiz.OutFolder.CreateVm(wiz.OutConfig, wiz.OutResPool, wiz.OutPinHost);
                     }
                     VpxClientCommon.TaskMonitor.Watch(task, new VpxClientCommon.TaskMonitor.TaskCompletionHandler(OnCreateVmCompletion),
-                        VpxClientCommon.TaskMonitor.Options.SilentMode);
+                        VpxClientCommon.TaskMonitor.Options.Silent);
 
                     // Storage policy handling is tied to the creation task, so it runs after
                     // creation is issued.

@@ -54,7 +54,7 @@ namespace VpxClient.DVS {
             ProcessObjectContents(
                retVal, out dvsCfg, out mCfgInfo, out dvsCap, out resourcePools);
          } catch (Exception ex) {
-            EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(ex);
+            VpxClientCommon.Util.Dialogs.ShowException(ex);
          }
          // Runs even when retrieval failed; any value not received is passed as null.
          mDVpgProp.Init(mDVpg, mCfgInfo, dvsCfg, dvsCap, resourcePools);
@@ -158,7 +158,7 @@ namespace VpxClient.DVS {
                mDVpg.Reconfigure(cfg, AsyncError.Handler);
             }
          } catch (Exception ex) {
-            EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(ex);
+            VpxClientCommon.Util.Dialogs.ShowException(ex);
          }
          // Even if all the configurations fail the expectation is that
          // the user experience is consistent where the Properties dialog

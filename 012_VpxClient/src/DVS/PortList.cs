@@ -2221,7 +2221,7 @@ namespace VpxClient.DVS
 				}
 				catch (Exception e)
 				{
-					EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(e);
+					VpxClientCommon.Util.Dialogs.ShowException(e);
 				}
 				if (portArr != null)
 				{
@@ -2306,7 +2306,7 @@ namespace VpxClient.DVS
 							}
 							else
 							{
-								EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(taskInfo.Error);
+								VpxClientCommon.Util.Dialogs.ShowException(taskInfo.Error);
 							}
 						}
 					});
@@ -2338,7 +2338,7 @@ namespace VpxClient.DVS
 				else
 				{
 					// process other faults
-					EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(mi.Error);
+					VpxClientCommon.Util.Dialogs.ShowException(mi.Error);
 					returnValue = false;
 				}
 			}

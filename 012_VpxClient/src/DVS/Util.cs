@@ -774,7 +774,7 @@ namespace VpxClient.DVS
          }
          catch (Exception e)
          {
-            EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(e);
+            VpxClientCommon.Util.Dialogs.ShowException(e);
          }
 
          return null;  // async...

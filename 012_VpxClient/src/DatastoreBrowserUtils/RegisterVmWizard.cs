@@ -302,7 +302,7 @@ namespace VpxClient.DatastoreBrowserUtils
                 // The call only starts the task. Task failures arrive in
                 // OnRegisterVmTaskCompletion, while the catch below handles only errors raised
                 // while starting it.
-                TaskMonitor.Watch(task, OnRegisterVmTaskCompletion, VpxClientCommon.TaskMonitor.Options.Normal);
+                TaskMonitor.Watch(task, OnRegisterVmTaskCompletion, VpxClientCommon.TaskMonitor.Options.None);
             }
             catch (Exception e)
             {

@@ -332,7 +332,7 @@ namespace VpxClient.GOSInstall
          if (mEasyInstall.Vm != null)
          {
             Vmomi.Task task = mEasyInstall.Vm.Reset();
-            VpxClientCommon.TaskMonitor.Watch(task, VpxClientCommon.TaskMonitor.Options.Quiet);
+            VpxClientCommon.TaskMonitor.Watch(task, VpxClientCommon.TaskMonitor.Options.Silent);
             Vmomi.TaskInfo taskInfo = task.GetInfo();
             // Any task state other than success is treated as a failed reboot. The task error is
             // logged before the message is shown.

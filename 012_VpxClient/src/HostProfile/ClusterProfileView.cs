@@ -8,9 +8,9 @@ using System.Windows.Forms;
 using QuabeVia;
 using VmomiSupport;
 
-using VimUtil = EvteTo.Vim.Client.Common.Util;
+using VimUtil = VpxClientCommon.Util;
 using VimNet = EvteTo.Vim.Client.Common.Network;
-using VUDialogs = EvteTo.Vim.Client.Common.Util.Dialogs;
+using VUDialogs = VpxClientCommon.Util.Dialogs;
 
 using NSVpx = VpxClient;
 using NSVpxHelper = VpxClient.Common.Util;

@@ -718,7 +718,7 @@ namespace VpxClient.HostProfile {
          Vmomi.Task task = mProfileManager.CheckAnswerFileStatus(hosts);
 
          // set the desired Task monitor flags 
-         VpxClientCommon.TaskMonitor.Options options = VpxClientCommon.TaskMonitor.Options.Normal;
+         VpxClientCommon.TaskMonitor.Options options = VpxClientCommon.TaskMonitor.Options.None;
          // The new statuses are picked up in OnCheckAnswerFileTaskCompleted.
          VpxClientCommon.TaskMonitor.Watch(task, this.OnCheckAnswerFileTaskCompleted, options);
       }
@@ -880,7 +880,7 @@ namespace VpxClient.HostProfile {
             Vmomi.Task task = mProfileManager.ExportAnswerFile(host);
 
             // write to the file
-            VpxClientCommon.TaskMonitor taskMonitor = VpxClientCommon.TaskMonitor.Watch(task, VpxClientCommon.TaskMonitor.Options.PreventErrorHandling);
+            VpxClientCommon.TaskMonitor taskMonitor = VpxClientCommon.TaskMonitor.Watch(task, VpxClientCommon.TaskMonitor.Options.Silent);
             if (taskMonitor.TaskInfo.State_ == Vmomi.TaskInfo.State.error
                && taskMonitor.TaskInfo.Error != null) {
                throw taskMonitor.TaskInfo.Error;
@@ -950,7 +950,7 @@ namespace VpxClient.HostProfile {
                   Vmomi.Task task = mProfileManager.UpdateAnswerFile(host, spec);
 
                   // set the desired Task monitor flags 
-                  VpxClientCommon.TaskMonitor.Options options = VpxClientCommon.TaskMonitor.Options.CloseDialogOnSuccess; ;
+                  VpxClientCommon.TaskMonitor.Options options = VpxClientCommon.TaskMonitor.Options.None; ;
                   // On success the answer file status is re-checked for this host, which refreshes
                   // its columns.
                   VpxClientCommon.TaskMonitor.TaskCompletionHandler completionHandler = delegate(VpxClientCommon.TaskMonitor monitor) {
@@ -1532,7 +1532,7 @@ namespace VpxClient.HostProfile {
          // OnMainThread keeps the UI updates in the completion handler on the UI thread.
          // PreventErrorHandling leaves error reporting to OnCheckComplianceCompleted.
          VpxClientCommon.TaskMonitor.Watch(task, this.OnCheckComplianceCompleted, 
-            VpxClientCommon.TaskMonitor.Options.OnMainThread | VpxClientCommon.TaskMonitor.Options.PreventErrorHandling);
+            VpxClientCommon.TaskMonitor.Options.OnMainThread | VpxClientCommon.TaskMonitor.Options.Silent);
       }
 
       private void OnCheckComplianceCompleted(VpxClientCommon.TaskMonitor tm) {

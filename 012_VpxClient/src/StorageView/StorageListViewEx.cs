@@ -248,7 +248,7 @@ namespace VpxClient.StorageView
          // reconfigure the VM
          Vmomi.Task task = diskItem.ParentDataItem.VmInstance.Reconfigure(spec);
          // Watch comes before GetInfo so the error is read after the task has been tracked.
-         TaskMonitor.Watch(task, TaskMonitor.Options.Default);
+         TaskMonitor.Watch(task, TaskMonitor.Options.None);
 
          Vmomi.TaskInfo taskInfo = task.GetInfo();
          if (taskInfo.Error != null)

@@ -651,7 +651,7 @@ namespace VpxClient.VMConfig
 		/// <param name="e"></param>
 		private void OnDisplayMsg(object sender, EvteTo.CustomControls.DisplayMessageEventArgs e)
 		{
-			EvteTo.Vim.Client.Common.Util.Dialogs.ShowError(e.Text,
+			VpxClientCommon.Util.Dialogs.ShowError(e.Text,
 				Resource.GetString("CfgEdit.RPDisk.CustomShares"));
 		}
 

@@ -147,7 +147,7 @@ namespace VpxClient.Admin.SystemLogs
                   TaskMonitor.Watch(
                      task,
                      OnGenerateLogBundlesComplete,
-                     TaskMonitor.Options.QUIET
+                     TaskMonitor.Options.Silent
                   );
                }
                catch (Exception e)

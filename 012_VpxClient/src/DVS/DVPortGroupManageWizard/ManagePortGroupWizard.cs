@@ -308,17 +308,17 @@ namespace VpxClient.DVS.DVPortGroupManageWizard {
                             } catch (Exception exception) {
                                 // Errors in the callbacks are shown here, because the outer try
                                 // only covers starting the load.
-                                EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(exception);
+                                VpxClientCommon.Util.Dialogs.ShowException(exception);
                             }
                         }, false);
 
                     } catch (Exception exception) {
-                        EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(exception);
+                        VpxClientCommon.Util.Dialogs.ShowException(exception);
                     }
                 });
 
             } catch (Exception ex) {
-                EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(ex);
+                VpxClientCommon.Util.Dialogs.ShowException(ex);
             }
         }
 

@@ -77,7 +77,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
             try {
                 mParent.Capabilities = mParent.DatastoreSystem.GetCapabilities();
             } catch (Exception ex) {
-                Util.Dialogs.ShowException(ex);
+                VpxClientCommon.Util.Dialogs.ShowException(ex);
             }
          }
 
@@ -85,7 +85,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
             try {
                 mParent.FsvInfo = mParent.StorageSystem.GetFileSystemVolumeInfo();
             } catch (Exception ex) {
-                Util.Dialogs.ShowException(ex);
+                VpxClientCommon.Util.Dialogs.ShowException(ex);
             }
          }
 

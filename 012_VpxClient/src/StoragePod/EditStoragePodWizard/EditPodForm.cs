@@ -248,7 +248,7 @@ namespace VpxClient.StoragePod.EditStoragePodWizard
          string errorMessage = string.Empty;
          if (!VpxClient.Common.Util.Helper.ValidateEntityName(this.mPodEditor.PodName.Text, typeof(Vmomi.StoragePod), this.mPod, ref errorMessage))
          {
-            VpxClient.Common.Util.Dialogs.ShowError(errorMessage);
+            VpxClientCommon.Util.Dialogs.ShowError(errorMessage);
             this.DialogResult = DialogResult.None;
             return;
          }

@@ -61,7 +61,7 @@ namespace VpxClient.StoragePod.Tabs
          }
          catch(Exception exception)
          {
-            EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(exception);
+            VpxClientCommon.Util.Dialogs.ShowException(exception);
          }
          base.RefreshManagedObjectRelatedData();
       }
@@ -157,7 +157,7 @@ namespace VpxClient.StoragePod.Tabs
          }
          catch(Exception exception)
          {
-             EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(exception);
+             VpxClientCommon.Util.Dialogs.ShowException(exception);
          }
       }
 

@@ -311,7 +311,7 @@ namespace VpxClient.Cluster.ClusterProperties.EVC
                return evcResult;
             }
 
-            VpxClientCommon.TaskMonitor monitor = VpxClientCommon.TaskMonitor.Watch(task, VpxClientCommon.TaskMonitor.Options.NoReporting);
+            VpxClientCommon.TaskMonitor monitor = VpxClientCommon.TaskMonitor.Watch(task, VpxClientCommon.TaskMonitor.Options.Silent);
 
             Vmomi.TaskInfo taskInfo = monitor.TaskInfo;
             if (taskInfo.Error != null)

@@ -249,7 +249,7 @@ namespace VpxClient.Cluster.ClusterProperties.General
 
 				// True only means the warnings were accepted and the task was submitted; task
 				// errors are shown by TaskMonitor in a dialog.
-				TaskMonitor.Watch(task, OnReconfigureClusterCompleted, TaskMonitor.Options.ShowErrorDialog);
+				TaskMonitor.Watch(task, OnReconfigureClusterCompleted, TaskMonitor.Options.None);
 			}
 			Cursor.Current = Cursors.Arrow;
 

@@ -184,7 +184,7 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.General
             Task task = mCluster.ReconfigureEx(spec, true);
             // EVC changes are not part of the spec. They are applied only after this task
             // completes, which keeps the two steps in order.
-            TaskMonitor.Watch(task, OnReconfigureClusterCompleted, TaskMonitor.Options.SILENT);
+            TaskMonitor.Watch(task, OnReconfigureClusterCompleted, TaskMonitor.Options.Silent);
          }
          // True means the user did not cancel. The reconfigure task may still be running or may
          // still fail.

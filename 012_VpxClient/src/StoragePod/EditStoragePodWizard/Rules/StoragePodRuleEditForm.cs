@@ -670,7 +670,7 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.Rules
                 }
 
                 string rulenameExists = Resource.GetString("Rules.ClusterDrsRuleEditControl.RuleNameExists");
-                EvteTo.Vim.Client.Common.Util.Dialogs.ShowError(rulenameExists, this.Text);
+                VpxClientCommon.Util.Dialogs.ShowError(rulenameExists, this.Text);
 
                 return true;
             }

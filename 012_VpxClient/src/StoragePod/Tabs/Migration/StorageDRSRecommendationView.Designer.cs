@@ -97,7 +97,7 @@ namespace VpxClient.StoragePod.Tabs.Migration
          {
             Vmomi.StoragePod p = rec.Target as Vmomi.StoragePod;
             Vmomi.Task t = managedPod.Service.ServiceInstanceContent.StorageResourceManager.ApplyRecommendationToPod(p != null ? p : managedPod, rec.Key);
-            VpxClientCommon.TaskMonitor.Watch(t, OnApplySdrsRecommendationsCompleted, VpxClientCommon.TaskMonitor.Options.SuppressErrorDialog);
+            VpxClientCommon.TaskMonitor.Watch(t, OnApplySdrsRecommendationsCompleted, VpxClientCommon.TaskMonitor.Options.Silent);
          }
 
          FlushRecommendations();

@@ -123,13 +123,13 @@ namespace VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab
             if (msg.ToString().Length > 0)
             {
                string title = Resource.GetString("CfgEdit.vService.BindingErrorTitle");
-               EvteTo.Vim.Client.Common.Util.Dialogs.ShowError(msg.ToString(), title);
+               VpxClientCommon.Util.Dialogs.ShowError(msg.ToString(), title);
             }
          }
          catch (Exception ex)
          {
             VpxDebug.Log.Trace("An error occurred while applying vService dependency settings", ex);
-            EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(ex);
+            VpxClientCommon.Util.Dialogs.ShowException(ex);
          }
       }
 
@@ -288,7 +288,7 @@ namespace VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab
             // Leaving mVsm null keeps Add, Remove and Edit disabled in UpdateCommandLinks.
             mVsm = null;
             mQueryDependencies = null;
-            EvteTo.Vim.Client.Common.Util.Dialogs.ShowException(ex);
+            VpxClientCommon.Util.Dialogs.ShowException(ex);
          }
       }
 
