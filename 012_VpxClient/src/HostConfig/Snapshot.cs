@@ -6,7 +6,7 @@ using System.Windows.Forms;
 
 using MetaTypes = VmomiSupport.MetaTypes;
 using CoreCtrl = global::EvteTo.Vim.CoreCtrl;
-using ViCore = global::EvteTo.Vim.Vmomi.Core;
+using ViCore = global::Vmomi.Core;
 using VICtrls = global::EvteTo.Vim.Controls;
 using VirtualInfrastructure = global::EvteTo.Vim.VirtualInfrastructure;
 

@@ -8,7 +8,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Ovf;
 using VpxClient.Ovf.Import;
 using static Vmomi.OvfManager;
-using Vmomi.VirtualInfrastructure.Facade;
 using Vmomi.VApp;
 using Vmomi;
 using VpxClient.Common.Util;

@@ -6,7 +6,7 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
    using EvteTo.CustomControls;
    using Vmomi;
    using Vmomi.Action;
-   using Vmomi.Core.PropertyCollector;
+   using static Vmomi.Core.PropertyCollector;
    using Vmomi.Scheduler;
    using VmomiSupport;
    using VpxClient.Common;

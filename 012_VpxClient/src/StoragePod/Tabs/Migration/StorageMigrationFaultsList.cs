@@ -12,7 +12,7 @@ using VpxClientCommon.WizardFramework;
 
 using EvteTo.Vim.Ui.Framework;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 using static VmomiSupport.MetaTypes.Vmomi.StoragePod;
 
