@@ -14,8 +14,8 @@ namespace VpxClientCommon.WizardFramework
 
       protected Label mIntro1;
       protected ListView mSummaryList;
-      private ColumnHeader mOptionColumn;
-      private ColumnHeader mValueColumn;
+      protected ColumnHeader mOptionsColumn;
+      protected ColumnHeader mValuesColumn;
 
       public TocSummaryPage()
       {
@@ -49,8 +49,8 @@ namespace VpxClientCommon.WizardFramework
       {
          mIntro1 = new Label();
          mSummaryList = new ListView();
-         mOptionColumn = new ColumnHeader();
-         mValueColumn = new ColumnHeader();
+         mOptionsColumn = new ColumnHeader();
+         mValuesColumn = new ColumnHeader();
          SuspendLayout();
 
          mIntro1.Name = "mIntro1";
@@ -62,7 +62,7 @@ namespace VpxClientCommon.WizardFramework
          mSummaryList.View = View.Details;
          mSummaryList.FullRowSelect = true;
          mSummaryList.HeaderStyle = ColumnHeaderStyle.Nonclickable;
-         mSummaryList.Columns.AddRange(new ColumnHeader[] { mOptionColumn, mValueColumn });
+         mSummaryList.Columns.AddRange(new ColumnHeader[] { mOptionsColumn, mValuesColumn });
 
          Controls.Add(mSummaryList);
          Controls.Add(mIntro1);

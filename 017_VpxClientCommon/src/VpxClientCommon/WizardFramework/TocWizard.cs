@@ -66,6 +66,12 @@ namespace VpxClientCommon.WizardFramework
          set { btnBack.Enabled = value; }
       }
 
+      public bool CancelEnabled
+      {
+         get { return BtnCancel.Enabled; }
+         set { BtnCancel.Enabled = value; }
+      }
+
       /// <summary>
       /// Builds the pages: adds them to mPages and threads them (mPages.Initialize).
       /// </summary>
