@@ -9,7 +9,7 @@ namespace VpxClient {
     using EvteTo.Vim.Ui.Framework;
     using VpxClient.Common;
     using VpxClient.Common.Localization;
-    using VpxClient.Common.Util.Wizards;
+    using static VpxClient.Common.Util.Wizards;
     using VpxClientCommon;
     using VpxClientCommon.Util;
     using Vmomi;

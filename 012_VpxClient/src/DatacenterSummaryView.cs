@@ -1,6 +1,6 @@
 using VpxClient.Common.Util;
 using VpxClient.Common.Controls;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 
 namespace VpxClient
 {
@@ -45,8 +45,8 @@ namespace VpxClient
       private bool mAlarmActionsRetrieved;
 
       private System.ComponentModel.IContainer components;
-      private VpxClient.Common.Controls.SlidePanel mSlidePanelGeneral;
-      private VpxClient.Common.Controls.SlidePanel mSlidePanelCommands;
+      private SlidePanel mSlidePanelGeneral;
+      private SlidePanel mSlidePanelCommands;
       private EvteTo.CustomControls.CommandList mCommandList;
       private System.Windows.Forms.Panel mPnlGeneral;
       private System.Windows.Forms.Panel mPnlGeneralSettings;
@@ -477,7 +477,7 @@ namespace VpxClient
       {
          var resources = new System.ComponentModel.ComponentResourceManager(typeof(DatacenterSummaryView));
          this.mPlaceHolderTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-         this.mSlidePanelGeneral           = new VpxClient.Common.Controls.SlidePanel();
+         this.mSlidePanelGeneral           = new SlidePanel();
          this.mPnlGeneral                  = new System.Windows.Forms.Panel();
          this.mPnlAlarmActions             = new System.Windows.Forms.Panel();
          this.staticDisabled               = new EvteTo.CustomControls.LabelEx();
@@ -494,7 +494,7 @@ namespace VpxClient
          this.sLabelNetworks               = new System.Windows.Forms.Label();
          this.sLabelDataStores             = new System.Windows.Forms.Label();
          this.sLabelVms                    = new System.Windows.Forms.Label();
-         this.mSlidePanelCommands          = new VpxClient.Common.Controls.SlidePanel();
+         this.mSlidePanelCommands          = new SlidePanel();
          this.mCommandList                 = new EvteTo.CustomControls.CommandList();
          this.mPlaceHolderTableLayoutPanel.SuspendLayout();
          this.mSlidePanelGeneral.SuspendLayout();

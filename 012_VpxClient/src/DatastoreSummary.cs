@@ -32,9 +32,9 @@ namespace VpxClient {
 
         private Label mType;
         private Label mTypeLabel;
-        private Common.Controls.SlidePanel mCmdSlidePanel;
+        private SlidePanel mCmdSlidePanel;
         private CommandList mCommandList;
-        private Common.Controls.SlidePanel mCapacitySlidePanel;
+        private SlidePanel mCapacitySlidePanel;
         private LabelEx mLastUpdated;
         private Label mLastUpdatedLabel;
         private LabelEx mFreeSpace;
@@ -49,7 +49,7 @@ namespace VpxClient {
         private Label mNumVMsLabel;
         private Label mNumHosts;
         private Label mNumHostsLabel;
-        private Common.Controls.SlidePanel mGeneralSlidePanel;
+        private SlidePanel mGeneralSlidePanel;
         private Panel mGeneralPlaceHolderPanel;
         private Panel mGeneralDatastoreInfoPanel;
         private Panel mGeneralAlarmActionsPanel;
@@ -64,14 +64,14 @@ namespace VpxClient {
         private DatastoreCapabilitiesControl mDatastoreCapabilities;
         private TableLayoutPanel mRightPlaceHolderTableLayoutPanel;
         private LinkLabelEx mRefreshDatastoreCapabilitiesLinkLabel;
-        private Common.Controls.SlidePanel mStorageProfilesSlidePanel;
+        private SlidePanel mStorageProfilesSlidePanel;
         private TableLayoutPanel mStorageProfilesTableLayoutPanel;
         private LinkLabelEx mRefreshLinkLabel;
 
         private void InitializeComponent() {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(DatastoreSummary));
             this.mLeftPlaceHolderTableLayoutPanel = new TableLayoutPanel();
-            this.mGeneralSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+            this.mGeneralSlidePanel = new SlidePanel();
             this.mGeneralPlaceHolderPanel = new Panel();
             this.mGeneralAlarmActionsPanel = new Panel();
             this.mAlarmActionsStatusLabel = new Label();
@@ -85,10 +85,10 @@ namespace VpxClient {
             this.mNumHosts = new Label();
             this.mNumVMs = new Label();
             this.mNumVMsLabel = new Label();
-            this.mCmdSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+            this.mCmdSlidePanel = new SlidePanel();
             this.mCommandList = new CommandList();
             this.mDatastoreCapabilities = new DatastoreCapabilitiesControl();
-            this.mCapacitySlidePanel = new VpxClient.Common.Controls.SlidePanel();
+            this.mCapacitySlidePanel = new SlidePanel();
             this.mRefreshLinkLabel = new LinkLabelEx();
             this.mLastUpdated = new LabelEx();
             this.mLastUpdatedLabel = new Label();
@@ -99,7 +99,7 @@ namespace VpxClient {
             this.mCapacity = new LabelEx();
             this.mCapacityLabel = new Label();
             this.mRightPlaceHolderTableLayoutPanel = new TableLayoutPanel();
-            this.mStorageProfilesSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+            this.mStorageProfilesSlidePanel = new SlidePanel();
             this.mStorageProfilesTableLayoutPanel = new TableLayoutPanel();
             this.mRefreshDatastoreCapabilitiesLinkLabel = new LinkLabelEx();
             this.mLeftPlaceHolderTableLayoutPanel.SuspendLayout();

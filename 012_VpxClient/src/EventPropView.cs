@@ -11,7 +11,7 @@ using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Main;
 using VpxClient.Common.Util.UiCommon;
-using VpxClient.Common.Util.Helper;
+using static VpxClient.Common.Util.Helper;
 using VpxClientCommon;
 using VpxClient.VIClient.Util;
 using VpxClient.Common.Util.Menu;

@@ -7,9 +7,9 @@ namespace VpxClient {
    using System.Windows.Forms;
    using QuabeVia;
    using VpxClient.Common;
-   using VpxClient.Common.Globals;
+   using static VpxClient.Common.Globals;
    using VpxClient.Common.Localization;
-   using VpxClient.Common.UiCommands;
+   using static VpxClient.Common.UiCommands;
    using VpxClient.Cluster;
    using static Vmomi.Core.PropertyCollector;
    using Vmomi;

@@ -10,7 +10,7 @@ namespace VpxClient
    using VpxClient.Common.Controls;
    using EvteTo.CustomControls;
    using VpxClient.Common.Localization;
-   using VpxClient.Common.UiCommands;
+   using static VpxClient.Common.UiCommands;
    using VpxClientCommon.Util;
    using VMDvs = Vmomi.Dvs;
    using VMDvsDVPgEvent = Vmomi.Event.DvsPortConnectedEvent;
@@ -653,7 +653,7 @@ namespace VpxClient
       {
           System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(NetworkSummary));
           this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-          this.mSpNetworkInfo = new VpxClient.Common.Controls.SlidePanel();
+          this.mSpNetworkInfo = new SlidePanel();
           this.mGeneralPlaceHolderPanel = new System.Windows.Forms.Panel();
           this.mNetworkAlarmActionsPanel = new System.Windows.Forms.Panel();
           this.mNetworkAlarmActionsStatusLabel = new System.Windows.Forms.Label();
@@ -665,9 +665,9 @@ namespace VpxClient
           this.mAccessible = new System.Windows.Forms.Label();
           this.mIpPoolLabel = new System.Windows.Forms.Label();
           this.mIpPoolNameLabel = new System.Windows.Forms.Label();
-          this.mSpCommands = new VpxClient.Common.Controls.SlidePanel();
+          this.mSpCommands = new SlidePanel();
           this.mClCommands = new EvteTo.CustomControls.CommandList();
-          this.mDVPGSummarySlidePanel = new VpxClient.Common.Controls.SlidePanel();
+          this.mDVPGSummarySlidePanel = new SlidePanel();
           this.mTablePanel = new System.Windows.Forms.TableLayoutPanel();
           this.mDvpIpPoolNameLabel = new System.Windows.Forms.Label();
           this.mDVPAlarmActionsPanel = new System.Windows.Forms.Panel();

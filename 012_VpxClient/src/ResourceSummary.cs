@@ -109,7 +109,7 @@ namespace VpxClient {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ResourceSummary));
          this.mCommandList = new EvteTo.CustomControls.CommandList();
          this.mLeftPlaceHolderTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-         this.mGeneralSlidePanel = new global::VpxClient.Common.Controls.SlidePanel();
+         this.mGeneralSlidePanel = new global::SlidePanel();
          this.mGeneralPlaceHolderPanel = new System.Windows.Forms.Panel();
          this.mGeneralAlarmActionsPanel = new System.Windows.Forms.Panel();
          this.mAlarmActionsLabel = new System.Windows.Forms.Label();
@@ -129,7 +129,7 @@ namespace VpxClient {
          this.mNumVMs = new System.Windows.Forms.Label();
          this.mNumRunningVMsLabel = new System.Windows.Forms.Label();
          this.mMemoryPanel = new global::VpxClient.Statistics.ResourcePanel();
-         this.mCmdSlidePanel = new global::VpxClient.Common.Controls.SlidePanel();
+         this.mCmdSlidePanel = new global::SlidePanel();
          this.mCPUPanel = new global::VpxClient.Statistics.ResourcePanel();
          this.mLeftPlaceHolderTableLayoutPanel.SuspendLayout();
          this.mGeneralSlidePanel.SuspendLayout();

@@ -21,13 +21,13 @@ namespace VpxClient
 		#region data members
 		private Vmomi.ResourceConfigSpec mResourceConfigSpec = null;
 		private Vmomi.ResourcePool.RuntimeInfo mRuntimeInfo = null;
-		private VpxClient.Common.Controls.SlidePanel mCmdSlidePanel;
-		private VpxClient.Common.Controls.SlidePanel mCPUSlidePanel;
+		private SlidePanel mCmdSlidePanel;
+		private SlidePanel mCPUSlidePanel;
 		private System.Windows.Forms.Label mCPUShares;
 		private System.Windows.Forms.Label mCurrCPUUsage;
 		private System.Windows.Forms.Label mCurrMemUsage;
-		private VpxClient.Common.Controls.SlidePanel mResSlidePanel;
-		private VpxClient.Common.Controls.SlidePanel mMemSlidePanel;
+		private SlidePanel mResSlidePanel;
+		private SlidePanel mMemSlidePanel;
 		private System.Windows.Forms.Label mMemShares;
 		private System.Windows.Forms.Label mlMemSharesLabel;
 		private EvteTo.CustomControls.CommandList mCommandList;
@@ -53,7 +53,7 @@ namespace VpxClient
 		private VpxClient.Common.PropertyPoller<Vmomi.Core.PropertyCollector.ObjectContentArray> mQuickstatPoll = null;
 		private System.Windows.Forms.Label staticMemoryHeader;
 		private System.Windows.Forms.Label staticCpuHeader;
-		private VpxClient.Common.Controls.SlidePanel mGeneralSlidePanel;
+		private SlidePanel mGeneralSlidePanel;
 		private System.Windows.Forms.Panel mGeneralPlaceHolderPanel;
 		private System.Windows.Forms.Panel mGeneralAlarmActionsPanel;
 		private System.Windows.Forms.Label mAlarmActionsStatusLabel;
@@ -73,7 +73,7 @@ namespace VpxClient
 		{
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ResourceSummaryPreLogan));
          this.mCommandList = new EvteTo.CustomControls.CommandList();
-         this.mGeneralSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mGeneralSlidePanel = new SlidePanel();
          this.mGeneralPlaceHolderPanel = new System.Windows.Forms.Panel();
          this.mGeneralAlarmActionsPanel = new System.Windows.Forms.Panel();
          this.mAlarmActionsStatusLabel = new System.Windows.Forms.Label();
@@ -85,7 +85,7 @@ namespace VpxClient
          this.mNumRunningVMs = new System.Windows.Forms.Label();
          this.mNumVMs = new System.Windows.Forms.Label();
          this.mNumRunningVMsLabel = new System.Windows.Forms.Label();
-         this.mCPUSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mCPUSlidePanel = new SlidePanel();
          this.mCPUType = new System.Windows.Forms.Label();
          this.staticCpuReservationType = new System.Windows.Forms.Label();
          this.mCPUShares = new System.Windows.Forms.Label();
@@ -96,7 +96,7 @@ namespace VpxClient
          this.staticMinCPUAvailableLabel = new System.Windows.Forms.Label();
          this.mCPULimit = new System.Windows.Forms.Label();
          this.staticMaxCPUAllowedLabel = new System.Windows.Forms.Label();
-         this.mMemSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mMemSlidePanel = new SlidePanel();
          this.mMemType = new System.Windows.Forms.Label();
          this.staticMemType = new System.Windows.Forms.Label();
          this.mMemShares = new System.Windows.Forms.Label();
@@ -107,12 +107,12 @@ namespace VpxClient
          this.staticMinMemAvailableLabel = new System.Windows.Forms.Label();
          this.mMemLimit = new System.Windows.Forms.Label();
          this.staticMaxMemAllowedLabel = new System.Windows.Forms.Label();
-         this.mResSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mResSlidePanel = new SlidePanel();
          this.staticMemoryHeader = new System.Windows.Forms.Label();
          this.staticCpuHeader = new System.Windows.Forms.Label();
          this.mCurrCPUUsage = new System.Windows.Forms.Label();
          this.mCurrMemUsage = new System.Windows.Forms.Label();
-         this.mCmdSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mCmdSlidePanel = new SlidePanel();
          this.mGeneralSlidePanel.SuspendLayout();
          this.mGeneralPlaceHolderPanel.SuspendLayout();
          this.mGeneralAlarmActionsPanel.SuspendLayout();

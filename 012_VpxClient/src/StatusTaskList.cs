@@ -17,7 +17,7 @@ using VpxClient.Common.UI;
 using VpxClient.RAS;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon.Util.Inventory;
+using static VpxClientCommon.Util.Inventory;
 using VpxClient.Common.Localization;
 using EvteTo.VIClient.Plugins2;
 using MetaTypes = VmomiSupport.MetaTypes;

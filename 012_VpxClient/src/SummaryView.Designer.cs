@@ -28,7 +28,7 @@ namespace VpxClient
          this.mRefreshMenuItem = new System.Windows.Forms.ToolStripMenuItem();
          this.mGoToConsoleMenuItem = new System.Windows.Forms.ToolStripMenuItem();
          this.mRightPlaceHolderTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-         this.slidePanelResources = new VpxClient.Common.Controls.SlidePanel();
+         this.slidePanelResources = new SlidePanel();
          this.mRefreshLinkLabel = new EvteTo.CustomControls.LinkLabelEx();
          this.mLabelCommittedStorage = new EvteTo.CustomControls.LabelEx();
          this.mLabelUnsharedStorage = new EvteTo.CustomControls.LabelEx();
@@ -44,7 +44,7 @@ namespace VpxClient
          this.mLabelMemUtilization = new EvteTo.CustomControls.LabelEx();
          this.mDatastoreView = new VpxClientCommon.DatastoreView();
          this.mNetworkView = new NetworkView();
-         this.slidePanelFaultTolerance = new VpxClient.Common.Controls.SlidePanel();
+         this.slidePanelFaultTolerance = new SlidePanel();
          this.mPanelFaultTolerance = new System.Windows.Forms.Panel();
          this.mPanelSecondaries = new System.Windows.Forms.Panel();
          this.mFtLatencyStatusPictureBox = new System.Windows.Forms.PictureBox();
@@ -73,13 +73,13 @@ namespace VpxClient
          this.mLabelPrimaryFaultToleranceState = new EvteTo.CustomControls.LabelEx();
          this.staticFTPrimaryStatus = new EvteTo.CustomControls.LabelEx();
          this.mLabelFTSecondaryLocation = new EvteTo.CustomControls.LinkLabelEx();
-         this.slidePanelConsole = new VpxClient.Common.Controls.SlidePanel();
+         this.slidePanelConsole = new SlidePanel();
          this.mConsolePicture = new System.Windows.Forms.PictureBox();
-         this.slidePanelManagedBy = new VpxClient.Common.Controls.SlidePanel();
+         this.slidePanelManagedBy = new SlidePanel();
          this.staticSolutionLabel = new System.Windows.Forms.Label();
          this.mSolutionNameLabel = new EvteTo.CustomControls.LabelEx();
          this.mSolutionLinkLabel = new EvteTo.CustomControls.LinkLabelEx();
-         this.slidePanelStoragePolicy = new VpxClient.Common.Controls.SlidePanel();
+         this.slidePanelStoragePolicy = new SlidePanel();
          this.mTblLayoutStorageProfiles = new System.Windows.Forms.TableLayoutPanel();
          this.mRefreshStorageProfilesLinkLabel = new EvteTo.CustomControls.LinkLabelEx();
          this.staticStorageProfileLabel = new System.Windows.Forms.Label();
@@ -90,7 +90,7 @@ namespace VpxClient
          this.mStorageProfileCompliancePictureBox = new System.Windows.Forms.PictureBox();
          this.mStorageProfileComplianceLabel = new System.Windows.Forms.LinkLabel();
          this.mLeftPlaceHoldeTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-         this.slidePanelGeneral = new VpxClient.Common.Controls.SlidePanel();
+         this.slidePanelGeneral = new SlidePanel();
          this.mTblLayoutGeneral = new System.Windows.Forms.TableLayoutPanel();
          this.mProtectionLabel = new System.Windows.Forms.Label();
          this.mParentVAppLinkLabel = new EvteTo.CustomControls.LinkLabelEx();
@@ -143,9 +143,9 @@ namespace VpxClient
          this.mTblLayoutTools = new System.Windows.Forms.TableLayoutPanel();
          this.mLabelTools = new EvteTo.CustomControls.LabelEx();
          this.mToolsPictureBox = new System.Windows.Forms.PictureBox();
-         this.slidePanelCommands = new VpxClient.Common.Controls.SlidePanel();
+         this.slidePanelCommands = new SlidePanel();
          this.mCommandList = new EvteTo.CustomControls.CommandList();
-         this.slidePanelNotes = new VpxClient.Common.Controls.SlidePanel();
+         this.slidePanelNotes = new SlidePanel();
          this.mPictureBoxEdit = new System.Windows.Forms.PictureBox();
          this.mLabelNotes = new EvteTo.CustomControls.LabelEx();
          this.mButtonEdit = new VpxClient.HostConfig.LinkButton();

@@ -2,7 +2,7 @@ using System.ComponentModel;
 
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Util.Helper;
+using static VpxClient.Common.Util.Helper;
 
 namespace VpxClient
 {

@@ -769,61 +769,61 @@ namespace VpxClient
             //Secondary VM images
             if (VmHelper.IsSecondaryVm(ftRole) && summary.Runtime.FaultToleranceState == Vmomi.VirtualMachine.FaultToleranceState.starting)
             {
-                imageIndex = isSvaEntity ? VMImageIndex.Secondary_SVA : VMImageIndex.Secondary;
+                imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSecondaryRestartingSVA : VMImageIndex.VirtualMachineSecondaryRestarting;
             }            
             else if (summary.Runtime.Question != null)
             {
                 if (VmHelper.IsPrimaryVm(ftRole))
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.Primary_Question_SVA : VMImageIndex.Primary_Question;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachinePrimaryStuckSVA : VMImageIndex.VirtualMachinePrimaryStuck;
                 }
                 else
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.PoweredOn_Question_SVA : VMImageIndex.PoweredOn_Question;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineStuckSVA : VMImageIndex.VirtualMachineStuck;
                 }
             }
             
             else if (summary.Config != null && summary.Config.Template == true)
             {
-                imageIndex = isSvaEntity ? VMImageIndex.Template_SVA : VMImageIndex.Template;
+                imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineTemplateSVA : VMImageIndex.VirtualMachineTemplate;
             }
             else if (summary.Runtime.PowerState == Vmomi.VirtualMachine.PowerState.poweredOn)
             {
                 if (VmHelper.IsPrimaryVm(ftRole))
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.Primary_On_SVA : VMImageIndex.Primary_On;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachinePrimaryOnSVA : VMImageIndex.VirtualMachinePrimaryOn;
                 }
                 else if (VmHelper.IsSecondaryVm(ftRole))
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.Secondary_On_SVA : VMImageIndex.Secondary_On;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSecondaryOnSVA : VMImageIndex.VirtualMachineSecondaryOn;
                 }
                 else
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.PoweredOn_SVA : VMImageIndex.PoweredOn;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineOnSVA : VMImageIndex.VirtualMachineOn;
                 }
             }
             else if (summary.Runtime.PowerState == Vmomi.VirtualMachine.PowerState.suspended)
             {
                 if (VmHelper.IsPrimaryVm(ftRole))
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.Primary_Suspended_SVA : VMImageIndex.Primary_Suspended;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSuspendedFTSVA : VMImageIndex.VirtualMachineSuspendedFT;
                 }
                 else
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.Suspended_SVA : VMImageIndex.Suspended;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSuspendedSVA : VMImageIndex.VirtualMachineSuspended;
                 }
             }
             else if (VmHelper.IsPrimaryVm(ftRole))
             {
-                imageIndex = isSvaEntity ? VMImageIndex.Primary_Off_SVA : VMImageIndex.Primary_Off;
+                imageIndex = isSvaEntity ? VMImageIndex.VirtualMachinePrimarySVA : VMImageIndex.VirtualMachinePrimary;
             }
             else if (VmHelper.IsSecondaryVm(ftRole))
             {
-                imageIndex = isSvaEntity ? VMImageIndex.Secondary_Off_SVA : VMImageIndex.Secondary_Off;
+                imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSecondarySVA : VMImageIndex.VirtualMachineSecondary;
             }
             else
             {
-                imageIndex = isSvaEntity ? VMImageIndex.PoweredOff_SVA : VMImageIndex.PoweredOff;
+                imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSVA : VMImageIndex.VirtualMachine;
             }
 
             return (int)imageIndex;
@@ -2638,7 +2638,7 @@ namespace VpxClient
             if (String.IsNullOrEmpty(prevName))
             {
                // A new row gets the powered-off icon until a summary gives the real state.
-               to.ImageIndex = (int)VMImageIndex.PoweredOff;
+               to.ImageIndex = (int)VMImageIndex.VirtualMachine;
             }
          }
       }

@@ -10,7 +10,7 @@ using VpxClient.Common;
 using VpxClient.Common.Util;
 using QuabeVia;
 using VmomiSupport;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 
 namespace VpxClient {
    /// <summary>
