@@ -17,6 +17,7 @@ namespace VpxClient {
     using QuabeVia;
     using VmomiSupport;
     using VpxClient.Common.UICommands;
+    using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
     public class AclList : ListViewData {
 

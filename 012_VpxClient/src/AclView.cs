@@ -11,6 +11,7 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClientCommon;
 using QuabeVia;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient
 {

@@ -8,7 +8,6 @@ using QuabeVia;
 using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.GlobalsEnums;
 using VpxClient.Common.Util;
 using VpxClient.Cluster.ClusterProperties.DAS;
 using VmomiSupport;
@@ -16,6 +15,7 @@ using Vmomi;
 using Vmomi.Alarm;
 using static Vmomi.Core.PropertyCollector;
 using PropertyCollector = Vmomi.Core.PropertyCollector;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient
 {

@@ -4,8 +4,6 @@ using System.ComponentModel ;
 using System.Drawing ;
 using System.Windows.Forms ;
 using EvteTo.CustomControls;
-using VmomiConnection = VirtualInfrastructure.Connection;
-using MoRef = EvteTo.Vim.Ui.Framework.MoRef ;
 using VpxClient.Common.Localization;
 using VpxClientCommon ;
 

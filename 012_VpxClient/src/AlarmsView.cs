@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using EvteTo.CustomControls;
-using EvteTo.Utility;
 using EvteTo.Vim.Ui.Framework;
 
 using VpxClientCommon;

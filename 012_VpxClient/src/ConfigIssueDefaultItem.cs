@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using EvteTo.Vim.Ui.Control;
 using EvteTo.Vim;
 using EvteTo.Vim.Ui.Framework;
 using VmomiSupport;

@@ -4,7 +4,6 @@ using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
-using VpxClient.Common.DockPanelUtils;
 using QuabeVia;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;

@@ -10,15 +10,12 @@ using QuabeVia.Utils;
 using Vmomi;
 using VmomiSupport;
 using VmomiSupport.Inventory;
-using VmomiActions = VpxClient.Common.Vmomi.ActionForwarders;
 using VpxClient.Common.Localization;
-using ActionParams = QuabeVia.Utils.ValidationUtils.ActionParams;
 using VpxClientCommon;
 using EvteTo.CustomControls;
 using VpxClient.Common.Util;
 using VpxClient.Common;
 using MetaTypes = VmomiSupport.MetaTypes;
-using ValidationResultList = System.Collections.Generic.List<QuabeVia.Utils.ValidationUtils.ValidationResult>;
 
 namespace VpxClient
 {

@@ -9,13 +9,9 @@ using VpxClientCommon;
 using VpxClient.Common;
 using EvteTo.CustomControls;
 using VpxClient.Search;
-using VpxClient.VMNetworks;
 
 using EvteTo.Vim.Ui.Framework;
-using ActionParams = QuabeVia.Utils.ValidationUtils.ActionParams;
-using VpxCommonActions = VpxClient.Common.Vmomi.ActionForwarders;
 using EvteTo.VIClient.Plugins2;
-using EvteTo.VIClient.Plugins2.Views;
 using VpxClient.Maps;
 using VpxClient.DatastoreBrowserUtils;
 using VpxClientCommon.DatastoreBrowserClient;

@@ -5,7 +5,6 @@ using EvteTo.Vim;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Util;
-using VpxClient.Common.Views;
 using VpxClientCommon;
 
 namespace VpxClient

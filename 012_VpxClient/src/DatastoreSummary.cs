@@ -19,6 +19,7 @@ using VpxClient.DatastoreBrowserUtils;
 using VpxClient.Common.Localization;
 using VpxClient.StoragePBM.StorageCapabilies;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 namespace VpxClient {
 
     ///<summary>

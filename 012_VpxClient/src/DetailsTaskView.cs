@@ -623,7 +623,7 @@ namespace VpxClient
                 height = 150;
             }
             Height = height;
-            _staticFrame.ColumnStyles[1] = new ColumnStyle(SizeType.AutoSize);
+            _staticFrame.ColumnStyles[1] = new System.Windows.Forms.ColumnStyle(SizeType.AutoSize);
             _lnkLongDesc.Text = string.Empty;
             _lnkLongDesc.Image = Resource.GetImage("icons/help");
             _lnkLongDesc.Cursor = Cursors.Hand;

@@ -6,18 +6,10 @@ using System.Windows.Forms;
 using EvteTo.Vim;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.CustomControls;
-using VpxClientCommon.Exceptions;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Main;
-using VpxClient.Common.Util.UiCommon;
 using static VpxClient.Common.Util.Helper;
 using VpxClientCommon;
-using VpxClient.VIClient.Util;
-using VpxClient.Common.Util.Menu;
-using VpxClient.Common.Mui;
-using VpxClient.Common.SessionManagement;
-using ImageResource = VpxClient.Common.Util.ImageResource.ImageResource;
 using Resource = VpxClient.Common.Localization.Resource;
 
 

@@ -6,7 +6,6 @@ using EvteTo.CustomControls;
 using EvteTo.CustomControls.Win32;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;
-using VpxClient.Common.ExtensionMethods;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using Vmomi.Event;

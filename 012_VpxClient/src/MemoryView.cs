@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Log;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VpxClientCommon.Util;

@@ -2,7 +2,6 @@ using QuabeVia;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Skins;
 using VpxClient.GettingStarted;
 using VpxClientCommon;
 using VpxClientCommon.Util;

@@ -15,8 +15,6 @@ using VpxClient.Common.Localization;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.CustomControls;
 using VpxClient;
-using VpxClient.Common.Skins;
-using VpxClientCommon.Util.Input;
 
 namespace VpxClient
 {

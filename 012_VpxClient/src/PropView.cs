@@ -14,6 +14,7 @@ using EvteTo.Vim.Ui.Framework;
 using QuabeVia;
 using VmomiSupport;
 using Client = VpxClientCommon;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient {
    /// <summary>

@@ -1590,7 +1590,7 @@ namespace VpxClient
       }
 
       protected override void DoDrawString(Graphics g, string text, Rectangle rc,
-         ColumnStyle columnStyle, Color color, int index,
+         EvteTo.CustomControls.ColumnStyle columnStyle, Color color, int index,
          ListViewItem item)
       {
          // Column 2 stores an unlimited limit as "-1", and this shows the unlimited text in its

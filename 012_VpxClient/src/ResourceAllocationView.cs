@@ -8,13 +8,9 @@ using QuabeVia;
 using VimUi = EvteTo.Vim.Ui.Framework;
 
 using Localization = VpxClient.Common.Localization;
-using VpxClient.Common.Model;
 using VpxClient.Common.Util;
-using VpxClientCommon.Path;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon.VirtualObjects.Core;
-using VpxClientCommon.VirtualObjects.ResourcePoolView;
 
 namespace VpxClient
 {

@@ -1,14 +1,11 @@
-using VirtualInfrastructure = Vmacore.VirtualInfrastructure;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.VIClient.Plugins2;
 using EvteTo.CustomControls;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClient.Hosts;
 using VpxClient.Performance;
 using VpxClient.VMConfig;
-using VpxClientCommon.FormWin;
 using VpxClientCommon.Util;
 using VpxClient.Maps;
 using VpxClient.GettingStarted;

@@ -11,7 +11,6 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.SearchCommon;
 using VpxClient.Common.Util;
 using VpxClient.Statistics;
 using VpxClientCommon;
@@ -22,6 +21,7 @@ using Vmomi;
 using Vmomi.Core;
 using static Vmomi.Core.PropertyCollector;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient {
    /// <summary>

@@ -13,7 +13,6 @@ using QuabeVia.Utils;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;
-using VpxClient.Common.UI;
 using VpxClient.RAS;
 using VpxClientCommon;
 using VpxClientCommon.Util;
@@ -21,6 +20,7 @@ using static VpxClientCommon.Util.Inventory;
 using VpxClient.Common.Localization;
 using EvteTo.VIClient.Plugins2;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient
 {

@@ -12,20 +12,18 @@ using Vmomi.Core;
 using Vmomi.Option;
 using VmomiSupport;
 using VpxClient.Common;
-using VpxClient.Common.TablessTree;
 using VpxClient.Common.Util;
 using VpxClient.VM;
 using VpxClient.Common.Localization;
 using VpxClient.DatastoreBrowserUtils;
 using VpxClient.VMMigration;
-using VpxClientCommon.Softkeys;
 using VpxClientCommon;
-using VpxClientCommon.Search;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.WizardFramework;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient
 {

@@ -256,7 +256,7 @@ namespace VpxClient
 
       void DisableOpenConsoleItem(CommandListItem item)
       {
-         MozartTaskItemInfo info = item.Tag as MozartTaskItemInfo;
+         CommandListItemInfo info = item.Tag as CommandListItemInfo;
          VirtualMachine vm = mManagedObject as VirtualMachine;
          // The console item is disabled for a secondary VM that is not powered on; it stays
          // visible.
@@ -687,7 +687,7 @@ namespace VpxClient
                summary.Runtime.Host);
             mLabelHost.LinkArea = new LinkArea(0, mLabelHost.Text.Length);
             // See bug #105789
-            mLabelHost.LinkBehavior = LinkBehavior.NeverUnderline;
+            mLabelHost.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
             mLabelHost.Tag = summary.Runtime.Host;
 
             // The EVC mode lookup is skipped for a single host, where the EVC data is not read.

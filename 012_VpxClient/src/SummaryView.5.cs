@@ -6,25 +6,16 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using QuabeVia;
-using VirtualInfrastructure.Events;
 using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using VpxClient.Common.Menu;
-using VpxClientCommon.Resource;
 using VpxClient.Common.Localization;
-using Event = VirtualInfrastructure.Event;
-using VimUiFramework;
 using EvteTo.Vim.Ui.Framework;
 using Vmomi.Scheduler;
 using EvteTo.Vim.Ui;
 using VpxClient.Common.Controls;
 using VpxClient.VM;
-using VpxClientGraphics.Input;
-using VpxClientGraphics.Base;
 using VpxClientGraphics;
-using VpxClientGraphics.Drawing;
-using VpxClientGraphics.WinGraphics;
 
 namespace VpxClient
 {

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VpxClientCommon;
-using VpxClientCommon.OperationsService;
 using EvteTo.CustomControls;
 using VpxClient.Common.Controls;
 

@@ -4,23 +4,18 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using Vim = Vmomi;
 using System.Drawing;
-using VpxClient.VM.PowerOps;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.VM;
 using VmomiSupport;
 using VpxClient.Common.Controls;
-using EvteTo.Vim.Ui.Framework.Task;
 using System.Collections.Generic;
 using VpxClient.Common.Util;
 using QuabeVia;
 using VpxClient.Common;
 using VpxClient.HostConfig;
 using VpxClient.Licensing;
-using VpxClient.EsxAgentManagerIntegration;
 using VpxClientCommon.DatastoreBrowserClient;
 using VpxClientCommon;
-using VpxClient.VmProtectionUi.VmDasProtection;
-using VmomiUi = VpxClient.VmProtectionUi;
 using VpxClient.DatastoreBrowserUtils;
 
 namespace VpxClient {

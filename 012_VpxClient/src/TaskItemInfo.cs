@@ -2,13 +2,9 @@ using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon.Graphics;
-using VpxClientCommon.Virtualui;
 using VpxClient.Common.Localization;
 using QuabeVia;
 using VmomiSupport;
-using VpxClientCommon.Util.WizardWalkThrough;
-using VirtualInfrastructure.EventBus;
 
 namespace VpxClient
 {

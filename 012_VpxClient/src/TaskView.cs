@@ -10,7 +10,6 @@ using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClientCommon;
 using Util=EvteTo.CustomControls.Util;
-using VimB=EvteTo.Vim.VimClient;
 
 namespace VpxClient
 {

@@ -4,15 +4,11 @@ using System.Drawing;
 using System.Runtime.Remoting;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
-using EvteTo.Rpc;
 using EvteTo.Vim;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Vim.Ui.Views;
 using VpxClient.Common;
-using VpxClient.Common.Data;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClient.Common.Interfaces;
 using VpxClientCommon;
 
 namespace VpxClient

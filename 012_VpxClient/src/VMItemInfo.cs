@@ -2,10 +2,8 @@
 
 using EvteTo.CustomControls;
 using QuabeVia;
-using VIHelpers;
 using Vmomi;
 using Vm = Vmomi.Vm;
-using VClientCommon;
 
 #endregion
 

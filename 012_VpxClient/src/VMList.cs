@@ -1695,13 +1695,13 @@ namespace VpxClient
          switch (status)
          {
             case "green":
-               return (int)VMStatusIndex.Green;
+               return (int)ToolsVersionStatusImgIndex.Green;
             case "yellow":
-               return (int)VMStatusIndex.Yellow;
+               return (int)ToolsVersionStatusImgIndex.Yellow;
             case "red":
-               return (int)VMStatusIndex.Red;
+               return (int)ToolsVersionStatusImgIndex.Red;
             default:
-               return (int)VMStatusIndex.Unknown;
+               return (int)ToolsVersionStatusImgIndex.Unknown;
          }
       }
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UserControls;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VpxClientCommon.Util;
-using VimUiFramework;
 using VpxClient.Statistics;
 using VpxClientCommon;
 using VpxClient.Common;

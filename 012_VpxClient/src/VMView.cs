@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using VimUiFramework;
 using Resource = VpxClient.Common.Localization.Resource;
 using VpxClient.Common;
 using VpxClientCommon;

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClientCommon.Util;
-using VpxClientCommon.Esx;
-using VpxClientCommon.Soap;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 

@@ -21,6 +21,17 @@ namespace EvteTo.CustomControls
       {
       }
 
+      public ToolStripMenuItemEx(string text, System.Drawing.Image image, System.EventHandler onClick, int id)
+         : base(text, image, onClick)
+      {
+         mId = id;
+      }
+
+      public ToolStripMenuItemEx(string text, System.Drawing.Image image, System.EventHandler onClick, string name)
+         : base(text, image, onClick, name)
+      {
+      }
+
       public int Id
       {
          get { return mId; }
