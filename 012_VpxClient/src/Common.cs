@@ -134,7 +134,8 @@ namespace VpxClient
       HostDisconnected,
       HostMaintanenceMode,
       HostStandby,
-      HostTransparent
+      HostTransparent,
+      HostConnecting
    }
 
    /// <summary>

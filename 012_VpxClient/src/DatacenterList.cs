@@ -250,7 +250,7 @@ namespace VpxClient
             Resource.GetString("vpxClient.DatacenterList.NewDatacenter"),
             null,
             menuClickHanlder,
-            (int)MenuItemID.NEW_DATACENTER);
+            (int)DCMenuId.DCI_NEWDC);
          // The New Datacenter item stays visible and is only disabled when the current folder does
          // not allow creating a datacenter.
          newDatacenterItem.Enabled = Common.Util.Helper.ShowNewDatacenterCommandInFolder(ManagedObject);
@@ -302,9 +302,9 @@ namespace VpxClient
       {
          ToolStripMenuItemEx ownerDrawMenuItem = (ToolStripMenuItemEx)sender;
 
-         switch ((MenuItemID)ownerDrawMenuItem.Id)
+         switch ((DCMenuId)ownerDrawMenuItem.Id)
          {
-            case MenuItemID.NEW_DATACENTER:
+            case DCMenuId.DCI_NEWDC:
                // The default menu is built only for the list's container, which is assumed here to
                // be a Folder. Any other type makes the cast throw.
                Folder folder = (Folder)ManagedObject;

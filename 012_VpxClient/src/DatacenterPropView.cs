@@ -7,6 +7,7 @@ using VpxClient.Performance;
 using VpxClient.Voe.IpPoolConfig;
 using VpxClientCommon;
 using VpxClient.Common;
+using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
 using VpxClient.Search;
 

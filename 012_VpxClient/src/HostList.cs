@@ -7,9 +7,7 @@ namespace VpxClient {
    using System.Windows.Forms;
    using QuabeVia;
    using VpxClient.Common;
-   using static VpxClient.Common.Globals;
    using VpxClient.Common.Localization;
-   using static VpxClient.Common.UiCommands;
    using VpxClient.Cluster;
    using static Vmomi.Core.PropertyCollector;
    using Vmomi;
@@ -341,24 +339,24 @@ namespace VpxClient {
          switch (item.Id) {
             case 1: // "Add Host"
                if (ManagedObject is Vmomi.Folder) {
-                  Folder.AddHost((Vmomi.Folder)ManagedObject);
+                  UiCommands.Folder.AddHost((Vmomi.Folder)ManagedObject);
                }
                else if (ManagedObject is Vmomi.ClusterComputeResource) {
-                  Cluster.AddHost((Vmomi.ClusterComputeResource)ManagedObject, null);
+                  UiCommands.Cluster.AddHost((Vmomi.ClusterComputeResource)ManagedObject, null);
                }
                else if (ManagedObject is Vmomi.Datacenter) {
-                  Datacenter.AddHost((Vmomi.Datacenter)ManagedObject);
+                  UiCommands.Datacenter.AddHost((Vmomi.Datacenter)ManagedObject);
                }
                else if (ManagedObject is Vmomi.Datastore || ManagedObject is Vmomi.Network) {
                   Vmomi.Datacenter dc = ManagedObject.Service.Inventory.DatacenterFor[ManagedObject as Vmomi.ManagedEntity];
-                  Datacenter.AddHost(dc);
+                  UiCommands.Datacenter.AddHost(dc);
                }
                else if (ManagedObject is Vmomi.DistributedVirtualSwitch) {
                   UiCommands.DistributedVirtualSwitch.AddHost((Vmomi.DistributedVirtualSwitch)ManagedObject);
                }
                else if ((ManagedObject is Vmomi.StoragePod || ManagedObject.Service.Inventory.GetParent(ManagedObject) is Vmomi.StoragePod) && mDatastore != null) {
                   Vmomi.Datacenter dc = mDatastore.Service.Inventory.DatacenterFor[(Vmomi.ManagedEntity)mDatastore] as Vmomi.Datacenter;
-                  Datacenter.AddHost(dc);
+                  UiCommands.Datacenter.AddHost(dc);
                }
                break;
             case 2: // "Manage hosts" for DVS
@@ -992,18 +990,18 @@ namespace VpxClient {
 
       private int GetDasImageIndex(Vmomi.Cluster.DasFdmHostState fdmHostState) {
          if (fdmHostState == null) {
-            return (int)DasHostStateImageIndex.NA;
+            return (int)DasImageIndex.NA;
          }
 
          // Unlisted states fall back to the N/A icon.
-         int imageIndex = (int)DasHostStateImageIndex.NA;
+         int imageIndex = (int)DasImageIndex.NA;
          if (fdmHostState.State == DasFdmAvailabilityStateLookup.MASTER_STATE 
             || fdmHostState.State == DasFdmAvailabilityStateLookup.CONNECTED_STATE) {
-            imageIndex = (int)DasHostStateImageIndex.Ok;
+            imageIndex = (int)DasImageIndex.Green;
          }
          else if (fdmHostState.State == DasFdmAvailabilityStateLookup.UNINIT_STATE
             || fdmHostState.State == DasFdmAvailabilityStateLookup.ELECTION_STATE) {
-            imageIndex = (int)DasHostStateImageIndex.Progress;
+            imageIndex = (int)DasImageIndex.Warning;
          }
          else if (fdmHostState.State == DasFdmAvailabilityStateLookup.PARTITIONED_STATE
             || fdmHostState.State == DasFdmAvailabilityStateLookup.ISOLATED_STATE
@@ -1011,7 +1009,7 @@ namespace VpxClient {
             || fdmHostState.State == DasFdmAvailabilityStateLookup.HOST_UNREACHABLE_STATE
             || fdmHostState.State == DasFdmAvailabilityStateLookup.INIT_ERROR_STATE
             || fdmHostState.State == DasFdmAvailabilityStateLookup.UNINIT_ERROR_STATE) {
-            imageIndex = (int)DasHostStateImageIndex.Bad;
+            imageIndex = (int)DasImageIndex.Alert;
          }
          return imageIndex;
       }

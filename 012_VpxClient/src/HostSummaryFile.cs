@@ -8,7 +8,6 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using static VpxClient.Common.Globals;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using MetaTypes = VmomiSupport.MetaTypes;

@@ -1363,7 +1363,7 @@ namespace VpxClient
          ContextMenuStrip menu = new ContextMenuStripEx();
          string strCtxMenuText = Resource.GetString("vpxClient.ResourceAllocationList.NewResourcePool");
          ToolStripMenuItemEx menuItem = new ToolStripMenuItemEx(strCtxMenuText, null,
-            new EventHandler(MenuOnClick), (int)UiControl.MenuID.New);
+            new EventHandler(MenuOnClick), (int)MenuIds.RPMI_NEWRESOURCEPOOL);
          menuItem.Enabled = Helper.ShowNewResPoolCommandInResPool(rp);
          menuItem.Tag = selectedItem;
          menu.Items.Add(menuItem);
@@ -1371,7 +1371,7 @@ namespace VpxClient
 
          strCtxMenuText = Resource.GetString("vpxClient.ResourceAllocationList.EditSettings");
          menuItem = new ToolStripMenuItemEx(strCtxMenuText, null,
-            new EventHandler(MenuOnClick), (int)UiControl.MenuID.EditSettings);
+            new EventHandler(MenuOnClick), (int)MenuIds.RPMI_EDITSETTINGS);
          // Edit Settings needs EditPool on both the pool and the listed parent, and works only on
          // a single selection.
          bool enableEditSettingsMenu = Helper.HasPrivilege(rp, disabledMethods,
@@ -1387,7 +1387,7 @@ namespace VpxClient
 
          strCtxMenuText = Resource.GetString("vpxClient.ResourceAllocationList.Remove");
          menuItem = new ToolStripMenuItemEx(strCtxMenuText, null,
-            new EventHandler(MenuOnClick), (int)UiControl.MenuID.Remove);
+            new EventHandler(MenuOnClick), (int)MenuIds.RPMI_REMOVE);
          // vApps and plain pools are checked against different destroy and rename methods and
          // privileges.
          if (rp is Vmomi.VirtualApp)
@@ -1408,7 +1408,7 @@ namespace VpxClient
 
          strCtxMenuText = Resource.GetString("vpxClient.ResourceAllocationList.Rename");
          menuItem = new ToolStripMenuItemEx(strCtxMenuText, null,
-            new EventHandler(MenuOnClick), (int)UiControl.MenuID.Rename);
+            new EventHandler(MenuOnClick), (int)MenuIds.RPMI_RENAME);
          bool enableRenameMenu;
          // Rename is offered only while an editable, visible, enabled cell is selected, the right
          // privilege is held, and a single item is selected.
@@ -1446,7 +1446,7 @@ namespace VpxClient
          ToolStripMenuItemEx menuItem;
          string strCtxMenuText = Resource.GetString("vpxClient.ResourceAllocationList.EditSettings");
          menuItem = new ToolStripMenuItemEx(strCtxMenuText, null,
-            new EventHandler(MenuOnClick), (int)UiControl.MenuID.EditSettingsForVm);
+            new EventHandler(MenuOnClick), (int)MenuIds.VMMI_EDITSETTINGS);
          VcService service = vm.Service as VcService;
          PermissionsManager pm = ((Service)service).PermissionsManager;
          ReadOnlySet<MethodName> mns = pm.MethodsDisabledOnEntity(vm);
@@ -1472,7 +1472,7 @@ namespace VpxClient
 
          ToolStripMenuItemEx menuItem = new ToolStripMenuItemEx(
             Resource.GetString("vpxClient.ResourceAllocationList.NewResourcePool"), null,
-            OnClickHandler, (int)UiControl.MenuID.NewForBackGround);
+            OnClickHandler, (int)MenuIds.DRPMI_NEWRESOURCEPOOL);
          TopologyNode node = ((NodeInfo)VpxClient.Common.Globals.TheNavView.SelectedNode.Tag).Node;
          // The item starts out enabled, and the selected node's type decides whether creating a
          // pool is allowed.
@@ -1519,28 +1519,28 @@ namespace VpxClient
             ToolStripMenuItemEx mi = (ToolStripMenuItemEx)sender;
             switch (mi.Id)
             {
-               case (int)UiControl.MenuID.New:
+               case (int)MenuIds.RPMI_NEWRESOURCEPOOL:
                   Vmomi.ResourcePool parentRp = GetItemTag((ListViewItem)(mi.Tag)) as Vmomi.ResourcePool;
                   VpxClient.Common.UiCommands.ResourcePool.EditResourcePool(parentRp, null, null);
                   break;
 
-               case (int)UiControl.MenuID.NewForBackGround:
+               case (int)MenuIds.DRPMI_NEWRESOURCEPOOL:
                   EditResourcePool(null);
                   break;
 
-               case (int)UiControl.MenuID.EditSettings:
+               case (int)MenuIds.RPMI_EDITSETTINGS:
                   EditResourcePool((ListViewItem)mi.Tag);
                   break;
 
-               case (int)UiControl.MenuID.Remove:
+               case (int)MenuIds.RPMI_REMOVE:
                   DoDelete();
                   break;
 
-               case (int)UiControl.MenuID.Rename:
+               case (int)MenuIds.RPMI_RENAME:
                   DoRename();
                   break;
 
-               case (int)UiControl.MenuID.EditSettingsForVm:
+               case (int)MenuIds.VMMI_EDITSETTINGS:
                   EditResourcePool((ListViewItem)mi.Tag);
                   break;
             }

@@ -15,6 +15,7 @@ using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClient.VM;
 using VpxClient.Common.Localization;
+using Localization = VpxClient.Common.Localization;
 using VpxClient.DatastoreBrowserUtils;
 using VpxClient.VMMigration;
 using VpxClientCommon;

@@ -106,8 +106,8 @@ namespace VpxClient
 				Vmomi.ManagedEntity oldTargetEntity = mTargetEntity;
 				mTargetEntity = value;
 
-                VirtualInfrastructure.NotifyHandler<VmomiSupport.PrivilegeUpdateArgs> privCB =
-                    new VirtualInfrastructure.NotifyHandler<VmomiSupport.PrivilegeUpdateArgs>(OnPrivilegeUpdate);
+                QuabeVia.NotifyHandler<VmomiSupport.PrivilegeUpdateArgs> privCB =
+                    new QuabeVia.NotifyHandler<VmomiSupport.PrivilegeUpdateArgs>(OnPrivilegeUpdate);
 					
 				// Handlers are removed with a new delegate instance. This works because .NET
 				// delegates to the same method on the same instance compare equal.
@@ -147,7 +147,7 @@ namespace VpxClient
 		#region Actions
 		public void DoNew()
 		{
-            TaskScheduler.AddSchedule(null, mVimContext.Service);
+            Common.Util.TaskScheduler.AddSchedule(null, mVimContext.Service);
 		}
 
 		private void DoReschedule()

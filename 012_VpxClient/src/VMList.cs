@@ -1796,7 +1796,7 @@ namespace VpxClient
          menu.ShowImageMargin = false;
 
          EventHandler h = new EventHandler(MenuOnClick);
-         ToolStripMenuItemEx m = new ToolStripMenuItemEx(Resource.GetString("vpxClient.VMList.NewVM"), null, h, (int)MenuId.NewVm);
+         ToolStripMenuItemEx m = new ToolStripMenuItemEx(Resource.GetString("vpxClient.VMList.NewVM"), null, h, (int)VMMenuId.VMI_NEWVM);
          if( ManagedObject is Vmomi.ClusterComputeResource)
          {
              // a cluster object
@@ -1836,19 +1836,19 @@ namespace VpxClient
             menu.Items.Add(new ToolStripSeparator());
             m = new ToolStripMenuItemEx(
                Resource.GetString("vpxClient.Inventory.ShowVirtualMachines"),
-               null, h, (int)MenuId.ShowVMs);
+               null, h, (int)VMMenuId.VMI_SHOWVMS);
             m.Checked = (mShowing == Showing.VMs);
             menu.Items.Add(m);
 
             m = new ToolStripMenuItemEx(
                Resource.GetString("vpxClient.Inventory.ShowTemplates"),
-               null, h, (int)MenuId.ShowTemplates);
+               null, h, (int)VMMenuId.VMI_SHOWTEMPLATES);
             m.Checked = (mShowing == Showing.Templates);
             menu.Items.Add(m);
 
             m = new ToolStripMenuItemEx(
                Resource.GetString("vpxClient.Inventory.ShowVMsAndTemplates"),
-               null, h, (int)MenuId.ShowVMsAndTemplates);
+               null, h, (int)VMMenuId.VMI_SHOWVMSANDTEMPLATES);
             m.Checked = (mShowing == Showing.VMsAndTemplates);
             menu.Items.Add(m);
          }
@@ -1876,19 +1876,19 @@ namespace VpxClient
 
          switch (menuItem.Id)
          {
-            case (int)MenuId.NewVm:
+            case (int)VMMenuId.VMI_NEWVM:
                Helper.DoNewVM(ManagedObject);
                break;
 
-            case (int)MenuId.ShowVMs:
+            case (int)VMMenuId.VMI_SHOWVMS:
                SetShowing(Showing.VMs);
                break;
 
-            case (int)MenuId.ShowTemplates:
+            case (int)VMMenuId.VMI_SHOWTEMPLATES:
                SetShowing(Showing.Templates);
                break;
 
-            case (int)MenuId.ShowVMsAndTemplates:
+            case (int)VMMenuId.VMI_SHOWVMSANDTEMPLATES:
                SetShowing(Showing.VMsAndTemplates);
                break;
 
