@@ -8,6 +8,7 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.VM;
 using VmomiSupport;
 using VpxClient.Common.Controls;
+using EvteTo.CustomControls;
 using System.Collections.Generic;
 using VpxClient.Common.Util;
 using QuabeVia;
