@@ -1,5 +1,4 @@
 using System;
-using EvteTo.Vim.Client.Common.RollingReader;
 
 namespace VpxClient.Common {
    using System.Runtime.InteropServices;
@@ -8,7 +7,6 @@ namespace VpxClient.Common {
    using QuabeVia;
    using VM = Vmomi;
    using VCCommon = VpxClientCommon;
-   using Controls = VpxClient.Common.Controls;
 
    public class Devel {
       /// <summary>

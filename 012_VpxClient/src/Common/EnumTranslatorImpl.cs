@@ -1,7 +1,6 @@
 namespace VpxClient.Common {
 	using System.Collections.Generic;
 	using System;
-	using VirtualInfrastructure.Model.Operations;
 	using VpxClientCommon.Util;
 	using VpxClient.VMConfig;
 	using Vmomi = Vmomi;

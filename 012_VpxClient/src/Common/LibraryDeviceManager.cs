@@ -8,7 +8,6 @@ using Vmomi.Host;
 using VpxClient.Common.Util;
 
 using FT = VpxClient.ImageLibrary;
-using VpxClientCommon.Host;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.Common

@@ -14,10 +14,8 @@ using VpxClient.Common.Util;
 using VpxClient.VM;
 using VpxClient.VCConfig;
 using VpxClient.Maps;
-using VpxClient.PluginService;
 using VpxClient.Cluster;
 using VpxClient.Cluster.ClusterProperties.DAS;
-using VpxClient.Cluster.ClusterProperties.VMMigration;
 using VpxClient.Common.Localization;
 using VpxClient.Common.UICommands;
 

@@ -7,7 +7,6 @@ using QuabeVia.Utils;
 using EvteTo.CustomControls;
 using VpxClient.Alarm;
 using VpxClientCommon;
-using VpxClientCommon.Tasks;
 
 
 using System.Diagnostics;

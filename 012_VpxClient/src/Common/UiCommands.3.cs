@@ -11,7 +11,6 @@ using VpxClient.Ovf.Export;
 using VpxClient.Ovf.Import;
 using VpxClient;
 using VpxClient.Common.Util;
-using VpxClient.Wizards;
 using VpxClient.Common.Localization;
 
 using VpxClientCommon.Util;

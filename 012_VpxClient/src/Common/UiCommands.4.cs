@@ -10,8 +10,6 @@ using VpxClient.Common.Util;
 using Vmomi;
 using QuabeVia;
 using VpxClientCommon.Util;
-using VpxClient.Common.Actions;
-using VpxClient.Common.Commands;
 using System.Management;
 
 namespace VpxClient.Common
@@ -655,7 +653,7 @@ namespace VpxClient.Common
                      MethodInvocationReturnHandler reconfigureHandler = null;
                      System.Windows.Forms.Cursor.Current = System.Windows.Forms.Cursors.WaitCursor;
 
-                     VpxClient.DebugUtil.LogObject(ce.OutSpec, "ConfigEditor.OutSpec");
+                     DebugUtil.LogObject(ce.OutSpec, "ConfigEditor.OutSpec");
 
                      // For Storage PBM, we need some extra task tracking for disk creation/reconfig operation
                      VpxClient.StoragePBM.VirtualDiskTaskTrackerSpec diskTaskTrackerSpec

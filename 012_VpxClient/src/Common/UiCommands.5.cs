@@ -5,53 +5,20 @@ using System.Windows.Forms;
 
 using QuabeVia.Utils;
 
-using EvteTo.UI.Controls;
 
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClient.Common.ViWizards.RegisterVmWizard.Page;
-using VpxClient.Common.ViWizards.StorageVmotionWizard;
-using VpxClient.Common.ViWizards.VmotionWizard;
-using VpxClient.CommonGui;
-using VpxClient.CommonGui.ExportLogUi;
-using VpxClient.DataServiceSystem;
-using VpxClient.GuestCustomization.IP;
-using VpxClient.Hbr;
-using VpxClient.HostAgent;
 using VpxClient.HostProfile;
-using VpxClient.Main;
-using VpxClient.PortGroup;
-using VpxClient.PortGroup.VssEdit;
 using VpxClient.StoragePod;
-using VpxClient.VDS;
-using VpxClient.VDS.DVPortGroup;
-using VpxClient.VDS.DVPortGroup.NetflowImpl;
-using VpxClient.VDS.Wizards.AddHost;
-using VpxClient.VDS.Wizards.ImportExportRestore;
-using VpxClient.VDS.Wizards.MigrateNic;
-using VpxClient.VDS.Wizards.MigrateVMNic;
-using VpxClient.VDS.Wizards.NewDS;
-using VpxClient.VDS.Wizards.NewDVPortGroup;
-using VpxClient.VDS.Wizards.support;
-using VpxClient.VIConnectionWizard;
 using VpxClient.VMConfig;
-using VpxClient.VMConsole;
 using VpxClient.VMMigration;
-using VpxClient.VMPlacement;
-using VpxClient.VMSnapshots;
 using Vmomi;
 using static Vmomi.Core.PropertyCollector;
 using VpxClientCommon;
-using VpxClientCommon.UiBase;
 using VpxClientCommon.Util;
-using VpxClientCommon.VMEdit.Vmx;
-using VpxClientCommon.VMEdit.Vmx.UI;
 using VpxClientGraphics;
 
 using Task = Vmomi.Task;
-using PerformanceData = VpxClient.HostAgent.PerformanceData;
-using VpxClient.License;
-using VpxClient.Common.Csp;
 
 namespace VpxClient.Common
 {

@@ -2,16 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Collections;
 using System.Text;
-using Vnode = VmomiSupport.Inventory.Vnode;
+using Vnode = VmomiSupport.InventoryTreeNode;
 using VpxClientCommon.Util;
 using VpxClientCommon;
 using VpxClient;
 using VpxClient.Common;
 using System.Windows.Forms;
 using EvteTo.Vim.Ui.Framework;
-using VpxClient.HostConfig.NetDrivers;
 using VmomiSupport;
-using VpxClientCommon.Monitor;
 using QuabeVia;
 using QuabeVia.Utils;
 
@@ -372,7 +370,7 @@ namespace VpxClient.Common
                         createDVPgWizard.DVS = dvs;
                         // The port group is created only when the wizard finishes with success. A
                         // cancelled wizard sends nothing.
-                        if (createDVPgWizard.Run(VpxClient.Globals.TheApp))
+                        if (createDVPgWizard.Run(VpxClient.Common.Globals.TheApp))
                         {
                             Vmomi.Dvs.DistributedVirtualPortgroup.ConfigSpecArray dvPGSpecArray = new Vmomi.Dvs.DistributedVirtualPortgroup.ConfigSpecArray();
                             dvPGSpecArray.Append(createDVPgWizard.ConfigSpec);
@@ -397,7 +395,7 @@ namespace VpxClient.Common
                         context.Service = service;
                         wz.VimContext = context;
                         wz.ManagedEntity = dvs;
-                        if (wz.Run(VpxClient.Globals.TheApp))
+                        if (wz.Run(VpxClient.Common.Globals.TheApp))
                         {
                             // The wizard may finish without producing an update command. In that
                             // case the switch is left unchanged.
@@ -426,7 +424,7 @@ namespace VpxClient.Common
                         context.Service = service;
                         wz.VimContext = context;
                         wz.ManagedEntity = dvs;
-                        if (wz.Run(VpxClient.Globals.TheApp))
+                        if (wz.Run(VpxClient.Common.Globals.TheApp))
                         {
                             if (wz.UpdateCommand != null)
                             {
@@ -453,7 +451,7 @@ namespace VpxClient.Common
                         context.Service = service;
                         wz.VimContext = context;
                         wz.ManagedEntity = dvs;
-                        wz.Run(VpxClient.Globals.TheApp);
+                        wz.Run(VpxClient.Common.Globals.TheApp);
                     }
                 }
                 catch (System.Exception e)
@@ -550,7 +548,7 @@ namespace VpxClient.Common
                     wz.Dvs = dvs;
                     wz.DvsSummary = dvsSummary;
 
-                    if (wz.Run(VpxClient.Globals.TheApp))
+                    if (wz.Run(VpxClient.Common.Globals.TheApp))
                     {
                         // Runs only when the wizard finishes with success. The upgrade target spec
                         // comes from the wizard.

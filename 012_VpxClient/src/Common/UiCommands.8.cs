@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using VimUiFramework;
 using VpxClient.ImageLibrary;
 using VpxClient.Common.Localization;
 using System.Windows.Forms;
@@ -16,7 +15,6 @@ using VmomiSupport;
 using System.IO;
 using System.Xml;
 using VpxClientCommon.WizardFramework;
-using VpxClient.VMDeploy;
 using VpxClient.Ovf.Import;
 using System.Threading;
 using VpxClient.Ovf;

@@ -6,20 +6,16 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Security.Permissions;
 
-using VpxClient.Common.WizardPages.LocationPage;
 using Dialogs = VpxClientCommon.Util.Dialogs;
 
 
 using VpxClientCommon;
-using VpxClientCommon.PatchManager;
 using VpxClientCommon.Util;
 
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common;
 using VpxClient.DVS.DVSWizard;
-using VpxClient.DVS.GlobalInventory.DVPortgroupWizards;
-using VpxClient.DVS.GlobalInventory.DVSWizards;
 using VpxClient.DVS.MigrateWizard;
 using VpxClientGraphics;
 using VpxClient.Cluster.ClusterProperties.EVC;
@@ -380,7 +376,7 @@ namespace VpxClient.Common
                 if (cluster != null && EVCMode != null && EVCMode.ConfiguredMode != EVCMode.Mode.Disabled)
                 {
                     Vmomi.Cluster.TransitionalEVCManager evcMgr = cluster.TransitionalEVCManager();
-                    evcMgr.ConfigureEVC(EVCMode.ToServerString(), ignoreReturn => VpxClientCommon.Util.AsyncError.SilentHandler(ignoreReturn));
+                    evcMgr.ConfigureEVC(EVCMode.ToServerString(), ignoreReturn => VpxClient.Common.Util.AsyncError.SilentHandler(ignoreReturn));
                 }
             }
 

@@ -18,6 +18,7 @@ namespace VpxClient.Common
 
 	using PropertyCollector = Vmomi.Core.PropertyCollector;
 	using MetaTypes = VmomiSupport.MetaTypes;
+	using PrivilegeIds = VmomiSupport.PrivilegeIds;
 	
 	public partial class UiCommands
 	{
@@ -531,7 +532,7 @@ namespace VpxClient.Common
 					// later in the list are not unmounted.
 					foreach (Vmomi.VirtualMachine vm in vms)
 					{
-						vm.UnmountToolsInstaller(new MethodInvocationReturnHandler(VpxClientCommon.Util.AsyncError.Handler));
+						vm.UnmountToolsInstaller(new MethodInvocationReturnHandler(VpxClient.Common.Util.AsyncError.Handler));
 					}
 				}
 				catch (Exception ex)

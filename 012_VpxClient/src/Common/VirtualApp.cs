@@ -12,6 +12,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Voe;
 using VpxClientCommon.Util;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Common
 {

@@ -7,6 +7,7 @@ using VpxClientCommon.Toolbars;
 using EvteTo.CustomControls;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
+using ButtonState = EvteTo.CustomControls.ButtonState;
 
 namespace VpxClient.Toolbars
 {

@@ -8,6 +8,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Toolbars;
 using EvteTo.CustomControls;
+using ButtonState = EvteTo.CustomControls.ButtonState;
 
 namespace VpxClient.Toolbars
 {

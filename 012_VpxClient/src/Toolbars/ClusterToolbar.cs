@@ -3,7 +3,6 @@ using System.Data;
 using System.ComponentModel;
 using EvteTo.CustomControls;
 using VpxClientCommon.Toolbars;
-using VpxClientCommon.Sorting;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using EvteTo.VIClient.Plugins2;

@@ -6,12 +6,13 @@ using System.Windows.Forms;
 
 using EvteTo.CustomControls;
 using VpxClientCommon.Toolbars;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
 using VpxClientCommon;
 using VpxClient.Common.Localization;
 
 using EvteTo.VIClient.Plugins2;
+using ButtonState = EvteTo.CustomControls.ButtonState;
 
 namespace VpxClient.Toolbars
 {

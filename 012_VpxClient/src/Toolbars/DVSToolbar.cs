@@ -2,7 +2,7 @@ using System.Text;
 using System.ComponentModel;
 using VpxClient.Common.Util;
 using VpxClient.Common;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VmomiSupport;
 using Util = VpxClient.Common.Util;
 using MetaTypes = VmomiSupport.MetaTypes;

@@ -7,16 +7,16 @@ using VmomiSupport;
 using QuabeVia;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
 using VpxClientCommon.Toolbars;
 using EvteTo.CustomControls;
 using EvteTo.VIClient.Plugins2;
-using Miscellaneous;
 using Util = VpxClient.Common.Util;
 using UiCommands = VpxClient.Common.UiCommands;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Toolbars
 {

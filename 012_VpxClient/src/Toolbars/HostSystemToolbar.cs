@@ -3,15 +3,15 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using VpxClient.Common.Control;
 using VpxClient.Common.Localization;
 using VpxClient.Common;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
-using VpxClient.Common.WizardDefinition;
 using QuabeVia;
 using VmomiSupport;
 using Vmomi;
+using ButtonState = EvteTo.CustomControls.ButtonState;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 #endregion
 
 namespace VpxClient.Toolbars

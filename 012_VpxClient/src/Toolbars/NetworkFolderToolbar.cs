@@ -2,18 +2,17 @@
 using System.Windows.Forms;
 using VpxClient.Common;
 using VpxClient.HostProfile;
-using VpxClient.Common.WizardDefinition;
-using VpxClient.Common.UiCommands;
-using VpxClient.Common.Control;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using QuabeVia;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VmomiSupport;
-using VpxClient.Common.RenderHelpers;
 using Vmomi;
 using System.ComponentModel;
+using ButtonState = EvteTo.CustomControls.ButtonState;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 #endregion
 
 namespace VpxClient.Toolbars

@@ -13,10 +13,11 @@ namespace VpxClient.Toolbars
     using global::VpxClient.Common;
     using global::VpxClient.Common.Localization;
     using global::VpxClient.Common.Util;
-    using global::VpxClient.Common.UiCommands;
+    using static global::VpxClient.Common.UiCommands;
     using QuabeVia;
     using QuabeVia.Utils;
     using EvteTo.VIClient.Plugins2;
+    using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
     /// <summary>
     /// Toolbar for a resource pool. It keeps every managed object in the current context in

@@ -4,7 +4,7 @@ namespace VpxClient.Toolbars
    using QuabeVia.Utils;
    using VpxClientCommon = global::VpxClient.Common;
    using global::VpxClient.Common.Localization;
-   using global::VpxClient.Common.UiCommands;
+   using static global::VpxClient.Common.UiCommands;
    using global::VpxClient.Common.Util;
    
 

@@ -4,13 +4,12 @@ namespace VpxClient.Toolbars
     using System.Windows.Forms;
     using EvteTo.CustomControls;
     using EvteTo.Vim;
-    using EvteTo.Vim.NativePluginFramework;
     using Vmomi = VmomiSupport;
 
     using global::VpxClient.Common;
     using global::VpxClient.Common.Localization;
     using global::VpxClient.Common.Util;
-    using global::VpxClient.Common.UiCommands;
+    using static global::VpxClient.Common.UiCommands;
     using QuabeVia;
     using QuabeVia.Utils;
     using EvteTo.VIClient.Plugins2;

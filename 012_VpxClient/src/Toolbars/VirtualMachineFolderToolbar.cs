@@ -12,9 +12,10 @@ namespace VpxClient.Toolbars
     using global::VpxClient.Common;
     using global::VpxClient.Common.Localization;
     using global::VpxClient.Common.Util;
-    using global::VpxClient.Common.UiCommands;
+    using static global::VpxClient.Common.UiCommands;
 
     using VpxClient.Common.Localization;
+    using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
     /// <summary>
     /// Toolbar for a virtual machine folder.

@@ -19,6 +19,8 @@ using vim = Vmomi.Vm;
 using vimconst = VmomiSupport.MetaTypes.Vmomi.VirtualMachine;
 using VWVirtualMachine = Vmomi.VirtualMachine;
 using VirtualMachineUiCommands = VpxClient.Common.UiCommands.VirtualMachine;
+using ButtonState = EvteTo.CustomControls.ButtonState;
+using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.Toolbars
 {

@@ -11,12 +11,10 @@ using VmomiSupport.Inventory;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using QuabeVia.Utils.Cache;
 
 using EvteTo.Vim.Ui.Framework;
 
 using VpxClient.Common.Localization;
-using VpxClient.Common.UiCommands;
 using VpxClient.Common.UICommands;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig;
@@ -24,6 +22,7 @@ using VpxClient.HostConfig;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Common.UICommands
 {

@@ -5,7 +5,6 @@ using System.Threading;
 using System.Windows.Forms;
 
 using QuabeVia;
-using VirtualInfrastructure.UI;
 using QuabeVia.Utils;
 
 using VmomiSupport;

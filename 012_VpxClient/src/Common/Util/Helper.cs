@@ -5789,7 +5789,7 @@ namespace VpxClient.Common.Util
             if (!string.IsNullOrEmpty(runningStatus))
             {
                 return
-                   VpxClient.Globals.TheEnumTranslator.GetValue(
+                   VpxClient.Common.Globals.TheEnumTranslator.GetValue(
                        typeof(Vmomi.Vm.GuestInfo.ToolsRunningStatus), runningStatus);
             }
             else
@@ -5803,7 +5803,7 @@ namespace VpxClient.Common.Util
             if (!string.IsNullOrEmpty(versionStatus))
             {
                 return
-                   VpxClient.Globals.TheEnumTranslator.
+                   VpxClient.Common.Globals.TheEnumTranslator.
                    GetValue(typeof(Vmomi.Vm.GuestInfo.ToolsVersionStatus),
                             versionStatus);
             }

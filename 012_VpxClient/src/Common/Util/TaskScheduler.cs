@@ -5,15 +5,12 @@ namespace VpxClient.Common.Util
    using Vmomi;
    using VmomiSupport;
    using VpxClient.Common.Localization;
-   using VpxClient.Drawing;
    using VpxClient.ImageCustomization;
    using VpxClient.TaskScheduler;
-   using VpxClient.Views.State;
-   using VpxClientCommon.MethodExceptionMessageProvider;
    using VpxClientCommon.SchedulableWizardFramework;
    using VpxClientCommon.Util;
-   using VpxClientCommon.UI;
    using EvteTo.Vim.Ui.Framework;
+   using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
    public class TaskScheduler
    {

@@ -1,9 +1,7 @@
 using System;
 using System.Windows.Forms;
-using VirtualInfrastructure.Authorization;
 using Timer = System.Threading.Timer;
 using QuabeVia;
-using VirtualInfrastructure.Performance;
 using QuabeVia.Utils;
 using VmomiSupport;
 using VpxClient.Common.Localization;
