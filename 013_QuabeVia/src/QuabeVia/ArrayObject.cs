@@ -64,9 +64,139 @@ namespace QuabeVia {
          mList.Remove(item);
       }
 
+      /// <summary>
+      /// Whether an element equals item; a data object element counts when it is equivalent to
+      /// item (IsEquivalent), as data objects are values.
+      /// </summary>
+      public bool Contains(object item) {
+         foreach (object element in mList) {
+            if (Equals(element, item) || element is DataObject && ValueOps.AreEquivalent(element, item)) {
+               return true;
+            }
+         }
+         return false;
+      }
+
+      public void RemoveAt(int index) {
+         mList.RemoveAt(index);
+      }
+
+      public void Clear() {
+         mList.Clear();
+      }
+
+      public void SetElement(int index, object val) {
+         mList[index] = val;
+      }
+
+      /// <summary>
+      /// Appends each element of items, such as another array; null appends nothing.
+      /// </summary>
+      public void AddRange(IEnumerable items) {
+         if (items == null) {
+            return;
+         }
+         foreach (object item in items) {
+            mList.Add(item);
+         }
+      }
+
+      /// <summary>
+      /// The elements as a C# array of the element type, such as string[] for a StringArray.
+      /// </summary>
+      public Array ToArray() {
+         return mList.ToArray(ElementType);
+      }
+
+      /// <summary>
+      /// The list that holds the elements; changing it changes the array.
+      /// </summary>
+      public IList List {
+         get { return mList; }
+      }
+
+      /// <summary>
+      /// A copy of the array holding a copy of each element (see DataObject.ValueClone).
+      /// </summary>
+      public object ValueClone() {
+         return ValueOps.Clone(this);
+      }
+
+      /// <summary>
+      /// Whether other holds equivalent elements in the same order; a null other is equivalent
+      /// to an empty array, as both are the same on the wire.
+      /// </summary>
+      public bool IsEquivalent(ArrayObject other) {
+         return ValueOps.AreEquivalent(this, other);
+      }
+
+      /// <summary>
+      /// A filter spec for the paths on each of the array's managed objects.
+      /// </summary>
+      public Vmomi.Core.PropertyCollector.FilterSpecArray ToFilterSpecArray(params PropertyPath[] paths) {
+         return Utils.PropertyCollectorOps.ToFilterSpecArray(this, paths);
+      }
+
       public IEnumerator GetEnumerator() {
          return mList.GetEnumerator();
       }
+
+      public static bool IsNullOrEmpty(ArrayObject array) {
+         return array == null || array.Count == 0;
+      }
+
+      /// <summary>
+      /// A typed array holding the elements: the array type of the most derived type that every
+      /// element is (VirtualMachineArray for virtual machines, ManagedEntityArray for a host
+      /// and a machine), or an untyped ArrayObject where no typed array of that type exists.
+      /// </summary>
+      public static ArrayObject CreateInstance(ICollection elements) {
+         Type common = null;
+         foreach (object element in elements) {
+            if (element == null) {
+               continue;
+            }
+            Type t = element.GetType();
+            while (common != null && !common.IsAssignableFrom(t)) {
+               common = common.BaseType;
+            }
+            if (common == null) {
+               common = t;
+            }
+         }
+         Type arrayType = typeof(ArrayObject);
+         for (Type t = common; t != null && t != typeof(object); t = t.BaseType) {
+            Type candidate = ArrayTypeOf(t);
+            if (candidate != null) {
+               arrayType = candidate;
+               break;
+            }
+         }
+         ArrayObject array = (ArrayObject)Activator.CreateInstance(arrayType, true);
+         array.AddRange(elements);
+         return array;
+      }
+
+      /// <summary>
+      /// The typed array of elementType: the array class the bindings declare beside it, named
+      /// after it with "Array" (ManagedObjectArray for ManagedObject), or the runtime's array of
+      /// a primitive; null when there is none.
+      /// </summary>
+      internal static Type ArrayTypeOf(Type elementType) {
+         Type arrayType;
+         if (sPrimitiveArrays.TryGetValue(elementType, out arrayType)) {
+            return arrayType;
+         }
+         arrayType = elementType.Assembly.GetType(elementType.FullName + "Array");
+         return arrayType != null && typeof(ArrayObject).IsAssignableFrom(arrayType)
+            && ElementTypeOf(arrayType) == elementType ? arrayType : null;
+      }
+
+      private static readonly Dictionary<Type, Type> sPrimitiveArrays = new Dictionary<Type, Type> {
+         { typeof(string), typeof(StringArray) }, { typeof(int), typeof(IntArray) },
+         { typeof(long), typeof(LongArray) }, { typeof(float), typeof(FloatArray) },
+         { typeof(sbyte), typeof(SbyteArray) }, { typeof(Type), typeof(TypeArray) },
+      };
 
       /// <summary>
       /// The element type of the array type arrayType, as ElementType gives it for its instances.

@@ -11,6 +11,7 @@ namespace QuabeVia {
       private readonly Type mReturnType;
       private object mReturnValue;
       private Exception mError;
+      private volatile bool mReturnNotificationEnabled = true;
 
       internal Invocation(ManagedObject target, Type returnType) {
          mTarget = target;
@@ -38,6 +39,29 @@ namespace QuabeVia {
       /// </summary>
       public object Tag { get; set; }
 
+      /// <summary>
+      /// The call's arguments in parameter order; none for a property read.
+      /// </summary>
+      public virtual object[] Args {
+         get { return new object[0]; }
+      }
+
+      /// <summary>
+      /// Whether the return handler runs when the call completes; a caller that no longer wants
+      /// the result turns it off.
+      /// </summary>
+      public bool ReturnNotificationEnabled {
+         get { return mReturnNotificationEnabled; }
+         set { mReturnNotificationEnabled = value; }
+      }
+
+      /// <summary>
+      /// Gives up the call: its result, when it comes, is dropped and the handler does not run.
+      /// </summary>
+      public void Cancel() {
+         mReturnNotificationEnabled = false;
+      }
+
       internal abstract object Call();
 
       internal abstract void Return();
@@ -55,11 +79,17 @@ namespace QuabeVia {
                mError = e;
             }
             if (context != null) {
-               context.Post(delegate { Return(); }, null);
+               context.Post(delegate { ReturnIfEnabled(); }, null);
             } else {
-               Return();
+               ReturnIfEnabled();
             }
          });
+      }
+
+      private void ReturnIfEnabled() {
+         if (mReturnNotificationEnabled) {
+            Return();
+         }
       }
    }
 }

@@ -56,6 +56,38 @@ namespace QuabeVia {
       }
 
       /// <summary>
+      /// The key that names the object of the wire type and id in the client, as Guid gives it
+      /// and the service's ManagedObjects table takes it back; serverUuid may be null for the
+      /// service at hand.
+      /// </summary>
+      public static string ToGuid(string serverUuid, string wsdlTypeName, string id) {
+         return new GuidInfo(serverUuid, wsdlTypeName, id).ToString();
+      }
+
+      /// <summary>
+      /// An object spec of the property collector for this object, and for the objects the
+      /// traversal paths lead to from it.
+      /// </summary>
+      public Vmomi.Core.PropertyCollector.ObjectSpec ToObjectSpec(params PropertyPath[] traversals) {
+         return Utils.PropertyCollectorOps.ToObjectSpec(this, traversals);
+      }
+
+      /// <summary>
+      /// Whether the session's user holds the privilege on this entity, as the service's
+      /// permissions say.
+      /// </summary>
+      public bool CheckPrivilegeOnEntity(VmomiSupport.PrivilegeId id) {
+         return BoundService.PermissionsManager.IsPrivilegeGrantedOnEntity((Vmomi.ManagedEntity)this, id);
+      }
+
+      /// <summary>
+      /// How many entities of type T lie below this one in the inventory, as containment says.
+      /// </summary>
+      public int ChildCountOfType<T>(VmomiSupport.Inventory.ContainmentType containment) where T : Vmomi.ManagedEntity {
+         return BoundService.Inventory.Topology.ChildCountOfType<T>(this, containment);
+      }
+
+      /// <summary>
       /// A proxy of type for the object named "Type:id" (or just its id), bound to no service.
       /// </summary>
       public static ManagedObject ConstructDetachedMO(Type type, string moUuid) {

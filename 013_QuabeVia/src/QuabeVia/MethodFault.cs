@@ -9,6 +9,8 @@ namespace QuabeVia {
    [Serializable]
    public class MethodFault : Exception {
       private string mFaultMessage;
+      [NonSerialized]
+      private VmomiSupport.Service mService;
 
       protected MethodFault() {
       }
@@ -21,6 +23,14 @@ namespace QuabeVia {
 
       public override string Message {
          get { return mFaultMessage ?? base.Message; }
+      }
+
+      /// <summary>
+      /// The service whose reply held the fault; null for a fault made in the client.
+      /// </summary>
+      public VmomiSupport.Service Service {
+         get { return mService; }
+         internal set { mService = value; }
       }
 
       internal string FaultMessage {

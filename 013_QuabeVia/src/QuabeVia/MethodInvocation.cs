@@ -21,7 +21,7 @@ namespace QuabeVia {
          get { return mMethodName; }
       }
 
-      public object[] Args {
+      public override object[] Args {
          get { return mArgs; }
       }
 

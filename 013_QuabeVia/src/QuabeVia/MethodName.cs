@@ -28,6 +28,35 @@ namespace QuabeVia {
       }
 
       /// <summary>
+      /// The blocking method, as Method gives it.
+      /// </summary>
+      public MethodInfo MethodInfo {
+         get { return Method; }
+      }
+
+      /// <summary>
+      /// The method name of method: the one the meta type of its managed object type (or of a
+      /// type that one derives from) holds under the method's name, else a new one named after it.
+      /// </summary>
+      public static MethodName From(MethodInfo method) {
+         if (method == null) {
+            throw new ArgumentNullException("method");
+         }
+         for (Type t = method.ReflectedType; t != null && t != typeof(ManagedObject); t = t.BaseType) {
+            Type meta = t.Assembly.GetType("VmomiSupport.MetaTypes." + t.FullName.Replace('+', '.'));
+            if (meta == null) {
+               continue;
+            }
+            FieldInfo f = meta.GetField(method.Name, BindingFlags.Public | BindingFlags.Static);
+            MethodName known = f == null ? null : f.GetValue(null) as MethodName;
+            if (known != null) {
+               return known;
+            }
+         }
+         return new MethodName(method.DeclaringType, method.Name, method.Name);
+      }
+
+      /// <summary>
       /// The blocking method, or null when the type has none of that name.
       /// </summary>
       internal MethodInfo Method {

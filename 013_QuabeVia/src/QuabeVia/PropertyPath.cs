@@ -63,14 +63,123 @@ namespace QuabeVia {
       }
 
       /// <summary>
+      /// The text of the path, as Value gives it.
+      /// </summary>
+      public string ToPathString() {
+         return _Path;
+      }
+
+      /// <summary>
       /// The path this one continues: "customValue" for "customValue[5]", "runtime" for
-      /// "runtime.powerState"; null for a path of one segment.
+      /// "runtime.powerState"; a path of one segment continues itself.
       /// </summary>
       public PropertyPath Super {
          get {
             int end = LastSegmentStart();
-            return end <= 0 ? null : new PropertyPath(_Provider, _Path.Substring(0, end));
+            return end <= 0 ? this : new PropertyPath(_Provider, _Path.Substring(0, end));
          }
+      }
+
+      /// <summary>
+      /// The property of the provider the path starts at, with its element key if it names one:
+      /// "summary" for "summary.runtime.powerState", "triggeredAlarmState[\"k\"]" for
+      /// "triggeredAlarmState[\"k\"].overallStatus".
+      /// </summary>
+      public PropertyPath Top {
+         get {
+            int end = SegmentEnd(0);
+            if (end < _Path.Length && _Path[end] == '[') {
+               end = SegmentEnd(end);
+            }
+            return end >= _Path.Length ? this : new PropertyPath(_Provider, _Path.Substring(0, end));
+         }
+      }
+
+      /// <summary>
+      /// The rest of the path below Top, read from Top's value: "runtime.powerState" for
+      /// "summary.runtime.powerState"; the path itself where nothing follows Top.
+      /// </summary>
+      public PropertyPath NestedProperty {
+         get { return Rest(Top._Path.Length); }
+      }
+
+      /// <summary>
+      /// The key of the element of the array property prefix that the path names, such as "k"
+      /// for "sessionList[\"k\"].lastActiveTime" at "sessionList"; null where the path names
+      /// no element of prefix.
+      /// </summary>
+      public string GetArrayKeyAt(PropertyPath prefix) {
+         string p = prefix;
+         if (!_Path.StartsWith(p + "[", StringComparison.Ordinal)) {
+            return null;
+         }
+         return new PropertyPath(_Provider, _Path.Substring(0, SegmentEnd(p.Length))).ArrayKey;
+      }
+
+      /// <summary>
+      /// The rest of the path below prefix and the element key after it, if any:
+      /// "lastActiveTime" for "sessionList[\"k\"].lastActiveTime" at "sessionList"; the path
+      /// itself where nothing follows.
+      /// </summary>
+      public PropertyPath GetNestedProperty(PropertyPath prefix) {
+         string p = prefix;
+         if (!IsSubPropertyOf(prefix)) {
+            return this;
+         }
+         int end = p.Length;
+         if (end < _Path.Length && _Path[end] == '[') {
+            end = SegmentEnd(end);
+         }
+         return Rest(end);
+      }
+
+      /// <summary>
+      /// Whether the path is other or lies below it, as "customValue[5]" and "customValue.value"
+      /// lie below "customValue".
+      /// </summary>
+      public bool IsSubPropertyOf(PropertyPath other) {
+         string p = other;
+         if (p == null || !_Path.StartsWith(p, StringComparison.Ordinal)) {
+            return false;
+         }
+         return _Path.Length == p.Length || p.Length > 0 && (_Path[p.Length] == '.' || _Path[p.Length] == '[');
+      }
+
+      /// <summary>
+      /// The path of the element with the key of the array that path names: "a.b[\"key\"]".
+      /// </summary>
+      public static PropertyPath AppendedPath(PropertyPath path, string key) {
+         string text = "[\"" + key.Replace("\\", "\\\\").Replace("\"", "\\\"") + "\"]";
+         return path == null ? new PropertyPath(null, text)
+            : new PropertyPath(path._Provider, path._Path + text);
+      }
+
+      /// <summary>
+      /// The path of the property member of the value that path names, by its wire name (its
+      /// FilteredAs name, else its name with a small first letter): "a.b" and "c" give "a.b.c".
+      /// Without a path, the member's name alone.
+      /// </summary>
+      public static PropertyPath AppendedPath(PropertyPath path, System.Reflection.PropertyInfo member) {
+         string name = Utils.StringOps.UncapFirstChar(member.Name);
+         foreach (FilteredAsAttribute a in member.GetCustomAttributes(typeof(FilteredAsAttribute), true)) {
+            name = a.Name;
+         }
+         return path == null || path._Path.Length == 0 ? new PropertyPath(path == null ? null : path._Provider, name, member.PropertyType)
+            : new PropertyPath(path._Provider, path._Path + "." + name, member.PropertyType);
+      }
+
+      /// <summary>
+      /// A traversal spec along the path, which names a property holding managed objects.
+      /// </summary>
+      public Vmomi.Core.PropertyCollector.TraversalSpec ToTraversalSpec() {
+         return Utils.PropertyCollectorOps.ToTraversalSpec(this);
+      }
+
+      /// <summary>
+      /// A property spec for the path on objects of its provider type.
+      /// </summary>
+      public Vmomi.Core.PropertyCollector.PropertySpec ToPropertySpec() {
+         return Utils.PropertyCollectorOps.ToPropertySpec(this);
       }
 
       /// <summary>
@@ -89,6 +198,47 @@ namespace QuabeVia {
             }
             return key;
          }
+      }
+
+      /// <summary>
+      /// The path from index on, past a dot there; the path itself when nothing is left.
+      /// </summary>
+      private PropertyPath Rest(int index) {
+         if (index < _Path.Length && _Path[index] == '.') {
+            index++;
+         }
+         return index >= _Path.Length ? this : new PropertyPath(null, _Path.Substring(index));
+      }
+
+      /// <summary>
+      /// Where the segment starting at start ends: at the next dot or '[' for a name, after the
+      /// closing ']' for a key. Quoted keys may hold dots and brackets.
+      /// </summary>
+      private int SegmentEnd(int start) {
+         if (start < _Path.Length && _Path[start] == '[') {
+            bool quoted = false;
+            for (int i = start + 1; i < _Path.Length; i++) {
+               char c = _Path[i];
+               if (quoted) {
+                  if (c == '\\') {
+                     i++;
+                  } else if (c == '"') {
+                     quoted = false;
+                  }
+               } else if (c == '"') {
+                  quoted = true;
+               } else if (c == ']') {
+                  return i + 1;
+               }
+            }
+            return _Path.Length;
+         }
+         for (int i = start; i < _Path.Length; i++) {
+            if (_Path[i] == '.' || _Path[i] == '[') {
+               return i;
+            }
+         }
+         return _Path.Length;
       }
 
       /// <summary>

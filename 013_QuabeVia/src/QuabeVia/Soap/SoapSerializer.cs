@@ -118,9 +118,10 @@ namespace QuabeVia.Soap {
       }
 
       /// <summary>
-      /// Reads a reply on the calling side as returnType: null when it holds no value, a typed
-      /// array of all returnval elements for an array type. A fault is thrown as the exception of
-      /// its fault type.
+      /// Reads a reply on the calling side as returnType: a typed array of all returnval elements
+      /// for an array type, empty when there are none (an empty array has no elements on the
+      /// wire, and callers count and walk the result); else null when it holds no value. A fault
+      /// is thrown as the exception of its fault type.
       /// </summary>
       internal object ReadResponse(string envelope, Type returnType) {
          XElement first = FirstBodyElement(envelope);
@@ -130,7 +131,11 @@ namespace QuabeVia.Soap {
          if (returnType == typeof(void)) {
             return null;
          }
-         return ReadValues(Children(first, "returnval"), returnType);
+         List<XElement> values = Children(first, "returnval");
+         if (values.Count == 0 && IsArrayType(returnType)) {
+            return mReflector.ConstructArray(returnType);
+         }
+         return ReadValues(values, returnType);
       }
 
       /// <summary>
@@ -366,10 +371,13 @@ namespace QuabeVia.Soap {
                MethodFault f = (MethodFault)mReflector.Construct(type);
                ReadFields(f, content);
                f.FaultMessage = message;
+               f.Service = mService;
                return f;
             }
          }
-         return new MethodFault(message);
+         MethodFault plain = new MethodFault(message);
+         plain.Service = mService;
+         return plain;
       }
 
       /// <summary>

@@ -42,6 +42,12 @@ namespace QuabeVia.Soap {
 
       public string SoapVersionId { get; set; }
 
+      /// <summary>
+      /// Whether the service may be sent the server's internal calls besides its public API;
+      /// the calls the client makes are the public API's, so nothing here depends on it.
+      /// </summary>
+      public bool UseInternalApi { get; set; }
+
       internal SoapNameMap NameMap {
          get { return mNameMap; }
       }

@@ -18,7 +18,7 @@ namespace QuabeVia.Utils {
          return ToPropSpecs((IEnumerable<PropertyPath>)paths);
       }
 
-      public static PropertyCollector.PropertySpecArray ToPropSpecs(IEnumerable<PropertyPath> paths) {
+      public static PropertyCollector.PropertySpecArray ToPropSpecs(this IEnumerable<PropertyPath> paths) {
          PropertyCollector.PropertySpecArray specs = new PropertyCollector.PropertySpecArray();
          Dictionary<Type, PropertyCollector.PropertySpec> byType = new Dictionary<Type, PropertyCollector.PropertySpec>();
          foreach (PropertyPath path in paths) {
