@@ -11,6 +11,7 @@ using VpxClient.Host.UsersGroups;
 using VpxClient.Host.UsersGroups.Forms;
 using VmomiSupport.MetaTypes;
 using VpxClient.Common.Localization;
+using ViewMO = EvteTo.CustomControls.ViewID;
 
 namespace VpxClient
 {

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
+using ColumnStyle = System.Windows.Forms.ColumnStyle;
 
 namespace VpxClient.Statistics
 {
@@ -324,16 +325,16 @@ namespace VpxClient.Statistics
 			string level = "";
 			switch (sharesLevelId)
 			{
-				case ((int)Structs.SharesLevelEnum.custom):
+				case ((int)Vmomi.SharesInfo.Level.custom):
 					level = Resource.GetString("VpxClient.Statistics.ResourcePanel.SharesInfo.Level.Custom");
 					break;
-				case ((int)Structs.SharesLevelEnum.low):
+				case ((int)Vmomi.SharesInfo.Level.low):
 					level = Resource.GetString("VpxClient.Statistics.ResourcePanel.SharesInfo.Level.Low");
 					break;
-				case ((int)Structs.SharesLevelEnum.normal):
+				case ((int)Vmomi.SharesInfo.Level.normal):
 					level = Resource.GetString("VpxClient.Statistics.ResourcePanel.SharesInfo.Level.Normal");
 					break;
-				case ((int)Structs.SharesLevelEnum.high):
+				case ((int)Vmomi.SharesInfo.Level.high):
 					level = Resource.GetString("VpxClient.Statistics.ResourcePanel.SharesInfo.Level.High");
 					break;					
 			}

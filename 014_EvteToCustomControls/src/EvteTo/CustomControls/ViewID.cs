@@ -251,6 +251,15 @@ namespace EvteTo.CustomControls
       DrsMigrationFaults = 227,
       DrsMigrationHistory = 228,
       Custom = 229,
-      FIRST = 230
+      FIRST = 230,
+      HostGettingStarted = 231,
+      HostVMView = 232,
+      HostResourceAllocation = 233,
+      HostPerformance = 234,
+      Configuration = 235,
+      UsersGroups = 236,
+      HostUsersGroups = 237,
+      HostTasksEvents = 238,
+      HostAlarms = 239
    }
 }
