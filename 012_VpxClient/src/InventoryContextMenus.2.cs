@@ -9,7 +9,6 @@ using Dialogs = VpxClientCommon.Util.Dialogs;
 using VpxClient.Common.Util;
 using VpxClient.Common.ListView;
 using QuabeVia;
-using VirtualInfrastructure.Service;
 using QuabeVia.Utils;
 using VpxClient.ImageLibrary;
 using EvteTo.CustomControls;

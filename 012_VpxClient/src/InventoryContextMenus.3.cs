@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EvteTo.VIClient.Plugins2;
 using EvteTo.Vim.Ui.Framework;
-using VirtualInfrastructure = EvteTo.Vim.Ui.VimClient.VirtualInfrastructure;
+using VirtualInfrastructure = QuabeVia;
 
 
 namespace VpxClient

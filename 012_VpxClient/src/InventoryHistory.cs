@@ -50,6 +50,14 @@ namespace VpxClient
          public ManagedObject ManagedObject;
       }
 
+      /// <summary>
+      /// A view of the main view with no object, such as the home page.
+      /// </summary>
+      public void AddToHistory(ViewID viewId)
+      {
+         AddToHistory(viewId, null);
+      }
+
       public void AddToHistory(ViewID viewId, ManagedObject obj)
       {
          // Navigating from history selects an object, which reports back here. The flag swallows
@@ -101,20 +109,21 @@ namespace VpxClient
 
       public void NavigateBack()
       {
-         InventoryTreeNode node = null;
+         bool found = false;
          VpxDebug.Assert(CanNavigateBack);
          // Walks back past entries whose object no longer has an inventory node, removing each
          // one.
-         while (node == null && CanNavigateBack)
+         while (!found && CanNavigateBack)
          {
             ManagedObject obj = ((HistoryEntry) mHistory[mHistoryMarker-1]).ManagedObject;
-            node = obj.Service.Inventory.GetNode(obj);
-            if (node == null)
+            // An entry with no object (a view such as the home page) is always there.
+            found = obj == null || obj.Service.Inventory.GetNode(obj) != null;
+            if (!found)
                mHistory.RemoveAt(mHistoryMarker-1);
             mHistoryMarker--;
          }
 
-         if (node != null)
+         if (found)
          {
             mNavigating = true;
             NavigateTo((HistoryEntry) mHistory[mHistoryMarker]);
@@ -123,21 +132,21 @@ namespace VpxClient
 
       public void NavigateForward()
       {
-         InventoryTreeNode node = null;
+         bool found = false;
          VpxDebug.Assert(CanNavigateForward);
          // A removal shifts the next entry into marker+1, so the marker advances only once a live
          // node is found.
-         while (node == null && CanNavigateForward)
+         while (!found && CanNavigateForward)
          {
             ManagedObject obj = ((HistoryEntry) mHistory[mHistoryMarker+1]).ManagedObject;
-            node = obj.Service.Inventory.GetNode(obj);
-            if (node == null)
+            found = obj == null || obj.Service.Inventory.GetNode(obj) != null;
+            if (!found)
                mHistory.RemoveAt(mHistoryMarker+1);
             else
                mHistoryMarker++;
          }
 
-         if (node != null)
+         if (found)
          {
             mNavigating = true;
             NavigateTo((HistoryEntry) mHistory[mHistoryMarker]);
@@ -147,11 +156,14 @@ namespace VpxClient
       private void NavigateTo(HistoryEntry place)
       {
          // Switches the main view only when the entry's view differs from the current one, then
-         // selects the object.
-         if (mInventoryView.InventoryViewType != place.ViewID)
+         // selects the object. Without an inventory view of its own the history uses the main
+         // view's.
+         VimInventoryView inventory = mInventoryView ?? Common.Globals.TheApp.MainView.InventoryView;
+         if (inventory == null || inventory.InventoryViewType != place.ViewID || place.ManagedObject == null)
             Common.Globals.TheApp.MainView.SetActiveView(place.ViewID);
 
-         mInventoryView.NavView.SelectedObject = place.ManagedObject;
+         if (place.ManagedObject != null)
+            (mInventoryView ?? Common.Globals.TheApp.MainView.InventoryView).NavView.SelectedObject = place.ManagedObject;
       }
 
       // Private variables

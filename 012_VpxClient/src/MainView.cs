@@ -2,11 +2,9 @@ namespace VpxClient {
    using System;
    using System.Data;
    using System.Windows.Forms;
-   using VirtualInfrastructure.Events;
    using QuabeVia.Utils;
    using VmomiSupport = VmomiSupport;
    using Vim = Vmomi;
-   using VensUtil = VirtualInfrastructure.VensUtils;
    using EvteTo.CustomControls;
    using EvteTo.CustomControls.Win32;
    using VpxClient.Home;

@@ -14,10 +14,8 @@ namespace VpxClient {
    using VmomiSupport = VmomiSupport;
    using Vmodl = Vmomi;
    using QuabeVia;
-   using VirtualInfrastructure.Events;
    using QuabeVia.Utils;
    using QuabeVia.Utils.Net;
-   using VensUtil = VirtualInfrastructure.VensUtils;
    using EvteTo.CustomControls;
    using EvteTo.Vim.Ui.Framework;
    using VpxClient.Common;
@@ -189,7 +187,7 @@ namespace VpxClient {
       ISSLValidator            _sslValidator;
       Startup.LoginEventHandler _loginEventHandler;
       EvteTo.Vim.Client.VimClient _vimClient;
-      PluginManager            _newPluginManager;
+      Plugins.PluginManager    _newPluginManager;
       bool                     _deploymentCacheInited;
       string                   _dllPath;
       Startup.CommandLine      _commandLine;
@@ -255,9 +253,9 @@ namespace VpxClient {
             _dllPath = dllPath;
 
             _loginEventHandler = handler;
-            // Keeps dllPath up to its last backslash. A path with no backslash makes LastIndexOf
-            // return -1, and Substring then throws.
-            Globals.DllPath = dllPath.Substring(0, dllPath.LastIndexOf(@"\"));
+            // Keeps dllPath up to its last path separator. A path with no separator makes
+            // LastIndexOf return -1, and Substring then throws.
+            Globals.DllPath = dllPath.Substring(0, dllPath.LastIndexOf(Path.DirectorySeparatorChar));
             var helpService = ComponentLoader.Instance.GetComponent<HelpService>("VpxClientCommon.Utils.HelpServiceImpl", null);
             if (helpService != null) {
                Globals.HelpServiceManager.Add(helpService.ID, helpService);
@@ -498,7 +496,7 @@ namespace VpxClient {
          pluginpath = Path.GetDirectoryName(pluginpath);
          pluginpath = Path.Combine(pluginpath, "Plugins");
 
-         _newPluginManager = new PluginManager();
+         _newPluginManager = new Plugins.PluginManager();
          // The explicit "!= true" check skips plugin discovery only when the flag is set to true.
          if (_commandLine.VICommandLine.GetBool("noPlugins") != true) {
             _newPluginManager.DiscoverPlugins(pluginpath);
@@ -651,7 +649,7 @@ namespace VpxClient {
          // Tells the launcher to start a new login or a relogin before this client shuts down.
          if (_mainForm.ReasonForClosing == Form1.ClosingReason.NewLogin) {
             _loginEventHandler("Newlogin", _mainForm.NewLoginURL);
-         } else if (_mainForm.ReasonForClosing == Form1.ClosingReason.Relogin) {
+         } else if (_mainForm.ReasonForClosing == Form1.ClosingReason.ReLogin) {
             _loginEventHandler("Relogin", null);
          }
          ShutdownClient();

@@ -8,7 +8,7 @@ using EvteTo.VIClient.Plugins2;
 
 using VpxClientCommon.Localization;
 using VpxClient.Home;
-using VpxClientCommon.HomeShortcut;
+using static VpxClientCommon.HomeShortcut;
 using EvteTo.CustomControls;
 using System.Drawing;
 

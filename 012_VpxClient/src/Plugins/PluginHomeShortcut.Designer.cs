@@ -1,18 +1,11 @@
 using System.Windows.Forms;
 using System;
 using System.Web;
-using VirtualInfrastructure.Ui.TaskManagement;
 using EvteTo.CustomControls;
 using Vmomi;
-using VimBrowser;
-using VirtualInfrastructure.Ui;
 using QuabeVia.Utils;
-using EsxAgentManager.Ui;
 using VpxClientCommon;
 using vSphereConstants = VpxClientCommon.Constants.Defaults;
-using Troubleshooting;
-using EvteTo.VampiServiceManager.Ui;
-using EvteTo.UI.SmartPanel;
 namespace VpxClient.Plugins
 {
 	public class PluginHomeShortcut : VpxClientCommon.HomeShortcut

@@ -147,6 +147,25 @@ namespace VpxClient.Startup
             mServerName = m.Groups["host"].Value;
          }
 
+         // s | server, u | user, p | password, as PrintUsage lists them; each overrides the part
+         // of -l it names, and a password logs in as -l does.
+         string server = mCommandLine.GetFirstValue(new[] { "s", "server" });
+         if (server != null)
+         {
+            mServerName = server;
+         }
+         string user = mCommandLine.GetFirstValue(new[] { "u", "user" });
+         if (user != null)
+         {
+            mUserName = user;
+         }
+         string password = mCommandLine.GetFirstValue(new[] { "p", "password" });
+         if (password != null)
+         {
+            mPassword = password;
+            mConnectAndLogin = true;
+         }
+
          // locale 
          string locale = mCommandLine.GetFirstValue("locale");
          if(locale != null)

@@ -4,8 +4,7 @@ using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
 using QuabeVia.Utils;
-using QuabeVia.Utils.Log;
-using EvteTo.Common.Net;
+using static QuabeVia.Utils.Log;
 using VmomiSupport;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
@@ -14,6 +13,7 @@ using VpxClient.Licensing;
 using VpxClientCommon.Util;
 using Application = System.Windows.Forms.Application;
 using Resource = VpxClient.Common.Localization.Resource;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Startup.Business
 {

@@ -9,7 +9,7 @@ using System.Runtime.Remoting.Lifetime;
 using System.Threading;
 using VpxClientCommon.Util;
 using QuabeVia.Utils;
-using VirtualInfrastructure.Exceptions;
+using QuabeVia.Exceptions;
 
 namespace VpxClient.Startup.Business
 {

@@ -1,0 +1,23 @@
+using System;
+
+namespace QuabeVia.Utils
+{
+    /// <summary>
+    /// The server URLs the client keeps for the servers it may start sessions with.
+    /// </summary>
+    public static class ClientsXml
+    {
+        /// <summary>
+        /// A service URL as the client keeps it: without surrounding blanks and trailing slashes,
+        /// e.g. " https://vc2:443/sdk/ " gives "https://vc2:443/sdk".
+        /// </summary>
+        public static string TrimServiceUrl(string url)
+        {
+            if (url == null)
+            {
+                return null;
+            }
+            return url.Trim().TrimEnd('/');
+        }
+    }
+}
