@@ -464,8 +464,8 @@ namespace VpxClient {
       }
 
       /// <summary>
-      /// The inventory tree an entity of that kind is shown in: the hosts and clusters tree,
-      /// unless the tree style is to change to the one that holds the kind.
+      /// The inventory tree an entity of that kind is shown in: the hosts and clusters tree (the
+      /// tree by type), unless the tree style is to change to the one that holds the kind.
       /// </summary>
       static ViewID InventoryViewFor(ManagedObject entity, bool byKind) {
          if (byKind) {
@@ -476,7 +476,7 @@ namespace VpxClient {
                return ViewID.VI_MAIN_INVENTORY_NETWORKSONLY;
             }
          }
-         return ViewID.VI_MAIN_INVENTORY;
+         return ViewID.VI_MAIN_INVENTORY_VMONLY;
       }
 
       /// <summary>

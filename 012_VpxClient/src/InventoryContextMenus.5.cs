@@ -6,7 +6,6 @@ using VmomiSupport;
 using QuabeVia;
 using QuabeVia.Utils;
 using EvteTo.Vim.Ui.Framework;
-using VpxClientCommon.Settings;
 using EvteTo.CustomControls;
 using VpxClient.Common.Util;
 
@@ -39,19 +38,19 @@ namespace VpxClient {
          // Only port groups under a distributed switch may be multi-selected. Properties cannot
          // apply to more than one, so that entry is disabled.
          if (mEntities.Count > 1) {
-            VpxDebug.Assert(mManagedObject is VmomiSupport.VMODL.DistributedVirtualSwitch,
+            VpxDebug.Assert(mManagedObject is Vmomi.DistributedVirtualSwitch,
                             "Multiple selection of legacy networks is not supported");
-            if (mManagedObject is VmomiSupport.VMODL.DistributedVirtualSwitch) {
+            if (mManagedObject is Vmomi.DistributedVirtualSwitch) {
                miNetworkProperties.Enabled = false;
 
                bool fEnabled = true;
-               foreach (VmomiSupport.VMODL.ManagedEntity mpg in mEntities) {
-                  VpxDebug.Assert(mpg is VmomiSupport.VMODL.Dvs.DistributedVirtualPortgroup,
+               foreach (Vmomi.ManagedEntity mpg in mEntities) {
+                  VpxDebug.Assert(mpg is Vmomi.Dvs.DistributedVirtualPortgroup,
                                   "Distributed port group is expected");
                   // Checking stops after the first port group without the privilege. The entry is
                   // enabled only if every selected port group allows modifying permissions.
                   if (fEnabled) {
-                     fEnabled &= mpg.CheckPrivilegeOnEntity(VmomiSupport.PrivilegeIds.Authorization.ModifyPermissions);
+                     fEnabled &= Common.Util.Helper.CheckPrivilegeOnEntity(mpg, VmomiSupport.PrivilegeIds.Authorization.ModifyPermissions);
                   }
                }
                miNetworkAddPermission.Enabled = fEnabled;
@@ -122,7 +121,7 @@ namespace VpxClient {
             return;
          }
          if (hostNode.ConnectionState == Vmomi.HostSystem.ConnectionState.connected) {
-            if (!networkHostSystem.CheckPrivilegeOnEntity(VmomiSupport.PrivilegeIds.Host.Config.Network)) {
+            if (!Common.Util.Helper.CheckPrivilegeOnEntity(networkHostSystem, VmomiSupport.PrivilegeIds.Host.Config.Network)) {
                contextMenuNetwork.Items.Remove(miNetworkProperties);
                return;
             }
@@ -174,10 +173,10 @@ namespace VpxClient {
          }
 
          bool multiselect = mEntities.Count > 1;
-         VmomiSupport.VMODL.Alarm.AlarmInfo alarm = mEntities[0] as VmomiSupport.VMODL.Alarm.AlarmInfo;
+         Vmomi.Alarm.AlarmInfo alarm = mEntities[0] as Vmomi.Alarm.AlarmInfo;
 
          miAlarmEditSettings.Enabled = !multiselect
-                                       && alarm.Entity.CheckPrivilegeOnEntity(VmomiSupport.PrivilegeIds.Alarm.Edit)
+                                       && Common.Util.Helper.CheckPrivilegeOnEntity(alarm.Entity, VmomiSupport.PrivilegeIds.Alarm.Edit)
                                        && Alarm.AlarmHelper.IsAlarmSupported(alarm);
          // When the alarm belongs to an entity other than the one being viewed, the edit entry is
          // relabelled to the view-settings text.
@@ -219,22 +218,22 @@ namespace VpxClient {
 
          { SetStoragePodMenuImages(); }
 
-         if (!(mEntities[0] is VmomiSupport.VMODL.StoragePod)) {
+         if (!(mEntities[0] is Vmomi.StoragePod)) {
             DisableStoragePodMenu();
             return;
          }
 
-         var folder = (VmomiSupport.VMODL.StoragePod)mEntities[0];
-         miStoragePodAddAlarm.Enabled = folder.CheckPrivilegeOnEntity(VmomiSupport.PrivilegeIds.Alarm.Create);
+         var folder = (Vmomi.StoragePod)mEntities[0];
+         miStoragePodAddAlarm.Enabled = Common.Util.Helper.CheckPrivilegeOnEntity(folder, VmomiSupport.PrivilegeIds.Alarm.Create);
 
-         miStoragePodAddPermission.Enabled = folder.CheckPrivilegeOnEntity(PrivilegeIds.Authorization.ModifyPermissions);
+         miStoragePodAddPermission.Enabled = Common.Util.Helper.CheckPrivilegeOnEntity(folder, VmomiSupport.PrivilegeIds.Authorization.ModifyPermissions);
 
-         miStoragePodEditSettings.Enabled = folder.HasPrivilege(VmomiSupport.PrivilegeIds.StoragePod.Config);
-         miStoragePodRemove.Enabled = folder.HasPrivilege(VmomiSupport.PrivilegeIds.Folder.Delete);
-         miStoragePodRename.Enabled = folder.HasPrivilege(VmomiSupport.PrivilegeIds.Folder.Rename);
+         miStoragePodEditSettings.Enabled = Common.Util.Helper.CheckPrivilegeOnEntity(folder, VmomiSupport.PrivilegeIds.StoragePod.Config);
+         miStoragePodRemove.Enabled = Common.Util.Helper.CheckPrivilegeOnEntity(folder, VmomiSupport.PrivilegeIds.Folder.Delete);
+         miStoragePodRename.Enabled = Common.Util.Helper.CheckPrivilegeOnEntity(folder, VmomiSupport.PrivilegeIds.Folder.Rename);
 
          SetAlarmContextMenuItems(contextMenuStoragePod, miStoragePodAlarm, miStoragePodAddAlarm,
-                                  miStoragePodEnableAlarmActions, miStoragePodDisableAlarmActions);
+                                  miStoragePodEnableAlarmActions, miStoragePodDisableAlarmActions, null);
 
          AddExtensionChildMenus(contextMenuStoragePod, EvteTo.VIClient.Plugins2.ExtensionPoints.Menus.Inventory.StoragePod);
       }

@@ -7,7 +7,7 @@ using System.IO;
 using EvteTo.CustomControls;
 using System.Diagnostics;
 using VpxClient.Common.Util;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;
 using EvteTo.Vim.Ui.Framework;
 using VmomiSupport;
@@ -218,7 +218,7 @@ namespace VpxClient
         void miScheduledTaskProperties_Click(object sender, EventArgs e)
         {
             Vmomi.Scheduler.ScheduledTaskInfo scheduledTask = mEntities[0] as Vmomi.Scheduler.ScheduledTaskInfo;
-            TaskScheduler.RescheduleTask(scheduledTask);
+            Common.Util.TaskScheduler.RescheduleTask(scheduledTask);
         }
 
         void miVmShutDownGuest_Click(object sender, System.EventArgs e)
@@ -321,7 +321,7 @@ namespace VpxClient
         #region Cluster MenuItemHandlers
         void miAddHost_Click(object sender, System.EventArgs e)
         {
-            Cluster.AddHost((Vmomi.ClusterComputeResource)mEntities[0], null);
+            Common.UiCommands.Cluster.AddHost((Vmomi.ClusterComputeResource)mEntities[0], null);
         }  
 
         void miClusterRemove_Click(object sender, EventArgs e)

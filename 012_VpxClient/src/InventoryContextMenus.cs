@@ -6,13 +6,8 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using QuabeVia;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Vim.Ui.Provisioning;
 using VpxClient.Common;
-using VpxClient.Common.Extensions;
-using VpxClient.Common.InventoryFlatView;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Provisioning;
-using VpxClient.Common.Ui.Architecture;
 using VpxClientCommon;
 using EvteTo.CustomControls;
 using EvteTo.Vim;
@@ -60,7 +55,7 @@ namespace VpxClient {
          miDatacenterAddHost.Image = Resource.GetImage("icons/new-host-16");
          miDatacenterNewCluster.Image = Resource.GetImage("buttons/new-cluster");
          // In the hybrid tree style the new folder is a VM folder, so it gets the VM-folder icon.
-         if(VpxClient.Common.Globals.TheNavView.TreeStyle == VpxClientCommon.TreeStyles.Hybrid) {
+         if(VpxClient.Common.Globals.TheNavView.TreeStyle == VpxClientCommon.TreeStyles.Virtual) {
             miDatacenterNewFolder.Image = Resource.GetImage("buttons/new-vm-folder");
          } else {
             miDatacenterNewFolder.Image = Resource.GetImage("buttons/new-folder");

@@ -201,7 +201,7 @@ namespace VpxClient
             // whatever view was requested.
             if (!_navView.Serializable)
             {
-               _navView.TreeStyle = TreeStyles.ByType;
+               _navView.TreeStyle = TreeStyles.Physical;
             }
             else
             {
@@ -247,36 +247,36 @@ namespace VpxClient
          {
             this._navView.Serializable = true;
             // Tree style is only set when it differs, since setting it may rebuild the tree.
-            if (_navView.TreeStyle != TreeStyles.ByType)
+            if (_navView.TreeStyle != TreeStyles.Physical)
             {
-               _navView.TreeStyle = TreeStyles.ByType;
+               _navView.TreeStyle = TreeStyles.Physical;
             }
             return true;
          }
          else if (_viewType == EvteTo.CustomControls.ViewID.VI_MAIN_INVENTORY_VMTEMPLATEONLY)
          {
             this._navView.Serializable = true;
-            if (_navView.TreeStyle != TreeStyles.VmOnly)
+            if (_navView.TreeStyle != TreeStyles.Virtual)
             {
-               _navView.TreeStyle = TreeStyles.VmOnly;
+               _navView.TreeStyle = TreeStyles.Virtual;
             }
             return true;
          }
          else if (_viewType == EvteTo.CustomControls.ViewID.VI_MAIN_INVENTORY_DATASTORESONLY)
          {
             this._navView.Serializable = true;
-            if (_navView.TreeStyle != TreeStyles.HostOnly)
+            if (_navView.TreeStyle != TreeStyles.Datastores)
             {
-               _navView.TreeStyle = TreeStyles.HostOnly;
+               _navView.TreeStyle = TreeStyles.Datastores;
             }
             return true;
          }
          else if (_viewType == EvteTo.CustomControls.ViewID.VI_MAIN_INVENTORY_NETWORKSONLY)
          {
             this._navView.Serializable = true;
-            if (_navView.TreeStyle != TreeStyles.NetworkOnly)
+            if (_navView.TreeStyle != TreeStyles.Networks)
             {
-               _navView.TreeStyle = TreeStyles.NetworkOnly;
+               _navView.TreeStyle = TreeStyles.Networks;
             }
             return true;
          }
@@ -1309,7 +1309,7 @@ namespace VpxClient
       {
          if (mVimContext.Service.Inventory.IsSingleHost)
          {
-            _navView.TreeStyle = TreeStyles.ByType;
+            _navView.TreeStyle = TreeStyles.Physical;
             _navView.ShowDomainSelector = false;
          }
          else
@@ -1324,7 +1324,7 @@ namespace VpxClient
             if (!Helper.HasEntityOfTypes(mVimContext.Service.Inventory.Root, list) &&
                 Helper.HasEntityOfType(mVimContext.Service.Inventory.Root, typeof(VirtualMachine)))
             {
-               _navView.TreeStyle = TreeStyles.VmOnly;
+               _navView.TreeStyle = TreeStyles.Virtual;
             }
          }
          _toolbarContainer.PostInit();

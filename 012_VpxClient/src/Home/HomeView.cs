@@ -174,8 +174,8 @@ namespace VpxClient.Home
                 typeof(VpxClient.Search.AdvancedSearchView), ViewID.Search, null, Keys.None);
          }
          Add(INVENTORY_CATEGORY, inventory, inventoryAccelerator, inventoryImage, "HostsAndClusters",
-             typeof(InventoryView), ViewID.VI_MAIN_INVENTORY,
-             ViewType(InventoryView.KEY_VIEWTYPE, ViewID.VI_MAIN_INVENTORY), Keys.None);
+             typeof(InventoryView), ViewID.VI_MAIN_INVENTORY_VMONLY,
+             ViewType(InventoryView.KEY_VIEWTYPE, ViewID.VI_MAIN_INVENTORY_VMONLY), Keys.None);
          if (!singleHost)
          {
             Add(INVENTORY_CATEGORY, inventory, inventoryAccelerator, inventoryImage, "VMsAndTemplates",
