@@ -7,14 +7,16 @@ using System.Windows.Forms;
 using VimSearchUI.CustomColumnHandlers;
 using VimSearchUI.Result;
 using VimSearchUI.Views;
+using SortedList = VimSearchUI.Views.SortedList;
 using VimSearchUI.Common;
 using EvteTo.CustomControls;
+using ColumnStyle = EvteTo.CustomControls.ColumnStyle;
 using EvteTo.CustomControls.Util;
 using EvteTo.SearchControls.Configuration;
 using EvteTo.SearchControls.Results;
 using EvteTo.SearchControls.Views;
 using EvteTo.VimServices.Search;
-using VpxClientCommon;
+using VpxDebug = VpxClient.VpxDebug;
 using VpxClientCommon.Util;
 
 namespace VimSearchUI

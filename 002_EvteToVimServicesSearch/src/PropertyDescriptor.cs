@@ -12,5 +12,6 @@ namespace EvteTo.VimServices.Search
       Type ProviderType { get; }
       string FullTitle { get; }
       PropertyPath PathSpec { get; }
+      Type ValueType { get; }
    }
 }

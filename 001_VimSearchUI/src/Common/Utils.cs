@@ -54,7 +54,7 @@ namespace VimSearchUI.Common
          string searchIn = string.Empty;
          // A search with no object type is shown as covering the whole inventory; otherwise the
          // target type names of all tables are joined, e.g. two tables give "A, B".
-         if(criteria.ObjectType.Type == EvteTo.SearchControls.Configuration.SearchableType.None)
+         if(criteria.ObjectType.Type == EvteTo.SearchControls.Configuration.SearchableType.Everything)
          {
             searchIn = VimSearchUI.Resources.InternalResource.Inventory;
          }
@@ -118,7 +118,7 @@ namespace VimSearchUI.Common
          }
          // The time stamp is the moment of formatting, not the moment of the search, so calling
          // this again later gives a newer time.
-         System.Globalization.DateTimeFormatInfo dtFormat = VpxClientCommon.Localization.I18N.GetDTFormat();
+         System.Globalization.DateTimeFormatInfo dtFormat = EvteTo.Vim.Client.Common.Localization.I18N.GetDTFormat();
          string dateTime = System.DateTime.Now.ToString("G", dtFormat);
          result.AppendFormat(" {0} {1}", VimSearchUI.Resources.InternalResource.At, dateTime);
          result.Append(VimSearchUI.Resources.InternalResource.Dot);

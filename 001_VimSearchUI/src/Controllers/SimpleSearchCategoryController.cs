@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using VimSearchUI.Common;
-using VimSearchUI.Properties;
 using VimSearchUI.Result;
 using VimSearchUI.Services;
 using VimSearchUI.SimpleSearch;

@@ -1,8 +1,9 @@
 using System;
 using EvteTo.CustomControls;
+using ColumnStyle = EvteTo.CustomControls.ColumnStyle;
 using System.Windows.Forms;
 using VimSearchUI.Result;
-using VpxClientCommon;
+using VpxDebug = VpxClient.VpxDebug;
 
 namespace VimSearchUI.CustomColumnHandlers {
 

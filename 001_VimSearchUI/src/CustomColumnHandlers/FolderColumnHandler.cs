@@ -9,6 +9,6 @@ namespace VimSearchUI.CustomColumnHandlers
    class FolderColumnHandler : NameColumnHandler
    {
       public FolderColumnHandler(string columnTitle) : 
-         base(columnTitle, FormattingFactory.CreateFormatter(SearchableType.Folder)) { }
+         base(columnTitle, FormattingFactory.CreateFormatter(SearchableType.VMFolder)) { }
    }
 }

@@ -64,7 +64,7 @@ namespace VimSearchUI.CustomColumnHandlers
          #region Private fields
          private PropertyPath mPropertyPath;
          private readonly FormatterSpec mOwner;
-         private readonly SearchableType mSearchableType = SearchableType.Undefined;
+         private readonly SearchableType mSearchableType;
 
          #endregion
 

@@ -2,7 +2,7 @@ using System.Windows.Forms;
 using QuabeVia;
 using EvteTo.CustomControls;
 using EvteTo.SearchControls.Configuration;
-using VimSearchUI.Common.Utils;
+using static VimSearchUI.Common.Utils;
 using VimSearchUI.Resources;
 using VimSearchUI.Result;
 

@@ -1,8 +1,9 @@
 using System;
 using System.Windows.Forms;
-using ManagedObject = VirtualInfrastructure.ManagedObject;
+using ManagedObject = QuabeVia.ManagedObject;
 using QuabeVia;
 using EvteTo.CustomControls;
+using ColumnStyle = EvteTo.CustomControls.ColumnStyle;
 using EvteTo.SearchControls.Configuration;
 using VimSearchUI.Resources;
 using VimSearchUI.Result;

@@ -5,7 +5,7 @@ using Vmomi;
 using EvteTo.SearchControls.Configuration;
 using VimSearchUI.Resources;
 using VimSearchUI.Result;
-using VimSearchUI.Common.Utils;
+using static VimSearchUI.Common.Utils;
 
 namespace VimSearchUI.CustomColumnHandlers
 {

@@ -2,6 +2,7 @@
 using System.Windows.Forms;
 
 using EvteTo.CustomControls;
+using ColumnStyle = EvteTo.CustomControls.ColumnStyle;
 
 using VimSearchUI.Result;
 using VimSearchUI.Common;

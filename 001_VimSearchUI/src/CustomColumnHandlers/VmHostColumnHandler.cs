@@ -74,7 +74,7 @@ namespace VimSearchUI.CustomColumnHandlers
       }
       #endregion
       #region Private Methods
-      static void FormatLink(LinkObject linkObject, SearchResultColumn column, SearchResultRow row)
+      static void FormatLink(TextObject linkObject, SearchResultColumn column, SearchResultRow row)
       {
          // The link text is cleared first, so that a refresh to a null or non-host value leaves no
          // old host shown. Tag and LinkData are not cleared.

@@ -6,7 +6,7 @@ using PropContainer = VmomiSupport.PropertyContainer;
 using EvteTo.VimServices.Search;
 using EvteTo.SearchControls.Configuration;
 using VimSearchUI.Resources;
-using VimSearchUI.Common.Utils;
+using Utils = VimSearchUI.Common.Utils;
 
 namespace VimSearchUI.HostedTypes
 {
@@ -16,7 +16,7 @@ namespace VimSearchUI.HostedTypes
    class FolderHostedType : HostedTypeBase, IHostedType
    {
       public FolderHostedType(SearchObjectType searchObjectType, System.Type targetType)
-         : base(SearchableType.Folder, searchObjectType, targetType)
+         : base(SearchableType.VMFolder, searchObjectType, targetType)
       {}
 
       public string Name

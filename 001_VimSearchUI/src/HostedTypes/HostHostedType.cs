@@ -16,7 +16,7 @@ namespace VimSearchUI.HostedTypes
    class HostHostedType : HostedTypeBase, IHostedType
    {
       public HostHostedType(SearchObjectType searchObjectType, System.Type targetType)
-         : base(SearchableType.HostSystem, searchObjectType, targetType)
+         : base(SearchableType.Host, searchObjectType, targetType)
       {}
 
       public string Name

@@ -13,7 +13,7 @@ namespace VimSearchUI.HostedTypes
    class VMHostedType : HostedTypeBase, IHostedType
    {
       public VMHostedType(SearchObjectType searchObjectType, System.Type targetType)
-         : base(SearchableType.VirtualMachine, searchObjectType, targetType)
+         : base(SearchableType.VM, searchObjectType, targetType)
       {}
 
       public string Name

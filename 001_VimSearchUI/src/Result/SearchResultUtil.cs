@@ -6,7 +6,6 @@ namespace VimSearchUI.Result
    using QuabeVia;
 
    using VmomiSupport;
-   using Vmomi = VmomiSupport.MetaTypes.Vmomi;
 
    using VpxClientCommon;
 

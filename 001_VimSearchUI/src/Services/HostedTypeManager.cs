@@ -28,11 +28,11 @@ namespace VimSearchUI.Services
       static HostedTypeManager()
       {
          _hostedTypes.Add(SearchableType.Datastore, CreateHostedType(SearchableType.Datastore));         
-         _hostedTypes.Add(SearchableType.HostSystem, CreateHostedType(SearchableType.HostSystem));         
-         _hostedTypes.Add(SearchableType.Folder, CreateHostedType(SearchableType.Folder));         
+         _hostedTypes.Add(SearchableType.Host, CreateHostedType(SearchableType.Host));         
+         _hostedTypes.Add(SearchableType.VMFolder, CreateHostedType(SearchableType.VMFolder));         
          _hostedTypes.Add(SearchableType.Network, CreateHostedType(SearchableType.Network));         
-         _hostedTypes.Add(SearchableType.VirtualMachine, CreateHostedType(SearchableType.VirtualMachine));  
-         _hostedTypes.Add(SearchableType.AnyObject, CreateHostedType(SearchableType.AnyObject));         
+         _hostedTypes.Add(SearchableType.VM, CreateHostedType(SearchableType.VM));  
+         _hostedTypes.Add(SearchableType.Everything, CreateHostedType(SearchableType.Everything));         
       }
 
       /// <summary>
@@ -46,13 +46,13 @@ namespace VimSearchUI.Services
          {
             case SearchableType.Datastore:
                return new DatastoreHostedType(searchObjectType, targetType);               
-            case SearchableType.HostSystem:
+            case SearchableType.Host:
                return new HostHostedType(searchObjectType, targetType);
-            case SearchableType.Folder:
+            case SearchableType.VMFolder:
                return new FolderHostedType(searchObjectType, targetType);
             case SearchableType.Network:
                return new NetworkHostedType(searchObjectType, targetType);
-            case SearchableType.VirtualMachine:
+            case SearchableType.VM:
                return new VMHostedType(searchObjectType, targetType);            
             default:
                return new EverythingHostedType(searchObjectType, targetType);

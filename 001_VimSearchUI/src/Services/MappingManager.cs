@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EvteTo.SearchControls.Configuration;
-using VpxClientCommon;
+using VpxDebug = VpxClient.VpxDebug;
 
 namespace VimSearchUI.Services
 {
@@ -21,24 +21,24 @@ namespace VimSearchUI.Services
       {        
          // Every SearchableType that HostedTypeManager creates must have a key here. Otherwise
          // GetTargetType fails while HostedTypeManager is being initialised.
-         mHostedTypesMap.Add(SearchableType.VirtualMachine, typeof(Vmomi.VirtualMachine));
-         mHostedTypesMap.Add(SearchableType.HostSystem, typeof(Vmomi.HostSystem));
-         mHostedTypesMap.Add(SearchableType.Folder, typeof(Vmomi.Folder));
+         mHostedTypesMap.Add(SearchableType.VM, typeof(Vmomi.VirtualMachine));
+         mHostedTypesMap.Add(SearchableType.Host, typeof(Vmomi.HostSystem));
+         mHostedTypesMap.Add(SearchableType.VMFolder, typeof(Vmomi.Folder));
          mHostedTypesMap.Add(SearchableType.Datastore, typeof(Vmomi.Datastore));
          mHostedTypesMap.Add(SearchableType.Network, typeof(Vmomi.Network));
-         mHostedTypesMap.Add(SearchableType.AnyObject, typeof(Vmomi.ManagedEntity));
+         mHostedTypesMap.Add(SearchableType.Everything, typeof(Vmomi.ManagedEntity));
          
-         mSupportedTypesMap.Add(typeof(Vmomi.VirtualMachine), SearchableType.VirtualMachine);
-         mSupportedTypesMap.Add(typeof(Vmomi.HostSystem), SearchableType.HostSystem);
-         mSupportedTypesMap.Add(typeof(Vmomi.Folder), SearchableType.Folder);
+         mSupportedTypesMap.Add(typeof(Vmomi.VirtualMachine), SearchableType.VM);
+         mSupportedTypesMap.Add(typeof(Vmomi.HostSystem), SearchableType.Host);
+         mSupportedTypesMap.Add(typeof(Vmomi.Folder), SearchableType.VMFolder);
          mSupportedTypesMap.Add(typeof(Vmomi.Datastore), SearchableType.Datastore);
          mSupportedTypesMap.Add(typeof(Vmomi.Network), SearchableType.Network);
          // Distributed portgroups count as Network, so they share that category's hosted type and
          // icon.
          mSupportedTypesMap.Add(typeof(Vmomi.Dvs.DistributedVirtualPortgroup), SearchableType.Network);
-         mSupportedTypesMap.Add(typeof(Vmomi.ManagedEntity), SearchableType.AnyObject);
-         mSupportedTypesMap.Add(typeof(QuabeVia.ManagedObject), SearchableType.AnyObject );
-         mSupportedTypesMap.Add(typeof(object), SearchableType.AnyObject);
+         mSupportedTypesMap.Add(typeof(Vmomi.ManagedEntity), SearchableType.Everything);
+         mSupportedTypesMap.Add(typeof(QuabeVia.ManagedObject), SearchableType.Everything );
+         mSupportedTypesMap.Add(typeof(object), SearchableType.Everything);
          mSupportedTypesMap.Add(typeof(Sps.Datastore.CustomLabelCapability), SearchableType.Datastore);
          mSupportedTypesMap.Add(typeof(Sps.Datastore.SystemLabelCapability), SearchableType.Datastore);         
       }
@@ -49,7 +49,7 @@ namespace VimSearchUI.Services
       /// </summary>
       public static SearchableType GetSupportedType(Type type)
       {
-         SearchableType searchableType = SearchableType.AnyObject;
+         SearchableType searchableType = SearchableType.Everything;
          if (null != type && mSupportedTypesMap.ContainsKey(type))
          {
             searchableType = mSupportedTypesMap[type];

@@ -26,7 +26,7 @@ namespace VimSearchUI.Services
    /// </summary>
    internal class SearchServiceAdaptor : ISearchService
    {   
-      private const SearchableType DEFAULT_TYPE = SearchableType.AnyObject;
+      private const SearchableType DEFAULT_TYPE = SearchableType.Everything;
 
       private readonly SearchService mSearchService = null;
       private readonly ISearchSpecBuilder mBuilder = null;
@@ -228,7 +228,7 @@ namespace VimSearchUI.Services
                IconList icons = VimSearchUI.Common.Utils.CreateIconList(mSearchSpec.Factory);
                // The callback thread does not inherit the UI culture. It is set here so that
                // localized column texts match the client locale.
-               Thread.CurrentThread.CurrentUICulture = VpxClientCommon.Localization.I18N.GetLocale();
+               Thread.CurrentThread.CurrentUICulture = EvteTo.Vim.Client.Common.Localization.I18N.GetLocale();
                ResultManager.BuildResult(searchRequest.Context.ResultBuilder,
                   searchRequest.Context.Criteria,
                   resultPage, icons,

@@ -4,12 +4,13 @@ using EvteTo.SearchControls.Configuration;
 using EvteTo.SearchControls.Results;
 using EvteTo.VimServices.Search;
 using VimSearchUI.Common;
+using Utils = VimSearchUI.Common.Utils;
 using VimSearchUI.Result;
 
 using System.ComponentModel;
 using EvteTo.VimServices;
 using System.Threading;
-using VpxClientCommon.Localization;
+using EvteTo.Vim.Client.Common.Localization;
 
 namespace VimSearchUI.Services {
    //The serach service that supports streaming searchs results.

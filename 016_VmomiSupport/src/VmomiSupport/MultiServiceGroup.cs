@@ -11,6 +11,7 @@ namespace VmomiSupport {
    public class MultiServiceGroup : IDisposable {
       private readonly List<Service> mServices = new List<Service>();
       private ServiceDirectory.ServiceEndpointArray mEndpoints;
+      private EvteTo.VimServices.SearchService mSearchService;
 
       internal MultiServiceGroup(Service first) {
          Add(first);
@@ -60,6 +61,23 @@ namespace VmomiSupport {
          }
       }
 
+      /// <summary>
+      /// The search of the group, made on first use for the service the group started with: it
+      /// logs in to that server's query service with clone tickets of the service's session.
+      /// </summary>
+      public EvteTo.VimServices.SearchService SearchService {
+         get {
+            lock (mServices) {
+               if (mSearchService == null && mServices.Count > 0) {
+                  EvteTo.VimServices.LoginSpec loginSpec = new EvteTo.VimServices.LoginSpec();
+                  loginSpec.AuthenticationTicketSource = new CloneTicketSource(mServices[0]);
+                  mSearchService = EvteTo.VimServices.Search.Utils.NewSearchService(mServices[0], loginSpec);
+               }
+               return mSearchService;
+            }
+         }
+      }
+
       internal void Add(Service service) {
          lock (mServices) {
             if (mServices.Contains(service)) {
@@ -75,6 +93,10 @@ namespace VmomiSupport {
       }
 
       public void Dispose() {
+         IDisposable search = mSearchService as IDisposable;
+         if (search != null) {
+            search.Dispose();
+         }
          Service[] services = ParticipatingServices;
          lock (mServices) {
             mServices.Clear();
@@ -85,6 +107,21 @@ namespace VmomiSupport {
          NotifyHandler<ServiceAddRemoveEventArgs> listeners = ServiceAddRemoveListeners;
          if (listeners != null && services.Length > 0) {
             listeners(new ServiceAddRemoveEventArgs(services, false));
+         }
+      }
+
+      /// <summary>
+      /// Tickets for logging in to another service of the server as the service's session.
+      /// </summary>
+      private class CloneTicketSource : EvteTo.VimServices.Query.TicketSource {
+         private readonly Service mService;
+
+         public CloneTicketSource(Service service) {
+            mService = service;
+         }
+
+         public string Next() {
+            return mService.ServiceInstanceContent.SessionManager.AcquireCloneTicket();
          }
       }
 

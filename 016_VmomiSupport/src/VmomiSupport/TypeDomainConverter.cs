@@ -13,6 +13,11 @@ namespace VmomiSupport {
    /// </summary>
    public class TypeDomainConverter {
       private static readonly XNamespace XLinkNs = "http://www.w3.org/1999/xlink";
+      private static readonly Dictionary<string, Type> sXsdTypes = new Dictionary<string, Type> {
+         { "string", typeof(string) }, { "boolean", typeof(bool) }, { "int", typeof(int) },
+         { "long", typeof(long) }, { "short", typeof(short) }, { "byte", typeof(sbyte) },
+         { "float", typeof(float) }, { "double", typeof(double) }, { "dateTime", typeof(DateTime) },
+      };
       private readonly Service mService;
 
       internal TypeDomainConverter(Service service) {
@@ -20,10 +25,18 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// The type the service's API names wsdlName, or null.
+      /// The type the service's API names wsdlName, or the simple type its XML schema name names
+      /// ("string", "int" ...); null for a name of neither.
       /// </summary>
       public Type FromWsdlNameToType(string wsdlName) {
-         return wsdlName == null ? null : mService.SoapServiceInfo.NameMap.TypeOf(wsdlName);
+         if (wsdlName == null) {
+            return null;
+         }
+         Type xsdType;
+         if (sXsdTypes.TryGetValue(wsdlName, out xsdType)) {
+            return xsdType;
+         }
+         return mService.SoapServiceInfo.NameMap.TypeOf(wsdlName);
       }
 
       /// <summary>

@@ -1,4 +1,5 @@
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 using VmomiSupport.MetaTypes;
 
 using QuabeVia;

@@ -3,12 +3,12 @@ namespace VimSearchUI.Result.Impl
    using EvteTo.VimServices.Search;
 
    using VimSearchUI.Common;
+   using Utils = VimSearchUI.Common.Utils;
 
    using QuabeVia.Utils;
 
-   using VpxClientCommon;
+   using VpxDebug = VpxClient.VpxDebug;
 
-   using Vmomi = VmomiSupport.MetaTypes.Vmomi;
 
    /// <summary>
    /// The folder result column creator.

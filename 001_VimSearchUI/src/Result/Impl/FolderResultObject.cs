@@ -1,5 +1,6 @@
 using System;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 using VmomiSupport.MetaTypes;
 
 using QuabeVia;

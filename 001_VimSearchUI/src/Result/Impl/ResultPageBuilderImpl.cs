@@ -6,6 +6,7 @@ namespace VimSearchUI.Result.Impl
 
    using VimSearchUI.Common;
    using VimSearchUI.HostedTypes;
+   using VimSearchUI.Services;
 
    using QuabeVia;
    using QuabeVia.Utils;
@@ -29,7 +30,7 @@ namespace VimSearchUI.Result.Impl
          }
       }
 
-      public SearchResultSet NewResultSet(VimSearchUI.Common.SearchType searchType)
+      public SearchResultSet NewResultSet(SearchType searchType)
       {
          _resultSet.SearchType = searchType;
          return _resultSet;

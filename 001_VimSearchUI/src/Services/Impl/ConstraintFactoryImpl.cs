@@ -24,14 +24,14 @@ namespace VimSearchUI.Services.Impl
       /// </summary>
       private static ConstraintConjoiner CreateConjoiner(PropertyCriteriaExpression expression)
       {
-         ConstraintConjoiner conjoiner = ConstraintConjoiner.AND;
+         ConstraintConjoiner conjoiner = ConstraintConjoiner.And;
          switch (expression)
          {
-            case PropertyCriteriaExpression.AND:
-               conjoiner = ConstraintConjoiner.AND;
+            case PropertyCriteriaExpression.AndExpression:
+               conjoiner = ConstraintConjoiner.And;
                break;
-            case PropertyCriteriaExpression.OR:
-               conjoiner = ConstraintConjoiner.OR;
+            case PropertyCriteriaExpression.OrExpression:
+               conjoiner = ConstraintConjoiner.Or;
                break;
             default:
                break;

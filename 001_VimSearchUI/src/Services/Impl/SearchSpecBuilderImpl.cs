@@ -38,12 +38,12 @@ namespace VimSearchUI.Services.Impl {
       static SearchSpecBuilderImpl() {
          mAllowEmptySearchMap = new Dictionary<SearchableType, bool>();
          mSupportedTypeAliasMap = new Dictionary<Type, string>();
-         mAllowEmptySearchMap.Add(SearchableType.ComputeResource, false);
+         mAllowEmptySearchMap.Add(SearchableType.Cluster, false);
          mAllowEmptySearchMap.Add(SearchableType.Datastore, false);
-         mAllowEmptySearchMap.Add(SearchableType.Folder, false);
-         mAllowEmptySearchMap.Add(SearchableType.HostSystem, false);
+         mAllowEmptySearchMap.Add(SearchableType.VMFolder, false);
+         mAllowEmptySearchMap.Add(SearchableType.Host, false);
          mAllowEmptySearchMap.Add(SearchableType.Network, false);
-         mAllowEmptySearchMap.Add(SearchableType.Custom, false);
+         mAllowEmptySearchMap.Add(SearchableType.MoreOptions, false);
 
          mSupportedTypeAliasMap.Add(typeof(Vmomi.VirtualMachine), InternalResource.VM);
          mSupportedTypeAliasMap.Add(typeof(Vmomi.HostSystem), InternalResource.HostSystem);
@@ -279,7 +279,7 @@ namespace VimSearchUI.Services.Impl {
             searchType.SearchObjectType.ClearProperties();
             // The Custom kind gets grouped properties. Every other kind gets its direct
             // properties, then one composite per related type.
-            if (type == SearchableType.Custom) {
+            if (type == SearchableType.MoreOptions) {
                IList<SearchPropertyInfo> groupedProperties =
                    GetGroupedProperties(searchType.SearchObjectType, searchType.TargetType);
                searchType.SearchObjectType.AddPropertyRange(groupedProperties);

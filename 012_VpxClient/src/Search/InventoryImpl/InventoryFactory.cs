@@ -46,7 +46,7 @@ namespace VpxClient.Search.InventoryImpl
             case SearchableType.Host:
                contextMenu = new HostContextMenu(mService, mResultsView);
                break;
-            case SearchableType.Folder:
+            case SearchableType.VMFolder:
                contextMenu = new FolderContextMenu(mService, mResultsView);
                break;
             case SearchableType.Network:
