@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VmomiSupport;
 using Vmomi;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using System.Collections.Generic;
 using EvteTo.Vim.Ui.Framework;
 using VpxClientCommon;

@@ -14,7 +14,7 @@ using VpxClient.Cluster.ClusterProperties.DAS;
 using VmomiSupport;
 using Vmomi;
 using Vmomi.Alarm;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using PropertyCollector = Vmomi.Core.PropertyCollector;
 
 namespace VpxClient
@@ -643,7 +643,7 @@ namespace VpxClient
          {
             imageIndex = (int)OBjectColumnImageIndex.Datastore;
          }
-         else if (entity is StoragePod)
+         else if (entity is Vmomi.StoragePod)
          {
              imageIndex = (int)OBjectColumnImageIndex.StoragePod;
          }

@@ -6,7 +6,7 @@ using Vmomi;
 using Vmomi.Fault;
 using Vmomi.Core;
 using Vmomi.Event;
-using Vmomi.RBAC;
+using Vmomi;
 using VpxClient.Common.Util;
 using EvteTo.CustomControls;
 using VmomiSupport;
@@ -381,7 +381,7 @@ namespace VpxClient {
          else if (entity is Folder) {
            // StoragePod is tested inside the Folder branch, so it has to come before the plain
            // folder icon.
-           if(entity is StoragePod)
+           if(entity is Vmomi.StoragePod)
               ndx = EventImageIndex.StoragePod;
             else 
               ndx = EventImageIndex.Folder;

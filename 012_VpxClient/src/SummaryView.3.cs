@@ -11,7 +11,6 @@ using Vm = Vmomi.Vm;
 using Vmomi.Core;
 using Vmomi.Option;
 using VmomiSupport;
-using VmomiSupport.MetaTypes.Vpx;
 using VpxClient.Common;
 using VpxClient.Common.TablessTree;
 using VpxClient.Common.Util;
@@ -23,9 +22,9 @@ using VpxClientCommon.Softkeys;
 using VpxClientCommon;
 using VpxClientCommon.Search;
 using VpxClientCommon.Util;
-using VpxClientCommon.Wizards.AssignLicense;
-using VpxClientCommon.Wizards.BrowseForDatastore;
-using VpxClientCommon.Wizards.ReportIssue;
+using VpxClientCommon.WizardFramework;
+using VpxClientCommon.WizardFramework;
+using VpxClientCommon.WizardFramework;
 using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient
@@ -567,7 +566,7 @@ namespace VpxClient
 							}
 							else if (c.Name == MetaTypes.Vmomi.VirtualMachine.PropertyPath.ConfigIssue)
 							{
-								UpdateConfigIssues((Event.EventArray)c.Val);
+								UpdateConfigIssues((Vmomi.Event.EventArray)c.Val);
 							}
 							else if (c.Name == MetaTypes.Vmomi.VirtualMachine.PropertyPath.Runtime.Question)
 							{

@@ -361,7 +361,7 @@ namespace VpxClient {
             Vmomi.Core.PropertyCollector.ObjectSpec objForComputeResource =
                computeResource.ToObjectSpec();
             Vmomi.Core.PropertyCollector.PropertySpec pSpecForComputeResource =
-               VmomiSupport.MetaTypes.ClusterComputeResource.PropertyPath.
+               VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.PropertyPath.
                                              ConfigurationEx.ToPropertySpec();
             spec.ObjectSet.Append(objForComputeResource);
             spec.PropSet.Append(pSpecForComputeResource);
@@ -392,7 +392,7 @@ namespace VpxClient {
                    PropertyPath.ResourceConfig ||
                 change.Name == VmomiSupport.MetaTypes.Vmomi.VirtualMachine.
                    PropertyPath.Summary.QuickStats_ ||
-                change.Name == VmomiSupport.MetaTypes.ClusterComputeResource.
+                change.Name == VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource.
                    PropertyPath.ConfigurationEx;
       }
 

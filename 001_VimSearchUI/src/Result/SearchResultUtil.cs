@@ -6,6 +6,7 @@ namespace VimSearchUI.Result
    using QuabeVia;
 
    using VmomiSupport;
+   using Vmomi = Vmomi;
 
    using VpxClientCommon;
 

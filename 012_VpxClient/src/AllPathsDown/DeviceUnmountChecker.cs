@@ -5,7 +5,7 @@ using Vmomi.Host;
 using QuabeVia;
 using Vmomi.Core;
 using VpxClient.Common.Localization;
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi.Vm.Device;
 using HostSystemMeta = VmomiSupport.MetaTypes.Vmomi.HostSystem;
 using VMPropertyPath = VmomiSupport.MetaTypes.Vmomi.VirtualMachine;

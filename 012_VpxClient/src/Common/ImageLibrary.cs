@@ -112,7 +112,7 @@ namespace VpxClient.Common
         /// the media type passed to the ImageLibraryManager.ExportMediaToLibrary()
         /// API
         /// </param>
-        static public void ExportMediaToLibrary(Datastore srcDs, string srcPath, Vmomi.Host.DatastoreBrowser.FileInfo fileInfo)
+        static public void ExportMediaToLibrary(Vmomi.Datastore srcDs, string srcPath, Vmomi.Host.DatastoreBrowser.FileInfo fileInfo)
         {
            VcService service = (VcService)srcDs.Service;
            VpxDebug.Assert(null != service);
@@ -179,7 +179,7 @@ namespace VpxClient.Common
                   // The media and library are stored by task id so the completion handler can find
                   // what was exported.
                   mTaskTable.Add(task.Suid, new object[] { media, targetLibrary });
-                  VpxClientCommon.TaskMonitor.Watch(task, OnExportMediaToLibraryCompletion, VpxClientCommon.TaskMonitor.Options.SHOW_ERRORS);
+                  VpxClientCommon.TaskMonitor.Watch(task, OnExportMediaToLibraryCompletion, VpxClientCommon.TaskMonitor.Options.None);
                }
             }
          }

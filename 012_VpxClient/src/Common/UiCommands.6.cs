@@ -339,7 +339,7 @@ namespace VpxClient.Common
             foreach (Recommendation rec in recommendations)
             {
                // If the recommendation if for existing object, then only do the apply.
-               if (rec.Target is StoragePod)
+               if (rec.Target is Vmomi.StoragePod)
                {
                   keys.Append(rec.Key);
                }
@@ -357,7 +357,7 @@ namespace VpxClient.Common
                // completion callback, which keeps each error from appearing twice.
                VpxClientCommon.TaskMonitor.Watch(task4Mob, 
                                                  new VpxClientCommon.TaskMonitor.TaskCompletionHandler(OnApplySdrsRecommendationsCompleted),
-                                                 VpxClientCommon.TaskMonitor.Options.NoErrorDialog);
+                                                 VpxClientCommon.TaskMonitor.Options.Silent);
             }
             catch(Exception exc)
             {

@@ -1,7 +1,7 @@
 using System;
 using System.Windows.Forms;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 using Vmomi.Dvs;
 using QuabeVia;
 using QuabeVia.Utils;
@@ -11,7 +11,7 @@ using VpxClient.Common.Util;
 
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon.TaskMonitor;
+using VpxClientCommon;
 
 namespace VpxClient.DVS {
    public partial class FormPortProperties : Form {

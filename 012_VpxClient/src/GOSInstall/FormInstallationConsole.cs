@@ -16,9 +16,9 @@ using QuabeVia;
 using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.Vim.Ui.Framework.Undo;
-using Vim;
+using Vmomi;
 using VpxClient.Common.Localization;
-using Vmomi.Serializers;
+using Vmomi;
 using VpxClientCommon.Util;
 using VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
@@ -332,7 +332,7 @@ namespace VpxClient.GOSInstall
          if (mEasyInstall.Vm != null)
          {
             Vmomi.Task task = mEasyInstall.Vm.Reset();
-            VpxClientCommon.TaskMonitor.Watch(task, VpxClientCommon.TaskMonitor.Options.Quiet);
+            VpxClientCommon.TaskMonitor.Watch(task, VpxClientCommon.TaskMonitor.Options.Silent);
             Vmomi.TaskInfo taskInfo = task.GetInfo();
             // Any task state other than success is treated as a failed reboot. The task error is
             // logged before the message is shown.

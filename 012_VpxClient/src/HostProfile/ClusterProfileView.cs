@@ -8,9 +8,9 @@ using System.Windows.Forms;
 using QuabeVia;
 using VmomiSupport;
 
-using VimUtil = EvteTo.Vim.Client.Common.Util;
+using VimUtil = VpxClientCommon.Util;
 using VimNet = EvteTo.Vim.Client.Common.Network;
-using VUDialogs = EvteTo.Vim.Client.Common.Util.Dialogs;
+using VUDialogs = VpxClientCommon.Util.Dialogs;
 
 using NSVpx = VpxClient;
 using NSVpxHelper = VpxClient.Common.Util;
@@ -96,7 +96,7 @@ namespace VpxClient.HostProfile
                     mHPComplianceStatusLabel.Text = NSVpx.Common.Localization.Resource.GetString("ComplianceStatus.Compliant");
 
                 }
-                else if (cr == Vmomi.Profile.ComplianceResult.Status.nonCompliant)
+                else if (cr == Vmomi.Profile.ComplianceResult.Status.noncompliant)
                 {
                     mHPComplianceImage.Image = NSVpx.Common.Localization.Resource.GetImage("icons/non-compliant");
                     mHPComplianceStatusLabel.Text = NSVpx.Common.Localization.Resource.GetString("ComplianceStatus.NonCompliant");

@@ -8,7 +8,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Ovf;
 using VpxClient.Ovf.Import;
 using static Vmomi.OvfManager;
-using Vmomi.VirtualInfrastructure.Facade;
 using Vmomi.VApp;
 using Vmomi;
 using VpxClient.Common.Util;
@@ -189,7 +188,7 @@ namespace VpxClient.VMConfig
       
       public override PageValidationResult ValidateData()
       {
-         return PageValidationResult.Valid;
+         return PageValidationResult.Success;
       }
 
       private void IpAllocationChanged(string policy, string protocol)

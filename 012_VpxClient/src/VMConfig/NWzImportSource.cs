@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using Vmomi = VmomiSupport;
 using VpxClient.Common.Localization;
 using System.IO;
 using VpxClientCommon.WizardFramework;
@@ -224,7 +223,7 @@ namespace VpxClient.VMConfig
          PageValidationResult retValue = this.ValidateDataCore();
          // A failed check unlocks the source fields so the user can correct a source that was
          // forced on them.
-         if (retValue == PageValidationResult.Fail && !this.ModifyOvfSourceEnabled)
+         if (retValue == PageValidationResult.Failure && !this.ModifyOvfSourceEnabled)
             this.ModifyOvfSourceEnabled = true;
          return retValue;
       }
@@ -332,7 +331,7 @@ namespace VpxClient.VMConfig
                ShowMultipleMessages.ShowOvfImportParseErrors(errors,
                                                              mNWz.OvfImporter.OvfDescriptor,
                                                              mNWz.VimContext.Service);
-               return PageValidationResult.Fail;
+               return PageValidationResult.Failure;
             }
 
             // When the full check is possible, its result decides the outcome and the DRS check
@@ -345,13 +344,13 @@ namespace VpxClient.VMConfig
                }
                else
                {
-                  return PageValidationResult.Fail;
+                  return PageValidationResult.Failure;
                }
             }
 
             if (mNWz.OutCluster is Vmomi.ClusterComputeResource)
             {
-               Vmomi.ClusterNode clusterNode = (Vmomi.ClusterNode)Service.Inventory.GetNode(mNWz.OutCluster);
+               VmomiSupport.ClusterNode clusterNode = (VmomiSupport.ClusterNode)Service.Inventory.GetNode(mNWz.OutCluster);
 
                // Enabled.Value throws if the DRS setting is unset. A virtual app is rejected on a
                // cluster with DRS turned off.
@@ -378,7 +377,7 @@ namespace VpxClient.VMConfig
       {
          MessageBox.Show(message, Resource.GetString("NWz.FileImportPage.TOCentry"),
                          MessageBoxButtons.OK, MessageBoxIcon.Error);
-         return PageValidationResult.Fail;
+         return PageValidationResult.Failure;
       }
 
       /// <summary>

@@ -19,7 +19,6 @@ using VpxClient.Common.Exceptions;
 using VI.Exceptions;
 using VpxClientCommon.Main;
 using VmomiSupport;
-using Vmomi = VmomiSupport;
 
 namespace VpxClient.VMConfig
 {
@@ -112,7 +111,7 @@ namespace VpxClient.VMConfig
          // fails at once instead of parsing twice. The flag is cleared in the finally block.
          if (mIsValidating)
          {
-            return PageValidationResult.Fail;
+            return PageValidationResult.Failure;
          }
          mIsValidating = true;
 
@@ -174,7 +173,7 @@ namespace VpxClient.VMConfig
                ShowMultipleMessages.ShowOvfImportParseErrors(errors,
                                                              mNWz.OvfImporter.OvfDescriptor,
                                                              mNWz.VimContext.Service);
-               return PageValidationResult.Fail;
+               return PageValidationResult.Failure;
             }
             if (OvfUtils.IsImportValidationPossible(mNWz, null))
             {
@@ -184,13 +183,13 @@ namespace VpxClient.VMConfig
                }
                else
                {
-                  return PageValidationResult.Fail;
+                  return PageValidationResult.Failure;
                }
             }
 
             if (mNWz.OutCluster is Vmomi.ClusterComputeResource)
             {
-               Vmomi.ClusterNode clusterNode = (Vmomi.ClusterNode)Service.Inventory.GetNode(mNWz.OutCluster);
+               VmomiSupport.ClusterNode clusterNode = (VmomiSupport.ClusterNode)Service.Inventory.GetNode(mNWz.OutCluster);
 
                if (!clusterNode.DrsConfig.Enabled.Value && mNWz.OvfParseInfo.IsVirtualApp)
                {
@@ -246,7 +245,7 @@ namespace VpxClient.VMConfig
       {
          MessageBox.Show(message, Resource.GetString("NWz.ImportVmtnPage.TOCentry"),
                          MessageBoxButtons.OK, MessageBoxIcon.Error);
-         return PageValidationResult.Fail;
+         return PageValidationResult.Failure;
       }
 
       private PageValidationResult ReturnError(string resourceString, Exception ex)

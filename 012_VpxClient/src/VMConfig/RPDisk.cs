@@ -12,7 +12,7 @@ namespace VpxClient.VMConfig
 	using EvteTo.Vim.Client.Common.Util;
 	using VpxClient.Common.Util;
 
-	using Vmomi.StorageResourceManager;
+	using static Vmomi.StorageResourceManager;
 	using Vmomi.Vm;
 	using Vmomi.Vm.Device;
 
@@ -651,7 +651,7 @@ namespace VpxClient.VMConfig
 		/// <param name="e"></param>
 		private void OnDisplayMsg(object sender, EvteTo.CustomControls.DisplayMessageEventArgs e)
 		{
-			EvteTo.Vim.Client.Common.Util.Dialogs.ShowError(e.Text,
+			VpxClientCommon.Util.Dialogs.ShowError(e.Text,
 				Resource.GetString("CfgEdit.RPDisk.CustomShares"));
 		}
 

@@ -9,6 +9,7 @@ namespace VimSearchUI.Result.Impl
 
    using VpxDebug = VpxClient.VpxDebug;
 
+   using Vmomi = Vmomi;
 
    /// <summary>
    /// The folder result column creator.

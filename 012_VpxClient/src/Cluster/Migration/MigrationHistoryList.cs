@@ -13,13 +13,13 @@ using VpxClient.Datastore.DatastoreProperties.Tabs;
 using EvteTo.CustomControls;
 using QuabeVia;
 using VirtualInfrastructure.Data;
-using VirtualInfrastructure.UI.Wizard;
+using VpxClientCommon.WizardFramework;
 using QuabeVia.Utils;
 using VmomiSupport;
 using Vmomi;
 using Vmomi.StorageDrs;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 using VmomiSupport.MetaTypes.Vmomi;
 using VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource;

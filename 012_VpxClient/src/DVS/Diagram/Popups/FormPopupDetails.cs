@@ -1,7 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Vim;
+using Vmomi;
 using Vmomi.Dvs;
 using Vmomi.Host;
 using VpxClient.Common.Controls;
@@ -12,7 +12,8 @@ using VpxClient.DVS.ResourceManagement;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClient.DVS.Localization;
-using Vmomi.DistributedVirtualSwitch;
+using static Vmomi.DistributedVirtualSwitch;
+using Capability = Vmomi.DistributedVirtualSwitch.Capability;
 
 namespace VpxClient.DVS.Diagram.Popups
 {

@@ -8,13 +8,13 @@ using VpxClient.Common.Util;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure.UI.Wizard;
+using VpxClientCommon.WizardFramework;
 
 using EvteTo.Vim.Ui.Framework;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
-using VmomiSupport.MetaTypes.Vmomi.StoragePod;
+using static VmomiSupport.MetaTypes.Vmomi.StoragePod;
 
 namespace VpxClient.StoragePod.Tabs.Migration
 {

@@ -11,14 +11,14 @@ using VpxClient.Cluster.ClusterProperties.DAS;
 
 using QuabeVia;
 using VirtualInfrastructure.Data;
-using VirtualInfrastructure.UI.Wizard;
+using VpxClientCommon.WizardFramework;
 using QuabeVia.Utils;
 
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 
-using Vmomi.Core.PropertyCollector;
-using VmomiSupport.MetaTypes.Vmomi.StoragePod;
+using static Vmomi.Core.PropertyCollector;
+using static VmomiSupport.MetaTypes.Vmomi.StoragePod;
 using VpxClient.Cluster;
 using VpxClient.Cluster.Migration;
 

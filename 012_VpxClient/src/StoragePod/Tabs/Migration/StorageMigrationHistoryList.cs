@@ -8,11 +8,11 @@ using VpxClient.Common.Util;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure.UI.Wizard;
+using VpxClientCommon.WizardFramework;
 
-using VmomiSupport.MetaTypes.Vmomi.StoragePod;
+using static VmomiSupport.MetaTypes.Vmomi.StoragePod;
 
-using Vmomi.Core.PropertyCollector;
+using static Vmomi.Core.PropertyCollector;
 
 namespace VpxClient.StoragePod.Tabs.Migration
 {
