@@ -90,7 +90,7 @@ namespace VmomiSupport {
          }
          string operation = SoapServiceInfo.NameMap.OperationOf(MethodName.PathOf(m))
             ?? StringOps.CapFirstChar(method.WireName);
-         return Call(operation, target, m.GetParameters(), args, m.ReturnType);
+         return Call(operation, target, m.GetParameters(), args, m.ReturnType, MethodTimeouts[method]);
       }
 
       /// <summary>
@@ -105,7 +105,8 @@ namespace VmomiSupport {
             throw new MissingMemberException(target.GetType().FullName, segments[0]);
          }
          string operation = SoapServiceInfo.NameMap.OperationOf(MethodName.PathOf(accessor)) ?? accessor.Name;
-         object value = Call(operation, target, new ParameterInfo[0], new object[0], accessor.ReturnType);
+         object value = Call(operation, target, new ParameterInfo[0], new object[0], accessor.ReturnType,
+            DefaultTimeoutSecs);
          for (int i = 1; i < segments.Length && value != null; i++) {
             value = new SoapSerializer(this).FieldValue(value, segments[i]);
          }
@@ -127,28 +128,30 @@ namespace VmomiSupport {
       }
 
       private object Call(string operation, ManagedObject target, ParameterInfo[] parameters, object[] args,
-            Type returnType) {
+            Type returnType, int timeoutSecs) {
          if (mUrl == null) {
             throw new InvalidOperationException("The service has no connection");
          }
          SoapSerializer serializer = new SoapSerializer(this);
-         string reply = Post(serializer.WriteRequest(operation, target, parameters, args));
+         string reply = Post(serializer.WriteRequest(operation, target, parameters, args), timeoutSecs);
          return serializer.ReadResponse(reply, returnType);
       }
 
       /// <summary>
-      /// Posts the request and returns the reply's text. An HTTP error whose body is a SOAP fault
+      /// Posts the request and returns the reply's text; the call may take timeoutSecs seconds,
+      /// without limit for a negative value, as long as HTTP allows for 0. An HTTP error whose body is a SOAP fault
       /// returns that body, for the fault to be read from it; any other error is thrown.
       /// </summary>
-      private string Post(string request) {
+      private string Post(string request, int timeoutSecs) {
          HttpWebRequest http = (HttpWebRequest)WebRequest.Create(mUrl);
          http.Method = "POST";
          http.ContentType = "text/xml; charset=utf-8";
          http.Headers.Add("SOAPAction", "\"" + SoapServiceInfo.SoapAction + "\"");
          http.CookieContainer = mCookies;
-         if (DefaultTimeoutSecs > 0) {
-            http.Timeout = DefaultTimeoutSecs * 1000;
-            http.ReadWriteTimeout = DefaultTimeoutSecs * 1000;
+         if (timeoutSecs != 0) {
+            int ms = timeoutSecs < 0 ? System.Threading.Timeout.Infinite : timeoutSecs * 1000;
+            http.Timeout = ms;
+            http.ReadWriteTimeout = ms;
          }
          byte[] body = new UTF8Encoding(false).GetBytes(request);
          http.ContentLength = body.Length;
@@ -177,6 +180,23 @@ namespace VmomiSupport {
             if (response.Cookies.Count > 0) {
                mSessionCookie = response.Cookies[0];
             }
+            return ReadBody(response);
+         }
+      }
+
+      /// <summary>
+      /// Reads the file at uri, relative to the service's URL, with the session cookie, as text.
+      /// </summary>
+      internal string Download(string uri) {
+         if (mUrl == null) {
+            throw new InvalidOperationException("The service has no connection");
+         }
+         HttpWebRequest http = (HttpWebRequest)WebRequest.Create(new Uri(mUrl, uri));
+         http.CookieContainer = mCookies;
+         if (DefaultTimeoutSecs > 0) {
+            http.Timeout = DefaultTimeoutSecs * 1000;
+         }
+         using (HttpWebResponse response = (HttpWebResponse)http.GetResponse()) {
             return ReadBody(response);
          }
       }

@@ -57,6 +57,8 @@ namespace VmomiSupport {
       private readonly Lookup<HostSystem> mHostFor;
       private readonly Lookup<ResourcePool> mResourcePoolFor;
       private FilterTicket mFilter;
+      private readonly List<KeyValuePair<ManagedObject, string>> mNameReservations =
+         new List<KeyValuePair<ManagedObject, string>>();
 
       public InventoryData(Service service) {
          mService = service;
@@ -170,6 +172,51 @@ namespace VmomiSupport {
             nodes.Add(mTopology.Find(entity));
          }
          return nodes.ToArray();
+      }
+
+      /// <summary>
+      /// Reserves, for a child about to be made under parent, the name of its type (such as
+      /// "Folder") made unique among parent's children and the names reserved under it.
+      /// </summary>
+      public string ReserveUniqueNameForNewChild(ManagedObject parent, Type childType) {
+         return ReserveUniqueNameForNewChild(parent, childType.Name);
+      }
+
+      /// <summary>
+      /// Reserves, for a child about to be made under parent, baseName, or the first of
+      /// baseName2, baseName3 ... that no child of parent bears and no reservation holds.
+      /// </summary>
+      public string ReserveUniqueNameForNewChild(ManagedObject parent, string baseName) {
+         List<string> taken = new List<string>();
+         if (parent != null) {
+            foreach (ManagedEntity child in mTopology.ChildrenOf(parent)) {
+               taken.Add(mTopology.NameOf(child));
+            }
+         }
+         lock (mNameReservations) {
+            foreach (KeyValuePair<ManagedObject, string> r in mNameReservations) {
+               if (r.Key == parent) {
+                  taken.Add(r.Value);
+               }
+            }
+            string name = baseName;
+            for (int i = 2; taken.Contains(name); i++) {
+               name = baseName + i;
+            }
+            mNameReservations.Add(new KeyValuePair<ManagedObject, string>(parent, name));
+            return name;
+         }
+      }
+
+      /// <summary>
+      /// Gives up the name reserved last; nothing when none is reserved.
+      /// </summary>
+      public void DiscardLatestChildNameReservation() {
+         lock (mNameReservations) {
+            if (mNameReservations.Count > 0) {
+               mNameReservations.RemoveAt(mNameReservations.Count - 1);
+            }
+         }
       }
 
       public bool Contains(ManagedObject entity) {

@@ -11,6 +11,7 @@ namespace VmomiSupport {
    public class MultiServiceGroup : IDisposable {
       private readonly List<Service> mServices = new List<Service>();
       private ServiceDirectory.ServiceEndpointArray mEndpoints;
+      private EvteTo.VimServices.SearchService mSearchService;
 
       internal MultiServiceGroup(Service first) {
          Add(first);
@@ -58,6 +59,34 @@ namespace VmomiSupport {
                s.DefaultTimeoutSecs = value;
             }
          }
+      }
+
+      /// <summary>
+      /// The search service of the group, made on first use for the service the group started
+      /// with: it reaches the query service on that server's host.
+      /// </summary>
+      public EvteTo.VimServices.SearchService SearchService {
+         get {
+            lock (mServices) {
+               if (mSearchService == null && mServices.Count > 0) {
+                  mSearchService = EvteTo.VimServices.Search.Utils.NewSearchService(
+                     mServices[0], new EvteTo.VimServices.LoginSpec());
+               }
+               return mSearchService;
+            }
+         }
+      }
+
+      /// <summary>
+      /// The search service that covers service: the group's, when service belongs to it.
+      /// </summary>
+      public EvteTo.VimServices.SearchService SearchServiceFor(Service service) {
+         lock (mServices) {
+            if (!mServices.Contains(service)) {
+               return null;
+            }
+         }
+         return SearchService;
       }
 
       internal void Add(Service service) {

@@ -19,6 +19,10 @@ namespace VmomiSupport {
       private bool mConnected;
       private Diagnostics mVIDebug;
       private TypeDomainConverter mTypeDomainConverter;
+      private MethodTimeouts mMethodTimeouts;
+      private AlarmsDataManager mAlarmsDataManager;
+      private CatalogManager mCatalogManager;
+      private string mServerUuid;
 
       /// <summary>
       /// Raised on the service's events: login, logout, a dropped connection.
@@ -131,13 +135,69 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// The instance uuid of the server, from its service content; null before that is read.
+      /// The instance uuid of the server: the one ServiceManager.SetServiceUUID gave the service,
+      /// else the one its service content names; null before that is read.
       /// </summary>
       public string ServerUuid {
          get {
+            if (mServerUuid != null) {
+               return mServerUuid;
+            }
             return mServiceInstanceContent == null || mServiceInstanceContent.About == null
                ? null : mServiceInstanceContent.About.InstanceUuid;
          }
+         internal set { mServerUuid = value; }
+      }
+
+      /// <summary>
+      /// Seconds each operation may take, by its method name.
+      /// </summary>
+      public MethodTimeouts MethodTimeouts {
+         get {
+            lock (this) {
+               if (mMethodTimeouts == null) {
+                  mMethodTimeouts = new MethodTimeouts(this);
+               }
+               return mMethodTimeouts;
+            }
+         }
+      }
+
+      /// <summary>
+      /// The definitions of the alarms the views show, kept current.
+      /// </summary>
+      public AlarmsDataManager AlarmsDataManager {
+         get {
+            lock (this) {
+               if (mAlarmsDataManager == null) {
+                  mAlarmsDataManager = new AlarmsDataManager(this);
+               }
+               return mAlarmsDataManager;
+            }
+         }
+      }
+
+      /// <summary>
+      /// The server's localized messages.
+      /// </summary>
+      public CatalogManager CatalogManager {
+         get {
+            lock (this) {
+               if (mCatalogManager == null) {
+                  mCatalogManager = new CatalogManager(this);
+               }
+               return mCatalogManager;
+            }
+         }
+      }
+
+      /// <summary>
+      /// The name the client shows for the service's root: the server's host name as the client
+      /// reached it.
+      /// </summary>
+      public string GetRootDisplayableName() {
+         Uri url = mConnectionInfo != null && mConnectionInfo.Url != null ? mConnectionInfo.Url : Url;
+         return url == null ? ToString() : url.Host;
       }
 
       /// <summary>

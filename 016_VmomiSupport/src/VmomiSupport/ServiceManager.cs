@@ -22,6 +22,18 @@ namespace VmomiSupport {
          return new ConnectionSpec();
       }
 
+      public static LoginSpec NewLoginSpec() {
+         return new LoginSpec();
+      }
+
+      /// <summary>
+      /// Names the service by the instance uuid of its server, for a service whose API does not
+      /// say it (such as an extension server's), as ServerUuid then gives it.
+      /// </summary>
+      public static void SetServiceUUID(Service service, string uuid) {
+         service.ServerUuid = uuid;
+      }
+
       /// <summary>
       /// A service of another API, such as an extension server's, as the spec describes it.
       /// </summary>

@@ -34,6 +34,35 @@ namespace VmomiSupport {
       }
 
       /// <summary>
+      /// The wire (WSDL) name of type, as ToVmodlTypeName gives it.
+      /// </summary>
+      public string ToWsdlTypeName(Type type) {
+         return ToVmodlTypeName(type);
+      }
+
+      /// <summary>
+      /// The type named name: by the name the service's API gives it, else by its full name
+      /// among the API's types.
+      /// </summary>
+      public Type FromVmodlNameToType(string name) {
+         Type type = FromWsdlNameToType(name);
+         if (type == null && name != null) {
+            type = typeof(Vmomi.DynamicData).Assembly.GetType(name);
+            for (int dot = name.LastIndexOf('.'); type == null && dot > 0; dot = name.LastIndexOf('.', dot - 1)) {
+               type = typeof(Vmomi.DynamicData).Assembly.GetType(name.Substring(0, dot) + "+" + name.Substring(dot + 1).Replace('.', '+'));
+            }
+         }
+         return type;
+      }
+
+      /// <summary>
+      /// The value as one XML element named after its type, as FromXmlToObject reads it back.
+      /// </summary>
+      public string FromObjectToXml(object value) {
+         return value == null ? null : new SoapSerializer(mService).WriteXml(value);
+      }
+
+      /// <summary>
       /// The API's text of an enum value, as a request writes it ("poweredOn").
       /// </summary>
       public string ToVmodlEnum(object value) {

@@ -21,6 +21,10 @@ namespace VmomiSupport {
       private FilterTicket mCustomFieldsFilter;
       private readonly PrivilegeIdSets mPrivilegeIds = new PrivilegeIdSets();
       private readonly List<Services.ServiceInternal> mSearchExtenders = new List<Services.ServiceInternal>();
+      private VimDescriptions mEntityDescriptions;
+      private QuabeVia.MetaData.Task mTaskMetaData;
+      private Vmomi.Dvs.HostProductSpecArray mHostProductSpecsForDvs;
+      private bool mHostProductSpecsFetched;
 
       public VcService(ClientSpec spec) : base(spec) {
       }
@@ -80,6 +84,77 @@ namespace VmomiSupport {
       /// </summary>
       public PrivilegeIdSets PrivilegeIDs {
          get { return mPrivilegeIds; }
+      }
+
+      /// <summary>
+      /// What the server says of its events, privileges and tasks.
+      /// </summary>
+      public VimDescriptions EntityDescriptions {
+         get {
+            lock (this) {
+               if (mEntityDescriptions == null) {
+                  mEntityDescriptions = new VimDescriptions(this);
+               }
+               return mEntityDescriptions;
+            }
+         }
+      }
+
+      /// <summary>
+      /// The labels of the server's task kinds.
+      /// </summary>
+      public QuabeVia.MetaData.Task TaskMetaData {
+         get {
+            lock (this) {
+               if (mTaskMetaData == null) {
+                  mTaskMetaData = new QuabeVia.MetaData.Task(this);
+               }
+               return mTaskMetaData;
+            }
+         }
+      }
+
+      /// <summary>
+      /// The products and versions of the hosts that can join a distributed switch of the
+      /// server's default version, as FetchHostProductSpec last read them (on first use);
+      /// null when the server did not say.
+      /// </summary>
+      public Vmomi.Dvs.HostProductSpecArray HostProductSpecsForDvs {
+         get {
+            if (!mHostProductSpecsFetched) {
+               FetchHostProductSpec();
+            }
+            return mHostProductSpecsForDvs;
+         }
+      }
+
+      /// <summary>
+      /// Reads the host product specs again from the switch manager; a refusal leaves them unknown.
+      /// </summary>
+      public void FetchHostProductSpec() {
+         Vmomi.Dvs.HostProductSpecArray specs = null;
+         try {
+            Vmomi.Dvs.DistributedVirtualSwitchManager manager =
+               ServiceInstanceContent == null ? null : ServiceInstanceContent.DvSwitchManager;
+            if (manager != null) {
+               specs = manager.QueryDvsCompatibleHostSpec(null);
+            }
+         } catch (Exception e) {
+            Log.Trace("The host product specs for distributed switches could not be read", e);
+         }
+         mHostProductSpecsForDvs = specs;
+         mHostProductSpecsFetched = true;
+      }
+
+      /// <summary>
+      /// Connects to the spec's URL and logs in as its user on a pool thread, or on the calling
+      /// thread when synchronous; then h is told of the end, with the error if the login failed,
+      /// on the calling thread's synchronization context when it has one.
+      /// </summary>
+      public LoginWorker StartLogin(LoginSpec spec, LoginCompletedHandler h, bool synchronous) {
+         LoginWorker worker = new LoginWorker(this, spec, h);
+         worker.Start(synchronous);
+         return worker;
       }
 
       public void RegisterSearchExtenderService(Services.ServiceInternal service) {

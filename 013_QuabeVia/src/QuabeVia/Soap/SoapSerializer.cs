@@ -146,6 +146,31 @@ namespace QuabeVia.Soap {
       }
 
       /// <summary>
+      /// The value as one XML element named after its type, with its xsi:type, as a reply
+      /// would carry it: a data object with its fields, an array as ArrayOfX with its elements.
+      /// </summary>
+      internal string WriteXml(object value) {
+         Type type = value is Type ? typeof(Type) : value.GetType();
+         string name = value is ArrayObject
+            ? "ArrayOf" + StringOps.CapFirstChar(ElementNameOf(((ArrayObject)value).ElementType))
+            : ElementNameOf(type);
+         XmlWriterSettings settings = new XmlWriterSettings();
+         settings.OmitXmlDeclaration = true;
+         StringBuilder text = new StringBuilder();
+         using (XmlWriter w = XmlWriter.Create(text, settings)) {
+            w.WriteStartElement("root");
+            w.WriteAttributeString("xmlns", "xsd", null, XsdNs);
+            w.WriteAttributeString("xmlns", "xsi", null, XsiNs);
+            WriteElement(w, name, value, typeof(object));
+            w.WriteEndElement();
+         }
+         foreach (XElement e in XElement.Parse(text.ToString()).Elements()) {
+            return e.ToString(SaveOptions.DisableFormatting);
+         }
+         return null;
+      }
+
+      /// <summary>
       /// Whether text is a SOAP envelope whose body is a fault.
       /// </summary>
       internal static bool IsFault(string text) {
