@@ -62,15 +62,16 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// The search service of the group, made on first use for the service the group started
-      /// with: it reaches the query service on that server's host.
+      /// The search of the group, made on first use for the service the group started with: it
+      /// logs in to that server's query service with clone tickets of the service's session.
       /// </summary>
       public EvteTo.VimServices.SearchService SearchService {
          get {
             lock (mServices) {
                if (mSearchService == null && mServices.Count > 0) {
-                  mSearchService = EvteTo.VimServices.Search.Utils.NewSearchService(
-                     mServices[0], new EvteTo.VimServices.LoginSpec());
+                  EvteTo.VimServices.LoginSpec loginSpec = new EvteTo.VimServices.LoginSpec();
+                  loginSpec.AuthenticationTicketSource = new CloneTicketSource(mServices[0]);
+                  mSearchService = EvteTo.VimServices.Search.Utils.NewSearchService(mServices[0], loginSpec);
                }
                return mSearchService;
             }
@@ -104,6 +105,10 @@ namespace VmomiSupport {
       }
 
       public void Dispose() {
+         IDisposable search = mSearchService as IDisposable;
+         if (search != null) {
+            search.Dispose();
+         }
          Service[] services = ParticipatingServices;
          lock (mServices) {
             mServices.Clear();
@@ -114,6 +119,21 @@ namespace VmomiSupport {
          NotifyHandler<ServiceAddRemoveEventArgs> listeners = ServiceAddRemoveListeners;
          if (listeners != null && services.Length > 0) {
             listeners(new ServiceAddRemoveEventArgs(services, false));
+         }
+      }
+
+      /// <summary>
+      /// Tickets for logging in to another service of the server as the service's session.
+      /// </summary>
+      private class CloneTicketSource : EvteTo.VimServices.Query.TicketSource {
+         private readonly Service mService;
+
+         public CloneTicketSource(Service service) {
+            mService = service;
+         }
+
+         public string Next() {
+            return mService.ServiceInstanceContent.SessionManager.AcquireCloneTicket();
          }
       }
 
