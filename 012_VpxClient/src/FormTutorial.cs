@@ -11,7 +11,6 @@ using VpxClient.Common.Folders;
 using VpxClient.Common.Services.Events;
 using VpxClient.Common.Services.InventoryNotifications;
 using VpxClient.Common.Services.Actions;
-using Pod = VirtualInfrastructure.Pod;
 using VpxClient.Common.InventoryTree;
 using QuabeVia;
 using VmomiSupport;

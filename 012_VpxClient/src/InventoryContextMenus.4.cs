@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.Vim.Ui.Framework;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
-using MethodName = VirtualInfrastructure.MethodName;
+using MethodName = QuabeVia.MethodName;
 using ExtensionPoints = EvteTo.VIClient.Plugins2.ExtensionPoints;
 
 namespace VpxClient

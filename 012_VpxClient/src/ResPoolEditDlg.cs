@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VirtualInfrastructure = Vmacore.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 using VpxClient.VMConfig;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;

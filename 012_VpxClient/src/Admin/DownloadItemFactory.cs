@@ -1,6 +1,6 @@
 using System;
 using System.Collections;
-using VirtualInfrastructure = VimClient.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 using VpxDebug = VpxClient.VpxDebug;
 using EvteTo.CustomControls.Util;
 using System.IO;

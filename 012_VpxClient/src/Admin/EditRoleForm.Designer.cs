@@ -5,7 +5,7 @@ using EvteTo.CustomControls;
 
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VirtualInfrastructure = VimClient.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 using VpxDebug = VpxClient.VpxDebug;
  
 namespace VpxClient.Admin

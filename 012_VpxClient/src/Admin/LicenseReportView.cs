@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using VpxClient.Common.Localization;
-using VirtualInfrastructure.ActiveInventory;
 using VpxClient.Common.Util;
 using VpxClientCommon;
 using VpxClientCommon.NGC;

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using VpxClient.Common.Localization;
 using System.Net;
-using VirtualInfrastructure.ManagedObject;
 using System.IO;
 using System.Diagnostics;
 using VpxClientCommon;

@@ -12,7 +12,7 @@ using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 
-using ManagedObject = VirtualInfrastructure.ManagedObject;
+using ManagedObject = QuabeVia.ManagedObject;
 using Inventory = VpxClientCommon.Util.Inventory;
 
 namespace VpxClient.Admin

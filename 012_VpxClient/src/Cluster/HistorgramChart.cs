@@ -5,7 +5,6 @@ namespace VpxClient.Cluster
    using System.Collections;
    using System.ComponentModel;
    using System.Windows.Forms;
-   using VirtualInfrastructure.VMODL;
    using VpxClient.Common.Localization;
    using VpxClient.Common.Util;
 

@@ -50,7 +50,7 @@ namespace VpxClient.Common {
                     {
                         // On a single host the root entity is taken to be a compute resource whose
                         // host is looked up.
-                        selectedEntities.Append(service.Inventory.HostFor[service.Inventory.Root.Entity as ComputeResource]);
+                        selectedEntities.Append(service.Inventory.HostFor[service.Inventory.Root.Entity as Vmomi.ComputeResource]);
                     }
                 }
 

@@ -122,40 +122,40 @@ namespace VpxClient.Common {
       /// </summary>
       private Type GetPropViewType(QuabeVia.ManagedObject mo) {
          switch( Inventory.GetTypeUsingLocalInfo(mo)) {
-            case Inventory.Types.Folder: 
+            case Inventory.Types.DatacenterFolder: 
                if (mo.Service.Inventory.RootFolder == mo) {
                   return typeof(GroupPropView);
                } else {
                   return typeof(FolderGroupPropView);
                }
-            case Inventory.Types.ResourcePoolComputeResource:
+            case Inventory.Types.ComputeResourceFolder:
                return typeof(FarmPropView);
             case Inventory.Types.DatastoreFolder: 
                return typeof(DSGroupPropView);
             case Inventory.Types.NetworkFolder: 
                return typeof(NWGroupPropView);
-            case Inventory.Types.VMFolder: 
+            case Inventory.Types.VirtualMachineFolder: 
                return typeof(VmGroupPropView);
             case Inventory.Types.Datacenter: 
                return typeof(DatacenterPropView);
-            case Inventory.Types.ClusterComputeResource: 
+            case Inventory.Types.Cluster: 
                return typeof(Cluster.ClusterPropView);
             case Inventory.Types.StoragePod:
                return typeof(StoragePod.StoragePodPropView);
-            case Inventory.Types.VirtualMachineTemplate: 
+            case Inventory.Types.Template: 
                return typeof(TemplatePropView);
             case Inventory.Types.VirtualMachine: 
                return typeof(VMPropView);
             case Inventory.Types.HostSystem: 
-            case Inventory.Types.ComputeResource: 
+            case Inventory.Types.StandAloneComputeResource: 
                return typeof(HostPropView);
             case Inventory.Types.ResourcePool: 
                return typeof(ResourceGroupPropView);
             case Inventory.Types.VirtualApp: 
                return typeof(Voe.VAppPropView);
-            case Inventory.Types.EvtetoDistributedVirtualSwitch: 
+            case Inventory.Types.DistributedVirtualSwitch: 
                return typeof(DVS.DVSPropView);
-            case Inventory.Types.EvtetoDistributedVirtualPortgroup: 
+            case Inventory.Types.DVPortGroup: 
                return typeof(DVS.DVPortgroupPropView);
             case Inventory.Types.Network: 
                return typeof(NetworkPropView);
@@ -194,31 +194,31 @@ namespace VpxClient.Common {
       /// </summary>
       private Type GetToolBarType(QuabeVia.ManagedObject mo) {
          switch( Inventory.GetTypeUsingLocalInfo(mo)) {
-            case Inventory.Types.Folder: 
+            case Inventory.Types.DatacenterFolder: 
                return typeof(Toolbars.DatacenterFolderToolbar);
             case Inventory.Types.DatastoreFolder: 
                return typeof(Toolbars.DatastoreFolderToolbar);
             case Inventory.Types.NetworkFolder: 
                return typeof(Toolbars.NetworkFolderToolbar);
-            case Inventory.Types.VMFolder: 
+            case Inventory.Types.VirtualMachineFolder: 
                return typeof(Toolbars.VirtualMachineFolderToolbar);
             case Inventory.Types.Datacenter: 
                return typeof(Toolbars.DatacenterToolbar);
-            case Inventory.Types.ClusterComputeResource: 
+            case Inventory.Types.Cluster: 
                return typeof(Toolbars.ClusterToolbar);
-            case Inventory.Types.ResourcePoolComputeResource:
+            case Inventory.Types.ComputeResourceFolder:
                return typeof(Toolbars.ComputeResourceFolderToolbar);
             case Inventory.Types.VirtualMachine: 
-            case Inventory.Types.VirtualMachineTemplate: 
+            case Inventory.Types.Template: 
                return typeof(Toolbars.VirtualMachineToolbar);
-            case Inventory.Types.ComputeResource: 
+            case Inventory.Types.StandAloneComputeResource: 
             case Inventory.Types.HostSystem: 
                return typeof(Toolbars.HostSystemToolbar);
             case Inventory.Types.ResourcePool: 
                return typeof(Toolbars.ResourcePoolToolbar);
             case Inventory.Types.VirtualApp: 
                return typeof(Toolbars.VirtualAppToolbar);
-            case Inventory.Types.EvtetoDistributedVirtualSwitch: 
+            case Inventory.Types.DistributedVirtualSwitch: 
                return typeof(Toolbars.DVSToolbar);
             default: 
                return null;

@@ -145,7 +145,7 @@ namespace VpxClient.Common
             /// Create StoragePlacementSpec for the operation: new VM
             /// </summary>
             public static Vmomi.StorageDrs.StoragePlacementSpec BuildRecommendationSpecForCreateVm(Vmomi.Vm.ConfigSpec configSpec,
-                                                                                                   Folder folder,
+                                                                                                   Vmomi.Folder folder,
                                                                                                    Vmomi.HostSystem host,
                                                                                                    Vmomi.ResourcePool pool,
                                                                                                    StorageSummaryInfo vmStorageInfo,
@@ -236,7 +236,7 @@ namespace VpxClient.Common
             public static Vmomi.StorageDrs.StoragePlacementSpec BuildRecommendationSpecForCloneOrDeployVm(Vmomi.Vm.CloneSpec cloneSpec,
                                                                                                            Vmomi.VirtualMachine vm,
                                                                                                            string vmName,
-                                                                                                           Folder folder,
+                                                                                                           Vmomi.Folder folder,
                                                                                                            Vmomi.HostSystem host,
                                                                                                            Vmomi.ResourcePool pool,
                                                                                                            StorageSummaryInfo vmStorageInfo,
@@ -405,7 +405,7 @@ namespace VpxClient.Common
             /// </summary>
             private static Vmomi.StorageDrs.StoragePlacementSpec BuildStoragePlacementSpec(Vmomi.StorageDrs.StoragePlacementSpec.PlacementType type,
                                                                   Vmomi.VirtualMachine vm,
-                                                                  Folder folder,
+                                                                  Vmomi.Folder folder,
                                                                   Vmomi.HostSystem host,
                                                                   Vmomi.ResourcePool pool,
                                                                   StorageSummaryInfo vmStorageInfo,

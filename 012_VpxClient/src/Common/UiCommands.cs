@@ -679,7 +679,7 @@ namespace VpxClient.Common
                     return false;
                 // With no navigation view or in the inventory tree style, permission depends only
                 // on the datacenter having a host folder, whatever the child type.
-                if (Globals.TheNavView == null || Globals.TheNavView.TreeStyle == TreeStyles.MemberOfInventory)
+                if (Globals.TheNavView == null || Globals.TheNavView.TreeStyle == TreeStyles.Physical)
                 {
                    if (!ContainsChildFolderType<Vmomi.ComputeResource>(dc))
                        return false;

@@ -8,8 +8,6 @@ using VI.Client;
 using VI.Utils;
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure.Exceptions;
-using VirtualInfrastructure.VersionSupport;
 using VpxClient.Config;
 using VpxClient.HostConfig;
 using VpxClient.HostConfig.DVS;

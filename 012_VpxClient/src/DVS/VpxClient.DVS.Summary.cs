@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;
-using VirtualInfrastructure.Extensions;
 using QuabeVia.Utils;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;

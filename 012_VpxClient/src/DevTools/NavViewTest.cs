@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Soap;
+using QuabeVia.Soap;
 using QuabeVia.Utils;
 using VmomiSupport;
 

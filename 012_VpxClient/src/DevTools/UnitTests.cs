@@ -16,8 +16,7 @@ using VpxClient.Common.Util;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure.Exceptions;
-using VirtualInfrastructure.Soap;
+using QuabeVia.Soap;
 
 using VmomiSupport;
 using Reflection = System.Reflection;

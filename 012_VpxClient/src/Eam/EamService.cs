@@ -1,6 +1,6 @@
 using System;
 using QuabeVia;
-using VirtualInfrastructure.Soap;
+using QuabeVia.Soap;
 using VmomiSupport;
 using Eam;
 using Vmomi;

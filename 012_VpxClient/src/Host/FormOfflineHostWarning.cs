@@ -3,7 +3,7 @@ using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Inventory;
+using VmomiSupport.Inventory;
 using VpxClient.Common.Localization;
 using VpxClient.Common.UiCommands.HostSystem;
 using VpxClient.Common.Util;

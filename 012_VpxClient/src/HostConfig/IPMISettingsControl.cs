@@ -10,7 +10,6 @@ using VpxClient.Common.Localization;
 using VpxClient.VMConfig;
 using VpxClientCommon.WizardFramework;
 using QuabeVia;
-using VirtualInfrastructure.Specs;
 
 namespace VpxClient.HostConfig {
     /// <summary>

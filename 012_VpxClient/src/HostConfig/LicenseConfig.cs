@@ -13,6 +13,7 @@ using VpxClient.Common.Vim;
 using VpxClient.Common.Util; 
 using VpxClient.Licensing;
 using VpxClientCommon.Util;
+using VirtualInfrastructure = global::QuabeVia;
 
 namespace VpxClient.HostConfig
 {

@@ -3,7 +3,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using VirtualInfrastructure = EvteTo.Vim;
+using VirtualInfrastructure = global::QuabeVia;
 
 using VpxClient.Common.Placeholders;
 using VpxClient.Common.Util;
@@ -94,11 +94,11 @@ namespace VpxClient.HostConfig
    #endregion
 
       #region HostConfigPage Implementation
-      public override VirtualInfrastructure.Ui.Framework.DynamicPropertySpec VimContextSpec
+      public override EvteTo.Vim.Ui.Framework.DynamicPropertySpec VimContextSpec
       {
          get
          {
-            VirtualInfrastructure.Ui.Framework.DynamicPropertySpecImpl dynamicPropertySpec = new VirtualInfrastructure.Ui.Framework.DynamicPropertySpecImpl();
+            EvteTo.Vim.Ui.Framework.DynamicPropertySpecImpl dynamicPropertySpec = new EvteTo.Vim.Ui.Framework.DynamicPropertySpecImpl();
             dynamicPropertySpec.AddPropertyId(typeof(Vmomi.HostSystem));
             return dynamicPropertySpec;
          }

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using VirtualInfrastructure = EvteTo.Vim;
+using VirtualInfrastructure = global::QuabeVia;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 

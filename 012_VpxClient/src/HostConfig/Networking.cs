@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
-using VirtualInfrastructure = VpxClient.Common.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 using VpxClient.Common.Misc;
 using VpxClient.HostConfig.EthernetVSwitches;
 using VpxClient.DVS;

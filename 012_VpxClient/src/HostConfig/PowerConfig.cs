@@ -7,7 +7,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig;
 
-using VirtualInfrastructure = VimClient.VI;
+using VirtualInfrastructure = global::QuabeVia;
 
 using VpxClientCommon.Util;
 

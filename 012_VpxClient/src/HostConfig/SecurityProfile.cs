@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using System.Text;
 using VpxClient.Common.Localization;
 using EvteTo.Vim.Ui.Framework;
-using VirtualInfrastructure = EvteTo.Vim;
+using VirtualInfrastructure = global::QuabeVia;
 using Vmomi.Core;
 using Vpx = EvteTo.VirtualCenter;
 using EvteTo.CustomControls;

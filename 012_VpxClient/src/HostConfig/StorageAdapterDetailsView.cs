@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using VirtualInfrastructure = VpxClient.Common.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 using VpxClient.Common.Content;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Misc;

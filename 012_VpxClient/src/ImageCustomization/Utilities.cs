@@ -12,7 +12,6 @@ using VpxClient.Common.Util;
 using VimClient;
 using VpxClient.VMConfig;
 using VmomiSupport;
-using VpxDebug;
 using EvteTo.Vim.Ui.Framework;
 
 namespace VpxClient.ImageCustomization

@@ -8,13 +8,10 @@ using VpxClientCommon;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Imports;
-using VirtualInfrastructure.Model;
 using QuabeVia;
 using VillaDTO;
 using VpxClientUtil = VpxClientCommon.Util; // this should really be renamed
-using VirtualInfrastructure.FaultInfo;
 using VpxClient.Admin.Forms;
-using VirtualInfrastructure.Model.ServerMO.PrimitiveProxies;
 using EvteTo.Vim.Test;
 
 namespace VpxClient.ImageLibrary

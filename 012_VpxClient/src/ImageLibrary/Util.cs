@@ -10,7 +10,6 @@ using VmomiSupport.Utils;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClient.ImageLibrary;
-using VirtualInfrastructure.ObjectNames;
 using VpxClientCommon.SearchIn;
 using EvteTo.SearchLibrary.Filter;
 using EvteTo.Cryptography;

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.ComponentModel;
 using EvteTo.CustomControls;
 using VIExt = QuabeVia;
-using VimUtil = VirtualInfrastructure.Utilities;
 
 
 namespace VpxClient.Performance

@@ -3,7 +3,6 @@ using System.Runtime.Remoting;
 
 
 using QuabeVia;
-using VirtualInfrastructure.Events;
 
 using VpxClient.Common.Util;
 

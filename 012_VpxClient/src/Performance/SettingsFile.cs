@@ -5,8 +5,6 @@ using System.Text;
 using System.Xml;
 
 using QuabeVia;
-using VirtualInfrastructure.Data.PM;
-using VirtualInfrastructure.Events;
 using QuabeVia.Utils;
 
 namespace VpxClient.Performance

@@ -5,7 +5,7 @@ using EvteTo.VIClient.Plugins;
 using VpxClient.Common;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using ManagedObject = VirtualInfrastructure.ManagedObject;
+using ManagedObject = QuabeVia.ManagedObject;
 using Service = VmomiSupport.Service;
 
 namespace VpxClient.PluginManager

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using QuabeVia;
 using EvteTo.VIClient.Plugins;
 using VpxClient.Common;
-using ManagedObject = VirtualInfrastructure.ManagedObject;
+using ManagedObject = QuabeVia.ManagedObject;
 using Service = VmomiSupport.Service;
 using VpxClientCommon.Util;
 using VpxClientCommon;

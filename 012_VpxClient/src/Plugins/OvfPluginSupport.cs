@@ -6,7 +6,6 @@ using EvteTo.Vim.Ui.Framework;
 using System.Windows.Forms;
 using VpxClient.Ovf.Import;
 using QuabeVia;
-using VirtualInfrastructure.Ui.TaskManagement;
 using VmomiSupport;
 using QuabeVia.Utils;
 using Vmomi;

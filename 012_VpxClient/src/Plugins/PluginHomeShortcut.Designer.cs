@@ -1,11 +1,9 @@
 using System.Windows.Forms;
 using System;
 using System.Web;
-using VirtualInfrastructure.Ui.TaskManagement;
 using EvteTo.CustomControls;
 using Vmomi;
 using VimBrowser;
-using VirtualInfrastructure.Ui;
 using QuabeVia.Utils;
 using EsxAgentManager.Ui;
 using VpxClientCommon;

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
-using VirtualInfrastructure = EvteTo.Vim.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 using VpxClientCommon = VpxClient.Common;
 
 namespace VpxClient.SolutionManager

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using VirtualInfrastructure.Exceptions;
 using QuabeVia.Utils;
 using Sps.Datastore;
 using QuabeVia;

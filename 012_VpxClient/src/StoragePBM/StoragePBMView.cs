@@ -18,7 +18,6 @@ namespace VpxClient.StoragePBM {
     using EvteTo.Vim.Ui.Framework;
 
     using QuabeVia.Utils;
-    using VpxDebug;
     using VmomiSupport;
 
     using Sps.Profile;

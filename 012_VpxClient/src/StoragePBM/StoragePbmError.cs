@@ -1,7 +1,6 @@
 using System.Windows.Forms;
 using System.Net;
 using QuabeVia;
-using VirtualInfrastructure.Exceptions;
 using VpxClientCommon.Util;
 using QuabeVia.Utils;
 using VmomiSupport;

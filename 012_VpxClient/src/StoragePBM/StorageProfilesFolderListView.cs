@@ -6,7 +6,7 @@ using Vim = Vmomi;
 using VimUiApps = EvteTo.Vim.Ui.Framework;
 using VpxClientApps = VpxClient;
 using VmomiApps = QuabeVia;
-using VimMethodInvocation = VirtualInfrastructure.MethodInvocation;
+using VimMethodInvocation = QuabeVia.MethodInvocation;
 
 namespace VpxClient.StoragePBM
 {

@@ -7,7 +7,7 @@ using EvteTo.Vim.Ui.Framework;
 using EvteTo.VIClient.Plugins2;
 
 using MetaTypes = VmomiSupport.MetaTypes;
-using MethodName = VirtualInfrastructure.MethodName;
+using MethodName = QuabeVia.MethodName;
 using System;
 using System.ComponentModel;
 using System.Drawing;

@@ -170,7 +170,7 @@ namespace VpxClient.Toolbars
             // The new folder goes under the root that matches the current tree view. Any view
             // other than hosts, networks or datastores uses the VM root.
             case ID_NEWFOLDER:
-               if (Globals.TheNavView.TreeStyle == TreeStyles.HostsAndClusters)
+               if (Globals.TheNavView.TreeStyle == TreeStyles.Physical)
                {
                   Folder.CreateFolder(mRootHostFolder);
                }
@@ -220,7 +220,7 @@ namespace VpxClient.Toolbars
 
          // Only the VMs and templates view shows the VM-folder icon; every other view shows the
          // plain folder icon.
-         if (Globals.TheNavView.TreeStyle == TreeStyles.VmsAndTemplates)
+         if (Globals.TheNavView.TreeStyle == TreeStyles.Virtual)
          {
             migrateImage = new Bitmap(Resource.GetImage("buttons/new-vm-folder"));
          }

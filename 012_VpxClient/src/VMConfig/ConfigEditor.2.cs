@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Collections.Generic;
 
-using VirtualInfrastructure.Sse;
 using QuabeVia;
 
 using VpxClientUICmds = VpxClient.Common.UiCommands;
@@ -23,8 +22,6 @@ using VpxClient.Common.UiCommands.Vm;
 using VpxClient.Core.Infrastructure.Collections;
 using VpxClient.PluginInfrastructure;
 using entities = QuabeVia;
-using predicates = VirtualInfrastructure.PropertyCollect.Predicates;
-using mon_fetch = VirtualInfrastructure.Monitoring.Fetch;
 using VpxClientLib.UiCommon;
 using VpxClient.UiWidgets;
 using VpxClient.UiWidgets.Popup.ManageConnectionPopup;

@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VirtualInfrastructure.Misc;
 using VmomiOption = Vmomi.Option;
 
 namespace VpxClient.VMConfig

@@ -4,7 +4,7 @@ using System.Text;
 using System.Windows.Forms;
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure.View;
+using Vmomi.View;
 using Vmomi;
 using Vmomi.Vm.Device;
 using VpxClient.Common.Localization;

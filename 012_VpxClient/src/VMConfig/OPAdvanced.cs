@@ -4,13 +4,8 @@ using System.Resources;
 using System.Runtime.Remoting.Channels;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Vi;
 using QuabeVia.Utils;
-using VirtualInfrastructure.Collections;
-using VirtualInfrastructure.Xml;
-using VirtualInfrastructure.Dom;
-using VirtualInfrastructure.Exceptions;
-using VirtualInfrastructure.Soap;
+using QuabeVia.Soap;
 
 using Vmomi.Vm;
 

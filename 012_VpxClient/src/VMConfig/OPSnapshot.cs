@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VirtualInfrastructure.ServiceBindings;
 using QuabeVia.Utils;
 using VirtualInfrastructureServer.InternalTypes;
 using EvteTo.CustomControls;

@@ -5,7 +5,7 @@ using Vmomi;
 using EvteTo.Vcl;
 
 using VpxClient.Common.SchedTask;
-using VirtualInfrastructure = EvteTo.Client;
+using VirtualInfrastructure = global::QuabeVia;
 using IntArray = EvteTo.Client.IntArray;
 using VpxClient.VMConfig;
 using VpxClient.StoragePod;

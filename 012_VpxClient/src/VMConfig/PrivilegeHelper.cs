@@ -1,7 +1,7 @@
 using System;
 using VpxClient.Common.Service;
 using VpxClient.Common.Util;
-using VirtualInfrastructure = EvteTo.Client;
+using VirtualInfrastructure = global::QuabeVia;
 
 namespace VpxClient.VMConfig
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure.ValueTypes;
 using VmomiSupport;
 
 using VpxClient.StoragePBM;

@@ -5,13 +5,13 @@ using System.Windows.Forms;
 
 using VpxClient.StoragePBM;
 using VpxClient.VMMigration.IUI;
-using VirtualInfrastructure = EvteTo.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 
-using VpxDebug = EvteTo.VihostUpdate.Asserts;
+using VpxDebug = VpxClient.VpxDebug;
 
 namespace VpxClient.VMMigration {
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using QuabeVia;
 using VmomiSupport;
 
-using NotNull = VirtualInfrastructure.NotNull;
 
 using Vmomi;
 using Vim;

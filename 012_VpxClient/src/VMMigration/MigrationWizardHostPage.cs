@@ -12,7 +12,6 @@ using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 
-using NotNull = VirtualInfrastructure.NotNull;
 
 using VpxClient.Common;
 using VpxClient.Common.Localization;

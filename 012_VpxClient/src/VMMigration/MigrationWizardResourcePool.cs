@@ -13,7 +13,6 @@ using VpxClientCommon.Util;
 
 using VpxClient.VmTemplateOps;
 
-using NotNull = VirtualInfrastructure.NotNull;
 
 using VpxClient.Common;
 using VpxClient.Common.Localization;

@@ -6,7 +6,7 @@ using Vmomi = VmomiSupport;
 using ClipboardImpl = VpxClient.Common.Util.ClipboardImpl;
 using Clipboard = VpxClient.Common.Util.Clipboard;
 
-using Debug = VpxDebug;
+using Debug = VpxClient.VpxDebug;
 using VpxClient.Common.Localization;
 using Utility = VpxClientCommon.Util;
 using WarningCallout = EvteTo.CustomUIControls.WarningCallout;

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Common;
 using QuabeVia;
-using VirtualInfrastructure.Compat;
 
 namespace VpxClient.VMMigration
 {

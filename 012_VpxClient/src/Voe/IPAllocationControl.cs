@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Runtime.CompilerServices;
 
 using QuabeVia;
-using VirtualInfrastructure.EntityList;
 using QuabeVia.Utils;
 using VpxClient.Voe.DomainsList;
 using VpxClient.Voe.IpPoolConfig;

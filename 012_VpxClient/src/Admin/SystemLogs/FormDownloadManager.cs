@@ -13,8 +13,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.Common.Widgets;
 
-using VirtualInfrastructure.Diagnostics;
-using VirtualInfrastructure.Generic;
 
 using VpxResource = VpxClient.Common.Localization.Resource;
 using VpxHelper = VpxClientCommon.Util.VmHelp;

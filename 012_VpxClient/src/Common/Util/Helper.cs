@@ -3488,7 +3488,7 @@ namespace VpxClient.Common.Util
             }
             else
             {
-                style = VpxClientCommon.TreeStyles.HostsAndVMs;
+                style = VpxClientCommon.TreeStyles.Physical;
             }
             
             // 'Inventory' menu entries
@@ -3511,7 +3511,7 @@ namespace VpxClient.Common.Util
             menuItem.ShowShortcutKeys = true;
             menuItem.Tag = VpxClient.InventoryMenuIndex.IMI_HOSTS;
             menuItem.Name = VpxClient.InventoryMenuNames.IMN_HOSTS;
-            if (style == VpxClientCommon.TreeStyles.HostsAndClusters)
+            if (style == VpxClientCommon.TreeStyles.Physical)
             {
                 menuItem.Checked = true;
             }
@@ -3529,7 +3529,7 @@ namespace VpxClient.Common.Util
             menuItem.ShowShortcutKeys = true;
             menuItem.Tag = VpxClient.InventoryMenuIndex.IMI_VMS;
             menuItem.Name = VpxClient.InventoryMenuNames.IMN_VMS;
-            if (style == VpxClientCommon.TreeStyles.VMsAndTemplates)
+            if (style == VpxClientCommon.TreeStyles.Virtual)
             {
                 menuItem.Checked = true;
             }
@@ -3573,8 +3573,8 @@ namespace VpxClient.Common.Util
 
             // Show VMs is offered only in the two tree styles that hold VMs. Show templates is
             // offered only in the VM and template style.
-            if (style == VpxClientCommon.TreeStyles.HostsAndClusters ||
-                style == VpxClientCommon.TreeStyles.VMsAndTemplates)
+            if (style == VpxClientCommon.TreeStyles.Physical ||
+                style == VpxClientCommon.TreeStyles.Virtual)
             {
                 // add seperator
                 menu.Items.Add(new ToolStripSeparator());
@@ -3588,13 +3588,13 @@ namespace VpxClient.Common.Util
                 if (v != null)
                 {
                     menuItem.Checked = v.ShowingType(
-                        VpxClientCommon.Util.Inventory.Types.VMType);                    
+                        VpxClientCommon.Util.Inventory.Types.VirtualMachine);                    
                 }
 
                 menu.Items.Add(menuItem);
             }
 
-            if (style == VpxClientCommon.TreeStyles.VMsAndTemplates)
+            if (style == VpxClientCommon.TreeStyles.Virtual)
             {
                 menuItem = new EvteTo.CustomControls.ToolStripMenuItemEx
                         (VpxClient.Common.Localization.Resource.GetString(
@@ -3603,7 +3603,7 @@ namespace VpxClient.Common.Util
 
                 menuItem.Tag = VpxClient.InventoryMenuIndex.IMI_SHOWTEMPLATES;
                 menuItem.Name = VpxClient.InventoryMenuNames.IMN_SHOWTEMPLATES;
-                menuItem.Checked =v.ShowingType(VpxClientCommon.Util.Inventory.Types.TemplateType);
+                menuItem.Checked =v.ShowingType(VpxClientCommon.Util.Inventory.Types.Template);
                 menu.Items.Add(menuItem);
             }
 
@@ -3640,15 +3640,15 @@ namespace VpxClient.Common.Util
                     case VpxClient.InventoryMenuIndex.IMI_SHOWVMS:
                         // Toggle visibility of VM type node
                         v.ShowType(VpxClientCommon.Util.
-                             Inventory.Types.VMType, 
+                             Inventory.Types.VirtualMachine, 
                                    !(v.ShowingType(VpxClientCommon.Util.
-                                        Inventory.Types.VMType)));
+                                        Inventory.Types.VirtualMachine)));
                         break;
                     case VpxClient.InventoryMenuIndex.IMI_SHOWTEMPLATES:
                         v.ShowType(VpxClientCommon.Util.
-                            Inventory.Types.TemplateType, 
+                            Inventory.Types.Template, 
                                    !(v.ShowingType(VpxClientCommon.Util.
-                                        Inventory.Types.TemplateType)));
+                                        Inventory.Types.Template)));
                         break;
                 }
             }

@@ -18,7 +18,7 @@ using VpxClientCommon.WizardFramework;
 
 using QuabeVia.Utils;
 
-using StringArray = VirtualInfrastructure.StringArray;
+using StringArray = QuabeVia.StringArray;
 
 using DistributedVirtualPort = Vmomi.Dvs.DistributedVirtualPort;
 using EvtetoDistributedVirtualSwitch = Vmomi.Dvs.EvtetoDistributedVirtualSwitch;

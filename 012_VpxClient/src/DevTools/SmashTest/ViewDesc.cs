@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using EvteTo.CustomControls;
 using QuabeVia;
-using VirtualInfrastructure.Soap;
+using QuabeVia.Soap;
 
 namespace VpxClient.DevTools.SmashTest
 {

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using QuabeVia;
 using EvteTo.CustomControls;
 using Vmomi;
-using VirtualInfrastructure.Data;
 using VpxClient.Common.Globals;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;

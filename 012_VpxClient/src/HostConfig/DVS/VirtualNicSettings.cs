@@ -8,7 +8,7 @@ using VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache;
 using VpxClientCommon.Util;
 using Vmomi.Host;
 using VpxClient.Common.Localization;
-using VpxDebug=QuabeVia.Utils;
+using VpxDebug=VpxClient.VpxDebug;
 using VpxClientGraphics.DVS.Diagram.Common;
 using Vmomi;
 using Vmomi.Dvs;

@@ -8,7 +8,7 @@ using VimApi = Vmomi;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes {
-   using ArrayObject = VirtualInfrastructure.ArrayObject;
+   using ArrayObject = QuabeVia.ArrayObject;
 
    /// <summary>
    /// Per-datastore display data, looked up and removed by the datastore summary URL.

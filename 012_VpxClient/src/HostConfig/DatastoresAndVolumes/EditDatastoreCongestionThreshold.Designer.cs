@@ -1,6 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using VirtualInfrastructure.UI.Framework;
+using EvteTo.Vim.Ui.Framework;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Design;
 using EvteTo.CustomControls;
 using VpxClientCommon;
 using VpxClientCommon.Util;

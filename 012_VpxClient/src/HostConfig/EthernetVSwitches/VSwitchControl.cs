@@ -7,7 +7,7 @@ using System.Windows.Forms;
 
 using System.Drawing.Drawing2D;
 using Util = VpxClientCommon.Util.VPXUtil;
-using VirtualInfrastructure = VpxClientCommon.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

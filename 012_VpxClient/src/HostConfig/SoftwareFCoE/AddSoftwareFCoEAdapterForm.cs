@@ -11,7 +11,7 @@ using VpxClient.Common.Util;
 using VpxClient.VMConfig;
 
 using VmomiHost = Vmomi.Host;
-using VirtualInfrastructure = VimClient.VI;
+using VirtualInfrastructure = global::QuabeVia;
 using EvteTo.CustomControls;
 
 namespace VpxClient.HostConfig.SoftwareFCoE

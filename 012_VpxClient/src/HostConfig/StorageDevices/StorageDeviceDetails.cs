@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using EvteTo.CustomControls;
-using VirtualInfrastructure.VpxClientUtils;
 using QuabeVia.Utils;
 
 

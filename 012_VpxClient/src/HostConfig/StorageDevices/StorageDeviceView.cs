@@ -13,7 +13,6 @@ using VpxClientCommon.Localization;
 
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.Hcs.Cimom.Esx;
-using Transaction = VirtualInfrastructure.Transaction;
 
 namespace VpxClient.HostConfig.StorageDevices
 {

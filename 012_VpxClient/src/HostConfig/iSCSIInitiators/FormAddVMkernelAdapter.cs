@@ -3,8 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using VirtualInfrastructure = VpxClient;
-using VpxDebug = VpxClientCommon.Util.Debug;
+using VirtualInfrastructure = global::QuabeVia;
+using VpxDebug = VpxClient.VpxDebug;
 
 namespace VpxClient.HostConfig.iSCSIInitiators {
    public partial class FormAddVMkernelAdapter : Form {

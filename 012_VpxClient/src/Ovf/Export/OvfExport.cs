@@ -6,7 +6,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.ProgressForm;
 using VpxClient.Common.Util;
 using QuabeVia;
-using VirtualInfrastructure.ObjectLoader;
 
 namespace VpxClient.Ovf.Export {
     public class OvfExport {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using QuabeVia;
-using VirtualInfrastructure.TypeSystem;
 using Vmomi;
 using static Vmomi.OvfManager;
 

@@ -8,7 +8,7 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.UiCommands;
 using System.ComponentModel;
 using VpxClient.Common.Localization;
-using VMEntityAlias = VirtualInfrastructure.ManagedEntity;
+using VMEntityAlias = Vmomi.ManagedEntity;
 using VimContextAlias = EvteTo.Vim.Ui.Framework.VimContext;
 using VpxClientCommon;
 using VmomiSupport.MetaTypes.Vmomi;

@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Data.Constants;
 using EvteTo.CustomControls;
 using EvteTo.CustomControls.Util;
 using Vmomi.Alarm;

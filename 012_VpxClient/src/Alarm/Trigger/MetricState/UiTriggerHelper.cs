@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Specialized;
 using QuabeVia;
-using VirtualInfrastructure.Exceptions;
 using VpxClient.Alarm.Configuration;
 using EvteTo.CustomControls;
 

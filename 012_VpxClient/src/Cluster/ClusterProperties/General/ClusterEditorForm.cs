@@ -4,7 +4,7 @@ using QuabeVia;
 
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
-using View = VirtualInfrastructure.View;
+using View = Vmomi.View;
 using VmHelp = VpxClientCommon.Util.VmHelp;
 using Dialogs = VpxClientCommon.Util.Dialogs;
 using Helper = VpxClientCommon.Util.Helper;

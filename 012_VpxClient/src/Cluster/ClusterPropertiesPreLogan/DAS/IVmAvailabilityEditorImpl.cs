@@ -5,7 +5,6 @@ using System.Collections;
 using QuabeVia;
 using QuabeVia.Utils;
 using Vmomi.Cluster;
-using VirtualInfrastructure.UI;
 using Vmomi;
 
 #endregion

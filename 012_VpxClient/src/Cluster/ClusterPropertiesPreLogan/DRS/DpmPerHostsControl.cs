@@ -1,7 +1,7 @@
 #region Using Directives
 
 using QuabeVia;
-using VirtualInfrastructure.Inventory;
+using VmomiSupport.Inventory;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using VirtualInfrastructure = EvteTo.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 using Utils = EvteTo.VirtualInfrastructure.Utils;
 using EvteTo.CustomControls;
 using VpxClient.StoragePod.EditStoragePodWizard.Validators;

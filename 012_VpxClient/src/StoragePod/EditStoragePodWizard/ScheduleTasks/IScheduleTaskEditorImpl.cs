@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
-using VirtualInfrastructure = VmomiSupport.VimMM.Runtime.Client;
+using VirtualInfrastructure = global::QuabeVia;
 using System.Windows.Forms;
 
 namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks

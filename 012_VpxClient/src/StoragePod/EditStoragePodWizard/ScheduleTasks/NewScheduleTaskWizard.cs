@@ -3,7 +3,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VmomiSupport.VimMM.VcClientSchema;
-using VirtualInfrastructure = VmomiSupport.VimMM.Runtime.Client;
+using VirtualInfrastructure = global::QuabeVia;
 using VpxClient.Common.Util;
 
 namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks 

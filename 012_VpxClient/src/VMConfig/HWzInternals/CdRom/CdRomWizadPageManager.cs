@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 
 using QuabeVia.Utils;
-using Vpx = VirtualInfrastructure.Virtualization;
 using VpxClient.Common.Localization;
 using VpxClientCommon.WizardFramework;
 using VpxClient.VMConfig.HWzInternals;
