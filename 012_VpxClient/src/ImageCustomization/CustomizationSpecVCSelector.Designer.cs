@@ -7,7 +7,6 @@ using VmomiSupport;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common;
-using VpxClient.Common.VIVimService;
 using VpxClient.Admin.Controls;
 using EvteTo.Vim.Ui.Framework;
 

@@ -10,7 +10,7 @@ using System.Text;
 
 using EvteTo.CustomControls;
 using VpxClient.Common.Util;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClientCommon.Util;
 using VpxClientCommon;
 using QuabeVia;

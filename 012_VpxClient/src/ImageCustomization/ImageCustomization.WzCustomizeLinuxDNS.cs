@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using VmomiUtil = EvteTo.Vim.Util;
 
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;

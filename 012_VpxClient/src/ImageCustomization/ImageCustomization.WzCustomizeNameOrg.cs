@@ -1,5 +1,4 @@
 using System;
-using VmomiUtil = EvteTo.Vim.Util;
 
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;

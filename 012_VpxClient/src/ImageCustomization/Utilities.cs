@@ -9,7 +9,6 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VimClient;
 using VpxClient.VMConfig;
 using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;

@@ -2,7 +2,6 @@ using System;
 using System.Text.RegularExpressions;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VpxClientCommon.InventoryModel;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 

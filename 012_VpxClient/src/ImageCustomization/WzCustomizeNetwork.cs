@@ -6,7 +6,6 @@ using VpxClient.Common.Localization;
 using QuabeVia;
 
 using VpxClientCommon.Util;
-using VpxClientCommon.ImageCustomization;
 using VpxClientCommon.WizardFramework;
 
 using VpxClient.Common.Util;

@@ -8,7 +8,6 @@ using System.Net.NetworkInformation;
 using EvteTo.CustomControls;
 using EvteTo.CustomControls.Util;
 using VpxClientCommon.Util;
-using VpxClientCommon.Logger;
 using Vmomi.Option;
 using Vmomi.Vm.Customization;
 using System.Drawing;

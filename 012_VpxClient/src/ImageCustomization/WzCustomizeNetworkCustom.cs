@@ -13,7 +13,7 @@ using VpxClientCommon;
 using VpxClientCommon.SchedulableWizardFramework;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
-using StringArray = VirtualInfrastructure.StringArray;
+using StringArray = QuabeVia.StringArray;
 
 namespace VpxClient.ImageCustomization
 {

@@ -6,7 +6,6 @@ using QuabeVia.Utils;
 
 using VpxClient.Common.UI;
 using VmomiSupport;
-using VimEvteToVersion;
 using QuabeVia;
 using VpxClient.Common.Util;
 

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Security.Cryptography;
 using System.Windows.Forms;
-using Vmacore;
-using VMIdl;
 using EvteTo.CustomControls;
 using VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab;
 

@@ -14,7 +14,7 @@ using VpxClientCommon.Util;
 
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.VMConfig.HWzInternals;
 using VpxClient.VMConfig.HWzInternals.HardDisk;
 

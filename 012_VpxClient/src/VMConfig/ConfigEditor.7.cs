@@ -8,7 +8,6 @@ using StorageDrsVmConfigInfoArray = Vmomi.StorageDrs.VmConfigInfoArray;
 using Resource = VpxClient.Common.Localization.Resource;
 using System.Security.Permissions;
 using System.Runtime.Serialization;
-using VpxDebug;
 
 namespace VpxClient.VMConfig
 {

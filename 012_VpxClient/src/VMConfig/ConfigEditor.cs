@@ -14,13 +14,9 @@ using VmomiSupport;
 using Vmomi;
 using VpxClientCommon;
 using VpxClientCommon.DatastoreBrowserClient;
-using VpxClient.Common.Common;
 using VpxClient.StoragePod;
 using VpxClient.VMMigration;
 using VpxClient.Ovf.OvfConsumer.vService;
-using VpxClient.Ovf.OvfConsumer.vService.Lro;
-using VpxClient.Common.Services.Lro;
-using VpxClient.Common.Services;
 
 namespace VpxClient.VMConfig
 {

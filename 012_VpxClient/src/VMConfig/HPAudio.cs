@@ -6,7 +6,7 @@ namespace VpxClient.VMConfig {
    using Vm = Vmomi.Vm;
     using Vmdl = Vmomi;
     using VimUtils = QuabeVia.Utils;
-   using VpxDebug = VpxClientCommon.Util.VpxTrace;
+   using VpxDebug = VpxClient.VpxDebug;
    using DlgUtils = VpxClientCommon.Util.Dialogs;
 
    public class HPAudio : HPRemovableDevice {

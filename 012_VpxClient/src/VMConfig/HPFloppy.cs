@@ -1,5 +1,4 @@
 using System;
-using VirtualInfrastructure.Forms;
 using QuabeVia.Utils;
 using VpxClient.VMConfig;
 using VpxClientCommon.DatastoreBrowserClient;
@@ -10,8 +9,6 @@ using Vmomi.Vm;
 using Vmomi.Vm.Device;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
-using VpxClientCommon.Global;
-using VpxClientCommon.UtilLib;
 using System.Windows.Forms;
 
 namespace VpxClient.VMConfig {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using VpxClientCommon.Util;
 using VpxClient.VMConfig.HWzInternals.Pci;
-using VpxClient.Common.Events;
 using VpxClient.Common.Localization;
 
 

@@ -8,7 +8,6 @@ namespace VpxClient.VMConfig {
    using Vim = QuabeVia;
    using Vmodl = Vmomi;
    using Vmomi = Vmomi;
-   using VimUtils2 = EvteTo.Vim.VimUtils;
 
    public class HPUSBXHCI : HardwarePage {
       /////////////////////////////////////////////////////////////////////////

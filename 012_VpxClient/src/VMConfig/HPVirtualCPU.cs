@@ -10,7 +10,6 @@ using QuabeVia.Utils;
 using Vmomi.Vm;
 using Vmomi.Vm.Device;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Runtime;
 using VpxClient.Common.UI;
 using VirtualMachinePowerState = Vmomi.VirtualMachine.PowerState;
 

@@ -4,7 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Vm;
 
 namespace VpxClient.VMConfig
 {

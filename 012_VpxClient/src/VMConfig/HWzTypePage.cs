@@ -8,7 +8,6 @@ using VpxClient.VMConfig.HWzInternals;
 using QuabeVia.Utils;
 using VpxClientCommon.WizardFramework;
 
-using VpxClient.VMConfig.HWzInternals.Generic;
 
 namespace VpxClient.VMConfig
 {

@@ -9,7 +9,7 @@ using QuabeVia;
 using QuabeVia.Utils;
 using Vmomi.Vm.Device;
 using EvteTo.Vim.Ui.Framework;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
 using VpxClient.GOSInstall;
 using VpxClient.ImageLibrary;

@@ -4,15 +4,9 @@ using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
-using VpxClient.Common.UserControls;
-using VpxClient.Common.Interfaces;
 using VpxClient.Common;
-using VpxClient.Common.SoapAdapter;
 using VpxClient.Common.Localization;
-using VpxClient.Common.ErrorService;
-using VpxClient.Common.Status;
 using VpxClient.ImageCustomization;
-using VpxClient.Common.UserControls.WaitForm;
 
 namespace VpxClient.VMConfig
 {

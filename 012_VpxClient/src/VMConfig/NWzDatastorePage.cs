@@ -12,7 +12,6 @@ using Sps.Profile;
 using System.Text;
 using VpxClientCommon.Util;
 using QuabeVia;
-using VirtualInfrastructure.ManagedObjects;
 using System.ComponentModel;
 using VpxClient.StoragePBM;
 

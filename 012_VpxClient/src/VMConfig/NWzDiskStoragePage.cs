@@ -8,11 +8,10 @@ using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.VMMigration;
 using VpxClient.VmTemplateOps;
-using VirtualInfrastructure = EvteTo.VirtualInfrastructure;
-using VpxClient.Common.Wizards;
+using VirtualInfrastructure = global::QuabeVia;
 using VpxClient.Common.Localization;
 
-using VpxDebug = EvteTo.VihostUpdate.Asserts;
+using VpxDebug = VpxClient.VpxDebug;
 
 namespace VpxClient.VMConfig {
    /// <summary>

@@ -4,9 +4,6 @@ using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
 using Vmomi.Vm;
-using Vim.Alarm;
-using Vim;
-using Vim.Host;
 
 using QuabeVia;
 using QuabeVia.Utils;
@@ -18,7 +15,7 @@ using VpxClient.Common.Localization;
 
 using VpxClientCommon.WizardFramework;
 
-using ArrayObject = VirtualInfrastructure.ArrayObject;
+using ArrayObject = QuabeVia.ArrayObject;
 using EasyInstallMode = VpxClient.GOSInstall.EasyInstall.EasyInstallMode;
 
 namespace VpxClient.VMConfig {

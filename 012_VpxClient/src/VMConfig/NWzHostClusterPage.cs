@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Events;
 using QuabeVia.Utils;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
@@ -15,7 +14,6 @@ using VpxClient.Ovf;
 using VpxClient.VMConfig;
 using VpxClient.VMMigration;
 using VpxClientCommon;
-using VpxClientCommon.VMRC;
 using VpxClientCommon.WizardFramework;
 using VmomiSupport;
 

@@ -7,13 +7,10 @@ using Vmomi;
 using VpxClient.Common.Localization;
 using static Vmomi.OvfManager.CreateImportSpecParams;
 using VpxClient.Ovf;
-using VpxClient.Ovf.Util;
 using VpxClient.Ovf.Import;
-using VpxClient.Common.OvfMgrClient;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
 using VpxClient.Voe;
-using VpxClient.Common.Vm.HwConfig;
 
 namespace VpxClient.VMConfig
 {

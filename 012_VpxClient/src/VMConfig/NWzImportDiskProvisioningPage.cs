@@ -5,8 +5,6 @@ using static Vmomi.OvfManager.CreateImportSpecParams;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Task;
-using VpxClient.Common.VpxLicense;
 using VpxClient.Ovf.Import;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common;
-using VpxClient.Common.Config;
 using VpxClient.Common.Localization;
 using VpxClient.Ovf;
 using VpxClient.Ovf.Import;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common;
-using VpxClient.Common.Config;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 

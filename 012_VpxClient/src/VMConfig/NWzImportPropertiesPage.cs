@@ -7,14 +7,11 @@ using Vmomi.VApp;
 using Vmomi;
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using VpxClient.Common.Config;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Views;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Voe;
 using VpxClient.Ovf;
 using VpxClient.Ovf.Import;
-using VpxClient.VMConfig.OvfMap;
 
 namespace VpxClient.VMConfig
 {

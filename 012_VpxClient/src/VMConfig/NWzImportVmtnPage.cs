@@ -14,10 +14,6 @@ using VpxClient.Ovf.Import;
 using VpxClient.Ovf;
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using VpxClient.Common.UIFramework;
-using VpxClient.Common.Exceptions;
-using VI.Exceptions;
-using VpxClientCommon.Main;
 using VmomiSupport;
 
 namespace VpxClient.VMConfig

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using EvteTo.VSphere.Client.Diagnostics;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.Voe;

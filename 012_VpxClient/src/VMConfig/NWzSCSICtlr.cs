@@ -7,7 +7,6 @@ using Vm = Vmomi.Vm;
 
 using VpxClient.GOSInstall;
 using VpxClientCommon;
-using VpxClientCommon.Controls;
 using VpxClientCommon.WizardFramework;
 
 namespace VpxClient.VMConfig

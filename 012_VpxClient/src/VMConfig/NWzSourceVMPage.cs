@@ -10,7 +10,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.GOSInstall;
 using VpxClientCommon;
-using VpxClientCommon.Controls;
 using VpxClientCommon.SchedulableWizardFramework;
 using VpxClientCommon.WizardFramework;
 using MetaTypes = VmomiSupport.MetaTypes;

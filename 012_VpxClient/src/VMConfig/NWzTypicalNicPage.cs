@@ -11,8 +11,6 @@ namespace VpxClient.VMConfig
    using VmomiSupport;
    using VpxClient.Common.Util;
    using VpxClient.Common.Localization;
-   using VpxClient.Common.DataExceptions;
-   using VpxClient.Common.VpxRef;
    using VpxClientCommon.WizardFramework;
    using EvteTo.CustomControls;
    using EvteTo.CustomControls.Tranformation;

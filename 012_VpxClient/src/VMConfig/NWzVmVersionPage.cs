@@ -9,10 +9,8 @@ namespace VpxClient.VMConfig
 
    using VpxClient.Common;
    using VpxClient.Common.Localization;
-   using VpxClient.Common.VersionFeaturesMatrix;
    using VpxClientCommon.WizardFramework;
 
-   using VpxClient.Vm.Customization;
 
    public class NWzVmVersionPage : TocWzPage
    {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using QuabeVia.Utils;
-using VirtualInfrastructureServer.InternalTypes;
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 using V = Vmomi;

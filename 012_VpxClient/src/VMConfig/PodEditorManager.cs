@@ -2,11 +2,9 @@ using System;
 using System.Collections.Generic;
 
 using Vmomi;
-using EvteTo.Vcl;
 
-using VpxClient.Common.SchedTask;
 using VirtualInfrastructure = global::QuabeVia;
-using IntArray = EvteTo.Client.IntArray;
+using IntArray = QuabeVia.IntArray;
 using VpxClient.VMConfig;
 using VpxClient.StoragePod;
 

@@ -1,5 +1,4 @@
 using System;
-using VpxClient.Common.Service;
 using VpxClient.Common.Util;
 using VirtualInfrastructure = global::QuabeVia;
 

@@ -9,7 +9,6 @@ namespace VpxClient.VMConfig
 
 	using EvteTo.CustomControls;
 	using VpxClient.Common.Localization;
-	using EvteTo.Vim.Client.Common.Util;
 	using VpxClient.Common.Util;
 
 	using static Vmomi.StorageResourceManager;

@@ -10,7 +10,6 @@ using VpxClient.Common.Util;
 using VpxClient.Voe.CloneVApp;
 using VpxClientCommon.WizardFramework;
 
-using VirtualInfrastructure.Primitives.Default;
 
 namespace VpxClient.VMMigration
 {

@@ -11,7 +11,6 @@ using Vmomi.Vm;
 using Vmomi.Vm.Check;
 using VpxClientCommon.WizardFramework;
 using System.Resources;
-using VpxClient.Common.Diagnostics;
 
 namespace VpxClient.VMMigration
 {

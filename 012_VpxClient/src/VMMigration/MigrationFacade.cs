@@ -9,7 +9,6 @@ using VmomiSupport;
 using VpxClient.StoragePBM;
 
 using VpxClientCommon.Util;
-using VpxClient.VCCommonGUI.VMMigration;
 
 namespace VpxClient.VMMigration
 {

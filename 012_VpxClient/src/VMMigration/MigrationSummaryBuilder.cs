@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using VpxClient.StoragePBM;
-using VpxClient.VMMigration.IUI;
 using VirtualInfrastructure = global::QuabeVia;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;

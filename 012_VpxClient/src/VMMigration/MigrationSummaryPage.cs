@@ -16,7 +16,7 @@ using Vmomi.StorageDrs;
 
 using VpxClient.Common.Localization;
 using VpxClient.VMConfig;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 
 namespace VpxClient.VMMigration
 {

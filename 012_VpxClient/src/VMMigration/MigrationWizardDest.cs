@@ -5,7 +5,6 @@ namespace VpxClient.VMMigration
    using System.ComponentModel;
    using System.Diagnostics;
    using QuabeVia;
-   using DataAccess = Connection.DataAccess;
    using VmomiSupport;
    using System.Windows.Forms;
    using Vmomi;

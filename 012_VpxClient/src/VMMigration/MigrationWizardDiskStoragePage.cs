@@ -9,7 +9,6 @@ using VmomiSupport;
 
 
 using Vmomi;
-using Vim;
 using VpxClient.Common;
 
 using VpxClient.Common.Localization;

@@ -7,7 +7,6 @@ using VmomiSupport;
 using QuabeVia;
 
 using VpxClient.VmTemplateOps;
-using VpxClient.VmLaunch;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;

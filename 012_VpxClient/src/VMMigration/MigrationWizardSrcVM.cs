@@ -11,7 +11,6 @@ using Vmomi;
 using VmomiSupport;
 using QuabeVia;
 
-using NotNull = VirtualInfrastructure.NotNull;
 using EvteTo.CustomControls;
 using VpxClient.Common;
 using VpxClient.Common.Localization;

@@ -8,7 +8,6 @@ using Migration = VpxClient.VMMigration.MigrationWizard;
 
 using VpxClient.Common.Localization;
 using VpxClient.Licensing;
-using VpxClient.Client.Core;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 

@@ -3,14 +3,10 @@ using System.ComponentModel;
 using System.Drawing;
 
 using Vmomi = VmomiSupport;
-using ClipboardImpl = VpxClient.Common.Util.ClipboardImpl;
-using Clipboard = VpxClient.Common.Util.Clipboard;
 
 using Debug = VpxClient.VpxDebug;
 using VpxClient.Common.Localization;
 using Utility = VpxClientCommon.Util;
-using WarningCallout = EvteTo.CustomUIControls.WarningCallout;
-using VpxClientCommon.AppFramework;
 
 namespace VpxClient.VMMigration
 {

@@ -16,7 +16,6 @@ using QuabeVia;
 using QuabeVia.Utils;
 
 using VpxClient.Common.Util;
-using VpxClient.Common.VMUtil;
 using VpxClient.Common;
 
 using Sps.Profile;

@@ -6,11 +6,10 @@ using System.Windows.Forms.Design;
 using VpxClient.VMMigration;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.Wizards;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 
-using VpxDebug = EvteTo.VihostUpdate.Asserts;
+using VpxDebug = VpxClient.VpxDebug;
 
 namespace VpxClient.VmTemplateOps {
    /// <summary>

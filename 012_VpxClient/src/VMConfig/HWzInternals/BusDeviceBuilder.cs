@@ -4,7 +4,6 @@ using System.Collections;
 
 using QuabeVia;
 using Vmomi.Vm.Device;
-using VpxClient.Common.Common;
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 

@@ -7,8 +7,6 @@ using VpxClient.VMConfig.HWzInternals.Ethernet;
 using VpxClient.VMConfig.HWzInternals.FloppyDisk;
 using VpxClient.VMConfig.HWzInternals.ParallelPort;
 using VpxClient.VMConfig.HWzInternals.SerialPort;
-using VpxClient.VMConfig.HWzInternals.Video;
-using VpxClient.VMConfig.HWzInternals.Key;
 using VpxClient.VMConfig.HWzInternals.HardDisk;
 
 namespace VpxClient.VMConfig.HWzInternals {

@@ -2,8 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VpxClient.Common.Common;
-using VpxClient.VMConfig.Common;
 
 namespace VpxClient.VMConfig.HWzInternals.CdRom {
     /// <summary>

@@ -10,10 +10,8 @@ using QuabeVia.Utils;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using VpxClient.Common.ControlBinding;
-using VpxClientGraphics.ControlBinding;
 
 using VpxClient.VMConfig.HWzInternals;
-using VpxClient.VMConfig.HWzInternals.Devices;
 
 namespace VpxClient.VMConfig.HWzInternals.CdRom {
    /// <summary>

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using VpxClient.Common.ControlBinding;
-using VpxClientGraphics.ControlBinding;
 
 namespace VpxClient.VMConfig.HWzInternals.CdRom {
    /// <summary>

@@ -2,7 +2,6 @@ using System;
 
 using QuabeVia.Utils;
 using VpxClient.Common.Localization;
-using VpxClient.VMConfig.HWzInternals.Devices;
 
 namespace VpxClient.VMConfig.HWzInternals.CdRom {
    /// <summary>

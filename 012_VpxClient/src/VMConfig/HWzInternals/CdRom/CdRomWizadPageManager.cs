@@ -5,7 +5,6 @@ using QuabeVia.Utils;
 using VpxClient.Common.Localization;
 using VpxClientCommon.WizardFramework;
 using VpxClient.VMConfig.HWzInternals;
-using VpxClient.VMConfig.HWzInternals.Devices;
 
 namespace VpxClient.VMConfig.HWzInternals.CdRom {
    /// <summary>

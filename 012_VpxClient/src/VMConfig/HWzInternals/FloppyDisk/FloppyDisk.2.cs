@@ -12,7 +12,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.UI;
 using Vmomi;
-using VpxClientCommon.UI;
 
 namespace VpxClient.VMConfig.HWzInternals.FloppyDisk
 {

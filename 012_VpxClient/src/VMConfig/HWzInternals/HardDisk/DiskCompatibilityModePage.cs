@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
 
 using VpxClient.Common.Localization;
-using VpxClient.VMConfig.HWzInternals.Utilities;
 
 namespace VpxClient.VMConfig.HWzInternals.HardDisk
 {

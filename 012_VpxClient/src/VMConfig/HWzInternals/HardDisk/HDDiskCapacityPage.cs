@@ -10,11 +10,8 @@ using VpxClient.Common.Localization;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VpxClient.VMConfig.HWzInternals.HardDisk;
-using VpxClient.VMConfig.HWzInternals.NewVmWzPages;
-using VpxClient.VMConfig.HWzInternals.NewVmWzPages.ClusterInternals;
 using VmomiSupport;
 using QuabeVia.Utils;
-using VpxClientCommon.Vmomi;
 using System.Collections.Generic;
 using VpxClient.VMMigration;
 

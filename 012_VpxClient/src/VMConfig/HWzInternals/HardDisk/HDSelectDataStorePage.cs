@@ -4,8 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
-using VpxClient.Common.MarginalData;
-using VpxClient.Common.DataView;
 using System.Text;
 using VpxClient.Common;
 

@@ -8,11 +8,6 @@ using System.ComponentModel;
 using Microsoft.Win32;
 using System.Runtime.Remoting;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Graphic;
-using VpxClient.Catalog;
-using VpxClient.Common.VMOMIAccess;
-using VpxClientCommon.VMOMIAccess;
-using VpxClient.Common.Auth;
 
 namespace VpxClient.VMConfig.HWzInternals.HardDisk
 {

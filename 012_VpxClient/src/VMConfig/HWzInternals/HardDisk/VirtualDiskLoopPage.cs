@@ -7,7 +7,7 @@ using VpxClientCommon.WizardFramework;
 
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 
 
 namespace VpxClient.VMConfig.HWzInternals.HardDisk

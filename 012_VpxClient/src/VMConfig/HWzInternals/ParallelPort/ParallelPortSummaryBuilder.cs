@@ -1,8 +1,6 @@
 using System;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.VMConfig.HWzInternals.Common;
-using VpxClient.VMConfig.HWzInternals.Common.WhatsNew;
 
 namespace VpxClient.VMConfig.HWzInternals.ParallelPort
 {

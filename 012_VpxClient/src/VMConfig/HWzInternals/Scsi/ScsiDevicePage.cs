@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using VpxClient.Common.Localization;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.DialogFramework;
 using VpxClient.Common.ControlBinding;
 
 namespace VpxClient.VMConfig.HWzInternals.Scsi

@@ -4,7 +4,6 @@ namespace VpxClient.VMConfig.HWzInternals.SerialPort
    using System.Windows.Forms;
    using System.ComponentModel;
    using VpxClientCommon.WizardFramework;
-   using VpxClient.DeviceWizards;
    using VpxClient.Common.Localization;
 
    /// <summary>

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using System.Diagnostics;
 using VpxClient.Common.ControlBinding;
-using VMConfig;
+using VpxClient.VMConfig;
 using QuabeVia;
 using QuabeVia.Utils;
 using Vmomi;

@@ -1,7 +1,7 @@
 using System.Collections;
 using VpxClientCommon.WizardFramework;
 using VpxClient.VMConfig.HWzInternals;
-using VMConfig;
+using VpxClient.VMConfig;
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 

@@ -1,4 +1,4 @@
-using VMConfig;
+using VpxClient.VMConfig;
 using VpxClient.Common.Localization;
 
 

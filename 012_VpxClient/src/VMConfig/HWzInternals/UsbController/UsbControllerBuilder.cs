@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 using System.Windows.Forms;
-using VMConfig;
+using VpxClient.VMConfig;
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 using QuabeVia;

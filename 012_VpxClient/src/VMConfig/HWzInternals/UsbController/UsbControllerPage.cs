@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using VpxClientCommon.WizardFramework;
 using VpxClient.VMConfig.HWzInternals;
-using VMConfig;
+using VpxClient.VMConfig;
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 using QuabeVia.Utils;

@@ -1,5 +1,5 @@
 using System;
-using VMConfig;
+using VpxClient.VMConfig;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.VMConfig.HWzInternals.UsbController
