@@ -8,6 +8,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.ImageLibrary;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.ImageCustomization {
    /// <summary>

@@ -12,6 +12,8 @@ using VpxClient.Common.Util;
 using VpxClient.VMConfig;
 using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;
+using QuabeVia.Utils;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.ImageCustomization
 {

@@ -10,6 +10,7 @@ using System.Xml.Serialization;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
+using Util = VpxClient.Common.Util;
 
 namespace VpxClient.ImageCustomization
 {

@@ -9,6 +9,7 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 
 namespace VpxClient.ImageCustomization

@@ -12,10 +12,8 @@ using System.IO;
 using System.Drawing;
 using System.Globalization;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Constants.Private;
 using static VpxClient.Common.Constants;
 using VpxClient.Common.Util;
-using VpxClient.Common.UiCommands.Vm;
 using entities = QuabeVia;
 using EvteTo.CustomControls;
 using Vmo = Vmomi;
@@ -45,7 +43,7 @@ namespace VpxClient.VMConfig
          Vmo.Vm.GuestOsDescriptor gosDesc = ConfigHelpers.FindGOS(mSpec.GuestId, mOptions, true);
          if (gosDesc != null)
             return gosDesc.RecommendedSCSIController;
-         entities.VpxDebug.Assert(false, "Shouldn't get here - no existing SCSI controllers and no GOS descriptor");
+         VpxDebug.Assert(false, "Shouldn't get here - no existing SCSI controllers and no GOS descriptor");
          // This fallback is reached only when there is neither a controller nor a descriptor.
          return typeof(VmHw.VirtualBusLogicController);
       }
@@ -56,13 +54,13 @@ namespace VpxClient.VMConfig
          // occupied bus or when the limit checker refuses.
          if (!isSCSI)
          {
-            entities.VpxDebug.Assert(false, "Trying to create an IDE controller, they are always both present");
+            VpxDebug.Assert(false, "Trying to create an IDE controller, they are always both present");
             return null;
          }
 
          if (mBmgrSCSI.GetController(bus) != null)
          {
-            entities.VpxDebug.Assert(false, "Trying to create controller for a bus that's already got one");
+            VpxDebug.Assert(false, "Trying to create controller for a bus that's already got one");
             return null;
          }
          if (!mLimitChecker.IsDeviceAllowed(typeof(Vmomi.Vm.Device.VirtualSCSIControllerOption)))
@@ -92,17 +90,17 @@ namespace VpxClient.VMConfig
          // device already in the pending change list.
          mSpec.DeviceChange.Append(spec);
 
-         entities.VpxDebug.Assert(!mSCSIKeys.Contains(controller.Key), "Trying to create SCSI controller with already existing key");
+         VpxDebug.Assert(!mSCSIKeys.Contains(controller.Key), "Trying to create SCSI controller with already existing key");
          // Registering the key lets IsSCSIController recognise the new controller before the
          // change is applied.
          mSCSIKeys.Add(controller.Key);
 
          page = new HPSCSICntrl(this, spec.Device);
          page.ScanOptions();
-         entities.VpxDebug.Assert(page.OptionsScanResults == HardwarePage.OptionsStatus.Scanned,
+         VpxDebug.Assert(page.OptionsScanResults == HardwarePage.OptionsStatus.Scanned,
                          "MakeController: Can't happen, new page rejected options");
          page.CheckDeviceStatus();
-         entities.VpxDebug.Assert(page.Status == HardwarePage.DeviceStatus.OK, "MakeController: Can't happen, new page not OK");
+         VpxDebug.Assert(page.Status == HardwarePage.DeviceStatus.OK, "MakeController: Can't happen, new page not OK");
          tagObj = new DeviceTagObject(spec, page, page.NewDeviceName());
          spec.ClientTag = tagObj;
          AddHardwareItem(tagObj, false);
@@ -327,7 +325,7 @@ namespace VpxClient.VMConfig
       }
       protected void ConstructSpec(Vmomi.Vm.ConfigInfo config)
       {
-         entities.VpxDebug.Assert(config != null, "VM.GetConfig() failed!");
+         VpxDebug.Assert(config != null, "VM.GetConfig() failed!");
          mSCSIKeys = new List<int>();
          mIDEKeys = new List<int>();
          // At most one PCI controller is expected; new SCSI controllers are attached to its key.
@@ -340,7 +338,7 @@ namespace VpxClient.VMConfig
                mIDEKeys.Add(dev.Key);
             else if (dev is VmHw.VirtualPCIController)
             {
-               entities.VpxDebug.Assert(mPCIKey == null, "Found more than one PCI controller!");
+               VpxDebug.Assert(mPCIKey == null, "Found more than one PCI controller!");
                mPCIKey = dev.Key;
             }
          }
@@ -358,7 +356,7 @@ namespace VpxClient.VMConfig
          // datastore is chosen.
          if (VM == null)
          {
-         	entities.VpxDebug.Assert (mCloneSpec != null, "CE is started from Clone VM Wizard but the mCloneSpec is not set!");            
+         	VpxDebug.Assert (mCloneSpec != null, "CE is started from Clone VM Wizard but the mCloneSpec is not set!");            
             mSpec.Files = Vmo.Vm.FileInfo.NewInstance();
             if ( mCloneSpec.Location.Datastore != null )
             {
@@ -401,7 +399,7 @@ namespace VpxClient.VMConfig
 
          mSpec = ConfigHelpers.CreateSpec(origSpec, mOptions, new ConfigHelpers.DeviceSpecRegistrar(this.NewDeviceRegistrar));
 
-         entities.VpxDebug.Assert((origSpec.CpuFeatureMask == null || origSpec.CpuFeatureMask.Count == 0),
+         VpxDebug.Assert((origSpec.CpuFeatureMask == null || origSpec.CpuFeatureMask.Count == 0),
                "Non-null CPUID Feature Mask not supported in EditBeforeCreate case");
          Vmo.Vm.GuestOsDescriptor gd = ConfigHelpers.FindGOS(origSpec.GuestId, mOptions, true);
          // The CPUID mask comes from the guest OS descriptor, because a pre-create spec is
@@ -519,7 +517,7 @@ namespace VpxClient.VMConfig
          if (HPPCI.HandlesDevice(dev)) { return new HPPCI(this, dev); }
          if (HPVMCI.HandlesDevice(dev)) { return new HPVMCI(this, dev); }
 
-         entities.VpxDebug.Assert(DefaultHardwarePage.HandlesDevice(dev), "No hardware page, even the default, likes device '" + dev.ToString() + "' of type '" + dev.GetType().ToString() + "'");
+         VpxDebug.Assert(DefaultHardwarePage.HandlesDevice(dev), "No hardware page, even the default, likes device '" + dev.ToString() + "' of type '" + dev.GetType().ToString() + "'");
 
          // Fallback, can't handle it at all
          return new DefaultHardwarePage(this, dev);
@@ -534,8 +532,8 @@ namespace VpxClient.VMConfig
          ListViewItem lvi = dto.item;
          HardwarePage hp  = dto.page;
 
-         entities.VpxDebug.Assert(lvi != null, "TweakHardwareItem on a dto with no item!");
-         entities.VpxDebug.Assert(hp != null, "TweakHardwareItem on a dto with no page!");
+         VpxDebug.Assert(lvi != null, "TweakHardwareItem on a dto with no item!");
+         VpxDebug.Assert(hp != null, "TweakHardwareItem on a dto with no page!");
          if (lvi == null || hp == null)
             return;
 
@@ -558,19 +556,19 @@ namespace VpxClient.VMConfig
                   label = dto.label;
                else
                {
-                  entities.VpxDebug.Assert(false, "TweakHardwareItem: No label, no device label, no new device label");
+                  VpxDebug.Assert(false, "TweakHardwareItem: No label, no device label, no new device label");
                   label = "XXX INVALID XXX";
                }
             }
             else
             {
-               entities.VpxDebug.Assert(false, "TweakHardwareItem: No label, no page");
+               VpxDebug.Assert(false, "TweakHardwareItem: No label, no page");
                label = "XXX INVALID XXX";
             }
          }
          else
          {
-            entities.VpxDebug.Assert(false, "TweakHardwareItem: No label, no device");
+            VpxDebug.Assert(false, "TweakHardwareItem: No label, no device");
             label = "XXX INVALID XXX";
          }
 
@@ -707,7 +705,7 @@ namespace VpxClient.VMConfig
          foreach (Vmo.Vm.Device.VirtualDeviceSpec dev in mSpec.DeviceChange)
          {
             DeviceTagObject dto = dev.ClientTag as DeviceTagObject;
-            entities.VpxDebug.Assert(dto != null, "DeviceSpec clientTag was not a DeviceTagObject");
+            VpxDebug.Assert(dto != null, "DeviceSpec clientTag was not a DeviceTagObject");
             if (dto != null)
             {
                if (mShowAllMode || dto.showAlways)

@@ -11,6 +11,7 @@ using VpxClientCommon.WizardFramework;
 using QuabeVia;
 using Vmomi;
 using VmDevice = Vmomi.Vm.Device;
+using ManagedReference = QuabeVia.ManagedObject;
 
 namespace VpxClient.VMConfig
 {
@@ -308,7 +309,7 @@ namespace VpxClient.VMConfig
 
          AddGenericItem(mListOptions, new OPPower(this), 1);
          OPPowerManagement page7 = new OPPowerManagement(this);
-         if (page7.State != OPPowerManagement.StateEnum.Empty)
+         if (page7.State != OPPowerManagement.States.None)
          {
             AddGenericItem(mListOptions, page7, 1);
          }
@@ -719,7 +720,7 @@ namespace VpxClient.VMConfig
             return;
          }
 
-         VpxDebug.Assert(dto.op == DeviceOp.Normal || dto.op == DeviceOp.Edited, "Funny DeviceOp on MarkForReplacement");
+         VpxDebug.Assert(dto.op == DeviceOp.Nop || dto.op == DeviceOp.Edited, "Funny DeviceOp on MarkForReplacement");
 
          // Add a new key, which is unique over all spec devices
          replacement.Key = mNextNewDeviceKey--;

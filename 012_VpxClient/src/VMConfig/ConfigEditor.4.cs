@@ -11,6 +11,8 @@ using VpxClient.Common.Util;
 using VpxClient.Voe;
 using VpxClientCommon;
 using VmomiSupport;
+using Util = VpxClientCommon.Util;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.VMConfig
 {

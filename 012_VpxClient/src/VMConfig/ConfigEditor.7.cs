@@ -72,13 +72,6 @@ namespace VpxClient.VMConfig
          }
       }
 
-      public enum EditorMode
-      {
-         Edit = 0,
-         CloneDeploy = 1,
-         Create = 2,
-      }
-
       [Serializable]
       public enum StartupProblems
       {

@@ -229,6 +229,7 @@ namespace VpxClient.VMConfig
          spec.AlternateGuestName = config.AlternateGuestName;
          spec.Annotation = config.Annotation;
          spec.Firmware = config.Firmware;
+         spec.SwapPlacement = config.SwapPlacement;
          spec.Files = Clone(config.Files);
          spec.Tools = Clone(config.Tools);
          spec.Flags = Clone(config.Flags);
@@ -343,6 +344,8 @@ namespace VpxClient.VMConfig
             spec.Annotation = null;
          if (spec.Firmware == config.Firmware)
             spec.Firmware = null;
+         if (spec.SwapPlacement == config.SwapPlacement)
+            spec.SwapPlacement = null;
          if (spec.CpuHotAddEnabled == config.CpuHotAddEnabled)
             spec.CpuHotAddEnabled = null;
          if (spec.CpuHotRemoveEnabled == config.CpuHotRemoveEnabled)

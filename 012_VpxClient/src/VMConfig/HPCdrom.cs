@@ -706,7 +706,7 @@ namespace VpxClient.VMConfig {
 
                 // The server is asked only when the device is added, edited or removed. An
                 // unchanged device skips the lookup.
-                if (op != DeviceOp.Unchanged) {
+                if (op != DeviceOp.Nop) {
                     // check with server whether file exists
                     VpxClientCommon.DatastoreBrowserClient.DatastoreBrowserUserInterface dbClient = mCE.mDatastoreBrowserUI;
                     // It stays false if CheckFileExists throws, so after the exception dialog the

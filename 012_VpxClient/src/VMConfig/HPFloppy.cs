@@ -123,7 +123,7 @@ namespace VpxClient.VMConfig {
       /// Privileges can only lower a Modifiable status. Any other status is left as it is.
       /// </summary>
       public override void CheckPrivileges() {
-         if (mStatus != DeviceStatus.Modifiable) {
+         if (mStatus != DeviceStatus.OK) {
             return;
          }
          if (!mCE.Privileges.SetFloppyMedia) {
@@ -322,7 +322,7 @@ namespace VpxClient.VMConfig {
             }
             // Existence is checked only when the device has a pending operation. An unchanged
             // device keeps its file without a datastore query.
-            if (mCE.DeviceOperation(mToken) != DeviceOp.Nothing) {
+            if (mCE.DeviceOperation(mToken) != DeviceOp.Nop) {
                Boolean status = false;
                try {
                   this.Cursor = Cursors.WaitCursor;

@@ -9,6 +9,7 @@ using Vmomi.Vm.Device;
 
 using MessageBox = VpxClientCommon.Util.Dialogs;
 using Res = VpxClient.Common.Localization.Resource;
+using Utils = QuabeVia.Utils;
 
 namespace VpxClient.VMConfig
 {
@@ -150,7 +151,7 @@ namespace VpxClient.VMConfig
       public override void CheckPrivileges()
       {
          // Only a Good status is narrowed further; an earlier failure status is kept.
-         if(mStatus != DeviceStatus.Good) return;
+         if(mStatus != DeviceStatus.OK) return;
 
          if(!mCE.Privileges.RawDevice)
             mStatus = DeviceStatus.Underprivileged;

@@ -80,7 +80,7 @@ namespace VpxClient.VMConfig
 
       override public void CheckPrivileges()
       {
-         if(mStatus != DeviceStatus.Good) return;
+         if(mStatus != DeviceStatus.OK) return;
 
          // A null VM skips the memory privilege check, but a read-only memory option still blocks
          // editing.

@@ -13,6 +13,7 @@ using VpxClient.Common.Localization;
 using VpxClient.DVS;
 using VpxClient.HostConfig.DVS;
 using VpxClient.NetworkPassthrough;
+using Utils = QuabeVia.Utils;
 
 namespace VpxClient.VMConfig {
    /// <summary>

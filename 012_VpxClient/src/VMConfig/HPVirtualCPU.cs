@@ -10,7 +10,6 @@ using QuabeVia.Utils;
 using Vmomi.Vm;
 using Vmomi.Vm.Device;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UI;
 using VirtualMachinePowerState = Vmomi.VirtualMachine.PowerState;
 
 namespace VpxClient.VMConfig
@@ -108,7 +107,7 @@ namespace VpxClient.VMConfig
       #region Public Overrides
       public override void CheckPrivileges()
       {
-         if (mStatus == DeviceStatus.Accessible)
+         if (mStatus == DeviceStatus.OK)
          {
             // && binds tighter than ||. The page is underprivileged when NumCpuReadonly is set, or
             // when an existing VM (mCE.VM != null) lacks the CPUCount privilege.

@@ -12,6 +12,7 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VpxClient.Common;
 using VpxClientCommon.Util;
+using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.VMConfig
 {

@@ -16,6 +16,7 @@ using VpxClient.VMMigration;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.VMConfig
 {
@@ -50,7 +51,7 @@ namespace VpxClient.VMConfig
             InitializeComponent();
 
             //Add any initialization after the InitializeComponent() call
-            navHosts.TreeFilter = TreeFilters.Clusters | TreeFilters.Hosts | TreeFilters.VApps;
+            navHosts.TreeFilter = TreeFilters.ComputeResources | TreeFilters.HostSystems | TreeFilters.VirtualApps;
             navHosts.ShowDomainSelector = false;
             navHosts.SelectionOnlyMode = true;
             mUserControlCompatibility.ValidationResultChanged += new MigrationCompatibilityUserControl.ValidationResultChangedHandler(mUserControlCompatibility_ValidationResultChanged);
@@ -503,13 +504,13 @@ namespace VpxClient.VMConfig
             navHosts.TabStyleButtons = false;
             navHosts.ToolbarProp = "";
             navHosts.TopSeparator = false;
-            navHosts.TreeFilter = ((VpxClientCommon.TreeFilters)(((((((VpxClientCommon.TreeFilters.Clusters | VpxClientCommon.TreeFilters.Hosts) 
-            | VpxClientCommon.TreeFilters.PoweredOnVirtualMachinesAndContainers) 
+            navHosts.TreeFilter = ((VpxClientCommon.TreeFilters)(((((((VpxClientCommon.TreeFilters.ComputeResources | VpxClientCommon.TreeFilters.HostSystems) 
+            | VpxClientCommon.TreeFilters.VirtualMachines) 
             | VpxClientCommon.TreeFilters.Datacenters) 
-            | VpxClientCommon.TreeFilters.Folders) 
+            | VpxClientCommon.TreeFilters.VirtualMachineFolders) 
             | VpxClientCommon.TreeFilters.ResourcePools) 
-            | VpxClientCommon.TreeFilters.VApps)));
-            navHosts.TreeStyle = VpxClientCommon.TreeStyles.Popup;
+            | VpxClientCommon.TreeFilters.VirtualApps)));
+            navHosts.TreeStyle = VpxClientCommon.TreeStyles.Physical;
             navHosts.ViewID = EvteTo.CustomControls.ViewID.New;
             navHosts.ViewType = EvteTo.CustomControls.ViewType.Undefined;
             navHosts.VimContext = null;
@@ -672,7 +673,7 @@ namespace VpxClient.VMConfig
             navHosts.SelectionOnlyMode = true;
             // This filter replaces the one set in the constructors, so the picker lists only hosts
             // and vApps.
-            navHosts.TreeFilter = TreeFilters.Hosts | TreeFilters.VApps;
+            navHosts.TreeFilter = TreeFilters.HostSystems | TreeFilters.VirtualApps;
             navHosts.Clear();
 
             navHosts.AddInventory(mNWz.OutDatacenter);

@@ -383,7 +383,7 @@ namespace VpxClient.VMConfig
             return;
          }
 
-         mNavFolders.TreeFilter = TreeFilters.ResourceGroups | TreeFilters.Datacenters | TreeFilters.VMFolders;
+         mNavFolders.TreeFilter = TreeFilters.ResourcePools | TreeFilters.Datacenters | TreeFilters.VirtualMachineFolders;
          if (mNWz.Mode == NWzModes.Clone)
          {
             mNavFolders.InitTree(Service.Inventory.RootFolder);
@@ -852,10 +852,10 @@ namespace VpxClient.VMConfig
          this.mNavFolders.TabStyleButtons = false;
          this.mNavFolders.ToolbarProp = "";
          this.mNavFolders.TopSeparator = false;
-         this.mNavFolders.TreeFilter = VpxClientCommon.TreeFilters.Hosts | VpxClientCommon.TreeFilters.Datacenters |
-             VpxClientCommon.TreeFilters.VMFolders | VpxClientCommon.TreeFilters.ResourceGroups |
+         this.mNavFolders.TreeFilter = VpxClientCommon.TreeFilters.HostSystems | VpxClientCommon.TreeFilters.Datacenters |
+             VpxClientCommon.TreeFilters.VirtualMachineFolders | VpxClientCommon.TreeFilters.ResourcePools |
              VpxClientCommon.TreeFilters.VirtualMachines;
-         this.mNavFolders.TreeStyle = VpxClientCommon.TreeStyles.Type1;
+         this.mNavFolders.TreeStyle = VpxClientCommon.TreeStyles.Virtual;
          this.mNavFolders.ViewID = default(EvteTo.CustomControls.ViewID);
          this.mNavFolders.ViewType = EvteTo.CustomControls.ViewType.Bottom;
          this.mNavFolders.VimContext = null;

@@ -14,6 +14,7 @@ using QuabeVia;
 using VmomiSupport;
 using EvteTo.CustomControls;
 using Vmomi;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.VMConfig
 {

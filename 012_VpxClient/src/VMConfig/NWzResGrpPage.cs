@@ -117,7 +117,7 @@ namespace VpxClient.VMConfig
          this.navGroups.ToolbarProp = "";
          this.navGroups.TopSeparator = false;
          this.navGroups.TreeFilter = (VpxClientCommon.TreeFilters)3219;
-         this.navGroups.TreeStyle = VpxClientCommon.TreeStyles.Standard;
+         this.navGroups.TreeStyle = VpxClientCommon.TreeStyles.Physical;
          this.navGroups.ViewID = EvteTo.CustomControls.ViewID.Tree;
          this.navGroups.ViewType = EvteTo.CustomControls.ViewType.VerticalTabs;
          this.navGroups.VimContext = null;
@@ -365,15 +365,15 @@ namespace VpxClient.VMConfig
 
          this.navGroups.ShowDomainSelector = false;
          if (mShowVirtualApps) {
-            this.navGroups.TreeFilter = TreeFilters.Clusters |
-                                        TreeFilters.Hosts |
-                                        TreeFilters.Pools |
+            this.navGroups.TreeFilter = TreeFilters.ComputeResources |
+                                        TreeFilters.HostSystems |
+                                        TreeFilters.ResourcePools |
                                         TreeFilters.VirtualApps;
          }
          else {
-            this.navGroups.TreeFilter = TreeFilters.Clusters |
-                                        TreeFilters.Hosts |
-                                        TreeFilters.Pools;
+            this.navGroups.TreeFilter = TreeFilters.ComputeResources |
+                                        TreeFilters.HostSystems |
+                                        TreeFilters.ResourcePools;
          }
          this.navGroups.Clear();
          this.navGroups.InitTree(mNWz.OutCluster);

@@ -86,11 +86,11 @@ namespace VpxClient.VMConfig
             {
                // In deploy mode hosts are shown only as containers. Only template VMs can pass
                // ValidateVMSelection in this mode.
-               mNavView.TreeFilter = TreeFilters.Templates | TreeFilters.Hosts;
+               mNavView.TreeFilter = TreeFilters.Templates | TreeFilters.HostSystems;
             }
             else
             {
-               mNavView.TreeFilter = TreeFilters.Vms | TreeFilters.Templates;
+               mNavView.TreeFilter = TreeFilters.VirtualMachines | TreeFilters.Templates;
             }
 
             mNavView.InitTree(Service.ServiceInstanceContent.RootFolder);
@@ -204,10 +204,10 @@ namespace VpxClient.VMConfig
          this.mNavView.TabStyleButtons = false;
          this.mNavView.ToolbarProp = "";
          this.mNavView.TopSeparator = false;
-         this.mNavView.TreeFilter = VpxClientCommon.TreeFilters.Folders | VpxClientCommon.TreeFilters.Datacenters | VpxClientCommon.TreeFilters.ComputeResources
-            | VpxClientCommon.TreeFilters.Vms | VpxClientCommon.TreeFilters.ResourcePools | VpxClientCommon.TreeFilters.VApps
-            | VpxClientCommon.TreeFilters.Clusters;
-         this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Default;
+         this.mNavView.TreeFilter = VpxClientCommon.TreeFilters.VirtualMachineFolders | VpxClientCommon.TreeFilters.Datacenters | VpxClientCommon.TreeFilters.ComputeResources
+            | VpxClientCommon.TreeFilters.VirtualMachines | VpxClientCommon.TreeFilters.ResourcePools | VpxClientCommon.TreeFilters.VirtualApps
+            | VpxClientCommon.TreeFilters.ComputeResources;
+         this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Virtual;
          this.mNavView.ViewID = ((EvteTo.CustomControls.ViewID)(0));
          this.mNavView.ViewType = ((EvteTo.CustomControls.ViewType)(0));
          // 

@@ -11,6 +11,7 @@ using VpxClient.VMMigration;
 using VpxClient.ImageCustomization;
 using VpxClientCommon.SchedulableWizardFramework;
 using Vim = QuabeVia;
+using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.VMConfig {
 

@@ -1,3 +1,4 @@
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 namespace VpxClient.VMConfig
 {
    using System;

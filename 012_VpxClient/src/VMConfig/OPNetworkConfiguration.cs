@@ -1,7 +1,6 @@
 using System.ComponentModel;
 using VpxClient.Voe;
 using Vmomi;
-using VmomiSupport = Vmomi;
 using VpxClient.VMConfig;
 using System.Windows.Forms;
 using QuabeVia;

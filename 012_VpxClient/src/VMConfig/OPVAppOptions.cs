@@ -5,6 +5,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VmomiSupport;
 using Vmomi.VApp;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.VMConfig
 {

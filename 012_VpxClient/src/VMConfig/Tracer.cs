@@ -15,6 +15,19 @@ namespace VpxClient.VMConfig
          Debug.WriteLine(GetCallerName());
       }
 
+      /// <summary>
+      /// Asserts through the client's debug helper; in debug builds only, as TraceCall.
+      /// </summary>
+      [Conditional("DEBUG")]
+      public static void Assert(bool condition) {
+         VpxDebug.Assert(condition);
+      }
+
+      [Conditional("DEBUG")]
+      public static void Assert(bool condition, string message) {
+         VpxDebug.Assert(condition, message);
+      }
+
       public static void TraceTodo(string what) {
          Debug.WriteLine("TODO: " + what);
       }

@@ -9,6 +9,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
 using VpxClient.Voe.CloneVApp;
 using VpxClientCommon.WizardFramework;
+using QuabeVia.Utils;
 
 
 namespace VpxClient.VMMigration

@@ -473,7 +473,7 @@ namespace VpxClient.VMMigration
                }
                if(    mMigrate  &&
                      !mValidator.IsHotUpgrade()  &&
-                     MigrationWizard.MigrationType.UseHost == migrationWizard.SelectedMigrationType)
+                     MigrationWizard.MigrationType.Host == migrationWizard.SelectedMigrationType)
                {
                   // Use Host options
                   SubmitMigrateTask( batch,

@@ -43,7 +43,7 @@ namespace VpxClient.VMMigration {
       protected readonly static string textVirtualDisks        = Resource.GetString("VMMigration.MigrationSummaryBuilder.VirtualDisks");
 
       private bool mShowAdvaned = false;
-      private VmomiSupport::Service mService;
+      private VmomiSupport.Service mService;
 
       protected ArrayList mVMInfoArray = new ArrayList();
       /// <summary>

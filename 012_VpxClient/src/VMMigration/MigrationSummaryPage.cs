@@ -17,6 +17,10 @@ using Vmomi.StorageDrs;
 using VpxClient.Common.Localization;
 using VpxClient.VMConfig;
 using static VpxClient.Common.UiCommands;
+using VirtualMachine = Vmomi.VirtualMachine;
+using Datastore = Vmomi.Datastore;
+using HostSystem = Vmomi.HostSystem;
+using ResourcePool = Vmomi.ResourcePool;
 
 namespace VpxClient.VMMigration
 {
@@ -62,9 +66,9 @@ namespace VpxClient.VMMigration
 			InitializeComponent();
 			mGroupDepth = 0;
 			mSummaryOption = string.Empty;
-			mTocEntry = EvteTo.CustomControls.Localization.Resource.GetString("TocWizard.Summary.TOCstring");
-			mTitle = EvteTo.CustomControls.Localization.Resource.GetString("TocWizard.Summary.Title");
-			mSubtitle = EvteTo.CustomControls.Localization.Resource.GetString("TocWizard.Summary.Subtitle");
+			mTocEntry = VpxClient.Common.Localization.Resource.GetString("TocWizard.Summary.TOCstring");
+			mTitle = VpxClient.Common.Localization.Resource.GetString("TocWizard.Summary.Title");
+			mSubtitle = VpxClient.Common.Localization.Resource.GetString("TocWizard.Summary.Subtitle");
 		}
 
 		public override string GetPageHelpContext()

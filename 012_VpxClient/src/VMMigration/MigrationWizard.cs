@@ -1819,7 +1819,7 @@ namespace VpxClient.VMMigration
          {
             if (this.HostSystem != null || this.mComputeResource != null)
             {
-               this.mPageCluster.SetSelection(null);
+               this.mPageCluster.SetSelection((QuabeVia.ManagedObject)null);
             }
          }
       }

@@ -603,9 +603,9 @@ namespace VpxClient.VMMigration
       /// <summary>
       /// Clusters, resource pools and sites are the only node types shown in the destination tree.
       /// </summary>
-      private static readonly TreeFilters sTreeFilters = TreeFilters.ClusterComputeResource
-                                                       | TreeFilters.ResourcePool
-                                                       | TreeFilters.Site;
+      private static readonly TreeFilters sTreeFilters = TreeFilters.ComputeResources
+                                                       | TreeFilters.ResourcePools
+                                                       | TreeFilters.Datacenters;
 
       private ComputeResource mComputeResource;
 

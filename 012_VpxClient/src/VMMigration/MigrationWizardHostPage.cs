@@ -28,10 +28,10 @@ namespace VpxClient.VMMigration
       /// </summary>
       static private readonly
                     VpxClientCommon.TreeFilters
-                   sTreeFilters = VpxClientCommon.TreeFilters.Cluster |
-                                  VpxClientCommon.TreeFilters.Host |
-                                  VpxClientCommon.TreeFilters.ResourcePool |
-                                  VpxClientCommon.TreeFilters.VApp;
+                   sTreeFilters = VpxClientCommon.TreeFilters.ComputeResources |
+                                  VpxClientCommon.TreeFilters.HostSystems |
+                                  VpxClientCommon.TreeFilters.ResourcePools |
+                                  VpxClientCommon.TreeFilters.VirtualApps;
 
       public MigrationWizardHostPage(TocWizard wizard) : base(wizard) {
          SetTreeFiters(sTreeFilters);
@@ -91,7 +91,7 @@ namespace VpxClient.VMMigration
 
          // A warm migration, a powered-on VM or a preset datastore also need datastore tests. A
          // cold migration runs only source and host tests.
-         if (type == MigrationWizard.MigrationType.WarmMigrate ||
+         if (type == MigrationWizard.MigrationType.Host ||
              MigrationValidator.IsPoweredOn() ||
              fromVsphere) {
 

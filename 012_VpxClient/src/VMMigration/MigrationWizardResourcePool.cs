@@ -29,10 +29,10 @@ namespace VpxClient.VMMigration
       /// </summary>
       static private readonly
                     VpxClientCommon.TreeFilters
-                    sTreeFilters = VpxClientCommon.TreeFilters.ResourcePool |
-                                   VpxClientCommon.TreeFilters.Host |
-                                   VpxClientCommon.TreeFilters.Cluster |
-                                   VpxClientCommon.TreeFilters.VApp;
+                    sTreeFilters = VpxClientCommon.TreeFilters.ResourcePools |
+                                   VpxClientCommon.TreeFilters.HostSystems |
+                                   VpxClientCommon.TreeFilters.ComputeResources |
+                                   VpxClientCommon.TreeFilters.VirtualApps;
 
       public MigrationWizardResourcePool () {
          //

@@ -45,8 +45,8 @@ namespace VpxClient.VMMigration
       /// Only VMs and clusters are listed. Selecting a cluster leaves the page with no VM.
       /// </summary>
       static private readonly VpxClientCommon.TreeFilters
-         sTreeFilters = VpxClientCommon.TreeFilters.VirtualMachine |
-         VpxClientCommon.TreeFilters.Cluster;
+         sTreeFilters = VpxClientCommon.TreeFilters.VirtualMachines |
+         VpxClientCommon.TreeFilters.ComputeResources;
 
       public event System.EventHandler SelectionChanged;
       public Vmomi.VirtualMachine GetVirtualMachine() {
@@ -87,7 +87,7 @@ namespace VpxClient.VMMigration
          mNavView.ShowDomainSelector = false;
          mNavView.SelectionOnlyMode = true;
          // VmsAndTemplates with ShowHidden replaces the Folders style set at design time.
-         mNavView.TreeStyle = VpxClientCommon.TreeStyles.VmsAndTemplates | VpxClientCommon.TreeStyles.ShowHidden;
+         mNavView.TreeStyle = VpxClientCommon.TreeStyles.Virtual;
          mNavView.TreeFilter = sTreeFilters;
          mNavView.SelectionChanged += new VpxClientCommon.SelectionChangedEventHandler(mNavView_SelectionChanged);
          mNavView.InitTree(Service.ServiceInstanceContent.RootFolder);
@@ -157,8 +157,8 @@ namespace VpxClient.VMMigration
          this.mNavView.TabStyleButtons = false;
          this.mNavView.ToolbarProp = "";
          this.mNavView.TopSeparator = false;
-         this.mNavView.TreeFilter = ((VpxClientCommon.TreeFilters)((VpxClientCommon.TreeFilters.Host | VpxClientCommon.TreeFilters.VirtualMachine | VpxClientCommon.TreeFilters.Cluster)));
-         this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Folders;
+         this.mNavView.TreeFilter = ((VpxClientCommon.TreeFilters)((VpxClientCommon.TreeFilters.HostSystems | VpxClientCommon.TreeFilters.VirtualMachines | VpxClientCommon.TreeFilters.ComputeResources)));
+         this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Virtual;
          this.mNavView.ViewID = EvteTo.CustomControls.ViewID.Template;
          this.mNavView.ViewType = EvteTo.CustomControls.ViewType.NormalButtonList;
          // 

@@ -1393,6 +1393,17 @@ namespace VpxClient.VMMigration
       public class DatastoreUtils
       {
          /// <summary>
+         /// The disk formats by their index in DiskFormatItems; zeroed thick has no item there.
+         /// </summary>
+         public enum DiskFormat
+         {
+            Flat = 1,
+            VmfsEagerZeroedThick = 2,
+            VmfsThin = 3,
+            VmfsZeroedThick = 4,
+         }
+
+         /// <summary>
          /// Helper functions to simplify creating the membrane layer of datastores
          /// </summary>
          public static Vmomi.Datastore LookupDatastore(Vmomi.DatastoreArray datastores, string key)

@@ -181,7 +181,7 @@ namespace VpxClient.VMMigration
          else if (selection is Vmomi.ComputeResource)
          {
             Vmomi.ComputeResource cr = selection as Vmomi.ComputeResource;
-            VimClient.VmomiSupport.ComputeResourceNode crNode = (VimClient.VmomiSupport.ComputeResourceNode)cr.Service.Inventory.GetNode(cr);
+            VmomiSupport.ComputeResourceNode crNode = (VmomiSupport.ComputeResourceNode)cr.Service.Inventory.GetNode(cr);
             if (null != crNode)
             {
                // A standalone host's tree node represented in the NavView is the ComputeResourceNode.
@@ -211,7 +211,7 @@ namespace VpxClient.VMMigration
       {
          // Default targets are clusters, hosts and resource pools, which are the types the
          // selection handler turns into events.
-         TreeFilters treeFilter = TreeFilters.ClusterComputeResource | TreeFilters.Host | TreeFilters.ResourcePool;
+         TreeFilters treeFilter = TreeFilters.ComputeResources | TreeFilters.HostSystems | TreeFilters.ResourcePools;
          Initialize(root, treeFilter);
       }
 
@@ -222,7 +222,7 @@ namespace VpxClient.VMMigration
          {
             mNavView.ShowDomainSelector = false;
             mNavView.SelectionOnlyMode = true;
-            mNavView.TreeStyle = TreeStyles.Datacenters | TreeStyles.Hidden | TreeStyles.HostRoot;
+            mNavView.TreeStyle = TreeStyles.Physical;
             mNavView.TreeFilter = treeFilter;
             // The handler is attached before InitTree, so any SelectionChanged raised while the
             // tree is built already reaches mNavView_SelectionChanged.
@@ -280,8 +280,8 @@ namespace VpxClient.VMMigration
          Vmomi.ResourcePool rootRP = null;
          if (null != cluster)
          {
-            VimClient.VmomiSupport.ClusterNode node = (VimClient.VmomiSupport.ClusterNode)cluster.Service.Inventory.GetNode(cluster);
-            VimClient.VmomiSupport.ResourcePoolNode rootRPNode = node.RootResourcePool;
+            VmomiSupport.ClusterNode node = (VmomiSupport.ClusterNode)cluster.Service.Inventory.GetNode(cluster);
+            VmomiSupport.ResourcePoolNode rootRPNode = node.RootResourcePool;
             if (null != rootRPNode)
             {
                rootRP = rootRPNode.ManagedObject as Vmomi.ResourcePool;
@@ -295,8 +295,8 @@ namespace VpxClient.VMMigration
          Vmomi.ResourcePool rootRP = null;
          if (null != computeResource)
          {
-            VimClient.VmomiSupport.ComputeResourceNode node = (VimClient.VmomiSupport.ComputeResourceNode)computeResource.Service.Inventory.GetNode(computeResource);
-            VimClient.VmomiSupport.ResourcePoolNode rootRPNode = node.RootResourcePool;
+            VmomiSupport.ComputeResourceNode node = (VmomiSupport.ComputeResourceNode)computeResource.Service.Inventory.GetNode(computeResource);
+            VmomiSupport.ResourcePoolNode rootRPNode = node.RootResourcePool;
             if (null != rootRPNode)
             {
                rootRP = rootRPNode.ManagedObject as Vmomi.ResourcePool;
@@ -352,7 +352,7 @@ namespace VpxClient.VMMigration
          QuabeVia.ManagedObject mo = null;
          if (obSelect != null)
          {
-            VimClient.VmomiSupport.InventoryTreeNode node = obSelect.Service.Inventory.GetNode(obSelect);
+            VmomiSupport.InventoryTreeNode node = obSelect.Service.Inventory.GetNode(obSelect);
             if (node != null)
             {
                mo = obSelect;
@@ -393,7 +393,7 @@ namespace VpxClient.VMMigration
       public Vmomi.ClusterComputeResource ClusterComputeResource;
       public Vmomi.ComputeResource ComputeResource;
       public Vmomi.ResourcePool ResourcePool;
-      public VimClient.VmomiSupport.InventoryTreeNode InventoryTreeNode;
+      public VmomiSupport.InventoryTreeNode InventoryTreeNode;
 
 
       public NavViewEventArgs(Vmomi.HostSystem hostSystem, Vmomi.ResourcePool rootPool)

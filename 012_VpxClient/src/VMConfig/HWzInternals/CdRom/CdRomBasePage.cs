@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using VpxClient.Common.Localization;
 
 
 namespace VpxClient.VMConfig.HWzInternals.CdRom {

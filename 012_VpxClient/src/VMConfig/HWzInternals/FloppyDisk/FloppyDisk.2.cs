@@ -10,7 +10,6 @@ using Vmomi.Vm;
 using Vmomi.Vm.Device;
 using VpxClient.Common.Localization;
 using VpxClient.Common.ControlBinding;
-using VpxClient.Common.UI;
 using Vmomi;
 
 namespace VpxClient.VMConfig.HWzInternals.FloppyDisk

@@ -92,7 +92,7 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk
          base.OnActivate();
          // Evaluated on every activation because the selected LUN can change between visits.
          object lunInfoFromDisk = DiskBuilder.TargetLunInfos.SelectedItem;
-         bool is2TBPlusLun = RDMMapping.Is2TBPlusLun( lunInfoFromDisk );
+         bool is2TBPlusLun = Utilities.RDMMapping.Is2TBPlusLun( lunInfoFromDisk );
 
          // The footnote shows only for LUNs that Is2TBPlusLun reports as 2 TB or larger.
          this.DisplayFootnote = is2TBPlusLun;

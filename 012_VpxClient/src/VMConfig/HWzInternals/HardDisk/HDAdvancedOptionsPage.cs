@@ -44,8 +44,8 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk {
       private void InitializeComponent() {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HDAdvancedOptionsPage));
          this.mStaticPageTitle = new System.Windows.Forms.Label();
-         this.mDiskModeControl = new VpxClient.VMConfig.HWzInternals.HardDisk.DiskModeControl();
-         this.mVirtualDeviceNodes = new VpxClient.VMConfig.HWzInternals.HardDisk.VirtualDeviceNodesControl();
+         this.mDiskModeControl = new VpxClient.VMConfig.DiskModeControl();
+         this.mVirtualDeviceNodes = new VpxClient.VMConfig.HWzInternals.VirtualDeviceNodesControl();
          this.SuspendLayout();
          // 
          // mStaticPageTitle
@@ -56,7 +56,7 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk {
          // mDiskModeControl
          // 
          resources.ApplyResources(this.mDiskModeControl, "mDiskModeControl");
-         this.mDiskModeControl.ModesAllowed = VpxClient.VMConfig.HWzInternals.HardDisk.DiskModeSet.OldESX;
+         this.mDiskModeControl.ModesAllowed = VpxClient.VMConfig.DiskModeSet.OldESX;
          this.mDiskModeControl.Name = "mDiskModeControl";
          this.mDiskModeControl.Value = Vmomi.Vm.Device.VirtualDiskOption.DiskMode.persistent;
          // 

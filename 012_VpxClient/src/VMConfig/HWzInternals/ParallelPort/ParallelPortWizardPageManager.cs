@@ -114,7 +114,7 @@ namespace VpxClient.VMConfig.HWzInternals.ParallelPort
                }
                else
                {
-                  if (VirtualParallelPortBuilder.BackingOptions.NotSet == builder.BackingOption)
+                  if (VirtualParallelPortBuilder.BackingOptions.None == builder.BackingOption)
                   {
                      thread.Add(page1);
                   }
