@@ -286,7 +286,7 @@ namespace VpxClient.GOSInstall
       private void mMksView_GrabEvent(EvteToRemoteConsoleTypeLib.VMRC_GrabState grabState)
       {
          // Any grab state other than GrabOn counts as ungrabbed.
-         bool currentlyGrabbed = (grabState == EvteToRemoteConsoleTypeLib.VMRC_GrabState.GrabOn);
+         bool currentlyGrabbed = (grabState == EvteToRemoteConsoleTypeLib.VMRC_GrabState.VMRC_GS_GRABBED);
          mCurrentlyGrabbed = currentlyGrabbed;
          mLblGrab.Text = currentlyGrabbed ? mGrabbedString : mUngrabbedString;
       }

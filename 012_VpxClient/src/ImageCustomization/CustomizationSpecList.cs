@@ -57,20 +57,20 @@ namespace VpxClient.ImageCustomization {
          bool privilege = CheckPrivilege();
          bool bOneItemSelected = SelectedItems.Count == 1;
 
-         ToolStripMenuItemEx copy = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.CopyName"), null, MenuHandler, (int)MenuIds.Copy);
+         ToolStripMenuItemEx copy = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.CopyName"), null, MenuHandler, (int)MenuId.CMI_COPY);
          copy.Enabled = bOneItemSelected && privilege;
 
-         ToolStripMenuItemEx edit = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.EditName"), null, MenuHandler, (int)MenuIds.Edit);
+         ToolStripMenuItemEx edit = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.EditName"), null, MenuHandler, (int)MenuId.CMI_EDIT);
          edit.Enabled = bOneItemSelected && privilege;
 
-         ToolStripMenuItemEx properties = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.PropertiesName"), null, MenuHandler, (int)MenuIds.Properties);
+         ToolStripMenuItemEx properties = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.PropertiesName"), null, MenuHandler, (int)MenuId.CMI_PROP);
          properties.Enabled = bOneItemSelected && privilege;
 
          ToolStripMenuItemEx export = GetExportMenuItem(MenuHandler);
          // Export is deliberately not gated by the privilege, only by the selection count.
          export.Enabled = bOneItemSelected;
 
-         ToolStripMenuItemEx remove = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.RemoveName"), null, MenuHandler, (int)MenuIds.Remove);
+         ToolStripMenuItemEx remove = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.RemoveName"), null, MenuHandler, (int)MenuId.CMI_REMOVE);
          // No selection-count check, so several specifications can be removed at once.
          remove.Enabled = privilege;
 
@@ -100,11 +100,11 @@ namespace VpxClient.ImageCustomization {
             ContextMenuStrip submenu = new ContextMenuStrip();
             ToolStripMenuItemEx local =
                 new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.Export.LocalMachine"),
-                                        null, eh, (int)MenuIds.ExportLocal);
+                                        null, eh, (int)MenuId.CMI_EXPORT_LOCAL);
             submenu.Items.Add(local);
             ToolStripMenuItemEx lib =
                 new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.Export.ImageLibrary"),
-                                        null, eh, (int)MenuIds.ExportLibrary);
+                                        null, eh, (int)MenuId.CMI_EXPORT_IL);
             submenu.Items.Add(lib);
 
             rv = new ToolStripMenuItemEx();
@@ -114,7 +114,7 @@ namespace VpxClient.ImageCustomization {
             // Without a library, this single item carries the ExportLocal id and behaves like the
             // submenu's local entry.
             rv = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.ExportName"),
-                                          null, eh, (int)MenuIds.ExportLocal);
+                                          null, eh, (int)MenuId.CMI_EXPORT_LOCAL);
          }
          return rv;
       }
@@ -128,13 +128,13 @@ namespace VpxClient.ImageCustomization {
          EventHandler MenuHandler = new EventHandler(this.MenuOnClick);
          bool privilege = CheckPrivilege();
          ToolStripMenuItemEx newItem = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.NewName"),
-                                                               null, MenuHandler, (int)MenuIds.New);
+                                                               null, MenuHandler, (int)MenuId.CMI_NEW);
          newItem.Enabled = privilege;
          ToolStripMenuItemEx import = GetImportMenuItem(privilege, MenuHandler);
          import.Enabled = privilege;
 
          ToolStripMenuItemEx refresh = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.RefreshName"),
-                                                               null, MenuHandler, (int)MenuIds.Refresh);
+                                                               null, MenuHandler, (int)MenuId.CMI_REFRESH);
          menu.Items.Add(newItem);
          menu.Items.Add(new ToolStripSeparator());
          menu.Items.Add(import);
@@ -154,12 +154,12 @@ namespace VpxClient.ImageCustomization {
             ContextMenuStrip submenu = new ContextMenuStrip();
             ToolStripMenuItemEx local =
                 new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.CustomizationSpecificationManager.Import.LocalMachine"),
-                                        null, eh, (int)MenuIds.ImportLocal);
+                                        null, eh, (int)MenuId.CMI_IMPORT_LOCAL);
             local.Enabled = privilege;
             submenu.Items.Add(local);
             ToolStripMenuItemEx lib =
                 new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.CustomizationSpecificationManager.Import.ImageLibrary"),
-                                        null, eh, (int)MenuIds.ImportLibrary);
+                                        null, eh, (int)MenuId.CMI_IMPORT_IL);
             lib.Enabled = privilege;
             submenu.Items.Add(lib);
             rv = new ToolStripMenuItemEx();
@@ -168,7 +168,7 @@ namespace VpxClient.ImageCustomization {
             rv.Enabled = privilege;
          } else { // no image library
             rv = new ToolStripMenuItemEx(Resource.GetString("ImageCustomization.Manager.ImportName"),
-                                         null, eh, (int)MenuIds.ImportLocal);
+                                         null, eh, (int)MenuId.CMI_IMPORT_LOCAL);
             rv.Enabled = privilege;
          }
          return rv;
@@ -189,42 +189,42 @@ namespace VpxClient.ImageCustomization {
       public void MenuOnClick(System.Object sender, System.EventArgs e) {
          ToolStripMenuItemEx menu = (ToolStripMenuItemEx)sender;
          switch (menu.Id) {
-            case (int)MenuIds.Refresh:
+            case (int)MenuId.CMI_REFRESH:
                DoRefresh();
                break;
 
-            case (int)MenuIds.Properties:
+            case (int)MenuId.CMI_PROP:
                mParent.Properties();
                break;
 
-            case (int)MenuIds.Edit:
+            case (int)MenuId.CMI_EDIT:
                mParent.EditSpecification();
                break;
 
-            case (int)MenuIds.Copy:
+            case (int)MenuId.CMI_COPY:
                mParent.CopySpecification();
                break;
 
-            case (int)MenuIds.Remove:
+            case (int)MenuId.CMI_REMOVE:
                mParent.DeleteSpecification();
                break;
 
-            case (int)MenuIds.ExportLocal:
+            case (int)MenuId.CMI_EXPORT_LOCAL:
                mParent.ExportSpecificationToLocalMachine();
                break;
-            case (int)MenuIds.ExportLibrary:
+            case (int)MenuId.CMI_EXPORT_IL:
                mParent.ExportSpecificationToImageLibrary();
                break;
 
-            case (int)MenuIds.New:
+            case (int)MenuId.CMI_NEW:
                mParent.NewSpecification();
                break;
 
-            case (int)MenuIds.ImportLocal:
+            case (int)MenuId.CMI_IMPORT_LOCAL:
                mParent.ImportSpecificationFromLocalMachine();
                break;
 
-            case (int)MenuIds.ImportLibrary:
+            case (int)MenuId.CMI_IMPORT_IL:
                mParent.ImportSpecificationFromImageLibrary();
                break;
          }

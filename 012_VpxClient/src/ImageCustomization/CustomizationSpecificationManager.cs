@@ -18,6 +18,7 @@ using QuabeVia.Utils;
 
 using Res = VpxClient.Common.Localization.Resource;
 using VpxClientCommon.WizardFramework;
+using ButtonState = EvteTo.CustomControls.ButtonState;
 
 namespace VpxClient.ImageCustomization
 {

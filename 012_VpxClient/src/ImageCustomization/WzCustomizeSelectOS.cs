@@ -84,7 +84,7 @@ namespace VpxClient.ImageCustomization
          // returning to this page.
          if (-1 == mGuestOs.SelectedIndex)
          {
-            if (wizard.GuestOS != WzCustomize.GuestOSType.Unselected)
+            if (wizard.GuestOS != GuestOSType.none)
             {
                // FindStringExact returns -1 when the stored type matches no item, which leaves the
                // combo empty.

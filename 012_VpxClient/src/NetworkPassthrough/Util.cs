@@ -4,7 +4,6 @@ using System.Text;
 using VpxClient.Common.Localization;
 using QuabeVia.Utils;
 
-using VpxClient.Common.UI;
 using VmomiSupport;
 using QuabeVia;
 using VpxClient.Common.Util;
@@ -1281,7 +1280,7 @@ namespace VpxClient.NetworkPassthrough
             return null;
          }
 
-         return (QuabeVia.Vmomi.Vm.Device.VirtualEthernetCardOption)vNicOption;
+         return (Vmomi.Vm.Device.VirtualEthernetCardOption)vNicOption;
       }
 
       /// <summary>
@@ -1343,12 +1342,12 @@ namespace VpxClient.NetworkPassthrough
          devices = null;
          deviceStates = null;
 
-         QuabeVia.Vmomi.Core.PropertyCollector.FilterSpec filterSpec = QuabeVia.Vmomi.Core.PropertyCollector.FilterSpec.NewInstance();
-         QuabeVia.Vmomi.Core.PropertyCollector.ObjectSpec objSpec = QuabeVia.Vmomi.Core.PropertyCollector.ObjectSpec.NewInstance();
+         Vmomi.Core.PropertyCollector.FilterSpec filterSpec = Vmomi.Core.PropertyCollector.FilterSpec.NewInstance();
+         Vmomi.Core.PropertyCollector.ObjectSpec objSpec = Vmomi.Core.PropertyCollector.ObjectSpec.NewInstance();
          objSpec.Obj = vm;
          filterSpec.ObjectSet.Append(objSpec);
 
-         QuabeVia.Vmomi.Core.PropertyCollector.PropertySpec propSpec = QuabeVia.Vmomi.Core.PropertyCollector.PropertySpec.NewInstance();
+         Vmomi.Core.PropertyCollector.PropertySpec propSpec = Vmomi.Core.PropertyCollector.PropertySpec.NewInstance();
          propSpec.Type = typeof(Vmomi.VirtualMachine);
          // Both paths are requested in one spec so the configured devices and their runtime states
          // come from a single retrieval.
@@ -1356,7 +1355,7 @@ namespace VpxClient.NetworkPassthrough
          propSpec.PathSet.Append(VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.Runtime.Device);
          filterSpec.PropSet.Append(propSpec);
 
-         QuabeVia.Vmomi.Core.PropertyCollector.FilterSpecArray filterSpecArray = new QuabeVia.Vmomi.Core.PropertyCollector.FilterSpecArray();
+         Vmomi.Core.PropertyCollector.FilterSpecArray filterSpecArray = new Vmomi.Core.PropertyCollector.FilterSpecArray();
          filterSpecArray.Append(filterSpec);
 
          Vmomi.Core.PropertyCollector.ObjectContentArray contents = vm.Service.UpdatesManager.PropertyCollector.RetrieveContents(filterSpecArray);

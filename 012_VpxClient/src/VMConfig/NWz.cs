@@ -554,7 +554,7 @@ namespace VpxClient.VMConfig
             btnNext.Text = VpxClient.Common.Localization.Resource.GetString("NWz.Continue.Caption");
          }
          else if (EasyInstall.InstallMode == EasyInstall.EasyInstallMode.ManualInstall ||
-            EasyInstall.InstallMode == EasyInstall.EasyInstallMode.Automatic)
+            EasyInstall.InstallMode == EasyInstall.EasyInstallMode.EasyInstall)
          {
             btnNext.Text = VpxClient.Common.Localization.Resource.GetString("NWz.Install.Caption");
          }
@@ -1244,7 +1244,7 @@ namespace VpxClient.VMConfig
                mPages.RethreadEndAt(mPageCreateVm);
                Paranoia();
             }
-            else if (mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.Automatic)
+            else if (mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.EasyInstall)
             {
                mPages.Rethread(mPageEasyInstallSummary, mPageSummary);
                Paranoia();
@@ -1254,7 +1254,7 @@ namespace VpxClient.VMConfig
                   mPages.SkipPage(mPageWinXPInfo);
                   Paranoia();
                }
-               else if (mEasyInstall.InstallCase == EasyInstall.EasyInstallCase.Windows)
+               else if (mEasyInstall.InstallCase == EasyInstall.EasyInstallCase.Win32)
                {
                   mPages.SkipPage(mPageLinuxInfo);
                   Paranoia();
@@ -1540,7 +1540,7 @@ namespace VpxClient.VMConfig
             PageList.PageListDelegate d = new PageList.PageListDelegate(this.Summarizer);
             // An instant summary is detected by the current page sharing the easy install summary
             // page's neighbours.
-            if ((mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.Automatic ||
+            if ((mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.EasyInstall ||
                mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.ManualInstall) &&
                (mPages.CurrentPage.NextIndex == mPageEasyInstallSummary.NextIndex) &&
                (mPages.CurrentPage.BackIndex == mPageEasyInstallSummary.BackIndex))
@@ -1552,7 +1552,7 @@ namespace VpxClient.VMConfig
 
                mPages.ForAllSelected(omitList, d, list);
 
-               if (mEasyInstall.InstallCase == EasyInstall.EasyInstallCase.Windows)
+               if (mEasyInstall.InstallCase == EasyInstall.EasyInstallCase.Win32)
                   mPageWinXPInfo.AddSummaryItems(list);
                if (mEasyInstall.InstallCase == EasyInstall.EasyInstallCase.Linux)
                   mPageLinuxInfo.AddSummaryItems(list);
@@ -1569,7 +1569,7 @@ namespace VpxClient.VMConfig
                mPageResGrp.AddSummaryItems(list);
                mPageDatastore.AddSummaryItems(list);
 
-               if ((mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.Automatic ||
+               if ((mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.EasyInstall ||
                   mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.ManualInstall) &&
                   (mPages.CurrentPage.NextIndex == mPageConfirmVmSettings.NextIndex) &&
                   (mPages.CurrentPage.BackIndex == mPageConfirmVmSettings.BackIndex))
@@ -2236,7 +2236,7 @@ namespace VpxClient.VMConfig
             }
             if (mMode == NWzModes.Normal)
             {
-               if ((mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.Automatic ||
+               if ((mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.EasyInstall ||
                   mEasyInstall.InstallMode == EasyInstall.EasyInstallMode.ManualInstall))
                {
                   if (mPageConfirmVmSettings.EditAfter)

@@ -116,7 +116,7 @@ namespace VpxClient.VMConfig {
 
          if (info.State_ == TaskInfo.State.success) {
             mLabel.Text = Resource.GetString("NWz.CreateVmPage.Task.Success");
-            if (mNWz.EasyInstall.InstallMode == EasyInstall.EasyInstallMode.Automatic) {
+            if (mNWz.EasyInstall.InstallMode == EasyInstall.EasyInstallMode.EasyInstall) {
                mExtraLabel.Text = Resource.GetString("NWz.CreateVmPage.Task.Success.EasyInstall");
             }
             else if (mNWz.EasyInstall.InstallMode == EasyInstall.EasyInstallMode.ManualInstall) {

@@ -46,7 +46,7 @@ namespace VpxClient.VMConfig
          Vmomi.Vm.Customization.NameGenerator computerNameGen = null;
 
          bool isLinux = false;
-         StdLogger.Out.WriteLine("customization type: " + mSpec.Identity.GetType());
+         QuabeVia.Utils.Log.Trace("customization type: " + mSpec.Identity.GetType());
          if (mSpec.Identity.GetType() == typeof(Vmomi.Vm.Customization.LinuxPrep)) {
             var idinfo = (Vmomi.Vm.Customization.LinuxPrep) mSpec.Identity;
             computerNameGen = idinfo.HostName;

@@ -123,7 +123,7 @@ namespace VpxClient.VMConfig
                 InitializePage();
                 // These modes have no compatibility check, so the result area is hidden and the
                 // tree fills the page.
-                if ((mNWz.Mode == NWzModes.New) || (mNWz.DeploySubmode == NWzDeploySubmodes.RegisterVm) || (mNWz.Mode == NWzModes.OvfImport))
+                if ((mNWz.Mode == NWzModes.Normal) || (mNWz.DeploySubmode == NWzDeploySubmodes.RegisterVm) || (mNWz.Mode == NWzModes.OvfImport))
                 {
                     mUserControlCompatibility_ValidationResultChanged(MigrationCompatibilityUserControl.ValidationResultDisplayAction.NotApplicable);
                 }

@@ -12,6 +12,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Voe;
 using VpxClient.Ovf;
 using VpxClient.Ovf.Import;
+using EditVApp = VpxClient.Voe.EditVApp;
 
 namespace VpxClient.VMConfig
 {

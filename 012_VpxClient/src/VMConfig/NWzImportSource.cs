@@ -431,7 +431,7 @@ namespace VpxClient.VMConfig
          // Only checks for non-empty text. A blank-only entry still enables Next and fails at
          // validation.
          bool allow = (mFile.Text != string.Empty);
-         mBoss.NextEnabled = allow;
+         mWizard.NextEnabled = allow;
       }
 
       private void mFile_TextChanged(object sender, System.EventArgs e)

@@ -80,7 +80,7 @@ namespace VpxClient.VMConfig
 
          // Next stays disabled. The page advances only when a descriptor link is clicked in the
          // browser.
-         mBoss.NextEnabled = false;
+         mWizard.NextEnabled = false;
          if (mShowUrlChooser)
          {
            cbUrl.Focus();

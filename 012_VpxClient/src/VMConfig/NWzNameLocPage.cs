@@ -89,7 +89,7 @@ namespace VpxClient.VMConfig
             mLabelError.Text = Resource.GetString("NWz.NameLocPage.NoSchedulePermisssion");
             return false;
          }
-         if( mNWz.Mode == NWzModes.NewVMConfig )
+         if( mNWz.Mode == NWzModes.Normal )
          {
             if (!CheckPrivilege(folder, VmomiSupport.PrivilegeIds.VirtualMachine.Inventory.Create))
                return false;
@@ -182,7 +182,7 @@ namespace VpxClient.VMConfig
       {
          //  VM Name
          ListViewItem item = new ListViewItem( Resource.GetString ("NWz.Summary.NameColon"));
-         if ((mNWz.Mode == NWzModes.NewVMConfig) || 
+         if ((mNWz.Mode == NWzModes.Normal) || 
              (mNWz.Mode == NWzModes.OvfImport))
          {
             item.SubItems.Add(mNWz.OutConfig.Name);
@@ -258,7 +258,7 @@ namespace VpxClient.VMConfig
       private void InitializeName()
       {
          // Name
-         if (mNWz.Mode == NWzModes.NewVMConfig)
+         if (mNWz.Mode == NWzModes.Normal)
          {
             // A name already set earlier, whether by the user or a prior visit, is kept. Only an
             // empty one gets a fresh unique proposal.
@@ -607,7 +607,7 @@ namespace VpxClient.VMConfig
          if (looksGood)
          {
             VpxClientCommon.Util.Inventory.Types mType = VpxClientCommon.Util.Inventory.GetType(MOSelected);
-            looksGood = (mType == VpxClientCommon.Util.Inventory.Types.Folder);
+            looksGood = (mType == VpxClientCommon.Util.Inventory.Types.VirtualMachineFolder);
          }
 
          if (looksGood)
@@ -705,7 +705,7 @@ namespace VpxClient.VMConfig
          }
 
          // update user's work
-         if ((mNWz.Mode == NWzModes.NewVMConfig)||
+         if ((mNWz.Mode == NWzModes.Normal)||
              (mNWz.Mode == NWzModes.OvfImport))
          {
             mNWz.OutConfig.Name = VMName;
@@ -915,7 +915,7 @@ namespace VpxClient.VMConfig
          // update sticky names
          if (VMNewName != String.Empty)
          {
-            if ((mNWz.Mode == NWzModes.NewVMConfig) ||
+            if ((mNWz.Mode == NWzModes.Normal) ||
                 (mNWz.Mode == NWzModes.OvfImport))
             {
                mNWz.OutConfig.Name = VMNewName;

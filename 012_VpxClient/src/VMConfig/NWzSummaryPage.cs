@@ -82,14 +82,14 @@ namespace VpxClient.VMConfig {
             if (this.mNWz.IsScheduling) {
                return false;
             }
-            if (this.mNWz.Mode == NWzModes.New) {
+            if (this.mNWz.Mode == NWzModes.Normal) {
                return this.mExtraCheckbox.Checked;
             }
             return (this.mNWz.Mode == NWzModes.Clone || this.mNWz.Mode == NWzModes.Deploy) && this.mEditVMSettingsCheckbox.Checked;
          }
          set {
             VpxDebug.Assert(!this.mNWz.IsScheduling, "EditAfter misused!");
-            if (this.mNWz.Mode == NWzModes.New) {
+            if (this.mNWz.Mode == NWzModes.Normal) {
                this.mExtraCheckbox.Checked = value;
                return;
             }
@@ -587,7 +587,7 @@ namespace VpxClient.VMConfig {
             this.RecommendDatastores();
          }
 
-         if (this.mNWz.Mode == NWzModes.New) {
+         if (this.mNWz.Mode == NWzModes.Normal) {
             // The extra checkbox is hidden only when no guest install is chosen and its current
             // visibility equals IsTypical. Otherwise it is shown.
             if (this.mExtraCheckbox.Visible == this.mNWz.IsTypical && this.mNWz.EasyInstall.InstallMode == EasyInstallMode.NoInstall) {
@@ -705,7 +705,7 @@ namespace VpxClient.VMConfig {
       /// </summary>
       private void RecommendDatastores() {
          this.mCheckboxesTable.Enabled = false;
-         if (this.mNWz.Mode == NWzModes.New) {
+         if (this.mNWz.Mode == NWzModes.Normal) {
             // The device specs or disk locators must be filled before BuildRecommendationSpec,
             // which reads them.
             this.mNWz.PopulateVirtualDeviceSpec();
@@ -844,7 +844,7 @@ namespace VpxClient.VMConfig {
                   this.mNWz.RecommendedCloneDiskLocatorDatastores[locator] = diskDatastore;
                }
             }
-         } else if (this.mNWz.Mode == NWzModes.New) {
+         } else if (this.mNWz.Mode == NWzModes.Normal) {
             // For a new VM only one disk datastore is kept: the first non-config key in dictionary
             // enumeration order.
             foreach (int id in results.Keys) {

@@ -386,19 +386,19 @@ public class UserControlDatastoresAndStoragePods : DatastoreAndStoragePodControl
         // The hardware acceleration column is hidden, and cannot be shown by the user, when no
         // target host is known, since its values come only from the host's volume information.
         bool hideHACapabilitiesColumn = mTargetHost == null;
-        mStoragePodsAndDatastoresList.HideColumn((int)ColumnOrderForStorage.SupportsHardwareAcceleration,
+        mStoragePodsAndDatastoresList.HideColumn((int)ColumnIndex.HardwareAccelleration,
             hideHACapabilitiesColumn);
-        mStoragePodsAndDatastoresList.SetCanShowHide((int)ColumnOrderForStorage.SupportsHardwareAcceleration,
+        mStoragePodsAndDatastoresList.SetCanShowHide((int)ColumnIndex.HardwareAccelleration,
             hideHACapabilitiesColumn);
-        mStoragePodsAndDatastoresList.HideColumn((int)ColumnOrderForStorage.MultipleHostAccess, false);
-        mStoragePodsAndDatastoresList.SetCanShowHide((int)ColumnOrderForStorage.MultipleHostAccess, true);
+        mStoragePodsAndDatastoresList.HideColumn((int)ColumnIndex.Access, false);
+        mStoragePodsAndDatastoresList.SetCanShowHide((int)ColumnIndex.Access, true);
 
-        mDatastoresList.HideColumn((int)ColumnOrderForStorage.SupportsHardwareAcceleration,
+        mDatastoresList.HideColumn((int)ColumnIndex.HardwareAccelleration,
             hideHACapabilitiesColumn);
-        mDatastoresList.SetCanShowHide((int)ColumnOrderForStorage.SupportsHardwareAcceleration,
+        mDatastoresList.SetCanShowHide((int)ColumnIndex.HardwareAccelleration,
             hideHACapabilitiesColumn);
-        mDatastoresList.HideColumn((int)ColumnOrderForStorage.MultipleHostAccess, false);
-        mDatastoresList.SetCanShowHide((int)ColumnOrderForStorage.MultipleHostAccess, true);
+        mDatastoresList.HideColumn((int)ColumnIndex.Access, false);
+        mDatastoresList.SetCanShowHide((int)ColumnIndex.Access, true);
     }
 
     private void PopulateListViewEx()
@@ -564,10 +564,10 @@ public class UserControlDatastoresAndStoragePods : DatastoreAndStoragePodControl
             }
         }
         mStoragePodsAndDatastoresList.AddTextSubItem(item, string.Empty,
-            (int)ColumnOrderForStorage.MultipleHostAccess, hostAccess);
+            (int)ColumnIndex.Access, hostAccess);
 
         mStoragePodsAndDatastoresList.AddTextSubItem(item, string.Empty,
-            (int)ColumnOrderForStorage.SupportsHardwareAcceleration, hardwareAcceleration);
+            (int)ColumnIndex.HardwareAccelleration, hardwareAcceleration);
 
         return item;
     }
