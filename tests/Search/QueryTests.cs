@@ -89,6 +89,12 @@ namespace VpxClient.Tests.Search
                 "<propertyMapping><provider>VirtualMachine</provider><path>runtime.powerState</path><name>runtime.powerState</name>" +
                 "<title>State</title><miscAttributes><type>VirtualMachinePowerState</type><textSearchTarget>false</textSearchTarget></miscAttributes>" +
                 "<expr type=\"xq\">runtime/powerState</expr></propertyMapping>")));
+            metadata.Types.Add(new TypeMappingImpl(Element(
+                "<typeMapping><type>HostSystem</type><alias>host</alias><title>Host</title>" +
+                "<expr type=\"xq\">/HostSystem</expr></typeMapping>")));
+            metadata.Properties.Add(new PropertyMappingImpl(Element(
+                "<propertyMapping><provider>HostSystem</provider><path>name</path><name>name</name>" +
+                "<title>Host name</title><miscAttributes><type>string</type></miscAttributes><expr type=\"xq\">name</expr></propertyMapping>")));
             _search.ConstraintSpace.Source = metadata;
         }
 
@@ -118,6 +124,16 @@ namespace VpxClient.Tests.Search
             Assert.Contains("for $target in $targetSet[fn:position() = (0 to 61)]", query);
             Assert.Contains("return <item qs:id=\"{$target/@qs:id}\"><name>{data($target/name)}</name>", query);
             Assert.Contains("<runtime.powerState>{data($target/runtime/powerState)}</runtime.powerState>", query);
+        }
+
+        [Fact]
+        public void APropertyOfOneTypeIsNotTakenForTheSamePropertyOfAnother()
+        {
+            ConstraintSpaceInternal space = _search.ConstraintSpace;
+            Assert.Equal(typeof(Vmomi.VirtualMachine), space.PropertyDescriptorFor(MetaVmomi.VirtualMachine.PropertyPath.Name).ProviderType);
+            Assert.Equal(typeof(Vmomi.HostSystem), space.PropertyDescriptorFor(MetaVmomi.HostSystem.PropertyPath.Name).ProviderType);
+            // A path as a server's reply names it, from no type, is either.
+            Assert.Equal("name", space.PropertyDescriptorFor(new PropertyPath(null, "name")).Name);
         }
 
         [Fact]

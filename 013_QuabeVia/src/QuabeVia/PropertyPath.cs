@@ -4,7 +4,9 @@ namespace QuabeVia {
    /// <summary>
    /// A dotted path to a property, such as "runtime.status", read from objects of the provider
    /// type. The meta types build paths by appending the resolver and a wire name to their own
-   /// path. Two paths are equal when their text is.
+   /// path. Two paths are equal when their text is and they are read from the same type, or
+   /// one of them does not say from which (as the paths in a server's reply do): "name" of a
+   /// virtual machine is not "name" of its host.
    /// </summary>
    public class PropertyPath {
       protected readonly Type _Provider;
@@ -116,7 +118,7 @@ namespace QuabeVia {
       }
 
       /// <summary>
-      /// Paths are equal when their text is, as Equals says.
+      /// Paths are equal as Equals says.
       /// </summary>
       public static bool operator ==(PropertyPath a, PropertyPath b) {
          return ReferenceEquals(a, b) || !ReferenceEquals(a, null) && a.Equals(b);
@@ -136,7 +138,8 @@ namespace QuabeVia {
 
       public override bool Equals(object obj) {
          PropertyPath other = obj as PropertyPath;
-         return other != null && other._Path == _Path;
+         return !ReferenceEquals(other, null) && other._Path == _Path
+            && (other._Provider == null || _Provider == null || other._Provider == _Provider);
       }
 
       public override int GetHashCode() {

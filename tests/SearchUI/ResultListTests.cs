@@ -1,0 +1,181 @@
+// These tests run the search screens' result pipeline (001), which waits out of the build for
+// the members that 001_VimSearchUI/leftout.props names; define SEARCH_SCREENS (or drop the #if)
+// once those files are in.
+#if SEARCH_SCREENS
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+using EvteTo.CustomControls;
+using EvteTo.SearchControls;
+using EvteTo.SearchControls.Configuration;
+using EvteTo.SearchControls.Results;
+using EvteTo.VimServices.Search;
+using QuabeVia;
+using QuabeVia.Utils;
+using VimSearchUI;
+using VimSearchUI.CustomColumnHandlers;
+using VimSearchUI.Result;
+using VimSearchUI.Result.Impl;
+using VimSearchUI.Services;
+using Xunit;
+using MetaVmomi = VmomiSupport.MetaTypes.Vmomi;
+
+namespace VpxClient.Tests.SearchUI
+{
+    /// <summary>
+    /// The results of a virtual machine search as the search screens show them: the page
+    /// builder makes a table with a row per result and a column per property, named and ordered
+    /// by the VM type's columns; the result list shows the rows through the column handlers and
+    /// sorts them by a column.
+    /// </summary>
+    public class ResultListTests
+    {
+        readonly VmomiSupport.Service _service = VmomiSupport.ServiceManager.NewVcService(new ClientSpec());
+        readonly ResultPageBuilderImpl _builder = new ResultPageBuilderImpl();
+        readonly SearchResultTable _table;
+
+        public ResultListTests()
+        {
+            SearchObjectType vmType = HostedTypeManager.GetHostedType(SearchableType.VM).SearchObjectType;
+            SimpleSearchCriteria criteria = Result.Factory.NewSimpleCriteria(vmType, "web");
+            int types = System.Enum.GetNames(typeof(SearchableType)).Length;
+            IconList icons = SearchSpec.NewInstance().Factory.NewIconList(new Bitmap(16 * types, 16), types, Color.Transparent);
+            _builder.NewResultSet(SearchType.Default);
+            _table = _builder.NewTable(SearchableType.VM, criteria, icons);
+        }
+
+        static PropertyValueInternal Value(object provider, PropertyPath path, object value)
+        {
+            PropertyDescriptorInternal descriptor = new PropertyDescriptorImpl();
+            descriptor.Name = path;
+            descriptor.FullTitle = path;
+            descriptor.ProviderType = typeof(Vmomi.VirtualMachine);
+            descriptor.PathSpec = path;
+            PropertyValueInternal property = new PropertyValueImpl();
+            property.Descriptor = descriptor;
+            property.Provider = provider;
+            property.Value = value;
+            return property;
+        }
+
+        /// <summary>
+        /// Adds a result as the result manager does: its row, then a column per property.
+        /// </summary>
+        SearchResultRow AddResult(string id, string name, Vmomi.VirtualMachine.PowerState state, bool template)
+        {
+            object vm = _service.ManagedObjects["VirtualMachine:" + id];
+            List<PropertyValue> properties = new List<PropertyValue> {
+                Value(vm, MetaVmomi.VirtualMachine.PropertyPath.Name, name),
+                Value(vm, MetaVmomi.VirtualMachine.PropertyPath.Runtime.PowerState, state),
+                Value(vm, MetaVmomi.VirtualMachine.PropertyPath.Config.Template, template) };
+            ResultItemInternal item = new ResultItemImpl();
+            item.MatchedObject = vm;
+            item.Properties = new ImmutableList<PropertyValue>(properties);
+            item.MatchedProperties = new List<PropertyDescriptor> { properties[0].Descriptor };
+            SearchResultRow row = _builder.NewRow(_table, item);
+            for (int i = 0; i < properties.Count; i++)
+            {
+                row[_builder.NewColumn(_table, properties[i].Descriptor, properties[i].Provider, item.Properties, i)] = properties[i].Value;
+            }
+            _builder.SetOrder(_table, new OrderingCriteria());
+            return row;
+        }
+
+        /// <summary>
+        /// Fills the list as the result controller does: the shown columns in their order, the
+        /// rows, then the table's order.
+        /// </summary>
+        SearchResultListView NewList()
+        {
+            SearchResultListView list = new SearchResultListView(_table);
+            list.View = View.Details;
+            foreach (SearchResultColumn column in _table.Columns.AsSorted())
+            {
+                if (!column.Hidden)
+                {
+                    list.AddColumn(column);
+                }
+            }
+            foreach (SearchResultRow row in _table.Rows)
+            {
+                list.AddRow(row);
+            }
+            list.SortBy(null);
+            return list;
+        }
+
+        static string[] Texts(ListViewItem item)
+        {
+            List<string> texts = new List<string>();
+            foreach (ListViewItem.ListViewSubItem subItem in item.SubItems)
+            {
+                texts.Add(subItem.Text);
+            }
+            return texts.ToArray();
+        }
+
+        [Fact]
+        public void ResultsBecomeRowsAndTheirPropertiesTheVmColumns()
+        {
+            AddResult("vm-2", "web 02", Vmomi.VirtualMachine.PowerState.poweredOff, false);
+            AddResult("vm-1", "web 01", Vmomi.VirtualMachine.PowerState.poweredOn, false);
+            AddResult("vm-1", "web 01", Vmomi.VirtualMachine.PowerState.poweredOn, false);
+
+            // A result seen twice keeps its one row.
+            Assert.Equal(2, _table.Rows.Count);
+            SearchResultColumn name = _table.Columns[MetaVmomi.VirtualMachine.PropertyPath.Name];
+            SearchResultColumn state = _table.Columns[MetaVmomi.VirtualMachine.PropertyPath.Runtime.PowerState];
+            SearchResultColumn template = _table.Columns[MetaVmomi.VirtualMachine.PropertyPath.Config.Template];
+            Assert.Equal("VM name", name.ColumnName);
+            Assert.True(name.IsKeyColumn);
+            Assert.Equal("Power state", state.ColumnName);
+            Assert.False(state.IsKeyColumn);
+            Assert.True(template.Hidden);
+            Assert.Same(name, _table.SortedBy);
+            Assert.Equal(new[] { name, state, template }, _table.Columns.AsSorted());
+            Assert.Equal("web 01", _table.Rows[1][name]);
+        }
+
+        [Fact]
+        public void TheListShowsEachRowThroughItsColumnsHandlersSortedByName()
+        {
+            AddResult("vm-2", "web 02", Vmomi.VirtualMachine.PowerState.poweredOff, true);
+            AddResult("vm-1", "web 01", Vmomi.VirtualMachine.PowerState.poweredOn, false);
+
+            using (SearchResultListView list = NewList())
+            {
+                Assert.Equal(2, list.Columns.Count);
+                Assert.Equal(new[] { "web 01", "Powered on" }, Texts(list.Items[0]));
+                Assert.Equal(new[] { "web 02", "Powered off" }, Texts(list.Items[1]));
+
+                list.SortBy(1);
+                Assert.Equal("Powered off", list.Items[0].SubItems[1].Text);
+                list.SortBy(1);
+                Assert.Equal("Powered on", list.Items[0].SubItems[1].Text);
+            }
+        }
+
+        [Fact]
+        public void TheNameCellsIconFollowsTheMachinesStateAndAChangedValueIsShown()
+        {
+            SearchResultRow off = AddResult("vm-2", "web 02", Vmomi.VirtualMachine.PowerState.poweredOff, true);
+            SearchResultRow on = AddResult("vm-1", "web 01", Vmomi.VirtualMachine.PowerState.poweredOn, false);
+
+            using (SearchResultListView list = NewList())
+            {
+                // The VM name formatter's images: 0 powered off, 1 powered on, 3 template.
+                Assert.Equal(1, list.GetObject(list.Items[0].SubItems[0]).ImageIndex);
+                Assert.Equal(3, list.GetObject(list.Items[1].SubItems[0]).ImageIndex);
+
+                on[MetaVmomi.VirtualMachine.PropertyPath.Runtime.PowerState] = Vmomi.VirtualMachine.PowerState.suspended;
+                Assert.Equal("Suspended", list.Items[0].SubItems[1].Text);
+                Assert.Equal(2, list.GetObject(list.Items[0].SubItems[0]).ImageIndex);
+
+                off.MarkAsDeleted();
+                Assert.Equal("web 02 Deleted entity", list.Items[1].SubItems[0].Text);
+                Assert.True(list.GetObject(list.Items[1].SubItems[1]).Disabled);
+            }
+        }
+    }
+}
+#endif
