@@ -124,8 +124,8 @@ namespace VpxClient {
                      message = GetFormatOnDatacenter(ed);
                   break;
                // Folders have no dedicated format, so FullFormat is used.
-               case VpxClientCommon.Util.Inventory.Types.FolderOfComputeResources:
-               case VpxClientCommon.Util.Inventory.Types.FolderOfHostSystems:
+               case VpxClientCommon.Util.Inventory.Types.ComputeResourceFolder:
+               case VpxClientCommon.Util.Inventory.Types.StandAloneComputeResource:
                   break;
                default:
                   break;
@@ -432,9 +432,9 @@ namespace VpxClient {
       public override bool CanFilterHierarchy {
          get {
             if (ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.HostSystem ||
-                  ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.FolderOfHostSystems ||
+                  ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.StandAloneComputeResource ||
                   ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.Datacenter ||
-                  ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.FolderOfComputeResources) {
+                  ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.ComputeResourceFolder) {
                return true;
             }
             return base.CanFilterHierarchy;

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using QuabeVia.Utils;
 using QuabeVia;
+using EvteTo.CustomControls;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig;
 using VpxClient.Maps;

@@ -480,26 +480,26 @@ namespace VpxClient {
       /// </summary>
       private Type PropViewTypeFor(ManagedObject entity) {
          switch (Client.Util.Inventory.GetType(entity)) {
-            case Client.Util.Inventory.Types.ClusterComputeResource:
+            case Client.Util.Inventory.Types.Cluster:
                return typeof(VpxClient.Cluster.ClusterPropView);
-            case Client.Util.Inventory.Types.ComputeResource:
+            case Client.Util.Inventory.Types.ComputeResourceFolder:
                return typeof(FarmPropView);
             case Client.Util.Inventory.Types.StoragePod:
                return typeof(VpxClient.StoragePod.StoragePodPropView);
             case Client.Util.Inventory.Types.Datacenter:
                return typeof(DatacenterPropView);
-            case Client.Util.Inventory.Types.Folder:
+            case Client.Util.Inventory.Types.DatacenterFolder:
                if (mVimContext.Service.Inventory.RootFolder == entity)
                   return typeof(GroupPropView);
                else
                   return typeof(FolderGroupPropView);
-            case Client.Util.Inventory.Types.DSFolder:
+            case Client.Util.Inventory.Types.DatastoreFolder:
                return typeof(DSGroupPropView);
-            case Client.Util.Inventory.Types.NetFolder:
+            case Client.Util.Inventory.Types.NetworkFolder:
                return typeof(NWGroupPropView);
             case Client.Util.Inventory.Types.Datastore:
                return typeof(DatastorePropView);
-            case Client.Util.Inventory.Types.Host:
+            case Client.Util.Inventory.Types.HostSystem:
                return typeof(HostPropView);
             case Client.Util.Inventory.Types.Network:
                return typeof(NetworkPropView);
@@ -507,17 +507,17 @@ namespace VpxClient {
                return typeof(ResourceGroupPropView);
             case Client.Util.Inventory.Types.VirtualApp:
                return typeof(VpxClient.Voe.VAppPropView);
-            case Client.Util.Inventory.Types.StandaloneHostFolder:
+            case Client.Util.Inventory.Types.StandAloneComputeResource:
                return typeof(HostPropView);
             case Client.Util.Inventory.Types.Template:
                return typeof(TemplatePropView);
-            case Client.Util.Inventory.Types.VM:
+            case Client.Util.Inventory.Types.VirtualMachine:
                return typeof(VMPropView);
-            case Client.Util.Inventory.Types.VmFolder:
+            case Client.Util.Inventory.Types.VirtualMachineFolder:
                return typeof(VmGroupPropView);
-            case Client.Util.Inventory.Types.VirtualSwitch:
+            case Client.Util.Inventory.Types.DistributedVirtualSwitch:
                return typeof(VpxClient.DVS.DVSPropView);
-            case Client.Util.Inventory.Types.DistributedVirtualPortgroup:
+            case Client.Util.Inventory.Types.DVPortGroup:
                return typeof(VpxClient.DVS.DVPortgroupPropView);
          }
          return null;

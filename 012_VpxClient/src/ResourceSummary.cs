@@ -22,6 +22,7 @@ using Vmomi.Core;
 using static Vmomi.Core.PropertyCollector;
 using MetaTypes = VmomiSupport.MetaTypes;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using Inventory = VmomiSupport.Inventory;
 
 namespace VpxClient {
    /// <summary>
@@ -1047,15 +1048,15 @@ namespace VpxClient {
          int numPoweredOnVMs = CountPrimaryVms (rp, false /*recurse*/);
          int numDescendantPoweredOnVms = CountPrimaryVms (rp, true /*recurse*/);
          int childAppCount = Inventory.Utils.ChildCountOfType<VirtualApp> (rp, 
-            Inventory.ContainmentType.Host);
+            Inventory.ContainmentType.Direct);
          int descendantAppCount = Inventory.Utils.ChildCountOfType<VirtualApp> (rp, 
-            Inventory.ContainmentType.Datacenter);
+            Inventory.ContainmentType.Recursive);
          // Counting by ResourcePool includes vApps, so the vApp count is subtracted. Example: 4
          // pool-type children with 1 vApp shows 3 pools.
          int childResPoolCount = Inventory.Utils.ChildCountOfType<ResourcePool> (rp,
-            Inventory.ContainmentType.Host) - childAppCount;
+            Inventory.ContainmentType.Direct) - childAppCount;
          int descendantResPoolCount = Inventory.Utils.ChildCountOfType<ResourcePool> (rp, 
-            Inventory.ContainmentType.Datacenter) - descendantAppCount;
+            Inventory.ContainmentType.Recursive) - descendantAppCount;
          mNumVMs.Text = ComposeGeneralStatsText (numPoweredOnVMs, numDescendantPoweredOnVms);
          mNumChildVApps.Text = ComposeGeneralStatsText (childAppCount, descendantAppCount);            
          mNumChildResPools.Text = ComposeGeneralStatsText (childResPoolCount, descendantResPoolCount);

@@ -598,10 +598,10 @@ namespace VpxClient
       {
          get 
          {
-            if (ManagedOwnerType == (Types.HostFolder) ||
+            if (ManagedOwnerType == (Types.ComputeResourceFolder) ||
                ManagedOwnerType == Types.Cluster ||
                ManagedOwnerType == Types.Datacenter ||
-               ManagedOwnerType == Types.Folder) {
+               ManagedOwnerType == Types.DatacenterFolder) {
                return true;
             }
             return base.CanFilterHierarchy;

@@ -283,7 +283,7 @@ namespace VpxClient
             // Datacenter and port group views never restore a saved filter, so they start from the
             // default of VMs and templates.
             if (ManagedOwnerType == Inventory.Types.Datacenter
-                || ManagedOwnerType == Inventory.Types.DVPortgroup)
+                || ManagedOwnerType == Inventory.Types.DVPortGroup)
                return;
             string getValue = string.Empty;
             RegKey.GetUIProp(ManagedOwnerType.ToString() + ".VMList", ref getValue);
@@ -1431,7 +1431,7 @@ namespace VpxClient
          }
          else
          {
-            VpxDebug.Assert(ManagedOwnerType!= VpxClientCommon.Util.Inventory.Types.DatastoreFolderFolder, "Provisioning info should be calculated for datastores under datastore folder");
+            VpxDebug.Assert(ManagedOwnerType!= VpxClientCommon.Util.Inventory.Types.DatastoreFolder, "Provisioning info should be calculated for datastores under datastore folder");
             bIsDsFolder = true;
             provisonedSpaceInDs = provisionedSpace;
             storageUsageOnDS = commitedSpaceInDs;
@@ -1710,7 +1710,7 @@ namespace VpxClient
          if (mVimContext == null
              || mVimContext.Service.Inventory.IsSingleHost
              || ManagedOwnerType == Inventory.Types.StoragePod
-             || ManagedOwnerType == Inventory.Types.DVPortgroup
+             || ManagedOwnerType == Inventory.Types.DVPortGroup
              || ManagedOwnerType == Inventory.Types.DistributedVirtualSwitch)
          {
             return false;

@@ -48,6 +48,15 @@ namespace VpxClient.Statistics
          }
       }
 
+      /// <summary>
+      /// The space around the header.
+      /// </summary>
+      public Padding HeaderPadding
+      {
+         get { return mHeader.Padding; }
+         set { mHeader.Padding = value; }
+      }
+
       public void SetLegendSize(Size size)
       {
          Size = size;
