@@ -12,6 +12,7 @@ using VmomiSupport;
 using VmomiSupport.Inventory;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
+using EvteTo.Vim.Ui.Framework;
 using EvteTo.CustomControls;
 using VpxClient.Common.Util;
 using VpxClient.Common;

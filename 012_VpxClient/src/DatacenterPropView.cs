@@ -190,12 +190,12 @@ namespace VpxClient
             //
             // Put back the tab that matches the tree filter.
             //
-            if (Convert.ToBoolean((filters & TreeFilters.Datastore)))
+            if (Convert.ToBoolean((filters & TreeFilters.Datastores)))
             {
                // The Datastore filter wins when both Datastore and Network filters are set.
                PutTabBack(datastores);
             }
-            else if (Convert.ToBoolean((filters & TreeFilters.Network)))
+            else if (Convert.ToBoolean((filters & TreeFilters.Networks)))
             {
                PutTabBack(networks);
             }

@@ -326,7 +326,7 @@ namespace VpxClient
             {
                // Shown only in the global hierarchy tree style with VM compression. The tree-style
                // change handler calls this method again.
-               item.Visible = Globals.TheNavView.TreeStyle == TreeStyles.vcGlobalHierarchyWithVMCompression;
+               item.Visible = Globals.TheNavView.TreeStyle == TreeStyles.Physical;
             }
 
             // Queried once per item, so a permission change between items is picked up by the next

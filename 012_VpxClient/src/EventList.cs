@@ -328,12 +328,12 @@ namespace VpxClient {
          switch (category ?? Vmomi.Event.EventDescription.EventCategory.error) {
             case Vmomi.Event.EventDescription.EventCategory.info:
             case Vmomi.Event.EventDescription.EventCategory.user:
-               return (int)EventImageIndex.InfoEvent;
+               return (int)IssueImageIndex.Info;
             case Vmomi.Event.EventDescription.EventCategory.warning:
-               return (int)EventImageIndex.WarningEvent;
+               return (int)IssueImageIndex.Warning;
             case Vmomi.Event.EventDescription.EventCategory.error:
             default:
-               return (int)EventImageIndex.ErrorEvent;
+               return (int)IssueImageIndex.Error;
          }
       }
 

@@ -68,7 +68,7 @@ namespace VpxClient
          {
             VimView view = ((VimView)mPropView.ContainedView).GetActiveVimView();
             if (view != null)
-               view.DoProcessKeyDown((int)m.WParam);
+               view.DoProcessKeyDown(ref m);
          }
       }
 

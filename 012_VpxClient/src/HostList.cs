@@ -13,12 +13,10 @@ namespace VpxClient {
    using Vmomi;
    using VpxClient.Common.Util;
    using VpxClient.DVS;
-   using VpxClient.Common.Actions;
    using VpxClientCommon;
    using EvteTo.CustomControls;
    using EvteTo.Vim.Ui.Framework;
    using QuabeVia.Utils;
-   using EvteTo.Vim.Common;
    using VmomiSupport;
    using MetaTypes = VmomiSupport.MetaTypes;
 
@@ -696,15 +694,15 @@ namespace VpxClient {
       }
       private void UpdateLastExitStandbySubitem(ListViewItem item, HostSystem host) {
          HostSystem[] hostsArr = new HostSystem[] { host };
-         Events.GetLastTimeExitStandbyEvents(new HostSystemArray(hostsArr), OnLastTimExitStandbyEvents);
+         Common.Util.Events.GetLastTimeExitStandbyEvents(new HostSystemArray(hostsArr), OnLastTimExitStandbyEvents);
       }
 
       private void UpdateLastExitStandbyColumn(HostSystemArray hosts) {
-         Events.GetLastTimeExitStandbyEvents(hosts, OnLastTimExitStandbyEvents);
+         Common.Util.Events.GetLastTimeExitStandbyEvents(hosts, OnLastTimExitStandbyEvents);
       }
 
       private void OnLastTimExitStandbyEvents(Vmomi.Event.EventArray eventArray) {
-         Dictionary<HostSystem, Vmomi.Event.Event> hostLastEvents = Events.GetMostRecentEventPerHost(eventArray);
+         Dictionary<HostSystem, Vmomi.Event.Event> hostLastEvents = Common.Util.Events.GetMostRecentEventPerHost(eventArray);
          foreach (HostSystem host in hostLastEvents.Keys) {
             Vmomi.Event.Event ev = hostLastEvents[host];
             ListViewItem item = m_dictionary[host] as ListViewItem;

@@ -292,7 +292,7 @@ namespace VpxClient
             int x = Width - 10;
             int y = Buttons[0].Location.Y;
             mRPLinkLabel = VpxClient.Common.Util.Helper.CreateLinkLabel( this, x, y, new LinkLabelLinkClickedEventHandler( OnRPLinkLabelClicked ) );
-            mRPLinkLabel.LinkBehavior = LinkBehavior.NeverUnderline;
+            mRPLinkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
             SetRPLinkLabelText( mManagedObject.Service.Inventory.GetName( mManagedObject ) );
             mRPLinkLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             mRPLinkLabel.Enabled = false;

@@ -110,7 +110,7 @@ namespace VpxClient {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ResourceSummary));
          this.mCommandList = new EvteTo.CustomControls.CommandList();
          this.mLeftPlaceHolderTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-         this.mGeneralSlidePanel = new global::SlidePanel();
+         this.mGeneralSlidePanel = new global::EvteTo.CustomControls.SlidePanel();
          this.mGeneralPlaceHolderPanel = new System.Windows.Forms.Panel();
          this.mGeneralAlarmActionsPanel = new System.Windows.Forms.Panel();
          this.mAlarmActionsLabel = new System.Windows.Forms.Label();
@@ -130,7 +130,7 @@ namespace VpxClient {
          this.mNumVMs = new System.Windows.Forms.Label();
          this.mNumRunningVMsLabel = new System.Windows.Forms.Label();
          this.mMemoryPanel = new global::VpxClient.Statistics.ResourcePanel();
-         this.mCmdSlidePanel = new global::SlidePanel();
+         this.mCmdSlidePanel = new global::EvteTo.CustomControls.SlidePanel();
          this.mCPUPanel = new global::VpxClient.Statistics.ResourcePanel();
          this.mLeftPlaceHolderTableLayoutPanel.SuspendLayout();
          this.mGeneralSlidePanel.SuspendLayout();
@@ -557,7 +557,7 @@ namespace VpxClient {
          VmomiSupport.Providers.FilterCriterion criterion;
          criterion = new VmomiSupport.Providers.FilterCriterion ();
          criterion.Property = MetaTypes.Vmomi.VirtualMachine.PropertyPath.Runtime.PowerState;
-         criterion.ComparisonOperator = EvteTo.VimServices.Search.ComparisonOperator.Equals;
+         criterion.ComparisonOperator = EvteTo.VimServices.Search.ComparisonOperator.equals;
          criterion.Value = VirtualMachine.PowerState.poweredOn;
 
          List<VmomiSupport.Providers.FilterCriterion> filteringCriteria = new List<VmomiSupport.Providers.FilterCriterion> (1);

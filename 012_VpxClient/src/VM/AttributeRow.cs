@@ -4,6 +4,12 @@ namespace VpxClient.VM
     using System.Windows.Forms;
     public class AttributeRow : UserControl
     {
+        /// <summary>
+        /// The height of a row, and the space the summary leaves between two rows.
+        /// </summary>
+        public const int HeightDefault = 17;
+        public const int HeightMargin = 2;
+
         private Label mLabelAttrValue;
         private IContainer components = null;
         private Label mLabelAttrName;
