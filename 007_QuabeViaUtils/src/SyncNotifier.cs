@@ -44,7 +44,7 @@ namespace QuabeVia.Utils
             return notifier;
         }
 
-        public static explicit operator SyncNotifier<T>(NotifyHandler<T> handler)
+        public static implicit operator SyncNotifier<T>(NotifyHandler<T> handler)
         {
             return new SyncNotifier<T>() + handler;
         }

@@ -35,7 +35,7 @@ namespace VpxClient
 
 		public override string Id
 		{
-			get { return VM.Network; }
+			get { return EvteTo.VIClient.Plugins2.ExtensionPoints.Views.Inventory.Network; }
 		}
 
 		/// <summary>

@@ -6,7 +6,6 @@ namespace VpxClient
    using System.Drawing;
    using System.Windows.Forms;
    using VpxClientCommon;
-   using VpxClientCommon.Interfaces;
    using VpxClient.Common.Controls;
    using EvteTo.CustomControls;
    using VpxClient.Common.Localization;

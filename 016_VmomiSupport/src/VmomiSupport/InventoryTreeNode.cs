@@ -25,9 +25,9 @@ namespace VmomiSupport {
       public event InventoryNodeChangeHandler DataChangeListeners;
 
       /// <summary>
-      /// Raised with the node after a change of its custom field values.
+      /// Raised with the node and its custom field values after they change.
       /// </summary>
-      public event InventoryNodeChangeHandler CustomValueChangeListeners;
+      public event QuabeVia.PropertyChangeListener<InventoryTreeNode, CustomFieldsManager.ValueArray> CustomValueChangeListeners;
 
       /// <summary>
       /// Raised with the node when it has left the inventory.
@@ -75,8 +75,8 @@ namespace VmomiSupport {
 
       internal void RaiseDataChanged(ICollection<string> paths) {
          OnValuesChanged(paths);
-         if (Changed(paths, "customValue")) {
-            Raise(CustomValueChangeListeners);
+         if (CustomValueChangeListeners != null && Changed(paths, "customValue")) {
+            CustomValueChangeListeners(this, Value<CustomFieldsManager.ValueArray>("customValue"));
          }
          Raise(DataChangeListeners);
       }

@@ -17,9 +17,9 @@ namespace VmomiSupport {
       public event PropertyChangeListener<VirtualMachineNode, NetworkArray> NetworksChangeListeners;
 
       /// <summary>
-      /// Raised with the node when the machine's extra configuration changes.
+      /// Raised with the node and the machine's extra configuration when it changes.
       /// </summary>
-      public event InventoryNodeChangeHandler ExtraConfigChangeListeners;
+      public event PropertyChangeListener<VirtualMachineNode, Vmomi.Option.OptionValueArray> ExtraConfigChangeListeners;
 
       public new VirtualMachine ManagedObject {
          get { return (VirtualMachine)Entity; }
@@ -76,7 +76,7 @@ namespace VmomiSupport {
             NetworksChangeListeners(this, Value<NetworkArray>("network"));
          }
          if (ExtraConfigChangeListeners != null && Changed(paths, "config.extraConfig")) {
-            ExtraConfigChangeListeners(this);
+            ExtraConfigChangeListeners(this, Value<Vmomi.Option.OptionValueArray>("config.extraConfig"));
          }
       }
    }

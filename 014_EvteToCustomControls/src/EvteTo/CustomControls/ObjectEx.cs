@@ -196,6 +196,14 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
+      /// As Invalidate(); a cell holds no child cells, so invalidateChildren changes nothing.
+      /// </summary>
+      public void Invalidate(bool invalidateChildren)
+      {
+         Invalidate();
+      }
+
+      /// <summary>
       /// Copies the cell's value into the text of its cell and repaints the cell.
       /// </summary>
       public virtual void Invalidate()

@@ -142,7 +142,7 @@ namespace EvteTo.CustomControls
       /// <summary>
       /// Enables or disables the button whose ID is id.
       /// </summary>
-      public void EnableButton(string id, bool enable)
+      public virtual void EnableButton(string id, bool enable)
       {
          foreach (ButtonEx button in mButtons)
          {
