@@ -141,7 +141,7 @@ namespace VpxClient
         /// core). For example, 3000 MHz used on 4 cores at 2500 MHz gives 300000 / 10000 = 30.
         /// Integer division truncates. The zero checks return 0 instead of dividing by zero.
         /// </summary>
-        static int CaculateCPUUsage(Vmomi.Host.Summary hostSummary)
+        internal static int CaculateCPUUsage(Vmomi.Host.Summary hostSummary)
         {
             int CPUUsage = 0;
             if (hostSummary != null && hostSummary.QuickStats_.OverallCpuUsage != null && hostSummary.QuickStats_.OverallCpuUsage !=  0 &&
@@ -160,7 +160,7 @@ namespace VpxClient
         /// 4096 MB used gives 409600 / 16384 = 25. Without data, or with a zero size, the result is
         /// 0.
         /// </summary>
-        static int CalculateMemoryUsage(Vmomi.Host.Summary hostSummary)
+        internal static int CalculateMemoryUsage(Vmomi.Host.Summary hostSummary)
         {
             int memoryUsage = 0;
             if (hostSummary != null && hostSummary.QuickStats_.OverallMemoryUsage != null && hostSummary.QuickStats_.OverallMemoryUsage != 0 &&
