@@ -206,7 +206,7 @@ namespace VpxClient
          }
          if (summary.Runtime != null)
          {
-            mState.Text = Helper.FormatHostConnectionState(summary.Runtime);
+            mState.Text = VpxClient.Common.Util.Helper.FormatHostConnectionState(summary.Runtime);
          }
          if (summary.Config != null)
          {
