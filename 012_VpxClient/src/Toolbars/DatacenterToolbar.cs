@@ -7,16 +7,16 @@ using VmomiSupport;
 using QuabeVia;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
 using VpxClientCommon.Toolbars;
 using EvteTo.CustomControls;
 using EvteTo.VIClient.Plugins2;
-using Miscellaneous;
 using Util = VpxClient.Common.Util;
 using UiCommands = VpxClient.Common.UiCommands;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Toolbars
 {
@@ -170,7 +170,7 @@ namespace VpxClient.Toolbars
             // The new folder goes under the root that matches the current tree view. Any view
             // other than hosts, networks or datastores uses the VM root.
             case ID_NEWFOLDER:
-               if (Globals.TheNavView.TreeStyle == TreeStyles.HostsAndClusters)
+               if (Globals.TheNavView.TreeStyle == TreeStyles.Physical)
                {
                   Folder.CreateFolder(mRootHostFolder);
                }
@@ -220,7 +220,7 @@ namespace VpxClient.Toolbars
 
          // Only the VMs and templates view shows the VM-folder icon; every other view shows the
          // plain folder icon.
-         if (Globals.TheNavView.TreeStyle == TreeStyles.VmsAndTemplates)
+         if (Globals.TheNavView.TreeStyle == TreeStyles.Virtual)
          {
             migrateImage = new Bitmap(Resource.GetImage("buttons/new-vm-folder"));
          }
