@@ -72,6 +72,54 @@ namespace Vmomi {
          object[] args = new object[] {srcRoleId, dstRoleId};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.MergePermissions, args);
       }
+      public int AddRole(string name, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray privIds) {
+         object[] args = new object[] {name, privIds};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.AddRole, args);
+         return (int)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation AddRole(string name, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray privIds, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {name, privIds};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.AddRole, args);
+      }
+      public void RemoveRole(int roleId, bool failIfUsed) {
+         object[] args = new object[] {roleId, failIfUsed};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.RemoveRole, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation RemoveRole(int roleId, bool failIfUsed, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {roleId, failIfUsed};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.RemoveRole, args);
+      }
+      public void UpdateRole(int roleId, [global::QuabeVia.OptionalAttribute()]string newName, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray privIds) {
+         object[] args = new object[] {roleId, newName, privIds};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.UpdateRole, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation UpdateRole(int roleId, [global::QuabeVia.OptionalAttribute()]string newName, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray privIds, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {roleId, newName, privIds};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.UpdateRole, args);
+      }
+      public global::Vmomi.AuthorizationManager.PermissionArray RetrieveRolePermissions(int roleId) {
+         object[] args = new object[] {roleId};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.RetrieveRolePermissions, args);
+         return (global::Vmomi.AuthorizationManager.PermissionArray)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation RetrieveRolePermissions(int roleId, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {roleId};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.RetrieveRolePermissions, args);
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("description")]
+      public global::Vmomi.AuthorizationManager.AuthorizationDescription GetDescription() {
+         object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.PropertyPath.Description);
+         return (global::Vmomi.AuthorizationManager.AuthorizationDescription)rv;
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("description")]
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.PropertyInvocation GetDescription(global::QuabeVia.PropertyInvocationReturnHandler h) {
+         return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.PropertyPath.Description);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class Permission : global::Vmomi.DynamicData {
@@ -237,6 +285,25 @@ namespace Vmomi {
          }
          public void Remove(global::Vmomi.AuthorizationManager.Role item) {
             Remove((object)item);
+         }
+      }
+      [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+      [System.Serializable]
+      public class AuthorizationDescription : global::Vmomi.DynamicData {
+         public static new global::Vmomi.AuthorizationManager.AuthorizationDescription NewInstance() {
+            return (global::Vmomi.AuthorizationManager.AuthorizationDescription)global::QuabeVia.DataObject.New(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription));
+         }
+         protected global::Vmomi.ElementDescriptionArray mPrivilege;
+         protected global::Vmomi.ElementDescriptionArray mPrivilegeGroup;
+         [global::QuabeVia.FilteredAsAttribute("privilege")]
+         public global::Vmomi.ElementDescriptionArray Privilege {
+            get { return this.mPrivilege; }
+            set { this.mPrivilege = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("privilegeGroup")]
+         public global::Vmomi.ElementDescriptionArray PrivilegeGroup {
+            get { return this.mPrivilegeGroup; }
+            set { this.mPrivilegeGroup = value; }
          }
       }
    }

@@ -16,6 +16,34 @@ namespace Vmomi {
       public global::QuabeVia.PropertyInvocation GetField(global::QuabeVia.PropertyInvocationReturnHandler h) {
          return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.PropertyPath.Field);
       }
+      public global::Vmomi.CustomFieldsManager.FieldDef AddFieldDefinition(string name, [global::QuabeVia.OptionalAttribute()]System.Type moType, [global::QuabeVia.OptionalAttribute()]object fieldDefPolicy, [global::QuabeVia.OptionalAttribute()]object fieldPolicy) {
+         object[] args = new object[] {name, moType, fieldDefPolicy, fieldPolicy};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.AddFieldDefinition, args);
+         return (global::Vmomi.CustomFieldsManager.FieldDef)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation AddFieldDefinition(string name, [global::QuabeVia.OptionalAttribute()]System.Type moType, [global::QuabeVia.OptionalAttribute()]object fieldDefPolicy, [global::QuabeVia.OptionalAttribute()]object fieldPolicy, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {name, moType, fieldDefPolicy, fieldPolicy};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.AddFieldDefinition, args);
+      }
+      public void RenameFieldDefinition(int key, string name) {
+         object[] args = new object[] {key, name};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.RenameFieldDefinition, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation RenameFieldDefinition(int key, string name, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {key, name};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.RenameFieldDefinition, args);
+      }
+      public void RemoveFieldDefinition(int key) {
+         object[] args = new object[] {key};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.RemoveFieldDefinition, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation RemoveFieldDefinition(int key, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {key};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.RemoveFieldDefinition, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class FieldDef : global::Vmomi.DynamicData {

@@ -75,6 +75,15 @@ namespace Vmomi {
          object[] args = new object[] {};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.SessionManager.AcquireCloneTicket, args);
       }
+      public void Terminate(global::QuabeVia.StringArray sessionId) {
+         object[] args = new object[] {sessionId};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.SessionManager.Terminate, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation Terminate(global::QuabeVia.StringArray sessionId, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {sessionId};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.SessionManager.Terminate, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class HttpServiceRequestSpec : global::Vmomi.DynamicData {

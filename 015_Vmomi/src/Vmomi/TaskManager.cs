@@ -26,6 +26,16 @@ namespace Vmomi {
          object[] args = new object[] {filter};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.TaskManager.CreateCollector, args);
       }
+      [global::QuabeVia.PropertyAccessorAttribute("description")]
+      public global::Vmomi.TaskDescription GetDescription() {
+         object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.TaskManager.PropertyPath.Description);
+         return (global::Vmomi.TaskDescription)rv;
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("description")]
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.PropertyInvocation GetDescription(global::QuabeVia.PropertyInvocationReturnHandler h) {
+         return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.TaskManager.PropertyPath.Description);
+      }
    }
    [System.Serializable]
    public class TaskManagerArray : global::QuabeVia.ManagedObjectArray {

@@ -1126,6 +1126,10 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), "ImageLibraryManagerMediaInfo");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaType), "ImageLibraryManagerMediaType");
          map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
+         map.AddTypeMap(typeof(global::Vmomi.LocalizationManager), "LocalizationManager");
+         map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
+         map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
+         map.AddTypeMap(typeof(global::Vmomi.TaskDescription), "TaskDescription");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");
@@ -1162,6 +1166,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Dvs.DistributedVirtualPortgroup.Reconfigure", "Reconfigure");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QuerySupportedSwitchSpec", "QuerySupportedSwitchSpec");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.CheckCompatibility", "CheckCompatibility");
+         map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec", "QueryDvsCompatibleHostSpec");
          map.AddMethod("Vmomi.Datastore.RefreshStorageInfo", "RefreshStorageInfo");
          map.AddMethod("Vmomi.Datastore.Refresh", "Refresh");
          map.AddMethod("Vmomi.Datastore.EnterMaintenanceMode", "EnterMaintenanceMode");
@@ -1218,12 +1223,20 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.SessionManager.Login", "Login");
          map.AddMethod("Vmomi.SessionManager.Logout", "Logout");
          map.AddMethod("Vmomi.SessionManager.AcquireCloneTicket", "AcquireCloneTicket");
+         map.AddMethod("Vmomi.SessionManager.Terminate", "Terminate");
          map.AddMethod("Vmomi.UserDirectory.RetrieveUserGroups", "RetrieveUserGroups");
          map.AddMethod("Vmomi.AuthorizationManager.RetrieveEntityPermissions", "RetrieveEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.SetEntityPermissions", "SetEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.ResetEntityPermissions", "ResetEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.RemoveEntityPermission", "RemoveEntityPermission");
          map.AddMethod("Vmomi.AuthorizationManager.MergePermissions", "MergePermissions");
+         map.AddMethod("Vmomi.AuthorizationManager.AddRole", "AddRole");
+         map.AddMethod("Vmomi.AuthorizationManager.RemoveRole", "RemoveRole");
+         map.AddMethod("Vmomi.AuthorizationManager.UpdateRole", "UpdateRole");
+         map.AddMethod("Vmomi.AuthorizationManager.RetrieveRolePermissions", "RetrieveRolePermissions");
+         map.AddMethod("Vmomi.CustomFieldsManager.AddFieldDefinition", "AddFieldDefinition");
+         map.AddMethod("Vmomi.CustomFieldsManager.RenameFieldDefinition", "RenameFieldDefinition");
+         map.AddMethod("Vmomi.CustomFieldsManager.RemoveFieldDefinition", "RemoveFieldDefinition");
          map.AddMethod("Vmomi.Core.PropertyCollector.RetrieveContents", "RetrieveContents");
          map.AddMethod("Vmomi.Core.PropertyCollector.CreateFilter", "CreateFilter");
          map.AddMethod("Vmomi.Core.PropertyCollector.WaitForUpdates", "WaitForUpdates");

@@ -24,6 +24,16 @@ namespace Vmomi.Alarm {
          object[] args = new object[] {spec};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Alarm.Alarm.Reconfigure, args);
       }
+      [global::QuabeVia.PropertyAccessorAttribute("info")]
+      public global::Vmomi.Alarm.AlarmInfo GetInfo() {
+         object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.Alarm.Alarm.PropertyPath.Info);
+         return (global::Vmomi.Alarm.AlarmInfo)rv;
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("info")]
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.PropertyInvocation GetInfo(global::QuabeVia.PropertyInvocationReturnHandler h) {
+         return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.Alarm.Alarm.PropertyPath.Info);
+      }
    }
    [System.Serializable]
    public class AlarmArray : global::QuabeVia.ManagedObjectArray {

@@ -109,6 +109,30 @@ namespace Vmomi.Cluster {
             set { this.mHost = value; }
          }
       }
+      [System.Serializable]
+      public class CheckResultArray : global::QuabeVia.ArrayObject {
+         public CheckResultArray() {
+         }
+         public CheckResultArray(int capacity) : base(capacity) {
+         }
+         public CheckResultArray(global::Vmomi.Cluster.TransitionalEVCManager.CheckResult[] c) : base(c) {
+         }
+         public static implicit operator CheckResultArray(global::Vmomi.Cluster.TransitionalEVCManager.CheckResult[] rhs) {
+            return new CheckResultArray(rhs);
+         }
+         public new global::Vmomi.Cluster.TransitionalEVCManager.CheckResult this[int index] {
+            get { return (global::Vmomi.Cluster.TransitionalEVCManager.CheckResult)GetElement(index); }
+         }
+         public void Append(global::Vmomi.Cluster.TransitionalEVCManager.CheckResult item) {
+            Append((object)item);
+         }
+         public void Insert(int index, global::Vmomi.Cluster.TransitionalEVCManager.CheckResult val) {
+            Insert(index, (object)val);
+         }
+         public void Remove(global::Vmomi.Cluster.TransitionalEVCManager.CheckResult item) {
+            Remove((object)item);
+         }
+      }
    }
    [System.Serializable]
    public class TransitionalEVCManagerArray : global::QuabeVia.ManagedObjectArray {

@@ -26,6 +26,16 @@ namespace Vmomi.Dvs {
          object[] args = new object[] {hostContainer, dvsProductSpec, hostFilterSpec};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.CheckCompatibility, args);
       }
+      public global::Vmomi.Dvs.HostProductSpecArray QueryDvsCompatibleHostSpec([global::QuabeVia.OptionalAttribute()]global::Vmomi.Dvs.ProductSpec switchProductSpec) {
+         object[] args = new object[] {switchProductSpec};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec, args);
+         return (global::Vmomi.Dvs.HostProductSpecArray)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation QueryDvsCompatibleHostSpec([global::QuabeVia.OptionalAttribute()]global::Vmomi.Dvs.ProductSpec switchProductSpec, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {switchProductSpec};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class HostContainer : global::Vmomi.DynamicData {

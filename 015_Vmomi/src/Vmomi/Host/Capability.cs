@@ -24,6 +24,8 @@ namespace Vmomi.Host {
       protected bool mVmDirectPathGen2Supported;
       protected global::QuabeVia.StringArray mVmDirectPathGen2UnsupportedReason_;
       protected string mVmDirectPathGen2UnsupportedReasonExtended;
+      protected bool mFtSupported;
+      protected bool mVmfsDatastoreMountCapable;
       [global::QuabeVia.FilteredAsAttribute("backgroundSnapshotsSupported")]
       public bool BackgroundSnapshotsSupported {
          get { return this.mBackgroundSnapshotsSupported; }
@@ -114,6 +116,18 @@ namespace Vmomi.Host {
       public string VmDirectPathGen2UnsupportedReasonExtended {
          get { return this.mVmDirectPathGen2UnsupportedReasonExtended; }
          set { this.mVmDirectPathGen2UnsupportedReasonExtended = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("ftSupported")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool FtSupported {
+         get { return this.mFtSupported; }
+         set { this.mFtSupported = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("vmfsDatastoreMountCapable")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool VmfsDatastoreMountCapable {
+         get { return this.mVmfsDatastoreMountCapable; }
+         set { this.mVmfsDatastoreMountCapable = value; }
       }
       public enum VmDirectPathGen2UnsupportedReason {
          hostNptDisabled,

@@ -1013,6 +1013,10 @@ namespace VmomiSupport.Reflection {
          Define1114(r);
          Define1115(r);
          Define1117(r);
+         Define1118(r);
+         Define1119(r);
+         Define1120(r);
+         Define1121(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -2578,6 +2582,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get72__Host), new ReflectorFieldSetter(Set72__Host)));
          r.AddFields(typeof(global::Vmomi.Cluster.TransitionalEVCManager.CheckResult), fields);
          r.AddConstructor(typeof(global::Vmomi.Cluster.TransitionalEVCManager.CheckResult), new ReflectorConstructor(Create72));
+         r.AddArrayConstructor(typeof(global::Vmomi.Cluster.TransitionalEVCManager.CheckResultArray), new ReflectorArrayConstructor(CreateArrayOf72));
       }
       private static object Get72__EvcModeKey(object src) {
          return ((global::Vmomi.Cluster.TransitionalEVCManager.CheckResult)src).EvcModeKey;
@@ -2599,6 +2604,9 @@ namespace VmomiSupport.Reflection {
       }
       private static object Create72() {
          return new global::Vmomi.Cluster.TransitionalEVCManager.CheckResult();
+      }
+      private static object CreateArrayOf72(int capacity) {
+         return new global::Vmomi.Cluster.TransitionalEVCManager.CheckResultArray(capacity);
       }
       private static void Define73(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ResourcePool), new ReflectorConstructor(Create73));
@@ -7578,7 +7586,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.ServiceInstanceArray(capacity);
       }
       private static void Define265(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(29);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(30);
          fields.Add(new ReflectorFieldInfo("rootFolder", new ReflectorFieldGetter(Get265__RootFolder), new ReflectorFieldSetter(Set265__RootFolder)));
          fields.Add(new ReflectorFieldInfo("propertyCollector", new ReflectorFieldGetter(Get265__PropertyCollector), new ReflectorFieldSetter(Set265__PropertyCollector)));
          fields.Add(new ReflectorFieldInfo("viewManager", new ReflectorFieldGetter(Get265__ViewManager), new ReflectorFieldSetter(Set265__ViewManager)));
@@ -7608,6 +7616,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("storageResourceManager", new ReflectorFieldGetter(Get265__StorageResourceManager), new ReflectorFieldSetter(Set265__StorageResourceManager)));
          fields.Add(new ReflectorFieldInfo("vmProvisioningChecker", new ReflectorFieldGetter(Get265__VmProvisioningChecker), new ReflectorFieldSetter(Set265__VmProvisioningChecker)));
          fields.Add(new ReflectorFieldInfo("vmCompatibilityChecker", new ReflectorFieldGetter(Get265__VmCompatibilityChecker), new ReflectorFieldSetter(Set265__VmCompatibilityChecker)));
+         fields.Add(new ReflectorFieldInfo("localizationManager", new ReflectorFieldGetter(Get265__LocalizationManager), new ReflectorFieldSetter(Set265__LocalizationManager)));
          r.AddFields(typeof(global::Vmomi.ServiceInstanceContent), fields);
          r.AddConstructor(typeof(global::Vmomi.ServiceInstanceContent), new ReflectorConstructor(Create265));
       }
@@ -7784,6 +7793,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set265__VmCompatibilityChecker(object dst, object fieldValue) {
          ((global::Vmomi.ServiceInstanceContent)dst).VmCompatibilityChecker = (global::Vmomi.Vm.Check.CompatibilityChecker)fieldValue;
+      }
+      private static object Get265__LocalizationManager(object src) {
+         return ((global::Vmomi.ServiceInstanceContent)src).LocalizationManager;
+      }
+      private static void Set265__LocalizationManager(object dst, object fieldValue) {
+         ((global::Vmomi.ServiceInstanceContent)dst).LocalizationManager = (global::Vmomi.LocalizationManager)fieldValue;
       }
       private static object Create265() {
          return new global::Vmomi.ServiceInstanceContent();
@@ -13317,7 +13332,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.CacheConfigurationManager.CacheConfigurationSpec();
       }
       private static void Define589(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(17);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(19);
          fields.Add(new ReflectorFieldInfo("backgroundSnapshotsSupported", new ReflectorFieldGetter(Get589__BackgroundSnapshotsSupported), new ReflectorFieldSetter(Set589__BackgroundSnapshotsSupported)));
          fields.Add(new ReflectorFieldInfo("cpuMemoryResourceConfigurationSupported", new ReflectorFieldGetter(Get589__CpuMemoryResourceConfigurationSupported), new ReflectorFieldSetter(Set589__CpuMemoryResourceConfigurationSupported)));
          fields.Add(new ReflectorFieldInfo("firewallIpRulesSupported", new ReflectorFieldGetter(Get589__FirewallIpRulesSupported), new ReflectorFieldSetter(Set589__FirewallIpRulesSupported)));
@@ -13335,6 +13350,8 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("vmDirectPathGen2Supported", new ReflectorFieldGetter(Get589__VmDirectPathGen2Supported), new ReflectorFieldSetter(Set589__VmDirectPathGen2Supported)));
          fields.Add(new ReflectorFieldInfo("vmDirectPathGen2UnsupportedReason", new ReflectorFieldGetter(Get589__VmDirectPathGen2UnsupportedReason_), new ReflectorFieldSetter(Set589__VmDirectPathGen2UnsupportedReason_)));
          fields.Add(new ReflectorFieldInfo("vmDirectPathGen2UnsupportedReasonExtended", new ReflectorFieldGetter(Get589__VmDirectPathGen2UnsupportedReasonExtended), new ReflectorFieldSetter(Set589__VmDirectPathGen2UnsupportedReasonExtended)));
+         fields.Add(new ReflectorFieldInfo("ftSupported", new ReflectorFieldGetter(Get589__FtSupported), new ReflectorFieldSetter(Set589__FtSupported)));
+         fields.Add(new ReflectorFieldInfo("vmfsDatastoreMountCapable", new ReflectorFieldGetter(Get589__VmfsDatastoreMountCapable), new ReflectorFieldSetter(Set589__VmfsDatastoreMountCapable)));
          r.AddFields(typeof(global::Vmomi.Host.Capability), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.Capability), new ReflectorConstructor(Create589));
       }
@@ -13439,6 +13456,18 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set589__VmDirectPathGen2UnsupportedReasonExtended(object dst, object fieldValue) {
          ((global::Vmomi.Host.Capability)dst).VmDirectPathGen2UnsupportedReasonExtended = (string)fieldValue;
+      }
+      private static object Get589__FtSupported(object src) {
+         return ((global::Vmomi.Host.Capability)src).FtSupported;
+      }
+      private static void Set589__FtSupported(object dst, object fieldValue) {
+         ((global::Vmomi.Host.Capability)dst).FtSupported = (bool)fieldValue;
+      }
+      private static object Get589__VmfsDatastoreMountCapable(object src) {
+         return ((global::Vmomi.Host.Capability)src).VmfsDatastoreMountCapable;
+      }
+      private static void Set589__VmfsDatastoreMountCapable(object dst, object fieldValue) {
+         ((global::Vmomi.Host.Capability)dst).VmfsDatastoreMountCapable = (bool)fieldValue;
       }
       private static object Create589() {
          return new global::Vmomi.Host.Capability();
@@ -26469,6 +26498,93 @@ namespace VmomiSupport.Reflection {
       }
       private static object Create1117() {
          return new global::Vmomi.TaskReasonSystem();
+      }
+      private static void Define1118(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1118));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1118));
+      }
+      private static object Create1118() {
+         return new global::Vmomi.LocalizationManager();
+      }
+      private static object CreateArrayOf1118(int capacity) {
+         return new global::Vmomi.LocalizationManagerArray(capacity);
+      }
+      private static void Define1119(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1119__ModuleName), new ReflectorFieldSetter(Set1119__ModuleName)));
+         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1119__CatalogName), new ReflectorFieldSetter(Set1119__CatalogName)));
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1119__Locale), new ReflectorFieldSetter(Set1119__Locale)));
+         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1119__CatalogUri), new ReflectorFieldSetter(Set1119__CatalogUri)));
+         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1119));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1119));
+      }
+      private static object Get1119__ModuleName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
+      }
+      private static void Set1119__ModuleName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
+      }
+      private static object Get1119__CatalogName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
+      }
+      private static void Set1119__CatalogName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
+      }
+      private static object Get1119__Locale(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
+      }
+      private static void Set1119__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1119__CatalogUri(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
+      }
+      private static void Set1119__CatalogUri(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
+      }
+      private static object Create1119() {
+         return new global::Vmomi.LocalizationManager.MessageCatalog();
+      }
+      private static object CreateArrayOf1119(int capacity) {
+         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
+      }
+      private static void Define1120(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1120__Privilege), new ReflectorFieldSetter(Set1120__Privilege)));
+         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1120__PrivilegeGroup), new ReflectorFieldSetter(Set1120__PrivilegeGroup)));
+         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1120));
+      }
+      private static object Get1120__Privilege(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
+      }
+      private static void Set1120__Privilege(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Get1120__PrivilegeGroup(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
+      }
+      private static void Set1120__PrivilegeGroup(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Create1120() {
+         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+      }
+      private static void Define1121(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1121__MethodInfo), new ReflectorFieldSetter(Set1121__MethodInfo)));
+         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1121));
+      }
+      private static object Get1121__MethodInfo(object src) {
+         return ((global::Vmomi.TaskDescription)src).MethodInfo;
+      }
+      private static void Set1121__MethodInfo(object dst, object fieldValue) {
+         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Create1121() {
+         return new global::Vmomi.TaskDescription();
       }
    }
 }

@@ -8,6 +8,10 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName ResetEntityPermissions = null;
       public static readonly global::QuabeVia.MethodName RemoveEntityPermission = null;
       public static readonly global::QuabeVia.MethodName MergePermissions = null;
+      public static readonly global::QuabeVia.MethodName AddRole = null;
+      public static readonly global::QuabeVia.MethodName RemoveRole = null;
+      public static readonly global::QuabeVia.MethodName UpdateRole = null;
+      public static readonly global::QuabeVia.MethodName RetrieveRolePermissions = null;
       public AuthorizationManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -23,12 +27,19 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          ResetEntityPermissions = mnp["ResetEntityPermissions", "ResetEntityPermissions"];
          RemoveEntityPermission = mnp["RemoveEntityPermission", "RemoveEntityPermission"];
          MergePermissions = mnp["MergePermissions", "MergePermissions"];
+         AddRole = mnp["AddRole", "AddRole"];
+         RemoveRole = mnp["RemoveRole", "RemoveRole"];
+         UpdateRole = mnp["UpdateRole", "UpdateRole"];
+         RetrieveRolePermissions = mnp["RetrieveRolePermissions", "RetrieveRolePermissions"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.RoleArray RoleList {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.RoleArray(this._Provider, this._Path + this._Resolver + "roleList"); }
       }
       public global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.PrivilegeArray PrivilegeList {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.PrivilegeArray(this._Provider, this._Path + this._Resolver + "privilegeList"); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.AuthorizationDescription Description {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.AuthorizationDescription(this._Provider, this._Path + this._Resolver + "description"); }
       }
       public class Permission : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.AuthorizationManager.Permission);
@@ -115,6 +126,30 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       }
       public class RoleArray : global::VmomiSupport.PropertyContainer {
          public RoleArray(System.Type pt, string pp) : base(pt, pp) {
+         }
+         public global::QuabeVia.PropertyPath Length {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+         }
+      }
+      public class AuthorizationDescription : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
+         private static System.Type MirroredType = typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription);
+         public AuthorizationDescription(System.Type pt, string pp) : base(pt, pp) {
+         }
+         protected override System.Type GetMyType() {
+            return MirroredType;
+         }
+         public static global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.AuthorizationDescription PropertyPath {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.AuthorizationManager.AuthorizationDescription(MirroredType, ""); }
+         }
+         public global::VmomiSupport.MetaTypes.Vmomi.ElementDescriptionArray Privilege {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.ElementDescriptionArray(this._Provider, this._Path + this._Resolver + "privilege"); }
+         }
+         public global::VmomiSupport.MetaTypes.Vmomi.ElementDescriptionArray PrivilegeGroup {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.ElementDescriptionArray(this._Provider, this._Path + this._Resolver + "privilegeGroup"); }
+         }
+      }
+      public class AuthorizationDescriptionArray : global::VmomiSupport.PropertyContainer {
+         public AuthorizationDescriptionArray(System.Type pt, string pp) : base(pt, pp) {
          }
          public global::QuabeVia.PropertyPath Length {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }

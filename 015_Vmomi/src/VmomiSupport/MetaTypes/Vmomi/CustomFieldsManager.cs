@@ -3,6 +3,9 @@
 namespace VmomiSupport.MetaTypes.Vmomi {
    public class CustomFieldsManager : global::VmomiSupport.PropertyContainer {
       private static System.Type MirroredType = typeof(global::Vmomi.CustomFieldsManager);
+      public static readonly global::QuabeVia.MethodName AddFieldDefinition = null;
+      public static readonly global::QuabeVia.MethodName RenameFieldDefinition = null;
+      public static readonly global::QuabeVia.MethodName RemoveFieldDefinition = null;
       public CustomFieldsManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -10,6 +13,12 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       }
       public static global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager PropertyPath {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager(MirroredType, ""); }
+      }
+      static CustomFieldsManager() {
+         global::QuabeVia.MethodNameProvider mnp = new global::QuabeVia.MethodNameProvider(MirroredType);
+         AddFieldDefinition = mnp["AddFieldDefinition", "AddFieldDefinition"];
+         RenameFieldDefinition = mnp["RenameFieldDefinition", "RenameFieldDefinition"];
+         RemoveFieldDefinition = mnp["RemoveFieldDefinition", "RemoveFieldDefinition"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.FieldDefArray Field {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.FieldDefArray(this._Provider, this._Path + this._Resolver + "field"); }

@@ -98,6 +98,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker VmCompatibilityChecker {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker(this._Provider, this._Path + this._Resolver + "vmCompatibilityChecker"); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.LocalizationManager LocalizationManager {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.LocalizationManager(this._Provider, this._Path + this._Resolver + "localizationManager"); }
+      }
    }
    public class ServiceInstanceContentArray : global::VmomiSupport.PropertyContainer {
       public ServiceInstanceContentArray(System.Type pt, string pp) : base(pt, pp) {

@@ -7,6 +7,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName Login = null;
       public static readonly global::QuabeVia.MethodName Logout = null;
       public static readonly global::QuabeVia.MethodName AcquireCloneTicket = null;
+      public static readonly global::QuabeVia.MethodName Terminate = null;
       public SessionManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -21,6 +22,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          Login = mnp["Login", "Login"];
          Logout = mnp["Logout", "Logout"];
          AcquireCloneTicket = mnp["AcquireCloneTicket", "AcquireCloneTicket"];
+         Terminate = mnp["Terminate", "Terminate"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.UserSessionArray SessionList {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.UserSessionArray(this._Provider, this._Path + this._Resolver + "sessionList"); }

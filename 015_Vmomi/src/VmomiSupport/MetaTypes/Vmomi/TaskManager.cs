@@ -19,6 +19,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::VmomiSupport.MetaTypes.Vmomi.TaskArray RecentTask {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.TaskArray(this._Provider, this._Path + this._Resolver + "recentTask"); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.TaskDescription Description {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.TaskDescription(this._Provider, this._Path + this._Resolver + "description"); }
+      }
    }
    public class TaskManagerArray : global::VmomiSupport.PropertyContainer {
       public TaskManagerArray(System.Type pt, string pp) : base(pt, pp) {

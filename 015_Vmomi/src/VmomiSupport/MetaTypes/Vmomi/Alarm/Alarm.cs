@@ -18,6 +18,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Alarm {
          Remove = mnp["Remove", "Remove"];
          Reconfigure = mnp["Reconfigure", "Reconfigure"];
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.Alarm.AlarmInfo Info {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Alarm.AlarmInfo(this._Provider, this._Path + this._Resolver + "info"); }
+      }
    }
    public class AlarmArray : global::VmomiSupport.PropertyContainer {
       public AlarmArray(System.Type pt, string pp) : base(pt, pp) {

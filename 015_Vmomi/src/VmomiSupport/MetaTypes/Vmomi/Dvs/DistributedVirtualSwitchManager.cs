@@ -5,6 +5,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Dvs {
       private static System.Type MirroredType = typeof(global::Vmomi.Dvs.DistributedVirtualSwitchManager);
       public static readonly global::QuabeVia.MethodName QuerySupportedSwitchSpec = null;
       public static readonly global::QuabeVia.MethodName CheckCompatibility = null;
+      public static readonly global::QuabeVia.MethodName QueryDvsCompatibleHostSpec = null;
       public DistributedVirtualSwitchManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -17,6 +18,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Dvs {
          global::QuabeVia.MethodNameProvider mnp = new global::QuabeVia.MethodNameProvider(MirroredType);
          QuerySupportedSwitchSpec = mnp["QuerySupportedSwitchSpec", "QuerySupportedSwitchSpec"];
          CheckCompatibility = mnp["CheckCompatibility", "CheckCompatibility"];
+         QueryDvsCompatibleHostSpec = mnp["QueryDvsCompatibleHostSpec", "QueryDvsCompatibleHostSpec"];
       }
       public class HostContainer : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.Dvs.DistributedVirtualSwitchManager.HostContainer);

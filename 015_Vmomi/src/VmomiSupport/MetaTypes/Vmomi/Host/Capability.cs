@@ -62,6 +62,12 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
       public global::QuabeVia.PropertyPath VmDirectPathGen2UnsupportedReasonExtended {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "vmDirectPathGen2UnsupportedReasonExtended", typeof(string)); }
       }
+      public global::QuabeVia.PropertyPath FtSupported {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "ftSupported", typeof(bool)); }
+      }
+      public global::QuabeVia.PropertyPath VmfsDatastoreMountCapable {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "vmfsDatastoreMountCapable", typeof(bool)); }
+      }
    }
    public class CapabilityArray : global::VmomiSupport.PropertyContainer {
       public CapabilityArray(System.Type pt, string pp) : base(pt, pp) {
