@@ -3,10 +3,11 @@ namespace VimSearchUI.Result.Impl
    using EvteTo.VimServices.Search;
 
    using VimSearchUI.Common;
+   using Utils = VimSearchUI.Common.Utils;
 
    using QuabeVia.Utils;
 
-   using VpxClientCommon;
+   using VpxDebug = VpxClient.VpxDebug;
 
    using Vmomi = Vmomi;
 
