@@ -117,6 +117,15 @@ namespace Vmomi {
          object[] args = new object[] {path, name, host};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.ResourcePool.RegisterVm, args);
       }
+      public void UpdateChildResourceConfiguration(global::Vmomi.ResourceConfigSpecArray spec) {
+         object[] args = new object[] {spec};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.ResourcePool.UpdateChildResourceConfiguration, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation UpdateChildResourceConfiguration(global::Vmomi.ResourceConfigSpecArray spec, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {spec};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.ResourcePool.UpdateChildResourceConfiguration, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class Summary : global::Vmomi.DynamicData {

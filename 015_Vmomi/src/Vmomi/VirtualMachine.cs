@@ -509,6 +509,15 @@ namespace Vmomi {
       public global::QuabeVia.PropertyInvocation GetSummary(global::QuabeVia.PropertyInvocationReturnHandler h) {
          return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PropertyPath.Summary);
       }
+      public void Answer(string questionId, string answerChoice) {
+         object[] args = new object[] {questionId, answerChoice};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine.Answer, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation Answer(string questionId, string answerChoice, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {questionId, answerChoice};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine.Answer, args);
+      }
       public enum ConnectionState {
          connected,
          disconnected,

@@ -1151,6 +1151,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ResourcePool.MoveInto", "MoveInto");
          map.AddMethod("Vmomi.ResourcePool.CreateVm", "CreateVm");
          map.AddMethod("Vmomi.ResourcePool.RegisterVm", "RegisterVm");
+         map.AddMethod("Vmomi.ResourcePool.UpdateChildResourceConfiguration", "UpdateChildResourceConfiguration");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPortKeys", "FetchPortKeys");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPorts", "FetchPorts");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.RefreshPortState", "RefreshPortState");
@@ -1267,6 +1268,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Alarm.AlarmManager.GetAlarmActionsEnabled", "GetAlarmActionsEnabled");
          map.AddMethod("Vmomi.Alarm.AlarmManager.SetAlarmActionsEnabled", "SetAlarmActionsEnabled");
          map.AddMethod("Vmomi.Alarm.AlarmManager.AcknowledgeAlarm", "AcknowledgeAlarm");
+         map.AddMethod("Vmomi.Alarm.AlarmManager.SetAlarmStatus", "SetAlarmStatus");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Remove", "Remove");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Reconfigure", "Reconfigure");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Run", "Run");
@@ -1488,6 +1490,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.VirtualMachine.Unregister", "Unregister");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeTools", "UpgradeTools");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeVirtualHardware", "UpgradeVirtualHardware");
+         map.AddMethod("Vmomi.VirtualMachine.Answer", "Answer");
          map.AddMethod("Vmomi.Vm.Snapshot.Revert", "Revert");
          map.AddMethod("Vmomi.VirtualApp.Clone", "Clone");
          map.AddMethod("Vmomi.VirtualApp.PowerOff", "PowerOff");

@@ -54,6 +54,15 @@ namespace Vmomi.Alarm {
          object[] args = new object[] {alarm, entity};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Alarm.AlarmManager.AcknowledgeAlarm, args);
       }
+      public void SetAlarmStatus(global::Vmomi.Alarm.Alarm alarm, global::Vmomi.ManagedEntity entity, global::Vmomi.ManagedEntity.Status status) {
+         object[] args = new object[] {alarm, entity, status};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Alarm.AlarmManager.SetAlarmStatus, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation SetAlarmStatus(global::Vmomi.Alarm.Alarm alarm, global::Vmomi.ManagedEntity entity, global::Vmomi.ManagedEntity.Status status, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {alarm, entity, status};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Alarm.AlarmManager.SetAlarmStatus, args);
+      }
    }
    [System.Serializable]
    public class AlarmManagerArray : global::QuabeVia.ManagedObjectArray {

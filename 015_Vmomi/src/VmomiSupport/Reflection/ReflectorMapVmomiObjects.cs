@@ -24306,7 +24306,30 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.PciPassthroughInfoArray(capacity);
       }
       private static void Define1047(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1047__Id), new ReflectorFieldSetter(Set1047__Id)));
+         fields.Add(new ReflectorFieldInfo("text", new ReflectorFieldGetter(Get1047__Text), new ReflectorFieldSetter(Set1047__Text)));
+         fields.Add(new ReflectorFieldInfo("choice", new ReflectorFieldGetter(Get1047__Choice), new ReflectorFieldSetter(Set1047__Choice)));
+         r.AddFields(typeof(global::Vmomi.Vm.QuestionInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.QuestionInfo), new ReflectorConstructor(Create1047));
+      }
+      private static object Get1047__Id(object src) {
+         return ((global::Vmomi.Vm.QuestionInfo)src).Id;
+      }
+      private static void Set1047__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.QuestionInfo)dst).Id = (string)fieldValue;
+      }
+      private static object Get1047__Text(object src) {
+         return ((global::Vmomi.Vm.QuestionInfo)src).Text;
+      }
+      private static void Set1047__Text(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.QuestionInfo)dst).Text = (string)fieldValue;
+      }
+      private static object Get1047__Choice(object src) {
+         return ((global::Vmomi.Vm.QuestionInfo)src).Choice;
+      }
+      private static void Set1047__Choice(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.QuestionInfo)dst).Choice = (global::Vmomi.Option.ChoiceOption)fieldValue;
       }
       private static object Create1047() {
          return new global::Vmomi.Vm.QuestionInfo();

@@ -9,6 +9,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName MoveInto = null;
       public static readonly global::QuabeVia.MethodName CreateVm = null;
       public static readonly global::QuabeVia.MethodName RegisterVm = null;
+      public static readonly global::QuabeVia.MethodName UpdateChildResourceConfiguration = null;
       public ResourcePool(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -25,6 +26,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          MoveInto = mnp["MoveInto", "MoveInto"];
          CreateVm = mnp["CreateVm", "CreateVm"];
          RegisterVm = mnp["RegisterVm", "RegisterVm"];
+         UpdateChildResourceConfiguration = mnp["UpdateChildResourceConfiguration", "UpdateChildResourceConfiguration"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.ResourcePool.Summary Summary_ {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.ResourcePool.Summary(this._Provider, this._Path + this._Resolver + "summary"); }

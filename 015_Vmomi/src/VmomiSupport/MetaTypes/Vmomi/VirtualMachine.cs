@@ -41,6 +41,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName Unregister = null;
       public static readonly global::QuabeVia.MethodName UpgradeTools = null;
       public static readonly global::QuabeVia.MethodName UpgradeVirtualHardware = null;
+      public static readonly global::QuabeVia.MethodName Answer = null;
       public VirtualMachine(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -89,6 +90,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          Unregister = mnp["Unregister", "Unregister"];
          UpgradeTools = mnp["UpgradeTools", "UpgradeTools"];
          UpgradeVirtualHardware = mnp["UpgradeVirtualHardware", "UpgradeVirtualHardware"];
+         Answer = mnp["Answer", "Answer"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.Vm.Capability Capability {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Capability(this._Provider, this._Path + this._Resolver + "capability"); }

@@ -7,6 +7,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Alarm {
       public static readonly global::QuabeVia.MethodName GetAlarmActionsEnabled = null;
       public static readonly global::QuabeVia.MethodName SetAlarmActionsEnabled = null;
       public static readonly global::QuabeVia.MethodName AcknowledgeAlarm = null;
+      public static readonly global::QuabeVia.MethodName SetAlarmStatus = null;
       public AlarmManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -21,6 +22,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Alarm {
          GetAlarmActionsEnabled = mnp["GetAlarmActionsEnabled", "GetAlarmActionsEnabled"];
          SetAlarmActionsEnabled = mnp["SetAlarmActionsEnabled", "SetAlarmActionsEnabled"];
          AcknowledgeAlarm = mnp["AcknowledgeAlarm", "AcknowledgeAlarm"];
+         SetAlarmStatus = mnp["SetAlarmStatus", "SetAlarmStatus"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.Alarm.AlarmDescription Description {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Alarm.AlarmDescription(this._Provider, this._Path + this._Resolver + "description"); }

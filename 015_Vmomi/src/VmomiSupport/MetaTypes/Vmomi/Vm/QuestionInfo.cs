@@ -11,6 +11,15 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
       public static global::VmomiSupport.MetaTypes.Vmomi.Vm.QuestionInfo PropertyPath {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.QuestionInfo(MirroredType, ""); }
       }
+      public global::QuabeVia.PropertyPath Id {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "id", typeof(string)); }
+      }
+      public global::QuabeVia.PropertyPath Text {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "text", typeof(string)); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Option.ChoiceOption Choice {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Option.ChoiceOption(this._Provider, this._Path + this._Resolver + "choice"); }
+      }
    }
    public class QuestionInfoArray : global::VmomiSupport.PropertyContainer {
       public QuestionInfoArray(System.Type pt, string pp) : base(pt, pp) {
