@@ -674,19 +674,19 @@ namespace VpxClient
                // The tree filter picks which root folder of the datacenter gets the folder, taking
                // the first matching bit in the order VM, host, datastore, network. With none of
                // them set, dropTarget stays the datacenter.
-               if ((navView.TreeFilter & VpxClientCommon.Util.Inventory.Filter.FILTER_VM) != 0)
+               if ((navView.TreeFilter & TreeFilters.VirtualMachines) != 0)
                {
                   dropTarget = node.RootVirtualMachineFolder.ManagedObject;
                }
-               else if ((navView.TreeFilter & VpxClientCommon.Util.Inventory.Filter.FILTER_HOST) != 0)
+               else if ((navView.TreeFilter & TreeFilters.HostSystems) != 0)
                {
                   dropTarget = node.RootComputeResourceFolder.ManagedObject;
                }
-               else if ((navView.TreeFilter & VpxClientCommon.Util.Inventory.Filter.FILTER_DS) != 0)
+               else if ((navView.TreeFilter & TreeFilters.Datastores) != 0)
                {
                   dropTarget = node.RootDatastoreFolder.ManagedObject;
                }
-               else if ((navView.TreeFilter & VpxClientCommon.Util.Inventory.Filter.FILTER_NETWORK) != 0)
+               else if ((navView.TreeFilter & TreeFilters.Networks) != 0)
                {
                   dropTarget = node.RootNetworkFolder.ManagedObject;
                }
@@ -1167,7 +1167,7 @@ namespace VpxClient
             InventoryData inv = mo.Service.Inventory;
             switch (navView.NodeType(node))
             {
-               case Inventory.Types.INVENTORY: // root folder
+               case Inventory.Types.DatacenterFolder: // root folder
                   inventoryMenus.ShowFolderMenu(e.Location);
                   if (list[0] == inv.Root.ManagedObject)
                   {
@@ -1177,15 +1177,15 @@ namespace VpxClient
                   inventoryMenus.GroupRename.Click += OnRename;
                   break;
 
-               case Inventory.Types.DATACENTER:
+               case Inventory.Types.Datacenter:
                   inventoryMenus.ShowDatacenterMenu(e.Location);
                   inventoryMenus.DatacenterRename.Click += OnRename;
                   break;
 
-               case Inventory.Types.FOLDER:
-               case Inventory.Types.VIRTUAL_MACHINE_FOLDER:
-               case Inventory.Types.COMPUTE_RESOURCE_FOLDER:
-               case Inventory.Types.DATASTORE_FOLDER:
+               case Inventory.Types.UnknownFolder:
+               case Inventory.Types.VirtualMachineFolder:
+               case Inventory.Types.ComputeResourceFolder:
+               case Inventory.Types.DatastoreFolder:
                   // A single-host inventory with no host yet shows its folders with the host menu.
                   if (inv.IsSingleHost && inv.SingleHost == null)
                   {
@@ -1198,18 +1198,18 @@ namespace VpxClient
                   }
                   break;
 
-               case Inventory.Types.HOST:
-               case Inventory.Types.HOST_NO_CLUSTER:
+               case Inventory.Types.HostSystem:
+               case Inventory.Types.StandAloneComputeResource:
                   inventoryMenus.ShowHostMenu(e.Location);
                   break;
 
-               case Inventory.Types.TEMPLATE:
+               case Inventory.Types.Template:
                   // its actually a VM template but this node is never used
                   inventoryMenus.ShowVmMenu(e.Location, true, false, null);
                   inventoryMenus.TemplateRename.Click += OnRename;
                   break;
 
-               case Inventory.Types.VM:
+               case Inventory.Types.VirtualMachine:
                   inventoryMenus.ShowVmMenu(e.Location, true, false, null);
                   VirtualMachine vm = (VirtualMachine)list[0];
                   if (inv.IsVirtualMachineTemplate(vm) == true)
@@ -1222,22 +1222,22 @@ namespace VpxClient
                   }
                   break;
 
-               case Inventory.Types.CLUSTER:
+               case Inventory.Types.Cluster:
                   inventoryMenus.ShowClusterMenu(e.Location);
                   inventoryMenus.ClusterRename.Click += OnRename;
                   break;
 
-               case Inventory.Types.RESOURCE_POOL:
+               case Inventory.Types.ResourcePool:
                   inventoryMenus.ShowResourceGroupMenu(e.Location);
                   inventoryMenus.ResourceGroupRename.Click += OnRename;
                   break;
 
-               case Inventory.Types.VAPP:
+               case Inventory.Types.VirtualApp:
                   inventoryMenus.ShowVAppMenu(e.Location);
                   inventoryMenus.VAppRename.Click += OnRename;
                   break;
 
-               case Inventory.Types.DATASTORE:
+               case Inventory.Types.Datastore:
                   {
                      bool accessible = false;
                      if (dataNode is DatastoreNode)
@@ -1249,20 +1249,20 @@ namespace VpxClient
                   }
                   break;
 
-               case Inventory.Types.NETWORK:
+               case Inventory.Types.Network:
                   inventoryMenus.ShowNetworkMenu(e.Location, null);
                   break;
 
-               case Inventory.Types.DVUPLINK:
+               case Inventory.Types.DVPortGroup:
                   inventoryMenus.ShowNetworkMenu(e.Location, null);
                   break;
 
-               case Inventory.Types.DVS:
+               case Inventory.Types.DistributedVirtualSwitch:
                   inventoryMenus.ShowDVSMenu(e.Location);
                   inventoryMenus.DVSRename.Click += OnRename;
                   break;
 
-               case Inventory.Types.STORAGE_POD:
+               case Inventory.Types.StoragePod:
                   {
                      // Storage pod menus need the newer menu interface; a loader that does not
                      // provide it throws here.

@@ -10,5 +10,7 @@ namespace VpxClientCommon {
       None                              =    0,
       ExpandOnSelfInitiatedNodeAddingTask = 0x00000001,
       AutoAddMultiVCs = 0x00000002,
+      ShowDCNodes = 0x00000004,
+      ShowVMNodes = 0x00000008,
    }
 }
