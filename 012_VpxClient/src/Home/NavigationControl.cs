@@ -16,7 +16,6 @@ using VpxClientCommon.Localization;
 using VpxClient.Common;
 using VpxClient.Plugins;
 using VpxClient.Home;
-using VpxClient.Common.FrameworkExtensions;
 
 namespace VpxClient.Home
 {
