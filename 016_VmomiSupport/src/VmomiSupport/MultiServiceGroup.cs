@@ -78,6 +78,18 @@ namespace VmomiSupport {
          }
       }
 
+      /// <summary>
+      /// The search service that covers service: the group's, when service belongs to it.
+      /// </summary>
+      public EvteTo.VimServices.SearchService SearchServiceFor(Service service) {
+         lock (mServices) {
+            if (!mServices.Contains(service)) {
+               return null;
+            }
+         }
+         return SearchService;
+      }
+
       internal void Add(Service service) {
          lock (mServices) {
             if (mServices.Contains(service)) {
