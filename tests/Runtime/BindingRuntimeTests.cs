@@ -231,7 +231,8 @@ namespace VpxClient.Tests.Runtime
                 : new SoapListener.Reply { Body = "<html/>" }))
             {
                 VServiceManager vsm = Manager(NewService(listener.Url));
-                Assert.Throws<WebException>(() => vsm.QueryProviders("VirtualMachine:vm-1"));
+                Assert.IsType<WebException>(Assert.Throws<QuabeVia.Exceptions.ConnectionError>(
+                    () => vsm.QueryProviders("VirtualMachine:vm-1")).InnerException);
                 Assert.Throws<XmlException>(() => vsm.UnregisterProvider("p1"));
             }
 

@@ -4,6 +4,7 @@ using System.Net;
 using System.Reflection;
 using System.Text;
 using QuabeVia;
+using QuabeVia.Exceptions;
 using QuabeVia.Soap;
 using QuabeVia.Utils;
 
@@ -139,8 +140,9 @@ namespace VmomiSupport {
 
       /// <summary>
       /// Posts the request and returns the reply's text; the call may take timeoutSecs seconds,
-      /// without limit for a negative value, as long as HTTP allows for 0. An HTTP error whose body is a SOAP fault
-      /// returns that body, for the fault to be read from it; any other error is thrown.
+      /// without limit for a negative value, as long as HTTP allows for 0. An HTTP error whose
+      /// body is a SOAP fault returns that body, for the fault to be read from it; any other
+      /// transport error is thrown as a ConnectionError holding it.
       /// </summary>
       private string Post(string request, int timeoutSecs) {
          HttpWebRequest http = (HttpWebRequest)WebRequest.Create(mUrl);
@@ -155,32 +157,28 @@ namespace VmomiSupport {
          }
          byte[] body = new UTF8Encoding(false).GetBytes(request);
          http.ContentLength = body.Length;
-         using (Stream s = http.GetRequestStream()) {
-            s.Write(body, 0, body.Length);
-         }
-         HttpWebResponse response;
          try {
-            response = (HttpWebResponse)http.GetResponse();
-         } catch (WebException e) {
-            response = e.Response as HttpWebResponse;
-            if (response == null) {
-               Log.Trace("Call to " + mUrl + " failed", e);
-               throw;
+            using (Stream s = http.GetRequestStream()) {
+               s.Write(body, 0, body.Length);
             }
-            using (response) {
-               string text = ReadBody(response);
-               if (!SoapSerializer.IsFault(text)) {
-                  Log.Trace("Call to " + mUrl + " failed", e);
-                  throw;
+            using (HttpWebResponse response = (HttpWebResponse)http.GetResponse()) {
+               if (response.Cookies.Count > 0) {
+                  mSessionCookie = response.Cookies[0];
                }
-               return text;
+               return ReadBody(response);
             }
-         }
-         using (response) {
-            if (response.Cookies.Count > 0) {
-               mSessionCookie = response.Cookies[0];
+         } catch (WebException e) {
+            HttpWebResponse response = e.Response as HttpWebResponse;
+            if (response != null) {
+               using (response) {
+                  string text = ReadBody(response);
+                  if (SoapSerializer.IsFault(text)) {
+                     return text;
+                  }
+               }
             }
-            return ReadBody(response);
+            Log.Trace("Call to " + mUrl + " failed", e);
+            throw ConnectionError.ToConnectionError(e, null);
          }
       }
 

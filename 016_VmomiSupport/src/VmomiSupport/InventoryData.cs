@@ -15,7 +15,7 @@ namespace VmomiSupport {
    /// updates it raises the nodes' DataChangeListeners, the topology's ChangeListeners and
    /// InventoryChangeListeners, on the thread that applies them.
    /// </summary>
-   public class InventoryData : IDisposable {
+   public class InventoryData : IDisposable, InventoryData2 {
       /// <summary>
       /// The properties the nodes of each type read, by the type they are read from.
       /// </summary>
@@ -74,6 +74,12 @@ namespace VmomiSupport {
       /// removed.
       /// </summary>
       public event InventoryUpdatesHandler InventoryChangeListeners;
+
+      /// <summary>
+      /// Raised for each entity that came into the inventory, once its batch is applied and the
+      /// entities above it are there.
+      /// </summary>
+      public event NotifyHandler<ManagedObject> PriorAncestrallyAvailable;
 
       public Service Service {
          get { return mService; }
@@ -374,6 +380,12 @@ namespace VmomiSupport {
             InventoryUpdatesHandler listeners = InventoryChangeListeners;
             if (listeners != null) {
                listeners(this, new List<InventoryTreeNode>(changed.Keys).ToArray(), removed.ToArray());
+            }
+         }
+         NotifyHandler<ManagedObject> available = PriorAncestrallyAvailable;
+         if (available != null) {
+            foreach (ManagedEntity entity in addedEntities) {
+               available(entity);
             }
          }
       }

@@ -50,7 +50,9 @@ namespace VmomiSupport {
             spec.SoapServiceInfo.SoapServiceId = VimServiceId;
             spec.SoapServiceInfo.SoapVersionId = VimVersionId;
          }
-         return new VcService(spec);
+         VcService service = new VcService(spec);
+         VimServiceManager.Add(service);
+         return service;
       }
 
       /// <summary>

@@ -215,6 +215,7 @@ namespace VmomiSupport {
       /// Stops the updates, then ends the session when there is one.
       /// </summary>
       public override void Dispose() {
+         VimServiceManager.Remove(this);
          bool connected = Connected;
          if (connected) {
             RaiseEvent(ServiceEventType.LoggingOut, null, null);

@@ -1,0 +1,62 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Text;
+
+namespace QuabeVia.Utils
+{
+    /// <summary>
+    /// Fetches a resource over HTTP(S) through a WebDownload, whose request honours the installed
+    /// certificate validator: as text, as bytes or as an image.
+    /// </summary>
+    public static class WebQuery
+    {
+        /// <summary>
+        /// The response body as text, read as UTF-8.
+        /// </summary>
+        public static string Request(string url, int timeoutSecs)
+        {
+            byte[] body = RequestBytes(url, timeoutSecs);
+            return body == null ? null : Encoding.UTF8.GetString(body);
+        }
+
+        /// <summary>
+        /// The response body; each of connecting and reading may take timeoutSecs seconds.
+        /// </summary>
+        public static byte[] RequestBytes(string url, int timeoutSecs)
+        {
+            using (WebDownload download = new WebDownload(url))
+            {
+                download.ConnetionTimeoutSecs = timeoutSecs;
+                download.ReadWriteTimeoutSecs = timeoutSecs;
+                download.GetResponse();
+                using (MemoryStream body = new MemoryStream())
+                {
+                    download.ResponseStream.CopyTo(body);
+                    return body.ToArray();
+                }
+            }
+        }
+
+        /// <summary>
+        /// The image at url, with the download's default timeouts.
+        /// </summary>
+        public static Image GetHttpImage(string url)
+        {
+            using (WebDownload download = new WebDownload(url))
+            {
+                download.GetResponse();
+                using (MemoryStream body = new MemoryStream())
+                {
+                    download.ResponseStream.CopyTo(body);
+                    body.Position = 0;
+                    // Image.FromStream needs its stream for the image's lifetime, so a copy is made.
+                    using (Image image = Image.FromStream(body))
+                    {
+                        return new Bitmap(image);
+                    }
+                }
+            }
+        }
+    }
+}
