@@ -39,6 +39,34 @@ namespace QuabeVia.Utils
         }
 
         /// <summary>
+        /// Writes the resource at url to the file at path; connecting may take timeoutSecs
+        /// seconds. progress, when given, is told the bytes written so far and the length the
+        /// server gave (-1 when it gave none) after each block.
+        /// </summary>
+        public static void DownloadFile(string url, string path, int timeoutSecs, Action<long, long> progress)
+        {
+            using (WebDownload download = new WebDownload(url))
+            {
+                download.ConnetionTimeoutSecs = timeoutSecs;
+                download.GetResponse();
+                long total = download.Response.ContentLength;
+                using (FileStream file = File.Create(path))
+                {
+                    byte[] buffer = new byte[64 * 1024];
+                    long written = 0;
+                    int n;
+                    while ((n = download.ResponseStream.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        file.Write(buffer, 0, n);
+                        written += n;
+                        if (progress != null)
+                            progress(written, total);
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// The image at url, with the download's default timeouts.
         /// </summary>
         public static Image GetHttpImage(string url)

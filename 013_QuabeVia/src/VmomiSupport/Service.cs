@@ -56,6 +56,27 @@ namespace VmomiSupport {
          get { return mHeaders; }
       }
 
+      [ThreadStatic]
+      private static System.Collections.Generic.Dictionary<Service, SoapHeaders> tThreadLocalHeaders;
+
+      /// <summary>
+      /// The header entries sent, besides Headers, with the requests that the calling thread makes
+      /// to this service, and with no others.
+      /// </summary>
+      public SoapHeaders ThreadLocalHeaders {
+         get {
+            if (tThreadLocalHeaders == null) {
+               tThreadLocalHeaders = new System.Collections.Generic.Dictionary<Service, SoapHeaders>();
+            }
+            SoapHeaders headers;
+            if (!tThreadLocalHeaders.TryGetValue(this, out headers)) {
+               headers = new SoapHeaders();
+               tThreadLocalHeaders[this] = headers;
+            }
+            return headers;
+         }
+      }
+
       public ManagedObjectTable ManagedObjects {
          get { return mManagedObjects; }
       }

@@ -18,6 +18,21 @@ namespace QuabeVia.Soap {
          }
       }
 
+      public bool ContainsKey(string name) {
+         lock (mEntries) {
+            return mEntries.Exists(delegate(KeyValuePair<string, string> e) { return e.Key == name; });
+         }
+      }
+
+      /// <summary>
+      /// Removes the entry of that name; false when there is none.
+      /// </summary>
+      public bool Remove(string name) {
+         lock (mEntries) {
+            return mEntries.RemoveAll(delegate(KeyValuePair<string, string> e) { return e.Key == name; }) > 0;
+         }
+      }
+
       internal List<KeyValuePair<string, string>> Entries {
          get {
             lock (mEntries) {

@@ -205,6 +205,7 @@ namespace QuabeVia.Soap {
                w.WriteAttributeString("xmlns", "xsd", null, XsdNs);
                w.WriteAttributeString("xmlns", "xsi", null, XsiNs);
                List<KeyValuePair<string, string>> headers = mService.Headers.Entries;
+               headers.AddRange(mService.ThreadLocalHeaders.Entries);
                if (headers.Count > 0) {
                   w.WriteStartElement("soapenv", "Header", EnvelopeNs);
                   foreach (KeyValuePair<string, string> h in headers) {
