@@ -603,7 +603,7 @@ namespace VpxClient
       {
          if (Globals.TheApp != null)
          {
-            Globals.TheApp.SetStatusBarText(text, (int)StatusBarLabel.ListHierarchy);
+            Globals.TheApp.SetStatusBarText(text, (int)StatusBarIndex.SBI_VIEWINFO);
          }
       }
 
@@ -617,11 +617,11 @@ namespace VpxClient
          {
             if(visible && mEventList.CanFilterHierarchy)
             {
-               Globals.TheApp.SetStatusBarText(mEventList.GetListHierarchyStatusInfo(), (int)StatusBarLabel.ListHierarchy);
+               Globals.TheApp.SetStatusBarText(mEventList.GetListHierarchyStatusInfo(), (int)StatusBarIndex.SBI_VIEWINFO);
             }
             else
             {
-               Globals.TheApp.SetStatusBarText("", (int)StatusBarLabel.ListHierarchy);
+               Globals.TheApp.SetStatusBarText("", (int)StatusBarIndex.SBI_VIEWINFO);
             }
          }
       }
