@@ -78,10 +78,14 @@ namespace VpxClient
          table.Controls.Add(this.mButtonBrowse);
 
          this.mPickerFrom.Name = "mPickerFrom";
-         this.mPickerFrom.Format = DateTimePickerFormat.General;
+         string dateTimePattern = System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.ShortDatePattern + " " +
+            System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.LongTimePattern;
+         this.mPickerFrom.Format = DateTimePickerFormat.Custom;
+         this.mPickerFrom.CustomFormat = dateTimePattern;
          this.mPickerFrom.Value = DateTime.Now.AddDays(-1);
          this.mPickerTo.Name = "mPickerTo";
-         this.mPickerTo.Format = DateTimePickerFormat.General;
+         this.mPickerTo.Format = DateTimePickerFormat.Custom;
+         this.mPickerTo.CustomFormat = dateTimePattern;
          this.mPickerTo.Value = DateTime.Now;
          table.Controls.Add(this.mPickerFrom);
          table.Controls.Add(this.mPickerTo);
@@ -202,8 +206,8 @@ namespace VpxClient
          mButtonOk.Enabled = false;
          mProgress.Value = 0;
          mProgress.Visible = true;
-         Events.SaveAsync(mService, fileName, categories.ToArray(), eventsParams,
-            new Events.ExportDialogCallback(OnProgress));
+         Common.Util.Events.SaveAsync(mService, fileName, categories.ToArray(), eventsParams,
+            new Common.Util.Events.ExportDialogCallback(OnProgress));
       }
 
       /// <summary>
