@@ -909,7 +909,7 @@ namespace VpxClient {
          string uptimeString = string.Empty;        
          if (uptimeSeconds != null)
          {
-             uptimeString = EvteTo.CustomControls.Format.Time((int)uptimeSeconds);
+             uptimeString = Format.Time((int)uptimeSeconds);
          }
 
          UpdateSimpleTextSubitem(item, UP_TIME_COLUMN_INDEX, uptimeString);

@@ -2622,7 +2622,7 @@ namespace VpxClient
          String upTime = string.Empty;
          if (uptimeSeconds != null)
          {
-            upTime = EvteTo.CustomControls.Format.Time((int)uptimeSeconds);
+            upTime = Format.Time((int)uptimeSeconds);
          }
          UpdateSimpleTextSubitem(item, (int)ColumnIdx.UpTime, upTime);
       }
