@@ -9,7 +9,7 @@ namespace VmomiSupport {
    /// inventory copy, permissions and updates, its connection and the events it raises. A plain
    /// (extension) service has only what its calls need; VcService fills the rest at login.
    /// </summary>
-   public partial class Service : IDisposable, VmomiSupport.Services.ServiceInternal {
+   public partial class Service : IDisposable, VmomiSupport.Services.ServiceInternal, Service2 {
       private ServiceInstanceContent mServiceInstanceContent;
       private InventoryData mInventory;
       private PermissionsManager mPermissionsManager;
@@ -23,6 +23,7 @@ namespace VmomiSupport {
       private AlarmsDataManager mAlarmsDataManager;
       private CatalogManager mCatalogManager;
       private string mServerUuid;
+      private EvcDataManager mEvcDataManager;
 
       /// <summary>
       /// Raised on the service's events: login, logout, a dropped connection.
@@ -187,6 +188,20 @@ namespace VmomiSupport {
                   mCatalogManager = new CatalogManager(this);
                }
                return mCatalogManager;
+            }
+         }
+      }
+
+      /// <summary>
+      /// The EVC modes of the server.
+      /// </summary>
+      public EvcDataManager EvcDataManager {
+         get {
+            lock (this) {
+               if (mEvcDataManager == null) {
+                  mEvcDataManager = new EvcDataManager(this);
+               }
+               return mEvcDataManager;
             }
          }
       }

@@ -8,7 +8,7 @@ namespace VmomiSupport.Inventory {
    /// The inventory tree of one service: a node per entity, placed under the node of its parent.
    /// InventoryData fills it from the property collector; the queries here read it as it stands.
    /// </summary>
-   public class Topology : Topology2, IDisposable {
+   public class Topology : Topology2, ManagedEntityTopology, IDisposable {
       internal readonly object SyncRoot = new object();
       private readonly Dictionary<ManagedObject, InventoryTreeNode> mNodes =
          new Dictionary<ManagedObject, InventoryTreeNode>();
