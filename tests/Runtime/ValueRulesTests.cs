@@ -95,6 +95,16 @@ namespace VpxClient.Tests.Runtime
         }
 
         [Fact]
+        public void AMethodNameReadFromTheServerIsFoundAsTheMetaTypesName()
+        {
+            MethodName powerOn = Meta.VirtualMachine.PowerOn;
+            MethodNameArray disabled = new MethodNameArray();
+            disabled.Append(new MethodName(null, powerOn.Name, powerOn.WireName));
+            Assert.True(disabled.Contains(powerOn));
+            Assert.False(disabled.Contains(Meta.VirtualMachine.PowerOff));
+        }
+
+        [Fact]
         public void AnArrayResultWithNoElementsIsAnEmptyArray()
         {
             using (SoapListener listener = new SoapListener(r => new SoapListener.Reply

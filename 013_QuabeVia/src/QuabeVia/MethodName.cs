@@ -5,7 +5,7 @@ namespace QuabeVia {
    /// <summary>
    /// One operation of a managed object type: its C# name and its API name, such as
    /// "QueryRuntime" and "queryRuntime". The blocking C# method of that name gives the call's
-   /// parameters and result type.
+   /// parameters and result type. Two names are equal when their API names are.
    /// </summary>
    public class MethodName {
       private readonly Type mType;
@@ -70,6 +70,19 @@ namespace QuabeVia {
 
       public override string ToString() {
          return mWireName;
+      }
+
+      /// <summary>
+      /// Method names are equal when their API names are, so that a name read from the server,
+      /// as in an entity's disabled methods, is found where the meta types' name is looked for.
+      /// </summary>
+      public override bool Equals(object obj) {
+         MethodName other = obj as MethodName;
+         return other != null && other.mWireName == mWireName;
+      }
+
+      public override int GetHashCode() {
+         return mWireName == null ? 0 : mWireName.GetHashCode();
       }
 
       /// <summary>
