@@ -10,7 +10,6 @@ using QuabeVia.Utils;
 using Vmomi;
 using VmomiSupport;
 using VmomiSupport.Inventory;
-using VmomiActions = VpxClient.Common.Vmomi.ActionForwarders;
 using VpxClient.Common.Localization;
 using ActionParams = QuabeVia.Utils.ValidationUtils.ActionParams;
 using VpxClientCommon;

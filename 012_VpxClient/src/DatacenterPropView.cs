@@ -13,7 +13,6 @@ using VpxClient.VMNetworks;
 
 using EvteTo.Vim.Ui.Framework;
 using ActionParams = QuabeVia.Utils.ValidationUtils.ActionParams;
-using VpxCommonActions = VpxClient.Common.Vmomi.ActionForwarders;
 using EvteTo.VIClient.Plugins2;
 using EvteTo.VIClient.Plugins2.Views;
 using VpxClient.Maps;

@@ -510,7 +510,7 @@ namespace VpxClient.Admin
 
       private void DisplayPrivilegeTip( bool isRoot, bool isChecked, string privId)
       {
-         EvteTo.Vim.VmomiSupport.PrivilegeId[] privDependencies = Admin.UiPrivilegeDependencies.GetDependencies(privId);
+         VmomiSupport.PrivilegeId[] privDependencies = Admin.UiPrivilegeDependencies.GetDependencies(privId);
          ClearTipPanel();
 
          bool showTip = false;
@@ -534,11 +534,11 @@ namespace VpxClient.Admin
       }
 
       // returns true if there are dependencies that need to be shown
-      private bool CreateTipChks( params EvteTo.Vim.VmomiSupport.PrivilegeId[] dependencies )
+      private bool CreateTipChks( params VmomiSupport.PrivilegeId[] dependencies )
       {
          mTipTxtPanel.SuspendLayout();
          int yPos = 2;
-         foreach( EvteTo.Vim.VmomiSupport.PrivilegeId privId in dependencies )
+         foreach( VmomiSupport.PrivilegeId privId in dependencies )
          {
             string str = GetIdAsUiPath(privId);
             CheckBox chk = new CheckBox();
@@ -559,7 +559,7 @@ namespace VpxClient.Admin
          return dependencies.Length > 0;
       }
 
-      private string GetIdAsUiPath( EvteTo.Vim.VmomiSupport.PrivilegeId privelegeId )
+      private string GetIdAsUiPath( VmomiSupport.PrivilegeId privelegeId )
       {
          return GetIdAsUiPath( privelegeId.Value );
       }
@@ -615,7 +615,7 @@ namespace VpxClient.Admin
          CheckPrivilegeNode( id, chk.Checked );
       }
 
-      bool IsPrivilegeChecked( EvteTo.Vim.VmomiSupport.PrivilegeId privilege )
+      bool IsPrivilegeChecked( VmomiSupport.PrivilegeId privilege )
       {
          bool ret = false;
 

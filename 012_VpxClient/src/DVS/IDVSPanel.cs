@@ -1,5 +1,4 @@
 using Vmomi;
-using VpxClient.VmomiBindings;
 
 namespace VpxClient.DVS
 {

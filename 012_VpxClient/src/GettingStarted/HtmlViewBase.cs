@@ -32,7 +32,6 @@ using EvteTo.CustomControls;
 using EvteTo.Vim;
 using EvteTo.Vim.Ui.Framework;
 
-using VIDM = VmomiInterfaceDynamicMappings;
 using VIM = Vmomi;
 
 #endregion

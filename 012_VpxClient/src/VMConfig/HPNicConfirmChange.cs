@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using QuabeVia.Utils;
-using VmomiHelpers = QuabeVia.Utils.VmomiHelpers;
 
 using VpxClientCommon.Util;
 

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 
 using Tracer = VpxClient.VpxDebug;
-using VmomiHelpers = QuabeVia.Utils.VmomiHelpers;
 
 
 #endregion

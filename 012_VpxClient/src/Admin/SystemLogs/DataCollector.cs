@@ -10,7 +10,6 @@ using System.Xml.Serialization;
 using System.Web;
 using System.Security.Cryptography.X509Certificates;
 using System.Runtime.Remoting.Messaging;
-using VpxClient.Common.VmomiUtil;
 using VirtualInfraUtils = QuabeVia.Utils;
 using VpxClient.Common;
 

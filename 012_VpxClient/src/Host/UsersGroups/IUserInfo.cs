@@ -2,7 +2,6 @@ using System;
 using Convert=System.Convert;
 using StringBuilder=System.Text.StringBuilder;
 using Vmomi;
-using VpxClient.VmomiBindings;
 using VpxClientCommon.Singleton;
 using VpxClientCommon;
 using VimClientCommon;

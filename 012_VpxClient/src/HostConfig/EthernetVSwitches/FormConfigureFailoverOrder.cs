@@ -9,7 +9,6 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Operations;
 using VpxClient.Common.Resources;
 using VpxClient.Common.Icons;
-using VmomiVersioning;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

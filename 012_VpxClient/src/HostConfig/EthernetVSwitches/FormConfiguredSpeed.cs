@@ -8,7 +8,6 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Operations;
 using VpxClient.Common.Resources;
 using VpxClient.Common.Localization;
-using VmomiVersioning;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using VpxClient.VmomiBindings.Host;
 using VpxClient.Licensing;
 using System.Collections;
 

@@ -462,9 +462,9 @@ namespace VpxClient.StoragePod.Tabs
          return missingDatastoreList;
       }
 
-      private void OnInventoryChanged(EvteTo.Vim.Ui.Framework.VmomiSupport.InventoryData inventory,
-                                      EvteTo.Vim.Ui.Framework.VmomiSupport.InventoryTreeNode[] changedNodes,
-                                      EvteTo.Vim.Ui.Framework.VmomiSupport.InventoryTreeNode[] removedNodes)
+      private void OnInventoryChanged(VmomiSupport.InventoryData inventory,
+                                      VmomiSupport.InventoryTreeNode[] changedNodes,
+                                      VmomiSupport.InventoryTreeNode[] removedNodes)
       {
          // Rebuilds only after at least one host update has filled the cache, so inventory changes
          // before the first data arrive cause no work.

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VmomiHelper = VpxClient.Common.VmomiHelper;
 using Vmomi;
 using VpxClient.Common.Localization;
 

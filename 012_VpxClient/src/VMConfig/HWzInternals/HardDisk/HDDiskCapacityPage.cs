@@ -14,7 +14,6 @@ using VpxClient.VMConfig.HWzInternals.NewVmWzPages;
 using VpxClient.VMConfig.HWzInternals.NewVmWzPages.ClusterInternals;
 using VmomiSupport;
 using QuabeVia.Utils;
-using VpxClientCommon.Vmomi;
 using System.Collections.Generic;
 using VpxClient.VMMigration;
 
