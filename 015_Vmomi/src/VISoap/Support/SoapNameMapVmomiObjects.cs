@@ -1126,6 +1126,10 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), "ImageLibraryManagerMediaInfo");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaType), "ImageLibraryManagerMediaType");
          map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
+         map.AddTypeMap(typeof(global::Vmomi.LocalizationManager), "LocalizationManager");
+         map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
+         map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
+         map.AddTypeMap(typeof(global::Vmomi.TaskDescription), "TaskDescription");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");
@@ -1147,6 +1151,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ResourcePool.MoveInto", "MoveInto");
          map.AddMethod("Vmomi.ResourcePool.CreateVm", "CreateVm");
          map.AddMethod("Vmomi.ResourcePool.RegisterVm", "RegisterVm");
+         map.AddMethod("Vmomi.ResourcePool.UpdateChildResourceConfiguration", "UpdateChildResourceConfiguration");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPortKeys", "FetchPortKeys");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPorts", "FetchPorts");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.RefreshPortState", "RefreshPortState");
@@ -1162,6 +1167,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Dvs.DistributedVirtualPortgroup.Reconfigure", "Reconfigure");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QuerySupportedSwitchSpec", "QuerySupportedSwitchSpec");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.CheckCompatibility", "CheckCompatibility");
+         map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec", "QueryDvsCompatibleHostSpec");
          map.AddMethod("Vmomi.Datastore.RefreshStorageInfo", "RefreshStorageInfo");
          map.AddMethod("Vmomi.Datastore.Refresh", "Refresh");
          map.AddMethod("Vmomi.Datastore.EnterMaintenanceMode", "EnterMaintenanceMode");
@@ -1218,12 +1224,20 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.SessionManager.Login", "Login");
          map.AddMethod("Vmomi.SessionManager.Logout", "Logout");
          map.AddMethod("Vmomi.SessionManager.AcquireCloneTicket", "AcquireCloneTicket");
+         map.AddMethod("Vmomi.SessionManager.Terminate", "Terminate");
          map.AddMethod("Vmomi.UserDirectory.RetrieveUserGroups", "RetrieveUserGroups");
          map.AddMethod("Vmomi.AuthorizationManager.RetrieveEntityPermissions", "RetrieveEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.SetEntityPermissions", "SetEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.ResetEntityPermissions", "ResetEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.RemoveEntityPermission", "RemoveEntityPermission");
          map.AddMethod("Vmomi.AuthorizationManager.MergePermissions", "MergePermissions");
+         map.AddMethod("Vmomi.AuthorizationManager.AddRole", "AddRole");
+         map.AddMethod("Vmomi.AuthorizationManager.RemoveRole", "RemoveRole");
+         map.AddMethod("Vmomi.AuthorizationManager.UpdateRole", "UpdateRole");
+         map.AddMethod("Vmomi.AuthorizationManager.RetrieveRolePermissions", "RetrieveRolePermissions");
+         map.AddMethod("Vmomi.CustomFieldsManager.AddFieldDefinition", "AddFieldDefinition");
+         map.AddMethod("Vmomi.CustomFieldsManager.RenameFieldDefinition", "RenameFieldDefinition");
+         map.AddMethod("Vmomi.CustomFieldsManager.RemoveFieldDefinition", "RemoveFieldDefinition");
          map.AddMethod("Vmomi.Core.PropertyCollector.RetrieveContents", "RetrieveContents");
          map.AddMethod("Vmomi.Core.PropertyCollector.CreateFilter", "CreateFilter");
          map.AddMethod("Vmomi.Core.PropertyCollector.WaitForUpdates", "WaitForUpdates");
@@ -1254,6 +1268,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Alarm.AlarmManager.GetAlarmActionsEnabled", "GetAlarmActionsEnabled");
          map.AddMethod("Vmomi.Alarm.AlarmManager.SetAlarmActionsEnabled", "SetAlarmActionsEnabled");
          map.AddMethod("Vmomi.Alarm.AlarmManager.AcknowledgeAlarm", "AcknowledgeAlarm");
+         map.AddMethod("Vmomi.Alarm.AlarmManager.SetAlarmStatus", "SetAlarmStatus");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Remove", "Remove");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Reconfigure", "Reconfigure");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Run", "Run");
@@ -1475,6 +1490,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.VirtualMachine.Unregister", "Unregister");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeTools", "UpgradeTools");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeVirtualHardware", "UpgradeVirtualHardware");
+         map.AddMethod("Vmomi.VirtualMachine.Answer", "Answer");
          map.AddMethod("Vmomi.Vm.Snapshot.Revert", "Revert");
          map.AddMethod("Vmomi.VirtualApp.Clone", "Clone");
          map.AddMethod("Vmomi.VirtualApp.PowerOff", "PowerOff");
