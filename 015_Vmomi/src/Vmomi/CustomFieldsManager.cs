@@ -44,6 +44,15 @@ namespace Vmomi {
          object[] args = new object[] {key};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.RemoveFieldDefinition, args);
       }
+      public void SetField(global::Vmomi.ManagedEntity entity, int key, string value) {
+         object[] args = new object[] {entity, key, value};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.SetField, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation SetField(global::Vmomi.ManagedEntity entity, int key, string value, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {entity, key, value};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.SetField, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class FieldDef : global::Vmomi.DynamicData {

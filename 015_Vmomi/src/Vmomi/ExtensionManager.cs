@@ -45,6 +45,15 @@ namespace Vmomi {
          object[] args = new object[] {extensionKeys};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.ExtensionManager.QueryExtensionDataUsage, args);
       }
+      public void RegisterExtension(global::Vmomi.Extension extension) {
+         object[] args = new object[] {extension};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.ExtensionManager.RegisterExtension, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation RegisterExtension(global::Vmomi.Extension extension, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {extension};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.ExtensionManager.RegisterExtension, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class ExtensionDataUsage : global::Vmomi.DynamicData {

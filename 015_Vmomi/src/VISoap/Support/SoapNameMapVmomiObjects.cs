@@ -1126,10 +1126,15 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), "ImageLibraryManagerMediaInfo");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaType), "ImageLibraryManagerMediaType");
          map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.ResourceInUse), "ResourceInUse");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager), "LocalizationManager");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
          map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
          map.AddTypeMap(typeof(global::Vmomi.TaskDescription), "TaskDescription");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.DefaultPowerOpInfo.PowerOpType), "DefaultPowerOpInfoPowerOpType");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), "VirtualVMIROMOption");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), "VirtualVMCIDevice");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), "VirtualVMCIDeviceOption");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");
@@ -1238,6 +1243,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.CustomFieldsManager.AddFieldDefinition", "AddFieldDefinition");
          map.AddMethod("Vmomi.CustomFieldsManager.RenameFieldDefinition", "RenameFieldDefinition");
          map.AddMethod("Vmomi.CustomFieldsManager.RemoveFieldDefinition", "RemoveFieldDefinition");
+         map.AddMethod("Vmomi.CustomFieldsManager.SetField", "SetField");
          map.AddMethod("Vmomi.Core.PropertyCollector.RetrieveContents", "RetrieveContents");
          map.AddMethod("Vmomi.Core.PropertyCollector.CreateFilter", "CreateFilter");
          map.AddMethod("Vmomi.Core.PropertyCollector.WaitForUpdates", "WaitForUpdates");
@@ -1279,6 +1285,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ExtensionManager.FindExtension", "FindExtension");
          map.AddMethod("Vmomi.ExtensionManager.UnregisterExtension", "UnregisterExtension");
          map.AddMethod("Vmomi.ExtensionManager.QueryExtensionDataUsage", "QueryExtensionDataUsage");
+         map.AddMethod("Vmomi.ExtensionManager.RegisterExtension", "RegisterExtension");
          map.AddMethod("Vmomi.LicenseManager.QuerySourceAvailability", "QuerySourceAvailability");
          map.AddMethod("Vmomi.LicenseManager.QueryUsage", "QueryUsage");
          map.AddMethod("Vmomi.LicenseManager.SetEdition", "SetEdition");

@@ -12,6 +12,7 @@ namespace Vmomi.Host {
       protected string mEbx;
       protected string mEcx;
       protected string mEdx;
+      protected string mVendor;
       [global::QuabeVia.FilteredAsAttribute("level")]
       public int Level {
          get { return this.mLevel; }
@@ -40,6 +41,12 @@ namespace Vmomi.Host {
       public string Edx {
          get { return this.mEdx; }
          set { this.mEdx = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("vendor")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string Vendor {
+         get { return this.mVendor; }
+         set { this.mVendor = value; }
       }
    }
    [System.Serializable]

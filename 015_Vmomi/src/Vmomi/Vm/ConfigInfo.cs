@@ -34,6 +34,17 @@ namespace Vmomi.Vm {
       protected string mUuid = "";
       protected global::Vmomi.VApp.VmConfigInfo mVAppConfig;
       protected string mVersion = "";
+      protected string mAlternateGuestName;
+      protected string mFirmware;
+      protected global::Vmomi.Vm.BootOptions mBootOptions;
+      protected global::Vmomi.ResourceAllocationInfo mCpuAllocation;
+      protected global::Vmomi.Vm.AffinityInfo mCpuAffinity;
+      protected global::Vmomi.Vm.AffinityInfo mMemoryAffinity;
+      protected global::Vmomi.Vm.NetworkShaperInfo mNetworkShaper;
+      protected bool? mCpuHotAddEnabled;
+      protected bool? mCpuHotRemoveEnabled;
+      protected bool? mMemoryHotAddEnabled;
+      protected string mSwapPlacement;
       [global::QuabeVia.FilteredAsAttribute("template")]
       public bool Template {
          get { return this.mTemplate; }
@@ -188,6 +199,72 @@ namespace Vmomi.Vm {
          get { return this.mVersion; }
          set { this.mVersion = value; }
       }
+      [global::QuabeVia.FilteredAsAttribute("alternateGuestName")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string AlternateGuestName {
+         get { return this.mAlternateGuestName; }
+         set { this.mAlternateGuestName = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("firmware")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string Firmware {
+         get { return this.mFirmware; }
+         set { this.mFirmware = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("bootOptions")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.Vm.BootOptions BootOptions {
+         get { return this.mBootOptions; }
+         set { this.mBootOptions = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("cpuAllocation")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.ResourceAllocationInfo CpuAllocation {
+         get { return this.mCpuAllocation; }
+         set { this.mCpuAllocation = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("cpuAffinity")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.Vm.AffinityInfo CpuAffinity {
+         get { return this.mCpuAffinity; }
+         set { this.mCpuAffinity = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("memoryAffinity")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.Vm.AffinityInfo MemoryAffinity {
+         get { return this.mMemoryAffinity; }
+         set { this.mMemoryAffinity = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("networkShaper")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.Vm.NetworkShaperInfo NetworkShaper {
+         get { return this.mNetworkShaper; }
+         set { this.mNetworkShaper = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("cpuHotAddEnabled")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool? CpuHotAddEnabled {
+         get { return this.mCpuHotAddEnabled; }
+         set { this.mCpuHotAddEnabled = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("cpuHotRemoveEnabled")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool? CpuHotRemoveEnabled {
+         get { return this.mCpuHotRemoveEnabled; }
+         set { this.mCpuHotRemoveEnabled = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("memoryHotAddEnabled")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool? MemoryHotAddEnabled {
+         get { return this.mMemoryHotAddEnabled; }
+         set { this.mMemoryHotAddEnabled = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("swapPlacement")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string SwapPlacement {
+         get { return this.mSwapPlacement; }
+         set { this.mSwapPlacement = value; }
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class DatastoreUrlPair : global::Vmomi.DynamicData {
@@ -240,6 +317,7 @@ namespace Vmomi.Vm {
          vmDirectory,
          hostLocal,
          @default,
+         inherit,
       }
    }
 }

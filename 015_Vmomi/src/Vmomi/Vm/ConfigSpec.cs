@@ -43,6 +43,7 @@ namespace Vmomi.Vm {
       protected string mVersion;
       protected bool? mVirtualICH7MPresent;
       protected bool? mVirtualSMCPresent;
+      protected string mSwapPlacement;
       [global::QuabeVia.FilteredAsAttribute("alternateGuestName")]
       [global::QuabeVia.OptionalAttribute()]
       public string AlternateGuestName {
@@ -258,6 +259,12 @@ namespace Vmomi.Vm {
       public bool? VirtualSMCPresent {
          get { return this.mVirtualSMCPresent; }
          set { this.mVirtualSMCPresent = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("swapPlacement")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string SwapPlacement {
+         get { return this.mSwapPlacement; }
+         set { this.mSwapPlacement = value; }
       }
       public enum NpivWwnOp {
          generate,

@@ -60,5 +60,10 @@ namespace Vmomi.Vm {
          checkpoint,
          guestStandby,
       }
+      public enum PowerOpType {
+         soft,
+         hard,
+         preset,
+      }
    }
 }

@@ -1017,6 +1017,10 @@ namespace VmomiSupport.Reflection {
          Define1119(r);
          Define1120(r);
          Define1121(r);
+         Define1122(r);
+         Define1124(r);
+         Define1125(r);
+         Define1126(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -13935,12 +13939,13 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.ConnectSpec();
       }
       private static void Define601(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
          fields.Add(new ReflectorFieldInfo("level", new ReflectorFieldGetter(Get601__Level), new ReflectorFieldSetter(Set601__Level)));
          fields.Add(new ReflectorFieldInfo("eax", new ReflectorFieldGetter(Get601__Eax), new ReflectorFieldSetter(Set601__Eax)));
          fields.Add(new ReflectorFieldInfo("ebx", new ReflectorFieldGetter(Get601__Ebx), new ReflectorFieldSetter(Set601__Ebx)));
          fields.Add(new ReflectorFieldInfo("ecx", new ReflectorFieldGetter(Get601__Ecx), new ReflectorFieldSetter(Set601__Ecx)));
          fields.Add(new ReflectorFieldInfo("edx", new ReflectorFieldGetter(Get601__Edx), new ReflectorFieldSetter(Set601__Edx)));
+         fields.Add(new ReflectorFieldInfo("vendor", new ReflectorFieldGetter(Get601__Vendor), new ReflectorFieldSetter(Set601__Vendor)));
          r.AddFields(typeof(global::Vmomi.Host.CpuIdInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.CpuIdInfo), new ReflectorConstructor(Create601));
          r.AddArrayConstructor(typeof(global::Vmomi.Host.CpuIdInfoArray), new ReflectorArrayConstructor(CreateArrayOf601));
@@ -13974,6 +13979,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set601__Edx(object dst, object fieldValue) {
          ((global::Vmomi.Host.CpuIdInfo)dst).Edx = (string)fieldValue;
+      }
+      private static object Get601__Vendor(object src) {
+         return ((global::Vmomi.Host.CpuIdInfo)src).Vendor;
+      }
+      private static void Set601__Vendor(object dst, object fieldValue) {
+         ((global::Vmomi.Host.CpuIdInfo)dst).Vendor = (string)fieldValue;
       }
       private static object Create601() {
          return new global::Vmomi.Host.CpuIdInfo();
@@ -20224,7 +20235,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.RuntimeInfo();
       }
       private static void Define815(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(27);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(38);
          fields.Add(new ReflectorFieldInfo("template", new ReflectorFieldGetter(Get815__Template), new ReflectorFieldSetter(Set815__Template)));
          fields.Add(new ReflectorFieldInfo("ftInfo", new ReflectorFieldGetter(Get815__FtInfo), new ReflectorFieldSetter(Set815__FtInfo)));
          fields.Add(new ReflectorFieldInfo("managedBy", new ReflectorFieldGetter(Get815__ManagedBy), new ReflectorFieldSetter(Set815__ManagedBy)));
@@ -20252,6 +20263,17 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("uuid", new ReflectorFieldGetter(Get815__Uuid), new ReflectorFieldSetter(Set815__Uuid)));
          fields.Add(new ReflectorFieldInfo("vAppConfig", new ReflectorFieldGetter(Get815__VAppConfig), new ReflectorFieldSetter(Set815__VAppConfig)));
          fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get815__Version), new ReflectorFieldSetter(Set815__Version)));
+         fields.Add(new ReflectorFieldInfo("alternateGuestName", new ReflectorFieldGetter(Get815__AlternateGuestName), new ReflectorFieldSetter(Set815__AlternateGuestName)));
+         fields.Add(new ReflectorFieldInfo("firmware", new ReflectorFieldGetter(Get815__Firmware), new ReflectorFieldSetter(Set815__Firmware)));
+         fields.Add(new ReflectorFieldInfo("bootOptions", new ReflectorFieldGetter(Get815__BootOptions), new ReflectorFieldSetter(Set815__BootOptions)));
+         fields.Add(new ReflectorFieldInfo("cpuAllocation", new ReflectorFieldGetter(Get815__CpuAllocation), new ReflectorFieldSetter(Set815__CpuAllocation)));
+         fields.Add(new ReflectorFieldInfo("cpuAffinity", new ReflectorFieldGetter(Get815__CpuAffinity), new ReflectorFieldSetter(Set815__CpuAffinity)));
+         fields.Add(new ReflectorFieldInfo("memoryAffinity", new ReflectorFieldGetter(Get815__MemoryAffinity), new ReflectorFieldSetter(Set815__MemoryAffinity)));
+         fields.Add(new ReflectorFieldInfo("networkShaper", new ReflectorFieldGetter(Get815__NetworkShaper), new ReflectorFieldSetter(Set815__NetworkShaper)));
+         fields.Add(new ReflectorFieldInfo("cpuHotAddEnabled", new ReflectorFieldGetter(Get815__CpuHotAddEnabled), new ReflectorFieldSetter(Set815__CpuHotAddEnabled)));
+         fields.Add(new ReflectorFieldInfo("cpuHotRemoveEnabled", new ReflectorFieldGetter(Get815__CpuHotRemoveEnabled), new ReflectorFieldSetter(Set815__CpuHotRemoveEnabled)));
+         fields.Add(new ReflectorFieldInfo("memoryHotAddEnabled", new ReflectorFieldGetter(Get815__MemoryHotAddEnabled), new ReflectorFieldSetter(Set815__MemoryHotAddEnabled)));
+         fields.Add(new ReflectorFieldInfo("swapPlacement", new ReflectorFieldGetter(Get815__SwapPlacement), new ReflectorFieldSetter(Set815__SwapPlacement)));
          r.AddFields(typeof(global::Vmomi.Vm.ConfigInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.ConfigInfo), new ReflectorConstructor(Create815));
       }
@@ -20416,6 +20438,72 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set815__Version(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigInfo)dst).Version = (string)fieldValue;
+      }
+      private static object Get815__AlternateGuestName(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).AlternateGuestName;
+      }
+      private static void Set815__AlternateGuestName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).AlternateGuestName = (string)fieldValue;
+      }
+      private static object Get815__Firmware(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).Firmware;
+      }
+      private static void Set815__Firmware(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).Firmware = (string)fieldValue;
+      }
+      private static object Get815__BootOptions(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).BootOptions;
+      }
+      private static void Set815__BootOptions(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).BootOptions = (global::Vmomi.Vm.BootOptions)fieldValue;
+      }
+      private static object Get815__CpuAllocation(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).CpuAllocation;
+      }
+      private static void Set815__CpuAllocation(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).CpuAllocation = (global::Vmomi.ResourceAllocationInfo)fieldValue;
+      }
+      private static object Get815__CpuAffinity(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).CpuAffinity;
+      }
+      private static void Set815__CpuAffinity(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).CpuAffinity = (global::Vmomi.Vm.AffinityInfo)fieldValue;
+      }
+      private static object Get815__MemoryAffinity(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).MemoryAffinity;
+      }
+      private static void Set815__MemoryAffinity(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).MemoryAffinity = (global::Vmomi.Vm.AffinityInfo)fieldValue;
+      }
+      private static object Get815__NetworkShaper(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).NetworkShaper;
+      }
+      private static void Set815__NetworkShaper(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).NetworkShaper = (global::Vmomi.Vm.NetworkShaperInfo)fieldValue;
+      }
+      private static object Get815__CpuHotAddEnabled(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).CpuHotAddEnabled;
+      }
+      private static void Set815__CpuHotAddEnabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).CpuHotAddEnabled = (bool?)fieldValue;
+      }
+      private static object Get815__CpuHotRemoveEnabled(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).CpuHotRemoveEnabled;
+      }
+      private static void Set815__CpuHotRemoveEnabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).CpuHotRemoveEnabled = (bool?)fieldValue;
+      }
+      private static object Get815__MemoryHotAddEnabled(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).MemoryHotAddEnabled;
+      }
+      private static void Set815__MemoryHotAddEnabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).MemoryHotAddEnabled = (bool?)fieldValue;
+      }
+      private static object Get815__SwapPlacement(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).SwapPlacement;
+      }
+      private static void Set815__SwapPlacement(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).SwapPlacement = (string)fieldValue;
       }
       private static object Create815() {
          return new global::Vmomi.Vm.ConfigInfo();
@@ -20960,7 +21048,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.ConfigOptionDescriptorArray(capacity);
       }
       private static void Define839(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(36);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(37);
          fields.Add(new ReflectorFieldInfo("alternateGuestName", new ReflectorFieldGetter(Get839__AlternateGuestName), new ReflectorFieldSetter(Set839__AlternateGuestName)));
          fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get839__Annotation), new ReflectorFieldSetter(Set839__Annotation)));
          fields.Add(new ReflectorFieldInfo("bootOptions", new ReflectorFieldGetter(Get839__BootOptions), new ReflectorFieldSetter(Set839__BootOptions)));
@@ -20997,6 +21085,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get839__Version), new ReflectorFieldSetter(Set839__Version)));
          fields.Add(new ReflectorFieldInfo("virtualICH7MPresent", new ReflectorFieldGetter(Get839__VirtualICH7MPresent), new ReflectorFieldSetter(Set839__VirtualICH7MPresent)));
          fields.Add(new ReflectorFieldInfo("virtualSMCPresent", new ReflectorFieldGetter(Get839__VirtualSMCPresent), new ReflectorFieldSetter(Set839__VirtualSMCPresent)));
+         fields.Add(new ReflectorFieldInfo("swapPlacement", new ReflectorFieldGetter(Get839__SwapPlacement), new ReflectorFieldSetter(Set839__SwapPlacement)));
          r.AddFields(typeof(global::Vmomi.Vm.ConfigSpec), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.ConfigSpec), new ReflectorConstructor(Create839));
       }
@@ -21215,6 +21304,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set839__VirtualSMCPresent(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).VirtualSMCPresent = (bool?)fieldValue;
+      }
+      private static object Get839__SwapPlacement(object src) {
+         return ((global::Vmomi.Vm.ConfigSpec)src).SwapPlacement;
+      }
+      private static void Set839__SwapPlacement(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigSpec)dst).SwapPlacement = (string)fieldValue;
       }
       private static object Create839() {
          return new global::Vmomi.Vm.ConfigSpec();
@@ -22290,7 +22385,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo();
       }
       private static void Define898(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(8);
          fields.Add(new ReflectorFieldInfo("autoAssignController", new ReflectorFieldGetter(Get898__AutoAssignController), new ReflectorFieldSetter(Set898__AutoAssignController)));
          fields.Add(new ReflectorFieldInfo("backingOption", new ReflectorFieldGetter(Get898__BackingOption_), new ReflectorFieldSetter(Set898__BackingOption_)));
          fields.Add(new ReflectorFieldInfo("connectOption", new ReflectorFieldGetter(Get898__ConnectOption_), new ReflectorFieldSetter(Set898__ConnectOption_)));
@@ -22298,6 +22393,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("defaultBackingOptionIndex", new ReflectorFieldGetter(Get898__DefaultBackingOptionIndex), new ReflectorFieldSetter(Set898__DefaultBackingOptionIndex)));
          fields.Add(new ReflectorFieldInfo("deprecated", new ReflectorFieldGetter(Get898__Deprecated), new ReflectorFieldSetter(Set898__Deprecated)));
          fields.Add(new ReflectorFieldInfo("plugAndPlay", new ReflectorFieldGetter(Get898__PlugAndPlay), new ReflectorFieldSetter(Set898__PlugAndPlay)));
+         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get898__Type), new ReflectorFieldSetter(Set898__Type)));
          r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption), new ReflectorConstructor(Create898));
          r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOptionArray), new ReflectorArrayConstructor(CreateArrayOf898));
@@ -22343,6 +22439,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set898__PlugAndPlay(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).PlugAndPlay = (bool)fieldValue;
+      }
+      private static object Get898__Type(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).Type;
+      }
+      private static void Set898__Type(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).Type = (System.Type)fieldValue;
       }
       private static object Create898() {
          return new global::Vmomi.Vm.Device.VirtualDeviceOption();
@@ -22483,12 +22585,13 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.Device.VirtualDisk.FlatVer1BackingInfo();
       }
       private static void Define909(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
          fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get909__DiskMode), new ReflectorFieldSetter(Set909__DiskMode)));
          fields.Add(new ReflectorFieldInfo("eagerlyScrub", new ReflectorFieldGetter(Get909__EagerlyScrub), new ReflectorFieldSetter(Set909__EagerlyScrub)));
          fields.Add(new ReflectorFieldInfo("split", new ReflectorFieldGetter(Get909__Split), new ReflectorFieldSetter(Set909__Split)));
          fields.Add(new ReflectorFieldInfo("thinProvisioned", new ReflectorFieldGetter(Get909__ThinProvisioned), new ReflectorFieldSetter(Set909__ThinProvisioned)));
          fields.Add(new ReflectorFieldInfo("writeThrough", new ReflectorFieldGetter(Get909__WriteThrough), new ReflectorFieldSetter(Set909__WriteThrough)));
+         fields.Add(new ReflectorFieldInfo("parent", new ReflectorFieldGetter(Get909__Parent), new ReflectorFieldSetter(Set909__Parent)));
          r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo), new ReflectorConstructor(Create909));
       }
@@ -22522,6 +22625,12 @@ namespace VmomiSupport.Reflection {
       private static void Set909__WriteThrough(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).WriteThrough = (bool?)fieldValue;
       }
+      private static object Get909__Parent(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).Parent;
+      }
+      private static void Set909__Parent(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).Parent = (global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)fieldValue;
+      }
       private static object Create909() {
          return new global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo();
       }
@@ -22532,11 +22641,12 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.Device.VirtualDisk.PartitionedRawDiskVer2BackingInfo();
       }
       private static void Define911(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
          fields.Add(new ReflectorFieldInfo("compatibilityMode", new ReflectorFieldGetter(Get911__CompatibilityMode), new ReflectorFieldSetter(Set911__CompatibilityMode)));
          fields.Add(new ReflectorFieldInfo("deviceName", new ReflectorFieldGetter(Get911__DeviceName), new ReflectorFieldSetter(Set911__DeviceName)));
          fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get911__DiskMode), new ReflectorFieldSetter(Set911__DiskMode)));
          fields.Add(new ReflectorFieldInfo("lunUuid", new ReflectorFieldGetter(Get911__LunUuid), new ReflectorFieldSetter(Set911__LunUuid)));
+         fields.Add(new ReflectorFieldInfo("parent", new ReflectorFieldGetter(Get911__Parent), new ReflectorFieldSetter(Set911__Parent)));
          r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo), new ReflectorConstructor(Create911));
       }
@@ -22564,6 +22674,12 @@ namespace VmomiSupport.Reflection {
       private static void Set911__LunUuid(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).LunUuid = (string)fieldValue;
       }
+      private static object Get911__Parent(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)src).Parent;
+      }
+      private static void Set911__Parent(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).Parent = (global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)fieldValue;
+      }
       private static object Create911() {
          return new global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo();
       }
@@ -22580,10 +22696,11 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.Device.VirtualDisk.SparseVer1BackingInfo();
       }
       private static void Define914(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get914__DiskMode), new ReflectorFieldSetter(Set914__DiskMode)));
          fields.Add(new ReflectorFieldInfo("split", new ReflectorFieldGetter(Get914__Split), new ReflectorFieldSetter(Set914__Split)));
          fields.Add(new ReflectorFieldInfo("writeThrough", new ReflectorFieldGetter(Get914__WriteThrough), new ReflectorFieldSetter(Set914__WriteThrough)));
+         fields.Add(new ReflectorFieldInfo("parent", new ReflectorFieldGetter(Get914__Parent), new ReflectorFieldSetter(Set914__Parent)));
          r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo), new ReflectorConstructor(Create914));
       }
@@ -22604,6 +22721,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set914__WriteThrough(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)dst).WriteThrough = (bool?)fieldValue;
+      }
+      private static object Get914__Parent(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)src).Parent;
+      }
+      private static void Set914__Parent(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)dst).Parent = (global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)fieldValue;
       }
       private static object Create914() {
          return new global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo();
@@ -26523,91 +26646,147 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.TaskReasonSystem();
       }
       private static void Define1118(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1118));
-         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1118));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1118__Type), new ReflectorFieldSetter(Set1118__Type)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1118__Name), new ReflectorFieldSetter(Set1118__Name)));
+         r.AddFields(typeof(global::Vmomi.Fault.ResourceInUse), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.ResourceInUse), new ReflectorConstructor(Create1118));
+      }
+      private static object Get1118__Type(object src) {
+         return ((global::Vmomi.Fault.ResourceInUse)src).Type;
+      }
+      private static void Set1118__Type(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ResourceInUse)dst).Type = (string)fieldValue;
+      }
+      private static object Get1118__Name(object src) {
+         return ((global::Vmomi.Fault.ResourceInUse)src).Name;
+      }
+      private static void Set1118__Name(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ResourceInUse)dst).Name = (string)fieldValue;
       }
       private static object Create1118() {
-         return new global::Vmomi.LocalizationManager();
-      }
-      private static object CreateArrayOf1118(int capacity) {
-         return new global::Vmomi.LocalizationManagerArray(capacity);
+         return new global::Vmomi.Fault.ResourceInUse();
       }
       private static void Define1119(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1119__ModuleName), new ReflectorFieldSetter(Set1119__ModuleName)));
-         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1119__CatalogName), new ReflectorFieldSetter(Set1119__CatalogName)));
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1119__Locale), new ReflectorFieldSetter(Set1119__Locale)));
-         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1119__CatalogUri), new ReflectorFieldSetter(Set1119__CatalogUri)));
-         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
-         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1119));
-         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1119));
-      }
-      private static object Get1119__ModuleName(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
-      }
-      private static void Set1119__ModuleName(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
-      }
-      private static object Get1119__CatalogName(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
-      }
-      private static void Set1119__CatalogName(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
-      }
-      private static object Get1119__Locale(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
-      }
-      private static void Set1119__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
-      }
-      private static object Get1119__CatalogUri(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
-      }
-      private static void Set1119__CatalogUri(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1119));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1119));
       }
       private static object Create1119() {
-         return new global::Vmomi.LocalizationManager.MessageCatalog();
+         return new global::Vmomi.LocalizationManager();
       }
       private static object CreateArrayOf1119(int capacity) {
-         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
+         return new global::Vmomi.LocalizationManagerArray(capacity);
       }
       private static void Define1120(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1120__Privilege), new ReflectorFieldSetter(Set1120__Privilege)));
-         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1120__PrivilegeGroup), new ReflectorFieldSetter(Set1120__PrivilegeGroup)));
-         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
-         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1120));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1120__ModuleName), new ReflectorFieldSetter(Set1120__ModuleName)));
+         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1120__CatalogName), new ReflectorFieldSetter(Set1120__CatalogName)));
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1120__Locale), new ReflectorFieldSetter(Set1120__Locale)));
+         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1120__CatalogUri), new ReflectorFieldSetter(Set1120__CatalogUri)));
+         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1120));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1120));
       }
-      private static object Get1120__Privilege(object src) {
-         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
+      private static object Get1120__ModuleName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
       }
-      private static void Set1120__Privilege(object dst, object fieldValue) {
-         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1120__ModuleName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
       }
-      private static object Get1120__PrivilegeGroup(object src) {
-         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
+      private static object Get1120__CatalogName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
       }
-      private static void Set1120__PrivilegeGroup(object dst, object fieldValue) {
-         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1120__CatalogName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
+      }
+      private static object Get1120__Locale(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
+      }
+      private static void Set1120__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1120__CatalogUri(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
+      }
+      private static void Set1120__CatalogUri(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
       }
       private static object Create1120() {
-         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+         return new global::Vmomi.LocalizationManager.MessageCatalog();
+      }
+      private static object CreateArrayOf1120(int capacity) {
+         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
       }
       private static void Define1121(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1121__MethodInfo), new ReflectorFieldSetter(Set1121__MethodInfo)));
-         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
-         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1121));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1121__Privilege), new ReflectorFieldSetter(Set1121__Privilege)));
+         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1121__PrivilegeGroup), new ReflectorFieldSetter(Set1121__PrivilegeGroup)));
+         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1121));
       }
-      private static object Get1121__MethodInfo(object src) {
-         return ((global::Vmomi.TaskDescription)src).MethodInfo;
+      private static object Get1121__Privilege(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
       }
-      private static void Set1121__MethodInfo(object dst, object fieldValue) {
-         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1121__Privilege(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Get1121__PrivilegeGroup(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
+      }
+      private static void Set1121__PrivilegeGroup(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
       }
       private static object Create1121() {
+         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+      }
+      private static void Define1122(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1122__MethodInfo), new ReflectorFieldSetter(Set1122__MethodInfo)));
+         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1122));
+      }
+      private static object Get1122__MethodInfo(object src) {
+         return ((global::Vmomi.TaskDescription)src).MethodInfo;
+      }
+      private static void Set1122__MethodInfo(object dst, object fieldValue) {
+         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Create1122() {
          return new global::Vmomi.TaskDescription();
+      }
+      private static void Define1124(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1124));
+      }
+      private static object Create1124() {
+         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
+      }
+      private static void Define1125(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1125__Id), new ReflectorFieldSetter(Set1125__Id)));
+         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1125__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1125__AllowUnrestrictedCommunication)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1125));
+      }
+      private static object Get1125__Id(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
+      }
+      private static void Set1125__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
+      }
+      private static object Get1125__AllowUnrestrictedCommunication(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
+      }
+      private static void Set1125__AllowUnrestrictedCommunication(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
+      }
+      private static object Create1125() {
+         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+      }
+      private static void Define1126(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1126));
+      }
+      private static object Create1126() {
+         return new global::Vmomi.Vm.Device.VirtualVMCIDeviceOption();
       }
    }
 }

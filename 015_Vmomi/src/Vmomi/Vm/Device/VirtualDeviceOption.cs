@@ -14,6 +14,7 @@ namespace Vmomi.Vm.Device {
       protected int? mDefaultBackingOptionIndex;
       protected bool mDeprecated;
       protected bool mPlugAndPlay;
+      protected System.Type mType;
       [global::QuabeVia.FilteredAsAttribute("autoAssignController")]
       [global::QuabeVia.OptionalAttribute()]
       public global::Vmomi.Option.BoolOption AutoAssignController {
@@ -53,6 +54,11 @@ namespace Vmomi.Vm.Device {
       public bool PlugAndPlay {
          get { return this.mPlugAndPlay; }
          set { this.mPlugAndPlay = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("type")]
+      public System.Type Type {
+         get { return this.mType; }
+         set { this.mType = value; }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]

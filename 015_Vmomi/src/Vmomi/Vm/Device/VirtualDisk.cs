@@ -45,6 +45,7 @@ namespace Vmomi.Vm.Device {
          protected bool? mSplit;
          protected bool? mThinProvisioned;
          protected bool? mWriteThrough;
+         protected global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo mParent;
          [global::QuabeVia.FilteredAsAttribute("diskMode")]
          public string DiskMode {
             get { return this.mDiskMode; }
@@ -74,6 +75,12 @@ namespace Vmomi.Vm.Device {
             get { return this.mWriteThrough; }
             set { this.mWriteThrough = value; }
          }
+         [global::QuabeVia.FilteredAsAttribute("parent")]
+         [global::QuabeVia.OptionalAttribute()]
+         public global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo Parent {
+            get { return this.mParent; }
+            set { this.mParent = value; }
+         }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
@@ -92,6 +99,7 @@ namespace Vmomi.Vm.Device {
          protected string mDeviceName;
          protected string mDiskMode;
          protected string mLunUuid;
+         protected global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo mParent;
          [global::QuabeVia.FilteredAsAttribute("compatibilityMode")]
          [global::QuabeVia.OptionalAttribute()]
          public string CompatibilityMode {
@@ -115,6 +123,12 @@ namespace Vmomi.Vm.Device {
          public string LunUuid {
             get { return this.mLunUuid; }
             set { this.mLunUuid = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("parent")]
+         [global::QuabeVia.OptionalAttribute()]
+         public global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo Parent {
+            get { return this.mParent; }
+            set { this.mParent = value; }
          }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
@@ -140,6 +154,7 @@ namespace Vmomi.Vm.Device {
          protected string mDiskMode = "";
          protected bool? mSplit;
          protected bool? mWriteThrough;
+         protected global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo mParent;
          [global::QuabeVia.FilteredAsAttribute("diskMode")]
          public string DiskMode {
             get { return this.mDiskMode; }
@@ -156,6 +171,12 @@ namespace Vmomi.Vm.Device {
          public bool? WriteThrough {
             get { return this.mWriteThrough; }
             set { this.mWriteThrough = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("parent")]
+         [global::QuabeVia.OptionalAttribute()]
+         public global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo Parent {
+            get { return this.mParent; }
+            set { this.mParent = value; }
          }
       }
    }

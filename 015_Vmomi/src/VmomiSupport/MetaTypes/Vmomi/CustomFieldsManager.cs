@@ -6,6 +6,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName AddFieldDefinition = null;
       public static readonly global::QuabeVia.MethodName RenameFieldDefinition = null;
       public static readonly global::QuabeVia.MethodName RemoveFieldDefinition = null;
+      public static readonly global::QuabeVia.MethodName SetField = null;
       public CustomFieldsManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -19,6 +20,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          AddFieldDefinition = mnp["AddFieldDefinition", "AddFieldDefinition"];
          RenameFieldDefinition = mnp["RenameFieldDefinition", "RenameFieldDefinition"];
          RemoveFieldDefinition = mnp["RemoveFieldDefinition", "RemoveFieldDefinition"];
+         SetField = mnp["SetField", "SetField"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.FieldDefArray Field {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.CustomFieldsManager.FieldDefArray(this._Provider, this._Path + this._Resolver + "field"); }

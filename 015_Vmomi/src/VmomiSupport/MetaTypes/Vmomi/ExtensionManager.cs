@@ -6,6 +6,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName FindExtension = null;
       public static readonly global::QuabeVia.MethodName UnregisterExtension = null;
       public static readonly global::QuabeVia.MethodName QueryExtensionDataUsage = null;
+      public static readonly global::QuabeVia.MethodName RegisterExtension = null;
       public ExtensionManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -19,6 +20,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          FindExtension = mnp["FindExtension", "FindExtension"];
          UnregisterExtension = mnp["UnregisterExtension", "UnregisterExtension"];
          QueryExtensionDataUsage = mnp["QueryExtensionDataUsage", "QueryExtensionDataUsage"];
+         RegisterExtension = mnp["RegisterExtension", "RegisterExtension"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.ExtensionArray ExtensionList {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.ExtensionArray(this._Provider, this._Path + this._Resolver + "extensionList"); }

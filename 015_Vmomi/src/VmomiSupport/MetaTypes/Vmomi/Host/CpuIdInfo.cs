@@ -26,6 +26,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
       public global::QuabeVia.PropertyPath Edx {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "edx", typeof(string)); }
       }
+      public global::QuabeVia.PropertyPath Vendor {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "vendor", typeof(string)); }
+      }
    }
    public class CpuIdInfoArray : global::VmomiSupport.PropertyContainer {
       public CpuIdInfoArray(System.Type pt, string pp) : base(pt, pp) {

@@ -92,6 +92,39 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
       public global::QuabeVia.PropertyPath Version {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "version", typeof(string)); }
       }
+      public global::QuabeVia.PropertyPath AlternateGuestName {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "alternateGuestName", typeof(string)); }
+      }
+      public global::QuabeVia.PropertyPath Firmware {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "firmware", typeof(string)); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Vm.BootOptions BootOptions {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.BootOptions(this._Provider, this._Path + this._Resolver + "bootOptions"); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.ResourceAllocationInfo CpuAllocation {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.ResourceAllocationInfo(this._Provider, this._Path + this._Resolver + "cpuAllocation"); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Vm.AffinityInfo CpuAffinity {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.AffinityInfo(this._Provider, this._Path + this._Resolver + "cpuAffinity"); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Vm.AffinityInfo MemoryAffinity {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.AffinityInfo(this._Provider, this._Path + this._Resolver + "memoryAffinity"); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.Vm.NetworkShaperInfo NetworkShaper {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.NetworkShaperInfo(this._Provider, this._Path + this._Resolver + "networkShaper"); }
+      }
+      public global::QuabeVia.PropertyPath CpuHotAddEnabled {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "cpuHotAddEnabled", typeof(bool?)); }
+      }
+      public global::QuabeVia.PropertyPath CpuHotRemoveEnabled {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "cpuHotRemoveEnabled", typeof(bool?)); }
+      }
+      public global::QuabeVia.PropertyPath MemoryHotAddEnabled {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "memoryHotAddEnabled", typeof(bool?)); }
+      }
+      public global::QuabeVia.PropertyPath SwapPlacement {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "swapPlacement", typeof(string)); }
+      }
       public class DatastoreUrlPair : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.Vm.ConfigInfo.DatastoreUrlPair);
          public DatastoreUrlPair(System.Type pt, string pp) : base(pt, pp) {

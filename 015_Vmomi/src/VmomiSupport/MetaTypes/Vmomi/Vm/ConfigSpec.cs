@@ -119,6 +119,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
       public global::QuabeVia.PropertyPath VirtualSMCPresent {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "virtualSMCPresent", typeof(bool?)); }
       }
+      public global::QuabeVia.PropertyPath SwapPlacement {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "swapPlacement", typeof(string)); }
+      }
    }
    public class ConfigSpecArray : global::VmomiSupport.PropertyContainer {
       public ConfigSpecArray(System.Type pt, string pp) : base(pt, pp) {

@@ -32,6 +32,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm.Device {
       public global::QuabeVia.PropertyPath PlugAndPlay {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "plugAndPlay", typeof(bool)); }
       }
+      public global::QuabeVia.PropertyPath Type {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "type", typeof(System.Type)); }
+      }
       public class BackingOption : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.Vm.Device.VirtualDeviceOption.BackingOption);
          public BackingOption(System.Type pt, string pp) : base(pt, pp) {

@@ -63,6 +63,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm.Device {
          public global::QuabeVia.PropertyPath WriteThrough {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "writeThrough", typeof(bool?)); }
          }
+         public global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo Parent {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo(this._Provider, this._Path + this._Resolver + "parent"); }
+         }
       }
       public class FlatVer2BackingInfoArray : global::VmomiSupport.PropertyContainer {
          public FlatVer2BackingInfoArray(System.Type pt, string pp) : base(pt, pp) {
@@ -110,6 +113,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm.Device {
          }
          public global::QuabeVia.PropertyPath LunUuid {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "lunUuid", typeof(string)); }
+         }
+         public global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo Parent {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo(this._Provider, this._Path + this._Resolver + "parent"); }
          }
       }
       public class RawDiskMappingVer1BackingInfoArray : global::VmomiSupport.PropertyContainer {
@@ -173,6 +179,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm.Device {
          }
          public global::QuabeVia.PropertyPath WriteThrough {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "writeThrough", typeof(bool?)); }
+         }
+         public global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo Parent {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo(this._Provider, this._Path + this._Resolver + "parent"); }
          }
       }
       public class SparseVer2BackingInfoArray : global::VmomiSupport.PropertyContainer {

@@ -1,0 +1,11 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Vm.Device {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class VirtualVMIROMOption : global::Vmomi.Vm.Device.VirtualDeviceOption {
+      public static new global::Vmomi.Vm.Device.VirtualVMIROMOption NewInstance() {
+         return (global::Vmomi.Vm.Device.VirtualVMIROMOption)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption));
+      }
+   }
+}
