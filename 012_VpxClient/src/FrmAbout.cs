@@ -58,7 +58,7 @@ namespace VpxClient
          // On error the server values stay null. Both server labels are then left empty, while the
          // client labels are still filled.
          if(method.Error != null) {
-            Utils.Log.Trace(method.Error.Message);
+            QuabeVia.Utils.Log.Trace(method.Error.Message);
          } else {
             Vmomi.ServiceInstanceContent content = method.ReturnValue as Vmomi.ServiceInstanceContent;
             if (content != null)

@@ -48,6 +48,14 @@ namespace VpxClient
       {
          VIDebug.Assert(condition, message, detailMessage);
       }
+
+      /// <summary>
+      /// An assertion that names the bug it guards against and that bug's priority.
+      /// </summary>
+      public static void AssertVSTF(int bug, int priority, bool condition, string message)
+      {
+         VIDebug.Assert(condition, message, "Bug " + bug + " (priority " + priority + ")");
+      }
    }
 
 }

@@ -153,7 +153,7 @@ namespace VpxClient.ClientSettings
          // Populate the data for the nav view for showing VMs option
          if (!IsNavViewNull())
          {
-            mShowVMsInInventory.Checked = VpxClient.Common.Globals.TheApp.MainView.InventoryView.NavView.ShowingType(VpxClientCommon.Util.Inventory.Types.VIRTUAL_MACHINE);
+            mShowVMsInInventory.Checked = VpxClient.Common.Globals.TheApp.MainView.InventoryView.NavView.ShowingType(VpxClientCommon.Util.Inventory.Types.VirtualMachine);
          }
          else
          {
@@ -643,7 +643,7 @@ namespace VpxClient.ClientSettings
          // Update whether VMs are shown in the inventory.
          if (!IsNavViewNull())
          {
-            VpxClient.Common.Globals.TheApp.MainView.InventoryView.NavView.ShowType(VpxClientCommon.Util.Inventory.Types.VIRTUAL_MACHINE, mShowVMsInInventory.Checked);
+            VpxClient.Common.Globals.TheApp.MainView.InventoryView.NavView.ShowType(VpxClientCommon.Util.Inventory.Types.VirtualMachine, mShowVMsInInventory.Checked);
          }
 
          // This runs before the getting-started and chart steps. Its own try/catch keeps a failure

@@ -14,16 +14,10 @@ using QuabeVia;
 using VpxClient.Common;
 using VpxClientCommon;
 using VpxClient.Common.Localization;
-using VpxClient.Common.PopupHelpers;
-using VpxClient.Common.Interfaces;
 using VpxClient.Common.Util;
 
-using VpxClientCommon.UI;
 using VpxClientCommon.Util;
-using VPLUtilV2;
-using VpxClient.Common.Theming;
 using EvteTo.CustomControls;
-using VpxClient.Log;
 using VpxClient.Toolbars;
 using VimSearchUI.Controllers;
 using VimSearchUI.Views;
@@ -31,16 +25,12 @@ using VimSearchUI.SimpleSearch;
 using Resources = VimSearchUI.Resources;
 using VmomiSupport;
 using VimSearchUI.Result;
-using VpxClientGraphics.Util.Result;
 using VpxClient.Search;
 using EvteTo.SearchControls;
 using EvteTo.SearchControls.Common;
 using EvteTo.SearchControls.Results;
 using EvteTo.SearchControls.Views;
 using VpxClient.Plugins;
-using VpxClient.Reports;
-using VpxClientCommon.Forms;
-using VpxClient.ImageLibrary.Datastore_Browser;
 using VpxClient.ImageLibrary;
 using ExtensionPoints = EvteTo.VIClient.Plugins2.ExtensionPoints;
 using VpxClient.SolutionManager;
@@ -631,9 +621,9 @@ namespace VpxClient.Home {
          }
 
          // find the list of installed plugins
-         PluginManager pm = null;
-         PluginManager[] allInstalledPluginManagers =
-            mVimContext.Data.AllProperties<PluginManager>();
+         Plugins.PluginManager pm = null;
+         Plugins.PluginManager[] allInstalledPluginManagers =
+            mVimContext.Data.AllProperties<Plugins.PluginManager>();
          if (allInstalledPluginManagers != null && allInstalledPluginManagers.Length > 0) {
             pm = allInstalledPluginManagers[0];
          }

@@ -9,6 +9,8 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using EvteTo.VIClient.Plugins;
 using EvteTo.CustomControls;
+using View = System.Windows.Forms.View;
+using ColumnStyle = EvteTo.CustomControls.ColumnStyle;
 
 namespace VpxClient.PluginManager {
 
@@ -131,11 +133,11 @@ namespace VpxClient.PluginManager {
             mComboParent.ValueMember = DISPLAY_MEMBER;
 
             if (mComboTreestyle.Enabled) {
-                mComboTreestyle.Items.Add(VpxClientCommon.TreeStyles.Default);
-                mComboTreestyle.Items.Add(VpxClientCommon.TreeStyles.Inventory);
-                mComboTreestyle.Items.Add(VpxClientCommon.TreeStyles.HostSds);
-                mComboTreestyle.Items.Add(VpxClientCommon.TreeStyles.VmFolder);
-                mComboTreestyle.Items.Add(VpxClientCommon.TreeStyles.DasClass);
+                mComboTreestyle.Items.Add(VpxClientCommon.TreeStyles.Unspecified);
+                mComboTreestyle.Items.Add(VpxClientCommon.TreeStyles.Physical);
+                mComboTreestyle.Items.Add(VpxClientCommon.TreeStyles.Virtual);
+                mComboTreestyle.Items.Add(VpxClientCommon.TreeStyles.Datastores);
+                mComboTreestyle.Items.Add(VpxClientCommon.TreeStyles.Networks);
                 mComboTreestyle.SelectedIndex = 0;
             }
 
@@ -356,7 +358,7 @@ namespace VpxClient.PluginManager {
 
                 // Tabs, and menus placed on a built-in extension point, keep the parent's text.
                 // Child menus keep the parent object instead.
-                if ((mType == PluginElementType.Tab) ||
+                if ((mType == PluginElementType.View) ||
                     (mType == PluginElementType.Menu &&
                      mMenuExtentionPoints.Contains(info.Text))) {
                     mDesc.Parent = info.Text;
@@ -368,9 +370,9 @@ namespace VpxClient.PluginManager {
 
                 #region Set up tree style
 
-                if (mType == PluginElementType.Tab) {
+                if (mType == PluginElementType.View) {
                     if (mComboTreestyle.SelectedItem.ToString() ==
-                        VpxClientCommon.TreeStyles.Default.ToString()) {
+                        VpxClientCommon.TreeStyles.Unspecified.ToString()) {
                         // Default is stored as null. When editing, a null tree style is left
                         // alone, so the combo stays on Default at index 0.
                         mDesc.TreeStyle = null;
@@ -485,7 +487,7 @@ namespace VpxClient.PluginManager {
 
             // A URL is required for tabs and for menus without children. Menus with children may
             // leave it empty.
-            if (mType == PluginElementType.Tab ||
+            if (mType == PluginElementType.View ||
                (mType == PluginElementType.Menu && !mHasChildren)) {
                 if (mTextUrl.Text.Trim() == string.Empty) {
                     Dialogs.ShowError(Resource.GetString("ScriptPlugin.AddEditPluginElement.EmptyUrlError"));

@@ -115,7 +115,7 @@ namespace VpxClient.PluginManager
             return;
          }
 
-         if (type == NotificationType.NonBlocking) {
+         if (type == NotificationType.Async) {
             // Non-blocking posts the handler to the current synchronization context, so it runs
             // later on the UI thread; this requires SynchronizationContext.Current to be set on
             // the calling thread.

@@ -1,7 +1,6 @@
 #region Using Directives
 
 using EvteTo.VIClient.Plugins;
-using EvteTo.VIClient.Plugins.DataAccess;
 using VpxClient.Plugins;
 
 #endregion

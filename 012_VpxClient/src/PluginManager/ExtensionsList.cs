@@ -11,7 +11,7 @@ using System.Security;
 using System.Security.Authentication;
 using System.Windows.Forms;
 using QuabeVia.Utils;
-using QuabeVia.Utils.Diagnostics;
+using static QuabeVia.Utils.Diagnostics;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VmomiSupport;

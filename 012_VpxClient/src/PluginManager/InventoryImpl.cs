@@ -129,16 +129,16 @@ namespace VpxClient.PluginManager
                 {
                   switch (Globals.TheNavView.TreeStyle)
                   {
-                    case TreeStyles.PhysicalTree:
+                    case TreeStyles.Physical:
                       viewStyle = "Physical";
                       break;
-                    case TreeStyles.VirtualTree:
+                    case TreeStyles.Virtual:
                       viewStyle = "Virtual";
                       break;
-                    case TreeStyles.DatastoreTree:
+                    case TreeStyles.Datastores:
                       viewStyle = "Datastores";
                       break;
-                    case TreeStyles.NetworkTree:
+                    case TreeStyles.Networks:
                       viewStyle = "Networks";
                       break;
                   }

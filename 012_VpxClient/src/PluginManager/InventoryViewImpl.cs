@@ -53,7 +53,7 @@ namespace VpxClient.PluginManager
          {
             TreeStyles treeStyle = Utils.ToTreeStyle(value);
             // A string that maps to no known style is ignored, and the current style is kept.
-            if(treeStyle == TreeStyles.None)
+            if(treeStyle == TreeStyles.Unspecified)
             {
                return;
             }

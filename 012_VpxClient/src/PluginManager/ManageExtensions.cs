@@ -6,7 +6,6 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Plugins;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
-using VpxClientCommon.WebAccess;
 
 namespace VpxClient.PluginManager
 {

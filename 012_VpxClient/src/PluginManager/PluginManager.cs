@@ -11,6 +11,9 @@ using System.Reflection;
 using VmomiSupport;
 
 using EvteTo.VIClient.Plugins;
+using PermissionsManager = VmomiSupport.PermissionsManager;
+using PrivilegeUpdateArgs = EvteTo.VIClient.Plugins.PrivilegeUpdateArgs;
+using PrivilegeId = EvteTo.VIClient.Plugins.PrivilegeId;
 
 namespace VpxClient.PluginManager {
    class MethodInvocabilitySubscriptionHandle : SubscriptionHandle {

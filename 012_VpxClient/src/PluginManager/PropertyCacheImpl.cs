@@ -44,7 +44,7 @@ namespace VpxClient.PluginManager
             return null;
          }
 
-         object value = Inventory.Utils.GetPropertyValue(node, propertyPath);
+         object value = VmomiSupport.Inventory.Utils.GetPropertyValue(node, propertyPath);
          if (value == null) {
             return null;
          }

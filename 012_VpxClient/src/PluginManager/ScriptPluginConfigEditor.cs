@@ -9,16 +9,7 @@ using VpxClientCommon.Util;
 using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using VpxClient.Common.Views.Properties;
-using VpxClient.Common.Config;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Log;
-using VpxClient.Common.CustomAttributes;
-using VpxClient.Views.LicenseManagement;
-using VpxClient.Views.BaseViews;
-using VpxClient.ViewList;
-using VpxClient.SearchCore;
-using VpxClient.Model;
 
 namespace VpxClient.PluginManager {
    [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Maintainability", "CA1506:AvoidExcessiveClassCoupling", Justification = "InitializeComponent method")]

@@ -7,7 +7,6 @@ namespace VpxClient.PluginManager
    using System.Windows.Forms;
    using System.Xml;
 
-   using Vim25Api;
 
    /// <summary>
    /// A list of the command and view entries from ConfigXmlDoc. Each item's tag holds its

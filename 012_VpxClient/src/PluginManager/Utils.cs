@@ -29,10 +29,10 @@ namespace VpxClient.PluginManager
       /// Only the four listed styles are turned into text; any other value gives an empty string.
       /// </summary>
       public static string ToString(TreeStyles treeStyle) {
-         if (treeStyle == TreeStyles.None ||
-             treeStyle == TreeStyles.Light ||
-             treeStyle == TreeStyles.Plain ||
-             treeStyle == TreeStyles.Windows) {
+         if (treeStyle == TreeStyles.Physical ||
+             treeStyle == TreeStyles.Virtual ||
+             treeStyle == TreeStyles.Datastores ||
+             treeStyle == TreeStyles.Networks) {
              return treeStyle.ToString();
          }
          return "";
@@ -47,10 +47,10 @@ namespace VpxClient.PluginManager
 
          /*type safe as well as fail safe*/
          TreeStyles retval = (TreeStyles) Enum.Parse(typeof(TreeStyles), style);
-         if (retval == TreeStyles.None ||
-             retval == TreeStyles.Light ||
-             retval == TreeStyles.Plain ||
-             retval == TreeStyles.Windows) {
+         if (retval == TreeStyles.Physical ||
+             retval == TreeStyles.Virtual ||
+             retval == TreeStyles.Datastores ||
+             retval == TreeStyles.Networks) {
             return retval;
          }
          else {

@@ -801,7 +801,7 @@ namespace VpxClient.Plugins {
             }
         }
 
-        public void BeforeAdded(VpxClientCommon.ManagedVimComponent parent) {
+        public void BeforeAdded(ManagedVimComponent parent) {
                 if (_activateBeforeAdd) {
                     _extension.Activate();
                 }

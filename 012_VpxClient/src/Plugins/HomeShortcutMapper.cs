@@ -8,7 +8,7 @@ using EvteTo.VIClient.Plugins2;
 
 using VpxClientCommon.Localization;
 using VpxClient.Home;
-using static VpxClientCommon.HomeShortcut;
+using VpxClientCommon; using static VpxClientCommon.HomeShortcut;
 using EvteTo.CustomControls;
 using System.Drawing;
 

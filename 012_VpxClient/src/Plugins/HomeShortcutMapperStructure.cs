@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using VpxClientCommon.HomeShortcut;
+using VpxClientCommon; using static VpxClientCommon.HomeShortcut;
 
 namespace VpxClient.Plugins
 {

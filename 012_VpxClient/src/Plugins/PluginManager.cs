@@ -17,7 +17,6 @@ namespace VpxClient.Plugins {
    using System.Runtime.Remoting.Messaging;
    using System.Collections.Generic;
    using EvteTo.VIClient.Plugins2;
-   using Utils = QuabeVia.Utils;
 
    internal class PluginManager
    {
@@ -444,9 +443,9 @@ namespace VpxClient.Plugins {
       // called from VpxClientApp.cs
       internal void DiscoverPlugins(string basePath) {
          Assembly asm = System.Reflection.Assembly.GetAssembly(typeof(EvteTo.VIClient.Plugins.VIApp));
-         Utils.AssemblyResolver.SetVIPluginsAssembly(asm);
-         Utils.Profiler profiler = new Utils.Profiler("DiscoverPluginsProfiler");
-         Utils.Log.Trace("Start : PluginManager.DiscoverPlugins");
+         QuabeVia.Utils.AssemblyResolver.SetVIPluginsAssembly(asm);
+         QuabeVia.Utils.Profiler profiler = new QuabeVia.Utils.Profiler("DiscoverPluginsProfiler");
+         QuabeVia.Utils.Log.Trace("Start : PluginManager.DiscoverPlugins");
          profiler.StartTiming();
          _syncContext = SynchronizationContext.Current;
          _pluginBasePath = basePath;
@@ -455,13 +454,13 @@ namespace VpxClient.Plugins {
          if (_knownPluginStore != null) {
             _knownPluginStore.BuildStore();
          }
-         Utils.Profiler dirProfiler = new Utils.Profiler("DirectoryProfiler");
+         QuabeVia.Utils.Profiler dirProfiler = new QuabeVia.Utils.Profiler("DirectoryProfiler");
          if (rootDir.Exists) {
             // process directories
             foreach (DirectoryInfo subDir in rootDir.GetDirectories()) {
                dirProfiler.StartTiming();
                ProcessDirectory(subDir);
-               Utils.Log.Trace("Plugins2.DiscoverPlugins processed directory (" + subDir.FullName + ") " + dirProfiler.StopTiming());
+               QuabeVia.Utils.Log.Trace("Plugins2.DiscoverPlugins processed directory (" + subDir.FullName + ") " + dirProfiler.StopTiming());
             }
             // process root dir for xml config files
             foreach (FileInfo configFile in rootDir.GetFiles()) {
@@ -471,25 +470,25 @@ namespace VpxClient.Plugins {
             }
          }
          _allPluginsDiscovered = true;
-         Utils.Log.Trace("Stop : PluginManager.DiscoverPlugins" + profiler.StopTiming());
+         QuabeVia.Utils.Log.Trace("Stop : PluginManager.DiscoverPlugins" + profiler.StopTiming());
       } // DiscoverPlugins
 
       internal void DiscoverNewPlugins() {
-         Utils.Profiler profiler = new Utils.Profiler("DiscoverNewPluginsProfiler");
+         QuabeVia.Utils.Profiler profiler = new QuabeVia.Utils.Profiler("DiscoverNewPluginsProfiler");
          profiler.StartTiming();
          if (string.IsNullOrEmpty(_pluginBasePath)) {
             return;
          }
          DirectoryInfo rootDir = new DirectoryInfo(_pluginBasePath);
-         Utils.Profiler dirProfiler = new Utils.Profiler("DirectoryProfiler");
+         QuabeVia.Utils.Profiler dirProfiler = new QuabeVia.Utils.Profiler("DirectoryProfiler");
          // process directories
          foreach (DirectoryInfo subDir in rootDir.GetDirectories()) {
             dirProfiler.StartTiming();
             ProcessDirectory(subDir);
-            Utils.Log.Trace("Plugins2.DiscoverPlugins processed directory (" + subDir.FullName + ") " + dirProfiler.StopTiming());
+            QuabeVia.Utils.Log.Trace("Plugins2.DiscoverPlugins processed directory (" + subDir.FullName + ") " + dirProfiler.StopTiming());
          }
 
-         Utils.Log.Trace("Plugins2.DiscoverNewPlugins completed in " + profiler.StopTiming());
+         QuabeVia.Utils.Log.Trace("Plugins2.DiscoverNewPlugins completed in " + profiler.StopTiming());
       } // DiscoverNewPlugins
 
       private bool ProcessDirectory(DirectoryInfo di) {
@@ -550,7 +549,7 @@ namespace VpxClient.Plugins {
                ServerInfoImpl.Cleanup();
                _knownPluginStore.Persist();
             } catch (Exception ex) {
-               Utils.Log.Trace(ex);
+               QuabeVia.Utils.Log.Trace(ex);
             }
          } finally {
             _plugins.Clear();
@@ -560,11 +559,11 @@ namespace VpxClient.Plugins {
       } // Cleanup
 
       internal void UnloadAll() {
-         Utils.Log.Trace("Start : PluginManager.UnloadAll", Utils.Log.TraceType.Plugin);
+         QuabeVia.Utils.Log.Trace("Start : PluginManager.UnloadAll", QuabeVia.Utils.Log.TraceType.Plugin);
          for (int i = _plugins.Count - 1; i >= 0; i--) {
             UnloadPlugin(_plugins[i], true);
          }
-         Utils.Log.Trace("End : PluginManager.UnloadAll", Utils.Log.TraceType.Plugin);
+         QuabeVia.Utils.Log.Trace("End : PluginManager.UnloadAll", QuabeVia.Utils.Log.TraceType.Plugin);
       } // UnloadAll
 
       internal void UnloadPlugin(PluginInformation info, bool removeFromCache) {
@@ -581,7 +580,7 @@ namespace VpxClient.Plugins {
                   try {
                      pve.PluginObject.Unload();
                   } catch (Exception ex) {
-                     Utils.Log.Trace(ex);
+                     QuabeVia.Utils.Log.Trace(ex);
                   }
                   // as per the update interface contract,
                   if (info is AssemblyPlugin) {
@@ -592,7 +591,7 @@ namespace VpxClient.Plugins {
                   try {
                      pve.VIAppImpl.Cleanup();
                   } catch (Exception ex) {
-                     Utils.Log.Trace(ex);
+                     QuabeVia.Utils.Log.Trace(ex);
                   }
                   pve.VIAppImpl = null;
                }
@@ -609,7 +608,7 @@ namespace VpxClient.Plugins {
                _plugins.Remove(info);
             }
          } catch (Exception ex) {
-            Utils.Log.Trace("Exception unloading " + info.Name, ex);
+            QuabeVia.Utils.Log.Trace("Exception unloading " + info.Name, ex);
          }
       } // UnloadPlugin
       #endregion
@@ -625,7 +624,7 @@ namespace VpxClient.Plugins {
       private bool ProcessDll(FileInfo fileInfo) {
          Assembly asm = null;
          try {
-            Utils.AssemblyResolver.PluginChildDir = fileInfo.Directory.FullName;
+            QuabeVia.Utils.AssemblyResolver.PluginChildDir = fileInfo.Directory.FullName;
             asm = System.Reflection.Assembly.ReflectionOnlyLoadFrom(fileInfo.FullName);
             // process the assembly
             PluginInformation pInfo = ProcessAssembly(asm);
@@ -662,10 +661,10 @@ namespace VpxClient.Plugins {
             // As of now, we ignore this assembly and let the normal flow happen
             return false;
          } catch (System.IO.FileLoadException fileLoadEx) {
-            Utils.Log.Trace(fileLoadEx.Message, Utils.Log.TraceType.Plugin);
+            QuabeVia.Utils.Log.Trace(fileLoadEx.Message, QuabeVia.Utils.Log.TraceType.Plugin);
             return false;
          } catch (Exception ex) {
-            Utils.Log.Trace(ex);
+            QuabeVia.Utils.Log.Trace(ex);
             return false;
          }
       } // ProcessDll
@@ -740,7 +739,7 @@ namespace VpxClient.Plugins {
                return true;
             }
          } catch (Exception ex) {
-            Utils.Log.Trace(ex);
+            QuabeVia.Utils.Log.Trace(ex);
          }
          return false;
       }
@@ -785,7 +784,7 @@ namespace VpxClient.Plugins {
                pluginType = asm.GetType(pluginTypeName, false, false);
             }
          } catch (Exception ex) {
-            Utils.Log.Trace(ex);
+            QuabeVia.Utils.Log.Trace(ex);
          } finally {
             if (pluginStoreItem != null && pluginType == null) {
                _knownPluginStore.RemoveItem(pluginStoreItem);
@@ -811,7 +810,7 @@ namespace VpxClient.Plugins {
                }
             }
          } catch (Exception ex) {
-            Utils.Log.Trace(ex);
+            QuabeVia.Utils.Log.Trace(ex);
          }
          if (pluginType != null) {
             _knownPluginStore.AddDiscoveredPlugin(asm, pluginType);
@@ -975,7 +974,7 @@ namespace VpxClient.Plugins {
                // if any of the pve loaded successfully
                success = LoadPlugin(info.PVEs[pluginInstCount], info, pluginServices) || success;
             } catch (Exception ex) {
-               Utils.Log.Trace(ex);
+               QuabeVia.Utils.Log.Trace(ex);
             }
             pluginInstCount--;
             serviceCount--;
@@ -1008,7 +1007,7 @@ namespace VpxClient.Plugins {
                vApp.UnloadEvent += UnloadEventHandler;
                LogPluginLoad(info);
             } catch (Exception ex) {
-               Utils.Log.Trace(ex);
+               QuabeVia.Utils.Log.Trace(ex);
                RollBackPluginLoad(pve, info, pluginServices, ex.Message);
             }finally {
                UnSetCurrentDirectoryFromPluginPath(assemblyPath);
@@ -1042,7 +1041,7 @@ namespace VpxClient.Plugins {
             msg.Append(" Extension.Key - ");
             msg.Append(sInfo.Key);
          }
-         Utils.Log.Trace(msg.ToString(), Utils.Log.TraceType.Plugin);
+         QuabeVia.Utils.Log.Trace(msg.ToString(), QuabeVia.Utils.Log.TraceType.Plugin);
       } // LogPluginPreLoad
 
       private void LogPluginLoad(PluginInformation info) {
@@ -1053,7 +1052,7 @@ namespace VpxClient.Plugins {
             msg.Append(" Extension.Key - ");
             msg.Append(sInfo.Key);
          }
-         Utils.Log.Trace(msg.ToString(), Utils.Log.TraceType.Plugin);
+         QuabeVia.Utils.Log.Trace(msg.ToString(), QuabeVia.Utils.Log.TraceType.Plugin);
       } // LogPluginLoad
 
       private void RollBackPluginLoad(PVE pve, PluginInformation info, List<VmomiSupport.Service> pluginServices, string errorMessage) {
@@ -1093,7 +1092,7 @@ namespace VpxClient.Plugins {
                info.ErrorString += string.Format(VpxClient.Common.Localization.Resource.GetString("Plugin.LoadError.VC"),
                          sb.ToString(), errorMessage);
             } catch (Exception ex) {
-               Utils.Log.Trace(ex);
+               QuabeVia.Utils.Log.Trace(ex);
             }
          }
       } // RollBackPluginLoad
@@ -1133,7 +1132,7 @@ namespace VpxClient.Plugins {
             // the plugin assemblies will be loaded in reflectiononly namespace only in the discovery phase
             if (pluginInfo.PluginAssembly.ReflectionOnly) {
                string processedAssDir = Path.GetDirectoryName(pluginInfo.PluginAssembly.Location);
-               Utils.AssemblyResolver.AddPath(processedAssDir);
+               QuabeVia.Utils.AssemblyResolver.AddPath(processedAssDir);
                pluginInfo.PluginAssembly = System.Reflection.Assembly.LoadFrom(pluginInfo.PluginAssembly.Location);
             }
             //If the pluginType implements ClientAPI v-1.0 we wrap it with the ProxyPlugin type
@@ -1146,7 +1145,7 @@ namespace VpxClient.Plugins {
                pluginObject = pluginInfo.PluginAssembly.CreateInstance(pluginInfo.PluginType.FullName) as Plugin;
             }
          } catch (Exception ex) {
-            Utils.Log.Trace(ex);
+            QuabeVia.Utils.Log.Trace(ex);
          } finally {
             UnSetCurrentDirectoryFromPluginPath(assemblyPath);
          }
@@ -1428,7 +1427,7 @@ namespace VpxClient.Plugins {
                   // if the plugin is not null
                   if (sPlugin != null) {
                      QuabeVia.Utils.Log.Trace("Plugins2: Script plugin object created for " + extension.Key,
-                                                           Utils.Log.TraceType.Plugin);
+                                                           QuabeVia.Utils.Log.TraceType.Plugin);
                      plugins.Add(sPlugin);
                      // for multivc supported plugins stop processing the plugins serially as we obtained the plugin config already
                      if (sPlugin.MultiVCSupported) {
@@ -1436,7 +1435,7 @@ namespace VpxClient.Plugins {
                      }
                   }
                } catch (Exception ex) {
-                  Utils.Log.Trace(ex);
+                  QuabeVia.Utils.Log.Trace(ex);
                }
             }
             if (_syncContext == null) {
@@ -1482,15 +1481,15 @@ namespace VpxClient.Plugins {
          if (extension == null || extension.Server == null) {
             return scriptConfiguration;
          }
-         Utils.Log.Trace("Plugins2: Processing script extension " + extension.Key,
-                              Utils.Log.TraceType.Plugin);
+         QuabeVia.Utils.Log.Trace("Plugins2: Processing script extension " + extension.Key,
+                              QuabeVia.Utils.Log.TraceType.Plugin);
          for (int j = 0; j < extension.Server.Count; j++) {
             Vmomi.Extension.ServerInfo s = extension.Server[j];
             if (s != null && s.Type == SCRIPT_PLUGIN_TYPE) {
                string plugInUrl = VpxClient.Common.Util.VCSpecificUrlTranslator.Translate(s.Url,
                                           ServerExtensionLookup.Instance.ServiceofExtension(extension));
                QuabeVia.Utils.Log.Trace("Plugins2: Downloading script xml configuration from : " + plugInUrl,
-                                        Utils.Log.TraceType.Plugin);
+                                        QuabeVia.Utils.Log.TraceType.Plugin);
                try {
                   scriptConfiguration = QuabeVia.Utils.WebQuery.Request(plugInUrl, DOWNLOAD_TIMEOUT_SEC);
                   if (!string.IsNullOrEmpty(scriptConfiguration)) {
@@ -1512,11 +1511,11 @@ namespace VpxClient.Plugins {
                return ScriptPlugin.Create(config, parentExtension, filename);
             } else {
                QuabeVia.Utils.Log.Trace("Plugins2:Error occured while loading configuration file: "
-                                                       + filename, Utils.Log.TraceType.Error);
+                                                       + filename, QuabeVia.Utils.Log.TraceType.Error);
             }
          } catch (Exception ex) {
             sb.Append(ex.Message);
-            Utils.Log.Trace(ex);
+            QuabeVia.Utils.Log.Trace(ex);
          }
          return null;
       } // CreateScriptPlugin
@@ -1541,7 +1540,7 @@ namespace VpxClient.Plugins {
                }
                _plugins.Add(info);
                QuabeVia.Utils.Log.Trace("Plugins2:Added script plugin " + registryKey + " to _plugins datastructure",
-                  Utils.Log.TraceType.Plugin);
+                  QuabeVia.Utils.Log.TraceType.Plugin);
             } else {
                PVE pve = new PVE();
                pve.PluginObject = plugin;
@@ -1570,7 +1569,7 @@ namespace VpxClient.Plugins {
          bool pluginFound = false;
          try {
             QuabeVia.Utils.Log.Trace("Started processing xml configuration file: " + fi.FullName,
-                                  Utils.Log.TraceType.Plugin);
+                                  QuabeVia.Utils.Log.TraceType.Plugin);
             XmlDocument doc = new XmlDocument();
             doc.XmlResolver = null;
             doc.Load(fi.FullName);
@@ -1782,7 +1781,7 @@ namespace VpxClient.Plugins {
                         info.PVEs.Remove(pve);
                      }
                   } catch (Exception ex) {
-                     Utils.Log.Trace(ex);
+                     QuabeVia.Utils.Log.Trace(ex);
                   }
                   // remove the services from client only plugin list
                   if (info is ClientOnlyPlugin) {

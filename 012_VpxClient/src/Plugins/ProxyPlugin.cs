@@ -14,7 +14,6 @@ using Plugins2 = EvteTo.VIClient.Plugins2;
 
 using QuabeVia.Utils;
 
-using VPXClient.Common;
 using Resource = VpxClient.Common.Localization.Resource;
 
 namespace VpxClient.Plugins
@@ -144,8 +143,8 @@ namespace VpxClient.Plugins
                   return;
                }
 
-               _oldViApp = new PluginManager.VIAppImpl(_service);
-               _oldViApp.Unload += new PluginManager.VIAppImpl.Unloading(oldViApp_Unload);
+               _oldViApp = new VpxClient.PluginManager.VIAppImpl(_service);
+               _oldViApp.Unload += new VpxClient.PluginManager.VIAppImpl.Unloading(oldViApp_Unload);
 
                // The placeholder views, menus and scheduled task must be registered before the old
                // plugin's Load, which fills their sub-items; the Process steps afterwards read
@@ -307,7 +306,7 @@ namespace VpxClient.Plugins
                _oldViApp.ScheduledTasks.Clear();
                // Detached before cleanup so tearing down the old app cannot call back into an
                // unload of the new one.
-               _oldViApp.Unload -= new PluginManager.VIAppImpl.Unloading(oldViApp_Unload);
+               _oldViApp.Unload -= new VpxClient.PluginManager.VIAppImpl.Unloading(oldViApp_Unload);
 
                _oldViApp.InventoryImpl.CleanUp();
                _oldViApp = null;
@@ -757,7 +756,7 @@ namespace VpxClient.Plugins
       }
 
       // when we unload the old VIApp, then we need unload the entire plugin itself.
-      private void oldViApp_Unload(PluginManager.VIAppImpl viApp)
+      private void oldViApp_Unload(VpxClient.PluginManager.VIAppImpl viApp)
       {
          _viApp.Unload(null);
       }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using EvteTo.VIClient.Plugins2;
-using EvteTo.VIClient.Plugins;
 using VpxClient.Common.Localization;
 using System.Xml;
 using System.Windows.Forms;
@@ -53,7 +52,7 @@ namespace VpxClient.Plugins
                 // config file is valid xml
                 scriptPlugin = new ScriptPlugin(config, parentExtension, filePath);
             }
-            else if (PluginManager.ScriptPlugin.IsValidXmlConfig(config))
+            else if (VpxClient.PluginManager.ScriptPlugin.IsValidXmlConfig(config))
             {
                 string convertedXml = ScriptPluginAdapter.Adapt(config);
                 scriptPlugin = new ScriptPlugin(convertedXml, parentExtension, filePath);
@@ -471,11 +470,11 @@ namespace VpxClient.Plugins
                     // Set the same extension as the root extension for the child nodes. So that the extension handle can be 
                     // retrieved in the OnClick
                     desc.Extension = ((parent as EvteTo.CustomControls.ToolStripMenuItemEx).Tag as ScriptPluginDescription).Extension;
-                    EvteTo.CustomControls.ToolStripMenuItemEx menu = new EvteTo.CustomControls.ToolStripMenuItemEx(desc.Title);
-                    menu.Tag = desc;
-                    menu.Click += new EventHandler(OnClick);
-                    parent.DropDownItems.Add(menu);
-                    CreateChildMenuItems(node, menu);
+                    EvteTo.CustomControls.ToolStripMenuItemEx childMenu = new EvteTo.CustomControls.ToolStripMenuItemEx(desc.Title);
+                    childMenu.Tag = desc;
+                    childMenu.Click += new EventHandler(OnClick);
+                    parent.DropDownItems.Add(childMenu);
+                    CreateChildMenuItems(node, childMenu);
                 }
             }
         }

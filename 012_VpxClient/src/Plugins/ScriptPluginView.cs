@@ -12,13 +12,11 @@ using System.Timers;
 
 using QuabeVia.Utils;
 using VmomiSupport;
-using VpxClient.Common.Settings;
 
 using Timer = System.Timers.Timer;
 using VpxClient.Common;
 
 using VpxClient.Plugins;
-using VpxClient.Plugins.PluginActionHandlers;
 
 #endregion
 

@@ -4,7 +4,7 @@ using System.Runtime.CompilerServices;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using QuabeVia.Utils.Threading;
+using System.Threading;
 
 using VmomiSupport;
 using MetaTypes = VmomiSupport.MetaTypes;

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using EvteTo.VIClient.Plugins2;
+using ManagedObjectReference = EvteTo.VIClient.Plugins2.ManagedObjectReference;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
@@ -239,7 +240,7 @@ namespace VpxClient.Plugins
                     // own event dispatch.
                     try
                     {
-                        UserSessionEvent(this, UserSessionEventType.Reset);
+                        UserSessionEvent(this, UserSessionEventType.Invalid);
                     }
                     catch (Exception e)
                     {
@@ -258,7 +259,7 @@ namespace VpxClient.Plugins
                 {
                     try
                     {
-                        UserSessionEvent(this, UserSessionEventType.New);
+                        UserSessionEvent(this, UserSessionEventType.Renewed);
                     }
                     catch (Exception e)
                     {

@@ -4,6 +4,7 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
 using EvteTo.VIClient.Plugins2;
+using ManagedObjectReference = EvteTo.VIClient.Plugins2.ManagedObjectReference;
 using VpxClientCommon.Util;
 namespace VpxClient.Plugins
 {

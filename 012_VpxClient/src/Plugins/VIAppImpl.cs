@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using EvteTo.VIClient.Plugins2;
+using PermissionsManager = EvteTo.VIClient.Plugins2.PermissionsManager;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;

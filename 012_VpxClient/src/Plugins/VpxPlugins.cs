@@ -12,16 +12,11 @@ namespace VpxClient.Plugins
    using PluginTypes = EvteTo.VIClient.Plugins2;
 
    using EvteTo.Vim.Ui.Framework;
-   using EvteTo.Vim.Ui.Framework.Component;
    using VpxClientCommon;
    using VpxClientCommon.Util;
-   using VpxClientCommon.App;
    using VpxClient.Home;
    using VpxClient.Common;
-   using VpxClient.Home.ScheduledTasks;
    using VpxClient.Common.Controls;
-   using VpxClient.Hosts;
-   using VpxClient.Clusters;
 
 
    /// <summary>
@@ -30,6 +25,17 @@ namespace VpxClient.Plugins
    internal class ExtensionManager
    {
       public const int PLUGIN_VIEWID_BASE = 2000;
+
+      /// <summary>
+      /// What RemoveExtensions did: unloaded an extension (yes), only took servers from it (no),
+      /// or nothing, as it had started (alreadyDone).
+      /// </summary>
+      public enum wasDisabled
+      {
+         alreadyDone = -1,
+         no = 0,
+         yes = 1
+      }
 
       /// <summary>
       /// Each display constraint maps to the component it controls. The mapping is used at removal
@@ -808,7 +814,6 @@ namespace VpxClient.Plugins
    using System;
    using EvteTo.VIClient.Plugins2;
    using VpxClientCommon;
-   using VpxClientCommon.App;
    using System.Collections.Generic;
 
    /// <summary>
@@ -849,10 +854,10 @@ namespace VpxClient.Plugins
       private void EvaluateInternal()
       {
          // A tree style not listed below is treated as Hosts.
-         InventoryStyles type = InventoryStyles.Hosts;
-         if (_navView.TreeStyle == TreeStyles.Hosts)
+         InventoryStyles type = InventoryStyles.Physical;
+         if (_navView.TreeStyle == TreeStyles.Physical)
          {
-            type = InventoryStyles.Hosts;
+            type = InventoryStyles.Physical;
          }
          else if (_navView.TreeStyle == TreeStyles.Virtual)
          {
@@ -860,11 +865,11 @@ namespace VpxClient.Plugins
          }
          else if (_navView.TreeStyle == TreeStyles.Datastores)
          {
-            type = InventoryStyles.Datastores;
+            type = InventoryStyles.Storage;
          }
          else if (_navView.TreeStyle == TreeStyles.Networks)
          {
-            type = InventoryStyles.Networks;
+            type = InventoryStyles.Networking;
          }
          // All matches every tree style.
          bool show = (_styles.Contains(InventoryStyles.All) || _styles.Contains(type));
@@ -902,15 +907,15 @@ namespace VpxClient.Plugins
             }
             else if (treestyle == ExtensionPoints.TreeStyle.Datastores)
             {
-               type = InventoryStyles.Datastores;
+               type = InventoryStyles.Storage;
             }
             else if (treestyle == ExtensionPoints.TreeStyle.Networks)
             {
-               type = InventoryStyles.Networks;
+               type = InventoryStyles.Networking;
             }
             else if (treestyle == ExtensionPoints.TreeStyle.Physical)
             {
-               type = InventoryStyles.Hosts;
+               type = InventoryStyles.Physical;
             }
          }
          return type;
@@ -981,13 +986,8 @@ namespace VpxClient.Plugins
    using VpxClientCommon;
    using VpxClientCommon.Util;
    using VpxClient.Common;
-   using VpxClientCommon.App;
    using VpxClient.Home;
-   using VpxClient.Hosts;
-   using VpxClient.Clusters;
-   using VpxClient.Home.VMs;
    using EvteTo.Vim.Ui.Framework;
-   using EvteTo.Vim.Ui.Framework.Component;
 
 
    /// <summary>
@@ -1234,9 +1234,9 @@ namespace VpxClient.Plugins
                   return style;
                }
 
-               if (navView.TreeStyle == TreeStyles.Hosts)
+               if (navView.TreeStyle == TreeStyles.Physical)
                {
-                  style = PluginTypes.InventoryStyles.Hosts;
+                  style = PluginTypes.InventoryStyles.Physical;
                }
                else if (navView.TreeStyle == TreeStyles.Virtual)
                {
@@ -1244,11 +1244,11 @@ namespace VpxClient.Plugins
                }
                else if (navView.TreeStyle == TreeStyles.Datastores)
                {
-                  style = PluginTypes.InventoryStyles.Datastores;
+                  style = PluginTypes.InventoryStyles.Storage;
                }
                else if (navView.TreeStyle == TreeStyles.Networks)
                {
-                  style = PluginTypes.InventoryStyles.Networks;
+                  style = PluginTypes.InventoryStyles.Networking;
                }
             }
             catch (Exception e)

@@ -487,7 +487,7 @@ namespace VpxClient.VMRC
 
          switch (messageType)
          {
-            case VMRC_MessageType.VMRC_Message_User_Reconnect:
+            case VMRC_MessageType.VMRC_MESSAGE_WARNING:
             {
                if (SafeToConnect())
                {
@@ -522,20 +522,20 @@ namespace VpxClient.VMRC
                }
                break;
             }
-            case VMRC_MessageType.VMRC_Message_Error:
+            case VMRC_MessageType.VMRC_MESSAGE_ERROR:
             {
                VpxClientCommon.Util.Dialogs.ShowWarning(Common.Globals.TheApp, displayMessage,
                                                   Common.Localization.Resource.GetString("Common.Util.Warning"),
                                                   MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
                break;
             }
-            case VMRC_MessageType.VMRC_Message_UserChoice:
+            case VMRC_MessageType.VMRC_MESSAGE_HINT:
             {
                VpxClientCommon.Util.Dialogs.ShowMessage(Common.Globals.TheApp, displayMessage,
                                                   Common.Localization.Resource.GetString("vpxClient.MksView.Hint"));
                break;
             }
-            case VMRC_MessageType.VMRC_Message_Info:
+            case VMRC_MessageType.VMRC_MESSAGE_INFO:
             {
                VpxClientCommon.Util.Dialogs.ShowInfo(Common.Globals.TheApp, displayMessage,
                                                Common.Localization.Resource.GetString("vpxClient.MksView.Info"));
@@ -571,7 +571,7 @@ namespace VpxClient.VMRC
 
          if (Common.Globals.TheApp != null)
          {
-            if (grabState == VMRC_GrabState.VMRC_MOUSE_GRAB_LOST)
+            if (grabState == VMRC_GrabState.VMRC_GS_UNGRABBED_HARD)
             {
                _oldStatusbarText = Common.Globals.TheApp.GetStatusBarText(statusBarPieceNum);
                Common.Globals.TheApp.SetStatusBarText(GRAB_EVENT_MSG, statusBarPieceNum);

@@ -235,7 +235,7 @@ namespace VpxClient.VMRC
             EvteToRemoteConsoleTypeLib.EvteToEmbeddedRemoteConsoleClass vmrcProcess = new EvteToRemoteConsoleTypeLib.EvteToEmbeddedRemoteConsoleClass();
             // The COM wrapper is released right after startup. Only the returned guid identifies
             // the process, which is started as persistent.
-            guidStr = vmrcProcess.startup(2u, EvteToRemoteConsoleTypeLib.VMRC_MessageMode.VMRC_MESSAGEMODE_CALLBACK, "persistent=true");
+            guidStr = vmrcProcess.startup(2u, EvteToRemoteConsoleTypeLib.VMRC_MessageMode.VMRC_EVENT_MESSAGES, "persistent=true");
             Marshal.FinalReleaseComObject(vmrcProcess);
          }
 

@@ -21,6 +21,16 @@ namespace EvteTo.CustomControls
       {
       }
 
+      public ToolStripMenuItemEx(string text, System.Drawing.Image image)
+         : base(text, image)
+      {
+      }
+
+      public ToolStripMenuItemEx(string text, System.Drawing.Image image, System.EventHandler onClick)
+         : base(text, image, onClick)
+      {
+      }
+
       public ToolStripMenuItemEx(string text, System.Drawing.Image image, System.EventHandler onClick, int id)
          : base(text, image, onClick)
       {
@@ -30,6 +40,20 @@ namespace EvteTo.CustomControls
       public ToolStripMenuItemEx(string text, System.Drawing.Image image, System.EventHandler onClick, string name)
          : base(text, image, onClick, name)
       {
+      }
+
+      /// <summary>
+      /// Raised when the pointer comes onto the item, which highlights it.
+      /// </summary>
+      public event System.EventHandler ItemSelected;
+
+      protected override void OnMouseEnter(System.EventArgs e)
+      {
+         base.OnMouseEnter(e);
+         if (ItemSelected != null)
+         {
+            ItemSelected(this, e);
+         }
       }
 
       public int Id
