@@ -57,8 +57,27 @@ namespace VpxClient.Startup.Business
          public uint dwTime;
       }
 
-      [DllImport("user32.dll")]
-      static extern bool GetLastInputInfo(ref LastInputInfo plii);
+      [DllImport("user32.dll", EntryPoint = "GetLastInputInfo")]
+      static extern bool NativeGetLastInputInfo(ref LastInputInfo plii);
+
+      /// <summary>
+      /// False where the platform cannot tell the time of the last input.
+      /// </summary>
+      static bool GetLastInputInfo(ref LastInputInfo plii)
+      {
+         try
+         {
+            return NativeGetLastInputInfo(ref plii);
+         }
+         catch (System.DllNotFoundException)
+         {
+            return false;
+         }
+         catch (System.EntryPointNotFoundException)
+         {
+            return false;
+         }
+      }
    
       /// <summary>
       /// The timeout comes from the inactivityTimeout command-line value. A missing, non-numeric,
