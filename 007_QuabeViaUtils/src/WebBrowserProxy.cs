@@ -5,60 +5,72 @@ using System.Windows.Forms;
 namespace QuabeVia.Utils
 {
     /// <summary>
-    /// A web browser that, with UseProxy, shows an https page through a SecureBrowserProxy on
-    /// loopback: the browser asks for the page over plain http, and the proxy relays it over TLS
-    /// to the page's host with the client's certificate check.
+    /// A web browser that, with UseProxy, opens https pages through a SecureBrowserProxy on the
+    /// loopback: the page's host is reached over TLS by the proxy, which checks its certificate
+    /// with the installed validator, and the browser talks plain http to the proxy. One proxy
+    /// per host and port, kept until the browser is disposed.
     /// </summary>
     public class WebBrowserProxy : WebBrowser
     {
-        private SecureBrowserProxy _proxy;
-        private bool _useProxy;
+        SecureBrowserProxy mProxy;
+        string mProxiedAuthority;
 
-        public bool UseProxy
-        {
-            get { return _useProxy; }
-            set { _useProxy = value; }
-        }
+        public bool UseProxy { get; set; }
 
-        /// <summary>
-        /// The page to show; an https page goes through a new proxy when UseProxy is set.
-        /// </summary>
         public new Uri Url
         {
             get { return base.Url; }
-            set
-            {
-                StopProxy();
-                if (value != null && _useProxy && value.Scheme == Uri.UriSchemeHttps)
-                {
-                    _proxy = new SecureBrowserProxy(0, value.Host, value.Port);
-                    Thread relay = new Thread(_proxy.Run);
-                    relay.IsBackground = true;
-                    relay.Start();
-                    UriBuilder local = new UriBuilder(_proxy.GetRedirectedURI());
-                    local.Path = value.AbsolutePath;
-                    local.Query = value.Query.TrimStart('?');
-                    value = local.Uri;
-                }
-                base.Url = value;
-            }
+            set { base.Url = Proxied(value); }
         }
 
-        private void StopProxy()
+        public new void Navigate(Uri url)
         {
-            if (_proxy != null)
+            base.Navigate(Proxied(url));
+        }
+
+        public new void Navigate(string urlString)
+        {
+            if (urlString == null)
             {
-                _proxy.Stop();
-                _proxy = null;
+                base.Navigate(urlString);
+                return;
+            }
+            base.Navigate(Proxied(new Uri(urlString)));
+        }
+
+        /// <summary>
+        /// The address the browser opens for url: url itself, or with UseProxy an https url's
+        /// path and query on the proxy for its host and port.
+        /// </summary>
+        Uri Proxied(Uri url)
+        {
+            if (!UseProxy || url == null || !url.IsAbsoluteUri || url.Scheme != Uri.UriSchemeHttps)
+                return url;
+            if (mProxy == null || mProxiedAuthority != url.Authority)
+            {
+                StopProxy();
+                mProxy = new SecureBrowserProxy(0, url.Host, url.Port);
+                mProxiedAuthority = url.Authority;
+                Thread thread = new Thread(mProxy.Run);
+                thread.IsBackground = true;
+                thread.Start();
+            }
+            return new Uri(mProxy.GetRedirectedURI(), url.PathAndQuery + url.Fragment);
+        }
+
+        void StopProxy()
+        {
+            if (mProxy != null)
+            {
+                mProxy.Stop();
+                mProxy = null;
             }
         }
 
         protected override void Dispose(bool disposing)
         {
             if (disposing)
-            {
                 StopProxy();
-            }
             base.Dispose(disposing);
         }
     }

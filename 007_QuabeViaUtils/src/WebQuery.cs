@@ -6,71 +6,85 @@ using System.Text;
 namespace QuabeVia.Utils
 {
     /// <summary>
-    /// One-shot HTTP GETs of a resource: its text, its bytes or an image. A timeout given in
-    /// seconds bounds both the connection and each read.
+    /// Fetches a resource over HTTP(S) through a WebDownload, whose request honours the installed
+    /// certificate validator: as text, as bytes or as an image.
     /// </summary>
     public static class WebQuery
     {
         /// <summary>
-        /// The resource's text, read in the encoding the response names (UTF-8 when it names none).
+        /// The response body as text, read as UTF-8.
         /// </summary>
         public static string Request(string url, int timeoutSecs)
         {
-            using (WebDownload download = Open(url, timeoutSecs))
-            {
-                string charset = download.Response.CharacterSet;
-                Encoding encoding = Encoding.UTF8;
-                if (!string.IsNullOrEmpty(charset))
-                {
-                    try
-                    {
-                        encoding = Encoding.GetEncoding(charset);
-                    }
-                    catch (ArgumentException)
-                    {
-                        encoding = Encoding.UTF8;
-                    }
-                }
-                using (StreamReader reader = new StreamReader(download.ResponseStream, encoding))
-                {
-                    return reader.ReadToEnd();
-                }
-            }
+            byte[] body = RequestBytes(url, timeoutSecs);
+            return body == null ? null : Encoding.UTF8.GetString(body);
         }
 
+        /// <summary>
+        /// The response body; each of connecting and reading may take timeoutSecs seconds.
+        /// </summary>
         public static byte[] RequestBytes(string url, int timeoutSecs)
         {
-            using (WebDownload download = Open(url, timeoutSecs))
-            using (MemoryStream buffer = new MemoryStream())
+            using (WebDownload download = new WebDownload(url))
             {
-                download.ResponseStream.CopyTo(buffer);
-                return buffer.ToArray();
+                download.ConnetionTimeoutSecs = timeoutSecs;
+                download.ReadWriteTimeoutSecs = timeoutSecs;
+                download.GetResponse();
+                using (MemoryStream body = new MemoryStream())
+                {
+                    download.ResponseStream.CopyTo(body);
+                    return body.ToArray();
+                }
             }
         }
 
         /// <summary>
-        /// The image at the url, loaded whole so that it does not depend on the response stream.
+        /// Writes the resource at url to the file at path; connecting may take timeoutSecs
+        /// seconds. progress, when given, is told the bytes written so far and the length the
+        /// server gave (-1 when it gave none) after each block.
         /// </summary>
-        public static Image GetHttpImage(string url)
+        public static void DownloadFile(string url, string path, int timeoutSecs, Action<long, long> progress)
         {
             using (WebDownload download = new WebDownload(url))
-            using (MemoryStream buffer = new MemoryStream())
             {
-                download.ResponseStream.CopyTo(buffer);
-                buffer.Position = 0;
-                using (Image image = Image.FromStream(buffer))
+                download.ConnetionTimeoutSecs = timeoutSecs;
+                download.GetResponse();
+                long total = download.Response.ContentLength;
+                using (FileStream file = File.Create(path))
                 {
-                    return new Bitmap(image);
+                    byte[] buffer = new byte[64 * 1024];
+                    long written = 0;
+                    int n;
+                    while ((n = download.ResponseStream.Read(buffer, 0, buffer.Length)) > 0)
+                    {
+                        file.Write(buffer, 0, n);
+                        written += n;
+                        if (progress != null)
+                            progress(written, total);
+                    }
                 }
             }
         }
 
-        private static WebDownload Open(string url, int timeoutSecs)
+        /// <summary>
+        /// The image at url, with the download's default timeouts.
+        /// </summary>
+        public static Image GetHttpImage(string url)
         {
-            WebDownload download = new WebDownload(url);
-            download.ConnetionTimeoutSecs = timeoutSecs;
-            download.ReadWriteTimeoutSecs = timeoutSecs;
-            return download;
+            using (WebDownload download = new WebDownload(url))
+            {
+                download.GetResponse();
+                using (MemoryStream body = new MemoryStream())
+                {
+                    download.ResponseStream.CopyTo(body);
+                    body.Position = 0;
+                    // Image.FromStream needs its stream for the image's lifetime, so a copy is made.
+                    using (Image image = Image.FromStream(body))
+                    {
+                        return new Bitmap(image);
+                    }
+                }
+            }
         }
     }
 }
