@@ -238,11 +238,32 @@ namespace Vmomi {
             return (global::Vmomi.DistributedVirtualSwitch.Capability)global::QuabeVia.DataObject.New(typeof(global::Vmomi.DistributedVirtualSwitch.Capability));
          }
          protected global::Vmomi.DistributedVirtualSwitch.FeatureCapability mFeaturesSupported;
+         protected bool? mDvsOperationSupported;
+         protected bool? mDvPortGroupOperationSupported;
+         protected bool? mDvPortOperationSupported;
          [global::QuabeVia.FilteredAsAttribute("featuresSupported")]
          [global::QuabeVia.OptionalAttribute()]
          public global::Vmomi.DistributedVirtualSwitch.FeatureCapability FeaturesSupported {
             get { return this.mFeaturesSupported; }
             set { this.mFeaturesSupported = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("dvsOperationSupported")]
+         [global::QuabeVia.OptionalAttribute()]
+         public bool? DvsOperationSupported {
+            get { return this.mDvsOperationSupported; }
+            set { this.mDvsOperationSupported = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("dvPortGroupOperationSupported")]
+         [global::QuabeVia.OptionalAttribute()]
+         public bool? DvPortGroupOperationSupported {
+            get { return this.mDvPortGroupOperationSupported; }
+            set { this.mDvPortGroupOperationSupported = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("dvPortOperationSupported")]
+         [global::QuabeVia.OptionalAttribute()]
+         public bool? DvPortOperationSupported {
+            get { return this.mDvPortOperationSupported; }
+            set { this.mDvPortOperationSupported = value; }
          }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]

@@ -45,6 +45,16 @@ namespace Vmomi {
          object[] args = new object[] {pod};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.RefreshRecommendation, args);
       }
+      public global::Vmomi.StorageDrs.StoragePlacementResult RecommendDatastores(global::Vmomi.StorageDrs.StoragePlacementSpec storageSpec) {
+         object[] args = new object[] {storageSpec};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.RecommendDatastores, args);
+         return (global::Vmomi.StorageDrs.StoragePlacementResult)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation RecommendDatastores(global::Vmomi.StorageDrs.StoragePlacementSpec storageSpec, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {storageSpec};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.RecommendDatastores, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class PodStorageDrsEntry : global::Vmomi.DynamicData {

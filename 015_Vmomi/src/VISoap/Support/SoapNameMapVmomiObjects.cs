@@ -599,8 +599,8 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.Host.CacheConfigurationManager.CacheConfigurationSpec), "CacheConfigurationManagerCacheConfigurationSpec");
          map.AddTypeMap(typeof(global::Vmomi.Host.Capability), "HostCapability");
          map.AddTypeMap(typeof(global::Vmomi.Host.Capability.VmDirectPathGen2UnsupportedReason), "CapabilityVmDirectPathGen2UnsupportedReason");
-         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Mode), "Mode");
-         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Operation), "Operation");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Mode), "ConfigChangeMode");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Operation), "ConfigChangeOperation");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigInfo), "HostConfigInfo");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigManager), "ConfigManager");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigSpec), "HostConfigSpec");
@@ -1127,6 +1127,7 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaType), "ImageLibraryManagerMediaType");
          map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
          map.AddTypeMap(typeof(global::Vmomi.Fault.ResourceInUse), "ResourceInUse");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange), "ConfigChange");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager), "LocalizationManager");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
          map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
@@ -1181,6 +1182,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.StorageResourceManager.ApplyRecommendation", "ApplyRecommendation");
          map.AddMethod("Vmomi.StorageResourceManager.ApplyRecommendationToPod", "ApplyRecommendationToPod");
          map.AddMethod("Vmomi.StorageResourceManager.RefreshRecommendation", "RefreshRecommendation");
+         map.AddMethod("Vmomi.StorageResourceManager.RecommendDatastores", "RecommendDatastores");
          map.AddMethod("Vmomi.Profile.Profile.RetrieveDescription", "RetrieveDescription");
          map.AddMethod("Vmomi.Profile.Profile.AssociateEntities", "AssociateEntities");
          map.AddMethod("Vmomi.Profile.Profile.DissociateEntities", "DissociateEntities");
@@ -1328,6 +1330,10 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryConfigOption", "QueryConfigOption");
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryConfigTarget", "QueryConfigTarget");
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryTargetCapabilities", "QueryTargetCapabilities");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckMigrate", "CheckMigrate");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckClone", "CheckClone");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckRelocate", "CheckRelocate");
+         map.AddMethod("Vmomi.Vm.Check.CompatibilityChecker.CheckCompatibility", "CheckCompatibility");
          map.AddMethod("Vmomi.HostSystem.Disconnect", "Disconnect");
          map.AddMethod("Vmomi.HostSystem.DisableAdmin", "DisableAdmin");
          map.AddMethod("Vmomi.HostSystem.EnableAdmin", "EnableAdmin");

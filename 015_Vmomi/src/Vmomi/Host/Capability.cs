@@ -26,6 +26,8 @@ namespace Vmomi.Host {
       protected string mVmDirectPathGen2UnsupportedReasonExtended;
       protected bool mFtSupported;
       protected bool mVmfsDatastoreMountCapable;
+      protected bool mVmotionSupported;
+      protected bool mStorageVMotionSupported;
       [global::QuabeVia.FilteredAsAttribute("backgroundSnapshotsSupported")]
       public bool BackgroundSnapshotsSupported {
          get { return this.mBackgroundSnapshotsSupported; }
@@ -128,6 +130,16 @@ namespace Vmomi.Host {
       public bool VmfsDatastoreMountCapable {
          get { return this.mVmfsDatastoreMountCapable; }
          set { this.mVmfsDatastoreMountCapable = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("vmotionSupported")]
+      public bool VmotionSupported {
+         get { return this.mVmotionSupported; }
+         set { this.mVmotionSupported = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("storageVMotionSupported")]
+      public bool StorageVMotionSupported {
+         get { return this.mStorageVMotionSupported; }
+         set { this.mStorageVMotionSupported = value; }
       }
       public enum VmDirectPathGen2UnsupportedReason {
          hostNptDisabled,

@@ -86,6 +86,30 @@ namespace Vmomi.Host {
             return (global::Vmomi.Host.DatastoreBrowser.Query)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Host.DatastoreBrowser.Query));
          }
       }
+      [System.Serializable]
+      public class QueryArray : global::QuabeVia.ArrayObject {
+         public QueryArray() {
+         }
+         public QueryArray(int capacity) : base(capacity) {
+         }
+         public QueryArray(global::Vmomi.Host.DatastoreBrowser.Query[] c) : base(c) {
+         }
+         public static implicit operator QueryArray(global::Vmomi.Host.DatastoreBrowser.Query[] rhs) {
+            return new QueryArray(rhs);
+         }
+         public new global::Vmomi.Host.DatastoreBrowser.Query this[int index] {
+            get { return (global::Vmomi.Host.DatastoreBrowser.Query)GetElement(index); }
+         }
+         public void Append(global::Vmomi.Host.DatastoreBrowser.Query item) {
+            Append((object)item);
+         }
+         public void Insert(int index, global::Vmomi.Host.DatastoreBrowser.Query val) {
+            Insert(index, (object)val);
+         }
+         public void Remove(global::Vmomi.Host.DatastoreBrowser.Query item) {
+            Remove((object)item);
+         }
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class VmDiskQuery : global::Vmomi.Host.DatastoreBrowser.Query {

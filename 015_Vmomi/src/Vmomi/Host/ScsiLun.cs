@@ -11,6 +11,7 @@ namespace Vmomi.Host {
       protected string mCanonicalName;
       protected string mDisplayName;
       protected global::Vmomi.Host.ScsiLun.Capabilities mCapabilities_;
+      protected string mVStorageSupport;
       [global::QuabeVia.FilteredAsAttribute("uuid")]
       public string Uuid {
          get { return this.mUuid; }
@@ -33,6 +34,12 @@ namespace Vmomi.Host {
       public global::Vmomi.Host.ScsiLun.Capabilities Capabilities_ {
          get { return this.mCapabilities_; }
          set { this.mCapabilities_ = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("vStorageSupport")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string VStorageSupport {
+         get { return this.mVStorageSupport; }
+         set { this.mVStorageSupport = value; }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]

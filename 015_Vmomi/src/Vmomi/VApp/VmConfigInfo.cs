@@ -8,11 +8,18 @@ namespace Vmomi.VApp {
          return (global::Vmomi.VApp.VmConfigInfo)global::QuabeVia.DataObject.New(typeof(global::Vmomi.VApp.VmConfigInfo));
       }
       protected global::Vmomi.VApp.PropertyInfoArray mProperty;
+      protected global::Vmomi.VApp.OvfSectionInfoArray mOvfSection;
       [global::QuabeVia.FilteredAsAttribute("property")]
       [global::QuabeVia.OptionalAttribute()]
       public global::Vmomi.VApp.PropertyInfoArray Property {
          get { return this.mProperty; }
          set { this.mProperty = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("ovfSection")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.VApp.OvfSectionInfoArray OvfSection {
+         get { return this.mOvfSection; }
+         set { this.mOvfSection = value; }
       }
    }
 }

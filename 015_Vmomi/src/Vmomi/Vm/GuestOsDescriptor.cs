@@ -35,6 +35,9 @@ namespace Vmomi.Vm {
       protected bool mSupportsMemoryHotAdd;
       protected bool mSupportsVMI;
       protected bool mSupportsWakeOnLan;
+      protected bool mUsbRecommended;
+      protected bool mSmcRecommended;
+      protected bool mIch7mRecommended;
       [global::QuabeVia.FilteredAsAttribute("cpuFeatureMask")]
       [global::QuabeVia.OptionalAttribute()]
       public global::Vmomi.Host.CpuIdInfoArray CpuFeatureMask {
@@ -194,6 +197,24 @@ namespace Vmomi.Vm {
       public bool SupportsWakeOnLan {
          get { return this.mSupportsWakeOnLan; }
          set { this.mSupportsWakeOnLan = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("usbRecommended")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool UsbRecommended {
+         get { return this.mUsbRecommended; }
+         set { this.mUsbRecommended = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("smcRecommended")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool SmcRecommended {
+         get { return this.mSmcRecommended; }
+         set { this.mSmcRecommended = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("ich7mRecommended")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool Ich7mRecommended {
+         get { return this.mIch7mRecommended; }
+         set { this.mIch7mRecommended = value; }
       }
       public enum FirmwareType {
          bios,

@@ -1018,9 +1018,10 @@ namespace VmomiSupport.Reflection {
          Define1120(r);
          Define1121(r);
          Define1122(r);
-         Define1124(r);
+         Define1123(r);
          Define1125(r);
          Define1126(r);
+         Define1127(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -3042,8 +3043,11 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.DistributedVirtualSwitch.Summary();
       }
       private static void Define87(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("featuresSupported", new ReflectorFieldGetter(Get87__FeaturesSupported), new ReflectorFieldSetter(Set87__FeaturesSupported)));
+         fields.Add(new ReflectorFieldInfo("dvsOperationSupported", new ReflectorFieldGetter(Get87__DvsOperationSupported), new ReflectorFieldSetter(Set87__DvsOperationSupported)));
+         fields.Add(new ReflectorFieldInfo("dvPortGroupOperationSupported", new ReflectorFieldGetter(Get87__DvPortGroupOperationSupported), new ReflectorFieldSetter(Set87__DvPortGroupOperationSupported)));
+         fields.Add(new ReflectorFieldInfo("dvPortOperationSupported", new ReflectorFieldGetter(Get87__DvPortOperationSupported), new ReflectorFieldSetter(Set87__DvPortOperationSupported)));
          r.AddFields(typeof(global::Vmomi.DistributedVirtualSwitch.Capability), fields);
          r.AddConstructor(typeof(global::Vmomi.DistributedVirtualSwitch.Capability), new ReflectorConstructor(Create87));
       }
@@ -3052,6 +3056,24 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set87__FeaturesSupported(object dst, object fieldValue) {
          ((global::Vmomi.DistributedVirtualSwitch.Capability)dst).FeaturesSupported = (global::Vmomi.DistributedVirtualSwitch.FeatureCapability)fieldValue;
+      }
+      private static object Get87__DvsOperationSupported(object src) {
+         return ((global::Vmomi.DistributedVirtualSwitch.Capability)src).DvsOperationSupported;
+      }
+      private static void Set87__DvsOperationSupported(object dst, object fieldValue) {
+         ((global::Vmomi.DistributedVirtualSwitch.Capability)dst).DvsOperationSupported = (bool?)fieldValue;
+      }
+      private static object Get87__DvPortGroupOperationSupported(object src) {
+         return ((global::Vmomi.DistributedVirtualSwitch.Capability)src).DvPortGroupOperationSupported;
+      }
+      private static void Set87__DvPortGroupOperationSupported(object dst, object fieldValue) {
+         ((global::Vmomi.DistributedVirtualSwitch.Capability)dst).DvPortGroupOperationSupported = (bool?)fieldValue;
+      }
+      private static object Get87__DvPortOperationSupported(object src) {
+         return ((global::Vmomi.DistributedVirtualSwitch.Capability)src).DvPortOperationSupported;
+      }
+      private static void Set87__DvPortOperationSupported(object dst, object fieldValue) {
+         ((global::Vmomi.DistributedVirtualSwitch.Capability)dst).DvPortOperationSupported = (bool?)fieldValue;
       }
       private static object Create87() {
          return new global::Vmomi.DistributedVirtualSwitch.Capability();
@@ -13336,7 +13358,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.CacheConfigurationManager.CacheConfigurationSpec();
       }
       private static void Define589(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(19);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(21);
          fields.Add(new ReflectorFieldInfo("backgroundSnapshotsSupported", new ReflectorFieldGetter(Get589__BackgroundSnapshotsSupported), new ReflectorFieldSetter(Set589__BackgroundSnapshotsSupported)));
          fields.Add(new ReflectorFieldInfo("cpuMemoryResourceConfigurationSupported", new ReflectorFieldGetter(Get589__CpuMemoryResourceConfigurationSupported), new ReflectorFieldSetter(Set589__CpuMemoryResourceConfigurationSupported)));
          fields.Add(new ReflectorFieldInfo("firewallIpRulesSupported", new ReflectorFieldGetter(Get589__FirewallIpRulesSupported), new ReflectorFieldSetter(Set589__FirewallIpRulesSupported)));
@@ -13356,6 +13378,8 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("vmDirectPathGen2UnsupportedReasonExtended", new ReflectorFieldGetter(Get589__VmDirectPathGen2UnsupportedReasonExtended), new ReflectorFieldSetter(Set589__VmDirectPathGen2UnsupportedReasonExtended)));
          fields.Add(new ReflectorFieldInfo("ftSupported", new ReflectorFieldGetter(Get589__FtSupported), new ReflectorFieldSetter(Set589__FtSupported)));
          fields.Add(new ReflectorFieldInfo("vmfsDatastoreMountCapable", new ReflectorFieldGetter(Get589__VmfsDatastoreMountCapable), new ReflectorFieldSetter(Set589__VmfsDatastoreMountCapable)));
+         fields.Add(new ReflectorFieldInfo("vmotionSupported", new ReflectorFieldGetter(Get589__VmotionSupported), new ReflectorFieldSetter(Set589__VmotionSupported)));
+         fields.Add(new ReflectorFieldInfo("storageVMotionSupported", new ReflectorFieldGetter(Get589__StorageVMotionSupported), new ReflectorFieldSetter(Set589__StorageVMotionSupported)));
          r.AddFields(typeof(global::Vmomi.Host.Capability), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.Capability), new ReflectorConstructor(Create589));
       }
@@ -13472,6 +13496,18 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set589__VmfsDatastoreMountCapable(object dst, object fieldValue) {
          ((global::Vmomi.Host.Capability)dst).VmfsDatastoreMountCapable = (bool)fieldValue;
+      }
+      private static object Get589__VmotionSupported(object src) {
+         return ((global::Vmomi.Host.Capability)src).VmotionSupported;
+      }
+      private static void Set589__VmotionSupported(object dst, object fieldValue) {
+         ((global::Vmomi.Host.Capability)dst).VmotionSupported = (bool)fieldValue;
+      }
+      private static object Get589__StorageVMotionSupported(object src) {
+         return ((global::Vmomi.Host.Capability)src).StorageVMotionSupported;
+      }
+      private static void Set589__StorageVMotionSupported(object dst, object fieldValue) {
+         ((global::Vmomi.Host.Capability)dst).StorageVMotionSupported = (bool)fieldValue;
       }
       private static object Create589() {
          return new global::Vmomi.Host.Capability();
@@ -14108,9 +14144,13 @@ namespace VmomiSupport.Reflection {
       }
       private static void Define608(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.Query), new ReflectorConstructor(Create608));
+         r.AddArrayConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.QueryArray), new ReflectorArrayConstructor(CreateArrayOf608));
       }
       private static object Create608() {
          return new global::Vmomi.Host.DatastoreBrowser.Query();
+      }
+      private static object CreateArrayOf608(int capacity) {
+         return new global::Vmomi.Host.DatastoreBrowser.QueryArray(capacity);
       }
       private static void Define609(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
@@ -18829,11 +18869,12 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.RuntimeInfo();
       }
       private static void Define764(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
          fields.Add(new ReflectorFieldInfo("uuid", new ReflectorFieldGetter(Get764__Uuid), new ReflectorFieldSetter(Set764__Uuid)));
          fields.Add(new ReflectorFieldInfo("canonicalName", new ReflectorFieldGetter(Get764__CanonicalName), new ReflectorFieldSetter(Set764__CanonicalName)));
          fields.Add(new ReflectorFieldInfo("displayName", new ReflectorFieldGetter(Get764__DisplayName), new ReflectorFieldSetter(Set764__DisplayName)));
          fields.Add(new ReflectorFieldInfo("capabilities", new ReflectorFieldGetter(Get764__Capabilities_), new ReflectorFieldSetter(Set764__Capabilities_)));
+         fields.Add(new ReflectorFieldInfo("vStorageSupport", new ReflectorFieldGetter(Get764__VStorageSupport), new ReflectorFieldSetter(Set764__VStorageSupport)));
          r.AddFields(typeof(global::Vmomi.Host.ScsiLun), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.ScsiLun), new ReflectorConstructor(Create764));
          r.AddArrayConstructor(typeof(global::Vmomi.Host.ScsiLunArray), new ReflectorArrayConstructor(CreateArrayOf764));
@@ -18861,6 +18902,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set764__Capabilities_(object dst, object fieldValue) {
          ((global::Vmomi.Host.ScsiLun)dst).Capabilities_ = (global::Vmomi.Host.ScsiLun.Capabilities)fieldValue;
+      }
+      private static object Get764__VStorageSupport(object src) {
+         return ((global::Vmomi.Host.ScsiLun)src).VStorageSupport;
+      }
+      private static void Set764__VStorageSupport(object dst, object fieldValue) {
+         ((global::Vmomi.Host.ScsiLun)dst).VStorageSupport = (string)fieldValue;
       }
       private static object Create764() {
          return new global::Vmomi.Host.ScsiLun();
@@ -21671,8 +21718,11 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.Customization.IPSettings();
       }
       private static void Define852(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("domainAdminPassword", new ReflectorFieldGetter(Get852__DomainAdminPassword), new ReflectorFieldSetter(Set852__DomainAdminPassword)));
+         fields.Add(new ReflectorFieldInfo("joinWorkgroup", new ReflectorFieldGetter(Get852__JoinWorkgroup), new ReflectorFieldSetter(Set852__JoinWorkgroup)));
+         fields.Add(new ReflectorFieldInfo("joinDomain", new ReflectorFieldGetter(Get852__JoinDomain), new ReflectorFieldSetter(Set852__JoinDomain)));
+         fields.Add(new ReflectorFieldInfo("domainAdmin", new ReflectorFieldGetter(Get852__DomainAdmin), new ReflectorFieldSetter(Set852__DomainAdmin)));
          r.AddFields(typeof(global::Vmomi.Vm.Customization.Identification), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Identification), new ReflectorConstructor(Create852));
       }
@@ -21681,6 +21731,24 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set852__DomainAdminPassword(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Customization.Identification)dst).DomainAdminPassword = (global::Vmomi.Vm.Customization.Password)fieldValue;
+      }
+      private static object Get852__JoinWorkgroup(object src) {
+         return ((global::Vmomi.Vm.Customization.Identification)src).JoinWorkgroup;
+      }
+      private static void Set852__JoinWorkgroup(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Identification)dst).JoinWorkgroup = (string)fieldValue;
+      }
+      private static object Get852__JoinDomain(object src) {
+         return ((global::Vmomi.Vm.Customization.Identification)src).JoinDomain;
+      }
+      private static void Set852__JoinDomain(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Identification)dst).JoinDomain = (string)fieldValue;
+      }
+      private static object Get852__DomainAdmin(object src) {
+         return ((global::Vmomi.Vm.Customization.Identification)src).DomainAdmin;
+      }
+      private static void Set852__DomainAdmin(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Identification)dst).DomainAdmin = (string)fieldValue;
       }
       private static object Create852() {
          return new global::Vmomi.Vm.Customization.Identification();
@@ -24101,7 +24169,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.GuestInfo.NicInfoArray(capacity);
       }
       private static void Define1036(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(28);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(31);
          fields.Add(new ReflectorFieldInfo("cpuFeatureMask", new ReflectorFieldGetter(Get1036__CpuFeatureMask), new ReflectorFieldSetter(Set1036__CpuFeatureMask)));
          fields.Add(new ReflectorFieldInfo("family", new ReflectorFieldGetter(Get1036__Family), new ReflectorFieldSetter(Set1036__Family)));
          fields.Add(new ReflectorFieldInfo("fullName", new ReflectorFieldGetter(Get1036__FullName), new ReflectorFieldSetter(Set1036__FullName)));
@@ -24130,6 +24198,9 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("supportsMemoryHotAdd", new ReflectorFieldGetter(Get1036__SupportsMemoryHotAdd), new ReflectorFieldSetter(Set1036__SupportsMemoryHotAdd)));
          fields.Add(new ReflectorFieldInfo("supportsVMI", new ReflectorFieldGetter(Get1036__SupportsVMI), new ReflectorFieldSetter(Set1036__SupportsVMI)));
          fields.Add(new ReflectorFieldInfo("supportsWakeOnLan", new ReflectorFieldGetter(Get1036__SupportsWakeOnLan), new ReflectorFieldSetter(Set1036__SupportsWakeOnLan)));
+         fields.Add(new ReflectorFieldInfo("usbRecommended", new ReflectorFieldGetter(Get1036__UsbRecommended), new ReflectorFieldSetter(Set1036__UsbRecommended)));
+         fields.Add(new ReflectorFieldInfo("smcRecommended", new ReflectorFieldGetter(Get1036__SmcRecommended), new ReflectorFieldSetter(Set1036__SmcRecommended)));
+         fields.Add(new ReflectorFieldInfo("ich7mRecommended", new ReflectorFieldGetter(Get1036__Ich7mRecommended), new ReflectorFieldSetter(Set1036__Ich7mRecommended)));
          r.AddFields(typeof(global::Vmomi.Vm.GuestOsDescriptor), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.GuestOsDescriptor), new ReflectorConstructor(Create1036));
          r.AddArrayConstructor(typeof(global::Vmomi.Vm.GuestOsDescriptorArray), new ReflectorArrayConstructor(CreateArrayOf1036));
@@ -24301,6 +24372,24 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set1036__SupportsWakeOnLan(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportsWakeOnLan = (bool)fieldValue;
+      }
+      private static object Get1036__UsbRecommended(object src) {
+         return ((global::Vmomi.Vm.GuestOsDescriptor)src).UsbRecommended;
+      }
+      private static void Set1036__UsbRecommended(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestOsDescriptor)dst).UsbRecommended = (bool)fieldValue;
+      }
+      private static object Get1036__SmcRecommended(object src) {
+         return ((global::Vmomi.Vm.GuestOsDescriptor)src).SmcRecommended;
+      }
+      private static void Set1036__SmcRecommended(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestOsDescriptor)dst).SmcRecommended = (bool)fieldValue;
+      }
+      private static object Get1036__Ich7mRecommended(object src) {
+         return ((global::Vmomi.Vm.GuestOsDescriptor)src).Ich7mRecommended;
+      }
+      private static void Set1036__Ich7mRecommended(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestOsDescriptor)dst).Ich7mRecommended = (bool)fieldValue;
       }
       private static object Create1036() {
          return new global::Vmomi.Vm.GuestOsDescriptor();
@@ -26065,8 +26154,9 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.VApp.VAppConfigSpec();
       }
       private static void Define1093(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
          fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1093__Property), new ReflectorFieldSetter(Set1093__Property)));
+         fields.Add(new ReflectorFieldInfo("ovfSection", new ReflectorFieldGetter(Get1093__OvfSection), new ReflectorFieldSetter(Set1093__OvfSection)));
          r.AddFields(typeof(global::Vmomi.VApp.VmConfigInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.VApp.VmConfigInfo), new ReflectorConstructor(Create1093));
       }
@@ -26075,6 +26165,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set1093__Property(object dst, object fieldValue) {
          ((global::Vmomi.VApp.VmConfigInfo)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
+      }
+      private static object Get1093__OvfSection(object src) {
+         return ((global::Vmomi.VApp.VmConfigInfo)src).OvfSection;
+      }
+      private static void Set1093__OvfSection(object dst, object fieldValue) {
+         ((global::Vmomi.VApp.VmConfigInfo)dst).OvfSection = (global::Vmomi.VApp.OvfSectionInfoArray)fieldValue;
       }
       private static object Create1093() {
          return new global::Vmomi.VApp.VmConfigInfo();
@@ -26668,124 +26764,130 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Fault.ResourceInUse();
       }
       private static void Define1119(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1119));
-         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1119));
+         r.AddConstructor(typeof(global::Vmomi.Host.ConfigChange), new ReflectorConstructor(Create1119));
       }
       private static object Create1119() {
-         return new global::Vmomi.LocalizationManager();
-      }
-      private static object CreateArrayOf1119(int capacity) {
-         return new global::Vmomi.LocalizationManagerArray(capacity);
+         return new global::Vmomi.Host.ConfigChange();
       }
       private static void Define1120(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1120__ModuleName), new ReflectorFieldSetter(Set1120__ModuleName)));
-         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1120__CatalogName), new ReflectorFieldSetter(Set1120__CatalogName)));
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1120__Locale), new ReflectorFieldSetter(Set1120__Locale)));
-         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1120__CatalogUri), new ReflectorFieldSetter(Set1120__CatalogUri)));
-         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
-         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1120));
-         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1120));
-      }
-      private static object Get1120__ModuleName(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
-      }
-      private static void Set1120__ModuleName(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
-      }
-      private static object Get1120__CatalogName(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
-      }
-      private static void Set1120__CatalogName(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
-      }
-      private static object Get1120__Locale(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
-      }
-      private static void Set1120__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
-      }
-      private static object Get1120__CatalogUri(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
-      }
-      private static void Set1120__CatalogUri(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1120));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1120));
       }
       private static object Create1120() {
-         return new global::Vmomi.LocalizationManager.MessageCatalog();
+         return new global::Vmomi.LocalizationManager();
       }
       private static object CreateArrayOf1120(int capacity) {
-         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
+         return new global::Vmomi.LocalizationManagerArray(capacity);
       }
       private static void Define1121(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1121__Privilege), new ReflectorFieldSetter(Set1121__Privilege)));
-         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1121__PrivilegeGroup), new ReflectorFieldSetter(Set1121__PrivilegeGroup)));
-         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
-         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1121));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1121__ModuleName), new ReflectorFieldSetter(Set1121__ModuleName)));
+         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1121__CatalogName), new ReflectorFieldSetter(Set1121__CatalogName)));
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1121__Locale), new ReflectorFieldSetter(Set1121__Locale)));
+         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1121__CatalogUri), new ReflectorFieldSetter(Set1121__CatalogUri)));
+         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1121));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1121));
       }
-      private static object Get1121__Privilege(object src) {
-         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
+      private static object Get1121__ModuleName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
       }
-      private static void Set1121__Privilege(object dst, object fieldValue) {
-         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1121__ModuleName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
       }
-      private static object Get1121__PrivilegeGroup(object src) {
-         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
+      private static object Get1121__CatalogName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
       }
-      private static void Set1121__PrivilegeGroup(object dst, object fieldValue) {
-         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1121__CatalogName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
+      }
+      private static object Get1121__Locale(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
+      }
+      private static void Set1121__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1121__CatalogUri(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
+      }
+      private static void Set1121__CatalogUri(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
       }
       private static object Create1121() {
-         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+         return new global::Vmomi.LocalizationManager.MessageCatalog();
+      }
+      private static object CreateArrayOf1121(int capacity) {
+         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
       }
       private static void Define1122(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1122__MethodInfo), new ReflectorFieldSetter(Set1122__MethodInfo)));
-         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
-         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1122));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1122__Privilege), new ReflectorFieldSetter(Set1122__Privilege)));
+         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1122__PrivilegeGroup), new ReflectorFieldSetter(Set1122__PrivilegeGroup)));
+         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1122));
       }
-      private static object Get1122__MethodInfo(object src) {
-         return ((global::Vmomi.TaskDescription)src).MethodInfo;
+      private static object Get1122__Privilege(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
       }
-      private static void Set1122__MethodInfo(object dst, object fieldValue) {
-         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1122__Privilege(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Get1122__PrivilegeGroup(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
+      }
+      private static void Set1122__PrivilegeGroup(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
       }
       private static object Create1122() {
+         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+      }
+      private static void Define1123(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1123__MethodInfo), new ReflectorFieldSetter(Set1123__MethodInfo)));
+         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1123));
+      }
+      private static object Get1123__MethodInfo(object src) {
+         return ((global::Vmomi.TaskDescription)src).MethodInfo;
+      }
+      private static void Set1123__MethodInfo(object dst, object fieldValue) {
+         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Create1123() {
          return new global::Vmomi.TaskDescription();
       }
-      private static void Define1124(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1124));
-      }
-      private static object Create1124() {
-         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
-      }
       private static void Define1125(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1125__Id), new ReflectorFieldSetter(Set1125__Id)));
-         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1125__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1125__AllowUnrestrictedCommunication)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1125));
-      }
-      private static object Get1125__Id(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
-      }
-      private static void Set1125__Id(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
-      }
-      private static object Get1125__AllowUnrestrictedCommunication(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
-      }
-      private static void Set1125__AllowUnrestrictedCommunication(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1125));
       }
       private static object Create1125() {
-         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
       }
       private static void Define1126(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1126));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1126__Id), new ReflectorFieldSetter(Set1126__Id)));
+         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1126__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1126__AllowUnrestrictedCommunication)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1126));
+      }
+      private static object Get1126__Id(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
+      }
+      private static void Set1126__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
+      }
+      private static object Get1126__AllowUnrestrictedCommunication(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
+      }
+      private static void Set1126__AllowUnrestrictedCommunication(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
       }
       private static object Create1126() {
+         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+      }
+      private static void Define1127(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1127));
+      }
+      private static object Create1127() {
          return new global::Vmomi.Vm.Device.VirtualVMCIDeviceOption();
       }
    }

@@ -6,6 +6,16 @@ namespace Vmomi.Vm.Check {
    public class CompatibilityChecker : global::QuabeVia.ManagedObject {
       protected internal CompatibilityChecker() {
       }
+      public global::Vmomi.Task CheckCompatibility(global::Vmomi.VirtualMachine vm, [global::QuabeVia.OptionalAttribute()]global::Vmomi.HostSystem host, [global::QuabeVia.OptionalAttribute()]global::Vmomi.ResourcePool pool, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray testType) {
+         object[] args = new object[] {vm, host, pool, testType};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker.CheckCompatibility, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation CheckCompatibility(global::Vmomi.VirtualMachine vm, [global::QuabeVia.OptionalAttribute()]global::Vmomi.HostSystem host, [global::QuabeVia.OptionalAttribute()]global::Vmomi.ResourcePool pool, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray testType, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {vm, host, pool, testType};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker.CheckCompatibility, args);
+      }
    }
    [System.Serializable]
    public class CompatibilityCheckerArray : global::QuabeVia.ManagedObjectArray {

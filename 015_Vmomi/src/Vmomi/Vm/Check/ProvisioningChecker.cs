@@ -6,6 +6,36 @@ namespace Vmomi.Vm.Check {
    public class ProvisioningChecker : global::QuabeVia.ManagedObject {
       protected internal ProvisioningChecker() {
       }
+      public global::Vmomi.Task CheckMigrate(global::Vmomi.VirtualMachine vm, [global::QuabeVia.OptionalAttribute()]global::Vmomi.HostSystem host, [global::QuabeVia.OptionalAttribute()]global::Vmomi.ResourcePool pool, [global::QuabeVia.OptionalAttribute()]global::Vmomi.VirtualMachine.PowerState? state, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray testType) {
+         object[] args = new object[] {vm, host, pool, state, testType};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.ProvisioningChecker.CheckMigrate, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation CheckMigrate(global::Vmomi.VirtualMachine vm, [global::QuabeVia.OptionalAttribute()]global::Vmomi.HostSystem host, [global::QuabeVia.OptionalAttribute()]global::Vmomi.ResourcePool pool, [global::QuabeVia.OptionalAttribute()]global::Vmomi.VirtualMachine.PowerState? state, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray testType, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {vm, host, pool, state, testType};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.ProvisioningChecker.CheckMigrate, args);
+      }
+      public global::Vmomi.Task CheckClone(global::Vmomi.VirtualMachine vm, global::Vmomi.Folder folder, string name, global::Vmomi.Vm.CloneSpec spec, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray testType) {
+         object[] args = new object[] {vm, folder, name, spec, testType};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.ProvisioningChecker.CheckClone, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation CheckClone(global::Vmomi.VirtualMachine vm, global::Vmomi.Folder folder, string name, global::Vmomi.Vm.CloneSpec spec, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray testType, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {vm, folder, name, spec, testType};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.ProvisioningChecker.CheckClone, args);
+      }
+      public global::Vmomi.Task CheckRelocate(global::Vmomi.VirtualMachine vm, global::Vmomi.Vm.RelocateSpec spec, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray testType) {
+         object[] args = new object[] {vm, spec, testType};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.ProvisioningChecker.CheckRelocate, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation CheckRelocate(global::Vmomi.VirtualMachine vm, global::Vmomi.Vm.RelocateSpec spec, [global::QuabeVia.OptionalAttribute()]global::QuabeVia.StringArray testType, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {vm, spec, testType};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.ProvisioningChecker.CheckRelocate, args);
+      }
    }
    [System.Serializable]
    public class ProvisioningCheckerArray : global::QuabeVia.ManagedObjectArray {

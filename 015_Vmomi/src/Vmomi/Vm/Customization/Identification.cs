@@ -8,11 +8,32 @@ namespace Vmomi.Vm.Customization {
          return (global::Vmomi.Vm.Customization.Identification)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Vm.Customization.Identification));
       }
       protected global::Vmomi.Vm.Customization.Password mDomainAdminPassword;
+      protected string mJoinWorkgroup;
+      protected string mJoinDomain;
+      protected string mDomainAdmin;
       [global::QuabeVia.FilteredAsAttribute("domainAdminPassword")]
       [global::QuabeVia.OptionalAttribute()]
       public global::Vmomi.Vm.Customization.Password DomainAdminPassword {
          get { return this.mDomainAdminPassword; }
          set { this.mDomainAdminPassword = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("joinWorkgroup")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string JoinWorkgroup {
+         get { return this.mJoinWorkgroup; }
+         set { this.mJoinWorkgroup = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("joinDomain")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string JoinDomain {
+         get { return this.mJoinDomain; }
+         set { this.mJoinDomain = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("domainAdmin")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string DomainAdmin {
+         get { return this.mDomainAdmin; }
+         set { this.mDomainAdmin = value; }
       }
    }
 }

@@ -105,6 +105,15 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          public global::VmomiSupport.MetaTypes.Vmomi.DistributedVirtualSwitch.FeatureCapability FeaturesSupported {
             get { return new global::VmomiSupport.MetaTypes.Vmomi.DistributedVirtualSwitch.FeatureCapability(this._Provider, this._Path + this._Resolver + "featuresSupported"); }
          }
+         public global::QuabeVia.PropertyPath DvsOperationSupported {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "dvsOperationSupported", typeof(bool?)); }
+         }
+         public global::QuabeVia.PropertyPath DvPortGroupOperationSupported {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "dvPortGroupOperationSupported", typeof(bool?)); }
+         }
+         public global::QuabeVia.PropertyPath DvPortOperationSupported {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "dvPortOperationSupported", typeof(bool?)); }
+         }
       }
       public class CapabilityArray : global::VmomiSupport.PropertyContainer {
          public CapabilityArray(System.Type pt, string pp) : base(pt, pp) {

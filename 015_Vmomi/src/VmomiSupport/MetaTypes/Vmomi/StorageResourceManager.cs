@@ -7,6 +7,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName ApplyRecommendation = null;
       public static readonly global::QuabeVia.MethodName ApplyRecommendationToPod = null;
       public static readonly global::QuabeVia.MethodName RefreshRecommendation = null;
+      public static readonly global::QuabeVia.MethodName RecommendDatastores = null;
       public StorageResourceManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -21,6 +22,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          ApplyRecommendation = mnp["ApplyRecommendation", "ApplyRecommendation"];
          ApplyRecommendationToPod = mnp["ApplyRecommendationToPod", "ApplyRecommendationToPod"];
          RefreshRecommendation = mnp["RefreshRecommendation", "RefreshRecommendation"];
+         RecommendDatastores = mnp["RecommendDatastores", "RecommendDatastores"];
       }
       public class PodStorageDrsEntry : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.StorageResourceManager.PodStorageDrsEntry);

@@ -68,6 +68,12 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
       public global::QuabeVia.PropertyPath VmfsDatastoreMountCapable {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "vmfsDatastoreMountCapable", typeof(bool)); }
       }
+      public global::QuabeVia.PropertyPath VmotionSupported {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "vmotionSupported", typeof(bool)); }
+      }
+      public global::QuabeVia.PropertyPath StorageVMotionSupported {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "storageVMotionSupported", typeof(bool)); }
+      }
    }
    public class CapabilityArray : global::VmomiSupport.PropertyContainer {
       public CapabilityArray(System.Type pt, string pp) : base(pt, pp) {

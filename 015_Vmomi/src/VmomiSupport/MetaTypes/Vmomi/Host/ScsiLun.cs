@@ -23,6 +23,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
       public global::VmomiSupport.MetaTypes.Vmomi.Host.ScsiLun.Capabilities Capabilities_ {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Host.ScsiLun.Capabilities(this._Provider, this._Path + this._Resolver + "capabilities"); }
       }
+      public global::QuabeVia.PropertyPath VStorageSupport {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "vStorageSupport", typeof(string)); }
+      }
       public class Capabilities : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.Host.ScsiLun.Capabilities);
          public Capabilities(System.Type pt, string pp) : base(pt, pp) {

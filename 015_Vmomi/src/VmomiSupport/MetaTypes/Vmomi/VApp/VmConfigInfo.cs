@@ -14,6 +14,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.VApp {
       public global::VmomiSupport.MetaTypes.Vmomi.VApp.PropertyInfoArray Property {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.VApp.PropertyInfoArray(this._Provider, this._Path + this._Resolver + "property"); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.VApp.OvfSectionInfoArray OvfSection {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.VApp.OvfSectionInfoArray(this._Provider, this._Path + this._Resolver + "ovfSection"); }
+      }
    }
    public class VmConfigInfoArray : global::VmomiSupport.PropertyContainer {
       public VmConfigInfoArray(System.Type pt, string pp) : base(pt, pp) {

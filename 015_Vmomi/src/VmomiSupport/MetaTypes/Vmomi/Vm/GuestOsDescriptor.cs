@@ -95,6 +95,15 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
       public global::QuabeVia.PropertyPath SupportsWakeOnLan {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "supportsWakeOnLan", typeof(bool)); }
       }
+      public global::QuabeVia.PropertyPath UsbRecommended {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "usbRecommended", typeof(bool)); }
+      }
+      public global::QuabeVia.PropertyPath SmcRecommended {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "smcRecommended", typeof(bool)); }
+      }
+      public global::QuabeVia.PropertyPath Ich7mRecommended {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "ich7mRecommended", typeof(bool)); }
+      }
    }
    public class GuestOsDescriptorArray : global::VmomiSupport.PropertyContainer {
       public GuestOsDescriptorArray(System.Type pt, string pp) : base(pt, pp) {

@@ -3,6 +3,7 @@
 namespace VmomiSupport.MetaTypes.Vmomi.Vm.Check {
    public class CompatibilityChecker : global::VmomiSupport.PropertyContainer {
       private static System.Type MirroredType = typeof(global::Vmomi.Vm.Check.CompatibilityChecker);
+      public static readonly global::QuabeVia.MethodName CheckCompatibility = null;
       public CompatibilityChecker(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -10,6 +11,10 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm.Check {
       }
       public static global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker PropertyPath {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker(MirroredType, ""); }
+      }
+      static CompatibilityChecker() {
+         global::QuabeVia.MethodNameProvider mnp = new global::QuabeVia.MethodNameProvider(MirroredType);
+         CheckCompatibility = mnp["CheckCompatibility", "CheckCompatibility"];
       }
    }
    public class CompatibilityCheckerArray : global::VmomiSupport.PropertyContainer {

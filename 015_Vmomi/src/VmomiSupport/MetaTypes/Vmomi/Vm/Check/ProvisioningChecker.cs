@@ -3,6 +3,9 @@
 namespace VmomiSupport.MetaTypes.Vmomi.Vm.Check {
    public class ProvisioningChecker : global::VmomiSupport.PropertyContainer {
       private static System.Type MirroredType = typeof(global::Vmomi.Vm.Check.ProvisioningChecker);
+      public static readonly global::QuabeVia.MethodName CheckMigrate = null;
+      public static readonly global::QuabeVia.MethodName CheckClone = null;
+      public static readonly global::QuabeVia.MethodName CheckRelocate = null;
       public ProvisioningChecker(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -10,6 +13,12 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm.Check {
       }
       public static global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.ProvisioningChecker PropertyPath {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.ProvisioningChecker(MirroredType, ""); }
+      }
+      static ProvisioningChecker() {
+         global::QuabeVia.MethodNameProvider mnp = new global::QuabeVia.MethodNameProvider(MirroredType);
+         CheckMigrate = mnp["CheckMigrate", "CheckMigrate"];
+         CheckClone = mnp["CheckClone", "CheckClone"];
+         CheckRelocate = mnp["CheckRelocate", "CheckRelocate"];
       }
    }
    public class ProvisioningCheckerArray : global::VmomiSupport.PropertyContainer {

@@ -14,6 +14,15 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm.Customization {
       public global::VmomiSupport.MetaTypes.Vmomi.Vm.Customization.Password DomainAdminPassword {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Customization.Password(this._Provider, this._Path + this._Resolver + "domainAdminPassword"); }
       }
+      public global::QuabeVia.PropertyPath JoinWorkgroup {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "joinWorkgroup", typeof(string)); }
+      }
+      public global::QuabeVia.PropertyPath JoinDomain {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "joinDomain", typeof(string)); }
+      }
+      public global::QuabeVia.PropertyPath DomainAdmin {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "domainAdmin", typeof(string)); }
+      }
    }
    public class IdentificationArray : global::VmomiSupport.PropertyContainer {
       public IdentificationArray(System.Type pt, string pp) : base(pt, pp) {
