@@ -599,8 +599,8 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.Host.CacheConfigurationManager.CacheConfigurationSpec), "CacheConfigurationManagerCacheConfigurationSpec");
          map.AddTypeMap(typeof(global::Vmomi.Host.Capability), "HostCapability");
          map.AddTypeMap(typeof(global::Vmomi.Host.Capability.VmDirectPathGen2UnsupportedReason), "CapabilityVmDirectPathGen2UnsupportedReason");
-         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Mode), "Mode");
-         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Operation), "Operation");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Mode), "ConfigChangeMode");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Operation), "ConfigChangeOperation");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigInfo), "HostConfigInfo");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigManager), "ConfigManager");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigSpec), "HostConfigSpec");
@@ -1126,6 +1126,16 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), "ImageLibraryManagerMediaInfo");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaType), "ImageLibraryManagerMediaType");
          map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.ResourceInUse), "ResourceInUse");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange), "ConfigChange");
+         map.AddTypeMap(typeof(global::Vmomi.LocalizationManager), "LocalizationManager");
+         map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
+         map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
+         map.AddTypeMap(typeof(global::Vmomi.TaskDescription), "TaskDescription");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.DefaultPowerOpInfo.PowerOpType), "DefaultPowerOpInfoPowerOpType");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), "VirtualVMIROMOption");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), "VirtualVMCIDevice");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), "VirtualVMCIDeviceOption");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");
@@ -1147,6 +1157,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ResourcePool.MoveInto", "MoveInto");
          map.AddMethod("Vmomi.ResourcePool.CreateVm", "CreateVm");
          map.AddMethod("Vmomi.ResourcePool.RegisterVm", "RegisterVm");
+         map.AddMethod("Vmomi.ResourcePool.UpdateChildResourceConfiguration", "UpdateChildResourceConfiguration");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPortKeys", "FetchPortKeys");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPorts", "FetchPorts");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.RefreshPortState", "RefreshPortState");
@@ -1162,6 +1173,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Dvs.DistributedVirtualPortgroup.Reconfigure", "Reconfigure");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QuerySupportedSwitchSpec", "QuerySupportedSwitchSpec");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.CheckCompatibility", "CheckCompatibility");
+         map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec", "QueryDvsCompatibleHostSpec");
          map.AddMethod("Vmomi.Datastore.RefreshStorageInfo", "RefreshStorageInfo");
          map.AddMethod("Vmomi.Datastore.Refresh", "Refresh");
          map.AddMethod("Vmomi.Datastore.EnterMaintenanceMode", "EnterMaintenanceMode");
@@ -1170,6 +1182,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.StorageResourceManager.ApplyRecommendation", "ApplyRecommendation");
          map.AddMethod("Vmomi.StorageResourceManager.ApplyRecommendationToPod", "ApplyRecommendationToPod");
          map.AddMethod("Vmomi.StorageResourceManager.RefreshRecommendation", "RefreshRecommendation");
+         map.AddMethod("Vmomi.StorageResourceManager.RecommendDatastores", "RecommendDatastores");
          map.AddMethod("Vmomi.Profile.Profile.RetrieveDescription", "RetrieveDescription");
          map.AddMethod("Vmomi.Profile.Profile.AssociateEntities", "AssociateEntities");
          map.AddMethod("Vmomi.Profile.Profile.DissociateEntities", "DissociateEntities");
@@ -1218,12 +1231,21 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.SessionManager.Login", "Login");
          map.AddMethod("Vmomi.SessionManager.Logout", "Logout");
          map.AddMethod("Vmomi.SessionManager.AcquireCloneTicket", "AcquireCloneTicket");
+         map.AddMethod("Vmomi.SessionManager.Terminate", "Terminate");
          map.AddMethod("Vmomi.UserDirectory.RetrieveUserGroups", "RetrieveUserGroups");
          map.AddMethod("Vmomi.AuthorizationManager.RetrieveEntityPermissions", "RetrieveEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.SetEntityPermissions", "SetEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.ResetEntityPermissions", "ResetEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.RemoveEntityPermission", "RemoveEntityPermission");
          map.AddMethod("Vmomi.AuthorizationManager.MergePermissions", "MergePermissions");
+         map.AddMethod("Vmomi.AuthorizationManager.AddRole", "AddRole");
+         map.AddMethod("Vmomi.AuthorizationManager.RemoveRole", "RemoveRole");
+         map.AddMethod("Vmomi.AuthorizationManager.UpdateRole", "UpdateRole");
+         map.AddMethod("Vmomi.AuthorizationManager.RetrieveRolePermissions", "RetrieveRolePermissions");
+         map.AddMethod("Vmomi.CustomFieldsManager.AddFieldDefinition", "AddFieldDefinition");
+         map.AddMethod("Vmomi.CustomFieldsManager.RenameFieldDefinition", "RenameFieldDefinition");
+         map.AddMethod("Vmomi.CustomFieldsManager.RemoveFieldDefinition", "RemoveFieldDefinition");
+         map.AddMethod("Vmomi.CustomFieldsManager.SetField", "SetField");
          map.AddMethod("Vmomi.Core.PropertyCollector.RetrieveContents", "RetrieveContents");
          map.AddMethod("Vmomi.Core.PropertyCollector.CreateFilter", "CreateFilter");
          map.AddMethod("Vmomi.Core.PropertyCollector.WaitForUpdates", "WaitForUpdates");
@@ -1254,6 +1276,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Alarm.AlarmManager.GetAlarmActionsEnabled", "GetAlarmActionsEnabled");
          map.AddMethod("Vmomi.Alarm.AlarmManager.SetAlarmActionsEnabled", "SetAlarmActionsEnabled");
          map.AddMethod("Vmomi.Alarm.AlarmManager.AcknowledgeAlarm", "AcknowledgeAlarm");
+         map.AddMethod("Vmomi.Alarm.AlarmManager.SetAlarmStatus", "SetAlarmStatus");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Remove", "Remove");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Reconfigure", "Reconfigure");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Run", "Run");
@@ -1264,6 +1287,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ExtensionManager.FindExtension", "FindExtension");
          map.AddMethod("Vmomi.ExtensionManager.UnregisterExtension", "UnregisterExtension");
          map.AddMethod("Vmomi.ExtensionManager.QueryExtensionDataUsage", "QueryExtensionDataUsage");
+         map.AddMethod("Vmomi.ExtensionManager.RegisterExtension", "RegisterExtension");
          map.AddMethod("Vmomi.LicenseManager.QuerySourceAvailability", "QuerySourceAvailability");
          map.AddMethod("Vmomi.LicenseManager.QueryUsage", "QueryUsage");
          map.AddMethod("Vmomi.LicenseManager.SetEdition", "SetEdition");
@@ -1306,6 +1330,10 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryConfigOption", "QueryConfigOption");
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryConfigTarget", "QueryConfigTarget");
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryTargetCapabilities", "QueryTargetCapabilities");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckMigrate", "CheckMigrate");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckClone", "CheckClone");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckRelocate", "CheckRelocate");
+         map.AddMethod("Vmomi.Vm.Check.CompatibilityChecker.CheckCompatibility", "CheckCompatibility");
          map.AddMethod("Vmomi.HostSystem.Disconnect", "Disconnect");
          map.AddMethod("Vmomi.HostSystem.DisableAdmin", "DisableAdmin");
          map.AddMethod("Vmomi.HostSystem.EnableAdmin", "EnableAdmin");
@@ -1475,6 +1503,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.VirtualMachine.Unregister", "Unregister");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeTools", "UpgradeTools");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeVirtualHardware", "UpgradeVirtualHardware");
+         map.AddMethod("Vmomi.VirtualMachine.Answer", "Answer");
          map.AddMethod("Vmomi.Vm.Snapshot.Revert", "Revert");
          map.AddMethod("Vmomi.VirtualApp.Clone", "Clone");
          map.AddMethod("Vmomi.VirtualApp.PowerOff", "PowerOff");

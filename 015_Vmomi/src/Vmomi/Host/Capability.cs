@@ -24,6 +24,10 @@ namespace Vmomi.Host {
       protected bool mVmDirectPathGen2Supported;
       protected global::QuabeVia.StringArray mVmDirectPathGen2UnsupportedReason_;
       protected string mVmDirectPathGen2UnsupportedReasonExtended;
+      protected bool mFtSupported;
+      protected bool mVmfsDatastoreMountCapable;
+      protected bool mVmotionSupported;
+      protected bool mStorageVMotionSupported;
       [global::QuabeVia.FilteredAsAttribute("backgroundSnapshotsSupported")]
       public bool BackgroundSnapshotsSupported {
          get { return this.mBackgroundSnapshotsSupported; }
@@ -114,6 +118,28 @@ namespace Vmomi.Host {
       public string VmDirectPathGen2UnsupportedReasonExtended {
          get { return this.mVmDirectPathGen2UnsupportedReasonExtended; }
          set { this.mVmDirectPathGen2UnsupportedReasonExtended = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("ftSupported")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool FtSupported {
+         get { return this.mFtSupported; }
+         set { this.mFtSupported = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("vmfsDatastoreMountCapable")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool VmfsDatastoreMountCapable {
+         get { return this.mVmfsDatastoreMountCapable; }
+         set { this.mVmfsDatastoreMountCapable = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("vmotionSupported")]
+      public bool VmotionSupported {
+         get { return this.mVmotionSupported; }
+         set { this.mVmotionSupported = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("storageVMotionSupported")]
+      public bool StorageVMotionSupported {
+         get { return this.mStorageVMotionSupported; }
+         set { this.mStorageVMotionSupported = value; }
       }
       public enum VmDirectPathGen2UnsupportedReason {
          hostNptDisabled,

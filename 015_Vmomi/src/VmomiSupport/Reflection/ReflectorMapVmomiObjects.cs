@@ -1013,6 +1013,15 @@ namespace VmomiSupport.Reflection {
          Define1114(r);
          Define1115(r);
          Define1117(r);
+         Define1118(r);
+         Define1119(r);
+         Define1120(r);
+         Define1121(r);
+         Define1122(r);
+         Define1123(r);
+         Define1125(r);
+         Define1126(r);
+         Define1127(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -2578,6 +2587,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get72__Host), new ReflectorFieldSetter(Set72__Host)));
          r.AddFields(typeof(global::Vmomi.Cluster.TransitionalEVCManager.CheckResult), fields);
          r.AddConstructor(typeof(global::Vmomi.Cluster.TransitionalEVCManager.CheckResult), new ReflectorConstructor(Create72));
+         r.AddArrayConstructor(typeof(global::Vmomi.Cluster.TransitionalEVCManager.CheckResultArray), new ReflectorArrayConstructor(CreateArrayOf72));
       }
       private static object Get72__EvcModeKey(object src) {
          return ((global::Vmomi.Cluster.TransitionalEVCManager.CheckResult)src).EvcModeKey;
@@ -2599,6 +2609,9 @@ namespace VmomiSupport.Reflection {
       }
       private static object Create72() {
          return new global::Vmomi.Cluster.TransitionalEVCManager.CheckResult();
+      }
+      private static object CreateArrayOf72(int capacity) {
+         return new global::Vmomi.Cluster.TransitionalEVCManager.CheckResultArray(capacity);
       }
       private static void Define73(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ResourcePool), new ReflectorConstructor(Create73));
@@ -3030,8 +3043,11 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.DistributedVirtualSwitch.Summary();
       }
       private static void Define87(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("featuresSupported", new ReflectorFieldGetter(Get87__FeaturesSupported), new ReflectorFieldSetter(Set87__FeaturesSupported)));
+         fields.Add(new ReflectorFieldInfo("dvsOperationSupported", new ReflectorFieldGetter(Get87__DvsOperationSupported), new ReflectorFieldSetter(Set87__DvsOperationSupported)));
+         fields.Add(new ReflectorFieldInfo("dvPortGroupOperationSupported", new ReflectorFieldGetter(Get87__DvPortGroupOperationSupported), new ReflectorFieldSetter(Set87__DvPortGroupOperationSupported)));
+         fields.Add(new ReflectorFieldInfo("dvPortOperationSupported", new ReflectorFieldGetter(Get87__DvPortOperationSupported), new ReflectorFieldSetter(Set87__DvPortOperationSupported)));
          r.AddFields(typeof(global::Vmomi.DistributedVirtualSwitch.Capability), fields);
          r.AddConstructor(typeof(global::Vmomi.DistributedVirtualSwitch.Capability), new ReflectorConstructor(Create87));
       }
@@ -3040,6 +3056,24 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set87__FeaturesSupported(object dst, object fieldValue) {
          ((global::Vmomi.DistributedVirtualSwitch.Capability)dst).FeaturesSupported = (global::Vmomi.DistributedVirtualSwitch.FeatureCapability)fieldValue;
+      }
+      private static object Get87__DvsOperationSupported(object src) {
+         return ((global::Vmomi.DistributedVirtualSwitch.Capability)src).DvsOperationSupported;
+      }
+      private static void Set87__DvsOperationSupported(object dst, object fieldValue) {
+         ((global::Vmomi.DistributedVirtualSwitch.Capability)dst).DvsOperationSupported = (bool?)fieldValue;
+      }
+      private static object Get87__DvPortGroupOperationSupported(object src) {
+         return ((global::Vmomi.DistributedVirtualSwitch.Capability)src).DvPortGroupOperationSupported;
+      }
+      private static void Set87__DvPortGroupOperationSupported(object dst, object fieldValue) {
+         ((global::Vmomi.DistributedVirtualSwitch.Capability)dst).DvPortGroupOperationSupported = (bool?)fieldValue;
+      }
+      private static object Get87__DvPortOperationSupported(object src) {
+         return ((global::Vmomi.DistributedVirtualSwitch.Capability)src).DvPortOperationSupported;
+      }
+      private static void Set87__DvPortOperationSupported(object dst, object fieldValue) {
+         ((global::Vmomi.DistributedVirtualSwitch.Capability)dst).DvPortOperationSupported = (bool?)fieldValue;
       }
       private static object Create87() {
          return new global::Vmomi.DistributedVirtualSwitch.Capability();
@@ -7578,7 +7612,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.ServiceInstanceArray(capacity);
       }
       private static void Define265(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(29);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(30);
          fields.Add(new ReflectorFieldInfo("rootFolder", new ReflectorFieldGetter(Get265__RootFolder), new ReflectorFieldSetter(Set265__RootFolder)));
          fields.Add(new ReflectorFieldInfo("propertyCollector", new ReflectorFieldGetter(Get265__PropertyCollector), new ReflectorFieldSetter(Set265__PropertyCollector)));
          fields.Add(new ReflectorFieldInfo("viewManager", new ReflectorFieldGetter(Get265__ViewManager), new ReflectorFieldSetter(Set265__ViewManager)));
@@ -7608,6 +7642,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("storageResourceManager", new ReflectorFieldGetter(Get265__StorageResourceManager), new ReflectorFieldSetter(Set265__StorageResourceManager)));
          fields.Add(new ReflectorFieldInfo("vmProvisioningChecker", new ReflectorFieldGetter(Get265__VmProvisioningChecker), new ReflectorFieldSetter(Set265__VmProvisioningChecker)));
          fields.Add(new ReflectorFieldInfo("vmCompatibilityChecker", new ReflectorFieldGetter(Get265__VmCompatibilityChecker), new ReflectorFieldSetter(Set265__VmCompatibilityChecker)));
+         fields.Add(new ReflectorFieldInfo("localizationManager", new ReflectorFieldGetter(Get265__LocalizationManager), new ReflectorFieldSetter(Set265__LocalizationManager)));
          r.AddFields(typeof(global::Vmomi.ServiceInstanceContent), fields);
          r.AddConstructor(typeof(global::Vmomi.ServiceInstanceContent), new ReflectorConstructor(Create265));
       }
@@ -7784,6 +7819,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set265__VmCompatibilityChecker(object dst, object fieldValue) {
          ((global::Vmomi.ServiceInstanceContent)dst).VmCompatibilityChecker = (global::Vmomi.Vm.Check.CompatibilityChecker)fieldValue;
+      }
+      private static object Get265__LocalizationManager(object src) {
+         return ((global::Vmomi.ServiceInstanceContent)src).LocalizationManager;
+      }
+      private static void Set265__LocalizationManager(object dst, object fieldValue) {
+         ((global::Vmomi.ServiceInstanceContent)dst).LocalizationManager = (global::Vmomi.LocalizationManager)fieldValue;
       }
       private static object Create265() {
          return new global::Vmomi.ServiceInstanceContent();
@@ -13317,7 +13358,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.CacheConfigurationManager.CacheConfigurationSpec();
       }
       private static void Define589(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(17);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(21);
          fields.Add(new ReflectorFieldInfo("backgroundSnapshotsSupported", new ReflectorFieldGetter(Get589__BackgroundSnapshotsSupported), new ReflectorFieldSetter(Set589__BackgroundSnapshotsSupported)));
          fields.Add(new ReflectorFieldInfo("cpuMemoryResourceConfigurationSupported", new ReflectorFieldGetter(Get589__CpuMemoryResourceConfigurationSupported), new ReflectorFieldSetter(Set589__CpuMemoryResourceConfigurationSupported)));
          fields.Add(new ReflectorFieldInfo("firewallIpRulesSupported", new ReflectorFieldGetter(Get589__FirewallIpRulesSupported), new ReflectorFieldSetter(Set589__FirewallIpRulesSupported)));
@@ -13335,6 +13376,10 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("vmDirectPathGen2Supported", new ReflectorFieldGetter(Get589__VmDirectPathGen2Supported), new ReflectorFieldSetter(Set589__VmDirectPathGen2Supported)));
          fields.Add(new ReflectorFieldInfo("vmDirectPathGen2UnsupportedReason", new ReflectorFieldGetter(Get589__VmDirectPathGen2UnsupportedReason_), new ReflectorFieldSetter(Set589__VmDirectPathGen2UnsupportedReason_)));
          fields.Add(new ReflectorFieldInfo("vmDirectPathGen2UnsupportedReasonExtended", new ReflectorFieldGetter(Get589__VmDirectPathGen2UnsupportedReasonExtended), new ReflectorFieldSetter(Set589__VmDirectPathGen2UnsupportedReasonExtended)));
+         fields.Add(new ReflectorFieldInfo("ftSupported", new ReflectorFieldGetter(Get589__FtSupported), new ReflectorFieldSetter(Set589__FtSupported)));
+         fields.Add(new ReflectorFieldInfo("vmfsDatastoreMountCapable", new ReflectorFieldGetter(Get589__VmfsDatastoreMountCapable), new ReflectorFieldSetter(Set589__VmfsDatastoreMountCapable)));
+         fields.Add(new ReflectorFieldInfo("vmotionSupported", new ReflectorFieldGetter(Get589__VmotionSupported), new ReflectorFieldSetter(Set589__VmotionSupported)));
+         fields.Add(new ReflectorFieldInfo("storageVMotionSupported", new ReflectorFieldGetter(Get589__StorageVMotionSupported), new ReflectorFieldSetter(Set589__StorageVMotionSupported)));
          r.AddFields(typeof(global::Vmomi.Host.Capability), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.Capability), new ReflectorConstructor(Create589));
       }
@@ -13439,6 +13484,30 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set589__VmDirectPathGen2UnsupportedReasonExtended(object dst, object fieldValue) {
          ((global::Vmomi.Host.Capability)dst).VmDirectPathGen2UnsupportedReasonExtended = (string)fieldValue;
+      }
+      private static object Get589__FtSupported(object src) {
+         return ((global::Vmomi.Host.Capability)src).FtSupported;
+      }
+      private static void Set589__FtSupported(object dst, object fieldValue) {
+         ((global::Vmomi.Host.Capability)dst).FtSupported = (bool)fieldValue;
+      }
+      private static object Get589__VmfsDatastoreMountCapable(object src) {
+         return ((global::Vmomi.Host.Capability)src).VmfsDatastoreMountCapable;
+      }
+      private static void Set589__VmfsDatastoreMountCapable(object dst, object fieldValue) {
+         ((global::Vmomi.Host.Capability)dst).VmfsDatastoreMountCapable = (bool)fieldValue;
+      }
+      private static object Get589__VmotionSupported(object src) {
+         return ((global::Vmomi.Host.Capability)src).VmotionSupported;
+      }
+      private static void Set589__VmotionSupported(object dst, object fieldValue) {
+         ((global::Vmomi.Host.Capability)dst).VmotionSupported = (bool)fieldValue;
+      }
+      private static object Get589__StorageVMotionSupported(object src) {
+         return ((global::Vmomi.Host.Capability)src).StorageVMotionSupported;
+      }
+      private static void Set589__StorageVMotionSupported(object dst, object fieldValue) {
+         ((global::Vmomi.Host.Capability)dst).StorageVMotionSupported = (bool)fieldValue;
       }
       private static object Create589() {
          return new global::Vmomi.Host.Capability();
@@ -13906,12 +13975,13 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.ConnectSpec();
       }
       private static void Define601(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
          fields.Add(new ReflectorFieldInfo("level", new ReflectorFieldGetter(Get601__Level), new ReflectorFieldSetter(Set601__Level)));
          fields.Add(new ReflectorFieldInfo("eax", new ReflectorFieldGetter(Get601__Eax), new ReflectorFieldSetter(Set601__Eax)));
          fields.Add(new ReflectorFieldInfo("ebx", new ReflectorFieldGetter(Get601__Ebx), new ReflectorFieldSetter(Set601__Ebx)));
          fields.Add(new ReflectorFieldInfo("ecx", new ReflectorFieldGetter(Get601__Ecx), new ReflectorFieldSetter(Set601__Ecx)));
          fields.Add(new ReflectorFieldInfo("edx", new ReflectorFieldGetter(Get601__Edx), new ReflectorFieldSetter(Set601__Edx)));
+         fields.Add(new ReflectorFieldInfo("vendor", new ReflectorFieldGetter(Get601__Vendor), new ReflectorFieldSetter(Set601__Vendor)));
          r.AddFields(typeof(global::Vmomi.Host.CpuIdInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.CpuIdInfo), new ReflectorConstructor(Create601));
          r.AddArrayConstructor(typeof(global::Vmomi.Host.CpuIdInfoArray), new ReflectorArrayConstructor(CreateArrayOf601));
@@ -13945,6 +14015,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set601__Edx(object dst, object fieldValue) {
          ((global::Vmomi.Host.CpuIdInfo)dst).Edx = (string)fieldValue;
+      }
+      private static object Get601__Vendor(object src) {
+         return ((global::Vmomi.Host.CpuIdInfo)src).Vendor;
+      }
+      private static void Set601__Vendor(object dst, object fieldValue) {
+         ((global::Vmomi.Host.CpuIdInfo)dst).Vendor = (string)fieldValue;
       }
       private static object Create601() {
          return new global::Vmomi.Host.CpuIdInfo();
@@ -14068,9 +14144,13 @@ namespace VmomiSupport.Reflection {
       }
       private static void Define608(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.Query), new ReflectorConstructor(Create608));
+         r.AddArrayConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.QueryArray), new ReflectorArrayConstructor(CreateArrayOf608));
       }
       private static object Create608() {
          return new global::Vmomi.Host.DatastoreBrowser.Query();
+      }
+      private static object CreateArrayOf608(int capacity) {
+         return new global::Vmomi.Host.DatastoreBrowser.QueryArray(capacity);
       }
       private static void Define609(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
@@ -18789,11 +18869,12 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.RuntimeInfo();
       }
       private static void Define764(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
          fields.Add(new ReflectorFieldInfo("uuid", new ReflectorFieldGetter(Get764__Uuid), new ReflectorFieldSetter(Set764__Uuid)));
          fields.Add(new ReflectorFieldInfo("canonicalName", new ReflectorFieldGetter(Get764__CanonicalName), new ReflectorFieldSetter(Set764__CanonicalName)));
          fields.Add(new ReflectorFieldInfo("displayName", new ReflectorFieldGetter(Get764__DisplayName), new ReflectorFieldSetter(Set764__DisplayName)));
          fields.Add(new ReflectorFieldInfo("capabilities", new ReflectorFieldGetter(Get764__Capabilities_), new ReflectorFieldSetter(Set764__Capabilities_)));
+         fields.Add(new ReflectorFieldInfo("vStorageSupport", new ReflectorFieldGetter(Get764__VStorageSupport), new ReflectorFieldSetter(Set764__VStorageSupport)));
          r.AddFields(typeof(global::Vmomi.Host.ScsiLun), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.ScsiLun), new ReflectorConstructor(Create764));
          r.AddArrayConstructor(typeof(global::Vmomi.Host.ScsiLunArray), new ReflectorArrayConstructor(CreateArrayOf764));
@@ -18821,6 +18902,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set764__Capabilities_(object dst, object fieldValue) {
          ((global::Vmomi.Host.ScsiLun)dst).Capabilities_ = (global::Vmomi.Host.ScsiLun.Capabilities)fieldValue;
+      }
+      private static object Get764__VStorageSupport(object src) {
+         return ((global::Vmomi.Host.ScsiLun)src).VStorageSupport;
+      }
+      private static void Set764__VStorageSupport(object dst, object fieldValue) {
+         ((global::Vmomi.Host.ScsiLun)dst).VStorageSupport = (string)fieldValue;
       }
       private static object Create764() {
          return new global::Vmomi.Host.ScsiLun();
@@ -20195,7 +20282,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.RuntimeInfo();
       }
       private static void Define815(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(27);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(38);
          fields.Add(new ReflectorFieldInfo("template", new ReflectorFieldGetter(Get815__Template), new ReflectorFieldSetter(Set815__Template)));
          fields.Add(new ReflectorFieldInfo("ftInfo", new ReflectorFieldGetter(Get815__FtInfo), new ReflectorFieldSetter(Set815__FtInfo)));
          fields.Add(new ReflectorFieldInfo("managedBy", new ReflectorFieldGetter(Get815__ManagedBy), new ReflectorFieldSetter(Set815__ManagedBy)));
@@ -20223,6 +20310,17 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("uuid", new ReflectorFieldGetter(Get815__Uuid), new ReflectorFieldSetter(Set815__Uuid)));
          fields.Add(new ReflectorFieldInfo("vAppConfig", new ReflectorFieldGetter(Get815__VAppConfig), new ReflectorFieldSetter(Set815__VAppConfig)));
          fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get815__Version), new ReflectorFieldSetter(Set815__Version)));
+         fields.Add(new ReflectorFieldInfo("alternateGuestName", new ReflectorFieldGetter(Get815__AlternateGuestName), new ReflectorFieldSetter(Set815__AlternateGuestName)));
+         fields.Add(new ReflectorFieldInfo("firmware", new ReflectorFieldGetter(Get815__Firmware), new ReflectorFieldSetter(Set815__Firmware)));
+         fields.Add(new ReflectorFieldInfo("bootOptions", new ReflectorFieldGetter(Get815__BootOptions), new ReflectorFieldSetter(Set815__BootOptions)));
+         fields.Add(new ReflectorFieldInfo("cpuAllocation", new ReflectorFieldGetter(Get815__CpuAllocation), new ReflectorFieldSetter(Set815__CpuAllocation)));
+         fields.Add(new ReflectorFieldInfo("cpuAffinity", new ReflectorFieldGetter(Get815__CpuAffinity), new ReflectorFieldSetter(Set815__CpuAffinity)));
+         fields.Add(new ReflectorFieldInfo("memoryAffinity", new ReflectorFieldGetter(Get815__MemoryAffinity), new ReflectorFieldSetter(Set815__MemoryAffinity)));
+         fields.Add(new ReflectorFieldInfo("networkShaper", new ReflectorFieldGetter(Get815__NetworkShaper), new ReflectorFieldSetter(Set815__NetworkShaper)));
+         fields.Add(new ReflectorFieldInfo("cpuHotAddEnabled", new ReflectorFieldGetter(Get815__CpuHotAddEnabled), new ReflectorFieldSetter(Set815__CpuHotAddEnabled)));
+         fields.Add(new ReflectorFieldInfo("cpuHotRemoveEnabled", new ReflectorFieldGetter(Get815__CpuHotRemoveEnabled), new ReflectorFieldSetter(Set815__CpuHotRemoveEnabled)));
+         fields.Add(new ReflectorFieldInfo("memoryHotAddEnabled", new ReflectorFieldGetter(Get815__MemoryHotAddEnabled), new ReflectorFieldSetter(Set815__MemoryHotAddEnabled)));
+         fields.Add(new ReflectorFieldInfo("swapPlacement", new ReflectorFieldGetter(Get815__SwapPlacement), new ReflectorFieldSetter(Set815__SwapPlacement)));
          r.AddFields(typeof(global::Vmomi.Vm.ConfigInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.ConfigInfo), new ReflectorConstructor(Create815));
       }
@@ -20387,6 +20485,72 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set815__Version(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigInfo)dst).Version = (string)fieldValue;
+      }
+      private static object Get815__AlternateGuestName(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).AlternateGuestName;
+      }
+      private static void Set815__AlternateGuestName(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).AlternateGuestName = (string)fieldValue;
+      }
+      private static object Get815__Firmware(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).Firmware;
+      }
+      private static void Set815__Firmware(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).Firmware = (string)fieldValue;
+      }
+      private static object Get815__BootOptions(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).BootOptions;
+      }
+      private static void Set815__BootOptions(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).BootOptions = (global::Vmomi.Vm.BootOptions)fieldValue;
+      }
+      private static object Get815__CpuAllocation(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).CpuAllocation;
+      }
+      private static void Set815__CpuAllocation(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).CpuAllocation = (global::Vmomi.ResourceAllocationInfo)fieldValue;
+      }
+      private static object Get815__CpuAffinity(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).CpuAffinity;
+      }
+      private static void Set815__CpuAffinity(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).CpuAffinity = (global::Vmomi.Vm.AffinityInfo)fieldValue;
+      }
+      private static object Get815__MemoryAffinity(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).MemoryAffinity;
+      }
+      private static void Set815__MemoryAffinity(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).MemoryAffinity = (global::Vmomi.Vm.AffinityInfo)fieldValue;
+      }
+      private static object Get815__NetworkShaper(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).NetworkShaper;
+      }
+      private static void Set815__NetworkShaper(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).NetworkShaper = (global::Vmomi.Vm.NetworkShaperInfo)fieldValue;
+      }
+      private static object Get815__CpuHotAddEnabled(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).CpuHotAddEnabled;
+      }
+      private static void Set815__CpuHotAddEnabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).CpuHotAddEnabled = (bool?)fieldValue;
+      }
+      private static object Get815__CpuHotRemoveEnabled(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).CpuHotRemoveEnabled;
+      }
+      private static void Set815__CpuHotRemoveEnabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).CpuHotRemoveEnabled = (bool?)fieldValue;
+      }
+      private static object Get815__MemoryHotAddEnabled(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).MemoryHotAddEnabled;
+      }
+      private static void Set815__MemoryHotAddEnabled(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).MemoryHotAddEnabled = (bool?)fieldValue;
+      }
+      private static object Get815__SwapPlacement(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).SwapPlacement;
+      }
+      private static void Set815__SwapPlacement(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).SwapPlacement = (string)fieldValue;
       }
       private static object Create815() {
          return new global::Vmomi.Vm.ConfigInfo();
@@ -20931,7 +21095,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.ConfigOptionDescriptorArray(capacity);
       }
       private static void Define839(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(36);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(37);
          fields.Add(new ReflectorFieldInfo("alternateGuestName", new ReflectorFieldGetter(Get839__AlternateGuestName), new ReflectorFieldSetter(Set839__AlternateGuestName)));
          fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get839__Annotation), new ReflectorFieldSetter(Set839__Annotation)));
          fields.Add(new ReflectorFieldInfo("bootOptions", new ReflectorFieldGetter(Get839__BootOptions), new ReflectorFieldSetter(Set839__BootOptions)));
@@ -20968,6 +21132,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get839__Version), new ReflectorFieldSetter(Set839__Version)));
          fields.Add(new ReflectorFieldInfo("virtualICH7MPresent", new ReflectorFieldGetter(Get839__VirtualICH7MPresent), new ReflectorFieldSetter(Set839__VirtualICH7MPresent)));
          fields.Add(new ReflectorFieldInfo("virtualSMCPresent", new ReflectorFieldGetter(Get839__VirtualSMCPresent), new ReflectorFieldSetter(Set839__VirtualSMCPresent)));
+         fields.Add(new ReflectorFieldInfo("swapPlacement", new ReflectorFieldGetter(Get839__SwapPlacement), new ReflectorFieldSetter(Set839__SwapPlacement)));
          r.AddFields(typeof(global::Vmomi.Vm.ConfigSpec), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.ConfigSpec), new ReflectorConstructor(Create839));
       }
@@ -21186,6 +21351,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set839__VirtualSMCPresent(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigSpec)dst).VirtualSMCPresent = (bool?)fieldValue;
+      }
+      private static object Get839__SwapPlacement(object src) {
+         return ((global::Vmomi.Vm.ConfigSpec)src).SwapPlacement;
+      }
+      private static void Set839__SwapPlacement(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigSpec)dst).SwapPlacement = (string)fieldValue;
       }
       private static object Create839() {
          return new global::Vmomi.Vm.ConfigSpec();
@@ -21547,8 +21718,11 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.Customization.IPSettings();
       }
       private static void Define852(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("domainAdminPassword", new ReflectorFieldGetter(Get852__DomainAdminPassword), new ReflectorFieldSetter(Set852__DomainAdminPassword)));
+         fields.Add(new ReflectorFieldInfo("joinWorkgroup", new ReflectorFieldGetter(Get852__JoinWorkgroup), new ReflectorFieldSetter(Set852__JoinWorkgroup)));
+         fields.Add(new ReflectorFieldInfo("joinDomain", new ReflectorFieldGetter(Get852__JoinDomain), new ReflectorFieldSetter(Set852__JoinDomain)));
+         fields.Add(new ReflectorFieldInfo("domainAdmin", new ReflectorFieldGetter(Get852__DomainAdmin), new ReflectorFieldSetter(Set852__DomainAdmin)));
          r.AddFields(typeof(global::Vmomi.Vm.Customization.Identification), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Customization.Identification), new ReflectorConstructor(Create852));
       }
@@ -21557,6 +21731,24 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set852__DomainAdminPassword(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Customization.Identification)dst).DomainAdminPassword = (global::Vmomi.Vm.Customization.Password)fieldValue;
+      }
+      private static object Get852__JoinWorkgroup(object src) {
+         return ((global::Vmomi.Vm.Customization.Identification)src).JoinWorkgroup;
+      }
+      private static void Set852__JoinWorkgroup(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Identification)dst).JoinWorkgroup = (string)fieldValue;
+      }
+      private static object Get852__JoinDomain(object src) {
+         return ((global::Vmomi.Vm.Customization.Identification)src).JoinDomain;
+      }
+      private static void Set852__JoinDomain(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Identification)dst).JoinDomain = (string)fieldValue;
+      }
+      private static object Get852__DomainAdmin(object src) {
+         return ((global::Vmomi.Vm.Customization.Identification)src).DomainAdmin;
+      }
+      private static void Set852__DomainAdmin(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Customization.Identification)dst).DomainAdmin = (string)fieldValue;
       }
       private static object Create852() {
          return new global::Vmomi.Vm.Customization.Identification();
@@ -22261,7 +22453,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.Device.VirtualDevice.RemoteDeviceBackingInfo();
       }
       private static void Define898(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(8);
          fields.Add(new ReflectorFieldInfo("autoAssignController", new ReflectorFieldGetter(Get898__AutoAssignController), new ReflectorFieldSetter(Set898__AutoAssignController)));
          fields.Add(new ReflectorFieldInfo("backingOption", new ReflectorFieldGetter(Get898__BackingOption_), new ReflectorFieldSetter(Set898__BackingOption_)));
          fields.Add(new ReflectorFieldInfo("connectOption", new ReflectorFieldGetter(Get898__ConnectOption_), new ReflectorFieldSetter(Set898__ConnectOption_)));
@@ -22269,6 +22461,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("defaultBackingOptionIndex", new ReflectorFieldGetter(Get898__DefaultBackingOptionIndex), new ReflectorFieldSetter(Set898__DefaultBackingOptionIndex)));
          fields.Add(new ReflectorFieldInfo("deprecated", new ReflectorFieldGetter(Get898__Deprecated), new ReflectorFieldSetter(Set898__Deprecated)));
          fields.Add(new ReflectorFieldInfo("plugAndPlay", new ReflectorFieldGetter(Get898__PlugAndPlay), new ReflectorFieldSetter(Set898__PlugAndPlay)));
+         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get898__Type), new ReflectorFieldSetter(Set898__Type)));
          r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOption), new ReflectorConstructor(Create898));
          r.AddArrayConstructor(typeof(global::Vmomi.Vm.Device.VirtualDeviceOptionArray), new ReflectorArrayConstructor(CreateArrayOf898));
@@ -22314,6 +22507,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set898__PlugAndPlay(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).PlugAndPlay = (bool)fieldValue;
+      }
+      private static object Get898__Type(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDeviceOption)src).Type;
+      }
+      private static void Set898__Type(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDeviceOption)dst).Type = (System.Type)fieldValue;
       }
       private static object Create898() {
          return new global::Vmomi.Vm.Device.VirtualDeviceOption();
@@ -22454,12 +22653,13 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.Device.VirtualDisk.FlatVer1BackingInfo();
       }
       private static void Define909(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
          fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get909__DiskMode), new ReflectorFieldSetter(Set909__DiskMode)));
          fields.Add(new ReflectorFieldInfo("eagerlyScrub", new ReflectorFieldGetter(Get909__EagerlyScrub), new ReflectorFieldSetter(Set909__EagerlyScrub)));
          fields.Add(new ReflectorFieldInfo("split", new ReflectorFieldGetter(Get909__Split), new ReflectorFieldSetter(Set909__Split)));
          fields.Add(new ReflectorFieldInfo("thinProvisioned", new ReflectorFieldGetter(Get909__ThinProvisioned), new ReflectorFieldSetter(Set909__ThinProvisioned)));
          fields.Add(new ReflectorFieldInfo("writeThrough", new ReflectorFieldGetter(Get909__WriteThrough), new ReflectorFieldSetter(Set909__WriteThrough)));
+         fields.Add(new ReflectorFieldInfo("parent", new ReflectorFieldGetter(Get909__Parent), new ReflectorFieldSetter(Set909__Parent)));
          r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo), new ReflectorConstructor(Create909));
       }
@@ -22493,6 +22693,12 @@ namespace VmomiSupport.Reflection {
       private static void Set909__WriteThrough(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).WriteThrough = (bool?)fieldValue;
       }
+      private static object Get909__Parent(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)src).Parent;
+      }
+      private static void Set909__Parent(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)dst).Parent = (global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo)fieldValue;
+      }
       private static object Create909() {
          return new global::Vmomi.Vm.Device.VirtualDisk.FlatVer2BackingInfo();
       }
@@ -22503,11 +22709,12 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.Device.VirtualDisk.PartitionedRawDiskVer2BackingInfo();
       }
       private static void Define911(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
          fields.Add(new ReflectorFieldInfo("compatibilityMode", new ReflectorFieldGetter(Get911__CompatibilityMode), new ReflectorFieldSetter(Set911__CompatibilityMode)));
          fields.Add(new ReflectorFieldInfo("deviceName", new ReflectorFieldGetter(Get911__DeviceName), new ReflectorFieldSetter(Set911__DeviceName)));
          fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get911__DiskMode), new ReflectorFieldSetter(Set911__DiskMode)));
          fields.Add(new ReflectorFieldInfo("lunUuid", new ReflectorFieldGetter(Get911__LunUuid), new ReflectorFieldSetter(Set911__LunUuid)));
+         fields.Add(new ReflectorFieldInfo("parent", new ReflectorFieldGetter(Get911__Parent), new ReflectorFieldSetter(Set911__Parent)));
          r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo), new ReflectorConstructor(Create911));
       }
@@ -22535,6 +22742,12 @@ namespace VmomiSupport.Reflection {
       private static void Set911__LunUuid(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).LunUuid = (string)fieldValue;
       }
+      private static object Get911__Parent(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)src).Parent;
+      }
+      private static void Set911__Parent(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)dst).Parent = (global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo)fieldValue;
+      }
       private static object Create911() {
          return new global::Vmomi.Vm.Device.VirtualDisk.RawDiskMappingVer1BackingInfo();
       }
@@ -22551,10 +22764,11 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.Device.VirtualDisk.SparseVer1BackingInfo();
       }
       private static void Define914(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("diskMode", new ReflectorFieldGetter(Get914__DiskMode), new ReflectorFieldSetter(Set914__DiskMode)));
          fields.Add(new ReflectorFieldInfo("split", new ReflectorFieldGetter(Get914__Split), new ReflectorFieldSetter(Set914__Split)));
          fields.Add(new ReflectorFieldInfo("writeThrough", new ReflectorFieldGetter(Get914__WriteThrough), new ReflectorFieldSetter(Set914__WriteThrough)));
+         fields.Add(new ReflectorFieldInfo("parent", new ReflectorFieldGetter(Get914__Parent), new ReflectorFieldSetter(Set914__Parent)));
          r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo), new ReflectorConstructor(Create914));
       }
@@ -22575,6 +22789,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set914__WriteThrough(object dst, object fieldValue) {
          ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)dst).WriteThrough = (bool?)fieldValue;
+      }
+      private static object Get914__Parent(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)src).Parent;
+      }
+      private static void Set914__Parent(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)dst).Parent = (global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo)fieldValue;
       }
       private static object Create914() {
          return new global::Vmomi.Vm.Device.VirtualDisk.SparseVer2BackingInfo();
@@ -23949,7 +24169,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.GuestInfo.NicInfoArray(capacity);
       }
       private static void Define1036(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(28);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(31);
          fields.Add(new ReflectorFieldInfo("cpuFeatureMask", new ReflectorFieldGetter(Get1036__CpuFeatureMask), new ReflectorFieldSetter(Set1036__CpuFeatureMask)));
          fields.Add(new ReflectorFieldInfo("family", new ReflectorFieldGetter(Get1036__Family), new ReflectorFieldSetter(Set1036__Family)));
          fields.Add(new ReflectorFieldInfo("fullName", new ReflectorFieldGetter(Get1036__FullName), new ReflectorFieldSetter(Set1036__FullName)));
@@ -23978,6 +24198,9 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("supportsMemoryHotAdd", new ReflectorFieldGetter(Get1036__SupportsMemoryHotAdd), new ReflectorFieldSetter(Set1036__SupportsMemoryHotAdd)));
          fields.Add(new ReflectorFieldInfo("supportsVMI", new ReflectorFieldGetter(Get1036__SupportsVMI), new ReflectorFieldSetter(Set1036__SupportsVMI)));
          fields.Add(new ReflectorFieldInfo("supportsWakeOnLan", new ReflectorFieldGetter(Get1036__SupportsWakeOnLan), new ReflectorFieldSetter(Set1036__SupportsWakeOnLan)));
+         fields.Add(new ReflectorFieldInfo("usbRecommended", new ReflectorFieldGetter(Get1036__UsbRecommended), new ReflectorFieldSetter(Set1036__UsbRecommended)));
+         fields.Add(new ReflectorFieldInfo("smcRecommended", new ReflectorFieldGetter(Get1036__SmcRecommended), new ReflectorFieldSetter(Set1036__SmcRecommended)));
+         fields.Add(new ReflectorFieldInfo("ich7mRecommended", new ReflectorFieldGetter(Get1036__Ich7mRecommended), new ReflectorFieldSetter(Set1036__Ich7mRecommended)));
          r.AddFields(typeof(global::Vmomi.Vm.GuestOsDescriptor), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.GuestOsDescriptor), new ReflectorConstructor(Create1036));
          r.AddArrayConstructor(typeof(global::Vmomi.Vm.GuestOsDescriptorArray), new ReflectorArrayConstructor(CreateArrayOf1036));
@@ -24150,6 +24373,24 @@ namespace VmomiSupport.Reflection {
       private static void Set1036__SupportsWakeOnLan(object dst, object fieldValue) {
          ((global::Vmomi.Vm.GuestOsDescriptor)dst).SupportsWakeOnLan = (bool)fieldValue;
       }
+      private static object Get1036__UsbRecommended(object src) {
+         return ((global::Vmomi.Vm.GuestOsDescriptor)src).UsbRecommended;
+      }
+      private static void Set1036__UsbRecommended(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestOsDescriptor)dst).UsbRecommended = (bool)fieldValue;
+      }
+      private static object Get1036__SmcRecommended(object src) {
+         return ((global::Vmomi.Vm.GuestOsDescriptor)src).SmcRecommended;
+      }
+      private static void Set1036__SmcRecommended(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestOsDescriptor)dst).SmcRecommended = (bool)fieldValue;
+      }
+      private static object Get1036__Ich7mRecommended(object src) {
+         return ((global::Vmomi.Vm.GuestOsDescriptor)src).Ich7mRecommended;
+      }
+      private static void Set1036__Ich7mRecommended(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.GuestOsDescriptor)dst).Ich7mRecommended = (bool)fieldValue;
+      }
       private static object Create1036() {
          return new global::Vmomi.Vm.GuestOsDescriptor();
       }
@@ -24277,7 +24518,30 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.PciPassthroughInfoArray(capacity);
       }
       private static void Define1047(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1047__Id), new ReflectorFieldSetter(Set1047__Id)));
+         fields.Add(new ReflectorFieldInfo("text", new ReflectorFieldGetter(Get1047__Text), new ReflectorFieldSetter(Set1047__Text)));
+         fields.Add(new ReflectorFieldInfo("choice", new ReflectorFieldGetter(Get1047__Choice), new ReflectorFieldSetter(Set1047__Choice)));
+         r.AddFields(typeof(global::Vmomi.Vm.QuestionInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.QuestionInfo), new ReflectorConstructor(Create1047));
+      }
+      private static object Get1047__Id(object src) {
+         return ((global::Vmomi.Vm.QuestionInfo)src).Id;
+      }
+      private static void Set1047__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.QuestionInfo)dst).Id = (string)fieldValue;
+      }
+      private static object Get1047__Text(object src) {
+         return ((global::Vmomi.Vm.QuestionInfo)src).Text;
+      }
+      private static void Set1047__Text(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.QuestionInfo)dst).Text = (string)fieldValue;
+      }
+      private static object Get1047__Choice(object src) {
+         return ((global::Vmomi.Vm.QuestionInfo)src).Choice;
+      }
+      private static void Set1047__Choice(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.QuestionInfo)dst).Choice = (global::Vmomi.Option.ChoiceOption)fieldValue;
       }
       private static object Create1047() {
          return new global::Vmomi.Vm.QuestionInfo();
@@ -25890,8 +26154,9 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.VApp.VAppConfigSpec();
       }
       private static void Define1093(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
          fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1093__Property), new ReflectorFieldSetter(Set1093__Property)));
+         fields.Add(new ReflectorFieldInfo("ovfSection", new ReflectorFieldGetter(Get1093__OvfSection), new ReflectorFieldSetter(Set1093__OvfSection)));
          r.AddFields(typeof(global::Vmomi.VApp.VmConfigInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.VApp.VmConfigInfo), new ReflectorConstructor(Create1093));
       }
@@ -25900,6 +26165,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set1093__Property(object dst, object fieldValue) {
          ((global::Vmomi.VApp.VmConfigInfo)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
+      }
+      private static object Get1093__OvfSection(object src) {
+         return ((global::Vmomi.VApp.VmConfigInfo)src).OvfSection;
+      }
+      private static void Set1093__OvfSection(object dst, object fieldValue) {
+         ((global::Vmomi.VApp.VmConfigInfo)dst).OvfSection = (global::Vmomi.VApp.OvfSectionInfoArray)fieldValue;
       }
       private static object Create1093() {
          return new global::Vmomi.VApp.VmConfigInfo();
@@ -26469,6 +26740,155 @@ namespace VmomiSupport.Reflection {
       }
       private static object Create1117() {
          return new global::Vmomi.TaskReasonSystem();
+      }
+      private static void Define1118(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1118__Type), new ReflectorFieldSetter(Set1118__Type)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1118__Name), new ReflectorFieldSetter(Set1118__Name)));
+         r.AddFields(typeof(global::Vmomi.Fault.ResourceInUse), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.ResourceInUse), new ReflectorConstructor(Create1118));
+      }
+      private static object Get1118__Type(object src) {
+         return ((global::Vmomi.Fault.ResourceInUse)src).Type;
+      }
+      private static void Set1118__Type(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ResourceInUse)dst).Type = (string)fieldValue;
+      }
+      private static object Get1118__Name(object src) {
+         return ((global::Vmomi.Fault.ResourceInUse)src).Name;
+      }
+      private static void Set1118__Name(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ResourceInUse)dst).Name = (string)fieldValue;
+      }
+      private static object Create1118() {
+         return new global::Vmomi.Fault.ResourceInUse();
+      }
+      private static void Define1119(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Host.ConfigChange), new ReflectorConstructor(Create1119));
+      }
+      private static object Create1119() {
+         return new global::Vmomi.Host.ConfigChange();
+      }
+      private static void Define1120(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1120));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1120));
+      }
+      private static object Create1120() {
+         return new global::Vmomi.LocalizationManager();
+      }
+      private static object CreateArrayOf1120(int capacity) {
+         return new global::Vmomi.LocalizationManagerArray(capacity);
+      }
+      private static void Define1121(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1121__ModuleName), new ReflectorFieldSetter(Set1121__ModuleName)));
+         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1121__CatalogName), new ReflectorFieldSetter(Set1121__CatalogName)));
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1121__Locale), new ReflectorFieldSetter(Set1121__Locale)));
+         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1121__CatalogUri), new ReflectorFieldSetter(Set1121__CatalogUri)));
+         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1121));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1121));
+      }
+      private static object Get1121__ModuleName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
+      }
+      private static void Set1121__ModuleName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
+      }
+      private static object Get1121__CatalogName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
+      }
+      private static void Set1121__CatalogName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
+      }
+      private static object Get1121__Locale(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
+      }
+      private static void Set1121__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1121__CatalogUri(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
+      }
+      private static void Set1121__CatalogUri(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
+      }
+      private static object Create1121() {
+         return new global::Vmomi.LocalizationManager.MessageCatalog();
+      }
+      private static object CreateArrayOf1121(int capacity) {
+         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
+      }
+      private static void Define1122(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1122__Privilege), new ReflectorFieldSetter(Set1122__Privilege)));
+         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1122__PrivilegeGroup), new ReflectorFieldSetter(Set1122__PrivilegeGroup)));
+         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1122));
+      }
+      private static object Get1122__Privilege(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
+      }
+      private static void Set1122__Privilege(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Get1122__PrivilegeGroup(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
+      }
+      private static void Set1122__PrivilegeGroup(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Create1122() {
+         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+      }
+      private static void Define1123(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1123__MethodInfo), new ReflectorFieldSetter(Set1123__MethodInfo)));
+         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1123));
+      }
+      private static object Get1123__MethodInfo(object src) {
+         return ((global::Vmomi.TaskDescription)src).MethodInfo;
+      }
+      private static void Set1123__MethodInfo(object dst, object fieldValue) {
+         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Create1123() {
+         return new global::Vmomi.TaskDescription();
+      }
+      private static void Define1125(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1125));
+      }
+      private static object Create1125() {
+         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
+      }
+      private static void Define1126(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1126__Id), new ReflectorFieldSetter(Set1126__Id)));
+         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1126__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1126__AllowUnrestrictedCommunication)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1126));
+      }
+      private static object Get1126__Id(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
+      }
+      private static void Set1126__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
+      }
+      private static object Get1126__AllowUnrestrictedCommunication(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
+      }
+      private static void Set1126__AllowUnrestrictedCommunication(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
+      }
+      private static object Create1126() {
+         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+      }
+      private static void Define1127(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1127));
+      }
+      private static object Create1127() {
+         return new global::Vmomi.Vm.Device.VirtualVMCIDeviceOption();
       }
    }
 }
