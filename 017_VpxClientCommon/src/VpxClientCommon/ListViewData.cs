@@ -1,9 +1,1458 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.Specialized;
+using System.Drawing;
+using System.Windows.Forms;
+using EvteTo.CustomControls;
+using EvteTo.Vim.Ui.Framework;
+using QuabeVia;
+using QuabeVia.Utils;
+using VmomiSupport;
+using PropertyCollector = Vmomi.Core.PropertyCollector;
+
 namespace VpxClientCommon
 {
+   public delegate void BeforeAddItemsDelegate();
+   public delegate void AfterAddItemsDelegate();
+
    /// <summary>
-   /// A view whose data is a list (the list a view's filter bar filters).
+   /// A list of the objects of a managed object, kept current by the server: the list works in a
+   /// VimContext on the object its data holds (ManagedObject). AddItems makes a filter on the
+   /// server's property collector from ObjectSpecs (the object, with TraversalSpecs to reach what
+   /// is listed) and PropertySpecs; its updates reach OnUpdate, which adds a row for each object of
+   /// ListedTypes that enters (AddItem, AddSubItems), updates the row of each that changes
+   /// (UpdateItem) and removes the row of each that leaves (RemoveItem). With
+   /// ListsDataObjectArray the rows are rather the elements of the array properties the filter
+   /// reads (a history collector's latest page, for example), known by GetItemID. Rows are kept
+   /// by the tag of their object in m_dictionary.
    /// </summary>
-   public class ListViewData : ViewData
+   public class ListViewData : ListViewEx, VimViewData, ManagedVimComponent
    {
+      private static readonly StringResourceRepository sStrings =
+         new StringResourceRepository("VpxClient.vpxClientStrings", typeof(ListViewData).Assembly);
+
+      public event BeforeAddItemsDelegate BeforeAddItems;
+      public event AfterAddItemsDelegate AfterAddItems;
+
+      protected VimContext mVimContext;
+      protected Hashtable m_dictionary = new Hashtable();
+      protected int m_pageSize = 100;
+      protected bool m_hierarchyChanged;
+
+      /// <summary>
+      /// The history collector whose latest page the list shows (CreateHistoryCollector).
+      /// </summary>
+      protected ManagedObject mHistoryCollector;
+
+      private ManagedObject mManagedObject;
+      private Type[] mListedTypes;
+      private FilterTicket mFilter;
+      private ManagedObject mContainerView;
+      private bool mHadVimContext;
+      private bool mRequestsPartialUpdates;
+      private bool mListsDataObjectArray;
+      private bool mMultiServerEnabled;
+      private bool mCanHaveCustomColumns = true;
+      private bool mPopulatingList;
+      private bool mPopulatingListComplete = true;
+      private bool mIsDisposing;
+      private int mInitializedItemsTotal;
+      private int mInViewItemsStartIndex;
+      private int mInViewItemsEndIndex = -1;
+      private string mPath = string.Empty;
+      private object mContent;
+      private VimComponent mOwner;
+      private object mRawUpdatesListeners;
+      private Service mTopologyService;
+      private MultiServiceGroup mServiceGroup;
+      private readonly List<VimComponent> mSubComponents = new List<VimComponent>();
+      private readonly Dictionary<object, ListViewItem> mDataObjectRows = new Dictionary<object, ListViewItem>();
+
+      public ListViewData()
+      {
+         BeforeInlineEditHint += OnBeforeInlineEditHint;
+         BeforeInlineEditHintType += OnBeforeInlineEditHintType;
+         CBSelectedChangedCommited += OnCBSelectedChangedCommited;
+         ItemDrag += OnItemDragged;
+      }
+
+      #region View
+
+      public ViewID ViewID { get; set; }
+      public ViewType ViewType { get; set; }
+
+      public virtual void Init(Form main, Control parent, long styleEx)
+      {
+         if (parent != null && Parent != parent)
+         {
+            parent.Controls.Add(this);
+         }
+      }
+
+      public virtual Control Selectable(bool ignoreCount)
+      {
+         return ignoreCount || Items.Count > 0 ? this : null;
+      }
+
+      public virtual bool DoRemove()
+      {
+         return DoDelete();
+      }
+
+      /// <summary>
+      /// Selects the row of selectionObject.
+      /// </summary>
+      public virtual void SelectObject(object selectionObject)
+      {
+         SelectItem(selectionObject);
+      }
+
+      public virtual VimView SetActiveVimView(ViewID viewID)
+      {
+         return null;
+      }
+
+      public virtual VimView GetActiveVimView()
+      {
+         return null;
+      }
+
+      public virtual bool DoProcessKeyDown(ref Message m)
+      {
+         return false;
+      }
+
+      public virtual IEnumerator GetTraverser(TraverseSpec spec)
+      {
+         return new object[0].GetEnumerator();
+      }
+
+      #endregion
+
+      #region Component
+
+      public virtual string Id
+      {
+         get { return GetType().Name; }
+      }
+
+      public object Content
+      {
+         get { return mContent; }
+         set { mContent = value; }
+      }
+
+      public VimComponent Owner
+      {
+         get { return mOwner; }
+         set { mOwner = value; }
+      }
+
+      public bool AdmitsSubComponents
+      {
+         get { return false; }
+      }
+
+      public List<VimComponent> SubComponents
+      {
+         get { return mSubComponents; }
+      }
+
+      public DynamicPropertySpec ExpectedChildCustomizations
+      {
+         get { return null; }
+      }
+
+      public void AddComponent(ManagedVimComponent child, DynamicPropertySet customizations)
+      {
+      }
+
+      public bool RemoveComponent(ManagedVimComponent child)
+      {
+         return false;
+      }
+
+      public void BeforeAdded(ManagedVimComponent parent)
+      {
+         mOwner = parent;
+      }
+
+      public virtual DynamicPropertySpec VimContextSpec
+      {
+         get { return null; }
+      }
+
+      #endregion
+
+      #region Context and object
+
+      /// <summary>
+      /// The connection the list works in; the first managed object of its data is the object
+      /// listed.
+      /// </summary>
+      public virtual VimContext VimContext
+      {
+         get { return mVimContext; }
+         set
+         {
+            mVimContext = value;
+            if (!mHadVimContext && value != null && value.Service != null)
+            {
+               mHadVimContext = true;
+               OnFirstVimContext();
+            }
+            SetManagedObject(LookupPropertyProvider(value));
+         }
+      }
+
+      private static ManagedObject LookupPropertyProvider(VimContext context)
+      {
+         if (context == null || context.Data == null)
+         {
+            return null;
+         }
+         foreach (object value in context.Data.Values)
+         {
+            ManagedObject mo = value as ManagedObject;
+            if (mo != null)
+            {
+               return mo;
+            }
+         }
+         return null;
+      }
+
+      public virtual void OnFirstVimContext()
+      {
+      }
+
+      public ManagedObject ManagedObject
+      {
+         get { return mManagedObject; }
+      }
+
+      public Service VIService
+      {
+         get { return mVimContext != null ? mVimContext.Service : null; }
+      }
+
+      /// <summary>
+      /// The inventory type of the object listed.
+      /// </summary>
+      public Util.Inventory.Types ManagedOwnerType
+      {
+         get { return Util.Inventory.GetType(mManagedObject); }
+      }
+
+      /// <summary>
+      /// Lists the objects of mo in place of those listed so far.
+      /// </summary>
+      protected virtual void SetManagedObject(ManagedObject mo)
+      {
+         DestroyFilter();
+         DestroyHistoryCollector();
+         ResetListView();
+         RemoveItems(true);
+         mManagedObject = mo;
+         if (mo != null)
+         {
+            WatchServices(mo.Service);
+            AddItems();
+            if (mo.Service != null && mo.Service.Inventory != null && mo.Service != mTopologyService)
+            {
+               mTopologyService = mo.Service;
+               Service service = mo.Service;
+               VmomiSupport.Inventory.Utils.WaitForTopologyConstruction(service, delegate { OnTopologyLoaded(service); });
+            }
+         }
+      }
+
+      private void OnTopologyLoaded(Service service)
+      {
+         if (IsDisposed || mIsDisposing)
+         {
+            return;
+         }
+         if (InvokeRequired)
+         {
+            if (IsHandleCreated)
+            {
+               BeginInvoke(new NotifyHandler<Service>(TopologyConstructed), service);
+            }
+            return;
+         }
+         TopologyConstructed(service);
+      }
+
+      /// <summary>
+      /// The inventory of service is loaded.
+      /// </summary>
+      protected virtual void TopologyConstructed(Service service)
+      {
+      }
+
+      #endregion
+
+      #region Designer properties
+
+      public string Path
+      {
+         get { return mPath; }
+         set { mPath = value; }
+      }
+
+      public bool MultiServerEnabled
+      {
+         get { return mMultiServerEnabled; }
+         set { mMultiServerEnabled = value; }
+      }
+
+      public object RawUpdatesListeners
+      {
+         get { return mRawUpdatesListeners; }
+         set { mRawUpdatesListeners = value; }
+      }
+
+      /// <summary>
+      /// The types of the objects listed; null for any.
+      /// </summary>
+      public Type[] ListedTypes
+      {
+         get { return mListedTypes; }
+         set { mListedTypes = value; }
+      }
+
+      /// <summary>
+      /// The list's filter asks for the changed parts of the properties only.
+      /// </summary>
+      public bool RequestsPartialUpdates
+      {
+         get { return mRequestsPartialUpdates; }
+         set { mRequestsPartialUpdates = value; }
+      }
+
+      /// <summary>
+      /// The rows are the elements of the array properties the filter reads.
+      /// </summary>
+      public bool ListsDataObjectArray
+      {
+         get { return mListsDataObjectArray; }
+         set { mListsDataObjectArray = value; }
+      }
+
+      public bool CanHaveCustomColumns
+      {
+         get { return mCanHaveCustomColumns; }
+         set { mCanHaveCustomColumns = value; }
+      }
+
+      public virtual bool CanFilterHierarchy
+      {
+         get { return false; }
+      }
+
+      public bool IsDisposing
+      {
+         get { return mIsDisposing; }
+      }
+
+      #endregion
+
+      #region What the filter reads
+
+      /// <summary>
+      /// How the property collector goes from the object to the objects listed; none for the
+      /// object itself.
+      /// </summary>
+      protected virtual PropertyCollector.SelectionSpecArray TraversalSpecs
+      {
+         get { return new PropertyCollector.SelectionSpecArray(); }
+      }
+
+      /// <summary>
+      /// The properties read of the objects listed.
+      /// </summary>
+      protected virtual PropertyCollector.PropertySpecArray PropertySpecs
+      {
+         get { return new PropertyCollector.PropertySpecArray(); }
+      }
+
+      /// <summary>
+      /// A traversal from each object listed to objects the rows show as well.
+      /// </summary>
+      public virtual PropertyCollector.TraversalSpec SecondaryTraversalSpec
+      {
+         get { return null; }
+      }
+
+      /// <summary>
+      /// Where the filter starts: the history collector the list shows, else the object, with
+      /// TraversalSpecs (and the secondary traversal from the objects they reach).
+      /// </summary>
+      protected virtual PropertyCollector.ObjectSpecArray ObjectSpecs
+      {
+         get
+         {
+            PropertyCollector.ObjectSpecArray specs = new PropertyCollector.ObjectSpecArray();
+            ManagedObject source = mHistoryCollector ?? mManagedObject;
+            if (source == null)
+            {
+               return specs;
+            }
+            PropertyCollector.ObjectSpec spec = PropertyCollector.ObjectSpec.NewInstance();
+            spec.Obj = source;
+            spec.SelectSet = mHistoryCollector != null ? new PropertyCollector.SelectionSpecArray() : TraversalSpecs;
+            spec.Skip = false;
+            AddSecondaryTraversal(spec.SelectSet);
+            specs.Append(spec);
+            return specs;
+         }
+      }
+
+      private void AddSecondaryTraversal(PropertyCollector.SelectionSpecArray selectSet)
+      {
+         PropertyCollector.TraversalSpec secondary = SecondaryTraversalSpec;
+         if (secondary == null)
+         {
+            return;
+         }
+         foreach (PropertyCollector.SelectionSpec spec in selectSet)
+         {
+            PropertyCollector.TraversalSpec traversal = spec as PropertyCollector.TraversalSpec;
+            if (traversal != null && traversal != secondary)
+            {
+               traversal.SelectSet.Append(secondary);
+            }
+         }
+         selectSet.Append(secondary);
+      }
+
+      #endregion
+
+      #region Filling the list
+
+      /// <summary>
+      /// Starts listing: makes the filter whose updates fill the list.
+      /// </summary>
+      public virtual void AddItems()
+      {
+         if (mManagedObject == null && mHistoryCollector == null)
+         {
+            return;
+         }
+         if (BeforeAddItems != null)
+         {
+            BeforeAddItems();
+         }
+         PropertyCollector.FilterSpec spec = PropertyCollector.FilterSpec.NewInstance();
+         spec.ObjectSet = ObjectSpecs;
+         spec.PropSet = PropertySpecs;
+         CreateListFilter(spec);
+      }
+
+      private void CreateListFilter(PropertyCollector.FilterSpec spec)
+      {
+         DestroyFilter();
+         Service service = (mHistoryCollector ?? mManagedObject).Service;
+         if (service == null || service.UpdatesManager == null)
+         {
+            Loading = false;
+            return;
+         }
+         mFilter = service.UpdatesManager.CreateFilter(delegate(CreateFilterArgs args)
+            {
+               if (args.Error != null)
+               {
+                  Loading = false;
+               }
+            }, spec, mRequestsPartialUpdates, new UpdatesHandler(OnFilterUpdates));
+      }
+
+      private void DestroyFilter()
+      {
+         if (mFilter != null)
+         {
+            FilterTicket filter = mFilter;
+            mFilter = null;
+            try
+            {
+               filter.Dispose();
+            }
+            catch (Exception e)
+            {
+               Log.Trace(e);
+            }
+         }
+      }
+
+      private void OnFilterUpdates(PropertyCollector.FilterUpdateArray updates)
+      {
+         if (IsDisposed || mIsDisposing)
+         {
+            return;
+         }
+         OnUpdate(updates);
+      }
+
+      /// <summary>
+      /// Applies the updates of the list's filter to its rows.
+      /// </summary>
+      protected virtual void OnUpdate(PropertyCollector.FilterUpdateArray fUpdates)
+      {
+         BeginUpdate();
+         try
+         {
+            foreach (PropertyCollector.FilterUpdate fUpdate in fUpdates)
+            {
+               foreach (PropertyCollector.ObjectUpdate oUpdate in fUpdate.ObjectSet)
+               {
+                  ApplyUpdate(oUpdate);
+               }
+            }
+         }
+         catch (Exception e)
+         {
+            Log.Trace(e, "listerror");
+         }
+         finally
+         {
+            EndUpdate();
+         }
+         Loading = false;
+         mPopulatingListComplete = true;
+         if (AfterAddItems != null)
+         {
+            AfterAddItems();
+         }
+         ViewEx parent = Parent as ViewEx;
+         if (parent != null)
+         {
+            parent.DoContentChanged(this, "update");
+         }
+      }
+
+      private void ApplyUpdate(PropertyCollector.ObjectUpdate oUpdate)
+      {
+         object obj = oUpdate.Obj;
+         PropertyCollector.ChangeArray changes = oUpdate.ChangeSet ?? new PropertyCollector.ChangeArray();
+         if (mListsDataObjectArray)
+         {
+            if (oUpdate.Kind_ == PropertyCollector.ObjectUpdate.Kind.leave)
+            {
+               RemoveDataObjectRows();
+            }
+            else
+            {
+               ApplyDataObjectChanges(changes);
+            }
+            return;
+         }
+         switch (oUpdate.Kind_)
+         {
+            case PropertyCollector.ObjectUpdate.Kind.enter:
+               if (m_dictionary.Contains(obj))
+               {
+                  UpdateItem(obj, changes);
+               }
+               else if (IsListed(obj))
+               {
+                  AddItem(obj, changes);
+               }
+               break;
+            case PropertyCollector.ObjectUpdate.Kind.modify:
+               if (m_dictionary.Contains(obj))
+               {
+                  UpdateItem(obj, changes);
+               }
+               else if (IsListed(obj))
+               {
+                  AddItem(obj, changes);
+               }
+               break;
+            case PropertyCollector.ObjectUpdate.Kind.leave:
+               if (m_dictionary.Contains(obj))
+               {
+                  RemoveItem(obj);
+               }
+               break;
+         }
+      }
+
+      private bool IsListed(object obj)
+      {
+         if (mListedTypes == null)
+         {
+            return true;
+         }
+         foreach (Type type in mListedTypes)
+         {
+            if (type.IsInstanceOfType(obj))
+            {
+               return true;
+            }
+         }
+         return false;
+      }
+
+      /// <summary>
+      /// The rows follow the elements of the arrays the changes bring: a new element gets a row,
+      /// one whose row exists has it filled again, and a row whose element is gone is removed.
+      /// </summary>
+      private void ApplyDataObjectChanges(PropertyCollector.ChangeArray changes)
+      {
+         foreach (PropertyCollector.Change change in changes)
+         {
+            IEnumerable elements = change.Val as IEnumerable;
+            if (change.Val is string)
+            {
+               elements = null;
+            }
+            if (change.Op_ == PropertyCollector.Change.Op.remove)
+            {
+               RemoveDataObjectRows();
+               continue;
+            }
+            if (elements == null)
+            {
+               if (change.Val is QuabeVia.DataObject)
+               {
+                  AddOrUpdateDataObject(change.Val);
+               }
+               continue;
+            }
+            HashSet<object> seen = new HashSet<object>();
+            foreach (object element in elements)
+            {
+               if (element == null)
+               {
+                  continue;
+               }
+               seen.Add(GetItemID(element) ?? element);
+               AddOrUpdateDataObject(element);
+            }
+            if (change.Op_ == PropertyCollector.Change.Op.assign)
+            {
+               foreach (KeyValuePair<object, ListViewItem> row in new List<KeyValuePair<object, ListViewItem>>(mDataObjectRows))
+               {
+                  if (!seen.Contains(row.Key))
+                  {
+                     RemoveItem(GetItemTag(row.Value));
+                  }
+               }
+            }
+         }
+      }
+
+      private void AddOrUpdateDataObject(object element)
+      {
+         object id = GetItemID(element) ?? element;
+         ListViewItem item;
+         if (mDataObjectRows.TryGetValue(id, out item))
+         {
+            m_dictionary.Remove(GetItemTag(item));
+            SetItemTag(item, element);
+            m_dictionary[element] = item;
+            AddSubItems(item, element);
+            UpdateCachedItem(item);
+         }
+         else
+         {
+            item = AddItem(element, element);
+            if (item != null)
+            {
+               mDataObjectRows[id] = item;
+            }
+         }
+      }
+
+      private void RemoveDataObjectRows()
+      {
+         foreach (ListViewItem item in new List<ListViewItem>(mDataObjectRows.Values))
+         {
+            RemoveItem(GetItemTag(item));
+         }
+      }
+
+      /// <summary>
+      /// The ItemInfo of a new row of tag.
+      /// </summary>
+      public virtual ItemInfo CreateItemInfo(object tag)
+      {
+         return new ItemInfo(tag);
+      }
+
+      /// <summary>
+      /// Adds a row for tag, its cells made by AddSubItems from obj (the changes that brought the
+      /// object in, or the data object itself).
+      /// </summary>
+      public virtual ListViewItem AddItem(object tag, object obj)
+      {
+         ListViewItem item = new ListViewItem(string.Empty);
+         item.Tag = CreateItemInfo(tag);
+         if (!AddSubItems(item, obj))
+         {
+            return null;
+         }
+         m_dictionary[tag] = item;
+         DoCustomDisplayItemBasedOnTags(item);
+         if (CacheFilteredItems)
+         {
+            DoAddCachedItem(item);
+         }
+         else
+         {
+            Items.Add(item);
+         }
+         mInitializedItemsTotal++;
+         return item;
+      }
+
+      /// <summary>
+      /// Makes the cells of a new row; the lists override it.
+      /// </summary>
+      public virtual bool AddSubItems(ListViewItem item, object obj)
+      {
+         if (item.SubItems.Count == 0 || GetObject(item.SubItems[0]) == null)
+         {
+            object tag = GetItemTag(item);
+            AddTextSubItem(item, null, 0, tag != null ? tag.ToString() : string.Empty);
+         }
+         PropertyCollector.ChangeArray changes = obj as PropertyCollector.ChangeArray;
+         if (changes != null)
+         {
+            UpdateItem(item, changes);
+         }
+         return true;
+      }
+
+      /// <summary>
+      /// Makes the cells of a new row whose data comes later.
+      /// </summary>
+      public virtual bool AddSubItems(ListViewItem item)
+      {
+         return AddSubItems(item, null);
+      }
+
+      /// <summary>
+      /// The row shows its object in a way its tags decide; nothing here.
+      /// </summary>
+      protected virtual void DoCustomDisplayItemBasedOnTags(ListViewItem item)
+      {
+      }
+
+      protected virtual void UpdateItem(object tag, PropertyCollector.ChangeArray changeSet)
+      {
+         ListViewItem item = m_dictionary[tag] as ListViewItem;
+         if (item != null)
+         {
+            UpdateItem(item, changeSet);
+         }
+      }
+
+      protected virtual void UpdateItem(ListViewItem item, PropertyCollector.ChangeArray changeSet)
+      {
+         if (changeSet == null)
+         {
+            return;
+         }
+         foreach (PropertyCollector.Change change in changeSet)
+         {
+            UpdateItem(item, change);
+         }
+         if (CacheFilteredItems)
+         {
+            UpdateCachedItem(item);
+         }
+      }
+
+      /// <summary>
+      /// One property of the row's object changed; the lists override it for their columns.
+      /// </summary>
+      protected virtual void UpdateItem(ListViewItem item, PropertyCollector.Change change)
+      {
+      }
+
+      /// <summary>
+      /// The row gets the values read of its object.
+      /// </summary>
+      protected virtual void UpdateItem(ListViewItem item, VmomiSupport.Providers.ObjectView<Vmomi.ManagedEntity> entityView)
+      {
+         PropertyCollector.ChangeArray changes = new PropertyCollector.ChangeArray();
+         foreach (Vmomi.DynamicProperty prop in entityView.Properties)
+         {
+            PropertyCollector.Change change = PropertyCollector.Change.NewInstance();
+            change.Name = prop.Name;
+            change.Op_ = PropertyCollector.Change.Op.assign;
+            change.Val = prop.Val;
+            changes.Append(change);
+         }
+         UpdateItem(item, changes);
+      }
+
+      /// <summary>
+      /// Removes the row of tag.
+      /// </summary>
+      protected virtual void RemoveItem(object tag)
+      {
+         ListViewItem item = m_dictionary[tag] as ListViewItem;
+         m_dictionary.Remove(tag);
+         if (item != null)
+         {
+            RemoveItem(item, true);
+         }
+      }
+
+      /// <summary>
+      /// Removes item from the list (and from the row cache with updateCache).
+      /// </summary>
+      public new virtual void RemoveItem(ListViewItem item, bool updateCache)
+      {
+         foreach (KeyValuePair<object, ListViewItem> row in new List<KeyValuePair<object, ListViewItem>>(mDataObjectRows))
+         {
+            if (row.Value == item)
+            {
+               mDataObjectRows.Remove(row.Key);
+            }
+         }
+         base.RemoveItem(item, updateCache);
+      }
+
+      public override void RemoveItems(bool updateCache)
+      {
+         base.RemoveItems(updateCache);
+         m_dictionary.Clear();
+         mDataObjectRows.Clear();
+         mInitializedItemsTotal = 0;
+      }
+
+      /// <summary>
+      /// Lists the object again from the start.
+      /// </summary>
+      public virtual void ResetItems()
+      {
+         DestroyFilter();
+         RemoveItems(true);
+         AddItems();
+      }
+
+      public override void DoRefresh()
+      {
+         base.DoRefresh();
+         if (mManagedObject != null)
+         {
+            ResetItems();
+         }
+      }
+
+      /// <summary>
+      /// Whether a row is filled with its object's data.
+      /// </summary>
+      protected virtual bool ItemInitialized(int index)
+      {
+         return index >= 0 && index < Items.Count;
+      }
+
+      #endregion
+
+      #region Reading the values at once
+
+      protected virtual void BeforeRetrieveContents()
+      {
+      }
+
+      protected virtual void AfterRetrieveContents()
+      {
+      }
+
+      /// <summary>
+      /// Reads the values of the objects listed at once (apart from the updates), and applies them
+      /// to their rows; with reset the list is emptied first.
+      /// </summary>
+      public void RetrieveContents(bool reset)
+      {
+         ManagedObject source = mHistoryCollector ?? mManagedObject;
+         if (source == null || source.Service == null || source.Service.UpdatesManager == null)
+         {
+            return;
+         }
+         PropertyCollector.FilterSpec spec = PropertyCollector.FilterSpec.NewInstance();
+         spec.ObjectSet = mContainerView != null ? ListViewOnlyObjectSpecs() : ObjectSpecs;
+         spec.PropSet = PropertySpecs;
+         PropertyCollector.FilterSpecArray specs = new PropertyCollector.FilterSpecArray();
+         specs.Append(spec);
+         PropertyCollector.ObjectContentArray contents;
+         try
+         {
+            contents = source.Service.UpdatesManager.PropertyCollector.RetrieveContents(specs);
+         }
+         catch (Exception e)
+         {
+            Log.Trace(e);
+            return;
+         }
+         if (reset)
+         {
+            RemoveItems(true);
+         }
+         BeforeRetrieveContents();
+         PropertyCollector.FilterUpdate update = PropertyCollector.FilterUpdate.NewInstance();
+         update.ObjectSet = PropertyCollectorOps.ToObjectUpdates(contents);
+         PropertyCollector.FilterUpdateArray updates = new PropertyCollector.FilterUpdateArray();
+         updates.Append(update);
+         OnUpdate(updates);
+         AfterRetrieveContents();
+      }
+
+      #endregion
+
+      #region The live set of the objects listed
+
+      /// <summary>
+      /// Set while a live object set fills the list, until its first rows are shown.
+      /// </summary>
+      public bool PopulatingList
+      {
+         get { return mPopulatingList; }
+         set { mPopulatingList = value; }
+      }
+
+      public bool PopulatingListComplete
+      {
+         get { return mPopulatingListComplete; }
+         set { mPopulatingListComplete = value; }
+      }
+
+      public int InitializedItemsTotal
+      {
+         get { return mInitializedItemsTotal; }
+         set { mInitializedItemsTotal = value; }
+      }
+
+      public int InViewItemsStartIndex
+      {
+         get { return mInViewItemsStartIndex; }
+      }
+
+      public int InViewItemsEndIndex
+      {
+         get { return mInViewItemsEndIndex; }
+      }
+
+      /// <summary>
+      /// The number of rows the list has room for.
+      /// </summary>
+      public int CountVisibleRows
+      {
+         get
+         {
+            int itemHeight = Items.Count > 0 ? Math.Max(1, Items[0].Bounds.Height) : Math.Max(1, ItemHeight);
+            int header = HeaderControlHeight > 0 ? HeaderControlHeight : 0;
+            return Math.Max(0, (ClientSize.Height - header) / itemHeight);
+         }
+      }
+
+      /// <summary>
+      /// The indexes of the first and last rows shown.
+      /// </summary>
+      public void InitInViewItemsIndices()
+      {
+         if (Items.Count == 0)
+         {
+            mInViewItemsStartIndex = 0;
+            mInViewItemsEndIndex = -1;
+            return;
+         }
+         ListViewItem top = TopItem;
+         mInViewItemsStartIndex = top != null ? top.Index : 0;
+         mInViewItemsEndIndex = Math.Min(Items.Count - 1, mInViewItemsStartIndex + Math.Max(1, CountVisibleRows) - 1);
+      }
+
+      /// <summary>
+      /// Lists the live set of the objects of ListedTypes below the object: the server keeps a
+      /// view of them (its view manager), the filter reads them through it. When the server makes
+      /// no such view, the objects are reached by TraversalSpecs.
+      /// </summary>
+      public void CreateLiveObjectSetProvider()
+      {
+         mPopulatingList = true;
+         mPopulatingListComplete = false;
+         ResetListView();
+         Vmomi.ManagedEntity container = mManagedObject as Vmomi.ManagedEntity;
+         Service service = mManagedObject != null ? mManagedObject.Service : null;
+         if (container != null && service != null && service.ServiceInstanceContent != null
+             && service.ServiceInstanceContent.ViewManager != null && mListedTypes != null)
+         {
+            try
+            {
+               TypeArray types = new TypeArray(mListedTypes);
+               mContainerView = service.ServiceInstanceContent.ViewManager.CreateContainerView(container, types, true);
+            }
+            catch (Exception e)
+            {
+               Log.Trace(e);
+               mContainerView = null;
+            }
+         }
+         PropertyCollector.FilterSpec spec = PropertyCollector.FilterSpec.NewInstance();
+         spec.ObjectSet = mContainerView != null ? ListViewOnlyObjectSpecs() : ObjectSpecs;
+         spec.PropSet = PropertySpecs;
+         if (BeforeAddItems != null)
+         {
+            BeforeAddItems();
+         }
+         CreateListFilter(spec);
+      }
+
+      private PropertyCollector.ObjectSpecArray ListViewOnlyObjectSpecs()
+      {
+         PropertyCollector.ObjectSpecArray specs = new PropertyCollector.ObjectSpecArray();
+         specs.Append(ListViewOnlyObjectSpec);
+         return specs;
+      }
+
+      /// <summary>
+      /// The objects of the live set: the server's view of them, else the object with the list's
+      /// traversal.
+      /// </summary>
+      public PropertyCollector.ObjectSpec ListViewOnlyObjectSpec
+      {
+         get
+         {
+            PropertyCollector.ObjectSpec spec = PropertyCollector.ObjectSpec.NewInstance();
+            if (mContainerView != null)
+            {
+               spec.Obj = mContainerView;
+               spec.Skip = true;
+               PropertyCollector.TraversalSpec toView = PropertyCollector.TraversalSpec.NewInstance();
+               toView.Name = "view";
+               toView.Type = typeof(Vmomi.View.ContainerView);
+               toView.Path = VmomiSupport.MetaTypes.Vmomi.View.ContainerView.PropertyPath.View;
+               toView.Skip = false;
+               spec.SelectSet.Append(toView);
+               AddSecondaryTraversal(spec.SelectSet);
+            }
+            else
+            {
+               spec.Obj = mManagedObject;
+               spec.Skip = false;
+               spec.SelectSet = TraversalSpecs;
+               AddSecondaryTraversal(spec.SelectSet);
+            }
+            return spec;
+         }
+      }
+
+      /// <summary>
+      /// Lets go of the server's view of the live set.
+      /// </summary>
+      public void ResetListView()
+      {
+         if (mContainerView == null)
+         {
+            return;
+         }
+         Vmomi.View.View view = mContainerView as Vmomi.View.View;
+         mContainerView = null;
+         try
+         {
+            if (view != null)
+            {
+               view.Destroy();
+            }
+         }
+         catch (Exception e)
+         {
+            Log.Trace(e);
+         }
+      }
+
+      #endregion
+
+      #region History collectors
+
+      /// <summary>
+      /// Lists the latest page of a new collector of the events spec selects.
+      /// </summary>
+      protected void CreateHistoryCollector(Vmomi.Event.EventManager manager, Vmomi.Event.EventFilterSpec spec)
+      {
+         Vmomi.Event.EventHistoryCollector collector = manager.CreateCollector(spec);
+         try
+         {
+            collector.SetLatestPageSize(m_pageSize);
+         }
+         catch (Exception e)
+         {
+            Log.Trace(e);
+         }
+         StartHistoryCollector(collector);
+      }
+
+      /// <summary>
+      /// Lists the latest page of a new collector of the tasks spec selects.
+      /// </summary>
+      protected void CreateHistoryCollector(Vmomi.TaskManager manager, Vmomi.TaskFilterSpec spec)
+      {
+         StartHistoryCollector(manager.CreateCollector(spec));
+      }
+
+      private void StartHistoryCollector(ManagedObject collector)
+      {
+         mHistoryCollector = collector;
+         m_hierarchyChanged = false;
+         RemoveItems(true);
+         AddItems();
+      }
+
+      /// <summary>
+      /// Removes the history collector the list shows.
+      /// </summary>
+      protected void DestroyHistoryCollector()
+      {
+         if (mHistoryCollector == null)
+         {
+            return;
+         }
+         ManagedObject collector = mHistoryCollector;
+         mHistoryCollector = null;
+         DestroyFilter();
+         try
+         {
+            if (collector is Vmomi.Event.EventHistoryCollector)
+            {
+               ((Vmomi.Event.EventHistoryCollector)collector).Remove();
+            }
+            else if (collector is Vmomi.TaskHistoryCollector)
+            {
+               ((Vmomi.TaskHistoryCollector)collector).Remove();
+            }
+         }
+         catch (Exception e)
+         {
+            Log.Trace(e);
+         }
+      }
+
+      #endregion
+
+      #region Several connections
+
+      private void WatchServices(Service service)
+      {
+         MultiServiceGroup group = mMultiServerEnabled && service != null ? ServiceManager.MultiServiceGroupFor(service) : null;
+         if (group == mServiceGroup)
+         {
+            return;
+         }
+         if (mServiceGroup != null)
+         {
+            mServiceGroup.ServiceAddRemoveListeners -= OnServiceAddRemove;
+         }
+         mServiceGroup = group;
+         if (group != null)
+         {
+            group.ServiceAddRemoveListeners += OnServiceAddRemove;
+         }
+      }
+
+      private void OnServiceAddRemove(ServiceAddRemoveEventArgs args)
+      {
+         if (IsDisposed || mIsDisposing)
+         {
+            return;
+         }
+         if (InvokeRequired)
+         {
+            if (IsHandleCreated)
+            {
+               BeginInvoke(new NotifyHandler<ServiceAddRemoveEventArgs>(OnServicesAddedOrRemoved), args);
+            }
+            return;
+         }
+         OnServicesAddedOrRemoved(args);
+      }
+
+      /// <summary>
+      /// Connections joined or left the list's group: the rows of those that left go.
+      /// </summary>
+      protected virtual void OnServicesAddedOrRemoved(ServiceAddRemoveEventArgs args)
+      {
+         if (args.AreServicesAdded)
+         {
+            return;
+         }
+         foreach (Service service in args.Services)
+         {
+            OnServiceItemsRemoved(service);
+         }
+      }
+
+      protected virtual void OnServiceItemsRemoved(Service service)
+      {
+         foreach (object tag in new ArrayList(m_dictionary.Keys))
+         {
+            if (DoesItemBelongToService(tag, service))
+            {
+               RemoveItem(tag);
+            }
+         }
+      }
+
+      protected virtual bool DoesItemBelongToService(object tag, Service service)
+      {
+         ManagedObject mo = tag as ManagedObject;
+         return mo != null && mo.Service == service;
+      }
+
+      #endregion
+
+      #region Cells
+
+      /// <summary>
+      /// Shows status in column col of item: its text and image.
+      /// </summary>
+      public void UpdateStatusSubitem(ListViewItem item, int col, Vmomi.ManagedEntity.Status status)
+      {
+         string name = status.ToString();
+         TextObject obj = UpdateTextSubitem(item, col, GetStatusImageText(name));
+         if (obj != null)
+         {
+            obj.ImageIndex = GetStatusImageIndex(name);
+         }
+      }
+
+      /// <summary>
+      /// The text of a status (green, yellow, red, else unknown).
+      /// </summary>
+      public static string GetStatusImageText(string status)
+      {
+         switch ((status ?? string.Empty).ToLowerInvariant())
+         {
+            case "green":
+               return sStrings.GetString("vpxClient.Status.Green");
+            case "yellow":
+               return sStrings.GetString("vpxClient.Status.Yellow");
+            case "red":
+               return sStrings.GetString("vpxClient.Status.Red");
+            default:
+               return sStrings.GetString("vpxClient.Status.Unknown");
+         }
+      }
+
+      /// <summary>
+      /// The image of a status in a status column: green 0, yellow 1, red 2, unknown 3.
+      /// </summary>
+      public static int GetStatusImageIndex(string status)
+      {
+         switch ((status ?? string.Empty).ToLowerInvariant())
+         {
+            case "green":
+               return 0;
+            case "yellow":
+               return 1;
+            case "red":
+               return 2;
+            default:
+               return 3;
+         }
+      }
+
+      public bool ColumnHidden(int col)
+      {
+         ColumnHeaderEx column = GetColumnHeader(col);
+         return column != null && column.Hidden;
+      }
+
+      /// <summary>
+      /// Whether cells of column col may be edited.
+      /// </summary>
+      public bool CanEdit(int col)
+      {
+         ColumnHeaderEx column = GetColumnHeader(col);
+         return column != null && column.CanEdit && !column.Hidden;
+      }
+
+      public virtual bool CanEdit(ListViewItem item, int index)
+      {
+         return CanEdit(index);
+      }
+
+      /// <summary>
+      /// Whether the edited text is a valid value of the cell (text may be corrected).
+      /// </summary>
+      public virtual bool ValidateValue(ListViewItem item, object tag, ref string text)
+      {
+         return true;
+      }
+
+      public virtual StringCollection GetDefaultList(object tag)
+      {
+         return null;
+      }
+
+      public virtual void GetEditDisplayText(object tag, ref string text)
+      {
+      }
+
+      protected virtual void OnBeforeInlineEditHint(object sender, BeforeInlineEditHintEventArgs e)
+      {
+      }
+
+      protected virtual void OnBeforeInlineEditHintType(object sender, BeforeInlineEditHintTypeEventArgs e)
+      {
+      }
+
+      private void OnCBSelectedChangedCommited(object sender, CBSelectedChangedCommitedEventArgsEx e)
+      {
+         OnCBSelectionChangeCommitted(sender);
+      }
+
+      protected virtual void OnCBSelectionChangeCommitted(object sender)
+      {
+      }
+
+      protected virtual void DisableSubitemSelection()
+      {
+         SubitemSelectionIndex = -1;
+      }
+
+      protected virtual bool CanRemoveItem(ListViewItem item)
+      {
+         return true;
+      }
+
+      protected virtual bool CompareTag(ListViewItem item, object tag)
+      {
+         return Equals(GetItemTag(item), tag);
+      }
+
+      /// <summary>
+      /// The text of column col of item.
+      /// </summary>
+      public string GetColumnText(ListViewItem item, int col)
+      {
+         if (item == null || col < 0 || col >= item.SubItems.Count)
+         {
+            return string.Empty;
+         }
+         ObjectEx obj = GetObject(item.SubItems[col]);
+         return obj != null ? obj.Text : item.SubItems[col].Text;
+      }
+
+      /// <summary>
+      /// The ItemInfo of each selected row.
+      /// </summary>
+      public ArrayList GetSelectionItemInfo()
+      {
+         ArrayList infos = new ArrayList();
+         foreach (ListViewItem item in SelectedItems)
+         {
+            infos.Add(item.Tag);
+         }
+         return infos;
+      }
+
+      /// <summary>
+      /// The number of rows selected.
+      /// </summary>
+      public int MultipleItemsSelection()
+      {
+         return SelectedItems.Count;
+      }
+
+      /// <summary>
+      /// Suspends drawing while many rows change (EnablePaint resumes it).
+      /// </summary>
+      public void DisablePaint()
+      {
+         SetRedraw(0);
+      }
+
+      public void EnablePaint()
+      {
+         SetRedraw(1);
+      }
+
+      #endregion
+
+      #region Selection and menus
+
+      protected override void OnSelectedIndexChanged(EventArgs e)
+      {
+         base.OnSelectedIndexChanged(e);
+         ViewEx parent = Parent as ViewEx;
+         if (parent != null)
+         {
+            parent.DoContentChanged(this, "selectionChanged");
+         }
+      }
+
+      /// <summary>
+      /// The entries every list's menu ends with: Refresh, and Copy when the list copies.
+      /// </summary>
+      public void AddDefaultContextMenu(ContextMenuStrip menu)
+      {
+         ToolStripMenuItem refresh = new ToolStripMenuItem(sStrings.GetString("vpxClient.Refresh"));
+         refresh.Click += delegate { DoRefresh(); };
+         menu.Items.Add(refresh);
+         AddClipboardContextMenu(menu, null, true, true);
+      }
+
+      /// <summary>
+      /// Before the inventory's menu of the selected rows shows: the list's Copy command is added.
+      /// </summary>
+      public void OnBeforeShowingContextMenu(ContextMenuStrip menu)
+      {
+         AddClipboardContextMenu(menu, null, true, false);
+      }
+
+      private void OnItemDragged(object sender, ItemDragEventArgs e)
+      {
+         if (EnableDrag)
+         {
+            DoItemDrag(sender, e);
+         }
+      }
+
+      /// <summary>
+      /// Drags the objects of the selected rows.
+      /// </summary>
+      public virtual void DoItemDrag(object sender, ItemDragEventArgs e)
+      {
+         ArrayList selection = GetSelection();
+         if (selection.Count > 0)
+         {
+            DoDragDrop(selection.ToArray(), DragDropEffects.Move | DragDropEffects.Copy);
+         }
+      }
+
+      #endregion
+
+      #region Settings
+
+      protected virtual void GetProp()
+      {
+         GetHeaderProp();
+      }
+
+      protected virtual void SaveProp()
+      {
+         SaveHeaderProp();
+      }
+
+      #endregion
+
+      protected override void Dispose(bool disposing)
+      {
+         if (disposing)
+         {
+            mIsDisposing = true;
+            DestroyFilter();
+            DestroyHistoryCollector();
+            ResetListView();
+            WatchServices(null);
+         }
+         base.Dispose(disposing);
+      }
    }
 }
