@@ -15,7 +15,7 @@ namespace VmomiSupport {
    /// updates it raises the nodes' DataChangeListeners, the topology's ChangeListeners and
    /// InventoryChangeListeners, on the thread that applies them.
    /// </summary>
-   public class InventoryData : IDisposable {
+   public class InventoryData : IDisposable, InventoryData2 {
       /// <summary>
       /// The properties the nodes of each type read, by the type they are read from.
       /// </summary>
@@ -57,6 +57,8 @@ namespace VmomiSupport {
       private readonly Lookup<HostSystem> mHostFor;
       private readonly Lookup<ResourcePool> mResourcePoolFor;
       private FilterTicket mFilter;
+      private readonly List<KeyValuePair<ManagedObject, string>> mNameReservations =
+         new List<KeyValuePair<ManagedObject, string>>();
 
       public InventoryData(Service service) {
          mService = service;
@@ -72,6 +74,12 @@ namespace VmomiSupport {
       /// removed.
       /// </summary>
       public event InventoryUpdatesHandler InventoryChangeListeners;
+
+      /// <summary>
+      /// Raised for each entity that came into the inventory, once its batch is applied and the
+      /// entities above it are there.
+      /// </summary>
+      public event NotifyHandler<ManagedObject> PriorAncestrallyAvailable;
 
       public Service Service {
          get { return mService; }
@@ -170,6 +178,51 @@ namespace VmomiSupport {
             nodes.Add(mTopology.Find(entity));
          }
          return nodes.ToArray();
+      }
+
+      /// <summary>
+      /// Reserves, for a child about to be made under parent, the name of its type (such as
+      /// "Folder") made unique among parent's children and the names reserved under it.
+      /// </summary>
+      public string ReserveUniqueNameForNewChild(ManagedObject parent, Type childType) {
+         return ReserveUniqueNameForNewChild(parent, childType.Name);
+      }
+
+      /// <summary>
+      /// Reserves, for a child about to be made under parent, baseName, or the first of
+      /// baseName2, baseName3 ... that no child of parent bears and no reservation holds.
+      /// </summary>
+      public string ReserveUniqueNameForNewChild(ManagedObject parent, string baseName) {
+         List<string> taken = new List<string>();
+         if (parent != null) {
+            foreach (ManagedEntity child in mTopology.ChildrenOf(parent)) {
+               taken.Add(mTopology.NameOf(child));
+            }
+         }
+         lock (mNameReservations) {
+            foreach (KeyValuePair<ManagedObject, string> r in mNameReservations) {
+               if (r.Key == parent) {
+                  taken.Add(r.Value);
+               }
+            }
+            string name = baseName;
+            for (int i = 2; taken.Contains(name); i++) {
+               name = baseName + i;
+            }
+            mNameReservations.Add(new KeyValuePair<ManagedObject, string>(parent, name));
+            return name;
+         }
+      }
+
+      /// <summary>
+      /// Gives up the name reserved last; nothing when none is reserved.
+      /// </summary>
+      public void DiscardLatestChildNameReservation() {
+         lock (mNameReservations) {
+            if (mNameReservations.Count > 0) {
+               mNameReservations.RemoveAt(mNameReservations.Count - 1);
+            }
+         }
       }
 
       public bool Contains(ManagedObject entity) {
@@ -327,6 +380,12 @@ namespace VmomiSupport {
             InventoryUpdatesHandler listeners = InventoryChangeListeners;
             if (listeners != null) {
                listeners(this, new List<InventoryTreeNode>(changed.Keys).ToArray(), removed.ToArray());
+            }
+         }
+         NotifyHandler<ManagedObject> available = PriorAncestrallyAvailable;
+         if (available != null) {
+            foreach (ManagedEntity entity in addedEntities) {
+               available(entity);
             }
          }
       }

@@ -13,6 +13,11 @@ namespace VmomiSupport {
    /// </summary>
    public class TypeDomainConverter {
       private static readonly XNamespace XLinkNs = "http://www.w3.org/1999/xlink";
+      private static readonly Dictionary<string, Type> sXsdTypes = new Dictionary<string, Type> {
+         { "string", typeof(string) }, { "boolean", typeof(bool) }, { "int", typeof(int) },
+         { "long", typeof(long) }, { "short", typeof(short) }, { "byte", typeof(sbyte) },
+         { "float", typeof(float) }, { "double", typeof(double) }, { "dateTime", typeof(DateTime) },
+      };
       private readonly Service mService;
 
       internal TypeDomainConverter(Service service) {
@@ -20,10 +25,18 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// The type the service's API names wsdlName, or null.
+      /// The type the service's API names wsdlName, or the simple type its XML schema name names
+      /// ("string", "int" ...); null for a name of neither.
       /// </summary>
       public Type FromWsdlNameToType(string wsdlName) {
-         return wsdlName == null ? null : mService.SoapServiceInfo.NameMap.TypeOf(wsdlName);
+         if (wsdlName == null) {
+            return null;
+         }
+         Type xsdType;
+         if (sXsdTypes.TryGetValue(wsdlName, out xsdType)) {
+            return xsdType;
+         }
+         return mService.SoapServiceInfo.NameMap.TypeOf(wsdlName);
       }
 
       /// <summary>
@@ -31,6 +44,35 @@ namespace VmomiSupport {
       /// </summary>
       public string ToVmodlTypeName(Type type) {
          return type == null ? null : mService.SoapServiceInfo.NameMap.WireNameOf(type);
+      }
+
+      /// <summary>
+      /// The wire (WSDL) name of type, as ToVmodlTypeName gives it.
+      /// </summary>
+      public string ToWsdlTypeName(Type type) {
+         return ToVmodlTypeName(type);
+      }
+
+      /// <summary>
+      /// The type named name: by the name the service's API gives it, else by its full name
+      /// among the API's types.
+      /// </summary>
+      public Type FromVmodlNameToType(string name) {
+         Type type = FromWsdlNameToType(name);
+         if (type == null && name != null) {
+            type = typeof(Vmomi.DynamicData).Assembly.GetType(name);
+            for (int dot = name.LastIndexOf('.'); type == null && dot > 0; dot = name.LastIndexOf('.', dot - 1)) {
+               type = typeof(Vmomi.DynamicData).Assembly.GetType(name.Substring(0, dot) + "+" + name.Substring(dot + 1).Replace('.', '+'));
+            }
+         }
+         return type;
+      }
+
+      /// <summary>
+      /// The value as one XML element named after its type, as FromXmlToObject reads it back.
+      /// </summary>
+      public string FromObjectToXml(object value) {
+         return value == null ? null : new SoapSerializer(mService).WriteXml(value);
       }
 
       /// <summary>

@@ -118,9 +118,10 @@ namespace QuabeVia.Soap {
       }
 
       /// <summary>
-      /// Reads a reply on the calling side as returnType: null when it holds no value, a typed
-      /// array of all returnval elements for an array type. A fault is thrown as the exception of
-      /// its fault type.
+      /// Reads a reply on the calling side as returnType: a typed array of all returnval elements
+      /// for an array type, empty when there are none (an empty array has no elements on the
+      /// wire, and callers count and walk the result); else null when it holds no value. A fault
+      /// is thrown as the exception of its fault type.
       /// </summary>
       internal object ReadResponse(string envelope, Type returnType) {
          XElement first = FirstBodyElement(envelope);
@@ -130,7 +131,11 @@ namespace QuabeVia.Soap {
          if (returnType == typeof(void)) {
             return null;
          }
-         return ReadValues(Children(first, "returnval"), returnType);
+         List<XElement> values = Children(first, "returnval");
+         if (values.Count == 0 && IsArrayType(returnType)) {
+            return mReflector.ConstructArray(returnType);
+         }
+         return ReadValues(values, returnType);
       }
 
       /// <summary>
@@ -138,6 +143,31 @@ namespace QuabeVia.Soap {
       /// </summary>
       internal object ReadElement(XElement e, Type declared) {
          return ReadValue(e, declared);
+      }
+
+      /// <summary>
+      /// The value as one XML element named after its type, with its xsi:type, as a reply
+      /// would carry it: a data object with its fields, an array as ArrayOfX with its elements.
+      /// </summary>
+      internal string WriteXml(object value) {
+         Type type = value is Type ? typeof(Type) : value.GetType();
+         string name = value is ArrayObject
+            ? "ArrayOf" + StringOps.CapFirstChar(ElementNameOf(((ArrayObject)value).ElementType))
+            : ElementNameOf(type);
+         XmlWriterSettings settings = new XmlWriterSettings();
+         settings.OmitXmlDeclaration = true;
+         StringBuilder text = new StringBuilder();
+         using (XmlWriter w = XmlWriter.Create(text, settings)) {
+            w.WriteStartElement("root");
+            w.WriteAttributeString("xmlns", "xsd", null, XsdNs);
+            w.WriteAttributeString("xmlns", "xsi", null, XsiNs);
+            WriteElement(w, name, value, typeof(object));
+            w.WriteEndElement();
+         }
+         foreach (XElement e in XElement.Parse(text.ToString()).Elements()) {
+            return e.ToString(SaveOptions.DisableFormatting);
+         }
+         return null;
       }
 
       /// <summary>
@@ -366,10 +396,13 @@ namespace QuabeVia.Soap {
                MethodFault f = (MethodFault)mReflector.Construct(type);
                ReadFields(f, content);
                f.FaultMessage = message;
+               f.Service = mService;
                return f;
             }
          }
-         return new MethodFault(message);
+         MethodFault plain = new MethodFault(message);
+         plain.Service = mService;
+         return plain;
       }
 
       /// <summary>
