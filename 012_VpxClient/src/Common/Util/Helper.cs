@@ -22,7 +22,7 @@ using Inventory2 = VmomiSupport.Inventory.Utils;
 
 namespace VpxClient.Common.Util
 {
-    public class Helper
+    public class Helper : VpxClientCommon.Util.Helper
     {
         #region Constants
 

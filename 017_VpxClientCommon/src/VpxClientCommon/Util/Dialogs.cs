@@ -181,7 +181,7 @@ namespace VpxClientCommon.Util
          get { return sStrings.GetString("Common.Util.Error"); }
       }
 
-      private static string GetMessage(Exception e)
+      internal static string GetMessage(Exception e)
       {
          if (e == null)
          {
@@ -202,7 +202,7 @@ namespace VpxClientCommon.Util
          return message;
       }
 
-      private static DialogResult Show(IWin32Window owner, string message, string caption, MessageBoxButtons buttons,
+      internal static DialogResult Show(IWin32Window owner, string message, string caption, MessageBoxButtons buttons,
                                        MessageBoxIcon icon, MessageBoxDefaultButton defaultButton)
       {
          if (!sPopupMessagesEnabled)
@@ -218,7 +218,7 @@ namespace VpxClientCommon.Util
       /// <summary>
       /// The answer of the default button, as if the user had pressed Enter.
       /// </summary>
-      private static DialogResult DefaultAnswer(MessageBoxButtons buttons, MessageBoxDefaultButton defaultButton)
+      internal static DialogResult DefaultAnswer(MessageBoxButtons buttons, MessageBoxDefaultButton defaultButton)
       {
          DialogResult[] answers;
          switch (buttons)
