@@ -1,8 +1,10 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
+using EvteTo.Vim.Ui.Framework;
 using QuabeVia;
 using Vmomi;
 using VmomiSupport;
@@ -17,11 +19,21 @@ namespace VpxClientCommon
    /// its hosts, virtual machines, datastores and networks are not shown themselves: their
    /// contents hang from the datacenter, for the folders that fit the TreeStyle (Physical: hosts,
    /// Virtual: virtual machines, Datastores, Networks; any other style: all four). The tree
-   /// follows the inventory's changes and keeps its selection.
+   /// follows the inventory's changes and keeps its selection. Each node's Tag is its NodeInfo.
+   /// A label edited (DoBeginEdit) renames the entity; a node dragged onto another is told to
+   /// OnDrop; an entity the inventory loses is told to OnRemoveManagedObject.
    /// </summary>
    public class NavView : ViewData, VimNavView
    {
+      public delegate void RemoveManagedObjectHandler(ManagedObject mo);
+      public delegate void OnDragDropHandler(NavView navView, object draggedNode, TreeNode dropTargetTreeNode);
+
       public TreeViewEx mTree;
+
+      /// <summary>
+      /// The splitter between the tree and the view beside it (placed by whoever holds both).
+      /// </summary>
+      public Splitter m_splitter;
 
       private TreeStyles mTreeStyle = TreeStyles.Unspecified;
       private TreeFilters mTreeFilter = TreeFilters.All;
@@ -36,11 +48,12 @@ namespace VpxClientCommon
       private readonly List<ManagedEntity> mRoots = new List<ManagedEntity>();
       private readonly List<InventoryData> mInventories = new List<InventoryData>();
       private readonly Dictionary<ManagedObject, TreeNode> mNodes = new Dictionary<ManagedObject, TreeNode>();
-      private readonly Dictionary<TreeNode, NavNodeInfo> mInfos = new Dictionary<TreeNode, NavNodeInfo>();
       private readonly List<InventoryTypes> mHiddenTypes = new List<InventoryTypes>();
 
       public event EventHandler TreeStyleChanged;
       public event SelectionChangedEventHandler SelectionChanged;
+      public event RemoveManagedObjectHandler OnRemoveManagedObject;
+      public event OnDragDropHandler OnDrop;
 
       public NavView()
       {
@@ -49,7 +62,26 @@ namespace VpxClientCommon
          mTree.Dock = DockStyle.Fill;
          mTree.HideSelection = false;
          mTree.AfterSelect += new TreeViewEventHandler(OnAfterSelect);
+         mTree.AfterLabelEdit += new NodeLabelEditEventHandler(OnAfterLabelEdit);
+         mTree.ItemDrag += new ItemDragEventHandler(OnItemDrag);
+         mTree.DragOver += new DragEventHandler(OnDragOver);
+         mTree.DragDrop += new DragEventHandler(OnDragDrop);
+         mTree.AllowDrop = true;
          Controls.Add(mTree);
+         m_splitter = new Splitter();
+         m_splitter.Dock = DockStyle.Left;
+      }
+
+      /// <summary>
+      /// A tree placed in a view with no layout of its own stands at the view's left.
+      /// </summary>
+      public override void Init(Form main, Control parent, long styleEx)
+      {
+         base.Init(main, parent, styleEx);
+         if (Dock == DockStyle.None && parent != null)
+         {
+            Dock = DockStyle.Left;
+         }
       }
 
       #region Properties
@@ -149,8 +181,7 @@ namespace VpxClientCommon
       {
          get
          {
-            TreeNode node = mTree.SelectedNode;
-            return node != null ? node.Tag as ManagedObject : null;
+            return NavViewUtils.ToManagedObject(mTree.SelectedNode);
          }
          set
          {
@@ -180,12 +211,7 @@ namespace VpxClientCommon
       {
          get
          {
-            NavNodeInfo info = null;
-            if (mTree.SelectedNode != null)
-            {
-               mInfos.TryGetValue(mTree.SelectedNode, out info);
-            }
-            return info;
+            return mTree.SelectedNode != null ? mTree.SelectedNode.Tag as NodeInfo : null;
          }
       }
 
@@ -237,7 +263,6 @@ namespace VpxClientCommon
          bool hadSelection = mTree.SelectedNode != null;
          mTree.Nodes.Clear();
          mNodes.Clear();
-         mInfos.Clear();
          if (hadSelection)
          {
             FireSelectionChanged();
@@ -260,7 +285,6 @@ namespace VpxClientCommon
          {
             mTree.Nodes.Clear();
             mNodes.Clear();
-            mInfos.Clear();
             foreach (ManagedEntity root in mRoots)
             {
                InventoryTreeNode node = root.Service.Inventory.GetNode(root);
@@ -298,13 +322,12 @@ namespace VpxClientCommon
 
       private void AddNode(TreeNodeCollection into, TopologyNode node)
       {
-         TreeNode treeNode = new TreeNode(node.Name);
-         treeNode.Tag = node.Entity;
-         into.Add(treeNode);
-         mNodes[node.Entity] = treeNode;
+         TreeNode treeNode = new TreeNode(Util.Helper.UnescapeSpecialCharacters(node.Name));
          NavNodeInfo info = new NavNodeInfo();
          info.Node = node;
-         mInfos[treeNode] = info;
+         treeNode.Tag = info;
+         into.Add(treeNode);
+         mNodes[node.Entity] = treeNode;
          AddChildren(treeNode.Nodes, node);
       }
 
@@ -412,7 +435,7 @@ namespace VpxClientCommon
 
       public InventoryTypes NodeType(TreeNode node)
       {
-         return NodeType(node.Tag as ManagedObject);
+         return NodeType(NavViewUtils.ToManagedObject(node));
       }
 
       private static InventoryTypes NodeType(ManagedObject entity)
@@ -469,6 +492,141 @@ namespace VpxClientCommon
 
       #endregion
 
+      #region Selection, renaming and dragging
+
+      /// <summary>
+      /// The entity selected, while the tree has the focus (or ignoreFocus).
+      /// </summary>
+      public override ArrayList GetCurrSelectionObject(bool ignoreFocus)
+      {
+         ManagedObject selected = SelectedObject;
+         if (selected == null || !(ignoreFocus || mTree.Focused))
+         {
+            return null;
+         }
+         ArrayList list = new ArrayList(1);
+         list.Add(selected);
+         return list;
+      }
+
+      /// <summary>
+      /// Whether two contexts are of the same connection and hold the same data.
+      /// </summary>
+      public static bool AreEquivalent(VimContext a, VimContext b)
+      {
+         return Util.Helper.AreEquivalent(a, b);
+      }
+
+      /// <summary>
+      /// Lets the user edit the node's label; the new name renames its entity.
+      /// </summary>
+      public void DoBeginEdit(TreeNode node)
+      {
+         if (node == null)
+         {
+            return;
+         }
+         mTree.LabelEdit = true;
+         if (!node.IsEditing)
+         {
+            node.BeginEdit();
+         }
+      }
+
+      private void OnAfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+      {
+         mTree.LabelEdit = false;
+         Vmomi.ManagedEntity entity = NavViewUtils.ToManagedObject(e.Node) as Vmomi.ManagedEntity;
+         if (e.Label == null || entity == null)
+         {
+            e.CancelEdit = true;
+            return;
+         }
+         string name = e.Label.Trim();
+         string message = string.Empty;
+         // The tree shows the name the server gives once the rename is done.
+         e.CancelEdit = true;
+         if (name == Util.Helper.UnescapeSpecialCharacters(entity.Service.Inventory.Topology.NameOf(entity)))
+         {
+            return;
+         }
+         if (!Util.Helper.ValidateEntityName(name, entity.GetType(), entity, ref message))
+         {
+            Util.Dialogs.ShowError(message);
+            return;
+         }
+         try
+         {
+            TaskMonitor.Watch(entity.Rename(Util.Helper.EscapeSpecialCharacters(name)));
+         }
+         catch (Exception ex)
+         {
+            Util.Dialogs.ShowException(ex);
+         }
+      }
+
+      private void OnItemDrag(object sender, ItemDragEventArgs e)
+      {
+         TreeNode node = e.Item as TreeNode;
+         if (node != null && !mSelectionOnlyMode && NavViewUtils.ToManagedObject(node) != null)
+         {
+            mTree.DoDragDrop(node, DragDropEffects.Move);
+         }
+      }
+
+      private void OnDragOver(object sender, DragEventArgs e)
+      {
+         TreeNode target = mTree.GetNodeAt(mTree.PointToClient(new Point(e.X, e.Y)));
+         e.Effect = target != null && DraggedObject(e.Data) != null ? DragDropEffects.Move : DragDropEffects.None;
+      }
+
+      private void OnDragDrop(object sender, DragEventArgs e)
+      {
+         TreeNode target = mTree.GetNodeAt(mTree.PointToClient(new Point(e.X, e.Y)));
+         object dragged = DraggedObject(e.Data);
+         if (target != null && dragged != null && dragged != target && OnDrop != null)
+         {
+            OnDrop(this, dragged, target);
+         }
+      }
+
+      /// <summary>
+      /// What is dragged: a node of a tree, a node of the inventory, or an entity.
+      /// </summary>
+      private static object DraggedObject(System.Windows.Forms.IDataObject data)
+      {
+         foreach (Type type in new[] { typeof(TreeNode), typeof(InventoryTreeNode), typeof(ManagedObject) })
+         {
+            foreach (string format in data.GetFormats())
+            {
+               object value = data.GetData(format);
+               if (type.IsInstanceOfType(value))
+               {
+                  return value;
+               }
+            }
+         }
+         return null;
+      }
+
+      private void TellRemoved(InventoryTreeNode[] removedNodes)
+      {
+         RemoveManagedObjectHandler handler = OnRemoveManagedObject;
+         if (handler == null)
+         {
+            return;
+         }
+         foreach (InventoryTreeNode node in removedNodes)
+         {
+            if (node != null && node.ManagedObject != null)
+            {
+               handler(node.ManagedObject);
+            }
+         }
+      }
+
+      #endregion
+
       #region Events
 
       private void OnAfterSelect(object sender, TreeViewEventArgs e)
@@ -490,6 +648,20 @@ namespace VpxClientCommon
       /// </summary>
       private void OnInventoryChanged(InventoryData inventory, InventoryTreeNode[] changedNodes, InventoryTreeNode[] removedNodes)
       {
+         if (removedNodes != null && removedNodes.Length > 0 && OnRemoveManagedObject != null)
+         {
+            if (InvokeRequired)
+            {
+               if (IsHandleCreated)
+               {
+                  BeginInvoke(new MethodInvoker(delegate { TellRemoved(removedNodes); }));
+               }
+            }
+            else
+            {
+               TellRemoved(removedNodes);
+            }
+         }
          if (!InvokeRequired)
          {
             RefreshTree();
@@ -528,7 +700,7 @@ namespace VpxClientCommon
       /// <summary>
       /// What the view keeps for each node of its tree.
       /// </summary>
-      private class NavNodeInfo : NodeInfo
+      internal class NavNodeInfo : NodeInfo
       {
          private bool mIsConnected;
          private string mSupplementalText;

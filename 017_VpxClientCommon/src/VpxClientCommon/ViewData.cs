@@ -108,6 +108,14 @@ namespace VpxClientCommon
       /// <summary>
       /// The managed object of the context's data that the view shows: the first one found.
       /// </summary>
+      /// <summary>
+      /// Whether two contexts are of the same connection and hold the same data.
+      /// </summary>
+      protected static bool AreVimContextsEquivalent(VimContext a, VimContext b)
+      {
+         return Util.Helper.AreEquivalent(a, b);
+      }
+
       public virtual ManagedObject LookupPropertyProvider(VimContext context)
       {
          if (context == null || context.Data == null)
