@@ -1,0 +1,28 @@
+using EvteTo.Vim.Ui.Framework;
+
+namespace VpxClientCommon.Util
+{
+   /// <summary>
+   /// Opens the client's help (the help service the client registered) at a topic.
+   /// </summary>
+   public class VmHelp
+   {
+      public static void ShowHTMLHelp(string topicID)
+      {
+         HelpService help = VpxClient.Common.Globals.HelpServiceManager.Get(null);
+         if (help != null)
+         {
+            help.ShowHelp(topicID, null);
+         }
+      }
+
+      public static void ShowHTMLHelp(string filename, string path, string topicID, string context)
+      {
+         HelpService help = VpxClient.Common.Globals.HelpServiceManager.Get(null);
+         if (help != null)
+         {
+            help.ShowHelp(filename, path, topicID, context, null);
+         }
+      }
+   }
+}
