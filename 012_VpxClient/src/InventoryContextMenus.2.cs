@@ -5,6 +5,7 @@ using VpxClientCommon;
 using VpxClientCommon.Util;
 using Dialogs = VpxClientCommon.Util.Dialogs;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClient.ImageLibrary;

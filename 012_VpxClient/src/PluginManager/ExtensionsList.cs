@@ -19,6 +19,7 @@ using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Plugins;
 using VpxClientCommon.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.PluginManager {
    public class ExtensionsList : ListViewEx, VimComponent {
