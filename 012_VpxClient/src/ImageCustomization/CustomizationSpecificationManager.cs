@@ -19,6 +19,7 @@ using QuabeVia.Utils;
 using Res = VpxClient.Common.Localization.Resource;
 using VpxClientCommon.WizardFramework;
 using ButtonState = EvteTo.CustomControls.ButtonState;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization
 {

@@ -8,6 +8,7 @@ using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.ImageCustomization;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization {
 

@@ -14,6 +14,7 @@ using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;
 using QuabeVia.Utils;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization
 {

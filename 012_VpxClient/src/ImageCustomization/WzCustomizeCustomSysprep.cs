@@ -7,6 +7,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using vim = Vmomi;
 using VpxClientCommon.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization {
 	/// <summary>

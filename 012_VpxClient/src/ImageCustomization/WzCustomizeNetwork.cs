@@ -9,6 +9,7 @@ using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization
 {

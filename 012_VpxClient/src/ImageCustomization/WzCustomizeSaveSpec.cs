@@ -10,6 +10,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VmomiSupport;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using Helper = VpxClient.Common.Util.Helper;
 
 
 namespace VpxClient.ImageCustomization

@@ -8,6 +8,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization
 {

@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 using VI = QuabeVia;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.VMConfig
 {

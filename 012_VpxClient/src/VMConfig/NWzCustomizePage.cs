@@ -7,6 +7,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.ImageCustomization;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.VMConfig
 {

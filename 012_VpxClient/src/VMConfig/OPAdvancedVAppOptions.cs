@@ -7,6 +7,7 @@ using VpxClient.Common.Util;
 using VpxClient.Ovf;
 using VpxClientCommon.Util;
 using VpxClient.Voe;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.VMConfig
 {

@@ -8,6 +8,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Voe;
 using EvteTo.CustomControls;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.VMConfig {
   public class OPOvfSettings : GenericPage {

@@ -5,6 +5,7 @@ using EvteTo.CustomControls;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
+using Helper = VpxClient.Common.Util.Helper;
 
 
 namespace VpxClient.VMConfig

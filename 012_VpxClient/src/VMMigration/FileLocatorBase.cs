@@ -8,6 +8,7 @@ using VpxClient.VMConfig;
 using VpxClient.VMMigration;
 using Vm = Vmomi.Vm;
 using VpxClientCommon.Util;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.VMMigration {
    /// <summary>

@@ -11,6 +11,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 
 using VpxDebug = VpxClient.VpxDebug;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.VMMigration {
 
