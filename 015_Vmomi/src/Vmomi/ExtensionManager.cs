@@ -54,6 +54,16 @@ namespace Vmomi {
          object[] args = new object[] {extension};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.ExtensionManager.RegisterExtension, args);
       }
+      public global::Vmomi.ManagedEntityArray QueryManagedBy(string extensionKey) {
+         object[] args = new object[] {extensionKey};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.ExtensionManager.QueryManagedBy, args);
+         return (global::Vmomi.ManagedEntityArray)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation QueryManagedBy(string extensionKey, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {extensionKey};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.ExtensionManager.QueryManagedBy, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class ExtensionDataUsage : global::Vmomi.DynamicData {

@@ -117,6 +117,9 @@ namespace Vmomi {
          protected string mSslThumbprint;
          protected string mTargetId;
          protected string mUrl = "";
+         protected string mKey = "";
+         protected bool? mDisk;
+         protected long? mFileSize;
          [global::QuabeVia.FilteredAsAttribute("datastoreKey")]
          [global::QuabeVia.OptionalAttribute()]
          public string DatastoreKey {
@@ -144,6 +147,23 @@ namespace Vmomi {
          public string Url {
             get { return this.mUrl; }
             set { this.mUrl = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("key")]
+         public string Key {
+            get { return this.mKey; }
+            set { this.mKey = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("disk")]
+         [global::QuabeVia.OptionalAttribute()]
+         public bool? Disk {
+            get { return this.mDisk; }
+            set { this.mDisk = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("fileSize")]
+         [global::QuabeVia.OptionalAttribute()]
+         public long? FileSize {
+            get { return this.mFileSize; }
+            set { this.mFileSize = value; }
          }
       }
       [System.Serializable]
@@ -250,6 +270,8 @@ namespace Vmomi {
       public enum State {
          initializing,
          error,
+         ready,
+         done,
       }
    }
    [System.Serializable]

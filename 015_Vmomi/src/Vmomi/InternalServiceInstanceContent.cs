@@ -8,11 +8,18 @@ namespace Vmomi {
          return (global::Vmomi.InternalServiceInstanceContent)global::QuabeVia.DataObject.New(typeof(global::Vmomi.InternalServiceInstanceContent));
       }
       protected global::Vmomi.ServiceDirectory mServiceDirectory;
+      protected global::Vmomi.ImageLibraryManager mIlManager;
       [global::QuabeVia.FilteredAsAttribute("serviceDirectory")]
       [global::QuabeVia.OptionalAttribute()]
       public global::Vmomi.ServiceDirectory ServiceDirectory {
          get { return this.mServiceDirectory; }
          set { this.mServiceDirectory = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("ilManager")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.ImageLibraryManager IlManager {
+         get { return this.mIlManager; }
+         set { this.mIlManager = value; }
       }
    }
 }

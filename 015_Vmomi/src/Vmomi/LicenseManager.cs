@@ -151,6 +151,16 @@ namespace Vmomi {
          object[] args = new object[] {licenseKey, labelKey};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.RemoveLabel, args);
       }
+      [global::QuabeVia.PropertyAccessorAttribute("evaluation")]
+      public global::Vmomi.LicenseManager.EvaluationInfo GetEvaluation() {
+         object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.PropertyPath.Evaluation);
+         return (global::Vmomi.LicenseManager.EvaluationInfo)rv;
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("evaluation")]
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.PropertyInvocation GetEvaluation(global::QuabeVia.PropertyInvocationReturnHandler h) {
+         return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.PropertyPath.Evaluation);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class LicenseSource : global::Vmomi.DynamicData {
@@ -505,6 +515,13 @@ namespace Vmomi {
       public class EvaluationInfo : global::Vmomi.DynamicData {
          public static new global::Vmomi.LicenseManager.EvaluationInfo NewInstance() {
             return (global::Vmomi.LicenseManager.EvaluationInfo)global::QuabeVia.DataObject.New(typeof(global::Vmomi.LicenseManager.EvaluationInfo));
+         }
+         protected global::Vmomi.KeyAnyValueArray mProperties;
+         [global::QuabeVia.FilteredAsAttribute("properties")]
+         [global::QuabeVia.OptionalAttribute()]
+         public global::Vmomi.KeyAnyValueArray Properties {
+            get { return this.mProperties; }
+            set { this.mProperties = value; }
          }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]

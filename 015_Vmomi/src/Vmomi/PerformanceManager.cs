@@ -56,6 +56,16 @@ namespace Vmomi {
          object[] args = new object[] {querySpec};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.PerformanceManager.QueryCompositeStats, args);
       }
+      [global::QuabeVia.PropertyAccessorAttribute("description")]
+      public global::Vmomi.PerformanceDescription GetDescription() {
+         object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.PerformanceManager.PropertyPath.Description);
+         return (global::Vmomi.PerformanceDescription)rv;
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("description")]
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.PropertyInvocation GetDescription(global::QuabeVia.PropertyInvocationReturnHandler h) {
+         return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.PerformanceManager.PropertyPath.Description);
+      }
       public enum Format {
          csv,
       }

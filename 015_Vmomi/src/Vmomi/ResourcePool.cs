@@ -126,6 +126,16 @@ namespace Vmomi {
          object[] args = new object[] {spec};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.ResourcePool.UpdateChildResourceConfiguration, args);
       }
+      public global::Vmomi.HttpNfcLease ImportVApp(global::Vmomi.ImportSpec spec, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Folder folder, [global::QuabeVia.OptionalAttribute()]global::Vmomi.HostSystem host) {
+         object[] args = new object[] {spec, folder, host};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.ResourcePool.ImportVApp, args);
+         return (global::Vmomi.HttpNfcLease)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation ImportVApp(global::Vmomi.ImportSpec spec, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Folder folder, [global::QuabeVia.OptionalAttribute()]global::Vmomi.HostSystem host, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {spec, folder, host};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.ResourcePool.ImportVApp, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class Summary : global::Vmomi.DynamicData {

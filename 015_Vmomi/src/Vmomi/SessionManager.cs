@@ -84,6 +84,15 @@ namespace Vmomi {
          object[] args = new object[] {sessionId};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.SessionManager.Terminate, args);
       }
+      public void UpdateMessage(string message) {
+         object[] args = new object[] {message};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.SessionManager.UpdateMessage, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation UpdateMessage(string message, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {message};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.SessionManager.UpdateMessage, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class HttpServiceRequestSpec : global::Vmomi.DynamicData {

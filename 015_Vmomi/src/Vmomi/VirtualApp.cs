@@ -108,6 +108,16 @@ namespace Vmomi {
       public global::QuabeVia.PropertyInvocation GetVAppConfig(global::QuabeVia.PropertyInvocationReturnHandler h) {
          return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.VirtualApp.PropertyPath.VAppConfig);
       }
+      public global::Vmomi.HttpNfcLease ExportVApp() {
+         object[] args = new object[] {};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.VirtualApp.ExportVApp, args);
+         return (global::Vmomi.HttpNfcLease)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation ExportVApp(global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.VirtualApp.ExportVApp, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class LinkInfo : global::Vmomi.DynamicData {

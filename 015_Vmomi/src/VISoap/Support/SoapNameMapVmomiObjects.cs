@@ -1128,6 +1128,7 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
          map.AddTypeMap(typeof(global::Vmomi.Fault.ResourceInUse), "ResourceInUse");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange), "ConfigChange");
+         map.AddTypeMap(typeof(global::Vmomi.Host.NetOffloadCapabilities), "NetOffloadCapabilities");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager), "LocalizationManager");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
          map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
@@ -1136,6 +1137,14 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), "VirtualVMIROMOption");
          map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), "VirtualVMCIDevice");
          map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), "VirtualVMCIDeviceOption");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), "OvfManagerParseDescriptorParams");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), "OvfManagerParseDescriptorResult");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ValidateHostParams), "OvfManagerValidateHostParams");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ValidateHostResult), "OvfManagerValidateHostResult");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), "OvfManagerCreateImportSpecResult");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.OvfFile), "OvfManagerOvfFile");
+         map.AddTypeMap(typeof(global::Vmomi.VirtualMachineImportSpec), "VirtualMachineImportSpec");
+         map.AddTypeMap(typeof(global::Vmomi.VirtualAppImportSpec), "VirtualAppImportSpec");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");
@@ -1158,6 +1167,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ResourcePool.CreateVm", "CreateVm");
          map.AddMethod("Vmomi.ResourcePool.RegisterVm", "RegisterVm");
          map.AddMethod("Vmomi.ResourcePool.UpdateChildResourceConfiguration", "UpdateChildResourceConfiguration");
+         map.AddMethod("Vmomi.ResourcePool.ImportVApp", "ImportVApp");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPortKeys", "FetchPortKeys");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPorts", "FetchPorts");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.RefreshPortState", "RefreshPortState");
@@ -1232,6 +1242,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.SessionManager.Logout", "Logout");
          map.AddMethod("Vmomi.SessionManager.AcquireCloneTicket", "AcquireCloneTicket");
          map.AddMethod("Vmomi.SessionManager.Terminate", "Terminate");
+         map.AddMethod("Vmomi.SessionManager.UpdateMessage", "UpdateMessage");
          map.AddMethod("Vmomi.UserDirectory.RetrieveUserGroups", "RetrieveUserGroups");
          map.AddMethod("Vmomi.AuthorizationManager.RetrieveEntityPermissions", "RetrieveEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.SetEntityPermissions", "SetEntityPermissions");
@@ -1288,6 +1299,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ExtensionManager.UnregisterExtension", "UnregisterExtension");
          map.AddMethod("Vmomi.ExtensionManager.QueryExtensionDataUsage", "QueryExtensionDataUsage");
          map.AddMethod("Vmomi.ExtensionManager.RegisterExtension", "RegisterExtension");
+         map.AddMethod("Vmomi.ExtensionManager.QueryManagedBy", "QueryManagedBy");
          map.AddMethod("Vmomi.LicenseManager.QuerySourceAvailability", "QuerySourceAvailability");
          map.AddMethod("Vmomi.LicenseManager.QueryUsage", "QueryUsage");
          map.AddMethod("Vmomi.LicenseManager.SetEdition", "SetEdition");
@@ -1418,6 +1430,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Host.NetworkSystem.UpdateServiceConsoleVirtualNic", "UpdateServiceConsoleVirtualNic");
          map.AddMethod("Vmomi.Host.NetworkSystem.UpdateVirtualNic", "UpdateVirtualNic");
          map.AddMethod("Vmomi.Host.NetworkSystem.UpdateVirtualSwitch", "UpdateVirtualSwitch");
+         map.AddMethod("Vmomi.Host.NetworkSystem.UpdateDnsConfig", "UpdateDnsConfig");
          map.AddMethod("Vmomi.Host.PciPassthruSystem.Refresh", "Refresh");
          map.AddMethod("Vmomi.Host.PciPassthruSystem.UpdatePassthruConfig", "UpdatePassthruConfig");
          map.AddMethod("Vmomi.Host.PowerSystem.ConfigurePolicy", "ConfigurePolicy");
@@ -1511,9 +1524,13 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.VirtualApp.Suspend", "Suspend");
          map.AddMethod("Vmomi.VirtualApp.Unregister", "Unregister");
          map.AddMethod("Vmomi.VirtualApp.UpdateVAppConfig", "UpdateVAppConfig");
+         map.AddMethod("Vmomi.VirtualApp.ExportVApp", "ExportVApp");
          map.AddMethod("Vmomi.OvfManager.CreateDescriptor", "CreateDescriptor");
          map.AddMethod("Vmomi.OvfManager.ExportOvfToUrl", "ExportOvfToUrl");
          map.AddMethod("Vmomi.OvfManager.ImportOvfAtUrl", "ImportOvfAtUrl");
+         map.AddMethod("Vmomi.OvfManager.ParseDescriptor", "ParseDescriptor");
+         map.AddMethod("Vmomi.OvfManager.ValidateHost", "ValidateHost");
+         map.AddMethod("Vmomi.OvfManager.CreateImportSpec", "CreateImportSpec");
          map.AddMethod("Vmomi.HttpNfcLease.Abort", "Abort");
          map.AddMethod("Vmomi.HttpNfcLease.Complete", "Complete");
          map.AddMethod("Vmomi.HttpNfcLease.Progress", "Progress");

@@ -10,6 +10,8 @@ namespace Vmomi.Host {
       protected string mHostName = "";
       protected string mDomainName = "";
       protected global::QuabeVia.StringArray mAddress;
+      protected bool mDhcp;
+      protected global::QuabeVia.StringArray mSearchDomain;
       [global::QuabeVia.FilteredAsAttribute("hostName")]
       public string HostName {
          get { return this.mHostName; }
@@ -25,6 +27,17 @@ namespace Vmomi.Host {
       public global::QuabeVia.StringArray Address {
          get { return this.mAddress; }
          set { this.mAddress = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("dhcp")]
+      public bool Dhcp {
+         get { return this.mDhcp; }
+         set { this.mDhcp = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("searchDomain")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::QuabeVia.StringArray SearchDomain {
+         get { return this.mSearchDomain; }
+         set { this.mSearchDomain = value; }
       }
    }
 }

@@ -10,6 +10,7 @@ namespace Vmomi.Host {
       protected string mKey;
       protected string mDevice = "";
       protected string mModel = "";
+      protected string mPci;
       [global::QuabeVia.FilteredAsAttribute("key")]
       [global::QuabeVia.OptionalAttribute()]
       public string Key {
@@ -25,6 +26,12 @@ namespace Vmomi.Host {
       public string Model {
          get { return this.mModel; }
          set { this.mModel = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("pci")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string Pci {
+         get { return this.mPci; }
+         set { this.mPci = value; }
       }
    }
    [System.Serializable]

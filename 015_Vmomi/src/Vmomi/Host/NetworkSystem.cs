@@ -185,6 +185,15 @@ namespace Vmomi.Host {
          object[] args = new object[] {vswitchName, spec};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Host.NetworkSystem.UpdateVirtualSwitch, args);
       }
+      public void UpdateDnsConfig(global::Vmomi.Host.DnsConfig config) {
+         object[] args = new object[] {config};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Host.NetworkSystem.UpdateDnsConfig, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation UpdateDnsConfig(global::Vmomi.Host.DnsConfig config, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {config};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Host.NetworkSystem.UpdateDnsConfig, args);
+      }
    }
    [System.Serializable]
    public class NetworkSystemArray : global::QuabeVia.ManagedObjectArray {

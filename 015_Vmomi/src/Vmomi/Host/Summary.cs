@@ -187,6 +187,7 @@ namespace Vmomi.Host {
          protected bool mVmotionEnabled;
          protected global::Vmomi.Datastore mAgentVmDatastore;
          protected global::Vmomi.Network mAgentVmNetwork;
+         protected string mSslThumbprint;
          [global::QuabeVia.FilteredAsAttribute("name")]
          public string Name {
             get { return this.mName; }
@@ -214,6 +215,12 @@ namespace Vmomi.Host {
          public global::Vmomi.Network AgentVmNetwork {
             get { return this.mAgentVmNetwork; }
             set { this.mAgentVmNetwork = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("sslThumbprint")]
+         [global::QuabeVia.OptionalAttribute()]
+         public string SslThumbprint {
+            get { return this.mSslThumbprint; }
+            set { this.mSslThumbprint = value; }
          }
       }
    }

@@ -34,6 +34,7 @@ namespace Vmomi.Vm {
       protected string mUuid = "";
       protected global::Vmomi.VApp.VmConfigInfo mVAppConfig;
       protected string mVersion = "";
+      protected string mInstanceUuid;
       protected string mAlternateGuestName;
       protected string mFirmware;
       protected global::Vmomi.Vm.BootOptions mBootOptions;
@@ -198,6 +199,12 @@ namespace Vmomi.Vm {
       public string Version {
          get { return this.mVersion; }
          set { this.mVersion = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("instanceUuid")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string InstanceUuid {
+         get { return this.mInstanceUuid; }
+         set { this.mInstanceUuid = value; }
       }
       [global::QuabeVia.FilteredAsAttribute("alternateGuestName")]
       [global::QuabeVia.OptionalAttribute()]

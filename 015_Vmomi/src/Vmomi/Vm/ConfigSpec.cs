@@ -25,7 +25,7 @@ namespace Vmomi.Vm {
       protected global::Vmomi.Vm.AffinityInfo mMemoryAffinity;
       protected global::Vmomi.ResourceAllocationInfo mMemoryAllocation;
       protected bool? mMemoryHotAddEnabled;
-      protected int? mMemoryMB;
+      protected long? mMemoryMB;
       protected bool? mMemoryReservationLockedToMax;
       protected string mName;
       protected global::Vmomi.Vm.NetworkShaperInfo mNetworkShaper;
@@ -154,7 +154,7 @@ namespace Vmomi.Vm {
       }
       [global::QuabeVia.FilteredAsAttribute("memoryMB")]
       [global::QuabeVia.OptionalAttribute()]
-      public int? MemoryMB {
+      public long? MemoryMB {
          get { return this.mMemoryMB; }
          set { this.mMemoryMB = value; }
       }

@@ -8,10 +8,17 @@ namespace Vmomi.Vm {
          return (global::Vmomi.Vm.FaultToleranceConfigInfo)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Vm.FaultToleranceConfigInfo));
       }
       protected int mRole;
+      protected global::QuabeVia.StringArray mInstanceUuids;
       [global::QuabeVia.FilteredAsAttribute("role")]
       public int Role {
          get { return this.mRole; }
          set { this.mRole = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("instanceUuids")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::QuabeVia.StringArray InstanceUuids {
+         get { return this.mInstanceUuids; }
+         set { this.mInstanceUuids = value; }
       }
    }
 }

@@ -1019,9 +1019,18 @@ namespace VmomiSupport.Reflection {
          Define1121(r);
          Define1122(r);
          Define1123(r);
-         Define1125(r);
+         Define1124(r);
          Define1126(r);
          Define1127(r);
+         Define1128(r);
+         Define1129(r);
+         Define1130(r);
+         Define1131(r);
+         Define1132(r);
+         Define1133(r);
+         Define1134(r);
+         Define1135(r);
+         Define1136(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -7557,10 +7566,12 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.HistoricalInterval();
       }
       private static void Define258(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
          fields.Add(new ReflectorFieldInfo("instantiationOst", new ReflectorFieldGetter(Get258__InstantiationOst), new ReflectorFieldSetter(Set258__InstantiationOst)));
+         fields.Add(new ReflectorFieldInfo("entityConfig", new ReflectorFieldGetter(Get258__EntityConfig), new ReflectorFieldSetter(Set258__EntityConfig)));
          r.AddFields(typeof(global::Vmomi.ImportSpec), fields);
          r.AddConstructor(typeof(global::Vmomi.ImportSpec), new ReflectorConstructor(Create258));
+         r.AddArrayConstructor(typeof(global::Vmomi.ImportSpecArray), new ReflectorArrayConstructor(CreateArrayOf258));
       }
       private static object Get258__InstantiationOst(object src) {
          return ((global::Vmomi.ImportSpec)src).InstantiationOst;
@@ -7568,8 +7579,17 @@ namespace VmomiSupport.Reflection {
       private static void Set258__InstantiationOst(object dst, object fieldValue) {
          ((global::Vmomi.ImportSpec)dst).InstantiationOst = (global::Vmomi.OvfConsumer.OstNode)fieldValue;
       }
+      private static object Get258__EntityConfig(object src) {
+         return ((global::Vmomi.ImportSpec)src).EntityConfig;
+      }
+      private static void Set258__EntityConfig(object dst, object fieldValue) {
+         ((global::Vmomi.ImportSpec)dst).EntityConfig = (global::Vmomi.VApp.VmConfigSpec)fieldValue;
+      }
       private static object Create258() {
          return new global::Vmomi.ImportSpec();
+      }
+      private static object CreateArrayOf258(int capacity) {
+         return new global::Vmomi.ImportSpecArray(capacity);
       }
       private static void Define260(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ManagedEntity), new ReflectorConstructor(Create260));
@@ -7830,8 +7850,9 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.ServiceInstanceContent();
       }
       private static void Define266(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
          fields.Add(new ReflectorFieldInfo("serviceDirectory", new ReflectorFieldGetter(Get266__ServiceDirectory), new ReflectorFieldSetter(Set266__ServiceDirectory)));
+         fields.Add(new ReflectorFieldInfo("ilManager", new ReflectorFieldGetter(Get266__IlManager), new ReflectorFieldSetter(Set266__IlManager)));
          r.AddFields(typeof(global::Vmomi.InternalServiceInstanceContent), fields);
          r.AddConstructor(typeof(global::Vmomi.InternalServiceInstanceContent), new ReflectorConstructor(Create266));
       }
@@ -7840,6 +7861,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set266__ServiceDirectory(object dst, object fieldValue) {
          ((global::Vmomi.InternalServiceInstanceContent)dst).ServiceDirectory = (global::Vmomi.ServiceDirectory)fieldValue;
+      }
+      private static object Get266__IlManager(object src) {
+         return ((global::Vmomi.InternalServiceInstanceContent)src).IlManager;
+      }
+      private static void Set266__IlManager(object dst, object fieldValue) {
+         ((global::Vmomi.InternalServiceInstanceContent)dst).IlManager = (global::Vmomi.ImageLibraryManager)fieldValue;
       }
       private static object Create266() {
          return new global::Vmomi.InternalServiceInstanceContent();
@@ -11562,7 +11589,16 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.LicenseManager.LicenseInfoArray(capacity);
       }
       private static void Define441(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("properties", new ReflectorFieldGetter(Get441__Properties), new ReflectorFieldSetter(Set441__Properties)));
+         r.AddFields(typeof(global::Vmomi.LicenseManager.EvaluationInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.LicenseManager.EvaluationInfo), new ReflectorConstructor(Create441));
+      }
+      private static object Get441__Properties(object src) {
+         return ((global::Vmomi.LicenseManager.EvaluationInfo)src).Properties;
+      }
+      private static void Set441__Properties(object dst, object fieldValue) {
+         ((global::Vmomi.LicenseManager.EvaluationInfo)dst).Properties = (global::Vmomi.KeyAnyValueArray)fieldValue;
       }
       private static object Create441() {
          return new global::Vmomi.LicenseManager.EvaluationInfo();
@@ -14626,10 +14662,12 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.DiskDimensions.Lba();
       }
       private static void Define630(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
          fields.Add(new ReflectorFieldInfo("hostName", new ReflectorFieldGetter(Get630__HostName), new ReflectorFieldSetter(Set630__HostName)));
          fields.Add(new ReflectorFieldInfo("domainName", new ReflectorFieldGetter(Get630__DomainName), new ReflectorFieldSetter(Set630__DomainName)));
          fields.Add(new ReflectorFieldInfo("address", new ReflectorFieldGetter(Get630__Address), new ReflectorFieldSetter(Set630__Address)));
+         fields.Add(new ReflectorFieldInfo("dhcp", new ReflectorFieldGetter(Get630__Dhcp), new ReflectorFieldSetter(Set630__Dhcp)));
+         fields.Add(new ReflectorFieldInfo("searchDomain", new ReflectorFieldGetter(Get630__SearchDomain), new ReflectorFieldSetter(Set630__SearchDomain)));
          r.AddFields(typeof(global::Vmomi.Host.DnsConfig), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.DnsConfig), new ReflectorConstructor(Create630));
       }
@@ -14650,6 +14688,18 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set630__Address(object dst, object fieldValue) {
          ((global::Vmomi.Host.DnsConfig)dst).Address = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get630__Dhcp(object src) {
+         return ((global::Vmomi.Host.DnsConfig)src).Dhcp;
+      }
+      private static void Set630__Dhcp(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DnsConfig)dst).Dhcp = (bool)fieldValue;
+      }
+      private static object Get630__SearchDomain(object src) {
+         return ((global::Vmomi.Host.DnsConfig)src).SearchDomain;
+      }
+      private static void Set630__SearchDomain(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DnsConfig)dst).SearchDomain = (global::QuabeVia.StringArray)fieldValue;
       }
       private static object Create630() {
          return new global::Vmomi.Host.DnsConfig();
@@ -14811,10 +14861,11 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.FcoeConfig.VlanRangeArray(capacity);
       }
       private static void Define636(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get636__Key), new ReflectorFieldSetter(Set636__Key)));
          fields.Add(new ReflectorFieldInfo("device", new ReflectorFieldGetter(Get636__Device), new ReflectorFieldSetter(Set636__Device)));
          fields.Add(new ReflectorFieldInfo("model", new ReflectorFieldGetter(Get636__Model), new ReflectorFieldSetter(Set636__Model)));
+         fields.Add(new ReflectorFieldInfo("pci", new ReflectorFieldGetter(Get636__Pci), new ReflectorFieldSetter(Set636__Pci)));
          r.AddFields(typeof(global::Vmomi.Host.HostBusAdapter), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.HostBusAdapter), new ReflectorConstructor(Create636));
          r.AddArrayConstructor(typeof(global::Vmomi.Host.HostBusAdapterArray), new ReflectorArrayConstructor(CreateArrayOf636));
@@ -14836,6 +14887,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set636__Model(object dst, object fieldValue) {
          ((global::Vmomi.Host.HostBusAdapter)dst).Model = (string)fieldValue;
+      }
+      private static object Get636__Pci(object src) {
+         return ((global::Vmomi.Host.HostBusAdapter)src).Pci;
+      }
+      private static void Set636__Pci(object dst, object fieldValue) {
+         ((global::Vmomi.Host.HostBusAdapter)dst).Pci = (string)fieldValue;
       }
       private static object Create636() {
          return new global::Vmomi.Host.HostBusAdapter();
@@ -19395,12 +19452,13 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.Summary.QuickStats();
       }
       private static void Define779(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
          fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get779__Name), new ReflectorFieldSetter(Set779__Name)));
          fields.Add(new ReflectorFieldInfo("product", new ReflectorFieldGetter(Get779__Product), new ReflectorFieldSetter(Set779__Product)));
          fields.Add(new ReflectorFieldInfo("vmotionEnabled", new ReflectorFieldGetter(Get779__VmotionEnabled), new ReflectorFieldSetter(Set779__VmotionEnabled)));
          fields.Add(new ReflectorFieldInfo("agentVmDatastore", new ReflectorFieldGetter(Get779__AgentVmDatastore), new ReflectorFieldSetter(Set779__AgentVmDatastore)));
          fields.Add(new ReflectorFieldInfo("agentVmNetwork", new ReflectorFieldGetter(Get779__AgentVmNetwork), new ReflectorFieldSetter(Set779__AgentVmNetwork)));
+         fields.Add(new ReflectorFieldInfo("sslThumbprint", new ReflectorFieldGetter(Get779__SslThumbprint), new ReflectorFieldSetter(Set779__SslThumbprint)));
          r.AddFields(typeof(global::Vmomi.Host.Summary.ConfigSummary), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.Summary.ConfigSummary), new ReflectorConstructor(Create779));
       }
@@ -19433,6 +19491,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set779__AgentVmNetwork(object dst, object fieldValue) {
          ((global::Vmomi.Host.Summary.ConfigSummary)dst).AgentVmNetwork = (global::Vmomi.Network)fieldValue;
+      }
+      private static object Get779__SslThumbprint(object src) {
+         return ((global::Vmomi.Host.Summary.ConfigSummary)src).SslThumbprint;
+      }
+      private static void Set779__SslThumbprint(object dst, object fieldValue) {
+         ((global::Vmomi.Host.Summary.ConfigSummary)dst).SslThumbprint = (string)fieldValue;
       }
       private static object Create779() {
          return new global::Vmomi.Host.Summary.ConfigSummary();
@@ -20282,7 +20346,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.RuntimeInfo();
       }
       private static void Define815(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(38);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(39);
          fields.Add(new ReflectorFieldInfo("template", new ReflectorFieldGetter(Get815__Template), new ReflectorFieldSetter(Set815__Template)));
          fields.Add(new ReflectorFieldInfo("ftInfo", new ReflectorFieldGetter(Get815__FtInfo), new ReflectorFieldSetter(Set815__FtInfo)));
          fields.Add(new ReflectorFieldInfo("managedBy", new ReflectorFieldGetter(Get815__ManagedBy), new ReflectorFieldSetter(Set815__ManagedBy)));
@@ -20310,6 +20374,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("uuid", new ReflectorFieldGetter(Get815__Uuid), new ReflectorFieldSetter(Set815__Uuid)));
          fields.Add(new ReflectorFieldInfo("vAppConfig", new ReflectorFieldGetter(Get815__VAppConfig), new ReflectorFieldSetter(Set815__VAppConfig)));
          fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get815__Version), new ReflectorFieldSetter(Set815__Version)));
+         fields.Add(new ReflectorFieldInfo("instanceUuid", new ReflectorFieldGetter(Get815__InstanceUuid), new ReflectorFieldSetter(Set815__InstanceUuid)));
          fields.Add(new ReflectorFieldInfo("alternateGuestName", new ReflectorFieldGetter(Get815__AlternateGuestName), new ReflectorFieldSetter(Set815__AlternateGuestName)));
          fields.Add(new ReflectorFieldInfo("firmware", new ReflectorFieldGetter(Get815__Firmware), new ReflectorFieldSetter(Set815__Firmware)));
          fields.Add(new ReflectorFieldInfo("bootOptions", new ReflectorFieldGetter(Get815__BootOptions), new ReflectorFieldSetter(Set815__BootOptions)));
@@ -20486,6 +20551,12 @@ namespace VmomiSupport.Reflection {
       private static void Set815__Version(object dst, object fieldValue) {
          ((global::Vmomi.Vm.ConfigInfo)dst).Version = (string)fieldValue;
       }
+      private static object Get815__InstanceUuid(object src) {
+         return ((global::Vmomi.Vm.ConfigInfo)src).InstanceUuid;
+      }
+      private static void Set815__InstanceUuid(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.ConfigInfo)dst).InstanceUuid = (string)fieldValue;
+      }
       private static object Get815__AlternateGuestName(object src) {
          return ((global::Vmomi.Vm.ConfigInfo)src).AlternateGuestName;
       }
@@ -20556,8 +20627,9 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.ConfigInfo();
       }
       private static void Define816(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
          fields.Add(new ReflectorFieldInfo("role", new ReflectorFieldGetter(Get816__Role), new ReflectorFieldSetter(Set816__Role)));
+         fields.Add(new ReflectorFieldInfo("instanceUuids", new ReflectorFieldGetter(Get816__InstanceUuids), new ReflectorFieldSetter(Set816__InstanceUuids)));
          r.AddFields(typeof(global::Vmomi.Vm.FaultToleranceConfigInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.FaultToleranceConfigInfo), new ReflectorConstructor(Create816));
       }
@@ -20566,6 +20638,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set816__Role(object dst, object fieldValue) {
          ((global::Vmomi.Vm.FaultToleranceConfigInfo)dst).Role = (int)fieldValue;
+      }
+      private static object Get816__InstanceUuids(object src) {
+         return ((global::Vmomi.Vm.FaultToleranceConfigInfo)src).InstanceUuids;
+      }
+      private static void Set816__InstanceUuids(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.FaultToleranceConfigInfo)dst).InstanceUuids = (global::QuabeVia.StringArray)fieldValue;
       }
       private static object Create816() {
          return new global::Vmomi.Vm.FaultToleranceConfigInfo();
@@ -21248,7 +21326,7 @@ namespace VmomiSupport.Reflection {
          return ((global::Vmomi.Vm.ConfigSpec)src).MemoryMB;
       }
       private static void Set839__MemoryMB(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.ConfigSpec)dst).MemoryMB = (int?)fieldValue;
+         ((global::Vmomi.Vm.ConfigSpec)dst).MemoryMB = (long?)fieldValue;
       }
       private static object Get839__MemoryReservationLockedToMax(object src) {
          return ((global::Vmomi.Vm.ConfigSpec)src).MemoryReservationLockedToMax;
@@ -26243,16 +26321,47 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.OvfManagerArray(capacity);
       }
       private static void Define1096(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("ovfFiles", new ReflectorFieldGetter(Get1096__OvfFiles), new ReflectorFieldSetter(Set1096__OvfFiles)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1096__Name), new ReflectorFieldSetter(Set1096__Name)));
+         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1096__Description), new ReflectorFieldSetter(Set1096__Description)));
+         fields.Add(new ReflectorFieldInfo("includeImageFiles", new ReflectorFieldGetter(Get1096__IncludeImageFiles), new ReflectorFieldSetter(Set1096__IncludeImageFiles)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.CreateDescriptorParams), fields);
          r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateDescriptorParams), new ReflectorConstructor(Create1096));
+      }
+      private static object Get1096__OvfFiles(object src) {
+         return ((global::Vmomi.OvfManager.CreateDescriptorParams)src).OvfFiles;
+      }
+      private static void Set1096__OvfFiles(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateDescriptorParams)dst).OvfFiles = (global::Vmomi.OvfManager.OvfFileArray)fieldValue;
+      }
+      private static object Get1096__Name(object src) {
+         return ((global::Vmomi.OvfManager.CreateDescriptorParams)src).Name;
+      }
+      private static void Set1096__Name(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateDescriptorParams)dst).Name = (string)fieldValue;
+      }
+      private static object Get1096__Description(object src) {
+         return ((global::Vmomi.OvfManager.CreateDescriptorParams)src).Description;
+      }
+      private static void Set1096__Description(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateDescriptorParams)dst).Description = (string)fieldValue;
+      }
+      private static object Get1096__IncludeImageFiles(object src) {
+         return ((global::Vmomi.OvfManager.CreateDescriptorParams)src).IncludeImageFiles;
+      }
+      private static void Set1096__IncludeImageFiles(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateDescriptorParams)dst).IncludeImageFiles = (bool?)fieldValue;
       }
       private static object Create1096() {
          return new global::Vmomi.OvfManager.CreateDescriptorParams();
       }
       private static void Define1097(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1097__Error), new ReflectorFieldSetter(Set1097__Error)));
          fields.Add(new ReflectorFieldInfo("includeImageFiles", new ReflectorFieldGetter(Get1097__IncludeImageFiles), new ReflectorFieldSetter(Set1097__IncludeImageFiles)));
          fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1097__Warning), new ReflectorFieldSetter(Set1097__Warning)));
+         fields.Add(new ReflectorFieldInfo("ovfDescriptor", new ReflectorFieldGetter(Get1097__OvfDescriptor), new ReflectorFieldSetter(Set1097__OvfDescriptor)));
          r.AddFields(typeof(global::Vmomi.OvfManager.CreateDescriptorResult), fields);
          r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateDescriptorResult), new ReflectorConstructor(Create1097));
       }
@@ -26274,11 +26383,17 @@ namespace VmomiSupport.Reflection {
       private static void Set1097__Warning(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.CreateDescriptorResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
       }
+      private static object Get1097__OvfDescriptor(object src) {
+         return ((global::Vmomi.OvfManager.CreateDescriptorResult)src).OvfDescriptor;
+      }
+      private static void Set1097__OvfDescriptor(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateDescriptorResult)dst).OvfDescriptor = (string)fieldValue;
+      }
       private static object Create1097() {
          return new global::Vmomi.OvfManager.CreateDescriptorResult();
       }
       private static void Define1098(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(8);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(12);
          fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1098__DeploymentOption), new ReflectorFieldSetter(Set1098__DeploymentOption)));
          fields.Add(new ReflectorFieldInfo("entityName", new ReflectorFieldGetter(Get1098__EntityName), new ReflectorFieldSetter(Set1098__EntityName)));
          fields.Add(new ReflectorFieldInfo("hostSystem", new ReflectorFieldGetter(Get1098__HostSystem), new ReflectorFieldSetter(Set1098__HostSystem)));
@@ -26287,6 +26402,10 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1098__Locale), new ReflectorFieldSetter(Set1098__Locale)));
          fields.Add(new ReflectorFieldInfo("networkMapping", new ReflectorFieldGetter(Get1098__NetworkMapping), new ReflectorFieldSetter(Set1098__NetworkMapping)));
          fields.Add(new ReflectorFieldInfo("propertyMapping", new ReflectorFieldGetter(Get1098__PropertyMapping), new ReflectorFieldSetter(Set1098__PropertyMapping)));
+         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1098__MsgBundle), new ReflectorFieldSetter(Set1098__MsgBundle)));
+         fields.Add(new ReflectorFieldInfo("resourceMapping", new ReflectorFieldGetter(Get1098__ResourceMapping), new ReflectorFieldSetter(Set1098__ResourceMapping)));
+         fields.Add(new ReflectorFieldInfo("diskProvisioning", new ReflectorFieldGetter(Get1098__DiskProvisioning), new ReflectorFieldSetter(Set1098__DiskProvisioning)));
+         fields.Add(new ReflectorFieldInfo("instantiationOst", new ReflectorFieldGetter(Get1098__InstantiationOst), new ReflectorFieldSetter(Set1098__InstantiationOst)));
          r.AddFields(typeof(global::Vmomi.OvfManager.CreateImportSpecParams), fields);
          r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateImportSpecParams), new ReflectorConstructor(Create1098));
       }
@@ -26337,6 +26456,30 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set1098__PropertyMapping(object dst, object fieldValue) {
          ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).PropertyMapping = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Get1098__MsgBundle(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).MsgBundle;
+      }
+      private static void Set1098__MsgBundle(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Get1098__ResourceMapping(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).ResourceMapping;
+      }
+      private static void Set1098__ResourceMapping(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).ResourceMapping = (global::Vmomi.OvfManager.ResourceMapArray)fieldValue;
+      }
+      private static object Get1098__DiskProvisioning(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).DiskProvisioning;
+      }
+      private static void Set1098__DiskProvisioning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).DiskProvisioning = (string)fieldValue;
+      }
+      private static object Get1098__InstantiationOst(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecParams)src).InstantiationOst;
+      }
+      private static void Set1098__InstantiationOst(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecParams)dst).InstantiationOst = (global::Vmomi.OvfConsumer.OstNode)fieldValue;
       }
       private static object Create1098() {
          return new global::Vmomi.OvfManager.CreateImportSpecParams();
@@ -26602,12 +26745,15 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.HttpNfcLease.DatastoreLeaseInfoArray(capacity);
       }
       private static void Define1110(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(8);
          fields.Add(new ReflectorFieldInfo("datastoreKey", new ReflectorFieldGetter(Get1110__DatastoreKey), new ReflectorFieldSetter(Set1110__DatastoreKey)));
          fields.Add(new ReflectorFieldInfo("importKey", new ReflectorFieldGetter(Get1110__ImportKey), new ReflectorFieldSetter(Set1110__ImportKey)));
          fields.Add(new ReflectorFieldInfo("sslThumbprint", new ReflectorFieldGetter(Get1110__SslThumbprint), new ReflectorFieldSetter(Set1110__SslThumbprint)));
          fields.Add(new ReflectorFieldInfo("targetId", new ReflectorFieldGetter(Get1110__TargetId), new ReflectorFieldSetter(Set1110__TargetId)));
          fields.Add(new ReflectorFieldInfo("url", new ReflectorFieldGetter(Get1110__Url), new ReflectorFieldSetter(Set1110__Url)));
+         fields.Add(new ReflectorFieldInfo("key", new ReflectorFieldGetter(Get1110__Key), new ReflectorFieldSetter(Set1110__Key)));
+         fields.Add(new ReflectorFieldInfo("disk", new ReflectorFieldGetter(Get1110__Disk), new ReflectorFieldSetter(Set1110__Disk)));
+         fields.Add(new ReflectorFieldInfo("fileSize", new ReflectorFieldGetter(Get1110__FileSize), new ReflectorFieldSetter(Set1110__FileSize)));
          r.AddFields(typeof(global::Vmomi.HttpNfcLease.DeviceUrl), fields);
          r.AddConstructor(typeof(global::Vmomi.HttpNfcLease.DeviceUrl), new ReflectorConstructor(Create1110));
          r.AddArrayConstructor(typeof(global::Vmomi.HttpNfcLease.DeviceUrlArray), new ReflectorArrayConstructor(CreateArrayOf1110));
@@ -26641,6 +26787,24 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set1110__Url(object dst, object fieldValue) {
          ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).Url = (string)fieldValue;
+      }
+      private static object Get1110__Key(object src) {
+         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).Key;
+      }
+      private static void Set1110__Key(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).Key = (string)fieldValue;
+      }
+      private static object Get1110__Disk(object src) {
+         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).Disk;
+      }
+      private static void Set1110__Disk(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).Disk = (bool?)fieldValue;
+      }
+      private static object Get1110__FileSize(object src) {
+         return ((global::Vmomi.HttpNfcLease.DeviceUrl)src).FileSize;
+      }
+      private static void Set1110__FileSize(object dst, object fieldValue) {
+         ((global::Vmomi.HttpNfcLease.DeviceUrl)dst).FileSize = (long?)fieldValue;
       }
       private static object Create1110() {
          return new global::Vmomi.HttpNfcLease.DeviceUrl();
@@ -26770,125 +26934,521 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.ConfigChange();
       }
       private static void Define1120(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1120));
-         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1120));
+         r.AddConstructor(typeof(global::Vmomi.Host.NetOffloadCapabilities), new ReflectorConstructor(Create1120));
       }
       private static object Create1120() {
-         return new global::Vmomi.LocalizationManager();
-      }
-      private static object CreateArrayOf1120(int capacity) {
-         return new global::Vmomi.LocalizationManagerArray(capacity);
+         return new global::Vmomi.Host.NetOffloadCapabilities();
       }
       private static void Define1121(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1121__ModuleName), new ReflectorFieldSetter(Set1121__ModuleName)));
-         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1121__CatalogName), new ReflectorFieldSetter(Set1121__CatalogName)));
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1121__Locale), new ReflectorFieldSetter(Set1121__Locale)));
-         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1121__CatalogUri), new ReflectorFieldSetter(Set1121__CatalogUri)));
-         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
-         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1121));
-         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1121));
-      }
-      private static object Get1121__ModuleName(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
-      }
-      private static void Set1121__ModuleName(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
-      }
-      private static object Get1121__CatalogName(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
-      }
-      private static void Set1121__CatalogName(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
-      }
-      private static object Get1121__Locale(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
-      }
-      private static void Set1121__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
-      }
-      private static object Get1121__CatalogUri(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
-      }
-      private static void Set1121__CatalogUri(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1121));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1121));
       }
       private static object Create1121() {
-         return new global::Vmomi.LocalizationManager.MessageCatalog();
+         return new global::Vmomi.LocalizationManager();
       }
       private static object CreateArrayOf1121(int capacity) {
-         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
+         return new global::Vmomi.LocalizationManagerArray(capacity);
       }
       private static void Define1122(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1122__Privilege), new ReflectorFieldSetter(Set1122__Privilege)));
-         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1122__PrivilegeGroup), new ReflectorFieldSetter(Set1122__PrivilegeGroup)));
-         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
-         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1122));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1122__ModuleName), new ReflectorFieldSetter(Set1122__ModuleName)));
+         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1122__CatalogName), new ReflectorFieldSetter(Set1122__CatalogName)));
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1122__Locale), new ReflectorFieldSetter(Set1122__Locale)));
+         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1122__CatalogUri), new ReflectorFieldSetter(Set1122__CatalogUri)));
+         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1122));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1122));
       }
-      private static object Get1122__Privilege(object src) {
-         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
+      private static object Get1122__ModuleName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
       }
-      private static void Set1122__Privilege(object dst, object fieldValue) {
-         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1122__ModuleName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
       }
-      private static object Get1122__PrivilegeGroup(object src) {
-         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
+      private static object Get1122__CatalogName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
       }
-      private static void Set1122__PrivilegeGroup(object dst, object fieldValue) {
-         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1122__CatalogName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
+      }
+      private static object Get1122__Locale(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
+      }
+      private static void Set1122__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1122__CatalogUri(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
+      }
+      private static void Set1122__CatalogUri(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
       }
       private static object Create1122() {
-         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+         return new global::Vmomi.LocalizationManager.MessageCatalog();
+      }
+      private static object CreateArrayOf1122(int capacity) {
+         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
       }
       private static void Define1123(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1123__MethodInfo), new ReflectorFieldSetter(Set1123__MethodInfo)));
-         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
-         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1123));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1123__Privilege), new ReflectorFieldSetter(Set1123__Privilege)));
+         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1123__PrivilegeGroup), new ReflectorFieldSetter(Set1123__PrivilegeGroup)));
+         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1123));
       }
-      private static object Get1123__MethodInfo(object src) {
-         return ((global::Vmomi.TaskDescription)src).MethodInfo;
+      private static object Get1123__Privilege(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
       }
-      private static void Set1123__MethodInfo(object dst, object fieldValue) {
-         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1123__Privilege(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Get1123__PrivilegeGroup(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
+      }
+      private static void Set1123__PrivilegeGroup(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
       }
       private static object Create1123() {
+         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+      }
+      private static void Define1124(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1124__MethodInfo), new ReflectorFieldSetter(Set1124__MethodInfo)));
+         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1124));
+      }
+      private static object Get1124__MethodInfo(object src) {
+         return ((global::Vmomi.TaskDescription)src).MethodInfo;
+      }
+      private static void Set1124__MethodInfo(object dst, object fieldValue) {
+         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Create1124() {
          return new global::Vmomi.TaskDescription();
       }
-      private static void Define1125(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1125));
-      }
-      private static object Create1125() {
-         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
-      }
       private static void Define1126(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1126__Id), new ReflectorFieldSetter(Set1126__Id)));
-         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1126__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1126__AllowUnrestrictedCommunication)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1126));
-      }
-      private static object Get1126__Id(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
-      }
-      private static void Set1126__Id(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
-      }
-      private static object Get1126__AllowUnrestrictedCommunication(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
-      }
-      private static void Set1126__AllowUnrestrictedCommunication(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1126));
       }
       private static object Create1126() {
-         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
       }
       private static void Define1127(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1127));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1127__Id), new ReflectorFieldSetter(Set1127__Id)));
+         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1127__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1127__AllowUnrestrictedCommunication)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1127));
+      }
+      private static object Get1127__Id(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
+      }
+      private static void Set1127__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
+      }
+      private static object Get1127__AllowUnrestrictedCommunication(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
+      }
+      private static void Set1127__AllowUnrestrictedCommunication(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
       }
       private static object Create1127() {
+         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+      }
+      private static void Define1128(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1128));
+      }
+      private static object Create1128() {
          return new global::Vmomi.Vm.Device.VirtualVMCIDeviceOption();
+      }
+      private static void Define1129(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1129__Locale), new ReflectorFieldSetter(Set1129__Locale)));
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1129__DeploymentOption), new ReflectorFieldSetter(Set1129__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1129__MsgBundle), new ReflectorFieldSetter(Set1129__MsgBundle)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), new ReflectorConstructor(Create1129));
+      }
+      private static object Get1129__Locale(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).Locale;
+      }
+      private static void Set1129__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1129__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).DeploymentOption;
+      }
+      private static void Set1129__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).DeploymentOption = (string)fieldValue;
+      }
+      private static object Get1129__MsgBundle(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).MsgBundle;
+      }
+      private static void Set1129__MsgBundle(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Create1129() {
+         return new global::Vmomi.OvfManager.ParseDescriptorParams();
+      }
+      private static void Define1130(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(17);
+         fields.Add(new ReflectorFieldInfo("eula", new ReflectorFieldGetter(Get1130__Eula), new ReflectorFieldSetter(Set1130__Eula)));
+         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1130__Network), new ReflectorFieldSetter(Set1130__Network)));
+         fields.Add(new ReflectorFieldInfo("ipAllocationScheme", new ReflectorFieldGetter(Get1130__IpAllocationScheme), new ReflectorFieldSetter(Set1130__IpAllocationScheme)));
+         fields.Add(new ReflectorFieldInfo("ipProtocols", new ReflectorFieldGetter(Get1130__IpProtocols), new ReflectorFieldSetter(Set1130__IpProtocols)));
+         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1130__Property), new ReflectorFieldSetter(Set1130__Property)));
+         fields.Add(new ReflectorFieldInfo("productInfo", new ReflectorFieldGetter(Get1130__ProductInfo), new ReflectorFieldSetter(Set1130__ProductInfo)));
+         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1130__Annotation), new ReflectorFieldSetter(Set1130__Annotation)));
+         fields.Add(new ReflectorFieldInfo("approximateDownloadSize", new ReflectorFieldGetter(Get1130__ApproximateDownloadSize), new ReflectorFieldSetter(Set1130__ApproximateDownloadSize)));
+         fields.Add(new ReflectorFieldInfo("approximateFlatDeploymentSize", new ReflectorFieldGetter(Get1130__ApproximateFlatDeploymentSize), new ReflectorFieldSetter(Set1130__ApproximateFlatDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("approximateSparseDeploymentSize", new ReflectorFieldGetter(Get1130__ApproximateSparseDeploymentSize), new ReflectorFieldSetter(Set1130__ApproximateSparseDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("defaultEntityName", new ReflectorFieldGetter(Get1130__DefaultEntityName), new ReflectorFieldSetter(Set1130__DefaultEntityName)));
+         fields.Add(new ReflectorFieldInfo("virtualApp", new ReflectorFieldGetter(Get1130__VirtualApp), new ReflectorFieldSetter(Set1130__VirtualApp)));
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1130__DeploymentOption), new ReflectorFieldSetter(Set1130__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("defaultDeploymentOption", new ReflectorFieldGetter(Get1130__DefaultDeploymentOption), new ReflectorFieldSetter(Set1130__DefaultDeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("annotatedOst", new ReflectorFieldGetter(Get1130__AnnotatedOst), new ReflectorFieldSetter(Set1130__AnnotatedOst)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1130__Error), new ReflectorFieldSetter(Set1130__Error)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1130__Warning), new ReflectorFieldSetter(Set1130__Warning)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), new ReflectorConstructor(Create1130));
+      }
+      private static object Get1130__Eula(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Eula;
+      }
+      private static void Set1130__Eula(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Eula = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1130__Network(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Network;
+      }
+      private static void Set1130__Network(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Network = (global::Vmomi.OvfManager.NetworkInfoArray)fieldValue;
+      }
+      private static object Get1130__IpAllocationScheme(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpAllocationScheme;
+      }
+      private static void Set1130__IpAllocationScheme(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpAllocationScheme = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1130__IpProtocols(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpProtocols;
+      }
+      private static void Set1130__IpProtocols(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpProtocols = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1130__Property(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Property;
+      }
+      private static void Set1130__Property(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
+      }
+      private static object Get1130__ProductInfo(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ProductInfo;
+      }
+      private static void Set1130__ProductInfo(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ProductInfo = (global::Vmomi.VApp.ProductInfo)fieldValue;
+      }
+      private static object Get1130__Annotation(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Annotation;
+      }
+      private static void Set1130__Annotation(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Annotation = (string)fieldValue;
+      }
+      private static object Get1130__ApproximateDownloadSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateDownloadSize;
+      }
+      private static void Set1130__ApproximateDownloadSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateDownloadSize = (long?)fieldValue;
+      }
+      private static object Get1130__ApproximateFlatDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateFlatDeploymentSize;
+      }
+      private static void Set1130__ApproximateFlatDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateFlatDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1130__ApproximateSparseDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateSparseDeploymentSize;
+      }
+      private static void Set1130__ApproximateSparseDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateSparseDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1130__DefaultEntityName(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultEntityName;
+      }
+      private static void Set1130__DefaultEntityName(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultEntityName = (string)fieldValue;
+      }
+      private static object Get1130__VirtualApp(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).VirtualApp;
+      }
+      private static void Set1130__VirtualApp(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).VirtualApp = (bool)fieldValue;
+      }
+      private static object Get1130__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DeploymentOption;
+      }
+      private static void Set1130__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DeploymentOption = (global::Vmomi.OvfManager.DeploymentOptionArray)fieldValue;
+      }
+      private static object Get1130__DefaultDeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultDeploymentOption;
+      }
+      private static void Set1130__DefaultDeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultDeploymentOption = (string)fieldValue;
+      }
+      private static object Get1130__AnnotatedOst(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).AnnotatedOst;
+      }
+      private static void Set1130__AnnotatedOst(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).AnnotatedOst = (global::Vmomi.OvfConsumer.OstNode)fieldValue;
+      }
+      private static object Get1130__Error(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Error;
+      }
+      private static void Set1130__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1130__Warning(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Warning;
+      }
+      private static void Set1130__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Create1130() {
+         return new global::Vmomi.OvfManager.ParseDescriptorResult();
+      }
+      private static void Define1131(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1131__Locale), new ReflectorFieldSetter(Set1131__Locale)));
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1131__DeploymentOption), new ReflectorFieldSetter(Set1131__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1131__MsgBundle), new ReflectorFieldSetter(Set1131__MsgBundle)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostParams), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostParams), new ReflectorConstructor(Create1131));
+      }
+      private static object Get1131__Locale(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).Locale;
+      }
+      private static void Set1131__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1131__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).DeploymentOption;
+      }
+      private static void Set1131__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).DeploymentOption = (string)fieldValue;
+      }
+      private static object Get1131__MsgBundle(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).MsgBundle;
+      }
+      private static void Set1131__MsgBundle(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Create1131() {
+         return new global::Vmomi.OvfManager.ValidateHostParams();
+      }
+      private static void Define1132(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("downloadSize", new ReflectorFieldGetter(Get1132__DownloadSize), new ReflectorFieldSetter(Set1132__DownloadSize)));
+         fields.Add(new ReflectorFieldInfo("flatDeploymentSize", new ReflectorFieldGetter(Get1132__FlatDeploymentSize), new ReflectorFieldSetter(Set1132__FlatDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("sparseDeploymentSize", new ReflectorFieldGetter(Get1132__SparseDeploymentSize), new ReflectorFieldSetter(Set1132__SparseDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1132__Error), new ReflectorFieldSetter(Set1132__Error)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1132__Warning), new ReflectorFieldSetter(Set1132__Warning)));
+         fields.Add(new ReflectorFieldInfo("supportedDiskProvisioning", new ReflectorFieldGetter(Get1132__SupportedDiskProvisioning), new ReflectorFieldSetter(Set1132__SupportedDiskProvisioning)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostResult), new ReflectorConstructor(Create1132));
+      }
+      private static object Get1132__DownloadSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).DownloadSize;
+      }
+      private static void Set1132__DownloadSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).DownloadSize = (long?)fieldValue;
+      }
+      private static object Get1132__FlatDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).FlatDeploymentSize;
+      }
+      private static void Set1132__FlatDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).FlatDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1132__SparseDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SparseDeploymentSize;
+      }
+      private static void Set1132__SparseDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SparseDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1132__Error(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Error;
+      }
+      private static void Set1132__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1132__Warning(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Warning;
+      }
+      private static void Set1132__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1132__SupportedDiskProvisioning(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SupportedDiskProvisioning;
+      }
+      private static void Set1132__SupportedDiskProvisioning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SupportedDiskProvisioning = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Create1132() {
+         return new global::Vmomi.OvfManager.ValidateHostResult();
+      }
+      private static void Define1133(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("importSpec", new ReflectorFieldGetter(Get1133__ImportSpec), new ReflectorFieldSetter(Set1133__ImportSpec)));
+         fields.Add(new ReflectorFieldInfo("fileItem", new ReflectorFieldGetter(Get1133__FileItem), new ReflectorFieldSetter(Set1133__FileItem)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1133__Warning), new ReflectorFieldSetter(Set1133__Warning)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1133__Error), new ReflectorFieldSetter(Set1133__Error)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), new ReflectorConstructor(Create1133));
+      }
+      private static object Get1133__ImportSpec(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).ImportSpec;
+      }
+      private static void Set1133__ImportSpec(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).ImportSpec = (global::Vmomi.ImportSpec)fieldValue;
+      }
+      private static object Get1133__FileItem(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).FileItem;
+      }
+      private static void Set1133__FileItem(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).FileItem = (global::Vmomi.OvfManager.FileItemArray)fieldValue;
+      }
+      private static object Get1133__Warning(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Warning;
+      }
+      private static void Set1133__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1133__Error(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Error;
+      }
+      private static void Set1133__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Create1133() {
+         return new global::Vmomi.OvfManager.CreateImportSpecResult();
+      }
+      private static void Define1134(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
+         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get1134__DeviceId), new ReflectorFieldSetter(Set1134__DeviceId)));
+         fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get1134__Path), new ReflectorFieldSetter(Set1134__Path)));
+         fields.Add(new ReflectorFieldInfo("compressionMethod", new ReflectorFieldGetter(Get1134__CompressionMethod), new ReflectorFieldSetter(Set1134__CompressionMethod)));
+         fields.Add(new ReflectorFieldInfo("chunkSize", new ReflectorFieldGetter(Get1134__ChunkSize), new ReflectorFieldSetter(Set1134__ChunkSize)));
+         fields.Add(new ReflectorFieldInfo("size", new ReflectorFieldGetter(Get1134__Size), new ReflectorFieldSetter(Set1134__Size)));
+         fields.Add(new ReflectorFieldInfo("capacity", new ReflectorFieldGetter(Get1134__Capacity), new ReflectorFieldSetter(Set1134__Capacity)));
+         fields.Add(new ReflectorFieldInfo("populatedSize", new ReflectorFieldGetter(Get1134__PopulatedSize), new ReflectorFieldSetter(Set1134__PopulatedSize)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.OvfFile), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.OvfFile), new ReflectorConstructor(Create1134));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.OvfFileArray), new ReflectorArrayConstructor(CreateArrayOf1134));
+      }
+      private static object Get1134__DeviceId(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).DeviceId;
+      }
+      private static void Set1134__DeviceId(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).DeviceId = (string)fieldValue;
+      }
+      private static object Get1134__Path(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Path;
+      }
+      private static void Set1134__Path(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Path = (string)fieldValue;
+      }
+      private static object Get1134__CompressionMethod(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).CompressionMethod;
+      }
+      private static void Set1134__CompressionMethod(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).CompressionMethod = (string)fieldValue;
+      }
+      private static object Get1134__ChunkSize(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).ChunkSize;
+      }
+      private static void Set1134__ChunkSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).ChunkSize = (long?)fieldValue;
+      }
+      private static object Get1134__Size(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Size;
+      }
+      private static void Set1134__Size(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Size = (long)fieldValue;
+      }
+      private static object Get1134__Capacity(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Capacity;
+      }
+      private static void Set1134__Capacity(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Capacity = (long?)fieldValue;
+      }
+      private static object Get1134__PopulatedSize(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).PopulatedSize;
+      }
+      private static void Set1134__PopulatedSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).PopulatedSize = (long?)fieldValue;
+      }
+      private static object Create1134() {
+         return new global::Vmomi.OvfManager.OvfFile();
+      }
+      private static object CreateArrayOf1134(int capacity) {
+         return new global::Vmomi.OvfManager.OvfFileArray(capacity);
+      }
+      private static void Define1135(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("configSpec", new ReflectorFieldGetter(Get1135__ConfigSpec), new ReflectorFieldSetter(Set1135__ConfigSpec)));
+         fields.Add(new ReflectorFieldInfo("resPoolEntity", new ReflectorFieldGetter(Get1135__ResPoolEntity), new ReflectorFieldSetter(Set1135__ResPoolEntity)));
+         r.AddFields(typeof(global::Vmomi.VirtualMachineImportSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.VirtualMachineImportSpec), new ReflectorConstructor(Create1135));
+      }
+      private static object Get1135__ConfigSpec(object src) {
+         return ((global::Vmomi.VirtualMachineImportSpec)src).ConfigSpec;
+      }
+      private static void Set1135__ConfigSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualMachineImportSpec)dst).ConfigSpec = (global::Vmomi.Vm.ConfigSpec)fieldValue;
+      }
+      private static object Get1135__ResPoolEntity(object src) {
+         return ((global::Vmomi.VirtualMachineImportSpec)src).ResPoolEntity;
+      }
+      private static void Set1135__ResPoolEntity(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualMachineImportSpec)dst).ResPoolEntity = (global::Vmomi.ResourcePool)fieldValue;
+      }
+      private static object Create1135() {
+         return new global::Vmomi.VirtualMachineImportSpec();
+      }
+      private static void Define1136(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1136__Name), new ReflectorFieldSetter(Set1136__Name)));
+         fields.Add(new ReflectorFieldInfo("vAppConfigSpec", new ReflectorFieldGetter(Get1136__VAppConfigSpec), new ReflectorFieldSetter(Set1136__VAppConfigSpec)));
+         fields.Add(new ReflectorFieldInfo("resourcePoolSpec", new ReflectorFieldGetter(Get1136__ResourcePoolSpec), new ReflectorFieldSetter(Set1136__ResourcePoolSpec)));
+         fields.Add(new ReflectorFieldInfo("child", new ReflectorFieldGetter(Get1136__Child), new ReflectorFieldSetter(Set1136__Child)));
+         r.AddFields(typeof(global::Vmomi.VirtualAppImportSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.VirtualAppImportSpec), new ReflectorConstructor(Create1136));
+      }
+      private static object Get1136__Name(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).Name;
+      }
+      private static void Set1136__Name(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).Name = (string)fieldValue;
+      }
+      private static object Get1136__VAppConfigSpec(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).VAppConfigSpec;
+      }
+      private static void Set1136__VAppConfigSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).VAppConfigSpec = (global::Vmomi.VApp.VAppConfigSpec)fieldValue;
+      }
+      private static object Get1136__ResourcePoolSpec(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).ResourcePoolSpec;
+      }
+      private static void Set1136__ResourcePoolSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).ResourcePoolSpec = (global::Vmomi.ResourceConfigSpec)fieldValue;
+      }
+      private static object Get1136__Child(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).Child;
+      }
+      private static void Set1136__Child(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).Child = (global::Vmomi.ImportSpecArray)fieldValue;
+      }
+      private static object Create1136() {
+         return new global::Vmomi.VirtualAppImportSpec();
       }
    }
 }

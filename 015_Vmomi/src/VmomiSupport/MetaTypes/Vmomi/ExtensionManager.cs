@@ -7,6 +7,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName UnregisterExtension = null;
       public static readonly global::QuabeVia.MethodName QueryExtensionDataUsage = null;
       public static readonly global::QuabeVia.MethodName RegisterExtension = null;
+      public static readonly global::QuabeVia.MethodName QueryManagedBy = null;
       public ExtensionManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -21,6 +22,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          UnregisterExtension = mnp["UnregisterExtension", "UnregisterExtension"];
          QueryExtensionDataUsage = mnp["QueryExtensionDataUsage", "QueryExtensionDataUsage"];
          RegisterExtension = mnp["RegisterExtension", "RegisterExtension"];
+         QueryManagedBy = mnp["QueryManagedBy", "QueryManagedBy"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.ExtensionArray ExtensionList {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.ExtensionArray(this._Provider, this._Path + this._Resolver + "extensionList"); }

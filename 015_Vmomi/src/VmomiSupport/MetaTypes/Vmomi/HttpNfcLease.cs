@@ -78,9 +78,21 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          public global::QuabeVia.PropertyPath Url {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "url", typeof(string)); }
          }
+         public global::QuabeVia.PropertyPath Key {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "key", typeof(string)); }
+         }
+         public global::QuabeVia.PropertyPath Disk {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "disk", typeof(bool?)); }
+         }
+         public global::QuabeVia.PropertyPath FileSize {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "fileSize", typeof(long?)); }
+         }
       }
       public class DeviceUrlArray : global::VmomiSupport.PropertyContainer {
          public DeviceUrlArray(System.Type pt, string pp) : base(pt, pp) {
+         }
+         public global::VmomiSupport.MetaTypes.Vmomi.HttpNfcLease.DeviceUrl this[global::Vmomi.HttpNfcLease.DeviceUrl key] {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.HttpNfcLease.DeviceUrl(this._Provider, this._Path + QK(key.Key)); }
          }
          public global::QuabeVia.PropertyPath Length {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }

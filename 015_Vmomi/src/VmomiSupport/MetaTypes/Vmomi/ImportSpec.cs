@@ -14,6 +14,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::VmomiSupport.MetaTypes.Vmomi.OvfConsumer.OstNode InstantiationOst {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.OvfConsumer.OstNode(this._Provider, this._Path + this._Resolver + "instantiationOst"); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.VApp.VmConfigSpec EntityConfig {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.VApp.VmConfigSpec(this._Provider, this._Path + this._Resolver + "entityConfig"); }
+      }
    }
    public class ImportSpecArray : global::VmomiSupport.PropertyContainer {
       public ImportSpecArray(System.Type pt, string pp) : base(pt, pp) {

@@ -14,6 +14,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::VmomiSupport.MetaTypes.Vmomi.ServiceDirectory ServiceDirectory {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.ServiceDirectory(this._Provider, this._Path + this._Resolver + "serviceDirectory"); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.ImageLibraryManager IlManager {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.ImageLibraryManager(this._Provider, this._Path + this._Resolver + "ilManager"); }
+      }
    }
    public class InternalServiceInstanceContentArray : global::VmomiSupport.PropertyContainer {
       public InternalServiceInstanceContentArray(System.Type pt, string pp) : base(pt, pp) {

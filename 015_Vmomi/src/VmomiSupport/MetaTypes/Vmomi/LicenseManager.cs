@@ -47,6 +47,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::VmomiSupport.MetaTypes.Vmomi.LicenseAssignmentManager LicenseAssignmentManager {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.LicenseAssignmentManager(this._Provider, this._Path + this._Resolver + "licenseAssignmentManager"); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.EvaluationInfo Evaluation {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.EvaluationInfo(this._Provider, this._Path + this._Resolver + "evaluation"); }
+      }
       public class LicenseSource : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.LicenseManager.LicenseSource);
          public LicenseSource(System.Type pt, string pp) : base(pt, pp) {
@@ -305,6 +308,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          }
          public static global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.EvaluationInfo PropertyPath {
             get { return new global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.EvaluationInfo(MirroredType, ""); }
+         }
+         public global::VmomiSupport.MetaTypes.Vmomi.KeyAnyValueArray Properties {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.KeyAnyValueArray(this._Provider, this._Path + this._Resolver + "properties"); }
          }
       }
       public class EvaluationInfoArray : global::VmomiSupport.PropertyContainer {

@@ -10,6 +10,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName CreateVm = null;
       public static readonly global::QuabeVia.MethodName RegisterVm = null;
       public static readonly global::QuabeVia.MethodName UpdateChildResourceConfiguration = null;
+      public static readonly global::QuabeVia.MethodName ImportVApp = null;
       public ResourcePool(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -27,6 +28,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          CreateVm = mnp["CreateVm", "CreateVm"];
          RegisterVm = mnp["RegisterVm", "RegisterVm"];
          UpdateChildResourceConfiguration = mnp["UpdateChildResourceConfiguration", "UpdateChildResourceConfiguration"];
+         ImportVApp = mnp["ImportVApp", "ImportVApp"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.ResourcePool.Summary Summary_ {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.ResourcePool.Summary(this._Provider, this._Path + this._Resolver + "summary"); }

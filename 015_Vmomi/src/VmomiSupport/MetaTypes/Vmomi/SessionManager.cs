@@ -8,6 +8,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName Logout = null;
       public static readonly global::QuabeVia.MethodName AcquireCloneTicket = null;
       public static readonly global::QuabeVia.MethodName Terminate = null;
+      public static readonly global::QuabeVia.MethodName UpdateMessage = null;
       public SessionManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -23,6 +24,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          Logout = mnp["Logout", "Logout"];
          AcquireCloneTicket = mnp["AcquireCloneTicket", "AcquireCloneTicket"];
          Terminate = mnp["Terminate", "Terminate"];
+         UpdateMessage = mnp["UpdateMessage", "UpdateMessage"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.UserSessionArray SessionList {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.UserSessionArray(this._Provider, this._Path + this._Resolver + "sessionList"); }

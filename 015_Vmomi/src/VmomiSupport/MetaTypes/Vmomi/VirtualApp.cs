@@ -9,6 +9,8 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName Suspend = null;
       public static readonly global::QuabeVia.MethodName Unregister = null;
       public static readonly global::QuabeVia.MethodName UpdateVAppConfig = null;
+      public static readonly global::QuabeVia.MethodName ExportVApp = null;
+      public static readonly global::QuabeVia.MethodName GetVAppConfig = null;
       public VirtualApp(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -25,6 +27,8 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          Suspend = mnp["Suspend", "Suspend"];
          Unregister = mnp["Unregister", "Unregister"];
          UpdateVAppConfig = mnp["UpdateVAppConfig", "UpdateVAppConfig"];
+         ExportVApp = mnp["ExportVApp", "ExportVApp"];
+         GetVAppConfig = mnp["GetVAppConfig", "GetVAppConfig"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.VirtualApp.LinkInfoArray ChildLink {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.VirtualApp.LinkInfoArray(this._Provider, this._Path + this._Resolver + "childLink"); }

@@ -20,6 +20,12 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
       public global::QuabeVia.PropertyPath Address {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "address", typeof(global::QuabeVia.StringArray)); }
       }
+      public global::QuabeVia.PropertyPath Dhcp {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "dhcp", typeof(bool)); }
+      }
+      public global::QuabeVia.PropertyPath SearchDomain {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "searchDomain", typeof(global::QuabeVia.StringArray)); }
+      }
    }
    public class DnsConfigArray : global::VmomiSupport.PropertyContainer {
       public DnsConfigArray(System.Type pt, string pp) : base(pt, pp) {

@@ -20,6 +20,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
       public global::QuabeVia.PropertyPath Model {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "model", typeof(string)); }
       }
+      public global::QuabeVia.PropertyPath Pci {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "pci", typeof(string)); }
+      }
    }
    public class HostBusAdapterArray : global::VmomiSupport.PropertyContainer {
       public HostBusAdapterArray(System.Type pt, string pp) : base(pt, pp) {

@@ -18,6 +18,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
       public static readonly global::QuabeVia.MethodName UpdateServiceConsoleVirtualNic = null;
       public static readonly global::QuabeVia.MethodName UpdateVirtualNic = null;
       public static readonly global::QuabeVia.MethodName UpdateVirtualSwitch = null;
+      public static readonly global::QuabeVia.MethodName UpdateDnsConfig = null;
       public NetworkSystem(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -43,6 +44,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
          UpdateServiceConsoleVirtualNic = mnp["UpdateServiceConsoleVirtualNic", "UpdateServiceConsoleVirtualNic"];
          UpdateVirtualNic = mnp["UpdateVirtualNic", "UpdateVirtualNic"];
          UpdateVirtualSwitch = mnp["UpdateVirtualSwitch", "UpdateVirtualSwitch"];
+         UpdateDnsConfig = mnp["UpdateDnsConfig", "UpdateDnsConfig"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.Host.NetCapabilities Capabilities {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Host.NetCapabilities(this._Provider, this._Path + this._Resolver + "capabilities"); }

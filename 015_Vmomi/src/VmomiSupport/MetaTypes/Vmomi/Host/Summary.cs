@@ -144,6 +144,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
          public global::VmomiSupport.MetaTypes.Vmomi.Network AgentVmNetwork {
             get { return new global::VmomiSupport.MetaTypes.Vmomi.Network(this._Provider, this._Path + this._Resolver + "agentVmNetwork"); }
          }
+         public global::QuabeVia.PropertyPath SslThumbprint {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "sslThumbprint", typeof(string)); }
+         }
       }
       public class ConfigSummaryArray : global::VmomiSupport.PropertyContainer {
          public ConfigSummaryArray(System.Type pt, string pp) : base(pt, pp) {

@@ -92,6 +92,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
       public global::QuabeVia.PropertyPath Version {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "version", typeof(string)); }
       }
+      public global::QuabeVia.PropertyPath InstanceUuid {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "instanceUuid", typeof(string)); }
+      }
       public global::QuabeVia.PropertyPath AlternateGuestName {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "alternateGuestName", typeof(string)); }
       }

@@ -66,7 +66,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "memoryHotAddEnabled", typeof(bool?)); }
       }
       public global::QuabeVia.PropertyPath MemoryMB {
-         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "memoryMB", typeof(int?)); }
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "memoryMB", typeof(long?)); }
       }
       public global::QuabeVia.PropertyPath MemoryReservationLockedToMax {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "memoryReservationLockedToMax", typeof(bool?)); }

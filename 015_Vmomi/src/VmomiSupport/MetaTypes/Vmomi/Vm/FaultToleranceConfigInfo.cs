@@ -14,6 +14,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
       public global::QuabeVia.PropertyPath Role {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "role", typeof(int)); }
       }
+      public global::QuabeVia.PropertyPath InstanceUuids {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "instanceUuids", typeof(global::QuabeVia.StringArray)); }
+      }
    }
    public class FaultToleranceConfigInfoArray : global::VmomiSupport.PropertyContainer {
       public FaultToleranceConfigInfoArray(System.Type pt, string pp) : base(pt, pp) {

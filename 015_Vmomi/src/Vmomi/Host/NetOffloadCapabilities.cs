@@ -1,0 +1,11 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Host {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class NetOffloadCapabilities : global::Vmomi.DynamicData {
+      public static new global::Vmomi.Host.NetOffloadCapabilities NewInstance() {
+         return (global::Vmomi.Host.NetOffloadCapabilities)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Host.NetOffloadCapabilities));
+      }
+   }
+}
