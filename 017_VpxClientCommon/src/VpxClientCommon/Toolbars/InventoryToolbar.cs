@@ -1,0 +1,89 @@
+using System.Collections.Generic;
+using EvteTo.CustomControls;
+using QuabeVia;
+using VmomiSupport;
+
+namespace VpxClientCommon.Toolbars
+{
+   /// <summary>
+   /// The toolbar of an inventory entity: it follows the entity's node in the client's inventory
+   /// (OnInventoryNodeChanged) and disables the buttons whose methods are disabled on the entity
+   /// (OnDisabledMethodChange).
+   /// </summary>
+   public class InventoryToolbar : ToolbarBase
+   {
+      private InventoryTreeNode mNode;
+
+      protected override void SetObject(ManagedObject obj)
+      {
+         if (mNode != null)
+         {
+            mNode.DataChangeListeners -= OnNodeDataChanged;
+            mNode = null;
+         }
+         if (obj != null && obj.Service != null && obj.Service.Inventory != null)
+         {
+            mNode = obj.Service.Inventory.GetNode(obj);
+            if (mNode != null)
+            {
+               mNode.DataChangeListeners += OnNodeDataChanged;
+            }
+         }
+         base.SetObject(obj);
+      }
+
+      private void OnNodeDataChanged(InventoryTreeNode node)
+      {
+         if (IsDisposed || IsDisposing)
+         {
+            return;
+         }
+         if (InvokeRequired)
+         {
+            if (IsHandleCreated)
+            {
+               BeginInvoke(new InventoryNodeChangeHandler(OnInventoryNodeChanged), node);
+            }
+            return;
+         }
+         OnInventoryNodeChanged(node);
+      }
+
+      /// <summary>
+      /// The data of the entity's node changed.
+      /// </summary>
+      protected virtual void OnInventoryNodeChanged(InventoryTreeNode node)
+      {
+      }
+
+      /// <summary>
+      /// The methods disabled on the entity changed: the buttons that call them are disabled, the
+      /// others enabled.
+      /// </summary>
+      protected virtual void OnDisabledMethodChange(EntityDisabilityUpdateArgs args)
+      {
+         foreach (KeyValuePair<ButtonEx, MethodName> entry in MethodButtons)
+         {
+            bool disabled = args.DisabledMethods != null && args.DisabledMethods.Contains(entry.Value);
+            if (disabled)
+            {
+               entry.Key.State = EvteTo.CustomControls.ButtonState.Disabled;
+            }
+            else if (entry.Key.State == EvteTo.CustomControls.ButtonState.Disabled)
+            {
+               entry.Key.State = EvteTo.CustomControls.ButtonState.Normal;
+            }
+         }
+      }
+
+      protected override void Dispose(bool disposing)
+      {
+         if (disposing && mNode != null)
+         {
+            mNode.DataChangeListeners -= OnNodeDataChanged;
+            mNode = null;
+         }
+         base.Dispose(disposing);
+      }
+   }
+}
