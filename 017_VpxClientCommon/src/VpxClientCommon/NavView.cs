@@ -318,6 +318,34 @@ namespace VpxClientCommon
          {
             FireSelectionChanged();
          }
+         TakePendingObjects();
+      }
+
+      /// <summary>
+      /// A new entity's parent is expanded, and its name offered for editing, once the tree shows
+      /// them (InventoryCommon's pending objects, set by the commands that make entities).
+      /// </summary>
+      private void TakePendingObjects()
+      {
+         if (mSelectionOnlyMode)
+         {
+            return;
+         }
+         TreeNode node;
+         ManagedObject expand = Util.InventoryCommon.PendingExpandObject;
+         if (expand != null && mNodes.TryGetValue(expand, out node))
+         {
+            Util.InventoryCommon.PendingExpandObject = null;
+            node.Expand();
+         }
+         ManagedObject edit = Util.InventoryCommon.PendingEditObject;
+         if (edit != null && mNodes.TryGetValue(edit, out node))
+         {
+            Util.InventoryCommon.PendingEditObject = null;
+            node.EnsureVisible();
+            mTree.SelectedNode = node;
+            DoBeginEdit(node);
+         }
       }
 
       private void AddNode(TreeNodeCollection into, TopologyNode node)
