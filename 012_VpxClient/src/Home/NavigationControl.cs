@@ -12,7 +12,7 @@ using VmomiSupport;
 
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon.Localization;
+using VpxClient.Common.Localization;
 using VpxClient.Common;
 using VpxClient.Plugins;
 using VpxClient.Home;

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using EvteTo.Vim.Ui.Framework;
 using System.Resources;
-using VpxClientCommon.Localization;
 using EvteTo.CustomControls;
 
 namespace VpxClient.Home

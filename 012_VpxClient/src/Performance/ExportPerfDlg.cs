@@ -395,7 +395,7 @@ namespace VpxClient.Performance
          VpxClient.Common.Util.DialogsDisplayParams.SetDialogDisplayParams(this);
 
          System.Globalization.DateTimeFormatInfo date =
-            VpxClientCommon.Localization.I18N.GetDTFormat();
+            EvteTo.Vim.Client.Common.Localization.I18N.GetDTFormat();
 
          mPerfViewGroupIndex = perfViewGroupIndex;
          mMetricHash = new ListDictionary();

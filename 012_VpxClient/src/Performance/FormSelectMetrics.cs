@@ -8,7 +8,7 @@ namespace VpxClient.Performance {
     using VpxClient.Common.Util;
     using VpxClient.Common.Localization;
     using VpxClient.Common.Interaction;
-    using VpxClientCommon.Localization;
+    using EvteTo.Vim.Client.Common.Localization;
     using VpxClientCommon.Util;
     using QuabeVia;
     using QuabeVia.Utils;

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.VIClient.Plugins2;
 
-using VpxClientCommon.Localization;
+using VpxClient.Common.Localization;
 using VpxClient.Home;
 using VpxClientCommon.HomeShortcut;
 using EvteTo.CustomControls;

@@ -7,7 +7,7 @@ namespace VpxClient.RAS
    using VmomiSupport = VmomiSupport;
    using Vmomi = Vmomi;
    using VirtualInfrastructure = VpxClient.Common.VirtualInfrastructure;
-   using VpxClientCommon.Localization;
+   using EvteTo.Vim.Client.Common.Localization;
    using VpxClientCommon.RAS;
    using VpxClientCommon.Util;
    using VpxClientCommon.VISupport;

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 using VimSearchUI.Result;
-using VpxClientCommon.Localization;
+using VpxClient.Common.Localization;
 
 namespace VimSearchUI.Formatting.Impl
 {

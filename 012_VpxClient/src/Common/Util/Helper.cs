@@ -980,11 +980,11 @@ namespace VpxClient.Common.Util
                         if ((mArray != null) && (mArray.Count > 0))
                         {
                             Vmomi.LocalizableMessageArray localizableMessageArray =
-                                VpxClientCommon.Localization.I18N.
+                                EvteTo.Vim.Client.Common.Localization.I18N.
                                     VMMessageToLocalizableMessage(mArray);
 
                             string[] messageArr
-                                = VpxClientCommon.Localization.I18N.
+                                = EvteTo.Vim.Client.Common.Localization.I18N.
                                     FlattenLocalizableMessageArray(
                                         localizableMessageArray, service.CatalogManager);
 

@@ -9,7 +9,7 @@ using ManagedObjectReference = VpxClient.PropertyCollection.ManagedObjectReferen
 
 using VpxClient.Common;
 using EvteTo.CustomControls;
-using VpxClientCommon.Localization;
+using VpxClient.Common.Localization;
 
 using EvteTo.Vim.Ui.Framework;
 using EvteTo.Hcs.Cimom.Esx;

@@ -6,7 +6,6 @@ using VpxClient.StoragePod.HostAndClusters;
 using VpxClient.Common.Util;
 
 using VpxClientCommon;
-using VpxClientCommon.Util.Localization;
 using Core = Vmomi.Core;
 using Res = VpxClient.Common.Localization.Resource;
 using VpxClient.Common.Localization;
