@@ -16,8 +16,9 @@ namespace VpxClient.Home
    /// The home page: the client's destinations as shortcuts, in categories (inventory,
    /// administration, management, and the solutions plug-ins add). The client's own shortcuts are
    /// made with the first context; plug-ins add theirs through the component manager, under
-   /// ComponentId. Each shortcut is registered by its view id with the chrome view, which
-   /// navigates to it when it is clicked.
+   /// ComponentId. The page shows each shortcut as a tile of its icon and name; each shortcut is
+   /// registered by its view id with the chrome view, which navigates to it when its tile is
+   /// clicked.
    /// </summary>
    public class HomeView : UserControl, ManagedVimComponent
    {
@@ -34,6 +35,8 @@ namespace VpxClient.Home
       private const string ADMINISTRATION_CATEGORY = "AdministrationCategory";
       private const string MANAGEMENT_CATEGORY = "ManagementCategory";
       private const string SOLUTIONS_CATEGORY = "SolutionsCategory";
+      private const int TILE_WIDTH = 110;
+      private const int TILE_HEIGHT = 80;
 
       /// <summary>
       /// The categories in the order the page shows them; others (plug-ins') come after.
@@ -319,10 +322,10 @@ namespace VpxClient.Home
             row.WrapContents = false;
             foreach (VimComponent child in category.ChildObjects)
             {
-               Control shortcut = child as Control;
+               HomeShortcut shortcut = child as HomeShortcut;
                if (shortcut != null)
                {
-                  row.Controls.Add(shortcut);
+                  row.Controls.Add(NewTile(shortcut));
                }
             }
             mLayout.Controls.Add(row);
@@ -331,15 +334,44 @@ namespace VpxClient.Home
       }
 
       /// <summary>
-      /// A click on a shortcut goes to its destination.
+      /// The tile of a shortcut: its icon above its name; a click goes to its destination.
+      /// </summary>
+      private Control NewTile(HomeShortcut shortcut)
+      {
+         Button tile = new Button();
+         tile.FlatStyle = FlatStyle.Flat;
+         tile.FlatAppearance.BorderSize = 0;
+         tile.Size = new Size(TILE_WIDTH, TILE_HEIGHT);
+         tile.Text = Value<string>(shortcut, HomeShortcut.KEY_VISIBLE_NAME);
+         tile.Image = Value<Bitmap>(shortcut, HomeShortcut.KEY_SHORTCUTICON);
+         tile.TextImageRelation = TextImageRelation.ImageAboveText;
+         tile.Name = shortcut.Id;
+         tile.Tag = shortcut;
+         tile.Cursor = Cursors.Hand;
+         tile.Click += new EventHandler(OnShortcutClick);
+         return tile;
+      }
+
+      /// <summary>
+      /// A click on a shortcut's tile goes to its destination.
       /// </summary>
       private void OnShortcutClick(object sender, EventArgs e)
       {
          ChromeView chromeView = Globals.TheApp == null ? null : Globals.TheApp.MainView as ChromeView;
-         if (chromeView != null)
+         Control tile = sender as Control;
+         if (chromeView != null && tile != null)
          {
-            chromeView.SetActiveView(sender as HomeShortcut);
+            chromeView.SetActiveView(tile.Tag as HomeShortcut);
          }
+      }
+
+      /// <summary>
+      /// The shortcut's setting under that key, or the type's default when it has none.
+      /// </summary>
+      private static T Value<T>(HomeShortcut shortcut, string key)
+      {
+         KeyValuePair<Type, string> id = new KeyValuePair<Type, string>(typeof(T), key);
+         return shortcut.Customizations.PropertyIds.Contains(id) ? shortcut.Customizations.Properties<T>(key) : default(T);
       }
 
       #endregion
@@ -428,18 +460,19 @@ namespace VpxClient.Home
          {
             return;
          }
-         HierarchyObject category = mAllHomeCategories[shortcut.CategoryID] as HierarchyObject;
+         string categoryId = Value<string>(shortcut, HomeShortcut.KEY_CATEGORY_ID);
+         HierarchyObject category = mAllHomeCategories[categoryId] as HierarchyObject;
          if (category == null)
          {
-            category = new HierarchyObject(shortcut.CategoryID, shortcut.CategoryName,
-                                           shortcut.CategoryAccelerator, shortcut.CategoryImage);
-            mAllHomeCategories[shortcut.CategoryID] = category;
+            category = new HierarchyObject(categoryId, Value<string>(shortcut, HomeShortcut.KEY_CATEGORY_NAME),
+                                           Value<string>(shortcut, HomeShortcut.KEY_CATEGORY_ACCELERATOR),
+                                           Value<Bitmap>(shortcut, HomeShortcut.KEY_CATEGORY_IMAGE));
+            mAllHomeCategories[categoryId] = category;
          }
          category.ChildObjects.Add(shortcut);
          mSubitemToCategory[shortcut.Id] = category;
          mShortcuts.Add(shortcut);
          shortcut.Owner = this;
-         shortcut.Click += new EventHandler(OnShortcutClick);
 
          ViewID viewID = shortcut.Customizations.Properties<ViewID>(HomeShortcut.KEY_VIEWID);
          VimChromeView chromeView = Globals.TheApp == null ? null : Globals.TheApp.MainView;
@@ -460,7 +493,6 @@ namespace VpxClient.Home
          {
             return false;
          }
-         shortcut.Click -= new EventHandler(OnShortcutClick);
          HierarchyObject category = mSubitemToCategory[shortcut.Id] as HierarchyObject;
          mSubitemToCategory.Remove(shortcut.Id);
          if (category != null)
