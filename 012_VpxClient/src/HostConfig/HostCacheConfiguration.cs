@@ -388,8 +388,8 @@ namespace VpxClient.HostConfig {
       /// </summary>
       private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HostCacheConfiguration));
-            this.mHdrTitle = new VpxClientCommon.HeaderLabel();
-            this.mHdrSubtitle = new VpxClientCommon.HeaderLabel();
+            this.mHdrTitle = new VpxClient.HeaderLabel();
+            this.mHdrSubtitle = new VpxClient.HeaderLabel();
             this.mBtnProperties = new EvteTo.CustomControls.LinkLabelEx();
             this.mBtnRescan = new EvteTo.CustomControls.LinkLabelEx();
             this.mBtnAddStorage = new EvteTo.CustomControls.LinkLabelEx();
@@ -400,16 +400,16 @@ namespace VpxClient.HostConfig {
             // mHdrTitle
             // 
             resources.ApplyResources(this.mHdrTitle, "mHdrTitle");
-            this.mHdrTitle.BorderStyle_ = VpxClientCommon.HeaderLabel.Style.Line;
-            this.mHdrTitle.CaptionTextAlign = VpxClientCommon.HeaderLabel.TextAlign.Left;
+            this.mHdrTitle.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
+            this.mHdrTitle.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
             this.mHdrTitle.Closed = false;
             this.mHdrTitle.Name = "mHdrTitle";
             // 
             // mHdrSubtitle
             // 
             resources.ApplyResources(this.mHdrSubtitle, "mHdrSubtitle");
-            this.mHdrSubtitle.BorderStyle_ = VpxClientCommon.HeaderLabel.Style.DottedLine;
-            this.mHdrSubtitle.CaptionTextAlign = VpxClientCommon.HeaderLabel.TextAlign.Left;
+            this.mHdrSubtitle.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
+            this.mHdrSubtitle.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
             this.mHdrSubtitle.Closed = false;
             this.mHdrSubtitle.Name = "mHdrSubtitle";
             // 
