@@ -7,15 +7,12 @@ using VpxClient.Performance;
 using VpxClient.Voe.IpPoolConfig;
 using VpxClientCommon;
 using VpxClient.Common;
+using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
 using VpxClient.Search;
-using VpxClient.VMNetworks;
 
 using EvteTo.Vim.Ui.Framework;
-using ActionParams = QuabeVia.Utils.ValidationUtils.ActionParams;
-using VpxCommonActions = VpxClient.Common.Vmomi.ActionForwarders;
 using EvteTo.VIClient.Plugins2;
-using EvteTo.VIClient.Plugins2.Views;
 using VpxClient.Maps;
 using VpxClient.DatastoreBrowserUtils;
 using VpxClientCommon.DatastoreBrowserClient;
@@ -193,12 +190,12 @@ namespace VpxClient
             //
             // Put back the tab that matches the tree filter.
             //
-            if (Convert.ToBoolean((filters & TreeFilters.Datastore)))
+            if (Convert.ToBoolean((filters & TreeFilters.Datastores)))
             {
                // The Datastore filter wins when both Datastore and Network filters are set.
                PutTabBack(datastores);
             }
-            else if (Convert.ToBoolean((filters & TreeFilters.Network)))
+            else if (Convert.ToBoolean((filters & TreeFilters.Networks)))
             {
                PutTabBack(networks);
             }

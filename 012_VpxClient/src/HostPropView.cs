@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 using QuabeVia.Utils;
 using QuabeVia;
+using EvteTo.CustomControls;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig;
 using VpxClient.Maps;
@@ -11,6 +12,7 @@ using VpxClient.Host.UsersGroups;
 using VpxClient.Host.UsersGroups.Forms;
 using VmomiSupport.MetaTypes;
 using VpxClient.Common.Localization;
+using ViewMO = EvteTo.CustomControls.ViewID;
 
 namespace VpxClient
 {

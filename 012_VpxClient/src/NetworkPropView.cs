@@ -2,7 +2,6 @@ using QuabeVia;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Skins;
 using VpxClient.GettingStarted;
 using VpxClientCommon;
 using VpxClientCommon.Util;
@@ -36,7 +35,7 @@ namespace VpxClient
 
 		public override string Id
 		{
-			get { return VM.Network; }
+			get { return EvteTo.VIClient.Plugins2.ExtensionPoints.Views.Inventory.Network; }
 		}
 
 		/// <summary>

@@ -8,13 +8,9 @@ using QuabeVia;
 using VimUi = EvteTo.Vim.Ui.Framework;
 
 using Localization = VpxClient.Common.Localization;
-using VpxClient.Common.Model;
 using VpxClient.Common.Util;
-using VpxClientCommon.Path;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon.VirtualObjects.Core;
-using VpxClientCommon.VirtualObjects.ResourcePoolView;
 
 namespace VpxClient
 {
@@ -296,7 +292,7 @@ namespace VpxClient
             int x = Width - 10;
             int y = Buttons[0].Location.Y;
             mRPLinkLabel = VpxClient.Common.Util.Helper.CreateLinkLabel( this, x, y, new LinkLabelLinkClickedEventHandler( OnRPLinkLabelClicked ) );
-            mRPLinkLabel.LinkBehavior = LinkBehavior.NeverUnderline;
+            mRPLinkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
             SetRPLinkLabelText( mManagedObject.Service.Inventory.GetName( mManagedObject ) );
             mRPLinkLabel.Anchor = AnchorStyles.Top | AnchorStyles.Right;
             mRPLinkLabel.Enabled = false;

@@ -3,14 +3,13 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VpxClientCommon.Util;
-using VimUiFramework;
 using VpxClient.Statistics;
 using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using QuabeVia;
 using VmomiSupport;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 
 namespace VpxClient {
    /// <summary>

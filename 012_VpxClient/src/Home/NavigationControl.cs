@@ -16,7 +16,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common;
 using VpxClient.Plugins;
 using VpxClient.Home;
-using VpxClient.Common.FrameworkExtensions;
 
 namespace VpxClient.Home
 {

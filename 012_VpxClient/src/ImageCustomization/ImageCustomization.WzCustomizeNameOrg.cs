@@ -1,5 +1,4 @@
 using System;
-using VmomiUtil = EvteTo.Vim.Util;
 
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
@@ -7,6 +6,7 @@ using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.ImageCustomization;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization {
 

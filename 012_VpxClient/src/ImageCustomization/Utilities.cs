@@ -9,10 +9,12 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VimClient;
 using VpxClient.VMConfig;
 using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;
+using QuabeVia.Utils;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization
 {

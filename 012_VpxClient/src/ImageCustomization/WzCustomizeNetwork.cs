@@ -6,10 +6,10 @@ using VpxClient.Common.Localization;
 using QuabeVia;
 
 using VpxClientCommon.Util;
-using VpxClientCommon.ImageCustomization;
 using VpxClientCommon.WizardFramework;
 
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization
 {

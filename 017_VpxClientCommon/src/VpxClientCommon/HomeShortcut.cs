@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
@@ -9,41 +8,33 @@ using EvteTo.Vim.Ui.Framework;
 namespace VpxClientCommon
 {
    /// <summary>
-   /// A shortcut of the home page: an entry of a category (its name, accelerator, key and image)
-   /// that leads to a view. What the shortcut is travels in its customizations, which become the
-   /// data of its context: its name (KEY_VISIBLE_NAME), the text of its menu command
-   /// (KEY_NAVIGATE), its key (KEY_SHORTCUT), its icons (KEY_SHORTCUTICON, KEY_SHORTCUTICON_SMALL),
-   /// what a click does (KEY_ACTION_TYPE: the view's type, or a handler), the view's id
-   /// (KEY_VIEWID), the category's (KEY_CATEGORY_NAME, KEY_CATEGORY_ID, KEY_CATEGORY_ACCELERATOR,
-   /// KEY_CATEGORY_IMAGE) and the caller's own data (KEY_DATA).
+   /// One destination of the home page: an icon with its name, in a category of the page. What it
+   /// leads to is in its customizations, which are also the data of its context: the action
+   /// (the view type to show, or a click handler), the data the view gets, its names, icon, key
+   /// and view id. Clicking it raises Click; the home page navigates.
    /// </summary>
-   public class HomeShortcut : Component, ManagedVimComponent
+   public class HomeShortcut : UserControl, ManagedVimComponent
    {
-      public const string KEY_CATEGORY_NAME = "categoryName";
-      public const string KEY_CATEGORY_ID = "categoryID";
-      public const string KEY_CATEGORY_ACCELERATOR = "categoryAccelerator";
-      public const string KEY_CATEGORY_IMAGE = "categoryImage";
-      public const string KEY_SHORTCUT = "shortcut";
-      public const string KEY_VISIBLE_NAME = "visibleName";
-      public const string KEY_NAVIGATE = "navigate";
-      public const string KEY_SHORTCUTICON = "shortcutIcon";
-      public const string KEY_SHORTCUTICON_SMALL = "shortcutIconSmall";
-      public const string KEY_ACTION_TYPE = "actionType";
-      public const string KEY_VIEWID = "viewID";
-      public const string KEY_DATA = "data";
+      public const string KEY_ACTION_TYPE = "ActionType";
+      public const string KEY_DATA = "Data";
+      public const string KEY_VISIBLE_NAME = "VisibleName";
+      public const string KEY_NAVIGATE = "Navigate";
+      public const string KEY_SHORTCUT = "Shortcut";
+      public const string KEY_SHORTCUTICON = "ShortcutIcon";
+      public const string KEY_VIEWID = "ViewID";
 
       /// <summary>
-      /// What a click on a shortcut does: show a view of RealType, and (or) call ClickEvent, which
-      /// tells whether it handled the click.
+      /// What a shortcut does: show a view of RealType, and/or run ClickEvent, which tells whether
+      /// it handled the click.
       /// </summary>
       public class ActionWrapper
       {
-         public delegate bool ClickHandler(VimComponent sender);
+         public delegate bool ClickDelegate(VimComponent component);
 
          private readonly Type mRealType;
-         private readonly ClickHandler mClickEvent;
+         private readonly ClickDelegate mClickEvent;
 
-         public ActionWrapper(Type realType, ClickHandler clickEvent)
+         public ActionWrapper(Type realType, ClickDelegate clickEvent)
          {
             mRealType = realType;
             mClickEvent = clickEvent;
@@ -54,114 +45,178 @@ namespace VpxClientCommon
             get { return mRealType; }
          }
 
-         public ClickHandler ClickEvent
+         public ClickDelegate ClickEvent
          {
             get { return mClickEvent; }
          }
       }
 
+      private const int ICON_SIZE = 32;
+
       private readonly DynamicPropertySetImpl mCustomizations = new DynamicPropertySetImpl();
       private readonly DynamicPropertySpec mExpectedCustomizations;
-      private readonly List<VimComponent> mSubComponents = new List<VimComponent>();
-      private readonly string mId;
       private VimContext mVimContext;
       private VimComponent mOwner;
-      private object mContent;
+      private string mIdentifier;
+      private string mCategoryName;
+      private string mCategoryID;
+      private string mCategoryAccelerator;
+      private Image mCategoryImage;
+      private Image mShortcutIcon;
+      private string mShortcutName;
 
       public HomeShortcut()
       {
-         mId = GetType().FullName;
+         SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer |
+                  ControlStyles.ResizeRedraw | ControlStyles.SupportsTransparentBackColor, true);
+         BackColor = Color.Transparent;
+         Cursor = Cursors.Hand;
+         Size = new Size(96, 80);
       }
 
-      public HomeShortcut(string categoryName, string categoryID, string categoryAccelerator, Keys shortCutKey,
-                          Image categoryImage, string shortcutName, string acceleratorString, Image shortcutIcon,
-                          Image shortcutIconSmaller, string identifier, ActionWrapper actionType, ViewID vID,
-                          DynamicPropertySpec expectedCustomizations, DynamicPropertySet data)
+      public HomeShortcut(
+         string categoryName,
+         string categoryID,
+         string categoryAccelerator,
+         Keys shortCutKey,
+         Image categoryImage,
+         string shortcutName,
+         string acceleratorString,
+         Image shortcutIcon,
+         Image shortcutIconSmaller,
+         string identifier,
+         ActionWrapper actionType,
+         ViewID vID,
+         DynamicPropertySpec expectedCustomizations,
+         DynamicPropertySet data)
+         : this()
       {
-         mId = identifier;
+         mCategoryName = categoryName;
+         mCategoryID = categoryID;
+         mCategoryAccelerator = categoryAccelerator;
+         mCategoryImage = categoryImage;
+         mShortcutName = shortcutName;
+         mShortcutIcon = shortcutIcon;
+         mIdentifier = identifier;
          mExpectedCustomizations = expectedCustomizations;
-         Add(categoryName, KEY_CATEGORY_NAME);
-         Add(categoryID, KEY_CATEGORY_ID);
-         Add(categoryAccelerator, KEY_CATEGORY_ACCELERATOR);
-         Add(categoryImage, KEY_CATEGORY_IMAGE);
+         Name = identifier;
+
+         mCustomizations.AddProperty(actionType ?? new ActionWrapper(null, null), KEY_ACTION_TYPE);
+         mCustomizations.AddProperty(data as DynamicPropertySetImpl ?? new DynamicPropertySetImpl(), KEY_DATA);
+         mCustomizations.AddProperty(shortcutName ?? string.Empty, KEY_VISIBLE_NAME);
+         mCustomizations.AddProperty(acceleratorString ?? shortcutName ?? string.Empty, KEY_NAVIGATE);
          mCustomizations.AddProperty(shortCutKey, KEY_SHORTCUT);
-         Add(shortcutName, KEY_VISIBLE_NAME);
-         Add(acceleratorString, KEY_NAVIGATE);
-         Add(shortcutIcon as Bitmap ?? (shortcutIcon != null ? new Bitmap(shortcutIcon) : null), KEY_SHORTCUTICON);
-         Add(shortcutIconSmaller as Bitmap ?? (shortcutIconSmaller != null ? new Bitmap(shortcutIconSmaller) : null),
-             KEY_SHORTCUTICON_SMALL);
-         Add(actionType, KEY_ACTION_TYPE);
          mCustomizations.AddProperty(vID, KEY_VIEWID);
-         DynamicPropertySetImpl dataImpl = data as DynamicPropertySetImpl;
-         if (dataImpl == null)
-         {
-            dataImpl = new DynamicPropertySetImpl();
-            if (data != null)
-            {
-               foreach (KeyValuePair<string, object> entry in data)
-               {
-                  dataImpl.AddProperty(entry.Value, entry.Key);
-               }
-            }
-         }
-         mCustomizations.AddProperty(dataImpl, KEY_DATA);
+         Bitmap smallIcon = (shortcutIconSmaller ?? shortcutIcon) as Bitmap;
+         mCustomizations.AddProperty(smallIcon ?? new Bitmap(16, 16), KEY_SHORTCUTICON);
+
          VimContextImpl context = new VimContextImpl();
          context.Data = mCustomizations;
          mVimContext = context;
       }
 
-      private void Add(object value, string key)
-      {
-         if (value != null)
-         {
-            mCustomizations.AddProperty(value, key);
-         }
-      }
+      #region Properties
 
       /// <summary>
-      /// What the shortcut is (the data of its context).
+      /// The shortcut's settings, read by the home page and the navigation bar under the KEY_
+      /// names; the same set is the data of its context.
       /// </summary>
       public DynamicPropertySet Customizations
       {
          get { return mCustomizations; }
       }
 
-      public virtual string Id
+      /// <summary>
+      /// The category's name as the page shows it.
+      /// </summary>
+      public string CategoryName
       {
-         get { return mId; }
-      }
-
-      public object Content
-      {
-         get { return mContent; }
-         set { mContent = value; }
+         get { return mCategoryName; }
       }
 
       /// <summary>
-      /// The shortcut's context; a context without data gets the shortcut's customizations.
+      /// The key the page files the category under.
       /// </summary>
-      public virtual VimContext VimContext
+      public string CategoryID
       {
-         get { return mVimContext; }
-         set
+         get { return mCategoryID; }
+      }
+
+      public string CategoryAccelerator
+      {
+         get { return mCategoryAccelerator; }
+      }
+
+      public Image CategoryImage
+      {
+         get { return mCategoryImage; }
+      }
+
+      public string ShortcutName
+      {
+         get { return mShortcutName; }
+      }
+
+      #endregion
+
+      #region Drawing
+
+      protected override void OnPaint(PaintEventArgs e)
+      {
+         base.OnPaint(e);
+         int left = (Width - ICON_SIZE) / 2;
+         if (mShortcutIcon != null)
          {
-            if (value != null && value.Data == null)
-            {
-               value.Data = mCustomizations;
-            }
-            mVimContext = value;
+            e.Graphics.DrawImage(mShortcutIcon, new Rectangle(left, 4, ICON_SIZE, ICON_SIZE));
+         }
+         Rectangle textBounds = new Rectangle(0, ICON_SIZE + 8, Width, Height - ICON_SIZE - 8);
+         TextRenderer.DrawText(e.Graphics, mShortcutName, Font, textBounds, ForeColor,
+            TextFormatFlags.HorizontalCenter | TextFormatFlags.Top | TextFormatFlags.WordBreak);
+         if (Focused)
+         {
+            ControlPaint.DrawFocusRectangle(e.Graphics, ClientRectangle);
          }
       }
 
-      public virtual DynamicPropertySpec VimContextSpec
+      protected override void OnKeyDown(KeyEventArgs e)
       {
-         get { return mExpectedCustomizations; }
+         base.OnKeyDown(e);
+         if (e.KeyCode == Keys.Enter || e.KeyCode == Keys.Space)
+         {
+            OnClick(EventArgs.Empty);
+         }
+      }
+
+      #endregion
+
+      #region ManagedVimComponent
+
+      public object Content
+      {
+         get { return this; }
+         set { }
+      }
+
+      public virtual VimContext VimContext
+      {
+         get { return mVimContext; }
+         set { mVimContext = value; }
       }
 
       public VimComponent Owner
       {
          get { return mOwner; }
          set { mOwner = value; }
+      }
+
+      public string Id
+      {
+         get { return mIdentifier; }
+      }
+
+      public DynamicPropertySpec VimContextSpec
+      {
+         get { return mExpectedCustomizations ?? new DynamicPropertySpecImpl(); }
       }
 
       public bool AdmitsSubComponents
@@ -171,12 +226,16 @@ namespace VpxClientCommon
 
       public List<VimComponent> SubComponents
       {
-         get { return mSubComponents; }
+         get { return new List<VimComponent>(); }
       }
 
       public DynamicPropertySpec ExpectedChildCustomizations
       {
-         get { return null; }
+         get { return new DynamicPropertySpecImpl(); }
+      }
+
+      public void BeforeAdded(ManagedVimComponent parent)
+      {
       }
 
       public void AddComponent(ManagedVimComponent child, DynamicPropertySet customizations)
@@ -188,9 +247,6 @@ namespace VpxClientCommon
          return false;
       }
 
-      public void BeforeAdded(ManagedVimComponent parent)
-      {
-         mOwner = parent;
-      }
+      #endregion
    }
 }

@@ -599,8 +599,8 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.Host.CacheConfigurationManager.CacheConfigurationSpec), "CacheConfigurationManagerCacheConfigurationSpec");
          map.AddTypeMap(typeof(global::Vmomi.Host.Capability), "HostCapability");
          map.AddTypeMap(typeof(global::Vmomi.Host.Capability.VmDirectPathGen2UnsupportedReason), "CapabilityVmDirectPathGen2UnsupportedReason");
-         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Mode), "Mode");
-         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Operation), "Operation");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Mode), "ConfigChangeMode");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Operation), "ConfigChangeOperation");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigInfo), "HostConfigInfo");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigManager), "ConfigManager");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigSpec), "HostConfigSpec");
@@ -1126,10 +1126,25 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), "ImageLibraryManagerMediaInfo");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaType), "ImageLibraryManagerMediaType");
          map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.ResourceInUse), "ResourceInUse");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange), "ConfigChange");
+         map.AddTypeMap(typeof(global::Vmomi.Host.NetOffloadCapabilities), "NetOffloadCapabilities");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager), "LocalizationManager");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
          map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
          map.AddTypeMap(typeof(global::Vmomi.TaskDescription), "TaskDescription");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.DefaultPowerOpInfo.PowerOpType), "DefaultPowerOpInfoPowerOpType");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), "VirtualVMIROMOption");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), "VirtualVMCIDevice");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), "VirtualVMCIDeviceOption");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), "OvfManagerParseDescriptorParams");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), "OvfManagerParseDescriptorResult");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ValidateHostParams), "OvfManagerValidateHostParams");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ValidateHostResult), "OvfManagerValidateHostResult");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), "OvfManagerCreateImportSpecResult");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.OvfFile), "OvfManagerOvfFile");
+         map.AddTypeMap(typeof(global::Vmomi.VirtualMachineImportSpec), "VirtualMachineImportSpec");
+         map.AddTypeMap(typeof(global::Vmomi.VirtualAppImportSpec), "VirtualAppImportSpec");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");
@@ -1151,6 +1166,8 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ResourcePool.MoveInto", "MoveInto");
          map.AddMethod("Vmomi.ResourcePool.CreateVm", "CreateVm");
          map.AddMethod("Vmomi.ResourcePool.RegisterVm", "RegisterVm");
+         map.AddMethod("Vmomi.ResourcePool.UpdateChildResourceConfiguration", "UpdateChildResourceConfiguration");
+         map.AddMethod("Vmomi.ResourcePool.ImportVApp", "ImportVApp");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPortKeys", "FetchPortKeys");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPorts", "FetchPorts");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.RefreshPortState", "RefreshPortState");
@@ -1175,6 +1192,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.StorageResourceManager.ApplyRecommendation", "ApplyRecommendation");
          map.AddMethod("Vmomi.StorageResourceManager.ApplyRecommendationToPod", "ApplyRecommendationToPod");
          map.AddMethod("Vmomi.StorageResourceManager.RefreshRecommendation", "RefreshRecommendation");
+         map.AddMethod("Vmomi.StorageResourceManager.RecommendDatastores", "RecommendDatastores");
          map.AddMethod("Vmomi.Profile.Profile.RetrieveDescription", "RetrieveDescription");
          map.AddMethod("Vmomi.Profile.Profile.AssociateEntities", "AssociateEntities");
          map.AddMethod("Vmomi.Profile.Profile.DissociateEntities", "DissociateEntities");
@@ -1224,6 +1242,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.SessionManager.Logout", "Logout");
          map.AddMethod("Vmomi.SessionManager.AcquireCloneTicket", "AcquireCloneTicket");
          map.AddMethod("Vmomi.SessionManager.Terminate", "Terminate");
+         map.AddMethod("Vmomi.SessionManager.UpdateMessage", "UpdateMessage");
          map.AddMethod("Vmomi.UserDirectory.RetrieveUserGroups", "RetrieveUserGroups");
          map.AddMethod("Vmomi.AuthorizationManager.RetrieveEntityPermissions", "RetrieveEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.SetEntityPermissions", "SetEntityPermissions");
@@ -1237,6 +1256,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.CustomFieldsManager.AddFieldDefinition", "AddFieldDefinition");
          map.AddMethod("Vmomi.CustomFieldsManager.RenameFieldDefinition", "RenameFieldDefinition");
          map.AddMethod("Vmomi.CustomFieldsManager.RemoveFieldDefinition", "RemoveFieldDefinition");
+         map.AddMethod("Vmomi.CustomFieldsManager.SetField", "SetField");
          map.AddMethod("Vmomi.Core.PropertyCollector.RetrieveContents", "RetrieveContents");
          map.AddMethod("Vmomi.Core.PropertyCollector.CreateFilter", "CreateFilter");
          map.AddMethod("Vmomi.Core.PropertyCollector.WaitForUpdates", "WaitForUpdates");
@@ -1267,6 +1287,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Alarm.AlarmManager.GetAlarmActionsEnabled", "GetAlarmActionsEnabled");
          map.AddMethod("Vmomi.Alarm.AlarmManager.SetAlarmActionsEnabled", "SetAlarmActionsEnabled");
          map.AddMethod("Vmomi.Alarm.AlarmManager.AcknowledgeAlarm", "AcknowledgeAlarm");
+         map.AddMethod("Vmomi.Alarm.AlarmManager.SetAlarmStatus", "SetAlarmStatus");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Remove", "Remove");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Reconfigure", "Reconfigure");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Run", "Run");
@@ -1277,6 +1298,8 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ExtensionManager.FindExtension", "FindExtension");
          map.AddMethod("Vmomi.ExtensionManager.UnregisterExtension", "UnregisterExtension");
          map.AddMethod("Vmomi.ExtensionManager.QueryExtensionDataUsage", "QueryExtensionDataUsage");
+         map.AddMethod("Vmomi.ExtensionManager.RegisterExtension", "RegisterExtension");
+         map.AddMethod("Vmomi.ExtensionManager.QueryManagedBy", "QueryManagedBy");
          map.AddMethod("Vmomi.LicenseManager.QuerySourceAvailability", "QuerySourceAvailability");
          map.AddMethod("Vmomi.LicenseManager.QueryUsage", "QueryUsage");
          map.AddMethod("Vmomi.LicenseManager.SetEdition", "SetEdition");
@@ -1319,6 +1342,10 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryConfigOption", "QueryConfigOption");
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryConfigTarget", "QueryConfigTarget");
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryTargetCapabilities", "QueryTargetCapabilities");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckMigrate", "CheckMigrate");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckClone", "CheckClone");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckRelocate", "CheckRelocate");
+         map.AddMethod("Vmomi.Vm.Check.CompatibilityChecker.CheckCompatibility", "CheckCompatibility");
          map.AddMethod("Vmomi.HostSystem.Disconnect", "Disconnect");
          map.AddMethod("Vmomi.HostSystem.DisableAdmin", "DisableAdmin");
          map.AddMethod("Vmomi.HostSystem.EnableAdmin", "EnableAdmin");
@@ -1403,6 +1430,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Host.NetworkSystem.UpdateServiceConsoleVirtualNic", "UpdateServiceConsoleVirtualNic");
          map.AddMethod("Vmomi.Host.NetworkSystem.UpdateVirtualNic", "UpdateVirtualNic");
          map.AddMethod("Vmomi.Host.NetworkSystem.UpdateVirtualSwitch", "UpdateVirtualSwitch");
+         map.AddMethod("Vmomi.Host.NetworkSystem.UpdateDnsConfig", "UpdateDnsConfig");
          map.AddMethod("Vmomi.Host.PciPassthruSystem.Refresh", "Refresh");
          map.AddMethod("Vmomi.Host.PciPassthruSystem.UpdatePassthruConfig", "UpdatePassthruConfig");
          map.AddMethod("Vmomi.Host.PowerSystem.ConfigurePolicy", "ConfigurePolicy");
@@ -1488,6 +1516,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.VirtualMachine.Unregister", "Unregister");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeTools", "UpgradeTools");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeVirtualHardware", "UpgradeVirtualHardware");
+         map.AddMethod("Vmomi.VirtualMachine.Answer", "Answer");
          map.AddMethod("Vmomi.Vm.Snapshot.Revert", "Revert");
          map.AddMethod("Vmomi.VirtualApp.Clone", "Clone");
          map.AddMethod("Vmomi.VirtualApp.PowerOff", "PowerOff");
@@ -1495,9 +1524,13 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.VirtualApp.Suspend", "Suspend");
          map.AddMethod("Vmomi.VirtualApp.Unregister", "Unregister");
          map.AddMethod("Vmomi.VirtualApp.UpdateVAppConfig", "UpdateVAppConfig");
+         map.AddMethod("Vmomi.VirtualApp.ExportVApp", "ExportVApp");
          map.AddMethod("Vmomi.OvfManager.CreateDescriptor", "CreateDescriptor");
          map.AddMethod("Vmomi.OvfManager.ExportOvfToUrl", "ExportOvfToUrl");
          map.AddMethod("Vmomi.OvfManager.ImportOvfAtUrl", "ImportOvfAtUrl");
+         map.AddMethod("Vmomi.OvfManager.ParseDescriptor", "ParseDescriptor");
+         map.AddMethod("Vmomi.OvfManager.ValidateHost", "ValidateHost");
+         map.AddMethod("Vmomi.OvfManager.CreateImportSpec", "CreateImportSpec");
          map.AddMethod("Vmomi.HttpNfcLease.Abort", "Abort");
          map.AddMethod("Vmomi.HttpNfcLease.Complete", "Complete");
          map.AddMethod("Vmomi.HttpNfcLease.Progress", "Progress");

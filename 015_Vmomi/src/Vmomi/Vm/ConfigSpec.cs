@@ -25,7 +25,7 @@ namespace Vmomi.Vm {
       protected global::Vmomi.Vm.AffinityInfo mMemoryAffinity;
       protected global::Vmomi.ResourceAllocationInfo mMemoryAllocation;
       protected bool? mMemoryHotAddEnabled;
-      protected int? mMemoryMB;
+      protected long? mMemoryMB;
       protected bool? mMemoryReservationLockedToMax;
       protected string mName;
       protected global::Vmomi.Vm.NetworkShaperInfo mNetworkShaper;
@@ -43,6 +43,7 @@ namespace Vmomi.Vm {
       protected string mVersion;
       protected bool? mVirtualICH7MPresent;
       protected bool? mVirtualSMCPresent;
+      protected string mSwapPlacement;
       [global::QuabeVia.FilteredAsAttribute("alternateGuestName")]
       [global::QuabeVia.OptionalAttribute()]
       public string AlternateGuestName {
@@ -153,7 +154,7 @@ namespace Vmomi.Vm {
       }
       [global::QuabeVia.FilteredAsAttribute("memoryMB")]
       [global::QuabeVia.OptionalAttribute()]
-      public int? MemoryMB {
+      public long? MemoryMB {
          get { return this.mMemoryMB; }
          set { this.mMemoryMB = value; }
       }
@@ -258,6 +259,12 @@ namespace Vmomi.Vm {
       public bool? VirtualSMCPresent {
          get { return this.mVirtualSMCPresent; }
          set { this.mVirtualSMCPresent = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("swapPlacement")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string SwapPlacement {
+         get { return this.mSwapPlacement; }
+         set { this.mSwapPlacement = value; }
       }
       public enum NpivWwnOp {
          generate,
