@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using EvteToRemoteConsoleTypeLib;
+using Log = QuabeVia.Utils.Log;
 
 namespace VpxClient.VMRC
 {
