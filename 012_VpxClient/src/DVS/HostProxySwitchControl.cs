@@ -385,7 +385,7 @@ namespace VpxClient.DVS
                mState = ProxySwitchState.Error;
                ShowConfigDiagram = false;
                EnableLinks(false);
-               VpxClientCommon.Util.AsyncError.Handler(mi);
+               VpxClient.Common.Util.AsyncError.Handler(mi);
             }
          }
 
@@ -957,7 +957,7 @@ namespace VpxClient.DVS
 
                   configSpec.Host.Append(hostMemberConfigSpec);
 
-                  mDvs.Reconfigure(configSpec, VpxClientCommon.Util.AsyncError.SilentHandler);
+                  mDvs.Reconfigure(configSpec, VpxClient.Common.Util.AsyncError.SilentHandler);
                }
             }
          }

@@ -545,7 +545,7 @@ namespace VpxClient.HostProfile
                   // removed here.
                   if (mAlreadyBeenDestroyed == true)
                   {
-                     mEventsCollector.Remove(VpxClientCommon.Util.AsyncError.SilentHandler);
+                     mEventsCollector.Remove(VpxClient.Common.Util.AsyncError.SilentHandler);
                   }
                   else
                   {
@@ -629,7 +629,7 @@ namespace VpxClient.HostProfile
                   mManagedEntity.Service.UpdatesManager.RemoveAssociatedFilters(new UpdatesHandler(this.OnEvents));
                   if (mEventsCollector != null)
                   {
-                     mEventsCollector.Remove(VpxClientCommon.Util.AsyncError.SilentHandler);
+                     mEventsCollector.Remove(VpxClient.Common.Util.AsyncError.SilentHandler);
                      mEventsCollector = null;
                   }
                }

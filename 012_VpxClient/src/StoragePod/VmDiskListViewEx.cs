@@ -149,7 +149,7 @@ namespace VpxClient.StoragePod
             filter.PropSet = PropertyCollectorOps.ToPropSpecs(new PropertyPath[] { VC.VirtualMachine.PropertyPath.Config.Hardware.Device });
             // OnVmDiskUpdate is the callback, and DestroyVmDiskFilter and Dispose look the filter
             // up by this same delegate.
-            mVm.Service.UpdatesManager.CreateFilter(VpxClientCommon.Util.AsyncError.FilterCreationHandler, filter, true, OnVmDiskUpdate);
+            mVm.Service.UpdatesManager.CreateFilter(VpxClient.Common.Util.AsyncError.FilterCreationHandler, filter, true, OnVmDiskUpdate);
         }
 
         /// <summary>

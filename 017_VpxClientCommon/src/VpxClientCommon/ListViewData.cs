@@ -1137,6 +1137,41 @@ namespace VpxClientCommon
 
       #region Several connections
 
+      private readonly Dictionary<ManagedObject, FilterTicket> mContainerFilters = new Dictionary<ManagedObject, FilterTicket>();
+
+      /// <summary>
+      /// Lists the objects of one more container (the root of another connection, for example),
+      /// or stops listing them and removes their rows.
+      /// </summary>
+      protected void AddRemoveContainer(ManagedObject container, bool add)
+      {
+         FilterTicket ticket;
+         if (mContainerFilters.TryGetValue(container, out ticket))
+         {
+            mContainerFilters.Remove(container);
+            ticket.Dispose();
+         }
+         if (!add)
+         {
+            OnServiceItemsRemoved(container.Service);
+            return;
+         }
+         if (container.Service == null || container.Service.UpdatesManager == null)
+         {
+            return;
+         }
+         PropertyCollector.ObjectSpec objectSpec = PropertyCollector.ObjectSpec.NewInstance();
+         objectSpec.Obj = container;
+         objectSpec.Skip = false;
+         objectSpec.SelectSet = TraversalSpecs;
+         PropertyCollector.FilterSpec spec = PropertyCollector.FilterSpec.NewInstance();
+         spec.ObjectSet = new PropertyCollector.ObjectSpecArray();
+         spec.ObjectSet.Append(objectSpec);
+         spec.PropSet = PropertySpecs;
+         mContainerFilters[container] = container.Service.UpdatesManager.CreateFilter(spec, mRequestsPartialUpdates,
+                                                                                        new UpdatesHandler(OnFilterUpdates));
+      }
+
       private void WatchServices(Service service)
       {
          MultiServiceGroup group = mMultiServerEnabled && service != null ? ServiceManager.MultiServiceGroupFor(service) : null;
@@ -1340,6 +1375,30 @@ namespace VpxClientCommon
       }
 
       /// <summary>
+      /// The text of the link in column col of item.
+      /// </summary>
+      public string GetColumnLinkLabelText(ListViewItem item, int col)
+      {
+         return GetColumnText(item, col);
+      }
+
+      /// <summary>
+      /// The text of the progress cell in column col of item.
+      /// </summary>
+      public string GetColumnProgressText(ListViewItem item, int col)
+      {
+         return GetColumnText(item, col);
+      }
+
+      /// <summary>
+      /// A cell of a cached row changed: the row is shown or hidden as the filter decides.
+      /// </summary>
+      public void UpdateCachedSubItem(ListViewItem item, int col)
+      {
+         UpdateCachedItem(item);
+      }
+
+      /// <summary>
       /// The ItemInfo of each selected row.
       /// </summary>
       public ArrayList GetSelectionItemInfo()
@@ -1451,6 +1510,11 @@ namespace VpxClientCommon
             DestroyHistoryCollector();
             ResetListView();
             WatchServices(null);
+            foreach (FilterTicket ticket in mContainerFilters.Values)
+            {
+               ticket.Dispose();
+            }
+            mContainerFilters.Clear();
          }
          base.Dispose(disposing);
       }

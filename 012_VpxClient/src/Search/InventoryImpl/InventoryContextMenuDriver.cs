@@ -139,7 +139,7 @@ namespace VpxClient.Search.InventoryImpl
 
          TaskMonitor.OnAnyTaskCompletion += TaskMonitor_OnAnyTaskCompletion;
          VpxClient.Common.Util.AsyncError.AsyncOperationCompleted += AsyncError_AsyncOperationCompleted;
-         VpxClientCommon.Util.AsyncError.AsyncOperationCompleted += AsyncError_AsyncOperationCompleted;
+         VpxClient.Common.Util.AsyncError.AsyncOperationCompleted += AsyncError_AsyncOperationCompleted;
       }
       #endregion
 

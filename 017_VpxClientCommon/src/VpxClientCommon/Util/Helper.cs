@@ -446,6 +446,32 @@ namespace VpxClientCommon.Util
 
       #endregion
 
+      /// <summary>
+      /// How many servers of the connection's group are connected.
+      /// </summary>
+      public static int GetNumberOfConnectedServices(Service service)
+      {
+         MultiServiceGroup group = ServiceManager.MultiServiceGroupFor(service);
+         if (group == null)
+         {
+            return service != null && service.Connected ? 1 : 0;
+         }
+         return group.ConnectedServices.Length;
+      }
+
+      /// <summary>
+      /// How many servers of the connection's group are not connected.
+      /// </summary>
+      public static int GetNumberOfDisconnectedServices(Service service)
+      {
+         MultiServiceGroup group = ServiceManager.MultiServiceGroupFor(service);
+         if (group == null)
+         {
+            return service != null && !service.Connected ? 1 : 0;
+         }
+         return group.DisconnectedServices.Length;
+      }
+
       #region Privileges
 
       /// <summary>
