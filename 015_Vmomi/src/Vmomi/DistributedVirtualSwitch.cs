@@ -333,6 +333,7 @@ namespace Vmomi {
          protected string mConfigVersion = "";
          protected bool? mNetworkResourceManagementEnabled;
          protected string mExtensionKey;
+         protected string mDescription;
          [global::QuabeVia.FilteredAsAttribute("uuid")]
          public string Uuid {
             get { return this.mUuid; }
@@ -386,6 +387,12 @@ namespace Vmomi {
          public string ExtensionKey {
             get { return this.mExtensionKey; }
             set { this.mExtensionKey = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("description")]
+         [global::QuabeVia.OptionalAttribute()]
+         public string Description {
+            get { return this.mDescription; }
+            set { this.mDescription = value; }
          }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]

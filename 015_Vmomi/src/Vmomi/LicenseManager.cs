@@ -161,6 +161,16 @@ namespace Vmomi {
       public global::QuabeVia.PropertyInvocation GetEvaluation(global::QuabeVia.PropertyInvocationReturnHandler h) {
          return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.PropertyPath.Evaluation);
       }
+      public global::Vmomi.LicenseManager.LicenseInfo UpdateLicense(string licenseKey, [global::QuabeVia.OptionalAttribute()]global::Vmomi.KeyValueArray labels) {
+         object[] args = new object[] {licenseKey, labels};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.UpdateLicense, args);
+         return (global::Vmomi.LicenseManager.LicenseInfo)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation UpdateLicense(string licenseKey, [global::QuabeVia.OptionalAttribute()]global::Vmomi.KeyValueArray labels, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {licenseKey, labels};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.UpdateLicense, args);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class LicenseSource : global::Vmomi.DynamicData {

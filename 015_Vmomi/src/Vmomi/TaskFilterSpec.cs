@@ -125,6 +125,8 @@ namespace Vmomi {
       }
       public enum RecursionOption {
          children,
+         all,
+         self,
       }
       public enum TimeOption {
          queuedTime,

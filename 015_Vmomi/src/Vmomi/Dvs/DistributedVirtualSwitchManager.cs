@@ -26,6 +26,36 @@ namespace Vmomi.Dvs {
          object[] args = new object[] {hostContainer, dvsProductSpec, hostFilterSpec};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.CheckCompatibility, args);
       }
+      public global::Vmomi.HostSystemArray QueryCompatibleHostForNewDvs(global::Vmomi.ManagedEntity container, bool recursive, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Dvs.ProductSpec switchProductSpec) {
+         object[] args = new object[] {container, recursive, switchProductSpec};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForNewDvs, args);
+         return (global::Vmomi.HostSystemArray)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation QueryCompatibleHostForNewDvs(global::Vmomi.ManagedEntity container, bool recursive, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Dvs.ProductSpec switchProductSpec, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {container, recursive, switchProductSpec};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForNewDvs, args);
+      }
+      public global::Vmomi.HostSystemArray QueryCompatibleHostForExistingDvs(global::Vmomi.ManagedEntity container, bool recursive, global::Vmomi.DistributedVirtualSwitch dvs) {
+         object[] args = new object[] {container, recursive, dvs};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForExistingDvs, args);
+         return (global::Vmomi.HostSystemArray)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation QueryCompatibleHostForExistingDvs(global::Vmomi.ManagedEntity container, bool recursive, global::Vmomi.DistributedVirtualSwitch dvs, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {container, recursive, dvs};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForExistingDvs, args);
+      }
+      public global::Vmomi.DistributedVirtualSwitch QuerySwitchByUuid(string uuid) {
+         object[] args = new object[] {uuid};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QuerySwitchByUuid, args);
+         return (global::Vmomi.DistributedVirtualSwitch)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation QuerySwitchByUuid(string uuid, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {uuid};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QuerySwitchByUuid, args);
+      }
       public global::Vmomi.Dvs.HostProductSpecArray QueryDvsCompatibleHostSpec([global::QuabeVia.OptionalAttribute()]global::Vmomi.Dvs.ProductSpec switchProductSpec) {
          object[] args = new object[] {switchProductSpec};
          object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec, args);

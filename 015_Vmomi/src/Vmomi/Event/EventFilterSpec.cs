@@ -77,6 +77,8 @@ namespace Vmomi.Event {
       }
       public enum RecursionOption {
          self,
+         all,
+         children,
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]

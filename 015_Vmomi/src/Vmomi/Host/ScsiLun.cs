@@ -12,6 +12,8 @@ namespace Vmomi.Host {
       protected string mDisplayName;
       protected global::Vmomi.Host.ScsiLun.Capabilities mCapabilities_;
       protected string mVStorageSupport;
+      protected string mLunType;
+      protected global::QuabeVia.StringArray mOperationalState;
       [global::QuabeVia.FilteredAsAttribute("uuid")]
       public string Uuid {
          get { return this.mUuid; }
@@ -40,6 +42,18 @@ namespace Vmomi.Host {
       public string VStorageSupport {
          get { return this.mVStorageSupport; }
          set { this.mVStorageSupport = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("lunType")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string LunType {
+         get { return this.mLunType; }
+         set { this.mLunType = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("operationalState")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::QuabeVia.StringArray OperationalState {
+         get { return this.mOperationalState; }
+         set { this.mOperationalState = value; }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]

@@ -146,6 +146,7 @@ namespace Vmomi.Host {
          protected int mNumPorts;
          protected global::Vmomi.Host.VirtualSwitch.Bridge mBridge;
          protected global::Vmomi.Host.NetworkPolicy mPolicy;
+         protected int? mMtu;
          [global::QuabeVia.FilteredAsAttribute("numPorts")]
          public int NumPorts {
             get { return this.mNumPorts; }
@@ -162,6 +163,12 @@ namespace Vmomi.Host {
          public global::Vmomi.Host.NetworkPolicy Policy {
             get { return this.mPolicy; }
             set { this.mPolicy = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("mtu")]
+         [global::QuabeVia.OptionalAttribute()]
+         public int? Mtu {
+            get { return this.mMtu; }
+            set { this.mMtu = value; }
          }
       }
    }

@@ -1014,12 +1014,12 @@ namespace VmomiSupport.Reflection {
          Define1115(r);
          Define1117(r);
          Define1118(r);
-         Define1119(r);
          Define1120(r);
          Define1121(r);
          Define1122(r);
          Define1123(r);
          Define1124(r);
+         Define1125(r);
          Define1126(r);
          Define1127(r);
          Define1128(r);
@@ -1031,6 +1031,17 @@ namespace VmomiSupport.Reflection {
          Define1134(r);
          Define1135(r);
          Define1136(r);
+         Define1138(r);
+         Define1139(r);
+         Define1140(r);
+         Define1141(r);
+         Define1142(r);
+         Define1143(r);
+         Define1144(r);
+         Define1145(r);
+         Define1146(r);
+         Define1147(r);
+         Define1148(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -3146,7 +3157,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.DistributedVirtualSwitch.NetworkResourceManagementCapability();
       }
       private static void Define90(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(10);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(11);
          fields.Add(new ReflectorFieldInfo("uuid", new ReflectorFieldGetter(Get90__Uuid), new ReflectorFieldSetter(Set90__Uuid)));
          fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get90__Name), new ReflectorFieldSetter(Set90__Name)));
          fields.Add(new ReflectorFieldInfo("uplinkPortPolicy", new ReflectorFieldGetter(Get90__UplinkPortPolicy), new ReflectorFieldSetter(Set90__UplinkPortPolicy)));
@@ -3157,6 +3168,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("configVersion", new ReflectorFieldGetter(Get90__ConfigVersion), new ReflectorFieldSetter(Set90__ConfigVersion)));
          fields.Add(new ReflectorFieldInfo("networkResourceManagementEnabled", new ReflectorFieldGetter(Get90__NetworkResourceManagementEnabled), new ReflectorFieldSetter(Set90__NetworkResourceManagementEnabled)));
          fields.Add(new ReflectorFieldInfo("extensionKey", new ReflectorFieldGetter(Get90__ExtensionKey), new ReflectorFieldSetter(Set90__ExtensionKey)));
+         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get90__Description), new ReflectorFieldSetter(Set90__Description)));
          r.AddFields(typeof(global::Vmomi.DistributedVirtualSwitch.ConfigInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.DistributedVirtualSwitch.ConfigInfo), new ReflectorConstructor(Create90));
       }
@@ -3219,6 +3231,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set90__ExtensionKey(object dst, object fieldValue) {
          ((global::Vmomi.DistributedVirtualSwitch.ConfigInfo)dst).ExtensionKey = (string)fieldValue;
+      }
+      private static object Get90__Description(object src) {
+         return ((global::Vmomi.DistributedVirtualSwitch.ConfigInfo)src).Description;
+      }
+      private static void Set90__Description(object dst, object fieldValue) {
+         ((global::Vmomi.DistributedVirtualSwitch.ConfigInfo)dst).Description = (string)fieldValue;
       }
       private static object Create90() {
          return new global::Vmomi.DistributedVirtualSwitch.ConfigInfo();
@@ -18926,12 +18944,14 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.RuntimeInfo();
       }
       private static void Define764(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
          fields.Add(new ReflectorFieldInfo("uuid", new ReflectorFieldGetter(Get764__Uuid), new ReflectorFieldSetter(Set764__Uuid)));
          fields.Add(new ReflectorFieldInfo("canonicalName", new ReflectorFieldGetter(Get764__CanonicalName), new ReflectorFieldSetter(Set764__CanonicalName)));
          fields.Add(new ReflectorFieldInfo("displayName", new ReflectorFieldGetter(Get764__DisplayName), new ReflectorFieldSetter(Set764__DisplayName)));
          fields.Add(new ReflectorFieldInfo("capabilities", new ReflectorFieldGetter(Get764__Capabilities_), new ReflectorFieldSetter(Set764__Capabilities_)));
          fields.Add(new ReflectorFieldInfo("vStorageSupport", new ReflectorFieldGetter(Get764__VStorageSupport), new ReflectorFieldSetter(Set764__VStorageSupport)));
+         fields.Add(new ReflectorFieldInfo("lunType", new ReflectorFieldGetter(Get764__LunType), new ReflectorFieldSetter(Set764__LunType)));
+         fields.Add(new ReflectorFieldInfo("operationalState", new ReflectorFieldGetter(Get764__OperationalState), new ReflectorFieldSetter(Set764__OperationalState)));
          r.AddFields(typeof(global::Vmomi.Host.ScsiLun), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.ScsiLun), new ReflectorConstructor(Create764));
          r.AddArrayConstructor(typeof(global::Vmomi.Host.ScsiLunArray), new ReflectorArrayConstructor(CreateArrayOf764));
@@ -18965,6 +18985,18 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set764__VStorageSupport(object dst, object fieldValue) {
          ((global::Vmomi.Host.ScsiLun)dst).VStorageSupport = (string)fieldValue;
+      }
+      private static object Get764__LunType(object src) {
+         return ((global::Vmomi.Host.ScsiLun)src).LunType;
+      }
+      private static void Set764__LunType(object dst, object fieldValue) {
+         ((global::Vmomi.Host.ScsiLun)dst).LunType = (string)fieldValue;
+      }
+      private static object Get764__OperationalState(object src) {
+         return ((global::Vmomi.Host.ScsiLun)src).OperationalState;
+      }
+      private static void Set764__OperationalState(object dst, object fieldValue) {
+         ((global::Vmomi.Host.ScsiLun)dst).OperationalState = (global::QuabeVia.StringArray)fieldValue;
       }
       private static object Create764() {
          return new global::Vmomi.Host.ScsiLun();
@@ -20022,10 +20054,11 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.VirtualSwitch.ConfigArray(capacity);
       }
       private static void Define803(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("numPorts", new ReflectorFieldGetter(Get803__NumPorts), new ReflectorFieldSetter(Set803__NumPorts)));
          fields.Add(new ReflectorFieldInfo("bridge", new ReflectorFieldGetter(Get803__Bridge), new ReflectorFieldSetter(Set803__Bridge)));
          fields.Add(new ReflectorFieldInfo("policy", new ReflectorFieldGetter(Get803__Policy), new ReflectorFieldSetter(Set803__Policy)));
+         fields.Add(new ReflectorFieldInfo("mtu", new ReflectorFieldGetter(Get803__Mtu), new ReflectorFieldSetter(Set803__Mtu)));
          r.AddFields(typeof(global::Vmomi.Host.VirtualSwitch.Specification), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.VirtualSwitch.Specification), new ReflectorConstructor(Create803));
       }
@@ -20046,6 +20079,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set803__Policy(object dst, object fieldValue) {
          ((global::Vmomi.Host.VirtualSwitch.Specification)dst).Policy = (global::Vmomi.Host.NetworkPolicy)fieldValue;
+      }
+      private static object Get803__Mtu(object src) {
+         return ((global::Vmomi.Host.VirtualSwitch.Specification)src).Mtu;
+      }
+      private static void Set803__Mtu(object dst, object fieldValue) {
+         ((global::Vmomi.Host.VirtualSwitch.Specification)dst).Mtu = (int?)fieldValue;
       }
       private static object Create803() {
          return new global::Vmomi.Host.VirtualSwitch.Specification();
@@ -26906,548 +26945,701 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.TaskReasonSystem();
       }
       private static void Define1118(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1118__Type), new ReflectorFieldSetter(Set1118__Type)));
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1118__Name), new ReflectorFieldSetter(Set1118__Name)));
-         r.AddFields(typeof(global::Vmomi.Fault.ResourceInUse), fields);
-         r.AddConstructor(typeof(global::Vmomi.Fault.ResourceInUse), new ReflectorConstructor(Create1118));
-      }
-      private static object Get1118__Type(object src) {
-         return ((global::Vmomi.Fault.ResourceInUse)src).Type;
-      }
-      private static void Set1118__Type(object dst, object fieldValue) {
-         ((global::Vmomi.Fault.ResourceInUse)dst).Type = (string)fieldValue;
-      }
-      private static object Get1118__Name(object src) {
-         return ((global::Vmomi.Fault.ResourceInUse)src).Name;
-      }
-      private static void Set1118__Name(object dst, object fieldValue) {
-         ((global::Vmomi.Fault.ResourceInUse)dst).Name = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Dvs.HostDistributedVirtualSwitchManager), new ReflectorConstructor(Create1118));
+         r.AddArrayConstructor(typeof(global::Vmomi.Dvs.HostDistributedVirtualSwitchManagerArray), new ReflectorArrayConstructor(CreateArrayOf1118));
       }
       private static object Create1118() {
-         return new global::Vmomi.Fault.ResourceInUse();
+         return new global::Vmomi.Dvs.HostDistributedVirtualSwitchManager();
       }
-      private static void Define1119(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Host.ConfigChange), new ReflectorConstructor(Create1119));
-      }
-      private static object Create1119() {
-         return new global::Vmomi.Host.ConfigChange();
+      private static object CreateArrayOf1118(int capacity) {
+         return new global::Vmomi.Dvs.HostDistributedVirtualSwitchManagerArray(capacity);
       }
       private static void Define1120(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Host.NetOffloadCapabilities), new ReflectorConstructor(Create1120));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get1120__Host), new ReflectorFieldSetter(Set1120__Host)));
+         fields.Add(new ReflectorFieldInfo("rating", new ReflectorFieldGetter(Get1120__Rating), new ReflectorFieldSetter(Set1120__Rating)));
+         r.AddFields(typeof(global::Vmomi.Cluster.HostRecommendation), fields);
+         r.AddConstructor(typeof(global::Vmomi.Cluster.HostRecommendation), new ReflectorConstructor(Create1120));
+         r.AddArrayConstructor(typeof(global::Vmomi.Cluster.HostRecommendationArray), new ReflectorArrayConstructor(CreateArrayOf1120));
+      }
+      private static object Get1120__Host(object src) {
+         return ((global::Vmomi.Cluster.HostRecommendation)src).Host;
+      }
+      private static void Set1120__Host(object dst, object fieldValue) {
+         ((global::Vmomi.Cluster.HostRecommendation)dst).Host = (global::Vmomi.HostSystem)fieldValue;
+      }
+      private static object Get1120__Rating(object src) {
+         return ((global::Vmomi.Cluster.HostRecommendation)src).Rating;
+      }
+      private static void Set1120__Rating(object dst, object fieldValue) {
+         ((global::Vmomi.Cluster.HostRecommendation)dst).Rating = (int)fieldValue;
       }
       private static object Create1120() {
-         return new global::Vmomi.Host.NetOffloadCapabilities();
+         return new global::Vmomi.Cluster.HostRecommendation();
+      }
+      private static object CreateArrayOf1120(int capacity) {
+         return new global::Vmomi.Cluster.HostRecommendationArray(capacity);
       }
       private static void Define1121(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1121));
-         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1121));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("failure", new ReflectorFieldGetter(Get1121__Failure), new ReflectorFieldSetter(Set1121__Failure)));
+         r.AddFields(typeof(global::Vmomi.Fault.ProfileUpdateFailed), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.ProfileUpdateFailed), new ReflectorConstructor(Create1121));
+      }
+      private static object Get1121__Failure(object src) {
+         return ((global::Vmomi.Fault.ProfileUpdateFailed)src).Failure;
+      }
+      private static void Set1121__Failure(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ProfileUpdateFailed)dst).Failure = (global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailureArray)fieldValue;
       }
       private static object Create1121() {
-         return new global::Vmomi.LocalizationManager();
-      }
-      private static object CreateArrayOf1121(int capacity) {
-         return new global::Vmomi.LocalizationManagerArray(capacity);
+         return new global::Vmomi.Fault.ProfileUpdateFailed();
       }
       private static void Define1122(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1122__ModuleName), new ReflectorFieldSetter(Set1122__ModuleName)));
-         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1122__CatalogName), new ReflectorFieldSetter(Set1122__CatalogName)));
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1122__Locale), new ReflectorFieldSetter(Set1122__Locale)));
-         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1122__CatalogUri), new ReflectorFieldSetter(Set1122__CatalogUri)));
-         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
-         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1122));
-         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1122));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("profilePath", new ReflectorFieldGetter(Get1122__ProfilePath), new ReflectorFieldSetter(Set1122__ProfilePath)));
+         fields.Add(new ReflectorFieldInfo("errMsg", new ReflectorFieldGetter(Get1122__ErrMsg), new ReflectorFieldSetter(Set1122__ErrMsg)));
+         r.AddFields(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure), new ReflectorConstructor(Create1122));
+         r.AddArrayConstructor(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailureArray), new ReflectorArrayConstructor(CreateArrayOf1122));
       }
-      private static object Get1122__ModuleName(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
+      private static object Get1122__ProfilePath(object src) {
+         return ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)src).ProfilePath;
       }
-      private static void Set1122__ModuleName(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
+      private static void Set1122__ProfilePath(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)dst).ProfilePath = (global::Vmomi.Profile.ProfilePropertyPath)fieldValue;
       }
-      private static object Get1122__CatalogName(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
+      private static object Get1122__ErrMsg(object src) {
+         return ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)src).ErrMsg;
       }
-      private static void Set1122__CatalogName(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
-      }
-      private static object Get1122__Locale(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
-      }
-      private static void Set1122__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
-      }
-      private static object Get1122__CatalogUri(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
-      }
-      private static void Set1122__CatalogUri(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
+      private static void Set1122__ErrMsg(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)dst).ErrMsg = (global::Vmomi.LocalizableMessage)fieldValue;
       }
       private static object Create1122() {
-         return new global::Vmomi.LocalizationManager.MessageCatalog();
+         return new global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure();
       }
       private static object CreateArrayOf1122(int capacity) {
-         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
+         return new global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailureArray(capacity);
       }
       private static void Define1123(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1123__Privilege), new ReflectorFieldSetter(Set1123__Privilege)));
-         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1123__PrivilegeGroup), new ReflectorFieldSetter(Set1123__PrivilegeGroup)));
-         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
-         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1123));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("failure", new ReflectorFieldGetter(Get1123__Failure), new ReflectorFieldSetter(Set1123__Failure)));
+         r.AddFields(typeof(global::Vmomi.Fault.HostConfigFailed), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.HostConfigFailed), new ReflectorConstructor(Create1123));
       }
-      private static object Get1123__Privilege(object src) {
-         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
+      private static object Get1123__Failure(object src) {
+         return ((global::Vmomi.Fault.HostConfigFailed)src).Failure;
       }
-      private static void Set1123__Privilege(object dst, object fieldValue) {
-         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
-      }
-      private static object Get1123__PrivilegeGroup(object src) {
-         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
-      }
-      private static void Set1123__PrivilegeGroup(object dst, object fieldValue) {
-         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1123__Failure(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.HostConfigFailed)dst).Failure = (global::QuabeVia.MethodFaultArray)fieldValue;
       }
       private static object Create1123() {
-         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+         return new global::Vmomi.Fault.HostConfigFailed();
       }
       private static void Define1124(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1124__MethodInfo), new ReflectorFieldSetter(Set1124__MethodInfo)));
-         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
-         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1124));
+         fields.Add(new ReflectorFieldInfo("profile", new ReflectorFieldGetter(Get1124__Profile), new ReflectorFieldSetter(Set1124__Profile)));
+         r.AddFields(typeof(global::Vmomi.Event.HostComplianceCheckedEvent), fields);
+         r.AddConstructor(typeof(global::Vmomi.Event.HostComplianceCheckedEvent), new ReflectorConstructor(Create1124));
       }
-      private static object Get1124__MethodInfo(object src) {
-         return ((global::Vmomi.TaskDescription)src).MethodInfo;
+      private static object Get1124__Profile(object src) {
+         return ((global::Vmomi.Event.HostComplianceCheckedEvent)src).Profile;
       }
-      private static void Set1124__MethodInfo(object dst, object fieldValue) {
-         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      private static void Set1124__Profile(object dst, object fieldValue) {
+         ((global::Vmomi.Event.HostComplianceCheckedEvent)dst).Profile = (global::Vmomi.Event.ProfileEventArgument)fieldValue;
       }
       private static object Create1124() {
-         return new global::Vmomi.TaskDescription();
+         return new global::Vmomi.Event.HostComplianceCheckedEvent();
+      }
+      private static void Define1125(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1125__Type), new ReflectorFieldSetter(Set1125__Type)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1125__Name), new ReflectorFieldSetter(Set1125__Name)));
+         r.AddFields(typeof(global::Vmomi.Fault.ResourceInUse), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.ResourceInUse), new ReflectorConstructor(Create1125));
+      }
+      private static object Get1125__Type(object src) {
+         return ((global::Vmomi.Fault.ResourceInUse)src).Type;
+      }
+      private static void Set1125__Type(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ResourceInUse)dst).Type = (string)fieldValue;
+      }
+      private static object Get1125__Name(object src) {
+         return ((global::Vmomi.Fault.ResourceInUse)src).Name;
+      }
+      private static void Set1125__Name(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ResourceInUse)dst).Name = (string)fieldValue;
+      }
+      private static object Create1125() {
+         return new global::Vmomi.Fault.ResourceInUse();
       }
       private static void Define1126(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1126));
+         r.AddConstructor(typeof(global::Vmomi.Host.ConfigChange), new ReflectorConstructor(Create1126));
       }
       private static object Create1126() {
-         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
+         return new global::Vmomi.Host.ConfigChange();
       }
       private static void Define1127(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1127__Id), new ReflectorFieldSetter(Set1127__Id)));
-         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1127__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1127__AllowUnrestrictedCommunication)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1127));
-      }
-      private static object Get1127__Id(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
-      }
-      private static void Set1127__Id(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
-      }
-      private static object Get1127__AllowUnrestrictedCommunication(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
-      }
-      private static void Set1127__AllowUnrestrictedCommunication(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.NetOffloadCapabilities), new ReflectorConstructor(Create1127));
       }
       private static object Create1127() {
-         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+         return new global::Vmomi.Host.NetOffloadCapabilities();
       }
       private static void Define1128(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1128));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("portWorldWideName", new ReflectorFieldGetter(Get1128__PortWorldWideName), new ReflectorFieldSetter(Set1128__PortWorldWideName)));
+         fields.Add(new ReflectorFieldInfo("nodeWorldWideName", new ReflectorFieldGetter(Get1128__NodeWorldWideName), new ReflectorFieldSetter(Set1128__NodeWorldWideName)));
+         r.AddFields(typeof(global::Vmomi.Host.FibreChannelTargetTransport), fields);
+         r.AddConstructor(typeof(global::Vmomi.Host.FibreChannelTargetTransport), new ReflectorConstructor(Create1128));
+      }
+      private static object Get1128__PortWorldWideName(object src) {
+         return ((global::Vmomi.Host.FibreChannelTargetTransport)src).PortWorldWideName;
+      }
+      private static void Set1128__PortWorldWideName(object dst, object fieldValue) {
+         ((global::Vmomi.Host.FibreChannelTargetTransport)dst).PortWorldWideName = (long)fieldValue;
+      }
+      private static object Get1128__NodeWorldWideName(object src) {
+         return ((global::Vmomi.Host.FibreChannelTargetTransport)src).NodeWorldWideName;
+      }
+      private static void Set1128__NodeWorldWideName(object dst, object fieldValue) {
+         ((global::Vmomi.Host.FibreChannelTargetTransport)dst).NodeWorldWideName = (long)fieldValue;
       }
       private static object Create1128() {
-         return new global::Vmomi.Vm.Device.VirtualVMCIDeviceOption();
+         return new global::Vmomi.Host.FibreChannelTargetTransport();
       }
       private static void Define1129(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1129__Locale), new ReflectorFieldSetter(Set1129__Locale)));
-         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1129__DeploymentOption), new ReflectorFieldSetter(Set1129__DeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1129__MsgBundle), new ReflectorFieldSetter(Set1129__MsgBundle)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), new ReflectorConstructor(Create1129));
-      }
-      private static object Get1129__Locale(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).Locale;
-      }
-      private static void Set1129__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).Locale = (string)fieldValue;
-      }
-      private static object Get1129__DeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).DeploymentOption;
-      }
-      private static void Set1129__DeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).DeploymentOption = (string)fieldValue;
-      }
-      private static object Get1129__MsgBundle(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).MsgBundle;
-      }
-      private static void Set1129__MsgBundle(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.FibreChannelOverEthernetTargetTransport), new ReflectorConstructor(Create1129));
       }
       private static object Create1129() {
-         return new global::Vmomi.OvfManager.ParseDescriptorParams();
+         return new global::Vmomi.Host.FibreChannelOverEthernetTargetTransport();
       }
       private static void Define1130(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(17);
-         fields.Add(new ReflectorFieldInfo("eula", new ReflectorFieldGetter(Get1130__Eula), new ReflectorFieldSetter(Set1130__Eula)));
-         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1130__Network), new ReflectorFieldSetter(Set1130__Network)));
-         fields.Add(new ReflectorFieldInfo("ipAllocationScheme", new ReflectorFieldGetter(Get1130__IpAllocationScheme), new ReflectorFieldSetter(Set1130__IpAllocationScheme)));
-         fields.Add(new ReflectorFieldInfo("ipProtocols", new ReflectorFieldGetter(Get1130__IpProtocols), new ReflectorFieldSetter(Set1130__IpProtocols)));
-         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1130__Property), new ReflectorFieldSetter(Set1130__Property)));
-         fields.Add(new ReflectorFieldInfo("productInfo", new ReflectorFieldGetter(Get1130__ProductInfo), new ReflectorFieldSetter(Set1130__ProductInfo)));
-         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1130__Annotation), new ReflectorFieldSetter(Set1130__Annotation)));
-         fields.Add(new ReflectorFieldInfo("approximateDownloadSize", new ReflectorFieldGetter(Get1130__ApproximateDownloadSize), new ReflectorFieldSetter(Set1130__ApproximateDownloadSize)));
-         fields.Add(new ReflectorFieldInfo("approximateFlatDeploymentSize", new ReflectorFieldGetter(Get1130__ApproximateFlatDeploymentSize), new ReflectorFieldSetter(Set1130__ApproximateFlatDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("approximateSparseDeploymentSize", new ReflectorFieldGetter(Get1130__ApproximateSparseDeploymentSize), new ReflectorFieldSetter(Set1130__ApproximateSparseDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("defaultEntityName", new ReflectorFieldGetter(Get1130__DefaultEntityName), new ReflectorFieldSetter(Set1130__DefaultEntityName)));
-         fields.Add(new ReflectorFieldInfo("virtualApp", new ReflectorFieldGetter(Get1130__VirtualApp), new ReflectorFieldSetter(Set1130__VirtualApp)));
-         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1130__DeploymentOption), new ReflectorFieldSetter(Set1130__DeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("defaultDeploymentOption", new ReflectorFieldGetter(Get1130__DefaultDeploymentOption), new ReflectorFieldSetter(Set1130__DefaultDeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("annotatedOst", new ReflectorFieldGetter(Get1130__AnnotatedOst), new ReflectorFieldSetter(Set1130__AnnotatedOst)));
-         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1130__Error), new ReflectorFieldSetter(Set1130__Error)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1130__Warning), new ReflectorFieldSetter(Set1130__Warning)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), new ReflectorConstructor(Create1130));
-      }
-      private static object Get1130__Eula(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Eula;
-      }
-      private static void Set1130__Eula(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Eula = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1130__Network(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Network;
-      }
-      private static void Set1130__Network(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Network = (global::Vmomi.OvfManager.NetworkInfoArray)fieldValue;
-      }
-      private static object Get1130__IpAllocationScheme(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpAllocationScheme;
-      }
-      private static void Set1130__IpAllocationScheme(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpAllocationScheme = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1130__IpProtocols(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpProtocols;
-      }
-      private static void Set1130__IpProtocols(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpProtocols = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1130__Property(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Property;
-      }
-      private static void Set1130__Property(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
-      }
-      private static object Get1130__ProductInfo(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ProductInfo;
-      }
-      private static void Set1130__ProductInfo(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ProductInfo = (global::Vmomi.VApp.ProductInfo)fieldValue;
-      }
-      private static object Get1130__Annotation(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Annotation;
-      }
-      private static void Set1130__Annotation(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Annotation = (string)fieldValue;
-      }
-      private static object Get1130__ApproximateDownloadSize(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateDownloadSize;
-      }
-      private static void Set1130__ApproximateDownloadSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateDownloadSize = (long?)fieldValue;
-      }
-      private static object Get1130__ApproximateFlatDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateFlatDeploymentSize;
-      }
-      private static void Set1130__ApproximateFlatDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateFlatDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1130__ApproximateSparseDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateSparseDeploymentSize;
-      }
-      private static void Set1130__ApproximateSparseDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateSparseDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1130__DefaultEntityName(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultEntityName;
-      }
-      private static void Set1130__DefaultEntityName(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultEntityName = (string)fieldValue;
-      }
-      private static object Get1130__VirtualApp(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).VirtualApp;
-      }
-      private static void Set1130__VirtualApp(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).VirtualApp = (bool)fieldValue;
-      }
-      private static object Get1130__DeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DeploymentOption;
-      }
-      private static void Set1130__DeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DeploymentOption = (global::Vmomi.OvfManager.DeploymentOptionArray)fieldValue;
-      }
-      private static object Get1130__DefaultDeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultDeploymentOption;
-      }
-      private static void Set1130__DefaultDeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultDeploymentOption = (string)fieldValue;
-      }
-      private static object Get1130__AnnotatedOst(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).AnnotatedOst;
-      }
-      private static void Set1130__AnnotatedOst(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).AnnotatedOst = (global::Vmomi.OvfConsumer.OstNode)fieldValue;
-      }
-      private static object Get1130__Error(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Error;
-      }
-      private static void Set1130__Error(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1130__Warning(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Warning;
-      }
-      private static void Set1130__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.ParallelScsiTargetTransport), new ReflectorConstructor(Create1130));
       }
       private static object Create1130() {
-         return new global::Vmomi.OvfManager.ParseDescriptorResult();
+         return new global::Vmomi.Host.ParallelScsiTargetTransport();
       }
       private static void Define1131(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1131__Locale), new ReflectorFieldSetter(Set1131__Locale)));
-         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1131__DeploymentOption), new ReflectorFieldSetter(Set1131__DeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1131__MsgBundle), new ReflectorFieldSetter(Set1131__MsgBundle)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostParams), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostParams), new ReflectorConstructor(Create1131));
-      }
-      private static object Get1131__Locale(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostParams)src).Locale;
-      }
-      private static void Set1131__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostParams)dst).Locale = (string)fieldValue;
-      }
-      private static object Get1131__DeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostParams)src).DeploymentOption;
-      }
-      private static void Set1131__DeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostParams)dst).DeploymentOption = (string)fieldValue;
-      }
-      private static object Get1131__MsgBundle(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostParams)src).MsgBundle;
-      }
-      private static void Set1131__MsgBundle(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.BlockAdapterTargetTransport), new ReflectorConstructor(Create1131));
       }
       private static object Create1131() {
-         return new global::Vmomi.OvfManager.ValidateHostParams();
+         return new global::Vmomi.Host.BlockAdapterTargetTransport();
       }
       private static void Define1132(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
-         fields.Add(new ReflectorFieldInfo("downloadSize", new ReflectorFieldGetter(Get1132__DownloadSize), new ReflectorFieldSetter(Set1132__DownloadSize)));
-         fields.Add(new ReflectorFieldInfo("flatDeploymentSize", new ReflectorFieldGetter(Get1132__FlatDeploymentSize), new ReflectorFieldSetter(Set1132__FlatDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("sparseDeploymentSize", new ReflectorFieldGetter(Get1132__SparseDeploymentSize), new ReflectorFieldSetter(Set1132__SparseDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1132__Error), new ReflectorFieldSetter(Set1132__Error)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1132__Warning), new ReflectorFieldSetter(Set1132__Warning)));
-         fields.Add(new ReflectorFieldInfo("supportedDiskProvisioning", new ReflectorFieldGetter(Get1132__SupportedDiskProvisioning), new ReflectorFieldSetter(Set1132__SupportedDiskProvisioning)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostResult), new ReflectorConstructor(Create1132));
-      }
-      private static object Get1132__DownloadSize(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).DownloadSize;
-      }
-      private static void Set1132__DownloadSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).DownloadSize = (long?)fieldValue;
-      }
-      private static object Get1132__FlatDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).FlatDeploymentSize;
-      }
-      private static void Set1132__FlatDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).FlatDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1132__SparseDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SparseDeploymentSize;
-      }
-      private static void Set1132__SparseDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SparseDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1132__Error(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Error;
-      }
-      private static void Set1132__Error(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1132__Warning(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Warning;
-      }
-      private static void Set1132__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1132__SupportedDiskProvisioning(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SupportedDiskProvisioning;
-      }
-      private static void Set1132__SupportedDiskProvisioning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SupportedDiskProvisioning = (global::QuabeVia.StringArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Fault.IscsiFaultVnicInUse), new ReflectorConstructor(Create1132));
       }
       private static object Create1132() {
-         return new global::Vmomi.OvfManager.ValidateHostResult();
+         return new global::Vmomi.Fault.IscsiFaultVnicInUse();
       }
       private static void Define1133(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("importSpec", new ReflectorFieldGetter(Get1133__ImportSpec), new ReflectorFieldSetter(Set1133__ImportSpec)));
-         fields.Add(new ReflectorFieldInfo("fileItem", new ReflectorFieldGetter(Get1133__FileItem), new ReflectorFieldSetter(Set1133__FileItem)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1133__Warning), new ReflectorFieldSetter(Set1133__Warning)));
-         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1133__Error), new ReflectorFieldSetter(Set1133__Error)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), new ReflectorConstructor(Create1133));
-      }
-      private static object Get1133__ImportSpec(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).ImportSpec;
-      }
-      private static void Set1133__ImportSpec(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).ImportSpec = (global::Vmomi.ImportSpec)fieldValue;
-      }
-      private static object Get1133__FileItem(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).FileItem;
-      }
-      private static void Set1133__FileItem(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).FileItem = (global::Vmomi.OvfManager.FileItemArray)fieldValue;
-      }
-      private static object Get1133__Warning(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Warning;
-      }
-      private static void Set1133__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1133__Error(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Error;
-      }
-      private static void Set1133__Error(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1133));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1133));
       }
       private static object Create1133() {
-         return new global::Vmomi.OvfManager.CreateImportSpecResult();
+         return new global::Vmomi.LocalizationManager();
+      }
+      private static object CreateArrayOf1133(int capacity) {
+         return new global::Vmomi.LocalizationManagerArray(capacity);
       }
       private static void Define1134(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
-         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get1134__DeviceId), new ReflectorFieldSetter(Set1134__DeviceId)));
-         fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get1134__Path), new ReflectorFieldSetter(Set1134__Path)));
-         fields.Add(new ReflectorFieldInfo("compressionMethod", new ReflectorFieldGetter(Get1134__CompressionMethod), new ReflectorFieldSetter(Set1134__CompressionMethod)));
-         fields.Add(new ReflectorFieldInfo("chunkSize", new ReflectorFieldGetter(Get1134__ChunkSize), new ReflectorFieldSetter(Set1134__ChunkSize)));
-         fields.Add(new ReflectorFieldInfo("size", new ReflectorFieldGetter(Get1134__Size), new ReflectorFieldSetter(Set1134__Size)));
-         fields.Add(new ReflectorFieldInfo("capacity", new ReflectorFieldGetter(Get1134__Capacity), new ReflectorFieldSetter(Set1134__Capacity)));
-         fields.Add(new ReflectorFieldInfo("populatedSize", new ReflectorFieldGetter(Get1134__PopulatedSize), new ReflectorFieldSetter(Set1134__PopulatedSize)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.OvfFile), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.OvfFile), new ReflectorConstructor(Create1134));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.OvfFileArray), new ReflectorArrayConstructor(CreateArrayOf1134));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1134__ModuleName), new ReflectorFieldSetter(Set1134__ModuleName)));
+         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1134__CatalogName), new ReflectorFieldSetter(Set1134__CatalogName)));
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1134__Locale), new ReflectorFieldSetter(Set1134__Locale)));
+         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1134__CatalogUri), new ReflectorFieldSetter(Set1134__CatalogUri)));
+         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1134));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1134));
       }
-      private static object Get1134__DeviceId(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).DeviceId;
+      private static object Get1134__ModuleName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
       }
-      private static void Set1134__DeviceId(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).DeviceId = (string)fieldValue;
+      private static void Set1134__ModuleName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
       }
-      private static object Get1134__Path(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).Path;
+      private static object Get1134__CatalogName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
       }
-      private static void Set1134__Path(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).Path = (string)fieldValue;
+      private static void Set1134__CatalogName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
       }
-      private static object Get1134__CompressionMethod(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).CompressionMethod;
+      private static object Get1134__Locale(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
       }
-      private static void Set1134__CompressionMethod(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).CompressionMethod = (string)fieldValue;
+      private static void Set1134__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
       }
-      private static object Get1134__ChunkSize(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).ChunkSize;
+      private static object Get1134__CatalogUri(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
       }
-      private static void Set1134__ChunkSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).ChunkSize = (long?)fieldValue;
-      }
-      private static object Get1134__Size(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).Size;
-      }
-      private static void Set1134__Size(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).Size = (long)fieldValue;
-      }
-      private static object Get1134__Capacity(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).Capacity;
-      }
-      private static void Set1134__Capacity(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).Capacity = (long?)fieldValue;
-      }
-      private static object Get1134__PopulatedSize(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).PopulatedSize;
-      }
-      private static void Set1134__PopulatedSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).PopulatedSize = (long?)fieldValue;
+      private static void Set1134__CatalogUri(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
       }
       private static object Create1134() {
-         return new global::Vmomi.OvfManager.OvfFile();
+         return new global::Vmomi.LocalizationManager.MessageCatalog();
       }
       private static object CreateArrayOf1134(int capacity) {
-         return new global::Vmomi.OvfManager.OvfFileArray(capacity);
+         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
       }
       private static void Define1135(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("configSpec", new ReflectorFieldGetter(Get1135__ConfigSpec), new ReflectorFieldSetter(Set1135__ConfigSpec)));
-         fields.Add(new ReflectorFieldInfo("resPoolEntity", new ReflectorFieldGetter(Get1135__ResPoolEntity), new ReflectorFieldSetter(Set1135__ResPoolEntity)));
-         r.AddFields(typeof(global::Vmomi.VirtualMachineImportSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VirtualMachineImportSpec), new ReflectorConstructor(Create1135));
+         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1135__Privilege), new ReflectorFieldSetter(Set1135__Privilege)));
+         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1135__PrivilegeGroup), new ReflectorFieldSetter(Set1135__PrivilegeGroup)));
+         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1135));
       }
-      private static object Get1135__ConfigSpec(object src) {
-         return ((global::Vmomi.VirtualMachineImportSpec)src).ConfigSpec;
+      private static object Get1135__Privilege(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
       }
-      private static void Set1135__ConfigSpec(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualMachineImportSpec)dst).ConfigSpec = (global::Vmomi.Vm.ConfigSpec)fieldValue;
+      private static void Set1135__Privilege(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
       }
-      private static object Get1135__ResPoolEntity(object src) {
-         return ((global::Vmomi.VirtualMachineImportSpec)src).ResPoolEntity;
+      private static object Get1135__PrivilegeGroup(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
       }
-      private static void Set1135__ResPoolEntity(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualMachineImportSpec)dst).ResPoolEntity = (global::Vmomi.ResourcePool)fieldValue;
+      private static void Set1135__PrivilegeGroup(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
       }
       private static object Create1135() {
-         return new global::Vmomi.VirtualMachineImportSpec();
+         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
       }
       private static void Define1136(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1136__Name), new ReflectorFieldSetter(Set1136__Name)));
-         fields.Add(new ReflectorFieldInfo("vAppConfigSpec", new ReflectorFieldGetter(Get1136__VAppConfigSpec), new ReflectorFieldSetter(Set1136__VAppConfigSpec)));
-         fields.Add(new ReflectorFieldInfo("resourcePoolSpec", new ReflectorFieldGetter(Get1136__ResourcePoolSpec), new ReflectorFieldSetter(Set1136__ResourcePoolSpec)));
-         fields.Add(new ReflectorFieldInfo("child", new ReflectorFieldGetter(Get1136__Child), new ReflectorFieldSetter(Set1136__Child)));
-         r.AddFields(typeof(global::Vmomi.VirtualAppImportSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VirtualAppImportSpec), new ReflectorConstructor(Create1136));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1136__MethodInfo), new ReflectorFieldSetter(Set1136__MethodInfo)));
+         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1136));
       }
-      private static object Get1136__Name(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).Name;
+      private static object Get1136__MethodInfo(object src) {
+         return ((global::Vmomi.TaskDescription)src).MethodInfo;
       }
-      private static void Set1136__Name(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).Name = (string)fieldValue;
-      }
-      private static object Get1136__VAppConfigSpec(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).VAppConfigSpec;
-      }
-      private static void Set1136__VAppConfigSpec(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).VAppConfigSpec = (global::Vmomi.VApp.VAppConfigSpec)fieldValue;
-      }
-      private static object Get1136__ResourcePoolSpec(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).ResourcePoolSpec;
-      }
-      private static void Set1136__ResourcePoolSpec(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).ResourcePoolSpec = (global::Vmomi.ResourceConfigSpec)fieldValue;
-      }
-      private static object Get1136__Child(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).Child;
-      }
-      private static void Set1136__Child(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).Child = (global::Vmomi.ImportSpecArray)fieldValue;
+      private static void Set1136__MethodInfo(object dst, object fieldValue) {
+         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
       }
       private static object Create1136() {
+         return new global::Vmomi.TaskDescription();
+      }
+      private static void Define1138(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1138));
+      }
+      private static object Create1138() {
+         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
+      }
+      private static void Define1139(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1139__Id), new ReflectorFieldSetter(Set1139__Id)));
+         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1139__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1139__AllowUnrestrictedCommunication)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1139));
+      }
+      private static object Get1139__Id(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
+      }
+      private static void Set1139__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
+      }
+      private static object Get1139__AllowUnrestrictedCommunication(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
+      }
+      private static void Set1139__AllowUnrestrictedCommunication(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
+      }
+      private static object Create1139() {
+         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+      }
+      private static void Define1140(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1140));
+      }
+      private static object Create1140() {
+         return new global::Vmomi.Vm.Device.VirtualVMCIDeviceOption();
+      }
+      private static void Define1141(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1141__Locale), new ReflectorFieldSetter(Set1141__Locale)));
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1141__DeploymentOption), new ReflectorFieldSetter(Set1141__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1141__MsgBundle), new ReflectorFieldSetter(Set1141__MsgBundle)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), new ReflectorConstructor(Create1141));
+      }
+      private static object Get1141__Locale(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).Locale;
+      }
+      private static void Set1141__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1141__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).DeploymentOption;
+      }
+      private static void Set1141__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).DeploymentOption = (string)fieldValue;
+      }
+      private static object Get1141__MsgBundle(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).MsgBundle;
+      }
+      private static void Set1141__MsgBundle(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Create1141() {
+         return new global::Vmomi.OvfManager.ParseDescriptorParams();
+      }
+      private static void Define1142(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(17);
+         fields.Add(new ReflectorFieldInfo("eula", new ReflectorFieldGetter(Get1142__Eula), new ReflectorFieldSetter(Set1142__Eula)));
+         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1142__Network), new ReflectorFieldSetter(Set1142__Network)));
+         fields.Add(new ReflectorFieldInfo("ipAllocationScheme", new ReflectorFieldGetter(Get1142__IpAllocationScheme), new ReflectorFieldSetter(Set1142__IpAllocationScheme)));
+         fields.Add(new ReflectorFieldInfo("ipProtocols", new ReflectorFieldGetter(Get1142__IpProtocols), new ReflectorFieldSetter(Set1142__IpProtocols)));
+         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1142__Property), new ReflectorFieldSetter(Set1142__Property)));
+         fields.Add(new ReflectorFieldInfo("productInfo", new ReflectorFieldGetter(Get1142__ProductInfo), new ReflectorFieldSetter(Set1142__ProductInfo)));
+         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1142__Annotation), new ReflectorFieldSetter(Set1142__Annotation)));
+         fields.Add(new ReflectorFieldInfo("approximateDownloadSize", new ReflectorFieldGetter(Get1142__ApproximateDownloadSize), new ReflectorFieldSetter(Set1142__ApproximateDownloadSize)));
+         fields.Add(new ReflectorFieldInfo("approximateFlatDeploymentSize", new ReflectorFieldGetter(Get1142__ApproximateFlatDeploymentSize), new ReflectorFieldSetter(Set1142__ApproximateFlatDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("approximateSparseDeploymentSize", new ReflectorFieldGetter(Get1142__ApproximateSparseDeploymentSize), new ReflectorFieldSetter(Set1142__ApproximateSparseDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("defaultEntityName", new ReflectorFieldGetter(Get1142__DefaultEntityName), new ReflectorFieldSetter(Set1142__DefaultEntityName)));
+         fields.Add(new ReflectorFieldInfo("virtualApp", new ReflectorFieldGetter(Get1142__VirtualApp), new ReflectorFieldSetter(Set1142__VirtualApp)));
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1142__DeploymentOption), new ReflectorFieldSetter(Set1142__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("defaultDeploymentOption", new ReflectorFieldGetter(Get1142__DefaultDeploymentOption), new ReflectorFieldSetter(Set1142__DefaultDeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("annotatedOst", new ReflectorFieldGetter(Get1142__AnnotatedOst), new ReflectorFieldSetter(Set1142__AnnotatedOst)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1142__Error), new ReflectorFieldSetter(Set1142__Error)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1142__Warning), new ReflectorFieldSetter(Set1142__Warning)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), new ReflectorConstructor(Create1142));
+      }
+      private static object Get1142__Eula(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Eula;
+      }
+      private static void Set1142__Eula(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Eula = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1142__Network(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Network;
+      }
+      private static void Set1142__Network(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Network = (global::Vmomi.OvfManager.NetworkInfoArray)fieldValue;
+      }
+      private static object Get1142__IpAllocationScheme(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpAllocationScheme;
+      }
+      private static void Set1142__IpAllocationScheme(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpAllocationScheme = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1142__IpProtocols(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpProtocols;
+      }
+      private static void Set1142__IpProtocols(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpProtocols = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1142__Property(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Property;
+      }
+      private static void Set1142__Property(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
+      }
+      private static object Get1142__ProductInfo(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ProductInfo;
+      }
+      private static void Set1142__ProductInfo(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ProductInfo = (global::Vmomi.VApp.ProductInfo)fieldValue;
+      }
+      private static object Get1142__Annotation(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Annotation;
+      }
+      private static void Set1142__Annotation(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Annotation = (string)fieldValue;
+      }
+      private static object Get1142__ApproximateDownloadSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateDownloadSize;
+      }
+      private static void Set1142__ApproximateDownloadSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateDownloadSize = (long?)fieldValue;
+      }
+      private static object Get1142__ApproximateFlatDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateFlatDeploymentSize;
+      }
+      private static void Set1142__ApproximateFlatDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateFlatDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1142__ApproximateSparseDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateSparseDeploymentSize;
+      }
+      private static void Set1142__ApproximateSparseDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateSparseDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1142__DefaultEntityName(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultEntityName;
+      }
+      private static void Set1142__DefaultEntityName(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultEntityName = (string)fieldValue;
+      }
+      private static object Get1142__VirtualApp(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).VirtualApp;
+      }
+      private static void Set1142__VirtualApp(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).VirtualApp = (bool)fieldValue;
+      }
+      private static object Get1142__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DeploymentOption;
+      }
+      private static void Set1142__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DeploymentOption = (global::Vmomi.OvfManager.DeploymentOptionArray)fieldValue;
+      }
+      private static object Get1142__DefaultDeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultDeploymentOption;
+      }
+      private static void Set1142__DefaultDeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultDeploymentOption = (string)fieldValue;
+      }
+      private static object Get1142__AnnotatedOst(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).AnnotatedOst;
+      }
+      private static void Set1142__AnnotatedOst(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).AnnotatedOst = (global::Vmomi.OvfConsumer.OstNode)fieldValue;
+      }
+      private static object Get1142__Error(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Error;
+      }
+      private static void Set1142__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1142__Warning(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Warning;
+      }
+      private static void Set1142__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Create1142() {
+         return new global::Vmomi.OvfManager.ParseDescriptorResult();
+      }
+      private static void Define1143(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1143__Locale), new ReflectorFieldSetter(Set1143__Locale)));
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1143__DeploymentOption), new ReflectorFieldSetter(Set1143__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1143__MsgBundle), new ReflectorFieldSetter(Set1143__MsgBundle)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostParams), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostParams), new ReflectorConstructor(Create1143));
+      }
+      private static object Get1143__Locale(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).Locale;
+      }
+      private static void Set1143__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1143__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).DeploymentOption;
+      }
+      private static void Set1143__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).DeploymentOption = (string)fieldValue;
+      }
+      private static object Get1143__MsgBundle(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).MsgBundle;
+      }
+      private static void Set1143__MsgBundle(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Create1143() {
+         return new global::Vmomi.OvfManager.ValidateHostParams();
+      }
+      private static void Define1144(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("downloadSize", new ReflectorFieldGetter(Get1144__DownloadSize), new ReflectorFieldSetter(Set1144__DownloadSize)));
+         fields.Add(new ReflectorFieldInfo("flatDeploymentSize", new ReflectorFieldGetter(Get1144__FlatDeploymentSize), new ReflectorFieldSetter(Set1144__FlatDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("sparseDeploymentSize", new ReflectorFieldGetter(Get1144__SparseDeploymentSize), new ReflectorFieldSetter(Set1144__SparseDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1144__Error), new ReflectorFieldSetter(Set1144__Error)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1144__Warning), new ReflectorFieldSetter(Set1144__Warning)));
+         fields.Add(new ReflectorFieldInfo("supportedDiskProvisioning", new ReflectorFieldGetter(Get1144__SupportedDiskProvisioning), new ReflectorFieldSetter(Set1144__SupportedDiskProvisioning)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostResult), new ReflectorConstructor(Create1144));
+      }
+      private static object Get1144__DownloadSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).DownloadSize;
+      }
+      private static void Set1144__DownloadSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).DownloadSize = (long?)fieldValue;
+      }
+      private static object Get1144__FlatDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).FlatDeploymentSize;
+      }
+      private static void Set1144__FlatDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).FlatDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1144__SparseDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SparseDeploymentSize;
+      }
+      private static void Set1144__SparseDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SparseDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1144__Error(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Error;
+      }
+      private static void Set1144__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1144__Warning(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Warning;
+      }
+      private static void Set1144__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1144__SupportedDiskProvisioning(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SupportedDiskProvisioning;
+      }
+      private static void Set1144__SupportedDiskProvisioning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SupportedDiskProvisioning = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Create1144() {
+         return new global::Vmomi.OvfManager.ValidateHostResult();
+      }
+      private static void Define1145(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("importSpec", new ReflectorFieldGetter(Get1145__ImportSpec), new ReflectorFieldSetter(Set1145__ImportSpec)));
+         fields.Add(new ReflectorFieldInfo("fileItem", new ReflectorFieldGetter(Get1145__FileItem), new ReflectorFieldSetter(Set1145__FileItem)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1145__Warning), new ReflectorFieldSetter(Set1145__Warning)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1145__Error), new ReflectorFieldSetter(Set1145__Error)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), new ReflectorConstructor(Create1145));
+      }
+      private static object Get1145__ImportSpec(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).ImportSpec;
+      }
+      private static void Set1145__ImportSpec(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).ImportSpec = (global::Vmomi.ImportSpec)fieldValue;
+      }
+      private static object Get1145__FileItem(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).FileItem;
+      }
+      private static void Set1145__FileItem(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).FileItem = (global::Vmomi.OvfManager.FileItemArray)fieldValue;
+      }
+      private static object Get1145__Warning(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Warning;
+      }
+      private static void Set1145__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1145__Error(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Error;
+      }
+      private static void Set1145__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Create1145() {
+         return new global::Vmomi.OvfManager.CreateImportSpecResult();
+      }
+      private static void Define1146(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
+         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get1146__DeviceId), new ReflectorFieldSetter(Set1146__DeviceId)));
+         fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get1146__Path), new ReflectorFieldSetter(Set1146__Path)));
+         fields.Add(new ReflectorFieldInfo("compressionMethod", new ReflectorFieldGetter(Get1146__CompressionMethod), new ReflectorFieldSetter(Set1146__CompressionMethod)));
+         fields.Add(new ReflectorFieldInfo("chunkSize", new ReflectorFieldGetter(Get1146__ChunkSize), new ReflectorFieldSetter(Set1146__ChunkSize)));
+         fields.Add(new ReflectorFieldInfo("size", new ReflectorFieldGetter(Get1146__Size), new ReflectorFieldSetter(Set1146__Size)));
+         fields.Add(new ReflectorFieldInfo("capacity", new ReflectorFieldGetter(Get1146__Capacity), new ReflectorFieldSetter(Set1146__Capacity)));
+         fields.Add(new ReflectorFieldInfo("populatedSize", new ReflectorFieldGetter(Get1146__PopulatedSize), new ReflectorFieldSetter(Set1146__PopulatedSize)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.OvfFile), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.OvfFile), new ReflectorConstructor(Create1146));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.OvfFileArray), new ReflectorArrayConstructor(CreateArrayOf1146));
+      }
+      private static object Get1146__DeviceId(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).DeviceId;
+      }
+      private static void Set1146__DeviceId(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).DeviceId = (string)fieldValue;
+      }
+      private static object Get1146__Path(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Path;
+      }
+      private static void Set1146__Path(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Path = (string)fieldValue;
+      }
+      private static object Get1146__CompressionMethod(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).CompressionMethod;
+      }
+      private static void Set1146__CompressionMethod(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).CompressionMethod = (string)fieldValue;
+      }
+      private static object Get1146__ChunkSize(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).ChunkSize;
+      }
+      private static void Set1146__ChunkSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).ChunkSize = (long?)fieldValue;
+      }
+      private static object Get1146__Size(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Size;
+      }
+      private static void Set1146__Size(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Size = (long)fieldValue;
+      }
+      private static object Get1146__Capacity(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Capacity;
+      }
+      private static void Set1146__Capacity(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Capacity = (long?)fieldValue;
+      }
+      private static object Get1146__PopulatedSize(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).PopulatedSize;
+      }
+      private static void Set1146__PopulatedSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).PopulatedSize = (long?)fieldValue;
+      }
+      private static object Create1146() {
+         return new global::Vmomi.OvfManager.OvfFile();
+      }
+      private static object CreateArrayOf1146(int capacity) {
+         return new global::Vmomi.OvfManager.OvfFileArray(capacity);
+      }
+      private static void Define1147(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("configSpec", new ReflectorFieldGetter(Get1147__ConfigSpec), new ReflectorFieldSetter(Set1147__ConfigSpec)));
+         fields.Add(new ReflectorFieldInfo("resPoolEntity", new ReflectorFieldGetter(Get1147__ResPoolEntity), new ReflectorFieldSetter(Set1147__ResPoolEntity)));
+         r.AddFields(typeof(global::Vmomi.VirtualMachineImportSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.VirtualMachineImportSpec), new ReflectorConstructor(Create1147));
+      }
+      private static object Get1147__ConfigSpec(object src) {
+         return ((global::Vmomi.VirtualMachineImportSpec)src).ConfigSpec;
+      }
+      private static void Set1147__ConfigSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualMachineImportSpec)dst).ConfigSpec = (global::Vmomi.Vm.ConfigSpec)fieldValue;
+      }
+      private static object Get1147__ResPoolEntity(object src) {
+         return ((global::Vmomi.VirtualMachineImportSpec)src).ResPoolEntity;
+      }
+      private static void Set1147__ResPoolEntity(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualMachineImportSpec)dst).ResPoolEntity = (global::Vmomi.ResourcePool)fieldValue;
+      }
+      private static object Create1147() {
+         return new global::Vmomi.VirtualMachineImportSpec();
+      }
+      private static void Define1148(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1148__Name), new ReflectorFieldSetter(Set1148__Name)));
+         fields.Add(new ReflectorFieldInfo("vAppConfigSpec", new ReflectorFieldGetter(Get1148__VAppConfigSpec), new ReflectorFieldSetter(Set1148__VAppConfigSpec)));
+         fields.Add(new ReflectorFieldInfo("resourcePoolSpec", new ReflectorFieldGetter(Get1148__ResourcePoolSpec), new ReflectorFieldSetter(Set1148__ResourcePoolSpec)));
+         fields.Add(new ReflectorFieldInfo("child", new ReflectorFieldGetter(Get1148__Child), new ReflectorFieldSetter(Set1148__Child)));
+         r.AddFields(typeof(global::Vmomi.VirtualAppImportSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.VirtualAppImportSpec), new ReflectorConstructor(Create1148));
+      }
+      private static object Get1148__Name(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).Name;
+      }
+      private static void Set1148__Name(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).Name = (string)fieldValue;
+      }
+      private static object Get1148__VAppConfigSpec(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).VAppConfigSpec;
+      }
+      private static void Set1148__VAppConfigSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).VAppConfigSpec = (global::Vmomi.VApp.VAppConfigSpec)fieldValue;
+      }
+      private static object Get1148__ResourcePoolSpec(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).ResourcePoolSpec;
+      }
+      private static void Set1148__ResourcePoolSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).ResourcePoolSpec = (global::Vmomi.ResourceConfigSpec)fieldValue;
+      }
+      private static object Get1148__Child(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).Child;
+      }
+      private static void Set1148__Child(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).Child = (global::Vmomi.ImportSpecArray)fieldValue;
+      }
+      private static object Create1148() {
          return new global::Vmomi.VirtualAppImportSpec();
       }
    }

@@ -216,6 +216,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          public global::QuabeVia.PropertyPath ExtensionKey {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "extensionKey", typeof(string)); }
          }
+         public global::QuabeVia.PropertyPath Description {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "description", typeof(string)); }
+         }
       }
       public class ConfigInfoArray : global::VmomiSupport.PropertyContainer {
          public ConfigInfoArray(System.Type pt, string pp) : base(pt, pp) {

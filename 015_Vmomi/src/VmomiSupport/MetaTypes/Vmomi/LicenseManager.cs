@@ -15,6 +15,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName DecodeLicense = null;
       public static readonly global::QuabeVia.MethodName UpdateLabel = null;
       public static readonly global::QuabeVia.MethodName RemoveLabel = null;
+      public static readonly global::QuabeVia.MethodName UpdateLicense = null;
       public LicenseManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -37,6 +38,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          DecodeLicense = mnp["DecodeLicense", "DecodeLicense"];
          UpdateLabel = mnp["UpdateLabel", "UpdateLabel"];
          RemoveLabel = mnp["RemoveLabel", "RemoveLabel"];
+         UpdateLicense = mnp["UpdateLicense", "UpdateLicense"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.LicenseSource Source {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.LicenseSource(this._Provider, this._Path + this._Resolver + "source"); }

@@ -5,6 +5,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Dvs {
       private static System.Type MirroredType = typeof(global::Vmomi.Dvs.DistributedVirtualSwitchManager);
       public static readonly global::QuabeVia.MethodName QuerySupportedSwitchSpec = null;
       public static readonly global::QuabeVia.MethodName CheckCompatibility = null;
+      public static readonly global::QuabeVia.MethodName QueryCompatibleHostForNewDvs = null;
+      public static readonly global::QuabeVia.MethodName QueryCompatibleHostForExistingDvs = null;
+      public static readonly global::QuabeVia.MethodName QuerySwitchByUuid = null;
       public static readonly global::QuabeVia.MethodName QueryDvsCompatibleHostSpec = null;
       public DistributedVirtualSwitchManager(System.Type pt, string pp) : base(pt, pp) {
       }
@@ -18,6 +21,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Dvs {
          global::QuabeVia.MethodNameProvider mnp = new global::QuabeVia.MethodNameProvider(MirroredType);
          QuerySupportedSwitchSpec = mnp["QuerySupportedSwitchSpec", "QuerySupportedSwitchSpec"];
          CheckCompatibility = mnp["CheckCompatibility", "CheckCompatibility"];
+         QueryCompatibleHostForNewDvs = mnp["QueryCompatibleHostForNewDvs", "QueryCompatibleHostForNewDvs"];
+         QueryCompatibleHostForExistingDvs = mnp["QueryCompatibleHostForExistingDvs", "QueryCompatibleHostForExistingDvs"];
+         QuerySwitchByUuid = mnp["QuerySwitchByUuid", "QueryDvsByUuid"];
          QueryDvsCompatibleHostSpec = mnp["QueryDvsCompatibleHostSpec", "QueryDvsCompatibleHostSpec"];
       }
       public class HostContainer : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {

@@ -26,6 +26,12 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
       public global::QuabeVia.PropertyPath VStorageSupport {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "vStorageSupport", typeof(string)); }
       }
+      public global::QuabeVia.PropertyPath LunType {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "lunType", typeof(string)); }
+      }
+      public global::QuabeVia.PropertyPath OperationalState {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "operationalState", typeof(global::QuabeVia.StringArray)); }
+      }
       public class Capabilities : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.Host.ScsiLun.Capabilities);
          public Capabilities(System.Type pt, string pp) : base(pt, pp) {

@@ -153,6 +153,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Host {
          public global::VmomiSupport.MetaTypes.Vmomi.Host.NetworkPolicy Policy {
             get { return new global::VmomiSupport.MetaTypes.Vmomi.Host.NetworkPolicy(this._Provider, this._Path + this._Resolver + "policy"); }
          }
+         public global::QuabeVia.PropertyPath Mtu {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "mtu", typeof(int?)); }
+         }
       }
       public class SpecificationArray : global::VmomiSupport.PropertyContainer {
          public SpecificationArray(System.Type pt, string pp) : base(pt, pp) {

@@ -1,0 +1,17 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Event {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class HostComplianceCheckedEvent : global::Vmomi.Event.Event {
+      public static new global::Vmomi.Event.HostComplianceCheckedEvent NewInstance() {
+         return (global::Vmomi.Event.HostComplianceCheckedEvent)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Event.HostComplianceCheckedEvent));
+      }
+      protected global::Vmomi.Event.ProfileEventArgument mProfile;
+      [global::QuabeVia.FilteredAsAttribute("profile")]
+      public global::Vmomi.Event.ProfileEventArgument Profile {
+         get { return this.mProfile; }
+         set { this.mProfile = value; }
+      }
+   }
+}

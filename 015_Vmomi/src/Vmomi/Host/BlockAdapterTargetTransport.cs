@@ -1,0 +1,11 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Host {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class BlockAdapterTargetTransport : global::Vmomi.Host.TargetTransport {
+      public static new global::Vmomi.Host.BlockAdapterTargetTransport NewInstance() {
+         return (global::Vmomi.Host.BlockAdapterTargetTransport)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Host.BlockAdapterTargetTransport));
+      }
+   }
+}

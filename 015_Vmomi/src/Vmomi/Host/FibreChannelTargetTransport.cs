@@ -1,0 +1,23 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Host {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class FibreChannelTargetTransport : global::Vmomi.Host.TargetTransport {
+      public static new global::Vmomi.Host.FibreChannelTargetTransport NewInstance() {
+         return (global::Vmomi.Host.FibreChannelTargetTransport)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Host.FibreChannelTargetTransport));
+      }
+      protected long mPortWorldWideName;
+      protected long mNodeWorldWideName;
+      [global::QuabeVia.FilteredAsAttribute("portWorldWideName")]
+      public long PortWorldWideName {
+         get { return this.mPortWorldWideName; }
+         set { this.mPortWorldWideName = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("nodeWorldWideName")]
+      public long NodeWorldWideName {
+         get { return this.mNodeWorldWideName; }
+         set { this.mNodeWorldWideName = value; }
+      }
+   }
+}

@@ -1,0 +1,28 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Cluster {
+   public class HostRecommendation : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
+      private static System.Type MirroredType = typeof(global::Vmomi.Cluster.HostRecommendation);
+      public HostRecommendation(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Cluster.HostRecommendation PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Cluster.HostRecommendation(MirroredType, ""); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.HostSystem Host {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.HostSystem(this._Provider, this._Path + this._Resolver + "host"); }
+      }
+      public global::QuabeVia.PropertyPath Rating {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "rating", typeof(int)); }
+      }
+   }
+   public class HostRecommendationArray : global::VmomiSupport.PropertyContainer {
+      public HostRecommendationArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}
