@@ -7,6 +7,7 @@ using EvteTo.CustomControls;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Controls;
 using System.Threading;
 

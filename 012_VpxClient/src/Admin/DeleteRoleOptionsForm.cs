@@ -6,6 +6,7 @@ using System.Collections;
 using Vim = Vmomi;
 
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 using VpxClientCommon.Util;
 

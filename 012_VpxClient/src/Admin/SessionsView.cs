@@ -11,6 +11,7 @@ using PropertyCollector = Vmomi.Core.PropertyCollector;
 using VpxClientGraphics;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using Vmomi;
 using Vmomi.Core;
 using VmomiSupport;

@@ -8,6 +8,7 @@ using Vmomi.View;
 using Vmomi.Vm;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon.Util;
 
 namespace VpxClient.Cluster {

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using QuabeVia;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Client.Common.Util;

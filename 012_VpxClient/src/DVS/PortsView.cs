@@ -6,6 +6,7 @@ using VpxClientCommon.Util;
 using VpxClient.Connection;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using VpxClient.HostConfig;
 using EvteTo.CustomControls;

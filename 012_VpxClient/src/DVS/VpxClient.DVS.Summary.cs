@@ -10,6 +10,7 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.HostConfig;
 using VpxClient.NetworkPassthrough;
 using VpxClientCommon.Util;

@@ -9,6 +9,7 @@ using VpxClient.Client.Ui.Framework;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Service;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using VmomiSupport;

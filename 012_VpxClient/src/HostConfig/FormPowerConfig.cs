@@ -4,6 +4,7 @@ using System.Windows.Forms;
 using QuabeVia;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.HostConfig

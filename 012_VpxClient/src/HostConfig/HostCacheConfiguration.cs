@@ -10,6 +10,7 @@ using VirtualInfrastructure.UI.Trees;
 using VpxClient.Common;
 using VpxClient.Common.Properties;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.HostConfig.SwapToSSD;
 using VpxClientCommon;
 using VpxClientCommon.Util;

@@ -10,6 +10,7 @@ using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Services;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Licensing;
 using VpxClientCommon;

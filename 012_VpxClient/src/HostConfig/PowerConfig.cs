@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.HostConfig;
 
 using VirtualInfrastructure = global::QuabeVia;

@@ -6,6 +6,7 @@ using PC = Vmomi.Core.PropertyCollector;
 using VmomiSupport;
 using V = QuabeVia;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using System.Drawing;
 

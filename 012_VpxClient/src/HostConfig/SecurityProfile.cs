@@ -13,6 +13,7 @@ using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Widgets;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VmomiSupport;
 
 namespace VpxClient.HostConfig

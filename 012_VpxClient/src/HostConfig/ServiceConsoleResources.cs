@@ -7,6 +7,7 @@ using System.Windows.Forms;
 
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using Vmomi;
 using Vmomi.Host;
 using VmomiSupport;

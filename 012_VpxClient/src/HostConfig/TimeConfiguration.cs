@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using EvteTo.Vim.Ui.Framework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using Vmomi.Core;
 using Vmomi.Host;

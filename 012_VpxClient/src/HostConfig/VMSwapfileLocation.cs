@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.VMMigration;
 using VpxClientCommon.Util;
 using QuabeVia;

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using System.Xml;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;

@@ -27,6 +27,7 @@ using VpxClient.ImageCustomization;
 using VpxClient.Common.Commands;
 using VpxClient.TaskScheduler.ResourceSettings;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon.Util;
 using QuabeVia.Utils;
 using EvteTo.Vim.Ui.Framework;

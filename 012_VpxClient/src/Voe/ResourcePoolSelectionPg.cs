@@ -9,6 +9,7 @@ using VmomiSupport;
 using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.VMMigration;
 using VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;

@@ -9,6 +9,7 @@ using VpxClientCommon;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using QuabeVia;
 using EvteTo.CustomControls;
 using VpxClient.Alarm.Action.Configuration;

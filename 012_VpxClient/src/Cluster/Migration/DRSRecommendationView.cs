@@ -8,6 +8,7 @@ using VpxClient.Cluster.ClusterProperties.DAS;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using EvteTo.CustomControls;
 using VpxClientCommon;
 using VpxClientCommon.Util;

@@ -17,6 +17,7 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
 using VpxClient.Common.UICommands;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.HostConfig;
 
 using VpxClientCommon.Util;

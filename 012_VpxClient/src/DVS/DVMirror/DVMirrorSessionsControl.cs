@@ -15,6 +15,7 @@ using Vmomi.Dvs;
 using VpxClient.Common.Actions;
 using VpxClient.ViClientCommon.Preferences;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS.DVMirror {
    /// <summary>

@@ -9,6 +9,7 @@ using QuabeVia;
 using QuabeVia.Utils;
 using EvteTo.CustomControls;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.DVS.DVSWizard.Data;
 using VpxClient.DVS.DVSWizard.Engine;
 using VpxClient.DVS.Localization;

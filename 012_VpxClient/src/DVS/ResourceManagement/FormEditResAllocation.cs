@@ -7,6 +7,7 @@ using Vmomi.Dvs;
 using Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon.Util;
 using QuabeVia.Utils;
 

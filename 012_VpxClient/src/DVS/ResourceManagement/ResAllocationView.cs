@@ -9,6 +9,7 @@ using VpxClientCommon.Util;
 using VpxClient.DVS.DVSWizard.Command;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.DVS.ResourceManagement.Commands;
 
 namespace VpxClient.DVS.ResourceManagement

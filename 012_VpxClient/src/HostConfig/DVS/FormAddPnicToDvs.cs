@@ -10,6 +10,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Exceptions;
 using Vmomi;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 using Vmomi.Host;
 using VpxClient.HostConfig.EthernetVSwitches;

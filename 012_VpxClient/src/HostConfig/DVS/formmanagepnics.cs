@@ -6,6 +6,7 @@ using System.Threading;
 
 using VpxClient.Common.DataService;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Graphics;
 using VpxClient.Common.Network;

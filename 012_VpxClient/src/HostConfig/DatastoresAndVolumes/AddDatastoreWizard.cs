@@ -11,6 +11,7 @@ using VpxClientCommon.WizardFramework;
 using Vim = Vmomi;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 
 public class AddDatastoreWizard : TocWizard {

@@ -8,6 +8,7 @@ using QuabeVia;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.DatastoreViews;
 using VpxClientCommon;
 using VpxClientCommon.DatastoreBrowserClient;

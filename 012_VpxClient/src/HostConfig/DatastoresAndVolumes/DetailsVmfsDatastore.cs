@@ -2,6 +2,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
 
    using VpxClient.Common;
    using VpxClient.Common.Util;
+   using Helper = VpxClient.Common.Util.Helper;
    using VpxClient.Common.Localization;
    using VpxClient.StoragePBM.StorageCapabilies;
    using VpxClient.StoragePBM;

@@ -4,6 +4,7 @@ using System.Collections;
 using VpxClientCommon.WizardFramework;
 using Vmomi.Host;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.UIFramework;
 using VpxClientCommon.Util;
 using QuabeVia;

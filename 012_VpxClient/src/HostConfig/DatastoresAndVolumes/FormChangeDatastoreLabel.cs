@@ -6,6 +6,7 @@ using QuabeVia;
 using VpxClient.Common;
 using VpxClient.Common.SearchData;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 

@@ -14,6 +14,7 @@ using QuabeVia;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes

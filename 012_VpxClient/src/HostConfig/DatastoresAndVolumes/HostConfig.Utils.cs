@@ -15,6 +15,7 @@ using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.ViUtils;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using VpxClientLib;

@@ -13,6 +13,7 @@ using Vmomi;
 using Vmomi.Host;
 using EvteTo.CustomControls.Util;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClients = VpxClient;
 using VpxClientCommon;
 using VpxClientCommon.Util;

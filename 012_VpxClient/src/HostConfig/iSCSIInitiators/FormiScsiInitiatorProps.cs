@@ -9,6 +9,7 @@ using VmomiSupport;
 using PropertyCollector = Vmomi.Core.PropertyCollector;
 
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClientCommon.Util;

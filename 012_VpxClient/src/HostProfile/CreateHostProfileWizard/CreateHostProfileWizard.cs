@@ -8,6 +8,7 @@ using QuabeVia;
 using VpxClient.Common.Localization;
 using Vmomi.Scheduler;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VmomiSupport;
 
 namespace VpxClient.HostProfile.CreateHostProfileWizard

@@ -12,6 +12,7 @@ using VmomiMeta = VmomiSupport.MetaTypes.Vmomi;
 using VpxClient.Common.Integration;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.UiCommands;
 using VpxClientCommon.Util;
 using VpxClientCommon.Widgets.Common.StatusCursor;

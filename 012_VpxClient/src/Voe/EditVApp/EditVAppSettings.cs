@@ -6,6 +6,7 @@ using VApp = Vmomi.VApp;
 using VmomiSupport;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab;
 using VpxClientCommon.Util;
 using VpxClientCommon.VIL;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using Vmomi.VApp;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Ovf;
 using VpxClientCommon.Util;
 

@@ -4,6 +4,7 @@ using QuabeVia;
 using VirtualInfrastructure.Forms.VC;
 using EvteTo.Vim;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Ovf;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;

@@ -12,6 +12,7 @@ using Vmomi.Alarm;
 using Vmomi.Event;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 

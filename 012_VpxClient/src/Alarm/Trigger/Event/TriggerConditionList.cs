@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using static Vmomi.Alarm.EventAlarmExpression;

@@ -7,6 +7,7 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClient.Alarm.Configuration;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 using EvteTo.CustomControls;
 using VpxClient;

@@ -3,6 +3,7 @@ using System.Collections.Specialized;
 using System.Windows.Forms;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon.Util;
 using EvteTo.CustomControls;
 

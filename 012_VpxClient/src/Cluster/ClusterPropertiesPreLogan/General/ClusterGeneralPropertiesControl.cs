@@ -7,6 +7,7 @@ using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 using VpxClient.Cluster.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon.Util;
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.General

@@ -14,6 +14,7 @@ using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Logging;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 using VpxClientGraphics;
 

@@ -9,6 +9,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Cluster.ClusterProperties.DRS.Groups;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
 {

@@ -6,6 +6,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common;
 
 namespace VpxClient.Ovf.OvfConsumer.vService.UI.AddDependency {
