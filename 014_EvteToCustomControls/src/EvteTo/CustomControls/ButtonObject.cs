@@ -104,6 +104,34 @@ namespace EvteTo.CustomControls
       /// <summary>
       /// Shows image index of the images while in state (0 normal, 1 pressed).
       /// </summary>
+      /// <summary>
+      /// Adds the m_imageCount images of the strip, with its transparent colour left out.
+      /// </summary>
+      public void AddImage(ImageEx strip)
+      {
+         if (strip == null || strip.m_image == null || strip.m_imageCount <= 0)
+         {
+            return;
+         }
+         int width = strip.m_image.Width / strip.m_imageCount;
+         int height = strip.m_image.Height;
+         if (width <= 0 || height <= 0)
+         {
+            return;
+         }
+         mSize = new Size(width, height);
+         Bitmap bitmap = new Bitmap(strip.m_image);
+         for (int i = 0; i < strip.m_imageCount; i++)
+         {
+            Bitmap image = bitmap.Clone(new Rectangle(i * width, 0, width, height), bitmap.PixelFormat);
+            if (strip.m_transparentColor != Color.Empty)
+            {
+               image.MakeTransparent(strip.m_transparentColor);
+            }
+            mImages.Add(image);
+         }
+      }
+
       public void SetImageIndex(int state, int index)
       {
          if (state >= 0 && state < mStateImage.Length)

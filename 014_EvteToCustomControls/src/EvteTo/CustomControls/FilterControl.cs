@@ -27,6 +27,22 @@ namespace EvteTo.CustomControls
       /// </summary>
       public event FilterControlHide HideControl;
 
+      /// <summary>
+      /// The list's hierarchy filter changed; text tells what the list now shows.
+      /// </summary>
+      public event VpxClientCommon.ListHierarchyChanged HierarchyChanged;
+
+      /// <summary>
+      /// Raises HierarchyChanged with the text that tells what the list now shows.
+      /// </summary>
+      protected virtual void OnHierarchyChanged(string text)
+      {
+         if (HierarchyChanged != null)
+         {
+            HierarchyChanged(this, text);
+         }
+      }
+
       public FilterControl(ListViewEx list)
       {
          mList = list;

@@ -15,6 +15,10 @@ namespace EvteTo.CustomControls
       private string mLabel;
       private bool mCancelEdit;
 
+      public LabelEditEventArgsEx()
+      {
+      }
+
       public LabelEditEventArgsEx(ListViewItem item, ListViewItem.ListViewSubItem subItem, string label, object tag)
       {
          mItem = item;

@@ -64,6 +64,17 @@ namespace EvteTo.CustomControls
       public event ListViewEditEventHandler BeginEdit;
       public event ListViewEditEventHandler EndEdit;
       public event ListViewEditEventHandler AfterEndEdit;
+
+      /// <summary>
+      /// Raised with the text typed before the edit ends; a handler sets CancelEdit to refuse it.
+      /// </summary>
+      public event ListViewEditEventHandler ValidateEditValue;
+
+      /// <summary>
+      /// The horizontal scroll bar came or went (the columns became wider or narrower than the
+      /// list).
+      /// </summary>
+      public event HScrollBarVisibleChangedEventHandler HScrollBarVisibleChanged;
       public event BeforeInlineEditHintEventHandler BeforeInlineEditHint;
       public event BeforeInlineEditHintTypeEventHandler BeforeInlineEditHintType;
       public event CBSelectedChangedCommitedEventHandler CBSelectedChangedCommited;
@@ -443,6 +454,31 @@ namespace EvteTo.CustomControls
          {
             DoAutoSizeLastCol();
          }
+         CheckHScrollBarVisible();
+      }
+
+      private bool mHScrollBarVisible;
+
+      /// <summary>
+      /// Raises HScrollBarVisibleChanged when the columns' total width passes the list's width
+      /// either way (the horizontal scroll bar comes or goes).
+      /// </summary>
+      private void CheckHScrollBarVisible()
+      {
+         int used = 0;
+         foreach (ColumnHeader column in Columns)
+         {
+            used += column.Width;
+         }
+         bool visible = View == View.Details && Columns.Count > 0 && used > ClientSize.Width;
+         if (visible != mHScrollBarVisible)
+         {
+            mHScrollBarVisible = visible;
+            if (HScrollBarVisibleChanged != null)
+            {
+               HScrollBarVisibleChanged();
+            }
+         }
       }
 
       #endregion
@@ -455,6 +491,14 @@ namespace EvteTo.CustomControls
       public ItemInfo RootItemInfo
       {
          get { return mRootItemInfo; }
+      }
+
+      /// <summary>
+      /// The row data of a new row of this list for the caller's object tag.
+      /// </summary>
+      public ItemInfo CreateItemInfo(object tag)
+      {
+         return new ItemInfo(tag);
       }
 
       private static ItemInfo GetItemInfo(ListViewItem item)
@@ -525,6 +569,11 @@ namespace EvteTo.CustomControls
       /// Puts a text cell in column col of item; tag is the cell's own object (editing passes it
       /// on). A cell of a link column is a LinkObject.
       /// </summary>
+      public TextObject AddTextSubItem(ListViewItem item, object tag, int col)
+      {
+         return AddTextSubItem(item, tag, col, string.Empty);
+      }
+
       public TextObject AddTextSubItem(ListViewItem item, object tag, int col, string text)
       {
          TextObject obj = CreateTextObject(col, text);
@@ -1990,7 +2039,7 @@ namespace EvteTo.CustomControls
          Rectangle bounds = GetSubItemBounds(item, col);
          if (type == TextBoxType.ComboBox && list != null && list.Count > 0)
          {
-            ComboBox combo = new ComboBox();
+            ComboBox combo = new ComboBoxEx();
             combo.DropDownStyle = ComboBoxStyle.DropDownList;
             foreach (string entry in list)
             {
@@ -2056,6 +2105,14 @@ namespace EvteTo.CustomControls
       {
          ListViewItem.ListViewSubItem subItem = m_textBoxIndex >= 0 && m_textBoxIndex < item.SubItems.Count ? item.SubItems[m_textBoxIndex] : null;
          LabelEditEventArgsEx e = new LabelEditEventArgsEx(item, subItem, text, tag);
+         if (ValidateEditValue != null)
+         {
+            ValidateEditValue(this, e);
+            if (e.CancelEdit)
+            {
+               return false;
+            }
+         }
          if (EndEdit != null)
          {
             EndEdit(this, e);
@@ -2124,7 +2181,7 @@ namespace EvteTo.CustomControls
          m_textBoxIndex = col;
          ObjectEx obj = GetObject(item, col);
          mEditTag = tag ?? (obj != null ? obj.Tag : null);
-         Commit(text, -1);
+         Commit(text, -1, null);
       }
 
       private void OnEditorKeyDown(object sender, KeyEventArgs e)
@@ -2152,7 +2209,7 @@ namespace EvteTo.CustomControls
       {
          if (CBSelectedIndexChanged != null)
          {
-            CBSelectedIndexChanged(this);
+            CBSelectedIndexChanged(sender);
          }
          EndEditing(true);
       }
@@ -2172,7 +2229,7 @@ namespace EvteTo.CustomControls
          CloseEditor();
          if (commit && mEditItem != null)
          {
-            Commit(text, selected);
+            Commit(text, selected, combo);
          }
          ClearEditState();
       }
@@ -2199,7 +2256,7 @@ namespace EvteTo.CustomControls
          }
       }
 
-      private void Commit(string text, int comboIndex)
+      private void Commit(string text, int comboIndex, ComboBox combo)
       {
          ListViewItem item = mEditItem;
          int col = m_textBoxIndex;
@@ -2216,7 +2273,7 @@ namespace EvteTo.CustomControls
             CBSelectedChangedCommitedEventArgsEx cb = new CBSelectedChangedCommitedEventArgsEx(item, subItem, text, tag);
             if (CBSelectedChangedCommited != null)
             {
-               CBSelectedChangedCommited(this, cb);
+               CBSelectedChangedCommited(combo, cb);
             }
             if (cb.CancelEdit)
             {
@@ -2790,6 +2847,7 @@ namespace EvteTo.CustomControls
       protected override void OnColumnWidthChanged(ColumnWidthChangedEventArgs e)
       {
          base.OnColumnWidthChanged(e);
+         CheckHScrollBarVisible();
          if (SavePropWhenModified && IsHandleCreated && !mSavingWidths)
          {
             mSavingWidths = true;

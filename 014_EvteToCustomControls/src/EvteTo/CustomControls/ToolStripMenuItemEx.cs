@@ -21,6 +21,11 @@ namespace EvteTo.CustomControls
       {
       }
 
+      public ToolStripMenuItemEx(string text, System.EventHandler onClick)
+         : base(text, null, onClick)
+      {
+      }
+
       public ToolStripMenuItemEx(string text, System.Drawing.Image image)
          : base(text, image)
       {
