@@ -11,7 +11,6 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.SearchCommon;
 using VpxClient.Common.Util;
 using VpxClient.Statistics;
 using VpxClientCommon;
@@ -22,6 +21,7 @@ using Vmomi;
 using Vmomi.Core;
 using static Vmomi.Core.PropertyCollector;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient {
    /// <summary>
@@ -109,7 +109,7 @@ namespace VpxClient {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ResourceSummary));
          this.mCommandList = new EvteTo.CustomControls.CommandList();
          this.mLeftPlaceHolderTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-         this.mGeneralSlidePanel = new global::VpxClient.Common.Controls.SlidePanel();
+         this.mGeneralSlidePanel = new global::SlidePanel();
          this.mGeneralPlaceHolderPanel = new System.Windows.Forms.Panel();
          this.mGeneralAlarmActionsPanel = new System.Windows.Forms.Panel();
          this.mAlarmActionsLabel = new System.Windows.Forms.Label();
@@ -129,7 +129,7 @@ namespace VpxClient {
          this.mNumVMs = new System.Windows.Forms.Label();
          this.mNumRunningVMsLabel = new System.Windows.Forms.Label();
          this.mMemoryPanel = new global::VpxClient.Statistics.ResourcePanel();
-         this.mCmdSlidePanel = new global::VpxClient.Common.Controls.SlidePanel();
+         this.mCmdSlidePanel = new global::SlidePanel();
          this.mCPUPanel = new global::VpxClient.Statistics.ResourcePanel();
          this.mLeftPlaceHolderTableLayoutPanel.SuspendLayout();
          this.mGeneralSlidePanel.SuspendLayout();
