@@ -10,6 +10,7 @@ using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Admin
 {

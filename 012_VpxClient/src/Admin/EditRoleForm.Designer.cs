@@ -51,7 +51,7 @@ namespace VpxClient.Admin
       }//EditRoleForm
 
 
-      public void Init( VimClient.VmomiSupport.Service service )
+      public void Init( VmomiSupport.Service service )
       {
          mService = service;
          this.rolePrivilegeControl.Init( service );

@@ -7,9 +7,7 @@ using System.Net;
 using System.ComponentModel;
 using System.Net.Security;
 
-using VpxClient.Common.Service;
 using VpxClient.Common;
-using VpxClientCommon.Account;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 

@@ -16,6 +16,7 @@ using Vmomi.Core;
 using VmomiSupport;
 using QuabeVia.Utils;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Admin
 {

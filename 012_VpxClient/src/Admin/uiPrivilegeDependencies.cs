@@ -1,5 +1,6 @@
 using System.Collections;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Admin
 {

@@ -7,7 +7,6 @@ using System.Text;
 using QuabeVia;
 using QuabeVia.Utils;
 
-using VpxClientCommon.SearchFilter;
 
 using VpxClient.Alarm.Configuration;
 using VpxClient.Alarm.Trigger;
@@ -16,6 +15,7 @@ using VpxClient.Common;
 
 using VmomiSupport;
 using MetaTypes = VmomiSupport.MetaTypes;
+using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.Alarm
 {

@@ -9,17 +9,14 @@ using System.Drawing;
 
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UI;
 using VpxClientCommon.Util;
 
-using VirtualInfrastructure.MetaData;
 
 using VmomiSupport;
 using QuabeVia;
 
 using EvteTo.CustomControls;
 using EvteTo.SearchControls.Common;
-using EvteTo.SearchControls.Common.UI;
 using EvteTo.SearchControls.Configuration;
 using EvteTo.SearchControls.Results;
 

@@ -8,11 +8,9 @@ using QuabeVia;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 
-using VI;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using VpxClient.Common;
-using VpxClient.Common.Form;
 
 using VpxClient.Common.Localization;
 

@@ -12,7 +12,6 @@ using VmomiSupport.Inventory;
 
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using VpxClient.Common.UI.Components.DialogSupport;
 
 using VpxClient.GettingStarted;
 

@@ -11,7 +11,6 @@ using VmomiSupport.Inventory;
 
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using VpxClient.Common.UI.Components.DialogSupport;
 
 using VpxClient.GettingStarted;
 

@@ -5,6 +5,7 @@ using VmomiSupport;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.GettingStarted
 {

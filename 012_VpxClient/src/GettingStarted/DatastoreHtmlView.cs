@@ -9,7 +9,6 @@ using VpxClient;
 using VpxClient.GettingStarted;
 
 using VpxClientCommon;
-using VpxClientCommon.DatastoreBrowserClient;
 
 using Vmomi;
 using VmomiSupport;
@@ -17,15 +16,13 @@ using VmomiSupport.Inventory;
 
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Groups.Library.Defs;
-using VpxClient.Common.Ui;
 using VpxClient.Common.Util;
-using VpxClient.Common.UI.Components.DialogSupport;
 
 using EvteTo.CustomControls;
 using VpxClientGraphics;
 
 using EvteTo.Vim.Ui.Framework;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.GettingStarted
 {

@@ -3,13 +3,12 @@ using System.Windows.Forms;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure.ManagedObjectExtension;
 
 using VpxClientCommon;
 using VpxClientCommon.Util;
 
 using VpxClient.Common;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 

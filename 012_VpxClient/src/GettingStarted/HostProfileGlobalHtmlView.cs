@@ -9,7 +9,6 @@ using VmomiSupport.Inventory;
 
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using VpxClient.Common.UI.Components.DialogSupport;
 
 using VpxClient.GettingStarted;
 using VpxClient.HostProfile;
@@ -19,6 +18,7 @@ using VpxClientCommon;
 using EvteTo.CustomControls;
 
 using EvteTo.Vim.Ui.Framework;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.GettingStarted
 {

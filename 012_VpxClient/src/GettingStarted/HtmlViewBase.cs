@@ -24,9 +24,6 @@ using VpxClient;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
-using VpxClient.Drs;
-using VpxClient.Common.Ui.Layout;
-using VpxClient.Extensibility;
 
 using EvteTo.CustomControls;
 using EvteTo.Vim;

@@ -12,6 +12,7 @@ using VimCmd = VpxClient.Common.UiCommands;
 using VpxClient.Common;
 using VmomiFilter = Vmomi.Core.PropertyCollector;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.GettingStarted
 {

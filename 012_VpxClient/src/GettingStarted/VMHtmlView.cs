@@ -14,6 +14,7 @@ using VimCmd = VpxClient.Common.UiCommands;
 using System.Diagnostics.CodeAnalysis;
 using VmomiFilter = Vmomi.Core.PropertyCollector;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.GettingStarted
 {

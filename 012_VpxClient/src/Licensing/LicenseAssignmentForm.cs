@@ -171,7 +171,7 @@ namespace VpxClient.Licensing
             {
                // Stops a second click from starting another commit while this one is in flight.
                mBtnOk.Enabled = false;
-               mLicenseEditor.CommitAsync(CommitOptions.Save, delegate(System.Collections.Generic.IList<LicenseEditorFault> faults)
+               mLicenseEditor.CommitAsync(CommitOptions.CommitNewLicenses | CommitOptions.CommitAssignments, delegate(System.Collections.Generic.IList<LicenseEditorFault> faults)
                {
                   if (faults.Count > 0)
                   {
@@ -187,7 +187,7 @@ namespace VpxClient.Licensing
                         // The label is committed as a separate step, only after the key saved
                         // successfully. If the label fails, the key stays saved, so the dialog
                         // still returns OK.
-                        mLicenseEditor.CommitAsync(CommitOptions.Label, delegate(System.Collections.Generic.IList<LicenseEditorFault> changeLabelFaults)
+                        mLicenseEditor.CommitAsync(CommitOptions.CommitLicenseLabelUpdates, delegate(System.Collections.Generic.IList<LicenseEditorFault> changeLabelFaults)
                         {
                            if (changeLabelFaults.Count > 0)
                            {

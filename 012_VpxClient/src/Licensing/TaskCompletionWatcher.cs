@@ -1,9 +1,5 @@
 using System;
-using VpxClient.Common.Graphics;
-using VpxClient.Common.Interaction;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UpdateApplication;
-using VpxClient.Common.UpdateApplication.Remote;
 
 namespace VpxClient.Licensing {
     /// <summary>

@@ -11,7 +11,6 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
 using EvteTo.Vim.Ui.Framework;
-using VpxClient.License.Utils;
 using System.Net;
 using System.Collections;
 using VpxClient.Licensing.InMemoryModel;

@@ -7,8 +7,6 @@ namespace VpxClient.Performance {
     using EvteTo.CustomControls;
     using VpxClient.Common.Util;
     using VpxClient.Common.Localization;
-    using VpxClient.Common.Interaction;
-    using VpxClientCommon.Localization;
     using VpxClientCommon.Util;
     using QuabeVia;
     using QuabeVia.Utils;

@@ -10,7 +10,6 @@ using VpxClientCommon.Util;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClient.Common.Localization;
-using VpxClient.Mvc.Util;
 
 namespace VpxClient.Performance {
    public class MetricChart : UserControl {

@@ -13,7 +13,6 @@ using VmomiSupport;
 using Vmomi;
 
 using VpxClientCommon;
-using VpxClientCommon.VeplugUtil;
 
 namespace VpxClient.Performance
 {

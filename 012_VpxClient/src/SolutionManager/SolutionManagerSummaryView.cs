@@ -128,7 +128,7 @@ namespace VpxClient.SolutionManager {
 
       private void InitializeComponent() {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SolutionManagerSummaryView));
-         this.mGeneralSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mGeneralSlidePanel = new EvteTo.CustomControls.SlidePanel();
          this.mGeneralTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
          this.mInstalledSolutionsStaticLabel = new System.Windows.Forms.Label();
          this.mInstalledSolutionsLabel = new System.Windows.Forms.Label();
@@ -298,7 +298,7 @@ namespace VpxClient.SolutionManager {
       #region UI elements
 
       private System.ComponentModel.IContainer components;
-      private VpxClient.Common.Controls.SlidePanel mGeneralSlidePanel;
+      private EvteTo.CustomControls.SlidePanel mGeneralSlidePanel;
       private System.Windows.Forms.TableLayoutPanel mGeneralTableLayoutPanel;
       private System.Windows.Forms.Label mInstalledSolutionsStaticLabel;
       private System.Windows.Forms.Label mInstalledSolutionsLabel;

@@ -4,16 +4,10 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Threading;
 using VpxClientCommon.Util;
-using VpxClient.Common.Globals;
-using VpxClient.Common.Has;
+using static VpxClient.Common.Globals;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Config;
-using VpxClient.Common.Interfaces;
 using VpxClient.Common.Controls;
-using VpxClient.Common.App;
 using VpxClient.Common.Util;
-using HAVm = VpxClient.Common.Has.Vm;
-using Provider = VpxClientCommon.Util.Provider;
 using EvteTo.CustomControls;
 
 namespace VpxClient.SolutionManager

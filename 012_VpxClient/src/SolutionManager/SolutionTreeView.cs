@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Drawing;
 using VirtualInfrastructure = global::QuabeVia;
-using VpxClientCommon = VpxClient.Common;
 
 namespace VpxClient.SolutionManager
 {

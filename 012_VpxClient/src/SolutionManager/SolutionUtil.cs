@@ -10,7 +10,6 @@ using VmomiSupport;
 using VpxClient.Common;
 using VpxClient.Plugins;
 
-using Vpx = Vpxlib.Dynamic;
 
 #endregion
 

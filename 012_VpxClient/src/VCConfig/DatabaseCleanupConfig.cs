@@ -1,12 +1,7 @@
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClient.Connect.CoreAPI;
 
-using VpxClient.Common.Model;
-using MessageBox = VpxClient.Common.Util.JocMessageBox;
-using Message = VpxClient.Common.Localization.Message;
-using VmomiType = VpxClient.Common.Model.VmomiType;
 using VimApi = Vmomi;
 
 namespace VpxClient.VCConfig

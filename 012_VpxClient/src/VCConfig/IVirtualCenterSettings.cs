@@ -3,8 +3,6 @@ namespace VpxClient.VCConfig
    using System;
    using VpxClient.Common.ControlBinding;
    using QuabeVia;
-   using VpxClient.VMMigration;
-   using VpxClient.VMConfig;
    using EvteTo.Vim.Ui.Framework;
 
    /// <summary>

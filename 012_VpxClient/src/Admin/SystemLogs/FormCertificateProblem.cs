@@ -9,11 +9,9 @@ using System.Security.Cryptography.X509Certificates;
 
 using EvteTo.CustomControls;
 
-using VpxClient.Common.Events;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 
-using VpxClientCommon.GuiDefs;
 using VpxClientCommon.Util;
 
 namespace VpxClient.Admin.SystemLogs

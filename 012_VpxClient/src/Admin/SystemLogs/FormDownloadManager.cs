@@ -8,10 +8,8 @@ using System.Drawing;
 using EvteTo.CustomControls;
 
 using VpxClient.Common;
-using VpxClient.Common.CfgGlobal;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClient.Common.Widgets;
 
 
 using VpxResource = VpxClient.Common.Localization.Resource;

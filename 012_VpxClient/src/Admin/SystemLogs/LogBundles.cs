@@ -11,7 +11,6 @@ using VmomiSupport;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using EvteTo.VpxExtensions;
 
 namespace VpxClient.Admin.SystemLogs
 {

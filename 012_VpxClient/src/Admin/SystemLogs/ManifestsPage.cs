@@ -9,7 +9,6 @@ using VpxClientCommon.Util;
 using VirtualInfrastructure = QuabeVia;
 using ResourceStrings = VpxClient.Common.Localization;
 
-using MsgSettings = VpxClientCommon.MessageSettings;
 using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.Admin.SystemLogs

@@ -16,6 +16,7 @@ using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Alarm.Action
 {

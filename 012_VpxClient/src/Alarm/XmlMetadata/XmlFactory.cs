@@ -40,7 +40,7 @@ namespace VpxClient.Alarm.XmlMetadata
       {
       }
 
-      public override Configuration.AlarmConfiguration AlarmConfiguration
+      public Configuration.AlarmConfiguration AlarmConfiguration
       {
          get
          {

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using VpxClient.Licensing.InMemoryModel;
-using VpxClient.Licensing.Util;
+using static VpxClient.Licensing.Util;
 
 namespace VpxClient.Licensing.Controls
 {

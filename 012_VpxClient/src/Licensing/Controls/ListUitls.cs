@@ -1,6 +1,6 @@
 using System.Windows.Forms;
 using System.Drawing;
-using VpxClient.Licensing.Util;
+using static VpxClient.Licensing.Util;
 using VpxClient.Licensing.InMemoryModel;
 using EvteTo.CustomControls;
 

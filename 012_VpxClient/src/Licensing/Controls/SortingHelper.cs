@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using VpxClient.Licensing.Util;
+using static VpxClient.Licensing.Util;
 using VpxClient.Licensing.InMemoryModel;
 
 

@@ -13,10 +13,10 @@ namespace VpxClient.Licensing.InMemoryModel
    {
       Unknown = 0,
       /// <summary>
-      /// Counts a CPU package with no limit on its cores, unlike the fixed-core entries from 100
-      /// up.
+      /// Counts a CPU package with no limit on its cores; the fixed-core entries count up from it
+      /// (CpuPackage0Core has its value).
       /// </summary>
-      CpuPackageUnlimitedCore = 1,
+      CpuPackageUnlimitedCore = 100,
       CpuCore = 2,
       CpuLogic = 3,
       VM = 4,

@@ -1,7 +1,6 @@
 #region Using Directives
 
 using System.Collections.Generic;
-using mgt = EvteTo.Vim.ManagedObjectReference;
 
 #endregion
 

@@ -1,4 +1,3 @@
-using VpxClient.Common.Logging;
 
 namespace VpxClient.Licensing.InMemoryModel
 {

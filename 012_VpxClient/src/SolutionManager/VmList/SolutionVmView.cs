@@ -2,14 +2,12 @@ using System;
 using System.ComponentModel;
 using System.Collections;
 using System.Windows.Forms;
-using EvteTo.Vim.Ui.Framework.VimService;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Vim.VimServiceClient;
 using QuabeVia;
 using VpxClientCommon;
 
-using VpxClient.Common.Constants;
+using static VpxClient.Common.Constants;
 namespace VpxClient.SolutionManager.VmList {
    public class SolutionVmView : ViewData {
       public SolutionVmView() {

@@ -1404,6 +1404,18 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
+      /// Shows or hides the check box of item: a box that appears starts unchecked, a hidden one
+      /// has no state.
+      /// </summary>
+      public void ShowCheckBox(ListViewItem item, bool show)
+      {
+         if (item != null && show != (GetCheckBoxState(item) != CheckBoxState.None))
+         {
+            StoreCheckBoxState(item, show ? CheckBoxState.Unchecked : CheckBoxState.None);
+         }
+      }
+
+      /// <summary>
       /// Raises BeforeCheckBoxStateChanged; e.State is the state before the change.
       /// </summary>
       protected virtual void OnBeforeCheckBoxStateChanged(object sender, CheckBoxStateChangedEventArgs e)

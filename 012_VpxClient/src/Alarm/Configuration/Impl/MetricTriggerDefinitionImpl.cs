@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using static Vmomi.PerformanceManager;
 using Vmomi.Alarm;
-using VirtualInfrastructure.Exceptions;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.Alarm.Configuration.Impl

@@ -2,7 +2,6 @@ using System;
 using Vmomi.Alarm;
 using QuabeVia;
 using static Vmomi.Task;
-using VirtualInfrastructure.Exceptions;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.Alarm.Configuration.Impl

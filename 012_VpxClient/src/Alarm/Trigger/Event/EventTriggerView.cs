@@ -10,7 +10,6 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
 using static Vmomi.ManagedEntity;
-using VpxClient.Common.Logging;
 using EvteTo.CustomControls;
 #endregion
 

@@ -11,7 +11,6 @@ using VpxClient.Common.Util;
 using EvteTo.CustomControls;
 using VpxClient;
 using VpxClient.Common;
-using VpxClient.Common.Interfaces;
 
 
 namespace VpxClient.Alarm.Trigger.MetricState {

@@ -1,5 +1,4 @@
 using System.Collections;
-using VirtualInfrastructure.Data.Vim;
 using QuabeVia.Utils;
 using Vmomi;
 using Vmomi.Alarm;

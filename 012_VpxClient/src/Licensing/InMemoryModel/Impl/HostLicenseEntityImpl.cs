@@ -1,9 +1,8 @@
 using System;
 using Vim = Vmomi;
-using AdminSupport = VpxClientCommon.AdminSupport;
 using Util = VpxClientCommon.Util;
 using VpxDebug = VpxClient.VpxDebug;
-using VpxClient.Licensing.Util;
+using static VpxClient.Licensing.Util;
 using VmomiSupport;
 
 namespace VpxClient.Licensing.InMemoryModel.Impl
@@ -172,7 +171,7 @@ namespace VpxClient.Licensing.InMemoryModel.Impl
                return 0;
 
             default:
-                if (Util.Util.IsCostUnitPerCpuCore(costUnit))
+                if (Util.IsCostUnitPerCpuCore(costUnit))
                 {
                     // Per-core cost units are encoded as 100 plus the cores allowed per package,
                     // so the offset recovers that core count for CpuPackageUsage.

@@ -370,10 +370,10 @@ namespace VpxClient.Licensing.InMemoryModel.Impl
             // non-numeric text keeps the unit Unknown.
             if (Int32.TryParse(costUnit.Replace(CPU_PACKAGE_CORE_PREFIX, "").Replace(CPU_PACKAGE_CORE_SUFFIX,""), out num ) && num > 0)
             {
-               // The core count is stored as an offset above CpuPackageProvider, so 6 cores maps
-               // to CpuPackageProvider + 6. This relies on no other CostUnit value sitting in that
+               // The core count is stored as an offset above CpuPackageUnlimitedCore, so 6 cores maps
+               // to CpuPackageUnlimitedCore + 6. This relies on no other CostUnit value sitting in that
                // range.
-               retVal = (CostUnit)((int)CostUnit.CpuPackageProvider + num);
+               retVal = (CostUnit)((int)CostUnit.CpuPackageUnlimitedCore + num);
             }
          }
 

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using System.Text.RegularExpressions;
-using VimUiFramework.Navigator;
 using QuabeVia.Utils;
 
 namespace VpxClient.Licensing.InMemoryModel.Impl

@@ -8,8 +8,6 @@ using static Vmomi.ServiceDirectory;
 using Vmomi.View;
 using QuabeVia.Utils;
 using VmomiSupport;
-using VPX.Common.Helpers.LicensingInfo.LicenseModel;
-using VpxClient.Common.Logging;
 using HostSystem = Vmomi.HostSystem;
 using View = Vmomi.View.View;
 

@@ -1,5 +1,4 @@
 using System.Threading;
-using VpxClient.Common.Logging;
 
 namespace VpxClient.Licensing.InMemoryModel.Impl
 {

@@ -1,5 +1,4 @@
 using VpxClientCommon;
-using AdminSupport = VpxClientCommon.AdminSupport;
 using Util = VpxClientCommon.Util;
 using VmomiSupport;
 
