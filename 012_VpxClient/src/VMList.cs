@@ -769,61 +769,61 @@ namespace VpxClient
             //Secondary VM images
             if (VmHelper.IsSecondaryVm(ftRole) && summary.Runtime.FaultToleranceState == Vmomi.VirtualMachine.FaultToleranceState.starting)
             {
-                imageIndex = isSvaEntity ? VMImageIndex.Secondary_SVA : VMImageIndex.Secondary;
+                imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSecondaryRestartingSVA : VMImageIndex.VirtualMachineSecondaryRestarting;
             }            
             else if (summary.Runtime.Question != null)
             {
                 if (VmHelper.IsPrimaryVm(ftRole))
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.Primary_Question_SVA : VMImageIndex.Primary_Question;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachinePrimaryStuckSVA : VMImageIndex.VirtualMachinePrimaryStuck;
                 }
                 else
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.PoweredOn_Question_SVA : VMImageIndex.PoweredOn_Question;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineStuckSVA : VMImageIndex.VirtualMachineStuck;
                 }
             }
             
             else if (summary.Config != null && summary.Config.Template == true)
             {
-                imageIndex = isSvaEntity ? VMImageIndex.Template_SVA : VMImageIndex.Template;
+                imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineTemplateSVA : VMImageIndex.VirtualMachineTemplate;
             }
             else if (summary.Runtime.PowerState == Vmomi.VirtualMachine.PowerState.poweredOn)
             {
                 if (VmHelper.IsPrimaryVm(ftRole))
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.Primary_On_SVA : VMImageIndex.Primary_On;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachinePrimaryOnSVA : VMImageIndex.VirtualMachinePrimaryOn;
                 }
                 else if (VmHelper.IsSecondaryVm(ftRole))
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.Secondary_On_SVA : VMImageIndex.Secondary_On;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSecondaryOnSVA : VMImageIndex.VirtualMachineSecondaryOn;
                 }
                 else
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.PoweredOn_SVA : VMImageIndex.PoweredOn;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineOnSVA : VMImageIndex.VirtualMachineOn;
                 }
             }
             else if (summary.Runtime.PowerState == Vmomi.VirtualMachine.PowerState.suspended)
             {
                 if (VmHelper.IsPrimaryVm(ftRole))
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.Primary_Suspended_SVA : VMImageIndex.Primary_Suspended;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSuspendedFTSVA : VMImageIndex.VirtualMachineSuspendedFT;
                 }
                 else
                 {
-                    imageIndex = isSvaEntity ? VMImageIndex.Suspended_SVA : VMImageIndex.Suspended;
+                    imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSuspendedSVA : VMImageIndex.VirtualMachineSuspended;
                 }
             }
             else if (VmHelper.IsPrimaryVm(ftRole))
             {
-                imageIndex = isSvaEntity ? VMImageIndex.Primary_Off_SVA : VMImageIndex.Primary_Off;
+                imageIndex = isSvaEntity ? VMImageIndex.VirtualMachinePrimarySVA : VMImageIndex.VirtualMachinePrimary;
             }
             else if (VmHelper.IsSecondaryVm(ftRole))
             {
-                imageIndex = isSvaEntity ? VMImageIndex.Secondary_Off_SVA : VMImageIndex.Secondary_Off;
+                imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSecondarySVA : VMImageIndex.VirtualMachineSecondary;
             }
             else
             {
-                imageIndex = isSvaEntity ? VMImageIndex.PoweredOff_SVA : VMImageIndex.PoweredOff;
+                imageIndex = isSvaEntity ? VMImageIndex.VirtualMachineSVA : VMImageIndex.VirtualMachine;
             }
 
             return (int)imageIndex;
@@ -1695,13 +1695,13 @@ namespace VpxClient
          switch (status)
          {
             case "green":
-               return (int)VMStatusIndex.Green;
+               return (int)ToolsVersionStatusImgIndex.Green;
             case "yellow":
-               return (int)VMStatusIndex.Yellow;
+               return (int)ToolsVersionStatusImgIndex.Yellow;
             case "red":
-               return (int)VMStatusIndex.Red;
+               return (int)ToolsVersionStatusImgIndex.Red;
             default:
-               return (int)VMStatusIndex.Unknown;
+               return (int)ToolsVersionStatusImgIndex.Unknown;
          }
       }
 
@@ -1796,7 +1796,7 @@ namespace VpxClient
          menu.ShowImageMargin = false;
 
          EventHandler h = new EventHandler(MenuOnClick);
-         ToolStripMenuItemEx m = new ToolStripMenuItemEx(Resource.GetString("vpxClient.VMList.NewVM"), null, h, (int)MenuId.NewVm);
+         ToolStripMenuItemEx m = new ToolStripMenuItemEx(Resource.GetString("vpxClient.VMList.NewVM"), null, h, (int)VMMenuId.VMI_NEWVM);
          if( ManagedObject is Vmomi.ClusterComputeResource)
          {
              // a cluster object
@@ -1836,19 +1836,19 @@ namespace VpxClient
             menu.Items.Add(new ToolStripSeparator());
             m = new ToolStripMenuItemEx(
                Resource.GetString("vpxClient.Inventory.ShowVirtualMachines"),
-               null, h, (int)MenuId.ShowVMs);
+               null, h, (int)VMMenuId.VMI_SHOWVMS);
             m.Checked = (mShowing == Showing.VMs);
             menu.Items.Add(m);
 
             m = new ToolStripMenuItemEx(
                Resource.GetString("vpxClient.Inventory.ShowTemplates"),
-               null, h, (int)MenuId.ShowTemplates);
+               null, h, (int)VMMenuId.VMI_SHOWTEMPLATES);
             m.Checked = (mShowing == Showing.Templates);
             menu.Items.Add(m);
 
             m = new ToolStripMenuItemEx(
                Resource.GetString("vpxClient.Inventory.ShowVMsAndTemplates"),
-               null, h, (int)MenuId.ShowVMsAndTemplates);
+               null, h, (int)VMMenuId.VMI_SHOWVMSANDTEMPLATES);
             m.Checked = (mShowing == Showing.VMsAndTemplates);
             menu.Items.Add(m);
          }
@@ -1876,19 +1876,19 @@ namespace VpxClient
 
          switch (menuItem.Id)
          {
-            case (int)MenuId.NewVm:
+            case (int)VMMenuId.VMI_NEWVM:
                Helper.DoNewVM(ManagedObject);
                break;
 
-            case (int)MenuId.ShowVMs:
+            case (int)VMMenuId.VMI_SHOWVMS:
                SetShowing(Showing.VMs);
                break;
 
-            case (int)MenuId.ShowTemplates:
+            case (int)VMMenuId.VMI_SHOWTEMPLATES:
                SetShowing(Showing.Templates);
                break;
 
-            case (int)MenuId.ShowVMsAndTemplates:
+            case (int)VMMenuId.VMI_SHOWVMSANDTEMPLATES:
                SetShowing(Showing.VMsAndTemplates);
                break;
 
@@ -2638,7 +2638,7 @@ namespace VpxClient
             if (String.IsNullOrEmpty(prevName))
             {
                // A new row gets the powered-off icon until a summary gives the real state.
-               to.ImageIndex = (int)VMImageIndex.PoweredOff;
+               to.ImageIndex = (int)VMImageIndex.VirtualMachine;
             }
          }
       }
