@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using QuabeVia;
 using VmomiSupport.Inventory;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UiCommands.HostSystem;
 using VpxClient.Common.Util;
 using Vmomi;
 

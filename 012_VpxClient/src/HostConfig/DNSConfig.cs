@@ -13,7 +13,6 @@ using Navigator = VpxClient.Common.Util.Navigator;
 using Util = VpxClient.HostConfig.EthernetVSwitches.Util;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
-using VpxClient.Common.DataCollector;
 using VpxClient.Common;
 using MetaTypes = VmomiSupport.MetaTypes;
 
@@ -408,17 +407,17 @@ namespace VpxClient.HostConfig
       {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DNSConfig));
          this.mPropertiesLinkButton = new VpxClient.HostConfig.LinkButton();
-         this.headerLabel1 = new VpxClient.HostConfig.HeaderLabel();
-         this.headerLabel4 = new VpxClient.HostConfig.HeaderLabel();
+         this.headerLabel1 = new VpxClient.HeaderLabel();
+         this.headerLabel4 = new VpxClient.HeaderLabel();
          this.mRowName = new VpxClient.HostConfig.ConfigSummaryRow();
          this.mRowDomain = new VpxClient.HostConfig.ConfigSummaryRow();
-         this.headerLabel2 = new VpxClient.HostConfig.HeaderLabel();
+         this.headerLabel2 = new VpxClient.HeaderLabel();
          this.mRowDNS1 = new VpxClient.HostConfig.ConfigSummaryRow();
          this.mRowDNSMethod = new VpxClient.HostConfig.ConfigSummaryRow();
          this.mRowDNS2 = new VpxClient.HostConfig.ConfigSummaryRow();
-         this.headerLabel5 = new VpxClient.HostConfig.HeaderLabel();
+         this.headerLabel5 = new VpxClient.HeaderLabel();
          this.mRowVmkGatewayIPv4 = new VpxClient.HostConfig.ConfigSummaryRow();
-         this.headerLabel3 = new VpxClient.HostConfig.HeaderLabel();
+         this.headerLabel3 = new VpxClient.HeaderLabel();
          this.mLabelSearchDomains = new EvteTo.CustomControls.LabelEx();
          this.mRowConsoleGatewayIPv4 = new VpxClient.HostConfig.ConfigSummaryRow();
          this.mRowConsoleGatewayIPv6 = new VpxClient.HostConfig.ConfigSummaryRow();
@@ -440,16 +439,16 @@ namespace VpxClient.HostConfig
          // headerLabel1
          // 
          resources.ApplyResources(this.headerLabel1, "headerLabel1");
-         this.headerLabel1.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
-         this.headerLabel1.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+         this.headerLabel1.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
+         this.headerLabel1.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.headerLabel1.Closed = false;
          this.headerLabel1.Name = "headerLabel1";
          // 
          // headerLabel4
          // 
          resources.ApplyResources(this.headerLabel4, "headerLabel4");
-         this.headerLabel4.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.Line;
-         this.headerLabel4.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+         this.headerLabel4.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
+         this.headerLabel4.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.headerLabel4.Closed = false;
          this.headerLabel4.Name = "headerLabel4";
          // 
@@ -472,8 +471,8 @@ namespace VpxClient.HostConfig
          // headerLabel2
          // 
          resources.ApplyResources(this.headerLabel2, "headerLabel2");
-         this.headerLabel2.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
-         this.headerLabel2.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+         this.headerLabel2.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
+         this.headerLabel2.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.headerLabel2.Closed = false;
          this.headerLabel2.Name = "headerLabel2";
          // 
@@ -504,8 +503,8 @@ namespace VpxClient.HostConfig
          // headerLabel5
          // 
          resources.ApplyResources(this.headerLabel5, "headerLabel5");
-         this.headerLabel5.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
-         this.headerLabel5.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+         this.headerLabel5.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
+         this.headerLabel5.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.headerLabel5.Closed = false;
          this.headerLabel5.Name = "headerLabel5";
          // 
@@ -520,8 +519,8 @@ namespace VpxClient.HostConfig
          // headerLabel3
          // 
          resources.ApplyResources(this.headerLabel3, "headerLabel3");
-         this.headerLabel3.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
-         this.headerLabel3.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+         this.headerLabel3.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
+         this.headerLabel3.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.headerLabel3.Closed = false;
          this.headerLabel3.Name = "headerLabel3";
          // 

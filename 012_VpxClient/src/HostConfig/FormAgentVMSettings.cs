@@ -6,7 +6,6 @@ namespace VpxClient.HostConfig
    using System.Windows.Forms;
 
    using QuabeVia;
-	using VirtualInfrastructureUI.Local;
 	
 	using VpxClient.Common.Localization;
    using VpxClientCommon.Util;

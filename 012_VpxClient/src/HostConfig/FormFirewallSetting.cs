@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using static Vmomi.Host.Ruleset;
 using QuabeVia;
-using Vim.Security;
 using EvteTo.CustomControls;
 using EvteTo.CustomControls.Util;
 using VpxClient.Common.Localization;

@@ -6,7 +6,6 @@ using QuabeVia.Utils;
 using VpxClient.Common.Controls;
 using Vmomi.Host;
 using VpxClient.Common.Util;
-using VpxClient.Properties;
 using VpxClient.HostConfig;
 
 namespace VpxClient.HostConfig

@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using Vmomi.Host;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UI;
 
 namespace VpxClient.HostConfig
 {

@@ -2,7 +2,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
-using VpxClientCommon.Interfaces;
 using Vmomi.Host;
 using VpxClientCommon.Util;
 namespace VpxClient.HostConfig

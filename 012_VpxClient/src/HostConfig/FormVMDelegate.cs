@@ -4,8 +4,6 @@ namespace VpxClient.HostConfig
    using System.ComponentModel;
    using System.Windows.Forms;
    using EvteTo.CustomControls;
-   using EvteTo.CustomControls.Controls;
-   using EvteTo.Container.Interfaces;
    using EvteTo.Vim;
    using VpxClientCommon;
    using VpxClientCommon.Util;

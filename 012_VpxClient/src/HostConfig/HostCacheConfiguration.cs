@@ -3,12 +3,7 @@ using System.Windows.Forms;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using QuabeVia;
-using VirtualInfrastructure.UI.Framework;
-using VirtualInfrastructure.UI.MO;
-using VirtualInfrastructure.UI.Inventory;
-using VirtualInfrastructure.UI.Trees;
 using VpxClient.Common;
-using VpxClient.Common.Properties;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig.SwapToSSD;
 using VpxClientCommon;
@@ -388,8 +383,8 @@ namespace VpxClient.HostConfig {
       /// </summary>
       private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HostCacheConfiguration));
-            this.mHdrTitle = new VpxClientCommon.HeaderLabel();
-            this.mHdrSubtitle = new VpxClientCommon.HeaderLabel();
+            this.mHdrTitle = new VpxClient.HeaderLabel();
+            this.mHdrSubtitle = new VpxClient.HeaderLabel();
             this.mBtnProperties = new EvteTo.CustomControls.LinkLabelEx();
             this.mBtnRescan = new EvteTo.CustomControls.LinkLabelEx();
             this.mBtnAddStorage = new EvteTo.CustomControls.LinkLabelEx();
@@ -400,16 +395,16 @@ namespace VpxClient.HostConfig {
             // mHdrTitle
             // 
             resources.ApplyResources(this.mHdrTitle, "mHdrTitle");
-            this.mHdrTitle.BorderStyle_ = VpxClientCommon.HeaderLabel.Style.Line;
-            this.mHdrTitle.CaptionTextAlign = VpxClientCommon.HeaderLabel.TextAlign.Left;
+            this.mHdrTitle.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
+            this.mHdrTitle.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
             this.mHdrTitle.Closed = false;
             this.mHdrTitle.Name = "mHdrTitle";
             // 
             // mHdrSubtitle
             // 
             resources.ApplyResources(this.mHdrSubtitle, "mHdrSubtitle");
-            this.mHdrSubtitle.BorderStyle_ = VpxClientCommon.HeaderLabel.Style.DottedLine;
-            this.mHdrSubtitle.CaptionTextAlign = VpxClientCommon.HeaderLabel.TextAlign.Left;
+            this.mHdrSubtitle.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
+            this.mHdrSubtitle.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
             this.mHdrSubtitle.Closed = false;
             this.mHdrSubtitle.Name = "mHdrSubtitle";
             // 

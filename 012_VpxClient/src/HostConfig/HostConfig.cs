@@ -8,7 +8,6 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Services;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Licensing;

@@ -105,10 +105,10 @@ namespace VpxClient.HostConfig
       private void InitializeComponent()
       {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HostLocker));
-         this.headerLabel1 = new VpxClient.HostConfig.HeaderLabel();
+         this.headerLabel1 = new VpxClient.HeaderLabel();
          this.mReconfigureBtn = new VpxClient.HostConfig.LinkButton();
          this.mViewBtn = new VpxClient.HostConfig.LinkButton();
-         this.headerLabel2 = new VpxClient.HostConfig.HeaderLabel();
+         this.headerLabel2 = new VpxClient.HeaderLabel();
          this.mRowLocation = new VpxClient.HostConfig.ConfigSummaryRow();
          this.mRowPolicy = new VpxClient.HostConfig.ConfigSummaryRow();
          this.SuspendLayout();
@@ -116,7 +116,7 @@ namespace VpxClient.HostConfig
          // headerLabel1
          // 
          resources.ApplyResources(this.headerLabel1, "headerLabel1");
-         this.headerLabel1.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.Line;
+         this.headerLabel1.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
          this.headerLabel1.Closed = false;
          this.headerLabel1.Name = "headerLabel1";
          // 
@@ -143,7 +143,7 @@ namespace VpxClient.HostConfig
          // headerLabel2
          // 
          resources.ApplyResources(this.headerLabel2, "headerLabel2");
-         this.headerLabel2.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
+         this.headerLabel2.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
          this.headerLabel2.Closed = false;
          this.headerLabel2.Name = "headerLabel2";
          // 

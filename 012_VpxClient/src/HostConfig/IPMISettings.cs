@@ -156,11 +156,11 @@ namespace VpxClient.HostConfig
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IPMISettings));
          this.mRowMAC = new VpxClient.HostConfig.ConfigSummaryRow();
          this.mRowIP = new VpxClient.HostConfig.ConfigSummaryRow();
-         this.headerLabelPowerMngt = new VpxClient.HostConfig.HeaderLabel();
+         this.headerLabelPowerMngt = new VpxClient.HeaderLabel();
          this.mPropertiesLinkButton = new VpxClient.HostConfig.LinkButton();
          this.mRowUsername = new VpxClient.HostConfig.ConfigSummaryRow();
          this.label1 = new System.Windows.Forms.Label();
-         this.staticDividerheaderLabel = new VpxClient.HostConfig.HeaderLabel();
+         this.staticDividerheaderLabel = new VpxClient.HeaderLabel();
          this.SuspendLayout();
          // 
          // mRowMAC
@@ -182,8 +182,8 @@ namespace VpxClient.HostConfig
          // headerLabelPowerMngt
          // 
          resources.ApplyResources(this.headerLabelPowerMngt, "headerLabelPowerMngt");
-         this.headerLabelPowerMngt.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.Line;
-         this.headerLabelPowerMngt.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+         this.headerLabelPowerMngt.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
+         this.headerLabelPowerMngt.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.headerLabelPowerMngt.Closed = false;
          this.headerLabelPowerMngt.Name = "headerLabelPowerMngt";
          // 
@@ -213,9 +213,9 @@ namespace VpxClient.HostConfig
          // staticDividerheaderLabel
          // 
          resources.ApplyResources(this.staticDividerheaderLabel, "staticDividerheaderLabel");
-         this.staticDividerheaderLabel.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
+         this.staticDividerheaderLabel.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
          this.staticDividerheaderLabel.Caption = null;
-         this.staticDividerheaderLabel.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+         this.staticDividerheaderLabel.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.staticDividerheaderLabel.Closed = false;
          this.staticDividerheaderLabel.Name = "staticDividerheaderLabel";
          this.staticDividerheaderLabel.TabStop = false;

@@ -6,10 +6,7 @@ using System.Windows.Forms;
 using System.Text.RegularExpressions;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Vim.Ui.Framework.Modules;
 using VpxClient.Common.Localization;
-using VpxClient.Common.SDKWrapper;
-using VpxClient.Common.Vim; 
 using VpxClient.Common.Util; 
 using VpxClient.Licensing;
 using VpxClientCommon.Util;
@@ -890,12 +887,12 @@ namespace VpxClient.HostConfig
 			this.panelAddOnFeatures = new System.Windows.Forms.Panel();
 			this.panelHostFeatures = new System.Windows.Forms.Panel();
 			this.mAddOnsLink = new EvteTo.CustomControls.LinkLabelEx();
-			this.mAddOnsHeader = new VpxClient.HostConfig.HeaderLabel();
+			this.mAddOnsHeader = new VpxClient.HeaderLabel();
 			this.mEditEditionLink = new EvteTo.CustomControls.LinkLabelEx();
-			this.staticHostEditionHeader = new VpxClient.HostConfig.HeaderLabel();
+			this.staticHostEditionHeader = new VpxClient.HeaderLabel();
 			this.mRowLicenseSource = new VpxClient.HostConfig.ConfigSummaryRow();
-			this.staticLicenseSources = new VpxClient.HostConfig.HeaderLabel();
-			this.mLicensedFeaturesHeader = new VpxClient.HostConfig.HeaderLabel();
+			this.staticLicenseSources = new VpxClient.HeaderLabel();
+			this.mLicensedFeaturesHeader = new VpxClient.HeaderLabel();
 			this.mPanelOldLicenseView = new System.Windows.Forms.Panel();
 			this.mMainControlPanel.SuspendLayout();
 			this.mPanelOldLicenseView.SuspendLayout();
@@ -955,9 +952,9 @@ namespace VpxClient.HostConfig
 			// mAddOnsHeader
 			// 
 			resources.ApplyResources(this.mAddOnsHeader, "mAddOnsHeader");
-			this.mAddOnsHeader.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
+			this.mAddOnsHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
 			this.mAddOnsHeader.Caption = null;
-			this.mAddOnsHeader.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+			this.mAddOnsHeader.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
 			this.mAddOnsHeader.Closed = false;
 			this.mAddOnsHeader.Name = "mAddOnsHeader";
 			// 
@@ -974,9 +971,9 @@ namespace VpxClient.HostConfig
 			// staticHostEditionHeader
 			// 
 			resources.ApplyResources(this.staticHostEditionHeader, "staticHostEditionHeader");
-			this.staticHostEditionHeader.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
+			this.staticHostEditionHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
 			this.staticHostEditionHeader.Caption = null;
-			this.staticHostEditionHeader.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+			this.staticHostEditionHeader.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
 			this.staticHostEditionHeader.Closed = false;
 			this.staticHostEditionHeader.Name = "staticHostEditionHeader";
 			// 
@@ -991,18 +988,18 @@ namespace VpxClient.HostConfig
 			// staticLicenseSources
 			// 
 			resources.ApplyResources(this.staticLicenseSources, "staticLicenseSources");
-			this.staticLicenseSources.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
+			this.staticLicenseSources.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
 			this.staticLicenseSources.Caption = null;
-			this.staticLicenseSources.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+			this.staticLicenseSources.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
 			this.staticLicenseSources.Closed = false;
 			this.staticLicenseSources.Name = "staticLicenseSources";
 			// 
 			// mLicensedFeaturesHeader
 			// 
 			resources.ApplyResources(this.mLicensedFeaturesHeader, "mLicensedFeaturesHeader");
-			this.mLicensedFeaturesHeader.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.Line;
+			this.mLicensedFeaturesHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
 			this.mLicensedFeaturesHeader.Caption = null;
-			this.mLicensedFeaturesHeader.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+			this.mLicensedFeaturesHeader.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
 			this.mLicensedFeaturesHeader.Closed = false;
 			this.mLicensedFeaturesHeader.Name = "mLicensedFeaturesHeader";
 			// 

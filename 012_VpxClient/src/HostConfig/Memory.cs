@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using VirtualInfrastructure = global::QuabeVia;
 
-using VpxClient.Common.Placeholders;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 

@@ -7,7 +7,6 @@ using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
 using VirtualInfrastructure = global::QuabeVia;
-using VpxClient.Common.Misc;
 using VpxClient.HostConfig.EthernetVSwitches;
 using VpxClient.DVS;
 using VpxClient.HostConfig.DVS;

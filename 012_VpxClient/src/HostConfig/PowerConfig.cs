@@ -268,10 +268,10 @@ namespace VpxClient.HostConfig
       {
          System.ComponentModel.ComponentResourceManager resources = 
             new System.ComponentModel.ComponentResourceManager(typeof(PowerConfig));
-         this.headerLabelPowerMngt = new VpxClient.Common.UI.HeaderLabel();
+         this.headerLabelPowerMngt = new VpxClient.HeaderLabel();
          this.mPropertiesLinkButton = new VpxClient.Common.UI.LinkButton();
          this.mRowPolicy = new VpxClient.Common.UI.ConfigSummaryRow();
-         this.staticDividerheaderLabel = new VpxClient.Common.UI.HeaderLabel();
+         this.staticDividerheaderLabel = new VpxClient.HeaderLabel();
          this.mRefreshLinkButton = new VpxClient.Common.UI.LinkButton();
          this.mTechnologyNameRow = new VpxClient.Common.UI.ConfigSummaryRow();
          this.SuspendLayout();
@@ -279,8 +279,8 @@ namespace VpxClient.HostConfig
          // headerLabelPowerMngt
          // 
          resources.ApplyResources(this.headerLabelPowerMngt, "headerLabelPowerMngt");
-         this.headerLabelPowerMngt.BorderStyle_ = VpxClient.Common.UI.HeaderLabel.Style.Line;
-         this.headerLabelPowerMngt.CaptionTextAlign = VpxClient.Common.UI.HeaderLabel.TextAlign.Left;
+         this.headerLabelPowerMngt.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
+         this.headerLabelPowerMngt.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.headerLabelPowerMngt.Closed = false;
          this.headerLabelPowerMngt.Name = "headerLabelPowerMngt";
          // 
@@ -305,9 +305,9 @@ namespace VpxClient.HostConfig
          // staticDividerheaderLabel
          // 
          resources.ApplyResources(this.staticDividerheaderLabel, "staticDividerheaderLabel");
-         this.staticDividerheaderLabel.BorderStyle_ = VpxClient.Common.UI.HeaderLabel.Style.DottedLine;
+         this.staticDividerheaderLabel.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
          this.staticDividerheaderLabel.Caption = null;
-         this.staticDividerheaderLabel.CaptionTextAlign = VpxClient.Common.UI.HeaderLabel.TextAlign.Left;
+         this.staticDividerheaderLabel.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.staticDividerheaderLabel.Closed = false;
          this.staticDividerheaderLabel.Name = "staticDividerheaderLabel";
          this.staticDividerheaderLabel.TabStop = false;
@@ -349,10 +349,10 @@ namespace VpxClient.HostConfig
 
       #region Private Members
       private System.ComponentModel.IContainer components;
-      private VpxClient.Common.UI.HeaderLabel headerLabelPowerMngt;
+      private VpxClient.HeaderLabel headerLabelPowerMngt;
       private VpxClient.Common.UI.LinkButton mPropertiesLinkButton;
       private VpxClient.Common.UI.ConfigSummaryRow mRowPolicy;
-      private VpxClient.Common.UI.HeaderLabel staticDividerheaderLabel;
+      private VpxClient.HeaderLabel staticDividerheaderLabel;
       private VpxClient.Common.UI.LinkButton mRefreshLinkButton;
       private VpxClient.Common.UI.ConfigSummaryRow mTechnologyNameRow;
       #endregion

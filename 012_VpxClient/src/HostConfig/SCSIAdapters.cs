@@ -7,7 +7,6 @@ using VmomiSupport;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.HostConfig.SoftwareFCoE;
-using VpxClient.HostConfig.StorageAdapters;
 using VpxClient.HostConfig.iSCSIInitiators;
 using VpxClientCommon.Util;
 using Helper = VpxClient.Common.Util.Helper;

@@ -10,7 +10,6 @@ using VirtualInfrastructure = global::QuabeVia;
 using Vmomi.Core;
 using Vpx = EvteTo.VirtualCenter;
 using EvteTo.CustomControls;
-using EvteTo.Vim.Ui.Widgets;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
 using VmomiSupport;
@@ -806,23 +805,23 @@ namespace VpxClient.HostConfig
 			this.viewIDObject1 = new EvteTo.CustomControls.ViewIDObject();
 			this.mlinkFirewallProperties = new EvteTo.CustomControls.LinkLabelEx();
 			this.panelFirewallOpenPorts = new System.Windows.Forms.Panel();
-			this.headerLabel2 = new VpxClient.HostConfig.HeaderLabel();
+			this.headerLabel2 = new VpxClient.HeaderLabel();
 			this.mlinkEditDelegate = new EvteTo.CustomControls.LinkLabelEx();
 			this.staticVMDelegate = new System.Windows.Forms.Label();
 			this.staticVMDelegateLabel = new System.Windows.Forms.Label();
 			this.panelDelegate = new System.Windows.Forms.Panel();
 			this.mRowUserName = new VpxClient.HostConfig.ConfigSummaryRow();
-			this.staticHeader = new VpxClient.HostConfig.HeaderLabel();
-			this.staticFirewallHeader = new VpxClient.HostConfig.HeaderLabel();
+			this.staticHeader = new VpxClient.HeaderLabel();
+			this.staticFirewallHeader = new VpxClient.HeaderLabel();
 			this.panelLockDownMode = new System.Windows.Forms.Panel();
 			this.mRowLockDownMode = new VpxClient.HostConfig.ConfigSummaryRow();
-			this.headerLabel1 = new VpxClient.HostConfig.HeaderLabel();
+			this.headerLabel1 = new VpxClient.HeaderLabel();
 			this.staticLockDownModeExpl = new System.Windows.Forms.Label();
 			this.mlinkEditLockDownMode = new EvteTo.CustomControls.LinkLabelEx();
 			this.staticLockDownMode = new System.Windows.Forms.Label();
 			this.mFirewallRefreshLink = new EvteTo.CustomControls.LinkLabelEx();
 			this.panelImgProfAcceptance = new System.Windows.Forms.Panel();
-			this.staticImgProfHeaderLabel = new VpxClient.HostConfig.HeaderLabel();
+			this.staticImgProfHeaderLabel = new VpxClient.HeaderLabel();
 			this.staticImgProfAcceptLvl = new System.Windows.Forms.Label();
 			this.staticImgProfAcceptLvlLabel = new System.Windows.Forms.Label();
 			this.mlinkRefreshImgProfAcceptLvl = new EvteTo.CustomControls.LinkLabelEx();
@@ -831,7 +830,7 @@ namespace VpxClient.HostConfig
 			this.mServiceRefreshLink = new EvteTo.CustomControls.LinkLabelEx();
 			this.panelServicesList = new System.Windows.Forms.Panel();
 			this.mLinkServiceProperties = new EvteTo.CustomControls.LinkLabelEx();
-			this.staticServiceHeader = new VpxClient.HostConfig.HeaderLabel();
+			this.staticServiceHeader = new VpxClient.HeaderLabel();
 			this.panelServices = new System.Windows.Forms.Panel();
 			this.panelFirewall = new System.Windows.Forms.Panel();
 			this.panelDelegate.SuspendLayout();
@@ -859,9 +858,9 @@ namespace VpxClient.HostConfig
 			// headerLabel2
 			// 
 			resources.ApplyResources(this.headerLabel2, "headerLabel2");
-			this.headerLabel2.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
+			this.headerLabel2.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
 			this.headerLabel2.Caption = null;
-			this.headerLabel2.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+			this.headerLabel2.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
 			this.headerLabel2.Closed = false;
 			this.headerLabel2.Name = "headerLabel2";
 			// 
@@ -902,17 +901,17 @@ namespace VpxClient.HostConfig
 			// 
 			// staticHeader
 			// 
-			this.staticHeader.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.Line;
+			this.staticHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
 			resources.ApplyResources(this.staticHeader, "staticHeader");
-			this.staticHeader.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+			this.staticHeader.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
 			this.staticHeader.Closed = false;
 			this.staticHeader.Name = "staticHeader";
 			// 
 			// staticFirewallHeader
 			// 
 			resources.ApplyResources(this.staticFirewallHeader, "staticFirewallHeader");
-			this.staticFirewallHeader.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
-			this.staticFirewallHeader.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+			this.staticFirewallHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
+			this.staticFirewallHeader.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
 			this.staticFirewallHeader.Closed = false;
 			this.staticFirewallHeader.Name = "staticFirewallHeader";
 			// 
@@ -937,9 +936,9 @@ namespace VpxClient.HostConfig
 			// headerLabel1
 			// 
 			resources.ApplyResources(this.headerLabel1, "headerLabel1");
-			this.headerLabel1.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
+			this.headerLabel1.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
 			this.headerLabel1.Caption = null;
-			this.headerLabel1.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+			this.headerLabel1.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
 			this.headerLabel1.Closed = false;
 			this.headerLabel1.Name = "headerLabel1";
 			// 
@@ -982,9 +981,9 @@ namespace VpxClient.HostConfig
 			// staticImgProfHeaderLabel
 			// 
 			resources.ApplyResources(this.staticImgProfHeaderLabel, "staticImgProfHeaderLabel");
-			this.staticImgProfHeaderLabel.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
+			this.staticImgProfHeaderLabel.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
 			this.staticImgProfHeaderLabel.Caption = null;
-			this.staticImgProfHeaderLabel.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+			this.staticImgProfHeaderLabel.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
 			this.staticImgProfHeaderLabel.Closed = false;
 			this.staticImgProfHeaderLabel.Name = "staticImgProfHeaderLabel";
 			// 
@@ -1043,8 +1042,8 @@ namespace VpxClient.HostConfig
 			// staticServiceHeader
 			// 
 			resources.ApplyResources(this.staticServiceHeader, "staticServiceHeader");
-			this.staticServiceHeader.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
-			this.staticServiceHeader.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+			this.staticServiceHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
+			this.staticServiceHeader.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
 			this.staticServiceHeader.Closed = false;
 			this.staticServiceHeader.Name = "staticServiceHeader";
 			// 

@@ -10,11 +10,8 @@ using VpxClient.Common.Util;
 using Vmomi;
 using Vmomi.Host;
 using VmomiSupport;
-using VpxClientCommon.VSphereClientMMC;
 using VpxClientCommon.Util;
-using VpxClientCommon.App;
 using QuabeVia;
-using VpxClientCommon.Widgets;
 using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig
@@ -290,8 +287,8 @@ namespace VpxClient.HostConfig
          this.staticSysCPULabel = new System.Windows.Forms.Label();
          this.mSysCPU = new System.Windows.Forms.Label();
          this.staticSimpleDesc = new System.Windows.Forms.Label();
-         this.staticHeader = new VpxClient.Common.Widgets.HeaderLabel();
-         this.staticSystemResourceHeader = new VpxClient.Common.Widgets.HeaderLabel();
+         this.staticHeader = new VpxClient.HeaderLabel();
+         this.staticSystemResourceHeader = new VpxClient.HeaderLabel();
          this.mSimpleViewLink = new VpxClient.Common.Widgets.LinkButton();
          this.mAdvancedViewLink = new VpxClient.Common.Widgets.LinkButton();
          this.mAdvancedPanel = new System.Windows.Forms.Panel();
@@ -316,7 +313,7 @@ namespace VpxClient.HostConfig
          this.staticCPUMax = new System.Windows.Forms.Label();
          this.staticCPUMin = new System.Windows.Forms.Label();
          this.staticCPU = new System.Windows.Forms.Label();
-         this.staticDetails = new VpxClient.Common.Widgets.HeaderLabel();
+         this.staticDetails = new VpxClient.HeaderLabel();
          this.mSplitter = new System.Windows.Forms.Splitter();
          this.mTreePanel = new System.Windows.Forms.Panel();
          this.mTreeResourcePools = new System.Windows.Forms.TreeView();
@@ -378,14 +375,14 @@ namespace VpxClient.HostConfig
          // staticHeader
          // 
          resources.ApplyResources(this.staticHeader, "staticHeader");
-         this.staticHeader.BorderStyle_ = VpxClient.Common.Widgets.HeaderLabel.Style.Line;
+         this.staticHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
          this.staticHeader.Closed = false;
          this.staticHeader.Name = "staticHeader";
          // 
          // staticSystemResourceHeader
          // 
          resources.ApplyResources(this.staticSystemResourceHeader, "staticSystemResourceHeader");
-         this.staticSystemResourceHeader.BorderStyle_ = VpxClient.Common.Widgets.HeaderLabel.Style.Line;
+         this.staticSystemResourceHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
          this.staticSystemResourceHeader.Closed = false;
          this.staticSystemResourceHeader.Name = "staticSystemResourceHeader";
          // 
@@ -551,7 +548,7 @@ namespace VpxClient.HostConfig
          // staticDetails
          // 
          resources.ApplyResources(this.staticDetails, "staticDetails");
-         this.staticDetails.BorderStyle_ = VpxClient.Common.Widgets.HeaderLabel.Style.DottedLine;
+         this.staticDetails.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
          this.staticDetails.Closed = false;
          this.staticDetails.Name = "staticDetails";
          // 

@@ -122,7 +122,7 @@ namespace VpxClient.HostConfig {
       /// </summary>
       private void InitializeComponent() {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Snapshot));
-         this.headerLabel1 = new VpxClient.HostConfig.HeaderLabel();
+         this.headerLabel1 = new VpxClient.HeaderLabel();
          this.mRowBackgroundSnapshot = new VpxClient.HostConfig.ConfigSummaryRow();
          this.mButtonProperties = new VpxClient.HostConfig.LinkButton();
          this.SuspendLayout();
@@ -130,7 +130,7 @@ namespace VpxClient.HostConfig {
          // headerLabel1
          // 
          resources.ApplyResources(this.headerLabel1, "headerLabel1");
-         this.headerLabel1.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.Line;
+         this.headerLabel1.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
          this.headerLabel1.Caption = "Snaphot";
          this.headerLabel1.Closed = false;
          this.headerLabel1.Name = "headerLabel1";
@@ -168,7 +168,7 @@ namespace VpxClient.HostConfig {
       #region Fields
       Vmomi.Host.FlagInfo mFlags;
       private System.ComponentModel.IContainer components;
-      private VpxClient.HostConfig.HeaderLabel headerLabel1;
+      private VpxClient.HeaderLabel headerLabel1;
       private VpxClient.HostConfig.ConfigSummaryRow mRowBackgroundSnapshot;
       private VpxClient.HostConfig.LinkButton mButtonProperties;
       # endregion

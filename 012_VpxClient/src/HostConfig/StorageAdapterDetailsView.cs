@@ -2,17 +2,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using VirtualInfrastructure = global::QuabeVia;
-using VpxClient.Common.Content;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Misc;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig.StorageDevices;
 using EvteTo.CustomControls;
-using EvteTo.Vim.Content;
-using EvteTo.Vim.Commanding;
-using EvteTo.Vim.Commanding.WinForms;
-using EvteTo.Vim.Preferences;
-using VpxClient.Core.Vim.Actions;
 
 namespace VpxClient.HostConfig
 {

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Exceptions;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VpxClientCommon.Util;

@@ -3,13 +3,10 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using QuabeVia;
 using QuabeVia.Utils;
-using EvteTo.Vim.Ui.Data;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Admin;
 using VpxClient.Common;
-using VpxClient.Common.Services;
 using VpxClientCommon;
-using VpxClientCommon.Data;
 using VpxClientCommon.Util;
 
 namespace VpxClient.Host.SystemLog

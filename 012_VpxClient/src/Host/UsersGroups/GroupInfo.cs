@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Specialized;
-using EvteTo.Util;
 using Debug = System.Diagnostics.Debug;
 
 namespace VpxClient.Host.UsersGroups

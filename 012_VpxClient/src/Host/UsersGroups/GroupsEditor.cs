@@ -3,8 +3,7 @@ using System.Collections;
 using QuabeVia;
 using VmomiSupport;
 using VpxClientCommon;
-using VpxClient.Common.Globals;
-using VpxClient.Common.LongOperation;
+using static VpxClient.Common.Globals;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 

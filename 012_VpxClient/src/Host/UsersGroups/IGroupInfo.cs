@@ -1,7 +1,5 @@
 using System.Collections.Specialized;
 using Vmomi;
-using VpxClient.VmomiBindings.Host;
-using VpxClientCommon.Singleton;
 using VpxClientCommon;
 using System.Collections;
 using System.Windows.Forms;

@@ -2,10 +2,7 @@ using System;
 using Convert=System.Convert;
 using StringBuilder=System.Text.StringBuilder;
 using Vmomi;
-using VpxClient.VmomiBindings;
-using VpxClientCommon.Singleton;
 using VpxClientCommon;
-using VimClientCommon;
 using System.Collections;
 
 namespace VpxClient.Host.UsersGroups

@@ -4,9 +4,8 @@ using System.Windows.Forms;
 using QuabeVia;
 using VmomiSupport;
 using VpxClientCommon;
-using VpxClient.Common.LongOperation;
 using VpxClient.Common.Util;
-using VpxClient.Common.Globals;
+using static VpxClient.Common.Globals;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.Host.UsersGroups

@@ -4,10 +4,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia;
 using EvteTo.CustomControls;
-using VpxClientCommon.Helpers;
 
 using VpxClient.Common.Localization;
-using VpxClient.Common.Exceptions;
 using Vmomi;
 using VpxClient.Common.Util;
 

@@ -1,5 +1,5 @@
 using VpxClient.HostConfig;
-using VpxClient.HostConfig.EthernetVSwitches.Util;
+using static VpxClient.HostConfig.EthernetVSwitches.Util;
 using Vmomi.Host;
 namespace VpxClient.HostConfig.DVS
 {

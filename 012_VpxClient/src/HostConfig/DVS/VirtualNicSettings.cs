@@ -2,7 +2,7 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using VpxClient.HostConfig.EthernetVSwitches.Util;
+using static VpxClient.HostConfig.EthernetVSwitches.Util;
 using QuabeVia;
 using VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache;
 using VpxClientCommon.Util;

@@ -4,17 +4,13 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Threading;
 
-using VpxClient.Common.DataService;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Graphics;
-using VpxClient.Common.Network;
 using VpxClientCommon.Util;
 using VpxClientGraphics.DVS.Diagram;
 using VpxClientGraphics.DVS.Diagram.DVSViews;
 using VpxClientGraphics.DVS.Diagram.Common;
 using VpxClientGraphics.DVS.Diagram.Data;
-using Vellatro.Vic.Common.Remoting;
 using VpxClient.DVS.Diagram.Data;
 
 namespace VpxClient.HostConfig.DVS

@@ -10,7 +10,6 @@ using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClient.DatastoreViews;
 using VpxClientCommon;
-using VpxClientCommon.DatastoreBrowserClient;
 using VpxClientCommon.Util;
 using VmomiSupport;
 using Vmomi;

@@ -6,13 +6,11 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
     using System.Windows.Forms.Design;
 
     using VpxClient.HostConfig;
-    using VpxClient.Common.Interfaces;
     using VpxClient.Common.Util;
-    using VpxClient.Common.CommonControls;
     using VpxClient.Common.Localization;
     using VpxClient.Common;
     using TypeOps = QuabeVia.Utils.TypeOps;
-    using VpxClientCommon.DatastoreList;
+    using static VpxClientCommon.DatastoreList;
     using VpxClient.StoragePBM;
 
 
@@ -144,7 +142,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
             this.mRefreshStorageProfilesLinkLabel = new EvteTo.CustomControls.LinkLabelEx();
             this.mStorageProfilesTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
             this.mDatastoreCapabilitiesControl = new VpxClient.StoragePBM.StorageCapabilies.DatastoreCapabilitiesControl();
-            this.staticHeader1 = new VpxClient.Common.CommonControls.HeaderLabel();
+            this.staticHeader1 = new VpxClient.HeaderLabel();
             this.mPropertiesPanel.SuspendLayout();
             this.mStorageProfilesTableLayoutPanel.SuspendLayout();
             this.SuspendLayout();
@@ -228,9 +226,9 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
             // staticHeader1
             // 
             resources.ApplyResources(this.staticHeader1, "staticHeader1");
-            this.staticHeader1.BorderStyle_ = VpxClient.Common.CommonControls.HeaderLabel.Style.DottedLine;
+            this.staticHeader1.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
             this.staticHeader1.Caption = null;
-            this.staticHeader1.CaptionTextAlign = VpxClient.Common.CommonControls.HeaderLabel.TextAlign.Left;
+            this.staticHeader1.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
             this.staticHeader1.Closed = false;
             this.staticHeader1.Name = "staticHeader1";
             // 

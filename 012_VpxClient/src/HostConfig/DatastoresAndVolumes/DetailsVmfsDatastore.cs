@@ -11,7 +11,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
    
    using EvteTo.CustomControls;
    using System.Windows.Forms;
-   using VpxClientCommon.DatastoreList;
+   using static VpxClientCommon.DatastoreList;
 
    using System;
    using System.Drawing;

@@ -4,7 +4,6 @@ using System.Collections;
 using VpxClientCommon.WizardFramework;
 using Vmomi.Host;
 using VpxClient.Common.Util;
-using VpxClient.Common.UIFramework;
 using VpxClientCommon.Util;
 using QuabeVia;
 using EvteTo.CustomControls;

@@ -10,7 +10,6 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
    using VpxClient.Common;
    using VpxClient.Common.Localization;
    using VpxClient.Common.Util;
-   using VpxClient.Common.Logging;
    using VpxClientCommon.WizardFramework;
    using EvteTo.CustomControls;
 

@@ -4,7 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using QuabeVia;
 using VpxClient.Common;
-using VpxClient.Common.SearchData;
 using VpxClient.Common.Util;
 using VpxClientCommon;
 using VpxClientCommon.Util;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using VpxClientCommon.DatastoreList;
+using static VpxClientCommon.DatastoreList;
 using Vmomi;
 using Vmomi.Core;
 using Vmomi.Host;

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Vmomi.Fault;
 using EvteTo.Vim;
-using VpxClient.Common.Forms;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {

@@ -8,17 +8,13 @@ using Vmomi.Host;
 using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
-using VmomiSupport.Types;
 using VmomiSupport.Services;
 
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.ViUtils;
 using VpxClient.Common.Util;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientLib;
-using VpxClientLib.HostConfig;
 
 using VirtualMachineConfig = VpxClient.VMConfig;
 

@@ -4,7 +4,7 @@ using Resource = VpxClient.Common.Localization.Resource;
 using VpxClient.HostConfig.DatastoresAndVolumes.Common;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using QuabeVia.Utils;
 using VpxClient.Common.Util;
 using VmomiSupport;

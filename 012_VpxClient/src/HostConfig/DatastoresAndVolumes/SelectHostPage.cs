@@ -7,7 +7,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;
 using QuabeVia;
 

@@ -5,9 +5,7 @@ using VimClient = Vmomi;
 
 using QuabeVia.Utils;
 
-using EvteTo.Utils;
 
-using EvteTo.VpxClientAppServices.AppSdk;
 
 using VpxClient.Common;
 

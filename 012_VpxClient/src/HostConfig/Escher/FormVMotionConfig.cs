@@ -9,10 +9,7 @@ namespace VpxClient.HostConfig.Escher
 	using Vmomi;
 	using VpxClientCommon;
 	using VpxClientCommon.Util;
-	using VpxClientCommon.VMAccess;
-	using VpxClientCommon.Graphics;
 	using VpxClient.Common;
-	using VpxClient.Common.ExportUtil;
 	using Vmomi.Host;
 	using static Vmomi.Host.VirtualNic;
 	using VpxClient.Common.Localization;

@@ -2,8 +2,6 @@ using System;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.RuntimeInformation;
-using VpxClient.Common.Utils;
 using System.Drawing;
 
 namespace VpxClient.HostConfig.EthernetVSwitches {

@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using VpxClientCommon;
 using Vmomi.Host;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.Operations;
-using VpxClient.Common.Resources;
-using VpxClient.Common.Icons;
-using VmomiVersioning;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

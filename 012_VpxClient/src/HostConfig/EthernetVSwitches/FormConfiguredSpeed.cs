@@ -5,10 +5,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.Operations;
-using VpxClient.Common.Resources;
 using VpxClient.Common.Localization;
-using VmomiVersioning;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using EvteTo.CustomControls;
-using VpxClient.Connect;
 using Util = EvteTo.CustomControls.Util;
 using VpxClient.Common.Util;
 using static Vmomi.Host.IpConfig;

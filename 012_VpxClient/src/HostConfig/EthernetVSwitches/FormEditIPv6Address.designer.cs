@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using EvteTo.CustomControls;
-using VpxClient.Connect;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

@@ -3,7 +3,6 @@ using VpxClient.HostConfig.iSCSIInitiators;
 using VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache;
 using static VpxClient.HostConfig.EthernetVSwitches.Util;
 using VpxClient.HostConfig.EthernetVSwitches;
-using EvteTo.CustomControls.VpxClientControls;
 using System.Windows.Forms;
 using Vmomi.Host;
 using Vmomi;

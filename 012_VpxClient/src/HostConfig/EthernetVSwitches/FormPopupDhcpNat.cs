@@ -4,7 +4,7 @@ using QuabeVia.Utils;
 using QuabeVia;
 using VpxClient.Common.Controls;
 using Vmomi.Host;
-using VpxClient.Common.Constants;
+using static VpxClient.Common.Constants;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.HostConfig.EthernetVSwitches

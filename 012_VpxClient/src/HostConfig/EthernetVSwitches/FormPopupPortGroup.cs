@@ -10,7 +10,6 @@ using VpxClient.Common;
 using VpxClientCommon.Util;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.RecentTasks;
 using VpxClient.HostConfig.iSCSIInitiators;
 
 #endregion

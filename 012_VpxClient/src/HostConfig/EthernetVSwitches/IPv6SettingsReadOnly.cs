@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 
 using VpxClient.Common.Util;
-using VpxClient.Connect;
 using VpxClient.HostConfig.EthernetVSwitches;
 
 using EvteTo.CustomControls;
-using VpxClient.Common.CustomRenderers;
 using static Vmomi.Host.IpConfig;
 using static Vmomi.Host.PhysicalNic;
 using Vmomi.Host;

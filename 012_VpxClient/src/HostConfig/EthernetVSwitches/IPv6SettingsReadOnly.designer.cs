@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using VpxClient.Common.CustomRenderers;
 using EvteTo.CustomControls;
 using VpxClient.Common.Controls;
 

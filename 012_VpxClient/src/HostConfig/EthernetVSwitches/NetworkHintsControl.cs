@@ -1,10 +1,8 @@
 using System.Collections.Generic;
 
 using VpxClient.Common.Util;
-using VpxClient.Connect;
 
 using EvteTo.CustomControls;
-using VpxClient.Common.CustomRenderers;
 using static Vmomi.Host.PhysicalNic;
 using Vmomi.Host;
 using System.Windows.Forms;

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using VpxClient.Common.Utils;
 
 namespace VpxClient.HostConfig.EthernetVSwitches {
    public partial class vSwitchProperties : System.Windows.Forms.UserControl {

@@ -448,7 +448,7 @@ namespace VpxClient.HostConfig.StorageDevices
          this.label3 = new System.Windows.Forms.Label();
          this.mTextCapacity = new EvteTo.CustomControls.LabelEx();
          this.label4 = new System.Windows.Forms.Label();
-         this.staticHeader1 = new VpxClient.HostConfig.HeaderLabel();
+         this.staticHeader1 = new VpxClient.HeaderLabel();
          this.mTextLunId = new EvteTo.CustomControls.LabelEx();
          this.label2 = new System.Windows.Forms.Label();
          this.mTextPartitionFormat = new EvteTo.CustomControls.LabelEx();
@@ -518,9 +518,9 @@ namespace VpxClient.HostConfig.StorageDevices
          // staticHeader1
          // 
          resources.ApplyResources(this.staticHeader1, "staticHeader1");
-         this.staticHeader1.BorderStyle_ = VpxClient.HostConfig.HeaderLabel.Style.DottedLine;
+         this.staticHeader1.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
          this.staticHeader1.Caption = null;
-         this.staticHeader1.CaptionTextAlign = VpxClient.HostConfig.HeaderLabel.TextAlign.Left;
+         this.staticHeader1.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.staticHeader1.Closed = false;
          this.staticHeader1.Name = "staticHeader1";
          // 

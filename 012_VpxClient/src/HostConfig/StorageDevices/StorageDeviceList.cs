@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UI;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClientCommon;

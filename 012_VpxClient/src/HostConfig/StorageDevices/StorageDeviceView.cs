@@ -9,10 +9,8 @@ using ManagedObjectReference = VpxClient.PropertyCollection.ManagedObjectReferen
 
 using VpxClient.Common;
 using EvteTo.CustomControls;
-using VpxClientCommon.Localization;
 
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Hcs.Cimom.Esx;
 
 namespace VpxClient.HostConfig.StorageDevices
 {

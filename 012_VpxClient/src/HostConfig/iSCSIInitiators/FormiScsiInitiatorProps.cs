@@ -12,7 +12,6 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClientCommon.Util;
-using VmomiSupport.Vdl;
 using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig.iSCSIInitiators

@@ -7,9 +7,7 @@ using System.Data;
 
 using EvteTo.CustomControls;
 
-using VpxClient.Core.Runtime;
 using VpxClientCommon.Util;
-using VpxClient.Common.App;
 using VpxClient.Common.Util;
 
 namespace VpxClient.Host.UsersGroups.Forms

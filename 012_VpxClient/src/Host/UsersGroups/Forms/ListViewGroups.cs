@@ -4,7 +4,6 @@ using System.Text;
 using System.ComponentModel;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
-using VpxClient.Core.Settings;
 using VpxClientCommon.Util;
 using VpxClientCommon;
 

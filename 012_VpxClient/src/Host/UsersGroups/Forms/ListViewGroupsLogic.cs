@@ -1,7 +1,6 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using com.evteto.vim;
 using System.Collections;
 using EvteTo.CustomControls;
 

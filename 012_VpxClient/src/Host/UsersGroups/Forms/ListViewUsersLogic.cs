@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using com.evteto.vim;
 using System.Collections;
 using EvteTo.CustomControls;
 

@@ -5,8 +5,6 @@ using System.Collections;
 using System.Collections.Generic;
 using VpxClient.Common.Util;
 using System.Windows.Forms;
-using VpxClient.Common.Interfaces;
-using VpxClient.Common.Model;
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 using System.Collections.Specialized;

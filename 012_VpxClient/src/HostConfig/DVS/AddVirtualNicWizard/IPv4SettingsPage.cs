@@ -11,7 +11,6 @@ using PortGroupType = VpxClient.HostConfig.EthernetVSwitches.Util.PortGroupType;
 
 using VpxClient.Common.Localization;
 using VpxClient.HostConfig.EthernetVSwitches;
-using VpxClient.HostConfig.TcpipGateway.DefaultGateway;
 using Host = VpxClient.Common.Util.Helper;
 
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using VirtualInfrastructure.Management.Diagnostics;
 using EvteTo.CustomControls;
 using VpxClientGraphics.DVS.Diagram.Common;
 using VpxClient.HostConfig.EthernetVSwitches;
@@ -14,8 +13,6 @@ using QuabeVia.Utils;
 using QuabeVia;
 using VpxClient.HostConfig.iSCSIInitiators;
 using Vmomi;
-using VpxClient.HostConfig.ImageProfiles.Util;
-using VpxClient.HostConfig.ImageProfiles;
 
 namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard
 {

@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using System.Text;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.DVS;
-using VpxClient.Drawing;
 using System.Windows.Forms;
 
 using VirtualNic = EvteTo.Vim.HostVirtualNic;

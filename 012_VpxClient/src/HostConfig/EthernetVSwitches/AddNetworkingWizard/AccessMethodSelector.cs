@@ -356,7 +356,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard
             this.mTemplateNicNameLabel = new System.Windows.Forms.Label();
             this.mTemplateSpeedLabel = new System.Windows.Forms.Label();
             this.mTemplateSubcategory = new System.Windows.Forms.Label();
-            this.mSeparator = new VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard.HeaderLabel();
+            this.mSeparator = new VpxClient.HeaderLabel();
             this.mTemplateNetworkHintsControl = new VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard.NetworkHintsControl();
             this.mTemplateNicNameFlowLayoutPanel.SuspendLayout();
             this.SuspendLayout();
@@ -425,9 +425,9 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard
             // mSeparator
             // 
             this.mSeparator.BackColor = System.Drawing.Color.White;
-            this.mSeparator.BorderStyle_ = VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard.HeaderLabel.Style.DottedLine;
+            this.mSeparator.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
             this.mSeparator.Caption = null;
-            this.mSeparator.CaptionTextAlign = VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard.HeaderLabel.TextAlign.Left;
+            this.mSeparator.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
             this.mSeparator.Closed = false;
             resources.ApplyResources(this.mSeparator, "mSeparator");
             this.mSeparator.Name = "mSeparator";

@@ -6,7 +6,6 @@ using System.Collections;
 using Vmomi.Host;
 using Vmomi;
 
-using VpxClientCommon.Widgets;
 using VpxClientCommon.WizardFramework;
 
 namespace VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard
