@@ -9,7 +9,7 @@ namespace VpxClient.HostConfig
 	/// Dialog that only gathers the rescan choices; the caller reads ScanHBAs and ScanVMFSs after
 	/// it closes, and both start ticked.
 	/// </summary>
-	public class FormRescanStorage : VpxClient.FormPropertiesBase
+	public class FormRescanStorage : VpxClient.HostConfig.FormPropertiesBase
 	{
 		private EvteTo.CustomControls.PanelEx panelEx1;
 		private System.Windows.Forms.CheckBox mCheckboxRescanHBAs;

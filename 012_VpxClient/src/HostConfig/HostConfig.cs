@@ -13,6 +13,7 @@ using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Licensing;
 using VpxClientCommon;
 using VpxClientCommon.Util;
+using QuabeVia.Utils;
 
 namespace VpxClient.HostConfig
 {

@@ -10,6 +10,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util; 
 using VpxClient.Licensing;
 using VpxClientCommon.Util;
+using QuabeVia.Utils;
 using VirtualInfrastructure = global::QuabeVia;
 
 namespace VpxClient.HostConfig

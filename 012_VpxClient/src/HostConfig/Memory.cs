@@ -7,6 +7,7 @@ using VirtualInfrastructure = global::QuabeVia;
 
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
+using QuabeVia.Utils;
 
 namespace VpxClient.HostConfig
 {

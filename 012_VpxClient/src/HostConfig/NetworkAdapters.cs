@@ -9,6 +9,7 @@ namespace VpxClient.HostConfig
    using Vmomi.Fault;
    using Vmomi.Host;
    using VpxClientCommon.Util;
+   using QuabeVia.Utils;
 
    /// <summary>
    /// Displays the list of network adapters on the host.

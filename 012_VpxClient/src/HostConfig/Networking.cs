@@ -11,6 +11,7 @@ using VpxClient.HostConfig.EthernetVSwitches;
 using VpxClient.DVS;
 using VpxClient.HostConfig.DVS;
 using VpxClient.HostConfig.iSCSIInitiators;
+using Util = VpxClient.DVS.Util;
 
 namespace VpxClient.HostConfig
 {

@@ -269,11 +269,11 @@ namespace VpxClient.HostConfig
          System.ComponentModel.ComponentResourceManager resources = 
             new System.ComponentModel.ComponentResourceManager(typeof(PowerConfig));
          this.headerLabelPowerMngt = new VpxClient.HeaderLabel();
-         this.mPropertiesLinkButton = new VpxClient.Common.UI.LinkButton();
-         this.mRowPolicy = new VpxClient.Common.UI.ConfigSummaryRow();
+         this.mPropertiesLinkButton = new VpxClient.HostConfig.LinkButton();
+         this.mRowPolicy = new VpxClient.HostConfig.ConfigSummaryRow();
          this.staticDividerheaderLabel = new VpxClient.HeaderLabel();
-         this.mRefreshLinkButton = new VpxClient.Common.UI.LinkButton();
-         this.mTechnologyNameRow = new VpxClient.Common.UI.ConfigSummaryRow();
+         this.mRefreshLinkButton = new VpxClient.HostConfig.LinkButton();
+         this.mTechnologyNameRow = new VpxClient.HostConfig.ConfigSummaryRow();
          this.SuspendLayout();
          // 
          // headerLabelPowerMngt
@@ -350,11 +350,11 @@ namespace VpxClient.HostConfig
       #region Private Members
       private System.ComponentModel.IContainer components;
       private VpxClient.HeaderLabel headerLabelPowerMngt;
-      private VpxClient.Common.UI.LinkButton mPropertiesLinkButton;
-      private VpxClient.Common.UI.ConfigSummaryRow mRowPolicy;
+      private VpxClient.HostConfig.LinkButton mPropertiesLinkButton;
+      private VpxClient.HostConfig.ConfigSummaryRow mRowPolicy;
       private VpxClient.HeaderLabel staticDividerheaderLabel;
-      private VpxClient.Common.UI.LinkButton mRefreshLinkButton;
-      private VpxClient.Common.UI.ConfigSummaryRow mTechnologyNameRow;
+      private VpxClient.HostConfig.LinkButton mRefreshLinkButton;
+      private VpxClient.HostConfig.ConfigSummaryRow mTechnologyNameRow;
       #endregion
 
    }

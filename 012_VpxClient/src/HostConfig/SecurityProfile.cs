@@ -13,6 +13,7 @@ using EvteTo.CustomControls;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.HostConfig
 {

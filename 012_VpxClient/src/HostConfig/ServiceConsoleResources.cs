@@ -13,6 +13,7 @@ using VmomiSupport;
 using VpxClientCommon.Util;
 using QuabeVia;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.HostConfig
 {
@@ -23,13 +24,13 @@ namespace VpxClient.HostConfig
       private System.ComponentModel.IContainer components;
       private System.Windows.Forms.Panel mSimplePanel;
       private System.Windows.Forms.Label staticSimpleDesc;
-      private VpxClient.Common.Widgets.LinkButton mSimpleViewLink;
+      private VpxClient.HostConfig.LinkButton mSimpleViewLink;
       private System.Windows.Forms.Panel mAdvancedPanel;
       private System.Windows.Forms.Label staticResPoolHeader;
       private System.Windows.Forms.Panel mTreePanel;
       private System.Windows.Forms.Splitter mSplitter;
       private System.Windows.Forms.Panel mDetailsPanel;
-      private VpxClient.Common.Widgets.LinkButton mAdvancedViewLink;
+      private VpxClient.HostConfig.LinkButton mAdvancedViewLink;
       private System.Windows.Forms.TreeView mTreeResourcePools;
       private System.Windows.Forms.Panel panelResourceDetails;
       private System.Windows.Forms.Label staticCPU;
@@ -281,7 +282,7 @@ namespace VpxClient.HostConfig
       {                  
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VpxClient.HostConfig.ServiceConsoleResources));
          this.mSimplePanel = new System.Windows.Forms.Panel();
-         this.mEditSystemReservation = new VpxClient.Common.Widgets.LinkButton();
+         this.mEditSystemReservation = new VpxClient.HostConfig.LinkButton();
          this.mSysMemory = new System.Windows.Forms.Label();
          this.staticSysMemLabel = new System.Windows.Forms.Label();
          this.staticSysCPULabel = new System.Windows.Forms.Label();
@@ -289,11 +290,11 @@ namespace VpxClient.HostConfig
          this.staticSimpleDesc = new System.Windows.Forms.Label();
          this.staticHeader = new VpxClient.HeaderLabel();
          this.staticSystemResourceHeader = new VpxClient.HeaderLabel();
-         this.mSimpleViewLink = new VpxClient.Common.Widgets.LinkButton();
-         this.mAdvancedViewLink = new VpxClient.Common.Widgets.LinkButton();
+         this.mSimpleViewLink = new VpxClient.HostConfig.LinkButton();
+         this.mAdvancedViewLink = new VpxClient.HostConfig.LinkButton();
          this.mAdvancedPanel = new System.Windows.Forms.Panel();
          this.mDetailsPanel = new System.Windows.Forms.Panel();
-         this.mAdvancedEditLink = new VpxClient.Common.Widgets.LinkButton();
+         this.mAdvancedEditLink = new VpxClient.HostConfig.LinkButton();
          this.panelResourceDetails = new System.Windows.Forms.Panel();
          this.labelCPUAllowMinToGrow = new System.Windows.Forms.Label();
          this.labelMemAllowToGrow = new System.Windows.Forms.Label();

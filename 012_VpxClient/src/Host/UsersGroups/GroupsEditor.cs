@@ -6,6 +6,7 @@ using VpxClientCommon;
 using static VpxClient.Common.Globals;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Host.UsersGroups
 {

@@ -7,6 +7,7 @@ using VpxClientCommon;
 using VpxClient.Common.Util;
 using static VpxClient.Common.Globals;
 using VpxClient.Common.Localization;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Host.UsersGroups
 {

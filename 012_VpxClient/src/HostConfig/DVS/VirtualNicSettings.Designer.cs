@@ -35,7 +35,7 @@ namespace VpxClient.HostConfig.DVS
          this.staticDVS = new System.Windows.Forms.Label();
          this.mComboDVS = new System.Windows.Forms.ComboBox();
          this.mGroupBoxNicSettings = new System.Windows.Forms.GroupBox();
-         this.mMtuConfigControl = new VpxClient.HostConfig.DVS.MTUConfig();
+         this.mMtuConfigControl = new VpxClient.HostConfig.MTUConfig();
          this.mGroupNetwork = new System.Windows.Forms.GroupBox();
          this.mVnicLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
          this.mCheckBoxiSCSI = new System.Windows.Forms.CheckBox();

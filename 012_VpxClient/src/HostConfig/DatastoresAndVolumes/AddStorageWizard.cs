@@ -54,10 +54,10 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
          : base(parent)
       {
          InitializeComponent();
-         mIconWarning.Image = Common.Localization.Resource.GetImage("icons/warning");
-         mTitle = Common.Localization.Resource.GetString("AddDatastoreWizard.VMFSMountOptions.Title");
-         mSubtitle = Common.Localization.Resource.GetString("AddDatastoreWizard.VMFSMountOptions.SubTitle");
-         mTocEntry = Common.Localization.Resource.GetString("AddDatastoreWizard.VMFSMountOptions.TOCentry");
+         mIconWarning.Image = VpxClient.Common.Localization.Resource.GetImage("icons/warning");
+         mTitle = VpxClient.Common.Localization.Resource.GetString("AddDatastoreWizard.VMFSMountOptions.Title");
+         mSubtitle = VpxClient.Common.Localization.Resource.GetString("AddDatastoreWizard.VMFSMountOptions.SubTitle");
+         mTocEntry = VpxClient.Common.Localization.Resource.GetString("AddDatastoreWizard.VMFSMountOptions.TOCentry");
          mParent = (AddDatastoreWizard)parent;
 
          mGroupDepth = 1;
@@ -152,14 +152,14 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
          }
          else if (mNewSignatureBtn.Checked)
          {
-            mTextWarning.Text = Common.Localization.Resource.GetString("AddDatastoreWizard.VMFSMountOptions.NewSignature.Warning");
+            mTextWarning.Text = VpxClient.Common.Localization.Resource.GetString("AddDatastoreWizard.VMFSMountOptions.NewSignature.Warning");
             mIconWarning.Visible = true;
             mBtnApplyToAllHosts.Enabled = false;
             mParent.MountOption = MountOption.NEW_SIGNATURE;
          }
          else if (mFormatDiskBtn.Checked)
          {
-            mTextWarning.Text = Common.Localization.Resource.GetString("AddDatastoreWizard.VMFSMountOptions.Format.Warning");
+            mTextWarning.Text = VpxClient.Common.Localization.Resource.GetString("AddDatastoreWizard.VMFSMountOptions.Format.Warning");
             mIconWarning.Visible = true;
             mBtnApplyToAllHosts.Enabled = false;
             mParent.MountOption = MountOption.FORMAT;

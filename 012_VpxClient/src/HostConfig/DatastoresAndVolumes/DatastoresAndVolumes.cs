@@ -277,11 +277,11 @@ PropertyCollector.PropertySpec.NewInstance();
       private void InitializeComponent() {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(DatastoresAndVolumes));
             this.staticTitle = new System.Windows.Forms.Label();
-            this.mAddLinkButton = new VpxClient.HostConfig.DatastoresAndVolumes.LinkButton();
+            this.mAddLinkButton = new VpxClient.HostConfig.LinkButton();
             this.mTopPanel = new System.Windows.Forms.Panel();
-            this.mLinkBtnRescan = new VpxClient.HostConfig.DatastoresAndVolumes.LinkButton();
-            this.mRefreshBtn = new VpxClient.HostConfig.DatastoresAndVolumes.LinkButton();
-            this.mDeleteLinkButton = new VpxClient.HostConfig.DatastoresAndVolumes.LinkButton();
+            this.mLinkBtnRescan = new VpxClient.HostConfig.LinkButton();
+            this.mRefreshBtn = new VpxClient.HostConfig.LinkButton();
+            this.mDeleteLinkButton = new VpxClient.HostConfig.LinkButton();
             this.mDatastoreView = new VpxClientCommon.DatastoreView();
             this.mBottomPanel = new System.Windows.Forms.Panel();
             System.Windows.Forms.SplitContainer splitContainer = new System.Windows.Forms.SplitContainer();

@@ -16,7 +16,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
       public FormChangeDatastoreCongestionThreshold()
       {
          InitializeComponent();
-         Common.Util.DialogsDisplayParams.SetDialogDisplayParams(this);
+         VpxClient.Common.Util.DialogsDisplayParams.SetDialogDisplayParams(this);
       }
       
       /// <summary>

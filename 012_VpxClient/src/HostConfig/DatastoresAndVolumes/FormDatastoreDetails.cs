@@ -15,6 +15,7 @@ using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {

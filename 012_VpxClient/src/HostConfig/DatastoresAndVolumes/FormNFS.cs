@@ -9,7 +9,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
     /// <summary>
     /// Summary description for FormNFS.
     /// </summary>
-    public class FormNFS : VpxClient.Common.Forms.FormPropertiesBase
+    public class FormNFS : VpxClient.HostConfig.FormPropertiesBase
     {
         private System.Windows.Forms.GroupBox PropertiesGroupBox;
         private System.Windows.Forms.Label staticServer;

@@ -5,7 +5,6 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
    using System.Windows.Forms;
 
    using Vmomi = Vmomi;
-   using Common = VpxClient.Common;
    
    /// <summary>
    /// Uses the Close style, so there is no OK path. The congestion threshold is validated and
@@ -54,7 +53,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
          mInfo = info;
 
          var name = VpxClientCommon.Util.Helper.UnescapeSpecialCharacters(info.summary.Name);
-         Text = string.Format(Common.Localization.Resource.GetString("DatastoresAndVolumes.FormNfsDatastoreDetails.Properties"), name);
+         Text = string.Format(VpxClient.Common.Localization.Resource.GetString("DatastoresAndVolumes.FormNfsDatastoreDetails.Properties"), name);
 
          // apparently a single host connection is still in the list of multiple host managing. So, we must ensure that
          // the structure is not populated

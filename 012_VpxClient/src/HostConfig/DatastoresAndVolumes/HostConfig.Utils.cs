@@ -17,6 +17,7 @@ using VpxClientCommon;
 using VpxClientCommon.Util;
 
 using VirtualMachineConfig = VpxClient.VMConfig;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {

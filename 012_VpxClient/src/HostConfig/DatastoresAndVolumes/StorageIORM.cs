@@ -6,7 +6,6 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
    using System.Windows.Forms;
 
    using Vmomi = Vmomi;
-   using Common = VpxClient.Common;
 
    /// <summary>
    /// Ticking the checkbox sends an IORM reconfigure to the server. The checkbox and the advanced
@@ -197,8 +196,8 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
       {
          try
          {
-            string msg = Common.Localization.Resource.GetString("DatastoresAndVolumes.FormDatastoreDetails.StorageIOControlWarningMessage");
-            string caption = Common.Localization.Resource.GetString("DatastoresAndVolumes.FormDatastoreDetails.StorageIOControlWarningCaption");
+            string msg = VpxClient.Common.Localization.Resource.GetString("DatastoresAndVolumes.FormDatastoreDetails.StorageIOControlWarningMessage");
+            string caption = VpxClient.Common.Localization.Resource.GetString("DatastoresAndVolumes.FormDatastoreDetails.StorageIOControlWarningCaption");
             // The warning is shown every time, before the threshold dialog opens.
             VpxClientCommon.Util.Dialogs.ShowWarning(msg, caption);
 

@@ -44,7 +44,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
          {
             return new IpV6Address
             {
-               Origin = VpxClient.HostConfig.NetworkConfig.Util.ADDRESS_CONFIG_TYPE_MANUAL, 
+               Origin = VpxClient.HostConfig.EthernetVSwitches.Util.ADDRESS_CONFIG_TYPE_MANUAL, 
                IpAddress = NetworkAddress, 
                PrefixLength = SubnetPrefixLength,
             };
@@ -146,10 +146,10 @@ namespace VpxClient.HostConfig.EthernetVSwitches
 
             foreach (IpV6Address ipv6 in mAlreadyTakenIPv6AddressesArray)
             {
-               if (VpxClient.HostConfig.NetworkConfig.Util.EqualIPv6Addresses(currentAddress, ipv6.IpAddress) && currentPrefix == ipv6.PrefixLength)
+               if (VpxClient.HostConfig.EthernetVSwitches.Util.EqualIPv6Addresses(currentAddress, ipv6.IpAddress) && currentPrefix == ipv6.PrefixLength)
                {
                   string errorMessage = string.Format(VpxClient.Common.Localization.Resource.GetString("HostConfig.EthernetVSwitches.FormEditIPv6Address.DuplicateIP"),
-                     VpxClient.HostConfig.NetworkConfig.Util.IPv6AddressToString(ipv6, true));
+                     VpxClient.HostConfig.EthernetVSwitches.Util.IPv6AddressToString(ipv6, true));
                   VpxClientCommon.Util.Dialogs.ShowError(errorMessage,
                      VpxClient.Common.Localization.Resource.GetString("HostConfig.EthernetVSwitches.FormEditIPv6Address.DuplicateIPCaption"));
                   return false;

@@ -10,6 +10,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using QuabeVia;
 using VpxClientCommon.Util;
+using VpxClient.HostConfig.DVS;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {

@@ -6,7 +6,7 @@ using EvteTo.CustomControls;
 using static Vmomi.Host.PhysicalNic;
 using Vmomi.Host;
 using System.Windows.Forms;
-using Util = VpxClient.HostConfig.NetworkConfig.Util;
+using Util = VpxClient.HostConfig.EthernetVSwitches.Util;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {
@@ -36,13 +36,13 @@ namespace VpxClient.HostConfig.EthernetVSwitches
       public void SetNetworkHints(string pnicDevice, NetworkHintArray networkHints, Util.NetworkAddressType addressType)
       {
          List<string> ipv4Networks = null;
-         if ((addressType & VpxClient.HostConfig.NetworkConfig.Util.NetworkAddressType.IPv4) != 0)
+         if ((addressType & VpxClient.HostConfig.EthernetVSwitches.Util.NetworkAddressType.IPv4) != 0)
          {
              ipv4Networks = Util.GetIPv4NetworkHints(pnicDevice, networkHints);
          }
 
          List<string> ipv6Networks = null;
-         if ((addressType & VpxClient.HostConfig.NetworkConfig.Util.NetworkAddressType.IPv6) != 0)
+         if ((addressType & VpxClient.HostConfig.EthernetVSwitches.Util.NetworkAddressType.IPv6) != 0)
          {
              ipv6Networks = Util.GetIPv6NetworkHints(pnicDevice, networkHints);
          }

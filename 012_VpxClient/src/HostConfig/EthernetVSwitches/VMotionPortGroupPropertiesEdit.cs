@@ -167,8 +167,8 @@ namespace VpxClient.HostConfig.EthernetVSwitches
          {
             // Existing VLAN ids are offered as choices, but the text is set to this port group's
             // own id, so that id is shown even if it is not in the list.
-            mVLANIDComboBox.Items.AddRange(VpxClient.HostConfig.Util.GetAlreadyDefinedVlanIds(networkInfo));
-            mVLANIDComboBox.Text = VpxClient.HostConfig.Util.GetVlanIdDisplayString(mPortGroup.Spec.VlanId);
+            mVLANIDComboBox.Items.AddRange(VpxClient.HostConfig.EthernetVSwitches.Util.GetAlreadyDefinedVlanIds(networkInfo));
+            mVLANIDComboBox.Text = VpxClient.HostConfig.EthernetVSwitches.Util.GetVlanIdDisplayString(mPortGroup.Spec.VlanId);
          }
          else
          {
@@ -187,7 +187,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
          var hasIscsiManager = VpxClient.HostConfig.iSCSIInitiators.IscsiManagerAdapter.HasIscsiManager(host);
          mCheckBoxiSCSITraffic.Visible = staticiSCSITraffic.Visible = hasIscsiManager;
 
-         var vnicConfig = VpxClient.HostConfig.Util.GetVNicConfig(vnic.Device, mVnicManager, mVmotionSystem);
+         var vnicConfig = VpxClient.HostConfig.EthernetVSwitches.Util.GetVNicConfig(vnic.Device, mVnicManager, mVmotionSystem);
          mCheckboxVmotion.Checked = vnicConfig.VMotionEnabled;
          mCheckboxFT.Checked = vnicConfig.FTLoggingEnabled;
          mCheckboxHA.Checked = vnicConfig.HAEnabled;
@@ -208,7 +208,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
       /// </summary>
       public void SetVlanIdToDefault()
       {
-         mVLANIDComboBox.SelectedText = VpxClient.HostConfig.Util.VLAN_NONE;
+         mVLANIDComboBox.SelectedText = VpxClient.HostConfig.EthernetVSwitches.Util.VLAN_NONE;
       }
 
       /// <summary> 
@@ -250,7 +250,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
          mCheckboxVmotion = new System.Windows.Forms.CheckBox();
          staticFTLogging = new System.Windows.Forms.Label();
          mGroupNicSettings = new System.Windows.Forms.GroupBox();
-         mMtuConfigControl = new VpxClient.HostConfig.EthernetVSwitches.MTUConfig();
+         mMtuConfigControl = new VpxClient.HostConfig.MTUConfig();
          mLayoutPanelVmknicProperties = new System.Windows.Forms.FlowLayoutPanel();
          mTitleGroupBox.SuspendLayout();
          mLayoutPanelPortProperties.SuspendLayout();

@@ -80,13 +80,13 @@ namespace VpxClient.HostConfig.EthernetVSwitches
 
             // Set the VLAN id - initialize it here so that it doesnt get lost
             // when we move from one tab to another
-            mVlanId.Text = VpxClient.HostConfig.Util.GetVlanIdDisplayString(mPortGroup.Spec.VlanId);
+            mVlanId.Text = VpxClient.HostConfig.EthernetVSwitches.Util.GetVlanIdDisplayString(mPortGroup.Spec.VlanId);
 
             // The HA and FT visibility rules match the edit panel.
             mLabelHA.Visible = staticHA.Visible = VpxClient.Common.Util.Helper.IsEmbeddedESXHost(host) && (mVnicManager != null);
             mLabelFT.Visible = staticFT.Visible = (mVnicManager != null);
 
-            var vnicConfig = VpxClient.HostConfig.Util.GetVNicConfig(vnic.Device, mVnicManager, mVmotionSystem);
+            var vnicConfig = VpxClient.HostConfig.EthernetVSwitches.Util.GetVNicConfig(vnic.Device, mVnicManager, mVmotionSystem);
             mLabelVmotion.Text = vnicConfig.VMotionEnabled ? mEnabledText : mDisabledText;
             mLabelFT.Text = vnicConfig.FTLoggingEnabled ? mEnabledText : mDisabledText;
             mLabelHA.Text = vnicConfig.HAEnabled ? mEnabledText : mDisabledText;

@@ -6,7 +6,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using System.Drawing.Drawing2D;
-using Util = VpxClientCommon.Util.VPXUtil;
 using VirtualInfrastructure = global::QuabeVia;
 
 namespace VpxClient.HostConfig.EthernetVSwitches

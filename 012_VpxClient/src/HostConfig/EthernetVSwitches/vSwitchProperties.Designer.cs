@@ -33,7 +33,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches {
          this.mRestartWarning = new VpxClient.HostConfig.EthernetVSwitches.RestartWarning();
          this.staticNumberOfPorts = new System.Windows.Forms.Label();
          this.mGroupAdvancedProperties = new System.Windows.Forms.GroupBox();
-         this.mMtuConfigControl = new VpxClient.HostConfig.EthernetVSwitches.MTUConfig();
+         this.mMtuConfigControl = new VpxClient.HostConfig.MTUConfig();
          this.mTitleGroupBox.SuspendLayout();
          this.mGroupAdvancedProperties.SuspendLayout();
          this.SuspendLayout();

@@ -14,6 +14,8 @@ using Vmomi.Fault;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Common;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using QuabeVia.Utils;
 
 namespace VpxClient.HostConfig.StorageDevices
 {
@@ -209,10 +211,10 @@ namespace VpxClient.HostConfig.StorageDevices
           this.mDetailsPanel = new System.Windows.Forms.Panel();
           this.mStorageDeviceDetails = new VpxClient.HostConfig.StorageDevices.StorageDeviceDetails();
           this.staticDetails = new System.Windows.Forms.Label();
-          this.mManagePathsLinkButton = new VpxClientCommon.Util.LinkButton();
+          this.mManagePathsLinkButton = new VpxClient.HostConfig.LinkButton();
           this.mTopPanel = new System.Windows.Forms.Panel();
-          this.mLinkBtnRescan = new VpxClientCommon.Util.LinkButton();
-          this.mRefreshBtn = new VpxClientCommon.Util.LinkButton();
+          this.mLinkBtnRescan = new VpxClient.HostConfig.LinkButton();
+          this.mRefreshBtn = new VpxClient.HostConfig.LinkButton();
           this.mStorageDeviceView = new VpxClient.HostConfig.StorageDevices.StorageDeviceView();
           this.mBottomPanel = new System.Windows.Forms.Panel();
           System.Windows.Forms.SplitContainer splitContainer;

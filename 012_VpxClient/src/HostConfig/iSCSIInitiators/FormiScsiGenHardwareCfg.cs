@@ -13,7 +13,7 @@ using Vmomi.Host;
 
 namespace VpxClient.HostConfig.iSCSIInitiators
 {
-   public class FormiScsiGenHardwareCfg : VpxClient.Common.UI.FormPropertiesBase
+   public class FormiScsiGenHardwareCfg : VpxClient.HostConfig.FormPropertiesBase
    {
       /// <summary> 
       /// Required designer variable.

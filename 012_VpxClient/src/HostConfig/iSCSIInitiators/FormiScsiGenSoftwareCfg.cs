@@ -12,7 +12,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
    /// Dialog for the general settings of one iSCSI adapter: initiator name, alias and enabled
    /// state. Nothing is filled in until iSCSIHba is set.
    /// </summary>
-   public class FormiScsiGenSoftwareCfg : VpxClient.Common.Util.FormPropertiesBase
+   public class FormiScsiGenSoftwareCfg : VpxClient.HostConfig.FormPropertiesBase
    {
       /// <summary>
       /// Required designer variable.

@@ -214,7 +214,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
          this.mLabelDevices = new System.Windows.Forms.Label();
          this.staticPaths = new System.Windows.Forms.Label();
          this.staticDevices = new System.Windows.Forms.Label();
-         this.mEditLinkButton = new VpxClient.HostConfig.iSCSIInitiators.LinkButton();
+         this.mEditLinkButton = new VpxClient.HostConfig.LinkButton();
          this.SuspendLayout();
          //
          // mTargetsLabel

@@ -357,7 +357,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard
             this.mTemplateSpeedLabel = new System.Windows.Forms.Label();
             this.mTemplateSubcategory = new System.Windows.Forms.Label();
             this.mSeparator = new VpxClient.HeaderLabel();
-            this.mTemplateNetworkHintsControl = new VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard.NetworkHintsControl();
+            this.mTemplateNetworkHintsControl = new VpxClient.HostConfig.EthernetVSwitches.NetworkHintsControl();
             this.mTemplateNicNameFlowLayoutPanel.SuspendLayout();
             this.SuspendLayout();
             // 
