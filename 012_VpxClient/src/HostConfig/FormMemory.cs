@@ -111,7 +111,7 @@ namespace VpxClient.HostConfig
 		   System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FormMemory));
 		   this.tabControl1 = new System.Windows.Forms.TabControl();
 		   this.tabPage1 = new System.Windows.Forms.TabPage();
-		   this.mRestartWarning = new VpxClient.HostConfig.RestartWarning();
+		   this.mRestartWarning = new VpxClient.HostConfig.RebootWarning();
 		   this.mGroupPhysical = new System.Windows.Forms.GroupBox();
 		   this.mServiceConsoleMemory = new EvteTo.CustomControls.NumericTextBox();
 		   this.mLblCos = new System.Windows.Forms.Label();
@@ -204,6 +204,6 @@ namespace VpxClient.HostConfig
 
       private long mTotalMem;
 
-      private RestartWarning mRestartWarning;
+      private RebootWarning mRestartWarning;
 	}
 }

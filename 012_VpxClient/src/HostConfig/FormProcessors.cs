@@ -22,7 +22,7 @@ namespace VpxClient.HostConfig
       private System.Windows.Forms.Label mPhysicalProcessors;
       private System.Windows.Forms.Label label2;
       private System.ComponentModel.Container components = null;
-      private RestartWarning mRestartWarning;
+      private RebootWarning mRestartWarning;
       private Vmomi.Host.CpuSchedulerSystem mCpuScheduler;
       private System.Windows.Forms.Label mLogicalProcessors;
       private CpuSchedulerSystem.HyperThreadScheduleInfo mHTInfo;
@@ -106,7 +106,7 @@ namespace VpxClient.HostConfig
          System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(FormProcessors));
          this.mTab = new System.Windows.Forms.TabControl();
          this.mTabGeneral = new System.Windows.Forms.TabPage();
-         this.mRestartWarning = new VpxClient.HostConfig.RestartWarning();
+         this.mRestartWarning = new VpxClient.HostConfig.RebootWarning();
          this.mGroupHT = new System.Windows.Forms.GroupBox();
          this.mLogicalProcessors = new System.Windows.Forms.Label();
          this.mPhysicalProcessors = new System.Windows.Forms.Label();

@@ -8,7 +8,6 @@ using VpxClient.Common.Localization;
 using EvteTo.Vim.Ui.Framework;
 using VirtualInfrastructure = global::QuabeVia;
 using Vmomi.Core;
-using Vpx = EvteTo.VirtualCenter;
 using EvteTo.CustomControls;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;

@@ -5,10 +5,8 @@ using System.Data;
 using System.Windows.Forms;
 
 using MetaTypes = VmomiSupport.MetaTypes;
-using CoreCtrl = global::EvteTo.Vim.CoreCtrl;
 using ViCore = global::Vmomi.Core;
-using VICtrls = global::EvteTo.Vim.Controls;
-using VirtualInfrastructure = global::EvteTo.Vim.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;

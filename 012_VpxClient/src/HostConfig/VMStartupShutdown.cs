@@ -9,7 +9,7 @@ using VpxClientCommon.Util;
 using static Vmomi.Core.PropertyCollector;
 using Vmomi.Host;
 using VmomiSupport;
-using ManagedObject = VirtualInfrastructure.ManagedObject;
+using ManagedObject = QuabeVia.ManagedObject;
 using Resource = VpxClient.Common.Localization.Resource;
 using Format = VpxClient.Common.Util.Format;
 using MetaTypes = VmomiSupport.MetaTypes;

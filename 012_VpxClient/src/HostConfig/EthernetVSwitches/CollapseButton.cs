@@ -1,6 +1,7 @@
 using System;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
+using ButtonState = EvteTo.CustomControls.ButtonState;
 using VpxClient.Common.Localization;
 using System.Drawing;
 

@@ -294,10 +294,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                         }
                         break;
                      case EvteTo.CustomControls.ItemStyle.FirstCategory:
-                        // category item
-                        break;
-                     case EvteTo.CustomControls.ItemStyle.LastCategory:
-                        // category item
+                        // category item (the last category is the same style)
                         break;
                   }
                }

@@ -18,7 +18,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
       private IContainer components;
       private GroupBox staticIPv6SupportGroupBox;
       private CheckBox mConfigureIPv6SupportCheckBox;
-      private RestartWarning staticRestartWarning;
+      private RebootWarning staticRestartWarning;
       private FlowLayoutPanel staticCurrentIPv6SupportFlowLayoutPanel;
       private Label staticSeparatorLabel;
       private Label staticCurrentIPv6SupportLabel;
@@ -99,7 +99,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
       {
          ComponentResourceManager resources = new ComponentResourceManager(typeof(FormEditHostNetworkingProperties));
          staticIPv6SupportGroupBox = new System.Windows.Forms.GroupBox();
-         staticRestartWarning = new VpxClient.HostConfig.EthernetVSwitches.RestartWarning();
+         staticRestartWarning = new VpxClient.HostConfig.RebootWarning();
          mConfigureIPv6SupportCheckBox = new System.Windows.Forms.CheckBox();
          staticSeparatorLabel = new System.Windows.Forms.Label();
          staticCurrentIPv6SupportFlowLayoutPanel = new System.Windows.Forms.FlowLayoutPanel();

@@ -130,7 +130,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                VpxClient.Common.Localization.Resource.GetString("HostConfig.EthernetVSwitches.FormEditIPv6Address.InvalidIPv6AddressCaption"));
             return false;
          }
-         if (!Util.NetworkAddress.ValidateIPv6Address(mNetworkAddresInput.NetworkAddress, false))
+         if (!EvteTo.CustomControls.Util.NetworkAddress.ValidateIPv6Address(mNetworkAddresInput.NetworkAddress, false))
          {
             VpxClientCommon.Util.Dialogs.ShowError(string.Format(VpxClient.Common.Localization.Resource.GetString("HostConfig.EthernetVSwitches.FormEditIPv6Address.InvalidIPv6Address"), mNetworkAddresInput.NetworkAddress),
                VpxClient.Common.Localization.Resource.GetString("HostConfig.EthernetVSwitches.FormEditIPv6Address.InvalidIPv6AddressCaption"));

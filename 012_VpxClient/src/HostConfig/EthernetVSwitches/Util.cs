@@ -107,6 +107,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
       [FlagsAttribute]
       public enum NetworkAddressType
       {
+         None  = 0,
          IPv4  = 1,
          IPv6  = 2,
          Mixed = IPv4 | IPv6

@@ -18,7 +18,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches {
       #region Component Designer generated code
       private System.Windows.Forms.GroupBox mTitleGroupBox;
       private System.Windows.Forms.ComboBox mPortsComboBox;
-      private RestartWarning mRestartWarning;
+      private RebootWarning mRestartWarning;
       private System.Windows.Forms.Label staticNumberOfPorts;
       private Vmomi.Host.VirtualSwitch mVSwitch;
 
@@ -30,7 +30,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(vSwitchProperties));
          this.mTitleGroupBox = new System.Windows.Forms.GroupBox();
          this.mPortsComboBox = new System.Windows.Forms.ComboBox();
-         this.mRestartWarning = new VpxClient.HostConfig.EthernetVSwitches.RestartWarning();
+         this.mRestartWarning = new VpxClient.HostConfig.RebootWarning();
          this.staticNumberOfPorts = new System.Windows.Forms.Label();
          this.mGroupAdvancedProperties = new System.Windows.Forms.GroupBox();
          this.mMtuConfigControl = new VpxClient.HostConfig.MTUConfig();

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using VpxClientCommon;
-using ManagedObjectReference = VpxClient.PropertyCollection.ManagedObjectReference;
 
 using VpxClient.Common;
 using EvteTo.CustomControls;

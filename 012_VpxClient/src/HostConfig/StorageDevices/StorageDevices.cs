@@ -1,4 +1,4 @@
-using VirtualInfrastructure = VirtualInfrastructure_6_0.VirtualInfrastructure;
+using VirtualInfrastructure = global::QuabeVia;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using Iscsi = VimClient.Host.IscsiManager;
+using Iscsi = Vmomi.Host.IscsiManager;
 
 namespace VpxClient.HostConfig.iSCSIInitiators
 {

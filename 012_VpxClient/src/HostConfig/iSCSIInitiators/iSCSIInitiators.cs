@@ -140,8 +140,8 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
             if (mNetworkInfo != null && mNetCapabilities != null) {
                EthernetVSwitches.Util.NetworkAddressType addressType =
                   QuabeVia.Util.GetNetworkAddressType(miScsiHba, mNetworkInfo, mNetCapabilities);
-               bAddressTypeIpv4 = (addressType & EthernetVSwitches.Util.NetworkAddressType.IPv4) != EthernetVSwitches.Util.NetworkAddressType.NoAddressSet;
-               bAddressTypeIpv6 = (addressType & EthernetVSwitches.Util.NetworkAddressType.IPv6) != EthernetVSwitches.Util.NetworkAddressType.NoAddressSet;
+               bAddressTypeIpv4 = (addressType & EthernetVSwitches.Util.NetworkAddressType.IPv4) != EthernetVSwitches.Util.NetworkAddressType.None;
+               bAddressTypeIpv6 = (addressType & EthernetVSwitches.Util.NetworkAddressType.IPv6) != EthernetVSwitches.Util.NetworkAddressType.None;
             }
 
             if (bAddressTypeIpv4 && !string.IsNullOrEmpty(miScsiHba.IpProperties.Address)) {

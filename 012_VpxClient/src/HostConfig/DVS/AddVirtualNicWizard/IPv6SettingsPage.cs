@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using SimpleObject = VirtualInfrastructure.SimpleObject;
-using DisplayInfo = VpxClient.Common.DisplayInfo;
 
 using IPv4Settings = VpxClient.HostConfig.EthernetVSwitches.VNicIPv4SettingsEdit;
 using IPv6Settings = VpxClient.HostConfig.EthernetVSwitches.VNicIPv6SettingsEdit;

@@ -3,7 +3,6 @@ using System.Text;
 using VpxClientCommon.WizardFramework;
 using System.Windows.Forms;
 
-using VirtualNic = EvteTo.Vim.HostVirtualNic;
 
 namespace VpxClient.HostConfig.DVS.MigrateVirtualNicWizard
 {

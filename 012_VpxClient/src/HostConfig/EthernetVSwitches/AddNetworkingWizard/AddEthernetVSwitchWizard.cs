@@ -354,14 +354,14 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard
                         }
                         else if (dynamicProperty.Name == VmomiSupport.MetaTypes.Vmomi.HostSystem.PropertyPath.Hardware.PciDevice)
                         {
-                           Vmomi.Host.PciDeviceArray pciDevices = dynamicProperty.Val as Vmomi.Host.PciDeviceArray;
+                           Vmomi.Host.PciDeviceArray pciDeviceArray = dynamicProperty.Val as Vmomi.Host.PciDeviceArray;
                            // The map is rebuilt from scratch on every retrieval. A device that
                            // reports the same Id as an earlier one overwrites it, so there is one
                            // entry per Id.
                            this.mPciDevices.Clear();
-                           if (pciDevices != null)
+                           if (pciDeviceArray != null)
                            {
-                              foreach (Vmomi.Host.PciDevice pciDevice in pciDevices)
+                              foreach (Vmomi.Host.PciDevice pciDevice in pciDeviceArray)
                               {
                                  this.mPciDevices[(string)pciDevice.Id] = pciDevice;
                               }
