@@ -12,6 +12,7 @@ using EvteTo.CustomControls;
 using VpxClient.Search;
 
 using EvteTo.Vim.Ui.Framework;
+using ActionParams = QuabeVia.Utils.ValidationUtils.ActionParams;
 using EvteTo.VIClient.Plugins2;
 using VpxClient.Maps;
 using VpxClient.DatastoreBrowserUtils;
@@ -190,12 +191,12 @@ namespace VpxClient
             //
             // Put back the tab that matches the tree filter.
             //
-            if (Convert.ToBoolean((filters & TreeFilters.Datastore)))
+            if (Convert.ToBoolean((filters & TreeFilters.Datastores)))
             {
                // The Datastore filter wins when both Datastore and Network filters are set.
                PutTabBack(datastores);
             }
-            else if (Convert.ToBoolean((filters & TreeFilters.Network)))
+            else if (Convert.ToBoolean((filters & TreeFilters.Networks)))
             {
                PutTabBack(networks);
             }

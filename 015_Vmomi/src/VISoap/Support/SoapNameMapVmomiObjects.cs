@@ -1126,10 +1126,15 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), "ImageLibraryManagerMediaInfo");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaType), "ImageLibraryManagerMediaType");
          map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.ResourceInUse), "ResourceInUse");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager), "LocalizationManager");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
          map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
          map.AddTypeMap(typeof(global::Vmomi.TaskDescription), "TaskDescription");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.DefaultPowerOpInfo.PowerOpType), "DefaultPowerOpInfoPowerOpType");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), "VirtualVMIROMOption");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), "VirtualVMCIDevice");
+         map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), "VirtualVMCIDeviceOption");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");
@@ -1151,6 +1156,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ResourcePool.MoveInto", "MoveInto");
          map.AddMethod("Vmomi.ResourcePool.CreateVm", "CreateVm");
          map.AddMethod("Vmomi.ResourcePool.RegisterVm", "RegisterVm");
+         map.AddMethod("Vmomi.ResourcePool.UpdateChildResourceConfiguration", "UpdateChildResourceConfiguration");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPortKeys", "FetchPortKeys");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPorts", "FetchPorts");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.RefreshPortState", "RefreshPortState");
@@ -1237,6 +1243,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.CustomFieldsManager.AddFieldDefinition", "AddFieldDefinition");
          map.AddMethod("Vmomi.CustomFieldsManager.RenameFieldDefinition", "RenameFieldDefinition");
          map.AddMethod("Vmomi.CustomFieldsManager.RemoveFieldDefinition", "RemoveFieldDefinition");
+         map.AddMethod("Vmomi.CustomFieldsManager.SetField", "SetField");
          map.AddMethod("Vmomi.Core.PropertyCollector.RetrieveContents", "RetrieveContents");
          map.AddMethod("Vmomi.Core.PropertyCollector.CreateFilter", "CreateFilter");
          map.AddMethod("Vmomi.Core.PropertyCollector.WaitForUpdates", "WaitForUpdates");
@@ -1267,6 +1274,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Alarm.AlarmManager.GetAlarmActionsEnabled", "GetAlarmActionsEnabled");
          map.AddMethod("Vmomi.Alarm.AlarmManager.SetAlarmActionsEnabled", "SetAlarmActionsEnabled");
          map.AddMethod("Vmomi.Alarm.AlarmManager.AcknowledgeAlarm", "AcknowledgeAlarm");
+         map.AddMethod("Vmomi.Alarm.AlarmManager.SetAlarmStatus", "SetAlarmStatus");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Remove", "Remove");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Reconfigure", "Reconfigure");
          map.AddMethod("Vmomi.Scheduler.ScheduledTask.Run", "Run");
@@ -1277,6 +1285,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ExtensionManager.FindExtension", "FindExtension");
          map.AddMethod("Vmomi.ExtensionManager.UnregisterExtension", "UnregisterExtension");
          map.AddMethod("Vmomi.ExtensionManager.QueryExtensionDataUsage", "QueryExtensionDataUsage");
+         map.AddMethod("Vmomi.ExtensionManager.RegisterExtension", "RegisterExtension");
          map.AddMethod("Vmomi.LicenseManager.QuerySourceAvailability", "QuerySourceAvailability");
          map.AddMethod("Vmomi.LicenseManager.QueryUsage", "QueryUsage");
          map.AddMethod("Vmomi.LicenseManager.SetEdition", "SetEdition");
@@ -1488,6 +1497,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.VirtualMachine.Unregister", "Unregister");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeTools", "UpgradeTools");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeVirtualHardware", "UpgradeVirtualHardware");
+         map.AddMethod("Vmomi.VirtualMachine.Answer", "Answer");
          map.AddMethod("Vmomi.Vm.Snapshot.Revert", "Revert");
          map.AddMethod("Vmomi.VirtualApp.Clone", "Clone");
          map.AddMethod("Vmomi.VirtualApp.PowerOff", "PowerOff");
