@@ -66,6 +66,7 @@ namespace ServerStandIn {
             mStore.Set(c.Target, "consoleIpRouteConfig", Data.Copy(c["config"]));
             ChangeNetwork(c.Target, ni => Data.Set(ni, "consoleIpRouteConfig", Data.Copy(c["config"])));
          });
+         On("Host.NetworkSystem.UpdateDnsConfig", c => ChangeNetwork(c.Target, ni => Data.Set(ni, "dnsConfig", Data.Copy(c["config"]))));
          On("Host.NetworkSystem.UpdatePhysicalNicLinkSpeed", c => ChangeNetwork(c.Target, ni => {
             object pnic = Named(ni, "pnic", "device", (string)c["device"]);
             object speed = c["linkSpeed"] ?? Store.Items(Data.Get(pnic, "validLinkSpecification")).LastOrDefault();
@@ -324,6 +325,9 @@ namespace ServerStandIn {
          object vs = Named(ni, "vswitch", "name", name);
          Data.Set(vs, "spec", Data.Copy(spec));
          Data.Set(vs, "numPorts", Data.Get(spec, "numPorts"));
+         if (Data.Get(spec, "mtu") != null) {
+            Data.Set(vs, "mtu", Data.Get(spec, "mtu"));
+         }
       }
 
       private static void RemoveSwitch(object ni, string name) {

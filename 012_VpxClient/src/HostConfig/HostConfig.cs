@@ -1211,7 +1211,7 @@ namespace VpxClient.HostConfig
          {
             HostPropView hostPropView = this.Parent as HostPropView;
             VpxDebug.Assert(hostPropView != null, "The parent is not a host prop view!");
-            hostPropView.SetActiveView(HostPropView.ViewID.NoviceGuide);
+            hostPropView.SetActiveView(ViewID.NoviceGuide);
          }
       }
 
@@ -1226,8 +1226,8 @@ namespace VpxClient.HostConfig
       private void InitializeComponent()
       {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HostConfig));
-         this.mSoftwarePanel = new VpxClient.Common.Controls.SlidePanel();
-         this.mHardwarePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mSoftwarePanel = new EvteTo.CustomControls.SlidePanel();
+         this.mHardwarePanel = new EvteTo.CustomControls.SlidePanel();
          this.SuspendLayout();
          // 
          // mSoftwarePanel

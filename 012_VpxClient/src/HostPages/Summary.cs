@@ -57,11 +57,11 @@ namespace VpxClient.HostPages
       private void InitializeComponent()
       {
          System.Resources.ResourceManager resources = new System.Resources.ResourceManager(typeof(Summary));
-         this.slidePanel1 = new VpxClient.Common.Controls.SlidePanel();
-         this.slidePanel2 = new VpxClient.Common.Controls.SlidePanel();
-         this.slidePanel3 = new VpxClient.Common.Controls.SlidePanel();
-         this.slidePanel4 = new VpxClient.Common.Controls.SlidePanel();
-         this.slidePanel5 = new VpxClient.Common.Controls.SlidePanel();
+         this.slidePanel1 = new EvteTo.CustomControls.SlidePanel();
+         this.slidePanel2 = new EvteTo.CustomControls.SlidePanel();
+         this.slidePanel3 = new EvteTo.CustomControls.SlidePanel();
+         this.slidePanel4 = new EvteTo.CustomControls.SlidePanel();
+         this.slidePanel5 = new EvteTo.CustomControls.SlidePanel();
          this.SuspendLayout();
          // 
          // slidePanel1

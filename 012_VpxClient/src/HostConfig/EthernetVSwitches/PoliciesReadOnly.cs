@@ -8,6 +8,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using Vmomi.Host;
 using VpxClient.DVS;
+using VpxClient.DVS.Diagram.Popups;
 
 namespace VpxClient.HostConfig.EthernetVSwitches
 {
