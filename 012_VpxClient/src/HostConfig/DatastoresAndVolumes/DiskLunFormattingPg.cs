@@ -173,13 +173,13 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
 
                 mParent = (AddDatastoreWizard)parent;
 
-                if (mParent.Type == AddDatastoreWizard.DatastoreType.Extent) {
+                if (mParent.Type == AddDatastoreWizard.DatastoreType.DiskOrLUNExtent) {
                    ToggleMaxFileGroupBox(false);
                 }
 
                 mBlockRanges = new ArrayList();
                 mUpDownCapacity.Leave += new EventHandler(mUpDownCapacity_Leave);
-                if( mParent.Type != AddDatastoreWizard.DatastoreType.Extent ) {
+                if( mParent.Type != AddDatastoreWizard.DatastoreType.DiskOrLUNExtent ) {
                     mGroupDepth = 1;
                     mTitle = VpxClient.Common.Localization.Resource.GetString("AddDatastoreWizard.DiskLunFormatting.Title");
                     mSubtitle = VpxClient.Common.Localization.Resource.GetString("AddDatastoreWizard.DiskLunFormatting.SubTitle");

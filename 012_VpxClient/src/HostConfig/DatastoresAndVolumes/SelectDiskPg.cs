@@ -78,7 +78,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
             mDiskLunSelector.DeviceList.DoRefreshList += new DoRefreshEventHandler(OnRefreshDeviceList);
             mDiskLunSelector.SelectedDiskChanged += new System.EventHandler(this.mDiskLunSelector_SelectedDiskChanged);
 			
-            if (mParent.Type == AddDatastoreWizard.DatastoreType.VMFS)
+            if (mParent.Type == AddDatastoreWizard.DatastoreType.DiskOrLUNExtent)
 			{
 				// Adding an extent places this page at the top level of the table of contents. The
 				// other types nest it one level down.
@@ -137,7 +137,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
 
 				RefreshListItems();
 					
-				if (mParent.Type == AddDatastoreWizard.DatastoreType.VMFS)
+				if (mParent.Type == AddDatastoreWizard.DatastoreType.DiskOrLUNExtent)
 				{
 					// retrieve host capability
 					RetrieveHostCapability(mParent.HostSystem);
@@ -268,7 +268,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
                                 OnQueryUnresolvedVmfsVolume));
 						}
 					}
-					else if (mParent.Type == AddDatastoreWizard.DatastoreType.VMFS
+					else if (mParent.Type == AddDatastoreWizard.DatastoreType.DiskOrLUNExtent
 						&& !mParent.DisableLVM)
 					{
 						// Expansion has to be queried through a datastore system that supports
@@ -878,7 +878,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
 			bool nextEnabled = (mDiskLunSelector.DeviceList.SelectedItems.Count == 1);
 			mParent.NextEnabled = nextEnabled;
 
-            if (mParent.Type == AddDatastoreWizard.DatastoreType.VMFS)
+            if (mParent.Type == AddDatastoreWizard.DatastoreType.DiskOrLUNExtent)
 			{
 			    // The SSD hint is never shown when adding an extent.
 			    SetSSDDriveInfoVisibility(false);

@@ -28,6 +28,8 @@ namespace VpxClient.HostConfig.EthernetVSwitches {
       public const int TextToImageSpacing = 3;
       public const int MaxPortGroupNameLength = 40;
       public const int MaxVMNameLength = 40;
+      public const string PortGroupItemSeparator = " : "; // between a kernel adapter and its address
+      public const string PortGroupItemSeparatorSecondary = " | "; // before the VLAN of a port group
       public static readonly Color SpecialPortGroupDefaultMessageColor = Color.Black;
       public static readonly Color PortGroupNameColor = Color.Black;
       public static readonly Color PortGroupSummaryColor = Color.FromArgb(102, 102, 102);

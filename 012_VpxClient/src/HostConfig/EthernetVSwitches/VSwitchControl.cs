@@ -191,7 +191,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                 }
                 // The ideal width is never below PortGroupMinWidth. An externally set
                 // MinPortGroupWidth can only widen it, never narrow it.
-                mIdealPortGroupWidth = Math.Max(portGroupSize.Width, SwitchLook.PortGroupMinWidth);
+                mIdealPortGroupWidth = Math.Max(portGroupSize.Width, SwitchLook.MinPortGroupWidth);
                 if (mMinPortGroupWidth.HasValue && mMinPortGroupWidth.Value > mIdealPortGroupWidth)
                     portGroupSize.Width = mMinPortGroupWidth.Value;
                 else
@@ -1347,7 +1347,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
             private void InitLayoutMetrics(MeasureContext mc)
             {
                 int imageHeight = mc.GetImage(SwitchImage.NONE).Height;
-                int textHeight = mc.MeasureText(SwitchLook.StandardText, SwitchControlFont.Normal).Height;
+                int textHeight = mc.MeasureText(SwitchLook.ProbeString, SwitchControlFont.Normal).Height;
                 int itemHeight = Math.Max(textHeight, imageHeight);
 
                 mItemHeight = itemHeight;
@@ -2020,11 +2020,11 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                     {
                         width += mColumnOffsets[i];
                     }
-                    width += (mColumnOffsets.Length - 1) * SwitchLook.ColumnSpacing;
+                    width += (mColumnOffsets.Length - 1) * SwitchLook.AdapterGroupIntraItemSpace;
 
                     // Rows are separated by AdapterGroupItemVSpace, with no gap after the last
                     // row.
-                    int height = mItems.Count * mItemHeight + (mItems.Count - 1) * SwitchLook.AdapterGroupItemVSpace;
+                    int height = mItems.Count * mItemHeight + (mItems.Count - 1) * SwitchLook.AdapterGroupIntraItemSpace;
 
                     mMeasuredSize = new Size(width, height);
 
@@ -2034,7 +2034,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                     for (i = 1; i < mColumnOffsets.Length; ++i)
                     {
                         int nextIncrement = mColumnOffsets[i];
-                        mColumnOffsets[i] = mColumnOffsets[i - 1] + prevIncrement + SwitchLook.ColumnSpacing;
+                        mColumnOffsets[i] = mColumnOffsets[i - 1] + prevIncrement + SwitchLook.AdapterGroupIntraItemSpace;
                         prevIncrement = nextIncrement;
                     }
                     mColumnOffsets[0] = 0;
@@ -2062,7 +2062,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                 if (!mLayoutPropsInited)
                 {
                     int imageHeight = mc.GetImage(SwitchImage.NONE).Height;
-                    int textHeight = mc.MeasureText(SwitchLook.StandardText, SwitchControlFont.Normal).Height;
+                    int textHeight = mc.MeasureText(SwitchLook.ProbeString, SwitchControlFont.Normal).Height;
                     int itemHeight = Math.Max(textHeight, imageHeight);
 
                     mItemHeight = itemHeight;
@@ -2109,10 +2109,10 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                         {
                             item.infoButton = CreatePNicInfoButton(item.pnic);
                         }
-                        item.infoButton.Location = new Point(contentRect.Right + SwitchLook.InfoButtonMargin, y + (mItemHeight - item.infoButton.Height) / 2);
+                        item.infoButton.Location = new Point(contentRect.Right + SwitchLook.AdapterGroupInfoButtonOffset, y + (mItemHeight - item.infoButton.Height) / 2);
                     }
 
-                    y += mItemHeight + SwitchLook.AdapterGroupItemVSpace;
+                    y += mItemHeight + SwitchLook.AdapterGroupIntraItemSpace;
                 }
             }
 
@@ -2209,7 +2209,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                             pc.DrawImage(switchImage, wireImageOffset, scaledItemImageOffsetY);
                         }
 
-                        y += mItemHeight + SwitchLook.AdapterGroupItemVSpace;
+                        y += mItemHeight + SwitchLook.AdapterGroupIntraItemSpace;
                     }
 
                     // The bus joins the first row to the lowest connected adapter. The ±1 overlaps

@@ -6,7 +6,7 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using NetworkAddress = EvteTo.CustomControls.Util.NetworkAddress;
 
-namespace VpxClient.HostConfig.EthernetVSwitches
+namespace VpxClient.HostConfig
 {
    /// <summary>
    /// The DNS and routing dialog. Opened from the DNS and routing page with the host's network
