@@ -12,7 +12,6 @@ using EvteTo.CustomControls;
 using VpxClient.Search;
 
 using EvteTo.Vim.Ui.Framework;
-using ActionParams = QuabeVia.Utils.ValidationUtils.ActionParams;
 using EvteTo.VIClient.Plugins2;
 using VpxClient.Maps;
 using VpxClient.DatastoreBrowserUtils;

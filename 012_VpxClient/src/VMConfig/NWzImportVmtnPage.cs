@@ -14,10 +14,6 @@ using VpxClient.Ovf.Import;
 using VpxClient.Ovf;
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using VpxClient.Common.UIFramework;
-using VpxClient.Common.Exceptions;
-using VI.Exceptions;
-using VpxClientCommon.Main;
 using VmomiSupport;
 
 namespace VpxClient.VMConfig
@@ -84,7 +80,7 @@ namespace VpxClient.VMConfig
 
          // Next stays disabled. The page advances only when a descriptor link is clicked in the
          // browser.
-         mBoss.NextEnabled = false;
+         mWizard.NextEnabled = false;
          if (mShowUrlChooser)
          {
            cbUrl.Focus();

@@ -9,8 +9,8 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
 using VpxClient.Voe.CloneVApp;
 using VpxClientCommon.WizardFramework;
+using QuabeVia.Utils;
 
-using VirtualInfrastructure.Primitives.Default;
 
 namespace VpxClient.VMMigration
 {

@@ -9,7 +9,6 @@ using VmomiSupport;
 using VpxClient.StoragePBM;
 
 using VpxClientCommon.Util;
-using VpxClient.VCCommonGUI.VMMigration;
 
 namespace VpxClient.VMMigration
 {
@@ -474,7 +473,7 @@ namespace VpxClient.VMMigration
                }
                if(    mMigrate  &&
                      !mValidator.IsHotUpgrade()  &&
-                     MigrationWizard.MigrationType.UseHost == migrationWizard.SelectedMigrationType)
+                     MigrationWizard.MigrationType.Host == migrationWizard.SelectedMigrationType)
                {
                   // Use Host options
                   SubmitMigrateTask( batch,

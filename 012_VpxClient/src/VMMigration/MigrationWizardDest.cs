@@ -5,7 +5,6 @@ namespace VpxClient.VMMigration
    using System.ComponentModel;
    using System.Diagnostics;
    using QuabeVia;
-   using DataAccess = Connection.DataAccess;
    using VmomiSupport;
    using System.Windows.Forms;
    using Vmomi;
@@ -604,9 +603,9 @@ namespace VpxClient.VMMigration
       /// <summary>
       /// Clusters, resource pools and sites are the only node types shown in the destination tree.
       /// </summary>
-      private static readonly TreeFilters sTreeFilters = TreeFilters.ClusterComputeResource
-                                                       | TreeFilters.ResourcePool
-                                                       | TreeFilters.Site;
+      private static readonly TreeFilters sTreeFilters = TreeFilters.ComputeResources
+                                                       | TreeFilters.ResourcePools
+                                                       | TreeFilters.Datacenters;
 
       private ComputeResource mComputeResource;
 

@@ -10,8 +10,6 @@ using VpxClient.Common.Localization;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using VpxClient.VMConfig.HWzInternals.HardDisk;
-using VpxClient.VMConfig.HWzInternals.NewVmWzPages;
-using VpxClient.VMConfig.HWzInternals.NewVmWzPages.ClusterInternals;
 using VmomiSupport;
 using QuabeVia.Utils;
 using System.Collections.Generic;
