@@ -8,6 +8,7 @@ using VpxClientCommon;
 
 using VpxClient.Common;
 using EvteTo.CustomControls;
+using VpxClient.Common.Localization;
 
 using EvteTo.Vim.Ui.Framework;
 
