@@ -8,6 +8,7 @@ using VpxClient.Admin;
 using VpxClient.Common;
 using VpxClientCommon;
 using VpxClientCommon.Util;
+using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.Host.SystemLog
 {

@@ -14,6 +14,8 @@ namespace VpxClient.Host.UsersGroups
    /// </summary>
    public class UserInfoBuilder
    {
+      private Vmomi.UserDirectory mUserDirectory;
+
       public UserInfoBuilder(Vmomi.UserDirectory userDirectory) {
          VpxDebug.Assert(null != userDirectory);
          mUserDirectory = userDirectory;

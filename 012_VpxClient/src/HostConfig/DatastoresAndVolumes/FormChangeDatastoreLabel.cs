@@ -7,6 +7,7 @@ using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClientCommon;
 using VpxClientCommon.Util;
+using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {

@@ -56,7 +56,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
       public Vmomi.HostSystem Host {
          set {
             mHost = value;
-            QuabeVia.Util.InitNetworkingInfo(mHost,
+            Util.InitNetworkingInfo(mHost,
                out mNetworkInfo, out mNetCapabilities);
             SetControlLayout();
          }
@@ -139,7 +139,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
             bool bAddressTypeIpv6 = false;
             if (mNetworkInfo != null && mNetCapabilities != null) {
                EthernetVSwitches.Util.NetworkAddressType addressType =
-                  QuabeVia.Util.GetNetworkAddressType(miScsiHba, mNetworkInfo, mNetCapabilities);
+                  Util.GetNetworkAddressType(miScsiHba, mNetworkInfo, mNetCapabilities);
                bAddressTypeIpv4 = (addressType & EthernetVSwitches.Util.NetworkAddressType.IPv4) != EthernetVSwitches.Util.NetworkAddressType.None;
                bAddressTypeIpv6 = (addressType & EthernetVSwitches.Util.NetworkAddressType.IPv6) != EthernetVSwitches.Util.NetworkAddressType.None;
             }

@@ -496,7 +496,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard
 				bool boundNics = false;
 				foreach (VmomiSDKHost.PhysicalNic pnic in selectedAdapters) {
 					// query cache, it will have already returned results. because status was probed when selection was made
-					IscsiStatusCache.IscsiStatus iscsiStatus = mIscsiStatusCache.QueryStatusSync(mHost, pnic.Device);
+					VpxClient.HostConfig.iSCSIInitiators.IscsiStatusAdapter iscsiStatus = mIscsiStatusCache.QueryStatusSync(mHost, pnic.Device);
 					if (iscsiStatus.IsBound) {
 						boundNics = true;
 						break;
