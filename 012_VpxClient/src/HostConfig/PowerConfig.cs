@@ -269,19 +269,19 @@ namespace VpxClient.HostConfig
       {
          System.ComponentModel.ComponentResourceManager resources = 
             new System.ComponentModel.ComponentResourceManager(typeof(PowerConfig));
-         this.headerLabelPowerMngt = new VpxClient.Common.UI.HeaderLabel();
-         this.mPropertiesLinkButton = new VpxClient.Common.UI.LinkButton();
-         this.mRowPolicy = new VpxClient.Common.UI.ConfigSummaryRow();
-         this.staticDividerheaderLabel = new VpxClient.Common.UI.HeaderLabel();
-         this.mRefreshLinkButton = new VpxClient.Common.UI.LinkButton();
-         this.mTechnologyNameRow = new VpxClient.Common.UI.ConfigSummaryRow();
+         this.headerLabelPowerMngt = new VpxClient.HeaderLabel();
+         this.mPropertiesLinkButton = new VpxClient.HostConfig.LinkButton();
+         this.mRowPolicy = new VpxClient.HostConfig.ConfigSummaryRow();
+         this.staticDividerheaderLabel = new VpxClient.HeaderLabel();
+         this.mRefreshLinkButton = new VpxClient.HostConfig.LinkButton();
+         this.mTechnologyNameRow = new VpxClient.HostConfig.ConfigSummaryRow();
          this.SuspendLayout();
          // 
          // headerLabelPowerMngt
          // 
          resources.ApplyResources(this.headerLabelPowerMngt, "headerLabelPowerMngt");
-         this.headerLabelPowerMngt.BorderStyle_ = VpxClient.Common.UI.HeaderLabel.Style.Line;
-         this.headerLabelPowerMngt.CaptionTextAlign = VpxClient.Common.UI.HeaderLabel.TextAlign.Left;
+         this.headerLabelPowerMngt.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
+         this.headerLabelPowerMngt.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.headerLabelPowerMngt.Closed = false;
          this.headerLabelPowerMngt.Name = "headerLabelPowerMngt";
          // 
@@ -306,9 +306,9 @@ namespace VpxClient.HostConfig
          // staticDividerheaderLabel
          // 
          resources.ApplyResources(this.staticDividerheaderLabel, "staticDividerheaderLabel");
-         this.staticDividerheaderLabel.BorderStyle_ = VpxClient.Common.UI.HeaderLabel.Style.DottedLine;
+         this.staticDividerheaderLabel.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
          this.staticDividerheaderLabel.Caption = null;
-         this.staticDividerheaderLabel.CaptionTextAlign = VpxClient.Common.UI.HeaderLabel.TextAlign.Left;
+         this.staticDividerheaderLabel.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
          this.staticDividerheaderLabel.Closed = false;
          this.staticDividerheaderLabel.Name = "staticDividerheaderLabel";
          this.staticDividerheaderLabel.TabStop = false;
@@ -350,12 +350,12 @@ namespace VpxClient.HostConfig
 
       #region Private Members
       private System.ComponentModel.IContainer components;
-      private VpxClient.Common.UI.HeaderLabel headerLabelPowerMngt;
-      private VpxClient.Common.UI.LinkButton mPropertiesLinkButton;
-      private VpxClient.Common.UI.ConfigSummaryRow mRowPolicy;
-      private VpxClient.Common.UI.HeaderLabel staticDividerheaderLabel;
-      private VpxClient.Common.UI.LinkButton mRefreshLinkButton;
-      private VpxClient.Common.UI.ConfigSummaryRow mTechnologyNameRow;
+      private VpxClient.HeaderLabel headerLabelPowerMngt;
+      private VpxClient.HostConfig.LinkButton mPropertiesLinkButton;
+      private VpxClient.HostConfig.ConfigSummaryRow mRowPolicy;
+      private VpxClient.HeaderLabel staticDividerheaderLabel;
+      private VpxClient.HostConfig.LinkButton mRefreshLinkButton;
+      private VpxClient.HostConfig.ConfigSummaryRow mTechnologyNameRow;
       #endregion
 
    }

@@ -1,9 +1,8 @@
 using System;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
+using ButtonState = EvteTo.CustomControls.ButtonState;
 using VpxClient.Common.Localization;
-using VpxClient.Common.RuntimeInformation;
-using VpxClient.Common.Utils;
 using System.Drawing;
 
 namespace VpxClient.HostConfig.EthernetVSwitches {

@@ -5,8 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.Operations;
-using VpxClient.Common.Resources;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.HostConfig.EthernetVSwitches

@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 
 using EvteTo.CustomControls;
-using VpxClient.Connect;
 using Util = EvteTo.CustomControls.Util;
 using VpxClient.Common.Util;
 using static Vmomi.Host.IpConfig;
@@ -45,7 +44,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
          {
             return new IpV6Address
             {
-               Origin = VpxClient.HostConfig.NetworkConfig.Util.ADDRESS_CONFIG_TYPE_MANUAL, 
+               Origin = VpxClient.HostConfig.EthernetVSwitches.Util.ADDRESS_CONFIG_TYPE_MANUAL, 
                IpAddress = NetworkAddress, 
                PrefixLength = SubnetPrefixLength,
             };
@@ -131,7 +130,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                VpxClient.Common.Localization.Resource.GetString("HostConfig.EthernetVSwitches.FormEditIPv6Address.InvalidIPv6AddressCaption"));
             return false;
          }
-         if (!Util.NetworkAddress.ValidateIPv6Address(mNetworkAddresInput.NetworkAddress, false))
+         if (!EvteTo.CustomControls.Util.NetworkAddress.ValidateIPv6Address(mNetworkAddresInput.NetworkAddress, false))
          {
             VpxClientCommon.Util.Dialogs.ShowError(string.Format(VpxClient.Common.Localization.Resource.GetString("HostConfig.EthernetVSwitches.FormEditIPv6Address.InvalidIPv6Address"), mNetworkAddresInput.NetworkAddress),
                VpxClient.Common.Localization.Resource.GetString("HostConfig.EthernetVSwitches.FormEditIPv6Address.InvalidIPv6AddressCaption"));
@@ -147,10 +146,10 @@ namespace VpxClient.HostConfig.EthernetVSwitches
 
             foreach (IpV6Address ipv6 in mAlreadyTakenIPv6AddressesArray)
             {
-               if (VpxClient.HostConfig.NetworkConfig.Util.EqualIPv6Addresses(currentAddress, ipv6.IpAddress) && currentPrefix == ipv6.PrefixLength)
+               if (VpxClient.HostConfig.EthernetVSwitches.Util.EqualIPv6Addresses(currentAddress, ipv6.IpAddress) && currentPrefix == ipv6.PrefixLength)
                {
                   string errorMessage = string.Format(VpxClient.Common.Localization.Resource.GetString("HostConfig.EthernetVSwitches.FormEditIPv6Address.DuplicateIP"),
-                     VpxClient.HostConfig.NetworkConfig.Util.IPv6AddressToString(ipv6, true));
+                     VpxClient.HostConfig.EthernetVSwitches.Util.IPv6AddressToString(ipv6, true));
                   VpxClientCommon.Util.Dialogs.ShowError(errorMessage,
                      VpxClient.Common.Localization.Resource.GetString("HostConfig.EthernetVSwitches.FormEditIPv6Address.DuplicateIPCaption"));
                   return false;

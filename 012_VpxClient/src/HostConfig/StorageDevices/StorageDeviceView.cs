@@ -5,14 +5,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using VpxClientCommon;
-using ManagedObjectReference = VpxClient.PropertyCollection.ManagedObjectReference;
 
 using VpxClient.Common;
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Hcs.Cimom.Esx;
 
 namespace VpxClient.HostConfig.StorageDevices
 {
