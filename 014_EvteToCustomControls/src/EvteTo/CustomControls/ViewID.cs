@@ -143,7 +143,7 @@ namespace EvteTo.CustomControls
       InventoryView = 125,
       AdminLicenseManagement = 126,
       AdminLicense = 127,
-      CONFIGUREMGMT = 128,
+      CONFIGUREMGMT = AdminLicenseManagement,
       Reporting = 129,
       NavigationView = 130,
       Menu = 131,
