@@ -10,7 +10,7 @@ using System.Text;
 
 using EvteTo.CustomControls;
 using VpxClient.Common.Util;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClientCommon.Util;
 using VpxClientCommon;
 using QuabeVia;
@@ -18,6 +18,8 @@ using QuabeVia.Utils;
 
 using Res = VpxClient.Common.Localization.Resource;
 using VpxClientCommon.WizardFramework;
+using ButtonState = EvteTo.CustomControls.ButtonState;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization
 {

@@ -8,7 +8,6 @@ using StorageDrsVmConfigInfoArray = Vmomi.StorageDrs.VmConfigInfoArray;
 using Resource = VpxClient.Common.Localization.Resource;
 using System.Security.Permissions;
 using System.Runtime.Serialization;
-using VpxDebug;
 
 namespace VpxClient.VMConfig
 {
@@ -71,13 +70,6 @@ namespace VpxClient.VMConfig
                return 1;
             }
          }
-      }
-
-      public enum EditorMode
-      {
-         Edit = 0,
-         CloneDeploy = 1,
-         Create = 2,
       }
 
       [Serializable]

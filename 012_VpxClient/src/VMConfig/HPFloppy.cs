@@ -1,5 +1,4 @@
 using System;
-using VirtualInfrastructure.Forms;
 using QuabeVia.Utils;
 using VpxClient.VMConfig;
 using VpxClientCommon.DatastoreBrowserClient;
@@ -10,8 +9,6 @@ using Vmomi.Vm;
 using Vmomi.Vm.Device;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
-using VpxClientCommon.Global;
-using VpxClientCommon.UtilLib;
 using System.Windows.Forms;
 
 namespace VpxClient.VMConfig {
@@ -126,7 +123,7 @@ namespace VpxClient.VMConfig {
       /// Privileges can only lower a Modifiable status. Any other status is left as it is.
       /// </summary>
       public override void CheckPrivileges() {
-         if (mStatus != DeviceStatus.Modifiable) {
+         if (mStatus != DeviceStatus.OK) {
             return;
          }
          if (!mCE.Privileges.SetFloppyMedia) {
@@ -325,7 +322,7 @@ namespace VpxClient.VMConfig {
             }
             // Existence is checked only when the device has a pending operation. An unchanged
             // device keeps its file without a datastore query.
-            if (mCE.DeviceOperation(mToken) != DeviceOp.Nothing) {
+            if (mCE.DeviceOperation(mToken) != DeviceOp.Nop) {
                Boolean status = false;
                try {
                   this.Cursor = Cursors.WaitCursor;

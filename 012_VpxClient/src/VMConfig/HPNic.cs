@@ -6,15 +6,14 @@ using System.Text;
 using System.Windows.Forms;
 using QuabeVia;
 using VpxClientCommon.Util;
-using VpxClientCommon.Widgets;
 using Vim = Vmomi;
 using VI = Vmomi;
 using ViExt = Vmomi.Ext;
 using VpxClient.Common.Localization;
-using VpxClient.SDK;
 using VpxClient.DVS;
 using VpxClient.HostConfig.DVS;
 using VpxClient.NetworkPassthrough;
+using Utils = QuabeVia.Utils;
 
 namespace VpxClient.VMConfig {
    /// <summary>

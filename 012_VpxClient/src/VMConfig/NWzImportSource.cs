@@ -8,11 +8,8 @@ using VpxClientCommon.WizardFramework;
 using VpxClient.Ovf.Import;
 using VpxClient.Ovf;
 using VpxClient.Common;
-using VpxClient.Common.UIFramework;
 using VpxClient.Common.Util;
 using QuabeVia;
-using VpxClient.Common.Exceptions;
-using VpxClientCommon.Main;
 using VmomiSupport;
 using Microsoft.Win32;
 using System.Collections.Generic;
@@ -434,7 +431,7 @@ namespace VpxClient.VMConfig
          // Only checks for non-empty text. A blank-only entry still enables Next and fails at
          // validation.
          bool allow = (mFile.Text != string.Empty);
-         mBoss.NextEnabled = allow;
+         mWizard.NextEnabled = allow;
       }
 
       private void mFile_TextChanged(object sender, System.EventArgs e)

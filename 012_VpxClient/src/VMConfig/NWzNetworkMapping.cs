@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
-using EvteTo.VSphere.Client.Diagnostics;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.Voe;
@@ -15,6 +14,7 @@ using QuabeVia;
 using VmomiSupport;
 using EvteTo.CustomControls;
 using Vmomi;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.VMConfig
 {

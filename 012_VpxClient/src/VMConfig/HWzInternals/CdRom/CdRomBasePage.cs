@@ -1,9 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using VpxClient.Common.Localization;
 
-using VpxClient.Common.Common;
-using VpxClient.VMConfig.Common;
 
 namespace VpxClient.VMConfig.HWzInternals.CdRom {
     /// <summary>
