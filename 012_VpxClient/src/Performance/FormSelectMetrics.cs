@@ -7,11 +7,7 @@ namespace VpxClient.Performance {
     using EvteTo.CustomControls;
     using VpxClient.Common.Util;
     using VpxClient.Common.Localization;
-<<<<<<< HEAD
-=======
-    using VpxClient.Common.Interaction;
     using EvteTo.Vim.Client.Common.Localization;
->>>>>>> wt-10b
     using VpxClientCommon.Util;
     using QuabeVia;
     using QuabeVia.Utils;
