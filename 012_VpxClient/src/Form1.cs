@@ -56,7 +56,19 @@ namespace VpxClient {
 
       public Form1() {
          Name = "Form1";
-         StartPosition = FormStartPosition.WindowsDefaultBounds;
+         // Three quarters of the screen's work area, centred: what the system's default bounds
+         // give a new main window, where the system has no default bounds of its own.
+         Rectangle area = Screen.PrimaryScreen.WorkingArea;
+         Size = new Size(area.Width * 3 / 4, area.Height * 3 / 4);
+         StartPosition = FormStartPosition.CenterScreen;
+      }
+
+      /// <summary>
+      /// Tells the log that the main window is on screen (the start check waits for this line).
+      /// </summary>
+      protected override void OnShown(EventArgs e) {
+         base.OnShown(e);
+         Log.Trace("Main window shown", Log.TraceType.Quick);
       }
 
       #region Properties of the session

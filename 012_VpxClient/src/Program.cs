@@ -62,7 +62,7 @@ namespace VpxClient {
       /// </summary>
       static void OnLoginEvent(string message, params object[] args) {
          string detail = args != null && args.Length > 0 && args[0] != null ? ": " + args[0] : string.Empty;
-         Log.Trace("Login event " + message + detail, Log.TraceType.TopLevel);
+         Log.Trace("Login event " + message + detail, Log.TraceType.Quick);
       }
    }
 }
