@@ -8,11 +8,18 @@ namespace Vmomi {
          return (global::Vmomi.Capability)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Capability));
       }
       protected global::Vmomi.EVCModeArray mSupportedEVCMode;
+      protected bool mUserShellAccessSupported;
       [global::QuabeVia.FilteredAsAttribute("supportedEVCMode")]
       [global::QuabeVia.OptionalAttribute()]
       public global::Vmomi.EVCModeArray SupportedEVCMode {
          get { return this.mSupportedEVCMode; }
          set { this.mSupportedEVCMode = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("userShellAccessSupported")]
+      [global::QuabeVia.OptionalAttribute()]
+      public bool UserShellAccessSupported {
+         get { return this.mUserShellAccessSupported; }
+         set { this.mUserShellAccessSupported = value; }
       }
    }
 }

@@ -107,6 +107,16 @@ namespace Vmomi {
          object[] args = new object[] {};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Datastore.ExitMaintenanceMode, args);
       }
+      [global::QuabeVia.PropertyAccessorAttribute("browser")]
+      public global::Vmomi.Host.DatastoreBrowser GetBrowser() {
+         object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.Datastore.PropertyPath.Browser);
+         return (global::Vmomi.Host.DatastoreBrowser)rv;
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("browser")]
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.PropertyInvocation GetBrowser(global::QuabeVia.PropertyInvocationReturnHandler h) {
+         return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.Datastore.PropertyPath.Browser);
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class Summary : global::Vmomi.DynamicData {
@@ -241,6 +251,7 @@ namespace Vmomi {
          }
          protected bool mDirectoryHierarchySupported;
          protected bool mPerFileThinProvisioningSupported;
+         protected bool? mStorageIORMSupported;
          [global::QuabeVia.FilteredAsAttribute("directoryHierarchySupported")]
          public bool DirectoryHierarchySupported {
             get { return this.mDirectoryHierarchySupported; }
@@ -250,6 +261,12 @@ namespace Vmomi {
          public bool PerFileThinProvisioningSupported {
             get { return this.mPerFileThinProvisioningSupported; }
             set { this.mPerFileThinProvisioningSupported = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("storageIORMSupported")]
+         [global::QuabeVia.OptionalAttribute()]
+         public bool? StorageIORMSupported {
+            get { return this.mStorageIORMSupported; }
+            set { this.mStorageIORMSupported = value; }
          }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]

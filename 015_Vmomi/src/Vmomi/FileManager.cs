@@ -15,6 +15,45 @@ namespace Vmomi {
          object[] args = new object[] {name, datacenter, owner};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.FileManager.ChangeOwner, args);
       }
+      public void MakeDirectory(string name, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter datacenter, [global::QuabeVia.OptionalAttribute()]bool? createParentDirectories) {
+         object[] args = new object[] {name, datacenter, createParentDirectories};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.FileManager.MakeDirectory, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation MakeDirectory(string name, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter datacenter, [global::QuabeVia.OptionalAttribute()]bool? createParentDirectories, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {name, datacenter, createParentDirectories};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.FileManager.MakeDirectory, args);
+      }
+      public global::Vmomi.Task DeleteDatastoreFile(string name, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter datacenter) {
+         object[] args = new object[] {name, datacenter};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.FileManager.DeleteDatastoreFile, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation DeleteDatastoreFile(string name, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter datacenter, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {name, datacenter};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.FileManager.DeleteDatastoreFile, args);
+      }
+      public global::Vmomi.Task MoveDatastoreFile(string sourceName, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter sourceDatacenter, string destinationName, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter destinationDatacenter, [global::QuabeVia.OptionalAttribute()]bool? force) {
+         object[] args = new object[] {sourceName, sourceDatacenter, destinationName, destinationDatacenter, force};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.FileManager.MoveDatastoreFile, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation MoveDatastoreFile(string sourceName, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter sourceDatacenter, string destinationName, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter destinationDatacenter, [global::QuabeVia.OptionalAttribute()]bool? force, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {sourceName, sourceDatacenter, destinationName, destinationDatacenter, force};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.FileManager.MoveDatastoreFile, args);
+      }
+      public global::Vmomi.Task CopyDatastoreFile(string sourceName, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter sourceDatacenter, string destinationName, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter destinationDatacenter, [global::QuabeVia.OptionalAttribute()]bool? force) {
+         object[] args = new object[] {sourceName, sourceDatacenter, destinationName, destinationDatacenter, force};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.FileManager.CopyDatastoreFile, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation CopyDatastoreFile(string sourceName, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter sourceDatacenter, string destinationName, [global::QuabeVia.OptionalAttribute()]global::Vmomi.Datacenter destinationDatacenter, [global::QuabeVia.OptionalAttribute()]bool? force, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {sourceName, sourceDatacenter, destinationName, destinationDatacenter, force};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.FileManager.CopyDatastoreFile, args);
+      }
    }
    [System.Serializable]
    public class FileManagerArray : global::QuabeVia.ManagedObjectArray {

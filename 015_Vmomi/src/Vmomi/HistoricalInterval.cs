@@ -45,4 +45,28 @@ namespace Vmomi {
          set { this.mEnabled = value; }
       }
    }
+   [System.Serializable]
+   public class HistoricalIntervalArray : global::QuabeVia.ArrayObject {
+      public HistoricalIntervalArray() {
+      }
+      public HistoricalIntervalArray(int capacity) : base(capacity) {
+      }
+      public HistoricalIntervalArray(global::Vmomi.HistoricalInterval[] c) : base(c) {
+      }
+      public static implicit operator HistoricalIntervalArray(global::Vmomi.HistoricalInterval[] rhs) {
+         return new HistoricalIntervalArray(rhs);
+      }
+      public new global::Vmomi.HistoricalInterval this[int index] {
+         get { return (global::Vmomi.HistoricalInterval)GetElement(index); }
+      }
+      public void Append(global::Vmomi.HistoricalInterval item) {
+         Append((object)item);
+      }
+      public void Insert(int index, global::Vmomi.HistoricalInterval val) {
+         Insert(index, (object)val);
+      }
+      public void Remove(global::Vmomi.HistoricalInterval item) {
+         Remove((object)item);
+      }
+   }
 }

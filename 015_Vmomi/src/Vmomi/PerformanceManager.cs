@@ -56,6 +56,16 @@ namespace Vmomi {
          object[] args = new object[] {querySpec};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.PerformanceManager.QueryCompositeStats, args);
       }
+      [global::QuabeVia.PropertyAccessorAttribute("historicalInterval")]
+      public global::Vmomi.HistoricalIntervalArray GetHistoricalInterval() {
+         object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.PerformanceManager.PropertyPath.HistoricalInterval);
+         return (global::Vmomi.HistoricalIntervalArray)rv;
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("historicalInterval")]
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.PropertyInvocation GetHistoricalInterval(global::QuabeVia.PropertyInvocationReturnHandler h) {
+         return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.PerformanceManager.PropertyPath.HistoricalInterval);
+      }
       [global::QuabeVia.PropertyAccessorAttribute("description")]
       public global::Vmomi.PerformanceDescription GetDescription() {
          object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.PerformanceManager.PropertyPath.Description);

@@ -36,6 +36,7 @@ namespace Vmomi {
       protected global::Vmomi.StorageResourceManager mStorageResourceManager;
       protected global::Vmomi.Vm.Check.ProvisioningChecker mVmProvisioningChecker;
       protected global::Vmomi.Vm.Check.CompatibilityChecker mVmCompatibilityChecker;
+      protected global::Vmomi.VirtualDiskManager mVirtualDiskManager;
       protected global::Vmomi.LocalizationManager mLocalizationManager;
       [global::QuabeVia.FilteredAsAttribute("rootFolder")]
       public global::Vmomi.Folder RootFolder {
@@ -207,6 +208,12 @@ namespace Vmomi {
       public global::Vmomi.Vm.Check.CompatibilityChecker VmCompatibilityChecker {
          get { return this.mVmCompatibilityChecker; }
          set { this.mVmCompatibilityChecker = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("virtualDiskManager")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.VirtualDiskManager VirtualDiskManager {
+         get { return this.mVirtualDiskManager; }
+         set { this.mVirtualDiskManager = value; }
       }
       [global::QuabeVia.FilteredAsAttribute("localizationManager")]
       [global::QuabeVia.OptionalAttribute()]

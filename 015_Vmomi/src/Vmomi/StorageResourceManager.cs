@@ -45,6 +45,16 @@ namespace Vmomi {
          object[] args = new object[] {pod};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.RefreshRecommendation, args);
       }
+      public global::Vmomi.Task ConfigureDatastoreIORM(global::Vmomi.Datastore datastore, global::Vmomi.StorageResourceManager.IORMConfigSpec spec) {
+         object[] args = new object[] {datastore, spec};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.ConfigureDatastoreIORM, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation ConfigureDatastoreIORM(global::Vmomi.Datastore datastore, global::Vmomi.StorageResourceManager.IORMConfigSpec spec, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {datastore, spec};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.ConfigureDatastoreIORM, args);
+      }
       public global::Vmomi.StorageDrs.StoragePlacementResult RecommendDatastores(global::Vmomi.StorageDrs.StoragePlacementSpec storageSpec) {
          object[] args = new object[] {storageSpec};
          object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.RecommendDatastores, args);

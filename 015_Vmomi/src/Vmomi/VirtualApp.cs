@@ -108,6 +108,16 @@ namespace Vmomi {
       public global::QuabeVia.PropertyInvocation GetVAppConfig(global::QuabeVia.PropertyInvocationReturnHandler h) {
          return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.VirtualApp.PropertyPath.VAppConfig);
       }
+      [global::QuabeVia.PropertyAccessorAttribute("datastore")]
+      public global::Vmomi.DatastoreArray GetDatastore() {
+         object rv = InvokePropertyGet(global::VmomiSupport.MetaTypes.Vmomi.VirtualApp.PropertyPath.Datastore);
+         return (global::Vmomi.DatastoreArray)rv;
+      }
+      [global::QuabeVia.PropertyAccessorAttribute("datastore")]
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.PropertyInvocation GetDatastore(global::QuabeVia.PropertyInvocationReturnHandler h) {
+         return InvokePropertyGet(h, global::VmomiSupport.MetaTypes.Vmomi.VirtualApp.PropertyPath.Datastore);
+      }
       public global::Vmomi.HttpNfcLease ExportVApp() {
          object[] args = new object[] {};
          object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.VirtualApp.ExportVApp, args);

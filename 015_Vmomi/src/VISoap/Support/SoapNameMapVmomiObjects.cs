@@ -1125,6 +1125,8 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager), "ImageLibraryManager");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), "ImageLibraryManagerMediaInfo");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaType), "ImageLibraryManagerMediaType");
+         map.AddTypeMap(typeof(global::Vmomi.Event.VmRemoteConsoleConnectedEvent), "VmRemoteConsoleConnectedEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.VmRemoteConsoleDisconnectedEvent), "VmRemoteConsoleDisconnectedEvent");
          map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
          map.AddTypeMap(typeof(global::Vmomi.Dvs.HostDistributedVirtualSwitchManager), "HostDistributedVirtualSwitchManager");
          map.AddTypeMap(typeof(global::Vmomi.Dvs.HostDistributedVirtualSwitchManager.NetworkResourcePoolKey), "HostDistributedVirtualSwitchManagerNetworkResourcePoolKey");
@@ -1133,6 +1135,19 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure), "ProfileUpdateFailedUpdateFailure");
          map.AddTypeMap(typeof(global::Vmomi.Fault.HostConfigFailed), "HostConfigFailed");
          map.AddTypeMap(typeof(global::Vmomi.Event.HostComplianceCheckedEvent), "HostComplianceCheckedEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.SearchSpec), "DatastoreBrowserSearchSpec");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.SearchResults), "DatastoreBrowserSearchResults");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.FileInfo.Details), "DatastoreBrowserFileInfoDetails");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.FolderFileInfo), "DatastoreBrowserFolderFileInfo");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.VmConfigFileInfo), "DatastoreBrowserVmConfigFileInfo");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.TemplateConfigFileInfo), "DatastoreBrowserTemplateConfigFileInfo");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.FolderFileQuery), "DatastoreBrowserFolderFileQuery");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.FloppyImageQuery), "DatastoreBrowserFloppyImageQuery");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.IsoImageQuery), "DatastoreBrowserIsoImageQuery");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.VmConfigQuery), "DatastoreBrowserVmConfigQuery");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.TemplateConfigQuery), "DatastoreBrowserTemplateConfigQuery");
+         map.AddTypeMap(typeof(global::Vmomi.Host.DatastoreBrowser.VmDiskQuery.Filter), "DatastoreBrowserVmDiskQueryFilter");
+         map.AddTypeMap(typeof(global::Vmomi.VirtualDiskManager), "VirtualDiskManager");
          map.AddTypeMap(typeof(global::Vmomi.Fault.ResourceInUse), "ResourceInUse");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange), "ConfigChange");
          map.AddTypeMap(typeof(global::Vmomi.Host.NetOffloadCapabilities), "NetOffloadCapabilities");
@@ -1157,6 +1172,9 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.OvfManager.OvfFile), "OvfManagerOvfFile");
          map.AddTypeMap(typeof(global::Vmomi.VirtualMachineImportSpec), "VirtualMachineImportSpec");
          map.AddTypeMap(typeof(global::Vmomi.VirtualAppImportSpec), "VirtualAppImportSpec");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.OvfFault), "OvfFault");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.OvfUnsupportedPackage), "OvfUnsupportedPackage");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.OvfInvalidPackage), "OvfInvalidPackage");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");
@@ -1198,6 +1216,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForNewDvs", "QueryCompatibleHostForNewDvs");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForExistingDvs", "QueryCompatibleHostForExistingDvs");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QuerySwitchByUuid", "QueryDvsByUuid");
+         map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsConfigTarget", "QueryDvsConfigTarget");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec", "QueryDvsCompatibleHostSpec");
          map.AddMethod("Vmomi.Datastore.RefreshStorageInfo", "RefreshStorageInfo");
          map.AddMethod("Vmomi.Datastore.Refresh", "Refresh");
@@ -1207,6 +1226,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.StorageResourceManager.ApplyRecommendation", "ApplyRecommendation");
          map.AddMethod("Vmomi.StorageResourceManager.ApplyRecommendationToPod", "ApplyRecommendationToPod");
          map.AddMethod("Vmomi.StorageResourceManager.RefreshRecommendation", "RefreshRecommendation");
+         map.AddMethod("Vmomi.StorageResourceManager.ConfigureDatastoreIORM", "ConfigureDatastoreIORM");
          map.AddMethod("Vmomi.StorageResourceManager.RecommendDatastores", "RecommendDatastores");
          map.AddMethod("Vmomi.Profile.Profile.RetrieveDescription", "RetrieveDescription");
          map.AddMethod("Vmomi.Profile.Profile.AssociateEntities", "AssociateEntities");
@@ -1340,6 +1360,10 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.DiagnosticManager.Browse", "Browse");
          map.AddMethod("Vmomi.DiagnosticManager.GenerateLogBundles", "GenerateLogBundles");
          map.AddMethod("Vmomi.FileManager.ChangeOwner", "ChangeOwner");
+         map.AddMethod("Vmomi.FileManager.MakeDirectory", "MakeDirectory");
+         map.AddMethod("Vmomi.FileManager.DeleteDatastoreFile", "DeleteDatastoreFile");
+         map.AddMethod("Vmomi.FileManager.MoveDatastoreFile", "MoveDatastoreFile");
+         map.AddMethod("Vmomi.FileManager.CopyDatastoreFile", "CopyDatastoreFile");
          map.AddMethod("Vmomi.IpPoolManager.QueryIpPools", "QueryIpPools");
          map.AddMethod("Vmomi.IpPoolManager.CreateIpPool", "CreateIpPool");
          map.AddMethod("Vmomi.IpPoolManager.UpdateIpPool", "UpdateIpPool");
@@ -1386,6 +1410,8 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Host.CacheConfigurationManager.ConfigureCache", "ConfigureCache");
          map.AddMethod("Vmomi.Host.CpuSchedulerSystem.DisableHyperThreading", "DisableHyperThreading");
          map.AddMethod("Vmomi.Host.CpuSchedulerSystem.EnableHyperThreading", "EnableHyperThreading");
+         map.AddMethod("Vmomi.Host.DatastoreBrowser.SearchDatastore", "SearchDatastore");
+         map.AddMethod("Vmomi.Host.DatastoreBrowser.SearchDatastoreSubFolders", "SearchDatastoreSubFolders");
          map.AddMethod("Vmomi.Host.DatastoreSystem.ConfigureDatastorePrincipal", "ConfigureDatastorePrincipal");
          map.AddMethod("Vmomi.Host.DatastoreSystem.CreateLocalDatastore", "CreateLocalDatastore");
          map.AddMethod("Vmomi.Host.DatastoreSystem.CreateNasDatastore", "CreateNasDatastore");
@@ -1555,6 +1581,9 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ImageLibraryManager.ImportLibraryMedia", "ImportLibraryMedia");
          map.AddMethod("Vmomi.ImageLibraryManager.PublishMediaToLibrary", "PublishMediaToLibrary");
          map.AddMethod("Vmomi.ImageLibraryManager.RemoveLibrary", "RemoveLibrary");
+         map.AddMethod("Vmomi.VirtualDiskManager.DeleteVirtualDisk", "DeleteVirtualDisk");
+         map.AddMethod("Vmomi.VirtualDiskManager.MoveVirtualDisk", "MoveVirtualDisk");
+         map.AddMethod("Vmomi.VirtualDiskManager.CopyVirtualDisk", "CopyVirtualDisk");
       }
    }
 }

@@ -56,6 +56,16 @@ namespace Vmomi.Dvs {
          object[] args = new object[] {uuid};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QuerySwitchByUuid, args);
       }
+      public global::Vmomi.Dvs.DistributedVirtualSwitchManager.DvsConfigTarget QueryDvsConfigTarget([global::QuabeVia.OptionalAttribute()]global::Vmomi.HostSystem host, [global::QuabeVia.OptionalAttribute()]global::Vmomi.DistributedVirtualSwitch dvs) {
+         object[] args = new object[] {host, dvs};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsConfigTarget, args);
+         return (global::Vmomi.Dvs.DistributedVirtualSwitchManager.DvsConfigTarget)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation QueryDvsConfigTarget([global::QuabeVia.OptionalAttribute()]global::Vmomi.HostSystem host, [global::QuabeVia.OptionalAttribute()]global::Vmomi.DistributedVirtualSwitch dvs, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {host, dvs};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsConfigTarget, args);
+      }
       public global::Vmomi.Dvs.HostProductSpecArray QueryDvsCompatibleHostSpec([global::QuabeVia.OptionalAttribute()]global::Vmomi.Dvs.ProductSpec switchProductSpec) {
          object[] args = new object[] {switchProductSpec};
          object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec, args);

@@ -12,5 +12,12 @@ namespace Vmomi.Fault {
       }
       protected FileFault(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) {
       }
+      protected string mFile;
+      [global::QuabeVia.FilteredAsAttribute("file")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string File {
+         get { return this.mFile; }
+         set { this.mFile = value; }
+      }
    }
 }

@@ -257,6 +257,30 @@ namespace Vmomi.Host {
             set { this.mMutualChapInherited = value; }
          }
       }
+      [System.Serializable]
+      public class AuthenticationPropertiesArray : global::QuabeVia.ArrayObject {
+         public AuthenticationPropertiesArray() {
+         }
+         public AuthenticationPropertiesArray(int capacity) : base(capacity) {
+         }
+         public AuthenticationPropertiesArray(global::Vmomi.Host.InternetScsiHba.AuthenticationProperties[] c) : base(c) {
+         }
+         public static implicit operator AuthenticationPropertiesArray(global::Vmomi.Host.InternetScsiHba.AuthenticationProperties[] rhs) {
+            return new AuthenticationPropertiesArray(rhs);
+         }
+         public new global::Vmomi.Host.InternetScsiHba.AuthenticationProperties this[int index] {
+            get { return (global::Vmomi.Host.InternetScsiHba.AuthenticationProperties)GetElement(index); }
+         }
+         public void Append(global::Vmomi.Host.InternetScsiHba.AuthenticationProperties item) {
+            Append((object)item);
+         }
+         public void Insert(int index, global::Vmomi.Host.InternetScsiHba.AuthenticationProperties val) {
+            Insert(index, (object)val);
+         }
+         public void Remove(global::Vmomi.Host.InternetScsiHba.AuthenticationProperties item) {
+            Remove((object)item);
+         }
+      }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
       public class DigestCapabilities : global::Vmomi.DynamicData {

@@ -1014,8 +1014,8 @@ namespace VmomiSupport.Reflection {
          Define1115(r);
          Define1117(r);
          Define1118(r);
+         Define1119(r);
          Define1120(r);
-         Define1121(r);
          Define1122(r);
          Define1123(r);
          Define1124(r);
@@ -1031,6 +1031,7 @@ namespace VmomiSupport.Reflection {
          Define1134(r);
          Define1135(r);
          Define1136(r);
+         Define1137(r);
          Define1138(r);
          Define1139(r);
          Define1140(r);
@@ -1042,6 +1043,23 @@ namespace VmomiSupport.Reflection {
          Define1146(r);
          Define1147(r);
          Define1148(r);
+         Define1149(r);
+         Define1150(r);
+         Define1151(r);
+         Define1153(r);
+         Define1154(r);
+         Define1155(r);
+         Define1156(r);
+         Define1157(r);
+         Define1158(r);
+         Define1159(r);
+         Define1160(r);
+         Define1161(r);
+         Define1162(r);
+         Define1163(r);
+         Define1164(r);
+         Define1165(r);
+         Define1166(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -5382,9 +5400,10 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Datastore.Info();
       }
       private static void Define167(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
          fields.Add(new ReflectorFieldInfo("directoryHierarchySupported", new ReflectorFieldGetter(Get167__DirectoryHierarchySupported), new ReflectorFieldSetter(Set167__DirectoryHierarchySupported)));
          fields.Add(new ReflectorFieldInfo("perFileThinProvisioningSupported", new ReflectorFieldGetter(Get167__PerFileThinProvisioningSupported), new ReflectorFieldSetter(Set167__PerFileThinProvisioningSupported)));
+         fields.Add(new ReflectorFieldInfo("storageIORMSupported", new ReflectorFieldGetter(Get167__StorageIORMSupported), new ReflectorFieldSetter(Set167__StorageIORMSupported)));
          r.AddFields(typeof(global::Vmomi.Datastore.Capability), fields);
          r.AddConstructor(typeof(global::Vmomi.Datastore.Capability), new ReflectorConstructor(Create167));
       }
@@ -5399,6 +5418,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set167__PerFileThinProvisioningSupported(object dst, object fieldValue) {
          ((global::Vmomi.Datastore.Capability)dst).PerFileThinProvisioningSupported = (bool)fieldValue;
+      }
+      private static object Get167__StorageIORMSupported(object src) {
+         return ((global::Vmomi.Datastore.Capability)src).StorageIORMSupported;
+      }
+      private static void Set167__StorageIORMSupported(object dst, object fieldValue) {
+         ((global::Vmomi.Datastore.Capability)dst).StorageIORMSupported = (bool?)fieldValue;
       }
       private static object Create167() {
          return new global::Vmomi.Datastore.Capability();
@@ -7493,8 +7518,9 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.AboutInfo();
       }
       private static void Define255(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
          fields.Add(new ReflectorFieldInfo("supportedEVCMode", new ReflectorFieldGetter(Get255__SupportedEVCMode), new ReflectorFieldSetter(Set255__SupportedEVCMode)));
+         fields.Add(new ReflectorFieldInfo("userShellAccessSupported", new ReflectorFieldGetter(Get255__UserShellAccessSupported), new ReflectorFieldSetter(Set255__UserShellAccessSupported)));
          r.AddFields(typeof(global::Vmomi.Capability), fields);
          r.AddConstructor(typeof(global::Vmomi.Capability), new ReflectorConstructor(Create255));
       }
@@ -7503,6 +7529,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set255__SupportedEVCMode(object dst, object fieldValue) {
          ((global::Vmomi.Capability)dst).SupportedEVCMode = (global::Vmomi.EVCModeArray)fieldValue;
+      }
+      private static object Get255__UserShellAccessSupported(object src) {
+         return ((global::Vmomi.Capability)src).UserShellAccessSupported;
+      }
+      private static void Set255__UserShellAccessSupported(object dst, object fieldValue) {
+         ((global::Vmomi.Capability)dst).UserShellAccessSupported = (bool)fieldValue;
       }
       private static object Create255() {
          return new global::Vmomi.Capability();
@@ -7543,6 +7575,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("enabled", new ReflectorFieldGetter(Get257__Enabled), new ReflectorFieldSetter(Set257__Enabled)));
          r.AddFields(typeof(global::Vmomi.HistoricalInterval), fields);
          r.AddConstructor(typeof(global::Vmomi.HistoricalInterval), new ReflectorConstructor(Create257));
+         r.AddArrayConstructor(typeof(global::Vmomi.HistoricalIntervalArray), new ReflectorArrayConstructor(CreateArrayOf257));
       }
       private static object Get257__Key(object src) {
          return ((global::Vmomi.HistoricalInterval)src).Key;
@@ -7582,6 +7615,9 @@ namespace VmomiSupport.Reflection {
       }
       private static object Create257() {
          return new global::Vmomi.HistoricalInterval();
+      }
+      private static object CreateArrayOf257(int capacity) {
+         return new global::Vmomi.HistoricalIntervalArray(capacity);
       }
       private static void Define258(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
@@ -7650,7 +7686,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.ServiceInstanceArray(capacity);
       }
       private static void Define265(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(30);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(31);
          fields.Add(new ReflectorFieldInfo("rootFolder", new ReflectorFieldGetter(Get265__RootFolder), new ReflectorFieldSetter(Set265__RootFolder)));
          fields.Add(new ReflectorFieldInfo("propertyCollector", new ReflectorFieldGetter(Get265__PropertyCollector), new ReflectorFieldSetter(Set265__PropertyCollector)));
          fields.Add(new ReflectorFieldInfo("viewManager", new ReflectorFieldGetter(Get265__ViewManager), new ReflectorFieldSetter(Set265__ViewManager)));
@@ -7680,6 +7716,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("storageResourceManager", new ReflectorFieldGetter(Get265__StorageResourceManager), new ReflectorFieldSetter(Set265__StorageResourceManager)));
          fields.Add(new ReflectorFieldInfo("vmProvisioningChecker", new ReflectorFieldGetter(Get265__VmProvisioningChecker), new ReflectorFieldSetter(Set265__VmProvisioningChecker)));
          fields.Add(new ReflectorFieldInfo("vmCompatibilityChecker", new ReflectorFieldGetter(Get265__VmCompatibilityChecker), new ReflectorFieldSetter(Set265__VmCompatibilityChecker)));
+         fields.Add(new ReflectorFieldInfo("virtualDiskManager", new ReflectorFieldGetter(Get265__VirtualDiskManager), new ReflectorFieldSetter(Set265__VirtualDiskManager)));
          fields.Add(new ReflectorFieldInfo("localizationManager", new ReflectorFieldGetter(Get265__LocalizationManager), new ReflectorFieldSetter(Set265__LocalizationManager)));
          r.AddFields(typeof(global::Vmomi.ServiceInstanceContent), fields);
          r.AddConstructor(typeof(global::Vmomi.ServiceInstanceContent), new ReflectorConstructor(Create265));
@@ -7857,6 +7894,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set265__VmCompatibilityChecker(object dst, object fieldValue) {
          ((global::Vmomi.ServiceInstanceContent)dst).VmCompatibilityChecker = (global::Vmomi.Vm.Check.CompatibilityChecker)fieldValue;
+      }
+      private static object Get265__VirtualDiskManager(object src) {
+         return ((global::Vmomi.ServiceInstanceContent)src).VirtualDiskManager;
+      }
+      private static void Set265__VirtualDiskManager(object dst, object fieldValue) {
+         ((global::Vmomi.ServiceInstanceContent)dst).VirtualDiskManager = (global::Vmomi.VirtualDiskManager)fieldValue;
       }
       private static object Get265__LocalizationManager(object src) {
          return ((global::Vmomi.ServiceInstanceContent)src).LocalizationManager;
@@ -12577,7 +12620,16 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Fault.NumVirtualCpusExceedsLimit();
       }
       private static void Define506(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("file", new ReflectorFieldGetter(Get506__File), new ReflectorFieldSetter(Set506__File)));
+         r.AddFields(typeof(global::Vmomi.Fault.FileFault), fields);
          r.AddConstructor(typeof(global::Vmomi.Fault.FileFault), new ReflectorConstructor(Create506));
+      }
+      private static object Get506__File(object src) {
+         return ((global::Vmomi.Fault.FileFault)src).File;
+      }
+      private static void Set506__File(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.FileFault)dst).File = (string)fieldValue;
       }
       private static object Create506() {
          return new global::Vmomi.Fault.FileFault();
@@ -14134,10 +14186,14 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.CpuSchedulerSystem.HyperThreadScheduleInfo();
       }
       private static void Define604(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("owner", new ReflectorFieldGetter(Get604__Owner), new ReflectorFieldSetter(Set604__Owner)));
+         fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get604__Path), new ReflectorFieldSetter(Set604__Path)));
+         fields.Add(new ReflectorFieldInfo("fileSize", new ReflectorFieldGetter(Get604__FileSize), new ReflectorFieldSetter(Set604__FileSize)));
+         fields.Add(new ReflectorFieldInfo("modification", new ReflectorFieldGetter(Get604__Modification), new ReflectorFieldSetter(Set604__Modification)));
          r.AddFields(typeof(global::Vmomi.Host.DatastoreBrowser.FileInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.FileInfo), new ReflectorConstructor(Create604));
+         r.AddArrayConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.FileInfoArray), new ReflectorArrayConstructor(CreateArrayOf604));
       }
       private static object Get604__Owner(object src) {
          return ((global::Vmomi.Host.DatastoreBrowser.FileInfo)src).Owner;
@@ -14145,8 +14201,29 @@ namespace VmomiSupport.Reflection {
       private static void Set604__Owner(object dst, object fieldValue) {
          ((global::Vmomi.Host.DatastoreBrowser.FileInfo)dst).Owner = (string)fieldValue;
       }
+      private static object Get604__Path(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.FileInfo)src).Path;
+      }
+      private static void Set604__Path(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.FileInfo)dst).Path = (string)fieldValue;
+      }
+      private static object Get604__FileSize(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.FileInfo)src).FileSize;
+      }
+      private static void Set604__FileSize(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.FileInfo)dst).FileSize = (long?)fieldValue;
+      }
+      private static object Get604__Modification(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.FileInfo)src).Modification;
+      }
+      private static void Set604__Modification(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.FileInfo)dst).Modification = (System.DateTime?)fieldValue;
+      }
       private static object Create604() {
          return new global::Vmomi.Host.DatastoreBrowser.FileInfo();
+      }
+      private static object CreateArrayOf604(int capacity) {
+         return new global::Vmomi.Host.DatastoreBrowser.FileInfoArray(capacity);
       }
       private static void Define605(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
@@ -14207,8 +14284,9 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.DatastoreBrowser.QueryArray(capacity);
       }
       private static void Define609(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
          fields.Add(new ReflectorFieldInfo("details", new ReflectorFieldGetter(Get609__Details_), new ReflectorFieldSetter(Set609__Details_)));
+         fields.Add(new ReflectorFieldInfo("filter", new ReflectorFieldGetter(Get609__Filter_), new ReflectorFieldSetter(Set609__Filter_)));
          r.AddFields(typeof(global::Vmomi.Host.DatastoreBrowser.VmDiskQuery), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.VmDiskQuery), new ReflectorConstructor(Create609));
       }
@@ -14217,6 +14295,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set609__Details_(object dst, object fieldValue) {
          ((global::Vmomi.Host.DatastoreBrowser.VmDiskQuery)dst).Details_ = (global::Vmomi.Host.DatastoreBrowser.VmDiskQuery.Details)fieldValue;
+      }
+      private static object Get609__Filter_(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.VmDiskQuery)src).Filter_;
+      }
+      private static void Set609__Filter_(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.VmDiskQuery)dst).Filter_ = (global::Vmomi.Host.DatastoreBrowser.VmDiskQuery.Filter)fieldValue;
       }
       private static object Create609() {
          return new global::Vmomi.Host.DatastoreBrowser.VmDiskQuery();
@@ -15214,6 +15298,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("mutualChapInherited", new ReflectorFieldGetter(Get647__MutualChapInherited), new ReflectorFieldSetter(Set647__MutualChapInherited)));
          r.AddFields(typeof(global::Vmomi.Host.InternetScsiHba.AuthenticationProperties), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.InternetScsiHba.AuthenticationProperties), new ReflectorConstructor(Create647));
+         r.AddArrayConstructor(typeof(global::Vmomi.Host.InternetScsiHba.AuthenticationPropertiesArray), new ReflectorArrayConstructor(CreateArrayOf647));
       }
       private static object Get647__ChapAuthEnabled(object src) {
          return ((global::Vmomi.Host.InternetScsiHba.AuthenticationProperties)src).ChapAuthEnabled;
@@ -15271,6 +15356,9 @@ namespace VmomiSupport.Reflection {
       }
       private static object Create647() {
          return new global::Vmomi.Host.InternetScsiHba.AuthenticationProperties();
+      }
+      private static object CreateArrayOf647(int capacity) {
+         return new global::Vmomi.Host.InternetScsiHba.AuthenticationPropertiesArray(capacity);
       }
       private static void Define648(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
@@ -26939,708 +27027,941 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.ImageLibraryManager.MediaInfo();
       }
       private static void Define1117(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.TaskReasonSystem), new ReflectorConstructor(Create1117));
+         r.AddConstructor(typeof(global::Vmomi.Event.VmRemoteConsoleConnectedEvent), new ReflectorConstructor(Create1117));
       }
       private static object Create1117() {
-         return new global::Vmomi.TaskReasonSystem();
+         return new global::Vmomi.Event.VmRemoteConsoleConnectedEvent();
       }
       private static void Define1118(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Dvs.HostDistributedVirtualSwitchManager), new ReflectorConstructor(Create1118));
-         r.AddArrayConstructor(typeof(global::Vmomi.Dvs.HostDistributedVirtualSwitchManagerArray), new ReflectorArrayConstructor(CreateArrayOf1118));
+         r.AddConstructor(typeof(global::Vmomi.Event.VmRemoteConsoleDisconnectedEvent), new ReflectorConstructor(Create1118));
       }
       private static object Create1118() {
-         return new global::Vmomi.Dvs.HostDistributedVirtualSwitchManager();
+         return new global::Vmomi.Event.VmRemoteConsoleDisconnectedEvent();
       }
-      private static object CreateArrayOf1118(int capacity) {
-         return new global::Vmomi.Dvs.HostDistributedVirtualSwitchManagerArray(capacity);
+      private static void Define1119(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.TaskReasonSystem), new ReflectorConstructor(Create1119));
+      }
+      private static object Create1119() {
+         return new global::Vmomi.TaskReasonSystem();
       }
       private static void Define1120(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get1120__Host), new ReflectorFieldSetter(Set1120__Host)));
-         fields.Add(new ReflectorFieldInfo("rating", new ReflectorFieldGetter(Get1120__Rating), new ReflectorFieldSetter(Set1120__Rating)));
-         r.AddFields(typeof(global::Vmomi.Cluster.HostRecommendation), fields);
-         r.AddConstructor(typeof(global::Vmomi.Cluster.HostRecommendation), new ReflectorConstructor(Create1120));
-         r.AddArrayConstructor(typeof(global::Vmomi.Cluster.HostRecommendationArray), new ReflectorArrayConstructor(CreateArrayOf1120));
-      }
-      private static object Get1120__Host(object src) {
-         return ((global::Vmomi.Cluster.HostRecommendation)src).Host;
-      }
-      private static void Set1120__Host(object dst, object fieldValue) {
-         ((global::Vmomi.Cluster.HostRecommendation)dst).Host = (global::Vmomi.HostSystem)fieldValue;
-      }
-      private static object Get1120__Rating(object src) {
-         return ((global::Vmomi.Cluster.HostRecommendation)src).Rating;
-      }
-      private static void Set1120__Rating(object dst, object fieldValue) {
-         ((global::Vmomi.Cluster.HostRecommendation)dst).Rating = (int)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Dvs.HostDistributedVirtualSwitchManager), new ReflectorConstructor(Create1120));
+         r.AddArrayConstructor(typeof(global::Vmomi.Dvs.HostDistributedVirtualSwitchManagerArray), new ReflectorArrayConstructor(CreateArrayOf1120));
       }
       private static object Create1120() {
-         return new global::Vmomi.Cluster.HostRecommendation();
+         return new global::Vmomi.Dvs.HostDistributedVirtualSwitchManager();
       }
       private static object CreateArrayOf1120(int capacity) {
-         return new global::Vmomi.Cluster.HostRecommendationArray(capacity);
-      }
-      private static void Define1121(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("failure", new ReflectorFieldGetter(Get1121__Failure), new ReflectorFieldSetter(Set1121__Failure)));
-         r.AddFields(typeof(global::Vmomi.Fault.ProfileUpdateFailed), fields);
-         r.AddConstructor(typeof(global::Vmomi.Fault.ProfileUpdateFailed), new ReflectorConstructor(Create1121));
-      }
-      private static object Get1121__Failure(object src) {
-         return ((global::Vmomi.Fault.ProfileUpdateFailed)src).Failure;
-      }
-      private static void Set1121__Failure(object dst, object fieldValue) {
-         ((global::Vmomi.Fault.ProfileUpdateFailed)dst).Failure = (global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailureArray)fieldValue;
-      }
-      private static object Create1121() {
-         return new global::Vmomi.Fault.ProfileUpdateFailed();
+         return new global::Vmomi.Dvs.HostDistributedVirtualSwitchManagerArray(capacity);
       }
       private static void Define1122(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("profilePath", new ReflectorFieldGetter(Get1122__ProfilePath), new ReflectorFieldSetter(Set1122__ProfilePath)));
-         fields.Add(new ReflectorFieldInfo("errMsg", new ReflectorFieldGetter(Get1122__ErrMsg), new ReflectorFieldSetter(Set1122__ErrMsg)));
-         r.AddFields(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure), fields);
-         r.AddConstructor(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure), new ReflectorConstructor(Create1122));
-         r.AddArrayConstructor(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailureArray), new ReflectorArrayConstructor(CreateArrayOf1122));
+         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get1122__Host), new ReflectorFieldSetter(Set1122__Host)));
+         fields.Add(new ReflectorFieldInfo("rating", new ReflectorFieldGetter(Get1122__Rating), new ReflectorFieldSetter(Set1122__Rating)));
+         r.AddFields(typeof(global::Vmomi.Cluster.HostRecommendation), fields);
+         r.AddConstructor(typeof(global::Vmomi.Cluster.HostRecommendation), new ReflectorConstructor(Create1122));
+         r.AddArrayConstructor(typeof(global::Vmomi.Cluster.HostRecommendationArray), new ReflectorArrayConstructor(CreateArrayOf1122));
       }
-      private static object Get1122__ProfilePath(object src) {
-         return ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)src).ProfilePath;
+      private static object Get1122__Host(object src) {
+         return ((global::Vmomi.Cluster.HostRecommendation)src).Host;
       }
-      private static void Set1122__ProfilePath(object dst, object fieldValue) {
-         ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)dst).ProfilePath = (global::Vmomi.Profile.ProfilePropertyPath)fieldValue;
+      private static void Set1122__Host(object dst, object fieldValue) {
+         ((global::Vmomi.Cluster.HostRecommendation)dst).Host = (global::Vmomi.HostSystem)fieldValue;
       }
-      private static object Get1122__ErrMsg(object src) {
-         return ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)src).ErrMsg;
+      private static object Get1122__Rating(object src) {
+         return ((global::Vmomi.Cluster.HostRecommendation)src).Rating;
       }
-      private static void Set1122__ErrMsg(object dst, object fieldValue) {
-         ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)dst).ErrMsg = (global::Vmomi.LocalizableMessage)fieldValue;
+      private static void Set1122__Rating(object dst, object fieldValue) {
+         ((global::Vmomi.Cluster.HostRecommendation)dst).Rating = (int)fieldValue;
       }
       private static object Create1122() {
-         return new global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure();
+         return new global::Vmomi.Cluster.HostRecommendation();
       }
       private static object CreateArrayOf1122(int capacity) {
-         return new global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailureArray(capacity);
+         return new global::Vmomi.Cluster.HostRecommendationArray(capacity);
       }
       private static void Define1123(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
          fields.Add(new ReflectorFieldInfo("failure", new ReflectorFieldGetter(Get1123__Failure), new ReflectorFieldSetter(Set1123__Failure)));
-         r.AddFields(typeof(global::Vmomi.Fault.HostConfigFailed), fields);
-         r.AddConstructor(typeof(global::Vmomi.Fault.HostConfigFailed), new ReflectorConstructor(Create1123));
+         r.AddFields(typeof(global::Vmomi.Fault.ProfileUpdateFailed), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.ProfileUpdateFailed), new ReflectorConstructor(Create1123));
       }
       private static object Get1123__Failure(object src) {
-         return ((global::Vmomi.Fault.HostConfigFailed)src).Failure;
+         return ((global::Vmomi.Fault.ProfileUpdateFailed)src).Failure;
       }
       private static void Set1123__Failure(object dst, object fieldValue) {
-         ((global::Vmomi.Fault.HostConfigFailed)dst).Failure = (global::QuabeVia.MethodFaultArray)fieldValue;
+         ((global::Vmomi.Fault.ProfileUpdateFailed)dst).Failure = (global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailureArray)fieldValue;
       }
       private static object Create1123() {
-         return new global::Vmomi.Fault.HostConfigFailed();
+         return new global::Vmomi.Fault.ProfileUpdateFailed();
       }
       private static void Define1124(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("profile", new ReflectorFieldGetter(Get1124__Profile), new ReflectorFieldSetter(Set1124__Profile)));
-         r.AddFields(typeof(global::Vmomi.Event.HostComplianceCheckedEvent), fields);
-         r.AddConstructor(typeof(global::Vmomi.Event.HostComplianceCheckedEvent), new ReflectorConstructor(Create1124));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("profilePath", new ReflectorFieldGetter(Get1124__ProfilePath), new ReflectorFieldSetter(Set1124__ProfilePath)));
+         fields.Add(new ReflectorFieldInfo("errMsg", new ReflectorFieldGetter(Get1124__ErrMsg), new ReflectorFieldSetter(Set1124__ErrMsg)));
+         r.AddFields(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure), new ReflectorConstructor(Create1124));
+         r.AddArrayConstructor(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailureArray), new ReflectorArrayConstructor(CreateArrayOf1124));
       }
-      private static object Get1124__Profile(object src) {
-         return ((global::Vmomi.Event.HostComplianceCheckedEvent)src).Profile;
+      private static object Get1124__ProfilePath(object src) {
+         return ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)src).ProfilePath;
       }
-      private static void Set1124__Profile(object dst, object fieldValue) {
-         ((global::Vmomi.Event.HostComplianceCheckedEvent)dst).Profile = (global::Vmomi.Event.ProfileEventArgument)fieldValue;
+      private static void Set1124__ProfilePath(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)dst).ProfilePath = (global::Vmomi.Profile.ProfilePropertyPath)fieldValue;
+      }
+      private static object Get1124__ErrMsg(object src) {
+         return ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)src).ErrMsg;
+      }
+      private static void Set1124__ErrMsg(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure)dst).ErrMsg = (global::Vmomi.LocalizableMessage)fieldValue;
       }
       private static object Create1124() {
-         return new global::Vmomi.Event.HostComplianceCheckedEvent();
+         return new global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure();
+      }
+      private static object CreateArrayOf1124(int capacity) {
+         return new global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailureArray(capacity);
       }
       private static void Define1125(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1125__Type), new ReflectorFieldSetter(Set1125__Type)));
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1125__Name), new ReflectorFieldSetter(Set1125__Name)));
-         r.AddFields(typeof(global::Vmomi.Fault.ResourceInUse), fields);
-         r.AddConstructor(typeof(global::Vmomi.Fault.ResourceInUse), new ReflectorConstructor(Create1125));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("failure", new ReflectorFieldGetter(Get1125__Failure), new ReflectorFieldSetter(Set1125__Failure)));
+         r.AddFields(typeof(global::Vmomi.Fault.HostConfigFailed), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.HostConfigFailed), new ReflectorConstructor(Create1125));
       }
-      private static object Get1125__Type(object src) {
-         return ((global::Vmomi.Fault.ResourceInUse)src).Type;
+      private static object Get1125__Failure(object src) {
+         return ((global::Vmomi.Fault.HostConfigFailed)src).Failure;
       }
-      private static void Set1125__Type(object dst, object fieldValue) {
-         ((global::Vmomi.Fault.ResourceInUse)dst).Type = (string)fieldValue;
-      }
-      private static object Get1125__Name(object src) {
-         return ((global::Vmomi.Fault.ResourceInUse)src).Name;
-      }
-      private static void Set1125__Name(object dst, object fieldValue) {
-         ((global::Vmomi.Fault.ResourceInUse)dst).Name = (string)fieldValue;
+      private static void Set1125__Failure(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.HostConfigFailed)dst).Failure = (global::QuabeVia.MethodFaultArray)fieldValue;
       }
       private static object Create1125() {
-         return new global::Vmomi.Fault.ResourceInUse();
+         return new global::Vmomi.Fault.HostConfigFailed();
       }
       private static void Define1126(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Host.ConfigChange), new ReflectorConstructor(Create1126));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("profile", new ReflectorFieldGetter(Get1126__Profile), new ReflectorFieldSetter(Set1126__Profile)));
+         r.AddFields(typeof(global::Vmomi.Event.HostComplianceCheckedEvent), fields);
+         r.AddConstructor(typeof(global::Vmomi.Event.HostComplianceCheckedEvent), new ReflectorConstructor(Create1126));
+      }
+      private static object Get1126__Profile(object src) {
+         return ((global::Vmomi.Event.HostComplianceCheckedEvent)src).Profile;
+      }
+      private static void Set1126__Profile(object dst, object fieldValue) {
+         ((global::Vmomi.Event.HostComplianceCheckedEvent)dst).Profile = (global::Vmomi.Event.ProfileEventArgument)fieldValue;
       }
       private static object Create1126() {
-         return new global::Vmomi.Host.ConfigChange();
+         return new global::Vmomi.Event.HostComplianceCheckedEvent();
       }
       private static void Define1127(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Host.NetOffloadCapabilities), new ReflectorConstructor(Create1127));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
+         fields.Add(new ReflectorFieldInfo("query", new ReflectorFieldGetter(Get1127__Query), new ReflectorFieldSetter(Set1127__Query)));
+         fields.Add(new ReflectorFieldInfo("details", new ReflectorFieldGetter(Get1127__Details), new ReflectorFieldSetter(Set1127__Details)));
+         fields.Add(new ReflectorFieldInfo("searchCaseInsensitive", new ReflectorFieldGetter(Get1127__SearchCaseInsensitive), new ReflectorFieldSetter(Set1127__SearchCaseInsensitive)));
+         fields.Add(new ReflectorFieldInfo("matchPattern", new ReflectorFieldGetter(Get1127__MatchPattern), new ReflectorFieldSetter(Set1127__MatchPattern)));
+         fields.Add(new ReflectorFieldInfo("sortFoldersFirst", new ReflectorFieldGetter(Get1127__SortFoldersFirst), new ReflectorFieldSetter(Set1127__SortFoldersFirst)));
+         r.AddFields(typeof(global::Vmomi.Host.DatastoreBrowser.SearchSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.SearchSpec), new ReflectorConstructor(Create1127));
+      }
+      private static object Get1127__Query(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.SearchSpec)src).Query;
+      }
+      private static void Set1127__Query(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.SearchSpec)dst).Query = (global::Vmomi.Host.DatastoreBrowser.QueryArray)fieldValue;
+      }
+      private static object Get1127__Details(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.SearchSpec)src).Details;
+      }
+      private static void Set1127__Details(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.SearchSpec)dst).Details = (global::Vmomi.Host.DatastoreBrowser.FileInfo.Details)fieldValue;
+      }
+      private static object Get1127__SearchCaseInsensitive(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.SearchSpec)src).SearchCaseInsensitive;
+      }
+      private static void Set1127__SearchCaseInsensitive(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.SearchSpec)dst).SearchCaseInsensitive = (bool?)fieldValue;
+      }
+      private static object Get1127__MatchPattern(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.SearchSpec)src).MatchPattern;
+      }
+      private static void Set1127__MatchPattern(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.SearchSpec)dst).MatchPattern = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1127__SortFoldersFirst(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.SearchSpec)src).SortFoldersFirst;
+      }
+      private static void Set1127__SortFoldersFirst(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.SearchSpec)dst).SortFoldersFirst = (bool?)fieldValue;
       }
       private static object Create1127() {
-         return new global::Vmomi.Host.NetOffloadCapabilities();
+         return new global::Vmomi.Host.DatastoreBrowser.SearchSpec();
       }
       private static void Define1128(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("portWorldWideName", new ReflectorFieldGetter(Get1128__PortWorldWideName), new ReflectorFieldSetter(Set1128__PortWorldWideName)));
-         fields.Add(new ReflectorFieldInfo("nodeWorldWideName", new ReflectorFieldGetter(Get1128__NodeWorldWideName), new ReflectorFieldSetter(Set1128__NodeWorldWideName)));
-         r.AddFields(typeof(global::Vmomi.Host.FibreChannelTargetTransport), fields);
-         r.AddConstructor(typeof(global::Vmomi.Host.FibreChannelTargetTransport), new ReflectorConstructor(Create1128));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("datastore", new ReflectorFieldGetter(Get1128__Datastore), new ReflectorFieldSetter(Set1128__Datastore)));
+         fields.Add(new ReflectorFieldInfo("folderPath", new ReflectorFieldGetter(Get1128__FolderPath), new ReflectorFieldSetter(Set1128__FolderPath)));
+         fields.Add(new ReflectorFieldInfo("file", new ReflectorFieldGetter(Get1128__File), new ReflectorFieldSetter(Set1128__File)));
+         r.AddFields(typeof(global::Vmomi.Host.DatastoreBrowser.SearchResults), fields);
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.SearchResults), new ReflectorConstructor(Create1128));
+         r.AddArrayConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.SearchResultsArray), new ReflectorArrayConstructor(CreateArrayOf1128));
       }
-      private static object Get1128__PortWorldWideName(object src) {
-         return ((global::Vmomi.Host.FibreChannelTargetTransport)src).PortWorldWideName;
+      private static object Get1128__Datastore(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.SearchResults)src).Datastore;
       }
-      private static void Set1128__PortWorldWideName(object dst, object fieldValue) {
-         ((global::Vmomi.Host.FibreChannelTargetTransport)dst).PortWorldWideName = (long)fieldValue;
+      private static void Set1128__Datastore(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.SearchResults)dst).Datastore = (global::Vmomi.Datastore)fieldValue;
       }
-      private static object Get1128__NodeWorldWideName(object src) {
-         return ((global::Vmomi.Host.FibreChannelTargetTransport)src).NodeWorldWideName;
+      private static object Get1128__FolderPath(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.SearchResults)src).FolderPath;
       }
-      private static void Set1128__NodeWorldWideName(object dst, object fieldValue) {
-         ((global::Vmomi.Host.FibreChannelTargetTransport)dst).NodeWorldWideName = (long)fieldValue;
+      private static void Set1128__FolderPath(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.SearchResults)dst).FolderPath = (string)fieldValue;
+      }
+      private static object Get1128__File(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.SearchResults)src).File;
+      }
+      private static void Set1128__File(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.SearchResults)dst).File = (global::Vmomi.Host.DatastoreBrowser.FileInfoArray)fieldValue;
       }
       private static object Create1128() {
-         return new global::Vmomi.Host.FibreChannelTargetTransport();
+         return new global::Vmomi.Host.DatastoreBrowser.SearchResults();
+      }
+      private static object CreateArrayOf1128(int capacity) {
+         return new global::Vmomi.Host.DatastoreBrowser.SearchResultsArray(capacity);
       }
       private static void Define1129(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Host.FibreChannelOverEthernetTargetTransport), new ReflectorConstructor(Create1129));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("fileType", new ReflectorFieldGetter(Get1129__FileType), new ReflectorFieldSetter(Set1129__FileType)));
+         fields.Add(new ReflectorFieldInfo("fileSize", new ReflectorFieldGetter(Get1129__FileSize), new ReflectorFieldSetter(Set1129__FileSize)));
+         fields.Add(new ReflectorFieldInfo("modification", new ReflectorFieldGetter(Get1129__Modification), new ReflectorFieldSetter(Set1129__Modification)));
+         fields.Add(new ReflectorFieldInfo("fileOwner", new ReflectorFieldGetter(Get1129__FileOwner), new ReflectorFieldSetter(Set1129__FileOwner)));
+         r.AddFields(typeof(global::Vmomi.Host.DatastoreBrowser.FileInfo.Details), fields);
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.FileInfo.Details), new ReflectorConstructor(Create1129));
+      }
+      private static object Get1129__FileType(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.FileInfo.Details)src).FileType;
+      }
+      private static void Set1129__FileType(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.FileInfo.Details)dst).FileType = (bool)fieldValue;
+      }
+      private static object Get1129__FileSize(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.FileInfo.Details)src).FileSize;
+      }
+      private static void Set1129__FileSize(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.FileInfo.Details)dst).FileSize = (bool)fieldValue;
+      }
+      private static object Get1129__Modification(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.FileInfo.Details)src).Modification;
+      }
+      private static void Set1129__Modification(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.FileInfo.Details)dst).Modification = (bool)fieldValue;
+      }
+      private static object Get1129__FileOwner(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.FileInfo.Details)src).FileOwner;
+      }
+      private static void Set1129__FileOwner(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.FileInfo.Details)dst).FileOwner = (bool?)fieldValue;
       }
       private static object Create1129() {
-         return new global::Vmomi.Host.FibreChannelOverEthernetTargetTransport();
+         return new global::Vmomi.Host.DatastoreBrowser.FileInfo.Details();
       }
       private static void Define1130(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Host.ParallelScsiTargetTransport), new ReflectorConstructor(Create1130));
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.FolderFileInfo), new ReflectorConstructor(Create1130));
       }
       private static object Create1130() {
-         return new global::Vmomi.Host.ParallelScsiTargetTransport();
+         return new global::Vmomi.Host.DatastoreBrowser.FolderFileInfo();
       }
       private static void Define1131(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Host.BlockAdapterTargetTransport), new ReflectorConstructor(Create1131));
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.VmConfigFileInfo), new ReflectorConstructor(Create1131));
       }
       private static object Create1131() {
-         return new global::Vmomi.Host.BlockAdapterTargetTransport();
+         return new global::Vmomi.Host.DatastoreBrowser.VmConfigFileInfo();
       }
       private static void Define1132(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Fault.IscsiFaultVnicInUse), new ReflectorConstructor(Create1132));
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.TemplateConfigFileInfo), new ReflectorConstructor(Create1132));
       }
       private static object Create1132() {
-         return new global::Vmomi.Fault.IscsiFaultVnicInUse();
+         return new global::Vmomi.Host.DatastoreBrowser.TemplateConfigFileInfo();
       }
       private static void Define1133(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1133));
-         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1133));
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.FolderFileQuery), new ReflectorConstructor(Create1133));
       }
       private static object Create1133() {
-         return new global::Vmomi.LocalizationManager();
-      }
-      private static object CreateArrayOf1133(int capacity) {
-         return new global::Vmomi.LocalizationManagerArray(capacity);
+         return new global::Vmomi.Host.DatastoreBrowser.FolderFileQuery();
       }
       private static void Define1134(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1134__ModuleName), new ReflectorFieldSetter(Set1134__ModuleName)));
-         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1134__CatalogName), new ReflectorFieldSetter(Set1134__CatalogName)));
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1134__Locale), new ReflectorFieldSetter(Set1134__Locale)));
-         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1134__CatalogUri), new ReflectorFieldSetter(Set1134__CatalogUri)));
-         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
-         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1134));
-         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1134));
-      }
-      private static object Get1134__ModuleName(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
-      }
-      private static void Set1134__ModuleName(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
-      }
-      private static object Get1134__CatalogName(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
-      }
-      private static void Set1134__CatalogName(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
-      }
-      private static object Get1134__Locale(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
-      }
-      private static void Set1134__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
-      }
-      private static object Get1134__CatalogUri(object src) {
-         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
-      }
-      private static void Set1134__CatalogUri(object dst, object fieldValue) {
-         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.FloppyImageQuery), new ReflectorConstructor(Create1134));
       }
       private static object Create1134() {
-         return new global::Vmomi.LocalizationManager.MessageCatalog();
-      }
-      private static object CreateArrayOf1134(int capacity) {
-         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
+         return new global::Vmomi.Host.DatastoreBrowser.FloppyImageQuery();
       }
       private static void Define1135(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1135__Privilege), new ReflectorFieldSetter(Set1135__Privilege)));
-         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1135__PrivilegeGroup), new ReflectorFieldSetter(Set1135__PrivilegeGroup)));
-         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
-         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1135));
-      }
-      private static object Get1135__Privilege(object src) {
-         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
-      }
-      private static void Set1135__Privilege(object dst, object fieldValue) {
-         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
-      }
-      private static object Get1135__PrivilegeGroup(object src) {
-         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
-      }
-      private static void Set1135__PrivilegeGroup(object dst, object fieldValue) {
-         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.IsoImageQuery), new ReflectorConstructor(Create1135));
       }
       private static object Create1135() {
-         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+         return new global::Vmomi.Host.DatastoreBrowser.IsoImageQuery();
       }
       private static void Define1136(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1136__MethodInfo), new ReflectorFieldSetter(Set1136__MethodInfo)));
-         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
-         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1136));
-      }
-      private static object Get1136__MethodInfo(object src) {
-         return ((global::Vmomi.TaskDescription)src).MethodInfo;
-      }
-      private static void Set1136__MethodInfo(object dst, object fieldValue) {
-         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.VmConfigQuery), new ReflectorConstructor(Create1136));
       }
       private static object Create1136() {
-         return new global::Vmomi.TaskDescription();
+         return new global::Vmomi.Host.DatastoreBrowser.VmConfigQuery();
+      }
+      private static void Define1137(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.TemplateConfigQuery), new ReflectorConstructor(Create1137));
+      }
+      private static object Create1137() {
+         return new global::Vmomi.Host.DatastoreBrowser.TemplateConfigQuery();
       }
       private static void Define1138(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1138));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("diskType", new ReflectorFieldGetter(Get1138__DiskType), new ReflectorFieldSetter(Set1138__DiskType)));
+         r.AddFields(typeof(global::Vmomi.Host.DatastoreBrowser.VmDiskQuery.Filter), fields);
+         r.AddConstructor(typeof(global::Vmomi.Host.DatastoreBrowser.VmDiskQuery.Filter), new ReflectorConstructor(Create1138));
+      }
+      private static object Get1138__DiskType(object src) {
+         return ((global::Vmomi.Host.DatastoreBrowser.VmDiskQuery.Filter)src).DiskType;
+      }
+      private static void Set1138__DiskType(object dst, object fieldValue) {
+         ((global::Vmomi.Host.DatastoreBrowser.VmDiskQuery.Filter)dst).DiskType = (global::QuabeVia.TypeArray)fieldValue;
       }
       private static object Create1138() {
-         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
+         return new global::Vmomi.Host.DatastoreBrowser.VmDiskQuery.Filter();
       }
       private static void Define1139(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1139__Id), new ReflectorFieldSetter(Set1139__Id)));
-         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1139__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1139__AllowUnrestrictedCommunication)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1139));
-      }
-      private static object Get1139__Id(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
-      }
-      private static void Set1139__Id(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
-      }
-      private static object Get1139__AllowUnrestrictedCommunication(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
-      }
-      private static void Set1139__AllowUnrestrictedCommunication(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.VirtualDiskManager), new ReflectorConstructor(Create1139));
+         r.AddArrayConstructor(typeof(global::Vmomi.VirtualDiskManagerArray), new ReflectorArrayConstructor(CreateArrayOf1139));
       }
       private static object Create1139() {
-         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+         return new global::Vmomi.VirtualDiskManager();
+      }
+      private static object CreateArrayOf1139(int capacity) {
+         return new global::Vmomi.VirtualDiskManagerArray(capacity);
       }
       private static void Define1140(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1140));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1140__Type), new ReflectorFieldSetter(Set1140__Type)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1140__Name), new ReflectorFieldSetter(Set1140__Name)));
+         r.AddFields(typeof(global::Vmomi.Fault.ResourceInUse), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.ResourceInUse), new ReflectorConstructor(Create1140));
+      }
+      private static object Get1140__Type(object src) {
+         return ((global::Vmomi.Fault.ResourceInUse)src).Type;
+      }
+      private static void Set1140__Type(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ResourceInUse)dst).Type = (string)fieldValue;
+      }
+      private static object Get1140__Name(object src) {
+         return ((global::Vmomi.Fault.ResourceInUse)src).Name;
+      }
+      private static void Set1140__Name(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.ResourceInUse)dst).Name = (string)fieldValue;
       }
       private static object Create1140() {
-         return new global::Vmomi.Vm.Device.VirtualVMCIDeviceOption();
+         return new global::Vmomi.Fault.ResourceInUse();
       }
       private static void Define1141(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1141__Locale), new ReflectorFieldSetter(Set1141__Locale)));
-         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1141__DeploymentOption), new ReflectorFieldSetter(Set1141__DeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1141__MsgBundle), new ReflectorFieldSetter(Set1141__MsgBundle)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), new ReflectorConstructor(Create1141));
-      }
-      private static object Get1141__Locale(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).Locale;
-      }
-      private static void Set1141__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).Locale = (string)fieldValue;
-      }
-      private static object Get1141__DeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).DeploymentOption;
-      }
-      private static void Set1141__DeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).DeploymentOption = (string)fieldValue;
-      }
-      private static object Get1141__MsgBundle(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).MsgBundle;
-      }
-      private static void Set1141__MsgBundle(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.ConfigChange), new ReflectorConstructor(Create1141));
       }
       private static object Create1141() {
-         return new global::Vmomi.OvfManager.ParseDescriptorParams();
+         return new global::Vmomi.Host.ConfigChange();
       }
       private static void Define1142(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(17);
-         fields.Add(new ReflectorFieldInfo("eula", new ReflectorFieldGetter(Get1142__Eula), new ReflectorFieldSetter(Set1142__Eula)));
-         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1142__Network), new ReflectorFieldSetter(Set1142__Network)));
-         fields.Add(new ReflectorFieldInfo("ipAllocationScheme", new ReflectorFieldGetter(Get1142__IpAllocationScheme), new ReflectorFieldSetter(Set1142__IpAllocationScheme)));
-         fields.Add(new ReflectorFieldInfo("ipProtocols", new ReflectorFieldGetter(Get1142__IpProtocols), new ReflectorFieldSetter(Set1142__IpProtocols)));
-         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1142__Property), new ReflectorFieldSetter(Set1142__Property)));
-         fields.Add(new ReflectorFieldInfo("productInfo", new ReflectorFieldGetter(Get1142__ProductInfo), new ReflectorFieldSetter(Set1142__ProductInfo)));
-         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1142__Annotation), new ReflectorFieldSetter(Set1142__Annotation)));
-         fields.Add(new ReflectorFieldInfo("approximateDownloadSize", new ReflectorFieldGetter(Get1142__ApproximateDownloadSize), new ReflectorFieldSetter(Set1142__ApproximateDownloadSize)));
-         fields.Add(new ReflectorFieldInfo("approximateFlatDeploymentSize", new ReflectorFieldGetter(Get1142__ApproximateFlatDeploymentSize), new ReflectorFieldSetter(Set1142__ApproximateFlatDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("approximateSparseDeploymentSize", new ReflectorFieldGetter(Get1142__ApproximateSparseDeploymentSize), new ReflectorFieldSetter(Set1142__ApproximateSparseDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("defaultEntityName", new ReflectorFieldGetter(Get1142__DefaultEntityName), new ReflectorFieldSetter(Set1142__DefaultEntityName)));
-         fields.Add(new ReflectorFieldInfo("virtualApp", new ReflectorFieldGetter(Get1142__VirtualApp), new ReflectorFieldSetter(Set1142__VirtualApp)));
-         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1142__DeploymentOption), new ReflectorFieldSetter(Set1142__DeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("defaultDeploymentOption", new ReflectorFieldGetter(Get1142__DefaultDeploymentOption), new ReflectorFieldSetter(Set1142__DefaultDeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("annotatedOst", new ReflectorFieldGetter(Get1142__AnnotatedOst), new ReflectorFieldSetter(Set1142__AnnotatedOst)));
-         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1142__Error), new ReflectorFieldSetter(Set1142__Error)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1142__Warning), new ReflectorFieldSetter(Set1142__Warning)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), new ReflectorConstructor(Create1142));
-      }
-      private static object Get1142__Eula(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Eula;
-      }
-      private static void Set1142__Eula(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Eula = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1142__Network(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Network;
-      }
-      private static void Set1142__Network(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Network = (global::Vmomi.OvfManager.NetworkInfoArray)fieldValue;
-      }
-      private static object Get1142__IpAllocationScheme(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpAllocationScheme;
-      }
-      private static void Set1142__IpAllocationScheme(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpAllocationScheme = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1142__IpProtocols(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpProtocols;
-      }
-      private static void Set1142__IpProtocols(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpProtocols = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1142__Property(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Property;
-      }
-      private static void Set1142__Property(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
-      }
-      private static object Get1142__ProductInfo(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ProductInfo;
-      }
-      private static void Set1142__ProductInfo(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ProductInfo = (global::Vmomi.VApp.ProductInfo)fieldValue;
-      }
-      private static object Get1142__Annotation(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Annotation;
-      }
-      private static void Set1142__Annotation(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Annotation = (string)fieldValue;
-      }
-      private static object Get1142__ApproximateDownloadSize(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateDownloadSize;
-      }
-      private static void Set1142__ApproximateDownloadSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateDownloadSize = (long?)fieldValue;
-      }
-      private static object Get1142__ApproximateFlatDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateFlatDeploymentSize;
-      }
-      private static void Set1142__ApproximateFlatDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateFlatDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1142__ApproximateSparseDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateSparseDeploymentSize;
-      }
-      private static void Set1142__ApproximateSparseDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateSparseDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1142__DefaultEntityName(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultEntityName;
-      }
-      private static void Set1142__DefaultEntityName(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultEntityName = (string)fieldValue;
-      }
-      private static object Get1142__VirtualApp(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).VirtualApp;
-      }
-      private static void Set1142__VirtualApp(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).VirtualApp = (bool)fieldValue;
-      }
-      private static object Get1142__DeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DeploymentOption;
-      }
-      private static void Set1142__DeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DeploymentOption = (global::Vmomi.OvfManager.DeploymentOptionArray)fieldValue;
-      }
-      private static object Get1142__DefaultDeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultDeploymentOption;
-      }
-      private static void Set1142__DefaultDeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultDeploymentOption = (string)fieldValue;
-      }
-      private static object Get1142__AnnotatedOst(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).AnnotatedOst;
-      }
-      private static void Set1142__AnnotatedOst(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).AnnotatedOst = (global::Vmomi.OvfConsumer.OstNode)fieldValue;
-      }
-      private static object Get1142__Error(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Error;
-      }
-      private static void Set1142__Error(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1142__Warning(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Warning;
-      }
-      private static void Set1142__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.NetOffloadCapabilities), new ReflectorConstructor(Create1142));
       }
       private static object Create1142() {
-         return new global::Vmomi.OvfManager.ParseDescriptorResult();
+         return new global::Vmomi.Host.NetOffloadCapabilities();
       }
       private static void Define1143(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1143__Locale), new ReflectorFieldSetter(Set1143__Locale)));
-         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1143__DeploymentOption), new ReflectorFieldSetter(Set1143__DeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1143__MsgBundle), new ReflectorFieldSetter(Set1143__MsgBundle)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostParams), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostParams), new ReflectorConstructor(Create1143));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("portWorldWideName", new ReflectorFieldGetter(Get1143__PortWorldWideName), new ReflectorFieldSetter(Set1143__PortWorldWideName)));
+         fields.Add(new ReflectorFieldInfo("nodeWorldWideName", new ReflectorFieldGetter(Get1143__NodeWorldWideName), new ReflectorFieldSetter(Set1143__NodeWorldWideName)));
+         r.AddFields(typeof(global::Vmomi.Host.FibreChannelTargetTransport), fields);
+         r.AddConstructor(typeof(global::Vmomi.Host.FibreChannelTargetTransport), new ReflectorConstructor(Create1143));
       }
-      private static object Get1143__Locale(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostParams)src).Locale;
+      private static object Get1143__PortWorldWideName(object src) {
+         return ((global::Vmomi.Host.FibreChannelTargetTransport)src).PortWorldWideName;
       }
-      private static void Set1143__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostParams)dst).Locale = (string)fieldValue;
+      private static void Set1143__PortWorldWideName(object dst, object fieldValue) {
+         ((global::Vmomi.Host.FibreChannelTargetTransport)dst).PortWorldWideName = (long)fieldValue;
       }
-      private static object Get1143__DeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostParams)src).DeploymentOption;
+      private static object Get1143__NodeWorldWideName(object src) {
+         return ((global::Vmomi.Host.FibreChannelTargetTransport)src).NodeWorldWideName;
       }
-      private static void Set1143__DeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostParams)dst).DeploymentOption = (string)fieldValue;
-      }
-      private static object Get1143__MsgBundle(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostParams)src).MsgBundle;
-      }
-      private static void Set1143__MsgBundle(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+      private static void Set1143__NodeWorldWideName(object dst, object fieldValue) {
+         ((global::Vmomi.Host.FibreChannelTargetTransport)dst).NodeWorldWideName = (long)fieldValue;
       }
       private static object Create1143() {
-         return new global::Vmomi.OvfManager.ValidateHostParams();
+         return new global::Vmomi.Host.FibreChannelTargetTransport();
       }
       private static void Define1144(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
-         fields.Add(new ReflectorFieldInfo("downloadSize", new ReflectorFieldGetter(Get1144__DownloadSize), new ReflectorFieldSetter(Set1144__DownloadSize)));
-         fields.Add(new ReflectorFieldInfo("flatDeploymentSize", new ReflectorFieldGetter(Get1144__FlatDeploymentSize), new ReflectorFieldSetter(Set1144__FlatDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("sparseDeploymentSize", new ReflectorFieldGetter(Get1144__SparseDeploymentSize), new ReflectorFieldSetter(Set1144__SparseDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1144__Error), new ReflectorFieldSetter(Set1144__Error)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1144__Warning), new ReflectorFieldSetter(Set1144__Warning)));
-         fields.Add(new ReflectorFieldInfo("supportedDiskProvisioning", new ReflectorFieldGetter(Get1144__SupportedDiskProvisioning), new ReflectorFieldSetter(Set1144__SupportedDiskProvisioning)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostResult), new ReflectorConstructor(Create1144));
-      }
-      private static object Get1144__DownloadSize(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).DownloadSize;
-      }
-      private static void Set1144__DownloadSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).DownloadSize = (long?)fieldValue;
-      }
-      private static object Get1144__FlatDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).FlatDeploymentSize;
-      }
-      private static void Set1144__FlatDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).FlatDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1144__SparseDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SparseDeploymentSize;
-      }
-      private static void Set1144__SparseDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SparseDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1144__Error(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Error;
-      }
-      private static void Set1144__Error(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1144__Warning(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Warning;
-      }
-      private static void Set1144__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1144__SupportedDiskProvisioning(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SupportedDiskProvisioning;
-      }
-      private static void Set1144__SupportedDiskProvisioning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SupportedDiskProvisioning = (global::QuabeVia.StringArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.FibreChannelOverEthernetTargetTransport), new ReflectorConstructor(Create1144));
       }
       private static object Create1144() {
-         return new global::Vmomi.OvfManager.ValidateHostResult();
+         return new global::Vmomi.Host.FibreChannelOverEthernetTargetTransport();
       }
       private static void Define1145(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("importSpec", new ReflectorFieldGetter(Get1145__ImportSpec), new ReflectorFieldSetter(Set1145__ImportSpec)));
-         fields.Add(new ReflectorFieldInfo("fileItem", new ReflectorFieldGetter(Get1145__FileItem), new ReflectorFieldSetter(Set1145__FileItem)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1145__Warning), new ReflectorFieldSetter(Set1145__Warning)));
-         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1145__Error), new ReflectorFieldSetter(Set1145__Error)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), new ReflectorConstructor(Create1145));
-      }
-      private static object Get1145__ImportSpec(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).ImportSpec;
-      }
-      private static void Set1145__ImportSpec(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).ImportSpec = (global::Vmomi.ImportSpec)fieldValue;
-      }
-      private static object Get1145__FileItem(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).FileItem;
-      }
-      private static void Set1145__FileItem(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).FileItem = (global::Vmomi.OvfManager.FileItemArray)fieldValue;
-      }
-      private static object Get1145__Warning(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Warning;
-      }
-      private static void Set1145__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1145__Error(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Error;
-      }
-      private static void Set1145__Error(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.ParallelScsiTargetTransport), new ReflectorConstructor(Create1145));
       }
       private static object Create1145() {
-         return new global::Vmomi.OvfManager.CreateImportSpecResult();
+         return new global::Vmomi.Host.ParallelScsiTargetTransport();
       }
       private static void Define1146(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
-         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get1146__DeviceId), new ReflectorFieldSetter(Set1146__DeviceId)));
-         fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get1146__Path), new ReflectorFieldSetter(Set1146__Path)));
-         fields.Add(new ReflectorFieldInfo("compressionMethod", new ReflectorFieldGetter(Get1146__CompressionMethod), new ReflectorFieldSetter(Set1146__CompressionMethod)));
-         fields.Add(new ReflectorFieldInfo("chunkSize", new ReflectorFieldGetter(Get1146__ChunkSize), new ReflectorFieldSetter(Set1146__ChunkSize)));
-         fields.Add(new ReflectorFieldInfo("size", new ReflectorFieldGetter(Get1146__Size), new ReflectorFieldSetter(Set1146__Size)));
-         fields.Add(new ReflectorFieldInfo("capacity", new ReflectorFieldGetter(Get1146__Capacity), new ReflectorFieldSetter(Set1146__Capacity)));
-         fields.Add(new ReflectorFieldInfo("populatedSize", new ReflectorFieldGetter(Get1146__PopulatedSize), new ReflectorFieldSetter(Set1146__PopulatedSize)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.OvfFile), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.OvfFile), new ReflectorConstructor(Create1146));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.OvfFileArray), new ReflectorArrayConstructor(CreateArrayOf1146));
-      }
-      private static object Get1146__DeviceId(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).DeviceId;
-      }
-      private static void Set1146__DeviceId(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).DeviceId = (string)fieldValue;
-      }
-      private static object Get1146__Path(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).Path;
-      }
-      private static void Set1146__Path(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).Path = (string)fieldValue;
-      }
-      private static object Get1146__CompressionMethod(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).CompressionMethod;
-      }
-      private static void Set1146__CompressionMethod(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).CompressionMethod = (string)fieldValue;
-      }
-      private static object Get1146__ChunkSize(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).ChunkSize;
-      }
-      private static void Set1146__ChunkSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).ChunkSize = (long?)fieldValue;
-      }
-      private static object Get1146__Size(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).Size;
-      }
-      private static void Set1146__Size(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).Size = (long)fieldValue;
-      }
-      private static object Get1146__Capacity(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).Capacity;
-      }
-      private static void Set1146__Capacity(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).Capacity = (long?)fieldValue;
-      }
-      private static object Get1146__PopulatedSize(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).PopulatedSize;
-      }
-      private static void Set1146__PopulatedSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).PopulatedSize = (long?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Host.BlockAdapterTargetTransport), new ReflectorConstructor(Create1146));
       }
       private static object Create1146() {
-         return new global::Vmomi.OvfManager.OvfFile();
-      }
-      private static object CreateArrayOf1146(int capacity) {
-         return new global::Vmomi.OvfManager.OvfFileArray(capacity);
+         return new global::Vmomi.Host.BlockAdapterTargetTransport();
       }
       private static void Define1147(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("configSpec", new ReflectorFieldGetter(Get1147__ConfigSpec), new ReflectorFieldSetter(Set1147__ConfigSpec)));
-         fields.Add(new ReflectorFieldInfo("resPoolEntity", new ReflectorFieldGetter(Get1147__ResPoolEntity), new ReflectorFieldSetter(Set1147__ResPoolEntity)));
-         r.AddFields(typeof(global::Vmomi.VirtualMachineImportSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VirtualMachineImportSpec), new ReflectorConstructor(Create1147));
-      }
-      private static object Get1147__ConfigSpec(object src) {
-         return ((global::Vmomi.VirtualMachineImportSpec)src).ConfigSpec;
-      }
-      private static void Set1147__ConfigSpec(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualMachineImportSpec)dst).ConfigSpec = (global::Vmomi.Vm.ConfigSpec)fieldValue;
-      }
-      private static object Get1147__ResPoolEntity(object src) {
-         return ((global::Vmomi.VirtualMachineImportSpec)src).ResPoolEntity;
-      }
-      private static void Set1147__ResPoolEntity(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualMachineImportSpec)dst).ResPoolEntity = (global::Vmomi.ResourcePool)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Fault.IscsiFaultVnicInUse), new ReflectorConstructor(Create1147));
       }
       private static object Create1147() {
-         return new global::Vmomi.VirtualMachineImportSpec();
+         return new global::Vmomi.Fault.IscsiFaultVnicInUse();
       }
       private static void Define1148(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1148__Name), new ReflectorFieldSetter(Set1148__Name)));
-         fields.Add(new ReflectorFieldInfo("vAppConfigSpec", new ReflectorFieldGetter(Get1148__VAppConfigSpec), new ReflectorFieldSetter(Set1148__VAppConfigSpec)));
-         fields.Add(new ReflectorFieldInfo("resourcePoolSpec", new ReflectorFieldGetter(Get1148__ResourcePoolSpec), new ReflectorFieldSetter(Set1148__ResourcePoolSpec)));
-         fields.Add(new ReflectorFieldInfo("child", new ReflectorFieldGetter(Get1148__Child), new ReflectorFieldSetter(Set1148__Child)));
-         r.AddFields(typeof(global::Vmomi.VirtualAppImportSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VirtualAppImportSpec), new ReflectorConstructor(Create1148));
-      }
-      private static object Get1148__Name(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).Name;
-      }
-      private static void Set1148__Name(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).Name = (string)fieldValue;
-      }
-      private static object Get1148__VAppConfigSpec(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).VAppConfigSpec;
-      }
-      private static void Set1148__VAppConfigSpec(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).VAppConfigSpec = (global::Vmomi.VApp.VAppConfigSpec)fieldValue;
-      }
-      private static object Get1148__ResourcePoolSpec(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).ResourcePoolSpec;
-      }
-      private static void Set1148__ResourcePoolSpec(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).ResourcePoolSpec = (global::Vmomi.ResourceConfigSpec)fieldValue;
-      }
-      private static object Get1148__Child(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).Child;
-      }
-      private static void Set1148__Child(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).Child = (global::Vmomi.ImportSpecArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager), new ReflectorConstructor(Create1148));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManagerArray), new ReflectorArrayConstructor(CreateArrayOf1148));
       }
       private static object Create1148() {
+         return new global::Vmomi.LocalizationManager();
+      }
+      private static object CreateArrayOf1148(int capacity) {
+         return new global::Vmomi.LocalizationManagerArray(capacity);
+      }
+      private static void Define1149(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("moduleName", new ReflectorFieldGetter(Get1149__ModuleName), new ReflectorFieldSetter(Set1149__ModuleName)));
+         fields.Add(new ReflectorFieldInfo("catalogName", new ReflectorFieldGetter(Get1149__CatalogName), new ReflectorFieldSetter(Set1149__CatalogName)));
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1149__Locale), new ReflectorFieldSetter(Set1149__Locale)));
+         fields.Add(new ReflectorFieldInfo("catalogUri", new ReflectorFieldGetter(Get1149__CatalogUri), new ReflectorFieldSetter(Set1149__CatalogUri)));
+         r.AddFields(typeof(global::Vmomi.LocalizationManager.MessageCatalog), fields);
+         r.AddConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalog), new ReflectorConstructor(Create1149));
+         r.AddArrayConstructor(typeof(global::Vmomi.LocalizationManager.MessageCatalogArray), new ReflectorArrayConstructor(CreateArrayOf1149));
+      }
+      private static object Get1149__ModuleName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).ModuleName;
+      }
+      private static void Set1149__ModuleName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).ModuleName = (string)fieldValue;
+      }
+      private static object Get1149__CatalogName(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogName;
+      }
+      private static void Set1149__CatalogName(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogName = (string)fieldValue;
+      }
+      private static object Get1149__Locale(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).Locale;
+      }
+      private static void Set1149__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1149__CatalogUri(object src) {
+         return ((global::Vmomi.LocalizationManager.MessageCatalog)src).CatalogUri;
+      }
+      private static void Set1149__CatalogUri(object dst, object fieldValue) {
+         ((global::Vmomi.LocalizationManager.MessageCatalog)dst).CatalogUri = (string)fieldValue;
+      }
+      private static object Create1149() {
+         return new global::Vmomi.LocalizationManager.MessageCatalog();
+      }
+      private static object CreateArrayOf1149(int capacity) {
+         return new global::Vmomi.LocalizationManager.MessageCatalogArray(capacity);
+      }
+      private static void Define1150(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("privilege", new ReflectorFieldGetter(Get1150__Privilege), new ReflectorFieldSetter(Set1150__Privilege)));
+         fields.Add(new ReflectorFieldInfo("privilegeGroup", new ReflectorFieldGetter(Get1150__PrivilegeGroup), new ReflectorFieldSetter(Set1150__PrivilegeGroup)));
+         r.AddFields(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), new ReflectorConstructor(Create1150));
+      }
+      private static object Get1150__Privilege(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).Privilege;
+      }
+      private static void Set1150__Privilege(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).Privilege = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Get1150__PrivilegeGroup(object src) {
+         return ((global::Vmomi.AuthorizationManager.AuthorizationDescription)src).PrivilegeGroup;
+      }
+      private static void Set1150__PrivilegeGroup(object dst, object fieldValue) {
+         ((global::Vmomi.AuthorizationManager.AuthorizationDescription)dst).PrivilegeGroup = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Create1150() {
+         return new global::Vmomi.AuthorizationManager.AuthorizationDescription();
+      }
+      private static void Define1151(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("methodInfo", new ReflectorFieldGetter(Get1151__MethodInfo), new ReflectorFieldSetter(Set1151__MethodInfo)));
+         r.AddFields(typeof(global::Vmomi.TaskDescription), fields);
+         r.AddConstructor(typeof(global::Vmomi.TaskDescription), new ReflectorConstructor(Create1151));
+      }
+      private static object Get1151__MethodInfo(object src) {
+         return ((global::Vmomi.TaskDescription)src).MethodInfo;
+      }
+      private static void Set1151__MethodInfo(object dst, object fieldValue) {
+         ((global::Vmomi.TaskDescription)dst).MethodInfo = (global::Vmomi.ElementDescriptionArray)fieldValue;
+      }
+      private static object Create1151() {
+         return new global::Vmomi.TaskDescription();
+      }
+      private static void Define1153(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1153));
+      }
+      private static object Create1153() {
+         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
+      }
+      private static void Define1154(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1154__Id), new ReflectorFieldSetter(Set1154__Id)));
+         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1154__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1154__AllowUnrestrictedCommunication)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1154));
+      }
+      private static object Get1154__Id(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
+      }
+      private static void Set1154__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
+      }
+      private static object Get1154__AllowUnrestrictedCommunication(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
+      }
+      private static void Set1154__AllowUnrestrictedCommunication(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
+      }
+      private static object Create1154() {
+         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+      }
+      private static void Define1155(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1155));
+      }
+      private static object Create1155() {
+         return new global::Vmomi.Vm.Device.VirtualVMCIDeviceOption();
+      }
+      private static void Define1156(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1156__Locale), new ReflectorFieldSetter(Set1156__Locale)));
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1156__DeploymentOption), new ReflectorFieldSetter(Set1156__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1156__MsgBundle), new ReflectorFieldSetter(Set1156__MsgBundle)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), new ReflectorConstructor(Create1156));
+      }
+      private static object Get1156__Locale(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).Locale;
+      }
+      private static void Set1156__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1156__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).DeploymentOption;
+      }
+      private static void Set1156__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).DeploymentOption = (string)fieldValue;
+      }
+      private static object Get1156__MsgBundle(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).MsgBundle;
+      }
+      private static void Set1156__MsgBundle(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Create1156() {
+         return new global::Vmomi.OvfManager.ParseDescriptorParams();
+      }
+      private static void Define1157(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(17);
+         fields.Add(new ReflectorFieldInfo("eula", new ReflectorFieldGetter(Get1157__Eula), new ReflectorFieldSetter(Set1157__Eula)));
+         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1157__Network), new ReflectorFieldSetter(Set1157__Network)));
+         fields.Add(new ReflectorFieldInfo("ipAllocationScheme", new ReflectorFieldGetter(Get1157__IpAllocationScheme), new ReflectorFieldSetter(Set1157__IpAllocationScheme)));
+         fields.Add(new ReflectorFieldInfo("ipProtocols", new ReflectorFieldGetter(Get1157__IpProtocols), new ReflectorFieldSetter(Set1157__IpProtocols)));
+         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1157__Property), new ReflectorFieldSetter(Set1157__Property)));
+         fields.Add(new ReflectorFieldInfo("productInfo", new ReflectorFieldGetter(Get1157__ProductInfo), new ReflectorFieldSetter(Set1157__ProductInfo)));
+         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1157__Annotation), new ReflectorFieldSetter(Set1157__Annotation)));
+         fields.Add(new ReflectorFieldInfo("approximateDownloadSize", new ReflectorFieldGetter(Get1157__ApproximateDownloadSize), new ReflectorFieldSetter(Set1157__ApproximateDownloadSize)));
+         fields.Add(new ReflectorFieldInfo("approximateFlatDeploymentSize", new ReflectorFieldGetter(Get1157__ApproximateFlatDeploymentSize), new ReflectorFieldSetter(Set1157__ApproximateFlatDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("approximateSparseDeploymentSize", new ReflectorFieldGetter(Get1157__ApproximateSparseDeploymentSize), new ReflectorFieldSetter(Set1157__ApproximateSparseDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("defaultEntityName", new ReflectorFieldGetter(Get1157__DefaultEntityName), new ReflectorFieldSetter(Set1157__DefaultEntityName)));
+         fields.Add(new ReflectorFieldInfo("virtualApp", new ReflectorFieldGetter(Get1157__VirtualApp), new ReflectorFieldSetter(Set1157__VirtualApp)));
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1157__DeploymentOption), new ReflectorFieldSetter(Set1157__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("defaultDeploymentOption", new ReflectorFieldGetter(Get1157__DefaultDeploymentOption), new ReflectorFieldSetter(Set1157__DefaultDeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("annotatedOst", new ReflectorFieldGetter(Get1157__AnnotatedOst), new ReflectorFieldSetter(Set1157__AnnotatedOst)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1157__Error), new ReflectorFieldSetter(Set1157__Error)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1157__Warning), new ReflectorFieldSetter(Set1157__Warning)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), new ReflectorConstructor(Create1157));
+      }
+      private static object Get1157__Eula(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Eula;
+      }
+      private static void Set1157__Eula(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Eula = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1157__Network(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Network;
+      }
+      private static void Set1157__Network(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Network = (global::Vmomi.OvfManager.NetworkInfoArray)fieldValue;
+      }
+      private static object Get1157__IpAllocationScheme(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpAllocationScheme;
+      }
+      private static void Set1157__IpAllocationScheme(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpAllocationScheme = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1157__IpProtocols(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpProtocols;
+      }
+      private static void Set1157__IpProtocols(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpProtocols = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1157__Property(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Property;
+      }
+      private static void Set1157__Property(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
+      }
+      private static object Get1157__ProductInfo(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ProductInfo;
+      }
+      private static void Set1157__ProductInfo(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ProductInfo = (global::Vmomi.VApp.ProductInfo)fieldValue;
+      }
+      private static object Get1157__Annotation(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Annotation;
+      }
+      private static void Set1157__Annotation(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Annotation = (string)fieldValue;
+      }
+      private static object Get1157__ApproximateDownloadSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateDownloadSize;
+      }
+      private static void Set1157__ApproximateDownloadSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateDownloadSize = (long?)fieldValue;
+      }
+      private static object Get1157__ApproximateFlatDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateFlatDeploymentSize;
+      }
+      private static void Set1157__ApproximateFlatDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateFlatDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1157__ApproximateSparseDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateSparseDeploymentSize;
+      }
+      private static void Set1157__ApproximateSparseDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateSparseDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1157__DefaultEntityName(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultEntityName;
+      }
+      private static void Set1157__DefaultEntityName(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultEntityName = (string)fieldValue;
+      }
+      private static object Get1157__VirtualApp(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).VirtualApp;
+      }
+      private static void Set1157__VirtualApp(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).VirtualApp = (bool)fieldValue;
+      }
+      private static object Get1157__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DeploymentOption;
+      }
+      private static void Set1157__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DeploymentOption = (global::Vmomi.OvfManager.DeploymentOptionArray)fieldValue;
+      }
+      private static object Get1157__DefaultDeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultDeploymentOption;
+      }
+      private static void Set1157__DefaultDeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultDeploymentOption = (string)fieldValue;
+      }
+      private static object Get1157__AnnotatedOst(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).AnnotatedOst;
+      }
+      private static void Set1157__AnnotatedOst(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).AnnotatedOst = (global::Vmomi.OvfConsumer.OstNode)fieldValue;
+      }
+      private static object Get1157__Error(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Error;
+      }
+      private static void Set1157__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1157__Warning(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Warning;
+      }
+      private static void Set1157__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Create1157() {
+         return new global::Vmomi.OvfManager.ParseDescriptorResult();
+      }
+      private static void Define1158(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1158__Locale), new ReflectorFieldSetter(Set1158__Locale)));
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1158__DeploymentOption), new ReflectorFieldSetter(Set1158__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1158__MsgBundle), new ReflectorFieldSetter(Set1158__MsgBundle)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostParams), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostParams), new ReflectorConstructor(Create1158));
+      }
+      private static object Get1158__Locale(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).Locale;
+      }
+      private static void Set1158__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).Locale = (string)fieldValue;
+      }
+      private static object Get1158__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).DeploymentOption;
+      }
+      private static void Set1158__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).DeploymentOption = (string)fieldValue;
+      }
+      private static object Get1158__MsgBundle(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).MsgBundle;
+      }
+      private static void Set1158__MsgBundle(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Create1158() {
+         return new global::Vmomi.OvfManager.ValidateHostParams();
+      }
+      private static void Define1159(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("downloadSize", new ReflectorFieldGetter(Get1159__DownloadSize), new ReflectorFieldSetter(Set1159__DownloadSize)));
+         fields.Add(new ReflectorFieldInfo("flatDeploymentSize", new ReflectorFieldGetter(Get1159__FlatDeploymentSize), new ReflectorFieldSetter(Set1159__FlatDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("sparseDeploymentSize", new ReflectorFieldGetter(Get1159__SparseDeploymentSize), new ReflectorFieldSetter(Set1159__SparseDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1159__Error), new ReflectorFieldSetter(Set1159__Error)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1159__Warning), new ReflectorFieldSetter(Set1159__Warning)));
+         fields.Add(new ReflectorFieldInfo("supportedDiskProvisioning", new ReflectorFieldGetter(Get1159__SupportedDiskProvisioning), new ReflectorFieldSetter(Set1159__SupportedDiskProvisioning)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostResult), new ReflectorConstructor(Create1159));
+      }
+      private static object Get1159__DownloadSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).DownloadSize;
+      }
+      private static void Set1159__DownloadSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).DownloadSize = (long?)fieldValue;
+      }
+      private static object Get1159__FlatDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).FlatDeploymentSize;
+      }
+      private static void Set1159__FlatDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).FlatDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1159__SparseDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SparseDeploymentSize;
+      }
+      private static void Set1159__SparseDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SparseDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1159__Error(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Error;
+      }
+      private static void Set1159__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1159__Warning(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Warning;
+      }
+      private static void Set1159__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1159__SupportedDiskProvisioning(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SupportedDiskProvisioning;
+      }
+      private static void Set1159__SupportedDiskProvisioning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SupportedDiskProvisioning = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Create1159() {
+         return new global::Vmomi.OvfManager.ValidateHostResult();
+      }
+      private static void Define1160(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("importSpec", new ReflectorFieldGetter(Get1160__ImportSpec), new ReflectorFieldSetter(Set1160__ImportSpec)));
+         fields.Add(new ReflectorFieldInfo("fileItem", new ReflectorFieldGetter(Get1160__FileItem), new ReflectorFieldSetter(Set1160__FileItem)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1160__Warning), new ReflectorFieldSetter(Set1160__Warning)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1160__Error), new ReflectorFieldSetter(Set1160__Error)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), new ReflectorConstructor(Create1160));
+      }
+      private static object Get1160__ImportSpec(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).ImportSpec;
+      }
+      private static void Set1160__ImportSpec(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).ImportSpec = (global::Vmomi.ImportSpec)fieldValue;
+      }
+      private static object Get1160__FileItem(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).FileItem;
+      }
+      private static void Set1160__FileItem(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).FileItem = (global::Vmomi.OvfManager.FileItemArray)fieldValue;
+      }
+      private static object Get1160__Warning(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Warning;
+      }
+      private static void Set1160__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1160__Error(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Error;
+      }
+      private static void Set1160__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Create1160() {
+         return new global::Vmomi.OvfManager.CreateImportSpecResult();
+      }
+      private static void Define1161(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
+         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get1161__DeviceId), new ReflectorFieldSetter(Set1161__DeviceId)));
+         fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get1161__Path), new ReflectorFieldSetter(Set1161__Path)));
+         fields.Add(new ReflectorFieldInfo("compressionMethod", new ReflectorFieldGetter(Get1161__CompressionMethod), new ReflectorFieldSetter(Set1161__CompressionMethod)));
+         fields.Add(new ReflectorFieldInfo("chunkSize", new ReflectorFieldGetter(Get1161__ChunkSize), new ReflectorFieldSetter(Set1161__ChunkSize)));
+         fields.Add(new ReflectorFieldInfo("size", new ReflectorFieldGetter(Get1161__Size), new ReflectorFieldSetter(Set1161__Size)));
+         fields.Add(new ReflectorFieldInfo("capacity", new ReflectorFieldGetter(Get1161__Capacity), new ReflectorFieldSetter(Set1161__Capacity)));
+         fields.Add(new ReflectorFieldInfo("populatedSize", new ReflectorFieldGetter(Get1161__PopulatedSize), new ReflectorFieldSetter(Set1161__PopulatedSize)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.OvfFile), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.OvfFile), new ReflectorConstructor(Create1161));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.OvfFileArray), new ReflectorArrayConstructor(CreateArrayOf1161));
+      }
+      private static object Get1161__DeviceId(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).DeviceId;
+      }
+      private static void Set1161__DeviceId(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).DeviceId = (string)fieldValue;
+      }
+      private static object Get1161__Path(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Path;
+      }
+      private static void Set1161__Path(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Path = (string)fieldValue;
+      }
+      private static object Get1161__CompressionMethod(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).CompressionMethod;
+      }
+      private static void Set1161__CompressionMethod(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).CompressionMethod = (string)fieldValue;
+      }
+      private static object Get1161__ChunkSize(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).ChunkSize;
+      }
+      private static void Set1161__ChunkSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).ChunkSize = (long?)fieldValue;
+      }
+      private static object Get1161__Size(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Size;
+      }
+      private static void Set1161__Size(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Size = (long)fieldValue;
+      }
+      private static object Get1161__Capacity(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Capacity;
+      }
+      private static void Set1161__Capacity(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Capacity = (long?)fieldValue;
+      }
+      private static object Get1161__PopulatedSize(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).PopulatedSize;
+      }
+      private static void Set1161__PopulatedSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).PopulatedSize = (long?)fieldValue;
+      }
+      private static object Create1161() {
+         return new global::Vmomi.OvfManager.OvfFile();
+      }
+      private static object CreateArrayOf1161(int capacity) {
+         return new global::Vmomi.OvfManager.OvfFileArray(capacity);
+      }
+      private static void Define1162(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("configSpec", new ReflectorFieldGetter(Get1162__ConfigSpec), new ReflectorFieldSetter(Set1162__ConfigSpec)));
+         fields.Add(new ReflectorFieldInfo("resPoolEntity", new ReflectorFieldGetter(Get1162__ResPoolEntity), new ReflectorFieldSetter(Set1162__ResPoolEntity)));
+         r.AddFields(typeof(global::Vmomi.VirtualMachineImportSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.VirtualMachineImportSpec), new ReflectorConstructor(Create1162));
+      }
+      private static object Get1162__ConfigSpec(object src) {
+         return ((global::Vmomi.VirtualMachineImportSpec)src).ConfigSpec;
+      }
+      private static void Set1162__ConfigSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualMachineImportSpec)dst).ConfigSpec = (global::Vmomi.Vm.ConfigSpec)fieldValue;
+      }
+      private static object Get1162__ResPoolEntity(object src) {
+         return ((global::Vmomi.VirtualMachineImportSpec)src).ResPoolEntity;
+      }
+      private static void Set1162__ResPoolEntity(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualMachineImportSpec)dst).ResPoolEntity = (global::Vmomi.ResourcePool)fieldValue;
+      }
+      private static object Create1162() {
+         return new global::Vmomi.VirtualMachineImportSpec();
+      }
+      private static void Define1163(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1163__Name), new ReflectorFieldSetter(Set1163__Name)));
+         fields.Add(new ReflectorFieldInfo("vAppConfigSpec", new ReflectorFieldGetter(Get1163__VAppConfigSpec), new ReflectorFieldSetter(Set1163__VAppConfigSpec)));
+         fields.Add(new ReflectorFieldInfo("resourcePoolSpec", new ReflectorFieldGetter(Get1163__ResourcePoolSpec), new ReflectorFieldSetter(Set1163__ResourcePoolSpec)));
+         fields.Add(new ReflectorFieldInfo("child", new ReflectorFieldGetter(Get1163__Child), new ReflectorFieldSetter(Set1163__Child)));
+         r.AddFields(typeof(global::Vmomi.VirtualAppImportSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.VirtualAppImportSpec), new ReflectorConstructor(Create1163));
+      }
+      private static object Get1163__Name(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).Name;
+      }
+      private static void Set1163__Name(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).Name = (string)fieldValue;
+      }
+      private static object Get1163__VAppConfigSpec(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).VAppConfigSpec;
+      }
+      private static void Set1163__VAppConfigSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).VAppConfigSpec = (global::Vmomi.VApp.VAppConfigSpec)fieldValue;
+      }
+      private static object Get1163__ResourcePoolSpec(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).ResourcePoolSpec;
+      }
+      private static void Set1163__ResourcePoolSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).ResourcePoolSpec = (global::Vmomi.ResourceConfigSpec)fieldValue;
+      }
+      private static object Get1163__Child(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).Child;
+      }
+      private static void Set1163__Child(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).Child = (global::Vmomi.ImportSpecArray)fieldValue;
+      }
+      private static object Create1163() {
          return new global::Vmomi.VirtualAppImportSpec();
+      }
+      private static void Define1164(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Fault.OvfFault), new ReflectorConstructor(Create1164));
+      }
+      private static object Create1164() {
+         return new global::Vmomi.Fault.OvfFault();
+      }
+      private static void Define1165(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("lineNumber", new ReflectorFieldGetter(Get1165__LineNumber), new ReflectorFieldSetter(Set1165__LineNumber)));
+         r.AddFields(typeof(global::Vmomi.Fault.OvfUnsupportedPackage), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.OvfUnsupportedPackage), new ReflectorConstructor(Create1165));
+      }
+      private static object Get1165__LineNumber(object src) {
+         return ((global::Vmomi.Fault.OvfUnsupportedPackage)src).LineNumber;
+      }
+      private static void Set1165__LineNumber(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.OvfUnsupportedPackage)dst).LineNumber = (int?)fieldValue;
+      }
+      private static object Create1165() {
+         return new global::Vmomi.Fault.OvfUnsupportedPackage();
+      }
+      private static void Define1166(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("lineNumber", new ReflectorFieldGetter(Get1166__LineNumber), new ReflectorFieldSetter(Set1166__LineNumber)));
+         r.AddFields(typeof(global::Vmomi.Fault.OvfInvalidPackage), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.OvfInvalidPackage), new ReflectorConstructor(Create1166));
+      }
+      private static object Get1166__LineNumber(object src) {
+         return ((global::Vmomi.Fault.OvfInvalidPackage)src).LineNumber;
+      }
+      private static void Set1166__LineNumber(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.OvfInvalidPackage)dst).LineNumber = (int)fieldValue;
+      }
+      private static object Create1166() {
+         return new global::Vmomi.Fault.OvfInvalidPackage();
       }
    }
 }

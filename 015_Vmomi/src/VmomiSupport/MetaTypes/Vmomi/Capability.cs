@@ -14,6 +14,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::VmomiSupport.MetaTypes.Vmomi.EVCModeArray SupportedEVCMode {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.EVCModeArray(this._Provider, this._Path + this._Resolver + "supportedEVCMode"); }
       }
+      public global::QuabeVia.PropertyPath UserShellAccessSupported {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "userShellAccessSupported", typeof(bool)); }
+      }
    }
    public class CapabilityArray : global::VmomiSupport.PropertyContainer {
       public CapabilityArray(System.Type pt, string pp) : base(pt, pp) {

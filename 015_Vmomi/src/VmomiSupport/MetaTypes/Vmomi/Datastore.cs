@@ -40,6 +40,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.IORMConfigInfo IormConfiguration {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.IORMConfigInfo(this._Provider, this._Path + this._Resolver + "iormConfiguration"); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.Host.DatastoreBrowser Browser {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Host.DatastoreBrowser(this._Provider, this._Path + this._Resolver + "browser"); }
+      }
       public class Summary : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.Datastore.Summary);
          public Summary(System.Type pt, string pp) : base(pt, pp) {
@@ -133,6 +136,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          }
          public global::QuabeVia.PropertyPath PerFileThinProvisioningSupported {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "perFileThinProvisioningSupported", typeof(bool)); }
+         }
+         public global::QuabeVia.PropertyPath StorageIORMSupported {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "storageIORMSupported", typeof(bool?)); }
          }
       }
       public class CapabilityArray : global::VmomiSupport.PropertyContainer {

@@ -4,6 +4,10 @@ namespace VmomiSupport.MetaTypes.Vmomi {
    public class FileManager : global::VmomiSupport.PropertyContainer {
       private static System.Type MirroredType = typeof(global::Vmomi.FileManager);
       public static readonly global::QuabeVia.MethodName ChangeOwner = null;
+      public static readonly global::QuabeVia.MethodName MakeDirectory = null;
+      public static readonly global::QuabeVia.MethodName DeleteDatastoreFile = null;
+      public static readonly global::QuabeVia.MethodName MoveDatastoreFile = null;
+      public static readonly global::QuabeVia.MethodName CopyDatastoreFile = null;
       public FileManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -15,6 +19,10 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       static FileManager() {
          global::QuabeVia.MethodNameProvider mnp = new global::QuabeVia.MethodNameProvider(MirroredType);
          ChangeOwner = mnp["ChangeOwner", "ChangeOwner"];
+         MakeDirectory = mnp["MakeDirectory", "MakeDirectory"];
+         DeleteDatastoreFile = mnp["DeleteDatastoreFile", "DeleteDatastoreFile"];
+         MoveDatastoreFile = mnp["MoveDatastoreFile", "MoveDatastoreFile"];
+         CopyDatastoreFile = mnp["CopyDatastoreFile", "CopyDatastoreFile"];
       }
    }
    public class FileManagerArray : global::VmomiSupport.PropertyContainer {

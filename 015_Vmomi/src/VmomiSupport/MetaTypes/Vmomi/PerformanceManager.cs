@@ -25,6 +25,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::VmomiSupport.MetaTypes.Vmomi.PerformanceManager.CounterInfoArray PerfCounter {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.PerformanceManager.CounterInfoArray(this._Provider, this._Path + this._Resolver + "perfCounter"); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.HistoricalIntervalArray HistoricalInterval {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.HistoricalIntervalArray(this._Provider, this._Path + this._Resolver + "historicalInterval"); }
+      }
       public global::VmomiSupport.MetaTypes.Vmomi.PerformanceDescription Description {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.PerformanceDescription(this._Provider, this._Path + this._Resolver + "description"); }
       }

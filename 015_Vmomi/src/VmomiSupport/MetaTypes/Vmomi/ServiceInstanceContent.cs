@@ -98,6 +98,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker VmCompatibilityChecker {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Check.CompatibilityChecker(this._Provider, this._Path + this._Resolver + "vmCompatibilityChecker"); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.VirtualDiskManager VirtualDiskManager {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.VirtualDiskManager(this._Provider, this._Path + this._Resolver + "virtualDiskManager"); }
+      }
       public global::VmomiSupport.MetaTypes.Vmomi.LocalizationManager LocalizationManager {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.LocalizationManager(this._Provider, this._Path + this._Resolver + "localizationManager"); }
       }

@@ -7,6 +7,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName ApplyRecommendation = null;
       public static readonly global::QuabeVia.MethodName ApplyRecommendationToPod = null;
       public static readonly global::QuabeVia.MethodName RefreshRecommendation = null;
+      public static readonly global::QuabeVia.MethodName ConfigureDatastoreIORM = null;
       public static readonly global::QuabeVia.MethodName RecommendDatastores = null;
       public StorageResourceManager(System.Type pt, string pp) : base(pt, pp) {
       }
@@ -22,6 +23,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          ApplyRecommendation = mnp["ApplyRecommendation", "ApplyRecommendation"];
          ApplyRecommendationToPod = mnp["ApplyRecommendationToPod", "ApplyRecommendationToPod"];
          RefreshRecommendation = mnp["RefreshRecommendation", "RefreshRecommendation"];
+         ConfigureDatastoreIORM = mnp["ConfigureDatastoreIORM", "ConfigureDatastoreIORM"];
          RecommendDatastores = mnp["RecommendDatastores", "RecommendDatastores"];
       }
       public class PodStorageDrsEntry : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {

@@ -42,6 +42,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public global::VmomiSupport.MetaTypes.Vmomi.VApp.VAppConfigInfo VAppConfig {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.VApp.VAppConfigInfo(this._Provider, this._Path + this._Resolver + "vAppConfig"); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.DatastoreArray Datastore {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.DatastoreArray(this._Provider, this._Path + this._Resolver + "datastore"); }
+      }
       public class LinkInfo : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.VirtualApp.LinkInfo);
          public LinkInfo(System.Type pt, string pp) : base(pt, pp) {

@@ -8,6 +8,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Dvs {
       public static readonly global::QuabeVia.MethodName QueryCompatibleHostForNewDvs = null;
       public static readonly global::QuabeVia.MethodName QueryCompatibleHostForExistingDvs = null;
       public static readonly global::QuabeVia.MethodName QuerySwitchByUuid = null;
+      public static readonly global::QuabeVia.MethodName QueryDvsConfigTarget = null;
       public static readonly global::QuabeVia.MethodName QueryDvsCompatibleHostSpec = null;
       public DistributedVirtualSwitchManager(System.Type pt, string pp) : base(pt, pp) {
       }
@@ -24,6 +25,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Dvs {
          QueryCompatibleHostForNewDvs = mnp["QueryCompatibleHostForNewDvs", "QueryCompatibleHostForNewDvs"];
          QueryCompatibleHostForExistingDvs = mnp["QueryCompatibleHostForExistingDvs", "QueryCompatibleHostForExistingDvs"];
          QuerySwitchByUuid = mnp["QuerySwitchByUuid", "QueryDvsByUuid"];
+         QueryDvsConfigTarget = mnp["QueryDvsConfigTarget", "QueryDvsConfigTarget"];
          QueryDvsCompatibleHostSpec = mnp["QueryDvsCompatibleHostSpec", "QueryDvsCompatibleHostSpec"];
       }
       public class HostContainer : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {

@@ -11,6 +11,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Fault {
       public static global::VmomiSupport.MetaTypes.Vmomi.Fault.FileFault PropertyPath {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Fault.FileFault(MirroredType, ""); }
       }
+      public global::QuabeVia.PropertyPath File {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "file", typeof(string)); }
+      }
    }
    public class FileFaultArray : global::VmomiSupport.PropertyContainer {
       public FileFaultArray(System.Type pt, string pp) : base(pt, pp) {
