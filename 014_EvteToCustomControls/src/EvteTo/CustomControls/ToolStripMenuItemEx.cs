@@ -26,6 +26,11 @@ namespace EvteTo.CustomControls
       {
       }
 
+      public ToolStripMenuItemEx(string text, System.EventHandler onClick)
+         : base(text, null, onClick)
+      {
+      }
+
       public ToolStripMenuItemEx(string text, System.Drawing.Image image, System.EventHandler onClick)
          : base(text, image, onClick)
       {

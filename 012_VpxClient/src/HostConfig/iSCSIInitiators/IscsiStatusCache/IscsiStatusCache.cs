@@ -4,6 +4,7 @@ using QuabeVia;
 using VpxClientCommon.Util;
 using System.Runtime.CompilerServices;
 using System.Threading;
+using Utils = QuabeVia.Utils;
 
 namespace VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache
 {
