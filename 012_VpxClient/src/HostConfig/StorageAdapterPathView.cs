@@ -241,7 +241,7 @@ namespace VpxClient.HostConfig
                     else if (path.Device != prevPathDevice)
                     {
                         prevPathDevice = path.Device;
-                        mpLogicalUnit = HostConfig.DatastoresAndVolumes.Util.GetMPLogicalUnit(mStorageDeviceInfo, prevPathDevice.Lun.CanonicalName);
+                        mpLogicalUnit = DatastoresAndVolumes.Util.GetMPLogicalUnit(mStorageDeviceInfo, prevPathDevice.Lun.CanonicalName);
                     }
 
                     // Masked paths are skipped entirely, so they also get no entry in the state
@@ -316,7 +316,7 @@ namespace VpxClient.HostConfig
             try
             {
                 ListViewItem item = null;
-                String name = HostConfig.DatastoresAndVolumes.Util.GetRuntimeName(path);
+                String name = DatastoresAndVolumes.Util.GetRuntimeName(path);
                 // A path without a runtime name still gets a row, with blank text in the first
                 // column.
                 if (name != null)
@@ -333,7 +333,7 @@ namespace VpxClient.HostConfig
                 {
                     transport = path.Target.Transport;
                 }
-                HostConfig.DatastoresAndVolumes.Util.GetPathAdapterTargetInfo(path.Adapter.Adapter_,
+                DatastoresAndVolumes.Util.GetPathAdapterTargetInfo(path.Adapter.Adapter_,
                                                                               transport, out id,
                                                                               out target);
                 mPathList.AddSubItem(item, target, 0);
@@ -342,7 +342,7 @@ namespace VpxClient.HostConfig
                 String lunUUID = path.LunNumber.HasValue ? path.LunNumber.ToString() : string.Empty;
                 mPathList.AddSubItem(item, lunUUID, 0);
 
-                Vmomi.Host.MultipathStateInfo.Path mPath = HostConfig.DatastoresAndVolumes.Util.FindMultiPath(mMultipathStateInfo, path.Name);
+                Vmomi.Host.MultipathStateInfo.Path mPath = DatastoresAndVolumes.Util.FindMultiPath(mMultipathStateInfo, path.Name);
 
                 //
                 // Status icon - enabled / disabled / dead
@@ -356,7 +356,7 @@ namespace VpxClient.HostConfig
                 String pathStatus = "";
                 String altPathStatus = "";
                 int imagePos = 0;
-                Vmomi.Host.MultipathInfo.Path nmpPath = HostConfig.DatastoresAndVolumes.Util.FindNMPMultiPath(lu, path.Name);
+                Vmomi.Host.MultipathInfo.Path nmpPath = DatastoresAndVolumes.Util.FindNMPMultiPath(lu, path.Name);
 
                 // Live state from the multipath state info takes precedence. The logical unit's
                 // path state is used only when the path is not found there, and the state stays
@@ -371,7 +371,7 @@ namespace VpxClient.HostConfig
                     altPathStatus = nmpPath.PathState;
                 }
 
-                HostConfig.DatastoresAndVolumes.Util.GetPathStateWidgets(altPathStatus, 
+                DatastoresAndVolumes.Util.GetPathStateWidgets(altPathStatus, 
                                                                          nmpPath, 
                                                                          out imagePos, 
                                                                          out pathStatus);

@@ -11,7 +11,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
     /// acceleration), filled by the page that hosts it. A change of the selected disk raises
     /// SelectedDiskChanged.
     /// </summary>
-    public class DiskLunSelector : ViewEx
+    public class DiskLunSelector : VpxClientCommon.ViewData
     {
         private static readonly string[] sColumns = { "Name", "Identifier", "PathID", "LUN", "DriveType",
             "Capacity", "Expandable", "VMFSLabel", "HardwareAcceleration" };

@@ -47,7 +47,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
          mTocEntry = Resource.GetString("AddDatastoreWizard.DiskPartitionPage.TOCentry");
          mStaticHelpTxt2.Text = Resource.GetString("DatastoreWiz.NormalMessage");
          mParent = (AddDatastoreWizard)parent;
-         mGroupDepth = ((AddDatastoreWizard.WizardTypeEnum.CREATE == mParent.Type) ? 0 : 1); 
+         mGroupDepth = ((AddDatastoreWizard.DatastoreType.DiskOrLUNExtent == mParent.Type) ? 0 : 1); 
       }
       public override string Subtitle
       {
@@ -90,7 +90,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
          try
          {
             string devicePath = mParent.ScsiDevice.Disk.DevicePath;
-            if (AddDatastoreWizard.WizardTypeEnum.CREATE == mParent.Type)
+            if (AddDatastoreWizard.DatastoreType.DiskOrLUNExtent == mParent.Type)
             {
                if (mParent.IsExpanding)
                {
