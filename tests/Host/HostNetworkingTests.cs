@@ -1,0 +1,138 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security;
+using System.Threading;
+using System.Windows.Forms;
+using EvteTo.CustomControls;
+using EvteTo.Vim.Client;
+using QuabeVia;
+using Vmomi;
+using VpxClient.HostConfig.EthernetVSwitches;
+using Xunit;
+
+namespace VpxClient.Tests.Host
+{
+    /// <summary>
+    /// The host's standard switches against the server stand-in (host-01 has vSwitch0 with vmnic0
+    /// and the "VM Network" and "Management Network" port groups, vSwitch1 with vmnic1 and the
+    /// "Storage Network" port group): the add network adapter dialog of a switch lists the other
+    /// switches with their adapters and networks, and moves the adapter it is given.
+    /// </summary>
+    public class HostNetworkingTests : IDisposable
+    {
+        readonly Process _standIn;
+        readonly VimClient _client;
+        readonly Vmomi.Host.NetworkSystem _networkSystem;
+
+        public HostNetworkingTests()
+        {
+            string dir = Path.GetDirectoryName(typeof(HostNetworkingTests).Assembly.Location);
+            string config = Path.GetFileName(Path.GetDirectoryName(dir));
+            string exe = Path.GetFullPath(Path.Combine(dir, "../../../../stubs/ServerStandIn/bin", config,
+                Path.GetFileName(dir), "ServerStandIn.exe"));
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) {
+                UseShellExecute = false, RedirectStandardOutput = true });
+            string line = _standIn.StandardOutput.ReadLine();
+            Assert.True(line != null && line.Contains("listening"), "The stand-in did not start: " + line);
+
+            var specMap = new Dictionary<string, string> {
+                { "uri", "http://127.0.0.1:" + port + "/sdk" }, { "username", "admin" }, { "locale", "en_US" } };
+            _client = VimClient.CreateInstance();
+            _client.StartUp(specMap, new string[0], (message, args) => { });
+            _client.Service.InitializeTransport(_client.GetAnonymousLoginSpec(specMap));
+            SecureString password = new SecureString();
+            foreach (char c in "secret")
+            {
+                password.AppendChar(c);
+            }
+            SynchronizationContext saved = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                Assert.Equal(0, _client.Login(specMap, password));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(saved);
+            }
+            var host = (HostSystem)_client.Service.ManagedObjects["HostSystem:host-31"];
+            _networkSystem = host.GetConfigManager().NetworkSystem;
+        }
+
+        Vmomi.Host.VirtualSwitch Switch(Vmomi.Host.NetworkInfo info, string name)
+        {
+            return info.Vswitch.Cast<Vmomi.Host.VirtualSwitch>().Single(s => s.Name == name);
+        }
+
+        FormAddNetworkAdapter OpenFor(string switchName, out ListViewEx adapters)
+        {
+            Vmomi.Host.NetworkInfo info = _networkSystem.GetNetworkInfo();
+            var form = new FormAddNetworkAdapter(_networkSystem, info.Vswitch, Switch(info, switchName), info.Pnic);
+            form.Init();
+            adapters = (ListViewEx)typeof(FormAddNetworkAdapter)
+                .GetField("mAdapterList", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+            return form;
+        }
+
+        static string[] Texts(ListViewItem item)
+        {
+            return item.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray();
+        }
+
+        [Fact]
+        public void TheDialogListsTheOtherSwitchesWithTheirAdaptersAndNetworks()
+        {
+            ListViewEx adapters;
+            using (OpenFor("vSwitch1", out adapters))
+            {
+                ListViewItem vmnic0 = adapters.Items.Cast<ListViewItem>().Single(i => Texts(i).Contains("vmnic0"));
+                Assert.Contains("VM Network, Management Network", Texts(vmnic0));
+                Assert.Equal("vSwitch0", ((Vmomi.Host.VirtualSwitch)adapters.GetItemTag(adapters.GetParentItem(vmnic0))).Name);
+                Assert.DoesNotContain(adapters.Items.Cast<ListViewItem>(), i => Texts(i).Contains("vmnic1"));
+            }
+        }
+
+        [Fact]
+        public void OkMovesTheCheckedAdapterToTheSwitch()
+        {
+            ListViewEx adapters;
+            using (FormAddNetworkAdapter form = OpenFor("vSwitch1", out adapters))
+            {
+                ListViewItem vmnic0 = adapters.Items.Cast<ListViewItem>().Single(i => Texts(i).Contains("vmnic0"));
+                ((ImageObject)adapters.GetObject(vmnic0.SubItems[0])).ImageIndex = 1;
+                form.Show();
+                form.AcceptButton.PerformClick();
+            }
+
+            Vmomi.Host.NetworkInfo info = _networkSystem.GetNetworkInfo();
+            Assert.Equal(new[] { "vmnic0", "vmnic1" },
+                Switch(info, "vSwitch1").Pnic.Cast<Vmomi.Host.PhysicalNic>().Select(p => p.Device).OrderBy(d => d));
+            Assert.Null(Switch(info, "vSwitch0").Pnic);
+            Assert.Equal(new[] { "vmnic1", "vmnic0" },
+                Switch(info, "vSwitch1").Spec.Policy.NicTeaming.NicOrder.ActiveNic.Cast<string>());
+        }
+
+        public void Dispose()
+        {
+            if (_client != null && _client.Service != null)
+            {
+                _client.Service.Dispose();
+            }
+            if (!_standIn.HasExited)
+            {
+                _standIn.Kill();
+            }
+            _standIn.Dispose();
+        }
+    }
+}
