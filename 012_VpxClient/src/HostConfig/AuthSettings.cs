@@ -7,6 +7,7 @@ using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using VmomiSupport;

@@ -5,6 +5,7 @@ using EvteTo.Vim.Ui.Framework;
 using QuabeVia;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.HostConfig.SwapToSSD;
 using VpxClientCommon;
 using VpxClientCommon.Util;

@@ -11,6 +11,7 @@ using Vmomi.Core;
 using EvteTo.CustomControls;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VmomiSupport;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
 

@@ -8,6 +8,7 @@ using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 using Vmomi;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 using Vmomi.Host;
 using VpxClient.HostConfig.EthernetVSwitches;

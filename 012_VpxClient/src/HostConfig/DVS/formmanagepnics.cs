@@ -5,6 +5,7 @@ using System.Diagnostics;
 using System.Threading;
 
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClientGraphics.DVS.Diagram;

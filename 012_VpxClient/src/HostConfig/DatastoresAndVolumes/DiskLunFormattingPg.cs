@@ -4,6 +4,7 @@ using System.Collections;
 using VpxClientCommon.WizardFramework;
 using Vmomi.Host;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon.Util;
 using QuabeVia;
 using EvteTo.CustomControls;

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using QuabeVia;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using Localization = VpxClient.Common.Localization;

@@ -13,6 +13,7 @@ using VmomiSupport.Services;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 
