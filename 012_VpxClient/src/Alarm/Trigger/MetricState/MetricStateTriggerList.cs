@@ -12,7 +12,6 @@ using Helper = VpxClient.Common.Util.Helper;
 using EvteTo.CustomControls;
 using VpxClient;
 using VpxClient.Common;
-using VpxClient.Common.Interfaces;
 
 
 namespace VpxClient.Alarm.Trigger.MetricState {
