@@ -73,6 +73,9 @@ namespace ServerStandIn {
 
       private static void Answer(Methods methods, HttpListenerContext context) {
          try {
+            if (methods.AnswerFolder(context)) {
+               return;
+            }
             string body;
             using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8)) {
                body = reader.ReadToEnd();
