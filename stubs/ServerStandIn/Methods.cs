@@ -355,6 +355,7 @@ namespace ServerStandIn {
          });
          On("Dvs.DistributedVirtualPortgroup.Reconfigure", c => Reconfigure(c.Target, "config", c["spec"]));
          DefineHost();
+         DefineDatastore();
       }
 
       // ---- sessions
