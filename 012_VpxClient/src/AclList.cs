@@ -9,7 +9,7 @@ namespace VpxClient {
     using EvteTo.Vim.Ui.Framework;
     using VpxClient.Common;
     using VpxClient.Common.Localization;
-    using VpxClient.Common.Util.Wizards;
+    using static VpxClient.Common.Util.Wizards;
     using VpxClientCommon;
     using VpxClientCommon.Util;
     using Vmomi;
@@ -17,6 +17,7 @@ namespace VpxClient {
     using QuabeVia;
     using VmomiSupport;
     using VpxClient.Common.UICommands;
+    using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
     public class AclList : ListViewData {
 

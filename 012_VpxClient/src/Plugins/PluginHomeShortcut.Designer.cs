@@ -3,14 +3,9 @@ using System;
 using System.Web;
 using EvteTo.CustomControls;
 using Vmomi;
-using VimBrowser;
 using QuabeVia.Utils;
-using EsxAgentManager.Ui;
 using VpxClientCommon;
 using vSphereConstants = VpxClientCommon.Constants.Defaults;
-using Troubleshooting;
-using EvteTo.VampiServiceManager.Ui;
-using EvteTo.UI.SmartPanel;
 namespace VpxClient.Plugins
 {
 	public class PluginHomeShortcut : VpxClientCommon.HomeShortcut
