@@ -22,6 +22,7 @@ using Vmomi.Core;
 using static Vmomi.Core.PropertyCollector;
 using MetaTypes = VmomiSupport.MetaTypes;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using Inventory = VmomiSupport.Inventory;
 
 namespace VpxClient {
    /// <summary>
@@ -109,7 +110,7 @@ namespace VpxClient {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ResourceSummary));
          this.mCommandList = new EvteTo.CustomControls.CommandList();
          this.mLeftPlaceHolderTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-         this.mGeneralSlidePanel = new global::SlidePanel();
+         this.mGeneralSlidePanel = new global::EvteTo.CustomControls.SlidePanel();
          this.mGeneralPlaceHolderPanel = new System.Windows.Forms.Panel();
          this.mGeneralAlarmActionsPanel = new System.Windows.Forms.Panel();
          this.mAlarmActionsLabel = new System.Windows.Forms.Label();
@@ -129,7 +130,7 @@ namespace VpxClient {
          this.mNumVMs = new System.Windows.Forms.Label();
          this.mNumRunningVMsLabel = new System.Windows.Forms.Label();
          this.mMemoryPanel = new global::VpxClient.Statistics.ResourcePanel();
-         this.mCmdSlidePanel = new global::SlidePanel();
+         this.mCmdSlidePanel = new global::EvteTo.CustomControls.SlidePanel();
          this.mCPUPanel = new global::VpxClient.Statistics.ResourcePanel();
          this.mLeftPlaceHolderTableLayoutPanel.SuspendLayout();
          this.mGeneralSlidePanel.SuspendLayout();
@@ -556,7 +557,7 @@ namespace VpxClient {
          VmomiSupport.Providers.FilterCriterion criterion;
          criterion = new VmomiSupport.Providers.FilterCriterion ();
          criterion.Property = MetaTypes.Vmomi.VirtualMachine.PropertyPath.Runtime.PowerState;
-         criterion.ComparisonOperator = EvteTo.VimServices.Search.ComparisonOperator.Equals;
+         criterion.ComparisonOperator = EvteTo.VimServices.Search.ComparisonOperator.equals;
          criterion.Value = VirtualMachine.PowerState.poweredOn;
 
          List<VmomiSupport.Providers.FilterCriterion> filteringCriteria = new List<VmomiSupport.Providers.FilterCriterion> (1);
@@ -1047,15 +1048,15 @@ namespace VpxClient {
          int numPoweredOnVMs = CountPrimaryVms (rp, false /*recurse*/);
          int numDescendantPoweredOnVms = CountPrimaryVms (rp, true /*recurse*/);
          int childAppCount = Inventory.Utils.ChildCountOfType<VirtualApp> (rp, 
-            Inventory.ContainmentType.Host);
+            Inventory.ContainmentType.Direct);
          int descendantAppCount = Inventory.Utils.ChildCountOfType<VirtualApp> (rp, 
-            Inventory.ContainmentType.Datacenter);
+            Inventory.ContainmentType.Recursive);
          // Counting by ResourcePool includes vApps, so the vApp count is subtracted. Example: 4
          // pool-type children with 1 vApp shows 3 pools.
          int childResPoolCount = Inventory.Utils.ChildCountOfType<ResourcePool> (rp,
-            Inventory.ContainmentType.Host) - childAppCount;
+            Inventory.ContainmentType.Direct) - childAppCount;
          int descendantResPoolCount = Inventory.Utils.ChildCountOfType<ResourcePool> (rp, 
-            Inventory.ContainmentType.Datacenter) - descendantAppCount;
+            Inventory.ContainmentType.Recursive) - descendantAppCount;
          mNumVMs.Text = ComposeGeneralStatsText (numPoweredOnVMs, numDescendantPoweredOnVms);
          mNumChildVApps.Text = ComposeGeneralStatsText (childAppCount, descendantAppCount);            
          mNumChildResPools.Text = ComposeGeneralStatsText (childResPoolCount, descendantResPoolCount);
