@@ -5,11 +5,9 @@ using System.Windows.Forms;
 
 using QuabeVia;
 using VmomiSupport;
-using EvteTo.Vim.DVS.Util;
 using VpxClient.Common;
-using VpxClient.Common.DockPanelUtils;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
 using VpxClientCommon;
 using VpxClientGraphics.DVS.Diagram.ZoomWidget;

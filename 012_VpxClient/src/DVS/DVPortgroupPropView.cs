@@ -4,7 +4,6 @@ using System.ComponentModel;
 
 using QuabeVia;
 using Vmomi = VmomiSupport;
-using VmomiSupport.Dvs;
 using VmomiSupport;
 
 using VpxClientCommon;

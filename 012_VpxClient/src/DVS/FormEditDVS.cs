@@ -8,7 +8,6 @@ using VpxClientCommon.Util;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
-using EvteTo.Vim.Client.Common.Util;
 
 namespace VpxClient.DVS
 {

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using VpxClientCommon.Communication;
 using VmomiSupport;
 using EvteTo.CustomControls;
 using QuabeVia.Utils;

@@ -4,18 +4,13 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 
-using VI.Client;
-using VI.Utils;
 using QuabeVia;
 using QuabeVia.Utils;
-using VpxClient.Config;
 using VpxClient.HostConfig;
 using VpxClient.HostConfig.DVS;
 using VpxClient.DVS.Diagram;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Test.Harness.Framework;
 using VpxClient.DVS.Diagram.Data;
-using VpxClient.Plugin;
 using VpxClientGraphics.DVS.Diagram.Data;
 using VpxClientGraphics.DVS.Diagram.DVSViews;
 using VpxClientCommon.Util;

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using Vmomi;
 using Vmomi.Dvs;
 using VpxClientCommon.Util;
-using EvtetoCommon;
 
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;

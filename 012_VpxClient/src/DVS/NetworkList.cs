@@ -14,16 +14,12 @@ using sysdrawing = System.Drawing;
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
-using VpxClient.Common.Pdh.Metrics;
 using VpxClient.Common;
 using EvteTo.Vim.Ui.Framework;
 using Vmomi;
 using VpxClientCommon.Util;
-using VpxClient.Common.Logging;
 using VpxClient.Common.Util;
 using System.Security.Cryptography.X509Certificates;
-using VpxClient.Common.Pac;
-using VpxClient.Common.Security;
 
 
 namespace VpxClient.DVS

@@ -9,10 +9,7 @@ using System.Windows.Forms;
 using System.Timers;
 
 using EvteTo.CustomControls;
-using EvteTo.Vim.Client.Common.Tasks;
-using EvteTo.Vim.Client.Common.Util;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Vim.Ui.Framework.Resources;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.NetworkPassthrough;
@@ -21,7 +18,6 @@ using PC = Vmomi.Core.PropertyCollector;
 using VI = QuabeVia;
 using VimUtils = QuabeVia.Utils;
 using System.ComponentModel;
-using VpxClient.Common.Service;
 
 namespace VpxClient.DVS
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.ComponentModel;
 using VpxClientCommon.Util;
-using VpxClient.Connection;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;

@@ -3,15 +3,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using VpxClientCommon = EvteTo.Vim.VpxClientCommon;
-using VpxClientGraphics = EvteTo.Vim.VpxClientGraphics;
-using VirtualInfrastructure = EvteTo.Vim.VirtualInfrastructure;
+using VirtualInfrastructure = QuabeVia;
 using VpxClient.DVS.Localization;
-using VpxClient.DVS.HostObject;
 using VpxClient.HostConfig.EthernetVSwitches;
 using VpxClient.HostConfig.DVS.AddVirtualNicWizard;
 using EthernetSwitchUtil = VpxClient.HostConfig.EthernetVSwitches.Util;
-using VpxCommon = Vmodl.VpxCommon;
 using EvteTo.CustomControls;
 
 

@@ -1,4 +1,4 @@
-using VpxClient.UI;
+using static VpxClient.UI;
 using VpxClient.DVS.Localization;
 namespace VpxClient.DVS
 {

@@ -3,7 +3,7 @@ using System.Text;
 using System.Windows.Forms;
 using Vmomi.Dvs;
 using VpxClient.DVS.Localization;
-using VpxClient.UI;
+using static VpxClient.UI;
 
 namespace VpxClient.DVS
 {

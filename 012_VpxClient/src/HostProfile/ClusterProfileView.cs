@@ -9,16 +9,12 @@ using QuabeVia;
 using VmomiSupport;
 
 using VimUtil = VpxClientCommon.Util;
-using VimNet = EvteTo.Vim.Client.Common.Network;
 using VUDialogs = VpxClientCommon.Util.Dialogs;
 
 using NSVpx = VpxClient;
 using NSVpxHelper = VpxClient.Common.Util;
 using NSVpxCommon = VpxClientCommon.Util;
-using NSVpxHostPrilevege = VpxClient.Privileges;
 using NSLocalization = VpxClient.Common.Localization;
-using NSProfile = VpxClientCommon.HostProfile;
-using ComplianceResult = EvteTo.Vim.Client.Common.Interfaces.IComplianceResult;
 
 namespace VpxClient.HostProfile
 {

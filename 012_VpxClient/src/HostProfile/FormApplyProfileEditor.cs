@@ -13,12 +13,10 @@ using Vmomi.Profile.Host;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.HostConfig;
-using VpxClient.HostProfile.TextWizard;
 using VpxClientCommon.Util;
 using VpxClientCommon;
 using QuabeVia;
 using QuabeVia.Utils;
-using Vim25Api;
 
 namespace VpxClient.HostProfile {
     public partial class FormApplyProfileEditor : Form

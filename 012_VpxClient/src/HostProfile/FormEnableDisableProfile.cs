@@ -9,7 +9,6 @@ using Vmomi.Profile.Host;
 using VmomiBase = Vmomi;
 using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Listviews;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 

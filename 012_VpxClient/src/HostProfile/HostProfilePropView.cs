@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Vim.Ui.Framework.Views;
 
 namespace VpxClient.HostProfile
 {

@@ -3,12 +3,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Data;
 using VpxClientCommon;
-using EvteTo.Vim.Ui.Framework.Views;
 using VpxClient.Common;
-using VpxClient.Common.Logging;
-using VmUtil = VI.VmUtil;
 using EvteTo.CustomControls;
-using VpxClient.Perf;
 
 namespace VpxClient.HostProfile
 {

@@ -8,14 +8,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon;
 using VpxClient.Common;
-using VpxClient.Common.Views;
-using VpxClient.Common.Session;
-using VmUtil = VI.VmUtil;
-using ViUtil = VI.Util;
-using EvteTo.Vim.Ui.Framework.Views;
 using EvteTo.Vim.Ui.Framework;
-using VpxClientCommon.Query;
-using VpxClient.Common.NGCQuery;
 
 namespace VpxClient.HostProfile
 {

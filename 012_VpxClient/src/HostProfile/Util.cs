@@ -17,7 +17,6 @@ namespace VpxClient.HostProfile
    using System.Text;
    using System.Text.RegularExpressions;
    using Vmomi;
-   using VpxClientCommon.Profile;
    using VpxClientCommon.Util;
 
    internal class Util

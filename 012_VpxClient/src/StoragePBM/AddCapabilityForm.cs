@@ -3,7 +3,6 @@ using System.Text;
 using System.ComponentModel;
 using System.Data;
 using System.Windows.Forms;
-using System.MWFUtil;
 using QuabeVia;
 using VmomiSupport;
 using QuabeVia.Utils;

@@ -5,7 +5,6 @@ using VpxClient.Common.Util;
 using VpxClientCommon.Toolbars;
 using EvteTo.Vim.Ui.Framework;
 using VpxClientCommon;
-using VpxClientCommon.ViewUtil;
 using Sps.Profile;
 using VmomiSupport;
 

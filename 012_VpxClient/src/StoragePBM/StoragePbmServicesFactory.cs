@@ -5,7 +5,6 @@ using Sps.Datastore;
 using Sps.Profile;
 using QuabeVia;
 using VmomiSupport.Services;
-using VpxClient.Common.Console;
 
 namespace VpxClient.StoragePBM
 {

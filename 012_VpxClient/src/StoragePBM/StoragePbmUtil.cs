@@ -7,9 +7,7 @@ using System.Text.RegularExpressions;
 
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Extensions;
 
-using EvteTo.Ui.Dialogs;
 
 using QuabeVia;
 using QuabeVia.Utils;

@@ -9,14 +9,11 @@ using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VmomiSupport;
 using VpxClient.Common;
-using VpxClient.Common.UI;
-using VpxClient.Common.UI.Tables;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.HostProfile;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon.Util.Loc;
 using Vmodl = Vmomi;
 
 namespace VpxClient.StoragePBM {

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using System.Drawing;
-using Utils.VimClient;
 using VpxClient.Common.Localization;
 using VpxClient.Common;
 using VpxClientCommon;

@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon.Log;
-using VpxClientCommon.TaskMgr;
 using EvteTo.CustomControls.GridViewEx.Data;
 using VpxClient.Common.Localization;
 

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Common;
-using VpxClient.Common.ComponentManager;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.StoragePod

@@ -1,7 +1,6 @@
 #region Using Directives
 
 using VpxClient.Common.ControlBinding;
-using mgt = EvteTo.Vim.ManagedObjectReference;
 using VmomiSupport;
 #endregion
 

@@ -8,13 +8,9 @@ using System.Windows.Forms;
 
 using VpxClient.Cluster.Migration;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Logging;
 using VpxClient.Common.Util;
 using VpxClient.StoragePod.Tabs.Migration;
-using VpxClient.VMList.Util;
-using VpxClientCommon.Inventory;
 using VpxClientCommon.Util;
-using VpxClientInterop.Inventory;
 
 using Vim      = Vmomi;
 using VimCluster = Vmomi.Cluster;

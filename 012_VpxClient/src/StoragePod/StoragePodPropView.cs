@@ -12,13 +12,9 @@ using VpxClientCommon;
 using VmomiSupport;
 using QuabeVia;
 
-using VpxClient.Cluster.Configuration;
-using VpxClient.Resource;
-using VpxClient.Resource.Tabs;
 using VpxClient.StoragePod.Tabs;
 using VpxClient.GettingStarted;
 using VpxClient.Performance;
-using VpxClient.Datastore.Tabs;
 
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;

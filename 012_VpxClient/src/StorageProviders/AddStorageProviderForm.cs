@@ -6,9 +6,6 @@ namespace VpxClient.StorageProviders {
    using System.Windows.Forms;
    using System.Security.Cryptography.X509Certificates;
 
-   using Sms;
-   using Sms.Provider;
-   using Sms.Fault;
 
    using Vmomi.Fault;
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Cluster.AddHostToClusterWizard;
 using VpxClient.Common;
-using VpxClient.Common.Viewbase;
 
 namespace VpxClient.Cluster.AddHostToClusterWizard
 {

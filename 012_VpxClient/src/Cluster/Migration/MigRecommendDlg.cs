@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Resources;
 using QuabeVia;
-using VpxClient.Common.Drs;
-using VpxClient.Common.Interfaces;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using Vmomi.Fault;

@@ -3,16 +3,12 @@ using System.Windows.Forms;
 
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using VpxClient.Common.Ui;
-using VpxClient.Common.Alarm;
+using static VpxClient.Common.Alarm;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Page;
 using VpxClient.Cluster.ClusterProperties.DAS;
-using VpxClient.Datastore.DatastoreProperties.Tabs;
 
 using EvteTo.CustomControls;
 using QuabeVia;
-using VirtualInfrastructure.Data;
 using VpxClientCommon.WizardFramework;
 using QuabeVia.Utils;
 using VmomiSupport;
@@ -22,7 +18,7 @@ using Vmomi.StorageDrs;
 using static Vmomi.Core.PropertyCollector;
 
 using VmomiSupport.MetaTypes.Vmomi;
-using VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource;
+using static VmomiSupport.MetaTypes.Vmomi.ClusterComputeResource;
 
 using Vmomi.Cluster;
 using VirtualMachine = Vmomi.VirtualMachine;

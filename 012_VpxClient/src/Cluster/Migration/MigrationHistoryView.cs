@@ -5,9 +5,6 @@ using EvteTo.CustomControls;
 using VpxClientCommon;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
-using EvteTo.Vim.Ui.Framework.Menu;
-using EvteTo.CustomControls.Interface;
-using VpxClient.Common.Menu;
 
 namespace VpxClient.Cluster.Migration
 {

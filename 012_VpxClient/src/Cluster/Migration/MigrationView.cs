@@ -1,10 +1,9 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using VpxClient.Cluster.General;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 
 namespace VpxClient.Cluster.Migration
 {

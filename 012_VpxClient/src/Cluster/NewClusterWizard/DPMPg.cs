@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClient.Cluster.ClusterProperties.DRS;
 using VpxClient.Common.Localization;
-using VpxClient.Common.ServiceSupport;
 using VpxClientCommon.WizardFramework;
 
 namespace VpxClient.Cluster.NewClusterWizard

@@ -2,7 +2,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClient.Cluster.ClusterProperties.DAS;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Shared;
 using VpxClientCommon.WizardFramework;
 using QuabeVia;
 

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.Exceptions;
 using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClient.Cluster.ClusterProperties.DAS;

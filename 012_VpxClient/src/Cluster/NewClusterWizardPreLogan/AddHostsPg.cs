@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using VpxClient.Common;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Logging;
 
 using VpxClientCommon.WizardFramework;
 

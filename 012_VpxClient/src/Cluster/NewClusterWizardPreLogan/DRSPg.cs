@@ -1,14 +1,9 @@
 using System;
 using Vmomi.Cluster;
-using EvteTo.Vpx.Wizard;
 using EvteTo.Vim;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.InvtTree;
-using VpxClient.Common.InvtTreeHosts;
-using VpxClient.Common.InvtTreeHosts.VIHost;
-using VpxClient.Common.InvtTreeHosts.VIVirtualMachine;
 using VpxClient.Common.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Cluster.ClusterPropertiesPreLogan.DRS;

@@ -9,10 +9,8 @@ namespace VpxClient.Cluster.NewClusterWizardPreLogan
     using VpxClientCommon.WizardFramework;
     using VpxClientCommon;
     using EvteTo.CustomControls;
-    using Vim.LicenseHelper;
     using QuabeVia;
     using QuabeVia.Utils;
-    using Vim.Util;
     using VpxClient.Common.Util;
 
     public class NameAndLocationPg : TocWzPage

@@ -12,8 +12,6 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using Vmomi;
 using Vmomi.Dvs;
-using VpxClient.Common.Actions;
-using VpxClient.ViClientCommon.Preferences;
 using VpxClient.Common.Util;
 
 namespace VpxClient.DVS.DVMirror {

@@ -4,7 +4,6 @@ using System.Linq;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
-using VMWSupport;
 using VmomiSupport;
 using Vmomi;
 using Vmomi.Core;

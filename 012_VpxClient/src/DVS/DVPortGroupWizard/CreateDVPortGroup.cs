@@ -3,9 +3,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using QuabeVia;
-using EvteTo.Vim.DVS.Util;
 using VpxClient.Common.Util;
-using VpxClient.Common.Vmhsu;
 using VpxClient.DVS;
 using VpxClientCommon.WizardFramework;
 

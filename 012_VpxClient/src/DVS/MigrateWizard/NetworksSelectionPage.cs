@@ -5,7 +5,6 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 using QuabeVia;
-using VpxClientCommon.Provisioning;
 using Vmomi.Dvs;
 using VmomiSupport;
 

@@ -4,12 +4,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using VpxClientCommon.Relations;
 using VpxClientCommon.Util;
 using VpxClient.DVS.DVSWizard.Command;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClient.DVS.ResourceManagement.Commands;
 
 namespace VpxClient.DVS.ResourceManagement
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using VpxClient.Common.Localization;
 using QuabeVia.Utils;
 
-using VpxClient.CommonUtils;
 using static Vmomi.DistributedVirtualSwitch;
 using Vmomi.Dvs;
 using static Vmomi.SharesInfo;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
-using ServiceHelpers;
 using QuabeVia;
 
 namespace VpxClient.HostProfile.CreateHostProfileWizard {

@@ -9,7 +9,6 @@ using VpxClientCommon.SchedulableWizardFramework;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common;
-using VpxClient.Common.Session;
 using VpxClient.Common.Util;
 
 

@@ -6,7 +6,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure2;
 using EvteTo.CustomControls;
 using VmomiSupport;
 using VpxClient.Common.Localization;

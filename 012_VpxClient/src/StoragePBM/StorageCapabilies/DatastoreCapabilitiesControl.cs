@@ -7,8 +7,6 @@ using System.Diagnostics;
 using VpxClient.Common.Localization;
 using VFControls = EvteTo.CustomControls;
 
-using Vim;
-using Vim.Host;
 using Vmomi;
 using Sps.Datastore;
 

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using QuabeVia;
 using QuabeVia.Utils;
 using Sps.Datastore;
-using Common.Moref;
 using Vmomi;
 using VpxClient.Common;
 using VpxClient.Common.Localization;

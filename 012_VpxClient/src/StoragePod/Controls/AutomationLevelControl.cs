@@ -2,9 +2,7 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using VpxClient.Common.Localization;
-using nvc = VpxClient.Common.Collections.NameValueCollection;
 using VpxClient.Common.ControlBinding;
-using VmcLogging;
 using VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks;
 
 namespace VpxClient.StoragePod.Controls

@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
-using VpxClient.StoragePod.Core;
 
 namespace VpxClient.StoragePod.Controls {
 public class FeaturesControl : UserControl {

@@ -7,7 +7,6 @@ using VpxClient.Cluster.ClusterProperties.General;
 using VpxClient.StoragePod.Controls;
 using VpxClientCommon = VpxClient.Common;
 
-using VirtualInfrastructure = EvteTo.Vim.VirtualInfrastructure;
 
 namespace VpxClient.StoragePod.EditStoragePodWizard
 {

@@ -7,8 +7,6 @@ namespace VpxClient.StoragePod.EditStoragePodWizard
    using System.Collections.Specialized;
    using System.Windows.Forms;
    using EvteTo.CustomControls;
-   using Vim;
-   using Vim.Storage;
 
    public class VMOptionsControl : System.Windows.Forms.UserControl
    {

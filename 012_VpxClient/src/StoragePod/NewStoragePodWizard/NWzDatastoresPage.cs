@@ -11,9 +11,6 @@ using EvteTo.CustomControls;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
-using VpxClient.Compute.Host.AddHostDialog;
-using VpxClient.StoragePBM.DatastoreCapability;
-using VpxClient.Plugins.StoragePod;
 
 namespace VpxClient.StoragePod.NewStoragePodWizard
 {

@@ -1,6 +1,6 @@
 using System;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.StoragePod;
+using static VpxClient.Common.StoragePod;
 using EvteTo.CustomControls;
 using Vmomi;
 using StorageDrs = Vmomi.StorageDrs;

@@ -16,7 +16,7 @@ using VpxClient.Performance;
 using VpxClient.StoragePod.Tabs.Migration;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VmomiSupport.MetaTypes;
 
 namespace VpxClient.StoragePod.Tabs

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using System.ComponentModel;
 using VpxClient.Common.Localization;
 using VMEntityAlias = Vmomi.ManagedEntity;

@@ -6,14 +6,11 @@ using VpxClient.StoragePod.HostAndClusters;
 using VpxClient.Common.Util;
 
 using VpxClientCommon;
-using VpxClientCommon.Util.Localization;
 using Core = Vmomi.Core;
 using Res = VpxClient.Common.Localization.Resource;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
 using QuabeVia.Utils;
-using EvteTo.CustomControls.ListViewEx.Utils;
-using EvteTo.Vim.Client.Common.Util;
 using QuabeVia;
 
 namespace VpxClient.StoragePod.Tabs

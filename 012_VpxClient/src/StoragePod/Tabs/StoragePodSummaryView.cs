@@ -7,14 +7,11 @@ using System.Windows.Forms;
 
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Vim.Ui.Util.Logging;
 using VmomiMeta = VmomiSupport.MetaTypes.Vmomi;
-using VpxClient.Common.Integration;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClientCommon.Util;
-using VpxClientCommon.Widgets.Common.StatusCursor;
 using VpxClient.Common.Controls;
 
 namespace VpxClient.StoragePod.Tabs

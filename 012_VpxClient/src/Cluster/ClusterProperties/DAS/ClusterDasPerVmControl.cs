@@ -4,16 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VpxClient.Cluster.Util;
-using VI.Utils.ProgramOps;
 using VpxClientCommon.Util;
 
 using EvteTo.CustomControls;
 
 using VpxClient.Common.ControlBinding;
-using VI.Utils;
 using VpxClientCommon;
-using VI.Utils.Win32;
 using VpxClient.Common.Util;
 using System.Collections.Specialized;
 

@@ -5,7 +5,6 @@ using Vmomi.Cluster;
 using Vmomi.Option;
 using VpxClient.Common;
 using VpxClient.Common.ControlBinding;
-using VpxClient.Cluster.Wizard.DRS;
 using QuabeVia.Utils;
 using Vmomi;
 

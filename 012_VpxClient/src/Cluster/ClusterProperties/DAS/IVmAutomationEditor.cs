@@ -5,7 +5,7 @@ using System.Windows.Forms;
 using Vmomi;
 
 using VpxClient.Common.ControlBinding;
-using VpxClient.Cluster.ClusterProperties.DRS.DrsAutomation;
+using static VpxClient.Cluster.ClusterProperties.DRS.DrsAutomation;
 
 namespace VpxClient.Cluster.ClusterProperties.DAS
 {

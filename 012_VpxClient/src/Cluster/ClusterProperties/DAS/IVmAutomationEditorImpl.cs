@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Vmomi.Cluster;
 using Vmomi;
 using VpxClient.Cluster.ClusterProperties.DRS;
-using VpxClient.Cluster.Wizard.DRS;
 using VpxClient.Common.ControlBinding;
 using Vmomi.Option;
 using VpxClient.Cluster.ClusterProperties.EVC;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 
 using QuabeVia;
-using VpxClient.Cluster.ClusterProperties.VMConfig.VMCmpLists;
 using Vmomi;
 using Vmomi.Cluster;
 

@@ -4,7 +4,6 @@ using QuabeVia;
 
 using Vmomi;
 
-using VpxClient.Cluster.ClusterProperties.VMConfig.VMCmpLists;
 using Vmomi.Cluster;
 
 namespace VpxClient.Cluster.ClusterProperties.DAS

@@ -6,7 +6,7 @@ using VmomiSupport.Inventory;
 using Vmomi.Cluster;
 using VmomiSupport;
 using QuabeVia;
-using VpxClient.Common.Util.Events;
+using static VpxClient.Common.Util.Events;
 
 namespace VpxClient.Cluster.ClusterProperties.DRS
 {

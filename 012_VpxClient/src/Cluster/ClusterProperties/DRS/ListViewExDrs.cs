@@ -8,7 +8,6 @@ using System.Collections.Specialized;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VpxClientCommon.Graphics;
 using VpxClientCommon;
 using EvteTo.CustomControls;
 

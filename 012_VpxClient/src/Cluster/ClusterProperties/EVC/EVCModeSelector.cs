@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using VpxClient.Common.Types;
-using VpxClient.Cluster.ClusterProperties.EVC.Properties;
 using VpxClient.Common.ControlBinding;
 
 namespace VpxClient.Cluster.ClusterProperties.EVC

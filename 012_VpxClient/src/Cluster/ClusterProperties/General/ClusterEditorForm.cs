@@ -1,5 +1,4 @@
 using System;
-using VpxClient.Common.Forms;
 using QuabeVia;
 
 using VpxClient.Common.Util;

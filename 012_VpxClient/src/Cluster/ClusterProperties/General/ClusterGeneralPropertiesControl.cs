@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClient.Common.Snapin;
 using VpxClient.Cluster.ClusterProperties.DAS;
 using VpxClient.Cluster.ClusterProperties.DRS;
 using VpxClient.Cluster.ClusterProperties.DRS.Rules;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using VpxClient.Cluster.ClusterEditing;
 using VpxClient.Cluster.ClusterProperties.DAS;
 using VpxClient.Cluster.ClusterProperties.DRS;
 using VpxClient.Cluster.ClusterProperties.DRS.Groups;

@@ -3,17 +3,13 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 using VpxClient.Common;
-using VpxClient.Cluster.Common;
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClient.Common.Operation;
-using VpxClient.Common.GUICommon;
 using VpxClient.Cluster.ClusterProperties.EVC;
 
 
 using VI = Vmomi;
-using VirtualInfrastructure.Common.OpExec;
 using QuabeVia;
 using VpxClient.Cluster.ClusterPropertiesPreLogan.DAS;
 using VpxClient.Cluster.NewClusterWizard;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
-using VpxClient.Cluster.Common;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 

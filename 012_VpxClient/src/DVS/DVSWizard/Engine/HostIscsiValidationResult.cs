@@ -5,9 +5,6 @@ using QuabeVia;
 using static Vmomi.Host.IscsiManager;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
-using VpxClientCommon.DataAccess;
-using VpxClient.DVS.DVSWizard.UI;
-using VpxClient.DVS.ConfigSpecMapper;
 using VpxClient.HostConfig.iSCSIInitiators.IscsiMigration;
 using VpxClient.DVS.DVSWizard.Data;
 

@@ -5,10 +5,7 @@ using static Vmomi.Host.IscsiManager;
 using Vmomi.Host;
 using Vmomi.Dvs;
 using VpxClientCommon.Util;
-using VpxClientCommon.DataAccess;
 using VpxClient.DVS.DVSWizard.Data;
-using VpxClient.DVS.DVSWizard.UI;
-using VpxClient.DVS.ConfigSpecMapper;
 using VpxClient.HostConfig.iSCSIInitiators.IscsiMigration;
 
 using Message = VpxClient.HostConfig.iSCSIInitiators.IscsiMigration.Message;

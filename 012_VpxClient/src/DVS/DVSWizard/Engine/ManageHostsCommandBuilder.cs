@@ -5,10 +5,6 @@ using Vmomi.Host;
 using Vmomi.Dvs;
 
 using VpxClient.DVS.DVSWizard.Data;
-using VpxClient.DVS.DVSWizard.UI.ManageHosts;
-using VpxClient.DVS.DVSWizard.Commands;
-using VpxClient.DVS.Utils;
-using VpxClient.DVS.ConfigSpecMapper;
 using QuabeVia.Utils;
 
 namespace VpxClient.DVS.DVSWizard.Engine

@@ -9,8 +9,6 @@ using VpxClientCommon;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.LogConsole;
-using VpxClient.Common.Vim;
 using VpxClient.Common.Util;
 
 namespace VpxClient.DVS.DVSWizard.Engine {

@@ -4,11 +4,10 @@ namespace VpxClient.DVS.Diagram.Data {
 
    using EvteTo.Vim.Ui.Framework;
 
-   using ViUI.Data.Diagram;
 
    using VmomiSupport;
 
-   using VpxClient.DVS.Util;
+   using static VpxClient.DVS.Util;
 
    using VpxClientGraphics.DVS.Diagram.DVSViews;
 
@@ -16,7 +15,6 @@ namespace VpxClient.DVS.Diagram.Data {
 
    using Vmomi = Vmomi;
    using Vim = QuabeVia;
-   using Task = VpxClient.Common.Task;
 
    /// <summary>
    /// Client-side adapter for the switch diagram: it opens the edit dialogs, removes entities, and

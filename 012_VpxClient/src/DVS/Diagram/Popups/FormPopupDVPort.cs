@@ -7,12 +7,10 @@ using Vmomi;
 using Vmomi.Dvs;
 using Vmomi.Host;
 
-using VpxClient.Core;
 using VpxClient.DVS.Localization;
 using VpxClient.HostConfig.EthernetVSwitches;
 using VpxClient.HostConfig.iSCSIInitiators;
 
-using VpxClientCommon.Data;
 using VpxClientCommon.Util;
 
 using VpxClientGraphics.DVS.Diagram.Common;

@@ -6,7 +6,6 @@ using System.Drawing;
 using Vmomi;
 using Vmomi.Dvs;
 
-using VpxClient.Core;
 using VpxClient.DVS.Localization;
 using VpxClient.DVS.ResourceManagement;
 using VpxClient.NetworkPassthrough;

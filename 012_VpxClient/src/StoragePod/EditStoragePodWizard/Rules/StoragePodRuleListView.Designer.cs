@@ -1,8 +1,7 @@
 using System.Collections.Specialized;
 using System.Windows.Forms;
-using Utils = EvteTo.VirtualInfrastructure.Utils;
+using Utils = QuabeVia.Utils;
 using EvteTo.CustomControls;
-using VpxClient.StoragePod.EditStoragePodWizard.Validators;
 using VpxClient.Common.Util;
 
 namespace VpxClient.StoragePod.EditStoragePodWizard.Rules

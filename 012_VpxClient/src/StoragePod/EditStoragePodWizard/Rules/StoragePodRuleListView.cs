@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.Windows.Forms;
 using VirtualInfrastructure = global::QuabeVia;
-using Utils = EvteTo.VirtualInfrastructure.Utils;
 using EvteTo.CustomControls;
-using VpxClient.StoragePod.EditStoragePodWizard.Validators;
 using VpxClientCommon.Util;
 
 using VpxClient.Common;

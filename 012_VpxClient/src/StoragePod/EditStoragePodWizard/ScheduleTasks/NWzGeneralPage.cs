@@ -4,13 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Globalization;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Schedule.Models;
-using VpxClient.Schedule.Controls;
 using VpxClient.Common.Localization;
-using VmomiSupport.VimMM.VcClientSchema;
 using VpxClient.Common.Controls;
-using QuickStart = vjs.QuickStart;
-using VirtualInfrastructure = VmomiSupport.VimMM.Runtime.Client;
 
 using VpxClient.Common.Util;
 

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using VmomiSupport.VimMM.VcClientSchema;
 using VirtualInfrastructure = global::QuabeVia;
 using VpxClient.Common.Util;
 

@@ -6,7 +6,6 @@ using pNaming = VpxClient.Common.Localization.Resource;
 using VpxClient.StoragePod.Controls;
 using VpxClient.Common.Util;
 
-using VMDay = VimClient.VimTask.VMDay;
 
 namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks {
    public partial class ScheduleTaskEditForm : Form {

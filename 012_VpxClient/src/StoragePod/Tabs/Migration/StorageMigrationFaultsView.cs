@@ -3,14 +3,12 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using VpxClient.Common;
-using VpxClient.Common.Alarm;
+using static VpxClient.Common.Alarm;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Ui;
 using VpxClient.Common.Util;
 using VpxClient.Cluster.ClusterProperties.DAS;
 
 using QuabeVia;
-using VirtualInfrastructure.Data;
 using VpxClientCommon.WizardFramework;
 using QuabeVia.Utils;
 

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Ui;
 using VpxClient.Common.Util;
 
 using QuabeVia;

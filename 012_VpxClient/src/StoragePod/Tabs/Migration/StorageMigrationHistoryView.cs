@@ -6,9 +6,6 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Cluster;
 using VpxClientCommon;
 using Vmomi;
-using VpxClient.Common.Menu;
-using EvteTo.Vim.Ui.Framework.Menu;
-using EvteTo.CustomControls.Interface;
 
 namespace VpxClient.StoragePod.Tabs.Migration
 {

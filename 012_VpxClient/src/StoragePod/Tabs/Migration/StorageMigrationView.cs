@@ -9,7 +9,7 @@ using VpxClient;
 using VpxClientCommon;
 
 using VmomiSupport;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using EvteTo.Vim.Ui.Framework;
 
 

@@ -12,7 +12,6 @@ using VpxClientCommon.Util;
 using VpxClient;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Logging;
 using VpxClient.Common.Util;
 
 using VpxClientGraphics;

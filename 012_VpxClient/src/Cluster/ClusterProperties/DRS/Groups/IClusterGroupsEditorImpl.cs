@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Vmomi;
 using System.Collections;
 using QuabeVia;
-using VpxClient.Common.VmClusterSync;
 using VpxClient.Cluster.ClusterProperties.DAS;
 
 namespace VpxClient.Cluster.ClusterProperties.DRS.Groups

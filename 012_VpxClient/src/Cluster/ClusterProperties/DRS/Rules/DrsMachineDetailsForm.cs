@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Drawing;
 using System.Windows.Forms;
-using VmomiConn = VpxClient.Common.Connection;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 

@@ -7,7 +7,6 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
    using System.Windows.Forms;
    using Vmomi;
    using Vmomi.Cluster;
-   using AxEvteToRemoteConsoleTypeLib;
 
    /// <summary>
    /// Wraps the rules tree, keeps one top-level node per rule key, and raises SelectionChanged

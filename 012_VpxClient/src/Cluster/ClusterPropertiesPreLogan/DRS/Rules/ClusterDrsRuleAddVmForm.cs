@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Collections;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VpxClient.Cluster.Common.Rules;
 
 using VpxClientCommon;
 using VpxClientCommon.Util;
