@@ -13,6 +13,7 @@ using QuabeVia.Utils;
 using VmomiSupport;
 using System.Collections.Generic;
 using VpxClientCommon;
+using Localization = VpxClient.Common.Localization;
 namespace VpxClient.Cluster {
    /// <summary>
    /// Cluster Summary Panel.

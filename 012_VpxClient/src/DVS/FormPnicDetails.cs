@@ -8,6 +8,7 @@ using System.Collections.Generic;
 
 namespace VpxClient.DVS
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
    public partial class FormPnicDetails : System.Windows.Forms.Form
    {
       public FormPnicDetails()

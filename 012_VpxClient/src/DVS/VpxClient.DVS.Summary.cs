@@ -144,7 +144,7 @@ namespace VpxClient.DVS
 
             Vmomi.Dvs.DistributedVirtualSwitchManager dvsMgr = mDVS.Service.ServiceInstanceContent.DvSwitchManager;
             mRetrieveSupportedProductSpecsMethodInvocation =
-               dvsMgr.QuerySupportedSwitchSpec(OnRetrieveSupportedProductSpecs);
+               dvsMgr.QuerySupportedSwitchSpec(null, OnRetrieveSupportedProductSpecs);
 
             CreateSummaryFilter();
 

@@ -17,6 +17,7 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;
 using VpxClientCommon;
 using VpxClientCommon.Util;
+using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.Cluster.Migration
 {

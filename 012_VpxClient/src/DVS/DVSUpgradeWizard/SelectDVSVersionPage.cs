@@ -48,7 +48,7 @@ namespace VpxClient.DVS.DVSUpgradeWizard
             mFirstActive  = false;
 
             DistributedVirtualSwitchManager mgr = mParent.VimContext.Service.ServiceInstanceContent.DvSwitchManager;
-            mgr.QuerySupportedSwitchSpec(new MethodInvocationReturnHandler(OnRetrieveSupportedProductSpecs));
+            mgr.QuerySupportedSwitchSpec(null, new MethodInvocationReturnHandler(OnRetrieveSupportedProductSpecs));
          }
          base.OnActivate();
       }

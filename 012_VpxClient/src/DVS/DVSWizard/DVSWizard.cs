@@ -97,7 +97,7 @@ namespace VpxClient.DVS.DVSWizard {
 
          // An operation type not listed here keeps the default help ID and window title.
          switch(this.mOpType) {
-            case OperationType.ADD_DVS :
+            case OperationType.CreateDVS :
                this.mWzContextHelpID = "IDH_ADD_DVS";
                this.Text = VpxClient.Common.Localization.Resource.GetString("DVSWizard.CreateDVS.Text");
                break;
@@ -190,12 +190,12 @@ namespace VpxClient.DVS.DVSWizard {
          }
          // ADD_DVS: version, properties, select hosts, summary. AddHostToDVS: select hosts,
          // virtual adapters, VMs, summary.
-         if (this.mOpType == OperationType.ADD_DVS) {
+         if (this.mOpType == OperationType.CreateDVS) {
             this.mPages.AddPage( this.mPageSelectVersion );
             this.mPages.AddPage(this.mPageProperties);
          }
          this.mPages.AddPage(this.mPageSelectHosts );
-         if (this.mOpType != OperationType.ADD_DVS) {
+         if (this.mOpType != OperationType.CreateDVS) {
             this.mPages.AddPage(this.mPageSelectVirtualAdapters);
             this.mPages.AddPage(this.mPageSelectVM);
 

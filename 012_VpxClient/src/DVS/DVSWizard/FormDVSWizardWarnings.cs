@@ -89,7 +89,7 @@ namespace VpxClient.DVS.DVSWizard
 
                         this.mListWarnings.SetItemTag(item, m);
                         this.mListWarnings.Items.Add(item);
-                        if (m.MessageType == Message.eMessageType.ERROR)
+                        if (m.MessageType == Message.eMessageType.Error)
                         {
                             this.mDialogType = DialogType.Error;
                         }
@@ -150,7 +150,7 @@ namespace VpxClient.DVS.DVSWizard
         {
             switch (type)
             {
-                case Message.eMessageType.ERROR:
+                case Message.eMessageType.Error:
                     return IMAGE_INDEX_ERROR;
                 default:
                     return IMAGE_INDEX_WARNING;

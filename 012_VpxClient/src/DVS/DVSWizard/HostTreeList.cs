@@ -81,7 +81,7 @@ namespace VpxClient.DVS.DVSWizard {
             Loading = true;
             // In AddHosts mode only NICs on no switch are listed, so the switch UUID is never
             // compared and is not fetched.
-            if (mOpType != OperationType.AddHosts)
+            if (mOpType != OperationType.AddHostToDVS)
                mDvsUuid = DvsWizardMediator.GetDvsUuid();
 
             mHostsDataMI = DvsWizardMediator.CreateAddHostFilters(mHosts);
@@ -152,7 +152,7 @@ namespace VpxClient.DVS.DVSWizard {
                childInfo.HostInfo = itemInfo.HostInfo;
                childInfo.PNic = pNic;
                // AddHosts lists only free NICs; other modes list every NIC with a device name.
-               if (mOpType != OperationType.AddHosts || 
+               if (mOpType != OperationType.AddHostToDVS || 
                    itemInfo.HostInfo.GetSwitchOfPnic(pNic.Device) == null) {
                   object sw = itemInfo.HostInfo.GetSwitchOfPnic(pNic.Device);
                   if (sw is Vmomi.Host.VirtualSwitch)
@@ -179,7 +179,7 @@ namespace VpxClient.DVS.DVSWizard {
          }
 
          // Only hosts whose NICs can be changed are expanded when managing.
-         if (mOpType != OperationType.AddHosts && itemInfo.HostInfo.HasConfigNetworkPrivilege) {
+         if (mOpType != OperationType.AddHostToDVS && itemInfo.HostInfo.HasConfigNetworkPrivilege) {
             ExpandItem(parentItem);
          }
          Invalidate();

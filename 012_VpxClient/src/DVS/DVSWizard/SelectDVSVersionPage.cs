@@ -63,7 +63,7 @@ namespace VpxClient.DVS.DVSWizard
             this.mFirstActive  = false;
 
             DistributedVirtualSwitchManager mgr = mParent.VimContext.Service.ServiceInstanceContent.DvSwitchManager;
-            mgr.QuerySupportedSwitchSpec(new MethodInvocationReturnHandler(this.OnRetrieveSupportedProductSpecs));
+            mgr.QuerySupportedSwitchSpec(null, new MethodInvocationReturnHandler(this.OnRetrieveSupportedProductSpecs));
          }
          else
          {

@@ -19,6 +19,8 @@ using Vmomi.Vm.Device;
 
 namespace VpxClient.DVS.DVSWizard
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
+   using VMItemInfo = VpxClient.DVS.DVSWizard.Data.VMItemInfo;
    public class SelectVMPage : TocWzPage, IDvsWizardColleague
    {
       #region Constructor

@@ -24,6 +24,7 @@ using Vmomi.Host;
 using Vmomi.Fault;
 
 namespace VpxClient.DVS.DVSWizard {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
    public partial class SelectVirtualAdaptersPage : TocWzPage, IDvsWizardColleague {
       #region Constants
       private const int COL_NAME = 0;
@@ -652,7 +653,7 @@ namespace VpxClient.DVS.DVSWizard {
                   Resource.GetString("DVSWizard.Details.MACAddress"), vnicInfo.VNic.Spec.Mac);
             }
             EthernetUtil.NetworkAddressType addressType = EthernetUtil.GetNetworkAddressType(hostInfo.NetworkInfo, hostInfo.NetCapabilities);
-            if ((addressType & EthernetUtil.NetworkAddressType.Ipv4) != 0 && vnicInfo.VNic.Spec.Ip != null) {
+            if ((addressType & EthernetUtil.NetworkAddressType.IPv4) != 0 && vnicInfo.VNic.Spec.Ip != null) {
                if (!string.IsNullOrEmpty(vnicInfo.VNic.Spec.Ip.IpAddress)) {
                   mVnicDetailsControl.AddNameValue(Resource.GetString("DVSWizard.Details.IPv4Address"),
                      vnicInfo.VNic.Spec.Ip.IpAddress);
@@ -662,7 +663,7 @@ namespace VpxClient.DVS.DVSWizard {
                      vnicInfo.VNic.Spec.Ip.SubnetMask);
                }
             }
-            if ((addressType & EthernetUtil.NetworkAddressType.Ipv6) != 0 && vnicInfo.VNic.Spec.Ip != null &&
+            if ((addressType & EthernetUtil.NetworkAddressType.IPv6) != 0 && vnicInfo.VNic.Spec.Ip != null &&
                EthernetUtil.AnyIPv6SettingsSet(vnicInfo.VNic.Spec.Ip)) {
                List<string> ipv6Addrs = EthernetUtil.IPv6AddressToString(EthernetUtil.ReorderIPv6Addresses(vnicInfo.VNic.Spec.Ip), true);
                if (ipv6Addrs.Count > 0) {

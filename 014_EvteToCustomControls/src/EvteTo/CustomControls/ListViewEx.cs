@@ -534,10 +534,12 @@ namespace EvteTo.CustomControls
 
       /// <summary>
       /// Puts a drop-down cell in column col of item: it offers the entries of list and shows
-      /// entry selectedIndex (text when the list is empty).
+      /// entry selectedIndex (tag's text when the list is empty); tag is the cell's own object,
+      /// which editing passes on (CBSelectedChangedCommited's Tag).
       /// </summary>
-      public TextObject AddTextSubItem(ListViewItem item, StringCollection list, int selectedIndex, string text, int col)
+      public TextObject AddTextSubItem(ListViewItem item, StringCollection list, int selectedIndex, object tag, int col)
       {
+         string text = tag as string;
          TextObject obj = CreateTextObject(col, null);
          obj.TextList.Clear();
          if (list != null && list.Count > 0)
@@ -552,7 +554,7 @@ namespace EvteTo.CustomControls
          {
             obj.TextList.Add(text ?? string.Empty);
          }
-         obj.Tag = list;
+         obj.Tag = tag;
          return AttachObject(item, col, obj);
       }
 
@@ -1404,6 +1406,32 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
+      /// Sets the check box in column col of item to state: the row's own check box (column 0) as
+      /// the three-argument form does, another column's cell directly.
+      /// </summary>
+      public void SetCheckBoxState(ListViewItem item, CheckBoxState state, bool propagate, int col)
+      {
+         if (col == 0)
+         {
+            SetCheckBoxState(item, state, propagate);
+            return;
+         }
+         ObjectEx obj = item == null ? null : GetObject(item, col);
+         if (obj is TextObject)
+         {
+            ((TextObject)obj).CheckBoxState = state;
+         }
+         else if (obj is CheckBoxObject)
+         {
+            ((CheckBoxObject)obj).CheckBoxState = state;
+         }
+         if (obj != null)
+         {
+            obj.Invalidate();
+         }
+      }
+
+      /// <summary>
       /// Raises BeforeCheckBoxStateChanged; e.State is the state before the change.
       /// </summary>
       protected virtual void OnBeforeCheckBoxStateChanged(object sender, CheckBoxStateChangedEventArgs e)
@@ -1990,7 +2018,7 @@ namespace EvteTo.CustomControls
          Rectangle bounds = GetSubItemBounds(item, col);
          if (type == TextBoxType.ComboBox && list != null && list.Count > 0)
          {
-            ComboBox combo = new ComboBox();
+            ComboBox combo = new ComboBoxEx();
             combo.DropDownStyle = ComboBoxStyle.DropDownList;
             foreach (string entry in list)
             {
@@ -2124,7 +2152,7 @@ namespace EvteTo.CustomControls
          m_textBoxIndex = col;
          ObjectEx obj = GetObject(item, col);
          mEditTag = tag ?? (obj != null ? obj.Tag : null);
-         Commit(text, -1);
+         Commit(text, -1, null);
       }
 
       private void OnEditorKeyDown(object sender, KeyEventArgs e)
@@ -2152,7 +2180,7 @@ namespace EvteTo.CustomControls
       {
          if (CBSelectedIndexChanged != null)
          {
-            CBSelectedIndexChanged(this);
+            CBSelectedIndexChanged(sender);
          }
          EndEditing(true);
       }
@@ -2172,7 +2200,7 @@ namespace EvteTo.CustomControls
          CloseEditor();
          if (commit && mEditItem != null)
          {
-            Commit(text, selected);
+            Commit(text, selected, combo);
          }
          ClearEditState();
       }
@@ -2199,7 +2227,7 @@ namespace EvteTo.CustomControls
          }
       }
 
-      private void Commit(string text, int comboIndex)
+      private void Commit(string text, int comboIndex, ComboBox combo)
       {
          ListViewItem item = mEditItem;
          int col = m_textBoxIndex;
@@ -2216,7 +2244,7 @@ namespace EvteTo.CustomControls
             CBSelectedChangedCommitedEventArgsEx cb = new CBSelectedChangedCommitedEventArgsEx(item, subItem, text, tag);
             if (CBSelectedChangedCommited != null)
             {
-               CBSelectedChangedCommited(this, cb);
+               CBSelectedChangedCommited(combo, cb);
             }
             if (cb.CancelEdit)
             {
@@ -2987,6 +3015,28 @@ namespace EvteTo.CustomControls
       public bool Filtered
       {
          get { return mUnfiltered != null; }
+         set
+         {
+            if (value && mUnfiltered == null)
+            {
+               ApplyFilter();
+            }
+            else if (!value && mUnfiltered != null)
+            {
+               // Shows the rows the list had when filtering began.
+               BeginUpdate();
+               try
+               {
+                  Items.Clear();
+                  Items.AddRange(mUnfiltered.ToArray());
+               }
+               finally
+               {
+                  EndUpdate();
+               }
+               mUnfiltered = null;
+            }
+         }
       }
 
       protected override void OnParentChanged(EventArgs e)

@@ -45,6 +45,12 @@ namespace EvteTo.CustomControls
 
       public event TreeContextMenuEventHandler ShowingContextMenu;
 
+      /// <summary>
+      /// The tree's font and its italic form, as the text is drawn (kept with Font).
+      /// </summary>
+      protected Font m_font;
+      protected Font m_italicFont;
+
       public TreeViewEx()
       {
          DisplayMessage = string.Empty;
@@ -52,7 +58,25 @@ namespace EvteTo.CustomControls
          PropagateUp = true;
          PropagateUpAsIndeterminateAndAllowParentOnlyCheck = true;
          DrawMode = TreeViewDrawMode.OwnerDrawText;
+         SetFonts();
       }
+
+      protected override void OnFontChanged(EventArgs e)
+      {
+         base.OnFontChanged(e);
+         SetFonts();
+      }
+
+      private void SetFonts()
+      {
+         m_font = Font;
+         m_italicFont = new Font(Font, FontStyle.Italic);
+      }
+
+      /// <summary>
+      /// The node right-clicked for the context menu that is open, null when none is.
+      /// </summary>
+      public TreeNode ContextMenuNode { get; private set; }
 
       #region Designer properties
 
@@ -376,6 +400,7 @@ namespace EvteTo.CustomControls
          {
             SelectedNode = node;
          }
+         ContextMenuNode = node;
          if (ShowingContextMenu != null)
          {
             ShowingContextMenu(this, new TreeContextMenuEventArgs(node, PointToScreen(e.Location)));
@@ -391,6 +416,7 @@ namespace EvteTo.CustomControls
       /// </summary>
       public void OnContexMenuClosed(object sender, ToolStripDropDownClosedEventArgs e)
       {
+         ContextMenuNode = null;
          Invalidate();
       }
 

@@ -132,7 +132,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS {
                   selectedIndex = 0;
                }
                mListViewVmOptions.AddTextSubItem(item, priorities, selectedIndex, PRIORITY_COLUMN,
-                     (int)PerVmColumns.Priority);
+                     (int)PerVmColumnIndex.PRIORITY);
 
                // update isolation response
                string response = mVmEditor.GetIsolationResponse(index);
@@ -157,7 +157,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS {
                }
                TextObject isoResponseTxtObj = 
                   mListViewVmOptions.AddTextSubItem(item, priorities, selectedIndex, ISOLATION_COLUMN,
-                     (int)PerVmColumns.ISOResponse);
+                     (int)PerVmColumnIndex.ISOLATION);
                if (isPrimary) {
                   isoResponseTxtObj.Disabled = true;
                } else {
@@ -228,7 +228,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS {
                // VcKey turns the display label back into the server enum name that the editor
                // stores.
                string response = (string)DasResponseLookup.Response.VcKey(label);
-               UpdateSubItem(item, (int)PerVmColumns.ISOResponse, label);
+               UpdateSubItem(item, (int)PerVmColumnIndex.ISOLATION, label);
                mVmEditor.SetIsolationResponse(vmIndex, response);
             }
          } else if (tag == PRIORITY_COLUMN) {
@@ -248,7 +248,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS {
                // keeps its priority while the others change.
                if ( (!disableRestart || !IsFtVm(vmIndex)) ) {
                   string priority = (string)DasPrioritiesLookup.Priorities.VcKey(label);
-                  UpdateSubItem(item, (int)PerVmColumns.Priority, label);
+                  UpdateSubItem(item, (int)PerVmColumnIndex.PRIORITY, label);
                   mVmEditor.SetRestartPriority(vmIndex, priority);
                }
             }

@@ -762,15 +762,15 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
                {
                   if (vmSubItem.Text != AppMonitoringStrings.NA)
                   {
-                     editAppMonitor.TextList[(int)appMonitorState.include] = AppMonitoringStrings.NA;
-                     editAppMonitor.TextList[(int)appMonitorState.exclude] = AppMonitoringStrings.NA;
+                     editAppMonitor.TextList[(int)AppStateIndex.Include] = AppMonitoringStrings.NA;
+                     editAppMonitor.TextList[(int)AppStateIndex.Exclude] = AppMonitoringStrings.NA;
                      vmSubItem.Text = AppMonitoringStrings.NA;
                   }
                }
                else if (vmSubItem.Text == AppMonitoringStrings.NA)
                {
-                  editAppMonitor.TextList[(int)appMonitorState.include] = AppMonitoringStrings.INCLUDE;
-                  editAppMonitor.TextList[(int)appMonitorState.exclude] = AppMonitoringStrings.EXCLUDE;
+                  editAppMonitor.TextList[(int)AppStateIndex.Include] = AppMonitoringStrings.INCLUDE;
+                  editAppMonitor.TextList[(int)AppStateIndex.Exclude] = AppMonitoringStrings.EXCLUDE;
                   editAppMonitor.MultiLineIndex = GetAppStateIndex(settings.AppMonitoring);
                   vmSubItem.Text = GetAppStateText(settings.AppMonitoring);
                }
@@ -911,7 +911,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       /// </summary>
       private int GetAppStateIndex(string vcKey)
       {
-         var ret = (int)appMonitorState.exclude;
+         var ret = (int)AppStateIndex.Exclude;
          int index;
          if (vcKey != null)
          {
@@ -923,7 +923,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
          }
          if (index == (int)DasConfigInfo.VmMonitoringState.vmAndAppMonitoring)
          {
-            ret = (int)appMonitorState.include;
+            ret = (int)AppStateIndex.Include;
          }
 
          return ret;

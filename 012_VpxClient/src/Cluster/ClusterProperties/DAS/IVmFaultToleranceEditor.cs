@@ -16,5 +16,6 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       bool IsSecondaryVm(VirtualMachine vm);
       bool IsPrimaryVm(VirtualMachine vm);
       bool IsFtVm(VirtualMachine vm);
+      void Initialize(VirtualMachineArray vmArray);
    }
 }

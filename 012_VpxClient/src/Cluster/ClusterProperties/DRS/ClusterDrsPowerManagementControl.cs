@@ -80,7 +80,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS
             if (mEditor != null)
             {
                 mControlBinder.Bind(mEditor.Automation, mAutomaticRadioBtn, mManualRadioBtn, mOffRadioBtn);
-                mThresholdTrackBar.Enabled = (mEditor.Automation.GetChoice() == DpmAutomation.Level.Disabled) ? false : true;                
+                mThresholdTrackBar.Enabled = (mEditor.Automation.GetChoice() == (int)DpmAutomation.Level.Disabled) ? false : true;                
                 // The model's rate is flipped into a trackbar position, e.g. rate 1 shows at
                 // position 5. If the position changes, ValueChanged writes the same rate back to
                 // the editor.

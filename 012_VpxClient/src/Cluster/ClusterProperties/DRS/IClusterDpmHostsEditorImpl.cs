@@ -6,7 +6,7 @@ using VmomiSupport.Inventory;
 using Vmomi.Cluster;
 using VmomiSupport;
 using QuabeVia;
-using static VpxClient.Common.Util.Events;
+using VpxClient.Common.Util;
 
 namespace VpxClient.Cluster.ClusterProperties.DRS
 {

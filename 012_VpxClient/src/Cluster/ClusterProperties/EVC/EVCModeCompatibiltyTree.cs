@@ -6,9 +6,6 @@ using VmomiSupport;
 
 namespace VpxClient.Cluster.ClusterProperties.EVC
 {
-   // Handler to Ruturn the results of the EVC validation
-   public delegate void ValidationCompletedHandler(bool IsSuccess);
-
    /// <summary>
    /// A control that is used to validate a specified EVC mode and will allow the user
    /// to see errors and warnings that may result from setting a cluster to the specified EVC mode.

@@ -426,7 +426,7 @@ namespace VpxClient.Cluster.ClusterProperties.General
             Vpx.ResourcePool rp = cluster.Service.Inventory.ResourcePoolFor[cluster];
             if (rp != null)
             {
-                QuabeVia.Utils.Set<Vpx.VirtualApp> applList = rp.Service.Inventory.Topology.AllDescendentsOfType<Vpx.VirtualApp>(rp);
+                IList<Vpx.VirtualApp> applList = rp.Service.Inventory.Topology.AllDescendentsOfType<Vpx.VirtualApp>(rp);
                 if (applList.Count > 0)
                 {
                     string msg = Resource.GetString("General.IClusterEditorImpl.DisableDRSWithVApp");

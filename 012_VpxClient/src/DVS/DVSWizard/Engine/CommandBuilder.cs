@@ -5,6 +5,7 @@ using VpxClient.DVS.DVSWizard.Command;
 using VpxClient.DVS.DVSWizard.Data;
 namespace VpxClient.DVS.DVSWizard.Engine
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
     /// <summary>
     /// Queues update commands under one root composite, and keys each command by the Guid of the
     /// entity it acts on, so later commands can name it as the one they depend on.

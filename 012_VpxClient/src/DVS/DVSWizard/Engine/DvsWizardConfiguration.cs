@@ -13,6 +13,8 @@ using DistributedVirtualSwitch = Vmomi.DistributedVirtualSwitch;
 
 namespace VpxClient.DVS.DVSWizard.Engine
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
+   using VMItemInfo = VpxClient.DVS.DVSWizard.Data.VMItemInfo;
    /// <summary>
    /// Represents the complete updatet configuration of a dvswitch
    /// </summary>
@@ -302,7 +304,7 @@ namespace VpxClient.DVS.DVSWizard.Engine
            // When creating a switch, the uplink names come from this configuration. For any other
            // operation they come from the existing switch through the mediator. With no policy,
            // the count stays 0, so any pnic exceeds it.
-           if (OpType == VpxClient.DVS.DVSWizard.Engine.OperationType.CreateDVS)
+           if (OpType == VpxClient.DVS.DVSWizard.OperationType.CreateDVS)
                uplinkPortPolicy = UplinkPortPolicy;
            else
            {

@@ -7,6 +7,8 @@ using VpxClient.DVS.DVSWizard.Data;
 using VpxClientCommon.WizardFramework;
 namespace VpxClient.DVS.DVSWizard.Engine
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
+   using VMItemInfo = VpxClient.DVS.DVSWizard.Data.VMItemInfo;
     /// <summary>
     /// Mediator between the wizard, its pages and its data sets. Every colleague assigned here gets
     /// this object as its mediator.

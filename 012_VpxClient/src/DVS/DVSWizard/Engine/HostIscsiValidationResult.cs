@@ -12,6 +12,7 @@ using Message = VpxClient.HostConfig.iSCSIInitiators.IscsiMigration.Message;
 
 namespace VpxClient.DVS.DVSWizard.Engine
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
    /// <summary>
    /// Result of checking one host's storage-network bindings. It is either a conflict
    /// (ValidationError set) or, with ValidationError left at OK, the uplink a dependent pnic should

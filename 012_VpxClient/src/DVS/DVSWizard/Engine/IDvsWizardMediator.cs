@@ -5,6 +5,8 @@ using VpxClientCommon.WizardFramework;
 
 namespace VpxClient.DVS.DVSWizard.Engine
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
+   using VMItemInfo = VpxClient.DVS.DVSWizard.Data.VMItemInfo;
    /// <summary>
    /// Coordinates DVS wizard pages and their data queries.
    /// </summary>

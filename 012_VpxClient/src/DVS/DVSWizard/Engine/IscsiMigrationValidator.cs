@@ -12,6 +12,7 @@ using Message = VpxClient.HostConfig.iSCSIInitiators.IscsiMigration.Message;
 
 namespace VpxClient.DVS.DVSWizard.Engine
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
    /// <summary>
    /// Collects storage-binding dependencies for the vnics that one host migrates into the
    /// distributed switch. It then turns them, together with pnic-only migrations and the host's own

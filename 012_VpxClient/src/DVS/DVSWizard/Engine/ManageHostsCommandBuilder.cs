@@ -9,6 +9,7 @@ using QuabeVia.Utils;
 
 namespace VpxClient.DVS.DVSWizard.Engine
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
    /// <summary>
    /// Turns the manage-hosts wizard state into one network reconfiguration command per host that
    /// needs one, followed by the virtual machine migration commands.

@@ -190,7 +190,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Groups
          contextMenu.Items.Add(menuRemove);
          AddClipboardContextMenu(contextMenu, null, true, false);
 
-         contextMenu.Show(this, Helper.PointToClient(this, pt));
+         contextMenu.Show(this, Common.Util.Helper.PointToClient(this, pt));
       }
 
 

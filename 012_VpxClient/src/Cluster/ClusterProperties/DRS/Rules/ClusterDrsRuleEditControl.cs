@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using VpxClient.Common;
 using VpxClient.Cluster.ClusterProperties.DRS.Groups;
+using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
 {
@@ -204,7 +205,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
       public ClusterDrsRuleEditControl()
       {
          InitializeComponent();
-         VpxClientCommon.Util.InitDialog.Hookup(this, new EventHandler( this.OnInitDialog ));
+         InitDialog.Hookup(this, new EventHandler( this.OnInitDialog ));
          InitializeSelf();
          mInfoPictureBox.Image = VpxClient.Common.Localization.Resource.GetImage("icons/dialogBulletInfo");
 
@@ -281,7 +282,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
                   ftVmHostRule = IsFtVmHostRule();
                }
 
-               DrsRuleVmHost localInfo = mRulesEditor.AddRule(vmGroupName, hostAffinityGroupName, ftHostGroupName, true, mandatory, affinity, ftVmHostRule, drsRuleName);
+               DrsRuleVmHost localInfo = (DrsRuleVmHost)mRulesEditor.AddRule(vmGroupName, hostAffinityGroupName, ftHostGroupName, true, mandatory, affinity, ftVmHostRule, drsRuleName);
                return localInfo;
             }
             else
@@ -289,7 +290,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
                // The members are taken from the list box as shown, not from the machine table.
                ICollection vmHostDrsMachines = GetDrsMachines();
                bool isAffinity = (mComboBoxRuleType.SelectedItem is AffinityRuleItem);
-               DrsRuleVm rule = mRulesEditor.AddRule(vmHostDrsMachines, true, drsRuleName, isAffinity );
+               DrsRuleVm rule = (DrsRuleVm)mRulesEditor.AddRule(vmHostDrsMachines, true, drsRuleName, isAffinity );
                return rule;
             }
          }

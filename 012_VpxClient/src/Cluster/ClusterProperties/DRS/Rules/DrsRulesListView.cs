@@ -485,7 +485,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
 
       private void AddDrsRuleVmChildren(ListViewItem ruleItem, DrsRuleVm drsRule)
       {
-         ArrayList machines = drsRule.GetAttachedMachines();
+         ArrayList machines = new ArrayList(drsRule.GetAttachedMachines());
          foreach (DrsMachine machine in machines)
          {
             AddDrsRuleVmChildItem(ruleItem, machine);
@@ -930,7 +930,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
 
          if (contextMenu != null)
          {
-            contextMenu.Show(this, Helper.PointToClient(this, pt));
+            contextMenu.Show(this, Common.Util.Helper.PointToClient(this, pt));
          }
       }
 
