@@ -9,6 +9,7 @@ using Vmomi.Vm;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.Cluster {
    public partial class DrsResourceDistributionChartForm : System.Windows.Forms.Form {

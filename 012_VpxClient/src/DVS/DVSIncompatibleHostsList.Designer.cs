@@ -174,7 +174,7 @@ namespace VpxClient.DVS
             this.mHostsColumn.ToolTip = null;
             this.mHostsColumn.TransparentColor = System.Drawing.Color.Empty;
             this.mHostsColumn.ValidateValue = false;
-            this.mHostsColumn.WidthEx = ((float)(171));
+            this.mHostsColumn.WidthEx = ((int)(171));
             // 
             // mIncompatIssuesColumn
             // 
@@ -228,7 +228,7 @@ namespace VpxClient.DVS
             this.mIncompatIssuesColumn.ToolTip = null;
             this.mIncompatIssuesColumn.TransparentColor = System.Drawing.Color.Empty;
             this.mIncompatIssuesColumn.ValidateValue = false;
-            this.mIncompatIssuesColumn.WidthEx = ((float)(362));
+            this.mIncompatIssuesColumn.WidthEx = ((int)(362));
             // 
             // staticIncompatibleHosts
             // 

@@ -8,6 +8,7 @@ using VpxClientCommon.Util;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS
 {

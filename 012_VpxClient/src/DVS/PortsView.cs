@@ -8,6 +8,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClient.HostConfig;
 using EvteTo.CustomControls;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS
 {

@@ -35,14 +35,14 @@ namespace VpxClient.DVS
       {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Summary));
          this.mParentPanel = new System.Windows.Forms.TableLayoutPanel();
-         this.mNotesPanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mNotesPanel = new EvteTo.CustomControls.SlidePanel();
          this.mTextNotes = new System.Windows.Forms.TextBox();
          this.mPictureBoxEdit = new System.Windows.Forms.PictureBox();
          this.mLabelNotes = new EvteTo.CustomControls.LabelEx();
          this.mButtonEdit = new VpxClient.HostConfig.LinkButton();
-         this.mCommandsPanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mCommandsPanel = new EvteTo.CustomControls.SlidePanel();
          this.mCommandList = new EvteTo.CustomControls.CommandList();
-         this.mGeneralPanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mGeneralPanel = new EvteTo.CustomControls.SlidePanel();
          this.mGeneralPlaceHolderPanel = new System.Windows.Forms.Panel();
          this.mGeneralDVSInfoPanel = new System.Windows.Forms.TableLayoutPanel();
          this.staticNPT = new System.Windows.Forms.Label();
@@ -372,7 +372,7 @@ namespace VpxClient.DVS
       private SlidePanel mGeneralPanel;
       private System.Windows.Forms.TableLayoutPanel mParentPanel;
       private SlidePanel mCommandsPanel;
-      private Common.Controls.SlidePanel mNotesPanel;
+      private EvteTo.CustomControls.SlidePanel mNotesPanel;
       private CommandList mCommandList;
       private System.Windows.Forms.Panel mGeneralPlaceHolderPanel;
       private System.Windows.Forms.TableLayoutPanel mGeneralDVSInfoPanel;

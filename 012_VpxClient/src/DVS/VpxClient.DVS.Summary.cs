@@ -17,6 +17,7 @@ using VpxClientGraphics.DVS.Diagram.Data;
 using VPX = VpxClient.Common;
 using QuabeVia;
 using VmomiSupport;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS
 {

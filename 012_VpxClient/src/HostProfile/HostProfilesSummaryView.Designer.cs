@@ -31,7 +31,7 @@ namespace VpxClient.HostProfile
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HostProfilesSummaryView));
-            this.slidePanelGeneral = new VpxClient.Common.Controls.SlidePanel();
+            this.slidePanelGeneral = new EvteTo.CustomControls.SlidePanel();
             this.mPnlGeneral = new System.Windows.Forms.Panel();
             this.mNumCompLbl = new System.Windows.Forms.Label();
             this.mNumLbl = new System.Windows.Forms.Label();
@@ -97,7 +97,7 @@ namespace VpxClient.HostProfile
         }
         #endregion
 
-        private VpxClient.Common.Controls.SlidePanel slidePanelGeneral;
+        private EvteTo.CustomControls.SlidePanel slidePanelGeneral;
         private System.Windows.Forms.Panel mPnlGeneral;
         private System.Windows.Forms.Label mNumCompLbl;
         private System.Windows.Forms.Label mNumLbl;

@@ -10,7 +10,7 @@ namespace VpxClient.HostProfile
    /// </summary>
    public partial class ProfileSummaryView : VpxClientCommon.ViewData
    {
-      private VpxClient.Common.Controls.SlidePanel slidePanelGeneral;
+      private EvteTo.CustomControls.SlidePanel slidePanelGeneral;
       private System.Windows.Forms.Panel mPnlGeneral;
       private System.Windows.Forms.Label staticDescriptionLbl;
       private System.Windows.Forms.Label staticNameLbl;
@@ -18,9 +18,9 @@ namespace VpxClient.HostProfile
       private System.Windows.Forms.Label staticComplianceLbl;
       private System.Windows.Forms.Label mComplianceLbl;
       private System.Windows.Forms.Label mDescLbl;
-      private VpxClient.Common.Controls.SlidePanel mCommandsPanel;
+      private EvteTo.CustomControls.SlidePanel mCommandsPanel;
       private EvteTo.CustomControls.CommandList mCommandList;
-      private VpxClient.Common.Controls.SlidePanel mSummarySlidePanel;
+      private EvteTo.CustomControls.SlidePanel mSummarySlidePanel;
       private System.Windows.Forms.RichTextBox mSummaryText;
       private System.Windows.Forms.Label mReferenceLbl;
       private System.Windows.Forms.Label staticReferenceHostLbl;
@@ -55,11 +55,11 @@ namespace VpxClient.HostProfile
       private void InitializeComponent()
       {
           System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ProfileSummaryView));
-          this.mSummarySlidePanel = new VpxClient.Common.Controls.SlidePanel();
+          this.mSummarySlidePanel = new EvteTo.CustomControls.SlidePanel();
           this.mSummaryText = new System.Windows.Forms.RichTextBox();
-          this.mCommandsPanel = new VpxClient.Common.Controls.SlidePanel();
+          this.mCommandsPanel = new EvteTo.CustomControls.SlidePanel();
           this.mCommandList = new EvteTo.CustomControls.CommandList();
-          this.slidePanelGeneral = new VpxClient.Common.Controls.SlidePanel();
+          this.slidePanelGeneral = new EvteTo.CustomControls.SlidePanel();
           this.mPnlGeneral = new System.Windows.Forms.Panel();
           this.mProfileVersionLbl = new System.Windows.Forms.Label();
           this.staticVersionLbl = new System.Windows.Forms.Label();

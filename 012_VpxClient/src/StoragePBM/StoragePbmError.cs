@@ -4,6 +4,7 @@ using QuabeVia;
 using VpxClientCommon.Util;
 using QuabeVia.Utils;
 using VmomiSupport;
+using QuabeVia.Exceptions;
 
 namespace VpxClient.StoragePBM {
    internal class StoragePbmError {

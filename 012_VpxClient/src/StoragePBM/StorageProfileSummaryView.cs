@@ -22,9 +22,9 @@ namespace VpxClient.StoragePBM
       private bool mVisible;
       private EventHandler mStorageProfileChanged;
       private IContainer components;
-      private Common.Controls.SlidePanel mGeneralPanel;
-      private Common.Controls.SlidePanel mCommandsPanel;
-      private Common.Controls.SlidePanel mCapabilitiesPanel;
+      private EvteTo.CustomControls.SlidePanel mGeneralPanel;
+      private EvteTo.CustomControls.SlidePanel mCommandsPanel;
+      private EvteTo.CustomControls.SlidePanel mCapabilitiesPanel;
       private EvteTo.CustomControls.CommandList mCommandsList;
       private Panel panel1;
       private Label staticLabelName;
@@ -465,11 +465,11 @@ namespace VpxClient.StoragePBM
       private void InitializeComponent()
       {
          ComponentResourceManager resources = new ComponentResourceManager(typeof(StorageProfileSummaryView));
-         mCapabilitiesPanel = new VpxClient.Common.Controls.SlidePanel();
+         mCapabilitiesPanel = new EvteTo.CustomControls.SlidePanel();
          mCapabilitiesFlowLayoutContainer = new FlowLayoutPanel();
-         mCommandsPanel = new VpxClient.Common.Controls.SlidePanel();
+         mCommandsPanel = new EvteTo.CustomControls.SlidePanel();
          mCommandsList = new EvteTo.CustomControls.CommandList();
-         mGeneralPanel = new VpxClient.Common.Controls.SlidePanel();
+         mGeneralPanel = new EvteTo.CustomControls.SlidePanel();
          panel1 = new System.Windows.Forms.Panel();
          mNameLabel = new EvteTo.CustomControls.LabelEx();
          mDescriptionLabel = new EvteTo.CustomControls.LabelEx();

@@ -29,9 +29,9 @@ namespace VpxClient.StoragePBM
       private void InitializeComponent()
       {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StorageProfilesFolderSummaryView));
-         this.mCommandsPanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mCommandsPanel = new EvteTo.CustomControls.SlidePanel();
          this.mCommandsList = new EvteTo.CustomControls.CommandList();
-         this.mGeneralPanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mGeneralPanel = new EvteTo.CustomControls.SlidePanel();
          this.panel1 = new System.Windows.Forms.Panel();
          this.mTotalAssociatedVMsLabel = new System.Windows.Forms.Label();
          this.mTotalStorageProfilesLabel = new System.Windows.Forms.Label();
@@ -134,8 +134,8 @@ namespace VpxClient.StoragePBM
 
       #endregion
 
-      private VpxClient.Common.Controls.SlidePanel mGeneralPanel;
-      private VpxClient.Common.Controls.SlidePanel mCommandsPanel;
+      private EvteTo.CustomControls.SlidePanel mGeneralPanel;
+      private EvteTo.CustomControls.SlidePanel mCommandsPanel;
       private System.Windows.Forms.Panel panel1;
       private EvteTo.CustomControls.CommandList mCommandsList;
       private System.Windows.Forms.Label mTotalAssociatedVMsLabel;

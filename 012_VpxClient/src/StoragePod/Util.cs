@@ -281,7 +281,7 @@ namespace VpxClient.StoragePod
       {
          bool fullyConnected = true;
 
-         List<Vmomi.HostSystem> childHosts = VmomiSupport.Inventory.Utils.ChildrenOfType<Vmomi.HostSystem>(cluster);
+         IList<Vmomi.HostSystem> childHosts = VmomiSupport.Inventory.Utils.ChildrenOfType<Vmomi.HostSystem>(cluster);
          if (childHosts == null || childHosts.Count == 0)
          {
             fullyConnected = false;    //Empty cluster

@@ -9,6 +9,7 @@ using Vmomi;
 using Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using ColumnStyle = EvteTo.CustomControls.ColumnStyle;
 
 namespace VpxClient.Cluster.AddHostToClusterWizard
 {

@@ -12,6 +12,7 @@ using EvteTo.CustomControls;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using QuabeVia;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.Cluster.Migration
 {

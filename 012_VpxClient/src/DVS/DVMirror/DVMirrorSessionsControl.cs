@@ -13,6 +13,7 @@ using VpxClientCommon.Util;
 using Vmomi;
 using Vmomi.Dvs;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS.DVMirror {
    /// <summary>

@@ -201,7 +201,7 @@ namespace VpxClient.DVS.DVPortGroupWizard
       /// Raised when the spinner corrects typed input; empty text and out-of-range text get
       /// different messages, the latter quoting the current Minimum and Maximum.
       /// </summary>
-      private void mNumPorts_ValueAutocorrected(object sender, StringEventArgs e)
+      private void mNumPorts_ValueAutocorrected(object sender, EvteTo.CustomControls.StringEventArgs e)
       {
          string msg = String.Empty;
 

@@ -16,6 +16,7 @@ using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 using Vmomi.Vm;
 using Vmomi.Vm.Device;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS.DVSWizard
 {

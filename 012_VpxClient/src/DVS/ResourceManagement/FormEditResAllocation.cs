@@ -9,6 +9,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 using QuabeVia.Utils;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS.ResourceManagement
 {

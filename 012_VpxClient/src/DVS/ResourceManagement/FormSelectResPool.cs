@@ -4,6 +4,7 @@ using System.Windows.Forms;
 
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS.ResourceManagement
 {

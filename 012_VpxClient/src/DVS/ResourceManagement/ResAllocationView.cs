@@ -8,6 +8,7 @@ using VpxClientCommon.Util;
 using VpxClient.DVS.DVSWizard.Command;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS.ResourceManagement
 {

@@ -343,7 +343,7 @@ namespace VpxClient.DVS.ResourceManagement
          // NetworkResourcePoolKey value. Every other key is user defined.
          foreach (var enumValue in Enum.GetValues(typeof(HostDistributedVirtualSwitchManager.NetworkResourcePoolKey)))
          {
-            if (resourcePool.Key == TypeOps.ServerGivenEnumName(enumValue))
+            if (resourcePool.Key == TypeOps.ServerGivenEnumName((Enum)enumValue))
                return true;
          }
          return false;

@@ -9,6 +9,7 @@ using VpxClient.Common.Localization;
 using Vmomi.Scheduler;
 using VpxClient.Common.Util;
 using VmomiSupport;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.HostProfile.CreateHostProfileWizard
 {

@@ -10,6 +10,7 @@ using EvteTo.CustomControls;
 using VmomiSupport;
 using VpxClient.Common.Localization;
 using VpxClient.StoragePBM;
+using ColumnStyle = EvteTo.CustomControls.ColumnStyle;
 
 namespace VpxClient.StoragePBM.CreateStorageProfileWizard
 {

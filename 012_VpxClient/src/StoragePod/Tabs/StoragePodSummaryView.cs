@@ -13,6 +13,7 @@ using VpxClient.Common.Util;
 using static VpxClient.Common.UiCommands;
 using VpxClientCommon.Util;
 using VpxClient.Common.Controls;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.StoragePod.Tabs
 {
@@ -658,9 +659,9 @@ namespace VpxClient.StoragePod.Tabs
       {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StoragePodSummaryView));
          this.mLeftPlaceHolderTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-         this.mCommandsSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mCommandsSlidePanel = new EvteTo.CustomControls.SlidePanel();
          this.mCommandList = new EvteTo.CustomControls.CommandList();
-         this.mGeneralSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mGeneralSlidePanel = new EvteTo.CustomControls.SlidePanel();
          this.mGeneralTblLayout = new System.Windows.Forms.TableLayoutPanel();
          this.mStaticSnapshotsLabel = new System.Windows.Forms.Label();
          this.mValueSnapshotsLabel = new System.Windows.Forms.Label();
@@ -679,11 +680,11 @@ namespace VpxClient.StoragePod.Tabs
          this.mStaticTypeLabel = new System.Windows.Forms.Label();
          this.mValueTypeLabel = new System.Windows.Forms.Label();
          this.mRightPlaceHolderTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
-         this.mStorageProfilesSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mStorageProfilesSlidePanel = new EvteTo.CustomControls.SlidePanel();
          this.mStorageProfilesTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
          this.mStorageProfilesLinkLabel = new EvteTo.CustomControls.LinkLabelEx();
          this.mPodCapabilitiesControl = new VpxClient.StoragePBM.StorageCapabilies.DatastoreCapabilitiesControl();
-         this.mStorageDrsSlidePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mStorageDrsSlidePanel = new EvteTo.CustomControls.SlidePanel();
          this.mStorageDrsTableLayoutPanel = new System.Windows.Forms.TableLayoutPanel();
          this.mValueIoMetricsLabel = new System.Windows.Forms.Label();
          this.mStaticAutomationLevel = new System.Windows.Forms.Label();

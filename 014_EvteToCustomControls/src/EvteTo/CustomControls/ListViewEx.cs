@@ -632,14 +632,16 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Puts a check box cell with text in column col of item.
+      /// Puts a check box cell in column col of item; tag is the cell's own object (its text
+      /// when it is a string).
       /// </summary>
-      public CheckBoxObject AddCheckboxSubItem(ListViewItem item, string text, int col, CheckBoxState state)
+      public CheckBoxObject AddCheckboxSubItem(ListViewItem item, object tag, int col, CheckBoxState state)
       {
          CheckBoxObject obj = new CheckBoxObject();
          obj.CheckBoxState = state;
+         obj.Tag = tag;
          AttachObject(item, col, obj);
-         item.SubItems[col].Text = text ?? string.Empty;
+         item.SubItems[col].Text = tag as string ?? string.Empty;
          return obj;
       }
 

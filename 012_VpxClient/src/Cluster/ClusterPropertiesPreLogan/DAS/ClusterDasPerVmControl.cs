@@ -5,6 +5,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 using EvteTo.CustomControls;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DAS
 {

@@ -7,6 +7,7 @@ using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.General
 {

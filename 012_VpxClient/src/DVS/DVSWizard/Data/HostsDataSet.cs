@@ -4,6 +4,7 @@ namespace VpxClient.DVS.DVSWizard.Data {
    using VpxClientCommon.Util;
    using QuabeVia;
    using QuabeVia.Utils;
+   using Utils = QuabeVia.Utils;
    using VmomiSupport;
    using MetaTypes = VmomiSupport.MetaTypes;
 

@@ -3,6 +3,7 @@ using System.Windows.Forms.VisualStyles;
 
 namespace EvteTo.CustomControls.GridViewEx.Columns
 {
+   using CheckBoxState = System.Windows.Forms.VisualStyles.CheckBoxState;
    /// <summary>
    /// The check box in a column header is about to take NewState; a handler sets Cancel to keep
    /// the header as it is.

@@ -5,6 +5,7 @@ using System.Windows.Forms.VisualStyles;
 
 namespace EvteTo.CustomControls.GridViewEx.Columns
 {
+   using CheckBoxState = System.Windows.Forms.VisualStyles.CheckBoxState;
    /// <summary>
    /// A check box column whose header holds a check box too: clicking it raises
    /// HeaderCheckBoxStateChanging with the new state (checked or unchecked), and, unless a

@@ -1,0 +1,137 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Security;
+using System.Threading;
+using EvteTo.Vim.Client;
+using QuabeVia;
+using Vmomi;
+using VmomiSupport;
+using VpxClient.Cluster.ClusterProperties.DRS;
+using VpxClient.DVS.DVSWizard.Command;
+using Xunit;
+
+namespace VpxClient.Tests.Cluster
+{
+    /// <summary>
+    /// The cluster settings editor and the switch wizard's port group command, against the server
+    /// stand-in started as the README starts it: what they send reaches the stand-in's cluster and
+    /// switch, and comes back into the client's inventory.
+    /// </summary>
+    public class ClusterSwitchTests : IDisposable
+    {
+        readonly Process _standIn;
+        readonly VimClient _client;
+
+        public ClusterSwitchTests()
+        {
+            string dir = Path.GetDirectoryName(typeof(ClusterSwitchTests).Assembly.Location);
+            string exe = Path.GetFullPath(Path.Combine(dir, "../../../../stubs/ServerStandIn/bin",
+                Path.GetFileName(Path.GetDirectoryName(dir)), Path.GetFileName(dir), "ServerStandIn.exe"));
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) {
+                UseShellExecute = false, RedirectStandardOutput = true });
+            Assert.Contains("listening", _standIn.StandardOutput.ReadLine());
+
+            var specMap = new Dictionary<string, string> {
+                { "uri", "http://127.0.0.1:" + port + "/sdk" }, { "username", "admin" }, { "locale", "en_US" } };
+            _client = VimClient.CreateInstance();
+            _client.StartUp(specMap, new string[0], (message, args) => { });
+            _client.Service.InitializeTransport(_client.GetAnonymousLoginSpec(specMap));
+            SecureString password = new SecureString();
+            foreach (char c in "secret")
+            {
+                password.AppendChar(c);
+            }
+            SynchronizationContext saved = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                Assert.Equal(0, _client.Login(specMap, password));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(saved);
+            }
+        }
+
+        [Fact]
+        public void DrsSettingsChangedInTheEditorReachTheCluster()
+        {
+            var cluster = (ClusterComputeResource)_client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
+            var before = (Vmomi.Cluster.ConfigInfoEx)cluster.GetConfigurationEx();
+            Assert.False(before.DrsConfig.Enabled);
+
+            // Started as the new cluster wizard starts it, from a client-made config (one read
+            // from the server has no option array when the cluster has no DRS options).
+            var initial = Vmomi.Cluster.DrsConfigInfo.NewInstance();
+            initial.Enabled = false;
+            IClusterDrsEditorImpl editor = new IClusterDrsEditorImpl();
+            editor.Initialize(initial);
+            editor.EnableService.State = true;
+            editor.Automation.SetChoice((int)DrsAutomation.Level.PartiallyAutomated);
+            var spec = Vmomi.Cluster.ConfigSpecEx.NewInstance();
+            spec.DrsConfig = editor.BuildReconfigureSpec();
+
+            Task task = cluster.ReconfigureEx(spec, true);
+            Assert.Equal(TaskInfo.State.success, task.GetInfo().State_);
+            var after = (Vmomi.Cluster.ConfigInfoEx)cluster.GetConfigurationEx();
+            Assert.True(after.DrsConfig.Enabled);
+            Assert.Equal(Vmomi.Cluster.DrsConfigInfo.DrsBehavior.partiallyAutomated, after.DrsConfig.DefaultVmBehavior);
+            Assert.Equal(DrsAutomation.Level.PartiallyAutomated,
+                DrsAutomation.EnumFromDrsBehavior(after.DrsConfig.DefaultVmBehavior, after.DrsConfig.Enabled));
+        }
+
+        [Fact]
+        public void APortgroupAddedByTheSwitchCommandShowsInTheInventory()
+        {
+            InventoryData inventory = _client.Service.Inventory;
+            var dvs = (DistributedVirtualSwitch)_client.Service.ManagedObjects["DistributedVirtualSwitch:dvs-15"];
+            var added = new AutoResetEvent(false);
+            inventory.InventoryChangeListeners += (inv, nodes, removed) => added.Set();
+            var done = new ManualResetEvent(false);
+            DvsUpdateCommandResult result = DvsUpdateCommandResult.Error;
+
+            var spec = Vmomi.Dvs.DistributedVirtualPortgroup.ConfigSpec.NewInstance();
+            spec.Name = "Staging";
+            spec.Type = "earlyBinding";
+            spec.NumPorts = 16;
+            var specs = new Vmomi.Dvs.DistributedVirtualPortgroup.ConfigSpecArray();
+            specs.Append(spec);
+            var command = new DefaultPortgroupCreateCommand(specs);
+            command.Execute((sender, r, args) => { result = r; done.Set(); }, new DvsUpdateCommandArgs { Dvs = dvs });
+
+            Assert.True(done.WaitOne(20000));
+            Assert.Equal(DvsUpdateCommandResult.OK, result);
+            Func<Vmomi.Dvs.DistributedVirtualPortgroup> staging = () => inventory.Topology
+                .AllDescendentsOfType<Vmomi.Dvs.DistributedVirtualPortgroup>(inventory.Topology.Root)
+                .FirstOrDefault(pg => inventory.GetName(pg) == "Staging");
+            for (int i = 0; i < 10 && staging() == null; i++)
+            {
+                added.WaitOne(2000);
+            }
+            Assert.NotNull(staging());
+            Assert.Same(dvs, inventory.Topology.DvsOf(staging()));
+        }
+
+        public void Dispose()
+        {
+            if (_client != null && _client.Service != null)
+            {
+                _client.Service.Dispose();
+            }
+            if (!_standIn.HasExited)
+            {
+                _standIn.Kill();
+            }
+            _standIn.Dispose();
+        }
+    }
+}
