@@ -8,8 +8,8 @@ using Vmomi.View;
 using Vmomi.Vm;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClientCommon.Util;
 using Helper = VpxClient.Common.Util.Helper;
+using VpxClientCommon.Util;
 
 namespace VpxClient.Cluster {
    public partial class DrsResourceDistributionChartForm : System.Windows.Forms.Form {

@@ -6,9 +6,9 @@ using System.Windows.Forms;
 using QuabeVia;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
-using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS
 {

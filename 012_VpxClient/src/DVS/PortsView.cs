@@ -5,10 +5,10 @@ using System.ComponentModel;
 using VpxClientCommon.Util;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using VpxClient.HostConfig;
 using EvteTo.CustomControls;
-using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS
 {

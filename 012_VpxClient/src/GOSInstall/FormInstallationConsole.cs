@@ -7,22 +7,17 @@ using System.Threading;
 using VpxClient.VMRC;
 using VpxClient.Common;
 using Vmomi;
-using Vim25;
 using System.Collections;
 using QuabeVia.Utils;
-using Vmacore;
-using Vim.Host.Vm;
 using QuabeVia;
 using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.Vim.Ui.Framework.Undo;
 using Vmomi;
 using VpxClient.Common.Localization;
 using Vmomi;
 using VpxClientCommon.Util;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
-using Vim.Host.MultipathingInfo;
 using EvteTo.CustomControls;
 using VMDeviceConnector = VpxClient.Common.VMDeviceConnectionManager;
 
@@ -291,7 +286,7 @@ namespace VpxClient.GOSInstall
       private void mMksView_GrabEvent(EvteToRemoteConsoleTypeLib.VMRC_GrabState grabState)
       {
          // Any grab state other than GrabOn counts as ungrabbed.
-         bool currentlyGrabbed = (grabState == EvteToRemoteConsoleTypeLib.VMRC_GrabState.GrabOn);
+         bool currentlyGrabbed = (grabState == EvteToRemoteConsoleTypeLib.VMRC_GrabState.VMRC_GS_GRABBED);
          mCurrentlyGrabbed = currentlyGrabbed;
          mLblGrab.Text = currentlyGrabbed ? mGrabbedString : mUngrabbedString;
       }

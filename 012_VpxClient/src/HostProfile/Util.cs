@@ -544,7 +544,7 @@ namespace VpxClient.HostProfile
                   // removed here.
                   if (mAlreadyBeenDestroyed == true)
                   {
-                     mEventsCollector.Remove(VpxClientCommon.Util.AsyncError.SilentHandler);
+                     mEventsCollector.Remove(VpxClient.Common.Util.AsyncError.SilentHandler);
                   }
                   else
                   {
@@ -628,7 +628,7 @@ namespace VpxClient.HostProfile
                   mManagedEntity.Service.UpdatesManager.RemoveAssociatedFilters(new UpdatesHandler(this.OnEvents));
                   if (mEventsCollector != null)
                   {
-                     mEventsCollector.Remove(VpxClientCommon.Util.AsyncError.SilentHandler);
+                     mEventsCollector.Remove(VpxClient.Common.Util.AsyncError.SilentHandler);
                      mEventsCollector = null;
                   }
                }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using VmomiUtil = EvteTo.Vim.Util;
 
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
@@ -9,6 +8,7 @@ using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.ImageCustomization;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization {
 

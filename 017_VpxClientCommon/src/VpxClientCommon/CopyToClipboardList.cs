@@ -5,47 +5,35 @@ using EvteTo.CustomControls;
 namespace VpxClientCommon
 {
    /// <summary>
-   /// A list whose rows the user copies to the clipboard: Ctrl+C, or the Copy command of the context
-   /// menu (the selected rows, or all rows when none is selected).
+   /// A list whose rows the user copies to the clipboard: its menu offers Copy of the selected
+   /// rows (of all rows, on a click beside them), as does Ctrl+C.
    /// </summary>
    public class CopyToClipboardList : ListViewEx
    {
-      private readonly ContextMenuStrip mCopyMenu = new ContextMenuStrip();
-
       public CopyToClipboardList()
       {
          EnableClipboardCopying = true;
+         EnableContextMenu = true;
       }
 
       public override void DoContextMenu(ListViewItem item, Point pt)
       {
-         base.DoContextMenu(item, pt);
-         ShowCopyMenu(pt);
+         ShowCopyMenu(pt, false);
       }
 
       public override void DoDefaultContextMenu(Point pt)
       {
-         base.DoDefaultContextMenu(pt);
-         ShowCopyMenu(pt);
+         ShowCopyMenu(pt, true);
       }
 
-      private void ShowCopyMenu(Point pt)
+      private void ShowCopyMenu(Point pt, bool copyAll)
       {
-         if (EnableClipboardCopying && Items.Count > 0)
+         ContextMenuStrip menu = new ContextMenuStripEx();
+         AddClipboardContextMenu(menu, null, false, copyAll);
+         if (menu.Items.Count > 0)
          {
-            mCopyMenu.Items.Clear();
-            AddClipboardContextMenu(mCopyMenu, null, false, SelectedItems.Count == 0);
-            mCopyMenu.Show(this, pt);
+            menu.Show(this, pt);
          }
-      }
-
-      protected override void Dispose(bool disposing)
-      {
-         if (disposing)
-         {
-            mCopyMenu.Dispose();
-         }
-         base.Dispose(disposing);
       }
    }
 }

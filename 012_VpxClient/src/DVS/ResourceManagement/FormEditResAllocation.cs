@@ -7,9 +7,9 @@ using Vmomi.Dvs;
 using Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon.Util;
 using QuabeVia.Utils;
-using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.DVS.ResourceManagement
 {

@@ -8,8 +8,8 @@ using QuabeVia;
 using VpxClient.Common.Localization;
 using Vmomi.Scheduler;
 using VpxClient.Common.Util;
-using VmomiSupport;
 using Helper = VpxClient.Common.Util.Helper;
+using VmomiSupport;
 
 namespace VpxClient.HostProfile.CreateHostProfileWizard
 {

@@ -11,9 +11,9 @@ using VmomiMeta = VmomiSupport.MetaTypes.Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using static VpxClient.Common.UiCommands;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon.Util;
 using VpxClient.Common.Controls;
-using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.StoragePod.Tabs
 {

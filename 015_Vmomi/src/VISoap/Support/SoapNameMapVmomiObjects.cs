@@ -599,8 +599,8 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.Host.CacheConfigurationManager.CacheConfigurationSpec), "CacheConfigurationManagerCacheConfigurationSpec");
          map.AddTypeMap(typeof(global::Vmomi.Host.Capability), "HostCapability");
          map.AddTypeMap(typeof(global::Vmomi.Host.Capability.VmDirectPathGen2UnsupportedReason), "CapabilityVmDirectPathGen2UnsupportedReason");
-         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Mode), "Mode");
-         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Operation), "Operation");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Mode), "ConfigChangeMode");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange.Operation), "ConfigChangeOperation");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigInfo), "HostConfigInfo");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigManager), "ConfigManager");
          map.AddTypeMap(typeof(global::Vmomi.Host.ConfigSpec), "HostConfigSpec");
@@ -1126,7 +1126,21 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), "ImageLibraryManagerMediaInfo");
          map.AddTypeMap(typeof(global::Vmomi.ImageLibraryManager.MediaType), "ImageLibraryManagerMediaType");
          map.AddTypeMap(typeof(global::Vmomi.TaskReasonSystem), "TaskReasonSystem");
+         map.AddTypeMap(typeof(global::Vmomi.Dvs.HostDistributedVirtualSwitchManager), "HostDistributedVirtualSwitchManager");
+         map.AddTypeMap(typeof(global::Vmomi.Dvs.HostDistributedVirtualSwitchManager.NetworkResourcePoolKey), "HostDistributedVirtualSwitchManagerNetworkResourcePoolKey");
+         map.AddTypeMap(typeof(global::Vmomi.Cluster.HostRecommendation), "HostRecommendation");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.ProfileUpdateFailed), "ProfileUpdateFailed");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.ProfileUpdateFailed.UpdateFailure), "ProfileUpdateFailedUpdateFailure");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.HostConfigFailed), "HostConfigFailed");
+         map.AddTypeMap(typeof(global::Vmomi.Event.HostComplianceCheckedEvent), "HostComplianceCheckedEvent");
          map.AddTypeMap(typeof(global::Vmomi.Fault.ResourceInUse), "ResourceInUse");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ConfigChange), "ConfigChange");
+         map.AddTypeMap(typeof(global::Vmomi.Host.NetOffloadCapabilities), "NetOffloadCapabilities");
+         map.AddTypeMap(typeof(global::Vmomi.Host.FibreChannelTargetTransport), "FibreChannelTargetTransport");
+         map.AddTypeMap(typeof(global::Vmomi.Host.FibreChannelOverEthernetTargetTransport), "FibreChannelOverEthernetTargetTransport");
+         map.AddTypeMap(typeof(global::Vmomi.Host.ParallelScsiTargetTransport), "ParallelScsiTargetTransport");
+         map.AddTypeMap(typeof(global::Vmomi.Host.BlockAdapterTargetTransport), "BlockAdapterTargetTransport");
+         map.AddTypeMap(typeof(global::Vmomi.Fault.IscsiFaultVnicInUse), "IscsiFaultVnicInUse");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager), "LocalizationManager");
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
          map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
@@ -1135,6 +1149,14 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), "VirtualVMIROMOption");
          map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), "VirtualVMCIDevice");
          map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), "VirtualVMCIDeviceOption");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), "OvfManagerParseDescriptorParams");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), "OvfManagerParseDescriptorResult");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ValidateHostParams), "OvfManagerValidateHostParams");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.ValidateHostResult), "OvfManagerValidateHostResult");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), "OvfManagerCreateImportSpecResult");
+         map.AddTypeMap(typeof(global::Vmomi.OvfManager.OvfFile), "OvfManagerOvfFile");
+         map.AddTypeMap(typeof(global::Vmomi.VirtualMachineImportSpec), "VirtualMachineImportSpec");
+         map.AddTypeMap(typeof(global::Vmomi.VirtualAppImportSpec), "VirtualAppImportSpec");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");
@@ -1157,6 +1179,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ResourcePool.CreateVm", "CreateVm");
          map.AddMethod("Vmomi.ResourcePool.RegisterVm", "RegisterVm");
          map.AddMethod("Vmomi.ResourcePool.UpdateChildResourceConfiguration", "UpdateChildResourceConfiguration");
+         map.AddMethod("Vmomi.ResourcePool.ImportVApp", "ImportVApp");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPortKeys", "FetchPortKeys");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.FetchPorts", "FetchPorts");
          map.AddMethod("Vmomi.DistributedVirtualSwitch.RefreshPortState", "RefreshPortState");
@@ -1172,6 +1195,9 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Dvs.DistributedVirtualPortgroup.Reconfigure", "Reconfigure");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QuerySupportedSwitchSpec", "QuerySupportedSwitchSpec");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.CheckCompatibility", "CheckCompatibility");
+         map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForNewDvs", "QueryCompatibleHostForNewDvs");
+         map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForExistingDvs", "QueryCompatibleHostForExistingDvs");
+         map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QuerySwitchByUuid", "QueryDvsByUuid");
          map.AddMethod("Vmomi.Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec", "QueryDvsCompatibleHostSpec");
          map.AddMethod("Vmomi.Datastore.RefreshStorageInfo", "RefreshStorageInfo");
          map.AddMethod("Vmomi.Datastore.Refresh", "Refresh");
@@ -1181,6 +1207,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.StorageResourceManager.ApplyRecommendation", "ApplyRecommendation");
          map.AddMethod("Vmomi.StorageResourceManager.ApplyRecommendationToPod", "ApplyRecommendationToPod");
          map.AddMethod("Vmomi.StorageResourceManager.RefreshRecommendation", "RefreshRecommendation");
+         map.AddMethod("Vmomi.StorageResourceManager.RecommendDatastores", "RecommendDatastores");
          map.AddMethod("Vmomi.Profile.Profile.RetrieveDescription", "RetrieveDescription");
          map.AddMethod("Vmomi.Profile.Profile.AssociateEntities", "AssociateEntities");
          map.AddMethod("Vmomi.Profile.Profile.DissociateEntities", "DissociateEntities");
@@ -1230,6 +1257,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.SessionManager.Logout", "Logout");
          map.AddMethod("Vmomi.SessionManager.AcquireCloneTicket", "AcquireCloneTicket");
          map.AddMethod("Vmomi.SessionManager.Terminate", "Terminate");
+         map.AddMethod("Vmomi.SessionManager.UpdateMessage", "UpdateMessage");
          map.AddMethod("Vmomi.UserDirectory.RetrieveUserGroups", "RetrieveUserGroups");
          map.AddMethod("Vmomi.AuthorizationManager.RetrieveEntityPermissions", "RetrieveEntityPermissions");
          map.AddMethod("Vmomi.AuthorizationManager.SetEntityPermissions", "SetEntityPermissions");
@@ -1286,6 +1314,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.ExtensionManager.UnregisterExtension", "UnregisterExtension");
          map.AddMethod("Vmomi.ExtensionManager.QueryExtensionDataUsage", "QueryExtensionDataUsage");
          map.AddMethod("Vmomi.ExtensionManager.RegisterExtension", "RegisterExtension");
+         map.AddMethod("Vmomi.ExtensionManager.QueryManagedBy", "QueryManagedBy");
          map.AddMethod("Vmomi.LicenseManager.QuerySourceAvailability", "QuerySourceAvailability");
          map.AddMethod("Vmomi.LicenseManager.QueryUsage", "QueryUsage");
          map.AddMethod("Vmomi.LicenseManager.SetEdition", "SetEdition");
@@ -1298,6 +1327,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.LicenseManager.DecodeLicense", "DecodeLicense");
          map.AddMethod("Vmomi.LicenseManager.UpdateLabel", "UpdateLabel");
          map.AddMethod("Vmomi.LicenseManager.RemoveLabel", "RemoveLabel");
+         map.AddMethod("Vmomi.LicenseManager.UpdateLicense", "UpdateLicense");
          map.AddMethod("Vmomi.LicenseAssignmentManager.QueryAssignedLicenses", "QueryAssignedLicenses");
          map.AddMethod("Vmomi.LicenseAssignmentManager.UpdateAssignedLicense", "UpdateAssignedLicense");
          map.AddMethod("Vmomi.LicenseAssignmentManager.RemoveAssignedLicense", "RemoveAssignedLicense");
@@ -1328,6 +1358,10 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryConfigOption", "QueryConfigOption");
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryConfigTarget", "QueryConfigTarget");
          map.AddMethod("Vmomi.EnvironmentBrowser.QueryTargetCapabilities", "QueryTargetCapabilities");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckMigrate", "CheckMigrate");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckClone", "CheckClone");
+         map.AddMethod("Vmomi.Vm.Check.ProvisioningChecker.CheckRelocate", "CheckRelocate");
+         map.AddMethod("Vmomi.Vm.Check.CompatibilityChecker.CheckCompatibility", "CheckCompatibility");
          map.AddMethod("Vmomi.HostSystem.Disconnect", "Disconnect");
          map.AddMethod("Vmomi.HostSystem.DisableAdmin", "DisableAdmin");
          map.AddMethod("Vmomi.HostSystem.EnableAdmin", "EnableAdmin");
@@ -1412,6 +1446,7 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.Host.NetworkSystem.UpdateServiceConsoleVirtualNic", "UpdateServiceConsoleVirtualNic");
          map.AddMethod("Vmomi.Host.NetworkSystem.UpdateVirtualNic", "UpdateVirtualNic");
          map.AddMethod("Vmomi.Host.NetworkSystem.UpdateVirtualSwitch", "UpdateVirtualSwitch");
+         map.AddMethod("Vmomi.Host.NetworkSystem.UpdateDnsConfig", "UpdateDnsConfig");
          map.AddMethod("Vmomi.Host.PciPassthruSystem.Refresh", "Refresh");
          map.AddMethod("Vmomi.Host.PciPassthruSystem.UpdatePassthruConfig", "UpdatePassthruConfig");
          map.AddMethod("Vmomi.Host.PowerSystem.ConfigurePolicy", "ConfigurePolicy");
@@ -1505,9 +1540,13 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.VirtualApp.Suspend", "Suspend");
          map.AddMethod("Vmomi.VirtualApp.Unregister", "Unregister");
          map.AddMethod("Vmomi.VirtualApp.UpdateVAppConfig", "UpdateVAppConfig");
+         map.AddMethod("Vmomi.VirtualApp.ExportVApp", "ExportVApp");
          map.AddMethod("Vmomi.OvfManager.CreateDescriptor", "CreateDescriptor");
          map.AddMethod("Vmomi.OvfManager.ExportOvfToUrl", "ExportOvfToUrl");
          map.AddMethod("Vmomi.OvfManager.ImportOvfAtUrl", "ImportOvfAtUrl");
+         map.AddMethod("Vmomi.OvfManager.ParseDescriptor", "ParseDescriptor");
+         map.AddMethod("Vmomi.OvfManager.ValidateHost", "ValidateHost");
+         map.AddMethod("Vmomi.OvfManager.CreateImportSpec", "CreateImportSpec");
          map.AddMethod("Vmomi.HttpNfcLease.Abort", "Abort");
          map.AddMethod("Vmomi.HttpNfcLease.Complete", "Complete");
          map.AddMethod("Vmomi.HttpNfcLease.Progress", "Progress");

@@ -11,6 +11,9 @@ namespace Vmomi.Host {
       protected string mCanonicalName;
       protected string mDisplayName;
       protected global::Vmomi.Host.ScsiLun.Capabilities mCapabilities_;
+      protected string mVStorageSupport;
+      protected string mLunType;
+      protected global::QuabeVia.StringArray mOperationalState;
       [global::QuabeVia.FilteredAsAttribute("uuid")]
       public string Uuid {
          get { return this.mUuid; }
@@ -33,6 +36,24 @@ namespace Vmomi.Host {
       public global::Vmomi.Host.ScsiLun.Capabilities Capabilities_ {
          get { return this.mCapabilities_; }
          set { this.mCapabilities_ = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("vStorageSupport")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string VStorageSupport {
+         get { return this.mVStorageSupport; }
+         set { this.mVStorageSupport = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("lunType")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string LunType {
+         get { return this.mLunType; }
+         set { this.mLunType = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("operationalState")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::QuabeVia.StringArray OperationalState {
+         get { return this.mOperationalState; }
+         set { this.mOperationalState = value; }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]

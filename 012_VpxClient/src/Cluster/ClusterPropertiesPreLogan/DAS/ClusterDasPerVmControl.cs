@@ -3,9 +3,9 @@ using System.Collections.Specialized;
 using System.Windows.Forms;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon.Util;
 using EvteTo.CustomControls;
-using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DAS
 {

@@ -6,8 +6,8 @@ using System.Windows.Forms;
 using VpxClient.Common.ControlBinding;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using VpxClientCommon.Util;
 using Helper = VpxClient.Common.Util.Helper;
+using VpxClientCommon.Util;
 
 namespace VpxClient.Cluster.ClusterPropertiesPreLogan.General
 {

@@ -10,9 +10,7 @@ using Vmomi.Vm;
 using Vmomi.Vm.Device;
 using VpxClient.Common.Localization;
 using VpxClient.Common.ControlBinding;
-using VpxClient.Common.UI;
 using Vmomi;
-using VpxClientCommon.UI;
 
 namespace VpxClient.VMConfig.HWzInternals.FloppyDisk
 {

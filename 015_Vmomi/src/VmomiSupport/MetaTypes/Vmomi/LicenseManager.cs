@@ -15,6 +15,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName DecodeLicense = null;
       public static readonly global::QuabeVia.MethodName UpdateLabel = null;
       public static readonly global::QuabeVia.MethodName RemoveLabel = null;
+      public static readonly global::QuabeVia.MethodName UpdateLicense = null;
       public LicenseManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -37,6 +38,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          DecodeLicense = mnp["DecodeLicense", "DecodeLicense"];
          UpdateLabel = mnp["UpdateLabel", "UpdateLabel"];
          RemoveLabel = mnp["RemoveLabel", "RemoveLabel"];
+         UpdateLicense = mnp["UpdateLicense", "UpdateLicense"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.LicenseSource Source {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.LicenseSource(this._Provider, this._Path + this._Resolver + "source"); }
@@ -46,6 +48,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       }
       public global::VmomiSupport.MetaTypes.Vmomi.LicenseAssignmentManager LicenseAssignmentManager {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.LicenseAssignmentManager(this._Provider, this._Path + this._Resolver + "licenseAssignmentManager"); }
+      }
+      public global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.EvaluationInfo Evaluation {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.EvaluationInfo(this._Provider, this._Path + this._Resolver + "evaluation"); }
       }
       public class LicenseSource : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
          private static System.Type MirroredType = typeof(global::Vmomi.LicenseManager.LicenseSource);
@@ -305,6 +310,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          }
          public static global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.EvaluationInfo PropertyPath {
             get { return new global::VmomiSupport.MetaTypes.Vmomi.LicenseManager.EvaluationInfo(MirroredType, ""); }
+         }
+         public global::VmomiSupport.MetaTypes.Vmomi.KeyAnyValueArray Properties {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.KeyAnyValueArray(this._Provider, this._Path + this._Resolver + "properties"); }
          }
       }
       public class EvaluationInfoArray : global::VmomiSupport.PropertyContainer {
