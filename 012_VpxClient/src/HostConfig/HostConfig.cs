@@ -8,13 +8,13 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Services;
 using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Licensing;
 using VpxClientCommon;
 using VpxClientCommon.Util;
+using QuabeVia.Utils;
 
 namespace VpxClient.HostConfig
 {
@@ -1212,7 +1212,7 @@ namespace VpxClient.HostConfig
          {
             HostPropView hostPropView = this.Parent as HostPropView;
             VpxDebug.Assert(hostPropView != null, "The parent is not a host prop view!");
-            hostPropView.SetActiveView(HostPropView.ViewID.NoviceGuide);
+            hostPropView.SetActiveView(ViewID.NoviceGuide);
          }
       }
 
@@ -1227,8 +1227,8 @@ namespace VpxClient.HostConfig
       private void InitializeComponent()
       {
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(HostConfig));
-         this.mSoftwarePanel = new VpxClient.Common.Controls.SlidePanel();
-         this.mHardwarePanel = new VpxClient.Common.Controls.SlidePanel();
+         this.mSoftwarePanel = new EvteTo.CustomControls.SlidePanel();
+         this.mHardwarePanel = new EvteTo.CustomControls.SlidePanel();
          this.SuspendLayout();
          // 
          // mSoftwarePanel

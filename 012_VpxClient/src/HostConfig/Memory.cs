@@ -5,9 +5,9 @@ using System.Windows.Forms;
 
 using VirtualInfrastructure = global::QuabeVia;
 
-using VpxClient.Common.Placeholders;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
+using QuabeVia.Utils;
 
 namespace VpxClient.HostConfig
 {

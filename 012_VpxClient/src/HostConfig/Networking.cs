@@ -7,11 +7,11 @@ using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
 using VirtualInfrastructure = global::QuabeVia;
-using VpxClient.Common.Misc;
 using VpxClient.HostConfig.EthernetVSwitches;
 using VpxClient.DVS;
 using VpxClient.HostConfig.DVS;
 using VpxClient.HostConfig.iSCSIInitiators;
+using Util = VpxClient.DVS.Util;
 
 namespace VpxClient.HostConfig
 {

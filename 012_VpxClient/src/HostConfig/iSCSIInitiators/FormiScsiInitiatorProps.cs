@@ -13,7 +13,6 @@ using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClientCommon.Util;
-using VmomiSupport.Vdl;
 using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig.iSCSIInitiators

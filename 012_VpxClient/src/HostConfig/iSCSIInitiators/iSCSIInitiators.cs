@@ -56,7 +56,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
       public Vmomi.HostSystem Host {
          set {
             mHost = value;
-            QuabeVia.Util.InitNetworkingInfo(mHost,
+            Util.InitNetworkingInfo(mHost,
                out mNetworkInfo, out mNetCapabilities);
             SetControlLayout();
          }
@@ -139,9 +139,9 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
             bool bAddressTypeIpv6 = false;
             if (mNetworkInfo != null && mNetCapabilities != null) {
                EthernetVSwitches.Util.NetworkAddressType addressType =
-                  QuabeVia.Util.GetNetworkAddressType(miScsiHba, mNetworkInfo, mNetCapabilities);
-               bAddressTypeIpv4 = (addressType & EthernetVSwitches.Util.NetworkAddressType.IPv4) != EthernetVSwitches.Util.NetworkAddressType.NoAddressSet;
-               bAddressTypeIpv6 = (addressType & EthernetVSwitches.Util.NetworkAddressType.IPv6) != EthernetVSwitches.Util.NetworkAddressType.NoAddressSet;
+                  Util.GetNetworkAddressType(miScsiHba, mNetworkInfo, mNetCapabilities);
+               bAddressTypeIpv4 = (addressType & EthernetVSwitches.Util.NetworkAddressType.IPv4) != EthernetVSwitches.Util.NetworkAddressType.None;
+               bAddressTypeIpv6 = (addressType & EthernetVSwitches.Util.NetworkAddressType.IPv6) != EthernetVSwitches.Util.NetworkAddressType.None;
             }
 
             if (bAddressTypeIpv4 && !string.IsNullOrEmpty(miScsiHba.IpProperties.Address)) {
@@ -214,7 +214,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
          this.mLabelDevices = new System.Windows.Forms.Label();
          this.staticPaths = new System.Windows.Forms.Label();
          this.staticDevices = new System.Windows.Forms.Label();
-         this.mEditLinkButton = new VpxClient.HostConfig.iSCSIInitiators.LinkButton();
+         this.mEditLinkButton = new VpxClient.HostConfig.LinkButton();
          this.SuspendLayout();
          //
          // mTargetsLabel
