@@ -9,7 +9,6 @@ using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
-using EvteTo.Vim.Client.Common.Util;
 
 namespace VpxClient.DVS
 {

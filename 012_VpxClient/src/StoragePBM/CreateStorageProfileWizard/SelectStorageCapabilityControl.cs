@@ -6,11 +6,11 @@ using System.Drawing;
 using System.Windows.Forms;
 using QuabeVia;
 using QuabeVia.Utils;
-using VirtualInfrastructure2;
 using EvteTo.CustomControls;
 using VmomiSupport;
 using VpxClient.Common.Localization;
 using VpxClient.StoragePBM;
+using ColumnStyle = EvteTo.CustomControls.ColumnStyle;
 
 namespace VpxClient.StoragePBM.CreateStorageProfileWizard
 {

@@ -4,16 +4,12 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VpxClient.Cluster.Util;
-using VI.Utils.ProgramOps;
 using VpxClientCommon.Util;
 
 using EvteTo.CustomControls;
 
 using VpxClient.Common.ControlBinding;
-using VI.Utils;
 using VpxClientCommon;
-using VI.Utils.Win32;
 using VpxClient.Common.Util;
 using System.Collections.Specialized;
 
@@ -136,7 +132,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS {
                   selectedIndex = 0;
                }
                mListViewVmOptions.AddTextSubItem(item, priorities, selectedIndex, PRIORITY_COLUMN,
-                     (int)PerVmColumns.Priority);
+                     (int)PerVmColumnIndex.PRIORITY);
 
                // update isolation response
                string response = mVmEditor.GetIsolationResponse(index);
@@ -161,7 +157,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS {
                }
                TextObject isoResponseTxtObj = 
                   mListViewVmOptions.AddTextSubItem(item, priorities, selectedIndex, ISOLATION_COLUMN,
-                     (int)PerVmColumns.ISOResponse);
+                     (int)PerVmColumnIndex.ISOLATION);
                if (isPrimary) {
                   isoResponseTxtObj.Disabled = true;
                } else {
@@ -232,7 +228,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS {
                // VcKey turns the display label back into the server enum name that the editor
                // stores.
                string response = (string)DasResponseLookup.Response.VcKey(label);
-               UpdateSubItem(item, (int)PerVmColumns.ISOResponse, label);
+               UpdateSubItem(item, (int)PerVmColumnIndex.ISOLATION, label);
                mVmEditor.SetIsolationResponse(vmIndex, response);
             }
          } else if (tag == PRIORITY_COLUMN) {
@@ -252,7 +248,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS {
                // keeps its priority while the others change.
                if ( (!disableRestart || !IsFtVm(vmIndex)) ) {
                   string priority = (string)DasPrioritiesLookup.Priorities.VcKey(label);
-                  UpdateSubItem(item, (int)PerVmColumns.Priority, label);
+                  UpdateSubItem(item, (int)PerVmColumnIndex.PRIORITY, label);
                   mVmEditor.SetRestartPriority(vmIndex, priority);
                }
             }

@@ -12,7 +12,6 @@ using VpxClientCommon.Util;
 using VpxClient;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Logging;
 using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 
@@ -192,7 +191,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Groups
          contextMenu.Items.Add(menuRemove);
          AddClipboardContextMenu(contextMenu, null, true, false);
 
-         contextMenu.Show(this, Helper.PointToClient(this, pt));
+         contextMenu.Show(this, Common.Util.Helper.PointToClient(this, pt));
       }
 
 
