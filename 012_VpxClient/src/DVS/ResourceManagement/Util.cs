@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using VpxClient.Common.Localization;
 using QuabeVia.Utils;
 
-using VpxClient.CommonUtils;
 using static Vmomi.DistributedVirtualSwitch;
 using Vmomi.Dvs;
 using static Vmomi.SharesInfo;
@@ -344,7 +343,7 @@ namespace VpxClient.DVS.ResourceManagement
          // NetworkResourcePoolKey value. Every other key is user defined.
          foreach (var enumValue in Enum.GetValues(typeof(HostDistributedVirtualSwitchManager.NetworkResourcePoolKey)))
          {
-            if (resourcePool.Key == TypeOps.ServerGivenEnumName(enumValue))
+            if (resourcePool.Key == TypeOps.ServerGivenEnumName((Enum)enumValue))
                return true;
          }
          return false;

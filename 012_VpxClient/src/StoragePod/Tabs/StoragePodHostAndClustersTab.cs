@@ -11,8 +11,6 @@ using Res = VpxClient.Common.Localization.Resource;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
 using QuabeVia.Utils;
-using EvteTo.CustomControls.ListViewEx.Utils;
-using EvteTo.Vim.Client.Common.Util;
 using QuabeVia;
 
 namespace VpxClient.StoragePod.Tabs

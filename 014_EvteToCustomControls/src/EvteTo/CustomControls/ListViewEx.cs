@@ -583,10 +583,12 @@ namespace EvteTo.CustomControls
 
       /// <summary>
       /// Puts a drop-down cell in column col of item: it offers the entries of list and shows
-      /// entry selectedIndex (text when the list is empty).
+      /// entry selectedIndex (tag's text when the list is empty); tag is the cell's own object,
+      /// which editing passes on (CBSelectedChangedCommited's Tag).
       /// </summary>
-      public TextObject AddTextSubItem(ListViewItem item, StringCollection list, int selectedIndex, string text, int col)
+      public TextObject AddTextSubItem(ListViewItem item, StringCollection list, int selectedIndex, object tag, int col)
       {
+         string text = tag as string;
          TextObject obj = CreateTextObject(col, null);
          obj.TextList.Clear();
          if (list != null && list.Count > 0)
@@ -601,7 +603,7 @@ namespace EvteTo.CustomControls
          {
             obj.TextList.Add(text ?? string.Empty);
          }
-         obj.Tag = list;
+         obj.Tag = tag;
          return AttachObject(item, col, obj);
       }
 
@@ -679,14 +681,16 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Puts a check box cell with text in column col of item.
+      /// Puts a check box cell in column col of item; tag is the cell's own object (its text
+      /// when it is a string).
       /// </summary>
-      public CheckBoxObject AddCheckboxSubItem(ListViewItem item, string text, int col, CheckBoxState state)
+      public CheckBoxObject AddCheckboxSubItem(ListViewItem item, object tag, int col, CheckBoxState state)
       {
          CheckBoxObject obj = new CheckBoxObject();
          obj.CheckBoxState = state;
+         obj.Tag = tag;
          AttachObject(item, col, obj);
-         item.SubItems[col].Text = text ?? string.Empty;
+         item.SubItems[col].Text = tag as string ?? string.Empty;
          return obj;
       }
 
@@ -1461,6 +1465,32 @@ namespace EvteTo.CustomControls
          if (item != null && show != (GetCheckBoxState(item) != CheckBoxState.None))
          {
             StoreCheckBoxState(item, show ? CheckBoxState.Unchecked : CheckBoxState.None);
+         }
+      }
+
+      /// <summary>
+      /// Sets the check box in column col of item to state: the row's own check box (column 0) as
+      /// the three-argument form does, another column's cell directly.
+      /// </summary>
+      public void SetCheckBoxState(ListViewItem item, CheckBoxState state, bool propagate, int col)
+      {
+         if (col == 0)
+         {
+            SetCheckBoxState(item, state, propagate);
+            return;
+         }
+         ObjectEx obj = item == null ? null : GetObject(item, col);
+         if (obj is TextObject)
+         {
+            ((TextObject)obj).CheckBoxState = state;
+         }
+         else if (obj is CheckBoxObject)
+         {
+            ((CheckBoxObject)obj).CheckBoxState = state;
+         }
+         if (obj != null)
+         {
+            obj.Invalidate();
          }
       }
 
@@ -3057,6 +3087,28 @@ namespace EvteTo.CustomControls
       public bool Filtered
       {
          get { return mUnfiltered != null; }
+         set
+         {
+            if (value && mUnfiltered == null)
+            {
+               ApplyFilter();
+            }
+            else if (!value && mUnfiltered != null)
+            {
+               // Shows the rows the list had when filtering began.
+               BeginUpdate();
+               try
+               {
+                  Items.Clear();
+                  Items.AddRange(mUnfiltered.ToArray());
+               }
+               finally
+               {
+                  EndUpdate();
+               }
+               mUnfiltered = null;
+            }
+         }
       }
 
       protected override void OnParentChanged(EventArgs e)

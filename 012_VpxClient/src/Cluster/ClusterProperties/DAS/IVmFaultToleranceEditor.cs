@@ -4,7 +4,6 @@ using QuabeVia;
 
 using Vmomi;
 
-using VpxClient.Cluster.ClusterProperties.VMConfig.VMCmpLists;
 using Vmomi.Cluster;
 
 namespace VpxClient.Cluster.ClusterProperties.DAS
@@ -17,5 +16,6 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       bool IsSecondaryVm(VirtualMachine vm);
       bool IsPrimaryVm(VirtualMachine vm);
       bool IsFtVm(VirtualMachine vm);
+      void Initialize(VirtualMachineArray vmArray);
    }
 }

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using VpxClient.Cluster.ClusterEditing;
 using VpxClient.Cluster.ClusterProperties.DAS;
 using VpxClient.Cluster.ClusterProperties.DRS;
 using VpxClient.Cluster.ClusterProperties.DRS.Groups;
@@ -427,7 +426,7 @@ namespace VpxClient.Cluster.ClusterProperties.General
             Vpx.ResourcePool rp = cluster.Service.Inventory.ResourcePoolFor[cluster];
             if (rp != null)
             {
-                QuabeVia.Utils.Set<Vpx.VirtualApp> applList = rp.Service.Inventory.Topology.AllDescendentsOfType<Vpx.VirtualApp>(rp);
+                IList<Vpx.VirtualApp> applList = rp.Service.Inventory.Topology.AllDescendentsOfType<Vpx.VirtualApp>(rp);
                 if (applList.Count > 0)
                 {
                     string msg = Resource.GetString("General.IClusterEditorImpl.DisableDRSWithVApp");

@@ -5,16 +5,14 @@ using static Vmomi.Host.IscsiManager;
 using Vmomi.Host;
 using Vmomi.Dvs;
 using VpxClientCommon.Util;
-using VpxClientCommon.DataAccess;
 using VpxClient.DVS.DVSWizard.Data;
-using VpxClient.DVS.DVSWizard.UI;
-using VpxClient.DVS.ConfigSpecMapper;
 using VpxClient.HostConfig.iSCSIInitiators.IscsiMigration;
 
 using Message = VpxClient.HostConfig.iSCSIInitiators.IscsiMigration.Message;
 
 namespace VpxClient.DVS.DVSWizard.Engine
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
    /// <summary>
    /// Collects storage-binding dependencies for the vnics that one host migrates into the
    /// distributed switch. It then turns them, together with pnic-only migrations and the host's own

@@ -5,14 +5,11 @@ using Vmomi.Host;
 using Vmomi.Dvs;
 
 using VpxClient.DVS.DVSWizard.Data;
-using VpxClient.DVS.DVSWizard.UI.ManageHosts;
-using VpxClient.DVS.DVSWizard.Commands;
-using VpxClient.DVS.Utils;
-using VpxClient.DVS.ConfigSpecMapper;
 using QuabeVia.Utils;
 
 namespace VpxClient.DVS.DVSWizard.Engine
 {
+   using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;
    /// <summary>
    /// Turns the manage-hosts wizard state into one network reconfiguration command per host that
    /// needs one, followed by the virtual machine migration commands.
