@@ -1,0 +1,25 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace VmomiSupport.MetaTypes.Vmomi.Fault {
+   public class OvfInvalidPackage : global::VmomiSupport.MetaTypes.Vmomi.Fault.OvfFault {
+      private static System.Type MirroredType = typeof(global::Vmomi.Fault.OvfInvalidPackage);
+      public OvfInvalidPackage(System.Type pt, string pp) : base(pt, pp) {
+      }
+      protected override System.Type GetMyType() {
+         return MirroredType;
+      }
+      public static global::VmomiSupport.MetaTypes.Vmomi.Fault.OvfInvalidPackage PropertyPath {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.Fault.OvfInvalidPackage(MirroredType, ""); }
+      }
+      public global::QuabeVia.PropertyPath LineNumber {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "lineNumber", typeof(int)); }
+      }
+   }
+   public class OvfInvalidPackageArray : global::VmomiSupport.PropertyContainer {
+      public OvfInvalidPackageArray(System.Type pt, string pp) : base(pt, pp) {
+      }
+      public global::QuabeVia.PropertyPath Length {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+      }
+   }
+}
