@@ -20,7 +20,8 @@ namespace VpxClient.Admin
       Progress,
       Complete,
       Failed,
-      Timeout
+      Timeout,
+      Skip
    }
 
    /// <summary>

@@ -21,7 +21,8 @@ namespace VpxClient.Admin.SystemLogs
       Progress,
       Complete,
       Failed,
-      Timeout
+      Timeout,
+      Verified
    }
 
    /// <summary>

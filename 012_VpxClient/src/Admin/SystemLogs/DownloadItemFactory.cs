@@ -116,7 +116,7 @@ namespace VpxClient.Admin.SystemLogs
                {
                   // Items that are not Pending are added here and skip the URL, target and timeout
                   // setup below.
-                  item.DownloadStatus = (e is VmData) ? EnumDownloadStatus.VmDownload : EnumDownloadStatus.Waiting;
+                  item.DownloadStatus = (e is VmData) ? EnumDownloadStatus.Verified : EnumDownloadStatus.Waiting;
                   downloadItems.Add(item);
                }
                if (item.DownloadStatus == EnumDownloadStatus.Pending)
