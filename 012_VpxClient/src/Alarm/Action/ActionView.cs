@@ -17,6 +17,7 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.Alarm.Action
 {
