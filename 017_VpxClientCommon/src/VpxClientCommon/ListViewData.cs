@@ -1501,6 +1501,116 @@ namespace VpxClientCommon
 
       #endregion
 
+      #region Export
+
+      /// <summary>
+      /// Exports the rows (of the shown columns) to a file the user picks.
+      /// </summary>
+      public override void OnExportList()
+      {
+         int preparedCount = 0;
+         ArrayList data = GetExportList(ref preparedCount);
+         ExportList(data, preparedCount, string.Empty);
+      }
+
+      /// <summary>
+      /// Asks for a file and writes the list's data to it (see the overload with a file name);
+      /// a failure is shown.
+      /// </summary>
+      public static void ExportList(ArrayList data, int preparedCount, string title)
+      {
+         using (SaveFileDialog dlg = new SaveFileDialog())
+         {
+            dlg.Filter = "HTML (*.html)|*.html|Excel (*.xls)|*.xls|CSV (*.csv)|*.csv|XML (*.xml)|*.xml|Text (*.txt)|*.txt";
+            dlg.DefaultExt = "html";
+            dlg.AddExtension = true;
+            dlg.OverwritePrompt = true;
+            if (dlg.ShowDialog(Form.ActiveForm) != DialogResult.OK)
+            {
+               return;
+            }
+            try
+            {
+               ExportList(data, preparedCount, title, dlg.FileName);
+            }
+            catch (Exception e)
+            {
+               Util.Dialogs.ShowException(e);
+            }
+         }
+      }
+
+      /// <summary>
+      /// Writes the list's data (the column headers first, as GetExportList gives them, then
+      /// preparedCount rows) to the file, in the format its extension names: an HTML page (with
+      /// title as its banner) or Excel sheet with a header row, CSV, XML (an element a row) or
+      /// text in columns as wide as their longest text.
+      /// </summary>
+      public static void ExportList(ArrayList data, int preparedCount, string title, string fileName)
+      {
+         string[] headers = data.Count > 0 ? (string[])data[0] : new string[0];
+         int columns = headers.Length;
+         HtmlFile.HtmlBanner banner = string.IsNullOrEmpty(title) ? null : new HtmlFile.HtmlBanner(title, "black", "+1", "left");
+         FormatedFile file;
+         bool sequential = false;
+         switch (System.IO.Path.GetExtension(fileName).TrimStart('.').ToLowerInvariant())
+         {
+            case "html":
+            case "htm":
+               file = new HtmlFile(fileName, columns, true, banner);
+               sequential = true;
+               break;
+            case "xls":
+               file = new ExcelFile(fileName, columns, true, banner);
+               sequential = true;
+               break;
+            case "csv":
+               file = new CsvFile(fileName, columns);
+               break;
+            case "xml":
+               ListDictionary attrs = new ListDictionary();
+               attrs.Add("rootName", "list");
+               attrs.Add("tagName", "item");
+               file = new XmlFile(fileName, columns, attrs);
+               break;
+            default:
+               file = new TextFile(fileName, columns);
+               break;
+         }
+         int rows = Math.Min(preparedCount, data.Count - 1);
+         int[] widths = new int[columns];
+         for (int r = 0; r <= rows; r++)
+         {
+            string[] row = (string[])data[r];
+            for (int c = 0; c < columns && c < row.Length; c++)
+            {
+               widths[c] = Math.Max(widths[c], (row[c] ?? string.Empty).Length + 2);
+            }
+         }
+         for (int c = 0; c < columns; c++)
+         {
+            if (sequential)
+            {
+               file.AddSequentialHeader(headers[c]);
+            }
+            else
+            {
+               file.Add(headers[c], widths[c]);
+            }
+         }
+         for (int r = 1; r <= rows; r++)
+         {
+            string[] row = (string[])data[r];
+            for (int c = 0; c < columns; c++)
+            {
+               file.Add(c < row.Length ? row[c] : string.Empty, widths[c]);
+            }
+         }
+         file.SaveFile();
+      }
+
+      #endregion
+
       protected override void Dispose(bool disposing)
       {
          if (disposing)

@@ -698,6 +698,51 @@ namespace VpxClientCommon.Util
 
       #endregion
 
+      #region Server
+
+      /// <summary>
+      /// Whether the service is a management server licensed with a small-business (essentials)
+      /// edition: its own licence assignment names such an edition. A single host, a server whose
+      /// licences cannot be read, or one without such a licence is not.
+      /// </summary>
+      public static bool IsSmbInstaceService(Service service)
+      {
+         if (service == null || service.ServiceInstanceContent == null || service.ServiceInstanceContent.LicenseManager == null
+             || service.ServiceInstanceContent.About == null || service.Inventory == null || service.Inventory.IsSingleHost)
+         {
+            return false;
+         }
+         try
+         {
+            Vmomi.LicenseAssignmentManager manager = service.ServiceInstanceContent.LicenseManager.GetLicenseAssignmentManager();
+            if (manager == null)
+            {
+               return false;
+            }
+            Vmomi.LicenseAssignmentManager.LicenseAssignmentArray assigned =
+               manager.QueryAssignedLicenses(service.ServiceInstanceContent.About.InstanceUuid);
+            if (assigned == null)
+            {
+               return false;
+            }
+            foreach (Vmomi.LicenseAssignmentManager.LicenseAssignment a in assigned)
+            {
+               string edition = a.AssignedLicense == null ? null : a.AssignedLicense.EditionKey;
+               if (edition != null && edition.IndexOf("essentials", StringComparison.OrdinalIgnoreCase) >= 0)
+               {
+                  return true;
+               }
+            }
+         }
+         catch (Exception e)
+         {
+            Log.Trace(e);
+         }
+         return false;
+      }
+
+      #endregion
+
       #region Views
 
       /// <summary>
