@@ -11,6 +11,7 @@ using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon.Util;
 
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Admin
 {

@@ -17,6 +17,7 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Alarm.Action
 {

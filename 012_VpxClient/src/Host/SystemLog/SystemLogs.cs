@@ -3,14 +3,12 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using QuabeVia;
 using QuabeVia.Utils;
-using EvteTo.Vim.Ui.Data;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Admin;
 using VpxClient.Common;
-using VpxClient.Common.Services;
 using VpxClientCommon;
-using VpxClientCommon.Data;
 using VpxClientCommon.Util;
+using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.Host.SystemLog
 {

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using VpxClientCommon.DatastoreList;
+using static VpxClientCommon.DatastoreList;
 using Vmomi;
 using Vmomi.Core;
 using Vmomi.Host;
@@ -16,6 +16,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {

@@ -3,14 +3,13 @@ using System.Drawing;
 using System.Windows.Forms;
 using Vmomi.Fault;
 using EvteTo.Vim;
-using VpxClient.Common.Forms;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {
     /// <summary>
     /// Summary description for FormNFS.
     /// </summary>
-    public class FormNFS : VpxClient.Common.Forms.FormPropertiesBase
+    public class FormNFS : VpxClient.HostConfig.FormPropertiesBase
     {
         private System.Windows.Forms.GroupBox PropertiesGroupBox;
         private System.Windows.Forms.Label staticServer;

@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using SimpleObject = VirtualInfrastructure.SimpleObject;
-using DisplayInfo = VpxClient.Common.DisplayInfo;
 
 using IPv4Settings = VpxClient.HostConfig.EthernetVSwitches.VNicIPv4SettingsEdit;
 using IPv6Settings = VpxClient.HostConfig.EthernetVSwitches.VNicIPv6SettingsEdit;
@@ -11,7 +9,6 @@ using PortGroupType = VpxClient.HostConfig.EthernetVSwitches.Util.PortGroupType;
 
 using VpxClient.Common.Localization;
 using VpxClient.HostConfig.EthernetVSwitches;
-using VpxClient.HostConfig.TcpipGateway.DefaultGateway;
 using Host = VpxClient.Common.Util.Helper;
 
 
