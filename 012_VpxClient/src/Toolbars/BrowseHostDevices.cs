@@ -53,7 +53,7 @@ namespace VpxClient.Toolbars
         {
             mComboDevices.Items.Clear();
 
-            if (mType == DeviceType.FD)
+            if (mType == DeviceType.FLOPPY)
             {
                 foreach (Vmomi.Vm.FloppyInfo info in mTarget.Floppy)
                 {

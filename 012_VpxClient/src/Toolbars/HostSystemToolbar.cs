@@ -2,6 +2,7 @@
 using System.Windows.Forms;
 using System.ComponentModel;
 using EvteTo.CustomControls;
+using VpxClientCommon.Toolbars;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
 using VpxClient.Common;

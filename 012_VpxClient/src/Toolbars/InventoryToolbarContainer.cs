@@ -119,8 +119,8 @@ namespace VpxClient.Toolbars
             foreach (ManagedObject o in selectedMOs)
             {
                 Types mot = VpxClientCommon.Util.Inventory.GetTypeUsingLocalInfo(o);
-                if (mot == Types.EsxHost)
-                    mot = Types.ComputeResource; // single EsxHost can be wrapped in special namespace vm group
+                if (mot == Types.HostSystem)
+                    mot = Types.StandAloneComputeResource; // single EsxHost can be wrapped in special namespace vm group
                 ManagedObjectArray moa;
                 typeSortedMOs.TryGetValue(mot, out moa);
                 if (moa == null)

@@ -7,6 +7,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using QuabeVia;
 using EvteTo.CustomControls;
+using VpxClientCommon.Toolbars;
 using EvteTo.Vim.Ui.Framework;
 using VmomiSupport;
 using Vmomi;

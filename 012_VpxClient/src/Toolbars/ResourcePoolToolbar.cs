@@ -1,12 +1,12 @@
 namespace VpxClient.Toolbars
 {
     using Vmomi = Vmomi;
-    using VmomiSupport = VmomiSupport;
+    using VmomiSupport;
     using System;
     using System.Windows.Forms;
     using System.ComponentModel;
     using EvteTo.Vim;
-    using VpxClientCommon = global::VpxClient.Common;
+    using VpxClientCommon.Toolbars;
     using EvteTo.CustomControls;
     using EvteTo.Vim.Ui.Framework;
 
@@ -218,7 +218,7 @@ namespace VpxClient.Toolbars
                 if (!Helper.ShowNewVAppCommandInResPool(mManagedObject))
                 {
                     button.State = EvteTo.CustomControls.ButtonState.Disabled;
-                    if (!Helper.CheckPrivilegeOnEntity(mManagedObject as ManagedEntity, PrivilegeIds.VApp.Create))
+                    if (!Helper.CheckPrivilegeOnEntity(mManagedObject as Vmomi.ManagedEntity, PrivilegeIds.VApp.Create))
                     {
                         Helper.SetNoPrivilegeTooltip(this, button);
                     }

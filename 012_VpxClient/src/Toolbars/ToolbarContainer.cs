@@ -2,7 +2,6 @@ namespace VpxClient.Toolbars
 {
    using System.Windows.Forms;
    using QuabeVia.Utils;
-   using VpxClientCommon = global::VpxClient.Common;
    using global::VpxClient.Common.Localization;
    using static global::VpxClient.Common.UiCommands;
    using global::VpxClient.Common.Util;

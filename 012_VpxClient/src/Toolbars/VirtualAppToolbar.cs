@@ -12,6 +12,7 @@ namespace VpxClient.Toolbars
     using static global::VpxClient.Common.UiCommands;
     using QuabeVia;
     using QuabeVia.Utils;
+    using VmomiSupport;
     using EvteTo.VIClient.Plugins2;
 
     /// <seealso cref="VpxClient.Toolbars.ResourcePoolToolbar "/>

@@ -4,6 +4,7 @@ namespace VpxClient.Toolbars
     using System.Windows.Forms;
     using System.ComponentModel;
     using EvteTo.CustomControls;
+    using VpxClientCommon.Toolbars;
     using EvteTo.Vim;
     using VmomiSupport = VmomiSupport;
     using Vmomi = Vmomi;

@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using QuabeVia;
 using QuabeVia.Utils;
 using EvteTo.CustomControls;
+using VpxClientCommon.Toolbars;
 using EvteTo.Vim.Ui.Framework;
 using VmomiSupport;
 using VpxClient.Common;
@@ -21,6 +22,7 @@ using VWVirtualMachine = Vmomi.VirtualMachine;
 using VirtualMachineUiCommands = VpxClient.Common.UiCommands.VirtualMachine;
 using ButtonState = EvteTo.CustomControls.ButtonState;
 using Localization = VpxClient.Common.Localization;
+using Inventory = VmomiSupport.Inventory;
 
 namespace VpxClient.Toolbars
 {
@@ -183,7 +185,7 @@ namespace VpxClient.Toolbars
       public override void OnFirstVimContext()
       {
          // Add to component manager as disposable object
-         VimComponentManagerImpl.Instance.AddComponent(string.Empty, this);
+         VimComponentManagerImpl.Instance.AddComponent(string.Empty, this, null);
          base.OnFirstVimContext();
       }
       #endregion FSD Setup
@@ -1911,7 +1913,7 @@ namespace VpxClient.Toolbars
                VmrcClientDeviceDetails clientDetails = usbDev.ClientDeviceDetails;
                // A USB device already claimed elsewhere is shown greyed out, with a hint naming
                // the VM or saying another client holds it.
-               if (clientDetails != null && clientDetails.State == EvteToRemoteConsoleTypeLib.VMRC_DeviceState.VMRCDS_DISCONNECTED)
+               if (clientDetails != null && clientDetails.State == EvteToRemoteConsoleTypeLib.VMRC_DeviceState.VMRC_DS_DISCONNECTED)
                {
                   VWVirtualMachine connectedVm = VMDeviceConnectionManager.Instance.GetVmDeviceIsConnectedTo(usbDev.Key);
                   string connectHint = string.Empty;

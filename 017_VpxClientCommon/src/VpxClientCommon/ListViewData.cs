@@ -82,6 +82,11 @@ namespace VpxClientCommon
       public ViewID ViewID { get; set; }
       public ViewType ViewType { get; set; }
 
+      /// <summary>
+      /// A list draws no separator; kept for the views it stands among.
+      /// </summary>
+      public bool RightSeparator { get; set; }
+
       public virtual void Init(Form main, Control parent, long styleEx)
       {
          if (parent != null && Parent != parent)

@@ -184,6 +184,15 @@ namespace EvteTo.CustomControls
       /// <summary>
       /// Applies ButtonTextOptions to every button.
       /// </summary>
+      /// <summary>
+      /// Gives every button the text options options (as another toolbar has them).
+      /// </summary>
+      public void SetButtonsTextOptions(ButtonTextOptions options)
+      {
+         mButtonTextOptions = options;
+         SetButtonsTextOptions();
+      }
+
       public void SetButtonsTextOptions()
       {
          foreach (ButtonEx button in mButtons)

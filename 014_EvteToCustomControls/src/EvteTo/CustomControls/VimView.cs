@@ -13,6 +13,11 @@ namespace EvteTo.CustomControls
 
       ViewType ViewType { get; set; }
 
+      /// <summary>
+      /// A separator line is drawn at the view's right edge.
+      /// </summary>
+      bool RightSeparator { get; set; }
+
       void Init(Form main, Control parent, long styleEx);
 
       Control Selectable(bool ignoreCount);

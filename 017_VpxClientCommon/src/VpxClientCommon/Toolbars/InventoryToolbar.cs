@@ -19,6 +19,7 @@ namespace VpxClientCommon.Toolbars
          if (mNode != null)
          {
             mNode.DataChangeListeners -= OnNodeDataChanged;
+            mNode.NodeRemovalListeners -= OnNodeRemoved;
             mNode = null;
          }
          if (obj != null && obj.Service != null && obj.Service.Inventory != null)
@@ -27,6 +28,7 @@ namespace VpxClientCommon.Toolbars
             if (mNode != null)
             {
                mNode.DataChangeListeners += OnNodeDataChanged;
+               mNode.NodeRemovalListeners += OnNodeRemoved;
             }
          }
          base.SetObject(obj);
@@ -46,6 +48,32 @@ namespace VpxClientCommon.Toolbars
             }
             return;
          }
+         OnInventoryNodeChanged(node);
+      }
+
+      private void OnNodeRemoved(InventoryTreeNode node)
+      {
+         if (IsDisposed || IsDisposing)
+         {
+            return;
+         }
+         if (InvokeRequired)
+         {
+            if (IsHandleCreated)
+            {
+               BeginInvoke(new InventoryNodeChangeHandler(OnAssociatedNodeRemoved), node);
+            }
+            return;
+         }
+         OnAssociatedNodeRemoved(node);
+      }
+
+      /// <summary>
+      /// The entity's node left the inventory (the entity was removed): the buttons are updated
+      /// as for a change of the node.
+      /// </summary>
+      protected virtual void OnAssociatedNodeRemoved(InventoryTreeNode node)
+      {
          OnInventoryNodeChanged(node);
       }
 
@@ -81,6 +109,7 @@ namespace VpxClientCommon.Toolbars
          if (disposing && mNode != null)
          {
             mNode.DataChangeListeners -= OnNodeDataChanged;
+            mNode.NodeRemovalListeners -= OnNodeRemoved;
             mNode = null;
          }
          base.Dispose(disposing);
