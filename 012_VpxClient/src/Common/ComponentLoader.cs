@@ -5,7 +5,6 @@ namespace VpxClient.Common {
    using System.Windows.Forms;
    using System.Resources;
 
-   using VimClient;
    using QuabeVia;
 
    using EvteTo.Vim.Ui.Framework;

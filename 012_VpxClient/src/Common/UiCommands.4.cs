@@ -7,6 +7,7 @@ using System.Diagnostics;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Log = QuabeVia.Utils.Log;
 using Vmomi;
 using QuabeVia;
 using VpxClientCommon.Util;

@@ -56,7 +56,7 @@ namespace VpxClientCommon
       /// The folder of the datacenter the tree shows in its style: the hosts and clusters of the
       /// physical view, the virtual machines of the virtual view, the datastores or the networks.
       /// </summary>
-      public static Vmomi.Folder LookupChildFolderBasedOnTreeStyle(NavView navView, Vmomi.Datacenter datacenter)
+      public static Vmomi.Folder LookupChildFolderBasedOnTreeStyle(VimNavView navView, Vmomi.Datacenter datacenter)
       {
          DatacenterNode node = datacenter.Service.Inventory.GetNode(datacenter) as DatacenterNode;
          if (node == null)

@@ -131,9 +131,9 @@ namespace VpxClient.Common.UICommands
                {
                   // Disconnected hosts are reported before permission is checked, so a host gets
                   // exactly one skip reason.
-                  if (!Helper.IsHostConnected(h))
+                  if (!VpxClient.Common.Util.Helper.IsHostConnected(h))
                      skippedHosts.Add(new SkippedHostInfo(h, RescanFailureReason.HostDisconnected));
-                  else if (!Helper.CheckPrivilegeOnEntity(h, PrivilegeIds.Host.Config.Storage))
+                  else if (!VpxClient.Common.Util.Helper.CheckPrivilegeOnEntity(h, PrivilegeIds.Host.Config.Storage))
                      skippedHosts.Add(new SkippedHostInfo(h, RescanFailureReason.NoPermission));
                   else
                      rescannableHosts.Add(h);

@@ -980,11 +980,11 @@ namespace VpxClient.Common.Util
                         if ((mArray != null) && (mArray.Count > 0))
                         {
                             Vmomi.LocalizableMessageArray localizableMessageArray =
-                                VpxClientCommon.Localization.I18N.
+                                EvteTo.Vim.Client.Common.Localization.I18N.
                                     VMMessageToLocalizableMessage(mArray);
 
                             string[] messageArr
-                                = VpxClientCommon.Localization.I18N.
+                                = EvteTo.Vim.Client.Common.Localization.I18N.
                                     FlattenLocalizableMessageArray(
                                         localizableMessageArray, service.CatalogManager);
 
@@ -2530,7 +2530,7 @@ namespace VpxClient.Common.Util
         {
             if (vm != null)
             {
-                VmomiSupport.HostSystemNode thisVMHost = vm.Service.Inventory.HostFor[vm] as VmomiSupport.HostSystemNode ;
+                VmomiSupport.HostSystemNode thisVMHost = vm.Service.Inventory.GetNode(vm.Service.Inventory.HostFor[vm]) as VmomiSupport.HostSystemNode ;
 
                 if (thisVMHost != null)
                 {
