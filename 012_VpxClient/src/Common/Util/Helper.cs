@@ -2530,7 +2530,7 @@ namespace VpxClient.Common.Util
         {
             if (vm != null)
             {
-                VmomiSupport.HostSystemNode thisVMHost = vm.Service.Inventory.HostFor[vm] as VmomiSupport.HostSystemNode ;
+                VmomiSupport.HostSystemNode thisVMHost = vm.Service.Inventory.GetNode(vm.Service.Inventory.HostFor[vm]) as VmomiSupport.HostSystemNode ;
 
                 if (thisVMHost != null)
                 {
