@@ -598,6 +598,7 @@ namespace VpxClientCommon
          TreeNode node = e.Item as TreeNode;
          if (node != null && !mSelectionOnlyMode && NavViewUtils.ToManagedObject(node) != null)
          {
+            mTree.DragObjects.Add(NavViewUtils.ToManagedObject(node));
             mTree.DoDragDrop(node, DragDropEffects.Move);
          }
       }

@@ -1944,8 +1944,36 @@ namespace EvteTo.CustomControls
          }
       }
 
+      private bool mItemSelectionEnabled = true;
+
+      /// <summary>
+      /// Whether rows may be selected; a row selected while selection is off is deselected.
+      /// </summary>
+      public void EnableItemSelection(bool enable)
+      {
+         mItemSelectionEnabled = enable;
+         if (!enable)
+         {
+            SelectedItems.Clear();
+         }
+      }
+
+      /// <summary>
+      /// Whether item is a category row.
+      /// </summary>
+      public bool IsCategoryItem(ListViewItem item)
+      {
+         ItemInfo info = item != null ? item.Tag as ItemInfo : null;
+         return info != null && (info.Style & ItemStyle.Category) == ItemStyle.Category;
+      }
+
       protected override void OnItemSelectionChanged(ListViewItemSelectionChangedEventArgs e)
       {
+         if (!mItemSelectionEnabled && e.IsSelected)
+         {
+            e.Item.Selected = false;
+            return;
+         }
          base.OnItemSelectionChanged(e);
          if (mRestoringSelection)
          {
@@ -2229,6 +2257,14 @@ namespace EvteTo.CustomControls
       /// <summary>
       /// Closes the in-place editor; with commit its text goes through the end-of-edit checks.
       /// </summary>
+      /// <summary>
+      /// Ends an in-place edit still open, keeping the text typed.
+      /// </summary>
+      public void FinishPendingInlineEditing()
+      {
+         EndEditing(true);
+      }
+
       public void EndEditing(bool commit)
       {
          if (mEditor == null || mEnding)

@@ -355,6 +355,27 @@ namespace EvteTo.CustomControls
 
       #endregion
 
+      #region Drag and drop
+
+      private readonly System.Collections.ArrayList mDragObjects = new System.Collections.ArrayList();
+
+      /// <summary>
+      /// The objects being dragged: emptied when a drag starts, filled by the tree's owner (the
+      /// ItemDrag handler) with the objects the dragged nodes stand for.
+      /// </summary>
+      public System.Collections.ArrayList DragObjects
+      {
+         get { return mDragObjects; }
+      }
+
+      protected override void OnItemDrag(ItemDragEventArgs e)
+      {
+         mDragObjects.Clear();
+         base.OnItemDrag(e);
+      }
+
+      #endregion
+
       #region Context menu
 
       /// <summary>
@@ -362,6 +383,16 @@ namespace EvteTo.CustomControls
       /// </summary>
       protected virtual void DoContextMenu(TreeNode node, Point pt)
       {
+      }
+
+      private TreeNode mContextMenuNode;
+
+      /// <summary>
+      /// The node the last context menu was opened on (null when it opened on no node).
+      /// </summary>
+      public TreeNode ContextMenuNode
+      {
+         get { return mContextMenuNode; }
       }
 
       protected override void OnMouseUp(MouseEventArgs e)
@@ -376,6 +407,7 @@ namespace EvteTo.CustomControls
          {
             SelectedNode = node;
          }
+         mContextMenuNode = node;
          if (ShowingContextMenu != null)
          {
             ShowingContextMenu(this, new TreeContextMenuEventArgs(node, PointToScreen(e.Location)));
