@@ -98,6 +98,29 @@ namespace VpxClientCommon.Util
          return ShowException(info.Error);
       }
 
+      /// <summary>
+      /// Shows the caller's message over the message of the error (or of the task's fault), with
+      /// the icon info names.
+      /// </summary>
+      public static DialogResult ShowException(ErrorInfo info)
+      {
+         Exception error = info.Error;
+         if (error == null && info.TaskInfo != null)
+         {
+            error = info.TaskInfo.Error;
+         }
+         if (error != null)
+         {
+            Log.Trace(error);
+         }
+         string message = GetMessage(error);
+         if (!string.IsNullOrEmpty(info.ErrorMessage))
+         {
+            message = string.IsNullOrEmpty(message) ? info.ErrorMessage : info.ErrorMessage + Environment.NewLine + Environment.NewLine + message;
+         }
+         return Show(null, message, ErrorCaption, MessageBoxButtons.OK, info.Icon, MessageBoxDefaultButton.Button1);
+      }
+
       public static DialogResult ShowWarning(string message, string caption)
       {
          return ShowWarning(null, message, caption);
