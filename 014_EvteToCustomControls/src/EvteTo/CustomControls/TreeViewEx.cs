@@ -379,6 +379,27 @@ namespace EvteTo.CustomControls
 
       #endregion
 
+      #region Drag and drop
+
+      private readonly System.Collections.ArrayList mDragObjects = new System.Collections.ArrayList();
+
+      /// <summary>
+      /// The objects being dragged: emptied when a drag starts, filled by the tree's owner (the
+      /// ItemDrag handler) with the objects the dragged nodes stand for.
+      /// </summary>
+      public System.Collections.ArrayList DragObjects
+      {
+         get { return mDragObjects; }
+      }
+
+      protected override void OnItemDrag(ItemDragEventArgs e)
+      {
+         mDragObjects.Clear();
+         base.OnItemDrag(e);
+      }
+
+      #endregion
+
       #region Context menu
 
       /// <summary>
