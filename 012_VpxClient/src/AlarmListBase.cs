@@ -258,7 +258,7 @@ namespace VpxClient
         public override object GetItemID(object tag)
         {
             Vmomi.Alarm.AlarmState state = tag as Vmomi.Alarm.AlarmState;
-            base.VpxDebug.Assert(state != null);
+            VpxDebug.Assert(state != null);
             return state.Key;
         }
 
@@ -462,7 +462,7 @@ namespace VpxClient
                         bool isFullAssign = change.Name == change.Name.NestedProperty;
                         if (isFullAssign && (change.Val == null))
                         {
-                            base.VpxDebug.Assert(false, "Assign update is being sent on " + change.Name + " with Change.Val NULL");
+                            VpxDebug.Assert(false, "Assign update is being sent on " + change.Name + " with Change.Val NULL");
                             return;
                         }
                         QuabeVia.PropertyPath path = change.Name.NestedProperty;
@@ -504,7 +504,7 @@ namespace VpxClient
                     bool isItemFullAssign = change.Name == change.Name.NestedProperty;
                     if (isItemFullAssign && (change.Val == null))
                     {
-                        base.VpxDebug.Assert(false, "Assign update is being sent on " + change.Name + " with Change.Val NULL");
+                        VpxDebug.Assert(false, "Assign update is being sent on " + change.Name + " with Change.Val NULL");
                         return;
                     }
                     QuabeVia.PropertyPath itemPath = change.Name.NestedProperty;
@@ -517,7 +517,7 @@ namespace VpxClient
                 }
                 // Only rows whose details had loaded were ever added, so details are expected
                 // here.
-                base.VpxDebug.Assert((alarmData != null) && (alarmData.AlarmInfo != null), "having an item implies AlarmInfo shouldn't be null");
+                VpxDebug.Assert((alarmData != null) && (alarmData.AlarmInfo != null), "having an item implies AlarmInfo shouldn't be null");
                 this.UpdateItemData(item, alarmData.AlarmInfo, itemState);
                 base.UpdateItem(item, change);
             }

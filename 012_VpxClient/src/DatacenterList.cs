@@ -25,6 +25,13 @@ namespace VpxClient
    /// </summary>
    public class DatacenterList : ListViewData
    {
+      /// <summary>
+      /// The images of the name column: its one image is the datacenter's.
+      /// </summary>
+      private enum IconOrdinal {
+         DATACENTER = 0,
+      }
+
       // Names of the tags of the columns of list view.
       const string NAME_COLUMN_TAG = "name";
       const string HOSTS_COLUMN_TAG = "hosts";

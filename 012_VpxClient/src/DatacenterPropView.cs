@@ -7,6 +7,7 @@ using VpxClient.Performance;
 using VpxClient.Voe.IpPoolConfig;
 using VpxClientCommon;
 using VpxClient.Common;
+using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using EvteTo.CustomControls;
 using VpxClient.Search;
@@ -114,14 +115,14 @@ namespace VpxClient
             AddTabButton(
                Resource.GetString("DatacenterPropView.AddTab.TasksNEvents"),
                ViewID.TASKS_AND_EVENTS,
-               Helper.InitMultiViewConstructorArgs(typeof(TasksEventsView), (int)TasksEventsView.Tabs.EVENTS));
+               Helper.InitMultiViewConstructorArgs(typeof(TasksEventsView), (int)ViewID.Event));
 
             if (ReleaseFeatures.Alarms)
             {
                AddTabButton(
                   Resource.GetString("DatacenterPropView.AddTab.Alarms"),
                   ViewID.ALARMS,
-                  Helper.InitMultiViewConstructorArgs(typeof(AlarmsView), (int)AlarmsView.Tabs.DEFINITIONS));
+                  Helper.InitMultiViewConstructorArgs(typeof(AlarmsView), (int)ViewID.AlarmsDefinitions));
             }
          }
          AddTabButton(Resource.GetString("DatacenterPropView.AddTab.Permissions"), ViewID.PERMISSIONS, typeof(AclView));

@@ -9,6 +9,7 @@ using System.Text;
 
 using EvteTo.CustomControls;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common;
 
 using VpxClientCommon;

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using VpxClientCommon.Util;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using Vmomi.Event;
 using Vmomi;

@@ -13,6 +13,18 @@ using VmomiSupport;
 
 namespace VpxClient {
    public class EventList : VpxClientCommon.ListViewData {
+      /// <summary>
+      /// The columns of the list, in the order AddSubItems fills them.
+      /// </summary>
+      public enum EventColumnIndex {
+         Description = 0,
+         Type = 1,
+         Time = 2,
+         Task = 3,
+         Target = 4,
+         User = 5,
+      }
+
       // Defect 796308 - added primary and secondary vm
       private const string PRIMARY_VM = @"\p";
       private const string SECONDARY_VM = @"\s";

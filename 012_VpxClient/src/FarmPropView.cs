@@ -64,12 +64,12 @@ namespace VpxClient {
             base.AddTabButton(
                Common.Localization.Resource.GetString("FarmPropView.AddTab.TasksNEvents"),
                ViewID.PropViewTasksEventsTab,
-               Helper.InitMultiViewConstructorArgs(typeof(TasksEventsView), TasksEventsView.EVENT_ENABLED_IMAGE));
+               Helper.InitMultiViewConstructorArgs(typeof(TasksEventsView), 3));
             if (Common.ReleaseFeatures.Alarms) {
                base.AddTabButton(
                   Common.Localization.Resource.GetString("FarmPropView.AddTab.Alarms"),
                   ViewID.PropViewAlarmsTab, 
-                  Helper.InitMultiViewConstructorArgs(typeof(AlarmsView), AlarmsView.ENABLED_CNT_IMG_IDX));
+                  Helper.InitMultiViewConstructorArgs(typeof(AlarmsView), 3));
             }
          }
          base.AddTabButton(

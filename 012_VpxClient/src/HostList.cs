@@ -1479,8 +1479,8 @@ namespace VpxClient {
 
       protected override void DisableSubitemSelection() {
          bool custom = false;
-         for (int i = 0; i < m_columns.Count; i++) {
-            ColumnHeaderEx column = m_columns[i];
+         for (int i = 0; i < ColumnsEx.Count; i++) {
+            ColumnHeaderEx column = ColumnsEx[i];
             if (column.Custom) {
                custom = true;
                break;

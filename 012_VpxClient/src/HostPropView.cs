@@ -371,6 +371,26 @@ namespace VpxClient
          }
          return false;
       }
+      /// <summary>
+      /// Stops listening to the node of the host shown (the listeners RefreshManagedObjectRelatedData
+      /// added).
+      /// </summary>
+      private void UnsubscribeDataChanges()
+      {
+         Vmomi.HostSystem host = ManagedObject as Vmomi.HostSystem;
+         if (host == null || VIService == null || VIService.Inventory == null)
+         {
+            return;
+         }
+         HostSystemNode hostNode = VIService.Inventory.GetNode<HostSystemNode>(host);
+         if (hostNode != null)
+         {
+            hostNode.DataChangeListeners -= new InventoryNodeChangeHandler(OnHostNodeDataChanged);
+            hostNode.SummaryChangeListeners -= new PropertyChangeListener<HostSystemNode,
+                Vmomi.Host.Summary>(OnSummaryChange);
+         }
+      }
+
       private void OnHostNodeDataChanged(InventoryTreeNode node)
       {
          if (!(node is HostSystemNode))
@@ -437,7 +457,7 @@ namespace VpxClient
             return;
          }
 
-         Log.Trace("HostPropView: [Licensing] Get host license due to Licenses update.", Log.TraceType.LICENSING);
+         Log.Trace("HostPropView: [Licensing] Get host license due to Licenses update.", QuabeVia.Utils.Log.TraceType.LICENSING);
          Helper.GetHostLicenseText(
             nodeMgr.Summary,
             new NotifyHandler<string>(delegate(string licenseText)
@@ -548,7 +568,7 @@ namespace VpxClient
 
                   if (nodeMgr != null)
                   {
-                     Log.Trace("HostPropView: [Licensing] Get host license due to Licenses update.", Log.TraceType.LICENSING);
+                     Log.Trace("HostPropView: [Licensing] Get host license due to Licenses update.", QuabeVia.Utils.Log.TraceType.LICENSING);
                      Helper.GetHostLicenseText(
                         nodeMgr.Summary,
                         new NotifyHandler<string>(delegate(string licenseText)

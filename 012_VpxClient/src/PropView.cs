@@ -696,7 +696,7 @@ namespace VpxClient {
       private void OnSelectionChanged(Client.VimNavView sender) {
          TreeNode node = sender.SelectedNode;
          if (node == null) {
-            Log.Trace("VimNavView.SelectedNode is null", Log.TraceType.Info);
+            Log.Trace("VimNavView.SelectedNode is null", QuabeVia.Utils.Log.TraceType.Info);
             return;
          }
 

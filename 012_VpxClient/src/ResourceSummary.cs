@@ -12,6 +12,7 @@ using VpxClient.Common;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Statistics;
 using VpxClientCommon;
 using VpxClientCommon.Util;

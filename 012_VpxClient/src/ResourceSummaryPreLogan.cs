@@ -7,6 +7,7 @@ using Vim = Vmomi;
 using VpxClientCommon.Util;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Controls;
 
 using EvteTo.CustomControls;

@@ -13,6 +13,7 @@ using Vmomi.Option;
 using VmomiSupport;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.VM;
 using VpxClient.Common.Localization;
 using Localization = VpxClient.Common.Localization;

@@ -53,8 +53,8 @@ namespace VpxClient
             // it. For example, a label at X=5 with width 40 moves the buttons to X=55.
             this.ButtonsStartPosition = new System.Drawing.Point(viewLabel.Location.X + viewLabel.Size.Width + 10, ButtonsStartPosition.Y);
             // Tabs appear in the order they are added: Tasks, then Events.
-            this.AddTab(Resource.GetString("TasksEventsView.AddTab.Tasks"), m_statusTaskView, (ViewID)ViewIdentifier.StatusTask);
-            this.AddTab(Resource.GetString("TasksEventsView.AddTab.Events"), m_eventView, (ViewID)ViewIdentifier.Event);
+            this.AddTab(Resource.GetString("TasksEventsView.AddTab.Tasks"), m_statusTaskView, ViewID.Tasks);
+            this.AddTab(Resource.GetString("TasksEventsView.AddTab.Events"), m_eventView, ViewID.Event);
 
 
             // The link starts at the button position. Init moves it to the right edge once the
@@ -79,7 +79,7 @@ namespace VpxClient
         {
             if (Globals.TheApp.MainView != null)
             {
-                Globals.TheApp.MainView.SetActiveView((ViewID)ViewIdentifier.ScheduledTask);
+                Globals.TheApp.MainView.SetActiveView(ViewID.ScheduledTasks);
             }
         }
 
@@ -145,11 +145,11 @@ namespace VpxClient
 
             // Only the first ViewID of the button is checked. Buttons other than the two tabs get
             // only the base handling.
-            if (b.ViewIDs[0].ViewID == (ViewID)ViewIdentifier.StatusTask)
+            if (b.ViewIDs[0].ViewID == ViewID.Tasks)
             {            
                 ShowFilteringSeparator(m_statusTaskView);
             }
-            else if (b.ViewIDs[0].ViewID == (ViewID)ViewIdentifier.Event)
+            else if (b.ViewIDs[0].ViewID == ViewID.Event)
             {
                 ShowFilteringSeparator(m_eventView);
             }

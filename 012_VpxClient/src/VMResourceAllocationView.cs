@@ -7,6 +7,7 @@ using VpxClient.Statistics;
 using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using QuabeVia;
 using VmomiSupport;
 using static VpxClient.Common.UiCommands;

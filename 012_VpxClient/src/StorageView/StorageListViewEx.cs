@@ -9,6 +9,7 @@ using System.Collections.Specialized;
 using EvteTo.CustomControls;
 using VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
+using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;
 using VpxClient.Common;
 using VpxClientCommon;

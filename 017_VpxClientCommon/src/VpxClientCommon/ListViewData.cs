@@ -41,6 +41,11 @@ namespace VpxClientCommon
       protected bool m_hierarchyChanged;
 
       /// <summary>
+      /// Which of the client's lists this is ("schedule" for the scheduled tasks).
+      /// </summary>
+      protected string m_view = string.Empty;
+
+      /// <summary>
       /// The history collector whose latest page the list shows (CreateHistoryCollector).
       /// </summary>
       protected ManagedObject mHistoryCollector;
@@ -238,6 +243,14 @@ namespace VpxClientCommon
       }
 
       /// <summary>
+      /// The log of the view's connection; the application's own log before the view has one.
+      /// </summary>
+      protected Logger Log
+      {
+         get { return VIService != null ? VIService.Log : Logger.Unknown; }
+      }
+
+      /// <summary>
       /// The inventory type of the object listed.
       /// </summary>
       public Util.Inventory.Types ManagedOwnerType
@@ -379,6 +392,42 @@ namespace VpxClientCommon
       }
 
       /// <summary>
+      /// Properties of the objects of the first of ListedTypes that the view as a whole needs (for
+      /// totals over all rows, say), read besides PropertySpecs.
+      /// </summary>
+      protected virtual ReadOnlySet<PropertyPath> WholeViewPropertySet
+      {
+         get { return new ImmutableSet<PropertyPath>(new List<PropertyPath>()); }
+      }
+
+      private PropertyCollector.PropertySpecArray WithWholeViewProperties(PropertyCollector.PropertySpecArray specs)
+      {
+         ReadOnlySet<PropertyPath> whole = WholeViewPropertySet;
+         if (whole == null || whole.Count == 0 || mListedTypes == null || mListedTypes.Length == 0)
+         {
+            return specs;
+         }
+         foreach (PropertyCollector.PropertySpec spec in specs)
+         {
+            if (spec.Type == mListedTypes[0] && spec.All != true)
+            {
+               if (spec.PathSet == null)
+               {
+                  spec.PathSet = new PropertyPathArray();
+               }
+               foreach (PropertyPath path in whole)
+               {
+                  if (!spec.PathSet.Contains(path))
+                  {
+                     spec.PathSet.Append(path);
+                  }
+               }
+            }
+         }
+         return specs;
+      }
+
+      /// <summary>
       /// A traversal from each object listed to objects the rows show as well.
       /// </summary>
       public virtual PropertyCollector.TraversalSpec SecondaryTraversalSpec
@@ -447,7 +496,7 @@ namespace VpxClientCommon
          }
          PropertyCollector.FilterSpec spec = PropertyCollector.FilterSpec.NewInstance();
          spec.ObjectSet = ObjectSpecs;
-         spec.PropSet = PropertySpecs;
+         spec.PropSet = WithWholeViewProperties(PropertySpecs);
          CreateListFilter(spec);
       }
 
@@ -878,7 +927,7 @@ namespace VpxClientCommon
          }
          PropertyCollector.FilterSpec spec = PropertyCollector.FilterSpec.NewInstance();
          spec.ObjectSet = mContainerView != null ? ListViewOnlyObjectSpecs() : ObjectSpecs;
-         spec.PropSet = PropertySpecs;
+         spec.PropSet = WithWholeViewProperties(PropertySpecs);
          PropertyCollector.FilterSpecArray specs = new PropertyCollector.FilterSpecArray();
          specs.Append(spec);
          PropertyCollector.ObjectContentArray contents;
@@ -996,7 +1045,7 @@ namespace VpxClientCommon
          }
          PropertyCollector.FilterSpec spec = PropertyCollector.FilterSpec.NewInstance();
          spec.ObjectSet = mContainerView != null ? ListViewOnlyObjectSpecs() : ObjectSpecs;
-         spec.PropSet = PropertySpecs;
+         spec.PropSet = WithWholeViewProperties(PropertySpecs);
          if (BeforeAddItems != null)
          {
             BeforeAddItems();
@@ -1428,6 +1477,310 @@ namespace VpxClientCommon
 
       #endregion
 
+      #region Cells and columns
+
+      /// <summary>
+      /// Puts a text cell with the cell tag tag in column col of item.
+      /// </summary>
+      public TextObject AddTextSubItem(ListViewItem item, object tag, int col)
+      {
+         return AddTextSubItem(item, tag, col, string.Empty);
+      }
+
+      /// <summary>
+      /// Puts a numeric text cell with the cell tag tag in column col of item.
+      /// </summary>
+      public TextObject AddNumericSubItem(ListViewItem item, object tag, int col)
+      {
+         return AddNumericSubItem(item, tag, col, string.Empty);
+      }
+
+      /// <summary>
+      /// The tag of column col's header (what the column stands for).
+      /// </summary>
+      protected void SetColumnHeaderTag(object tag, int col)
+      {
+         ColumnHeaderEx column = GetColumnHeader(col);
+         if (column != null)
+         {
+            column.Tag = tag;
+         }
+      }
+
+      /// <summary>
+      /// The text behind the link of column col of item (what the link leads to).
+      /// </summary>
+      public string GetColumnLinkLabelText(ListViewItem item, int col)
+      {
+         if (item == null || col < 0 || col >= item.SubItems.Count)
+         {
+            return string.Empty;
+         }
+         TextObject obj = GetObject(item.SubItems[col]) as TextObject;
+         return obj != null && obj.LinkLabelText != null ? obj.LinkLabelText : string.Empty;
+      }
+
+      /// <summary>
+      /// The text a progress cell of column col of item shows instead of its bar; empty while it
+      /// shows a bar.
+      /// </summary>
+      public string GetColumnProgressText(ListViewItem item, int col)
+      {
+         if (item == null || col < 0 || col >= item.SubItems.Count)
+         {
+            return string.Empty;
+         }
+         ProgressObject obj = GetObject(item.SubItems[col]) as ProgressObject;
+         if (obj == null)
+         {
+            return GetColumnText(item, col);
+         }
+         return obj.Text ?? string.Empty;
+      }
+
+      /// <summary>
+      /// The row cache takes the new content of a cell of item.
+      /// </summary>
+      protected void UpdateCachedSubItem(ListViewItem item, int col)
+      {
+         UpdateCachedItem(item);
+      }
+
+      /// <summary>
+      /// Widens column col to its widest cell text (widenOnly: never narrows it).
+      /// </summary>
+      public void StretchColumnEx(int col, bool widenOnly)
+      {
+         ColumnHeaderEx column = GetColumnHeader(col);
+         if (column == null)
+         {
+            return;
+         }
+         string widest = column.Text;
+         int widestWidth = TextRenderer.MeasureText(widest ?? string.Empty, Font).Width;
+         foreach (ListViewItem item in Items)
+         {
+            if (col < item.SubItems.Count)
+            {
+               string text = GetColumnText(item, col);
+               int width = TextRenderer.MeasureText(text, Font).Width;
+               if (width > widestWidth)
+               {
+                  widest = text;
+                  widestWidth = width;
+               }
+            }
+         }
+         if (!widenOnly)
+         {
+            column.Width = 0;
+         }
+         StretchColumnToTextWidth(column, widest);
+      }
+
+      /// <summary>
+      /// The column widths as HeaderColumnsWidthProp keeps them (hidden columns by the width they
+      /// had).
+      /// </summary>
+      protected string HeaderColumnsWidthPropToString()
+      {
+         List<string> widths = new List<string>();
+         foreach (ColumnHeader c in Columns)
+         {
+            ColumnHeaderEx ex = c as ColumnHeaderEx;
+            widths.Add((ex != null && ex.Hidden ? ex.WidthEx : c.Width).ToString(System.Globalization.CultureInfo.InvariantCulture));
+         }
+         return string.Join(",", widths.ToArray());
+      }
+
+      /// <summary>
+      /// The custom attribute columns of item take the values of prop (the customValue of the
+      /// row's entity): a column whose tag is a field definition shows the value of its key.
+      /// </summary>
+      protected void UpdateCustomSubitems(ListViewItem item, Vmomi.DynamicProperty prop)
+      {
+         Vmomi.CustomFieldsManager.ValueArray values = prop != null ? prop.Val as Vmomi.CustomFieldsManager.ValueArray : null;
+         for (int col = 0; col < Columns.Count; col++)
+         {
+            ColumnHeaderEx column = GetColumnHeader(col);
+            Vmomi.CustomFieldsManager.FieldDef def = column != null && column.Custom ? column.Tag as Vmomi.CustomFieldsManager.FieldDef : null;
+            if (def == null)
+            {
+               continue;
+            }
+            string text = string.Empty;
+            if (values != null)
+            {
+               foreach (Vmomi.CustomFieldsManager.Value value in values)
+               {
+                  Vmomi.CustomFieldsManager.StringValue stringValue = value as Vmomi.CustomFieldsManager.StringValue;
+                  if (stringValue != null && value.Key == def.Key)
+                  {
+                     text = stringValue.Value ?? string.Empty;
+                  }
+               }
+            }
+            if (col < item.SubItems.Count)
+            {
+               UpdateSimpleTextSubitem(item, col, text);
+            }
+            else
+            {
+               AddSimpleTextSubItem(item, def, col, text);
+            }
+         }
+      }
+
+      /// <summary>
+      /// Draws the text of a plain text cell; a list overrides it to show a value in another form.
+      /// </summary>
+      protected virtual void DoDrawString(Graphics g, string text, Rectangle rc, EvteTo.CustomControls.ColumnStyle columnStyle, Color color,
+                                          int index, ListViewItem item)
+      {
+         TextFormatFlags flags = TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis | TextFormatFlags.SingleLine;
+         if (columnStyle == EvteTo.CustomControls.ColumnStyle.Right)
+         {
+            flags |= TextFormatFlags.Right;
+         }
+         TextRenderer.DrawText(g, text, Font, rc, color, flags);
+      }
+
+      /// <summary>
+      /// A plain text cell (no image, check box, link or tree glyph) is drawn by DoDrawString.
+      /// </summary>
+      public override void DoDrawObject(Graphics g, ObjectEx obj, ItemInfo itemInfo, SubitemInfo subitemInfo, ListViewItem item)
+      {
+         TextObject text = obj as TextObject;
+         if (text != null && text.GetType() == typeof(TextObject) && !text.HasLink && !text.CheckboxVisible
+             && text.ImageIndex < 0 && text.Indentation == 0)
+         {
+            Rectangle rc = new Rectangle(subitemInfo.m_bounds.X + 2, subitemInfo.m_bounds.Y,
+                                         Math.Max(0, subitemInfo.m_bounds.Width - 4), subitemInfo.m_bounds.Height);
+            EvteTo.CustomControls.ColumnStyle style = subitemInfo.m_stringAlignment == StringAlignment.Far ? EvteTo.CustomControls.ColumnStyle.Right : EvteTo.CustomControls.ColumnStyle.Left;
+            DoDrawString(g, text.DisplayText, rc, style, subitemInfo.m_foreColor, subitemInfo.m_col, item);
+            return;
+         }
+         base.DoDrawObject(g, obj, itemInfo, subitemInfo, item);
+      }
+
+      #endregion
+
+      #region Hierarchy of a task or event list
+
+      private bool mShowsChildEntries = true;
+
+      /// <summary>
+      /// Whether a task or event list shows the entries of the entities below its object too (the
+      /// filter control's show-entries choice), or those of the object only.
+      /// </summary>
+      public bool ShowsChildEntries
+      {
+         get { return mShowsChildEntries; }
+         set
+         {
+            if (mShowsChildEntries == value)
+            {
+               return;
+            }
+            mShowsChildEntries = value;
+            m_hierarchyChanged = true;
+            DoRefresh();
+         }
+      }
+
+      protected Vmomi.Event.EventFilterSpec.RecursionOption EventRecursionOption
+      {
+         get
+         {
+            return mShowsChildEntries || !CanFilterHierarchy ? Vmomi.Event.EventFilterSpec.RecursionOption.all
+                                                             : Vmomi.Event.EventFilterSpec.RecursionOption.self;
+         }
+      }
+
+      protected Vmomi.TaskFilterSpec.RecursionOption TaskRecursionOption
+      {
+         get
+         {
+            return mShowsChildEntries || !CanFilterHierarchy ? Vmomi.TaskFilterSpec.RecursionOption.all
+                                                             : Vmomi.TaskFilterSpec.RecursionOption.self;
+         }
+      }
+
+      /// <summary>
+      /// The status bar's text of the list's show-entries choice.
+      /// </summary>
+      public string GetListHierarchyStatusInfo()
+      {
+         return sStrings.GetString(mShowsChildEntries ? "vpxClient.ListViewData.ShowAllEntries"
+                                                      : "vpxClient.ListViewData.ShowOwnEntries");
+      }
+
+      #endregion
+
+      #region Lists of several connections
+
+      private readonly Dictionary<ManagedObject, FilterTicket> mContainerFilters = new Dictionary<ManagedObject, FilterTicket>();
+
+      /// <summary>
+      /// A connection joined (add) or left the list's group: the list follows container, an
+      /// object of that connection, as it follows its own object (a filter of its own with the
+      /// list's traversal and properties), or lets it go with the rows of its connection.
+      /// </summary>
+      protected void AddRemoveContainer(ManagedObject container, bool add)
+      {
+         if (container == null)
+         {
+            return;
+         }
+         FilterTicket ticket;
+         if (mContainerFilters.TryGetValue(container, out ticket))
+         {
+            mContainerFilters.Remove(container);
+            try
+            {
+               ticket.Dispose();
+            }
+            catch (Exception e)
+            {
+               Log.Trace(e);
+            }
+         }
+         if (!add)
+         {
+            if (container.Service != null)
+            {
+               OnServiceItemsRemoved(container.Service);
+            }
+            return;
+         }
+         if (container == mManagedObject || container == mHistoryCollector || container.Service == null
+             || container.Service.UpdatesManager == null)
+         {
+            return;
+         }
+         PropertyCollector.ObjectSpec spec = PropertyCollector.ObjectSpec.NewInstance();
+         spec.Obj = container;
+         spec.Skip = false;
+         spec.SelectSet = TraversalSpecs;
+         AddSecondaryTraversal(spec.SelectSet);
+         PropertyCollector.FilterSpec filterSpec = PropertyCollector.FilterSpec.NewInstance();
+         filterSpec.ObjectSet = new PropertyCollector.ObjectSpecArray();
+         filterSpec.ObjectSet.Append(spec);
+         filterSpec.PropSet = WithWholeViewProperties(PropertySpecs);
+         mContainerFilters[container] = container.Service.UpdatesManager.CreateFilter(delegate(CreateFilterArgs args) { },
+            filterSpec, mRequestsPartialUpdates, new UpdatesHandler(OnFilterUpdates));
+      }
+
+      private void DestroyContainerFilters()
+      {
+         foreach (ManagedObject container in new List<ManagedObject>(mContainerFilters.Keys))
+         {
+            AddRemoveContainer(container, false);
+         }
+      }
+
+      #endregion
+
       #region Settings
 
       protected virtual void GetProp()
@@ -1448,6 +1801,7 @@ namespace VpxClientCommon
          {
             mIsDisposing = true;
             DestroyFilter();
+            DestroyContainerFilters();
             DestroyHistoryCollector();
             ResetListView();
             WatchServices(null);

@@ -41,7 +41,6 @@ namespace VpxClientCommon
       private bool mInitialized;
       private bool mDataNeedsRefresh;
       private bool mIsDisposing;
-      private bool mSerializable = true;
       private bool mMultiServerEnabled;
       private string mPath = string.Empty;
       private object mRawUpdatesListeners;
@@ -103,6 +102,14 @@ namespace VpxClientCommon
       public Service VIService
       {
          get { return mVimContext != null ? mVimContext.Service : null; }
+      }
+
+      /// <summary>
+      /// The log of the view's connection; the application's own log before the view has one.
+      /// </summary>
+      protected Logger Log
+      {
+         get { return VIService != null ? VIService.Log : Logger.Unknown; }
       }
 
       /// <summary>
@@ -459,12 +466,6 @@ namespace VpxClientCommon
       #endregion
 
       #region Designer properties
-
-      public bool Serializable
-      {
-         get { return mSerializable; }
-         set { mSerializable = value; }
-      }
 
       /// <summary>
       /// Whether the view shows the objects of several connections.

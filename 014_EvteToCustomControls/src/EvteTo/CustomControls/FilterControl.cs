@@ -27,6 +27,12 @@ namespace EvteTo.CustomControls
       /// </summary>
       public event FilterControlHide HideControl;
 
+      /// <summary>
+      /// The user chose between the entries of the list's object and those of the entities below
+      /// it too (the show-entries button); the text tells the choice.
+      /// </summary>
+      public event VpxClientCommon.ListHierarchyChanged HierarchyChanged;
+
       public FilterControl(ListViewEx list)
       {
          mList = list;
@@ -107,25 +113,36 @@ namespace EvteTo.CustomControls
             Visible = false;
             if (HideControl != null)
             {
-               HideControl(this);
+               HideControl();
             }
          }
       }
 
       /// <summary>
-      /// Adds the button that clears the filter and shows all entries.
+      /// Adds the button that switches a task or event list between the entries of its object and
+      /// those of the entities below it too; its text tells what the list shows.
       /// </summary>
       public void DoCreateShowEntriesBtn()
       {
-         if (mClearButton != null)
+         VpxClientCommon.ListViewData data = mList as VpxClientCommon.ListViewData;
+         if (mClearButton != null || data == null)
          {
             return;
          }
          mClearButton = new Button();
-         mClearButton.Text = "x";
-         mClearButton.Size = new Size(22, 20);
-         mClearButton.Location = new Point(mFilterTextBox.Right + 4, 2);
-         mClearButton.Click += delegate { DoClearFilter(); };
+         mClearButton.AutoSize = true;
+         mClearButton.Text = data.GetListHierarchyStatusInfo();
+         mClearButton.Location = new Point(mFilterTextBox.Right + 4, 1);
+         mClearButton.Click += delegate
+         {
+            data.ShowsChildEntries = !data.ShowsChildEntries;
+            string text = data.GetListHierarchyStatusInfo();
+            mClearButton.Text = text;
+            if (HierarchyChanged != null)
+            {
+               HierarchyChanged(this, text);
+            }
+         };
          Controls.Add(mClearButton);
       }
 

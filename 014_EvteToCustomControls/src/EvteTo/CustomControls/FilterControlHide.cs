@@ -1,4 +1,4 @@
 namespace EvteTo.CustomControls
 {
-   public delegate void FilterControlHide(object sender);
+   public delegate void FilterControlHide();
 }

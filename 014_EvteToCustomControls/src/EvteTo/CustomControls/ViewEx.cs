@@ -56,6 +56,11 @@ namespace EvteTo.CustomControls
       /// </summary>
       public bool Active { get; set; }
       public bool AutoArrangeButtons { get; set; }
+
+      /// <summary>
+      /// Whether the view's settings are saved with the layout.
+      /// </summary>
+      public bool Serializable { get; set; } = true;
       public Color BorderColor { get; set; }
       public bool BottomSeparator { get; set; }
       public bool TopSeparator { get; set; }
@@ -210,6 +215,17 @@ namespace EvteTo.CustomControls
             }
             button.Location = new Point(x, ButtonsStartPosition.Y);
             x += button.Width + GapBetweenButtons;
+         }
+      }
+
+      /// <summary>
+      /// Moves every button by dx, dy (after ButtonsStartPosition moved by as much).
+      /// </summary>
+      public void DoAutoArrangeButtons(int dx, int dy)
+      {
+         foreach (ButtonEx button in mButtons)
+         {
+            button.Location = new Point(button.Location.X + dx, button.Location.Y + dy);
          }
       }
 

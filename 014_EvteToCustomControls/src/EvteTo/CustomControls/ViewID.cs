@@ -260,6 +260,8 @@ namespace EvteTo.CustomControls
       UsersGroups = 236,
       HostUsersGroups = 237,
       HostTasksEvents = 238,
-      HostAlarms = 239
+      HostAlarms = 239,
+      HTML_GettingStartedNetworkFolder = 240,
+      NetworksView = 241
    }
 }
