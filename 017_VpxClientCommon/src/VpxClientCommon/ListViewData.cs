@@ -1567,45 +1567,6 @@ namespace VpxClientCommon
       }
 
       /// <summary>
-      /// The text behind the link of column col of item (what the link leads to).
-      /// </summary>
-      public string GetColumnLinkLabelText(ListViewItem item, int col)
-      {
-         if (item == null || col < 0 || col >= item.SubItems.Count)
-         {
-            return string.Empty;
-         }
-         TextObject obj = GetObject(item.SubItems[col]) as TextObject;
-         return obj != null && obj.LinkLabelText != null ? obj.LinkLabelText : string.Empty;
-      }
-
-      /// <summary>
-      /// The text a progress cell of column col of item shows instead of its bar; empty while it
-      /// shows a bar.
-      /// </summary>
-      public string GetColumnProgressText(ListViewItem item, int col)
-      {
-         if (item == null || col < 0 || col >= item.SubItems.Count)
-         {
-            return string.Empty;
-         }
-         ProgressObject obj = GetObject(item.SubItems[col]) as ProgressObject;
-         if (obj == null)
-         {
-            return GetColumnText(item, col);
-         }
-         return obj.Text ?? string.Empty;
-      }
-
-      /// <summary>
-      /// The row cache takes the new content of a cell of item.
-      /// </summary>
-      protected void UpdateCachedSubItem(ListViewItem item, int col)
-      {
-         UpdateCachedItem(item);
-      }
-
-      /// <summary>
       /// Widens column col to its widest cell text (widenOnly: never narrows it).
       /// </summary>
       public void StretchColumnEx(int col, bool widenOnly)
@@ -1776,70 +1737,6 @@ namespace VpxClientCommon
 
       #endregion
 
-      #region Lists of several connections
-
-      private readonly Dictionary<ManagedObject, FilterTicket> mContainerFilters = new Dictionary<ManagedObject, FilterTicket>();
-
-      /// <summary>
-      /// A connection joined (add) or left the list's group: the list follows container, an
-      /// object of that connection, as it follows its own object (a filter of its own with the
-      /// list's traversal and properties), or lets it go with the rows of its connection.
-      /// </summary>
-      protected void AddRemoveContainer(ManagedObject container, bool add)
-      {
-         if (container == null)
-         {
-            return;
-         }
-         FilterTicket ticket;
-         if (mContainerFilters.TryGetValue(container, out ticket))
-         {
-            mContainerFilters.Remove(container);
-            try
-            {
-               ticket.Dispose();
-            }
-            catch (Exception e)
-            {
-               Log.Trace(e);
-            }
-         }
-         if (!add)
-         {
-            if (container.Service != null)
-            {
-               OnServiceItemsRemoved(container.Service);
-            }
-            return;
-         }
-         if (container == mManagedObject || container == mHistoryCollector || container.Service == null
-             || container.Service.UpdatesManager == null)
-         {
-            return;
-         }
-         PropertyCollector.ObjectSpec spec = PropertyCollector.ObjectSpec.NewInstance();
-         spec.Obj = container;
-         spec.Skip = false;
-         spec.SelectSet = TraversalSpecs;
-         AddSecondaryTraversal(spec.SelectSet);
-         PropertyCollector.FilterSpec filterSpec = PropertyCollector.FilterSpec.NewInstance();
-         filterSpec.ObjectSet = new PropertyCollector.ObjectSpecArray();
-         filterSpec.ObjectSet.Append(spec);
-         filterSpec.PropSet = WithWholeViewProperties(PropertySpecs);
-         mContainerFilters[container] = container.Service.UpdatesManager.CreateFilter(delegate(CreateFilterArgs args) { },
-            filterSpec, mRequestsPartialUpdates, new UpdatesHandler(OnFilterUpdates));
-      }
-
-      private void DestroyContainerFilters()
-      {
-         foreach (ManagedObject container in new List<ManagedObject>(mContainerFilters.Keys))
-         {
-            AddRemoveContainer(container, false);
-         }
-      }
-
-      #endregion
-
       #region Settings
 
       protected virtual void GetProp()
@@ -1860,7 +1757,6 @@ namespace VpxClientCommon
          {
             mIsDisposing = true;
             DestroyFilter();
-            DestroyContainerFilters();
             DestroyHistoryCollector();
             ResetListView();
             WatchServices(null);
