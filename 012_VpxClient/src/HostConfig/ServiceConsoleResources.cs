@@ -11,12 +11,10 @@ using Helper = VpxClient.Common.Util.Helper;
 using Vmomi;
 using Vmomi.Host;
 using VmomiSupport;
-using VpxClientCommon.VSphereClientMMC;
 using VpxClientCommon.Util;
-using VpxClientCommon.App;
 using QuabeVia;
-using VpxClientCommon.Widgets;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.HostConfig
 {
@@ -27,13 +25,13 @@ namespace VpxClient.HostConfig
       private System.ComponentModel.IContainer components;
       private System.Windows.Forms.Panel mSimplePanel;
       private System.Windows.Forms.Label staticSimpleDesc;
-      private VpxClient.Common.Widgets.LinkButton mSimpleViewLink;
+      private VpxClient.HostConfig.LinkButton mSimpleViewLink;
       private System.Windows.Forms.Panel mAdvancedPanel;
       private System.Windows.Forms.Label staticResPoolHeader;
       private System.Windows.Forms.Panel mTreePanel;
       private System.Windows.Forms.Splitter mSplitter;
       private System.Windows.Forms.Panel mDetailsPanel;
-      private VpxClient.Common.Widgets.LinkButton mAdvancedViewLink;
+      private VpxClient.HostConfig.LinkButton mAdvancedViewLink;
       private System.Windows.Forms.TreeView mTreeResourcePools;
       private System.Windows.Forms.Panel panelResourceDetails;
       private System.Windows.Forms.Label staticCPU;
@@ -285,19 +283,19 @@ namespace VpxClient.HostConfig
       {                  
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(VpxClient.HostConfig.ServiceConsoleResources));
          this.mSimplePanel = new System.Windows.Forms.Panel();
-         this.mEditSystemReservation = new VpxClient.Common.Widgets.LinkButton();
+         this.mEditSystemReservation = new VpxClient.HostConfig.LinkButton();
          this.mSysMemory = new System.Windows.Forms.Label();
          this.staticSysMemLabel = new System.Windows.Forms.Label();
          this.staticSysCPULabel = new System.Windows.Forms.Label();
          this.mSysCPU = new System.Windows.Forms.Label();
          this.staticSimpleDesc = new System.Windows.Forms.Label();
-         this.staticHeader = new VpxClient.Common.Widgets.HeaderLabel();
-         this.staticSystemResourceHeader = new VpxClient.Common.Widgets.HeaderLabel();
-         this.mSimpleViewLink = new VpxClient.Common.Widgets.LinkButton();
-         this.mAdvancedViewLink = new VpxClient.Common.Widgets.LinkButton();
+         this.staticHeader = new VpxClient.HeaderLabel();
+         this.staticSystemResourceHeader = new VpxClient.HeaderLabel();
+         this.mSimpleViewLink = new VpxClient.HostConfig.LinkButton();
+         this.mAdvancedViewLink = new VpxClient.HostConfig.LinkButton();
          this.mAdvancedPanel = new System.Windows.Forms.Panel();
          this.mDetailsPanel = new System.Windows.Forms.Panel();
-         this.mAdvancedEditLink = new VpxClient.Common.Widgets.LinkButton();
+         this.mAdvancedEditLink = new VpxClient.HostConfig.LinkButton();
          this.panelResourceDetails = new System.Windows.Forms.Panel();
          this.labelCPUAllowMinToGrow = new System.Windows.Forms.Label();
          this.labelMemAllowToGrow = new System.Windows.Forms.Label();
@@ -317,7 +315,7 @@ namespace VpxClient.HostConfig
          this.staticCPUMax = new System.Windows.Forms.Label();
          this.staticCPUMin = new System.Windows.Forms.Label();
          this.staticCPU = new System.Windows.Forms.Label();
-         this.staticDetails = new VpxClient.Common.Widgets.HeaderLabel();
+         this.staticDetails = new VpxClient.HeaderLabel();
          this.mSplitter = new System.Windows.Forms.Splitter();
          this.mTreePanel = new System.Windows.Forms.Panel();
          this.mTreeResourcePools = new System.Windows.Forms.TreeView();
@@ -379,14 +377,14 @@ namespace VpxClient.HostConfig
          // staticHeader
          // 
          resources.ApplyResources(this.staticHeader, "staticHeader");
-         this.staticHeader.BorderStyle_ = VpxClient.Common.Widgets.HeaderLabel.Style.Line;
+         this.staticHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
          this.staticHeader.Closed = false;
          this.staticHeader.Name = "staticHeader";
          // 
          // staticSystemResourceHeader
          // 
          resources.ApplyResources(this.staticSystemResourceHeader, "staticSystemResourceHeader");
-         this.staticSystemResourceHeader.BorderStyle_ = VpxClient.Common.Widgets.HeaderLabel.Style.Line;
+         this.staticSystemResourceHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
          this.staticSystemResourceHeader.Closed = false;
          this.staticSystemResourceHeader.Name = "staticSystemResourceHeader";
          // 
@@ -552,7 +550,7 @@ namespace VpxClient.HostConfig
          // staticDetails
          // 
          resources.ApplyResources(this.staticDetails, "staticDetails");
-         this.staticDetails.BorderStyle_ = VpxClient.Common.Widgets.HeaderLabel.Style.DottedLine;
+         this.staticDetails.BorderStyle_ = VpxClient.HeaderLabel.Style.DottedLine;
          this.staticDetails.Closed = false;
          this.staticDetails.Name = "staticDetails";
          // 

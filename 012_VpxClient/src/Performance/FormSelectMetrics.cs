@@ -7,7 +7,6 @@ namespace VpxClient.Performance {
     using EvteTo.CustomControls;
     using VpxClient.Common.Util;
     using VpxClient.Common.Localization;
-    using VpxClient.Common.Interaction;
     using EvteTo.Vim.Client.Common.Localization;
     using VpxClientCommon.Util;
     using QuabeVia;

@@ -1,6 +1,5 @@
 using System.Collections.Specialized;
 using Vmomi;
-using VpxClientCommon.Singleton;
 using VpxClientCommon;
 using System.Collections;
 using System.Windows.Forms;

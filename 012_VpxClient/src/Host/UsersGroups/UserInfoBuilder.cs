@@ -2,8 +2,7 @@ using System;
 using System.Collections;
 using QuabeVia;
 using VmomiSupport;
-using VpxClient.Common.Globals;
-using VpxClient.Common.LongOperation;
+using static VpxClient.Common.Globals;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 using VpxClientCommon;
@@ -15,6 +14,8 @@ namespace VpxClient.Host.UsersGroups
    /// </summary>
    public class UserInfoBuilder
    {
+      private Vmomi.UserDirectory mUserDirectory;
+
       public UserInfoBuilder(Vmomi.UserDirectory userDirectory) {
          VpxDebug.Assert(null != userDirectory);
          mUserDirectory = userDirectory;

@@ -4,10 +4,10 @@ using System.Windows.Forms;
 using QuabeVia;
 using VmomiSupport;
 using VpxClientCommon;
-using VpxClient.Common.LongOperation;
 using VpxClient.Common.Util;
-using VpxClient.Common.Globals;
+using static VpxClient.Common.Globals;
 using VpxClient.Common.Localization;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.Host.UsersGroups
 {

@@ -4,11 +4,11 @@ using System.Text;
 using System.Windows.Forms;
 using QuabeVia;
 using VpxClient.Common;
-using VpxClient.Common.SearchData;
 using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using VpxClientCommon;
 using VpxClientCommon.Util;
+using Localization = VpxClient.Common.Localization;
 
 namespace VpxClient.HostConfig.DatastoresAndVolumes
 {

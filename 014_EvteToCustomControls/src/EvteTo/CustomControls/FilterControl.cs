@@ -28,10 +28,20 @@ namespace EvteTo.CustomControls
       public event FilterControlHide HideControl;
 
       /// <summary>
-      /// The user chose between the entries of the list's object and those of the entities below
-      /// it too (the show-entries button); the text tells the choice.
+      /// The list's hierarchy filter changed; text tells what the list now shows.
       /// </summary>
       public event VpxClientCommon.ListHierarchyChanged HierarchyChanged;
+
+      /// <summary>
+      /// Raises HierarchyChanged with the text that tells what the list now shows.
+      /// </summary>
+      protected virtual void OnHierarchyChanged(string text)
+      {
+         if (HierarchyChanged != null)
+         {
+            HierarchyChanged(this, text);
+         }
+      }
 
       public FilterControl(ListViewEx list)
       {
@@ -138,10 +148,7 @@ namespace EvteTo.CustomControls
             data.ShowsChildEntries = !data.ShowsChildEntries;
             string text = data.GetListHierarchyStatusInfo();
             mClearButton.Text = text;
-            if (HierarchyChanged != null)
-            {
-               HierarchyChanged(this, text);
-            }
+            OnHierarchyChanged(text);
          };
          Controls.Add(mClearButton);
       }

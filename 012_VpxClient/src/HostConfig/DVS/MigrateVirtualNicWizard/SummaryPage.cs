@@ -1,11 +1,8 @@
 using System.Collections.Generic;
 using System.Text;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.DVS;
-using VpxClient.Drawing;
 using System.Windows.Forms;
 
-using VirtualNic = EvteTo.Vim.HostVirtualNic;
 
 namespace VpxClient.HostConfig.DVS.MigrateVirtualNicWizard
 {
