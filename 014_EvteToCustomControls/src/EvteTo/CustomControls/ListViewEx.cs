@@ -2227,11 +2227,6 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// An edited text is about to be taken: a handler may change it, or cancel the edit.
-      /// </summary>
-      public event ListViewEditEventHandler ValidateEditValue;
-
-      /// <summary>
       /// Closes the in-place editor; with commit its text goes through the end-of-edit checks.
       /// </summary>
       public void EndEditing(bool commit)
@@ -2305,17 +2300,6 @@ namespace EvteTo.CustomControls
          if (col == 0 && column != null && !column.AllowDuplicateText && DuplicateText(text.Trim(), Items.IndexOf(item)))
          {
             return;
-         }
-         if (ValidateEditValue != null)
-         {
-            LabelEditEventArgsEx validate = new LabelEditEventArgsEx(item, subItem, text, tag);
-            ValidateEditValue(this, validate);
-            if (validate.CancelEdit)
-            {
-               Invalidate();
-               return;
-            }
-            text = validate.Label;
          }
          EscapeEdit = false;
          mEditLabel = text;
@@ -3277,27 +3261,12 @@ namespace EvteTo.CustomControls
 
       #region Horizontal scroll bar
 
-      private bool mHScrollBarVisible;
-
-      /// <summary>
-      /// The horizontal scroll bar was shown or hidden.
-      /// </summary>
-      public event HScrollBarVisibleChangedEventHandler HScrollBarVisibleChanged;
-
       /// <summary>
       /// Whether the columns are wider than the list, so that it shows its horizontal scroll bar.
       /// </summary>
       public bool HScrollBarVisible
       {
-         get
-         {
-            int width = 0;
-            foreach (ColumnHeader column in Columns)
-            {
-               width += column.Width;
-            }
-            return View == View.Details && width > ClientSize.Width;
-         }
+         get { return mHScrollBarVisible; }
       }
 
       /// <summary>
@@ -3306,25 +3275,6 @@ namespace EvteTo.CustomControls
       public int HScrollBarHeight
       {
          get { return HScrollBarVisible ? SystemInformation.HorizontalScrollBarHeight : 0; }
-      }
-
-      private void CheckHScrollBarVisible()
-      {
-         bool visible = HScrollBarVisible;
-         if (visible != mHScrollBarVisible)
-         {
-            mHScrollBarVisible = visible;
-            if (HScrollBarVisibleChanged != null)
-            {
-               HScrollBarVisibleChanged();
-            }
-         }
-      }
-
-      protected override void OnClientSizeChanged(EventArgs e)
-      {
-         base.OnClientSizeChanged(e);
-         CheckHScrollBarVisible();
       }
 
       #endregion
