@@ -1300,7 +1300,7 @@ namespace VpxClient.Performance
                   new PerfCounterData.PerfMetricsRetrievedEvent(
                   mCounterData_OnMetricsRetrieved);
                mCounterData.RetrieveCounters(
-                  QuabeVia.InvocationType.SYNC_INVOCATION);
+                  QuabeVia.InvocationType.Blocking);
 
                // HACK because ESX doesn't support current
                // and managed object is an ESX host

@@ -589,7 +589,7 @@ namespace VpxClient.Performance {
             qs.Format = QuabeVia.Utils.TypeOps.ServerGivenEnumName(PerformanceManager.Format.csv);
             // Real-time queries use the provider's refresh rate as the interval. Resource pools
             // and clusters always get a null interval.
-            if ((item.RangeType == PerformanceView.TimeRangeType.Real) && !(entity is ResourcePool) && !(entity is Vmomi.ClusterComputeResource)) {
+            if ((item.RangeType == PerformanceView.RangeTypes.Realtime) && !(entity is ResourcePool) && !(entity is Vmomi.ClusterComputeResource)) {
                int interval = 0;
                if (mProviderSummary != null && mProviderSummary.CurrentSupported) {
                   interval = (int)this.mProviderSummary.RefreshRate;
@@ -642,7 +642,7 @@ namespace VpxClient.Performance {
          qs.EndTime = end;
          qs.Entity = this.mManagedEntity;
          qs.Format = QuabeVia.Utils.TypeOps.ServerGivenEnumName(PerformanceManager.Format.csv);
-         if ((item.RangeType == PerformanceView.TimeRangeType.Real) && !(this.mManagedEntity is ResourcePool) && !(this.mManagedEntity is Vmomi.ClusterComputeResource)) {
+         if ((item.RangeType == PerformanceView.RangeTypes.Realtime) && !(this.mManagedEntity is ResourcePool) && !(this.mManagedEntity is Vmomi.ClusterComputeResource)) {
             int interval = 0;
             if (this.mProviderSummary != null && mProviderSummary.CurrentSupported) {
                interval = (int)this.mProviderSummary.RefreshRate;

@@ -1,6 +1,5 @@
 #region Using Directives
 using System.Collections;
-using Util = EvteTo.Vim.Utilities;
 #endregion
 
 namespace VpxClient.Performance

@@ -14,6 +14,7 @@ using VpxClientCommon;
 using Microsoft.Win32;
 
 using EvteTo.Vim;
+using EvteTo.CustomControls;
 using Vmomi;
 using VmomiSupport;
 using VpxClient.Common.Util;
@@ -142,7 +143,7 @@ namespace VpxClient.Performance
                     // this connection do not start a second lookup.
                     sServiceToChartServerMappings.Add( VimContext.Service, "" );
                     ServiceInstanceContent siContent = VimContext.Service.ServiceInstanceContent;
-                    VIDebug.Assert( !VimContext.Service.Inventory.IsSingleHost,
+                    VpxDebug.Assert( !VimContext.Service.Inventory.IsSingleHost,
                         "New charts cannot be shown for single host case" );
                     siContent.ExtensionManager.FindExtension( "com.evteto.vim.stats.report", OnExtensionReturn );
                 }

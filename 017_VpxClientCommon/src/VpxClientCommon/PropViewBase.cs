@@ -43,7 +43,6 @@ namespace VpxClientCommon
       private bool mHasAlarmCounter;
       private bool mAutoUpdateHeaderText = true;
       private bool mPropViewInitialized;
-      private int mRedrawSuspended;
 
       public PropViewBase()
          : this(true, true, false)
@@ -447,26 +446,6 @@ namespace VpxClientCommon
          Visible = show;
       }
 
-      /// <summary>
-      /// Suspends (0) or resumes (1) the view's layout while it changes.
-      /// </summary>
-      public void SetRedraw(int redraw)
-      {
-         if (redraw == 0)
-         {
-            if (mRedrawSuspended++ == 0)
-            {
-               SuspendLayout();
-            }
-         }
-         else if (mRedrawSuspended > 0)
-         {
-            if (--mRedrawSuspended == 0)
-            {
-               ResumeLayout(true);
-            }
-         }
-      }
 
       public override ArrayList GetCurrSelectionObject(bool ignoreFocus)
       {

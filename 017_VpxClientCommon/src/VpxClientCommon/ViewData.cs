@@ -104,6 +104,29 @@ namespace VpxClientCommon
          get { return mVimContext != null ? mVimContext.Service : null; }
       }
 
+      private int mRedrawSuspended;
+
+      /// <summary>
+      /// Suspends (0) or resumes (1) the view's layout while it changes.
+      /// </summary>
+      public void SetRedraw(int redraw)
+      {
+         if (redraw == 0)
+         {
+            if (mRedrawSuspended++ == 0)
+            {
+               SuspendLayout();
+            }
+         }
+         else if (mRedrawSuspended > 0)
+         {
+            if (--mRedrawSuspended == 0)
+            {
+               ResumeLayout(true);
+            }
+         }
+      }
+
       /// <summary>
       /// The log of the view's connection; the application's own log before the view has one.
       /// </summary>
