@@ -41,7 +41,6 @@ namespace VpxClientCommon
       private bool mInitialized;
       private bool mDataNeedsRefresh;
       private bool mIsDisposing;
-      private bool mSerializable = true;
       private bool mMultiServerEnabled;
       private string mPath = string.Empty;
       private object mRawUpdatesListeners;
@@ -103,6 +102,37 @@ namespace VpxClientCommon
       public Service VIService
       {
          get { return mVimContext != null ? mVimContext.Service : null; }
+      }
+
+      private int mRedrawSuspended;
+
+      /// <summary>
+      /// Suspends (0) or resumes (1) the view's layout while it changes.
+      /// </summary>
+      public void SetRedraw(int redraw)
+      {
+         if (redraw == 0)
+         {
+            if (mRedrawSuspended++ == 0)
+            {
+               SuspendLayout();
+            }
+         }
+         else if (mRedrawSuspended > 0)
+         {
+            if (--mRedrawSuspended == 0)
+            {
+               ResumeLayout(true);
+            }
+         }
+      }
+
+      /// <summary>
+      /// The log of the view's connection; the application's own log before the view has one.
+      /// </summary>
+      protected Logger Log
+      {
+         get { return VIService != null ? VIService.Log : Logger.Unknown; }
       }
 
       /// <summary>
@@ -459,12 +489,6 @@ namespace VpxClientCommon
       #endregion
 
       #region Designer properties
-
-      public bool Serializable
-      {
-         get { return mSerializable; }
-         set { mSerializable = value; }
-      }
 
       /// <summary>
       /// Whether the view shows the objects of several connections.

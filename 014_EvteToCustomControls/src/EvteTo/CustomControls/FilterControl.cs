@@ -123,25 +123,33 @@ namespace EvteTo.CustomControls
             Visible = false;
             if (HideControl != null)
             {
-               HideControl(this);
+               HideControl();
             }
          }
       }
 
       /// <summary>
-      /// Adds the button that clears the filter and shows all entries.
+      /// Adds the button that switches a task or event list between the entries of its object and
+      /// those of the entities below it too; its text tells what the list shows.
       /// </summary>
       public void DoCreateShowEntriesBtn()
       {
-         if (mClearButton != null)
+         VpxClientCommon.ListViewData data = mList as VpxClientCommon.ListViewData;
+         if (mClearButton != null || data == null)
          {
             return;
          }
          mClearButton = new Button();
-         mClearButton.Text = "x";
-         mClearButton.Size = new Size(22, 20);
-         mClearButton.Location = new Point(mFilterTextBox.Right + 4, 2);
-         mClearButton.Click += delegate { DoClearFilter(); };
+         mClearButton.AutoSize = true;
+         mClearButton.Text = data.GetListHierarchyStatusInfo();
+         mClearButton.Location = new Point(mFilterTextBox.Right + 4, 1);
+         mClearButton.Click += delegate
+         {
+            data.ShowsChildEntries = !data.ShowsChildEntries;
+            string text = data.GetListHierarchyStatusInfo();
+            mClearButton.Text = text;
+            OnHierarchyChanged(text);
+         };
          Controls.Add(mClearButton);
       }
 

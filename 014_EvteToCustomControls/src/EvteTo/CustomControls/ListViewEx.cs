@@ -3347,6 +3347,26 @@ namespace EvteTo.CustomControls
 
       #endregion
 
+      #region Horizontal scroll bar
+
+      /// <summary>
+      /// Whether the columns are wider than the list, so that it shows its horizontal scroll bar.
+      /// </summary>
+      public bool HScrollBarVisible
+      {
+         get { return mHScrollBarVisible; }
+      }
+
+      /// <summary>
+      /// The height the horizontal scroll bar takes; 0 while it is hidden.
+      /// </summary>
+      public int HScrollBarHeight
+      {
+         get { return HScrollBarVisible ? SystemInformation.HorizontalScrollBarHeight : 0; }
+      }
+
+      #endregion
+
       #region Sizing by a border
 
       private Win32.HitTestSizing mHitTestSizing = Win32.HitTestSizing.None;
