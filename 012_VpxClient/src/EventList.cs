@@ -124,8 +124,8 @@ namespace VpxClient {
                      message = GetFormatOnDatacenter(ed);
                   break;
                // Folders have no dedicated format, so FullFormat is used.
-               case VpxClientCommon.Util.Inventory.Types.FolderOfComputeResources:
-               case VpxClientCommon.Util.Inventory.Types.FolderOfHostSystems:
+               case VpxClientCommon.Util.Inventory.Types.ComputeResourceFolder:
+               case VpxClientCommon.Util.Inventory.Types.StandAloneComputeResource:
                   break;
                default:
                   break;
@@ -328,12 +328,12 @@ namespace VpxClient {
          switch (category ?? Vmomi.Event.EventDescription.EventCategory.error) {
             case Vmomi.Event.EventDescription.EventCategory.info:
             case Vmomi.Event.EventDescription.EventCategory.user:
-               return (int)EventImageIndex.InfoEvent;
+               return (int)IssueImageIndex.Info;
             case Vmomi.Event.EventDescription.EventCategory.warning:
-               return (int)EventImageIndex.WarningEvent;
+               return (int)IssueImageIndex.Warning;
             case Vmomi.Event.EventDescription.EventCategory.error:
             default:
-               return (int)EventImageIndex.ErrorEvent;
+               return (int)IssueImageIndex.Error;
          }
       }
 
@@ -432,9 +432,9 @@ namespace VpxClient {
       public override bool CanFilterHierarchy {
          get {
             if (ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.HostSystem ||
-                  ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.FolderOfHostSystems ||
+                  ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.StandAloneComputeResource ||
                   ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.Datacenter ||
-                  ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.FolderOfComputeResources) {
+                  ManagedOwnerType == VpxClientCommon.Util.Inventory.Types.ComputeResourceFolder) {
                return true;
             }
             return base.CanFilterHierarchy;
