@@ -7,7 +7,6 @@ using System.Windows.Forms;
 using QuabeVia;
 using VpxClientCommon;
 using Vmomi;
-using VpxClientCommon.DatastoreBrowserClient.TagOperation;
 using VpxClient.Common;
 using VpxClientCommon.DatastoreBrowserClient;
 using EvteTo.Vim.Ui.Framework;

@@ -2,17 +2,12 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using EvteTo.VRMBrowserControl.Vim;
 using VpxClientCommon.Util;
 using VpxClientCommon;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Imports;
 using QuabeVia;
-using VillaDTO;
 using VpxClientUtil = VpxClientCommon.Util; // this should really be renamed
-using VpxClient.Admin.Forms;
-using EvteTo.Vim.Test;
 
 namespace VpxClient.ImageLibrary
 {

@@ -3,16 +3,11 @@ using System.IO;
 using System.Collections.Generic;
 
 using Vim = Vmomi;
-using Ovf = EvteTo.Tools.Ovf;
 
 using VmomiSupport;
-using VmomiSupport.Utils;
 using QuabeVia;
 using QuabeVia.Utils;
 using VpxClient.ImageLibrary;
-using VpxClientCommon.SearchIn;
-using EvteTo.SearchLibrary.Filter;
-using EvteTo.Cryptography;
 using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.ImageLibrary {

@@ -4,9 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 using VpxClientCommon;
-using VmomiClientDef = VI.Utils.VmomiClientDef;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Util.Helper;
+using static VpxClient.Common.Util.Helper;
 using EvteTo.CustomControls.Util;
 
 namespace VpxClient.Ovf

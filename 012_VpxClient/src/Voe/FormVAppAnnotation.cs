@@ -4,7 +4,7 @@ using System.Windows.Forms;
 using QuabeVia.Utils;
 using VpxClientCommon.Util;
 using VmomiSupport;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;
 
 

@@ -6,11 +6,11 @@ using System.Runtime.CompilerServices;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using VpxClient.Voe.DomainsList;
 using VpxClient.Voe.IpPoolConfig;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 using Vmomi;
 using VpxClient.Ovf;
 

@@ -1,6 +1,5 @@
 using VpxClientCommon;
 using System.Windows.Forms;
-using VpxClientCommon.Layout;
 using System;
 namespace VpxClient.Voe
 {
@@ -88,13 +87,13 @@ namespace VpxClient.Voe
             this.mNavView.TabStyleButtons = false;
             this.mNavView.ToolbarProp = "";
             this.mNavView.TopSeparator = false;
-            this.mNavView.TreeFilter = ((VpxClientCommon.TreeFilters)(((((((VpxClientCommon.TreeFilters.Cluster | VpxClientCommon.TreeFilters.Datacenter) 
-            | VpxClientCommon.TreeFilters.Network) 
-            | VpxClientCommon.TreeFilters.Folder) 
-            | VpxClientCommon.TreeFilters.Datastore) 
-            | VpxClientCommon.TreeFilters.Host) 
-            | VpxClientCommon.TreeFilters.ResourcePool)));
-            this.mNavView.TreeStyle = ((VpxClientCommon.TreeStyles)((VpxClientCommon.TreeStyles.RootEntity | VpxClientCommon.TreeStyles.HideExpandRootWhenDisabled)));
+            this.mNavView.TreeFilter = ((VpxClientCommon.TreeFilters)(((((((VpxClientCommon.TreeFilters.ComputeResources | VpxClientCommon.TreeFilters.Datacenters) 
+            | VpxClientCommon.TreeFilters.Networks) 
+            | VpxClientCommon.TreeFilters.VirtualMachineFolders) 
+            | VpxClientCommon.TreeFilters.Datastores) 
+            | VpxClientCommon.TreeFilters.HostSystems) 
+            | VpxClientCommon.TreeFilters.ResourcePools)));
+            this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Unspecified;
             this.mNavView.ViewID = EvteTo.CustomControls.ViewID.Control;
             this.mNavView.ViewType = EvteTo.CustomControls.ViewType.Control;
             this.mNavView.VimContext = null;

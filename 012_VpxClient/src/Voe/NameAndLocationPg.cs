@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using VpxClient.Common.Util;
 using System.Windows.Forms;
-using VpxClientCommon.Layout;
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
 using EvteTo.Vim.Ui.Framework;
@@ -445,10 +444,10 @@ namespace VpxClient.Voe
       private void InitializeFolderSelection()
       {
          //set some configs of the control
-         mNavView.TreeStyle = TreeStyles.VMsAndTemplatesOnly | TreeStyles.NoRootEntity;
+         mNavView.TreeStyle = TreeStyles.Virtual;
          // The designer's wider filter is replaced here, so the tree shows only folders from the
          // VMs-and-templates view.
-         mNavView.TreeFilter = TreeFilters.Folder;
+         mNavView.TreeFilter = TreeFilters.VirtualMachineFolders;
          mNavView.ShowDomainSelector = false;
 
          //default to nothing selected, see below to update this to DC if the RP is available

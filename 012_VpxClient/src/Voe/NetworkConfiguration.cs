@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using EvteTo.Vim;
 using QuabeVia;
 using VpxClient.Ovf;
-using VpxClientCommon.Services;
 using VpxClientCommon.Util;
 
 namespace VpxClient.Voe

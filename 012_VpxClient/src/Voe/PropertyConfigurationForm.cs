@@ -11,7 +11,6 @@ using Vmomi.VApp;
 using QuabeVia;
 
 using VpxClient.Common.Localization;
-using VpxClient.Common.UI;
 using VpxClient.Voe.EditVApp;
 using VpxClientCommon.Util;
 

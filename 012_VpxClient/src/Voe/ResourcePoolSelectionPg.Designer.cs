@@ -48,7 +48,7 @@ public partial class ResourcePoolSelectionPg : TocWzPage {
         resources.ApplyResources(this.mResourceTree, "mResourceTree");
         this.mResourceTree.AutoArrangeButtons = false;
         this.mResourceTree.BackColor = System.Drawing.SystemColors.Control;
-        this.mResourceTree.Behavior = VpxClientCommon.Options.NavViewOnly;
+        this.mResourceTree.Behavior = VpxClientCommon.Options.None;
         this.mResourceTree.BorderColor = System.Drawing.SystemColors.ControlDark;
         this.mResourceTree.BottomSeparator = false;
         this.mResourceTree.ButtonsStartPosition = new System.Drawing.Point(4, 6);
@@ -75,8 +75,8 @@ public partial class ResourcePoolSelectionPg : TocWzPage {
         this.mResourceTree.TabStyleButtons = false;
         this.mResourceTree.ToolbarProp = "";
         this.mResourceTree.TopSeparator = false;
-        this.mResourceTree.TreeFilter = VpxClientCommon.TreeFilters.AttributeTopologyLocations;
-        this.mResourceTree.TreeStyle = VpxClientCommon.TreeStyles.HostVmFoldersTemplatesAttributeTopologyDatastoresNetworksAndResourcesNoGroups;
+        this.mResourceTree.TreeFilter = VpxClientCommon.TreeFilters.All;
+        this.mResourceTree.TreeStyle = VpxClientCommon.TreeStyles.Physical;
         this.mResourceTree.ViewID = EvteTo.CustomControls.ViewID.Tree;
         this.mResourceTree.ViewType = EvteTo.CustomControls.ViewType.Normal;
         this.mResourceTree.VimContext = null;

@@ -10,7 +10,7 @@ using VpxClientCommon;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 using VpxClient.VMMigration;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;
 using MetaTypes = VmomiSupport.MetaTypes;
 
@@ -178,7 +178,7 @@ OnCloneCheckFinished );
       private void InitializeFolderSelection()
       {
          // Display mResourceTree
-         mResourceTree.TreeStyle = TreeStyles.RootIsJustFolders;
+         mResourceTree.TreeStyle = TreeStyles.Physical;
          mResourceTree.TreeFilter = mParentWizard.ResourcePoolSelectionFilter;
          mResourceTree.ShowDomainSelector = false;
          mResourceTree.InitTree( mParentWizard.ResourcePoolSelectionRoot );

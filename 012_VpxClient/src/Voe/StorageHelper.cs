@@ -1,12 +1,7 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using VpxClientCommon.App;
-using VpxClientCommon.Graphics.Utils;
-using VpxClient.Wizard.Common;
 using VpxClient.Common.Localization;
 using VpxClient.VMConfig;
-using VpxClient.Graphics.Utils;
-using VpxClient.Common.Graphics;
 
 namespace VpxClient.Voe
 {

@@ -1,23 +1,17 @@
 using VpxClient.Common;
-using VpxClient.Common.Graphics;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon.App;
-using VpxClient.Common.Ids;
 using VpxClient.Common.Localization;
 using VpxClient.GettingStarted;
 using VpxClient.Performance;
 using VpxClient.Common.Util;
 using VpxClient.VMConfig;
-using VpxClient.Wizard.Common;
 using VpxClient.Maps;
 using QuabeVia;
 using Vmomi;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.VIClient.Plugins2.ContextUi.ViewHost;
-using EvteTo.VIClient.Plugins2.ContextUi.ViewHost.Extensions;
-using EvteTo.VIClient.Plugins2.ExtensionPoints;
+using static EvteTo.VIClient.Plugins2.ExtensionPoints;
 
 namespace VpxClient.Voe
 {

@@ -5,9 +5,11 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VmomiSupport;
 using VpxClient.Common.Util;
-using VpxClient.Common.View.VimObject;
 using VpxClient.Voe.EditVApp;
 using MetaTypes = VmomiSupport.MetaTypes;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using VirtualAppNode2 = VmomiSupport.VirtualAppNode;
+using VirtualMachineNode2 = VmomiSupport.VirtualMachineNode;
 
 namespace VpxClient.Voe {
 

@@ -33,6 +33,25 @@ namespace VmomiSupport {
          get { return Value<Vmomi.Ext.ManagedByInfo>("vAppConfig.managedBy"); }
       }
 
+      /// <summary>
+      /// The vApp this vApp is in (the nearest one above it), null when it is in none.
+      /// </summary>
+      public VirtualAppNode ParentVAppNode {
+         get { return NearestVApp(ParentNode); }
+      }
+
+      /// <summary>
+      /// The first vApp among node and the resource pools above it, null when there is none.
+      /// </summary>
+      internal static VirtualAppNode NearestVApp(InventoryTreeNode node) {
+         for (; node is ResourcePoolNode; node = node.ParentNode) {
+            if (node is VirtualAppNode) {
+               return (VirtualAppNode)node;
+            }
+         }
+         return null;
+      }
+
       internal override void OnValuesChanged(System.Collections.Generic.ICollection<string> paths) {
          if (NetworksChangeListeners != null && Changed(paths, "network")) {
             NetworksChangeListeners(this, Value<NetworkArray>("network"));

@@ -63,6 +63,14 @@ namespace VmomiSupport {
          get { return Value<Vmomi.Ext.ManagedByInfo>("config.managedBy"); }
       }
 
+      /// <summary>
+      /// The vApp the virtual machine is in (the nearest one above its resource pool), null when
+      /// it is in none.
+      /// </summary>
+      public VirtualAppNode ParentVAppNode {
+         get { return VirtualAppNode.NearestVApp(NodeAt("resourcePool")); }
+      }
+
       public bool RecordReplaySupported {
          get { return Value<bool>("capability.recordReplaySupported"); }
       }

@@ -1,6 +1,5 @@
 using System;
 using VpxClient.Common;
-using VpxClient.Common.ProgressForm;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.Ovf.Export {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClient.Common.ProgressForm;
 using VpxClient.Common.Util;
 using QuabeVia;
 

@@ -10,7 +10,6 @@ using VpxClient.Common.Localization;
 using D = Vmomi;
 using Vmomi;
 using VmomiSupport;
-using VpxClient.Appl.Pages.OVFImportExport;
 
 namespace VpxClient.Ovf.Import {
 

@@ -3,7 +3,6 @@ using System.IO;
 using System.Net;
 using System.Text;
 using VpxClient.Common.Localization;
-using Vim.VCF.Utils;
 using QuabeVia.Utils;
 
 namespace VpxClient.Ovf.Import

@@ -10,13 +10,9 @@ using WF = VpxClientCommon.WizardFramework;
 using System.Diagnostics;
 using VpxClient.Voe.EditVApp;
 using VpxClientCommon.WizardFramework;
-using VpxClient.Common.Logging;
 using System.Text;
-using VpxClient.Augment;
-using VpxClient.Augment.Common;
 using VpxClient.Ovf;
 using EvteTo.CustomControls;
-using VpxClientCommon.QueryViewRuntime;
 
 namespace VpxClient.Voe.CloneVApp
 {

@@ -545,7 +545,7 @@ namespace VpxClient.Voe.CloneVApp
             get {
                 // The tree offers compute resources, clusters, resource pools and vApps, rooted at
                 // the source vApp's datacenter.
-                return VpxClientCommon.TreeFilters.CR_CCR_RP_VA_VApp;}
+                return VpxClientCommon.TreeFilters.ComputeResources | VpxClientCommon.TreeFilters.ResourcePools | VpxClientCommon.TreeFilters.VirtualApps;}
         }
 
         private bool ClusterNeedsPin(Vmomi.ClusterComputeResource cluster)

@@ -9,7 +9,6 @@ using VmomiSupport;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Controls;
-using VpxClient.Common.Services;
 using VpxClient.Common.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClient.VMMigration;

@@ -8,7 +8,6 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab;
 using VpxClientCommon.Util;
-using VpxClientCommon.VIL;
 using QuabeVia;
 using QuabeVia.Utils;
 

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Forms.VC;
 using VpxClientCommon.WizardFramework;
 
 namespace VpxClient.Voe.EditVApp

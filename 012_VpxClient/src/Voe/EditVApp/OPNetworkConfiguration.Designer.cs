@@ -1,10 +1,7 @@
 using QuabeVia;
-using VirtualInfrastructure.Forms.VC;
 using VpxClient.Common.Util;
 using VpxClient.Ovf;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.Forms;
-using VpxClientCommon.Services;
 
 namespace VpxClient.Voe.EditVApp
 {

@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Forms.VC;
 using VpxClient.Common.Util;
 using VpxClient.Ovf;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.Forms;
-using VpxClientCommon.Services;
 
 namespace VpxClient.Voe.EditVApp
 {

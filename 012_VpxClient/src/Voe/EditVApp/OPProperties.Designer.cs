@@ -1,5 +1,4 @@
 using QuabeVia;
-using VirtualInfrastructure.Forms.VC;
 using VpxClient.Common.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;

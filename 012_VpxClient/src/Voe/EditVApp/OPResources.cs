@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Forms.VC;
 using EvteTo.Vim;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Util;

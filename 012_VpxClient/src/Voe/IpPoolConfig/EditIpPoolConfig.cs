@@ -12,7 +12,6 @@ namespace VpxClient.Voe.IpPoolConfig
 
    using Vmomi;
    using Vmomi.VApp;
-   using Vim;
 
    /// <summary>
    /// Dialog that edits an IP pool in place or creates one when given null. IpPool holds the result
@@ -610,9 +609,9 @@ namespace VpxClient.Voe.IpPoolConfig
          this.mCancel = new System.Windows.Forms.Button();
          this.mTabControl = new System.Windows.Forms.TabControl();
          this.mIpV4TabPage = new System.Windows.Forms.TabPage();
-         this.mIpV4Config = new VpxClient.Voe.IpPoolConfig.IpV4ConfigControl();
+         this.mIpV4Config = new VpxClient.Voe.IpV4ConfigControl();
          this.mIpV6TabPage = new System.Windows.Forms.TabPage();
-         this.mIpV6Config = new VpxClient.Voe.IpPoolConfig.IpV6ConfigControl();
+         this.mIpV6Config = new VpxClient.Voe.IpV6ConfigControl();
          this.mDhcpTabPage = new System.Windows.Forms.TabPage();
          this.mDhcpIpv6CheckBox = new System.Windows.Forms.CheckBox();
          this.mDhcpDescriptionLabel = new System.Windows.Forms.Label();

@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using VpxClient.Common.Util;
+using QuabeVia.Utils;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.Voe.IpPoolConfig {

@@ -195,11 +195,11 @@ namespace VpxClient.Voe.NewVApp
          get 
          { 
             return 
-                (VpxClientCommon.TreeFilters.Cluster |
-                VpxClientCommon.TreeFilters.Host |
-                VpxClientCommon.TreeFilters.ResourcePool |
-                VpxClientCommon.TreeFilters.Folder |
-                VpxClientCommon.TreeFilters.VApp);
+                (VpxClientCommon.TreeFilters.ComputeResources |
+                VpxClientCommon.TreeFilters.HostSystems |
+                VpxClientCommon.TreeFilters.ResourcePools |
+                VpxClientCommon.TreeFilters.ComputeResourceFolders |
+                VpxClientCommon.TreeFilters.VirtualApps);
          }
       }
       #region INameAndLocationSelectingWizard Members

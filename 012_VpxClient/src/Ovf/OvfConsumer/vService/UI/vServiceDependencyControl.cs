@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using VpxClient.Common.Localization;
-using VpxClient.Ovf.OvfConsumer.vService.DependencyResponse;
 
 namespace VpxClient.Ovf.OvfConsumer.vService.Ui {
    /// <summary>

@@ -3,11 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using EvteTo.Vim;
 using VpxClient.Common.Util;
-using EvteTo.Vise.Util;
 using VpxClient.Common;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
-using Vsm = EvteTo.VirtualInfrastructure.ServiceModel;
 
 namespace VpxClient.Ovf.OvfConsumer.vService.UI.AddDependency {
 

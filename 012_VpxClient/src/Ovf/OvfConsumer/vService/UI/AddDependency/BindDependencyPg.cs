@@ -5,7 +5,6 @@ using System.Text;
 using System.Windows.Forms;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
-using Vsm = EvteTo.VirtualInfrastructure.ServiceModel;
 using QuabeVia;
 using VpxClientCommon.Util;
 using VpxClient.Common;

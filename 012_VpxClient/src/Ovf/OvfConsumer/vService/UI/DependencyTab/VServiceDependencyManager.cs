@@ -7,10 +7,8 @@ using QuabeVia.Utils;
 using VpxClientCommon.Util;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
-using EvteTo.Vim.Client.Common.Util;
 using VpxClient.Ovf.OvfConsumer.vService.UI.AddDependency;
 using VpxClient.Ovf.OvfConsumer.vService.UI.EditDependency;
-using Vsm = VpxClient.Ovf.Vsm;
 
 namespace VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab
 {

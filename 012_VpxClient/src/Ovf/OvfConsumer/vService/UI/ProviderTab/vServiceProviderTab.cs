@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
 using QuabeVia;
-using Vsm = EvteTo.Vim.vService.Vsm;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using EvteTo.CustomControls;
