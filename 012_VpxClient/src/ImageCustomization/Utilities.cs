@@ -12,6 +12,9 @@ using VpxClient.Common.Util;
 using VpxClient.VMConfig;
 using VmomiSupport;
 using EvteTo.Vim.Ui.Framework;
+using QuabeVia.Utils;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.ImageCustomization
 {

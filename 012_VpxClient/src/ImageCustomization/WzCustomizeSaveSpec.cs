@@ -9,6 +9,8 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using Helper = VpxClient.Common.Util.Helper;
 
 
 namespace VpxClient.ImageCustomization

@@ -11,7 +11,7 @@ using System.Security;
 using System.Security.Authentication;
 using System.Windows.Forms;
 using QuabeVia.Utils;
-using QuabeVia.Utils.Diagnostics;
+using static QuabeVia.Utils.Diagnostics;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
 using VmomiSupport;
@@ -19,6 +19,7 @@ using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Plugins;
 using VpxClientCommon.Util;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.PluginManager {
    public class ExtensionsList : ListViewEx, VimComponent {

@@ -11,6 +11,7 @@ using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 
 using VpxDebug = VpxClient.VpxDebug;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.VMMigration {
 
@@ -43,7 +44,7 @@ namespace VpxClient.VMMigration {
       protected readonly static string textVirtualDisks        = Resource.GetString("VMMigration.MigrationSummaryBuilder.VirtualDisks");
 
       private bool mShowAdvaned = false;
-      private VmomiSupport::Service mService;
+      private VmomiSupport.Service mService;
 
       protected ArrayList mVMInfoArray = new ArrayList();
       /// <summary>
