@@ -99,7 +99,7 @@ namespace VpxClient.Ovf
             mDescriptionLabel.Text = String.Format(description, mName);
             // Setting Checked raises CheckedChanged, which writes the same value back to the
             // preference.
-            mCloseCheckBox.Checked = EvteTo.CustomControls.Util.RegKey.GetBool( VpxClientKey.Preferences, AUTO_CLOSE_REGKEY, false );            
+            mCloseCheckBox.Checked = VpxClientCommon.Util.RegKey.GetBool( VpxClientKey.Preferences, AUTO_CLOSE_REGKEY, false );            
         }
 
         private void PopulateUI()
@@ -399,7 +399,7 @@ namespace VpxClient.Ovf
 
         private void mCloseCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            EvteTo.CustomControls.Util.RegKey.SetBool( VpxClientKey.Preferences , AUTO_CLOSE_REGKEY , mCloseCheckBox.Checked);
+            VpxClientCommon.Util.RegKey.SetBool( VpxClientKey.Preferences , AUTO_CLOSE_REGKEY , mCloseCheckBox.Checked);
         }
 
         protected override void Dispose(bool disposing)

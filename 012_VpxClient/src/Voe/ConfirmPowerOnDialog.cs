@@ -39,7 +39,7 @@ namespace VpxClient.Voe
 
          // The box starts from the saved preference, or false when none is stored, so a fresh
          // installation shows the warning.
-         cbDisplay.Checked = EvteTo.CustomControls.Util.RegKey.GetBool(VpxClient.Common.Util.Helper.VpxClientKey.Preferences, KEY_IS_DISABLED, false);
+         cbDisplay.Checked = VpxClientCommon.Util.RegKey.GetBool(VpxClient.Common.Util.Helper.VpxClientKey.Preferences, KEY_IS_DISABLED, false);
 
          string message = string.Empty;
          Vim.VirtualApp rootVApp = null;
@@ -66,7 +66,7 @@ namespace VpxClient.Voe
       private void btOK_Click(object sender, EventArgs e)
       {
          // The choice is saved only on OK; Cancel leaves the stored preference unchanged.
-         EvteTo.CustomControls.Util.RegKey.SetBool(VpxClient.Common.Util.Helper.VpxClientKey.Preferences, KEY_IS_DISABLED, cbDisplay.Checked);
+         VpxClientCommon.Util.RegKey.SetBool(VpxClient.Common.Util.Helper.VpxClientKey.Preferences, KEY_IS_DISABLED, cbDisplay.Checked);
       }
 
       protected override void Dispose(bool disposing)

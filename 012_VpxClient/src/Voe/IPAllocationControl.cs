@@ -13,6 +13,7 @@ using VmomiSupport;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
 using Vmomi;
 using VpxClient.Ovf;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe
 {

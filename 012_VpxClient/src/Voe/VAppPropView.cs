@@ -11,7 +11,7 @@ using QuabeVia;
 using Vmomi;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using static EvteTo.VIClient.Plugins2.ExtensionPoints;
+using ExtensionPoints = EvteTo.VIClient.Plugins2.ExtensionPoints;
 
 namespace VpxClient.Voe
 {
@@ -40,7 +40,7 @@ namespace VpxClient.Voe
          get
          {
             // Identifies this as the detail view for virtual apps in the inventory.
-            return Views.Inventory.VirtualApp;
+            return ExtensionPoints.Views.Inventory.VirtualApp;
          }
       }
 

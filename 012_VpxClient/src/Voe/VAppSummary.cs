@@ -17,6 +17,8 @@ using System.Runtime.Remoting;
 using VpxClient.Ovf;
 using Vmomi;
 using VApp = Vmomi.VApp;
+using Log = QuabeVia.Utils.Log;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 using EvteTo.CustomControls;
 using System.Text;
 

@@ -10,6 +10,7 @@ using MetaTypes = VmomiSupport.MetaTypes;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
 using VirtualAppNode2 = VmomiSupport.VirtualAppNode;
 using VirtualMachineNode2 = VmomiSupport.VirtualMachineNode;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe {
 

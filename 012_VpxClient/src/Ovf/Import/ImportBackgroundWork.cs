@@ -212,7 +212,7 @@ namespace VpxClient.Ovf.Import
             // Each Iterate call moves one step; between steps, cancel is checked and progress is
             // pushed.
             HttpFileTransport.IterateStatus status = transport.Iterate();
-            while (status == HttpFileTransport.IterateStatus.Running)
+            while (status == HttpFileTransport.IterateStatus.MoreToRead)
             {
                if (mAborted)
                {

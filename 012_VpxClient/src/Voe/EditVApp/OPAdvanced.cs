@@ -8,6 +8,7 @@ using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.Ovf;
 using VpxClientCommon.Util;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe.EditVApp
 {

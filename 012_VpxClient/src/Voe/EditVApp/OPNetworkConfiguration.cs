@@ -4,6 +4,7 @@ using QuabeVia;
 using VpxClient.Common.Util;
 using VpxClient.Ovf;
 using VpxClientCommon.WizardFramework;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe.EditVApp
 {

@@ -6,6 +6,7 @@ using VpxClient.Common.Util;
 using VpxClient.Ovf;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe.EditVApp
 {

@@ -118,6 +118,23 @@ namespace VpxClientCommon.Util
          }
       }
 
+      /// <summary>
+      /// The value name of the key keyPath of the current user as a flag; defaultValue when it is
+      /// not set or is no flag.
+      /// </summary>
+      public static bool GetBool(string keyPath, string name, bool defaultValue)
+      {
+         string value = null;
+         GetProp(keyPath, name, ref value);
+         bool result;
+         return value != null && bool.TryParse(value, out result) ? result : defaultValue;
+      }
+
+      public static void SetBool(string keyPath, string name, bool value)
+      {
+         SaveProp(keyPath, name, value.ToString());
+      }
+
       public static void SaveProp(string keyPath, string name, string value)
       {
          try

@@ -7,6 +7,7 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
 using VpxClient.Common;
+using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.Ovf.OvfConsumer.vService.UI.AddDependency {
    /// <summary>

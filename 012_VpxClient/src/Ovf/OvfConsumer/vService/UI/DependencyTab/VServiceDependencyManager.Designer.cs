@@ -44,7 +44,7 @@ namespace VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab
          this.mEditButton = new System.Windows.Forms.Button();
          this.mRightPanel = new System.Windows.Forms.Panel();
          this.mDependencyDetails = new VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab.DependencyDetails();
-         this.mVsmNotAvailable = new VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab.VsmNotAvailable();
+         this.mVsmNotAvailable = new VpxClient.Ovf.OvfConsumer.vService.UI.VsmNotAvailable();
          this.mLeftPanel.SuspendLayout();
          this.cmDependenciesList.SuspendLayout();
          this.mRightPanel.SuspendLayout();
