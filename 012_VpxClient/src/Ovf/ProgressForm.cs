@@ -4,9 +4,8 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Threading;
 using VpxClientCommon;
-using VmomiClientDef = VI.Utils.VmomiClientDef;
 using VpxClient.Common.Localization;
-using VpxClient.Common.Util.Helper;
+using static VpxClient.Common.Util.Helper;
 using EvteTo.CustomControls.Util;
 
 namespace VpxClient.Ovf
@@ -100,7 +99,7 @@ namespace VpxClient.Ovf
             mDescriptionLabel.Text = String.Format(description, mName);
             // Setting Checked raises CheckedChanged, which writes the same value back to the
             // preference.
-            mCloseCheckBox.Checked = EvteTo.CustomControls.Util.RegKey.GetBool( VpxClientKey.Preferences, AUTO_CLOSE_REGKEY, false );            
+            mCloseCheckBox.Checked = VpxClientCommon.Util.RegKey.GetBool( VpxClientKey.Preferences, AUTO_CLOSE_REGKEY, false );            
         }
 
         private void PopulateUI()
@@ -400,7 +399,7 @@ namespace VpxClient.Ovf
 
         private void mCloseCheckBox_CheckedChanged(object sender, EventArgs e)
         {
-            EvteTo.CustomControls.Util.RegKey.SetBool( VpxClientKey.Preferences , AUTO_CLOSE_REGKEY , mCloseCheckBox.Checked);
+            VpxClientCommon.Util.RegKey.SetBool( VpxClientKey.Preferences , AUTO_CLOSE_REGKEY , mCloseCheckBox.Checked);
         }
 
         protected override void Dispose(bool disposing)

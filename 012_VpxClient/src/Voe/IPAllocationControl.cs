@@ -6,13 +6,14 @@ using System.Runtime.CompilerServices;
 
 using QuabeVia;
 using QuabeVia.Utils;
-using VpxClient.Voe.DomainsList;
 using VpxClient.Voe.IpPoolConfig;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 using Vmomi;
 using VpxClient.Ovf;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe
 {

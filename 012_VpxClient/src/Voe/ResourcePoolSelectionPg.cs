@@ -11,9 +11,10 @@ using VpxClient.Common;
 using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.VMMigration;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;
 using MetaTypes = VmomiSupport.MetaTypes;
+using Helper = VpxClientCommon.Util.Helper;
 
 
 namespace VpxClient.Voe
@@ -179,7 +180,7 @@ OnCloneCheckFinished );
       private void InitializeFolderSelection()
       {
          // Display mResourceTree
-         mResourceTree.TreeStyle = TreeStyles.RootIsJustFolders;
+         mResourceTree.TreeStyle = TreeStyles.Physical;
          mResourceTree.TreeFilter = mParentWizard.ResourcePoolSelectionFilter;
          mResourceTree.ShowDomainSelector = false;
          mResourceTree.InitTree( mParentWizard.ResourcePoolSelectionRoot );

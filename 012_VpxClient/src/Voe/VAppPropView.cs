@@ -1,23 +1,17 @@
 using VpxClient.Common;
-using VpxClient.Common.Graphics;
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon.App;
-using VpxClient.Common.Ids;
 using VpxClient.Common.Localization;
 using VpxClient.GettingStarted;
 using VpxClient.Performance;
 using VpxClient.Common.Util;
 using VpxClient.VMConfig;
-using VpxClient.Wizard.Common;
 using VpxClient.Maps;
 using QuabeVia;
 using Vmomi;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;
-using EvteTo.VIClient.Plugins2.ContextUi.ViewHost;
-using EvteTo.VIClient.Plugins2.ContextUi.ViewHost.Extensions;
-using EvteTo.VIClient.Plugins2.ExtensionPoints;
+using ExtensionPoints = EvteTo.VIClient.Plugins2.ExtensionPoints;
 
 namespace VpxClient.Voe
 {
@@ -46,7 +40,7 @@ namespace VpxClient.Voe
          get
          {
             // Identifies this as the detail view for virtual apps in the inventory.
-            return Views.Inventory.VirtualApp;
+            return ExtensionPoints.Views.Inventory.VirtualApp;
          }
       }
 

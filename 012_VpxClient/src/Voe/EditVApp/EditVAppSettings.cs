@@ -9,9 +9,9 @@ using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab;
 using VpxClientCommon.Util;
-using VpxClientCommon.VIL;
 using QuabeVia;
 using QuabeVia.Utils;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe.EditVApp
 {

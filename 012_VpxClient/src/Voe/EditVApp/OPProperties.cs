@@ -1,13 +1,13 @@
 using System;
 using System.Windows.Forms;
 using QuabeVia;
-using VirtualInfrastructure.Forms.VC;
 using EvteTo.Vim;
 using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Ovf;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
+using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe.EditVApp
 {
