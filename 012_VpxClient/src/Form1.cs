@@ -44,6 +44,8 @@ namespace VpxClient {
       Dictionary<string, ToolStripMenuItem> mMenusById = new Dictionary<string, ToolStripMenuItem>();
       List<ManagedVimComponent> mSubComponents = new List<ManagedVimComponent>();
       List<ToolStripItem> mHomeMenuItems = new List<ToolStripItem>();
+      ToolStripMenuItem mBackItem;
+      ToolStripMenuItem mForwardItem;
 
       VimContext mVimContext;
       VimComponent mOwner;
@@ -183,6 +185,11 @@ namespace VpxClient {
 
          ToolStripMenuItem view = AddMenu(mMainMenu.Items, "View", MainMenus.View);
          view.DropDownOpening += delegate { FillViewMenu(view); };
+         mBackItem = AddItem(view.DropDownItems, "View.Back", delegate { ClientHistory.TheHistory.NavigateBack(); });
+         mBackItem.ShortcutKeys = Keys.Alt | Keys.Left;
+         mForwardItem = AddItem(view.DropDownItems, "View.Forward", delegate { ClientHistory.TheHistory.NavigateForward(); });
+         mForwardItem.ShortcutKeys = Keys.Alt | Keys.Right;
+         view.DropDownItems.Add(new ToolStripSeparator());
          AddMenu(view.DropDownItems, "View.Inventory", MainMenus.View_Inventory);
 
          AddMenu(mMainMenu.Items, "Inventory", MainMenus.Inventory);
@@ -511,9 +518,14 @@ namespace VpxClient {
          }
       }
 
+      /// <summary>
+      /// The history toolbar calls this once it has set its buttons: the View menu's Back and
+      /// Forward follow the same history.
+      /// </summary>
       public override void ActivateHistoryItems() {
-         if (mMainView != null && mMainView.HistoryNavToolbar != null) {
-            mMainView.HistoryNavToolbar.OnSelectionChanged(this);
+         if (mBackItem != null) {
+            mBackItem.Enabled = ClientHistory.TheHistory.CanNavigateBack;
+            mForwardItem.Enabled = ClientHistory.TheHistory.CanNavigateForward;
          }
       }
 
