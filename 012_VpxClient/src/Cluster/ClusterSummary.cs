@@ -14,6 +14,7 @@ using VmomiSupport;
 using System.Collections.Generic;
 using VpxClientCommon;
 using Localization = VpxClient.Common.Localization;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 namespace VpxClient.Cluster {
    /// <summary>
    /// Cluster Summary Panel.

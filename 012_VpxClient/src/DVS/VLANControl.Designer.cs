@@ -1,4 +1,3 @@
-using static VpxClient.UI;
 using VpxClient.DVS.Localization;
 namespace VpxClient.DVS
 {

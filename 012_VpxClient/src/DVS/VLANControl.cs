@@ -3,7 +3,6 @@ using System.Text;
 using System.Windows.Forms;
 using Vmomi.Dvs;
 using VpxClient.DVS.Localization;
-using static VpxClient.UI;
 
 namespace VpxClient.DVS
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using VpxClient.Common;
 using VpxClient.Common.Util;
-using static VpxClient.Common.Alarm;
 using VpxClient.Common.Localization;
 using VpxClient.Cluster.ClusterProperties.DAS;
 

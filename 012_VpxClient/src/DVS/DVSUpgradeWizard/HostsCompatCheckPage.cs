@@ -13,6 +13,7 @@ using VmomiMeta = VmomiSupport.MetaTypes.Vmomi;
 using QuabeVia;
 using Vmomi.Dvs;
 using VpxClient.Common.Util;
+using Utils = QuabeVia.Utils;
 
 namespace VpxClient.DVS.DVSUpgradeWizard {
    public class HostsCompatCheckPage : TocWzPage {

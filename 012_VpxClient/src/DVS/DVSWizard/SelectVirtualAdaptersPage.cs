@@ -22,6 +22,7 @@ using VmomiSupport;
 using Vmomi;
 using Vmomi.Host;
 using Vmomi.Fault;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.DVS.DVSWizard {
    using HostItemInfo = VpxClient.DVS.DVSWizard.Data.HostItemInfo;

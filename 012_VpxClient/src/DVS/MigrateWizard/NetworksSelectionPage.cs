@@ -7,6 +7,7 @@ using VpxClientCommon.WizardFramework;
 using QuabeVia;
 using Vmomi.Dvs;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 
 namespace VpxClient.DVS.MigrateWizard
 {

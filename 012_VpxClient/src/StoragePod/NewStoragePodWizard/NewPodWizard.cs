@@ -1,6 +1,5 @@
 using System;
 using VpxClientCommon.WizardFramework;
-using static VpxClient.Common.StoragePod;
 using EvteTo.CustomControls;
 using Vmomi;
 using StorageDrs = Vmomi.StorageDrs;

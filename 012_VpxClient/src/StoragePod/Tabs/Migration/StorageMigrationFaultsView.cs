@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using VpxClient.Common;
-using static VpxClient.Common.Alarm;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.Cluster.ClusterProperties.DAS;
