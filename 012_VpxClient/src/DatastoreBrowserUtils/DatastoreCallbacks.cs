@@ -10,7 +10,6 @@ using Vmomi.Host;
 using VmomiSupport;
 using Service = VmomiSupport.Service;
 
-using VpxClient.Common.UiCommands;
 
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;

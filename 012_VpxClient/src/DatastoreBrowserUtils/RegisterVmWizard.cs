@@ -19,9 +19,7 @@ using VmomiSupport;
 
 using Vmodl = QuabeVia;
 using Vim = Vmomi;
-using VimSoap = VimService; // VC Web Services Proxy: namespace="VimService"
 
-using VimClient = VpxClient.VimClient;
 
 #endregion
 

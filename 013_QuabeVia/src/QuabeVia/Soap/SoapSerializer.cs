@@ -244,7 +244,7 @@ namespace QuabeVia.Soap {
             return;
          }
          declared = Nullable.GetUnderlyingType(declared) ?? declared;
-         Type type = value is Type ? typeof(Type) : value.GetType();
+         Type type = value is Type ? typeof(Type) : value is PropertyPath ? typeof(PropertyPath) : value.GetType();
          ManagedObject mo = value as ManagedObject;
          bool typed = declared == typeof(object)
             || type != declared && !(mo != null && typeof(ManagedObject).IsAssignableFrom(declared));
