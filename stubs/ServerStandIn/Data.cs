@@ -133,6 +133,9 @@ namespace ServerStandIn {
          if (value is IList && !(value is ArrayObject) && typeof(ArrayObject).IsAssignableFrom(type)) {
             return ToArray(type, (IList)value);
          }
+         if (value != null && plain.IsPrimitive && value.GetType() != plain && value is IConvertible) {
+            return System.Convert.ChangeType(value, plain, System.Globalization.CultureInfo.InvariantCulture);
+         }
          return value;
       }
 

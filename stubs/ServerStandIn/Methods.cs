@@ -15,7 +15,7 @@ using Vmomi;
 using PC = Vmomi.Core.PropertyCollector;
 
 namespace ServerStandIn {
-   internal class Methods {
+   internal partial class Methods {
       /// <summary>
       /// The calls a client may make before it logs in.
       /// </summary>
@@ -354,6 +354,7 @@ namespace ServerStandIn {
             }
          });
          On("Dvs.DistributedVirtualPortgroup.Reconfigure", c => Reconfigure(c.Target, "config", c["spec"]));
+         DefineVoe();
       }
 
       // ---- sessions

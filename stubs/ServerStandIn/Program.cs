@@ -50,6 +50,7 @@ namespace ServerStandIn {
       /// </summary>
       public static HttpListener Start(int port, string dataFile) {
          Methods methods = new Methods(dataFile);
+         methods.Port = port;
          HttpListener listener = new HttpListener();
          listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
          listener.Start();
@@ -73,6 +74,10 @@ namespace ServerStandIn {
 
       private static void Answer(Methods methods, HttpListenerContext context) {
          try {
+            if (context.Request.Url.AbsolutePath.StartsWith("/nfc/")) {
+               methods.Transfer(context);
+               return;
+            }
             string body;
             using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8)) {
                body = reader.ReadToEnd();

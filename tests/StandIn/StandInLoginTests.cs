@@ -91,7 +91,7 @@ namespace VpxClient.Tests.StandIn
             Assert.Equal(new[] { "Lab" }, inventory.Root.childNodes.Select(n => n.Name));
             Assert.Equal(2, InventoryUtils.ChildCountOfType<HostSystem>(cluster, ContainmentType.Direct));
             Assert.Equal(3, InventoryUtils.ChildCountOfType<HostSystem>(dc, ContainmentType.Recursive));
-            Assert.Equal(5, InventoryUtils.ChildCountOfType<VirtualMachine>(dc, ContainmentType.Recursive));
+            Assert.Equal(6, InventoryUtils.ChildCountOfType<VirtualMachine>(dc, ContainmentType.Recursive));
             Assert.Equal(2, InventoryUtils.ChildCountOfType<Datastore>(dc, ContainmentType.Recursive));
             Assert.Same(Entity<HostSystem>("HostSystem:host-31"), inventory.HostFor[web]);
             Assert.Same(cluster, inventory.ComputeResourceFor[web]);
