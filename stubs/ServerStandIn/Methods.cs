@@ -354,8 +354,12 @@ namespace ServerStandIn {
             }
          });
          On("Dvs.DistributedVirtualPortgroup.Reconfigure", c => Reconfigure(c.Target, "config", c["spec"]));
+<<<<<<< HEAD
          DefineHost();
          DefineDatastore();
+=======
+         DefineVoe();
+>>>>>>> wt-voe
       }
 
       // ---- sessions

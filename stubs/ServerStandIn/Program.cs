@@ -50,6 +50,7 @@ namespace ServerStandIn {
       /// </summary>
       public static HttpListener Start(int port, string dataFile) {
          Methods methods = new Methods(dataFile);
+         methods.Port = port;
          HttpListener listener = new HttpListener();
          listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
          listener.Start();
@@ -73,7 +74,12 @@ namespace ServerStandIn {
 
       private static void Answer(Methods methods, HttpListenerContext context) {
          try {
+<<<<<<< HEAD
             if (methods.AnswerFolder(context)) {
+=======
+            if (context.Request.Url.AbsolutePath.StartsWith("/nfc/")) {
+               methods.Transfer(context);
+>>>>>>> wt-voe
                return;
             }
             string body;
