@@ -354,12 +354,9 @@ namespace ServerStandIn {
             }
          });
          On("Dvs.DistributedVirtualPortgroup.Reconfigure", c => Reconfigure(c.Target, "config", c["spec"]));
-<<<<<<< HEAD
          DefineHost();
          DefineDatastore();
-=======
          DefineVoe();
->>>>>>> wt-voe
       }
 
       // ---- sessions

@@ -74,12 +74,11 @@ namespace ServerStandIn {
 
       private static void Answer(Methods methods, HttpListenerContext context) {
          try {
-<<<<<<< HEAD
             if (methods.AnswerFolder(context)) {
-=======
+               return;
+            }
             if (context.Request.Url.AbsolutePath.StartsWith("/nfc/")) {
                methods.Transfer(context);
->>>>>>> wt-voe
                return;
             }
             string body;
