@@ -92,7 +92,7 @@ namespace VpxClient.Tests.DatastoreBrowser
             {
                 explorer.AddDatastore(Service, nfs, null);
                 explorer.ShowFolder("[shared-nfs]");
-                Assert.Equal(new[] { "db-01:Folder", "web-01:Folder" }, Names(explorer));
+                Assert.Equal(new[] { "app-db-01:Folder", "db-01:Folder", "web-01:Folder" }, Names(explorer));
 
                 explorer.ShowFolder("[shared-nfs] web-01");
                 Assert.Equal(new[] { "web-01.vmdk:Virtual Disk", "web-01.vmx:Virtual Machine" }, Names(explorer));
