@@ -7,7 +7,6 @@ using VpxClient.VMConfig;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
-using VpxClientCommon.FormWin;
 using EvteTo.CustomControls;
 using Helper = VpxClient.Common.Util.Helper;
 

@@ -17,6 +17,7 @@ using Helper = VpxClient.Common.Util.Helper;
 using Prop = VmomiSupport.MetaTypes.Vmomi;
 using VmomiResource = VmomiSupport.PrivilegeIds.Resource;
 using VmomiVApp = VmomiSupport.PrivilegeIds.VApp;
+using VpxClient.VMConfig;
 
 namespace VpxClient
 {

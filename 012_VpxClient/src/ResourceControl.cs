@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using VpxClient.VMConfig;
 
 namespace VpxClient
 {

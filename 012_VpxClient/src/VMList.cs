@@ -18,7 +18,7 @@ using VpxClient.VMConfig;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using Helper = VpxClient.Common.Util.Helper;
-using Format = VpxClient.Common.Util.Format;
+using Format = EvteTo.CustomControls.Format;
 
 namespace VpxClient
 {

@@ -11,7 +11,7 @@ using Vmomi.Host;
 using VmomiSupport;
 using ManagedObject = QuabeVia.ManagedObject;
 using Resource = VpxClient.Common.Localization.Resource;
-using Format = VpxClient.Common.Util.Format;
+using Format = EvteTo.CustomControls.Format;
 using MetaTypes = VmomiSupport.MetaTypes;
 
 namespace VpxClient.HostConfig

@@ -19,6 +19,7 @@ using VpxClient.Performance;
 using VI_Utils = QuabeVia;
 using VS = VmomiSupport;
 using Inventory2 = VmomiSupport.Inventory.Utils;
+using VpxClient.VMConfig;
 
 namespace VpxClient.Common.Util
 {

@@ -4,6 +4,7 @@ using VpxClientCommon.WizardFramework;
 using Vim = Vmomi;
 using System.ComponentModel;
 using VpxClient.Common.Util;
+using VpxClient.VMConfig;
 
 namespace VpxClient.TaskScheduler.ResourceSettings
 {
