@@ -301,8 +301,8 @@ namespace VpxClient
       private void InitializeComponent()
       {
           System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ResourceControl));
-          this.mMemoryResAllocControl = new VpxClient.ResAlloc();
-          this.mCPUResAllocControl = new VpxClient.ResAlloc();
+          this.mMemoryResAllocControl = new VpxClient.VMConfig.ResAlloc();
+          this.mCPUResAllocControl = new VpxClient.VMConfig.ResAlloc();
           this.mMaxMarkIcon = new VpxClient.VMConfig.MemoryTriangle();
           this.mMaxMarkLabel = new System.Windows.Forms.Label();
           this.SuspendLayout();

@@ -63,5 +63,44 @@ namespace EvteTo.Vim.Client.Common.Localization {
          }
          return baseDir;
       }
+
+      /// <summary>
+      /// A virtual machine's messages as localizable messages: the message id is the key, its
+      /// text the message as sent, and its arguments, in order, the arguments named 1, 2, 3 …
+      /// </summary>
+      public static Vmomi.LocalizableMessageArray VMMessageToLocalizableMessage(Vmomi.Vm.MessageArray messages) {
+         Vmomi.LocalizableMessageArray result = new Vmomi.LocalizableMessageArray();
+         foreach (Vmomi.Vm.Message message in messages) {
+            Vmomi.LocalizableMessage lm = new Vmomi.LocalizableMessage();
+            lm.Key = message.Id;
+            lm.Message = message.Text;
+            if (message.Argument != null) {
+               lm.Arg = new Vmomi.KeyAnyValueArray();
+               for (int i = 0; i < message.Argument.Count; i++) {
+                  Vmomi.KeyAnyValue arg = new Vmomi.KeyAnyValue();
+                  arg.Key = (i + 1).ToString(CultureInfo.InvariantCulture);
+                  arg.Value = message.Argument[i];
+                  lm.Arg.Append(arg);
+               }
+            }
+            result.Append(lm);
+         }
+         return result;
+      }
+
+      /// <summary>
+      /// Each message's text: the catalog's message for its key with its arguments in place, or
+      /// the message as sent where no catalog holds the key.
+      /// </summary>
+      public static string[] FlattenLocalizableMessageArray(Vmomi.LocalizableMessageArray messages, QuabeVia.CatalogManager catalog) {
+         string[] result = new string[messages.Count];
+         for (int i = 0; i < messages.Count; i++) {
+            Vmomi.LocalizableMessage lm = messages[i];
+            result[i] = catalog != null && lm.Key != null && catalog.HasKey(lm.Key)
+               ? catalog.LocalizedMessageFor(lm.Key, lm.Arg)
+               : lm.Message;
+         }
+         return result;
+      }
    }
 }
