@@ -4,7 +4,6 @@ using EvteTo.CustomControls;
 using EvteTo.SearchControls.Configuration;
 using VimSearchUI.Formatting;
 using VimSearchUI.Result;
-using VpxClientCommon.ClientSvc;
 using VpxClientCommon.Util;
 
 namespace VimSearchUI.CustomColumnHandlers

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using VimSearchUI.Common;
+using QuabeVia.Utils;
 using EvteTo.SearchControls.Configuration;
 using EvteTo.SearchControls.Results;
  

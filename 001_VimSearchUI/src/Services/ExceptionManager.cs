@@ -1,7 +1,7 @@
 using System;
 using System.Net;
 using System.Text;
-using VirtualInfrastructure.Localization;
+using QuabeVia.Localization;
 using VpxClientCommon.Util;
 using VimSearchUI.Resources;
 

@@ -200,6 +200,15 @@ namespace VpxClientCommon.Util
          return mo.ToString();
       }
 
+      /// <summary>
+      /// Whether mo is the inventory's root (the root folder) of service.
+      /// </summary>
+      public static bool IsRootNode(Service service, ManagedObject mo)
+      {
+         return service != null && service.Inventory != null && mo != null &&
+            service.Inventory.RootFolder == mo;
+      }
+
       public static string GetRootDisplayableName(Vmomi.ManagedEntity entity)
       {
          return GetRootDisplayableName((ManagedObject)entity);
