@@ -19,5 +19,14 @@ namespace QuabeVia.Utils
             }
             return url.Trim().TrimEnd('/');
         }
+
+        /// <summary>
+        /// Orders two service URLs as the client lists its servers: by the URL as kept (see
+        /// TrimServiceUrl), letters of either case alike. Below zero when url1 comes first.
+        /// </summary>
+        public static int CompareServicesStrangely(string url1, string url2)
+        {
+            return string.Compare(TrimServiceUrl(url1), TrimServiceUrl(url2), StringComparison.OrdinalIgnoreCase);
+        }
     }
 }

@@ -9,10 +9,8 @@ using EvteTo.Vim.Ui.Framework;
 using EvteTo.CustomControls;
 using EvteTo.SearchControls.Results;
 using VimSearchUI;
-using VpxClient.Common.Views;
-using VpxClient.Search.ViewManager;
 using VimSearchUI.Views;
-using VI.Utils.Logger;
+using static QuabeVia.Utils.Logger;
 
 namespace VpxClient.Search
 {
