@@ -1,7 +1,3 @@
-// These tests run the search screens' result pipeline (001), which waits out of the build for
-// the members that 001_VimSearchUI/leftout.props names; define SEARCH_SCREENS (or drop the #if)
-// once those files are in.
-#if SEARCH_SCREENS
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -178,4 +174,3 @@ namespace VpxClient.Tests.SearchUI
         }
     }
 }
-#endif
