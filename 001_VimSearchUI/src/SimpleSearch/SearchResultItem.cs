@@ -11,6 +11,7 @@ namespace VimSearchUI.SimpleSearch
    /// <summary>
    /// One result of the quick search: the icon and the name of its object. With highlighting on,
    /// the item under the mouse is highlighted, and the other items of its group are not.
+   /// Clicking it closes the quick search's drop-down to show its object.
    /// </summary>
    public class SearchResultItem : UserControl, SimpleResultListItem
    {
@@ -18,10 +19,12 @@ namespace VimSearchUI.SimpleSearch
       private readonly Label mLabelName = new Label();
       private readonly bool mHighlightOnHover;
       private readonly Color mNormalColor;
+      private readonly SearchResultRow mRow;
 
       public SearchResultItem(Image icon, SearchResultRow row, SearchResultColumn nameColumn, bool highlightOnHover)
       {
          mHighlightOnHover = highlightOnHover;
+         mRow = row;
          mIcon.Image = icon ?? row.DefaultIcon;
          mIcon.Size = new Size(16, 16);
          mIcon.Dock = DockStyle.Left;
@@ -35,6 +38,9 @@ namespace VimSearchUI.SimpleSearch
          mLabelName.MouseEnter += OnItemMouseEnter;
          mIcon.MouseEnter += OnItemMouseEnter;
          MouseEnter += OnItemMouseEnter;
+         mLabelName.Click += OnItemClick;
+         mIcon.Click += OnItemClick;
+         Click += OnItemClick;
       }
 
       public void Highlight()
@@ -59,6 +65,19 @@ namespace VimSearchUI.SimpleSearch
          if (mHighlightOnHover)
          {
             Highlight();
+         }
+      }
+
+      private void OnItemClick(object sender, EventArgs e)
+      {
+         Control parent = Parent;
+         while (parent != null && !(parent is SimpleSearchResultControl))
+         {
+            parent = parent.Parent;
+         }
+         if (parent != null)
+         {
+            ((SimpleSearchResultControl)parent).NavigateTo(mRow);
          }
       }
 
