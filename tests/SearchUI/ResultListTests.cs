@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Reflection;
 using System.Drawing;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
@@ -11,8 +13,11 @@ using QuabeVia.Utils;
 using VimSearchUI;
 using VimSearchUI.CustomColumnHandlers;
 using VimSearchUI.Result;
+using VimSearchUI.Registry;
+using VimSearchUI.Resources;
 using VimSearchUI.Result.Impl;
 using VimSearchUI.Services;
+using VimSearchUI.SimpleSearch;
 using Xunit;
 using MetaVmomi = VmomiSupport.MetaTypes.Vmomi;
 
@@ -29,11 +34,12 @@ namespace VpxClient.Tests.SearchUI
         readonly VmomiSupport.Service _service = VmomiSupport.ServiceManager.NewVcService(new ClientSpec());
         readonly ResultPageBuilderImpl _builder = new ResultPageBuilderImpl();
         readonly SearchResultTable _table;
+        readonly SimpleSearchCriteria _criteria;
 
         public ResultListTests()
         {
             SearchObjectType vmType = HostedTypeManager.GetHostedType(SearchableType.VM).SearchObjectType;
-            SimpleSearchCriteria criteria = Result.Factory.NewSimpleCriteria(vmType, "web");
+            SimpleSearchCriteria criteria = _criteria = Result.Factory.NewSimpleCriteria(vmType, "web");
             int types = System.Enum.GetNames(typeof(SearchableType)).Length;
             IconList icons = SearchSpec.NewInstance().Factory.NewIconList(new Bitmap(16 * types, 16), types, Color.Transparent);
             _builder.NewResultSet(SearchType.Default);
@@ -57,7 +63,7 @@ namespace VpxClient.Tests.SearchUI
         /// <summary>
         /// Adds a result as the result manager does: its row, then a column per property.
         /// </summary>
-        SearchResultRow AddResult(string id, string name, Vmomi.VirtualMachine.PowerState state, bool template)
+        SearchResultRow AddResult(string id, string name, Vmomi.VirtualMachine.PowerState state, bool template, bool matched = true)
         {
             object vm = _service.ManagedObjects["VirtualMachine:" + id];
             List<PropertyValue> properties = new List<PropertyValue> {
@@ -67,7 +73,7 @@ namespace VpxClient.Tests.SearchUI
             ResultItemInternal item = new ResultItemImpl();
             item.MatchedObject = vm;
             item.Properties = new ImmutableList<PropertyValue>(properties);
-            item.MatchedProperties = new List<PropertyDescriptor> { properties[0].Descriptor };
+            item.MatchedProperties = matched ? new List<PropertyDescriptor> { properties[0].Descriptor } : new List<PropertyDescriptor>();
             SearchResultRow row = _builder.NewRow(_table, item);
             for (int i = 0; i < properties.Count; i++)
             {
@@ -170,6 +176,70 @@ namespace VpxClient.Tests.SearchUI
                 off.MarkAsDeleted();
                 Assert.Equal("web 02 Deleted entity", list.Items[1].SubItems[0].Text);
                 Assert.True(list.GetObject(list.Items[1].SubItems[1]).Disabled);
+            }
+        }
+
+        static List<T> Find<T>(Control parent) where T : Control
+        {
+            List<T> found = new List<T>();
+            foreach (Control child in parent.Controls)
+            {
+                if (child is T)
+                {
+                    found.Add((T)child);
+                }
+                found.AddRange(Find<T>(child));
+            }
+            return found;
+        }
+
+        [Fact]
+        public void TheQuickSearchDropDownGroupsResultsByWhatTheyMatchedAndAClickedResultIsShown()
+        {
+            ObjectFactory.NewType<ExternalResource>(new VpxClient.Search.ResourcesImpl.ExternalResourceImpl());
+            AddResult("vm-1", "web 01", Vmomi.VirtualMachine.PowerState.poweredOn, false);
+            AddResult("vm-2", "web 02", Vmomi.VirtualMachine.PowerState.poweredOff, false);
+            AddResult("vm-3", "db 01", Vmomi.VirtualMachine.PowerState.poweredOn, false, false);
+
+            using (SimpleSearchResultControl dropDown = new SimpleSearchResultControl(300, _criteria))
+            {
+                object closedBy = null;
+                dropDown.Closed += (sender, e) => closedBy = sender;
+                dropDown.AppendResults(_builder.Result, true);
+
+                Assert.True(dropDown.DoneSearching);
+                Assert.False(dropDown.EnableSpinner);
+                Assert.False(dropDown.EnableMoreItems);
+                // The name matches, then the results that matched nothing.
+                List<CategoryControl> groups = Find<CategoryControl>(dropDown);
+                groups.Sort((g1, g2) => g1.Top.CompareTo(g2.Top));
+                Assert.Equal(new[] { 2, 1 }, groups.ConvertAll(g => g.ResultsCount));
+                Assert.True(groups[0].Bottom <= groups[1].Top);
+
+                SearchResultItem db = Find<SearchResultItem>(groups[1])[0];
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(db, new object[] { EventArgs.Empty });
+                SimpleSearchResultControl.NavigationWrapper target = Assert.IsType<SimpleSearchResultControl.NavigationWrapper>(closedBy);
+                Assert.Same(_service.ManagedObjects["VirtualMachine:vm-3"], target.TargetItem);
+            }
+        }
+
+        [Fact]
+        public void TheQuickSearchShowsThirtyResultsAndOffersTheRest()
+        {
+            ObjectFactory.NewType<ExternalResource>(new VpxClient.Search.ResourcesImpl.ExternalResourceImpl());
+            for (int i = 1; i <= 31; i++)
+            {
+                AddResult("vm-" + i, "web " + i, Vmomi.VirtualMachine.PowerState.poweredOn, false, i < 31);
+            }
+
+            using (SimpleSearchResultControl dropDown = new SimpleSearchResultControl(300, _criteria))
+            {
+                dropDown.AppendResults(_builder.Result, true);
+
+                List<CategoryControl> groups = Find<CategoryControl>(dropDown);
+                Assert.Single(groups);
+                Assert.Equal(30, groups[0].ResultsCount);
+                Assert.True(dropDown.EnableMoreItems);
             }
         }
     }
