@@ -62,11 +62,51 @@ namespace Vmomi {
             return (global::Vmomi.ImageLibraryManager.MediaInfo)global::QuabeVia.DataObject.New(typeof(global::Vmomi.ImageLibraryManager.MediaInfo));
          }
          protected global::Vmomi.KeyValueArray mCustom;
+         protected string mName = "";
+         protected string mType = "";
+         protected string mDescription;
+         protected string mVersion;
+         protected global::QuabeVia.StringArray mLabel;
+         protected string mGuestOS;
          [global::QuabeVia.FilteredAsAttribute("custom")]
          [global::QuabeVia.OptionalAttribute()]
          public global::Vmomi.KeyValueArray Custom {
             get { return this.mCustom; }
             set { this.mCustom = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("name")]
+         public string Name {
+            get { return this.mName; }
+            set { this.mName = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("type")]
+         public string Type {
+            get { return this.mType; }
+            set { this.mType = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("description")]
+         [global::QuabeVia.OptionalAttribute()]
+         public string Description {
+            get { return this.mDescription; }
+            set { this.mDescription = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("version")]
+         [global::QuabeVia.OptionalAttribute()]
+         public string Version {
+            get { return this.mVersion; }
+            set { this.mVersion = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("label")]
+         [global::QuabeVia.OptionalAttribute()]
+         public global::QuabeVia.StringArray Label {
+            get { return this.mLabel; }
+            set { this.mLabel = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("guestOS")]
+         [global::QuabeVia.OptionalAttribute()]
+         public string GuestOS {
+            get { return this.mGuestOS; }
+            set { this.mGuestOS = value; }
          }
       }
       public enum MediaType {

@@ -7,6 +7,26 @@ namespace Vmomi.Vm {
       public static new global::Vmomi.Vm.Message NewInstance() {
          return (global::Vmomi.Vm.Message)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Vm.Message));
       }
+      protected string mId = "";
+      protected global::QuabeVia.StringArray mArgument;
+      protected string mText;
+      [global::QuabeVia.FilteredAsAttribute("id")]
+      public string Id {
+         get { return this.mId; }
+         set { this.mId = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("argument")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::QuabeVia.StringArray Argument {
+         get { return this.mArgument; }
+         set { this.mArgument = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("text")]
+      [global::QuabeVia.OptionalAttribute()]
+      public string Text {
+         get { return this.mText; }
+         set { this.mText = value; }
+      }
    }
    [System.Serializable]
    public class MessageArray : global::QuabeVia.ArrayObject {

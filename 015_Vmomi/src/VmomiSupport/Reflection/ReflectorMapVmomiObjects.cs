@@ -24622,8 +24622,31 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.LegacyNetworkSwitchInfoArray(capacity);
       }
       private static void Define1042(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1042__Id), new ReflectorFieldSetter(Set1042__Id)));
+         fields.Add(new ReflectorFieldInfo("argument", new ReflectorFieldGetter(Get1042__Argument), new ReflectorFieldSetter(Set1042__Argument)));
+         fields.Add(new ReflectorFieldInfo("text", new ReflectorFieldGetter(Get1042__Text), new ReflectorFieldSetter(Set1042__Text)));
+         r.AddFields(typeof(global::Vmomi.Vm.Message), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.Message), new ReflectorConstructor(Create1042));
          r.AddArrayConstructor(typeof(global::Vmomi.Vm.MessageArray), new ReflectorArrayConstructor(CreateArrayOf1042));
+      }
+      private static object Get1042__Id(object src) {
+         return ((global::Vmomi.Vm.Message)src).Id;
+      }
+      private static void Set1042__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Message)dst).Id = (string)fieldValue;
+      }
+      private static object Get1042__Argument(object src) {
+         return ((global::Vmomi.Vm.Message)src).Argument;
+      }
+      private static void Set1042__Argument(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Message)dst).Argument = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1042__Text(object src) {
+         return ((global::Vmomi.Vm.Message)src).Text;
+      }
+      private static void Set1042__Text(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Message)dst).Text = (string)fieldValue;
       }
       private static object Create1042() {
          return new global::Vmomi.Vm.Message();
@@ -27012,8 +27035,14 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.ImageLibraryManagerArray(capacity);
       }
       private static void Define1115(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
          fields.Add(new ReflectorFieldInfo("custom", new ReflectorFieldGetter(Get1115__Custom), new ReflectorFieldSetter(Set1115__Custom)));
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1115__Name), new ReflectorFieldSetter(Set1115__Name)));
+         fields.Add(new ReflectorFieldInfo("type", new ReflectorFieldGetter(Get1115__Type), new ReflectorFieldSetter(Set1115__Type)));
+         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1115__Description), new ReflectorFieldSetter(Set1115__Description)));
+         fields.Add(new ReflectorFieldInfo("version", new ReflectorFieldGetter(Get1115__Version), new ReflectorFieldSetter(Set1115__Version)));
+         fields.Add(new ReflectorFieldInfo("label", new ReflectorFieldGetter(Get1115__Label), new ReflectorFieldSetter(Set1115__Label)));
+         fields.Add(new ReflectorFieldInfo("guestOS", new ReflectorFieldGetter(Get1115__GuestOS), new ReflectorFieldSetter(Set1115__GuestOS)));
          r.AddFields(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.ImageLibraryManager.MediaInfo), new ReflectorConstructor(Create1115));
       }
@@ -27022,6 +27051,42 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set1115__Custom(object dst, object fieldValue) {
          ((global::Vmomi.ImageLibraryManager.MediaInfo)dst).Custom = (global::Vmomi.KeyValueArray)fieldValue;
+      }
+      private static object Get1115__Name(object src) {
+         return ((global::Vmomi.ImageLibraryManager.MediaInfo)src).Name;
+      }
+      private static void Set1115__Name(object dst, object fieldValue) {
+         ((global::Vmomi.ImageLibraryManager.MediaInfo)dst).Name = (string)fieldValue;
+      }
+      private static object Get1115__Type(object src) {
+         return ((global::Vmomi.ImageLibraryManager.MediaInfo)src).Type;
+      }
+      private static void Set1115__Type(object dst, object fieldValue) {
+         ((global::Vmomi.ImageLibraryManager.MediaInfo)dst).Type = (string)fieldValue;
+      }
+      private static object Get1115__Description(object src) {
+         return ((global::Vmomi.ImageLibraryManager.MediaInfo)src).Description;
+      }
+      private static void Set1115__Description(object dst, object fieldValue) {
+         ((global::Vmomi.ImageLibraryManager.MediaInfo)dst).Description = (string)fieldValue;
+      }
+      private static object Get1115__Version(object src) {
+         return ((global::Vmomi.ImageLibraryManager.MediaInfo)src).Version;
+      }
+      private static void Set1115__Version(object dst, object fieldValue) {
+         ((global::Vmomi.ImageLibraryManager.MediaInfo)dst).Version = (string)fieldValue;
+      }
+      private static object Get1115__Label(object src) {
+         return ((global::Vmomi.ImageLibraryManager.MediaInfo)src).Label;
+      }
+      private static void Set1115__Label(object dst, object fieldValue) {
+         ((global::Vmomi.ImageLibraryManager.MediaInfo)dst).Label = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1115__GuestOS(object src) {
+         return ((global::Vmomi.ImageLibraryManager.MediaInfo)src).GuestOS;
+      }
+      private static void Set1115__GuestOS(object dst, object fieldValue) {
+         ((global::Vmomi.ImageLibraryManager.MediaInfo)dst).GuestOS = (string)fieldValue;
       }
       private static object Create1115() {
          return new global::Vmomi.ImageLibraryManager.MediaInfo();

@@ -37,6 +37,24 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          public global::VmomiSupport.MetaTypes.Vmomi.KeyValueArray Custom {
             get { return new global::VmomiSupport.MetaTypes.Vmomi.KeyValueArray(this._Provider, this._Path + this._Resolver + "custom"); }
          }
+         public global::QuabeVia.PropertyPath Name {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "name", typeof(string)); }
+         }
+         public global::QuabeVia.PropertyPath Type {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "type", typeof(string)); }
+         }
+         public global::QuabeVia.PropertyPath Description {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "description", typeof(string)); }
+         }
+         public global::QuabeVia.PropertyPath Version {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "version", typeof(string)); }
+         }
+         public global::QuabeVia.PropertyPath Label {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "label", typeof(global::QuabeVia.StringArray)); }
+         }
+         public global::QuabeVia.PropertyPath GuestOS {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "guestOS", typeof(string)); }
+         }
       }
       public class MediaInfoArray : global::VmomiSupport.PropertyContainer {
          public MediaInfoArray(System.Type pt, string pp) : base(pt, pp) {

@@ -11,6 +11,15 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
       public static global::VmomiSupport.MetaTypes.Vmomi.Vm.Message PropertyPath {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Message(MirroredType, ""); }
       }
+      public global::QuabeVia.PropertyPath Id {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "id", typeof(string)); }
+      }
+      public global::QuabeVia.PropertyPath Argument {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "argument", typeof(global::QuabeVia.StringArray)); }
+      }
+      public global::QuabeVia.PropertyPath Text {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "text", typeof(string)); }
+      }
    }
    public class MessageArray : global::VmomiSupport.PropertyContainer {
       public MessageArray(System.Type pt, string pp) : base(pt, pp) {
