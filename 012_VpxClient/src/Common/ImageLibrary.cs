@@ -194,7 +194,7 @@ namespace VpxClient.Common
          static public void SaveToDatastore(ViLibrary library, Media media)
          {
             string name = null;
-            Datacenter destDatacenter = null;
+            Vmomi.Datacenter destDatacenter = null;
 
             VcService service14 = (VcService)library.Service;
             VpxDebug.Assert(null != service14);
@@ -230,7 +230,7 @@ namespace VpxClient.Common
          /// </summary>
          /// <param name="destDatacenter">The datacenter that holds the destination datastore</param>
          /// <param name="destPath">The destination datastore path to copy the media object to</param>
-         static public void SaveToSelectedDatastore(Datacenter destDatacenter, string destPath, ParameterizedThreadStart refreshMethod)
+         static public void SaveToSelectedDatastore(Vmomi.Datacenter destDatacenter, string destPath, ParameterizedThreadStart refreshMethod)
          {
             VpxDebug.Assert(null != destDatacenter, "ImageLibrary.ImportMediaFromLibrary(..): destDatacenter == null");
             VpxDebug.Assert(null != destPath, "ImageLibrary.ImportMediaFromLibrary(..): destPath == null");

@@ -9,6 +9,7 @@ using VpxClientCommon;
 using Vmomi;
 using VpxClient.Common;
 using VpxClientCommon.DatastoreBrowserClient;
+using VpxClientCommon.DatastoreBrowserClient.TagOperation;
 using EvteTo.Vim.Ui.Framework;
 using VmomiSupport;
 using System.IO;
@@ -32,7 +33,7 @@ namespace VpxClient.Common {
          /// it can only be copied within that same instance.
          /// </summary>
          static void CopyMediaToDatastore(ViLibrary library, VcService vcService, Media media, 
-                                          Datacenter destinationDC, string destinationPath,
+                                          Vmomi.Datacenter destinationDC, string destinationPath,
                                           TaskMonitor.TaskCompletionHandler taskCompletionHandler) {
 
             ImageLibraryClient lib = new ImageLibraryClient(library);
@@ -81,7 +82,7 @@ namespace VpxClient.Common {
          /// service, then doing a datastore-to-datastore copy. A null datastore means this service
          /// cannot see the source, and the overwrite prompt is skipped.
          /// </summary>
-         static void SavePublishedMediaToDatastore(Media media, Datacenter destinationDC, string destinationPath) {
+         static void SavePublishedMediaToDatastore(Media media, Vmomi.Datacenter destinationDC, string destinationPath) {
             
             // Get the corresponding datastore from the destination service
             string dsPath;
@@ -105,7 +106,7 @@ namespace VpxClient.Common {
 
                try{
                   // copy from the coresponding datacenter
-                  Datacenter sourceDc = vcService.Inventory.DatacenterFor[datastore];
+                  Vmomi.Datacenter sourceDc = vcService.Inventory.DatacenterFor[datastore];
 
                   // A case-insensitive "vmdk" type is copied as a virtual disk so its descriptor
                   // and extents move together. Every other type is copied as a plain file.
@@ -474,7 +475,7 @@ namespace VpxClient.Common {
                      lc.AddCustomAttr("vc_name");
                   } catch (ILException exc) {
                      VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("Common.UiCommands.PublishToLibrary.Unknown"), Resource.GetString("Common.UiCommands.PublishToLibrary.Caption"));
-                     Utils.Log.Trace("Error adding custom attributes to the library", exc);
+                     QuabeVia.Utils.Log.Trace("Error adding custom attributes to the library", exc);
                      return;
                   }
                   ImageLibraryManager.MediaInfo minfo = media.GetMediaInfo();

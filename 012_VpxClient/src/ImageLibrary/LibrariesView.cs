@@ -412,7 +412,7 @@ namespace VpxClient.ImageLibrary
         public override bool AddSubItems(System.Windows.Forms.ListViewItem item, object obj)
         {
             LibraryNodeInfo info = this.GetItemTag(item) as LibraryNodeInfo;
-            this.VpxDebug.Assert(info != null && info.Library != null);
+            VpxDebug.Assert(info != null && info.Library != null);
 
             EvteTo.CustomControls.ItemInfo itemInfo = (item.Tag as EvteTo.CustomControls.ItemInfo);
             // Every row is bold and small whatever its connection state.
@@ -629,7 +629,7 @@ namespace VpxClient.ImageLibrary
             EvteTo.CustomControls.ToolStripMenuItemEx cm = (EvteTo.CustomControls.ToolStripMenuItemEx)sender;
 
             LibraryNodeInfo parentInfo = this.GetSelectedLibraryCachedInfo();
-            this.VpxDebug.Assert(parentInfo != null && parentInfo.Library != null, "Valid LibraryNodeInfo object is expected");
+            VpxDebug.Assert(parentInfo != null && parentInfo.Library != null, "Valid LibraryNodeInfo object is expected");
             ViLibrary library = parentInfo.Library;
 
             // Ids are compared with the constants above. Any other id falls through the switch and
@@ -637,12 +637,12 @@ namespace VpxClient.ImageLibrary
             switch (cm.Id)
             {
                 case CONFIG_LIBRARY_MENUITEM_ID:
-                    this.VpxDebug.Assert(library != null, "Missing library info");
+                    VpxDebug.Assert(library != null, "Missing library info");
                     Common.UiCommands.ImageLibrary.ConfigureLibraryStorage(library);
                     break;
 
                 case UPLOAD_MENUITEM_ID:
-                    this.VpxDebug.Assert(library != null, "Missing library info");
+                    VpxDebug.Assert(library != null, "Missing library info");
                     Common.UiCommands.ImageLibrary.UploadMedia(library.Service, library);
                     break;
 
