@@ -149,7 +149,7 @@ namespace VpxClient.ImageLibrary
 
       /// <summary>
       /// The item as the server's image library manager takes it when it copies a file into a
-      /// library: the custom attributes; the caller adds those of its own.
+      /// library: its name, type, description, version, labels, guest OS and custom attributes.
       /// </summary>
       public Vmomi.ImageLibraryManager.MediaInfo GetMediaInfo()
       {
@@ -158,7 +158,10 @@ namespace VpxClient.ImageLibrary
          info.Description = mDescription;
          info.Type = mType;
          info.Version = mVersion;
-         info.Label = mLabels;
+         if (mLabels != null)
+         {
+            info.Label = mLabels;
+         }
          info.GuestOS = mGuestOS;
          Vmomi.KeyValueArray custom = new Vmomi.KeyValueArray();
          foreach (KeyValuePair<string, string> pair in mCustom)
