@@ -167,7 +167,7 @@ namespace VpxClient
 
         void miVmUploadAsTemplateToIL_Click(object sender, System.EventArgs e)
         {
-            ImageLibrary.UploadTemplateToLibrary((Vmomi.ManagedEntity)this.mEntities[0]);
+            Common.UiCommands.ImageLibrary.UploadTemplateToLibrary((Vmomi.ManagedEntity)this.mEntities[0]);
         }
 
         void miNewHost_Click(object sender, System.EventArgs e)
@@ -643,7 +643,7 @@ namespace VpxClient
 
         void miTemplateUploadToIL_Click(object sender, EventArgs e)
         {
-            ImageLibrary.UploadTemplateToLibrary((Vmomi.VirtualMachine)this.mEntities[0]);
+            Common.UiCommands.ImageLibrary.UploadTemplateToLibrary((Vmomi.VirtualMachine)this.mEntities[0]);
         }
 
         void miTemplateConvert_Click(object sender, System.EventArgs e)
