@@ -518,6 +518,16 @@ namespace Vmomi {
          object[] args = new object[] {questionId, answerChoice};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine.Answer, args);
       }
+      public global::Vmomi.Task RemoveAllSnapshots([global::QuabeVia.OptionalAttribute()]bool? consolidate) {
+         object[] args = new object[] {consolidate};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine.RemoveAllSnapshots, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation RemoveAllSnapshots([global::QuabeVia.OptionalAttribute()]bool? consolidate, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {consolidate};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine.RemoveAllSnapshots, args);
+      }
       public enum ConnectionState {
          connected,
          disconnected,

@@ -1559,7 +1559,9 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.VirtualMachine.UpgradeTools", "UpgradeTools");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeVirtualHardware", "UpgradeVirtualHardware");
          map.AddMethod("Vmomi.VirtualMachine.Answer", "Answer");
+         map.AddMethod("Vmomi.VirtualMachine.RemoveAllSnapshots", "RemoveAllSnapshots");
          map.AddMethod("Vmomi.Vm.Snapshot.Revert", "Revert");
+         map.AddMethod("Vmomi.Vm.Snapshot.Remove", "Remove");
          map.AddMethod("Vmomi.VirtualApp.Clone", "Clone");
          map.AddMethod("Vmomi.VirtualApp.PowerOff", "PowerOff");
          map.AddMethod("Vmomi.VirtualApp.PowerOn", "PowerOn");

@@ -16,6 +16,16 @@ namespace Vmomi.Vm {
          object[] args = new object[] {host, suppressPowerOn};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Vm.Snapshot.Revert, args);
       }
+      public global::Vmomi.Task Remove(bool removeChildren, [global::QuabeVia.OptionalAttribute()]bool? consolidate) {
+         object[] args = new object[] {removeChildren, consolidate};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.Vm.Snapshot.Remove, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation Remove(bool removeChildren, [global::QuabeVia.OptionalAttribute()]bool? consolidate, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {removeChildren, consolidate};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.Vm.Snapshot.Remove, args);
+      }
    }
    [System.Serializable]
    public class SnapshotArray : global::QuabeVia.ManagedObjectArray {

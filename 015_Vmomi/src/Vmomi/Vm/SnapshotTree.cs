@@ -13,6 +13,8 @@ namespace Vmomi.Vm {
       protected global::Vmomi.Vm.Snapshot mSnapshot;
       protected global::Vmomi.VirtualMachine.PowerState mState;
       protected global::Vmomi.VirtualMachine mVm;
+      protected string mDescription = "";
+      protected System.DateTime mCreateTime;
       [global::QuabeVia.FilteredAsAttribute("childSnapshotList")]
       [global::QuabeVia.OptionalAttribute()]
       public global::Vmomi.Vm.SnapshotTreeArray ChildSnapshotList {
@@ -46,6 +48,16 @@ namespace Vmomi.Vm {
       public global::Vmomi.VirtualMachine Vm {
          get { return this.mVm; }
          set { this.mVm = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("description")]
+      public string Description {
+         get { return this.mDescription; }
+         set { this.mDescription = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("createTime")]
+      public System.DateTime CreateTime {
+         get { return this.mCreateTime; }
+         set { this.mCreateTime = value; }
       }
    }
    [System.Serializable]

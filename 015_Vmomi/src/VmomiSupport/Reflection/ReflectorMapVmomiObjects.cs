@@ -24992,13 +24992,15 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Vm.SnapshotInfo();
       }
       private static void Define1058(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(8);
          fields.Add(new ReflectorFieldInfo("childSnapshotList", new ReflectorFieldGetter(Get1058__ChildSnapshotList), new ReflectorFieldSetter(Set1058__ChildSnapshotList)));
          fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1058__Name), new ReflectorFieldSetter(Set1058__Name)));
          fields.Add(new ReflectorFieldInfo("replaySupported", new ReflectorFieldGetter(Get1058__ReplaySupported), new ReflectorFieldSetter(Set1058__ReplaySupported)));
          fields.Add(new ReflectorFieldInfo("snapshot", new ReflectorFieldGetter(Get1058__Snapshot), new ReflectorFieldSetter(Set1058__Snapshot)));
          fields.Add(new ReflectorFieldInfo("state", new ReflectorFieldGetter(Get1058__State), new ReflectorFieldSetter(Set1058__State)));
          fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get1058__Vm), new ReflectorFieldSetter(Set1058__Vm)));
+         fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get1058__Description), new ReflectorFieldSetter(Set1058__Description)));
+         fields.Add(new ReflectorFieldInfo("createTime", new ReflectorFieldGetter(Get1058__CreateTime), new ReflectorFieldSetter(Set1058__CreateTime)));
          r.AddFields(typeof(global::Vmomi.Vm.SnapshotTree), fields);
          r.AddConstructor(typeof(global::Vmomi.Vm.SnapshotTree), new ReflectorConstructor(Create1058));
          r.AddArrayConstructor(typeof(global::Vmomi.Vm.SnapshotTreeArray), new ReflectorArrayConstructor(CreateArrayOf1058));
@@ -25038,6 +25040,18 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set1058__Vm(object dst, object fieldValue) {
          ((global::Vmomi.Vm.SnapshotTree)dst).Vm = (global::Vmomi.VirtualMachine)fieldValue;
+      }
+      private static object Get1058__Description(object src) {
+         return ((global::Vmomi.Vm.SnapshotTree)src).Description;
+      }
+      private static void Set1058__Description(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.SnapshotTree)dst).Description = (string)fieldValue;
+      }
+      private static object Get1058__CreateTime(object src) {
+         return ((global::Vmomi.Vm.SnapshotTree)src).CreateTime;
+      }
+      private static void Set1058__CreateTime(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.SnapshotTree)dst).CreateTime = (System.DateTime)fieldValue;
       }
       private static object Create1058() {
          return new global::Vmomi.Vm.SnapshotTree();

@@ -42,6 +42,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
       public static readonly global::QuabeVia.MethodName UpgradeTools = null;
       public static readonly global::QuabeVia.MethodName UpgradeVirtualHardware = null;
       public static readonly global::QuabeVia.MethodName Answer = null;
+      public static readonly global::QuabeVia.MethodName RemoveAllSnapshots = null;
       public VirtualMachine(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -91,6 +92,7 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          UpgradeTools = mnp["UpgradeTools", "UpgradeTools"];
          UpgradeVirtualHardware = mnp["UpgradeVirtualHardware", "UpgradeVirtualHardware"];
          Answer = mnp["Answer", "Answer"];
+         RemoveAllSnapshots = mnp["RemoveAllSnapshots", "RemoveAllSnapshots"];
       }
       public global::VmomiSupport.MetaTypes.Vmomi.Vm.Capability Capability {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Vm.Capability(this._Provider, this._Path + this._Resolver + "capability"); }

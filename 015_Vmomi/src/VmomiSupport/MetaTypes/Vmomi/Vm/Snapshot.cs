@@ -4,6 +4,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
    public class Snapshot : global::VmomiSupport.PropertyContainer {
       private static System.Type MirroredType = typeof(global::Vmomi.Vm.Snapshot);
       public static readonly global::QuabeVia.MethodName Revert = null;
+      public static readonly global::QuabeVia.MethodName Remove = null;
       public Snapshot(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -15,6 +16,7 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
       static Snapshot() {
          global::QuabeVia.MethodNameProvider mnp = new global::QuabeVia.MethodNameProvider(MirroredType);
          Revert = mnp["Revert", "Revert"];
+         Remove = mnp["Remove", "Remove"];
       }
    }
    public class SnapshotArray : global::VmomiSupport.PropertyContainer {

@@ -29,6 +29,12 @@ namespace VmomiSupport.MetaTypes.Vmomi.Vm {
       public global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine Vm {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine(this._Provider, this._Path + this._Resolver + "vm"); }
       }
+      public global::QuabeVia.PropertyPath Description {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "description", typeof(string)); }
+      }
+      public global::QuabeVia.PropertyPath CreateTime {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "createTime", typeof(System.DateTime)); }
+      }
    }
    public class SnapshotTreeArray : global::VmomiSupport.PropertyContainer {
       public SnapshotTreeArray(System.Type pt, string pp) : base(pt, pp) {
