@@ -15,7 +15,6 @@ using Vmomi;
 using VmomiSupport;
 using VpxClientCommon;
 using VpxClientCommon.DatastoreBrowserClient;
-using VpxClientCommon.DatastoreBrowserClient.TagOperation;
 using Xunit;
 using DSB = Vmomi.Host.DatastoreBrowser;
 

@@ -6,7 +6,6 @@ using System.Threading;
 using System.Windows.Forms;
 using Vmomi;
 using VmomiSupport;
-using VpxClientCommon.DatastoreBrowserClient.TagOperation;
 using VpxClientCommon.Util;
 using DSB = Vmomi.Host.DatastoreBrowser;
 using FileInfo = Vmomi.Host.DatastoreBrowser.FileInfo;

@@ -2,6 +2,9 @@ using System;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using System.Collections.Generic;
+using QuabeVia;
+using Vmomi;
 
 namespace EvteTo.Vim.Client.Common.Localization {
    /// <summary>
@@ -62,6 +65,59 @@ namespace EvteTo.Vim.Client.Common.Localization {
             }
          }
          return baseDir;
+      }
+
+      /// <summary>
+      /// The messages of a virtual machine as localizable messages: the message id is the
+      /// catalog key, its text the default text, and its arguments, in order, the values of the
+      /// places {1}, {2} ...
+      /// </summary>
+      public static LocalizableMessageArray VMMessageToLocalizableMessage(Vmomi.Vm.MessageArray messages) {
+         LocalizableMessageArray result = new LocalizableMessageArray();
+         if (messages == null) {
+            return result;
+         }
+         foreach (Vmomi.Vm.Message m in messages) {
+            if (m == null) {
+               continue;
+            }
+            LocalizableMessage lm = LocalizableMessage.NewInstance();
+            lm.Key = m.Id;
+            lm.Message = m.Text;
+            if (m.Argument != null) {
+               KeyAnyValueArray args = new KeyAnyValueArray();
+               for (int i = 0; i < m.Argument.Count; i++) {
+                  KeyAnyValue arg = KeyAnyValue.NewInstance();
+                  arg.Key = (i + 1).ToString(CultureInfo.InvariantCulture);
+                  arg.Value = m.Argument[i];
+                  args.Append(arg);
+               }
+               lm.Arg = args;
+            }
+            result.Append(lm);
+         }
+         return result;
+      }
+
+      /// <summary>
+      /// The text of each message, in order: the catalog's text for its key with its arguments
+      /// filled in where the catalog holds the key, else the message's own text, else its key.
+      /// </summary>
+      public static string[] FlattenLocalizableMessageArray(LocalizableMessageArray messages, CatalogManager catalog) {
+         List<string> texts = new List<string>();
+         if (messages != null) {
+            foreach (LocalizableMessage m in messages) {
+               if (m == null) {
+                  continue;
+               }
+               if (catalog != null && catalog.HasKey(m.Key)) {
+                  texts.Add(catalog.LocalizedMessageFor(m.Key, m.Arg));
+               } else {
+                  texts.Add(m.Message ?? m.Key ?? string.Empty);
+               }
+            }
+         }
+         return texts.ToArray();
       }
    }
 }

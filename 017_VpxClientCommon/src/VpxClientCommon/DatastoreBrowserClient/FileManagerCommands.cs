@@ -2,7 +2,7 @@ using System;
 using Vmomi;
 using VmomiSupport;
 
-namespace VpxClientCommon.DatastoreBrowserClient.TagOperation
+namespace VpxClientCommon.DatastoreBrowserClient
 {
    /// <summary>
    /// The file operations of the datastore browser, run by the server's file manager (plain files
