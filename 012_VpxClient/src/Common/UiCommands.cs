@@ -373,7 +373,7 @@ namespace VpxClient.Common
                 // EVC is configured only when a mode was chosen and it is not Disabled. Its result
                 // goes to the silent handler, so an EVC failure raises no dialog after the cluster
                 // already exists.
-                if (cluster != null && EVCMode != null && EVCMode.ConfiguredMode != EVCMode.Mode.Disabled)
+                if (cluster != null && EVCMode != null && EVCMode.ConfiguredMode != EVCMode.Mode.disabled)
                 {
                     Vmomi.Cluster.TransitionalEVCManager evcMgr = cluster.TransitionalEVCManager();
                     evcMgr.ConfigureEVC(EVCMode.ToServerString(), ignoreReturn => VpxClient.Common.Util.AsyncError.SilentHandler(ignoreReturn));

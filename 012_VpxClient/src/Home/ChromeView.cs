@@ -1226,7 +1226,7 @@ namespace VpxClient.Home {
                if (a != null) {
                   //Create a fresh AdvancedSearch (otherwise we end up duplicating the criteria).
                   AdvancedSearch as1 = Result.Factory.NewAdvancedSearch(
-                      PropertyCriteriaExpression.And,
+                      PropertyCriteriaExpression.AndExpression,
                       new List<PropertyCriterion>());
 
                   //Get the criteria we want to use.

@@ -8,7 +8,7 @@ namespace VmomiSupport {
    /// The services the client is logged in to together: the one it started with and the linked
    /// servers its service directory names. Disposing the group disposes each service.
    /// </summary>
-   public class MultiServiceGroup : IDisposable {
+   public class MultiServiceGroup : IDisposable, MultiServiceGroup2 {
       private readonly List<Service> mServices = new List<Service>();
       private ServiceDirectory.ServiceEndpointArray mEndpoints;
       private EvteTo.VimServices.SearchService mSearchService;

@@ -64,6 +64,7 @@ namespace VpxClientCommon
       private readonly DynamicPropertySpec mExpectedCustomizations;
       private readonly List<VimComponent> mSubComponents = new List<VimComponent>();
       private readonly string mId;
+      private readonly string mShortcutName;
       private VimContext mVimContext;
       private VimComponent mOwner;
       private object mContent;
@@ -79,6 +80,7 @@ namespace VpxClientCommon
                           DynamicPropertySpec expectedCustomizations, DynamicPropertySet data)
       {
          mId = identifier;
+         mShortcutName = shortcutName;
          mExpectedCustomizations = expectedCustomizations;
          Add(categoryName, KEY_CATEGORY_NAME);
          Add(categoryID, KEY_CATEGORY_ID);
@@ -124,6 +126,14 @@ namespace VpxClientCommon
       public DynamicPropertySet Customizations
       {
          get { return mCustomizations; }
+      }
+
+      /// <summary>
+      /// The name the shortcut shows; null for a shortcut made without one.
+      /// </summary>
+      public string ShortcutName
+      {
+         get { return mShortcutName; }
       }
 
       public virtual string Id

@@ -42,6 +42,7 @@ namespace VpxClientCommon
       private bool mDataNeedsRefresh;
       private bool mIsDisposing;
       private bool mMultiServerEnabled;
+      private bool mAllowContextChildOverwrite = true;
       private string mPath = string.Empty;
       private object mRawUpdatesListeners;
       private Service mListenedService;
@@ -230,10 +231,23 @@ namespace VpxClientCommon
       }
 
       /// <summary>
-      /// Passes the view's context on to its nested views.
+      /// Whether the view's context is passed on to its nested views and sub-components,
+      /// replacing theirs; it is, until the view says otherwise.
+      /// </summary>
+      protected void AllowContextChildOverwrite(bool allow)
+      {
+         mAllowContextChildOverwrite = allow;
+      }
+
+      /// <summary>
+      /// Passes the view's context on to its nested views (when the view allows it).
       /// </summary>
       protected void SetContextOnChildren()
       {
+         if (!mAllowContextChildOverwrite)
+         {
+            return;
+         }
          foreach (VimComponent child in NestedComponents())
          {
             ManagedVimComponent managed = child as ManagedVimComponent;
@@ -466,7 +480,7 @@ namespace VpxClientCommon
             mSubComponents.Add(child);
          }
          child.Owner = this;
-         if (mVimContext != null)
+         if (mVimContext != null && mAllowContextChildOverwrite)
          {
             child.VimContext = mVimContext;
          }
