@@ -408,7 +408,14 @@ namespace VpxClient
       }
 
       /// <summary>
-      /// The menu is the one being shown: listeners hear of it with its kind.
+      /// Raised with the menu about to be shown, so the list the user is in can add its own
+      /// commands (its Copy) to it.
+      /// </summary>
+      public static event BeforeShowingContextMenuDelegate BeforeShowingContextMenu;
+
+      /// <summary>
+      /// The menu is the one being shown: listeners hear of it with its kind, and the lists
+      /// listening for menus about to show get the menu.
       /// </summary>
       private void RaiseContextMenuStripEvent(string type, ContextMenuStrip menu)
       {
@@ -416,6 +423,11 @@ namespace VpxClient
          if (InventoryContextMenuShown != null)
          {
             InventoryContextMenuShown(this, type);
+         }
+         BeforeShowingContextMenuDelegate before = BeforeShowingContextMenu;
+         if (before != null)
+         {
+            before(menu);
          }
       }
 
