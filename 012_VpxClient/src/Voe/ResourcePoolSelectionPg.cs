@@ -14,7 +14,6 @@ using VpxClient.VMMigration;
 using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Localization;
 using MetaTypes = VmomiSupport.MetaTypes;
-using Helper = VpxClientCommon.Util.Helper;
 
 
 namespace VpxClient.Voe

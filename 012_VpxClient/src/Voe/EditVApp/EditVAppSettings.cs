@@ -11,7 +11,6 @@ using VpxClient.Ovf.OvfConsumer.vService.UI.DependencyTab;
 using VpxClientCommon.Util;
 using QuabeVia;
 using QuabeVia.Utils;
-using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe.EditVApp
 {

@@ -9,7 +9,6 @@ using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Ovf;
 using VpxClientCommon.Util;
-using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe.EditVApp
 {

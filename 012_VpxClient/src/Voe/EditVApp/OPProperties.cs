@@ -7,7 +7,6 @@ using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Ovf;
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
-using Helper = VpxClientCommon.Util.Helper;
 
 namespace VpxClient.Voe.EditVApp
 {

@@ -8,7 +8,6 @@ using VpxClientCommon.Util;
 using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common;
-using Helper = VpxClient.Common.Util.Helper;
 
 namespace VpxClient.Ovf.OvfConsumer.vService.UI.AddDependency {
    /// <summary>
