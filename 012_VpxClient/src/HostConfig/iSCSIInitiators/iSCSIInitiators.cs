@@ -23,7 +23,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
       /// <summary>
       /// Called after an edit, or after a rescan finishes, so the owner can refresh.
       /// </summary>
-      public HostConfig.DatastoresAndVolumes.SCSIAdapters.ScsiConfigChangedHandler ScsiConfigChangedHandler;
+      public SCSIAdapters.ScsiConfigChangedHandler ScsiConfigChangedHandler;
       private Vmomi.HostSystem mHost;
       private Vmomi.Host.NetworkInfo mNetworkInfo;
       private Vmomi.Host.NetCapabilities mNetCapabilities;
@@ -108,7 +108,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators {
                   // its plugins.
                   int ipathCount = pstAdapter.Path.Count;
                   if (storeTopology != null) {
-                     ipathCount = HostConfig.Storage.Util.GetFilteredNumberOfPaths(
+                     ipathCount = Util.GetFilteredNumberOfPaths(
                         storeTopology.Plugin_, pstAdapter.Path);
                   }
                   mLabelPaths.Text = ipathCount.ToString();
