@@ -6,6 +6,7 @@ namespace VpxClient.DVS {
    using System.Drawing;
    using System.Data;
    using System.Windows.Forms;
+   using LinkBehavior = System.Windows.Forms.LinkBehavior;
 
    using QuabeVia.Utils;
    using EvteTo.CustomControls;

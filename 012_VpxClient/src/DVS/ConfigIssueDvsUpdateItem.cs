@@ -3,6 +3,7 @@ namespace VpxClient.DVS {
    using System.ComponentModel;
    using System.Data;
    using System.Windows.Forms;
+   using LinkBehavior = System.Windows.Forms.LinkBehavior;
 
    using QuabeVia.Utils;
    using EvteTo.CustomControls;

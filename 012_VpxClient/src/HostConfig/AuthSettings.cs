@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
+using LinkBehavior = System.Windows.Forms.LinkBehavior;
 using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;

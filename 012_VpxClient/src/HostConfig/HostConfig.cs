@@ -14,6 +14,7 @@ using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.Licensing;
 using VpxClientCommon;
 using VpxClientCommon.Util;
+using DialogBox = VpxClientCommon.Util.DialogBox;
 using QuabeVia.Utils;
 
 namespace VpxClient.HostConfig

@@ -12,6 +12,7 @@ using Vmomi.Host;
 using QuabeVia.Utils;
 using QuabeVia;
 using VpxClient.HostConfig.iSCSIInitiators;
+using Util = VpxClient.HostConfig.EthernetVSwitches.Util;
 using Vmomi;
 
 namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard
