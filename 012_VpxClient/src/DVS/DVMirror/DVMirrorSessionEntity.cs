@@ -1,16 +1,6 @@
 namespace VpxClient.DVS.DVMirror
 {
    /// <summary>
-   /// Represents dvMirror session source entity type.
-   /// </summary>
-   public enum SourceType
-   {
-      Port,
-      PortGroup
-   }
-
-
-   /// <summary>
    /// This class represents a session source entity, either a port or port group,
    /// in input the dv mirror wizard.
    /// </summary>

@@ -6,28 +6,6 @@ using VpxClientCommon.Util;
 namespace VpxClient.DVS.DVMirror
 {
    /// <summary>
-   /// Specifies the traffic direction.
-   /// </summary>
-   public enum TrafficDirection
-   {
-      /// <summary>
-      /// Traffic going out of the dvSwitch.
-      /// </summary>
-      Ingress,
-      /// <summary>
-      /// Traffic coming in to the dvSwitch.
-      /// </summary>
-      Egress,
-      /// <summary>
-      /// Ingress and egress traffic.
-      /// </summary>
-      Both,
-      /// <summary>
-      /// Not Applicable
-      /// </summary>
-      NA
-   }
-   /// <summary>
    /// This is a utility class 
    /// </summary>
    internal class DVMirrorUtil
