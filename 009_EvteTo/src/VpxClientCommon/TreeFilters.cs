@@ -27,5 +27,7 @@ namespace VpxClientCommon {
       DatastoreFolders            = 0x00004000,
       NetworkFolders              = 0x00008000,
       StoragePods                 = 0x00010000,
+      Default                     = All,
+      Hosts                       = HostSystems,
    }
 }

@@ -10,5 +10,7 @@ namespace VpxClientCommon {
       Networks       =  4,
       Categorized    =  5,
       Custom         =  6,
+      Inventory      =  7,
+      MULTIPLE_BRANCHES = 8,
    }
 }

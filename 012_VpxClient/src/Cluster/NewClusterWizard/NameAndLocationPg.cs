@@ -207,8 +207,8 @@ namespace VpxClient.Cluster.NewClusterWizard
             this.mNavView.TabStyleButtons = false;
             this.mNavView.ToolbarProp = "";
             this.mNavView.TopSeparator = false;
-            this.mNavView.TreeFilter = VpxClientCommon.TreeFilters.InventoryOnly;
-            this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.NoDomain;
+            this.mNavView.TreeFilter = VpxClientCommon.TreeFilters.All;
+            this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Unspecified;
             this.mNavView.ViewID = EvteTo.CustomControls.ViewID.VM;
             this.mNavView.ViewType = EvteTo.CustomControls.ViewType.ParentChildColumns;
             // 

@@ -155,8 +155,8 @@ namespace VpxClient.Cluster.NewClusterWizardPreLogan
             this.mNavView.TabStyleButtons = false;
             this.mNavView.ToolbarProp = "";
             this.mNavView.TopSeparator = false;
-            this.mNavView.TreeFilter = VpxClientCommon.TreeFilters.HostsAndClusters;
-            this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.NoCheckBoxTree;
+            this.mNavView.TreeFilter = VpxClientCommon.TreeFilters.HostSystems | VpxClientCommon.TreeFilters.ComputeResources;
+            this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Unspecified;
             this.mNavView.ViewID = EvteTo.CustomControls.ViewID.NONE;
             this.mNavView.ViewType = EvteTo.CustomControls.ViewType.Navigation;
             // 

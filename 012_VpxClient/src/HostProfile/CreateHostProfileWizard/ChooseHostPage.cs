@@ -52,8 +52,8 @@ namespace VpxClient.HostProfile.CreateHostProfileWizard {
       /// The tree starts at the inventory root and shows only datacenters, hosts and folders.
       /// </summary>
       private void InitNavView() {
-         mNavView.TreeStyle = TreeStyles.Hosts | TreeStyles.FlatNode;
-         mNavView.TreeFilter = TreeFilters.Datacenter | TreeFilters.HostSystem | TreeFilters.VmFolder | TreeFilters.Folder;
+         mNavView.TreeStyle = TreeStyles.Physical;
+         mNavView.TreeFilter = TreeFilters.Datacenters | TreeFilters.HostSystems | TreeFilters.VirtualMachineFolders | TreeFilters.ComputeResourceFolders;
          mNavView.InitTree(mParent.Service.Inventory.Root.ManagedObject as Vmomi.ManagedEntity);
          mNavView.SelectionChanged += new SelectionChangedEventHandler(mNavView_SelectionChanged);
       }
@@ -179,8 +179,8 @@ namespace VpxClient.HostProfile.CreateHostProfileWizard {
          this.mNavView.TabStyleButtons = false;
          this.mNavView.ToolbarProp = "";
          this.mNavView.TopSeparator = false;
-         this.mNavView.TreeFilter = TreeFilters.All & ~TreeFilters.Network;
-         this.mNavView.TreeStyle = TreeStyles.Default;
+         this.mNavView.TreeFilter = TreeFilters.All & ~TreeFilters.Networks;
+         this.mNavView.TreeStyle = TreeStyles.Unspecified;
          this.mNavView.ViewID = EvteTo.CustomControls.ViewID.None;
          this.mNavView.ViewType = EvteTo.CustomControls.ViewType.None;
          this.mNavView.VimContext = null;
