@@ -1317,8 +1317,8 @@ namespace VpxClient.VMConfig
       protected virtual ListViewItem CreateListViewItem(ListViewEx list, StorageSummaryInfo summary)
       {
          string name = VpxClientCommon.Util.Helper.UnescapeSpecialCharacters(summary.Name);
-         string capacity = VpxClient.Common.Util.Format.Storage((float)summary.Capacity, 2);
-         string freeSpace = VpxClient.Common.Util.Format.Storage((float)summary.FreeSpace, 2);
+         string capacity = EvteTo.CustomControls.Format.Storage((float)summary.Capacity, 2);
+         string freeSpace = EvteTo.CustomControls.Format.Storage((float)summary.FreeSpace, 2);
          // Datastore summary provides parameter uncommitted - "When the datastore object is isn't 
          // accessible, this might not be set."
          // Providing user facing metrics - the used space from summary means:
@@ -1330,7 +1330,7 @@ namespace VpxClient.VMConfig
             ((summary.Uncommitted.HasValue) ? summary.Uncommitted.Value : 0);
          // Example: capacity 100 GB, free 40 GB and uncommitted 30 GB give 90 GB provisioned. With
          // uncommitted unset the result is 60 GB.
-         string provisionedSpace = VpxClient.Common.Util.Format.Storage((float)(provisioned), 2);
+         string provisionedSpace = EvteTo.CustomControls.Format.Storage((float)(provisioned), 2);
          string thinProv = summary.ThinProvSupported ?
              Common.Localization.Resource.GetString("VMConfig.DatastoreAndStoragePodcontrol.ThinProvisioningSupported") :
              Common.Localization.Resource.GetString("VMConfig.DatastoreAndStoragePodcontrol.ThinProvisioningNotSupported");

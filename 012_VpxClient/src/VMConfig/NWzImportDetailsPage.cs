@@ -10,6 +10,7 @@ using VpxClient.Ovf;
 using VpxClient.Ovf.Import;
 using VpxClientCommon.Util;
 using VpxClient.Common.Util;
+using Format = EvteTo.CustomControls.Format;
 using VpxClient.Voe;
 
 namespace VpxClient.VMConfig

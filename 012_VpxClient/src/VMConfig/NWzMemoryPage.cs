@@ -17,7 +17,7 @@ namespace VpxClient.VMConfig
       private Label mLblSize;
       private NumericUpDown mSpinMB;
       private Label mLblRange;
-      private int? mInitialMemoryMB;
+      private long? mInitialMemoryMB;
       private bool mFirstActivation = true;
 
       public NWzMemoryPage()

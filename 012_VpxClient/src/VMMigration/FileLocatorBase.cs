@@ -4,6 +4,7 @@ using System.Collections.Specialized;
 using Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using Format = EvteTo.CustomControls.Format;
 using VpxClient.VMConfig;
 using VpxClient.VMMigration;
 using Vm = Vmomi.Vm;

@@ -8,6 +8,7 @@ using VirtualInfrastructure = global::QuabeVia;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
+using Format = EvteTo.CustomControls.Format;
 using VpxClient.Common.Localization;
 
 using VpxDebug = VpxClient.VpxDebug;

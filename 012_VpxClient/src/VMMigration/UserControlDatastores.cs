@@ -545,14 +545,14 @@ namespace VpxClient.VMMigration
 					// Shown names are wrapped in square brackets after unescaping special
 					// characters.
 					string name = "[" + Helper.UnescapeSpecialCharacters(summary.Name) + "]";
-					string capacity = VpxClient.Common.Util.Format.Storage(summary.Capacity, 2);
-					string freespace = VpxClient.Common.Util.Format.Storage(summary.FreeSpace, 2);
+					string capacity = EvteTo.CustomControls.Format.Storage(summary.Capacity, 2);
+					string freespace = EvteTo.CustomControls.Format.Storage(summary.FreeSpace, 2);
 
 					// Provisioned is used space plus uncommitted space, and a null Uncommitted
 					// counts as 0. For example, capacity 500 GB, free 200 GB and uncommitted 100
 					// GB give 300 + 100 = 400 GB.
 					long used = summary.Capacity - summary.FreeSpace;
-					string provisioned = VpxClient.Common.Util.Format.Storage(used + ((summary.Uncommitted == null) ? 0 : (long)summary.Uncommitted), 2);			
+					string provisioned = EvteTo.CustomControls.Format.Storage(used + ((summary.Uncommitted == null) ? 0 : (long)summary.Uncommitted), 2);			
 
 					string type = summary.Type;
 					if (!String.IsNullOrEmpty(summary.Type))

@@ -73,13 +73,13 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
          data.Path = itemInfo.mountInfo.Path;
          data.CapacityUnit = Resource.GetString("DatastoresAndVolumes.DetailsVmfsDatastore.GB");
          data.MaxCapacityValue = summary.Capacity;
-         data.MaxCapacity = VpxClient.Common.Util.Format.Storage((float)summary.Capacity, 2);
+         data.MaxCapacity = EvteTo.CustomControls.Format.Storage((float)summary.Capacity, 2);
          data.FreeCapacityValue = summary.FreeSpace;
-         data.FreeCapacity = VpxClient.Common.Util.Format.Storage((float)summary.FreeSpace, 2);
+         data.FreeCapacity = EvteTo.CustomControls.Format.Storage((float)summary.FreeSpace, 2);
          // Used space is capacity minus free space, e.g. 500 GB capacity with 120 GB free gives
          // 380 GB used.
          data.UsedCapacityValue = summary.Capacity - summary.FreeSpace;
-         data.UsedCapacity = VpxClient.Common.Util.Format.Storage((float)(summary.Capacity - summary.FreeSpace), 2);
+         data.UsedCapacity = EvteTo.CustomControls.Format.Storage((float)(summary.Capacity - summary.FreeSpace), 2);
          string name = VpxClientCommon.Util.Helper.UnescapeSpecialCharacters(summary.Name);
          data.Name = name;
          // The read-only suffix goes only into Accessible; Name keeps the plain unescaped name.

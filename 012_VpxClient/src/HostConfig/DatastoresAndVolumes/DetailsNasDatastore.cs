@@ -7,6 +7,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
 
     using VpxClient.HostConfig;
     using VpxClient.Common.Util;
+    using Format = EvteTo.CustomControls.Format;
     using VpxClient.Common.Localization;
     using VpxClient.Common;
     using TypeOps = QuabeVia.Utils.TypeOps;

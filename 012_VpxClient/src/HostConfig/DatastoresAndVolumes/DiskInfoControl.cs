@@ -289,7 +289,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
 
          if (freeSpace != 0)
          {
-            return VpxClient.Common.Util.Format.Storage(freeSpace, 2, null, null, "B", 1024);
+            return EvteTo.CustomControls.Format.Storage(freeSpace, 2, null, null, "B", 1024);
          }
 
          return Resource.GetString("DatastoresAndVolumes.SelectDiskPg.None");
@@ -313,7 +313,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
          }
 
          long size = Util.GetSizeOfBlockRange(block);
-         capacity = VpxClient.Common.Util.Format.Storage(size, 2, null, null, "B", 1024);
+         capacity = EvteTo.CustomControls.Format.Storage(size, 2, null, null, "B", 1024);
       }
 
       public void AddPartition(Vmomi.Host.DiskPartitionInfo.BlockRange block)

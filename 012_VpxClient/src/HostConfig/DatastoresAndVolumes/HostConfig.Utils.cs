@@ -52,7 +52,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
         /// <returns>Formatted.</returns>
         public static string LbaToString(DiskDimensions.Lba lba)
         {
-            return VpxClient.Common.Util.Format.Storage((float) LbaToBytes(lba));
+            return EvteTo.CustomControls.Format.Storage((float) LbaToBytes(lba));
         }
 
         /// <summary>
@@ -320,7 +320,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
             {
                 // The cast to float loses precision on very large byte counts, which is accepted
                 // for display formatting.
-                readableSize = VpxClient.Common.Util.Format.Storage((float)sizeInBytes, 2, null, unit);
+                readableSize = EvteTo.CustomControls.Format.Storage((float)sizeInBytes, 2, null, unit, "B", 1024);
             }
             return readableSize;
         }
@@ -333,7 +333,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
         public static string GetSize(DiskPartitionInfo.BlockRange blockRange)
         {
             long size = GetSizeOfBlockRange(blockRange);
-            return VpxClient.Common.Util.Format.Storage(size);
+            return EvteTo.CustomControls.Format.Storage(size);
         }
 
         /// <summary>

@@ -164,7 +164,7 @@ namespace VpxClient.StoragePod.Tabs
                   }
                }
             }
-            mValueDSLargestFreeSpace.Text = VpxClient.Common.Util.Format.Storage(freeSpace, 2, null, null, "B", 1024L);
+            mValueDSLargestFreeSpace.Text = EvteTo.CustomControls.Format.Storage(freeSpace, 2, null, null, "B", 1024L);
          }
          catch (Exception e)
          {
@@ -257,9 +257,9 @@ namespace VpxClient.StoragePod.Tabs
       private void RefreshDatastoreSummaryData(Vmomi.StoragePod.Summary summary)
       {
          // Sizes are formatted with two decimals using 1024-based units.
-         mValueCapacityLabel.Text = VpxClient.Common.Util.Format.Storage(summary.Capacity, 2, null, null, "B", 1024L);
+         mValueCapacityLabel.Text = EvteTo.CustomControls.Format.Storage(summary.Capacity, 2, null, null, "B", 1024L);
 
-         mValueFreeSpaceLabel.Text = VpxClient.Common.Util.Format.Storage(summary.FreeSpace, 2, null, null, "B", 1024L);
+         mValueFreeSpaceLabel.Text = EvteTo.CustomControls.Format.Storage(summary.FreeSpace, 2, null, null, "B", 1024L);
 
          // Consumed space is derived here rather than read from the server. For example, a
          // capacity of 1000 GB with 250 GB free shows 750 GB.

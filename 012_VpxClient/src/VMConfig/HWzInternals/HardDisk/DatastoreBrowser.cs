@@ -366,13 +366,13 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk
       {
          string name = VpxClientCommon.Util.Helper.UnescapeSpecialCharacters( datastoreSummary.Name );
          // Sizes are formatted in bytes with base 1024.
-         string capacity = VpxClient.Common.Util.Format.Storage( datastoreSummary.Capacity, 2, null, null, "B", 1024 );
+         string capacity = EvteTo.CustomControls.Format.Storage( datastoreSummary.Capacity, 2, null, null, "B", 1024 );
          // Provisioned is used space plus uncommitted space, and a missing Uncommitted counts as
          // zero. For example, capacity 100 GB, free 40 GB and uncommitted 30 GB give 90 GB. The
          // result exceeds capacity whenever uncommitted is larger than free space.
          long provisioned = datastoreSummary.Capacity - datastoreSummary.FreeSpace + ( datastoreSummary.Uncommitted.HasValue ? datastoreSummary.Uncommitted.Value : 0 );
-         string provisionedText = VpxClient.Common.Util.Format.Storage( provisioned, 2, null, null, "B", 1024 );
-         string freespace = VpxClient.Common.Util.Format.Storage( datastoreSummary.FreeSpace, 2, null, null, "B", 1024 );
+         string provisionedText = EvteTo.CustomControls.Format.Storage( provisioned, 2, null, null, "B", 1024 );
+         string freespace = EvteTo.CustomControls.Format.Storage( datastoreSummary.FreeSpace, 2, null, null, "B", 1024 );
 
          // The node may be null. The text then stays "not supported", the default set just below.
          VmomiSupport.DatastoreNode ddsStoragePod = datastoreSummary.Datastore.Service.Inventory.GetNode<VmomiSupport.DatastoreNode>( datastoreSummary.Datastore );
