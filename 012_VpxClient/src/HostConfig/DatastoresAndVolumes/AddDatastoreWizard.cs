@@ -855,7 +855,7 @@ public class AddDatastoreWizard : TocWizard {
                else
                {
                   pInfo = mStorageSystem.ComputeDiskPartitionInfo(
-                          mScsiDevice.Disk.DevicePath, VmfsDatastoreOption.Info_.Layout);
+                          mScsiDevice.Disk.DevicePath, VmfsDatastoreOption.Info_.Layout, null);
                }
                if (VmfsDatastoreOption.Spec is Vim.Host.VmfsDatastoreCreateSpec) {
                   ArrayList brs = mDiskFormattingPage.BlockRanges;
@@ -930,7 +930,7 @@ public class AddDatastoreWizard : TocWizard {
                   }
                   else
                   {
-                      pInfo = mStorageSystem.ComputeDiskPartitionInfoForResize(spec.Extent, sinfo.VmfsExtent);
+                      pInfo = mStorageSystem.ComputeDiskPartitionInfoForResize(spec.Extent, sinfo.VmfsExtent, null);
                   }
                   
                   spec.Partition = pInfo.Spec;

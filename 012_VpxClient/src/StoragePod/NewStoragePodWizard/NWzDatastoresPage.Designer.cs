@@ -33,7 +33,7 @@ namespace VpxClient.StoragePod.NewStoragePodWizard
          this.mDatastoresLabel = new System.Windows.Forms.Label();
          this.staticShowDatastoresLabel = new System.Windows.Forms.Label();
          this.mShowDatastoresComboBox = new System.Windows.Forms.ComboBox();
-         this.mDatastoresListViewEx = new VpxClient.StoragePod.NewStoragePodWizard.DatastoresListViewEx();
+         this.mDatastoresListViewEx = new VpxClient.StoragePod.DatastoresListViewEx();
          this.mNumDatastoresLabel = new System.Windows.Forms.Label();
          this.mErrorMixedPodPanel = new System.Windows.Forms.Panel();
          this.mErrorMixedPodLabel = new System.Windows.Forms.Label();
@@ -130,7 +130,7 @@ namespace VpxClient.StoragePod.NewStoragePodWizard
          this.mDatastoresListViewEx.UseHeaderFont = true;
          this.mDatastoresListViewEx.UseInitialExpandState = true;
          this.mDatastoresListViewEx.View = System.Windows.Forms.View.Details;
-         this.mDatastoresListViewEx.DatastoreCheckBoxStateChanged += new VpxClient.StoragePod.NewStoragePodWizard.DatastoresListViewEx.DatastoreCheckBoxStateChangedHandler(this.DatastoreCheckBoxStateChanged);
+         this.mDatastoresListViewEx.DatastoreCheckBoxStateChanged += new VpxClient.StoragePod.DatastoresListViewEx.DatastoreCheckBoxStateChangedHandler(this.DatastoreCheckBoxStateChanged);
          // 
          // mNumDatastoresLabel
          // 
