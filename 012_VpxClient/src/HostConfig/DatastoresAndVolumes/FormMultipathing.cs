@@ -385,7 +385,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
                   mListPaths.AddSubItem(listItem, target, 0);
 
                   //Add LUN
-                  mListPaths.AddSubItem(listItem, path.LunNumber.ToString(CultureInfo.CurrentCulture), 0);
+                  mListPaths.AddSubItem(listItem, path.LunNumber.Value.ToString(CultureInfo.CurrentCulture), 0);
 
 
                   // Add the path state subitem
