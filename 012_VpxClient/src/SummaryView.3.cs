@@ -26,6 +26,7 @@ using VpxClientCommon.WizardFramework;
 using VpxClientCommon.WizardFramework;
 using MetaTypes = VmomiSupport.MetaTypes;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using Format = EvteTo.CustomControls.Format;
 
 namespace VpxClient
 {

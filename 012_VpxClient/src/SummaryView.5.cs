@@ -117,9 +117,9 @@ namespace VpxClient
             // Provisioned storage is shown as committed plus uncommitted. For example, 10 GB
             // committed and 30 GB uncommitted give 40 GB provisioned.
             float uncommittedPlusCommitted = summary.Storage.Uncommitted + summary.Storage.Committed;
-            mLabelProvisionedStorage.Text = VpxClient.Common.Util.Format.Storage(uncommittedPlusCommitted, 2);
-            mLabelUnsharedStorage.Text = VpxClient.Common.Util.Format.Storage((float)summary.Storage.Unshared, 2);
-            mLabelCommittedStorage.Text = VpxClient.Common.Util.Format.Storage((float)summary.Storage.Committed, 2);
+            mLabelProvisionedStorage.Text = EvteTo.CustomControls.Format.Storage(uncommittedPlusCommitted, 2);
+            mLabelUnsharedStorage.Text = EvteTo.CustomControls.Format.Storage((float)summary.Storage.Unshared, 2);
+            mLabelCommittedStorage.Text = EvteTo.CustomControls.Format.Storage((float)summary.Storage.Committed, 2);
             mLabelProvisionedStorage.TooltipText = storageUpdateTime;
             mLabelUnsharedStorage.TooltipText = storageUpdateTime;
             mLabelCommittedStorage.TooltipText = storageUpdateTime;

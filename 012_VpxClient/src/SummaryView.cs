@@ -480,7 +480,7 @@ namespace VpxClient {
                      // GuestMemoryUsage is in megabytes, hence the "m" source unit and base 1024;
                      // 2048 would show as about 2 GB with two decimals.
                      mLabelFTSecondaryMemory.Text =
-                        VpxClient.Common.Util.Format.Storage( (float) secondarySummary.QuickStats_.GuestMemoryUsage,
+                        EvteTo.CustomControls.Format.Storage( (float) secondarySummary.QuickStats_.GuestMemoryUsage,
                                                               2, "m", "m", "B", 1024 );
                   }
                }

@@ -9,7 +9,6 @@ using VpxClientCommon;
 using Vmomi;
 using VpxClient.Common;
 using VpxClientCommon.DatastoreBrowserClient;
-using VpxClientCommon.DatastoreBrowserClient.TagOperation;
 using EvteTo.Vim.Ui.Framework;
 using VmomiSupport;
 using System.IO;

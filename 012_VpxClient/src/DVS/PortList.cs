@@ -2070,7 +2070,7 @@ namespace VpxClient.DVS
 				newValue = System.Math.Max(0, newValue);
 				if (convertToKB)
 				{
-					nice = VpxClient.Common.Util.Format.Storage(newValue, 2, "b", "k", "B", 1024);
+					nice = EvteTo.CustomControls.Format.Storage(newValue, 2, "b", "k", "B", 1024);
 				}
 				else
 				{

@@ -28,7 +28,7 @@ namespace VpxClientCommon
       public delegate void RemoveManagedObjectHandler(ManagedObject mo);
       public delegate void OnDragDropHandler(NavView navView, object draggedNode, TreeNode dropTargetTreeNode);
 
-      public TreeViewEx mTree;
+      public NavTree mTree;
 
       /// <summary>
       /// The splitter between the tree and the view beside it (placed by whoever holds both).
@@ -57,7 +57,7 @@ namespace VpxClientCommon
 
       public NavView()
       {
-         mTree = new TreeViewEx();
+         mTree = new NavTree(this);
          mTree.Name = "mTree";
          mTree.Dock = DockStyle.Fill;
          mTree.HideSelection = false;
@@ -164,7 +164,7 @@ namespace VpxClientCommon
          }
       }
 
-      public TreeViewEx NavTree
+      public NavTree NavTree
       {
          get { return mTree; }
       }
