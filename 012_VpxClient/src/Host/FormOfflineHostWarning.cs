@@ -7,6 +7,7 @@ using VmomiSupport.Inventory;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using Vmomi;
+using OfflineType = VpxClient.Common.UiCommands.HostSystem.OfflineType;
 
 namespace VpxClient.Host {
    /// <summary>

@@ -6,9 +6,9 @@ namespace VmomiSupport {
    /// yet disposed, the one the client started with first.
    /// </summary>
    public static class VimServiceManager {
-      private static readonly List<Service> sServices = new List<Service>();
+      private static readonly List<VcService> sServices = new List<VcService>();
 
-      public static Service[] AllServices {
+      public static VcService[] AllServices {
          get {
             lock (sServices) {
                return sServices.ToArray();
@@ -16,13 +16,13 @@ namespace VmomiSupport {
          }
       }
 
-      internal static void Add(Service service) {
+      internal static void Add(VcService service) {
          lock (sServices) {
             sServices.Add(service);
          }
       }
 
-      internal static void Remove(Service service) {
+      internal static void Remove(VcService service) {
          lock (sServices) {
             sServices.Remove(service);
          }
