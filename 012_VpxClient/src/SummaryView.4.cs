@@ -123,7 +123,7 @@ namespace VpxClient
                ArrayList privilege = ((CommandListItemInfo) item.Tag).Privilege;
 
                if (!VpxClient.Common.Util.Helper.HasPrivilege(
-                      mManagedObject, e.DisabledMethods,
+                      (Vmomi.ManagedEntity)mManagedObject, e.DisabledMethods,
                       method, privilege))
                {
                   item.Visible = false;

@@ -98,7 +98,7 @@ namespace VmomiSupport.Inventory {
       /// <summary>
       /// Whether the cluster's root pool holds other pools.
       /// </summary>
-      public static bool HasNestedPools(ClusterComputeResource cluster) {
+      public static bool HasNestedPools(ComputeResource cluster) {
          ResourcePool root = cluster.Service.Inventory.ResourcePoolFor[cluster];
          return root != null && HasChildrenOfType(root, typeof(ResourcePool));
       }
