@@ -12,5 +12,6 @@ namespace VpxClientCommon {
       Custom         =  6,
       Inventory      =  7,
       MULTIPLE_BRANCHES = 8,
+      SelectionOnly  =  9,
    }
 }

@@ -296,7 +296,7 @@ namespace VpxClient.Common
       private void OnExportList(VimContext vimContext) {
           VimView view = Globals.TheApp.MainView.GetActiveView() as VimView;
           if (view != null) {
-              VimListView listView = view.Selectable(false) as VimListView;
+              ListViewEx listView = view.Selectable(false) as ListViewEx;
               VpxDebug.Assert(listView != null);
               listView.OnExportList();
           }

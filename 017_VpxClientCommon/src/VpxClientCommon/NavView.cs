@@ -319,6 +319,14 @@ namespace VpxClientCommon
             FireSelectionChanged();
          }
          TakePendingObjects();
+         OnTreeRefreshed();
+      }
+
+      /// <summary>
+      /// The tree has been built again (its nodes are new).
+      /// </summary>
+      protected virtual void OnTreeRefreshed()
+      {
       }
 
       /// <summary>
