@@ -60,8 +60,8 @@ namespace VpxClient.SolutionManager {
       /// SolutionInfo shows that solution's tabs. Other tags are ignored.
       /// </summary>
       private void RefreshViewForNode(TreeNode node) {
-         if (node.Tag is VpxClientCommon.VcData) {
-            VpxClientCommon.VcData vc = (VpxClientCommon.VcData)node.Tag;
+         if (node.Tag is VcData) {
+            VcData vc = (VcData)node.Tag;
             mPropViewContainer.VcSelected(vc);
          } else if (node.Tag is SolutionInfo) {
             SolutionInfo solutionInfo = (SolutionInfo)node.Tag;

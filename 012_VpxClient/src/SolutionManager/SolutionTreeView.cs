@@ -17,7 +17,16 @@ namespace VpxClient.SolutionManager
       public SolutionTreeView() {
          InitializeComponent();
          InitializeImageList();
+         // The tree stands at the left of the view holding it, with its splitter beside it.
+         Dock = System.Windows.Forms.DockStyle.Left;
+         m_splitter = new System.Windows.Forms.Splitter();
+         m_splitter.Dock = System.Windows.Forms.DockStyle.Left;
       }
+
+      /// <summary>
+      /// The splitter between the tree and the view beside it (placed by whoever holds both).
+      /// </summary>
+      public System.Windows.Forms.Splitter m_splitter;
 
       private enum ImageIndex {
          Vc, Solution,

@@ -4649,7 +4649,7 @@ namespace VpxClient.VMConfig
          /// <returns>An error string</returns>
          public string CreateErrorMessage(VmomiSupport.PrivilegeId privilegeId, Vmomi.ManagedEntity entity)
          {
-            string privilegeString = Format.PrivilegeIdToString(privilegeId, mVimContext.Service as VmomiSupport.VcService);
+            string privilegeString = (mVimContext.Service as VmomiSupport.VcService).EntityDescriptions.GetPrivLabel(privilegeId.Value);
             return string.Format(Common.Localization.Resource.GetString("NWz.NoPermission.Generic"), privilegeString, this.GetManagedEntityTypeName(entity));
          }
 
@@ -4661,7 +4661,7 @@ namespace VpxClient.VMConfig
          /// <returns>An error string</returns>
          public string CreateCustomErrorMessage(string messageID, VmomiSupport.PrivilegeId privilegeId)
          {
-            string privilegeString = Format.PrivilegeIdToString(privilegeId, mVimContext.Service as VmomiSupport.VcService);
+            string privilegeString = (mVimContext.Service as VmomiSupport.VcService).EntityDescriptions.GetPrivLabel(privilegeId.Value);
             return string.Format(Common.Localization.Resource.GetString(messageID), privilegeString);
          }
 
@@ -4674,7 +4674,7 @@ namespace VpxClient.VMConfig
          /// <returns>An error string</returns>
          public string CreateCustomErrorMessage(string messageID, VmomiSupport.PrivilegeId privilegeId, Vmomi.ManagedEntity entity)
          {
-            string privilegeString = Format.PrivilegeIdToString(privilegeId, mVimContext.Service as VmomiSupport.VcService);
+            string privilegeString = (mVimContext.Service as VmomiSupport.VcService).EntityDescriptions.GetPrivLabel(privilegeId.Value);
             return string.Format(Common.Localization.Resource.GetString(messageID), privilegeString, this.GetManagedEntityTypeName(entity), this.GetManagedEntityName(entity));
          }
 
