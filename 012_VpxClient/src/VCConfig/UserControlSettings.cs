@@ -13,9 +13,9 @@ namespace VpxClient.VCConfig
    /// The server settings control (component id "VimVcConfig") that the server settings dialog
    /// hosts: the list of settings pages at the left and the selected page beside it. The pages
    /// are bound to the settings this control holds; each setting stands for one option of the
-   /// server's settings (its option manager), named by the field's Tag. Load reads the options
-   /// from the server; BeginSave sends the ones the user changed back and tells the caller
-   /// whether the server took them.
+   /// server's settings (its option manager), named by the tag LoadData binds it with. Load
+   /// reads the options from the server; BeginSave sends the ones the user changed back and tells
+   /// the caller whether the server took them.
    /// </summary>
    public class UserControlSettings : UserControl, VimVcConfig2, IActiveDirectorySettings, ILoggingSettings
    {
@@ -24,11 +24,11 @@ namespace VpxClient.VCConfig
       // The type of each option's value as the server gave it, so a changed value goes back as such.
       private readonly Dictionary<string, Type> mValueTypes = new Dictionary<string, Type>();
 
-      private readonly NumericalField mConnectionTimeout = new NumericalField(0, "ads.connectionTimeout");
-      private readonly IBooleanImpl mEnableQueryLimit = new IBooleanImpl(false, "ads.queryLimitEnabled");
-      private readonly NumericalField mQuerySizeLimit = new NumericalField(0, "ads.querySizeLimit");
-      private readonly IBooleanImpl mEnableValidation = new IBooleanImpl(false, "ads.validationEnabled");
-      private readonly NumericalField mValidationPeriod = new NumericalField(0, "ads.validationPeriod");
+      private readonly NumericalField mConnectionTimeout = new NumericalField(0);
+      private readonly IBooleanImpl mEnableQueryLimit = new IBooleanImpl(false);
+      private readonly NumericalField mQuerySizeLimit = new NumericalField(0);
+      private readonly IBooleanImpl mEnableValidation = new IBooleanImpl(false);
+      private readonly NumericalField mValidationPeriod = new NumericalField(0);
       private readonly SimpleSingleSelection mLoggingOptions = new SimpleSingleSelection(typeof(Choice));
 
       private ListBox mListPages;
@@ -46,13 +46,7 @@ namespace VpxClient.VCConfig
       {
          InitializeComponent();
 
-         mLoggingOptions.Tag = "log.level";
-         mFields.Add(mConnectionTimeout);
-         mFields.Add(mEnableQueryLimit);
-         mFields.Add(mQuerySizeLimit);
-         mFields.Add(mEnableValidation);
-         mFields.Add(mValidationPeriod);
-         mFields.Add(mLoggingOptions);
+         LoadData(BindField);
 
          VCActiveDirectoryPage adPage = new VCActiveDirectoryPage();
          adPage.AttachSettings(this);
@@ -62,6 +56,25 @@ namespace VpxClient.VCConfig
          AddPage(loggingPage);
 
          mListPages.SelectedIndex = 0;
+      }
+
+      /// <summary>
+      /// Binds each setting to the server option it stands for.
+      /// </summary>
+      private void LoadData(BindDataField bindDataField)
+      {
+         bindDataField(mConnectionTimeout, "ads.connectionTimeout");
+         bindDataField(mEnableQueryLimit, "ads.queryLimitEnabled");
+         bindDataField(mQuerySizeLimit, "ads.querySizeLimit");
+         bindDataField(mEnableValidation, "ads.validationEnabled");
+         bindDataField(mValidationPeriod, "ads.validationPeriod");
+         bindDataField(mLoggingOptions, "log.level");
+      }
+
+      private void BindField(IDataField field, string tag)
+      {
+         field.Tag = tag;
+         mFields.Add(field);
       }
 
       private void AddPage(VCBasePage page)
