@@ -188,7 +188,7 @@ namespace VpxClient.HostProfile {
                
                   // For a compute resource, the host is looked up in the inventory. Every later
                   // Execute and apply call targets mManagedObject as a host.
-                  if (VpxClientCommon.Util.Inventory.GetType(mManagedEntity) == VpxClientCommon.Util.Inventory.Types.ComputeResource) {
+                  if (VpxClientCommon.Util.Inventory.GetType(mManagedEntity) == VpxClientCommon.Util.Inventory.Types.StandAloneComputeResource) {
                      ComputeResource res = mManagedEntity as ComputeResource;
                      mManagedObject = mManagedEntity.Service.Inventory.HostFor[res];
                   }
