@@ -218,13 +218,13 @@ namespace VpxClient.DVS.Diagram.Data {
          Vmomi.Dvs.DistributedVirtualPort port,
          Vmomi.Vm.Device.VirtualDevice device) {
 
-         return VpxClient.DVS.Util.Util.GetMACAddress(port, device);
+         return VpxClient.DVS.Util.GetMACAddress(port, device);
       }
 
       protected override string GetFormattedPvLan(string pvLanType, int primaryVlanId, int secondaryVlanId) {
          // Pvlan is the format string. It receives the UI name of the port type, the primary VLAN
          // id, and the secondary VLAN id, in that order.
-         return string.Format(VpxClient.DVS.Util.Util.Pvlan, VpxClient.DVS.Util.Util.GetPvlanPortTypeForUI(pvLanType), primaryVlanId, secondaryVlanId);
+         return string.Format(VpxClient.DVS.Util.Pvlan, VpxClient.DVS.Util.GetPvlanPortTypeForUI(pvLanType), primaryVlanId, secondaryVlanId);
       }
 
       protected override bool IsLinkLocalAddress(string address) {

@@ -169,7 +169,7 @@ namespace VpxClient.DVS.Diagram.Popups
 
                {
                   // iSCSI initiator can only be created on VMKernel port.
-                  if (mConnecteeType == PortConnecteeType.VMKernel)
+                  if (mConnecteeType == PortConnecteeType.VMKernelVnic)
                   {
                      // MTU
                      AddProperty(Resource.GetString("DVS.Diagram.Popups.MTU"),

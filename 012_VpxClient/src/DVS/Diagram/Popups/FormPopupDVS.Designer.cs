@@ -7,7 +7,6 @@ using QuabeVia;
 using Vmomi;
 using Dvs = Vmomi.Dvs;
 using VpxClientGraphics.DVS.Diagram.Data;
-using VpxClientGraphics.DVS.Diagram.Structs;
 using VpxClientCommon.Util;
 
 namespace VpxClient.DVS.Diagram.Popups
