@@ -116,13 +116,17 @@ namespace VpxClientGraphics.DVS.Diagram.Data
          Config = info;
       }
 
+      /// <summary>
+      /// Shows the configuration taken last (the flag is the renderer's drawing option; the
+      /// stand-in draws nothing).
+      /// </summary>
       public void ShowDVSPreview(bool show)
       {
+         Initialized = Config != null;
          if (mDiagram != null)
          {
-            mDiagram.Visible = show;
+            mDiagram.InvalidateDiagram();
          }
-         Initialized = show && Config != null;
       }
 
       /// <summary>
