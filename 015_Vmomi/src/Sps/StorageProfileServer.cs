@@ -25,6 +25,8 @@ namespace Sps {
       }
       public StorageProfileServerArray(global::Sps.StorageProfileServer[] c) : base(c) {
       }
+      public StorageProfileServerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator StorageProfileServerArray(global::Sps.StorageProfileServer[] rhs) {
          return new StorageProfileServerArray(rhs);
       }

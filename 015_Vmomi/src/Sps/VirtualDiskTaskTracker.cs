@@ -24,6 +24,8 @@ namespace Sps {
       }
       public VirtualDiskTaskTrackerArray(global::Sps.VirtualDiskTaskTracker[] c) : base(c) {
       }
+      public VirtualDiskTaskTrackerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator VirtualDiskTaskTrackerArray(global::Sps.VirtualDiskTaskTracker[] rhs) {
          return new VirtualDiskTaskTrackerArray(rhs);
       }

@@ -315,6 +315,8 @@ namespace Vmomi {
       }
       public AuthorizationManagerArray(global::Vmomi.AuthorizationManager[] c) : base(c) {
       }
+      public AuthorizationManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator AuthorizationManagerArray(global::Vmomi.AuthorizationManager[] rhs) {
          return new AuthorizationManagerArray(rhs);
       }

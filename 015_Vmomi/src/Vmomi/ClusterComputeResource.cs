@@ -183,6 +183,8 @@ namespace Vmomi {
       }
       public ClusterComputeResourceArray(global::Vmomi.ClusterComputeResource[] c) : base(c) {
       }
+      public ClusterComputeResourceArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ClusterComputeResourceArray(global::Vmomi.ClusterComputeResource[] rhs) {
          return new ClusterComputeResourceArray(rhs);
       }

@@ -164,6 +164,8 @@ namespace Vmomi {
       }
       public ComputeResourceArray(global::Vmomi.ComputeResource[] c) : base(c) {
       }
+      public ComputeResourceArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ComputeResourceArray(global::Vmomi.ComputeResource[] rhs) {
          return new ComputeResourceArray(rhs);
       }

@@ -162,6 +162,8 @@ namespace Vmomi {
       }
       public CustomFieldsManagerArray(global::Vmomi.CustomFieldsManager[] c) : base(c) {
       }
+      public CustomFieldsManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator CustomFieldsManagerArray(global::Vmomi.CustomFieldsManager[] rhs) {
          return new CustomFieldsManagerArray(rhs);
       }

@@ -129,6 +129,8 @@ namespace Vmomi {
       }
       public CustomizationSpecManagerArray(global::Vmomi.CustomizationSpecManager[] c) : base(c) {
       }
+      public CustomizationSpecManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator CustomizationSpecManagerArray(global::Vmomi.CustomizationSpecManager[] rhs) {
          return new CustomizationSpecManagerArray(rhs);
       }

@@ -98,6 +98,8 @@ namespace Vmomi {
       }
       public DatacenterArray(global::Vmomi.Datacenter[] c) : base(c) {
       }
+      public DatacenterArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator DatacenterArray(global::Vmomi.Datacenter[] rhs) {
          return new DatacenterArray(rhs);
       }

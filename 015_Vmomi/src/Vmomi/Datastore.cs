@@ -321,6 +321,8 @@ namespace Vmomi {
       }
       public DatastoreArray(global::Vmomi.Datastore[] c) : base(c) {
       }
+      public DatastoreArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator DatastoreArray(global::Vmomi.Datastore[] rhs) {
          return new DatastoreArray(rhs);
       }

@@ -167,6 +167,8 @@ namespace Vmomi {
       }
       public DiagnosticManagerArray(global::Vmomi.DiagnosticManager[] c) : base(c) {
       }
+      public DiagnosticManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator DiagnosticManagerArray(global::Vmomi.DiagnosticManager[] rhs) {
          return new DiagnosticManagerArray(rhs);
       }

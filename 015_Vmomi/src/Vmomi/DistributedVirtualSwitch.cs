@@ -334,6 +334,7 @@ namespace Vmomi {
          protected bool? mNetworkResourceManagementEnabled;
          protected string mExtensionKey;
          protected string mDescription;
+         protected int mNumPorts;
          [global::QuabeVia.FilteredAsAttribute("uuid")]
          public string Uuid {
             get { return this.mUuid; }
@@ -393,6 +394,11 @@ namespace Vmomi {
          public string Description {
             get { return this.mDescription; }
             set { this.mDescription = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("numPorts")]
+         public int NumPorts {
+            get { return this.mNumPorts; }
+            set { this.mNumPorts = value; }
          }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
@@ -495,6 +501,8 @@ namespace Vmomi {
       public DistributedVirtualSwitchArray(int capacity) : base(capacity) {
       }
       public DistributedVirtualSwitchArray(global::Vmomi.DistributedVirtualSwitch[] c) : base(c) {
+      }
+      public DistributedVirtualSwitchArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
       }
       public static implicit operator DistributedVirtualSwitchArray(global::Vmomi.DistributedVirtualSwitch[] rhs) {
          return new DistributedVirtualSwitchArray(rhs);

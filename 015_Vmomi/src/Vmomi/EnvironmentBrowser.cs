@@ -65,6 +65,8 @@ namespace Vmomi {
       }
       public EnvironmentBrowserArray(global::Vmomi.EnvironmentBrowser[] c) : base(c) {
       }
+      public EnvironmentBrowserArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator EnvironmentBrowserArray(global::Vmomi.EnvironmentBrowser[] rhs) {
          return new EnvironmentBrowserArray(rhs);
       }

@@ -116,6 +116,8 @@ namespace Vmomi {
       }
       public ExtensionManagerArray(global::Vmomi.ExtensionManager[] c) : base(c) {
       }
+      public ExtensionManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ExtensionManagerArray(global::Vmomi.ExtensionManager[] rhs) {
          return new ExtensionManagerArray(rhs);
       }

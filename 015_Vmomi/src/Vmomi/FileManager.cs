@@ -63,6 +63,8 @@ namespace Vmomi {
       }
       public FileManagerArray(global::Vmomi.FileManager[] c) : base(c) {
       }
+      public FileManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator FileManagerArray(global::Vmomi.FileManager[] rhs) {
          return new FileManagerArray(rhs);
       }

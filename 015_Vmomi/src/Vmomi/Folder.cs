@@ -157,6 +157,8 @@ namespace Vmomi {
       }
       public FolderArray(global::Vmomi.Folder[] c) : base(c) {
       }
+      public FolderArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator FolderArray(global::Vmomi.Folder[] rhs) {
          return new FolderArray(rhs);
       }

@@ -287,6 +287,8 @@ namespace Vmomi {
       }
       public HostSystemArray(global::Vmomi.HostSystem[] c) : base(c) {
       }
+      public HostSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator HostSystemArray(global::Vmomi.HostSystem[] rhs) {
          return new HostSystemArray(rhs);
       }

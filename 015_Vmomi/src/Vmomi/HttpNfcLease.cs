@@ -282,6 +282,8 @@ namespace Vmomi {
       }
       public HttpNfcLeaseArray(global::Vmomi.HttpNfcLease[] c) : base(c) {
       }
+      public HttpNfcLeaseArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator HttpNfcLeaseArray(global::Vmomi.HttpNfcLease[] rhs) {
          return new HttpNfcLeaseArray(rhs);
       }

@@ -123,6 +123,8 @@ namespace Vmomi {
       }
       public ImageLibraryManagerArray(global::Vmomi.ImageLibraryManager[] c) : base(c) {
       }
+      public ImageLibraryManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ImageLibraryManagerArray(global::Vmomi.ImageLibraryManager[] rhs) {
          return new ImageLibraryManagerArray(rhs);
       }

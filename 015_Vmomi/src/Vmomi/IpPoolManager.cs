@@ -53,6 +53,8 @@ namespace Vmomi {
       }
       public IpPoolManagerArray(global::Vmomi.IpPoolManager[] c) : base(c) {
       }
+      public IpPoolManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator IpPoolManagerArray(global::Vmomi.IpPoolManager[] rhs) {
          return new IpPoolManagerArray(rhs);
       }

@@ -204,6 +204,8 @@ namespace Vmomi {
       }
       public LicenseAssignmentManagerArray(global::Vmomi.LicenseAssignmentManager[] c) : base(c) {
       }
+      public LicenseAssignmentManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator LicenseAssignmentManagerArray(global::Vmomi.LicenseAssignmentManager[] rhs) {
          return new LicenseAssignmentManagerArray(rhs);
       }

@@ -556,6 +556,8 @@ namespace Vmomi {
       }
       public LicenseManagerArray(global::Vmomi.LicenseManager[] c) : base(c) {
       }
+      public LicenseManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator LicenseManagerArray(global::Vmomi.LicenseManager[] rhs) {
          return new LicenseManagerArray(rhs);
       }

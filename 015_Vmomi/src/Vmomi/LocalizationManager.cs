@@ -80,6 +80,8 @@ namespace Vmomi {
       }
       public LocalizationManagerArray(global::Vmomi.LocalizationManager[] c) : base(c) {
       }
+      public LocalizationManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator LocalizationManagerArray(global::Vmomi.LocalizationManager[] rhs) {
          return new LocalizationManagerArray(rhs);
       }

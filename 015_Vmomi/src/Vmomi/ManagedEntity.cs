@@ -165,6 +165,8 @@ namespace Vmomi {
       }
       public ManagedEntityArray(global::Vmomi.ManagedEntity[] c) : base(c) {
       }
+      public ManagedEntityArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ManagedEntityArray(global::Vmomi.ManagedEntity[] rhs) {
          return new ManagedEntityArray(rhs);
       }

@@ -81,6 +81,8 @@ namespace Vmomi {
       }
       public NetworkArray(global::Vmomi.Network[] c) : base(c) {
       }
+      public NetworkArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator NetworkArray(global::Vmomi.Network[] rhs) {
          return new NetworkArray(rhs);
       }

@@ -828,6 +828,8 @@ namespace Vmomi {
       }
       public OvfManagerArray(global::Vmomi.OvfManager[] c) : base(c) {
       }
+      public OvfManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator OvfManagerArray(global::Vmomi.OvfManager[] rhs) {
          return new OvfManagerArray(rhs);
       }

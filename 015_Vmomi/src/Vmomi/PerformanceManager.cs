@@ -572,6 +572,8 @@ namespace Vmomi {
       }
       public PerformanceManagerArray(global::Vmomi.PerformanceManager[] c) : base(c) {
       }
+      public PerformanceManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator PerformanceManagerArray(global::Vmomi.PerformanceManager[] rhs) {
          return new PerformanceManagerArray(rhs);
       }

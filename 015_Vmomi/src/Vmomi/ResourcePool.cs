@@ -331,6 +331,8 @@ namespace Vmomi {
       }
       public ResourcePoolArray(global::Vmomi.ResourcePool[] c) : base(c) {
       }
+      public ResourcePoolArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ResourcePoolArray(global::Vmomi.ResourcePool[] rhs) {
          return new ResourcePoolArray(rhs);
       }

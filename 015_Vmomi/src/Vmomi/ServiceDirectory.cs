@@ -77,6 +77,8 @@ namespace Vmomi {
       }
       public ServiceDirectoryArray(global::Vmomi.ServiceDirectory[] c) : base(c) {
       }
+      public ServiceDirectoryArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ServiceDirectoryArray(global::Vmomi.ServiceDirectory[] rhs) {
          return new ServiceDirectoryArray(rhs);
       }

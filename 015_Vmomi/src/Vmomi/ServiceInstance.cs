@@ -65,6 +65,8 @@ namespace Vmomi {
       }
       public ServiceInstanceArray(global::Vmomi.ServiceInstance[] c) : base(c) {
       }
+      public ServiceInstanceArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ServiceInstanceArray(global::Vmomi.ServiceInstance[] rhs) {
          return new ServiceInstanceArray(rhs);
       }

@@ -128,6 +128,8 @@ namespace Vmomi {
       }
       public SessionManagerArray(global::Vmomi.SessionManager[] c) : base(c) {
       }
+      public SessionManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator SessionManagerArray(global::Vmomi.SessionManager[] rhs) {
          return new SessionManagerArray(rhs);
       }

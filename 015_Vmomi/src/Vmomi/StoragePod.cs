@@ -57,6 +57,8 @@ namespace Vmomi {
       }
       public StoragePodArray(global::Vmomi.StoragePod[] c) : base(c) {
       }
+      public StoragePodArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator StoragePodArray(global::Vmomi.StoragePod[] rhs) {
          return new StoragePodArray(rhs);
       }

@@ -188,6 +188,8 @@ namespace Vmomi {
       }
       public StorageResourceManagerArray(global::Vmomi.StorageResourceManager[] c) : base(c) {
       }
+      public StorageResourceManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator StorageResourceManagerArray(global::Vmomi.StorageResourceManager[] rhs) {
          return new StorageResourceManagerArray(rhs);
       }

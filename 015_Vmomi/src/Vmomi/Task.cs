@@ -34,6 +34,8 @@ namespace Vmomi {
       }
       public TaskArray(global::Vmomi.Task[] c) : base(c) {
       }
+      public TaskArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator TaskArray(global::Vmomi.Task[] rhs) {
          return new TaskArray(rhs);
       }

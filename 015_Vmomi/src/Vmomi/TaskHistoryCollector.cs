@@ -54,6 +54,8 @@ namespace Vmomi {
       }
       public TaskHistoryCollectorArray(global::Vmomi.TaskHistoryCollector[] c) : base(c) {
       }
+      public TaskHistoryCollectorArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator TaskHistoryCollectorArray(global::Vmomi.TaskHistoryCollector[] rhs) {
          return new TaskHistoryCollectorArray(rhs);
       }

@@ -45,6 +45,8 @@ namespace Vmomi {
       }
       public TaskManagerArray(global::Vmomi.TaskManager[] c) : base(c) {
       }
+      public TaskManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator TaskManagerArray(global::Vmomi.TaskManager[] rhs) {
          return new TaskManagerArray(rhs);
       }

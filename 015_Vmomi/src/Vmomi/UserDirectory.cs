@@ -35,6 +35,8 @@ namespace Vmomi {
       }
       public UserDirectoryArray(global::Vmomi.UserDirectory[] c) : base(c) {
       }
+      public UserDirectoryArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator UserDirectoryArray(global::Vmomi.UserDirectory[] rhs) {
          return new UserDirectoryArray(rhs);
       }

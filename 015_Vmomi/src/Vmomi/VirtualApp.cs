@@ -215,6 +215,8 @@ namespace Vmomi {
       }
       public VirtualAppArray(global::Vmomi.VirtualApp[] c) : base(c) {
       }
+      public VirtualAppArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator VirtualAppArray(global::Vmomi.VirtualApp[] rhs) {
          return new VirtualAppArray(rhs);
       }

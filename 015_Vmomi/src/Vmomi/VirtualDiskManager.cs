@@ -45,6 +45,8 @@ namespace Vmomi {
       }
       public VirtualDiskManagerArray(global::Vmomi.VirtualDiskManager[] c) : base(c) {
       }
+      public VirtualDiskManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator VirtualDiskManagerArray(global::Vmomi.VirtualDiskManager[] rhs) {
          return new VirtualDiskManagerArray(rhs);
       }

@@ -608,6 +608,8 @@ namespace Vmomi {
       }
       public VirtualMachineArray(global::Vmomi.VirtualMachine[] c) : base(c) {
       }
+      public VirtualMachineArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator VirtualMachineArray(global::Vmomi.VirtualMachine[] rhs) {
          return new VirtualMachineArray(rhs);
       }

@@ -33,6 +33,8 @@ namespace Sps.Datastore {
       }
       public CustomLabelCapabilityArray(global::Sps.Datastore.CustomLabelCapability[] c) : base(c) {
       }
+      public CustomLabelCapabilityArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator CustomLabelCapabilityArray(global::Sps.Datastore.CustomLabelCapability[] rhs) {
          return new CustomLabelCapabilityArray(rhs);
       }

@@ -33,6 +33,8 @@ namespace Sps.Datastore {
       }
       public StorageCapabilityArray(global::Sps.Datastore.StorageCapability[] c) : base(c) {
       }
+      public StorageCapabilityArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator StorageCapabilityArray(global::Sps.Datastore.StorageCapability[] rhs) {
          return new StorageCapabilityArray(rhs);
       }

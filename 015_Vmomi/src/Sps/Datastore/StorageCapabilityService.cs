@@ -55,6 +55,8 @@ namespace Sps.Datastore {
       }
       public StorageCapabilityServiceArray(global::Sps.Datastore.StorageCapabilityService[] c) : base(c) {
       }
+      public StorageCapabilityServiceArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator StorageCapabilityServiceArray(global::Sps.Datastore.StorageCapabilityService[] rhs) {
          return new StorageCapabilityServiceArray(rhs);
       }

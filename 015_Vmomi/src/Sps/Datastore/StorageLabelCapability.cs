@@ -92,6 +92,8 @@ namespace Sps.Datastore {
       }
       public StorageLabelCapabilityArray(global::Sps.Datastore.StorageLabelCapability[] c) : base(c) {
       }
+      public StorageLabelCapabilityArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator StorageLabelCapabilityArray(global::Sps.Datastore.StorageLabelCapability[] rhs) {
          return new StorageLabelCapabilityArray(rhs);
       }

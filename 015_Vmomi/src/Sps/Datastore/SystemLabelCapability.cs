@@ -15,6 +15,8 @@ namespace Sps.Datastore {
       }
       public SystemLabelCapabilityArray(global::Sps.Datastore.SystemLabelCapability[] c) : base(c) {
       }
+      public SystemLabelCapabilityArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator SystemLabelCapabilityArray(global::Sps.Datastore.SystemLabelCapability[] rhs) {
          return new SystemLabelCapabilityArray(rhs);
       }

@@ -85,6 +85,8 @@ namespace Sps.Profile {
       }
       public ComplianceManagerArray(global::Sps.Profile.ComplianceManager[] c) : base(c) {
       }
+      public ComplianceManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ComplianceManagerArray(global::Sps.Profile.ComplianceManager[] rhs) {
          return new ComplianceManagerArray(rhs);
       }

@@ -65,6 +65,8 @@ namespace Sps.Profile {
       }
       public ProfileManagerArray(global::Sps.Profile.ProfileManager[] c) : base(c) {
       }
+      public ProfileManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ProfileManagerArray(global::Sps.Profile.ProfileManager[] rhs) {
          return new ProfileManagerArray(rhs);
       }

@@ -174,6 +174,8 @@ namespace Sps.Profile {
       }
       public StorageProfileArray(global::Sps.Profile.StorageProfile[] c) : base(c) {
       }
+      public StorageProfileArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator StorageProfileArray(global::Sps.Profile.StorageProfile[] rhs) {
          return new StorageProfileArray(rhs);
       }

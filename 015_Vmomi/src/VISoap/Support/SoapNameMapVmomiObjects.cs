@@ -1160,6 +1160,7 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
          map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
          map.AddTypeMap(typeof(global::Vmomi.TaskDescription), "TaskDescription");
+         map.AddTypeMap(typeof(global::Vmomi.Profile.Host.StaticRouteProfile), "StaticRouteProfile");
          map.AddTypeMap(typeof(global::Vmomi.Vm.DefaultPowerOpInfo.PowerOpType), "DefaultPowerOpInfoPowerOpType");
          map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), "VirtualVMIROMOption");
          map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), "VirtualVMCIDevice");

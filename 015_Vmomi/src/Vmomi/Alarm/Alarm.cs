@@ -43,6 +43,8 @@ namespace Vmomi.Alarm {
       }
       public AlarmArray(global::Vmomi.Alarm.Alarm[] c) : base(c) {
       }
+      public AlarmArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator AlarmArray(global::Vmomi.Alarm.Alarm[] rhs) {
          return new AlarmArray(rhs);
       }

@@ -72,6 +72,8 @@ namespace Vmomi.Alarm {
       }
       public AlarmManagerArray(global::Vmomi.Alarm.AlarmManager[] c) : base(c) {
       }
+      public AlarmManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator AlarmManagerArray(global::Vmomi.Alarm.AlarmManager[] rhs) {
          return new AlarmManagerArray(rhs);
       }

@@ -142,6 +142,8 @@ namespace Vmomi.Cluster {
       }
       public TransitionalEVCManagerArray(global::Vmomi.Cluster.TransitionalEVCManager[] c) : base(c) {
       }
+      public TransitionalEVCManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator TransitionalEVCManagerArray(global::Vmomi.Cluster.TransitionalEVCManager[] rhs) {
          return new TransitionalEVCManagerArray(rhs);
       }

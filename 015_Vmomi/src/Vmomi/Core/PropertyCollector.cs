@@ -483,6 +483,8 @@ namespace Vmomi.Core {
          }
          public FilterArray(global::Vmomi.Core.PropertyCollector.Filter[] c) : base(c) {
          }
+         public FilterArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+         }
          public static implicit operator FilterArray(global::Vmomi.Core.PropertyCollector.Filter[] rhs) {
             return new FilterArray(rhs);
          }
@@ -527,6 +529,8 @@ namespace Vmomi.Core {
       public PropertyCollectorArray(int capacity) : base(capacity) {
       }
       public PropertyCollectorArray(global::Vmomi.Core.PropertyCollector[] c) : base(c) {
+      }
+      public PropertyCollectorArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
       }
       public static implicit operator PropertyCollectorArray(global::Vmomi.Core.PropertyCollector[] rhs) {
          return new PropertyCollectorArray(rhs);

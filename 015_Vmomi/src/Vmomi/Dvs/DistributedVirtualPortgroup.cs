@@ -262,6 +262,8 @@ namespace Vmomi.Dvs {
       }
       public DistributedVirtualPortgroupArray(global::Vmomi.Dvs.DistributedVirtualPortgroup[] c) : base(c) {
       }
+      public DistributedVirtualPortgroupArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator DistributedVirtualPortgroupArray(global::Vmomi.Dvs.DistributedVirtualPortgroup[] rhs) {
          return new DistributedVirtualPortgroupArray(rhs);
       }

@@ -246,6 +246,8 @@ namespace Vmomi.Dvs {
       }
       public DistributedVirtualSwitchManagerArray(global::Vmomi.Dvs.DistributedVirtualSwitchManager[] c) : base(c) {
       }
+      public DistributedVirtualSwitchManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator DistributedVirtualSwitchManagerArray(global::Vmomi.Dvs.DistributedVirtualSwitchManager[] rhs) {
          return new DistributedVirtualSwitchManagerArray(rhs);
       }

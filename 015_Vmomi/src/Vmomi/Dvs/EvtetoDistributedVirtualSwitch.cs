@@ -575,6 +575,8 @@ namespace Vmomi.Dvs {
       }
       public EvtetoDistributedVirtualSwitchArray(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch[] c) : base(c) {
       }
+      public EvtetoDistributedVirtualSwitchArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator EvtetoDistributedVirtualSwitchArray(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch[] rhs) {
          return new EvtetoDistributedVirtualSwitchArray(rhs);
       }

@@ -24,6 +24,8 @@ namespace Vmomi.Dvs {
       }
       public HostDistributedVirtualSwitchManagerArray(global::Vmomi.Dvs.HostDistributedVirtualSwitchManager[] c) : base(c) {
       }
+      public HostDistributedVirtualSwitchManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator HostDistributedVirtualSwitchManagerArray(global::Vmomi.Dvs.HostDistributedVirtualSwitchManager[] rhs) {
          return new HostDistributedVirtualSwitchManagerArray(rhs);
       }

@@ -72,6 +72,8 @@ namespace Vmomi.Event {
       }
       public EventHistoryCollectorArray(global::Vmomi.Event.EventHistoryCollector[] c) : base(c) {
       }
+      public EventHistoryCollectorArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator EventHistoryCollectorArray(global::Vmomi.Event.EventHistoryCollector[] rhs) {
          return new EventHistoryCollectorArray(rhs);
       }

@@ -73,6 +73,8 @@ namespace Vmomi.Event {
       }
       public EventManagerArray(global::Vmomi.Event.EventManager[] c) : base(c) {
       }
+      public EventManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator EventManagerArray(global::Vmomi.Event.EventManager[] rhs) {
          return new EventManagerArray(rhs);
       }

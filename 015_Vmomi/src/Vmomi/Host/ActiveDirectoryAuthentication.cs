@@ -54,6 +54,8 @@ namespace Vmomi.Host {
       }
       public ActiveDirectoryAuthenticationArray(global::Vmomi.Host.ActiveDirectoryAuthentication[] c) : base(c) {
       }
+      public ActiveDirectoryAuthenticationArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ActiveDirectoryAuthenticationArray(global::Vmomi.Host.ActiveDirectoryAuthentication[] rhs) {
          return new ActiveDirectoryAuthenticationArray(rhs);
       }

@@ -35,6 +35,8 @@ namespace Vmomi.Host {
       }
       public AuthenticationManagerArray(global::Vmomi.Host.AuthenticationManager[] c) : base(c) {
       }
+      public AuthenticationManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator AuthenticationManagerArray(global::Vmomi.Host.AuthenticationManager[] rhs) {
          return new AuthenticationManagerArray(rhs);
       }

@@ -15,6 +15,8 @@ namespace Vmomi.Host {
       }
       public AuthenticationStoreArray(global::Vmomi.Host.AuthenticationStore[] c) : base(c) {
       }
+      public AuthenticationStoreArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator AuthenticationStoreArray(global::Vmomi.Host.AuthenticationStore[] rhs) {
          return new AuthenticationStoreArray(rhs);
       }

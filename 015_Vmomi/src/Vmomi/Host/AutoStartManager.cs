@@ -183,6 +183,8 @@ namespace Vmomi.Host {
       }
       public AutoStartManagerArray(global::Vmomi.Host.AutoStartManager[] c) : base(c) {
       }
+      public AutoStartManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator AutoStartManagerArray(global::Vmomi.Host.AutoStartManager[] rhs) {
          return new AutoStartManagerArray(rhs);
       }

@@ -77,6 +77,8 @@ namespace Vmomi.Host {
       }
       public BootDeviceSystemArray(global::Vmomi.Host.BootDeviceSystem[] c) : base(c) {
       }
+      public BootDeviceSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator BootDeviceSystemArray(global::Vmomi.Host.BootDeviceSystem[] rhs) {
          return new BootDeviceSystemArray(rhs);
       }

@@ -97,6 +97,8 @@ namespace Vmomi.Host {
       }
       public CacheConfigurationManagerArray(global::Vmomi.Host.CacheConfigurationManager[] c) : base(c) {
       }
+      public CacheConfigurationManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator CacheConfigurationManagerArray(global::Vmomi.Host.CacheConfigurationManager[] rhs) {
          return new CacheConfigurationManagerArray(rhs);
       }

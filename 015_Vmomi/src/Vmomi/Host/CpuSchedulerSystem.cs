@@ -68,6 +68,8 @@ namespace Vmomi.Host {
       }
       public CpuSchedulerSystemArray(global::Vmomi.Host.CpuSchedulerSystem[] c) : base(c) {
       }
+      public CpuSchedulerSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator CpuSchedulerSystemArray(global::Vmomi.Host.CpuSchedulerSystem[] rhs) {
          return new CpuSchedulerSystemArray(rhs);
       }

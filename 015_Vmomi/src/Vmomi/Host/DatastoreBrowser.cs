@@ -432,6 +432,8 @@ namespace Vmomi.Host {
       }
       public DatastoreBrowserArray(global::Vmomi.Host.DatastoreBrowser[] c) : base(c) {
       }
+      public DatastoreBrowserArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator DatastoreBrowserArray(global::Vmomi.Host.DatastoreBrowser[] rhs) {
          return new DatastoreBrowserArray(rhs);
       }

@@ -181,6 +181,8 @@ namespace Vmomi.Host {
       }
       public DatastoreSystemArray(global::Vmomi.Host.DatastoreSystem[] c) : base(c) {
       }
+      public DatastoreSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator DatastoreSystemArray(global::Vmomi.Host.DatastoreSystem[] rhs) {
          return new DatastoreSystemArray(rhs);
       }

@@ -66,6 +66,8 @@ namespace Vmomi.Host {
       }
       public DateTimeSystemArray(global::Vmomi.Host.DateTimeSystem[] c) : base(c) {
       }
+      public DateTimeSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator DateTimeSystemArray(global::Vmomi.Host.DateTimeSystem[] rhs) {
          return new DateTimeSystemArray(rhs);
       }

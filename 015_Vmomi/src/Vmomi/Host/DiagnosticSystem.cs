@@ -64,6 +64,8 @@ namespace Vmomi.Host {
       }
       public DiagnosticSystemArray(global::Vmomi.Host.DiagnosticSystem[] c) : base(c) {
       }
+      public DiagnosticSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator DiagnosticSystemArray(global::Vmomi.Host.DiagnosticSystem[] rhs) {
          return new DiagnosticSystemArray(rhs);
       }

@@ -55,6 +55,8 @@ namespace Vmomi.Host {
       }
       public EsxAgentHostManagerArray(global::Vmomi.Host.EsxAgentHostManager[] c) : base(c) {
       }
+      public EsxAgentHostManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator EsxAgentHostManagerArray(global::Vmomi.Host.EsxAgentHostManager[] rhs) {
          return new EsxAgentHostManagerArray(rhs);
       }

@@ -61,6 +61,8 @@ namespace Vmomi.Host {
       }
       public FirewallSystemArray(global::Vmomi.Host.FirewallSystem[] c) : base(c) {
       }
+      public FirewallSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator FirewallSystemArray(global::Vmomi.Host.FirewallSystem[] rhs) {
          return new FirewallSystemArray(rhs);
       }

@@ -33,6 +33,8 @@ namespace Vmomi.Host {
       }
       public HealthStatusSystemArray(global::Vmomi.Host.HealthStatusSystem[] c) : base(c) {
       }
+      public HealthStatusSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator HealthStatusSystemArray(global::Vmomi.Host.HealthStatusSystem[] rhs) {
          return new HealthStatusSystemArray(rhs);
       }

@@ -40,6 +40,8 @@ namespace Vmomi.Host {
       }
       public ImageConfigManagerArray(global::Vmomi.Host.ImageConfigManager[] c) : base(c) {
       }
+      public ImageConfigManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ImageConfigManagerArray(global::Vmomi.Host.ImageConfigManager[] rhs) {
          return new ImageConfigManagerArray(rhs);
       }

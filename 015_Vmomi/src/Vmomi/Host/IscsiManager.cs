@@ -280,6 +280,8 @@ namespace Vmomi.Host {
       }
       public IscsiManagerArray(global::Vmomi.Host.IscsiManager[] c) : base(c) {
       }
+      public IscsiManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator IscsiManagerArray(global::Vmomi.Host.IscsiManager[] rhs) {
          return new IscsiManagerArray(rhs);
       }

@@ -126,6 +126,8 @@ namespace Vmomi.Host {
       }
       public LocalAccountManagerArray(global::Vmomi.Host.LocalAccountManager[] c) : base(c) {
       }
+      public LocalAccountManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator LocalAccountManagerArray(global::Vmomi.Host.LocalAccountManager[] rhs) {
          return new LocalAccountManagerArray(rhs);
       }

@@ -117,6 +117,8 @@ namespace Vmomi.Host {
       }
       public MemoryManagerSystemArray(global::Vmomi.Host.MemoryManagerSystem[] c) : base(c) {
       }
+      public MemoryManagerSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator MemoryManagerSystemArray(global::Vmomi.Host.MemoryManagerSystem[] rhs) {
          return new MemoryManagerSystemArray(rhs);
       }

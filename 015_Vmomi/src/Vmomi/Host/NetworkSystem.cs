@@ -203,6 +203,8 @@ namespace Vmomi.Host {
       }
       public NetworkSystemArray(global::Vmomi.Host.NetworkSystem[] c) : base(c) {
       }
+      public NetworkSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator NetworkSystemArray(global::Vmomi.Host.NetworkSystem[] rhs) {
          return new NetworkSystemArray(rhs);
       }

@@ -43,6 +43,8 @@ namespace Vmomi.Host {
       }
       public PciPassthruSystemArray(global::Vmomi.Host.PciPassthruSystem[] c) : base(c) {
       }
+      public PciPassthruSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator PciPassthruSystemArray(global::Vmomi.Host.PciPassthruSystem[] rhs) {
          return new PciPassthruSystemArray(rhs);
       }

@@ -119,6 +119,8 @@ namespace Vmomi.Host {
       }
       public PowerSystemArray(global::Vmomi.Host.PowerSystem[] c) : base(c) {
       }
+      public PowerSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator PowerSystemArray(global::Vmomi.Host.PowerSystem[] rhs) {
          return new PowerSystemArray(rhs);
       }

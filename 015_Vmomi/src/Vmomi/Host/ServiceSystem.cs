@@ -70,6 +70,8 @@ namespace Vmomi.Host {
       }
       public ServiceSystemArray(global::Vmomi.Host.ServiceSystem[] c) : base(c) {
       }
+      public ServiceSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ServiceSystemArray(global::Vmomi.Host.ServiceSystem[] rhs) {
          return new ServiceSystemArray(rhs);
       }

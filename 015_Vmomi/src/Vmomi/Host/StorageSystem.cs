@@ -349,6 +349,8 @@ namespace Vmomi.Host {
       }
       public StorageSystemArray(global::Vmomi.Host.StorageSystem[] c) : base(c) {
       }
+      public StorageSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator StorageSystemArray(global::Vmomi.Host.StorageSystem[] rhs) {
          return new StorageSystemArray(rhs);
       }

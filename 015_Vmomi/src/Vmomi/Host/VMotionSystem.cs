@@ -76,6 +76,8 @@ namespace Vmomi.Host {
       }
       public VMotionSystemArray(global::Vmomi.Host.VMotionSystem[] c) : base(c) {
       }
+      public VMotionSystemArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator VMotionSystemArray(global::Vmomi.Host.VMotionSystem[] rhs) {
          return new VMotionSystemArray(rhs);
       }

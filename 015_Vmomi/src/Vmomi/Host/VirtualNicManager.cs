@@ -94,6 +94,8 @@ namespace Vmomi.Host {
       }
       public VirtualNicManagerArray(global::Vmomi.Host.VirtualNicManager[] c) : base(c) {
       }
+      public VirtualNicManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator VirtualNicManagerArray(global::Vmomi.Host.VirtualNicManager[] rhs) {
          return new VirtualNicManagerArray(rhs);
       }

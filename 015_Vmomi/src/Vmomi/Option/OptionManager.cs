@@ -54,6 +54,8 @@ namespace Vmomi.Option {
       }
       public OptionManagerArray(global::Vmomi.Option.OptionManager[] c) : base(c) {
       }
+      public OptionManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator OptionManagerArray(global::Vmomi.Option.OptionManager[] rhs) {
          return new OptionManagerArray(rhs);
       }

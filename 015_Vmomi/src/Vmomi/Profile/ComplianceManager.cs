@@ -45,6 +45,8 @@ namespace Vmomi.Profile {
       }
       public ComplianceManagerArray(global::Vmomi.Profile.ComplianceManager[] c) : base(c) {
       }
+      public ComplianceManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ComplianceManagerArray(global::Vmomi.Profile.ComplianceManager[] rhs) {
          return new ComplianceManagerArray(rhs);
       }

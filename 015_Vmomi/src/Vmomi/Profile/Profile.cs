@@ -219,6 +219,8 @@ namespace Vmomi.Profile {
       }
       public ProfileArray(global::Vmomi.Profile.Profile[] c) : base(c) {
       }
+      public ProfileArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ProfileArray(global::Vmomi.Profile.Profile[] rhs) {
          return new ProfileArray(rhs);
       }

@@ -45,6 +45,8 @@ namespace Vmomi.Profile {
       }
       public ProfileManagerArray(global::Vmomi.Profile.ProfileManager[] c) : base(c) {
       }
+      public ProfileManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ProfileManagerArray(global::Vmomi.Profile.ProfileManager[] rhs) {
          return new ProfileManagerArray(rhs);
       }

@@ -52,6 +52,8 @@ namespace Vmomi.Scheduler {
       }
       public ScheduledTaskArray(global::Vmomi.Scheduler.ScheduledTask[] c) : base(c) {
       }
+      public ScheduledTaskArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ScheduledTaskArray(global::Vmomi.Scheduler.ScheduledTask[] rhs) {
          return new ScheduledTaskArray(rhs);
       }

@@ -45,6 +45,8 @@ namespace Vmomi.Scheduler {
       }
       public ScheduledTaskManagerArray(global::Vmomi.Scheduler.ScheduledTaskManager[] c) : base(c) {
       }
+      public ScheduledTaskManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ScheduledTaskManagerArray(global::Vmomi.Scheduler.ScheduledTaskManager[] rhs) {
          return new ScheduledTaskManagerArray(rhs);
       }

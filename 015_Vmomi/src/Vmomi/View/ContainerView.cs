@@ -28,6 +28,8 @@ namespace Vmomi.View {
       }
       public ContainerViewArray(global::Vmomi.View.ContainerView[] c) : base(c) {
       }
+      public ContainerViewArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ContainerViewArray(global::Vmomi.View.ContainerView[] rhs) {
          return new ContainerViewArray(rhs);
       }

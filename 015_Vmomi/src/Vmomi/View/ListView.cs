@@ -48,6 +48,8 @@ namespace Vmomi.View {
       }
       public ListViewArray(global::Vmomi.View.ListView[] c) : base(c) {
       }
+      public ListViewArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ListViewArray(global::Vmomi.View.ListView[] rhs) {
          return new ListViewArray(rhs);
       }

@@ -24,6 +24,8 @@ namespace Vmomi.View {
       }
       public ViewArray(global::Vmomi.View.View[] c) : base(c) {
       }
+      public ViewArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ViewArray(global::Vmomi.View.View[] rhs) {
          return new ViewArray(rhs);
       }

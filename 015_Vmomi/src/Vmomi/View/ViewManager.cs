@@ -35,6 +35,8 @@ namespace Vmomi.View {
       }
       public ViewManagerArray(global::Vmomi.View.ViewManager[] c) : base(c) {
       }
+      public ViewManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ViewManagerArray(global::Vmomi.View.ViewManager[] rhs) {
          return new ViewManagerArray(rhs);
       }

@@ -35,6 +35,8 @@ namespace Vmomi.Vm {
       }
       public SnapshotArray(global::Vmomi.Vm.Snapshot[] c) : base(c) {
       }
+      public SnapshotArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator SnapshotArray(global::Vmomi.Vm.Snapshot[] rhs) {
          return new SnapshotArray(rhs);
       }

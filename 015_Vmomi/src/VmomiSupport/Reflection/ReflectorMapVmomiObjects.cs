@@ -1046,7 +1046,7 @@ namespace VmomiSupport.Reflection {
          Define1149(r);
          Define1150(r);
          Define1151(r);
-         Define1153(r);
+         Define1152(r);
          Define1154(r);
          Define1155(r);
          Define1156(r);
@@ -1060,6 +1060,7 @@ namespace VmomiSupport.Reflection {
          Define1164(r);
          Define1165(r);
          Define1166(r);
+         Define1167(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -3175,7 +3176,7 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.DistributedVirtualSwitch.NetworkResourceManagementCapability();
       }
       private static void Define90(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(11);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(12);
          fields.Add(new ReflectorFieldInfo("uuid", new ReflectorFieldGetter(Get90__Uuid), new ReflectorFieldSetter(Set90__Uuid)));
          fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get90__Name), new ReflectorFieldSetter(Set90__Name)));
          fields.Add(new ReflectorFieldInfo("uplinkPortPolicy", new ReflectorFieldGetter(Get90__UplinkPortPolicy), new ReflectorFieldSetter(Set90__UplinkPortPolicy)));
@@ -3187,6 +3188,7 @@ namespace VmomiSupport.Reflection {
          fields.Add(new ReflectorFieldInfo("networkResourceManagementEnabled", new ReflectorFieldGetter(Get90__NetworkResourceManagementEnabled), new ReflectorFieldSetter(Set90__NetworkResourceManagementEnabled)));
          fields.Add(new ReflectorFieldInfo("extensionKey", new ReflectorFieldGetter(Get90__ExtensionKey), new ReflectorFieldSetter(Set90__ExtensionKey)));
          fields.Add(new ReflectorFieldInfo("description", new ReflectorFieldGetter(Get90__Description), new ReflectorFieldSetter(Set90__Description)));
+         fields.Add(new ReflectorFieldInfo("numPorts", new ReflectorFieldGetter(Get90__NumPorts), new ReflectorFieldSetter(Set90__NumPorts)));
          r.AddFields(typeof(global::Vmomi.DistributedVirtualSwitch.ConfigInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.DistributedVirtualSwitch.ConfigInfo), new ReflectorConstructor(Create90));
       }
@@ -3255,6 +3257,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set90__Description(object dst, object fieldValue) {
          ((global::Vmomi.DistributedVirtualSwitch.ConfigInfo)dst).Description = (string)fieldValue;
+      }
+      private static object Get90__NumPorts(object src) {
+         return ((global::Vmomi.DistributedVirtualSwitch.ConfigInfo)src).NumPorts;
+      }
+      private static void Set90__NumPorts(object dst, object fieldValue) {
+         ((global::Vmomi.DistributedVirtualSwitch.ConfigInfo)dst).NumPorts = (int)fieldValue;
       }
       private static object Create90() {
          return new global::Vmomi.DistributedVirtualSwitch.ConfigInfo();
@@ -27582,464 +27590,474 @@ namespace VmomiSupport.Reflection {
       private static object Create1151() {
          return new global::Vmomi.TaskDescription();
       }
-      private static void Define1153(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1153));
+      private static void Define1152(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Profile.Host.StaticRouteProfile), new ReflectorConstructor(Create1152));
+         r.AddArrayConstructor(typeof(global::Vmomi.Profile.Host.StaticRouteProfileArray), new ReflectorArrayConstructor(CreateArrayOf1152));
       }
-      private static object Create1153() {
-         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
+      private static object Create1152() {
+         return new global::Vmomi.Profile.Host.StaticRouteProfile();
+      }
+      private static object CreateArrayOf1152(int capacity) {
+         return new global::Vmomi.Profile.Host.StaticRouteProfileArray(capacity);
       }
       private static void Define1154(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1154__Id), new ReflectorFieldSetter(Set1154__Id)));
-         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1154__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1154__AllowUnrestrictedCommunication)));
-         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1154));
-      }
-      private static object Get1154__Id(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
-      }
-      private static void Set1154__Id(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
-      }
-      private static object Get1154__AllowUnrestrictedCommunication(object src) {
-         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
-      }
-      private static void Set1154__AllowUnrestrictedCommunication(object dst, object fieldValue) {
-         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), new ReflectorConstructor(Create1154));
       }
       private static object Create1154() {
-         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
+         return new global::Vmomi.Vm.Device.VirtualVMIROMOption();
       }
       private static void Define1155(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1155));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("id", new ReflectorFieldGetter(Get1155__Id), new ReflectorFieldSetter(Set1155__Id)));
+         fields.Add(new ReflectorFieldInfo("allowUnrestrictedCommunication", new ReflectorFieldGetter(Get1155__AllowUnrestrictedCommunication), new ReflectorFieldSetter(Set1155__AllowUnrestrictedCommunication)));
+         r.AddFields(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), fields);
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), new ReflectorConstructor(Create1155));
+      }
+      private static object Get1155__Id(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).Id;
+      }
+      private static void Set1155__Id(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).Id = (long?)fieldValue;
+      }
+      private static object Get1155__AllowUnrestrictedCommunication(object src) {
+         return ((global::Vmomi.Vm.Device.VirtualVMCIDevice)src).AllowUnrestrictedCommunication;
+      }
+      private static void Set1155__AllowUnrestrictedCommunication(object dst, object fieldValue) {
+         ((global::Vmomi.Vm.Device.VirtualVMCIDevice)dst).AllowUnrestrictedCommunication = (bool?)fieldValue;
       }
       private static object Create1155() {
-         return new global::Vmomi.Vm.Device.VirtualVMCIDeviceOption();
+         return new global::Vmomi.Vm.Device.VirtualVMCIDevice();
       }
       private static void Define1156(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1156__Locale), new ReflectorFieldSetter(Set1156__Locale)));
-         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1156__DeploymentOption), new ReflectorFieldSetter(Set1156__DeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1156__MsgBundle), new ReflectorFieldSetter(Set1156__MsgBundle)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), new ReflectorConstructor(Create1156));
-      }
-      private static object Get1156__Locale(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).Locale;
-      }
-      private static void Set1156__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).Locale = (string)fieldValue;
-      }
-      private static object Get1156__DeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).DeploymentOption;
-      }
-      private static void Set1156__DeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).DeploymentOption = (string)fieldValue;
-      }
-      private static object Get1156__MsgBundle(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).MsgBundle;
-      }
-      private static void Set1156__MsgBundle(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Vm.Device.VirtualVMCIDeviceOption), new ReflectorConstructor(Create1156));
       }
       private static object Create1156() {
-         return new global::Vmomi.OvfManager.ParseDescriptorParams();
+         return new global::Vmomi.Vm.Device.VirtualVMCIDeviceOption();
       }
       private static void Define1157(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(17);
-         fields.Add(new ReflectorFieldInfo("eula", new ReflectorFieldGetter(Get1157__Eula), new ReflectorFieldSetter(Set1157__Eula)));
-         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1157__Network), new ReflectorFieldSetter(Set1157__Network)));
-         fields.Add(new ReflectorFieldInfo("ipAllocationScheme", new ReflectorFieldGetter(Get1157__IpAllocationScheme), new ReflectorFieldSetter(Set1157__IpAllocationScheme)));
-         fields.Add(new ReflectorFieldInfo("ipProtocols", new ReflectorFieldGetter(Get1157__IpProtocols), new ReflectorFieldSetter(Set1157__IpProtocols)));
-         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1157__Property), new ReflectorFieldSetter(Set1157__Property)));
-         fields.Add(new ReflectorFieldInfo("productInfo", new ReflectorFieldGetter(Get1157__ProductInfo), new ReflectorFieldSetter(Set1157__ProductInfo)));
-         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1157__Annotation), new ReflectorFieldSetter(Set1157__Annotation)));
-         fields.Add(new ReflectorFieldInfo("approximateDownloadSize", new ReflectorFieldGetter(Get1157__ApproximateDownloadSize), new ReflectorFieldSetter(Set1157__ApproximateDownloadSize)));
-         fields.Add(new ReflectorFieldInfo("approximateFlatDeploymentSize", new ReflectorFieldGetter(Get1157__ApproximateFlatDeploymentSize), new ReflectorFieldSetter(Set1157__ApproximateFlatDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("approximateSparseDeploymentSize", new ReflectorFieldGetter(Get1157__ApproximateSparseDeploymentSize), new ReflectorFieldSetter(Set1157__ApproximateSparseDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("defaultEntityName", new ReflectorFieldGetter(Get1157__DefaultEntityName), new ReflectorFieldSetter(Set1157__DefaultEntityName)));
-         fields.Add(new ReflectorFieldInfo("virtualApp", new ReflectorFieldGetter(Get1157__VirtualApp), new ReflectorFieldSetter(Set1157__VirtualApp)));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1157__Locale), new ReflectorFieldSetter(Set1157__Locale)));
          fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1157__DeploymentOption), new ReflectorFieldSetter(Set1157__DeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("defaultDeploymentOption", new ReflectorFieldGetter(Get1157__DefaultDeploymentOption), new ReflectorFieldSetter(Set1157__DefaultDeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("annotatedOst", new ReflectorFieldGetter(Get1157__AnnotatedOst), new ReflectorFieldSetter(Set1157__AnnotatedOst)));
-         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1157__Error), new ReflectorFieldSetter(Set1157__Error)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1157__Warning), new ReflectorFieldSetter(Set1157__Warning)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), new ReflectorConstructor(Create1157));
+         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1157__MsgBundle), new ReflectorFieldSetter(Set1157__MsgBundle)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorParams), new ReflectorConstructor(Create1157));
       }
-      private static object Get1157__Eula(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Eula;
+      private static object Get1157__Locale(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).Locale;
       }
-      private static void Set1157__Eula(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Eula = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1157__Network(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Network;
-      }
-      private static void Set1157__Network(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Network = (global::Vmomi.OvfManager.NetworkInfoArray)fieldValue;
-      }
-      private static object Get1157__IpAllocationScheme(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpAllocationScheme;
-      }
-      private static void Set1157__IpAllocationScheme(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpAllocationScheme = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1157__IpProtocols(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpProtocols;
-      }
-      private static void Set1157__IpProtocols(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpProtocols = (global::QuabeVia.StringArray)fieldValue;
-      }
-      private static object Get1157__Property(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Property;
-      }
-      private static void Set1157__Property(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
-      }
-      private static object Get1157__ProductInfo(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ProductInfo;
-      }
-      private static void Set1157__ProductInfo(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ProductInfo = (global::Vmomi.VApp.ProductInfo)fieldValue;
-      }
-      private static object Get1157__Annotation(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Annotation;
-      }
-      private static void Set1157__Annotation(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Annotation = (string)fieldValue;
-      }
-      private static object Get1157__ApproximateDownloadSize(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateDownloadSize;
-      }
-      private static void Set1157__ApproximateDownloadSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateDownloadSize = (long?)fieldValue;
-      }
-      private static object Get1157__ApproximateFlatDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateFlatDeploymentSize;
-      }
-      private static void Set1157__ApproximateFlatDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateFlatDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1157__ApproximateSparseDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateSparseDeploymentSize;
-      }
-      private static void Set1157__ApproximateSparseDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateSparseDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1157__DefaultEntityName(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultEntityName;
-      }
-      private static void Set1157__DefaultEntityName(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultEntityName = (string)fieldValue;
-      }
-      private static object Get1157__VirtualApp(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).VirtualApp;
-      }
-      private static void Set1157__VirtualApp(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).VirtualApp = (bool)fieldValue;
+      private static void Set1157__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).Locale = (string)fieldValue;
       }
       private static object Get1157__DeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DeploymentOption;
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).DeploymentOption;
       }
       private static void Set1157__DeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DeploymentOption = (global::Vmomi.OvfManager.DeploymentOptionArray)fieldValue;
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).DeploymentOption = (string)fieldValue;
       }
-      private static object Get1157__DefaultDeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultDeploymentOption;
+      private static object Get1157__MsgBundle(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorParams)src).MsgBundle;
       }
-      private static void Set1157__DefaultDeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultDeploymentOption = (string)fieldValue;
-      }
-      private static object Get1157__AnnotatedOst(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).AnnotatedOst;
-      }
-      private static void Set1157__AnnotatedOst(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).AnnotatedOst = (global::Vmomi.OvfConsumer.OstNode)fieldValue;
-      }
-      private static object Get1157__Error(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Error;
-      }
-      private static void Set1157__Error(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1157__Warning(object src) {
-         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Warning;
-      }
-      private static void Set1157__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      private static void Set1157__MsgBundle(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
       }
       private static object Create1157() {
-         return new global::Vmomi.OvfManager.ParseDescriptorResult();
+         return new global::Vmomi.OvfManager.ParseDescriptorParams();
       }
       private static void Define1158(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
-         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1158__Locale), new ReflectorFieldSetter(Set1158__Locale)));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(17);
+         fields.Add(new ReflectorFieldInfo("eula", new ReflectorFieldGetter(Get1158__Eula), new ReflectorFieldSetter(Set1158__Eula)));
+         fields.Add(new ReflectorFieldInfo("network", new ReflectorFieldGetter(Get1158__Network), new ReflectorFieldSetter(Set1158__Network)));
+         fields.Add(new ReflectorFieldInfo("ipAllocationScheme", new ReflectorFieldGetter(Get1158__IpAllocationScheme), new ReflectorFieldSetter(Set1158__IpAllocationScheme)));
+         fields.Add(new ReflectorFieldInfo("ipProtocols", new ReflectorFieldGetter(Get1158__IpProtocols), new ReflectorFieldSetter(Set1158__IpProtocols)));
+         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get1158__Property), new ReflectorFieldSetter(Set1158__Property)));
+         fields.Add(new ReflectorFieldInfo("productInfo", new ReflectorFieldGetter(Get1158__ProductInfo), new ReflectorFieldSetter(Set1158__ProductInfo)));
+         fields.Add(new ReflectorFieldInfo("annotation", new ReflectorFieldGetter(Get1158__Annotation), new ReflectorFieldSetter(Set1158__Annotation)));
+         fields.Add(new ReflectorFieldInfo("approximateDownloadSize", new ReflectorFieldGetter(Get1158__ApproximateDownloadSize), new ReflectorFieldSetter(Set1158__ApproximateDownloadSize)));
+         fields.Add(new ReflectorFieldInfo("approximateFlatDeploymentSize", new ReflectorFieldGetter(Get1158__ApproximateFlatDeploymentSize), new ReflectorFieldSetter(Set1158__ApproximateFlatDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("approximateSparseDeploymentSize", new ReflectorFieldGetter(Get1158__ApproximateSparseDeploymentSize), new ReflectorFieldSetter(Set1158__ApproximateSparseDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("defaultEntityName", new ReflectorFieldGetter(Get1158__DefaultEntityName), new ReflectorFieldSetter(Set1158__DefaultEntityName)));
+         fields.Add(new ReflectorFieldInfo("virtualApp", new ReflectorFieldGetter(Get1158__VirtualApp), new ReflectorFieldSetter(Set1158__VirtualApp)));
          fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1158__DeploymentOption), new ReflectorFieldSetter(Set1158__DeploymentOption)));
-         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1158__MsgBundle), new ReflectorFieldSetter(Set1158__MsgBundle)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostParams), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostParams), new ReflectorConstructor(Create1158));
+         fields.Add(new ReflectorFieldInfo("defaultDeploymentOption", new ReflectorFieldGetter(Get1158__DefaultDeploymentOption), new ReflectorFieldSetter(Set1158__DefaultDeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("annotatedOst", new ReflectorFieldGetter(Get1158__AnnotatedOst), new ReflectorFieldSetter(Set1158__AnnotatedOst)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1158__Error), new ReflectorFieldSetter(Set1158__Error)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1158__Warning), new ReflectorFieldSetter(Set1158__Warning)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ParseDescriptorResult), new ReflectorConstructor(Create1158));
       }
-      private static object Get1158__Locale(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostParams)src).Locale;
+      private static object Get1158__Eula(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Eula;
       }
-      private static void Set1158__Locale(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostParams)dst).Locale = (string)fieldValue;
+      private static void Set1158__Eula(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Eula = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1158__Network(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Network;
+      }
+      private static void Set1158__Network(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Network = (global::Vmomi.OvfManager.NetworkInfoArray)fieldValue;
+      }
+      private static object Get1158__IpAllocationScheme(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpAllocationScheme;
+      }
+      private static void Set1158__IpAllocationScheme(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpAllocationScheme = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1158__IpProtocols(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).IpProtocols;
+      }
+      private static void Set1158__IpProtocols(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).IpProtocols = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get1158__Property(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Property;
+      }
+      private static void Set1158__Property(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Property = (global::Vmomi.VApp.PropertyInfoArray)fieldValue;
+      }
+      private static object Get1158__ProductInfo(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ProductInfo;
+      }
+      private static void Set1158__ProductInfo(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ProductInfo = (global::Vmomi.VApp.ProductInfo)fieldValue;
+      }
+      private static object Get1158__Annotation(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Annotation;
+      }
+      private static void Set1158__Annotation(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Annotation = (string)fieldValue;
+      }
+      private static object Get1158__ApproximateDownloadSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateDownloadSize;
+      }
+      private static void Set1158__ApproximateDownloadSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateDownloadSize = (long?)fieldValue;
+      }
+      private static object Get1158__ApproximateFlatDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateFlatDeploymentSize;
+      }
+      private static void Set1158__ApproximateFlatDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateFlatDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1158__ApproximateSparseDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).ApproximateSparseDeploymentSize;
+      }
+      private static void Set1158__ApproximateSparseDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).ApproximateSparseDeploymentSize = (long?)fieldValue;
+      }
+      private static object Get1158__DefaultEntityName(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultEntityName;
+      }
+      private static void Set1158__DefaultEntityName(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultEntityName = (string)fieldValue;
+      }
+      private static object Get1158__VirtualApp(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).VirtualApp;
+      }
+      private static void Set1158__VirtualApp(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).VirtualApp = (bool)fieldValue;
       }
       private static object Get1158__DeploymentOption(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostParams)src).DeploymentOption;
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DeploymentOption;
       }
       private static void Set1158__DeploymentOption(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostParams)dst).DeploymentOption = (string)fieldValue;
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DeploymentOption = (global::Vmomi.OvfManager.DeploymentOptionArray)fieldValue;
       }
-      private static object Get1158__MsgBundle(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostParams)src).MsgBundle;
+      private static object Get1158__DefaultDeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).DefaultDeploymentOption;
       }
-      private static void Set1158__MsgBundle(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
+      private static void Set1158__DefaultDeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).DefaultDeploymentOption = (string)fieldValue;
+      }
+      private static object Get1158__AnnotatedOst(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).AnnotatedOst;
+      }
+      private static void Set1158__AnnotatedOst(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).AnnotatedOst = (global::Vmomi.OvfConsumer.OstNode)fieldValue;
+      }
+      private static object Get1158__Error(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Error;
+      }
+      private static void Set1158__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1158__Warning(object src) {
+         return ((global::Vmomi.OvfManager.ParseDescriptorResult)src).Warning;
+      }
+      private static void Set1158__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ParseDescriptorResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
       }
       private static object Create1158() {
-         return new global::Vmomi.OvfManager.ValidateHostParams();
+         return new global::Vmomi.OvfManager.ParseDescriptorResult();
       }
       private static void Define1159(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
-         fields.Add(new ReflectorFieldInfo("downloadSize", new ReflectorFieldGetter(Get1159__DownloadSize), new ReflectorFieldSetter(Set1159__DownloadSize)));
-         fields.Add(new ReflectorFieldInfo("flatDeploymentSize", new ReflectorFieldGetter(Get1159__FlatDeploymentSize), new ReflectorFieldSetter(Set1159__FlatDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("sparseDeploymentSize", new ReflectorFieldGetter(Get1159__SparseDeploymentSize), new ReflectorFieldSetter(Set1159__SparseDeploymentSize)));
-         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1159__Error), new ReflectorFieldSetter(Set1159__Error)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1159__Warning), new ReflectorFieldSetter(Set1159__Warning)));
-         fields.Add(new ReflectorFieldInfo("supportedDiskProvisioning", new ReflectorFieldGetter(Get1159__SupportedDiskProvisioning), new ReflectorFieldSetter(Set1159__SupportedDiskProvisioning)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostResult), new ReflectorConstructor(Create1159));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         fields.Add(new ReflectorFieldInfo("locale", new ReflectorFieldGetter(Get1159__Locale), new ReflectorFieldSetter(Set1159__Locale)));
+         fields.Add(new ReflectorFieldInfo("deploymentOption", new ReflectorFieldGetter(Get1159__DeploymentOption), new ReflectorFieldSetter(Set1159__DeploymentOption)));
+         fields.Add(new ReflectorFieldInfo("msgBundle", new ReflectorFieldGetter(Get1159__MsgBundle), new ReflectorFieldSetter(Set1159__MsgBundle)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostParams), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostParams), new ReflectorConstructor(Create1159));
       }
-      private static object Get1159__DownloadSize(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).DownloadSize;
+      private static object Get1159__Locale(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).Locale;
       }
-      private static void Set1159__DownloadSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).DownloadSize = (long?)fieldValue;
+      private static void Set1159__Locale(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).Locale = (string)fieldValue;
       }
-      private static object Get1159__FlatDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).FlatDeploymentSize;
+      private static object Get1159__DeploymentOption(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).DeploymentOption;
       }
-      private static void Set1159__FlatDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).FlatDeploymentSize = (long?)fieldValue;
+      private static void Set1159__DeploymentOption(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).DeploymentOption = (string)fieldValue;
       }
-      private static object Get1159__SparseDeploymentSize(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SparseDeploymentSize;
+      private static object Get1159__MsgBundle(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostParams)src).MsgBundle;
       }
-      private static void Set1159__SparseDeploymentSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SparseDeploymentSize = (long?)fieldValue;
-      }
-      private static object Get1159__Error(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Error;
-      }
-      private static void Set1159__Error(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1159__Warning(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Warning;
-      }
-      private static void Set1159__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
-      }
-      private static object Get1159__SupportedDiskProvisioning(object src) {
-         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SupportedDiskProvisioning;
-      }
-      private static void Set1159__SupportedDiskProvisioning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SupportedDiskProvisioning = (global::QuabeVia.StringArray)fieldValue;
+      private static void Set1159__MsgBundle(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostParams)dst).MsgBundle = (global::Vmomi.KeyValueArray)fieldValue;
       }
       private static object Create1159() {
-         return new global::Vmomi.OvfManager.ValidateHostResult();
+         return new global::Vmomi.OvfManager.ValidateHostParams();
       }
       private static void Define1160(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("importSpec", new ReflectorFieldGetter(Get1160__ImportSpec), new ReflectorFieldSetter(Set1160__ImportSpec)));
-         fields.Add(new ReflectorFieldInfo("fileItem", new ReflectorFieldGetter(Get1160__FileItem), new ReflectorFieldSetter(Set1160__FileItem)));
-         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1160__Warning), new ReflectorFieldSetter(Set1160__Warning)));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("downloadSize", new ReflectorFieldGetter(Get1160__DownloadSize), new ReflectorFieldSetter(Set1160__DownloadSize)));
+         fields.Add(new ReflectorFieldInfo("flatDeploymentSize", new ReflectorFieldGetter(Get1160__FlatDeploymentSize), new ReflectorFieldSetter(Set1160__FlatDeploymentSize)));
+         fields.Add(new ReflectorFieldInfo("sparseDeploymentSize", new ReflectorFieldGetter(Get1160__SparseDeploymentSize), new ReflectorFieldSetter(Set1160__SparseDeploymentSize)));
          fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1160__Error), new ReflectorFieldSetter(Set1160__Error)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), new ReflectorConstructor(Create1160));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1160__Warning), new ReflectorFieldSetter(Set1160__Warning)));
+         fields.Add(new ReflectorFieldInfo("supportedDiskProvisioning", new ReflectorFieldGetter(Get1160__SupportedDiskProvisioning), new ReflectorFieldSetter(Set1160__SupportedDiskProvisioning)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.ValidateHostResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.ValidateHostResult), new ReflectorConstructor(Create1160));
       }
-      private static object Get1160__ImportSpec(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).ImportSpec;
+      private static object Get1160__DownloadSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).DownloadSize;
       }
-      private static void Set1160__ImportSpec(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).ImportSpec = (global::Vmomi.ImportSpec)fieldValue;
+      private static void Set1160__DownloadSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).DownloadSize = (long?)fieldValue;
       }
-      private static object Get1160__FileItem(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).FileItem;
+      private static object Get1160__FlatDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).FlatDeploymentSize;
       }
-      private static void Set1160__FileItem(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).FileItem = (global::Vmomi.OvfManager.FileItemArray)fieldValue;
+      private static void Set1160__FlatDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).FlatDeploymentSize = (long?)fieldValue;
       }
-      private static object Get1160__Warning(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Warning;
+      private static object Get1160__SparseDeploymentSize(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SparseDeploymentSize;
       }
-      private static void Set1160__Warning(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      private static void Set1160__SparseDeploymentSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SparseDeploymentSize = (long?)fieldValue;
       }
       private static object Get1160__Error(object src) {
-         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Error;
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Error;
       }
       private static void Set1160__Error(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1160__Warning(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).Warning;
+      }
+      private static void Set1160__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
+      }
+      private static object Get1160__SupportedDiskProvisioning(object src) {
+         return ((global::Vmomi.OvfManager.ValidateHostResult)src).SupportedDiskProvisioning;
+      }
+      private static void Set1160__SupportedDiskProvisioning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.ValidateHostResult)dst).SupportedDiskProvisioning = (global::QuabeVia.StringArray)fieldValue;
       }
       private static object Create1160() {
-         return new global::Vmomi.OvfManager.CreateImportSpecResult();
+         return new global::Vmomi.OvfManager.ValidateHostResult();
       }
       private static void Define1161(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
-         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get1161__DeviceId), new ReflectorFieldSetter(Set1161__DeviceId)));
-         fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get1161__Path), new ReflectorFieldSetter(Set1161__Path)));
-         fields.Add(new ReflectorFieldInfo("compressionMethod", new ReflectorFieldGetter(Get1161__CompressionMethod), new ReflectorFieldSetter(Set1161__CompressionMethod)));
-         fields.Add(new ReflectorFieldInfo("chunkSize", new ReflectorFieldGetter(Get1161__ChunkSize), new ReflectorFieldSetter(Set1161__ChunkSize)));
-         fields.Add(new ReflectorFieldInfo("size", new ReflectorFieldGetter(Get1161__Size), new ReflectorFieldSetter(Set1161__Size)));
-         fields.Add(new ReflectorFieldInfo("capacity", new ReflectorFieldGetter(Get1161__Capacity), new ReflectorFieldSetter(Set1161__Capacity)));
-         fields.Add(new ReflectorFieldInfo("populatedSize", new ReflectorFieldGetter(Get1161__PopulatedSize), new ReflectorFieldSetter(Set1161__PopulatedSize)));
-         r.AddFields(typeof(global::Vmomi.OvfManager.OvfFile), fields);
-         r.AddConstructor(typeof(global::Vmomi.OvfManager.OvfFile), new ReflectorConstructor(Create1161));
-         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.OvfFileArray), new ReflectorArrayConstructor(CreateArrayOf1161));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("importSpec", new ReflectorFieldGetter(Get1161__ImportSpec), new ReflectorFieldSetter(Set1161__ImportSpec)));
+         fields.Add(new ReflectorFieldInfo("fileItem", new ReflectorFieldGetter(Get1161__FileItem), new ReflectorFieldSetter(Set1161__FileItem)));
+         fields.Add(new ReflectorFieldInfo("warning", new ReflectorFieldGetter(Get1161__Warning), new ReflectorFieldSetter(Set1161__Warning)));
+         fields.Add(new ReflectorFieldInfo("error", new ReflectorFieldGetter(Get1161__Error), new ReflectorFieldSetter(Set1161__Error)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.CreateImportSpecResult), new ReflectorConstructor(Create1161));
       }
-      private static object Get1161__DeviceId(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).DeviceId;
+      private static object Get1161__ImportSpec(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).ImportSpec;
       }
-      private static void Set1161__DeviceId(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).DeviceId = (string)fieldValue;
+      private static void Set1161__ImportSpec(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).ImportSpec = (global::Vmomi.ImportSpec)fieldValue;
       }
-      private static object Get1161__Path(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).Path;
+      private static object Get1161__FileItem(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).FileItem;
       }
-      private static void Set1161__Path(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).Path = (string)fieldValue;
+      private static void Set1161__FileItem(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).FileItem = (global::Vmomi.OvfManager.FileItemArray)fieldValue;
       }
-      private static object Get1161__CompressionMethod(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).CompressionMethod;
+      private static object Get1161__Warning(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Warning;
       }
-      private static void Set1161__CompressionMethod(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).CompressionMethod = (string)fieldValue;
+      private static void Set1161__Warning(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Warning = (global::QuabeVia.MethodFaultArray)fieldValue;
       }
-      private static object Get1161__ChunkSize(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).ChunkSize;
+      private static object Get1161__Error(object src) {
+         return ((global::Vmomi.OvfManager.CreateImportSpecResult)src).Error;
       }
-      private static void Set1161__ChunkSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).ChunkSize = (long?)fieldValue;
-      }
-      private static object Get1161__Size(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).Size;
-      }
-      private static void Set1161__Size(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).Size = (long)fieldValue;
-      }
-      private static object Get1161__Capacity(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).Capacity;
-      }
-      private static void Set1161__Capacity(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).Capacity = (long?)fieldValue;
-      }
-      private static object Get1161__PopulatedSize(object src) {
-         return ((global::Vmomi.OvfManager.OvfFile)src).PopulatedSize;
-      }
-      private static void Set1161__PopulatedSize(object dst, object fieldValue) {
-         ((global::Vmomi.OvfManager.OvfFile)dst).PopulatedSize = (long?)fieldValue;
+      private static void Set1161__Error(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.CreateImportSpecResult)dst).Error = (global::QuabeVia.MethodFaultArray)fieldValue;
       }
       private static object Create1161() {
-         return new global::Vmomi.OvfManager.OvfFile();
-      }
-      private static object CreateArrayOf1161(int capacity) {
-         return new global::Vmomi.OvfManager.OvfFileArray(capacity);
+         return new global::Vmomi.OvfManager.CreateImportSpecResult();
       }
       private static void Define1162(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
-         fields.Add(new ReflectorFieldInfo("configSpec", new ReflectorFieldGetter(Get1162__ConfigSpec), new ReflectorFieldSetter(Set1162__ConfigSpec)));
-         fields.Add(new ReflectorFieldInfo("resPoolEntity", new ReflectorFieldGetter(Get1162__ResPoolEntity), new ReflectorFieldSetter(Set1162__ResPoolEntity)));
-         r.AddFields(typeof(global::Vmomi.VirtualMachineImportSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VirtualMachineImportSpec), new ReflectorConstructor(Create1162));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
+         fields.Add(new ReflectorFieldInfo("deviceId", new ReflectorFieldGetter(Get1162__DeviceId), new ReflectorFieldSetter(Set1162__DeviceId)));
+         fields.Add(new ReflectorFieldInfo("path", new ReflectorFieldGetter(Get1162__Path), new ReflectorFieldSetter(Set1162__Path)));
+         fields.Add(new ReflectorFieldInfo("compressionMethod", new ReflectorFieldGetter(Get1162__CompressionMethod), new ReflectorFieldSetter(Set1162__CompressionMethod)));
+         fields.Add(new ReflectorFieldInfo("chunkSize", new ReflectorFieldGetter(Get1162__ChunkSize), new ReflectorFieldSetter(Set1162__ChunkSize)));
+         fields.Add(new ReflectorFieldInfo("size", new ReflectorFieldGetter(Get1162__Size), new ReflectorFieldSetter(Set1162__Size)));
+         fields.Add(new ReflectorFieldInfo("capacity", new ReflectorFieldGetter(Get1162__Capacity), new ReflectorFieldSetter(Set1162__Capacity)));
+         fields.Add(new ReflectorFieldInfo("populatedSize", new ReflectorFieldGetter(Get1162__PopulatedSize), new ReflectorFieldSetter(Set1162__PopulatedSize)));
+         r.AddFields(typeof(global::Vmomi.OvfManager.OvfFile), fields);
+         r.AddConstructor(typeof(global::Vmomi.OvfManager.OvfFile), new ReflectorConstructor(Create1162));
+         r.AddArrayConstructor(typeof(global::Vmomi.OvfManager.OvfFileArray), new ReflectorArrayConstructor(CreateArrayOf1162));
       }
-      private static object Get1162__ConfigSpec(object src) {
-         return ((global::Vmomi.VirtualMachineImportSpec)src).ConfigSpec;
+      private static object Get1162__DeviceId(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).DeviceId;
       }
-      private static void Set1162__ConfigSpec(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualMachineImportSpec)dst).ConfigSpec = (global::Vmomi.Vm.ConfigSpec)fieldValue;
+      private static void Set1162__DeviceId(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).DeviceId = (string)fieldValue;
       }
-      private static object Get1162__ResPoolEntity(object src) {
-         return ((global::Vmomi.VirtualMachineImportSpec)src).ResPoolEntity;
+      private static object Get1162__Path(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Path;
       }
-      private static void Set1162__ResPoolEntity(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualMachineImportSpec)dst).ResPoolEntity = (global::Vmomi.ResourcePool)fieldValue;
+      private static void Set1162__Path(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Path = (string)fieldValue;
+      }
+      private static object Get1162__CompressionMethod(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).CompressionMethod;
+      }
+      private static void Set1162__CompressionMethod(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).CompressionMethod = (string)fieldValue;
+      }
+      private static object Get1162__ChunkSize(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).ChunkSize;
+      }
+      private static void Set1162__ChunkSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).ChunkSize = (long?)fieldValue;
+      }
+      private static object Get1162__Size(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Size;
+      }
+      private static void Set1162__Size(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Size = (long)fieldValue;
+      }
+      private static object Get1162__Capacity(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).Capacity;
+      }
+      private static void Set1162__Capacity(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).Capacity = (long?)fieldValue;
+      }
+      private static object Get1162__PopulatedSize(object src) {
+         return ((global::Vmomi.OvfManager.OvfFile)src).PopulatedSize;
+      }
+      private static void Set1162__PopulatedSize(object dst, object fieldValue) {
+         ((global::Vmomi.OvfManager.OvfFile)dst).PopulatedSize = (long?)fieldValue;
       }
       private static object Create1162() {
-         return new global::Vmomi.VirtualMachineImportSpec();
+         return new global::Vmomi.OvfManager.OvfFile();
+      }
+      private static object CreateArrayOf1162(int capacity) {
+         return new global::Vmomi.OvfManager.OvfFileArray(capacity);
       }
       private static void Define1163(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1163__Name), new ReflectorFieldSetter(Set1163__Name)));
-         fields.Add(new ReflectorFieldInfo("vAppConfigSpec", new ReflectorFieldGetter(Get1163__VAppConfigSpec), new ReflectorFieldSetter(Set1163__VAppConfigSpec)));
-         fields.Add(new ReflectorFieldInfo("resourcePoolSpec", new ReflectorFieldGetter(Get1163__ResourcePoolSpec), new ReflectorFieldSetter(Set1163__ResourcePoolSpec)));
-         fields.Add(new ReflectorFieldInfo("child", new ReflectorFieldGetter(Get1163__Child), new ReflectorFieldSetter(Set1163__Child)));
-         r.AddFields(typeof(global::Vmomi.VirtualAppImportSpec), fields);
-         r.AddConstructor(typeof(global::Vmomi.VirtualAppImportSpec), new ReflectorConstructor(Create1163));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("configSpec", new ReflectorFieldGetter(Get1163__ConfigSpec), new ReflectorFieldSetter(Set1163__ConfigSpec)));
+         fields.Add(new ReflectorFieldInfo("resPoolEntity", new ReflectorFieldGetter(Get1163__ResPoolEntity), new ReflectorFieldSetter(Set1163__ResPoolEntity)));
+         r.AddFields(typeof(global::Vmomi.VirtualMachineImportSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.VirtualMachineImportSpec), new ReflectorConstructor(Create1163));
       }
-      private static object Get1163__Name(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).Name;
+      private static object Get1163__ConfigSpec(object src) {
+         return ((global::Vmomi.VirtualMachineImportSpec)src).ConfigSpec;
       }
-      private static void Set1163__Name(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).Name = (string)fieldValue;
+      private static void Set1163__ConfigSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualMachineImportSpec)dst).ConfigSpec = (global::Vmomi.Vm.ConfigSpec)fieldValue;
       }
-      private static object Get1163__VAppConfigSpec(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).VAppConfigSpec;
+      private static object Get1163__ResPoolEntity(object src) {
+         return ((global::Vmomi.VirtualMachineImportSpec)src).ResPoolEntity;
       }
-      private static void Set1163__VAppConfigSpec(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).VAppConfigSpec = (global::Vmomi.VApp.VAppConfigSpec)fieldValue;
-      }
-      private static object Get1163__ResourcePoolSpec(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).ResourcePoolSpec;
-      }
-      private static void Set1163__ResourcePoolSpec(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).ResourcePoolSpec = (global::Vmomi.ResourceConfigSpec)fieldValue;
-      }
-      private static object Get1163__Child(object src) {
-         return ((global::Vmomi.VirtualAppImportSpec)src).Child;
-      }
-      private static void Set1163__Child(object dst, object fieldValue) {
-         ((global::Vmomi.VirtualAppImportSpec)dst).Child = (global::Vmomi.ImportSpecArray)fieldValue;
+      private static void Set1163__ResPoolEntity(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualMachineImportSpec)dst).ResPoolEntity = (global::Vmomi.ResourcePool)fieldValue;
       }
       private static object Create1163() {
-         return new global::Vmomi.VirtualAppImportSpec();
+         return new global::Vmomi.VirtualMachineImportSpec();
       }
       private static void Define1164(IReflector r) {
-         r.AddConstructor(typeof(global::Vmomi.Fault.OvfFault), new ReflectorConstructor(Create1164));
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get1164__Name), new ReflectorFieldSetter(Set1164__Name)));
+         fields.Add(new ReflectorFieldInfo("vAppConfigSpec", new ReflectorFieldGetter(Get1164__VAppConfigSpec), new ReflectorFieldSetter(Set1164__VAppConfigSpec)));
+         fields.Add(new ReflectorFieldInfo("resourcePoolSpec", new ReflectorFieldGetter(Get1164__ResourcePoolSpec), new ReflectorFieldSetter(Set1164__ResourcePoolSpec)));
+         fields.Add(new ReflectorFieldInfo("child", new ReflectorFieldGetter(Get1164__Child), new ReflectorFieldSetter(Set1164__Child)));
+         r.AddFields(typeof(global::Vmomi.VirtualAppImportSpec), fields);
+         r.AddConstructor(typeof(global::Vmomi.VirtualAppImportSpec), new ReflectorConstructor(Create1164));
+      }
+      private static object Get1164__Name(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).Name;
+      }
+      private static void Set1164__Name(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).Name = (string)fieldValue;
+      }
+      private static object Get1164__VAppConfigSpec(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).VAppConfigSpec;
+      }
+      private static void Set1164__VAppConfigSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).VAppConfigSpec = (global::Vmomi.VApp.VAppConfigSpec)fieldValue;
+      }
+      private static object Get1164__ResourcePoolSpec(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).ResourcePoolSpec;
+      }
+      private static void Set1164__ResourcePoolSpec(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).ResourcePoolSpec = (global::Vmomi.ResourceConfigSpec)fieldValue;
+      }
+      private static object Get1164__Child(object src) {
+         return ((global::Vmomi.VirtualAppImportSpec)src).Child;
+      }
+      private static void Set1164__Child(object dst, object fieldValue) {
+         ((global::Vmomi.VirtualAppImportSpec)dst).Child = (global::Vmomi.ImportSpecArray)fieldValue;
       }
       private static object Create1164() {
-         return new global::Vmomi.Fault.OvfFault();
+         return new global::Vmomi.VirtualAppImportSpec();
       }
       private static void Define1165(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
-         fields.Add(new ReflectorFieldInfo("lineNumber", new ReflectorFieldGetter(Get1165__LineNumber), new ReflectorFieldSetter(Set1165__LineNumber)));
-         r.AddFields(typeof(global::Vmomi.Fault.OvfUnsupportedPackage), fields);
-         r.AddConstructor(typeof(global::Vmomi.Fault.OvfUnsupportedPackage), new ReflectorConstructor(Create1165));
-      }
-      private static object Get1165__LineNumber(object src) {
-         return ((global::Vmomi.Fault.OvfUnsupportedPackage)src).LineNumber;
-      }
-      private static void Set1165__LineNumber(object dst, object fieldValue) {
-         ((global::Vmomi.Fault.OvfUnsupportedPackage)dst).LineNumber = (int?)fieldValue;
+         r.AddConstructor(typeof(global::Vmomi.Fault.OvfFault), new ReflectorConstructor(Create1165));
       }
       private static object Create1165() {
-         return new global::Vmomi.Fault.OvfUnsupportedPackage();
+         return new global::Vmomi.Fault.OvfFault();
       }
       private static void Define1166(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
          fields.Add(new ReflectorFieldInfo("lineNumber", new ReflectorFieldGetter(Get1166__LineNumber), new ReflectorFieldSetter(Set1166__LineNumber)));
-         r.AddFields(typeof(global::Vmomi.Fault.OvfInvalidPackage), fields);
-         r.AddConstructor(typeof(global::Vmomi.Fault.OvfInvalidPackage), new ReflectorConstructor(Create1166));
+         r.AddFields(typeof(global::Vmomi.Fault.OvfUnsupportedPackage), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.OvfUnsupportedPackage), new ReflectorConstructor(Create1166));
       }
       private static object Get1166__LineNumber(object src) {
-         return ((global::Vmomi.Fault.OvfInvalidPackage)src).LineNumber;
+         return ((global::Vmomi.Fault.OvfUnsupportedPackage)src).LineNumber;
       }
       private static void Set1166__LineNumber(object dst, object fieldValue) {
-         ((global::Vmomi.Fault.OvfInvalidPackage)dst).LineNumber = (int)fieldValue;
+         ((global::Vmomi.Fault.OvfUnsupportedPackage)dst).LineNumber = (int?)fieldValue;
       }
       private static object Create1166() {
+         return new global::Vmomi.Fault.OvfUnsupportedPackage();
+      }
+      private static void Define1167(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("lineNumber", new ReflectorFieldGetter(Get1167__LineNumber), new ReflectorFieldSetter(Set1167__LineNumber)));
+         r.AddFields(typeof(global::Vmomi.Fault.OvfInvalidPackage), fields);
+         r.AddConstructor(typeof(global::Vmomi.Fault.OvfInvalidPackage), new ReflectorConstructor(Create1167));
+      }
+      private static object Get1167__LineNumber(object src) {
+         return ((global::Vmomi.Fault.OvfInvalidPackage)src).LineNumber;
+      }
+      private static void Set1167__LineNumber(object dst, object fieldValue) {
+         ((global::Vmomi.Fault.OvfInvalidPackage)dst).LineNumber = (int)fieldValue;
+      }
+      private static object Create1167() {
          return new global::Vmomi.Fault.OvfInvalidPackage();
       }
    }

@@ -15,6 +15,8 @@ namespace Vmomi.Profile.Cluster {
       }
       public ClusterProfileArray(global::Vmomi.Profile.Cluster.ClusterProfile[] c) : base(c) {
       }
+      public ClusterProfileArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ClusterProfileArray(global::Vmomi.Profile.Cluster.ClusterProfile[] rhs) {
          return new ClusterProfileArray(rhs);
       }

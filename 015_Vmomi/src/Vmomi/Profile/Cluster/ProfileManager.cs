@@ -15,6 +15,8 @@ namespace Vmomi.Profile.Cluster {
       }
       public ProfileManagerArray(global::Vmomi.Profile.Cluster.ProfileManager[] c) : base(c) {
       }
+      public ProfileManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ProfileManagerArray(global::Vmomi.Profile.Cluster.ProfileManager[] rhs) {
          return new ProfileManagerArray(rhs);
       }

@@ -218,6 +218,8 @@ namespace Vmomi.Profile.Host {
       }
       public HostProfileArray(global::Vmomi.Profile.Host.HostProfile[] c) : base(c) {
       }
+      public HostProfileArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator HostProfileArray(global::Vmomi.Profile.Host.HostProfile[] rhs) {
          return new HostProfileArray(rhs);
       }

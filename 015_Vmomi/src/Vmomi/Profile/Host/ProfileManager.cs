@@ -171,6 +171,8 @@ namespace Vmomi.Profile.Host {
       }
       public ProfileManagerArray(global::Vmomi.Profile.Host.ProfileManager[] c) : base(c) {
       }
+      public ProfileManagerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ProfileManagerArray(global::Vmomi.Profile.Host.ProfileManager[] rhs) {
          return new ProfileManagerArray(rhs);
       }

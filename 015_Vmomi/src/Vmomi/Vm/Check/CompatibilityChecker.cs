@@ -25,6 +25,8 @@ namespace Vmomi.Vm.Check {
       }
       public CompatibilityCheckerArray(global::Vmomi.Vm.Check.CompatibilityChecker[] c) : base(c) {
       }
+      public CompatibilityCheckerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator CompatibilityCheckerArray(global::Vmomi.Vm.Check.CompatibilityChecker[] rhs) {
          return new CompatibilityCheckerArray(rhs);
       }

@@ -45,6 +45,8 @@ namespace Vmomi.Vm.Check {
       }
       public ProvisioningCheckerArray(global::Vmomi.Vm.Check.ProvisioningChecker[] c) : base(c) {
       }
+      public ProvisioningCheckerArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
+      }
       public static implicit operator ProvisioningCheckerArray(global::Vmomi.Vm.Check.ProvisioningChecker[] rhs) {
          return new ProvisioningCheckerArray(rhs);
       }

@@ -219,6 +219,9 @@ namespace VmomiSupport.MetaTypes.Vmomi {
          public global::QuabeVia.PropertyPath Description {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "description", typeof(string)); }
          }
+         public global::QuabeVia.PropertyPath NumPorts {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "numPorts", typeof(int)); }
+         }
       }
       public class ConfigInfoArray : global::VmomiSupport.PropertyContainer {
          public ConfigInfoArray(System.Type pt, string pp) : base(pt, pp) {
