@@ -19,7 +19,8 @@ namespace VpxClientCommon
    /// its hosts, virtual machines, datastores and networks are not shown themselves: their
    /// contents hang from the datacenter, for the folders that fit the TreeStyle (Physical: hosts,
    /// Virtual: virtual machines, Datastores, Networks; any other style: all four). The tree
-   /// follows the inventory's changes and keeps its selection. Each node's Tag is its NodeInfo.
+   /// follows the inventory's changes and keeps its selection (and, with check boxes, each
+   /// entity's check state). Each node's Tag is its NodeInfo; the tree is told of each node added.
    /// A label edited (DoBeginEdit) renames the entity; a node dragged onto another is told to
    /// OnDrop; an entity the inventory loses is told to OnRemoveManagedObject.
    /// </summary>
@@ -280,6 +281,14 @@ namespace VpxClientCommon
       public void RefreshTree()
       {
          ManagedObject selected = SelectedObject;
+         Dictionary<ManagedObject, TreeViewEx.CheckBoxStateEx> checks = new Dictionary<ManagedObject, TreeViewEx.CheckBoxStateEx>();
+         if (mTree.CheckBoxesEx)
+         {
+            foreach (KeyValuePair<ManagedObject, TreeNode> entry in mNodes)
+            {
+               checks[entry.Key] = mTree.GetCheckBoxStateEx(entry.Value);
+            }
+         }
          mTree.BeginUpdate();
          try
          {
@@ -291,6 +300,14 @@ namespace VpxClientCommon
                if (node != null)
                {
                   AddNode(mTree.Nodes, node);
+               }
+            }
+            foreach (KeyValuePair<ManagedObject, TreeNode> entry in mNodes)
+            {
+               TreeViewEx.CheckBoxStateEx state;
+               if (checks.TryGetValue(entry.Key, out state))
+               {
+                  mTree.SetCheckBoxStateEx(entry.Value, state);
                }
             }
             if (mAutoExpandAll)
@@ -356,6 +373,7 @@ namespace VpxClientCommon
          treeNode.Tag = info;
          into.Add(treeNode);
          mNodes[node.Entity] = treeNode;
+         mTree.OnNodeAdded(treeNode);
          AddChildren(treeNode.Nodes, node);
       }
 

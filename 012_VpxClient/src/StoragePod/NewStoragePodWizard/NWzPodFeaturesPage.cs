@@ -266,10 +266,10 @@ namespace VpxClient.StoragePod.NewStoragePodWizard
             mNavView.mTree.FireNodeAddedEvent = true;
             mNavView.mTree.NodeAdded += new NodeAddedEventHandler(OnNodeAdded);
 
-            mNavView.TreeStyle = VpxClientCommon.TreeStyles.Host | VpxClientCommon.TreeStyles.Clusters;
+            mNavView.TreeStyle = VpxClientCommon.TreeStyles.Physical;
             mNavView.TreeFilter = VpxClientCommon.TreeFilters.Datacenters
-                | VpxClientCommon.TreeFilters.ServerObjects
-                | VpxClientCommon.TreeFilters.Folders;
+                | VpxClientCommon.TreeFilters.ComputeResources | VpxClientCommon.TreeFilters.HostSystems
+                | VpxClientCommon.TreeFilters.ComputeResourceFolders;
             mNavView.InitTree(mParent.Datacenter);
 
             // The first root node is treated as the datacenter and fully expanded so clusters and
@@ -518,8 +518,8 @@ namespace VpxClient.StoragePod.NewStoragePodWizard
             this.mNavView.TabStyleButtons = false;
             this.mNavView.ToolbarProp = "";
             this.mNavView.TopSeparator = false;
-            this.mNavView.TreeFilter = VpxClientCommon.TreeFilters.ComputeResources | VpxClientCommon.TreeFilters.ResourcePools | VpxClientCommon.TreeFilters.ServerObjects | VpxClientCommon.TreeFilters.VirtualMachines;
-            this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Default;
+            this.mNavView.TreeFilter = VpxClientCommon.TreeFilters.ComputeResources | VpxClientCommon.TreeFilters.ResourcePools | VpxClientCommon.TreeFilters.HostSystems | VpxClientCommon.TreeFilters.VirtualMachines;
+            this.mNavView.TreeStyle = VpxClientCommon.TreeStyles.Unspecified;
             this.mNavView.ViewID = EvteTo.CustomControls.ViewID.FIRST;
             this.mNavView.ViewType = EvteTo.CustomControls.ViewType.PropertyView;
             this.mNavView.VimContext = null;

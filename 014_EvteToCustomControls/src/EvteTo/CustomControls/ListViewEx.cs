@@ -618,14 +618,14 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Appends a text cell after the last cell of item.
+      /// Appends a text cell after the last cell of item; returns the sub-item that holds it.
       /// </summary>
-      public TextObject AddSubItem(ListViewItem item, string text)
+      public ListViewItem.ListViewSubItem AddSubItem(ListViewItem item, string text)
       {
          return AddSubItem(item, text, -1);
       }
 
-      public TextObject AddSubItem(ListViewItem item, string text, int imageIndex)
+      public ListViewItem.ListViewSubItem AddSubItem(ListViewItem item, string text, int imageIndex)
       {
          int col = item.SubItems.Count;
          if (col == 1 && item.SubItems[0].Tag == null && item.Text.Length == 0)
@@ -634,7 +634,7 @@ namespace EvteTo.CustomControls
          }
          TextObject obj = AddTextSubItem(item, null, col, text);
          obj.ImageIndex = imageIndex;
-         return obj;
+         return item.SubItems[col];
       }
 
       /// <summary>

@@ -46,6 +46,11 @@ namespace EvteTo.CustomControls
       public event TreeContextMenuEventHandler ShowingContextMenu;
 
       /// <summary>
+      /// A node was added to the tree (raised with FireNodeAddedEvent, see OnNodeAdded).
+      /// </summary>
+      public event NodeAddedEventHandler NodeAdded;
+
+      /// <summary>
       /// The tree's font and its italic form, as the text is drawn (kept with Font).
       /// </summary>
       protected Font m_font;
@@ -98,6 +103,18 @@ namespace EvteTo.CustomControls
       /// Checked as soon as one child is.
       /// </summary>
       public bool PropagateUpAsIndeterminateAndAllowParentOnlyCheck { get; set; }
+
+      /// <summary>
+      /// A check the user makes raises AfterCheck also for the nodes under it (and others) whose
+      /// state it changes through PropagateUp.
+      /// </summary>
+      public bool NotifyIndirectCheckStateChange { get; set; }
+
+      /// <summary>
+      /// A check the user makes raises AfterCheck also for the parents whose state follows their
+      /// children's through PropagateUp.
+      /// </summary>
+      public bool NotifyGroupCheckStateChanges { get; set; }
 
       /// <summary>
       /// The user cannot change the check boxes.
@@ -217,8 +234,14 @@ namespace EvteTo.CustomControls
          CheckBoxStateEx state = check ? CheckBoxStateEx.Checked : CheckBoxStateEx.Unchecked;
          if (PropagateUp)
          {
+            Dictionary<TreeNode, CheckBoxStateEx> before = NotifyIndirectCheckStateChange || NotifyGroupCheckStateChanges
+               ? new Dictionary<TreeNode, CheckBoxStateEx>(mStates) : null;
             SetCheckedStateForNodeAndDescendents(node, state);
             UpdateParents(node.Parent);
+            if (before != null)
+            {
+               NotifyPropagatedChanges(node, before);
+            }
          }
          else if (GetCheckBoxStateEx(node) != CheckBoxStateEx.NoCheckBox)
          {
@@ -244,6 +267,35 @@ namespace EvteTo.CustomControls
          foreach (TreeNode child in node.Nodes)
          {
             SetCheckedStateForNodeAndDescendents(child, state);
+         }
+      }
+
+      /// <summary>
+      /// Raises AfterCheck for the nodes other than node whose state changed since before: its
+      /// parents with NotifyGroupCheckStateChanges, the others with NotifyIndirectCheckStateChange.
+      /// </summary>
+      private void NotifyPropagatedChanges(TreeNode node, Dictionary<TreeNode, CheckBoxStateEx> before)
+      {
+         List<TreeNode> changed = new List<TreeNode>();
+         foreach (KeyValuePair<TreeNode, CheckBoxStateEx> entry in mStates)
+         {
+            CheckBoxStateEx old;
+            if (entry.Key != node && (!before.TryGetValue(entry.Key, out old) || old != entry.Value))
+            {
+               changed.Add(entry.Key);
+            }
+         }
+         foreach (TreeNode other in changed)
+         {
+            bool parent = false;
+            for (TreeNode p = node.Parent; p != null && !parent; p = p.Parent)
+            {
+               parent = p == other;
+            }
+            if (parent ? NotifyGroupCheckStateChanges : NotifyIndirectCheckStateChange)
+            {
+               OnAfterCheck(new TreeViewEventArgs(other, TreeViewAction.Unknown));
+            }
          }
       }
 
@@ -288,6 +340,23 @@ namespace EvteTo.CustomControls
             }
             SetCheckBoxStateEx(parent, state);
             parent = parent.Parent;
+         }
+      }
+
+      /// <summary>
+      /// Tells the tree that its owner added node (with its Tag) to it: with CheckBoxesEx the node
+      /// gets an unchecked box, and with FireNodeAddedEvent NodeAdded is raised, before the
+      /// node's children are added.
+      /// </summary>
+      public void OnNodeAdded(TreeNode node)
+      {
+         if (mCheckBoxesEx && !mStates.ContainsKey(node))
+         {
+            SetCheckBoxStateEx(node, CheckBoxStateEx.Unchecked);
+         }
+         if (FireNodeAddedEvent && NodeAdded != null)
+         {
+            NodeAdded(this, new NodeAddedEventArgs(node));
          }
       }
 

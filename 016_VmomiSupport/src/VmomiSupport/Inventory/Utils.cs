@@ -45,7 +45,7 @@ namespace VmomiSupport.Inventory {
          return entity.Service.Inventory.Topology.ChildCountOfType<T>(entity, containment);
       }
 
-      public static IList<T> ChildrenOfType<T>(ManagedEntity entity) where T : ManagedEntity {
+      public static List<T> ChildrenOfType<T>(ManagedEntity entity) where T : ManagedEntity {
          return entity.Service.Inventory.Topology.EntitiesOfType<T>(entity, ContainmentType.Direct);
       }
 

@@ -1,0 +1,4 @@
+namespace EvteTo.CustomControls
+{
+   public delegate void NodeAddedEventHandler(object sender, NodeAddedEventArgs e);
+}
