@@ -139,7 +139,7 @@ namespace VpxClient.StoragePod
       /// </summary>
       private void InitializeImages()
       {
-         string name = Resource.GetImage("icons/status-green");
+         Image name = Resource.GetImage("icons/status-green");
          mConnectionStatusColumnHeaderEx.AddColumnImage(name);
 
          name = Resource.GetImage("icons/status-yellow");
