@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using EvteTo.CustomControls;
+using Xunit;
+using CheckBoxStateEx = EvteTo.CustomControls.TreeViewEx.CheckBoxStateEx;
+
+namespace VpxClient.Tests.Controls
+{
+    /// <summary>
+    /// The check box tree as the datastore cluster wizard's hosts and clusters page uses it: the
+    /// nodes its owner adds get a box and are announced, and parents follow their children.
+    /// </summary>
+    public class TreeViewExTests
+    {
+        [Fact]
+        public void NodesTheOwnerAddsGetABoxAndParentChangesAreNotifiedOnlyWhenAsked()
+        {
+            TreeViewEx tree = new TreeViewEx { CheckBoxesEx = true, FireNodeAddedEvent = true };
+            List<TreeNode> added = new List<TreeNode>();
+            tree.NodeAdded += (sender, e) => added.Add(e.Node);
+            TreeNode cluster = new TreeNode("cluster");
+            tree.Nodes.Add(cluster);
+            tree.OnNodeAdded(cluster);
+            TreeNode host = new TreeNode("host");
+            cluster.Nodes.Add(host);
+            tree.OnNodeAdded(host);
+
+            Assert.Equal(new[] { cluster, host }, added);
+            Assert.Equal(CheckBoxStateEx.Unchecked, tree.GetCheckBoxStateEx(host));
+
+            List<TreeNode> notified = new List<TreeNode>();
+            tree.AfterCheck += (sender, e) => notified.Add(e.Node);
+            tree.SetNodeCheckedState(host, true);
+            Assert.Equal(CheckBoxStateEx.Checked, tree.GetCheckBoxStateEx(cluster));
+            Assert.Empty(notified);
+
+            tree.NotifyGroupCheckStateChanges = true;
+            tree.SetNodeCheckedState(host, false);
+            Assert.Equal(CheckBoxStateEx.Unchecked, tree.GetCheckBoxStateEx(cluster));
+            Assert.Equal(new[] { cluster }, notified);
+
+            // Without propagation a check stays on the node touched.
+            tree.PropagateUp = false;
+            tree.SetNodeCheckedState(host, true);
+            Assert.Equal(CheckBoxStateEx.Unchecked, tree.GetCheckBoxStateEx(cluster));
+        }
+    }
+}
