@@ -56,6 +56,15 @@ namespace Sps.Profile {
          object[] args = new object[] {vmDisk};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Sps.Profile.ProfileManager.FindAssociatedProfileForDisk, args);
       }
+      public void UpdateStorageProfile(global::Sps.Profile.StorageProfile profile, global::Sps.Profile.StorageProfile.LabelConfigSpec updateSpec) {
+         object[] args = new object[] {profile, updateSpec};
+         InvokeMethod(global::VmomiSupport.MetaTypes.Sps.Profile.ProfileManager.UpdateStorageProfile, args);
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation UpdateStorageProfile(global::Sps.Profile.StorageProfile profile, global::Sps.Profile.StorageProfile.LabelConfigSpec updateSpec, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {profile, updateSpec};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Sps.Profile.ProfileManager.UpdateStorageProfile, args);
+      }
    }
    [System.Serializable]
    public class ProfileManagerArray : global::QuabeVia.ManagedObjectArray {

@@ -43,6 +43,7 @@ namespace VISoap.Support {
          map.AddMethod("Sps.Profile.ProfileManager.QueryProfile", "QueryProfile");
          map.AddMethod("Sps.Profile.ProfileManager.FindAssociatedStorageProfile", "FindAssociatedStorageProfile");
          map.AddMethod("Sps.Profile.ProfileManager.FindAssociatedProfileForDisk", "FindAssociatedProfileForDisk");
+         map.AddMethod("Sps.Profile.ProfileManager.UpdateStorageProfile", "UpdateStorageProfile");
          map.AddMethod("Sps.Profile.StorageProfile.QueryConfigInfo", "QueryConfigInfo");
          map.AddMethod("Sps.Profile.StorageProfile.QueryName", "QueryName");
          map.AddMethod("Sps.Profile.StorageProfile.QueryEntity", "QueryEntity");

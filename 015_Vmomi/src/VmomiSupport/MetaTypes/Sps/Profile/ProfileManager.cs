@@ -8,6 +8,7 @@ namespace VmomiSupport.MetaTypes.Sps.Profile {
       public static readonly global::QuabeVia.MethodName QueryProfile = null;
       public static readonly global::QuabeVia.MethodName FindAssociatedStorageProfile = null;
       public static readonly global::QuabeVia.MethodName FindAssociatedProfileForDisk = null;
+      public static readonly global::QuabeVia.MethodName UpdateStorageProfile = null;
       public ProfileManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -23,6 +24,7 @@ namespace VmomiSupport.MetaTypes.Sps.Profile {
          QueryProfile = mnp["QueryProfile", "QueryProfile"];
          FindAssociatedStorageProfile = mnp["FindAssociatedStorageProfile", "FindAssociatedStorageProfile"];
          FindAssociatedProfileForDisk = mnp["FindAssociatedProfileForDisk", "FindAssociatedProfileForDisk"];
+         UpdateStorageProfile = mnp["UpdateStorageProfile", "UpdateStorageProfile"];
       }
    }
    public class ProfileManagerArray : global::VmomiSupport.PropertyContainer {
