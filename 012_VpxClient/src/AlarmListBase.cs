@@ -151,7 +151,7 @@ namespace VpxClient
             {
                 // Menu item id 1 is the value MenuOnClickDefault checks to open a new alarm.
                 ToolStripMenuItemEx item = new ToolStripMenuItemEx(global::VpxClient.Common.Localization.Resource.GetString("vpxClient.AlarmListBase.NewAlarm"), null, onClick, 1);
-                item.Enabled = VpxClient.Common.Util.Helper.CheckPrivilegeOnEntity(base.ManagedObject, VmomiSupport.PrivilegeIds.Alarm.Create);
+                item.Enabled = VpxClient.Common.Util.Helper.CheckPrivilegeOnEntity((Vmomi.ManagedEntity)base.ManagedObject, VmomiSupport.PrivilegeIds.Alarm.Create);
                 strip.Items.Add(item);
                 strip.Items.Add(new ToolStripSeparator());
             }

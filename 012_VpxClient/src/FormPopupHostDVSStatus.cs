@@ -3,7 +3,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using VpxClient.Common;
-using VpxClient.Common.DVS.DiagUI;
 using VpxClient.Common.Localization;
 using VpxClient.DVS.Diagram;
 using Resource = VpxClient.Common.Localization.Resource;

@@ -5,13 +5,7 @@ using EvteTo.CustomControls;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
-using VpxClient.Common.DetailsView;
 using System.Drawing;
-using VpxClient.Common.Folders;
-using VpxClient.Common.Services.Events;
-using VpxClient.Common.Services.InventoryNotifications;
-using VpxClient.Common.Services.Actions;
-using VpxClient.Common.InventoryTree;
 using QuabeVia;
 using VmomiSupport;
 

@@ -742,9 +742,9 @@ namespace VpxClient
 			Helper.SetRedraw( mCommandList.Handle, 0 );
 			// process within entity disability update
 			mCommandItemNewResourcePool.Visible = (!e.DisabledMethods.Contains(VmomiSupport.MetaTypes.Vmomi.ResourcePool.CreateResourcePool)
-				&& Helper.CheckPrivilegeOnEntity(mManagedObject, VmomiSupport.PrivilegeIds.Resource.CreatePool));
+				&& Helper.CheckPrivilegeOnEntity((Vmomi.ManagedEntity)mManagedObject, VmomiSupport.PrivilegeIds.Resource.CreatePool));
 			mCommandItemEditResourcePool.Visible = (!e.DisabledMethods.Contains(VmomiSupport.MetaTypes.Vmomi.ResourcePool.UpdateConfig)
-				&& Helper.CheckPrivilegeOnEntity(mManagedObject, VmomiSupport.PrivilegeIds.Resource.EditPool));
+				&& Helper.CheckPrivilegeOnEntity((Vmomi.ManagedEntity)mManagedObject, VmomiSupport.PrivilegeIds.Resource.EditPool));
 			// Unlike the other two commands, New VM is governed by a Folder method and by
 			// Helper.ShowNewVmCommandInResPool rather than a pool privilege.
 			mCommandItemNewVM.Visible = (!e.DisabledMethods.Contains(VmomiSupport.MetaTypes.Vmomi.Folder.CreateVm) && Helper.ShowNewVmCommandInResPool(mManagedObject));

@@ -12,5 +12,6 @@ namespace VpxClientCommon {
       AutoAddMultiVCs = 0x00000002,
       ShowDCNodes = 0x00000004,
       ShowVMNodes = 0x00000008,
+      ShowSingleDCFolders = 0x00000010,
    }
 }

@@ -342,7 +342,7 @@ namespace VpxClient.StoragePod.Tabs
                QuabeVia.MethodName method = ((CommandListItemInfo)cmd.Tag).Method;
                ArrayList privilege = ((CommandListItemInfo)cmd.Tag).Privilege;
 
-               if (Helper.HasPrivilege(this.mManagedObject, e.DisabledMethods, method, privilege) == false)
+               if (Helper.HasPrivilege((Vmomi.ManagedEntity)this.mManagedObject, e.DisabledMethods, method, privilege) == false)
                {
                   cmd.Visible = false;
                }
