@@ -501,7 +501,7 @@ namespace VpxClient {
       /// <summary>
       /// Navigates to the service's solutions manager view, in the main view's overlay.
       /// </summary>
-      public void NavigateToServiceManager(VmomiSupport.Service service, ManagedObject entity, ViewID viewID, object selectionObj) {
+      public void NavigateToServiceManager(VmomiSupport.Service service, string solutionKey, ViewID viewID, object selectionObj) {
          if (mMainView == null) {
             return;
          }

@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClientCommon;
+using VpxClientCommon.NGC;
 
 namespace VpxClient.Admin
 {
