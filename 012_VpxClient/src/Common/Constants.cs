@@ -5,6 +5,15 @@ namespace VpxClient.Common
 		public Constants()
 		{
 		}		
+
+		/// <summary>
+		/// The tab a view with tabs of its own opens with: DataProcess is the one the views of a
+		/// machine and of a network give as 3 for the same tabs (VpxClientCommon.TabId.ShowAll).
+		/// </summary>
+		public static class ViewMode
+		{
+			public const int DataProcess = VpxClientCommon.TabId.ShowAll;
+		}
 		
        	public static string HELP_FILE_NAME = "index.html";
 		public static string DRS_HELP_FILE_NAME = "index.html";
