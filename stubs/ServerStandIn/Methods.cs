@@ -357,6 +357,7 @@ namespace ServerStandIn {
          DefineHost();
          DefineDatastore();
          DefineVoe();
+         DefineAddHost();
       }
 
       // ---- sessions

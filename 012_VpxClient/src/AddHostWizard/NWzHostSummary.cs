@@ -15,6 +15,7 @@ using VpxClient.Common.Localization;
 using Vim = Vmomi;
 using Vmomi;
 using VmomiSupport;
+using PrivilegeIds = VmomiSupport.PrivilegeIds;
 using VpxClient.Licensing;
 using VpxClient.Licensing.InMemoryModel;
 

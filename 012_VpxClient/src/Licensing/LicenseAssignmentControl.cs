@@ -98,6 +98,47 @@ namespace VpxClient.Licensing
          });
       }
 
+      /// <summary>
+      /// Shows the licenses of the editor that fit an entity the editor does not hold yet (a host
+      /// being added) and that it may be given (not an expired license or evaluation), with the
+      /// entity's own license as the initial one (null: none).
+      /// </summary>
+      public void Initialize(LicenseEditor licenseEditor, LicenseEntity licenseEntity, LicenseData initialLicense)
+      {
+         mLicenseEditor = licenseEditor;
+         mHostLicenseEditor = null;
+         mLicenseEntity = licenseEntity;
+         mInitialLicense = initialLicense;
+         LicenseData[] unassignable;
+         List<LicenseData> available = new List<LicenseData>(licenseEditor.LicenseAssignmentEditor.GetAvailableLicenses(
+            new LicenseEntity[] { licenseEntity }, out unassignable, true));
+         available.RemoveAll(license => Array.IndexOf(unassignable, license) >= 0);
+         ShowLicenses(available.ToArray());
+      }
+
+      /// <summary>
+      /// Without the editor (a user who may not read the server's licenses): offers the entity's
+      /// own license where given, and the evaluation period where given and the entity may still
+      /// be evaluated; the own license is the initial one.
+      /// </summary>
+      public void Initialize(LicenseData initialLicense, LicenseData evaluationLicense, LicenseEntity licenseEntity)
+      {
+         mLicenseEditor = null;
+         mHostLicenseEditor = null;
+         mLicenseEntity = licenseEntity;
+         mInitialLicense = initialLicense;
+         List<LicenseData> licenses = new List<LicenseData>();
+         if (initialLicense != null)
+         {
+            licenses.Add(initialLicense);
+         }
+         if (evaluationLicense != null && Util.CanEvaluateEntities(new LicenseEntity[] { licenseEntity }))
+         {
+            licenses.Add(evaluationLicense);
+         }
+         ShowLicenses(licenses.ToArray());
+      }
+
       public string InitialLicenseKey
       {
          get { return mInitialLicense != null ? mInitialLicense.LicenseKey : null; }
