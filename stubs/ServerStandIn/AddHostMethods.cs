@@ -3,7 +3,9 @@
 // Methods.cs). The hosts the server can reach are the hosts of the data file that no parent
 // holds; any other name cannot be contacted. The login to the host takes any user with a
 // non-empty password. The reached host has no licence (the licence manager here holds none and
-// refuses every key).
+// refuses every key). Adding to a cluster first asks the cluster's EVC manager (one per cluster,
+// made when first asked for) to check the host: the hosts here have every CPU feature, so none is
+// refused.
 using System.Collections.Generic;
 using System.Linq;
 using QuabeVia;
@@ -11,8 +13,18 @@ using Vmomi;
 
 namespace ServerStandIn {
    internal partial class Methods {
+      private readonly Dictionary<ManagedObject, ManagedObject> mEvcManagers = new Dictionary<ManagedObject, ManagedObject>();
+
       private void DefineAddHost() {
          On("Datacenter.QueryConnectionInfo", c => QueryConnectionInfo((string)c["hostname"], (string)c["password"]));
+         On("ClusterComputeResource.TransitionalEVCManager", c => {
+            ManagedObject manager;
+            if (!mEvcManagers.TryGetValue(c.Target, out manager)) {
+               manager = mEvcManagers[c.Target] = mStore.Create(typeof(Vmomi.Cluster.TransitionalEVCManager), "evcmanager", null, null);
+            }
+            return manager;
+         });
+         On("Cluster.TransitionalEVCManager.CheckAddHost", c => null);
       }
 
       private object QueryConnectionInfo(string hostName, string password) {
