@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
+using VpxClient.VMConfig;
 
 namespace VpxClient
 {
@@ -300,8 +301,8 @@ namespace VpxClient
       private void InitializeComponent()
       {
           System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ResourceControl));
-          this.mMemoryResAllocControl = new VpxClient.ResAlloc();
-          this.mCPUResAllocControl = new VpxClient.ResAlloc();
+          this.mMemoryResAllocControl = new VpxClient.VMConfig.ResAlloc();
+          this.mCPUResAllocControl = new VpxClient.VMConfig.ResAlloc();
           this.mMaxMarkIcon = new VpxClient.VMConfig.MemoryTriangle();
           this.mMaxMarkLabel = new System.Windows.Forms.Label();
           this.SuspendLayout();
