@@ -7,7 +7,7 @@ using System.Windows.Forms;
 using System.Collections.Specialized;
 
 using EvteTo.CustomControls;
-using VpxClient.Common.UiCommands;
+using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
 using Helper = VpxClient.Common.Util.Helper;
 using VpxClient.Common.Localization;

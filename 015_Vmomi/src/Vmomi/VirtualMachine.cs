@@ -518,6 +518,16 @@ namespace Vmomi {
          object[] args = new object[] {questionId, answerChoice};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine.Answer, args);
       }
+      public global::Vmomi.Task RemoveAllSnapshots([global::QuabeVia.OptionalAttribute()]bool? consolidate) {
+         object[] args = new object[] {consolidate};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine.RemoveAllSnapshots, args);
+         return (global::Vmomi.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation RemoveAllSnapshots([global::QuabeVia.OptionalAttribute()]bool? consolidate, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {consolidate};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Vmomi.VirtualMachine.RemoveAllSnapshots, args);
+      }
       public enum ConnectionState {
          connected,
          disconnected,
@@ -597,6 +607,8 @@ namespace Vmomi {
       public VirtualMachineArray(int capacity) : base(capacity) {
       }
       public VirtualMachineArray(global::Vmomi.VirtualMachine[] c) : base(c) {
+      }
+      public VirtualMachineArray(global::System.Collections.Generic.ICollection<global::QuabeVia.ManagedObject> c) : base(global::System.Linq.Enumerable.ToArray(c)) {
       }
       public static implicit operator VirtualMachineArray(global::Vmomi.VirtualMachine[] rhs) {
          return new VirtualMachineArray(rhs);

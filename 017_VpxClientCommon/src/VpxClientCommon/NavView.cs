@@ -19,7 +19,8 @@ namespace VpxClientCommon
    /// its hosts, virtual machines, datastores and networks are not shown themselves: their
    /// contents hang from the datacenter, for the folders that fit the TreeStyle (Physical: hosts,
    /// Virtual: virtual machines, Datastores, Networks; any other style: all four). The tree
-   /// follows the inventory's changes and keeps its selection. Each node's Tag is its NodeInfo.
+   /// follows the inventory's changes and keeps its selection (and, with check boxes, each
+   /// entity's check state). Each node's Tag is its NodeInfo; the tree is told of each node added.
    /// A label edited (DoBeginEdit) renames the entity; a node dragged onto another is told to
    /// OnDrop; an entity the inventory loses is told to OnRemoveManagedObject.
    /// </summary>
@@ -28,7 +29,7 @@ namespace VpxClientCommon
       public delegate void RemoveManagedObjectHandler(ManagedObject mo);
       public delegate void OnDragDropHandler(NavView navView, object draggedNode, TreeNode dropTargetTreeNode);
 
-      public TreeViewEx mTree;
+      public NavTree mTree;
 
       /// <summary>
       /// The splitter between the tree and the view beside it (placed by whoever holds both).
@@ -57,7 +58,7 @@ namespace VpxClientCommon
 
       public NavView()
       {
-         mTree = new TreeViewEx();
+         mTree = new NavTree(this);
          mTree.Name = "mTree";
          mTree.Dock = DockStyle.Fill;
          mTree.HideSelection = false;
@@ -164,7 +165,7 @@ namespace VpxClientCommon
          }
       }
 
-      public TreeViewEx NavTree
+      public NavTree NavTree
       {
          get { return mTree; }
       }
@@ -280,6 +281,14 @@ namespace VpxClientCommon
       public void RefreshTree()
       {
          ManagedObject selected = SelectedObject;
+         Dictionary<ManagedObject, TreeViewEx.CheckBoxStateEx> checks = new Dictionary<ManagedObject, TreeViewEx.CheckBoxStateEx>();
+         if (mTree.CheckBoxesEx)
+         {
+            foreach (KeyValuePair<ManagedObject, TreeNode> entry in mNodes)
+            {
+               checks[entry.Key] = mTree.GetCheckBoxStateEx(entry.Value);
+            }
+         }
          mTree.BeginUpdate();
          try
          {
@@ -291,6 +300,14 @@ namespace VpxClientCommon
                if (node != null)
                {
                   AddNode(mTree.Nodes, node);
+               }
+            }
+            foreach (KeyValuePair<ManagedObject, TreeNode> entry in mNodes)
+            {
+               TreeViewEx.CheckBoxStateEx state;
+               if (checks.TryGetValue(entry.Key, out state))
+               {
+                  mTree.SetCheckBoxStateEx(entry.Value, state);
                }
             }
             if (mAutoExpandAll)
@@ -319,6 +336,14 @@ namespace VpxClientCommon
             FireSelectionChanged();
          }
          TakePendingObjects();
+         OnTreeRefreshed();
+      }
+
+      /// <summary>
+      /// The tree has been built again (its nodes are new).
+      /// </summary>
+      protected virtual void OnTreeRefreshed()
+      {
       }
 
       /// <summary>
@@ -356,6 +381,7 @@ namespace VpxClientCommon
          treeNode.Tag = info;
          into.Add(treeNode);
          mNodes[node.Entity] = treeNode;
+         mTree.OnNodeAdded(treeNode);
          AddChildren(treeNode.Nodes, node);
       }
 

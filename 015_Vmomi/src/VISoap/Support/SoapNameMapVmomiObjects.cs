@@ -1160,6 +1160,7 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.LocalizationManager.MessageCatalog), "LocalizationManagerMessageCatalog");
          map.AddTypeMap(typeof(global::Vmomi.AuthorizationManager.AuthorizationDescription), "AuthorizationManagerAuthorizationDescription");
          map.AddTypeMap(typeof(global::Vmomi.TaskDescription), "TaskDescription");
+         map.AddTypeMap(typeof(global::Vmomi.Profile.Host.StaticRouteProfile), "StaticRouteProfile");
          map.AddTypeMap(typeof(global::Vmomi.Vm.DefaultPowerOpInfo.PowerOpType), "DefaultPowerOpInfoPowerOpType");
          map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMIROMOption), "VirtualVMIROMOption");
          map.AddTypeMap(typeof(global::Vmomi.Vm.Device.VirtualVMCIDevice), "VirtualVMCIDevice");
@@ -1559,7 +1560,9 @@ namespace VISoap.Support {
          map.AddMethod("Vmomi.VirtualMachine.UpgradeTools", "UpgradeTools");
          map.AddMethod("Vmomi.VirtualMachine.UpgradeVirtualHardware", "UpgradeVirtualHardware");
          map.AddMethod("Vmomi.VirtualMachine.Answer", "Answer");
+         map.AddMethod("Vmomi.VirtualMachine.RemoveAllSnapshots", "RemoveAllSnapshots");
          map.AddMethod("Vmomi.Vm.Snapshot.Revert", "Revert");
+         map.AddMethod("Vmomi.Vm.Snapshot.Remove", "Remove");
          map.AddMethod("Vmomi.VirtualApp.Clone", "Clone");
          map.AddMethod("Vmomi.VirtualApp.PowerOff", "PowerOff");
          map.AddMethod("Vmomi.VirtualApp.PowerOn", "PowerOn");

@@ -45,7 +45,7 @@ namespace VmomiSupport.Inventory {
          return entity.Service.Inventory.Topology.ChildCountOfType<T>(entity, containment);
       }
 
-      public static IList<T> ChildrenOfType<T>(ManagedEntity entity) where T : ManagedEntity {
+      public static List<T> ChildrenOfType<T>(ManagedEntity entity) where T : ManagedEntity {
          return entity.Service.Inventory.Topology.EntitiesOfType<T>(entity, ContainmentType.Direct);
       }
 
@@ -98,7 +98,7 @@ namespace VmomiSupport.Inventory {
       /// <summary>
       /// Whether the cluster's root pool holds other pools.
       /// </summary>
-      public static bool HasNestedPools(ClusterComputeResource cluster) {
+      public static bool HasNestedPools(ComputeResource cluster) {
          ResourcePool root = cluster.Service.Inventory.ResourcePoolFor[cluster];
          return root != null && HasChildrenOfType(root, typeof(ResourcePool));
       }
