@@ -4,7 +4,7 @@ namespace VmomiSupport {
    /// <summary>
    /// A distributed port group: its key, switch and port count.
    /// </summary>
-   public class DVPortgroupNode : InventoryTreeNode, DVPortgroupNode2 {
+   public class DVPortgroupNode : NetworkNode, DVPortgroupNode2 {
       internal DVPortgroupNode(InventoryData inventory, Vmomi.Dvs.DistributedVirtualPortgroup portgroup)
          : base(inventory, portgroup) {
       }

@@ -427,6 +427,9 @@ namespace VmomiSupport {
          if (entity is Vmomi.Dvs.DistributedVirtualPortgroup) {
             return new DVPortgroupNode(this, (Vmomi.Dvs.DistributedVirtualPortgroup)entity);
          }
+         if (entity is Network) {
+            return new NetworkNode(this, (Network)entity);
+         }
          return new InventoryTreeNode(this, entity);
       }
 
