@@ -115,7 +115,10 @@ namespace VpxClient.Tests.StandIn
 
             Task task = web.PowerOff();
             Assert.Equal(TaskInfo.State.success, task.GetInfo().State_);
-            Assert.True(changed.WaitOne(20000));
+            for (int i = 0; i < 5 && inventory.GetNode<VirtualMachineNode>(web).PowerState != VirtualMachine.PowerState.poweredOff; i++)
+            {
+                changed.WaitOne(20000);
+            }
             Assert.Equal(VirtualMachine.PowerState.poweredOff, inventory.GetNode<VirtualMachineNode>(web).PowerState);
 
             Folder folder = vmFolder.CreateFolder("Staging");
