@@ -13,6 +13,7 @@ using Vmomi;
 using VmomiSupport;
 using VpxClient.Cluster.ClusterProperties.DRS;
 using VpxClient.DVS.DVSWizard.Command;
+using VpxClient.Tests.StandIn;
 using Xunit;
 
 namespace VpxClient.Tests.Cluster
@@ -24,42 +25,13 @@ namespace VpxClient.Tests.Cluster
     /// </summary>
     public class ClusterSwitchTests : IDisposable
     {
-        readonly Process _standIn;
+        readonly StandInSession _session;
         readonly VimClient _client;
 
         public ClusterSwitchTests()
         {
-            string dir = Path.GetDirectoryName(typeof(ClusterSwitchTests).Assembly.Location);
-            string exe = Path.GetFullPath(Path.Combine(dir, "../../../../stubs/ServerStandIn/bin",
-                Path.GetFileName(Path.GetDirectoryName(dir)), Path.GetFileName(dir), "ServerStandIn.exe"));
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) {
-                UseShellExecute = false, RedirectStandardOutput = true });
-            Assert.Contains("listening", _standIn.StandardOutput.ReadLine());
-
-            var specMap = new Dictionary<string, string> {
-                { "uri", "http://127.0.0.1:" + port + "/sdk" }, { "username", "admin" }, { "locale", "en_US" } };
-            _client = VimClient.CreateInstance();
-            _client.StartUp(specMap, new string[0], (message, args) => { });
-            _client.Service.InitializeTransport(_client.GetAnonymousLoginSpec(specMap));
-            SecureString password = new SecureString();
-            foreach (char c in "secret")
-            {
-                password.AppendChar(c);
-            }
-            SynchronizationContext saved = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                Assert.Equal(0, _client.Login(specMap, password));
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(saved);
-            }
+            _session = new StandInSession();
+            _client = _session.Client;
         }
 
         [Fact]
@@ -123,15 +95,7 @@ namespace VpxClient.Tests.Cluster
 
         public void Dispose()
         {
-            if (_client != null && _client.Service != null)
-            {
-                _client.Service.Dispose();
-            }
-            if (!_standIn.HasExited)
-            {
-                _standIn.Kill();
-            }
-            _standIn.Dispose();
+            _session.Dispose();
         }
     }
 }

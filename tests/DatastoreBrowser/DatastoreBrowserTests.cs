@@ -15,6 +15,7 @@ using Vmomi;
 using VmomiSupport;
 using VpxClientCommon;
 using VpxClientCommon.DatastoreBrowserClient;
+using VpxClient.Tests.StandIn;
 using Xunit;
 using DSB = Vmomi.Host.DatastoreBrowser;
 
@@ -27,44 +28,14 @@ namespace VpxClient.Tests.DatastoreBrowser
     /// </summary>
     public class DatastoreBrowserTests : IDisposable
     {
-        readonly Process _standIn;
+        readonly StandInSession _session;
         readonly VimClient _client;
         readonly string _temp = Path.Combine(Path.GetTempPath(), "ds-tests-" + Guid.NewGuid().ToString("N"));
 
         public DatastoreBrowserTests()
         {
-            string dir = Path.GetDirectoryName(typeof(DatastoreBrowserTests).Assembly.Location);
-            string config = Path.GetFileName(Path.GetDirectoryName(dir));
-            string exe = Path.GetFullPath(Path.Combine(dir, "../../../../stubs/ServerStandIn/bin", config,
-                Path.GetFileName(dir), "ServerStandIn.exe"));
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) {
-                UseShellExecute = false, RedirectStandardOutput = true });
-            Assert.Contains("listening", _standIn.StandardOutput.ReadLine() ?? "");
-
-            var specMap = new Dictionary<string, string> {
-                { "uri", "http://127.0.0.1:" + port + "/sdk" }, { "username", "admin" }, { "locale", "en_US" } };
-            _client = VimClient.CreateInstance();
-            _client.StartUp(specMap, new string[0], (message, args) => { });
-            _client.Service.InitializeTransport(_client.GetAnonymousLoginSpec(specMap));
-            SecureString secure = new SecureString();
-            foreach (char c in "secret")
-            {
-                secure.AppendChar(c);
-            }
-            SynchronizationContext saved = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                Assert.Equal(0, _client.Login(specMap, secure));
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(saved);
-            }
+            _session = new StandInSession();
+            _client = _session.Client;
             Directory.CreateDirectory(_temp);
         }
 
@@ -186,15 +157,7 @@ namespace VpxClient.Tests.DatastoreBrowser
 
         public void Dispose()
         {
-            if (_client != null && _client.Service != null)
-            {
-                _client.Service.Dispose();
-            }
-            if (!_standIn.HasExited)
-            {
-                _standIn.Kill();
-            }
-            _standIn.Dispose();
+            _session.Dispose();
             try
             {
                 Directory.Delete(_temp, true);

@@ -10,6 +10,7 @@ using System.Text;
 using System.Threading;
 using EvteTo.Vim.Client;
 using Vmomi;
+using VpxClient.Tests.StandIn;
 using Xunit;
 
 namespace VpxClient.Tests.VM
@@ -20,44 +21,13 @@ namespace VpxClient.Tests.VM
     /// </summary>
     public class ReconfigureVmNetworkingTests : IDisposable
     {
-        readonly Process _standIn;
+        readonly StandInSession _session;
         readonly VimClient _client;
 
         public ReconfigureVmNetworkingTests()
         {
-            string dir = Path.GetDirectoryName(typeof(ReconfigureVmNetworkingTests).Assembly.Location);
-            string config = Path.GetFileName(Path.GetDirectoryName(dir));
-            string exe = Path.GetFullPath(Path.Combine(dir, "../../../../stubs/ServerStandIn/bin", config,
-                Path.GetFileName(dir), "ServerStandIn.exe"));
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) {
-                UseShellExecute = false, RedirectStandardOutput = true });
-            string line = _standIn.StandardOutput.ReadLine();
-            Assert.True(line != null && line.Contains("listening"), "The stand-in did not start: " + line);
-
-            var specMap = new Dictionary<string, string> {
-                { "uri", "http://127.0.0.1:" + port + "/sdk" }, { "username", "admin" }, { "locale", "en_US" } };
-            _client = VimClient.CreateInstance();
-            _client.StartUp(specMap, new string[0], (message, args) => { });
-            _client.Service.InitializeTransport(_client.GetAnonymousLoginSpec(specMap));
-            SecureString password = new SecureString();
-            foreach (char c in "secret")
-            {
-                password.AppendChar(c);
-            }
-            SynchronizationContext saved = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                Assert.Equal(0, _client.Login(specMap, password));
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(saved);
-            }
+            _session = new StandInSession();
+            _client = _session.Client;
         }
 
         Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo NicBacking(VirtualMachine vm)
@@ -98,15 +68,7 @@ namespace VpxClient.Tests.VM
 
         public void Dispose()
         {
-            if (_client != null && _client.Service != null)
-            {
-                _client.Service.Dispose();
-            }
-            if (!_standIn.HasExited)
-            {
-                _standIn.Kill();
-            }
-            _standIn.Dispose();
+            _session.Dispose();
         }
     }
 }

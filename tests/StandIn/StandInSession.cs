@@ -1,0 +1,74 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Security;
+using System.Threading;
+using EvteTo.Vim.Client;
+using Xunit;
+
+namespace VpxClient.Tests.StandIn
+{
+    /// <summary>
+    /// The server stand-in started on a free local port for one test class, and the program's
+    /// client logged in to it as admin; disposing it logs out and ends the stand-in.
+    /// </summary>
+    public sealed class StandInSession : IDisposable
+    {
+        readonly Process _standIn;
+
+        public StandInSession()
+        {
+            string dir = Path.GetDirectoryName(typeof(StandInSession).Assembly.Location);
+            string config = Path.GetFileName(Path.GetDirectoryName(dir));
+            string exe = Path.GetFullPath(Path.Combine(dir, "../../../../stubs/ServerStandIn/bin", config,
+                Path.GetFileName(dir), "ServerStandIn.exe"));
+            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            _standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) {
+                UseShellExecute = false, RedirectStandardOutput = true });
+            string line = _standIn.StandardOutput.ReadLine();
+            Assert.True(line != null && line.Contains("listening"), "The stand-in did not start: " + line);
+
+            var specMap = new Dictionary<string, string> {
+                { "uri", "http://127.0.0.1:" + port + "/sdk" }, { "username", "admin" }, { "locale", "en_US" } };
+            Client = VimClient.CreateInstance();
+            Client.StartUp(specMap, new string[0], (message, args) => { });
+            Client.Service.InitializeTransport(Client.GetAnonymousLoginSpec(specMap));
+            SecureString password = new SecureString();
+            foreach (char c in "secret")
+            {
+                password.AppendChar(c);
+            }
+            SynchronizationContext saved = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                Assert.Equal(0, Client.Login(specMap, password));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(saved);
+            }
+        }
+
+        public VimClient Client { get; private set; }
+
+        public void Dispose()
+        {
+            if (Client != null && Client.Service != null)
+            {
+                Client.Service.Dispose();
+            }
+            if (!_standIn.HasExited)
+            {
+                _standIn.Kill();
+            }
+            _standIn.Dispose();
+        }
+    }
+}
