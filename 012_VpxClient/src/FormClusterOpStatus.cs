@@ -5,7 +5,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using static Vmomi.Core.PropertyCollector;
 using EvteTo.CustomControls;
-using EvteTo.CustomControls.Utils;
+using EvteTo.CustomControls.Util;
 using VmomiSupport;
 using VmomiSupport.Inventory;
 using VpxClient.Common.Localization;
@@ -225,7 +225,7 @@ namespace VpxClient {
          string hostRole = Resource.GetString("Cluster.Das.NARole");
          EventArray eventArray = null;
 
-         foreach (var dynamicProperty in properties) {
+         foreach (DynamicProperty dynamicProperty in properties) {
             if (dynamicProperty.Val == null) {
                continue;
             }
@@ -252,7 +252,7 @@ namespace VpxClient {
             return;
          }
 
-         foreach (var eve in eventArray) {
+         foreach (Event eve in eventArray) {
             var category = EventHelper.GetEventCategory(mService, eve);
             // Image index 1 is the host icon; each issue of the host becomes its own row.
             AddItem(hostName, hostRole,
@@ -264,7 +264,7 @@ namespace VpxClient {
          string clusterName = "";
          EventArray eventArray = null;
 
-         foreach (var dynamicProperty in properties) {
+         foreach (DynamicProperty dynamicProperty in properties) {
             if (dynamicProperty.Val == null) {
                continue;
             }
@@ -281,7 +281,7 @@ namespace VpxClient {
             return;
          }
 
-         foreach (var eve in eventArray) {
+         foreach (Event eve in eventArray) {
             var category = EventHelper.GetEventCategory(mService, eve);
             // Image index 0 is the cluster icon. Cluster rows have an empty role.
             AddItem(clusterName, "", eve.FullFormattedMessage, category.ID, 0); 
@@ -335,7 +335,7 @@ namespace VpxClient {
          var primaryHosts = new List<string>();
          if (hostInfo != null) {
             foreach (string primaryHostName in hostInfo.PrimaryHosts) {
-               foreach (var node in hostInfo.HostDasState) {
+               foreach (DasAamNodeState node in hostInfo.HostDasState) {
                   if (node.Name == primaryHostName) {
                      primaryHosts.Add(mService.Inventory.GetName(node.Host));
                      break;

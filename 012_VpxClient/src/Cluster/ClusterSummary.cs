@@ -15,6 +15,7 @@ using System.Collections.Generic;
 using VpxClientCommon;
 using Localization = VpxClient.Common.Localization;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
+using Util = VpxClient.Common.Util;
 namespace VpxClient.Cluster {
    /// <summary>
    /// Cluster Summary Panel.
@@ -1299,7 +1300,7 @@ namespace VpxClient.Cluster {
          if (lMemory >= VpxClient.Common.Constants.Gigabyte) {
             precision = 2;
          }
-         return Util.Format.Storage((float)lMemory, precision, null, null, "B", 1024);
+         return Format.Storage((float)lMemory, precision, null, null, "B", 1024);
       }
 
       /// <summary>

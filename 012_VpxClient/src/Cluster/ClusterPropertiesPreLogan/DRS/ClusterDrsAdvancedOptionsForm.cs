@@ -6,7 +6,7 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS {
 
    using EvteTo.CustomControls;
 
-   using Vmomi;
+   using Option = Vmomi.Option;
 
    using VpxClient.Common;
    using VpxClient.Common.Util;
