@@ -221,13 +221,12 @@ namespace VpxClient.Cluster
       {
          mBarRects.Clear();
          mSeparators.Clear();
-         if (mBlocks == null)
-         {
-            return;
-         }
-
          using (g)
          {
+            if (mBlocks == null)
+            {
+               return;
+            }
             int labelWidth = 0;
             foreach (HistogramBlock block in mBlocks)
             {
