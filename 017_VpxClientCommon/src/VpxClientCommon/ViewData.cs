@@ -95,6 +95,7 @@ namespace VpxClientCommon
       public ManagedObject ManagedObject
       {
          get { return mManagedObject; }
+         set { SetObject(value); }
       }
 
       /// <summary>

@@ -856,6 +856,92 @@ namespace VpxClient.Cluster.Migration
          return imageIndex;
       }
 
+      /// <summary>
+      /// Adds the row of one action: the apply checkbox (blank on the sibling rows of a
+      /// multi-action recommendation, which show no header), the priority, the action with links
+      /// to its objects, and the reason. The row's Tag is recItem; the checkbox cell's Tag is
+      /// recInfo, which GetRecInfoFromListViewItem reads.
+      /// </summary>
+      protected ListViewItem AddItemToList(RecommendationItem recItem, RecommendationTable.RecInfo recInfo, bool addHeader)
+      {
+         Vmomi.Cluster.Action action = recItem.ItemAction;
+         string format = string.Empty;
+         object[] target = new object[] { };
+         int imageIndex = IMAGE_VIRTUAL_MACHINE;
+
+         if (action is Vmomi.Cluster.HostPowerAction)
+         {
+            if (((Vmomi.Cluster.HostPowerAction)action).OperationType_ == Vmomi.Cluster.HostPowerAction.OperationType.powerOn.ToString())
+            {
+               format = Resource.GetString("Migration.RecommendationItem.PowerOn");
+               imageIndex = IMAGE_POWER_ON;
+            }
+            else
+            {
+               format = Resource.GetString("Migration.RecommendationItem.PowerOff");
+               imageIndex = IMAGE_SHUT_DOWN;
+            }
+            target = new object[] { action.Target };
+         }
+         else if (action is Vmomi.Cluster.MigrationAction)
+         {
+            Vmomi.Cluster.MigrationAction migration = (Vmomi.Cluster.MigrationAction)action;
+            format = Resource.GetString("Migration.RecommendationItem.MigrateVM");
+            imageIndex = GetImageIndexForVM(action.Target as Vmomi.VirtualMachine);
+            target = new object[] { action.Target, migration.DrsMigration.Source, migration.DrsMigration.Destination };
+         }
+         else if (action is Vmomi.Cluster.InitialPlacementAction)
+         {
+            format = Resource.GetString("Migration.RecommendationItem.VMPowerOn");
+            imageIndex = GetImageIndexForVM(action.Target as Vmomi.VirtualMachine);
+            target = new object[] { action.Target, ((Vmomi.Cluster.InitialPlacementAction)action).TargetHost };
+         }
+         else if (action is Vmomi.StorageDrs.StoragePlacementAction || action is Vmomi.StorageDrs.StorageMigrationAction)
+         {
+            // Only the storage view words storage actions; it reads the disk labels that
+            // mVmStorageActionHelper retrieved before the table was drawn.
+            VpxClient.StoragePod.Tabs.Migration.StorageDRSRecommendationView storageView =
+               this as VpxClient.StoragePod.Tabs.Migration.StorageDRSRecommendationView;
+            imageIndex = VpxClient.StoragePod.Util.IsDiskMigrationOrPlacementAction(action) ? IMAGE_VIRTUAL_DISK : IMAGE_VIRTUAL_MACHINE_CONFIG_FILE;
+            Vmomi.StorageDrs.StoragePlacementAction placement = action as Vmomi.StorageDrs.StoragePlacementAction;
+            if (placement != null)
+            {
+               format = storageView != null ? storageView.GetFormatString(placement) : string.Empty;
+               target = placement.Vm != null ? new object[] { placement.Vm, placement.Destination }
+                                             : new object[] { placement.Destination };
+            }
+            else
+            {
+               Vmomi.StorageDrs.StorageMigrationAction migration = (Vmomi.StorageDrs.StorageMigrationAction)action;
+               format = storageView != null ? storageView.GetFormatString(migration) : string.Empty;
+               target = new object[] { migration.Target, migration.Source, migration.Destination };
+            }
+         }
+
+         string[] targetNames = new string[target.Length];
+         for (int i = 0; i < target.Length; i++)
+         {
+            QuabeVia.ManagedObject mo = target[i] as QuabeVia.ManagedObject;
+            targetNames[i] = mo != null ? mo.Service.Inventory.GetName(mo) : string.Empty;
+         }
+         string text = string.Format(format, (object[])targetNames);
+
+         ListViewItem item = new ListViewItem(string.Empty);
+         int checkboxImage = !addHeader ? CHECKBOX_BLANK
+                           : mOverrideModeEnabled ? CHECKBOX_UNCHECKED_ENABLED : CHECKBOX_UNCHECKED_DISABLED;
+         mDRSRecommendationsList.AddImageSubItem(item, recInfo, 0, checkboxImage);
+         mDRSRecommendationsList.AddTextSubItem(item, null, 1, addHeader ? recInfo.Rec.Rating.ToString() : string.Empty);
+         TextObject textObject = mDRSRecommendationsList.AddTextSubItem(item, null, 2, text);
+         textObject.ImageIndex = imageIndex;
+         textObject.LinkLabelClicked += new LinkLabelClickedEventHandler(OnLinkClicked);
+         Helper.CreateLinksInTextObject(textObject, format, targetNames, target);
+         mDRSRecommendationsList.AddTextSubItem(item, null, 3, addHeader ? recInfo.Rec.ReasonText : string.Empty);
+
+         item.Tag = recItem;
+         mDRSRecommendationsList.Items.Add(item);
+         return item;
+      }
+
       protected static void OnLinkClicked(object sender, LinkLabelClickedEventArgs e)
       {
          if (null == Globals.TheApp)

@@ -471,7 +471,7 @@ namespace VpxClient.Cluster.Migration
          EvteTo.CustomControls.ColumnHeaderEx staticColumnHeaderExSucc;
          this.mTabControl = new System.Windows.Forms.TabControl();
          this.mTabPageRecs = new System.Windows.Forms.TabPage();
-         this.mRecommendationTable = new VpxClient.Cluster.DRSRecommendationView();
+         this.mRecommendationTable = new VpxClient.Cluster.Migration.DRSRecommendationView();
          this.staticLabelRecInfo = new System.Windows.Forms.Label();
          this.mTabPageFails = new System.Windows.Forms.TabPage();
          this.mListViewExFailed = new EvteTo.CustomControls.ListViewEx();

@@ -93,7 +93,7 @@ namespace VpxClient.Cluster.Migration
             int imageIndex = 0;
             if (action is HostPowerAction)
             {
-                if (((HostPowerAction)action).OperationType_ == HostPowerAction.OperationType.powerOn)
+                if (((HostPowerAction)action).OperationType_ == HostPowerAction.OperationType.powerOn.ToString())
                 {
                     format = Resource.GetString("Migration.RecommendationItem.PowerOn");
                     imageIndex = (int)HostVMImageIndex.HostPowerOn;
@@ -156,7 +156,7 @@ namespace VpxClient.Cluster.Migration
                 ManagedObject mo = target[i] as ManagedObject;
                 if (mo != null)
                 {
-                    itemTargetText[i] = mService.Inventory.GetName(mo);
+                    itemTargetText[i] = VIService.Inventory.GetName(mo);
                 }
             }
             itemText = string.Format(format,

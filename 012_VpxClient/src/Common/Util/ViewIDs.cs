@@ -11,5 +11,8 @@ namespace VpxClient.Common.Util
       public const ViewID ViewVMsTemplates = ViewID.VMsAndTemplatesView;
       public const ViewID ViewNetworks = ViewID.NetworkView;
       public const ViewID ViewDatastores = ViewID.DatastoresView;
+      public const ViewID VIEW_CLUSTER_DRS_MIGRATION = ViewID.DrsMigrations;
+      public const ViewID VIEW_CLUSTER_DRS_FAULTS = ViewID.DrsMigrationFaults;
+      public const ViewID VIEW_CLUSTER_DRS_HISTORY = ViewID.DrsMigrationHistory;
    }
 }

@@ -5,7 +5,6 @@ using System.ComponentModel;
 using VpxClient.Common;
 using VpxClient.Cluster.ClusterProperties.General;
 using VpxClient.StoragePod.Controls;
-using VpxClientCommon = VpxClient.Common;
 
 
 namespace VpxClient.StoragePod.EditStoragePodWizard

@@ -110,7 +110,7 @@ namespace VpxClient.StoragePod.Tabs {
          // The maintenance table and the update filter belong to the current managed object and
          // are released together when it changes.
          mMaintenanceModeTab.Clear();
-         UpdatesManager updateMgr = VpxClient.Common.VimContext.Service.UpdatesManager;
+         UpdatesManager updateMgr = VimContext.Service.UpdatesManager;
          updateMgr.RemoveAssociatedFilters(Updates);
          base.CleanupManagedObjectRelatedData();
       }
@@ -123,7 +123,7 @@ namespace VpxClient.StoragePod.Tabs {
          }
          // The filter is removed here as well, since disposal can happen without a prior cleanup
          // call.
-         UpdatesManager updateMgr = VpxClient.Common.VimContext.Service.UpdatesManager;
+         UpdatesManager updateMgr = VimContext.Service.UpdatesManager;
          updateMgr.RemoveAssociatedFilters(Updates);
          base.Dispose(disposing);
       }
@@ -132,7 +132,7 @@ namespace VpxClient.StoragePod.Tabs {
          // The table is rebuilt from the new filter's initial updates, so stale entries from a
          // previous storage cluster are dropped first.
          mMaintenanceModeTab.Clear();
-         UpdatesManager updateMgr = VpxClient.Common.VimContext.Service.UpdatesManager;
+         UpdatesManager updateMgr = VimContext.Service.UpdatesManager;
          PropertyCollector.FilterSpec filterSpec = PropertyCollector.FilterSpec.NewInstance();
          PropertyCollector.ObjectSpec objectSpec = PropertyCollector.ObjectSpec.NewInstance();
          objectSpec.Obj = mStoragePod;
@@ -141,7 +141,7 @@ namespace VpxClient.StoragePod.Tabs {
          PropertyCollector.TraversalSpec ts = PropertyCollector.TraversalSpec.NewInstance();
          ts.Type = typeof (Vmomi.StoragePod);
          ts.Path = VmomiSupport.MetaTypes.Vmomi.StoragePod.PropertyPath.ChildEntity;
-         PropertyCollector.PropertySpecArray propSpecs = PropertyCollectorOps.ToPropSpecs(VmomiSupport.MetaTypes.Vmomi.Datastore.PropertyPath.DisabledMethod);
+         PropertyCollector.PropertySpecArray propSpecs = QuabeVia.Utils.PropertyCollectorOps.ToPropSpecs(VmomiSupport.MetaTypes.Vmomi.Datastore.PropertyPath.DisabledMethod);
          objectSpec.SelectSet.Append(ts);
          filterSpec.ObjectSet.Append(objectSpec);
          filterSpec.PropSet = propSpecs;

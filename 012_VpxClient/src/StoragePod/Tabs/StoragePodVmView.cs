@@ -123,7 +123,7 @@ namespace VpxClient.StoragePod.Tabs
          System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(StoragePodVmView));
          this.mTopPanel = new System.Windows.Forms.Panel();
          this.mVmDiskDetailsPanel = new System.Windows.Forms.Panel();
-         this.mVmDiskListView = new VpxClient.StoragePod.Tabs.VmDiskListViewEx();
+         this.mVmDiskListView = new VpxClient.StoragePod.VmDiskListViewEx();
          this.fileNameColumnHeaderEx = new EvteTo.CustomControls.ColumnHeaderEx();
          this.deviceNameColumnHeaderEx = new EvteTo.CustomControls.ColumnHeaderEx();
          this.typeColumnHeaderEx = new EvteTo.CustomControls.ColumnHeaderEx();
@@ -132,7 +132,7 @@ namespace VpxClient.StoragePod.Tabs
          this.mVMLabelPanel = new System.Windows.Forms.Panel();
          this.mVMDetailsLabel = new System.Windows.Forms.Label();
          this.mVMDetailsSplitter = new System.Windows.Forms.Splitter();
-         this.mVmView = new VpxClient.Common.VMView();
+         this.mVmView = new VpxClient.VMView();
          this.mTopPanel.SuspendLayout();
          this.mVmDiskDetailsPanel.SuspendLayout();
          this.mVMLabelPanel.SuspendLayout();

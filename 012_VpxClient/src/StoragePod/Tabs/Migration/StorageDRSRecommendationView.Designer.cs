@@ -121,7 +121,7 @@ namespace VpxClient.StoragePod.Tabs.Migration
          foreach (VpxClient.Cluster.Migration.RecommendationTable.RecInfo recommendation in this.mRecommendationInfo.Values)
          {
             VpxClient.Cluster.Migration.RecommendationTable.ActionInfo actionInfo = (VpxClient.Cluster.Migration.RecommendationTable.ActionInfo)recommendation.myActions[0];
-            VpxClient.Cluster.Migration.RecommendationTable.RecItem item = this.mRecommendationItems[actionInfo.actionID];
+            VpxClient.Cluster.Migration.RecommendationItem item = this.mRecommendationItems[actionInfo.actionID];
             if( item.IsChecked && this.IsLeafRecommendation(recommendation) )
             {
                returnArray.Append(recommendation.Rec);
