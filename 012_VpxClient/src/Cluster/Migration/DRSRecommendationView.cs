@@ -868,6 +868,10 @@ namespace VpxClient.Cluster.Migration
          string format = string.Empty;
          object[] target = new object[] { };
          int imageIndex = IMAGE_VIRTUAL_MACHINE;
+         // The storage view's extra columns: space utilization of the source before and after,
+         // of the destination before and after, and the I/O latency of source and destination
+         // before the move.
+         float?[] storageStats = null;
 
          if (action is Vmomi.Cluster.HostPowerAction)
          {
@@ -909,12 +913,21 @@ namespace VpxClient.Cluster.Migration
                format = storageView != null ? storageView.GetFormatString(placement) : string.Empty;
                target = placement.Vm != null ? new object[] { placement.Vm, placement.Destination }
                                              : new object[] { placement.Destination };
+               storageStats = new float?[] { null, null, placement.SpaceUtilBefore, placement.SpaceUtilAfter,
+                                             null, placement.IoLatencyBefore };
             }
             else
             {
                Vmomi.StorageDrs.StorageMigrationAction migration = (Vmomi.StorageDrs.StorageMigrationAction)action;
                format = storageView != null ? storageView.GetFormatString(migration) : string.Empty;
                target = new object[] { migration.Target, migration.Source, migration.Destination };
+               storageStats = new float?[] { migration.SpaceUtilSrcBefore, migration.SpaceUtilSrcAfter,
+                                             migration.SpaceUtilDstBefore, migration.SpaceUtilDstAfter,
+                                             migration.IoLatencySrcBefore, migration.IoLatencyDstBefore };
+            }
+            if (storageView == null)
+            {
+               storageStats = null;
             }
          }
 
@@ -936,6 +949,14 @@ namespace VpxClient.Cluster.Migration
          textObject.LinkLabelClicked += new LinkLabelClickedEventHandler(OnLinkClicked);
          Helper.CreateLinksInTextObject(textObject, format, targetNames, target);
          mDRSRecommendationsList.AddTextSubItem(item, null, 3, addHeader ? recInfo.Rec.ReasonText : string.Empty);
+         if (storageStats != null)
+         {
+            for (int i = 0; i < storageStats.Length; i++)
+            {
+               mDRSRecommendationsList.AddNumericSubItem(item, null, 4 + i,
+                  storageStats[i].HasValue ? storageStats[i].Value.ToString("0.##") : string.Empty);
+            }
+         }
 
          item.Tag = recItem;
          mDRSRecommendationsList.Items.Add(item);
