@@ -28,5 +28,22 @@ namespace QuabeVia.Utils
         {
             return string.Compare(TrimServiceUrl(url1), TrimServiceUrl(url2), StringComparison.OrdinalIgnoreCase);
         }
+
+        /// <summary>
+        /// The server's clients.xml (the client versions it offers) as text, fetched from the host
+        /// of the service URL; null when the server has none.
+        /// </summary>
+        public static string FetchIfClientsXmlExists(string serviceUrl)
+        {
+            try
+            {
+                return WebQuery.Request(new Uri(new Uri(TrimServiceUrl(serviceUrl)), "/client/clients.xml").AbsoluteUri, 30);
+            }
+            catch (System.Net.WebException e)
+            {
+                Log.Trace("No clients.xml at " + serviceUrl + ": " + e.Message);
+                return null;
+            }
+        }
     }
 }

@@ -23,5 +23,15 @@ namespace QuabeVia.Utils
             _clientDirectory = Path.GetDirectoryName(client.Location);
             Log.Trace("DeploymentScout (" + mode + "): client in " + _clientDirectory);
         }
+
+        /// <summary>
+        /// The client assembly that serves a server offering the given clients.xml (null for none).
+        /// In Minimal mode only the running client is looked at, so it is the running client's.
+        /// </summary>
+        public static string GetClientAssemblyPath(string clientsXml)
+        {
+            Assembly client = Assembly.GetEntryAssembly() ?? Assembly.GetExecutingAssembly();
+            return Path.Combine(_clientDirectory ?? Path.GetDirectoryName(client.Location), Path.GetFileName(client.Location));
+        }
     }
 }

@@ -98,6 +98,18 @@ namespace VpxClient
          ra.Shares.Shares = System.Convert.ToInt32(text);
       }
 
+      /// <summary>
+      /// A custom shares value above max is lowered to max; lower values are left to
+      /// SetSharesValue.
+      /// </summary>
+      private static void ValidateSharesValue(ref string text, int max)
+      {
+         if (Helper.ConvertToInt64(text, 0) > max)
+         {
+            text = System.Convert.ToString(max);
+         }
+      }
+
 
       private static bool IsVMConnected(ListViewItem item)
       {

@@ -628,7 +628,7 @@ namespace VpxClient.ClientSettings
         }
 
         VmomiSupport.MultiServiceGroup msg = VmomiSupport.ServiceManager.MultiServiceGroupFor(mService);
-        msg.TimeoutSecs = req;
+        msg.TimeoutSecs = req ?? 0;
         VpxClientCommon.Util.RegKey.ClientKeys.CmdTimeout = req;
 
          if (this.mOldNumConsolesLimit != this.mNumConsolesLimit.Value)

@@ -8,10 +8,14 @@ namespace VpxClient.StorageProviders {
 
 
    using Vmomi.Fault;
+   using Sms;
+   using Sms.Fault;
+   using Sms.Provider;
 
    using VpxClient.Common.Localization;
 
    using VpxClientCommon.Util;
+   using VpxClient.Common.Util;
 
    using EvteTo.CustomControls;
 

@@ -36,7 +36,7 @@ namespace VpxClient.StorageView {
         /// </summary>
         protected override void RefreshManagedObjectRelatedData() {
             int vmCount = Utils.ChildCountOfType<VirtualMachine>(
-                                base.ManagedObject, ContainmentType.Traversal);
+                                base.ManagedObject as ManagedEntity, ContainmentType.Traversal);
             if (vmCount > 0) {
                 mStorageVMList.Loading = true;
             }

@@ -1,0 +1,8 @@
+namespace VpxClient.StorageView {
+   /// <summary>
+   /// Ids of the storage list's context menu items.
+   /// </summary>
+   public enum ContentCommand {
+      EditConfig
+   }
+}
