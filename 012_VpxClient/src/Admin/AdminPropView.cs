@@ -338,5 +338,20 @@ namespace VpxClient.Admin
          // Example: before any context is set the dictionary is empty, so every view returns true.
          return !mViewPrivileges.ContainsKey(viewId) || mViewPrivileges[viewId];
       }
+
+      /// <summary>
+      /// Hides the row of tab buttons, so the active view takes the whole view, or shows the
+      /// buttons again.
+      /// </summary>
+      public void HideTabButtons(bool hide) {
+         foreach (ButtonEx button in Buttons) {
+            button.Visible = !hide;
+         }
+         if (hide) {
+            DockPadding.Top = 0;
+         } else {
+            SetDockPadding();
+         }
+      }
    }
 }

@@ -141,7 +141,7 @@ namespace VpxClient.Admin
             // Folders directly under a datacenter, and root resource pools, get no node of their
             // own. Their children attach to the grandparent instead.
             if ((parentType == Inventory.Types.VirtualMachineFolder
-                || parentType == Inventory.Types.HostFolder
+                || parentType == Inventory.Types.ComputeResourceFolder
                 || parentType == Inventory.Types.DatastoreFolder
                 || parentType == Inventory.Types.NetworkFolder)
                 && parentOfParent is Vmomi.Datacenter)

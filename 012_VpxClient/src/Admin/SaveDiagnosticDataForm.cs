@@ -45,7 +45,7 @@ namespace VpxClient.Admin
 			mCheckboxNavView.ShowDomainSelector = false;
 			// This runs after InitializeComponent, so it overrides the designer's wider
 			// TreeFilter.
-			mCheckboxNavView.TreeFilter		 = VpxClientCommon.TreeFilters.Entity;
+			mCheckboxNavView.TreeFilter		 = VpxClientCommon.TreeFilters.Hosts;
 			mCheckboxNavView.PropagateUp		 = true;
 			mService							 = service;
 			mSelectedHosts					 = new Dictionary<VmomiSupport.Service, Vmomi.HostSystemArray>();
@@ -204,13 +204,13 @@ namespace VpxClient.Admin
 			this.mCheckboxNavView.TabStyleButtons = false;
 			this.mCheckboxNavView.ToolbarProp = "";
 			this.mCheckboxNavView.TopSeparator = false;
-            this.mCheckboxNavView.TreeFilter = ((VpxClientCommon.TreeFilters)(((((((VpxClientCommon.TreeFilters.NotApplicable | VpxClientCommon.TreeFilters.Entity) 
-            | VpxClientCommon.TreeFilters.VmFolder) 
-            | VpxClientCommon.TreeFilters.Cluster) 
-            | VpxClientCommon.TreeFilters.SearchResults) 
-            | VpxClientCommon.TreeFilters.Snapshots))));
-			this.mCheckboxNavView.TreeStyle = ((VpxClientCommon.TreeStyles)(((VpxClientCommon.TreeStyles.BigIcons | VpxClientCommon.TreeStyles.ProceduralDrawing) 
-            | VpxClientCommon.TreeStyles.SmallIcons)));
+            this.mCheckboxNavView.TreeFilter = ((VpxClientCommon.TreeFilters)(((((((VpxClientCommon.TreeFilters.None | VpxClientCommon.TreeFilters.Hosts) 
+            | VpxClientCommon.TreeFilters.VirtualMachineFolders) 
+            | VpxClientCommon.TreeFilters.ComputeResources) 
+            | VpxClientCommon.TreeFilters.None) 
+            | VpxClientCommon.TreeFilters.None))));
+			this.mCheckboxNavView.TreeStyle = ((VpxClientCommon.TreeStyles)(((VpxClientCommon.TreeStyles.Unspecified | VpxClientCommon.TreeStyles.Unspecified) 
+            | VpxClientCommon.TreeStyles.Unspecified)));
 			this.mCheckboxNavView.ViewID = EvteTo.CustomControls.ViewID.NavigationView;
 			this.mCheckboxNavView.ViewType = EvteTo.CustomControls.ViewType.PermanentPopupView;
 			// 

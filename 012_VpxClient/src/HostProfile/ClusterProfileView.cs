@@ -23,7 +23,7 @@ namespace VpxClient.HostProfile
         private const int mHeightBuffer = 6;
         private System.Windows.Forms.Label label1;
 
-        private VimClient.Interop.Vim.ClusterComputeResource mCluster = null;
+        private Vmomi.ClusterComputeResource mCluster = null;
 
         private EvteTo.CustomControls.ListViewEx mClusterComplianceFailureList;
         private EvteTo.CustomControls.ColumnHeaderEx mFailureColumn;
@@ -153,7 +153,7 @@ namespace VpxClient.HostProfile
             mClusterProfileMgr = base.ManagedObject.Service.ServiceInstanceContent.ClusterProfileManager;
             mHostProfileMgr = base.ManagedObject.Service.ServiceInstanceContent.HostProfileManager;
 
-            mCluster = ManagedObject as VimClient.Interop.Vim.ClusterComputeResource;
+            mCluster = ManagedObject as Vmomi.ClusterComputeResource;
             // Starts empty; it is filled by the enter updates delivered to OnUpdate from the
             // filter created next.
             mHostsArr = new Vmomi.ManagedEntityArray();
@@ -171,7 +171,7 @@ namespace VpxClient.HostProfile
             // Remove stays disabled until the service topology is built; OnTopologyConstructed
             // enables it later if it is not ready yet.
             mHPRemoveLink.Enabled = false;
-            if (ServiceTopologyConstructed() == true)
+            if (NSVpxCommon.Helper.IsServiceTopologyConstructed(mCluster.Service) == true)
             {
                 mHPRemoveLink.Enabled = true;
             }
@@ -1062,7 +1062,7 @@ namespace VpxClient.HostProfile
             this.mProfilePanel = new System.Windows.Forms.Panel();
             this.mCPComplianceStatusLabel = new System.Windows.Forms.Label();
             this.mCPComplianceImage = new System.Windows.Forms.PictureBox();
-            this.mClusterComplianceHeader = new VpxClient.HostProfile.HeaderLabel();
+            this.mClusterComplianceHeader = new VpxClient.HeaderLabel();
             this.mHPComplianceStatusLabel = new System.Windows.Forms.Label();
             this.mHPComplianceImage = new System.Windows.Forms.PictureBox();
             this.label9 = new System.Windows.Forms.Label();
@@ -1080,9 +1080,9 @@ namespace VpxClient.HostProfile
             this.mCPLbl = new System.Windows.Forms.Label();
             this.label3 = new System.Windows.Forms.Label();
             this.mCheckComplianceLink = new VpxClient.HostConfig.LinkButton();
-            this.mClusterProfileHeader = new VpxClient.HostProfile.HeaderLabel();
+            this.mClusterProfileHeader = new VpxClient.HeaderLabel();
             this.mEntityPanel = new System.Windows.Forms.Panel();
-            this.mHostComplianceHeader = new VpxClient.HostProfile.HeaderLabel();
+            this.mHostComplianceHeader = new VpxClient.HeaderLabel();
             this.mEntityComplianceControl = new VpxClient.HostProfile.EntityComplianceControl();
             this.mWarningPanel.SuspendLayout();
             this.mBackPanel.SuspendLayout();
@@ -1178,8 +1178,8 @@ namespace VpxClient.HostProfile
             // mClusterComplianceHeader
             // 
             resources.ApplyResources(this.mClusterComplianceHeader, "mClusterComplianceHeader");
-            this.mClusterComplianceHeader.BorderStyle_ = VpxClient.HostProfile.HeaderLabel.Style.Line;
-            this.mClusterComplianceHeader.CaptionTextAlign = VpxClient.HostProfile.HeaderLabel.TextAlign.Left;
+            this.mClusterComplianceHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
+            this.mClusterComplianceHeader.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
             this.mClusterComplianceHeader.Closed = false;
             this.mClusterComplianceHeader.Name = "mClusterComplianceHeader";
             // 
@@ -1257,7 +1257,7 @@ namespace VpxClient.HostProfile
             this.mClusterComplianceFailureList.ColumnsEx.Add(this.mFailureColumn);
             this.mClusterComplianceFailureList.ComboBoxAutoSuggest = false;
             this.mClusterComplianceFailureList.DefaultFilterColumns = null;
-            this.mClusterComplianceFailureList.DefaultImageColumn = EvteTo.CustomControls.ImageIDEx.None;
+            this.mClusterComplianceFailureList.DefaultImageColumn = (int)EvteTo.CustomControls.ImageIDEx.None;
             this.mClusterComplianceFailureList.DefaultImageColumnIndex = -1;
             this.mClusterComplianceFailureList.DefaultInlineEditColumnIndex = -1;
             this.mClusterComplianceFailureList.DefaultShowFiltering = false;
@@ -1415,8 +1415,8 @@ namespace VpxClient.HostProfile
             // mClusterProfileHeader
             // 
             resources.ApplyResources(this.mClusterProfileHeader, "mClusterProfileHeader");
-            this.mClusterProfileHeader.BorderStyle_ = VpxClient.HostProfile.HeaderLabel.Style.Line;
-            this.mClusterProfileHeader.CaptionTextAlign = VpxClient.HostProfile.HeaderLabel.TextAlign.Left;
+            this.mClusterProfileHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
+            this.mClusterProfileHeader.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
             this.mClusterProfileHeader.Closed = false;
             this.mClusterProfileHeader.Name = "mClusterProfileHeader";
             // 
@@ -1430,8 +1430,8 @@ namespace VpxClient.HostProfile
             // mHostComplianceHeader
             // 
             resources.ApplyResources(this.mHostComplianceHeader, "mHostComplianceHeader");
-            this.mHostComplianceHeader.BorderStyle_ = VpxClient.HostProfile.HeaderLabel.Style.Line;
-            this.mHostComplianceHeader.CaptionTextAlign = VpxClient.HostProfile.HeaderLabel.TextAlign.Left;
+            this.mHostComplianceHeader.BorderStyle_ = VpxClient.HeaderLabel.Style.Line;
+            this.mHostComplianceHeader.CaptionTextAlign = VpxClient.HeaderLabel.TextAlign.Left;
             this.mHostComplianceHeader.Closed = false;
             this.mHostComplianceHeader.Name = "mHostComplianceHeader";
             // 

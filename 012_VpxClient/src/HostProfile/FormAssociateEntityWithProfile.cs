@@ -135,20 +135,20 @@ namespace VpxClient.HostProfile {
       }
 
       private void InitNavView() {
-         mNavView.TreeStyle = TreeStyles.HostsAndClusters;
-         mNavView.TreeFilter = TreeFilters.ProfileEntities;
+         mNavView.TreeStyle = TreeStyles.Physical;
+         mNavView.TreeFilter = TreeFilters.Hosts | TreeFilters.ComputeResources;
          mNavView.InitTree(mService.Inventory.Root.ManagedObject as Vmomi.ManagedEntity);
       }
 
       private void mNavView_SelectionChanged(VimNavView sender) {
          QuabeVia.ManagedObject mo = NavViewUtils.ToManagedObject(sender.SelectedNode);
          if (mo != null &&
-            (mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.host ||
-               mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.cluster ||
-               mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.computeResource)) {
+            (mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.HostSystem ||
+               mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.Cluster ||
+               mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.StandAloneComputeResource)) {
             // A standalone compute resource node is stored as its host, so the list holds
             // HostSystem rather than ComputeResource entries.
-            if (mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.computeResource) {
+            if (mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.StandAloneComputeResource) {
                mEntityToBeAssociated = mService.Inventory.HostFor[mo as Vmomi.ComputeResource];
             }
             else {
@@ -169,8 +169,8 @@ namespace VpxClient.HostProfile {
          }
          // Clusters and other node types cannot be reference hosts, so the button is disabled for
          // them.
-         if (mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.host ||
-               mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.computeResource) {
+         if (mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.HostSystem ||
+               mNavView.NodeType(sender.SelectedNode) == VMCUtilities.Inventory.Types.StandAloneComputeResource) {
             mUpdateRefBtn.Enabled = true;
          }
          else {
@@ -208,7 +208,7 @@ namespace VpxClient.HostProfile {
             return true;
          }
 
-         object regSetting = null;
+         string regSetting = null;
          // Any saved response under this key skips the warning; only its presence is tested, not
          // its value.
          VMCUtilities.RegKey.GetProp(VMCUtilities.RegKey.ClientKeys.PREFERENCES_UI_SAVEDRESPONSES, ATTACH_ENTITY_WARNING_REGISTRY_KEY, ref regSetting);
@@ -323,10 +323,10 @@ namespace VpxClient.HostProfile {
          if (mo == null) {
             return;
          }
-         if (mNavView.NodeType(mNavView.SelectedNode) == VMCUtilities.Inventory.Types.host ||
-               mNavView.NodeType(mNavView.SelectedNode) == VMCUtilities.Inventory.Types.computeResource) {
+         if (mNavView.NodeType(mNavView.SelectedNode) == VMCUtilities.Inventory.Types.HostSystem ||
+               mNavView.NodeType(mNavView.SelectedNode) == VMCUtilities.Inventory.Types.StandAloneComputeResource) {
             // Same mapping as in the association view: a compute resource node yields its host.
-            if (mNavView.NodeType(mNavView.SelectedNode) == VMCUtilities.Inventory.Types.computeResource) {
+            if (mNavView.NodeType(mNavView.SelectedNode) == VMCUtilities.Inventory.Types.StandAloneComputeResource) {
                mReferenceHost = mService.Inventory.HostFor[mo as Vmomi.ComputeResource];
             }
             else {

@@ -5,6 +5,7 @@ using System.Reflection;
 using System.Windows.Forms;
 
 using QuabeVia;
+using DataObject = QuabeVia.DataObject;
 using Vmomi.Profile.Host;
 using VmomiBase = Vmomi;
 using EvteTo.CustomControls;
@@ -55,7 +56,7 @@ namespace VpxClient.HostProfile
 
             if ((mOriginalConfig != null) && (mConfig != null))
             {
-               IValueEssential valueEssential = mConfig;
+               DataObject valueEssential = mConfig;
                configChanged = !valueEssential.IsEquivalent(mOriginalConfig);
             }
 

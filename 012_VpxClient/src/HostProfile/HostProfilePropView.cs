@@ -119,7 +119,7 @@ namespace VpxClient.HostProfile
       {
          // Tab captions double as keys: RemoveTab and PutTabBack find the Getting Started tab by
          // the same "HpProp.GS" string.
-         AddTabButton(VpxClient.Common.Localization.Resource.GetString("HpProp.GS"), (ViewID)70, typeof(VpxClient.GettingStarted.HostProfileHtmlView));
+         AddTabButton(VpxClient.Common.Localization.Resource.GetString("HpProp.GS"), (ViewID)70, typeof(VpxClient.GettingStarted.HostProfileGlobalHtmlView));
           AddTabButton(VpxClient.Common.Localization.Resource.GetString("HpProp.Summary"), (ViewID)11, typeof(ProfileSummaryView));
           AddTabButton(VpxClient.Common.Localization.Resource.GetString("HpProp.Entities"), (ViewID)69, typeof(ProfileEntityView));
       }

@@ -6,7 +6,7 @@ namespace VpxClient.RAS
    using System.Xml;
    using VmomiSupport = VmomiSupport;
    using Vmomi = Vmomi;
-   using VirtualInfrastructure = VpxClient.Common.VirtualInfrastructure;
+   using VirtualInfrastructure = global::QuabeVia;
    using EvteTo.Vim.Client.Common.Localization;
    using VpxClientCommon.RAS;
    using VpxClientCommon.Util;

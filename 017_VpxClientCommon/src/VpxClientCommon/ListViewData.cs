@@ -1511,14 +1511,6 @@ namespace VpxClientCommon
          AddClipboardContextMenu(menu, null, true, true);
       }
 
-      /// <summary>
-      /// Before the inventory's menu of the selected rows shows: the list's Copy command is added.
-      /// </summary>
-      public void OnBeforeShowingContextMenu(ContextMenuStrip menu)
-      {
-         AddClipboardContextMenu(menu, null, true, false);
-      }
-
       private void OnItemDragged(object sender, ItemDragEventArgs e)
       {
          if (EnableDrag)

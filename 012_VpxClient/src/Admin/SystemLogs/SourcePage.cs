@@ -36,9 +36,9 @@ namespace VpxClient.Admin.SystemLogs
          
          // Setting treefilters to filter out unnecessary entities
          mCheckboxNavView.TreeFilter = 
-            TreeFilters.ShowHosts |
-            TreeFilters.ShowHostsAndClusters |
-            TreeFilters.ShowClusters;
+            TreeFilters.Hosts |
+            TreeFilters.ComputeResourceFolders |
+            TreeFilters.ComputeResources;
 
          // Disallowing check box propagation as
          // it may is not consistent in the multiple vCenter case.
@@ -278,12 +278,12 @@ namespace VpxClient.Admin.SystemLogs
          this.mCheckboxNavView.ToolbarProp = "";
          this.mCheckboxNavView.TopSeparator = false;
          this.mCheckboxNavView.TreeFilter = ((VpxClientCommon.TreeFilters)((((
-               (VpxClientCommon.TreeFilters.ShowVMs
-               | VpxClientCommon.TreeFilters.ShowHosts)
-               | VpxClientCommon.TreeFilters.ShowDatacenters)
-               | VpxClientCommon.TreeFilters.ShowVApps)
-               | VpxClientCommon.TreeFilters.ShowDvs)));
-         this.mCheckboxNavView.TreeStyle = VpxClientCommon.TreeStyles.AdminView;
+               (VpxClientCommon.TreeFilters.VirtualMachines
+               | VpxClientCommon.TreeFilters.Hosts)
+               | VpxClientCommon.TreeFilters.Datacenters)
+               | VpxClientCommon.TreeFilters.VirtualApps)
+               | VpxClientCommon.TreeFilters.DistributedVirtualSwitches)));
+         this.mCheckboxNavView.TreeStyle = VpxClientCommon.TreeStyles.Physical;
          this.mCheckboxNavView.ViewID = EvteTo.CustomControls.ViewID.Menu;
          this.mCheckboxNavView.ViewType = EvteTo.CustomControls.ViewType.Default;
          this.mCheckboxNavView.VimContext = null;

@@ -2493,6 +2493,14 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
+      /// Before the inventory's menu of the selected rows shows: the list's Copy command is added.
+      /// </summary>
+      public void OnBeforeShowingContextMenu(ContextMenuStrip menu)
+      {
+         AddClipboardContextMenu(menu, null, true, false);
+      }
+
+      /// <summary>
       /// Handles keyData for the list while a dialog routes its keys: Enter and Escape while a
       /// cell is being edited. True when the key was used.
       /// </summary>
