@@ -128,8 +128,8 @@ namespace VpxClient.DVS
       private void AddTabs()
       {
          AddTabButton(VpxClient.Common.Localization.Resource.GetString ("DvsPropView.AddTab.DVSHtmlView"), EvteTo.CustomControls.ViewID.DVSHtmlViewID, typeof(VpxClient.GettingStarted.DVSHtmlView));
-         AddTabButton(VpxClient.Common.Localization.Resource.GetString ("DvsPropView.AddTab.Summary"),  EvteTo.CustomControls.ViewID.SummaryViewID, typeof(VpxClient.Summary));
-         AddTabButton(VpxClient.Common.Localization.Resource.GetString ("DvsPropView.AddTab.Networks"),  EvteTo.CustomControls.ViewID.NetworksViewID, typeof(VpxClient.NetworksView));
+         AddTabButton(VpxClient.Common.Localization.Resource.GetString ("DvsPropView.AddTab.Summary"),  EvteTo.CustomControls.ViewID.SummaryViewID, typeof(VpxClient.DVS.Summary));
+         AddTabButton(VpxClient.Common.Localization.Resource.GetString ("DvsPropView.AddTab.Networks"),  EvteTo.CustomControls.ViewID.NetworksViewID, typeof(VpxClient.DVS.NetworksView));
          AddTabButton(VpxClient.Common.Localization.Resource.GetString ("DvsPropView.AddTab.Ports"),  EvteTo.CustomControls.ViewID.PortsTabID, typeof(VpxClient.DVS.PortsView));
          // This tab is always added here; AddRemoveTabs later hides it or puts it back by its
          // localized text, so both places must use the same resource key.

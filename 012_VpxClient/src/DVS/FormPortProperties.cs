@@ -11,7 +11,7 @@ using VpxClient.Common.Util;
 
 using VpxClientCommon;
 using VpxClientCommon.Util;
-using VpxClientCommon;
+using static VpxClientCommon.TaskMonitor;
 
 namespace VpxClient.DVS {
    public partial class FormPortProperties : Form {

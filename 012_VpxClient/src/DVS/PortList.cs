@@ -13,6 +13,7 @@ using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using VpxClient.NetworkPassthrough;
+using VpxClient.DVS.Diagram.Popups;
 
 using PC = Vmomi.Core.PropertyCollector;
 using VI = QuabeVia;
@@ -312,7 +313,7 @@ namespace VpxClient.DVS
 					ToolStripMenuItemEx mi = new ToolStripMenuItemEx(Resource.GetString("DVPort.Properties"),
 					                                                 null,
 					                                                 new System.EventHandler(this.MenuOnClick),
-					                                                 (int)ListViewMenuID.EditCommand);
+					                                                 (int)PortMenuId.PMI_EDITPROPERTIES);
 					cms.Items.Add(mi);
 					mi.Tag = item;
 					Vmomi.Dvs.DistributedVirtualPort port = this.GetItemTag(item) as Vmomi.Dvs.DistributedVirtualPort;
@@ -329,7 +330,7 @@ namespace VpxClient.DVS
 					ToolStripMenuItemEx mi = new ToolStripMenuItemEx(Resource.GetString("DVPort.RefreshPortState"),
 					                                                 null,
 					                                                 new System.EventHandler(this.MenuOnClick),
-					                                                 (int)ListViewMenuID.RefreshPortState);
+					                                                 (int)PortMenuId.PMI_REFRESHPORTSTATE);
 					cms.Items.Add(mi);
 				}
 			}
@@ -2166,12 +2167,12 @@ namespace VpxClient.DVS
 			ToolStripMenuItemEx menu = (ToolStripMenuItemEx)sender;
 			switch (menu.Id)
 			{
-				case ((int)ListViewMenuID.EditCommand):
+				case ((int)PortMenuId.PMI_EDITPROPERTIES):
 					{
 						this.EditPortProperties(dvPort);
 						break;
 					}
-				case ((int)ListViewMenuID.RefreshPortState):
+				case ((int)PortMenuId.PMI_REFRESHPORTSTATE):
 					{
 						RefreshSelectedPorts();
 						break;

@@ -33,8 +33,19 @@ namespace QuabeVia {
          internal set { mService = value; }
       }
 
-      internal string FaultMessage {
+      internal string FaultText {
          set { mFaultMessage = value; }
+      }
+
+      private global::Vmomi.LocalizableMessageArray mFaultMessages;
+      /// <summary>
+      /// The localizable messages the server gives with the fault (its faultMessage field).
+      /// </summary>
+      [FilteredAsAttribute("faultMessage")]
+      [OptionalAttribute()]
+      public global::Vmomi.LocalizableMessageArray FaultMessage {
+         get { return mFaultMessages; }
+         set { mFaultMessages = value; }
       }
    }
 }

@@ -41,6 +41,11 @@ namespace VpxClientCommon
       protected bool m_hierarchyChanged;
 
       /// <summary>
+      /// Set when the list was emptied and its data must be fetched again.
+      /// </summary>
+      protected bool m_dataRefreshNeeded;
+
+      /// <summary>
       /// Which of the client's lists this is ("schedule" for the scheduled tasks).
       /// </summary>
       protected string m_view = string.Empty;
@@ -795,6 +800,16 @@ namespace VpxClientCommon
       {
       }
 
+      /// <summary>
+      /// The row of tag, or null; isPartialUpdate tells that the list gets partial updates, so a
+      /// change set may not hold all of the row's values.
+      /// </summary>
+      protected ListViewItem GetItem(object tag, out bool isPartialUpdate)
+      {
+         isPartialUpdate = mRequestsPartialUpdates;
+         return tag != null ? m_dictionary[tag] as ListViewItem : null;
+      }
+
       protected virtual void UpdateItem(object tag, PropertyCollector.ChangeArray changeSet)
       {
          ListViewItem item = m_dictionary[tag] as ListViewItem;
@@ -991,19 +1006,6 @@ namespace VpxClientCommon
       public int InViewItemsEndIndex
       {
          get { return mInViewItemsEndIndex; }
-      }
-
-      /// <summary>
-      /// The number of rows the list has room for.
-      /// </summary>
-      public int CountVisibleRows
-      {
-         get
-         {
-            int itemHeight = Items.Count > 0 ? Math.Max(1, Items[0].Bounds.Height) : Math.Max(1, ItemHeight);
-            int header = HeaderControlHeight > 0 ? HeaderControlHeight : 0;
-            return Math.Max(0, (ClientSize.Height - header) / itemHeight);
-         }
       }
 
       /// <summary>
@@ -1498,17 +1500,6 @@ namespace VpxClientCommon
          {
             parent.DoContentChanged(this, "selectionChanged");
          }
-      }
-
-      /// <summary>
-      /// The entries every list's menu ends with: Refresh, and Copy when the list copies.
-      /// </summary>
-      public void AddDefaultContextMenu(ContextMenuStrip menu)
-      {
-         ToolStripMenuItem refresh = new ToolStripMenuItem(sStrings.GetString("vpxClient.Refresh"));
-         refresh.Click += delegate { DoRefresh(); };
-         menu.Items.Add(refresh);
-         AddClipboardContextMenu(menu, null, true, true);
       }
 
       /// <summary>

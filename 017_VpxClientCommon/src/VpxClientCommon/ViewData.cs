@@ -147,7 +147,7 @@ namespace VpxClientCommon
          return Util.Helper.AreEquivalent(a, b);
       }
 
-      public virtual ManagedObject LookupPropertyProvider(VimContext context)
+      public static ManagedObject LookupPropertyProvider(VimContext context)
       {
          if (context == null || context.Data == null)
          {

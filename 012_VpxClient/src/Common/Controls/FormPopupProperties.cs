@@ -13,6 +13,12 @@ namespace VpxClient.Common.Controls {
    public class FormPopupProperties : FormPopup {
       protected TableLayoutPanel mContentPanel;
 
+      /// <summary>
+      /// The row the popup's rows are measured by: the names take its NameWidth, a wrapped value
+      /// the rest of its Width.
+      /// </summary>
+      protected VpxClient.HostConfig.ConfigSummaryRow mTemplateSummaryRow = new VpxClient.HostConfig.ConfigSummaryRow();
+
       private readonly List<Control[]> mRows = new List<Control[]>();
       private readonly Dictionary<string, Control[]> mKeyedRows = new Dictionary<string, Control[]>();
       private int mNextKey;
@@ -66,6 +72,15 @@ namespace VpxClient.Common.Controls {
       /// </summary>
       protected void AddProperty(string name, string value, bool warn) {
          AddRow(Line(name, null), Line(value, warn ? SystemIcons.Warning : null));
+      }
+
+      /// <summary>
+      /// A name and a value that wraps within the row's width.
+      /// </summary>
+      protected void AddWrappedValue(string name, string value) {
+         Label valueLabel = Line(value, null);
+         valueLabel.MaximumSize = new Size(Math.Max(1, mTemplateSummaryRow.Width - mTemplateSummaryRow.NameWidth), 0);
+         AddRow(Line(name, null), valueLabel);
       }
 
       protected void AddMessage(string text) {
@@ -164,6 +179,8 @@ namespace VpxClient.Common.Controls {
             }
             if (cells.Length == 1) {
                mContentPanel.SetColumnSpan(cells[0], 2);
+            } else {
+               cells[0].MinimumSize = new Size(mTemplateSummaryRow.NameWidth, 0);
             }
          }
          mContentPanel.ResumeLayout(true);

@@ -197,7 +197,7 @@ namespace VpxClient.DVS.ResourceManagement
          if (!pgInfo.HasEditPortgroupPrivilege)
          {
             // Disable and show privilege message.
-            Util.SetNoPrivilegeStatus(newItem);
+            DVS.Util.SetNoPrivilegeStatus(newItem);
          }
 
          mListViewPortgroups.Items.Add(newItem);

@@ -396,7 +396,7 @@ namespace QuabeVia.Soap {
             if (type != null && typeof(MethodFault).IsAssignableFrom(type)) {
                MethodFault f = (MethodFault)mReflector.Construct(type);
                ReadFields(f, content);
-               f.FaultMessage = message;
+               f.FaultText = message;
                f.Service = mService;
                return f;
             }

@@ -2471,6 +2471,33 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
+      /// The number of rows the list has room for.
+      /// </summary>
+      public int CountVisibleRows
+      {
+         get
+         {
+            int itemHeight = Items.Count > 0 ? Math.Max(1, Items[0].Bounds.Height) : Math.Max(1, ItemHeight);
+            int header = HeaderControlHeight > 0 ? HeaderControlHeight : 0;
+            return Math.Max(0, (ClientSize.Height - header) / itemHeight);
+         }
+      }
+
+      private static readonly QuabeVia.Utils.StringResourceRepository sDefaultMenuStrings =
+         new QuabeVia.Utils.StringResourceRepository("VpxClient.vpxClientStrings", typeof(ListViewEx).Assembly);
+
+      /// <summary>
+      /// The entries every list's menu ends with: Refresh, and Copy when the list copies.
+      /// </summary>
+      public void AddDefaultContextMenu(ContextMenuStrip menu)
+      {
+         ToolStripMenuItem refresh = new ToolStripMenuItem(sDefaultMenuStrings.GetString("vpxClient.Refresh"));
+         refresh.Click += delegate { DoRefresh(); };
+         menu.Items.Add(refresh);
+         AddClipboardContextMenu(menu, null, true, true);
+      }
+
+      /// <summary>
       /// Adds a Copy command (Ctrl+C) to menu that copies the selected rows, or all rows with
       /// copyAll, to the clipboard; after a separator when addSeparator and the menu has items.
       /// onCopy, when given, is called instead.
@@ -3118,6 +3145,19 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
+      /// Toggles the filter box: hides a shown one (its rows unfiltered again), shows a hidden one.
+      /// </summary>
+      public void OnHideFilterControl()
+      {
+         if (mFilterControl == null)
+         {
+            return;
+         }
+         mFilterControl.Visible = !mFilterControl.Visible;
+         ApplyFilter();
+      }
+
+      /// <summary>
       /// True while the filter hides rows.
       /// </summary>
       public bool Filtered
@@ -3205,6 +3245,14 @@ namespace EvteTo.CustomControls
             }
             return mFilterControl != null && mFilterControl.Visible ? mFilterControl.FilterText : string.Empty;
          }
+      }
+
+      /// <summary>
+      /// True when the filter text hides item.
+      /// </summary>
+      public bool IsFilteredOut(ListViewItem item)
+      {
+         return !PassesFilter(item);
       }
 
       private bool PassesFilter(ListViewItem item)

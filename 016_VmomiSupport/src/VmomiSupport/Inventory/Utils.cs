@@ -37,6 +37,14 @@ namespace VmomiSupport.Inventory {
          return folder == null ? null : folder.ManagedObject as Folder;
       }
 
+      /// <summary>
+      /// The value the inventory holds of the node's entity at the property path; null when it
+      /// holds none.
+      /// </summary>
+      public static object GetPropertyValue(InventoryTreeNode node, string propertyPath) {
+         return node == null || propertyPath == null ? null : node.Value<object>(propertyPath);
+      }
+
       public static int ChildCountOfType<T>(ManagedEntity entity) where T : ManagedEntity {
          return ChildCountOfType<T>(entity, ContainmentType.Direct);
       }

@@ -115,7 +115,7 @@ namespace VpxClient.DVS.DVSWizard.Data
                foreach (Vmomi.Host.VirtualSwitch vSwitch in NetworkInfo.Vswitch) {
                   foreach (Vmomi.Host.PortGroup pg in vSwitch.Portgroup) {
                      Vmomi.Host.VirtualNic vNic = null;
-                     VpxClient.HostConfig.EthernetVSwitches.Util.PortGroupType pgType = VpxClient.HostConfig.EthernetVSwitches.Util.GetPortGroupVnic(pg, NetworkInfo, ref vNic);
+                     VpxClient.HostConfig.EthernetVSwitches.Util.PortGroupType pgType = VpxClient.HostConfig.EthernetVSwitches.Util.GetPortGroupVnic(pg, NetworkInfo, ref vNic, null);
                      if ((pgType == VpxClient.HostConfig.EthernetVSwitches.Util.PortGroupType.ServiceConsole || pgType == VpxClient.HostConfig.EthernetVSwitches.Util.PortGroupType.vMotion) &&
                          vNic != null && !string.IsNullOrEmpty(vNic.Device)) {
                         VnicInfo vnicInfo;

@@ -148,7 +148,7 @@ namespace VpxClient.DVS.Diagram.Popups
 		 // LR and NR
          if ( ResourceManagement.Util.IsNetworkResourceManagemementSupported( dvsCap ) )
          {
-			AddProperty( DVS.Localization.Resource.GetString( "DVS.ResourceManagement.Title" ), ( mDVSProperties.Config.NetworkResourceManagementEnabled ) ? DVS.Localization.Resource.GetString( "DVS.ResourceManagement.Status.Enabled" ) : DVS.Localization.Resource.GetString( "DVS.ResourceManagement.Status.Disabled" ) );
+			AddProperty( DVS.Localization.Resource.GetString( "DVS.ResourceManagement.Title" ), ( mDVSProperties.Config.NetworkResourceManagementEnabled == true ) ? DVS.Localization.Resource.GetString( "DVS.ResourceManagement.Status.Enabled" ) : DVS.Localization.Resource.GetString( "DVS.ResourceManagement.Status.Disabled" ) );
          }
 
          // MTU

@@ -69,7 +69,7 @@ namespace VpxClient.DVS.Diagram.Popups
          HeaderText = ( false == IsNewPort ) ? mDevice : Resource.GetString( "DVS.DVSDiagram.NewAdapter" );
 
 			// Show IPv4 info if there are any IPv4 settings
-			if ( Util.AnyIPv4SettingsSet( mIpConfig ) )
+			if ( HostConfig.EthernetVSwitches.Util.AnyIPv4SettingsSet( mIpConfig ) )
 			{
 				AddHeading( Resource.GetString( "DVS.Diagram.Popups.FormPopupNewOrLegacyDVPort.IPSettings" ) );
 
@@ -103,7 +103,7 @@ namespace VpxClient.DVS.Diagram.Popups
 			}
 
          // Show IPv6 info if there are any V6 settings
-			if ( Util.AnyIPv6SettingsSet(mIpConfig) )
+			if ( HostConfig.EthernetVSwitches.Util.AnyIPv6SettingsSet(mIpConfig) )
 			{
 				AddHeading(Resource.GetString( "DVS.Diagram.Popups.FormPopupNewOrLegacyDVPort.IPv6Settings" ));
 
@@ -129,10 +129,10 @@ namespace VpxClient.DVS.Diagram.Popups
 				// Displays IP v6 addresses
 				if ( null != mIpConfig.IpV6Config.IpV6Address && mIpConfig.IpV6Config.IpV6Address.Count > 0 )
 				{
-					var ipv6Addresses = Util.ReorderIPv6Addresses( mIpConfig.IpV6Config.IpV6Address );
+					var ipv6Addresses = HostConfig.EthernetVSwitches.Util.ReorderIPv6Addresses( mIpConfig.IpV6Config.IpV6Address );
 					foreach ( IpConfig.IpV6Address v6Address in ipv6Addresses )
 					{
-						AddProperty( ipV6Address, Util.IPv6AddressToString( v6Address, true ) );
+						AddProperty( ipV6Address, HostConfig.EthernetVSwitches.Util.IPv6AddressToString( v6Address, true ) );
 					}
 				}
 			}
