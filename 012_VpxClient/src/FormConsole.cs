@@ -370,7 +370,7 @@ public class FormConsole : System.Windows.Forms.Form, VimCommon.ManagedVimCompon
       resources.ApplyResources(this.mVMRCView, "mVMRCView");
       this.mVMRCView.DockPaddingExtend = 6;
       this.mVMRCView.FilterableDataList = ((VpxClientCommon.ListViewData)(null));
-      this.mVMRCView.FilterControl = ((VpxClientCommon.FilterControl)(null));
+      this.mVMRCView.FilterControl = ((EvteTo.CustomControls.FilterControl)(null));
       this.mVMRCView.GapBetweenButtons = 4;
       this.mVMRCView.HasBorder = false;
       this.mVMRCView.InsertControl = false;
@@ -404,11 +404,10 @@ public class FormConsole : System.Windows.Forms.Form, VimCommon.ManagedVimCompon
       resources.ApplyResources(this.mVMToolbar, "mVMToolbar");
       this.mVMToolbar.DockPaddingExtend = 6;
       this.mVMToolbar.FilterableDataList = ((VpxClientCommon.ListViewData)(null));
-      this.mVMToolbar.FilterControl = ((VpxClientCommon.FilterControl)(null));
+      this.mVMToolbar.FilterControl = ((EvteTo.CustomControls.FilterControl)(null));
       this.mVMToolbar.GapBetweenButtons = 6;
       this.mVMToolbar.HasBorder = false;
       this.mVMToolbar.InsertControl = false;
-      this.mVMToolbar.InventoryView = null;
       this.mVMToolbar.IsHostedInConsole = false;
       this.mVMToolbar.LeftSeparator = false;
       this.mVMToolbar.Name = "mVMToolbar";
@@ -418,7 +417,6 @@ public class FormConsole : System.Windows.Forms.Form, VimCommon.ManagedVimCompon
       this.mVMToolbar.SlidingBtnText = "";
       this.mVMToolbar.StyleEx = 0;
       this.mVMToolbar.TabStyleButtons = false;
-      this.mVMToolbar.ToolbarContainer = null;
       this.mVMToolbar.ToolbarProp = "";
       this.mVMToolbar.TopSeparator = false;
       this.mVMToolbar.ViewID = EvteTo.CustomControls.ViewID.ipmoViewNone;

@@ -22,9 +22,9 @@ namespace VpxClient.Common {
                     // User selected entities using UI
                     object[] items = null;
                     Control actView = Globals.TheApp.MainView.GetActiveView();
-                    if (actView is VimView)
+                    if (actView is VpxClientCommon.ViewData)
                     {
-                        items = (actView as VimView).GetCurrSelectionObject(true).ToArray();
+                        items = (actView as VpxClientCommon.ViewData).GetCurrSelectionObject(true).ToArray();
                     }
                     else if (actView is AdvancedSearchView)
                     {

@@ -158,7 +158,7 @@ namespace VpxClient.Common {
          IList<USBDevice> result = new List<USBDevice>();
          try {
             // The console returns keys as an object array; any other shape yields an empty list.
-            object[] keys = VMRC.getPhysicalClientDevices((uint)VMRC_DeviceType.VMRC_DEVICE_TYPE_USB) as object[];
+            object[] keys = VMRC.getPhysicalClientDevices((uint)VMRC_DeviceType.VMRC_DEVICE_USB) as object[];
             if (keys != null) {
                foreach (object o in keys) {
                   string key = o as String;
@@ -179,11 +179,11 @@ namespace VpxClient.Common {
 
 
       public ICollection GetFloppyDevicesPaths() {
-         return GetDevicesPaths(VMRC_DeviceType.VMRC_DEVICE_TYPE_FLOPPY);
+         return GetDevicesPaths(VMRC_DeviceType.VMRC_DEVICE_FLOPPY);
       }
 
       public ICollection GetCDDVDDevicesPaths() {
-         return GetDevicesPaths(VMRC_DeviceType.VMRC_DEVICE_TYPE_CDDVD);
+         return GetDevicesPaths(VMRC_DeviceType.VMRC_DEVICE_CDROM);
       }
 
       #endregion
@@ -308,7 +308,7 @@ namespace VpxClient.Common {
             try {
                // The physical key is passed where the console expects a client path for USB, since
                // ConnectUSB uses the key as both.
-               this.VMRC.connectDevice(connReq.Key, connReq.ClientPath, connReq.FileBacking == FileBacking.Image ? VMRC_DeviceBacking.VMRC_DEVICE_BACKING_IMAGE : VMRC_DeviceBacking.VMRC_DEVICE_BACKING_CLIENT_DRIVE);
+               this.VMRC.connectDevice(connReq.Key, connReq.ClientPath, connReq.FileBacking == FileBacking.Image ? VMRC_DeviceBacking.VMRC_DB_FILE : VMRC_DeviceBacking.VMRC_DB_PHYSICAL);
             } catch (Exception ex) {
                Log.Trace(ex);
                return false;

@@ -201,7 +201,7 @@ namespace VpxClient.Common
 
             // A connection type matching none of these branches does nothing and leaves the device
             // in CONNECTING.
-            if ( deviceConnectionInfo.ConnectionTypeOfDevice == DeviceConnectionType.CLIENT_DEVICE || 
+            if ( deviceConnectionInfo.ConnectionTypeOfDevice == DeviceConnectionType.CLIENT_DRIVE || 
                  deviceConnectionInfo.ConnectionTypeOfDevice == DeviceConnectionType.CLIENT_IMAGE)
             {
                ConnectToClientDevice(deviceConnectionInfo);

@@ -65,8 +65,8 @@ namespace VpxClient.Common
         }
 
         private string mKey = string.Empty;
-        private VMRC_DeviceType mType = VMRC_DeviceType.VMRC_DT_INVALID;
-        private VMRC_DeviceState mState = VMRC_DeviceState.VMRC_DS_INVALID;
+        private VMRC_DeviceType mType = 0;
+        private VMRC_DeviceState mState = 0;
         private bool mConnectedByMe = false;
         private string mName = string.Empty;
         private string mPath = string.Empty;

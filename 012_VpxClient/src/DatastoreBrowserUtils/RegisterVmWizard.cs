@@ -354,7 +354,7 @@ namespace VpxClient.DatastoreBrowserUtils
             }
         }
 
-        protected override void FulfillLoopRequest()
+        protected void FulfillLoopRequest()
         {
             // No need to fulfill anything here
         }

@@ -143,7 +143,7 @@ namespace VpxClient.GOSInstall
 
          // Passing directory that's not root causes failure on install. With 
          // the target creation, passing  "F:\" should be reduced to "F:".
-         if (ClientDeviceManager.FileBacking.File == mEasyInstall.Config.InstallMedia.Type)
+         if (ClientDeviceManager.FileBacking.ClientDrive == backingType)
          {
             // Only one trailing separator is removed. For example, "F:\" (length 3) becomes
             // Substring(0, 2), which is "F:".

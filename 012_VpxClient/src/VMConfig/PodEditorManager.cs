@@ -265,7 +265,7 @@ namespace VpxClient.VMConfig
                   continue;
                }
                // Copied so that appending later entries does not change the caller's array.
-               disks = new IntArray(kvp.Value.ToArray());               
+               disks = new IntArray((int[])kvp.Value.ToArray());               
                podToDiskMap[pod] = disks;
             }
          }

@@ -1520,6 +1520,14 @@ namespace VpxClient.Common.Util
             return new Font("Tahoma", 8.25f, fs);
         }
 
+        /// <summary>
+        /// A label of regular style in the default font.
+        /// </summary>
+        public static LabelEx AddLabel(Control c, int x, int y, string text)
+        {
+            return AddLabel(c, x, y, text, FontStyle.Regular, true);
+        }
+
         public static LabelEx AddLabel(Control c, int x, int y, string text, FontStyle fs, bool useDefaultFont)
         {
             LabelEx label = new LabelEx();
