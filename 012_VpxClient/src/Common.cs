@@ -163,6 +163,13 @@ namespace VpxClient
       UplinkPortGroup,
       VirtualCenter,
       StoragePod,
+      /// <summary>
+      /// Task states, in the order of the task status images (as the recent tasks list reads them).
+      /// </summary>
+      TaskRecent = 0,
+      TaskCompleted = 1,
+      TaskRunning = 2,
+      TaskError = 3,
    }
 
    /// <summary>

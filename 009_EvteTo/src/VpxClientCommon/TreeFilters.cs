@@ -27,6 +27,7 @@ namespace VpxClientCommon {
       DatastoreFolders            = 0x00004000,
       NetworkFolders              = 0x00008000,
       StoragePods                 = 0x00010000,
+      Searches                    = 0x00020000,
       Default                     = All,
       Hosts                       = HostSystems,
    }

@@ -980,7 +980,7 @@ namespace VpxClient.AuditTrail {
          this.mLabelColumn = new System.Windows.Forms.ColumnHeader();
          this.splitterEx1 = new EvteTo.CustomControls.SplitterEx();
          this.mSearchControl = new EvteTo.SearchControls.SearchFormControl();
-         this.mDetailsTaskView = new VpxClient.AuditTrail.DetailsTaskView();
+         this.mDetailsTaskView = new VpxClient.DetailsTaskView();
          this.mSearchListToolbar = new VpxClientCommon.Toolbars.ToolbarBase();
          this.SuspendLayout();
          // 
@@ -1514,7 +1514,7 @@ namespace VpxClient.AuditTrail {
          this.mSearchControl.MaximumSize = new System.Drawing.Size(634, 800);
          this.mSearchControl.MinimumSize = new System.Drawing.Size(200, 50);
          this.mSearchControl.Name = "mSearchControl";
-         this.mSearchControl.SearchMode = EvteTo.SearchControls.Common.SearchMode.AdvancedSearchDisallowed;
+         this.mSearchControl.SearchMode = EvteTo.SearchControls.Common.SearchMode.Stopped;
          this.mSearchControl.ShowSearchStatus = false;
          this.mSearchControl.SearchStarted += new System.EventHandler<EvteTo.SearchControls.Common.AdvancedSearchEventArgs>(this.mSearchControl_SearchStarted);
          // 

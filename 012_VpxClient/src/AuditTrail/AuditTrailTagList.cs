@@ -510,7 +510,7 @@ namespace VpxClient.AuditTrail
             // Set the status bar.
             if (Globals.TheApp != null)
             {
-                Globals.TheApp.SetStatusBarImage(mActiveTag.SubItems[1].Text, Resource.GetImage("icons/tag"), (int) VpxClient.Common.Globals.TheApp.StatusBar.Panels.Message);
+                Globals.TheApp.SetStatusBarImage(mActiveTag.SubItems[1].Text, Resource.GetImage("icons/tag"), (int) StatusBarIndex.SBI_AUDIT_TAG);
             }
 
             // Notify of label status changed event.
@@ -536,7 +536,7 @@ namespace VpxClient.AuditTrail
             // Clear the status bar.
             if (Globals.TheApp != null)
             {
-                Globals.TheApp.SetStatusBarText(String.Empty, (int) VpxClient.Common.Globals.TheApp.StatusBar.Panels.Message);
+                Globals.TheApp.SetStatusBarText(String.Empty, (int) StatusBarIndex.SBI_AUDIT_TAG);
             }
 
             // Notify of label status changed event.

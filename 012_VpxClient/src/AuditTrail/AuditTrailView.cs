@@ -193,7 +193,7 @@ namespace VpxClient.AuditTrail
             this.Controls.Add(this.mAuditTrailTagView);
             this.Name = "AuditTrailView";
             resources.ApplyResources(this, "$this");
-            this.ViewID = VpxClient.Common.ViewID.AuditTrailListPanel;
+            this.ViewID = EvteTo.CustomControls.ViewID.AuditTrailListPanel;
             this.Views.Add(this.mAuditTrailSearchView);
             this.Views.Add(this.mAuditTrailTagView);
             this.ViewType = EvteTo.CustomControls.ViewType.BasicView;

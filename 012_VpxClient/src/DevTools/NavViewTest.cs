@@ -149,7 +149,7 @@ namespace VpxClient.DevTools
          this.navView.ToolbarProp = "";
          this.navView.TopSeparator = false;
          this.navView.TreeFilter = VpxClientCommon.TreeFilters.Hosts | VpxClientCommon.TreeFilters.Templates | VpxClientCommon.TreeFilters.Searches;
-         this.navView.TreeStyle = VpxClientCommon.TreeStyles.HostsAndVMs;
+         this.navView.TreeStyle = VpxClientCommon.TreeStyles.Physical;
          this.navView.ViewID = EvteTo.CustomControls.ViewID.None;
          this.navView.ViewType = EvteTo.CustomControls.ViewType.VM;
          this.navView.VimContext = null;

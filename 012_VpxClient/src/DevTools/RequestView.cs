@@ -3,6 +3,7 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
+using QuabeVia.Events;
 using VpxClient.Common.Localization;
 
 namespace VpxClient.DevTools

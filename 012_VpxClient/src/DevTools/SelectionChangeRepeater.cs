@@ -360,7 +360,7 @@ namespace VpxClient.DevTools {
          mViewTravs.Clear ();
 
          // keep getting the lowest-level views with tabs
-         IView contView = mTabsOwnerContainer.ContainedView;
+         VimView contView = mTabsOwnerContainer.ContainedView;
          ViewEx viewEx = contView as ViewEx;
          PrepareForTabVisitations (viewEx);
       }
@@ -369,7 +369,7 @@ namespace VpxClient.DevTools {
          // Only containers with two or more tabs are pushed. Each pass descends into the active
          // subview.
          while (parentView != null && parentView.Buttons != null && parentView.Buttons.Count > 1) {
-            ViewEx subView = parentView.GetActiveView ();
+            ViewEx subView = parentView.GetActiveVimView () as ViewEx;
             if (subView == null) {
                break;
             }

@@ -16,6 +16,7 @@ using VpxClient.Common.Util;
 
 using QuabeVia;
 using QuabeVia.Utils;
+using QuabeVia.Exceptions;
 using QuabeVia.Soap;
 
 using VmomiSupport;

@@ -25,7 +25,7 @@ namespace VpxClient.GettingStarted
       /// Starting style until OnFirstVimContext reads the real one from the navigation view, if
       /// there is one.
       /// </summary>
-      private TreeStyles mTreeStyle = TreeStyles.HostAndCluster;
+      private TreeStyles mTreeStyle = TreeStyles.Physical;
       // Hides IView.mLockHtmlFromUpdates. Make SetHtmlCommands not try to load
       // new HTML files (and launch the Add Host wizard again!).
       bool mLockHtmlFromUpdates = false;
@@ -96,7 +96,7 @@ namespace VpxClient.GettingStarted
          Datacenter dc = ManagedObject as Datacenter;
          // Only need to process permissions for the dvSwitch links
          // when in the networking treestyle
-         if (dc != null && mTreeStyle == TreeStyles.NetworksAndDVSwitches)
+         if (dc != null && mTreeStyle == TreeStyles.Networks)
          {
             mNetworkFolder = VmomiSupport.Inventory.Utils.ChildFolderOfType<Network>(dc);
             if (mNetworkFolder != null)
@@ -161,7 +161,7 @@ namespace VpxClient.GettingStarted
 
             // Switching the style raises TreeStyleChanged, and that handler loads the matching
             // page.
-            VpxClient.Common.Globals.TheNavView.TreeStyle = TreeStyles.HostAndCluster;
+            VpxClient.Common.Globals.TheNavView.TreeStyle = TreeStyles.Physical;
          }
          else if (e.Url.Host.Equals("add_folder"))
          {
@@ -272,10 +272,10 @@ namespace VpxClient.GettingStarted
          {
             switch (ts)
             {
-               case TreeStyles.HostAndCluster: LoadHtmlForHostsAndClusters(); break;
-               case TreeStyles.VMsAndTemplates: LoadHtmlForVMs(); break;
+               case TreeStyles.Physical: LoadHtmlForHostsAndClusters(); break;
+               case TreeStyles.Virtual: LoadHtmlForVMs(); break;
                case TreeStyles.Datastores: LoadHtmlForDatastores(); break;
-               case TreeStyles.NetworksAndDVSwitches: LoadHtmlForNetworks(); break;
+               case TreeStyles.Networks: LoadHtmlForNetworks(); break;
             }
          }
       }

@@ -9,6 +9,7 @@ using VpxClient;
 using VpxClient.GettingStarted;
 
 using VpxClientCommon;
+using VpxClientCommon.DatastoreBrowserClient;
 
 using Vmomi;
 using VmomiSupport;

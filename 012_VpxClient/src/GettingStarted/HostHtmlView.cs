@@ -8,7 +8,6 @@ using VpxClientCommon;
 using VpxClientCommon.Util;
 
 using VpxClient.Common;
-using static VpxClient.Common.UiCommands;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 
@@ -448,7 +447,7 @@ namespace VpxClient.GettingStarted
             
          if ( !(mo is HostSystem) )
          {
-            base.Log.Trace("Expected a host but got: " + mo.ToString(), Log.TraceType.Error);
+            base.Log.Trace("Expected a host but got: " + mo.ToString(), QuabeVia.Utils.Log.TraceType.Error);
             return;
          }
 

@@ -275,9 +275,9 @@ namespace VpxClient.GettingStarted
          try
          {
             // There should be just one value
-            foreach (var filterUpdate in fUpdates)
+            foreach (VmomiFilter.FilterUpdate filterUpdate in fUpdates)
             {
-               foreach (var objectUpdate in filterUpdate.ObjectSet)
+               foreach (VmomiFilter.ObjectUpdate objectUpdate in filterUpdate.ObjectSet)
                {
                   foreach (VmomiFilter.Change change in objectUpdate.ChangeSet)
                   {

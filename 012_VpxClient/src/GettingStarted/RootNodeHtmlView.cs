@@ -54,7 +54,7 @@ namespace VpxClient.GettingStarted {
          * moment - this will be kept in sync with the navigation tree
          * so we know how to navigate.
          */
-        TreeStyles mTreeStyle = TreeStyles.Host;
+        TreeStyles mTreeStyle = TreeStyles.Physical;
 
         /**
          * Default constructor just does the normal thing.
@@ -173,7 +173,7 @@ namespace VpxClient.GettingStarted {
              //switch to the traditional view if the user clicks on the
              // 'switch to the traditional view'  link
              e.Cancel = true;
-             Globals.TheNavView.TreeStyle = TreeStyles.Host;
+             Globals.TheNavView.TreeStyle = TreeStyles.Physical;
          }
       }
 
@@ -206,16 +206,16 @@ namespace VpxClient.GettingStarted {
 	  */
 
 	 switch(ts) {
-	 case TreeStyles.Host:
+	 case TreeStyles.Physical:
 	     LoadHtmlForHostsAndClusters();
 	     break;
-	 case TreeStyles.Vm:
+	 case TreeStyles.Virtual:
 	     LoadHtmlForVMs();
 	     break;
-	 case TreeStyles.Datastore:
+	 case TreeStyles.Datastores:
 	     LoadHtmlForDatastores();
 	     break;
-	 case TreeStyles.Network:
+	 case TreeStyles.Networks:
 	     LoadHtmlForNetworks();
 	     break;
 	 }

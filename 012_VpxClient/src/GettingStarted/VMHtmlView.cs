@@ -11,6 +11,7 @@ using VpxClientCommon;
 
 using VpxClient.Common;
 using VimCmd = VpxClient.Common.UiCommands;
+using Util = VpxClient.Common.Util;
 using System.Diagnostics.CodeAnalysis;
 using VmomiFilter = Vmomi.Core.PropertyCollector;
 using MetaTypes = VmomiSupport.MetaTypes;
@@ -25,9 +26,9 @@ namespace VpxClient.GettingStarted
    {
       /// <summary>
       /// This is the style used until OnFirstVimContext takes it from the navigator, or fixes
-      /// CategorizedByType on a single host.
+      /// Categorized on a single host.
       /// </summary>
-      private TreeStyles mTreeStyle = TreeStyles.Template;
+      private TreeStyles mTreeStyle = TreeStyles.Virtual;
       /// <summary>
       /// The VM methods tracked in mCommandItems. The power handling below indexes ShutdownGuest
       /// and PowerOff directly, so both must stay in this list.
@@ -63,7 +64,7 @@ namespace VpxClient.GettingStarted
          // follows the navigator and no page is loaded here.
          if (mVimContext.Service.Inventory.IsSingleHost)
          {
-            mTreeStyle = TreeStyles.CategorizedByType;
+            mTreeStyle = TreeStyles.Categorized;
             LoadHtml(mTreeStyle);
          }
          else
@@ -165,9 +166,9 @@ namespace VpxClient.GettingStarted
          try
          {
             // There should be just one value
-            foreach ( var filterUpdate in fUpdates )
+            foreach ( VmomiFilter.FilterUpdate filterUpdate in fUpdates )
             {
-               foreach ( var objectUpdate in filterUpdate.ObjectSet )
+               foreach ( VmomiFilter.ObjectUpdate objectUpdate in filterUpdate.ObjectSet )
                {
                   foreach ( VmomiFilter.Change change in objectUpdate.ChangeSet )
                   {
@@ -229,14 +230,14 @@ namespace VpxClient.GettingStarted
       {
          switch ( ts )
          {
-            case TreeStyles.CategorizedByType:
+            case TreeStyles.Categorized:
                if (mVimContext.Service.Inventory.IsSingleHost)
                   NavigateTo("Getting_Started\\HostClient_gs_what_is_vm.html");
                else 
                   NavigateTo("Getting_Started\\gs_what_is_vm.html"); 
                break;
 
-            case TreeStyles.Template:
+            case TreeStyles.Virtual:
                if ( !mIsTemplate )
                {
                   NavigateTo("Getting_Started\\gs_what_is_vm_vm.html"); 

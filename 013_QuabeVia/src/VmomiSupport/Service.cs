@@ -155,7 +155,13 @@ namespace VmomiSupport {
             throw new InvalidOperationException("The service has no connection");
          }
          SoapSerializer serializer = new SoapSerializer(this);
-         string reply = Post(serializer.WriteRequest(operation, target, parameters, args), timeoutSecs);
+         DateTime id = QuabeVia.Events.ServerRequest.Start(operation);
+         string reply;
+         try {
+            reply = Post(serializer.WriteRequest(operation, target, parameters, args), timeoutSecs);
+         } finally {
+            QuabeVia.Events.ServerRequest.End(id, operation);
+         }
          return serializer.ReadResponse(reply, returnType);
       }
 

@@ -1391,6 +1391,10 @@ namespace VpxClientCommon
       {
       }
 
+      protected virtual void OnEllipsisTextBoxEdit(object sender, EllipsisTextBoxEditEventArgs e)
+      {
+      }
+
       private void OnCBSelectedChangedCommited(object sender, CBSelectedChangedCommitedEventArgsEx e)
       {
          OnCBSelectionChangeCommitted(sender);

@@ -336,6 +336,28 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
+      /// The tag of column col: its header's Tag, or else the tag its cells were added with (that
+      /// of the first row whose cell there has one); null when neither is set.
+      /// </summary>
+      public object GetColumnHeaderTag(int col)
+      {
+         ColumnHeaderEx column = GetColumnHeader(col);
+         if (column != null && column.Tag != null)
+         {
+            return column.Tag;
+         }
+         foreach (ListViewItem item in Items)
+         {
+            ObjectEx obj = GetObject(item, col);
+            if (obj != null && obj.Tag != null)
+            {
+               return obj.Tag;
+            }
+         }
+         return null;
+      }
+
+      /// <summary>
       /// Hides column col (its width goes to 0), or shows it again.
       /// </summary>
       public void HideColumn(int col, bool hide)
@@ -726,6 +748,27 @@ namespace EvteTo.CustomControls
          obj.Tag = tag;
          obj.Add(string.Empty);
          return AttachObject(item, col, obj);
+      }
+
+      /// <summary>
+      /// Makes the cell in column col of item a text cell whose object carries tag; it keeps the
+      /// cell's text.
+      /// </summary>
+      public TextObject AddTextObject(ListViewItem item, object tag, int col)
+      {
+         string text = col < item.SubItems.Count ? item.SubItems[col].Text : string.Empty;
+         return AddTextSubItem(item, tag, col, text);
+      }
+
+      /// <summary>
+      /// Drops the object of the cell subItem, which shows its plain text again.
+      /// </summary>
+      public void RemoveObject(ListViewItem.ListViewSubItem subItem)
+      {
+         if (subItem != null)
+         {
+            subItem.Tag = null;
+         }
       }
 
       /// <summary>

@@ -45,6 +45,8 @@ namespace EvteTo.CustomControls
       public bool CycleInventoryPropViews { get; set; }
       public bool VisitPlugInShortcuts { get; set; }
       public bool WaitSlowPropViews { get; set; }
+      public bool UseClassicSmash { get; set; }
+      public bool StopOnExceptions { get; set; }
 
       /// <summary>
       /// Milliseconds between two steps of the walk.

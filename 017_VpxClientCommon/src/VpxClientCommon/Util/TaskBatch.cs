@@ -17,6 +17,13 @@ namespace VpxClientCommon.Util
       private bool mDoneAdding;
       private bool mReported;
 
+      /// <summary>
+      /// Developer menu test: when 2 or more, each batch reports at least this many failures,
+      /// the missing ones as texts of TestWrapLen characters, to try the many-errors message.
+      /// </summary>
+      public static int TestFailureCount { get; set; }
+      public static int TestWrapLen { get; set; }
+
       public string Title
       {
          get { return mTitle; }
@@ -88,7 +95,8 @@ namespace VpxClientCommon.Util
             }
             mReported = true;
          }
-         if (failed.Count == 0)
+         int testFailures = TestFailureCount >= 2 ? TestFailureCount - failed.Count : 0;
+         if (failed.Count == 0 && testFailures <= 0)
          {
             return;
          }
@@ -104,6 +112,14 @@ namespace VpxClientCommon.Util
                message.Append(Helper.GetRootDisplayableName(info.Entity)).Append(": ");
             }
             message.Append(Dialogs.GetMessage(info.Error));
+         }
+         for (int i = 0; i < testFailures; i++)
+         {
+            if (message.Length > 0)
+            {
+               message.AppendLine();
+            }
+            message.Append(UnitTestHelper.GenerateLenString(TestWrapLen));
          }
          Dialogs.ShowError(message.ToString(), mTitle);
       }

@@ -1,0 +1,30 @@
+using System;
+using System.Windows.Forms;
+
+namespace EvteTo.CustomControls
+{
+   /// <summary>
+   /// The button of a ButtonTextBox editor was pressed on the cell in column Col of Item.
+   /// </summary>
+   public class EllipsisTextBoxEditEventArgs : EventArgs
+   {
+      private readonly ListViewItem mItem;
+      private readonly int mCol;
+
+      public EllipsisTextBoxEditEventArgs(ListViewItem item, int col)
+      {
+         mItem = item;
+         mCol = col;
+      }
+
+      public ListViewItem Item
+      {
+         get { return mItem; }
+      }
+
+      public int Col
+      {
+         get { return mCol; }
+      }
+   }
+}
