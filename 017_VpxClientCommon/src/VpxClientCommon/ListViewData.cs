@@ -78,6 +78,7 @@ namespace VpxClientCommon
       {
          BeforeInlineEditHint += OnBeforeInlineEditHint;
          BeforeInlineEditHintType += OnBeforeInlineEditHintType;
+         EllipsisTextBoxEdit += OnEllipsisTextBoxEdit;
          CBSelectedChangedCommited += OnCBSelectedChangedCommited;
          ItemDrag += OnItemDragged;
       }

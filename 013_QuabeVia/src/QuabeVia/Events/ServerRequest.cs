@@ -24,11 +24,14 @@ namespace QuabeVia.Events {
       public static event NotificationHandler Handlers;
 
       /// <summary>
-      /// Tells the handlers a request starts and returns its id, for End.
+      /// Tells the handlers a request starts and returns its id, for End. The stack is only
+      /// read while a handler listens.
       /// </summary>
       public static DateTime Start(string name) {
          DateTime now = DateTime.Now;
-         Notify(Activity.Start, now, now, name + "|" + Environment.StackTrace);
+         if (Handlers != null) {
+            Notify(Activity.Start, now, now, name + "|" + Environment.StackTrace);
+         }
          return now;
       }
 

@@ -4,7 +4,7 @@ using System.Windows.Forms;
 namespace EvteTo.CustomControls
 {
    /// <summary>
-   /// The button of a ButtonTextBox editor was pressed on the cell in column Col of Item.
+   /// The ButtonTextBox cell in column Col of Item is to be edited through its dialog.
    /// </summary>
    public class EllipsisTextBoxEditEventArgs : EventArgs
    {

@@ -77,6 +77,7 @@ namespace EvteTo.CustomControls
       public event HScrollBarVisibleChangedEventHandler HScrollBarVisibleChanged;
       public event BeforeInlineEditHintEventHandler BeforeInlineEditHint;
       public event BeforeInlineEditHintTypeEventHandler BeforeInlineEditHintType;
+      public event EventHandler<EllipsisTextBoxEditEventArgs> EllipsisTextBoxEdit;
       public event CBSelectedChangedCommitedEventHandler CBSelectedChangedCommited;
       public event CBSelectedIndexChangedEventHandler CBSelectedIndexChanged;
       public event ListViewEventHandler AfterSelect;
@@ -863,7 +864,6 @@ namespace EvteTo.CustomControls
             }
          }
          obj.MultiLineIndex = selectedIndex;
-         obj.Tag = list;
          obj.Invalidate();
          return obj;
       }
@@ -2147,6 +2147,16 @@ namespace EvteTo.CustomControls
             BeforeInlineEditHintType(this, typeArgs);
          }
          type = typeArgs.HintType;
+         if (type == TextBoxType.ButtonTextBox)
+         {
+            // The cell is edited through the dialog its button opens, which the event starts.
+            ClearEditState();
+            if (EllipsisTextBoxEdit != null)
+            {
+               EllipsisTextBoxEdit(this, new EllipsisTextBoxEditEventArgs(item, col));
+            }
+            return;
+         }
          mEditList = list;
 
          Rectangle bounds = GetSubItemBounds(item, col);

@@ -28,7 +28,6 @@ namespace EvteTo.CustomControls
       UserRestricted = Normal,
       Integer = Normal,
       RW = Normal,
-      ButtonTextBox = Normal,
       Selectable = Normal,
       AllTypes = Normal,
       NormalTextBox = Normal,
@@ -57,6 +56,8 @@ namespace EvteTo.CustomControls
       ComboBoxType = ComboBox,
       DropDown = ComboBox,
       CustomCombo = ComboBox,
-      ReadOnlyComboBox = ComboBox
+      ReadOnlyComboBox = ComboBox,
+      /// <summary>A cell edited through a dialog: the list raises EllipsisTextBoxEdit.</summary>
+      ButtonTextBox = 3
    }
 }
