@@ -27,6 +27,32 @@ namespace QuabeVia.Soap {
          }
       }
 
+      internal int TypeCount {
+         get { return mWireNames.Count; }
+      }
+
+      /// <summary>
+      /// Adds this map's types and methods to map, as if they were added to it now.
+      /// </summary>
+      internal void CopyTo(SoapNameMap map) {
+         foreach (KeyValuePair<Type, string> t in mWireNames) {
+            map.mWireNames[t.Key] = t.Value;
+         }
+         foreach (KeyValuePair<string, Type> t in mTypes) {
+            if (!map.mTypes.ContainsKey(t.Key)) {
+               map.mTypes[t.Key] = t.Value;
+            }
+         }
+         foreach (KeyValuePair<string, string> m in mOperations) {
+            map.mOperations[m.Key] = m.Value;
+         }
+         foreach (KeyValuePair<string, string> m in mMethodPaths) {
+            if (!map.mMethodPaths.ContainsKey(m.Key)) {
+               map.mMethodPaths[m.Key] = m.Value;
+            }
+         }
+      }
+
       /// <summary>
       /// The mapped wire name of type; an unmapped type is named by its own name after those of
       /// the types it is nested in, as the maps name nested types (VServiceManagerBindResult).

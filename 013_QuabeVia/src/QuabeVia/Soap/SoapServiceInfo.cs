@@ -71,6 +71,7 @@ namespace QuabeVia.Soap {
          } catch (ReflectionTypeLoadException e) {
             types = e.Types;
          }
+         List<SoapNameMap> maps = new List<SoapNameMap>();
          foreach (Type t in types) {
             if (t == null || !t.IsClass || t.IsAbstract) {
                continue;
@@ -78,13 +79,22 @@ namespace QuabeVia.Soap {
             if (typeof(ISoapMappingInitializer).IsAssignableFrom(t)) {
                ISoapMappingInitializer init = (ISoapMappingInitializer)InstanceOf(t);
                if (init.VmodlAssembly == assembly) {
-                  init.FillNameMap(mNameMap);
-                  init.FillMethodMap(mNameMap);
+                  SoapNameMap map = new SoapNameMap();
+                  init.FillNameMap(map);
+                  init.FillMethodMap(map);
+                  maps.Add(map);
                }
             }
             if (typeof(IReflectorDefinition).IsAssignableFrom(t)) {
                ((IReflectorDefinition)InstanceOf(t)).Define(mReflector);
             }
+         }
+         // The largest map, the main API's, goes in first, so a wire name that a smaller API of
+         // the assembly uses as well (Task, TaskInfo) reads back as the main API's type, whatever
+         // order the assembly lists its types in.
+         maps.Sort(delegate(SoapNameMap a, SoapNameMap b) { return b.TypeCount.CompareTo(a.TypeCount); });
+         foreach (SoapNameMap map in maps) {
+            map.CopyTo(mNameMap);
          }
       }
 
