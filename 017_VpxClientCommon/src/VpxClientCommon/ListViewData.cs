@@ -83,6 +83,7 @@ namespace VpxClientCommon
       {
          BeforeInlineEditHint += OnBeforeInlineEditHint;
          BeforeInlineEditHintType += OnBeforeInlineEditHintType;
+         EllipsisTextBoxEdit += OnEllipsisTextBoxEdit;
          CBSelectedChangedCommited += OnCBSelectedChangedCommited;
          ItemDrag += OnItemDragged;
       }
@@ -1390,6 +1391,10 @@ namespace VpxClientCommon
       }
 
       protected virtual void OnBeforeInlineEditHintType(object sender, BeforeInlineEditHintTypeEventArgs e)
+      {
+      }
+
+      protected virtual void OnEllipsisTextBoxEdit(object sender, EllipsisTextBoxEditEventArgs e)
       {
       }
 

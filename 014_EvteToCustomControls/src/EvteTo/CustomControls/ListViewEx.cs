@@ -77,6 +77,7 @@ namespace EvteTo.CustomControls
       public event HScrollBarVisibleChangedEventHandler HScrollBarVisibleChanged;
       public event BeforeInlineEditHintEventHandler BeforeInlineEditHint;
       public event BeforeInlineEditHintTypeEventHandler BeforeInlineEditHintType;
+      public event EventHandler<EllipsisTextBoxEditEventArgs> EllipsisTextBoxEdit;
       public event CBSelectedChangedCommitedEventHandler CBSelectedChangedCommited;
       public event CBSelectedIndexChangedEventHandler CBSelectedIndexChanged;
       public event ListViewEventHandler AfterSelect;
@@ -333,6 +334,28 @@ namespace EvteTo.CustomControls
             }
          }
          return col < mColumnsEx.Count ? mColumnsEx[col] : null;
+      }
+
+      /// <summary>
+      /// The tag of column col: its header's Tag, or else the tag its cells were added with (that
+      /// of the first row whose cell there has one); null when neither is set.
+      /// </summary>
+      public object GetColumnHeaderTag(int col)
+      {
+         ColumnHeaderEx column = GetColumnHeader(col);
+         if (column != null && column.Tag != null)
+         {
+            return column.Tag;
+         }
+         foreach (ListViewItem item in Items)
+         {
+            ObjectEx obj = GetObject(item, col);
+            if (obj != null && obj.Tag != null)
+            {
+               return obj.Tag;
+            }
+         }
+         return null;
       }
 
       /// <summary>
@@ -729,6 +752,27 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
+      /// Makes the cell in column col of item a text cell whose object carries tag; it keeps the
+      /// cell's text.
+      /// </summary>
+      public TextObject AddTextObject(ListViewItem item, object tag, int col)
+      {
+         string text = col < item.SubItems.Count ? item.SubItems[col].Text : string.Empty;
+         return AddTextSubItem(item, tag, col, text);
+      }
+
+      /// <summary>
+      /// Drops the object of the cell subItem, which shows its plain text again.
+      /// </summary>
+      public void RemoveObject(ListViewItem.ListViewSubItem subItem)
+      {
+         if (subItem != null)
+         {
+            subItem.Tag = null;
+         }
+      }
+
+      /// <summary>
       /// Makes obj the object of the cell subItem.
       /// </summary>
       public void AddObject(ListViewItem.ListViewSubItem subItem, ObjectEx obj)
@@ -820,7 +864,6 @@ namespace EvteTo.CustomControls
             }
          }
          obj.MultiLineIndex = selectedIndex;
-         obj.Tag = list;
          obj.Invalidate();
          return obj;
       }
@@ -2104,6 +2147,16 @@ namespace EvteTo.CustomControls
             BeforeInlineEditHintType(this, typeArgs);
          }
          type = typeArgs.HintType;
+         if (type == TextBoxType.ButtonTextBox)
+         {
+            // The cell is edited through the dialog its button opens, which the event starts.
+            ClearEditState();
+            if (EllipsisTextBoxEdit != null)
+            {
+               EllipsisTextBoxEdit(this, new EllipsisTextBoxEditEventArgs(item, col));
+            }
+            return;
+         }
          mEditList = list;
 
          Rectangle bounds = GetSubItemBounds(item, col);
