@@ -34,6 +34,14 @@ namespace VpxClient
          }
       }
 
+      /// <summary>
+      /// Writes message to the log.
+      /// </summary>
+      public static void Print(string message)
+      {
+         Log.Trace(message);
+      }
+
       public static void Assert(bool condition)
       {
          VIDebug.Assert(condition);

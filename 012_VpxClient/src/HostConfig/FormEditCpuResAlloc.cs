@@ -79,7 +79,7 @@ namespace VpxClient.HostConfig
             }
             if (info.Shares != null)
             {
-               SharesLevel.SelectedItem = info.Shares.Level;
+               SharesLevel.SelectedItem = info.Shares.Level_;
                Shares.Value = Math.Max(0, info.Shares.Shares);
             }
             Reservation.Value = Math.Max(0, info.Reservation ?? 0);
@@ -97,7 +97,7 @@ namespace VpxClient.HostConfig
             }
             if (SharesLevel.SelectedItem != null)
             {
-               info.Shares.Level = (SharesInfo.Level)SharesLevel.SelectedItem;
+               info.Shares.Level_ = (SharesInfo.Level)SharesLevel.SelectedItem;
             }
             info.Shares.Shares = (int)Shares.Value;
             info.Reservation = (long)Reservation.Value;

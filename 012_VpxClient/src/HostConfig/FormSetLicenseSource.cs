@@ -71,7 +71,7 @@ namespace VpxClient.HostConfig
             if (mLicenseSource is Vmomi.LicenseManager.LicenseServer)
             {
                Vmomi.LicenseManager.LicenseServer server = mLicenseSource as Vmomi.LicenseManager.LicenseServer;
-               mLicenseServer.Text = VpxClient.Common.Util.Format.LicenseServerFromFlexNet(server.LicenseServer_);
+               mLicenseServer.Text = Format.LicenseServerFromFlexNet(server.LicenseServer_);
                mUseLicenseServerRadio.Checked = true;
             }
             else if (mLicenseSource is Vmomi.LicenseManager.LocalLicense)
@@ -193,7 +193,7 @@ namespace VpxClient.HostConfig
                // The part before the first '@' of the converted text must parse as a positive
                // integer. For "27000@srv" it passes; for "0@srv" it fails. Text with no number, or
                // a number too large for an int, throws and lands in the catch with the same error.
-               string flexNetStyle = VpxClient.Common.Util.Format.LicenseServerToFlexNet( this.mLicenseServer.Text );
+               string flexNetStyle = Format.LicenseServerToFlexNet( this.mLicenseServer.Text );
                string[] split = flexNetStyle.Split(new char[] { '@' });
                int prefix = Convert.ToInt32(split[0]);
                if (prefix <= 0)
@@ -245,7 +245,7 @@ namespace VpxClient.HostConfig
                }
             }
             Vmomi.LicenseManager.LicenseServer newServer = new Vmomi.LicenseManager.LicenseServer();
-            newServer.LicenseServer_ = VpxClient.Common.Util.Format.LicenseServerToFlexNet( this.mLicenseServer.Text );
+            newServer.LicenseServer_ = Format.LicenseServerToFlexNet( this.mLicenseServer.Text );
             mNewSourceSelected = true;
             this.mLicenseSource = newServer;
          }

@@ -8,6 +8,7 @@ using VirtualInfrastructure = global::QuabeVia;
 using VpxClient.Common.Util;
 using VpxClientCommon.Util;
 using QuabeVia.Utils;
+using EvteTo.CustomControls;
 
 namespace VpxClient.HostConfig
 {

@@ -9,6 +9,7 @@ using VpxClient.HostConfig.DatastoresAndVolumes;
 using VpxClient.HostConfig.SoftwareFCoE;
 using VpxClient.HostConfig.iSCSIInitiators;
 using VpxClientCommon.Util;
+using EvteTo.CustomControls;
 using Helper = VpxClient.Common.Util.Helper;
 using Resource = VpxClient.Common.Localization.Resource;
 using MetaTypes = VmomiSupport.MetaTypes;
@@ -34,7 +35,7 @@ namespace VpxClient.HostConfig {
             // This is a static event, and it is unsubscribed in Dispose. Without that, the manager
             // would keep this page reachable and keep calling it after it has closed.
             StorageRescanRequestManager.OnHostRescanComplete += SCSIAdapters_OnRescanComplete;
-            DevicesColumnHeader.ColumnImage = Resource.GetImage("hostConfig/scsi");
+            DevicesColumnHeader.ColumnImage = (System.Drawing.Bitmap)Resource.GetImage("hostConfig/scsi");
             DevicesColumnHeader.ColumnImageCount = 1;
             // The device list and this page share one cache, which RenderDetails clears on each
             // selection change.

@@ -8,7 +8,7 @@ namespace QuabeVia {
    /// </summary>
    public abstract class Invocation {
       private readonly ManagedObject mTarget;
-      private readonly Type mReturnType;
+      private Type mReturnType;
       private object mReturnValue;
       private Exception mError;
       private volatile bool mReturnNotificationEnabled = true;
@@ -24,14 +24,17 @@ namespace QuabeVia {
 
       public Type ReturnType {
          get { return mReturnType; }
+         protected set { mReturnType = value; }
       }
 
       public object ReturnValue {
          get { return mReturnValue; }
+         protected set { mReturnValue = value; }
       }
 
       public Exception Error {
          get { return mError; }
+         protected set { mError = value; }
       }
 
       /// <summary>

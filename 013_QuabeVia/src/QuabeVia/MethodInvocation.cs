@@ -17,6 +17,14 @@ namespace QuabeVia {
          mHandler = h;
       }
 
+      /// <summary>
+      /// An invocation made by the client itself to hand a result on (no call is sent): its
+      /// maker sets ReturnValue or Error before the handler gets it.
+      /// </summary>
+      protected MethodInvocation()
+         : base(null, null) {
+      }
+
       public MethodName MethodName {
          get { return mMethodName; }
       }

@@ -20,6 +20,7 @@ namespace QuabeVia {
 
       public new string this[int index] {
          get { return (string)GetElement(index); }
+         set { SetElement(index, value); }
       }
       public void Append(string item) {
          base.Append(item);

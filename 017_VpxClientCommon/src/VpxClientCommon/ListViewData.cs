@@ -41,6 +41,16 @@ namespace VpxClientCommon
       protected bool m_hierarchyChanged;
 
       /// <summary>
+      /// Whether the filter hides rows (the list's Filtered state); a list that shows all its
+      /// rows again clears it.
+      /// </summary>
+      protected bool m_filtered
+      {
+         get { return Filtered; }
+         set { Filtered = value; }
+      }
+
+      /// <summary>
       /// Which of the client's lists this is ("schedule" for the scheduled tasks).
       /// </summary>
       protected string m_view = string.Empty;
@@ -1509,6 +1519,27 @@ namespace VpxClientCommon
          refresh.Click += delegate { DoRefresh(); };
          menu.Items.Add(refresh);
          AddClipboardContextMenu(menu, null, true, true);
+      }
+
+      /// <summary>
+      /// Adds to menu a checked entry for each column the user may hide or show (its header
+      /// text); choosing one hides the column or shows it again.
+      /// </summary>
+      public void AddColumnContextMenu(ContextMenuStrip menu)
+      {
+         for (int i = 0; i < Columns.Count; i++)
+         {
+            ColumnHeaderEx column = GetColumnHeader(i);
+            if (column == null || !column.CanShowHide)
+            {
+               continue;
+            }
+            int index = i;
+            ToolStripMenuItem item = new ToolStripMenuItem(column.Text);
+            item.Checked = !column.Hidden;
+            item.Click += delegate { HideColumn(index, !column.Hidden); };
+            menu.Items.Add(item);
+         }
       }
 
       /// <summary>

@@ -185,7 +185,7 @@ namespace VpxClientCommon
       /// <summary>
       /// A tab showing view.
       /// </summary>
-      public void AddTab(string text, ViewData view, ViewID viewId)
+      public void AddTab(string text, ViewEx view, ViewID viewId)
       {
          view.ViewID = viewId;
          PlaceView(view);

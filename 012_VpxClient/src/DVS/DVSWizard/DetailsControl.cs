@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,6 +16,11 @@ namespace VpxClient.DVS.DVSWizard
       private readonly TableLayoutPanel mTable = new TableLayoutPanel();
       private int mUpdateCount;
       private bool mHeaderSection;
+
+      /// <summary>
+      /// Raised when the status image of a row (AddNameValue with an image) is clicked.
+      /// </summary>
+      public event EventHandler<StatusImageClickEventArgs> StatusImageClick;
 
       public DetailsControl()
       {
@@ -85,6 +91,56 @@ namespace VpxClient.DVS.DVSWizard
       public void AddNameValue(string name, string value)
       {
          AddRow(NewLabel(name), NewLabel(value));
+      }
+
+      /// <summary>
+      /// A name and value with a status image before the value (named key, holding tag, showing
+      /// cursor); a click on the image raises StatusImageClick.
+      /// </summary>
+      public void AddNameValue(string name, string value, string key, Image image, object tag, Cursor cursor)
+      {
+         FlowLayoutPanel valuePanel = new FlowLayoutPanel();
+         valuePanel.AutoSize = true;
+         valuePanel.WrapContents = false;
+         valuePanel.Margin = Padding.Empty;
+         if (image != null)
+         {
+            PictureBox picture = new PictureBox();
+            picture.Name = key;
+            picture.Image = image;
+            picture.Tag = tag;
+            picture.Cursor = cursor ?? Cursors.Default;
+            picture.SizeMode = PictureBoxSizeMode.AutoSize;
+            picture.Click += delegate
+            {
+               if (StatusImageClick != null)
+               {
+                  StatusImageClick(this, new StatusImageClickEventArgs(picture));
+               }
+            };
+            valuePanel.Controls.Add(picture);
+         }
+         valuePanel.Controls.Add(NewLabel(value));
+         AddRow(NewLabel(name), valuePanel);
+      }
+
+      /// <summary>
+      /// A message across the pane, after the icon of its type (none for a neutral one).
+      /// </summary>
+      public void AddMessage(string text, VpxClient.Common.Controls.MessageType type)
+      {
+         Label message = NewLabel(text);
+         string icon = type == VpxClient.Common.Controls.MessageType.Warning ? "icons/warning"
+            : type == VpxClient.Common.Controls.MessageType.Error ? "icons/error"
+            : type == VpxClient.Common.Controls.MessageType.Info ? "icons/info" : null;
+         if (icon != null)
+         {
+            message.Image = VpxClient.Common.Localization.Resource.GetImage(icon);
+            message.ImageAlign = ContentAlignment.MiddleLeft;
+            message.TextAlign = ContentAlignment.MiddleLeft;
+            message.Padding = new Padding(message.Image != null ? message.Image.Width + 2 : 0, 0, 0, 0);
+         }
+         AddRow(message, null);
       }
 
       /// <summary>

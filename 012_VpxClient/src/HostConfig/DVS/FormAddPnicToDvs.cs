@@ -372,7 +372,7 @@ namespace VpxClient.HostConfig.DVS
 
       private bool ConfirmPnicRemoval(string pnicDevice, string switchName, string dvsName)
       {
-         PnicStatus pnicStatus = mPnicDetails.QueryPnicStatus(mHost, pnicDevice);
+         iSCSIInitiators.IscsiStatusAdapter pnicStatus = mPnicDetails.QueryPnicStatus(mHost, pnicDevice);
          // The warning text depends on whether the adapter is bound to a dvport. Both prompts
          // default to No (Button2).
          if (!pnicStatus.IsBound)

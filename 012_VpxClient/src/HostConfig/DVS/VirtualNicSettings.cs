@@ -288,7 +288,7 @@ namespace VpxClient.HostConfig.DVS
 
          // mVnicStatusCache must be set before an edit on an iSCSI-capable host, because it is not
          // null-checked.
-         IscsiStatusCache.Status vnicStatus = mVnicStatusCache.QueryStatusSync(mHost, mVnicConfig.Device);
+         iSCSIInitiators.IscsiStatusAdapter vnicStatus = mVnicStatusCache.QueryStatusSync(mHost, mVnicConfig.Device);
 
          mCheckBoxiSCSI.Checked = vnicStatus.IsBound;
       }
@@ -399,7 +399,7 @@ namespace VpxClient.HostConfig.DVS
                   }
                   catch (Exception exp)
                   {
-                     Utils.Log.Trace(exp);
+                     QuabeVia.Utils.Log.Trace(exp);
                      if (showErrorMessages)
                      {
                         Dialogs.ShowError(Resource.GetString("VirtualNicSettings.GeneralDVSError"));
@@ -509,7 +509,7 @@ namespace VpxClient.HostConfig.DVS
                      if (vnicDvPortgroupInfo != null)
                      {
                         // add the port group to the sorted list of existing port groups
-                        ComboItem portGroupItem = new ComboItem(vnicDvPortgroupInfo.PortgroupName.UnescapeSpecialCharacters(), vnicDvPortgroupInfo);
+                        ComboItem portGroupItem = new ComboItem(Helper.UnescapeSpecialCharacters(vnicDvPortgroupInfo.PortgroupName), vnicDvPortgroupInfo);
                         // The search starts at 1 so the placeholder stays first. For example, with
                         // [placeholder, A, C], B stops at position 2 and goes between A and C.
                         int pgPosition = 1;
@@ -532,7 +532,7 @@ namespace VpxClient.HostConfig.DVS
                            mComboPG.Items.Insert(pgPosition, portGroupItem);
                         }
                         mComboPG.SelectedItem = portGroupItem;
-                        mComboPG.ShrinkwrapDropdown();
+                        Helper.ShrinkwrapDropdown(mComboPG);
                      }
                   }
                }
@@ -657,7 +657,7 @@ namespace VpxClient.HostConfig.DVS
          {
             foreach (DistributedVirtualSwitchInfo distributedVirtualSwitchInfo in mDvsConfigTarget.DistributedVirtualSwitch)
             {
-               ComboItem portGroupItem = new ComboItem(distributedVirtualSwitchInfo.SwitchName.UnescapeSpecialCharacters(), distributedVirtualSwitchInfo);
+               ComboItem portGroupItem = new ComboItem(Helper.UnescapeSpecialCharacters(distributedVirtualSwitchInfo.SwitchName), distributedVirtualSwitchInfo);
 
                mComboDVS.Items.Add(portGroupItem);
             }
@@ -678,7 +678,7 @@ namespace VpxClient.HostConfig.DVS
                   // Selecting a switch raises mComboDVS_SelectedIndexChanged, which sets
                   // SwitchUuid and fills the port group combo.
                   mComboDVS.SelectedItem = item;
-                  mLabelDvs.Text = dvsInfo.SwitchName.UnescapeSpecialCharacters();
+                  mLabelDvs.Text = Helper.UnescapeSpecialCharacters(dvsInfo.SwitchName);
                   break;
                }
             }
@@ -710,7 +710,7 @@ namespace VpxClient.HostConfig.DVS
                && DVSUtil.CanBindTo(dvPortgroup))
             {
                // add the port group to the sorted list of existing port groups
-               ComboItem pgItem = new ComboItem(dvPortgroup.PortgroupName.UnescapeSpecialCharacters(), dvPortgroup);
+               ComboItem pgItem = new ComboItem(Helper.UnescapeSpecialCharacters(dvPortgroup.PortgroupName), dvPortgroup);
                portGroupList.Add(pgItem);
             }
          }
@@ -724,7 +724,7 @@ namespace VpxClient.HostConfig.DVS
          mComboPG.Items.AddRange(portGroupList.ToArray());
          mComboPG.SelectedIndex = 0;
 
-         mComboPG.ShrinkwrapDropdown();
+         Helper.ShrinkwrapDropdown(mComboPG);
       }
 
 

@@ -756,7 +756,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
             this.mDiskLunSelector.CanHideToolbar = true;
             this.mDiskLunSelector.CanShowButtonsTextOptions = true;
             this.mDiskLunSelector.Content = this.mDiskLunSelector;
-            this.mDiskLunSelector.ControlIndex = EvteTo.CustomControls.ControlIndex.None;
+            this.mDiskLunSelector.ControlIndex = (int)EvteTo.CustomControls.ControlIndex.None;
             this.mDiskLunSelector.DockPaddingExtend = 6;
             this.mDiskLunSelector.GapBetweenButtons = 4;
             this.mDiskLunSelector.HasBorder = false;

@@ -39,7 +39,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
 
             // Narrows the broader filter set in InitializeComponent to hosts and clusters. It must
             // come after that call or it would be overwritten.
-            mNavHosts.TreeFilter = TreeFilters.ByHostsAndClusters;            
+            mNavHosts.TreeFilter = TreeFilters.HostSystems | TreeFilters.ComputeResources;            
             // The cast throws unless the parent is an AddDatastoreWizard, so this page works only
             // inside that wizard.
             mParent = (AddDatastoreWizard) parent;
@@ -186,9 +186,9 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
             this.mNavHosts.TabStyleButtons = false;
             this.mNavHosts.ToolbarProp = "";
             this.mNavHosts.TopSeparator = false;
-            this.mNavHosts.TreeFilter = (TreeFilters)(TreeFilters.ByHostsAndClusters | TreeFilters.ByVMsAndTemplates | TreeFilters.ByVApps);
-            this.mNavHosts.TreeStyle = TreeStyles.NoLines;
-            this.mNavHosts.ViewID = VpxClientCommon.Views.Hosts;
+            this.mNavHosts.TreeFilter = (TreeFilters)(TreeFilters.HostSystems | TreeFilters.ComputeResources | TreeFilters.VirtualMachines | TreeFilters.Templates | TreeFilters.VirtualApps);
+            this.mNavHosts.TreeStyle = TreeStyles.Unspecified;
+            this.mNavHosts.ViewID = EvteTo.CustomControls.ViewID.Host;
             this.mNavHosts.ViewType = EvteTo.CustomControls.ViewType.SlidingPanel;
             this.mNavHosts.SelectionChanged += new SelectionChangedEventHandler(mNavHosts_SelectionChanged);
             // 

@@ -358,7 +358,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches {
                 if (IsDisposed)
                     return;
                 if (mi.Error != null) {
-                    Utils.Log.Trace(mi.Error);
+                    QuabeVia.Utils.Log.Trace(mi.Error);
                     string insertAfterKey = InsertHeading("miSCSIHeadingControl", iSCSILoadingControlKey,
                                                           Resource.GetString("DVS.Diagram.Popups.FormPopupDVPort.iSCSINetworkTroubleshootingHeader"));
                     InsertWarningMessage("miSCSIWarningControl", insertAfterKey,

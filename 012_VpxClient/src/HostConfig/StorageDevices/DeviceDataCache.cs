@@ -56,11 +56,11 @@ namespace VpxClient.HostConfig.StorageDevices
       /// </summary>
       private static string GetOwner(StorageDeviceInfo info, PlugStoreTopology.Device device)
       {
-         if (info == null || info.PlugStoreTopology == null || info.PlugStoreTopology.Plugin == null || device.Path == null)
+         if (info == null || info.PlugStoreTopology == null || info.PlugStoreTopology.Plugin_ == null || device.Path == null)
          {
             return string.Empty;
          }
-         foreach (PlugStoreTopology.Plugin plugin in info.PlugStoreTopology.Plugin)
+         foreach (PlugStoreTopology.Plugin plugin in info.PlugStoreTopology.Plugin_)
          {
             if (plugin.ClaimedPath == null)
             {

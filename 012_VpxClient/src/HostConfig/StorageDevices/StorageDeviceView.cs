@@ -792,7 +792,7 @@ namespace VpxClient.HostConfig.StorageDevices
       {
          // This must run after InitializeComponent, which sets ColumnImage to null for the name
          // column and would otherwise clear this icon.
-         mNameColumn.ColumnImage = Resource.GetImage("icons/datastore");
+         mNameColumn.ColumnImage = (System.Drawing.Bitmap)Resource.GetImage("icons/datastore");
          mNameColumn.ColumnImageCount = 1;
       }
 

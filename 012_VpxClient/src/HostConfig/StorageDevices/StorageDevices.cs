@@ -16,6 +16,7 @@ using VpxClient.Common;
 using MetaTypes = VmomiSupport.MetaTypes;
 using PrivilegeIds = VmomiSupport.PrivilegeIds;
 using QuabeVia.Utils;
+using QuabeVia;
 
 namespace VpxClient.HostConfig.StorageDevices
 {
@@ -413,7 +414,7 @@ namespace VpxClient.HostConfig.StorageDevices
       {
           try
           {
-              Device selDev = mStorageDeviceView.List.GetSelectedDevice();
+              PlugStoreTopology.Device selDev = mStorageDeviceView.List.GetSelectedDevice();
               DeviceData devData = mDeviceDataCache.GetDeviceData(selDev);
               mStorageDeviceDetails.Render(IsHostConnected, mStorageSystem, devData, selDev);
           }

@@ -43,7 +43,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
 		public Type ReturnType
 		{
 			get { return mReturnType; }
-			set { mReturnType = value; }
+			set { base.ReturnType = mReturnType = value; }
 		}
 
 		public bool ReturnNotificationEnabled
@@ -71,7 +71,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
 				// Null is rejected, so an unset return value can only be the initial null.
 				if( null == value)
 					throw new System.ArgumentNullException( "ReturnValue setter - value is null");
-				mReturnValue = value; 
+				base.ReturnValue = mReturnValue = value; 
 			}
 		}
 
@@ -84,7 +84,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
 				// call.
 				if( null == value)
 					throw new System.ArgumentNullException( "Error setter - vlaue is null");
-				mError = value; 
+				base.Error = mError = value; 
 			}
 		}
 

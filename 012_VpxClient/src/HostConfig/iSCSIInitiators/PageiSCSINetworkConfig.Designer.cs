@@ -459,6 +459,6 @@ namespace VpxClient.HostConfig.iSCSIInitiators
       private EvteTo.CustomControls.ColumnHeaderEx columnHeaderPathStatus;
       private EvteTo.CustomControls.ColumnHeaderEx columnHeaderNetwork;
       private System.Windows.Forms.Label mLabelDetails;
-      private DVS.DVSWizard.DetailsControl mPortBindingDetails;
+      private VpxClient.DVS.DVSWizard.DetailsControl mPortBindingDetails;
    }
 }

@@ -72,6 +72,32 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
+      /// The port a license server listens on when its address names none.
+      /// </summary>
+      private const string DefaultLicenseServerPort = "27000";
+
+      /// <summary>
+      /// A license server address as the server takes it, port@host: an address that names no
+      /// port ("srv") gets the default one ("27000@srv"); one with a port is kept as it is.
+      /// </summary>
+      public static string LicenseServerToFlexNet(string address)
+      {
+         string text = (address ?? string.Empty).Trim();
+         return text.IndexOf('@') >= 0 ? text : DefaultLicenseServerPort + "@" + text;
+      }
+
+      /// <summary>
+      /// A license server address as the server gives it (port@host) as the user types it: the
+      /// default port is left out ("27000@srv" shows as "srv"), any other port is kept.
+      /// </summary>
+      public static string LicenseServerFromFlexNet(string flexNet)
+      {
+         string text = (flexNet ?? string.Empty).Trim();
+         string prefix = DefaultLicenseServerPort + "@";
+         return text.StartsWith(prefix, StringComparison.Ordinal) ? text.Substring(prefix.Length) : text;
+      }
+
+      /// <summary>
       /// A duration of seconds as days.hours:minutes:seconds.
       /// </summary>
       public static string Time(int seconds)

@@ -27,6 +27,16 @@ namespace EvteTo.CustomControls
          return NetworkAddress.ValidateIPv4Address(text, false);
       }
 
+      /// <summary>
+      /// The scroll settings the forms' designers give the box; a one-line box does not scroll,
+      /// so they are only kept.
+      /// </summary>
+      public bool AutoScroll { get; set; }
+
+      public System.Drawing.Size AutoScrollMargin { get; set; }
+
+      public System.Drawing.Size AutoScrollMinSize { get; set; }
+
       public string AddressString
       {
          get { return Text.Trim(); }

@@ -19,7 +19,7 @@ namespace EvteTo.CustomControls
       private T mDefault;
       private bool mDontShowDefaultIfBlankText;
 
-      public event OnInputCompleted OnInputCompleted;
+      public OnInputCompleted OnInputCompleted;
 
       public NumericTextBox()
       {

@@ -262,6 +262,8 @@ namespace EvteTo.CustomControls
       HostTasksEvents = 238,
       HostAlarms = 239,
       HTML_GettingStartedNetworkFolder = 240,
-      NetworksView = 241
+      NetworksView = 241,
+      UsersView = 242,
+      GroupsView = 243
    }
 }

@@ -314,12 +314,32 @@ namespace VpxClientCommon.Util
       /// <summary>
       /// Whether the storage offloads its work (the server's status of it).
       /// </summary>
+      /// <summary>
+      /// The VMFS volume with the given uuid among the host's mounted file systems, or null.
+      /// </summary>
+      public static Vmomi.Host.VmfsVolume FindVmfsVolume(string uuid, Vmomi.Host.FileSystemVolumeInfo volumeInfo)
+      {
+         if (volumeInfo == null || volumeInfo.MountInfo == null)
+         {
+            return null;
+         }
+         foreach (Vmomi.Host.FileSystemMountInfo mountInfo in volumeInfo.MountInfo)
+         {
+            Vmomi.Host.VmfsVolume volume = mountInfo.Volume as Vmomi.Host.VmfsVolume;
+            if (volume != null && volume.Uuid == uuid)
+            {
+               return volume;
+            }
+         }
+         return null;
+      }
+
       public static string GetHardwareAccelerationStatus(Vmomi.Host.FileSystemMountInfo mountInfo)
       {
          return mountInfo != null ? mountInfo.VStorageSupport ?? string.Empty : string.Empty;
       }
 
-      public static string GetHardwareAccelerationStatus(Vmomi.Host.ScsiDisk disk)
+      public static string GetHardwareAccelerationStatus(Vmomi.Host.ScsiLun disk)
       {
          return disk != null ? disk.VStorageSupport ?? string.Empty : string.Empty;
       }

@@ -7,6 +7,18 @@ namespace VpxClientCommon.Util
    /// </summary>
    public class VmHelp
    {
+      /// <summary>
+      /// Opens the client's help at its start page.
+      /// </summary>
+      public static void ShowHTMLHelp()
+      {
+         HelpService help = VpxClient.Common.Globals.HelpServiceManager.Get(null);
+         if (help != null)
+         {
+            help.ShowDefaultHelp();
+         }
+      }
+
       public static void ShowHTMLHelp(string topicID)
       {
          HelpService help = VpxClient.Common.Globals.HelpServiceManager.Get(null);

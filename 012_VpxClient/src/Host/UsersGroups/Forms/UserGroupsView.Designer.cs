@@ -71,17 +71,17 @@ namespace VpxClient.Host.UsersGroups.Forms
 
             ((ViewEx)this).CanShowButtonsTextOptions = false;
 
-            LabelEx label = Util.Helper.AddLabel(this, ButtonsStartPosition.X, ButtonsStartPosition.Y,
+            LabelEx label = Common.Util.Helper.AddLabel(this, ButtonsStartPosition.X, ButtonsStartPosition.Y,
                Resource.GetString("Forms.UserGroupsView.ViewColon"), FontStyle.Bold, true);
 
              ButtonsStartPosition = new Point(label.Location.X + label.Size.Width + 10, ButtonsStartPosition.Y);
 
             // Add Tabs
             AddTab(Resource.GetString("UserGroupsView.AddTab.Users"),
-                (ViewEx)mUserControlUsers, (ViewID)VmObject.ViwID.UsersView);
+                (ViewEx)mUserControlUsers, (ViewID)ViewID.UsersView);
 
             AddTab(Resource.GetString("UserGroupsView.AddTab.Groups"),
-                (ViewEx)mUserControlGroups, (ViewID)VmObject.ViwID.GroupsView);
+                (ViewEx)mUserControlGroups, (ViewID)ViewID.GroupsView);
 
         }
         #endregion Public methods
@@ -230,7 +230,7 @@ namespace VpxClient.Host.UsersGroups.Forms
             }
             else if (mInitMembershipCount > 2)
             {
-                VIDebug.Assert(false, "Why am I being called more then two times?");
+                VpxDebug.Assert(false, "Why am I being called more then two times?");
             }                                  
         }
 
@@ -240,7 +240,7 @@ namespace VpxClient.Host.UsersGroups.Forms
         public override Control Selectable(bool ignoreCount)
         {
             ListViewEx selectableListView = null;
-            if (GetActiveView().ViewID == (ViewID)VmObject.ViwID.UsersView)
+            if (GetActiveView().ViewID == (ViewID)ViewID.UsersView)
                 selectableListView = mUserControlUsers.GetListViewUsers();
             else
                 selectableListView = mUserControlGroups.GetListViewGroups();
@@ -268,12 +268,12 @@ namespace VpxClient.Host.UsersGroups.Forms
         public override void OnButtonClicked(ButtonEx b)
         {          
             base.OnButtonClicked(b);
-            if (b.ViewIDs[0].ViewID == (ViewID)VmObject.ViwID.UsersView)
+            if (b.ViewIDs[0].ViewID == (ViewID)ViewID.UsersView)
             {
                 base.ShowFilteringSeparator(mUserControlUsers);
             }
 
-            else if (b.ViewIDs[0].ViewID == (ViewID)VmObject.ViwID.GroupsView)
+            else if (b.ViewIDs[0].ViewID == (ViewID)ViewID.GroupsView)
             {
                 base.ShowFilteringSeparator(mUserControlGroups);
             }

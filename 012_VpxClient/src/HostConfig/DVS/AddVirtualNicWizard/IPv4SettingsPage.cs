@@ -43,7 +43,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard {
             mVNicIPv4SettingsEdit.Dispose();
          }
          mVNicIPv4SettingsEdit = new IPv4Settings(mParent.Type, mParent.NewVnic, mParent.NewIpRouteConfig,
-            mParent.NetworkInfo, mParent.Capabilities, Host.IsEmbeddedESXHost(mParent.Host), 
+            mParent.NetworkInfo, mParent.Capabilities, Common.Util.Helper.IsEmbeddedESXHost(mParent.Host), 
             VpxClient.HostConfig.EthernetVSwitches.Util.IsDHCPSupported(mParent.Type, mParent.Capabilities), false);
          this.Controls.Add(mVNicIPv4SettingsEdit);
          // Port group types other than these two keep the title and subtitle that are already set.

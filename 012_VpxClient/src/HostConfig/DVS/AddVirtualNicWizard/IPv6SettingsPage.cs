@@ -40,7 +40,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard {
          }
          // Unlike the IPv4 page, no DHCP-support flag is passed to this editor.
          mVNicIPv6SettingsEdit = new IPv6Settings(mParent.Type, mParent.NewVnic, mParent.NewIpRouteConfig,
-            mParent.NetworkInfo, mParent.Capabilities, Host.IsEmbeddedESXHost(mParent.Host), false);
+            mParent.NetworkInfo, mParent.Capabilities, Common.Util.Helper.IsEmbeddedESXHost(mParent.Host), false);
          this.Controls.Add(mVNicIPv6SettingsEdit);
          // Port group types other than these two keep the title and subtitle that are already set.
          switch (mParent.Type) {

@@ -117,6 +117,68 @@ namespace VpxClientGraphics.DVS.Diagram.Data
       }
 
       /// <summary>
+      /// Takes one host's uplinks of the switch named dvsName for the host's physical adapters
+      /// dialog: each uplink portgroup with its ports, on each port the adapter whose spec names
+      /// that port, or an empty place in assignment mode; adapters placed on a portgroup but on
+      /// no port of it stand in the portgroup. Only the adapters the dialog has on the switch
+      /// (pnicToSwitch holds its proxy switch for them) are placed. ShowDVSPreview then shows it.
+      /// </summary>
+      public void InitializeManagePnicsDVS(string dvsName, Dictionary<string, DVPortGroupInfo> uplinkGroups,
+                                           Dictionary<string, Vmomi.Dvs.HostMember.PnicSpec> pnicSpecs,
+                                           Dictionary<Vmomi.Host.PhysicalNic, object> pnicToSwitch)
+      {
+         DVSViewType = DVSViewType.HostView;
+         mDvs = null;
+         mPortgroupViews.Clear();
+         Vmomi.DistributedVirtualSwitch.ConfigInfo info = Vmomi.DistributedVirtualSwitch.ConfigInfo.NewInstance();
+         info.Name = dvsName;
+         Config = info;
+
+         List<Vmomi.Dvs.HostMember.PnicSpec> onSwitch = new List<Vmomi.Dvs.HostMember.PnicSpec>();
+         if (pnicSpecs != null && pnicToSwitch != null)
+         {
+            foreach (KeyValuePair<Vmomi.Host.PhysicalNic, object> pair in pnicToSwitch)
+            {
+               Vmomi.Host.HostProxySwitch proxySwitch = pair.Value as Vmomi.Host.HostProxySwitch;
+               Vmomi.Dvs.HostMember.PnicSpec spec;
+               if (proxySwitch != null && proxySwitch.DvsName == dvsName && pnicSpecs.TryGetValue(pair.Key.Device, out spec))
+               {
+                  onSwitch.Add(spec);
+               }
+            }
+         }
+
+         DVSItemView switchView = new DVSItemView(dvsName, dvsName);
+         if (uplinkGroups != null)
+         {
+            foreach (DVPortGroupInfo group in uplinkGroups.Values)
+            {
+               DVSItemView groupView = new DVSItemView(group.Key, group.Name);
+               foreach (Vmomi.Dvs.DistributedVirtualPort port in group.Ports)
+               {
+                  string name = port.Config != null && !string.IsNullOrEmpty(port.Config.Name) ? port.Config.Name : port.Key;
+                  UplinkPortView portView = new UplinkPortView(port.Key, name);
+                  Vmomi.Dvs.HostMember.PnicSpec spec = onSwitch.Find(s => s.UplinkPortKey == port.Key);
+                  portView.Items.Add(spec != null ? new AdapterView(spec.PnicDevice, false) : new AdapterView(string.Empty, true));
+                  groupView.Items.Add(portView);
+               }
+               foreach (Vmomi.Dvs.HostMember.PnicSpec spec in onSwitch)
+               {
+                  if (string.IsNullOrEmpty(spec.UplinkPortKey) && spec.UplinkPortgroupKey == group.Key)
+                  {
+                     groupView.Items.Add(new AdapterView(spec.PnicDevice, false));
+                  }
+               }
+               switchView.Items.Add(groupView);
+            }
+         }
+         if (mDiagram != null)
+         {
+            mDiagram.Switch = switchView;
+         }
+      }
+
+      /// <summary>
       /// Shows the configuration taken last (the flag is the renderer's drawing option; the
       /// stand-in draws nothing).
       /// </summary>
