@@ -229,12 +229,12 @@ namespace VpxClient.Common {
       /// <summary>
       /// The help root is a Help folder beside the DLL, e.g. C:\App\Client.dll gives C:\App\Help.
       /// With no DllPath this returns null and retries on the next call. A DllPath without a
-      /// backslash makes Substring throw.
+      /// path separator makes Substring throw.
       /// </summary>
       private HelpService GetHelpService() {
          if(null == _helpService && !string.IsNullOrEmpty(Globals.DllPath)){
             _helpService = new VpxClientCommon.Util.HelpServiceImpl(
-               Globals.DllPath.Substring(0,Globals.DllPath.LastIndexOf('\\')) + "\\" + "Help"
+               Globals.DllPath.Substring(0,Globals.DllPath.LastIndexOf(System.IO.Path.DirectorySeparatorChar)) + System.IO.Path.DirectorySeparatorChar + "Help"
                );
          }
          return _helpService;

@@ -136,8 +136,8 @@ namespace Vmomi {
          protected int mCurrentFailoverLevel;
          protected global::Vmomi.Cluster.DasAdmissionControlInfo mAdmissionControlInfo;
          protected int mNumVmotions;
-         protected int mTargetBalance;
-         protected int mCurrentBalance;
+         protected int? mTargetBalance;
+         protected int? mCurrentBalance;
          protected string mCurrentEVCModeKey;
          [global::QuabeVia.FilteredAsAttribute("currentFailoverLevel")]
          public int CurrentFailoverLevel {
@@ -157,13 +157,13 @@ namespace Vmomi {
          }
          [global::QuabeVia.FilteredAsAttribute("targetBalance")]
          [global::QuabeVia.OptionalAttribute()]
-         public int TargetBalance {
+         public int? TargetBalance {
             get { return this.mTargetBalance; }
             set { this.mTargetBalance = value; }
          }
          [global::QuabeVia.FilteredAsAttribute("currentBalance")]
          [global::QuabeVia.OptionalAttribute()]
-         public int CurrentBalance {
+         public int? CurrentBalance {
             get { return this.mCurrentBalance; }
             set { this.mCurrentBalance = value; }
          }

@@ -1176,6 +1176,9 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.Fault.OvfFault), "OvfFault");
          map.AddTypeMap(typeof(global::Vmomi.Fault.OvfUnsupportedPackage), "OvfUnsupportedPackage");
          map.AddTypeMap(typeof(global::Vmomi.Fault.OvfInvalidPackage), "OvfInvalidPackage");
+         map.AddTypeMap(typeof(global::Vmomi.Profile.ApplyProfileElement), "ApplyProfileElement");
+         map.AddTypeMap(typeof(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig), "EvtetoDistributedVirtualSwitchIpfixConfig");
+         map.AddTypeMap(typeof(global::Vmomi.Event.AdminPasswordNotChangedEvent), "AdminPasswordNotChangedEvent");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");

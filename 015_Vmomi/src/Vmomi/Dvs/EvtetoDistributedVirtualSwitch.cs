@@ -15,6 +15,8 @@ namespace Vmomi.Dvs {
          protected global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.VspanSessionArray mVspanSession;
          protected global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.PvlanMapEntryArray mPvlanConfig;
          protected int mMaxMtu;
+         protected global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig mIpfixConfig;
+         protected string mSwitchIpAddress;
          [global::QuabeVia.FilteredAsAttribute("vspanSession")]
          [global::QuabeVia.OptionalAttribute()]
          public global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.VspanSessionArray VspanSession {
@@ -32,6 +34,18 @@ namespace Vmomi.Dvs {
             get { return this.mMaxMtu; }
             set { this.mMaxMtu = value; }
          }
+         [global::QuabeVia.FilteredAsAttribute("ipfixConfig")]
+         [global::QuabeVia.OptionalAttribute()]
+         public global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig IpfixConfig {
+            get { return this.mIpfixConfig; }
+            set { this.mIpfixConfig = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("switchIpAddress")]
+         [global::QuabeVia.OptionalAttribute()]
+         public string SwitchIpAddress {
+            get { return this.mSwitchIpAddress; }
+            set { this.mSwitchIpAddress = value; }
+         }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
       [System.Serializable]
@@ -41,6 +55,8 @@ namespace Vmomi.Dvs {
          }
          protected global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.PvlanConfigSpecArray mPvlanConfigSpec;
          protected global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.VspanConfigSpecArray mVspanConfigSpec;
+         protected global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig mIpfixConfig;
+         protected string mSwitchIpAddress;
          [global::QuabeVia.FilteredAsAttribute("pvlanConfigSpec")]
          [global::QuabeVia.OptionalAttribute()]
          public global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.PvlanConfigSpecArray PvlanConfigSpec {
@@ -52,6 +68,18 @@ namespace Vmomi.Dvs {
          public global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.VspanConfigSpecArray VspanConfigSpec {
             get { return this.mVspanConfigSpec; }
             set { this.mVspanConfigSpec = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("ipfixConfig")]
+         [global::QuabeVia.OptionalAttribute()]
+         public global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig IpfixConfig {
+            get { return this.mIpfixConfig; }
+            set { this.mIpfixConfig = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("switchIpAddress")]
+         [global::QuabeVia.OptionalAttribute()]
+         public string SwitchIpAddress {
+            get { return this.mSwitchIpAddress; }
+            set { this.mSwitchIpAddress = value; }
          }
       }
       [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
@@ -564,6 +592,52 @@ namespace Vmomi.Dvs {
          public bool? IpfixOverrideAllowed {
             get { return this.mIpfixOverrideAllowed; }
             set { this.mIpfixOverrideAllowed = value; }
+         }
+      }
+      [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+      [System.Serializable]
+      public class IpfixConfig : global::Vmomi.DynamicData {
+         public static new global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig NewInstance() {
+            return (global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig));
+         }
+         protected string mCollectorIpAddress;
+         protected int? mCollectorPort;
+         protected int mActiveFlowTimeout;
+         protected int mIdleFlowTimeout;
+         protected int? mSamplingRate;
+         protected bool mInternalFlowsOnly;
+         [global::QuabeVia.FilteredAsAttribute("collectorIpAddress")]
+         [global::QuabeVia.OptionalAttribute()]
+         public string CollectorIpAddress {
+            get { return this.mCollectorIpAddress; }
+            set { this.mCollectorIpAddress = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("collectorPort")]
+         [global::QuabeVia.OptionalAttribute()]
+         public int? CollectorPort {
+            get { return this.mCollectorPort; }
+            set { this.mCollectorPort = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("activeFlowTimeout")]
+         public int ActiveFlowTimeout {
+            get { return this.mActiveFlowTimeout; }
+            set { this.mActiveFlowTimeout = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("idleFlowTimeout")]
+         public int IdleFlowTimeout {
+            get { return this.mIdleFlowTimeout; }
+            set { this.mIdleFlowTimeout = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("samplingRate")]
+         [global::QuabeVia.OptionalAttribute()]
+         public int? SamplingRate {
+            get { return this.mSamplingRate; }
+            set { this.mSamplingRate = value; }
+         }
+         [global::QuabeVia.FilteredAsAttribute("internalFlowsOnly")]
+         public bool InternalFlowsOnly {
+            get { return this.mInternalFlowsOnly; }
+            set { this.mInternalFlowsOnly = value; }
          }
       }
    }

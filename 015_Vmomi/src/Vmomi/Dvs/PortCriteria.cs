@@ -13,6 +13,7 @@ namespace Vmomi.Dvs {
       protected global::QuabeVia.StringArray mPortgroupKey;
       protected bool? mInside;
       protected global::QuabeVia.StringArray mPortKey;
+      protected global::Vmomi.HostSystemArray mHost;
       [global::QuabeVia.FilteredAsAttribute("connected")]
       [global::QuabeVia.OptionalAttribute()]
       public bool? Connected {
@@ -48,6 +49,12 @@ namespace Vmomi.Dvs {
       public global::QuabeVia.StringArray PortKey {
          get { return this.mPortKey; }
          set { this.mPortKey = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("host")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.HostSystemArray Host {
+         get { return this.mHost; }
+         set { this.mHost = value; }
       }
    }
 }

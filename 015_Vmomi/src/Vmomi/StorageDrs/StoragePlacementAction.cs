@@ -10,6 +10,9 @@ namespace Vmomi.StorageDrs {
       protected global::Vmomi.VirtualMachine mVm;
       protected global::Vmomi.Vm.RelocateSpec mRelocateSpec;
       protected global::Vmomi.Datastore mDestination;
+      protected float? mSpaceUtilBefore;
+      protected float? mSpaceUtilAfter;
+      protected float? mIoLatencyBefore;
       [global::QuabeVia.FilteredAsAttribute("vm")]
       [global::QuabeVia.OptionalAttribute()]
       public global::Vmomi.VirtualMachine Vm {
@@ -25,6 +28,24 @@ namespace Vmomi.StorageDrs {
       public global::Vmomi.Datastore Destination {
          get { return this.mDestination; }
          set { this.mDestination = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("spaceUtilBefore")]
+      [global::QuabeVia.OptionalAttribute()]
+      public float? SpaceUtilBefore {
+         get { return this.mSpaceUtilBefore; }
+         set { this.mSpaceUtilBefore = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("spaceUtilAfter")]
+      [global::QuabeVia.OptionalAttribute()]
+      public float? SpaceUtilAfter {
+         get { return this.mSpaceUtilAfter; }
+         set { this.mSpaceUtilAfter = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("ioLatencyBefore")]
+      [global::QuabeVia.OptionalAttribute()]
+      public float? IoLatencyBefore {
+         get { return this.mIoLatencyBefore; }
+         set { this.mIoLatencyBefore = value; }
       }
    }
 }

@@ -1061,6 +1061,9 @@ namespace VmomiSupport.Reflection {
          Define1165(r);
          Define1166(r);
          Define1167(r);
+         Define1168(r);
+         Define1169(r);
+         Define1170(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -1188,13 +1191,13 @@ namespace VmomiSupport.Reflection {
          return ((global::Vmomi.ClusterComputeResource.Summary)src).TargetBalance;
       }
       private static void Set6__TargetBalance(object dst, object fieldValue) {
-         ((global::Vmomi.ClusterComputeResource.Summary)dst).TargetBalance = (int)fieldValue;
+         ((global::Vmomi.ClusterComputeResource.Summary)dst).TargetBalance = (int?)fieldValue;
       }
       private static object Get6__CurrentBalance(object src) {
          return ((global::Vmomi.ClusterComputeResource.Summary)src).CurrentBalance;
       }
       private static void Set6__CurrentBalance(object dst, object fieldValue) {
-         ((global::Vmomi.ClusterComputeResource.Summary)dst).CurrentBalance = (int)fieldValue;
+         ((global::Vmomi.ClusterComputeResource.Summary)dst).CurrentBalance = (int?)fieldValue;
       }
       private static object Get6__CurrentEVCModeKey(object src) {
          return ((global::Vmomi.ClusterComputeResource.Summary)src).CurrentEVCModeKey;
@@ -3364,10 +3367,12 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Dvs.EvtetoDistributedVirtualSwitchArray(capacity);
       }
       private static void Define98(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
          fields.Add(new ReflectorFieldInfo("vspanSession", new ReflectorFieldGetter(Get98__VspanSession), new ReflectorFieldSetter(Set98__VspanSession)));
          fields.Add(new ReflectorFieldInfo("pvlanConfig", new ReflectorFieldGetter(Get98__PvlanConfig), new ReflectorFieldSetter(Set98__PvlanConfig)));
          fields.Add(new ReflectorFieldInfo("maxMtu", new ReflectorFieldGetter(Get98__MaxMtu), new ReflectorFieldSetter(Set98__MaxMtu)));
+         fields.Add(new ReflectorFieldInfo("ipfixConfig", new ReflectorFieldGetter(Get98__IpfixConfig), new ReflectorFieldSetter(Set98__IpfixConfig)));
+         fields.Add(new ReflectorFieldInfo("switchIpAddress", new ReflectorFieldGetter(Get98__SwitchIpAddress), new ReflectorFieldSetter(Set98__SwitchIpAddress)));
          r.AddFields(typeof(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigInfo), fields);
          r.AddConstructor(typeof(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigInfo), new ReflectorConstructor(Create98));
       }
@@ -3389,13 +3394,27 @@ namespace VmomiSupport.Reflection {
       private static void Set98__MaxMtu(object dst, object fieldValue) {
          ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigInfo)dst).MaxMtu = (int)fieldValue;
       }
+      private static object Get98__IpfixConfig(object src) {
+         return ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigInfo)src).IpfixConfig;
+      }
+      private static void Set98__IpfixConfig(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigInfo)dst).IpfixConfig = (global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)fieldValue;
+      }
+      private static object Get98__SwitchIpAddress(object src) {
+         return ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigInfo)src).SwitchIpAddress;
+      }
+      private static void Set98__SwitchIpAddress(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigInfo)dst).SwitchIpAddress = (string)fieldValue;
+      }
       private static object Create98() {
          return new global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigInfo();
       }
       private static void Define99(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
          fields.Add(new ReflectorFieldInfo("pvlanConfigSpec", new ReflectorFieldGetter(Get99__PvlanConfigSpec), new ReflectorFieldSetter(Set99__PvlanConfigSpec)));
          fields.Add(new ReflectorFieldInfo("vspanConfigSpec", new ReflectorFieldGetter(Get99__VspanConfigSpec), new ReflectorFieldSetter(Set99__VspanConfigSpec)));
+         fields.Add(new ReflectorFieldInfo("ipfixConfig", new ReflectorFieldGetter(Get99__IpfixConfig), new ReflectorFieldSetter(Set99__IpfixConfig)));
+         fields.Add(new ReflectorFieldInfo("switchIpAddress", new ReflectorFieldGetter(Get99__SwitchIpAddress), new ReflectorFieldSetter(Set99__SwitchIpAddress)));
          r.AddFields(typeof(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec), fields);
          r.AddConstructor(typeof(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec), new ReflectorConstructor(Create99));
       }
@@ -3410,6 +3429,18 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set99__VspanConfigSpec(object dst, object fieldValue) {
          ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec)dst).VspanConfigSpec = (global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.VspanConfigSpecArray)fieldValue;
+      }
+      private static object Get99__IpfixConfig(object src) {
+         return ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec)src).IpfixConfig;
+      }
+      private static void Set99__IpfixConfig(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec)dst).IpfixConfig = (global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)fieldValue;
+      }
+      private static object Get99__SwitchIpAddress(object src) {
+         return ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec)src).SwitchIpAddress;
+      }
+      private static void Set99__SwitchIpAddress(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec)dst).SwitchIpAddress = (string)fieldValue;
       }
       private static object Create99() {
          return new global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec();
@@ -4625,13 +4656,14 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Dvs.PortConnection();
       }
       private static void Define140(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(7);
          fields.Add(new ReflectorFieldInfo("connected", new ReflectorFieldGetter(Get140__Connected), new ReflectorFieldSetter(Set140__Connected)));
          fields.Add(new ReflectorFieldInfo("uplinkPort", new ReflectorFieldGetter(Get140__UplinkPort), new ReflectorFieldSetter(Set140__UplinkPort)));
          fields.Add(new ReflectorFieldInfo("scope", new ReflectorFieldGetter(Get140__Scope), new ReflectorFieldSetter(Set140__Scope)));
          fields.Add(new ReflectorFieldInfo("portgroupKey", new ReflectorFieldGetter(Get140__PortgroupKey), new ReflectorFieldSetter(Set140__PortgroupKey)));
          fields.Add(new ReflectorFieldInfo("inside", new ReflectorFieldGetter(Get140__Inside), new ReflectorFieldSetter(Set140__Inside)));
          fields.Add(new ReflectorFieldInfo("portKey", new ReflectorFieldGetter(Get140__PortKey), new ReflectorFieldSetter(Set140__PortKey)));
+         fields.Add(new ReflectorFieldInfo("host", new ReflectorFieldGetter(Get140__Host), new ReflectorFieldSetter(Set140__Host)));
          r.AddFields(typeof(global::Vmomi.Dvs.PortCriteria), fields);
          r.AddConstructor(typeof(global::Vmomi.Dvs.PortCriteria), new ReflectorConstructor(Create140));
       }
@@ -4670,6 +4702,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set140__PortKey(object dst, object fieldValue) {
          ((global::Vmomi.Dvs.PortCriteria)dst).PortKey = (global::QuabeVia.StringArray)fieldValue;
+      }
+      private static object Get140__Host(object src) {
+         return ((global::Vmomi.Dvs.PortCriteria)src).Host;
+      }
+      private static void Set140__Host(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.PortCriteria)dst).Host = (global::Vmomi.HostSystemArray)fieldValue;
       }
       private static object Create140() {
          return new global::Vmomi.Dvs.PortCriteria();
@@ -6175,10 +6213,13 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.StorageDrs.StoragePlacementResult();
       }
       private static void Define194(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(3);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
          fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get194__Vm), new ReflectorFieldSetter(Set194__Vm)));
          fields.Add(new ReflectorFieldInfo("relocateSpec", new ReflectorFieldGetter(Get194__RelocateSpec), new ReflectorFieldSetter(Set194__RelocateSpec)));
          fields.Add(new ReflectorFieldInfo("destination", new ReflectorFieldGetter(Get194__Destination), new ReflectorFieldSetter(Set194__Destination)));
+         fields.Add(new ReflectorFieldInfo("spaceUtilBefore", new ReflectorFieldGetter(Get194__SpaceUtilBefore), new ReflectorFieldSetter(Set194__SpaceUtilBefore)));
+         fields.Add(new ReflectorFieldInfo("spaceUtilAfter", new ReflectorFieldGetter(Get194__SpaceUtilAfter), new ReflectorFieldSetter(Set194__SpaceUtilAfter)));
+         fields.Add(new ReflectorFieldInfo("ioLatencyBefore", new ReflectorFieldGetter(Get194__IoLatencyBefore), new ReflectorFieldSetter(Set194__IoLatencyBefore)));
          r.AddFields(typeof(global::Vmomi.StorageDrs.StoragePlacementAction), fields);
          r.AddConstructor(typeof(global::Vmomi.StorageDrs.StoragePlacementAction), new ReflectorConstructor(Create194));
       }
@@ -6200,15 +6241,39 @@ namespace VmomiSupport.Reflection {
       private static void Set194__Destination(object dst, object fieldValue) {
          ((global::Vmomi.StorageDrs.StoragePlacementAction)dst).Destination = (global::Vmomi.Datastore)fieldValue;
       }
+      private static object Get194__SpaceUtilBefore(object src) {
+         return ((global::Vmomi.StorageDrs.StoragePlacementAction)src).SpaceUtilBefore;
+      }
+      private static void Set194__SpaceUtilBefore(object dst, object fieldValue) {
+         ((global::Vmomi.StorageDrs.StoragePlacementAction)dst).SpaceUtilBefore = (float?)fieldValue;
+      }
+      private static object Get194__SpaceUtilAfter(object src) {
+         return ((global::Vmomi.StorageDrs.StoragePlacementAction)src).SpaceUtilAfter;
+      }
+      private static void Set194__SpaceUtilAfter(object dst, object fieldValue) {
+         ((global::Vmomi.StorageDrs.StoragePlacementAction)dst).SpaceUtilAfter = (float?)fieldValue;
+      }
+      private static object Get194__IoLatencyBefore(object src) {
+         return ((global::Vmomi.StorageDrs.StoragePlacementAction)src).IoLatencyBefore;
+      }
+      private static void Set194__IoLatencyBefore(object dst, object fieldValue) {
+         ((global::Vmomi.StorageDrs.StoragePlacementAction)dst).IoLatencyBefore = (float?)fieldValue;
+      }
       private static object Create194() {
          return new global::Vmomi.StorageDrs.StoragePlacementAction();
       }
       private static void Define195(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(10);
          fields.Add(new ReflectorFieldInfo("vm", new ReflectorFieldGetter(Get195__Vm), new ReflectorFieldSetter(Set195__Vm)));
          fields.Add(new ReflectorFieldInfo("relocateSpec", new ReflectorFieldGetter(Get195__RelocateSpec), new ReflectorFieldSetter(Set195__RelocateSpec)));
          fields.Add(new ReflectorFieldInfo("source", new ReflectorFieldGetter(Get195__Source), new ReflectorFieldSetter(Set195__Source)));
          fields.Add(new ReflectorFieldInfo("destination", new ReflectorFieldGetter(Get195__Destination), new ReflectorFieldSetter(Set195__Destination)));
+         fields.Add(new ReflectorFieldInfo("spaceUtilSrcBefore", new ReflectorFieldGetter(Get195__SpaceUtilSrcBefore), new ReflectorFieldSetter(Set195__SpaceUtilSrcBefore)));
+         fields.Add(new ReflectorFieldInfo("spaceUtilSrcAfter", new ReflectorFieldGetter(Get195__SpaceUtilSrcAfter), new ReflectorFieldSetter(Set195__SpaceUtilSrcAfter)));
+         fields.Add(new ReflectorFieldInfo("spaceUtilDstBefore", new ReflectorFieldGetter(Get195__SpaceUtilDstBefore), new ReflectorFieldSetter(Set195__SpaceUtilDstBefore)));
+         fields.Add(new ReflectorFieldInfo("spaceUtilDstAfter", new ReflectorFieldGetter(Get195__SpaceUtilDstAfter), new ReflectorFieldSetter(Set195__SpaceUtilDstAfter)));
+         fields.Add(new ReflectorFieldInfo("ioLatencySrcBefore", new ReflectorFieldGetter(Get195__IoLatencySrcBefore), new ReflectorFieldSetter(Set195__IoLatencySrcBefore)));
+         fields.Add(new ReflectorFieldInfo("ioLatencyDstBefore", new ReflectorFieldGetter(Get195__IoLatencyDstBefore), new ReflectorFieldSetter(Set195__IoLatencyDstBefore)));
          r.AddFields(typeof(global::Vmomi.StorageDrs.StorageMigrationAction), fields);
          r.AddConstructor(typeof(global::Vmomi.StorageDrs.StorageMigrationAction), new ReflectorConstructor(Create195));
       }
@@ -6235,6 +6300,42 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set195__Destination(object dst, object fieldValue) {
          ((global::Vmomi.StorageDrs.StorageMigrationAction)dst).Destination = (global::Vmomi.Datastore)fieldValue;
+      }
+      private static object Get195__SpaceUtilSrcBefore(object src) {
+         return ((global::Vmomi.StorageDrs.StorageMigrationAction)src).SpaceUtilSrcBefore;
+      }
+      private static void Set195__SpaceUtilSrcBefore(object dst, object fieldValue) {
+         ((global::Vmomi.StorageDrs.StorageMigrationAction)dst).SpaceUtilSrcBefore = (float?)fieldValue;
+      }
+      private static object Get195__SpaceUtilSrcAfter(object src) {
+         return ((global::Vmomi.StorageDrs.StorageMigrationAction)src).SpaceUtilSrcAfter;
+      }
+      private static void Set195__SpaceUtilSrcAfter(object dst, object fieldValue) {
+         ((global::Vmomi.StorageDrs.StorageMigrationAction)dst).SpaceUtilSrcAfter = (float?)fieldValue;
+      }
+      private static object Get195__SpaceUtilDstBefore(object src) {
+         return ((global::Vmomi.StorageDrs.StorageMigrationAction)src).SpaceUtilDstBefore;
+      }
+      private static void Set195__SpaceUtilDstBefore(object dst, object fieldValue) {
+         ((global::Vmomi.StorageDrs.StorageMigrationAction)dst).SpaceUtilDstBefore = (float?)fieldValue;
+      }
+      private static object Get195__SpaceUtilDstAfter(object src) {
+         return ((global::Vmomi.StorageDrs.StorageMigrationAction)src).SpaceUtilDstAfter;
+      }
+      private static void Set195__SpaceUtilDstAfter(object dst, object fieldValue) {
+         ((global::Vmomi.StorageDrs.StorageMigrationAction)dst).SpaceUtilDstAfter = (float?)fieldValue;
+      }
+      private static object Get195__IoLatencySrcBefore(object src) {
+         return ((global::Vmomi.StorageDrs.StorageMigrationAction)src).IoLatencySrcBefore;
+      }
+      private static void Set195__IoLatencySrcBefore(object dst, object fieldValue) {
+         ((global::Vmomi.StorageDrs.StorageMigrationAction)dst).IoLatencySrcBefore = (float?)fieldValue;
+      }
+      private static object Get195__IoLatencyDstBefore(object src) {
+         return ((global::Vmomi.StorageDrs.StorageMigrationAction)src).IoLatencyDstBefore;
+      }
+      private static void Set195__IoLatencyDstBefore(object dst, object fieldValue) {
+         ((global::Vmomi.StorageDrs.StorageMigrationAction)dst).IoLatencyDstBefore = (float?)fieldValue;
       }
       private static object Create195() {
          return new global::Vmomi.StorageDrs.StorageMigrationAction();
@@ -28059,6 +28160,68 @@ namespace VmomiSupport.Reflection {
       }
       private static object Create1167() {
          return new global::Vmomi.Fault.OvfInvalidPackage();
+      }
+      private static void Define1168(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Profile.ApplyProfileElement), new ReflectorConstructor(Create1168));
+      }
+      private static object Create1168() {
+         return new global::Vmomi.Profile.ApplyProfileElement();
+      }
+      private static void Define1169(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(6);
+         fields.Add(new ReflectorFieldInfo("collectorIpAddress", new ReflectorFieldGetter(Get1169__CollectorIpAddress), new ReflectorFieldSetter(Set1169__CollectorIpAddress)));
+         fields.Add(new ReflectorFieldInfo("collectorPort", new ReflectorFieldGetter(Get1169__CollectorPort), new ReflectorFieldSetter(Set1169__CollectorPort)));
+         fields.Add(new ReflectorFieldInfo("activeFlowTimeout", new ReflectorFieldGetter(Get1169__ActiveFlowTimeout), new ReflectorFieldSetter(Set1169__ActiveFlowTimeout)));
+         fields.Add(new ReflectorFieldInfo("idleFlowTimeout", new ReflectorFieldGetter(Get1169__IdleFlowTimeout), new ReflectorFieldSetter(Set1169__IdleFlowTimeout)));
+         fields.Add(new ReflectorFieldInfo("samplingRate", new ReflectorFieldGetter(Get1169__SamplingRate), new ReflectorFieldSetter(Set1169__SamplingRate)));
+         fields.Add(new ReflectorFieldInfo("internalFlowsOnly", new ReflectorFieldGetter(Get1169__InternalFlowsOnly), new ReflectorFieldSetter(Set1169__InternalFlowsOnly)));
+         r.AddFields(typeof(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig), fields);
+         r.AddConstructor(typeof(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig), new ReflectorConstructor(Create1169));
+      }
+      private static object Get1169__CollectorIpAddress(object src) {
+         return ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)src).CollectorIpAddress;
+      }
+      private static void Set1169__CollectorIpAddress(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)dst).CollectorIpAddress = (string)fieldValue;
+      }
+      private static object Get1169__CollectorPort(object src) {
+         return ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)src).CollectorPort;
+      }
+      private static void Set1169__CollectorPort(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)dst).CollectorPort = (int?)fieldValue;
+      }
+      private static object Get1169__ActiveFlowTimeout(object src) {
+         return ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)src).ActiveFlowTimeout;
+      }
+      private static void Set1169__ActiveFlowTimeout(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)dst).ActiveFlowTimeout = (int)fieldValue;
+      }
+      private static object Get1169__IdleFlowTimeout(object src) {
+         return ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)src).IdleFlowTimeout;
+      }
+      private static void Set1169__IdleFlowTimeout(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)dst).IdleFlowTimeout = (int)fieldValue;
+      }
+      private static object Get1169__SamplingRate(object src) {
+         return ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)src).SamplingRate;
+      }
+      private static void Set1169__SamplingRate(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)dst).SamplingRate = (int?)fieldValue;
+      }
+      private static object Get1169__InternalFlowsOnly(object src) {
+         return ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)src).InternalFlowsOnly;
+      }
+      private static void Set1169__InternalFlowsOnly(object dst, object fieldValue) {
+         ((global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig)dst).InternalFlowsOnly = (bool)fieldValue;
+      }
+      private static object Create1169() {
+         return new global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig();
+      }
+      private static void Define1170(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.AdminPasswordNotChangedEvent), new ReflectorConstructor(Create1170));
+      }
+      private static object Create1170() {
+         return new global::Vmomi.Event.AdminPasswordNotChangedEvent();
       }
    }
 }

@@ -62,10 +62,10 @@ namespace VmomiSupport.MetaTypes.Vmomi {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "numVmotions", typeof(int)); }
          }
          public global::QuabeVia.PropertyPath TargetBalance {
-            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "targetBalance", typeof(int)); }
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "targetBalance", typeof(int?)); }
          }
          public global::QuabeVia.PropertyPath CurrentBalance {
-            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "currentBalance", typeof(int)); }
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "currentBalance", typeof(int?)); }
          }
          public global::QuabeVia.PropertyPath CurrentEVCModeKey {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "currentEVCModeKey", typeof(string)); }

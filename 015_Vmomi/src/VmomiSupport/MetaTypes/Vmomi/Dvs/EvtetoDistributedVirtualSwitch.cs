@@ -30,6 +30,12 @@ namespace VmomiSupport.MetaTypes.Vmomi.Dvs {
          public global::QuabeVia.PropertyPath MaxMtu {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "maxMtu", typeof(int)); }
          }
+         public global::VmomiSupport.MetaTypes.Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig IpfixConfig {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig(this._Provider, this._Path + this._Resolver + "ipfixConfig"); }
+         }
+         public global::QuabeVia.PropertyPath SwitchIpAddress {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "switchIpAddress", typeof(string)); }
+         }
       }
       public class ConfigInfoArray : global::VmomiSupport.PropertyContainer {
          public ConfigInfoArray(System.Type pt, string pp) : base(pt, pp) {
@@ -53,6 +59,12 @@ namespace VmomiSupport.MetaTypes.Vmomi.Dvs {
          }
          public global::VmomiSupport.MetaTypes.Vmomi.Dvs.EvtetoDistributedVirtualSwitch.VspanConfigSpecArray VspanConfigSpec {
             get { return new global::VmomiSupport.MetaTypes.Vmomi.Dvs.EvtetoDistributedVirtualSwitch.VspanConfigSpecArray(this._Provider, this._Path + this._Resolver + "vspanConfigSpec"); }
+         }
+         public global::VmomiSupport.MetaTypes.Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig IpfixConfig {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig(this._Provider, this._Path + this._Resolver + "ipfixConfig"); }
+         }
+         public global::QuabeVia.PropertyPath SwitchIpAddress {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "switchIpAddress", typeof(string)); }
          }
       }
       public class ConfigSpecArray : global::VmomiSupport.PropertyContainer {
@@ -483,6 +495,42 @@ namespace VmomiSupport.MetaTypes.Vmomi.Dvs {
       }
       public class EvteToPortgroupPolicyArray : global::VmomiSupport.PropertyContainer {
          public EvteToPortgroupPolicyArray(System.Type pt, string pp) : base(pt, pp) {
+         }
+         public global::QuabeVia.PropertyPath Length {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }
+         }
+      }
+      public class IpfixConfig : global::VmomiSupport.MetaTypes.Vmomi.DynamicData {
+         private static System.Type MirroredType = typeof(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig);
+         public IpfixConfig(System.Type pt, string pp) : base(pt, pp) {
+         }
+         protected override System.Type GetMyType() {
+            return MirroredType;
+         }
+         public static global::VmomiSupport.MetaTypes.Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig PropertyPath {
+            get { return new global::VmomiSupport.MetaTypes.Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig(MirroredType, ""); }
+         }
+         public global::QuabeVia.PropertyPath CollectorIpAddress {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "collectorIpAddress", typeof(string)); }
+         }
+         public global::QuabeVia.PropertyPath CollectorPort {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "collectorPort", typeof(int?)); }
+         }
+         public global::QuabeVia.PropertyPath ActiveFlowTimeout {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "activeFlowTimeout", typeof(int)); }
+         }
+         public global::QuabeVia.PropertyPath IdleFlowTimeout {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "idleFlowTimeout", typeof(int)); }
+         }
+         public global::QuabeVia.PropertyPath SamplingRate {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "samplingRate", typeof(int?)); }
+         }
+         public global::QuabeVia.PropertyPath InternalFlowsOnly {
+            get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "internalFlowsOnly", typeof(bool)); }
+         }
+      }
+      public class IpfixConfigArray : global::VmomiSupport.PropertyContainer {
+         public IpfixConfigArray(System.Type pt, string pp) : base(pt, pp) {
          }
          public global::QuabeVia.PropertyPath Length {
             get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "length"); }

@@ -29,6 +29,9 @@ namespace VmomiSupport.MetaTypes.Vmomi.Dvs {
       public global::QuabeVia.PropertyPath PortKey {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "portKey", typeof(global::QuabeVia.StringArray)); }
       }
+      public global::VmomiSupport.MetaTypes.Vmomi.HostSystemArray Host {
+         get { return new global::VmomiSupport.MetaTypes.Vmomi.HostSystemArray(this._Provider, this._Path + this._Resolver + "host"); }
+      }
    }
    public class PortCriteriaArray : global::VmomiSupport.PropertyContainer {
       public PortCriteriaArray(System.Type pt, string pp) : base(pt, pp) {

@@ -23,6 +23,24 @@ namespace VmomiSupport.MetaTypes.Vmomi.StorageDrs {
       public global::VmomiSupport.MetaTypes.Vmomi.Datastore Destination {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Datastore(this._Provider, this._Path + this._Resolver + "destination"); }
       }
+      public global::QuabeVia.PropertyPath SpaceUtilSrcBefore {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "spaceUtilSrcBefore", typeof(float?)); }
+      }
+      public global::QuabeVia.PropertyPath SpaceUtilSrcAfter {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "spaceUtilSrcAfter", typeof(float?)); }
+      }
+      public global::QuabeVia.PropertyPath SpaceUtilDstBefore {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "spaceUtilDstBefore", typeof(float?)); }
+      }
+      public global::QuabeVia.PropertyPath SpaceUtilDstAfter {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "spaceUtilDstAfter", typeof(float?)); }
+      }
+      public global::QuabeVia.PropertyPath IoLatencySrcBefore {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "ioLatencySrcBefore", typeof(float?)); }
+      }
+      public global::QuabeVia.PropertyPath IoLatencyDstBefore {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "ioLatencyDstBefore", typeof(float?)); }
+      }
    }
    public class StorageMigrationActionArray : global::VmomiSupport.PropertyContainer {
       public StorageMigrationActionArray(System.Type pt, string pp) : base(pt, pp) {

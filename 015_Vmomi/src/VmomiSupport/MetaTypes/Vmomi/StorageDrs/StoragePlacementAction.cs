@@ -20,6 +20,15 @@ namespace VmomiSupport.MetaTypes.Vmomi.StorageDrs {
       public global::VmomiSupport.MetaTypes.Vmomi.Datastore Destination {
          get { return new global::VmomiSupport.MetaTypes.Vmomi.Datastore(this._Provider, this._Path + this._Resolver + "destination"); }
       }
+      public global::QuabeVia.PropertyPath SpaceUtilBefore {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "spaceUtilBefore", typeof(float?)); }
+      }
+      public global::QuabeVia.PropertyPath SpaceUtilAfter {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "spaceUtilAfter", typeof(float?)); }
+      }
+      public global::QuabeVia.PropertyPath IoLatencyBefore {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "ioLatencyBefore", typeof(float?)); }
+      }
    }
    public class StoragePlacementActionArray : global::VmomiSupport.PropertyContainer {
       public StoragePlacementActionArray(System.Type pt, string pp) : base(pt, pp) {

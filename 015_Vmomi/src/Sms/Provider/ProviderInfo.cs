@@ -1,0 +1,17 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Sms.Provider {
+   [global::QuabeVia.VmodlVersionAttribute("sms.version.version1")]
+   [System.Serializable]
+   public class ProviderInfo : global::Vmomi.DynamicData {
+      public static new global::Sms.Provider.ProviderInfo NewInstance() {
+         return (global::Sms.Provider.ProviderInfo)global::QuabeVia.DataObject.New(typeof(global::Sms.Provider.ProviderInfo));
+      }
+      protected string mName = "";
+      [global::QuabeVia.FilteredAsAttribute("name")]
+      public string Name {
+         get { return this.mName; }
+         set { this.mName = value; }
+      }
+   }
+}
