@@ -188,7 +188,7 @@ namespace ServerStandIn {
 
       /// <summary>
       /// The filter's object updates since it last reported: objects that came in (with all
-      /// their paths), that changed (the paths whose top property changed), that left.
+      /// their paths, unset ones without a value), that changed (the paths whose top property changed), that left.
       /// </summary>
       private List<object> Updates(Session session, Filter f) {
          Dictionary<ManagedObject, List<string>> now = Select(f.Spec);
@@ -200,9 +200,7 @@ namespace ServerStandIn {
                int dot = path.IndexOf('.');
                if (entered || mStore.ChangedAt(o.Key, dot < 0 ? path : path.Substring(0, dot)) > f.Seen) {
                   object value = Read(session, o.Key, path);
-                  if (value != null || !entered) {
-                     changes.Add(Data.New(typeof(PC.Change), "name", new PropertyPath(null, path), "op", "assign", "val", value));
-                  }
+                  changes.Add(Data.New(typeof(PC.Change), "name", new PropertyPath(null, path), "op", "assign", "val", value));
                }
             }
             if (entered || changes.Count > 0) {
