@@ -826,9 +826,17 @@ namespace VpxClientCommon
 
       #region Activation
 
+      /// <summary>
+      /// A view shown before it has its context (the chrome shows a new view, then hands it its
+      /// context) is not activated until it is shown with one.
+      /// </summary>
       public override void OnViewShown()
       {
          base.OnViewShown();
+         if (mVimContext == null)
+         {
+            return;
+         }
          if (!mActivatedOnce)
          {
             mActivatedOnce = true;
