@@ -696,6 +696,19 @@ namespace VpxClientCommon
       }
 
       /// <summary>
+      /// A property view placed in a parent with no layout of its own fills the parent's free
+      /// space (beside the navigation view that stands at the left).
+      /// </summary>
+      public override void Init(Form main, Control parent, long styleEx)
+      {
+         base.Init(main, parent, styleEx);
+         if (this is VpxClient.VimPropView && Dock == DockStyle.None && parent != null)
+         {
+            Dock = DockStyle.Fill;
+         }
+      }
+
+      /// <summary>
       /// Inits the nested views in parent, as Init does the view itself.
       /// </summary>
       public void InitEx(Form main, Control parent, long styleEx)

@@ -393,6 +393,32 @@ namespace EvteTo.CustomControls
          }
       }
 
+      protected override Control.ControlCollection CreateControlsInstance()
+      {
+         return new ViewControlCollection(this);
+      }
+
+      /// <summary>
+      /// A child added again goes to the back of the z-order (and so is docked first), as Windows
+      /// Forms does on Windows; Mono leaves it where it was.
+      /// </summary>
+      private class ViewControlCollection : Control.ControlCollection
+      {
+         public ViewControlCollection(Control owner) : base(owner)
+         {
+         }
+
+         public override void Add(Control value)
+         {
+            if (value != null && value.Parent == Owner)
+            {
+               value.SendToBack();
+               return;
+            }
+            base.Add(value);
+         }
+      }
+
       /// <summary>
       /// Runs once the view and its children are created.
       /// </summary>
