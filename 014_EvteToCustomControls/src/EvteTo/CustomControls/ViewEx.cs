@@ -223,7 +223,8 @@ namespace EvteTo.CustomControls
                continue;
             }
             button.Location = new Point(x, ButtonsStartPosition.Y);
-            x += button.Width + GapBetweenButtons;
+            // An auto-sized button takes its text's width at the next layout.
+            x += (button.AutoSize ? button.PreferredSize.Width : button.Width) + GapBetweenButtons;
          }
       }
 
