@@ -931,6 +931,11 @@ namespace VpxClientCommon
       {
          mFilterableList = list;
          mFilterableDataList = list as ListViewData;
+         // The view's own list, laid out by nothing else, fills the view.
+         if (list.Parent == this && list.Dock == DockStyle.None)
+         {
+            list.Dock = DockStyle.Fill;
+         }
          if (list.DefaultShowFiltering)
          {
             ShowListFilter();
