@@ -5,21 +5,21 @@ using Vmomi;
 namespace VmomiSupport {
    /// <summary>
    /// The EVC modes the server supports, by key, read from its capability on first use; a key it
-   /// does not list gives null.
+   /// does not list gives a mode without a label.
    /// </summary>
    public class EvcDataManager {
       private readonly Service mService;
-      private Map<string, EVCMode> mModes;
+      private EvcModeMap mModes;
 
       internal EvcDataManager(Service service) {
          mService = service;
       }
 
-      public Map<string, EVCMode> EvcModeForKey {
+      public EvcModeMap EvcModeForKey {
          get {
             lock (this) {
                if (mModes == null) {
-                  Map<string, EVCMode> modes = new Map<string, EVCMode>();
+                  EvcModeMap modes = new EvcModeMap();
                   try {
                      Capability capability = ((VcService)mService).ServiceInstance.GetCapability();
                      if (capability != null && capability.SupportedEVCMode != null) {

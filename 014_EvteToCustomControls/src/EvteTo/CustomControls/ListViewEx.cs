@@ -561,9 +561,8 @@ namespace EvteTo.CustomControls
 
       private TextObject CreateTextObject(int col, string text)
       {
-         ColumnHeaderEx column = GetColumnHeader(col);
-         TextObject obj = (column != null && column.LinkLabel) ? new LinkObject(text) : new TextObject(text);
-         return obj;
+         // Any text cell may be given a link (LinkData); a cell of a link column is always one.
+         return new LinkObject(text);
       }
 
       private void EnsureSubItems(ListViewItem item, int col)
@@ -590,7 +589,7 @@ namespace EvteTo.CustomControls
 
       /// <summary>
       /// Puts a text cell in column col of item; tag is the cell's own object (editing passes it
-      /// on). A cell of a link column is a LinkObject.
+      /// on). A text cell is a LinkObject, a link once it has link data or stands in a link column.
       /// </summary>
       public TextObject AddTextSubItem(ListViewItem item, object tag, int col)
       {
@@ -2744,7 +2743,9 @@ namespace EvteTo.CustomControls
             return;
          }
          TextObject textObject = obj as TextObject;
-         if (textObject != null && enabled && (textObject.HasLink || textObject is LinkObject) && text.Contains(e.Location))
+         ColumnHeaderEx column = GetColumnHeader(col);
+         bool isLink = textObject != null && (textObject.HasLink || textObject.LinkData != null || column != null && column.LinkLabel);
+         if (isLink && enabled && text.Contains(e.Location))
          {
             textObject.OnLinkClicked();
             LinkObject link = textObject as LinkObject;
