@@ -43,6 +43,7 @@ namespace VpxClientCommon
       private bool mHasAlarmCounter;
       private bool mAutoUpdateHeaderText = true;
       private bool mPropViewInitialized;
+      private readonly List<ViewEx> mTabViews = new List<ViewEx>();
 
       public PropViewBase()
          : this(true, true, false)
@@ -134,6 +135,11 @@ namespace VpxClientCommon
          {
             mPropViewInitialized = true;
             InitPropView();
+            // The views of the tabs given with AddTab are initialized with the view.
+            foreach (ViewEx view in mTabViews)
+            {
+               view.Init(main, this, 0);
+            }
          }
       }
 
@@ -189,6 +195,11 @@ namespace VpxClientCommon
       {
          view.ViewID = viewId;
          PlaceView(view);
+         mTabViews.Add(view);
+         if (mPropViewInitialized)
+         {
+            view.Init(null, this, 0);
+         }
          AddTabButton(text, viewId);
       }
 

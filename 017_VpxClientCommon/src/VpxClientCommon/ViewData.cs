@@ -696,12 +696,14 @@ namespace VpxClientCommon
       }
 
       /// <summary>
-      /// A property view placed in a parent with no layout of its own fills the parent's free
-      /// space (beside the navigation view that stands at the left).
+      /// The view is Initialized from here on. A property view placed in a parent with no layout
+      /// of its own fills the parent's free space (beside the navigation view that stands at the
+      /// left).
       /// </summary>
       public override void Init(Form main, Control parent, long styleEx)
       {
          base.Init(main, parent, styleEx);
+         mInitialized = true;
          if (this is VpxClient.VimPropView && Dock == DockStyle.None && parent != null)
          {
             Dock = DockStyle.Fill;
@@ -936,9 +938,11 @@ namespace VpxClientCommon
          {
             list.Dock = DockStyle.Fill;
          }
-         if (list.DefaultShowFiltering)
+         // The filter box is made now, and shown only when the list shows filtering by default.
+         ShowListFilter();
+         if (!list.DefaultShowFiltering)
          {
-            ShowListFilter();
+            list.HasFilterControl = false;
          }
       }
 
