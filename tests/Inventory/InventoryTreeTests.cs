@@ -1,0 +1,68 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using VpxClient.Tests.StandIn;
+using VpxClientCommon;
+using Xunit;
+
+namespace VpxClient.Tests.Inventory
+{
+    /// <summary>
+    /// The main window's inventory tree after login: the navigation view set up as the inventory
+    /// view sets it up, given the logged-in connection's inventory, in each of its tree styles.
+    /// </summary>
+    public class InventoryTreeTests : IClassFixture<StandInSession>
+    {
+        readonly StandInSession _session;
+
+        public InventoryTreeTests(StandInSession session)
+        {
+            _session = session;
+        }
+
+        static void Paths(TreeNodeCollection nodes, string prefix, List<string> into)
+        {
+            foreach (TreeNode node in nodes)
+            {
+                into.Add(prefix + node.Text);
+                Paths(node.Nodes, prefix + node.Text + "/", into);
+            }
+        }
+
+        List<string> Tree(TreeStyles style)
+        {
+            using (NavView nav = new NavView())
+            {
+                nav.Behavior = Options.ShowDCNodes | Options.ShowVMNodes;
+                nav.TreeStyle = style;
+                nav.AddInventory(_session.Client.Service.Inventory);
+                List<string> paths = new List<string>();
+                Paths(nav.NavTree.Nodes, "", paths);
+                return paths;
+            }
+        }
+
+        static void Holds(List<string> tree, string under, params string[] names)
+        {
+            foreach (string name in names)
+            {
+                Assert.True(tree.Any(path => path.StartsWith(under + "/") && path.EndsWith("/" + name)),
+                    name + " is not under " + under + " in:\n" + string.Join("\n", tree));
+            }
+        }
+
+        [Fact]
+        public void TheTreeHoldsTheStandInsObjectsInEachView()
+        {
+            List<string> hosts = Tree(TreeStyles.Physical);
+            Assert.Equal("Datacenters", hosts[0]);
+            Holds(hosts, "Datacenters/Lab", "Cluster-01", "host-03.lab.test");
+            Holds(hosts, "Datacenters/Lab/Cluster-01", "host-01.lab.test", "host-02.lab.test", "Production", "App-01");
+
+            Holds(Tree(TreeStyles.Virtual), "Datacenters/Lab",
+                "web-01", "db-01", "build-01", "test-01", "linux-template", "app-db-01");
+            Holds(Tree(TreeStyles.Datastores), "Datacenters/Lab", "datastore1", "shared-nfs");
+            Holds(Tree(TreeStyles.Networks), "Datacenters/Lab", "VM Network", "Storage Network", "dSwitch-01", "dPortGroup-01");
+        }
+    }
+}
