@@ -358,6 +358,7 @@ namespace ServerStandIn {
          DefineDatastore();
          DefineVoe();
          DefineAddHost();
+         DefineViews();
       }
 
       // ---- sessions

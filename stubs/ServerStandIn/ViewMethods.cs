@@ -137,7 +137,7 @@ namespace ServerStandIn {
       /// An alarm on the entity that watches statePath of the entities of the type below it.
       /// </summary>
       private void DeclareAlarm(ManagedObject entity, string name, Type type, string statePath) {
-         object expression = Data.New(typeof(Vmomi.Alarm.StateAlarmExpression), "operator", "isEqual", "type", type,
+         object expression = Data.New(typeof(Vmomi.Alarm.StateAlarmExpression), "operator", Vmomi.Alarm.StateAlarmExpression.StateOperator.IsEqual, "type", type,
             "statePath", statePath);
          object spec = Data.New(typeof(Vmomi.Alarm.AlarmSpec), "name", name, "description", name, "enabled", true,
             "expression", expression);
