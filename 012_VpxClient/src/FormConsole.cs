@@ -408,6 +408,7 @@ public class FormConsole : System.Windows.Forms.Form, VimCommon.ManagedVimCompon
       this.mVMToolbar.GapBetweenButtons = 6;
       this.mVMToolbar.HasBorder = false;
       this.mVMToolbar.InsertControl = false;
+      this.mVMToolbar.InventoryView = null;
       this.mVMToolbar.IsHostedInConsole = false;
       this.mVMToolbar.LeftSeparator = false;
       this.mVMToolbar.Name = "mVMToolbar";
@@ -417,6 +418,7 @@ public class FormConsole : System.Windows.Forms.Form, VimCommon.ManagedVimCompon
       this.mVMToolbar.SlidingBtnText = "";
       this.mVMToolbar.StyleEx = 0;
       this.mVMToolbar.TabStyleButtons = false;
+      this.mVMToolbar.ToolbarContainer = null;
       this.mVMToolbar.ToolbarProp = "";
       this.mVMToolbar.TopSeparator = false;
       this.mVMToolbar.ViewID = EvteTo.CustomControls.ViewID.ipmoViewNone;

@@ -14,6 +14,16 @@ namespace VpxClientCommon.Toolbars
    {
       private InventoryTreeNode mNode;
 
+      /// <summary>
+      /// The inventory view the toolbar serves, as a form's designer sets it.
+      /// </summary>
+      public VpxClient.VimInventoryView InventoryView { get; set; }
+
+      /// <summary>
+      /// The container the toolbar sits in, as a form's designer sets it.
+      /// </summary>
+      public ViewData ToolbarContainer { get; set; }
+
       protected override void SetObject(ManagedObject obj)
       {
          if (mNode != null)
