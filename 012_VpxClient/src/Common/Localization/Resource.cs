@@ -71,7 +71,7 @@ namespace VpxClient.Common.Localization {
                     // assembly. SetDllDirectory makes LoadLibrary search there and is reset to
                     // null right afterwards, so the change does not affect other loads.
                     string filePath = typeof(Resource).Assembly.Location;
-                    filePath = filePath.Substring(0, filePath.LastIndexOf("\\"));
+                    filePath = filePath.Substring(0, filePath.LastIndexOf(System.IO.Path.DirectorySeparatorChar));
                     filePath = EvteTo.Vim.Client.Common.Localization.I18N.FindLocalizedDir(m_htmldll, filePath);
                     EvteTo.CustomControls.Win32.WinUserCall.SetDllDirectory(filePath);
                     IntPtr handle = EvteTo.CustomControls.Win32.WinUserCall.LoadLibrary(m_htmldll);

@@ -12,7 +12,7 @@ namespace VpxClientCommon.Toolbars
    /// method (it is disabled while the method is disabled on the toolbar's object). The buttons a
    /// user may not use are disabled by DisableNoPrivilegeButtons, which the toolbars override.
    /// </summary>
-   public class ToolbarBase : ViewData
+   public class ToolbarBase : ViewData, EvteTo.Vim.Ui.Framework.VimToolBar
    {
       private static readonly ImageResourceRepository sImages =
          new ImageResourceRepository("VpxClient.images", typeof(ToolbarBase).Assembly);
