@@ -8,11 +8,17 @@ namespace VpxClientCommon.Toolbars
    /// <summary>
    /// The toolbar of an inventory entity: it follows the entity's node in the client's inventory
    /// (OnInventoryNodeChanged) and disables the buttons whose methods are disabled on the entity
-   /// (OnDisabledMethodChange).
+   /// (OnDisabledMethodChange). It is as wide as its buttons: the toolbar container sets the
+   /// toolbars of the selection side by side by their widths.
    /// </summary>
    public class InventoryToolbar : ToolbarBase
    {
       private InventoryTreeNode mNode;
+
+      public InventoryToolbar()
+      {
+         AutoSizeToFitWidth = true;
+      }
 
       protected override void SetObject(ManagedObject obj)
       {
