@@ -614,6 +614,11 @@ namespace VpxClient
             m_headerLabel.ShowCloseButton();
             _pnlDescription.AutoSize = true;
             _pnlRelatedEvents.AutoSize = true;
+            // The panels' styles come from the designer's layout settings, which Mono cannot load
+            // from resources; the styles set below are made first where they are missing.
+            while (_pnlErrorStack.RowStyles.Count < 1) _pnlErrorStack.RowStyles.Add(new RowStyle());
+            while (_pnlRelatedEvents.RowStyles.Count < 1) _pnlRelatedEvents.RowStyles.Add(new RowStyle());
+            while (_staticFrame.ColumnStyles.Count < 2) _staticFrame.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             _pnlErrorStack.RowStyles[0] = new RowStyle(SizeType.AutoSize);
             _pnlRelatedEvents.RowStyles[0] = new RowStyle(SizeType.AutoSize);
             _pnlErrorStack.AutoSize = true;
