@@ -403,6 +403,19 @@ namespace VpxClientCommon
                AddNode(into, child);
             }
          }
+         if (mTreeStyle == TreeStyles.Physical && node.Entity is ResourcePool)
+         {
+            // The hosts' tree shows no virtual machine folders: a machine hangs from its pool.
+            InventoryData inventory = node.Entity.Service.Inventory;
+            foreach (VirtualMachine vm in inventory.VirtualMachinesOn(node.Entity))
+            {
+               TopologyNode vmNode = inventory.Topology.GetNode(vm);
+               if (vmNode != null && Shows(vmNode))
+               {
+                  AddNode(into, vmNode);
+               }
+            }
+         }
       }
 
       /// <summary>
