@@ -262,9 +262,14 @@ namespace ServerStandIn {
          On("Folder.MoveInto", c => MoveInto(c.Target, c["list"]));
          On("Folder.UnregisterAndDestroy", c => Destroy(c.Target));
          On("Datacenter.PowerOnVm", c => {
+            // Each machine is powered on by a task of its own, which the result names as attempted.
+            List<object> attempted = new List<object>();
             foreach (ManagedObject vm in Store.Items(c["vm"])) {
-               Power(vm, "poweredOn");
+               Call powerOn = new Call { Session = c.Session, Target = vm, Operation = "PowerOn" };
+               Task task = RunTask(powerOn, x => { Power(vm, "poweredOn"); return null; });
+               attempted.Add(Data.New(typeof(Vmomi.Cluster.AttemptedVmInfo), "vm", vm, "task", task));
             }
+            return Data.New(typeof(Vmomi.Cluster.PowerOnVmResult), "attempted", attempted);
          });
 
          // ---- clusters, hosts, pools

@@ -87,7 +87,7 @@ namespace VpxClient.Tests.Host
             Vmomi.Host.NetworkInfo info = _networkSystem.GetNetworkInfo();
             Assert.Equal(new[] { "vmnic0", "vmnic1" },
                 Switch(info, "vSwitch1").Pnic.Cast<Vmomi.Host.PhysicalNic>().Select(p => p.Device).OrderBy(d => d));
-            Assert.Null(Switch(info, "vSwitch0").Pnic);
+            Assert.Empty(Switch(info, "vSwitch0").Pnic);
             Assert.Equal(new[] { "vmnic1", "vmnic0" },
                 Switch(info, "vSwitch1").Spec.Policy.NicTeaming.NicOrder.ActiveNic.Cast<string>());
         }

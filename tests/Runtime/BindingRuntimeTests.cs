@@ -97,7 +97,7 @@ namespace VpxClient.Tests.Runtime
                 Assert.True(results[0].ProviderInfo.Singleton);
                 Assert.Equal("yellow", results[0].ValidationResult.BindingState);
                 Assert.Equal(new[] { "w1", "w2" }, results[0].ValidationResult.Warning.Cast<string>().ToArray());
-                Assert.Null(results[0].ValidationResult.Error);
+                Assert.Empty(results[0].ValidationResult.Error);
                 Assert.Null(results[1].ProviderInfo.EntityKey);
                 Assert.True(results[1].ProviderInfo.AutomaticBinding);
                 Assert.Equal("", results[1].ValidationResult.Message);

@@ -15,8 +15,8 @@ namespace VpxClientCommon
    /// <summary>
    /// A view of the client: a ViewEx that works in a VimContext (its server connection and the
    /// data it is given) on one managed object, the first the context's data holds. Setting the
-   /// context runs OnFirstVimContext the first time, then CleanupManagedObjectRelatedData for the
-   /// object shown so far, SetObject for the new one, passes the context on to the nested views,
+   /// context runs CleanupManagedObjectRelatedData for the object shown so far (in the old
+   /// context), OnFirstVimContext the first time, SetObject for the new one, passes the context on to the nested views,
    /// and RefreshManagedObjectRelatedData when there is an object. The filters made with
    /// CreateFilter send their updates to OnUpdates, and go with the object on cleanup.
    /// A view may hold nested views (Views, tab buttons bound to them by ViewID), one of which is
@@ -63,6 +63,8 @@ namespace VpxClientCommon
          get { return mVimContext; }
          set
          {
+            // The data of the old object is cleaned up while the old context is still there.
+            CleanupManagedObjectRelatedData();
             mVimContext = value;
             ListenTo(value != null ? value.Service : null);
             if (!mHadVimContext && value != null && value.Service != null)
@@ -71,7 +73,6 @@ namespace VpxClientCommon
                OnFirstVimContext();
             }
             ManagedObject mo = LookupPropertyProvider(value);
-            CleanupManagedObjectRelatedData();
             SetObject(mo);
             SetContextOnChildren();
             if (mManagedObject != null)

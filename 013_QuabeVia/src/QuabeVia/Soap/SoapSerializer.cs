@@ -443,7 +443,8 @@ namespace QuabeVia.Soap {
             return ReadManagedObject(e, type);
          }
          if (typeof(DataObject).IsAssignableFrom(type) || typeof(MethodFault).IsAssignableFrom(type)) {
-            object obj = mReflector.Construct(type);
+            // A data object's arrays the reply leaves out are empty, as in a new one.
+            object obj = typeof(DataObject).IsAssignableFrom(type) ? DataObject.New(type) : mReflector.Construct(type);
             ReadFields(obj, e);
             return obj;
          }
