@@ -15,8 +15,8 @@ namespace VpxClientCommon
    /// <summary>
    /// A view of the client: a ViewEx that works in a VimContext (its server connection and the
    /// data it is given) on one managed object, the first the context's data holds. Setting the
-   /// context runs OnFirstVimContext the first time, then CleanupManagedObjectRelatedData for the
-   /// object shown so far, SetObject for the new one, passes the context on to the nested views,
+   /// context runs CleanupManagedObjectRelatedData for the object shown so far (in the old
+   /// context), OnFirstVimContext the first time, SetObject for the new one, passes the context on to the nested views,
    /// and RefreshManagedObjectRelatedData when there is an object. The filters made with
    /// CreateFilter send their updates to OnUpdates, and go with the object on cleanup.
    /// A view may hold nested views (Views, tab buttons bound to them by ViewID), one of which is
@@ -63,6 +63,8 @@ namespace VpxClientCommon
          get { return mVimContext; }
          set
          {
+            // The data of the old object is cleaned up while the old context is still there.
+            CleanupManagedObjectRelatedData();
             mVimContext = value;
             ListenTo(value != null ? value.Service : null);
             if (!mHadVimContext && value != null && value.Service != null)
@@ -71,7 +73,6 @@ namespace VpxClientCommon
                OnFirstVimContext();
             }
             ManagedObject mo = LookupPropertyProvider(value);
-            CleanupManagedObjectRelatedData();
             SetObject(mo);
             SetContextOnChildren();
             if (mManagedObject != null)
@@ -696,6 +697,19 @@ namespace VpxClientCommon
       }
 
       /// <summary>
+      /// A property view placed in a parent with no layout of its own fills the parent's free
+      /// space (beside the navigation view that stands at the left).
+      /// </summary>
+      public override void Init(Form main, Control parent, long styleEx)
+      {
+         base.Init(main, parent, styleEx);
+         if (this is VpxClient.VimPropView && Dock == DockStyle.None && parent != null)
+         {
+            Dock = DockStyle.Fill;
+         }
+      }
+
+      /// <summary>
       /// Inits the nested views in parent, as Init does the view itself.
       /// </summary>
       public void InitEx(Form main, Control parent, long styleEx)
@@ -918,6 +932,11 @@ namespace VpxClientCommon
       {
          mFilterableList = list;
          mFilterableDataList = list as ListViewData;
+         // The view's own list, laid out by nothing else, fills the view.
+         if (list.Parent == this && list.Dock == DockStyle.None)
+         {
+            list.Dock = DockStyle.Fill;
+         }
          if (list.DefaultShowFiltering)
          {
             ShowListFilter();

@@ -223,7 +223,8 @@ namespace EvteTo.CustomControls
                continue;
             }
             button.Location = new Point(x, ButtonsStartPosition.Y);
-            x += button.Width + GapBetweenButtons;
+            // An auto-sized button takes its text's width at the next layout.
+            x += (button.AutoSize ? button.PreferredSize.Width : button.Width) + GapBetweenButtons;
          }
       }
 
@@ -390,6 +391,32 @@ namespace EvteTo.CustomControls
          if (parent != null && Parent != parent)
          {
             parent.Controls.Add(this);
+         }
+      }
+
+      protected override Control.ControlCollection CreateControlsInstance()
+      {
+         return new ViewControlCollection(this);
+      }
+
+      /// <summary>
+      /// A child added again goes to the back of the z-order (and so is docked first), as Windows
+      /// Forms does on Windows; Mono leaves it where it was.
+      /// </summary>
+      private class ViewControlCollection : Control.ControlCollection
+      {
+         public ViewControlCollection(Control owner) : base(owner)
+         {
+         }
+
+         public override void Add(Control value)
+         {
+            if (value != null && value.Parent == Owner)
+            {
+               value.SendToBack();
+               return;
+            }
+            base.Add(value);
          }
       }
 
