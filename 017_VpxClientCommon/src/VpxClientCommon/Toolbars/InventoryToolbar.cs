@@ -8,11 +8,27 @@ namespace VpxClientCommon.Toolbars
    /// <summary>
    /// The toolbar of an inventory entity: it follows the entity's node in the client's inventory
    /// (OnInventoryNodeChanged) and disables the buttons whose methods are disabled on the entity
-   /// (OnDisabledMethodChange).
+   /// (OnDisabledMethodChange). It is as wide as its buttons: the toolbar container sets the
+   /// toolbars of the selection side by side by their widths.
    /// </summary>
    public class InventoryToolbar : ToolbarBase
    {
       private InventoryTreeNode mNode;
+
+      /// <summary>
+      /// The inventory view the toolbar serves, as a form's designer sets it.
+      /// </summary>
+      public VpxClient.VimInventoryView InventoryView { get; set; }
+
+      /// <summary>
+      /// The container the toolbar sits in, as a form's designer sets it.
+      /// </summary>
+      public ViewData ToolbarContainer { get; set; }
+
+      public InventoryToolbar()
+      {
+         AutoSizeToFitWidth = true;
+      }
 
       protected override void SetObject(ManagedObject obj)
       {
