@@ -4,6 +4,7 @@ namespace VpxClient {
    using System.Globalization;
    using System.Reflection;
    using System.Security;
+   using System.Threading;
    using QuabeVia.Utils;
 
    /// <summary>
@@ -42,8 +43,17 @@ namespace VpxClient {
          }
 
          UI ui = UI.CreateInstance();
-         return ui.StartUpSecure(specMap, password, args,
+         int result = ui.StartUpSecure(specMap, password, args,
             new Startup.LoginEventHandler(OnLoginEvent), Assembly.GetExecutingAssembly().Location);
+         if (result != 0 && sLoginError != null) {
+            // On a thread of its own: the UI's shutdown has ended this thread's message loops.
+            Thread error = new Thread(() => System.Windows.Forms.MessageBox.Show(sLoginError, null,
+               System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Error));
+            error.SetApartmentState(ApartmentState.STA);
+            error.Start();
+            error.Join();
+         }
+         return result;
       }
 
       /// <summary>
@@ -58,11 +68,20 @@ namespace VpxClient {
       }
 
       /// <summary>
-      /// Writes each login event to the log; the UI itself shows what went wrong.
+      /// Writes each login event to the log, and shows the server's message of a refused or
+      /// failed login once the UI has ended, as a login dialog would.
       /// </summary>
       static void OnLoginEvent(string message, params object[] args) {
          string detail = args != null && args.Length > 0 && args[0] != null ? ": " + args[0] : string.Empty;
          Log.Trace("Login event " + message + detail, Log.TraceType.Quick);
+         if ((message == "InvalidLogin" || message == "Failed") && detail.Length > 0) {
+            sLoginError = args[0].ToString();
+         }
       }
+
+      /// <summary>
+      /// The message of the last refused or failed login, shown once the UI has ended.
+      /// </summary>
+      static string sLoginError;
    }
 }

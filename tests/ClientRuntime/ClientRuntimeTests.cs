@@ -221,14 +221,15 @@ namespace VpxClient.Tests.ClientRuntime
         }
 
         [Fact]
-        public void RefusedLoginIsToldToTheHandlerOrThrown()
+        public void RefusedLoginIsToldToTheHandler()
         {
             Assert.Equal(1, Login("wrong", true));
             Assert.Equal(new[] { "InvalidLogin" }, _loginEvents);
             Assert.False(_client.Service.Connected);
             Assert.Null(_client.Service.Inventory);
 
-            Assert.Throws<Vmomi.Fault.InvalidLogin>(() => Login("wrong", false));
+            Assert.Equal(1, Login("wrong", false));
+            Assert.Equal(new[] { "InvalidLogin", "InvalidLogin" }, _loginEvents);
         }
 
         public void Dispose()

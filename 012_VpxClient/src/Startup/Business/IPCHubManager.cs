@@ -98,7 +98,7 @@ namespace VpxClient.Startup.Business
 
         ~IPCHubManager() 
         {
-            ChannelServices.UnregisterChannel(mchannel);
+            if (mchannel != null) ChannelServices.UnregisterChannel(mchannel);
         }
     }
 }

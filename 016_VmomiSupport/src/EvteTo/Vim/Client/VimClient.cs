@@ -26,8 +26,8 @@ namespace EvteTo.Vim.Client {
       }
 
       /// <summary>
-      /// Whether a failed login is told to the login event handler ("InvalidLogin" or "Failed",
-      /// with the error) and Login returns 1; otherwise Login throws the error to its caller.
+      /// What a failed login ("InvalidLogin" or "Failed") hands the login event handler: the error
+      /// itself when set, else the server's message, as a login dialog shows it.
       /// </summary>
       public bool SendLoginErrors { get; set; }
 
@@ -77,11 +77,8 @@ namespace EvteTo.Vim.Client {
          try {
             mService.Login(userName, Plain(password), locale);
          } catch (Exception e) {
-            if (!SendLoginErrors) {
-               throw;
-            }
             Log.Trace("Login failed", e);
-            Send(e is Vmomi.Fault.InvalidLogin ? "InvalidLogin" : "Failed", e);
+            Send(e is Vmomi.Fault.InvalidLogin ? "InvalidLogin" : "Failed", SendLoginErrors ? (object)e : e.Message);
             return 1;
          }
          Send(mCancelled ? "Cancelled" : "Successful");
