@@ -98,7 +98,7 @@ namespace VpxClient.Startup.Business
 
         ~IPCHubManager() 
         {
-            if (mchannel != null) ChannelServices.UnregisterChannel(mchannel);
+            if (mchannel != null && !Environment.HasShutdownStarted) ChannelServices.UnregisterChannel(mchannel);
         }
     }
 }
