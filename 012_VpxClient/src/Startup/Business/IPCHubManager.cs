@@ -98,7 +98,7 @@ namespace VpxClient.Startup.Business
 
         ~IPCHubManager() 
         {
-            ChannelServices.UnregisterChannel(mchannel);
+            if (mchannel != null && !Environment.HasShutdownStarted) ChannelServices.UnregisterChannel(mchannel);
         }
     }
 }
