@@ -723,12 +723,12 @@ namespace VpxClientCommon
             m_dictionary.Remove(GetItemTag(item));
             SetItemTag(item, element);
             m_dictionary[element] = item;
-            AddSubItems(item, element);
+            AddSubItems(item, null);
             UpdateCachedItem(item);
          }
          else
          {
-            item = AddItem(element, element);
+            item = AddItem(element, null);
             if (item != null)
             {
                mDataObjectRows[id] = item;
@@ -754,7 +754,7 @@ namespace VpxClientCommon
 
       /// <summary>
       /// Adds a row for tag, its cells made by AddSubItems from obj (the changes that brought the
-      /// object in, or the data object itself).
+      /// object in; null for an element of a data object array, which the row's tag holds).
       /// </summary>
       public virtual ListViewItem AddItem(object tag, object obj)
       {
