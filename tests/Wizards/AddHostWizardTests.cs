@@ -11,6 +11,7 @@ using VpxClient.AddHostWizard;
 using VpxClient.Tests.StandIn;
 using VpxClientCommon.WizardFramework;
 using Xunit;
+using static VpxClient.Tests.Wizards.WizardTests;
 
 namespace VpxClient.Tests.Wizards
 {
@@ -43,44 +44,6 @@ namespace VpxClient.Tests.Wizards
             wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
             wizard.Datacenter = Entity<Datacenter>("Datacenter:datacenter-2");
             return wizard;
-        }
-
-        static bool Run(TocWizard wizard, Action<TocWizard> user)
-        {
-            Exception failure = null;
-            wizard.Shown += (s, e) => wizard.BeginInvoke(new MethodInvoker(() =>
-            {
-                try
-                {
-                    user(wizard);
-                }
-                catch (Exception x)
-                {
-                    failure = x;
-                    wizard.Close();
-                }
-            }));
-            bool finished = wizard.Run(null);
-            if (failure != null)
-            {
-                throw new Exception("The wizard's user failed", failure);
-            }
-            return finished;
-        }
-
-        static T Find<T>(Control root, string name) where T : Control
-        {
-            return (T)root.Controls.Find(name, true).First();
-        }
-
-        static TocWzPage Shown(TocWizard wizard)
-        {
-            return (TocWzPage)Find<Panel>(wizard, "pnlPage").Controls[0];
-        }
-
-        static void Click(TocWizard wizard, string button)
-        {
-            Find<Button>(wizard, button).PerformClick();
         }
 
         static void Connect(TocWzPage page, string host, string user, string password)

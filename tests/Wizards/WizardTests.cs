@@ -150,7 +150,7 @@ namespace VpxClient.Tests.Wizards
         /// <summary>
         /// Runs the wizard as the client does (Run) and drives it, once it shows, as a user would.
         /// </summary>
-        static bool Run(TocWizard wizard, Action<TocWizard> user)
+        internal static bool Run(TocWizard wizard, Action<TocWizard> user)
         {
             Exception failure = null;
             wizard.Shown += (s, e) => wizard.BeginInvoke(new MethodInvoker(() =>
@@ -173,17 +173,17 @@ namespace VpxClient.Tests.Wizards
             return finished;
         }
 
-        static T Find<T>(Control root, string name) where T : Control
+        internal static T Find<T>(Control root, string name) where T : Control
         {
             return (T)root.Controls.Find(name, true).First();
         }
 
-        static TocWzPage Shown(TocWizard wizard)
+        internal static TocWzPage Shown(TocWizard wizard)
         {
             return (TocWzPage)Find<Panel>(wizard, "pnlPage").Controls[0];
         }
 
-        static void Click(TocWizard wizard, string button)
+        internal static void Click(TocWizard wizard, string button)
         {
             Find<Button>(wizard, button).PerformClick();
         }
