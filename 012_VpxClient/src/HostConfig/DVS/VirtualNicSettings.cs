@@ -509,7 +509,7 @@ namespace VpxClient.HostConfig.DVS
                      if (vnicDvPortgroupInfo != null)
                      {
                         // add the port group to the sorted list of existing port groups
-                        ComboItem portGroupItem = new ComboItem(Helper.UnescapeSpecialCharacters(vnicDvPortgroupInfo.PortgroupName), vnicDvPortgroupInfo);
+                        ComboItem portGroupItem = new ComboItem(vnicDvPortgroupInfo.PortgroupName.UnescapeSpecialCharacters(), vnicDvPortgroupInfo);
                         // The search starts at 1 so the placeholder stays first. For example, with
                         // [placeholder, A, C], B stops at position 2 and goes between A and C.
                         int pgPosition = 1;
@@ -532,7 +532,7 @@ namespace VpxClient.HostConfig.DVS
                            mComboPG.Items.Insert(pgPosition, portGroupItem);
                         }
                         mComboPG.SelectedItem = portGroupItem;
-                        Helper.ShrinkwrapDropdown(mComboPG);
+                        mComboPG.ShrinkwrapDropdown();
                      }
                   }
                }
@@ -657,7 +657,7 @@ namespace VpxClient.HostConfig.DVS
          {
             foreach (DistributedVirtualSwitchInfo distributedVirtualSwitchInfo in mDvsConfigTarget.DistributedVirtualSwitch)
             {
-               ComboItem portGroupItem = new ComboItem(Helper.UnescapeSpecialCharacters(distributedVirtualSwitchInfo.SwitchName), distributedVirtualSwitchInfo);
+               ComboItem portGroupItem = new ComboItem(distributedVirtualSwitchInfo.SwitchName.UnescapeSpecialCharacters(), distributedVirtualSwitchInfo);
 
                mComboDVS.Items.Add(portGroupItem);
             }
@@ -678,7 +678,7 @@ namespace VpxClient.HostConfig.DVS
                   // Selecting a switch raises mComboDVS_SelectedIndexChanged, which sets
                   // SwitchUuid and fills the port group combo.
                   mComboDVS.SelectedItem = item;
-                  mLabelDvs.Text = Helper.UnescapeSpecialCharacters(dvsInfo.SwitchName);
+                  mLabelDvs.Text = dvsInfo.SwitchName.UnescapeSpecialCharacters();
                   break;
                }
             }
@@ -710,7 +710,7 @@ namespace VpxClient.HostConfig.DVS
                && DVSUtil.CanBindTo(dvPortgroup))
             {
                // add the port group to the sorted list of existing port groups
-               ComboItem pgItem = new ComboItem(Helper.UnescapeSpecialCharacters(dvPortgroup.PortgroupName), dvPortgroup);
+               ComboItem pgItem = new ComboItem(dvPortgroup.PortgroupName.UnescapeSpecialCharacters(), dvPortgroup);
                portGroupList.Add(pgItem);
             }
          }
@@ -724,7 +724,7 @@ namespace VpxClient.HostConfig.DVS
          mComboPG.Items.AddRange(portGroupList.ToArray());
          mComboPG.SelectedIndex = 0;
 
-         Helper.ShrinkwrapDropdown(mComboPG);
+         mComboPG.ShrinkwrapDropdown();
       }
 
 
