@@ -166,6 +166,11 @@ namespace VmomiSupport {
       }
 
       /// <summary>
+      /// The connections the process may hold open to one server at once.
+      /// </summary>
+      private const int MaxConnections = 16;
+
+      /// <summary>
       /// Posts the request and returns the reply's text; the call may take timeoutSecs seconds,
       /// without limit for a negative value, as long as HTTP allows for 0. An HTTP error whose
       /// body is a SOAP fault returns that body, for the fault to be read from it; any other
@@ -177,6 +182,12 @@ namespace VmomiSupport {
          http.ContentType = "text/xml; charset=utf-8";
          http.Headers.Add("SOAPAction", "\"" + SoapServiceInfo.SoapAction + "\"");
          http.CookieContainer = mCookies;
+         // Each service's update request waits at the server for as long as nothing changes; with
+         // the server's default of two connections, two such waits would hold every other call of
+         // the process back until one of them ends.
+         if (http.ServicePoint.ConnectionLimit < MaxConnections) {
+            http.ServicePoint.ConnectionLimit = MaxConnections;
+         }
          if (timeoutSecs != 0) {
             int ms = timeoutSecs < 0 ? System.Threading.Timeout.Infinite : timeoutSecs * 1000;
             http.Timeout = ms;
