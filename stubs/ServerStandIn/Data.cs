@@ -103,6 +103,11 @@ namespace ServerStandIn {
       /// </summary>
       public static object Get(object obj, string path) {
          foreach (string segment in path.Split('.')) {
+            // "length" of an array property is its element count (an unset array has none).
+            if (segment == "length" && (obj == null || obj is ArrayObject)) {
+               obj = obj == null ? 0 : ((ArrayObject)obj).Count;
+               continue;
+            }
             PropertyInfo p = obj == null ? null : Field(obj.GetType(), segment);
             if (p == null) {
                return null;

@@ -6,6 +6,7 @@ using System.Net;
 using System.Net.Sockets;
 using System.Security;
 using System.Threading;
+using System.Windows.Forms;
 using EvteTo.Vim.Client;
 using Xunit;
 
@@ -57,6 +58,21 @@ namespace VpxClient.Tests.StandIn
         }
 
         public VimClient Client { get; private set; }
+
+        /// <summary>
+        /// Waits up to ten seconds for the condition while the UI's messages run (views take the
+        /// server's updates on the UI thread).
+        /// </summary>
+        public static void WaitFor(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            Assert.True(condition());
+        }
 
         public void Dispose()
         {

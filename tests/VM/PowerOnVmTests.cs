@@ -1,9 +1,10 @@
 using System;
 using System.Collections;
-using System.Diagnostics;
 using System.Linq;
-using System.Threading;
+using System.Windows.Forms;
 using EvteTo.Vim.Client;
+using EvteTo.Vim.Ui.Framework;
+using VpxClient.Common.Localization;
 using Vmomi;
 using VmomiSupport;
 using VpxClient.Tests.StandIn;
@@ -14,7 +15,7 @@ namespace VpxClient.Tests.VM
     /// <summary>
     /// Powering a virtual machine on as the inventory's context menu does (its Power On item runs
     /// UiCommands.VirtualMachine.PowerOnMulti with the selection) against the server stand-in:
-    /// build-01 (vm-23) starts powered off.
+    /// build-01 (vm-23) starts powered off. The machine's summary tab shows the state it is in.
     /// </summary>
     public class PowerOnVmTests : IDisposable
     {
@@ -25,6 +26,8 @@ namespace VpxClient.Tests.VM
         {
             _session = new StandInSession();
             _client = _session.Client;
+            // As the program does once logged in.
+            VpxClient.Common.Globals.Vmomi.Initialize(_client.Service);
         }
 
         [Fact]
@@ -33,17 +36,21 @@ namespace VpxClient.Tests.VM
             var vm = (VirtualMachine)_client.Service.ManagedObjects["VirtualMachine:vm-23"];
             var node = (VirtualMachineNode)_client.Service.Inventory.GetNode(vm);
             Assert.Equal(VirtualMachine.PowerState.poweredOff, node.PowerState);
-
-            VpxClient.Common.UiCommands.VirtualMachine.PowerOnMulti(new ArrayList { vm });
-
-            // The inventory follows the server's update; the machine's own power-on task is among
-            // its recent tasks, done.
-            Stopwatch watch = Stopwatch.StartNew();
-            while (node.PowerState != VirtualMachine.PowerState.poweredOn && watch.ElapsedMilliseconds < 10000)
+            using (SummaryView summary = new SummaryView())
             {
-                Thread.Sleep(50);
+                DynamicPropertySetImpl data = new DynamicPropertySetImpl();
+                data.AddProperty(vm);
+                summary.VimContext = new VimContextImpl() { Service = _client.Service, Data = data };
+                Control state = summary.Controls.Find("mStateLabel", true).Single();
+                StandInSession.WaitFor(() => state.Text == Resource.GetString("vpxClient.SummaryView.PoweredOff"));
+
+                VpxClient.Common.UiCommands.VirtualMachine.PowerOnMulti(new ArrayList { vm });
+
+                // The inventory and the summary follow the server's update; the machine's own
+                // power-on task is among its recent tasks, done.
+                StandInSession.WaitFor(() => node.PowerState == VirtualMachine.PowerState.poweredOn
+                    && state.Text == Resource.GetString("vpxClient.SummaryView.PoweredOn"));
             }
-            Assert.Equal(VirtualMachine.PowerState.poweredOn, node.PowerState);
             TaskInfo info = vm.GetRecentTask().Cast<Task>().Select(t => t.GetInfo())
                 .Single(i => i.DescriptionId == "VirtualMachine.powerOn");
             Assert.Same(vm, info.Entity);
@@ -52,6 +59,7 @@ namespace VpxClient.Tests.VM
 
         public void Dispose()
         {
+            VpxClient.Common.Globals.Vmomi.Reset();
             _session.Dispose();
         }
     }

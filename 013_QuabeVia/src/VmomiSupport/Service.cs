@@ -135,7 +135,7 @@ namespace VmomiSupport {
          return value;
       }
 
-      private static MethodInfo FindAccessor(Type type, string property) {
+      internal static MethodInfo FindAccessor(Type type, string property) {
          foreach (MethodInfo m in type.GetMethods(BindingFlags.Public | BindingFlags.Instance)) {
             if (m.IsDefined(typeof(AsyncAttribute), false)) {
                continue;

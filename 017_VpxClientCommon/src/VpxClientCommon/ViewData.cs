@@ -64,7 +64,10 @@ namespace VpxClientCommon
          set
          {
             // The data of the old object is cleaned up while the old context is still there.
-            CleanupManagedObjectRelatedData();
+            if (mManagedObject != null)
+            {
+               CleanupManagedObjectRelatedData();
+            }
             mVimContext = value;
             ListenTo(value != null ? value.Service : null);
             if (!mHadVimContext && value != null && value.Service != null)

@@ -446,6 +446,7 @@ namespace QuabeVia.Soap {
             // A data object's arrays the reply leaves out are empty, as in a new one.
             object obj = typeof(DataObject).IsAssignableFrom(type) ? DataObject.New(type) : mReflector.Construct(type);
             ReadFields(obj, e);
+            PropertyCollectorOps.TypeArrays(obj);
             return obj;
          }
          return FromText(e.Value, type);

@@ -115,6 +115,39 @@ namespace QuabeVia.Utils {
       }
 
       /// <summary>
+      /// Types the untyped arrays (ArrayOfManagedObjectReference) among a read object's property
+      /// values as the object's property declares them, so that a datastore list is a DatastoreArray.
+      /// </summary>
+      public static void TypeArrays(object read) {
+         PropertyCollector.ObjectContent content = read as PropertyCollector.ObjectContent;
+         if (content != null && content.PropSet != null) {
+            foreach (Vmomi.DynamicProperty p in content.PropSet) {
+               p.Val = Typed(content.Obj, p.Name, p.Val);
+            }
+         }
+         PropertyCollector.ObjectUpdate update = read as PropertyCollector.ObjectUpdate;
+         if (update != null && update.ChangeSet != null) {
+            foreach (PropertyCollector.Change c in update.ChangeSet) {
+               c.Val = Typed(update.Obj, c.Name, c.Val);
+            }
+         }
+      }
+
+      private static object Typed(ManagedObject mo, string name, object val) {
+         ArrayObject array = val as ArrayObject;
+         MethodInfo accessor = mo == null || array == null || name == null || name.Contains(".") ? null
+            : VmomiSupport.Service.FindAccessor(mo.GetType(), name);
+         if (accessor == null || accessor.ReturnType.IsInstanceOfType(val) || !typeof(ArrayObject).IsAssignableFrom(accessor.ReturnType)) {
+            return val;
+         }
+         ArrayObject typed = (ArrayObject)Activator.CreateInstance(accessor.ReturnType);
+         foreach (object element in array) {
+            typed.Append(element);
+         }
+         return typed;
+      }
+
+      /// <summary>
       /// The contents of a retrieval as the updates that bring each object in: kind enter, each
       /// property as an assign.
       /// </summary>

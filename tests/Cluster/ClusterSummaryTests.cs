@@ -1,0 +1,40 @@
+using System.Linq;
+using System.Windows.Forms;
+using EvteTo.Vim.Ui.Framework;
+using Vmomi;
+using VpxClient.Cluster;
+using VpxClient.Tests.StandIn;
+using Xunit;
+
+namespace VpxClient.Tests.Cluster
+{
+    /// <summary>
+    /// The cluster's summary tab against the server stand-in: Cluster-01 has two hosts that run
+    /// four machines between them, and two datastores, none in a storage pod.
+    /// </summary>
+    public class ClusterSummaryTests : IClassFixture<StandInSession>
+    {
+        readonly StandInSession _session;
+
+        public ClusterSummaryTests(StandInSession session)
+        {
+            _session = session;
+        }
+
+        [Fact]
+        public void TheSummaryCountsTheClustersHostsMachinesAndStoragePods()
+        {
+            var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
+            using (ClusterSummary summary = new ClusterSummary())
+            {
+                DynamicPropertySetImpl data = new DynamicPropertySetImpl();
+                data.AddProperty(cluster);
+                summary.VimContext = new VimContextImpl() { Service = _session.Client.Service, Data = data };
+                Control hosts = summary.Controls.Find("mNumberOfHostsLabel", true).Single();
+                Control vms = summary.Controls.Find("mNumberOfVMsLabel", true).Single();
+                Control pods = summary.Controls.Find("mNumberOfStoragePodsLabel", true).Single();
+                StandInSession.WaitFor(() => hosts.Text == "2" && vms.Text == "4" && pods.Text == "0");
+            }
+        }
+    }
+}
