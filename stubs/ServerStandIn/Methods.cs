@@ -284,8 +284,8 @@ namespace ServerStandIn {
                MoveHost(host, c.Target);
             }
          });
-         On("HostSystem.EnterMaintenanceMode", c => HostState(c.Target, "inMaintenanceMode", true));
-         On("HostSystem.ExitMaintenanceMode", c => HostState(c.Target, "inMaintenanceMode", false));
+         On("HostSystem.EnterMaintenanceMode", c => MaintenanceMode(c.Target, true));
+         On("HostSystem.ExitMaintenanceMode", c => MaintenanceMode(c.Target, false));
          On("HostSystem.EnterStandbyMode", c => HostState(c.Target, "powerState", "standBy"));
          On("HostSystem.ExitStandbyMode", c => HostState(c.Target, "powerState", "poweredOn"));
          On("HostSystem.Shutdown", c => HostState(c.Target, "powerState", "poweredOff"));
@@ -618,6 +618,13 @@ namespace ServerStandIn {
          if (old != null && !(old is ClusterComputeResource) && Store.Items(mStore.Get(old, "host")).Count == 0) {
             Destroy(old);
          }
+      }
+
+      // As the server does, a host in maintenance mode has entering it disabled, one out of it leaving it.
+      private void MaintenanceMode(ManagedObject host, bool on) {
+         HostState(host, "inMaintenanceMode", on);
+         mStore.Set(host, "disabledMethod", new List<object> { on ? VmomiSupport.MetaTypes.Vmomi.HostSystem.EnterMaintenanceMode
+            : VmomiSupport.MetaTypes.Vmomi.HostSystem.ExitMaintenanceMode });
       }
 
       private void HostState(ManagedObject host, string field, object value) {
