@@ -11,12 +11,31 @@ namespace VmomiSupport {
       internal HostSystemNode(InventoryData inventory, HostSystem host) : base(inventory, host) {
       }
 
-      public event PropertyChangeListener<HostSystemNode, Vmomi.Host.Summary> SummaryChangeListeners;
+      // A listener added is told the value it has now, then each change (a host's header and its
+      // processors page show the summary they are first told).
+      private PropertyChangeListener<HostSystemNode, Vmomi.Host.Summary> mSummaryChangeListeners;
+      private PropertyChangeListener<HostSystemNode, NetworkArray> mNetworksChangeListeners;
+      private PropertyChangeListener<HostSystemNode, Vmomi.Host.CpuSchedulerSystem.HyperThreadScheduleInfo> mHyperThreadChangeListeners;
 
-      public event PropertyChangeListener<HostSystemNode, NetworkArray> NetworksChangeListeners;
+      public event PropertyChangeListener<HostSystemNode, Vmomi.Host.Summary> SummaryChangeListeners {
+         add { mSummaryChangeListeners += value; value(this, Summary); }
+         remove { mSummaryChangeListeners -= value; }
+      }
+
+      public event PropertyChangeListener<HostSystemNode, NetworkArray> NetworksChangeListeners {
+         add { mNetworksChangeListeners += value; value(this, Networks); }
+         remove { mNetworksChangeListeners -= value; }
+      }
 
       public event PropertyChangeListener<HostSystemNode, Vmomi.Host.CpuSchedulerSystem.HyperThreadScheduleInfo>
-         HyperThreadChangeListeners;
+         HyperThreadChangeListeners {
+         add { mHyperThreadChangeListeners += value; value(this, HyperThread); }
+         remove { mHyperThreadChangeListeners -= value; }
+      }
+
+      private Vmomi.Host.CpuSchedulerSystem.HyperThreadScheduleInfo HyperThread {
+         get { return Value<Vmomi.Host.CpuSchedulerSystem.HyperThreadScheduleInfo>("config.hyperThread"); }
+      }
 
       public new HostSystem ManagedObject {
          get { return (HostSystem)Entity; }
@@ -86,14 +105,14 @@ namespace VmomiSupport {
       }
 
       internal override void OnValuesChanged(ICollection<string> paths) {
-         if (SummaryChangeListeners != null && Changed(paths, "summary")) {
-            SummaryChangeListeners(this, Summary);
+         if (mSummaryChangeListeners != null && Changed(paths, "summary")) {
+            mSummaryChangeListeners(this, Summary);
          }
-         if (NetworksChangeListeners != null && Changed(paths, "network")) {
-            NetworksChangeListeners(this, Networks);
+         if (mNetworksChangeListeners != null && Changed(paths, "network")) {
+            mNetworksChangeListeners(this, Networks);
          }
-         if (HyperThreadChangeListeners != null && Changed(paths, "config.hyperThread")) {
-            HyperThreadChangeListeners(this, Value<Vmomi.Host.CpuSchedulerSystem.HyperThreadScheduleInfo>("config.hyperThread"));
+         if (mHyperThreadChangeListeners != null && Changed(paths, "config.hyperThread")) {
+            mHyperThreadChangeListeners(this, HyperThread);
          }
       }
    }

@@ -821,6 +821,13 @@ namespace VpxClientCommon
          {
             view.ContentChanged += OnNestedContentChanged;
          }
+         // A view added once the view has its context takes it too, as the nested views had it
+         // when it was set (a host's configuration page is added on its link's click).
+         ManagedVimComponent managed = e.Control as ManagedVimComponent;
+         if (managed != null && mAllowContextChildOverwrite && mVimContext != null && managed.VimContext != mVimContext)
+         {
+            managed.VimContext = mVimContext;
+         }
       }
 
       protected override void OnControlRemoved(ControlEventArgs e)
