@@ -1,0 +1,43 @@
+using System.Linq;
+using System.Windows.Forms;
+using EvteTo.Vim.Ui.Framework;
+using Vmomi;
+using VpxClient.Tests.StandIn;
+using Xunit;
+
+namespace VpxClient.Tests.Host
+{
+    /// <summary>
+    /// The host's configuration tab against the server stand-in (host-01 has a "Stand-in CPU" of
+    /// 2 packages and 16 threads): the page of its first link, processors, shows the host's
+    /// hardware.
+    /// </summary>
+    public class HostConfigurationTests : IClassFixture<StandInSession>
+    {
+        readonly StandInSession _session;
+
+        public HostConfigurationTests(StandInSession session)
+        {
+            _session = session;
+        }
+
+        [Fact]
+        public void TheProcessorsPageShowsTheHostsProcessor()
+        {
+            var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-31"];
+            using (var config = new VpxClient.HostConfig.HostConfig())
+            {
+                DynamicPropertySetImpl data = new DynamicPropertySetImpl();
+                data.AddProperty(host);
+                config.VimContext = new VimContextImpl() { Service = _session.Client.Service, Data = data };
+                StandInSession.WaitFor(() => config.Controls.OfType<VpxClient.HostConfig.Processors>().Any()
+                    && Texts(config).Contains("Stand-in CPU"));
+            }
+        }
+
+        static string[] Texts(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c.Text }.Concat(Texts(c))).ToArray();
+        }
+    }
+}
