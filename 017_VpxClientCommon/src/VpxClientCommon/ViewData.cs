@@ -821,10 +821,12 @@ namespace VpxClientCommon
          {
             view.ContentChanged += OnNestedContentChanged;
          }
-         // A view added once the view has its context takes it too, as the nested views had it
-         // when it was set (a host's configuration page is added on its link's click).
+         // A view with no context added to a view that shows an object takes the view's context,
+         // as its nested views had it when it was set (a host's configuration page is added on
+         // its link's click). A tab's view (one with a ViewID) is given it by AddView once made.
          ManagedVimComponent managed = e.Control as ManagedVimComponent;
-         if (managed != null && mAllowContextChildOverwrite && mVimContext != null && managed.VimContext != mVimContext)
+         if (managed != null && managed.VimContext == null && (view == null || view.ViewID == ViewID.None)
+             && mAllowContextChildOverwrite && mVimContext != null && mManagedObject != null)
          {
             managed.VimContext = mVimContext;
          }
