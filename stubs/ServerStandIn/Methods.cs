@@ -364,6 +364,7 @@ namespace ServerStandIn {
          DefineVoe();
          DefineAddHost();
          DefineViews();
+         DefineSnapshot();
       }
 
       // ---- sessions
