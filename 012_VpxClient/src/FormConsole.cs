@@ -201,10 +201,11 @@ public class FormConsole : System.Windows.Forms.Form, VimCommon.ManagedVimCompon
         vmMenus.ComputeVmMenu(false, true, null);
 
         if (vmMenus.VmMenuStrip != null) {
-           // Moving an item into miVM.DropDownItems removes it from VmVmMenuStrip.Items, so index
-           // 0 is always the next item; the loop ends once the source strip is empty.
+           // Each item is taken out of VmVmMenuStrip.Items before it goes into miVM.DropDownItems
+           // (Mono's Add leaves it in the source strip), so the loop ends once the source is empty.
            while (vmMenus.VmMenuStrip.Items.Count > 0) {
               ToolStripItem item = vmMenus.VmMenuStrip.Items[0];
+              vmMenus.VmMenuStrip.Items.RemoveAt(0);
               miVM.DropDownItems.Add(item);
            }
         }
