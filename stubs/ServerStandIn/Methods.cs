@@ -365,6 +365,7 @@ namespace ServerStandIn {
          DefineAddHost();
          DefineViews();
          DefineSnapshot();
+         DefineEnvironment();
       }
 
       // ---- sessions
@@ -600,6 +601,7 @@ namespace ServerStandIn {
          ManagedObject cr = New(type, idPrefix, name, folder);
          Reconfigure(cr, "configurationEx", spec);
          New(typeof(ResourcePool), "resgroup", "Resources", cr);
+         EnvironmentBrowserOf(cr);
          return cr;
       }
 
@@ -683,6 +685,7 @@ namespace ServerStandIn {
          if (host != null) {
             mStore.Append(host, "vm", vm);
          }
+         SetEnvironmentBrowser(vm, host);
       }
 
       private void SetDatastore(ManagedObject vm, ManagedObject ds) {

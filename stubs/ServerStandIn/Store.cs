@@ -25,6 +25,7 @@ namespace ServerStandIn {
       };
 
       public readonly object Lock = new object();
+      private XElement mRoot;
       private readonly VmomiSupport.Service mService;
       private readonly List<ManagedObject> mObjects = new List<ManagedObject>();
       private readonly Dictionary<ManagedObject, Dictionary<string, object>> mProps =
@@ -280,6 +281,7 @@ namespace ServerStandIn {
 
       private void LoadLocked(string file) {
          XElement root = XDocument.Load(file).Root;
+         mRoot = root;
          XElement defaults = root.Element("defaults");
          if (defaults != null) {
             foreach (XElement e in defaults.Elements()) {
@@ -298,6 +300,15 @@ namespace ServerStandIn {
             ReadDefaults(mo);
             ReadProps(mo, e);
          }
+      }
+
+      /// <summary>
+      /// The value the data file's top-level element of that name holds, read as the type (null
+      /// when there is none).
+      /// </summary>
+      public object ReadData(string name, Type type) {
+         XElement e = mRoot == null ? null : mRoot.Element(name);
+         return e == null ? null : ReadValue(e, type);
       }
 
       /// <summary>
