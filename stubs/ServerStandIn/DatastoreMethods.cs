@@ -67,6 +67,43 @@ namespace ServerStandIn {
          On("VirtualDiskManager.DeleteVirtualDisk", c => DeleteFile((string)c["name"], c.Arg<ManagedObject>("datacenter")));
          On("VirtualDiskManager.MoveVirtualDisk", c => CopyFile(c, "sourceName", "sourceDatacenter", "destName", "destDatacenter", true));
          On("VirtualDiskManager.CopyVirtualDisk", c => CopyFile(c, "sourceName", "sourceDatacenter", "destName", "destDatacenter", false));
+         On("Host.StorageSystem.RetrieveDiskPartitionInfo", c => Store.Items(c["devicePath"]).Cast<string>()
+            .Select(path => DiskPartitions(c.Target, path)).ToList());
+      }
+
+      /// <summary>
+      /// The partition table of a host's disk: one VMFS partition for each extent that a volume
+      /// of the host has on it, in the order of their numbers, laid one after the other from
+      /// block 2048, each the volume's capacity shared among its extents.
+      /// </summary>
+      private object DiskPartitions(ManagedObject storageSystem, string devicePath) {
+         object lun = Store.Items(Data.Get(mStore.Get(storageSystem, "storageDeviceInfo"), "scsiLun"))
+            .FirstOrDefault(l => (string)Data.Get(l, "devicePath") == devicePath);
+         if (lun == null) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("No disk has the path " + devicePath, "invalidProperty", "devicePath");
+         }
+         int blockSize = (int)Data.Get(lun, "capacity.blockSize");
+         var extents = new SortedDictionary<int, long>();
+         foreach (object mount in Store.Items(Data.Get(mStore.Get(storageSystem, "fileSystemVolumeInfo"), "mountInfo"))) {
+            object volume = Data.Get(mount, "volume");
+            List<object> parts = Store.Items(Data.Get(volume, "extent")).Cast<object>().ToList();
+            foreach (object part in parts.Where(p => (string)Data.Get(p, "diskName") == (string)Data.Get(lun, "canonicalName"))) {
+               extents[(int)Data.Get(part, "partition")] = (long)Data.Get(volume, "capacity") / parts.Count / blockSize;
+            }
+         }
+         var ranges = new List<object>();
+         var partitions = new List<object>();
+         long start = 2048;
+         foreach (KeyValuePair<int, long> extent in extents) {
+            ranges.Add(Data.New(typeof(Vmomi.Host.DiskPartitionInfo.PartitionBlockRange), "partition", extent.Key, "type", "vmfs",
+               "start", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", start),
+               "end", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", start + extent.Value - 1)));
+            partitions.Add(Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Partition), "partition", extent.Key, "logical", false));
+            start += extent.Value;
+         }
+         return Data.New(typeof(Vmomi.Host.DiskPartitionInfo), "deviceName", devicePath,
+            "spec", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partition", partitions),
+            "layout", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Layout), "total", Data.Copy(Data.Get(lun, "capacity")), "partition", ranges));
       }
 
       private ManagedObject NewBrowser(IEnumerable<ManagedObject> datastores) {

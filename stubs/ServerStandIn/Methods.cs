@@ -96,6 +96,7 @@ namespace ServerStandIn {
          lock (mStore.Lock) {
             foreach (ManagedObject mo in mStore.Objects.ToList()) {
                SetName(mo, mStore.Get(mo, "name") as string);
+               NameSelf(mo);
             }
          }
          Define();
@@ -520,7 +521,17 @@ namespace ServerStandIn {
          CheckName(parent, name, null);
          ManagedObject mo = mStore.Create(type, idPrefix, null, parent);
          SetName(mo, name);
+         NameSelf(mo);
          return mo;
+      }
+
+      /// <summary>
+      /// A host's summary names the host it is about.
+      /// </summary>
+      private void NameSelf(ManagedObject mo) {
+         if (mo is HostSystem) {
+            mStore.Set(mo, "summary.host", mo);
+         }
       }
 
       private void CheckName(ManagedObject parent, string name, ManagedObject self) {

@@ -112,6 +112,30 @@ namespace ServerStandIn {
                   return Stats(childSpec);
                }).ToList());
          });
+
+         // ---- list views: a set of objects the client names, kept as their view property (a
+         // filter traverses it); an object that does not exist is left out and returned.
+         On("View.ViewManager.CreateListView", c => {
+            ManagedObject view = mStore.Create(typeof(Vmomi.View.ListView), "session[" + c.Session.Key + "]", null, null);
+            return ResetListView(view, Store.Items(c["obj"]));
+         });
+         On("View.ListView.Modify", c => {
+            List<object> objects = Store.Items(mStore.Get(c.Target, "view"));
+            List<object> add = Store.Items(c["add"]);
+            List<object> remove = Store.Items(c["remove"]);
+            ResetListView(c.Target, objects.Where(o => !remove.Contains(o)).Concat(add.Where(a => !objects.Contains(a))).ToList());
+            return add.Cast<ManagedObject>().Where(o => !mStore.Exists(o)).ToList();
+         });
+         On("View.ListView.Reset", c => {
+            ResetListView(c.Target, Store.Items(c["obj"]));
+            return Store.Items(c["obj"]).Cast<ManagedObject>().Where(o => !mStore.Exists(o)).ToList();
+         });
+         On("View.View.Destroy", c => mStore.Remove(new[] { c.Target }));
+      }
+
+      private ManagedObject ResetListView(ManagedObject view, List<object> objects) {
+         mStore.Set(view, "view", objects.Cast<ManagedObject>().Where(mStore.Exists).Distinct().ToList());
+         return view;
       }
 
       private ManagedObject RootFolder {

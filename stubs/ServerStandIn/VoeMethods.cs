@@ -75,6 +75,44 @@ namespace ServerStandIn {
          On("HttpNfcLease.Progress", c => { });
          On("HttpNfcLease.Complete", c => EndLease(c.Target, null));
          On("HttpNfcLease.Abort", c => EndLease(c.Target, c.Arg<MethodFault>("fault") ?? Fault<Vmomi.Fault.OvfImportFailed>("The transfer was cancelled")));
+
+         // ---- IP pools of a datacenter, numbered as they are made
+         On("IpPoolManager.QueryIpPools", c => IpPoolsOf(c["dc"]).Select(Data.Copy).ToList());
+         On("IpPoolManager.CreateIpPool", c => {
+            object pool = Data.Copy(c["pool"]);
+            Data.Set(pool, "id", ++mIpPoolId);
+            IpPoolsOf(c["dc"]).Add(pool);
+            return mIpPoolId;
+         });
+         On("IpPoolManager.UpdateIpPool", c => {
+            List<object> pools = IpPoolsOf(c["dc"]);
+            pools[pools.IndexOf(IpPool(pools, Data.Get(c["pool"], "id")))] = Data.Copy(c["pool"]);
+         });
+         On("IpPoolManager.DestroyIpPool", c => {
+            List<object> pools = IpPoolsOf(c["dc"]);
+            pools.Remove(IpPool(pools, c["id"]));
+         });
+      }
+
+      // ---- IP pools
+
+      private readonly Dictionary<string, List<object>> mIpPools = new Dictionary<string, List<object>>();
+      private int mIpPoolId;
+
+      private List<object> IpPoolsOf(object dc) {
+         string key = IdOf((ManagedObject)dc);
+         if (!mIpPools.ContainsKey(key)) {
+            mIpPools[key] = new List<object>();
+         }
+         return mIpPools[key];
+      }
+
+      private object IpPool(List<object> pools, object id) {
+         object pool = pools.FirstOrDefault(p => Equals(Data.Get(p, "id"), id));
+         if (pool == null) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("No IP pool has the id " + id, "invalidProperty", "id");
+         }
+         return pool;
       }
 
       // ---- vApps
