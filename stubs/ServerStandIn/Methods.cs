@@ -365,6 +365,7 @@ namespace ServerStandIn {
          DefineVoe();
          DefineAddHost();
          DefineViews();
+         DefineDvs();
       }
 
       // ---- sessions

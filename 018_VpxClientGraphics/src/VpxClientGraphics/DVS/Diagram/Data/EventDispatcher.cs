@@ -9,7 +9,7 @@ namespace VpxClientGraphics.DVS.Diagram.Data
    /// <summary>
    /// Hands the switch's events to the views that register for an event type; one dispatcher a
    /// client context. The stand-in keeps the registrations and the switch watched; it reads no
-   /// events from the server, so no callback is called.
+   /// events from the server, so no event callback is called.
    /// </summary>
    public class EventDispatcher
    {
@@ -86,10 +86,16 @@ namespace VpxClientGraphics.DVS.Diagram.Data
 
       /// <summary>
       /// Starts watching the switch's events; interval is the poll interval in milliseconds.
+      /// completed (when given) is told once the watch is set up, whether events were read then
+      /// (never, here).
       /// </summary>
-      public void InitializeFilterAsync(Vmomi.DistributedVirtualSwitch dvs, int interval, object state)
+      public void InitializeFilterAsync(Vmomi.DistributedVirtualSwitch dvs, int interval, Action<bool> completed)
       {
          Dvs = dvs;
+         if (completed != null)
+         {
+            completed(false);
+         }
       }
 
       /// <summary>
