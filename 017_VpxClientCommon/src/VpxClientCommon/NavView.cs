@@ -585,6 +585,20 @@ namespace VpxClientCommon
       }
 
       /// <summary>
+      /// Renames the selected entity (Edit > Rename) by editing its label, while the tree has the
+      /// focus; otherwise the caller asks its other view.
+      /// </summary>
+      public override bool DoRename()
+      {
+         if (mTree.SelectedNode == null || !mTree.Focused)
+         {
+            return false;
+         }
+         DoBeginEdit(mTree.SelectedNode);
+         return true;
+      }
+
+      /// <summary>
       /// Lets the user edit the node's label; the new name renames its entity.
       /// </summary>
       public void DoBeginEdit(TreeNode node)
