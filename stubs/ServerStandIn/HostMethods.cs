@@ -89,8 +89,6 @@ namespace ServerStandIn {
          foreach (string m in new[] { "Refresh", "RescanAllHba", "RescanHba", "RescanVmfs" }) {
             On("Host.StorageSystem." + m, c => null);
          }
-         On("Host.StorageSystem.RetrieveDiskPartitionInfo", c => Store.Items(c["devicePath"])
-            .Select(path => DiskPartitions(c.Target, (string)path)).ToList());
          On("Host.StorageSystem.UpdateScsiLunDisplayName", c => {
             object info = mStore.Get(c.Target, "storageDeviceInfo");
             Data.Set(Named(info, "scsiLun", "uuid", (string)c["lunUuid"]), "displayName", c["displayName"]);
@@ -169,38 +167,6 @@ namespace ServerStandIn {
          On("HostSystem.UpdateSystemResources", c => mStore.Set(c.Target, "systemResources", Data.Copy(c["resourceInfo"])));
       }
 
-      /// <summary>
-      /// The partitions of the disk at the device path, as its data gives them: a GUID table with
-      /// one partition over the disk for each extent of a VMFS volume on it.
-      /// </summary>
-      private object DiskPartitions(ManagedObject storageSystem, string devicePath) {
-         object disk = Store.Items(Data.Get(mStore.Get(storageSystem, "storageDeviceInfo"), "scsiLun"))
-            .FirstOrDefault(l => (string)Data.Get(l, "devicePath") == devicePath);
-         if (disk == null) {
-            throw Fault<Vmomi.Fault.NotFound>("The device '" + devicePath + "' was not found");
-         }
-         object blockSize = Data.Get(disk, "capacity.blockSize");
-         long blocks = System.Convert.ToInt64(Data.Get(disk, "capacity.block"));
-         List<object> ranges = new List<object>();
-         List<object> partitions = new List<object>();
-         foreach (object mount in Store.Items(Data.Get(mStore.Get(storageSystem, "fileSystemVolumeInfo"), "mountInfo"))) {
-            foreach (object extent in Store.Items(Data.Get(mount, "volume.extent"))) {
-               if ((string)Data.Get(extent, "diskName") != (string)Data.Get(disk, "canonicalName")) {
-                  continue;
-               }
-               object number = Data.Get(extent, "partition");
-               ranges.Add(Data.New(typeof(Vmomi.Host.DiskPartitionInfo.BlockRange), "partition", number, "type", "vmfs",
-                  "start", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", 2048L),
-                  "end", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", blocks - 1)));
-               partitions.Add(Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Partition), "partition", number, "logical", false));
-            }
-         }
-         return Data.New(typeof(Vmomi.Host.DiskPartitionInfo), "deviceName", devicePath,
-            "spec", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partitionFormat", "gpt", "partition", partitions),
-            "layout", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Layout),
-               "total", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", blocks),
-               "partition", ranges));
-      }
 
       // ---- the host and its managers
 
