@@ -50,7 +50,10 @@ namespace VpxClient
          set
          {
             mVimContext = value;
-            mEntity = (value != null && value.Data != null) ? value.Data.Properties<ManagedEntity>() : null;
+            // The entity stands in the data under its own type (a summary's context), or not at
+            // all (the definitions alone, from the Administration menu).
+            ManagedEntity[] entities = (value != null && value.Data != null) ? value.Data.AllProperties<ManagedEntity>() : null;
+            mEntity = (entities != null && entities.Length > 0) ? entities[0] : null;
             FillGrid();
          }
       }
