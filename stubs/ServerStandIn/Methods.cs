@@ -96,6 +96,7 @@ namespace ServerStandIn {
          lock (mStore.Lock) {
             foreach (ManagedObject mo in mStore.Objects.ToList()) {
                SetName(mo, mStore.Get(mo, "name") as string);
+               NameSelf(mo);
             }
          }
          Define();
@@ -364,6 +365,9 @@ namespace ServerStandIn {
          DefineVoe();
          DefineAddHost();
          DefineViews();
+         DefineSnapshot();
+         DefineEnvironment();
+         DefineDvs();
       }
 
       // ---- sessions
@@ -520,7 +524,17 @@ namespace ServerStandIn {
          CheckName(parent, name, null);
          ManagedObject mo = mStore.Create(type, idPrefix, null, parent);
          SetName(mo, name);
+         NameSelf(mo);
          return mo;
+      }
+
+      /// <summary>
+      /// A host's summary names the host it is about.
+      /// </summary>
+      private void NameSelf(ManagedObject mo) {
+         if (mo is HostSystem) {
+            mStore.Set(mo, "summary.host", mo);
+         }
       }
 
       private void CheckName(ManagedObject parent, string name, ManagedObject self) {
@@ -599,6 +613,7 @@ namespace ServerStandIn {
          ManagedObject cr = New(type, idPrefix, name, folder);
          Reconfigure(cr, "configurationEx", spec);
          New(typeof(ResourcePool), "resgroup", "Resources", cr);
+         EnvironmentBrowserOf(cr);
          return cr;
       }
 
@@ -689,6 +704,7 @@ namespace ServerStandIn {
          if (host != null) {
             mStore.Append(host, "vm", vm);
          }
+         SetEnvironmentBrowser(vm, host);
       }
 
       private void SetDatastore(ManagedObject vm, ManagedObject ds) {
