@@ -174,6 +174,19 @@ namespace VpxClientCommon
 
       #region Tabs
 
+      /// <summary>
+      /// The tabs are added on the first context; the first of them is the one shown until
+      /// another is chosen (its view is the active view that callers then read).
+      /// </summary>
+      public override void OnFirstVimContext()
+      {
+         base.OnFirstVimContext();
+         if (GetActiveVimView() == null && Buttons.Count > 0 && Buttons[0].ViewIDs.Count > 0)
+         {
+            SetActiveView(Buttons[0].ViewIDs[0].ViewID);
+         }
+      }
+
       public void AddTabButton(string text, ViewID viewId, Type viewType)
       {
          AddTabButton(text, viewId, new ViewConstructorProp(viewType));

@@ -825,8 +825,8 @@ namespace VpxClientCommon
          // as its nested views had it when it was set (a host's configuration page is added on
          // its link's click). A tab's view (one with a ViewID) is given it by AddView once made.
          ManagedVimComponent managed = e.Control as ManagedVimComponent;
-         if (managed != null && managed.VimContext == null && (view == null || view.ViewID == ViewID.None)
-             && mAllowContextChildOverwrite && mVimContext != null && mManagedObject != null)
+         if (managed != null && managed.VimContext == null && (view == null || GetButton(view.ViewID) == null)
+             && mAllowContextChildOverwrite && mVimContext != null)
          {
             managed.VimContext = mVimContext;
          }

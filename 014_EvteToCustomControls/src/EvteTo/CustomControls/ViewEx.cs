@@ -48,7 +48,22 @@ namespace EvteTo.CustomControls
       #region Identity and designer properties
 
       public ViewID ViewID { get; set; }
-      public ViewType ViewType { get; set; }
+      /// <summary>
+      /// A property view fills the view it is placed in (which pads it below its own toolbar).
+      /// </summary>
+      public ViewType ViewType
+      {
+         get { return mViewType; }
+         set
+         {
+            mViewType = value;
+            if (value == ViewType.PropView)
+            {
+               Dock = DockStyle.Fill;
+            }
+         }
+      }
+      private ViewType mViewType;
       public long StyleEx { get; set; }
 
       /// <summary>
