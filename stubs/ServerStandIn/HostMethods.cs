@@ -167,6 +167,7 @@ namespace ServerStandIn {
          On("HostSystem.UpdateSystemResources", c => mStore.Set(c.Target, "systemResources", Data.Copy(c["resourceInfo"])));
       }
 
+
       // ---- the host and its managers
 
       /// <summary>

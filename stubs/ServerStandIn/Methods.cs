@@ -96,6 +96,7 @@ namespace ServerStandIn {
          lock (mStore.Lock) {
             foreach (ManagedObject mo in mStore.Objects.ToList()) {
                SetName(mo, mStore.Get(mo, "name") as string);
+               NameSelf(mo);
             }
          }
          Define();
@@ -284,8 +285,8 @@ namespace ServerStandIn {
                MoveHost(host, c.Target);
             }
          });
-         On("HostSystem.EnterMaintenanceMode", c => HostState(c.Target, "inMaintenanceMode", true));
-         On("HostSystem.ExitMaintenanceMode", c => HostState(c.Target, "inMaintenanceMode", false));
+         On("HostSystem.EnterMaintenanceMode", c => MaintenanceMode(c.Target, true));
+         On("HostSystem.ExitMaintenanceMode", c => MaintenanceMode(c.Target, false));
          On("HostSystem.EnterStandbyMode", c => HostState(c.Target, "powerState", "standBy"));
          On("HostSystem.ExitStandbyMode", c => HostState(c.Target, "powerState", "poweredOn"));
          On("HostSystem.Shutdown", c => HostState(c.Target, "powerState", "poweredOff"));
@@ -366,6 +367,7 @@ namespace ServerStandIn {
          DefineViews();
          DefineSnapshot();
          DefineEnvironment();
+         DefineDvs();
       }
 
       // ---- sessions
@@ -522,7 +524,17 @@ namespace ServerStandIn {
          CheckName(parent, name, null);
          ManagedObject mo = mStore.Create(type, idPrefix, null, parent);
          SetName(mo, name);
+         NameSelf(mo);
          return mo;
+      }
+
+      /// <summary>
+      /// A host's summary names the host it is about.
+      /// </summary>
+      private void NameSelf(ManagedObject mo) {
+         if (mo is HostSystem) {
+            mStore.Set(mo, "summary.host", mo);
+         }
       }
 
       private void CheckName(ManagedObject parent, string name, ManagedObject self) {
@@ -621,6 +633,13 @@ namespace ServerStandIn {
          if (old != null && !(old is ClusterComputeResource) && Store.Items(mStore.Get(old, "host")).Count == 0) {
             Destroy(old);
          }
+      }
+
+      // As the server does, a host in maintenance mode has entering it disabled, one out of it leaving it.
+      private void MaintenanceMode(ManagedObject host, bool on) {
+         HostState(host, "inMaintenanceMode", on);
+         mStore.Set(host, "disabledMethod", new List<object> { on ? VmomiSupport.MetaTypes.Vmomi.HostSystem.EnterMaintenanceMode
+            : VmomiSupport.MetaTypes.Vmomi.HostSystem.ExitMaintenanceMode });
       }
 
       private void HostState(ManagedObject host, string field, object value) {
