@@ -227,6 +227,9 @@ namespace ServerStandIn {
          On("LicenseAssignmentManager.UpdateAssignedLicense", refuse);
          On("LicenseAssignmentManager.RemoveAssignedLicense", c => null);
 
+         On("ExtensionManager.FindExtension", c => Store.Items(mStore.Get(c.Target, "extensionList"))
+            .FirstOrDefault(e => (string)Data.Get(e, "key") == (string)c["extensionKey"]));
+
          // ---- any entity
          On("ManagedEntity.Rename", c => Rename(c.Target, (string)c["newName"]));
          On("ManagedEntity.Destroy", c => Destroy(c.Target));

@@ -13,6 +13,7 @@ namespace QuabeVia {
       private readonly UpdatesHandler mHandler;
       private readonly SynchronizationContext mContext;
       private PropertyCollector.Filter mFilter;
+      private volatile bool mDisposed;
 
       internal FilterTicket(UpdatesManager manager, UpdatesHandler handler, SynchronizationContext context) {
          mManager = manager;
@@ -34,10 +35,14 @@ namespace QuabeVia {
 
       /// <summary>
       /// Hands the updates to the handler, on the synchronization context of the thread that made
-      /// the filter when it had one, else on the calling thread. A handler's exception is logged.
+      /// the filter when it had one, else on the calling thread; none once the ticket is disposed
+      /// (updates posted before that are dropped). A handler's exception is logged.
       /// </summary>
       internal void Deliver(PropertyCollector.FilterUpdateArray updates) {
          SendOrPostCallback call = delegate(object state) {
+            if (mDisposed) {
+               return;
+            }
             try {
                mHandler(updates);
             } catch (Exception e) {
@@ -52,6 +57,7 @@ namespace QuabeVia {
       }
 
       public void Dispose() {
+         mDisposed = true;
          mManager.Remove(this);
       }
    }
