@@ -87,7 +87,8 @@ namespace VpxClientCommon.WizardFramework
       }
 
       /// <summary>
-      /// Takes page out of the thread: the page before it is followed by the page after it.
+      /// Takes page out of the thread: the page before it is followed by the page after it (and
+      /// becomes current when page was).
       /// </summary>
       public void SkipPage(TocWzPage page)
       {
@@ -107,6 +108,10 @@ namespace VpxClientCommon.WizardFramework
             {
                before.NextIndex = page.NextIndex;
             }
+         }
+         if (mCurrent == index)
+         {
+            mCurrent = page.NextIndex;
          }
          Relink();
       }
