@@ -42,7 +42,48 @@ namespace ServerStandIn {
          if (mo is Vmomi.SessionManager && path == "currentSession") {
             return session == null ? null : session.User;
          }
+         if (mo is Vmomi.View.ContainerView && path == "view") {
+            return Data.ToArray(typeof(ManagedObjectArray), ContainerViewObjects(mo));
+         }
          return mStore.Get(mo, path);
+      }
+
+      /// <summary>
+      /// A container view's objects as the inventory holds them now: those of its types that its
+      /// container holds (folders their children, datacenters their folders, compute resources
+      /// their hosts and root pool, pools their pools and machines, hosts their machines), with
+      /// what those hold in turn when it is recursive.
+      /// </summary>
+      private List<ManagedObject> ContainerViewObjects(ManagedObject view) {
+         List<Type> types = Items<Type>(mStore.Get(view, "type") as System.Collections.IEnumerable).ToList();
+         bool recursive = true.Equals(mStore.Get(view, "recursive"));
+         var found = new List<ManagedObject>();
+         var seen = new HashSet<ManagedObject>();
+         var open = new Queue<ManagedObject>();
+         open.Enqueue((ManagedObject)mStore.Get(view, "container"));
+         while (open.Count > 0) {
+            ManagedObject mo = open.Dequeue();
+            string[] paths = mo is Vmomi.Folder ? new[] { "childEntity" }
+               : mo is Vmomi.Datacenter ? new[] { "vmFolder", "hostFolder", "datastoreFolder", "networkFolder" }
+               : mo is Vmomi.ComputeResource ? new[] { "host", "resourcePool" }
+               : mo is Vmomi.ResourcePool ? new[] { "resourcePool", "vm" }
+               : mo is Vmomi.HostSystem ? new[] { "vm" } : new string[0];
+            foreach (string path in paths) {
+               object value = mStore.Get(mo, path);
+               foreach (ManagedObject child in (value is ManagedObject ? new List<object> { value } : Store.Items(value)).OfType<ManagedObject>()) {
+                  if (!mStore.Exists(child) || !seen.Add(child)) {
+                     continue;
+                  }
+                  if (types.Count == 0 || types.Any(t => t.IsInstanceOfType(child))) {
+                     found.Add(child);
+                  }
+                  if (recursive) {
+                     open.Enqueue(child);
+                  }
+               }
+            }
+         }
+         return found;
       }
 
       public List<PC.ObjectContent> Retrieve(Session session, PC.FilterSpec spec) {
@@ -119,7 +160,7 @@ namespace ServerStandIn {
                   || !visited.Add(mo.Suid + "/" + (ts.Name ?? ts.Path.ToString()))) {
                continue;
             }
-            object value = mStore.Get(mo, ts.Path.ToString());
+            object value = Read(null, mo, ts.Path.ToString());
             List<object> targets = value is ManagedObject ? new List<object> { value } : Store.Items(value);
             foreach (ManagedObject target in targets.OfType<ManagedObject>()) {
                Visit(target, ts.Skip == true, ts.SelectSet, named, reached, visited);

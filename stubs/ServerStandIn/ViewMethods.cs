@@ -131,6 +131,21 @@ namespace ServerStandIn {
             return Store.Items(c["obj"]).Cast<ManagedObject>().Where(o => !mStore.Exists(o)).ToList();
          });
          On("View.View.Destroy", c => mStore.Remove(new[] { c.Target }));
+
+         // ---- container views: the objects of some types a container holds, read anew each
+         // time (Collector.ContainerViewObjects); a container of another kind is refused.
+         On("View.ViewManager.CreateContainerView", c => {
+            ManagedObject container = c.Arg<ManagedObject>("container");
+            if (!(container is Folder || container is Datacenter || container is ComputeResource
+                  || container is ResourcePool || container is HostSystem)) {
+               throw Fault<Vmomi.Fault.InvalidArgument>("The container cannot hold a view", "invalidProperty", "container");
+            }
+            ManagedObject view = mStore.Create(typeof(Vmomi.View.ContainerView), "session[" + c.Session.Key + "]", null, null);
+            mStore.Set(view, "container", container);
+            mStore.Set(view, "type", c["type"]);
+            mStore.Set(view, "recursive", c["recursive"]);
+            return view;
+         });
       }
 
       private ManagedObject ResetListView(ManagedObject view, List<object> objects) {

@@ -125,7 +125,8 @@ namespace ServerStandIn {
          object config = Data.Copy(resSpec) ?? Data.Copy(mStore.Get(pool, "config"));
          mStore.Set(vapp, "config", config);
          mStore.Set(vapp, "summary", Data.New(typeof(VirtualApp.Summary), "name", name, "config", Data.Copy(config),
-            "vAppState", "stopped", "suspended", false));
+            "vAppState", "stopped", "suspended", false,
+            "quickStats", Data.New(typeof(ResourcePool.Summary.QuickStats), "overallCpuUsage", 0L, "hostMemoryUsage", 0L)));
          mStore.Set(vapp, "vAppConfig", Data.New(typeof(Vmomi.VApp.VAppConfigInfo), "annotation", "",
             "ipAssignment", Data.New(typeof(Vmomi.VApp.IPAssignmentInfo), "ipAllocationPolicy", "fixedPolicy")));
          if (pool is VirtualApp) {
