@@ -243,7 +243,8 @@ namespace ServerStandIn {
          On("Folder.CreateStoragePod", c => New(typeof(StoragePod), "group-p", (string)c["name"], c.Target));
          On("Folder.CreateDistributedVirtualSwitch", c => {
             object config = Data.Get(c["spec"], "configSpec");
-            ManagedObject dvs = New(typeof(DistributedVirtualSwitch), "dvs", (string)Data.Get(config, "name"), c.Target);
+            ManagedObject dvs = New(config is Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec
+               ? typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch) : typeof(DistributedVirtualSwitch), "dvs", (string)Data.Get(config, "name"), c.Target);
             Reconfigure(dvs, "config", config);
             string uuid = Guid.NewGuid().ToString();
             foreach (string path in new[] { "uuid", "config.uuid", "summary.uuid" }) {
