@@ -65,7 +65,7 @@ namespace VpxClient.Tests.Cluster
         public void APortgroupAddedByTheSwitchCommandShowsInTheInventory()
         {
             InventoryData inventory = _client.Service.Inventory;
-            var dvs = (DistributedVirtualSwitch)_client.Service.ManagedObjects["DistributedVirtualSwitch:dvs-15"];
+            var dvs = (DistributedVirtualSwitch)_client.Service.ManagedObjects[typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch), "dvs-15"];
             var added = new AutoResetEvent(false);
             inventory.InventoryChangeListeners += (inv, nodes, removed) => added.Set();
             var done = new ManualResetEvent(false);
