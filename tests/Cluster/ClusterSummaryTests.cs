@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using EvteTo.Vim.Ui.Framework;
 using Vmomi;
 using VpxClient.Cluster;
 using VpxClient.Tests.StandIn;
@@ -27,9 +26,7 @@ namespace VpxClient.Tests.Cluster
             var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
             using (ClusterSummary summary = new ClusterSummary())
             {
-                DynamicPropertySetImpl data = new DynamicPropertySetImpl();
-                data.AddProperty(cluster);
-                summary.VimContext = new VimContextImpl() { Service = _session.Client.Service, Data = data };
+                summary.VimContext = _session.ContextOf(cluster);
                 Control hosts = summary.Controls.Find("mNumberOfHostsLabel", true).Single();
                 Control vms = summary.Controls.Find("mNumberOfVMsLabel", true).Single();
                 Control pods = summary.Controls.Find("mNumberOfStoragePodsLabel", true).Single();

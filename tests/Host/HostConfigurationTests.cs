@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Windows.Forms;
-using EvteTo.Vim.Ui.Framework;
 using Vmomi;
 using VpxClient.Tests.StandIn;
 using Xunit;
@@ -27,9 +26,7 @@ namespace VpxClient.Tests.Host
             var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-31"];
             using (var config = new VpxClient.HostConfig.HostConfig())
             {
-                DynamicPropertySetImpl data = new DynamicPropertySetImpl();
-                data.AddProperty(host);
-                config.VimContext = new VimContextImpl() { Service = _session.Client.Service, Data = data };
+                config.VimContext = _session.ContextOf(host);
                 StandInSession.WaitFor(() => config.Controls.OfType<VpxClient.HostConfig.Processors>().Any()
                     && Texts(config).Contains("Stand-in CPU"));
             }

@@ -8,6 +8,7 @@ using System.Security;
 using System.Threading;
 using System.Windows.Forms;
 using EvteTo.Vim.Client;
+using EvteTo.Vim.Ui.Framework;
 using Xunit;
 
 namespace VpxClient.Tests.StandIn
@@ -58,6 +59,16 @@ namespace VpxClient.Tests.StandIn
         }
 
         public VimClient Client { get; private set; }
+
+        /// <summary>
+        /// The context a view is given to show the object: the logged-in connection and the object.
+        /// </summary>
+        public VimContextImpl ContextOf(QuabeVia.ManagedObject mo)
+        {
+            DynamicPropertySetImpl data = new DynamicPropertySetImpl();
+            data.AddProperty(mo);
+            return new VimContextImpl() { Service = Client.Service, Data = data };
+        }
 
         /// <summary>
         /// Waits up to ten seconds for the condition while the UI's messages run (views take the

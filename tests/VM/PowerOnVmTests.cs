@@ -3,7 +3,6 @@ using System.Collections;
 using System.Linq;
 using System.Windows.Forms;
 using EvteTo.Vim.Client;
-using EvteTo.Vim.Ui.Framework;
 using VpxClient.Common.Localization;
 using Vmomi;
 using VmomiSupport;
@@ -38,9 +37,7 @@ namespace VpxClient.Tests.VM
             Assert.Equal(VirtualMachine.PowerState.poweredOff, node.PowerState);
             using (SummaryView summary = new SummaryView())
             {
-                DynamicPropertySetImpl data = new DynamicPropertySetImpl();
-                data.AddProperty(vm);
-                summary.VimContext = new VimContextImpl() { Service = _client.Service, Data = data };
+                summary.VimContext = _session.ContextOf(vm);
                 Control state = summary.Controls.Find("mStateLabel", true).Single();
                 StandInSession.WaitFor(() => state.Text == Resource.GetString("vpxClient.SummaryView.PoweredOff"));
 
