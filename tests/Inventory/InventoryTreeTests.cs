@@ -64,5 +64,21 @@ namespace VpxClient.Tests.Inventory
             Holds(Tree(TreeStyles.Datastores), "Datacenters/Lab", "datastore1", "shared-nfs");
             Holds(Tree(TreeStyles.Networks), "Datacenters/Lab", "VM Network", "Storage Network", "dSwitch-01", "dPortGroup-01");
         }
+
+        [Fact]
+        public void TheTreeBuiltAgainOnAnInventoryChangeKeepsItsExpandedNodes()
+        {
+            using (NavView nav = new NavView())
+            {
+                nav.Behavior = Options.ShowDCNodes | Options.ShowVMNodes;
+                nav.TreeStyle = TreeStyles.Physical;
+                nav.AddInventory(_session.Client.Service.Inventory);
+                TreeNode lab = nav.NavTree.Nodes[0].Nodes[0];
+                lab.ExpandAll();
+                nav.RefreshTree();
+                lab = nav.NavTree.Nodes[0].Nodes[0];
+                Assert.True(lab.IsExpanded && lab.Nodes.Cast<TreeNode>().All(n => n.Nodes.Count == 0 || n.IsExpanded));
+            }
+        }
     }
 }

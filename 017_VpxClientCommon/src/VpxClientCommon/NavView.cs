@@ -275,18 +275,23 @@ namespace VpxClientCommon
       #region Tree
 
       /// <summary>
-      /// Builds the tree again from the inventory, keeping the selection where the entity is still
-      /// shown.
+      /// Builds the tree again from the inventory, keeping the selection and the expanded nodes
+      /// where the entity is still shown.
       /// </summary>
       public void RefreshTree()
       {
          ManagedObject selected = SelectedObject;
          Dictionary<ManagedObject, TreeViewEx.CheckBoxStateEx> checks = new Dictionary<ManagedObject, TreeViewEx.CheckBoxStateEx>();
-         if (mTree.CheckBoxesEx)
+         List<ManagedObject> expanded = new List<ManagedObject>();
+         foreach (KeyValuePair<ManagedObject, TreeNode> entry in mNodes)
          {
-            foreach (KeyValuePair<ManagedObject, TreeNode> entry in mNodes)
+            if (mTree.CheckBoxesEx)
             {
                checks[entry.Key] = mTree.GetCheckBoxStateEx(entry.Value);
+            }
+            if (entry.Value.IsExpanded)
+            {
+               expanded.Add(entry.Key);
             }
          }
          mTree.BeginUpdate();
@@ -317,6 +322,14 @@ namespace VpxClientCommon
             else
             {
                foreach (TreeNode node in mTree.Nodes)
+               {
+                  node.Expand();
+               }
+            }
+            foreach (ManagedObject entity in expanded)
+            {
+               TreeNode node;
+               if (mNodes.TryGetValue(entity, out node))
                {
                   node.Expand();
                }
