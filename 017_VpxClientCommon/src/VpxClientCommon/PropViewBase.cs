@@ -455,9 +455,37 @@ namespace VpxClientCommon
       protected override void SetObject(ManagedObject obj)
       {
          base.SetObject(obj);
+         // The header follows the object's name (a rename) while the header updates itself.
+         if (mNameNode != null)
+         {
+            mNameNode.DataChangeListeners -= OnObjectNodeChanged;
+         }
+         mNameNode = obj == null || obj.Service == null || obj.Service.Inventory == null ? null : obj.Service.Inventory.GetNode(obj);
+         if (mNameNode != null)
+         {
+            mNameNode.DataChangeListeners += OnObjectNodeChanged;
+         }
          if (obj != null)
          {
             UpdateHeaderText();
+         }
+      }
+
+      private VmomiSupport.InventoryTreeNode mNameNode;
+
+      private void OnObjectNodeChanged(VmomiSupport.InventoryTreeNode node)
+      {
+         if (IsDisposed)
+         {
+            return;
+         }
+         if (!InvokeRequired)
+         {
+            UpdateHeaderText();
+         }
+         else if (IsHandleCreated)
+         {
+            BeginInvoke(new MethodInvoker(UpdateHeaderText));
          }
       }
 
