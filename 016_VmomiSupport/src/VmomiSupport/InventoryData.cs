@@ -530,8 +530,8 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// A virtual machine's host, a host itself, or the host of a standalone host's compute
-      /// resource or of a pool in it; null for clusters.
+      /// A virtual machine's host, a host itself, or the (first) host of a compute resource or of a
+      /// pool in it.
       /// </summary>
       private HostSystem FindHost(ManagedObject entity) {
          if (entity is HostSystem) {
@@ -542,7 +542,7 @@ namespace VmomiSupport {
             return vm.Host;
          }
          ComputeResource resource = Above<ComputeResource>(entity);
-         if (resource == null || resource is ClusterComputeResource) {
+         if (resource == null) {
             return null;
          }
          ComputeResourceNode node = mTopology.Find(resource) as ComputeResourceNode;
