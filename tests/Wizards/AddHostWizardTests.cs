@@ -138,25 +138,5 @@ namespace VpxClient.Tests.Wizards
             VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
             _session.Dispose();
         }
-
-        sealed class MessageListener : TraceListener
-        {
-            readonly StringBuilder _text;
-
-            public MessageListener(StringBuilder text)
-            {
-                _text = text;
-            }
-
-            public override void Write(string message)
-            {
-                lock (_text) _text.Append(message);
-            }
-
-            public override void WriteLine(string message)
-            {
-                lock (_text) _text.AppendLine(message);
-            }
-        }
     }
 }

@@ -293,7 +293,7 @@ namespace VpxClient.Tests.Wizards
             _server.Dispose();
         }
 
-        sealed class MessageListener : TraceListener
+        internal sealed class MessageListener : TraceListener
         {
             readonly StringBuilder _text;
 
