@@ -18,6 +18,12 @@ namespace ServerStandIn {
       /// </summary>
       public static int WaitSeconds = 20;
 
+      /// <summary>
+      /// Array properties whose changes a filter reports element by element, each element by its
+      /// key (path["key"]: added, removed), as the server reports a keyed array such as sessionList.
+      /// </summary>
+      public static readonly HashSet<string> KeyedPaths = new HashSet<string>();
+
       private readonly Store mStore;
 
       public Collector(Store store) {
@@ -32,6 +38,7 @@ namespace ServerStandIn {
          public PC.Filter Object;
          public int Seen = -1;
          public Dictionary<ManagedObject, List<string>> Reported = new Dictionary<ManagedObject, List<string>>();
+         public Dictionary<string, List<object>> Keyed = new Dictionary<string, List<object>>();
       }
 
       /// <summary>
@@ -241,7 +248,15 @@ namespace ServerStandIn {
                int dot = path.IndexOf('.');
                if (entered || mStore.ChangedAt(o.Key, dot < 0 ? path : path.Substring(0, dot)) > f.Seen) {
                   object value = Read(session, o.Key, path);
-                  changes.Add(Data.New(typeof(PC.Change), "name", new PropertyPath(null, path), "op", "assign", "val", value));
+                  List<object> before;
+                  if (KeyedPaths.Contains(path) && f.Keyed.TryGetValue(o.Key.Suid + "/" + path, out before) && !entered) {
+                     changes.AddRange(KeyedChanges(path, before, Store.Items(value)));
+                  } else {
+                     changes.Add(Data.New(typeof(PC.Change), "name", new PropertyPath(null, path), "op", "assign", "val", value));
+                  }
+                  if (KeyedPaths.Contains(path)) {
+                     f.Keyed[o.Key.Suid + "/" + path] = Store.Items(value);
+                  }
                }
             }
             if (entered || changes.Count > 0) {
@@ -255,6 +270,21 @@ namespace ServerStandIn {
          f.Reported = now;
          f.Seen = mStore.Version;
          return updates;
+      }
+
+      /// <summary>
+      /// The elements of a keyed array that came (with their value) and went, by key.
+      /// </summary>
+      private static IEnumerable<object> KeyedChanges(string path, List<object> before, List<object> now) {
+         Func<object, string> key = item => Convert.ToString(Data.Get(item, "key"));
+         foreach (object item in now.Where(i => !before.Any(b => key(b) == key(i)))) {
+            yield return Data.New(typeof(PC.Change), "name", PropertyPath.AppendedPath(new PropertyPath(null, path), key(item)),
+               "op", "add", "val", item);
+         }
+         foreach (object item in before.Where(b => !now.Any(i => key(b) == key(i)))) {
+            yield return Data.New(typeof(PC.Change), "name", PropertyPath.AppendedPath(new PropertyPath(null, path), key(item)),
+               "op", "remove");
+         }
       }
 
       private static IEnumerable<T> Items<T>(System.Collections.IEnumerable array) {

@@ -135,7 +135,8 @@ namespace ServerStandIn {
          if (c.Method == null) {
             throw Fault<Vmomi.Fault.NotSupported>("The operation " + c.Operation + " is not supported");
          }
-         string key = c.Method.DeclaringType.FullName.Replace('+', '.').Substring("Vmomi.".Length) + "." + c.Method.Name;
+         string type = c.Method.DeclaringType.FullName.Replace('+', '.');
+         string key = (type.StartsWith("Vmomi.") ? type.Substring("Vmomi.".Length) : type) + "." + c.Method.Name;
          if (c.Session == null && !sOpen.Contains(key)) {
             throw Fault<Vmomi.Fault.NoPermission>("The session is not authenticated", "object", c.Target,
                "privilegeId", "System.View");
@@ -154,7 +155,7 @@ namespace ServerStandIn {
          if (c.Method.ReturnType == typeof(Task)) {
             return RunTask(c, handler);
          }
-         return Data.Convert(handler(c), c.Method.ReturnType);
+         return Data.Convert(Changed(c, key, handler), c.Method.ReturnType);
       }
 
       private static MethodFault Fault<T>(string message, params object[] pairs) where T : MethodFault {
@@ -177,7 +178,8 @@ namespace ServerStandIn {
          // ---- service instance and sessions
          On("ServiceInstance.RetrieveContent", c => mStore.Get(c.Target, "content"));
          On("ServiceInstance.CurrentTime", c => DateTime.UtcNow);
-         On("ServiceInstance.RetrieveInternalContent", c => Data.New(typeof(InternalServiceInstanceContent)));
+         On("ServiceInstance.RetrieveInternalContent", c => Data.New(typeof(InternalServiceInstanceContent),
+            "serviceDirectory", mStore.Find<ServiceDirectory>()));
          On("SessionManager.Login", c => Login(c));
          On("SessionManager.Logout", c => Logout(c.Session));
          On("SessionManager.TerminateSession", c => {
@@ -372,6 +374,10 @@ namespace ServerStandIn {
          DefineSnapshot();
          DefineEnvironment();
          DefineDvs();
+         DefineAdmin();
+         DefineSchedule();
+         DefineDiagnostics();
+         DefineExtensions();
       }
 
       // ---- sessions

@@ -51,6 +51,7 @@ namespace ServerStandIn {
       public static HttpListener Start(int port, string dataFile) {
          Methods methods = new Methods(dataFile);
          methods.Port = port;
+         methods.SetExtensionPorts();
          HttpListener listener = new HttpListener();
          listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
          listener.Start();
@@ -74,7 +75,7 @@ namespace ServerStandIn {
 
       private static void Answer(Methods methods, HttpListenerContext context) {
          try {
-            if (methods.AnswerFolder(context)) {
+            if (methods.AnswerFolder(context) || methods.AnswerBundle(context)) {
                return;
             }
             if (context.Request.Url.AbsolutePath.StartsWith("/nfc/")) {

@@ -303,12 +303,12 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// The value the data file's top-level element of that name holds, read as the type (null
-      /// when there is none).
+      /// The value the data file's top-level elements of that name hold, read as the type (all of
+      /// them for an array type; null when there is none).
       /// </summary>
       public object ReadData(string name, Type type) {
-         XElement e = mRoot == null ? null : mRoot.Element(name);
-         return e == null ? null : ReadValue(e, type);
+         List<XElement> e = mRoot == null ? new List<XElement>() : mRoot.Elements(name).ToList();
+         return e.Count == 0 ? null : ReadValues(e, type);
       }
 
       /// <summary>

@@ -54,14 +54,14 @@ namespace ServerStandIn {
             foreach (object p in Store.Items(c["permission"])) {
                object copy = Data.Copy(p);
                Data.Set(copy, "entity", c["entity"]);
-               mPermissions.RemoveAll(q => Data.Get(q, "entity") == c["entity"] && (string)Data.Get(q, "principal") == (string)Data.Get(p, "principal"));
-               mPermissions.Add(copy);
+               ChangePermission(c, c.Arg<ManagedObject>("entity"), (string)Data.Get(p, "principal"), copy);
             }
          });
          On("AuthorizationManager.RemoveEntityPermission", c => {
-            if (mPermissions.RemoveAll(q => Data.Get(q, "entity") == c["entity"] && (string)Data.Get(q, "principal") == (string)c["user"]) == 0) {
+            if (!mPermissions.Any(q => Data.Get(q, "entity") == c["entity"] && (string)Data.Get(q, "principal") == (string)c["user"])) {
                throw Fault<Vmomi.Fault.NotFound>("The permission does not exist");
             }
+            ChangePermission(c, c.Arg<ManagedObject>("entity"), (string)c["user"], null);
          });
 
          // ---- alarms
@@ -179,7 +179,7 @@ namespace ServerStandIn {
          object expression = Data.New(typeof(Vmomi.Alarm.StateAlarmExpression), "operator", Vmomi.Alarm.StateAlarmExpression.StateOperator.IsEqual, "type", type,
             "statePath", statePath);
          object spec = Data.New(typeof(Vmomi.Alarm.AlarmSpec), "name", name, "description", name, "enabled", true,
-            "expression", expression);
+            "expression", expression, "setting", Data.New(typeof(Vmomi.Alarm.AlarmSetting), "toleranceRange", 0, "reportingFrequency", 300));
          DeclareStates(NewAlarm(entity, spec), entity, type);
       }
 
