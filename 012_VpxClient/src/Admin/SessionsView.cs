@@ -62,7 +62,8 @@ namespace VpxClient.Admin
 
       public override void Init(Form main, Control parent, long styleEx) {
          mParent = parent as AdminPropView;
-         sessionsListControl.Init(VimContext.Service);
+         // The view is given its context after Init; the administration view holding it has it.
+         sessionsListControl.Init(mParent.VimContext.Service);
       }
 
       // This is needed in order to refresh the session list, to remove

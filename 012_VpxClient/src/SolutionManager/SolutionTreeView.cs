@@ -58,8 +58,11 @@ namespace VpxClient.SolutionManager
       public override void OnFirstVimContext() {
          VmomiSupport.MultiServiceGroup mServiceGroup =
             VmomiSupport.ServiceManager.MultiServiceGroupFor(mVimContext.Service);
-         if (mServiceGroup != null)
+         if (mServiceGroup != null) {
             mServiceGroup.ServiceAddRemoveListeners += OnServicesAddedOrRemoved;
+            // The group tells of the servers that join it later; those in it already get their nodes now.
+            OnServicesAddedOrRemoved(new VmomiSupport.ServiceAddRemoveEventArgs(mServiceGroup.ParticipatingServices, true));
+         }
          base.OnFirstVimContext();
       }
 

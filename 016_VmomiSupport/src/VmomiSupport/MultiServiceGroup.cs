@@ -39,10 +39,18 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// The endpoints the service directory lists; null when there is no directory.
+      /// The endpoints the service directory lists (the first service's, read on first use); null
+      /// when there is no directory.
       /// </summary>
       public ServiceDirectory.ServiceEndpointArray VimServiceEndpoints {
-         get { return mEndpoints; }
+         get {
+            Service[] services = ParticipatingServices;
+            VcService first = services.Length == 0 ? null : services[0] as VcService;
+            if (mEndpoints == null && first != null && first.InternalContent.ServiceDirectory != null) {
+               mEndpoints = first.InternalContent.ServiceDirectory.QueryServiceEndpointList();
+            }
+            return mEndpoints;
+         }
          internal set { mEndpoints = value; }
       }
 
