@@ -135,7 +135,9 @@ namespace ServerStandIn {
          if (c.Method == null) {
             throw Fault<Vmomi.Fault.NotSupported>("The operation " + c.Operation + " is not supported");
          }
-         string key = c.Method.DeclaringType.FullName.Replace('+', '.').Substring("Vmomi.".Length) + "." + c.Method.Name;
+         // A method of the server API is keyed below Vmomi, one of another API (Sms) by its full name.
+         string type = c.Method.DeclaringType.FullName.Replace('+', '.');
+         string key = (type.StartsWith("Vmomi.") ? type.Substring("Vmomi.".Length) : type) + "." + c.Method.Name;
          if (c.Session == null && !sOpen.Contains(key)) {
             throw Fault<Vmomi.Fault.NoPermission>("The session is not authenticated", "object", c.Target,
                "privilegeId", "System.View");
@@ -372,6 +374,7 @@ namespace ServerStandIn {
          DefineSnapshot();
          DefineEnvironment();
          DefineDvs();
+         DefineSms();
       }
 
       // ---- sessions

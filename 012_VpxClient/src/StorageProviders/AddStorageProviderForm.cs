@@ -58,6 +58,9 @@ namespace VpxClient.StorageProviders {
       public AddStorageProviderForm() {
          InitializeComponent();
          SetInitialControlStates();
+         // OK sets no result of its own: a modal form that is given one closes at once (Mono),
+         // before the registration task has ended; OnRegisterTaskComplete sets OK.
+         ((Button)AcceptButton).DialogResult = DialogResult.None;
       }
 
       public AddStorageProviderForm(StorageManager manager, List<ProviderInfo> registeredProviders)

@@ -16,6 +16,21 @@ namespace Sms {
          object[] args = new object[] {providerSpec};
          return InvokeMethod(h, global::VmomiSupport.MetaTypes.Sms.StorageManager.RegisterProvider, args);
       }
+      public global::Sms.Task UnregisterProvider(string providerId) {
+         object[] args = new object[] {providerId};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Sms.StorageManager.UnregisterProvider, args);
+         return (global::Sms.Task)rv;
+      }
+      [global::QuabeVia.AsyncAttribute()]
+      public global::QuabeVia.MethodInvocation UnregisterProvider(string providerId, global::QuabeVia.MethodInvocationReturnHandler h) {
+         object[] args = new object[] {providerId};
+         return InvokeMethod(h, global::VmomiSupport.MetaTypes.Sms.StorageManager.UnregisterProvider, args);
+      }
+      public global::Sms.Provider.ProviderArray QueryProvider() {
+         object[] args = new object[] {};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Sms.StorageManager.QueryProvider, args);
+         return (global::Sms.Provider.ProviderArray)rv;
+      }
    }
    [System.Serializable]
    public class StorageManagerArray : global::QuabeVia.ManagedObjectArray {

@@ -6,6 +6,11 @@ namespace Sms.Provider {
    public class Provider : global::QuabeVia.ManagedObject {
       protected internal Provider() {
       }
+      public global::Sms.Provider.ProviderInfo QueryProviderInfo() {
+         object[] args = new object[] {};
+         object rv = InvokeMethod(global::VmomiSupport.MetaTypes.Sms.Provider.Provider.QueryProviderInfo, args);
+         return (global::Sms.Provider.ProviderInfo)rv;
+      }
    }
    [System.Serializable]
    public class ProviderArray : global::QuabeVia.ManagedObjectArray {

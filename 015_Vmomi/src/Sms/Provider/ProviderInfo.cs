@@ -7,7 +7,13 @@ namespace Sms.Provider {
       public static new global::Sms.Provider.ProviderInfo NewInstance() {
          return (global::Sms.Provider.ProviderInfo)global::QuabeVia.DataObject.New(typeof(global::Sms.Provider.ProviderInfo));
       }
+      protected string mUid = "";
       protected string mName = "";
+      [global::QuabeVia.FilteredAsAttribute("uid")]
+      public string Uid {
+         get { return this.mUid; }
+         set { this.mUid = value; }
+      }
       [global::QuabeVia.FilteredAsAttribute("name")]
       public string Name {
          get { return this.mName; }

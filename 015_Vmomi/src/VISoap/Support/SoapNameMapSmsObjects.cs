@@ -10,9 +10,9 @@ namespace VISoap.Support {
       }
       public void FillNameMap(ISoapNameMap map) {
          map.AddTypeMap(typeof(global::Sms.StorageManager), "StorageManager");
-         map.AddTypeMap(typeof(global::Sms.Task), "Task");
-         map.AddTypeMap(typeof(global::Sms.TaskInfo), "TaskInfo");
-         map.AddTypeMap(typeof(global::Sms.TaskInfo.State), "TaskInfoState");
+         map.AddTypeMap(typeof(global::Sms.Task), "SmsTask");
+         map.AddTypeMap(typeof(global::Sms.TaskInfo), "SmsTaskInfo");
+         map.AddTypeMap(typeof(global::Sms.TaskInfo.State), "SmsTaskInfoState");
          map.AddTypeMap(typeof(global::Sms.Provider.Provider), "Provider");
          map.AddTypeMap(typeof(global::Sms.Provider.ProviderSpec), "ProviderSpec");
          map.AddTypeMap(typeof(global::Sms.Provider.VasaProviderSpec), "VasaProviderSpec");
@@ -23,7 +23,10 @@ namespace VISoap.Support {
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Sms.StorageManager.RegisterProvider", "RegisterProvider");
+         map.AddMethod("Sms.StorageManager.UnregisterProvider", "UnregisterProvider");
+         map.AddMethod("Sms.StorageManager.QueryProvider", "QueryProvider");
          map.AddMethod("Sms.Task.QueryInfo", "QueryInfo");
+         map.AddMethod("Sms.Provider.Provider.QueryProviderInfo", "QueryProviderInfo");
       }
    }
 }

@@ -131,10 +131,17 @@ namespace VmomiSupport.Reflection {
          return new global::Sms.Provider.VasaProviderSpec();
       }
       private static void Define8(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("uid", new ReflectorFieldGetter(Get8__Uid), new ReflectorFieldSetter(Set8__Uid)));
          fields.Add(new ReflectorFieldInfo("name", new ReflectorFieldGetter(Get8__Name), new ReflectorFieldSetter(Set8__Name)));
          r.AddFields(typeof(global::Sms.Provider.ProviderInfo), fields);
          r.AddConstructor(typeof(global::Sms.Provider.ProviderInfo), new ReflectorConstructor(Create8));
+      }
+      private static object Get8__Uid(object src) {
+         return ((global::Sms.Provider.ProviderInfo)src).Uid;
+      }
+      private static void Set8__Uid(object dst, object fieldValue) {
+         ((global::Sms.Provider.ProviderInfo)dst).Uid = (string)fieldValue;
       }
       private static object Get8__Name(object src) {
          return ((global::Sms.Provider.ProviderInfo)src).Name;

@@ -4,6 +4,8 @@ namespace VmomiSupport.MetaTypes.Sms {
    public class StorageManager : global::VmomiSupport.PropertyContainer {
       private static System.Type MirroredType = typeof(global::Sms.StorageManager);
       public static readonly global::QuabeVia.MethodName RegisterProvider = null;
+      public static readonly global::QuabeVia.MethodName UnregisterProvider = null;
+      public static readonly global::QuabeVia.MethodName QueryProvider = null;
       public StorageManager(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -15,6 +17,8 @@ namespace VmomiSupport.MetaTypes.Sms {
       static StorageManager() {
          global::QuabeVia.MethodNameProvider mnp = new global::QuabeVia.MethodNameProvider(MirroredType);
          RegisterProvider = mnp["RegisterProvider", "RegisterProvider"];
+         UnregisterProvider = mnp["UnregisterProvider", "UnregisterProvider"];
+         QueryProvider = mnp["QueryProvider", "QueryProvider"];
       }
    }
    public class StorageManagerArray : global::VmomiSupport.PropertyContainer {

@@ -3,6 +3,7 @@
 namespace VmomiSupport.MetaTypes.Sms.Provider {
    public class Provider : global::VmomiSupport.PropertyContainer {
       private static System.Type MirroredType = typeof(global::Sms.Provider.Provider);
+      public static readonly global::QuabeVia.MethodName QueryProviderInfo = null;
       public Provider(System.Type pt, string pp) : base(pt, pp) {
       }
       protected override System.Type GetMyType() {
@@ -10,6 +11,10 @@ namespace VmomiSupport.MetaTypes.Sms.Provider {
       }
       public static global::VmomiSupport.MetaTypes.Sms.Provider.Provider PropertyPath {
          get { return new global::VmomiSupport.MetaTypes.Sms.Provider.Provider(MirroredType, ""); }
+      }
+      static Provider() {
+         global::QuabeVia.MethodNameProvider mnp = new global::QuabeVia.MethodNameProvider(MirroredType);
+         QueryProviderInfo = mnp["QueryProviderInfo", "QueryProviderInfo"];
       }
    }
    public class ProviderArray : global::VmomiSupport.PropertyContainer {

@@ -11,6 +11,9 @@ namespace VmomiSupport.MetaTypes.Sms.Provider {
       public static global::VmomiSupport.MetaTypes.Sms.Provider.ProviderInfo PropertyPath {
          get { return new global::VmomiSupport.MetaTypes.Sms.Provider.ProviderInfo(MirroredType, ""); }
       }
+      public global::QuabeVia.PropertyPath Uid {
+         get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "uid", typeof(string)); }
+      }
       public global::QuabeVia.PropertyPath Name {
          get { return new global::QuabeVia.PropertyPath(this._Provider, this._Path + this._Resolver + "name", typeof(string)); }
       }
