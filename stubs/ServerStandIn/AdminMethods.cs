@@ -198,7 +198,8 @@ namespace ServerStandIn {
          "HostSystem.UpdateSystemResources", "Datastore.EnterMaintenanceMode", "Alarm.AlarmManager.Create",
          "Alarm.Alarm.Reconfigure", "Alarm.Alarm.Remove", "Alarm.AlarmManager.SetAlarmActionsEnabled",
          "Option.OptionManager.UpdateValues", "IpPoolManager.CreateIpPool", "IpPoolManager.UpdateIpPool",
-         "IpPoolManager.DestroyIpPool", "FileManager.MakeDirectory",
+         "IpPoolManager.DestroyIpPool", "FileManager.MakeDirectory", "Sms.StorageManager.RegisterProvider",
+         "Sms.StorageManager.UnregisterProvider",
       };
 
       private static readonly string[] sReads = { "Query", "Retrieve", "Refresh", "Search" };

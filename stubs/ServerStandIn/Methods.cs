@@ -135,6 +135,7 @@ namespace ServerStandIn {
          if (c.Method == null) {
             throw Fault<Vmomi.Fault.NotSupported>("The operation " + c.Operation + " is not supported");
          }
+         // A method of the server API is keyed below Vmomi, one of another API (Sms) by its full name.
          string type = c.Method.DeclaringType.FullName.Replace('+', '.');
          string key = (type.StartsWith("Vmomi.") ? type.Substring("Vmomi.".Length) : type) + "." + c.Method.Name;
          if (c.Session == null && !sOpen.Contains(key)) {
@@ -374,6 +375,7 @@ namespace ServerStandIn {
          DefineSnapshot();
          DefineEnvironment();
          DefineDvs();
+         DefineSms();
          DefineAdmin();
          DefineSchedule();
          DefineDiagnostics();
