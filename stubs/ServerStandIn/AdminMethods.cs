@@ -169,7 +169,7 @@ namespace ServerStandIn {
             mStore.Set(c.Target, "message", c["message"]);
             Log(c, null, "Message of the day changed to '" + c["message"] + "'");
          });
-         On("SessionManager.TerminateSession", c => {
+         On("SessionManager.Terminate", c => {
             foreach (string id in Store.Items(c["sessionId"]).Cast<string>()) {
                Session s;
                if (!mSessions.TryGetValue(id, out s)) {

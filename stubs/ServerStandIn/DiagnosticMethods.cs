@@ -40,11 +40,11 @@ namespace ServerStandIn {
             if ((bool)c["includeDefault"]) {
                systems.Insert(0, null);
             }
-            return systems.Select(host => {
+            return Data.ToArray(typeof(DiagnosticManager.BundleInfoArray), systems.Select(host => {
                string file = "bundle-" + (mBundles.Count + 1) + "-" + (host == null ? ServerLog : (string)mStore.Get(host, "name")) + ".tgz";
                mBundles[file] = Bundle(LogDescriptor(host), LogLines(host));
                return Data.New(typeof(DiagnosticManager.BundleInfo), "system", host, "url", "http://*:" + Port + BundlePath + file);
-            }).ToList();
+            }).ToList());
          });
          On("SessionManager.AcquireGenericServiceTicket", c => {
             string ticket = Guid.NewGuid().ToString();

@@ -183,11 +183,6 @@ namespace ServerStandIn {
             "serviceDirectory", mStore.Find<ServiceDirectory>()));
          On("SessionManager.Login", c => Login(c));
          On("SessionManager.Logout", c => Logout(c.Session));
-         On("SessionManager.TerminateSession", c => {
-            foreach (string id in Store.Items(c["sessionId"]).Cast<string>().Where(mSessions.ContainsKey).ToList()) {
-               Logout(mSessions[id]);
-            }
-         });
 
          // ---- property collector
          On("Core.PropertyCollector.RetrieveContents", c => Store.Items(c["specSet"]).Cast<PC.FilterSpec>()

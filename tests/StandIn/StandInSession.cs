@@ -20,6 +20,7 @@ namespace VpxClient.Tests.StandIn
     public sealed class StandInSession : IDisposable
     {
         readonly Process _standIn;
+        readonly string _url;
 
         public StandInSession()
         {
@@ -35,12 +36,20 @@ namespace VpxClient.Tests.StandIn
                 UseShellExecute = false, RedirectStandardOutput = true });
             string line = _standIn.StandardOutput.ReadLine();
             Assert.True(line != null && line.Contains("listening"), "The stand-in did not start: " + line);
+            _url = "http://127.0.0.1:" + port + "/sdk";
+            Client = NewClient("admin");
+        }
 
+        /// <summary>
+        /// A client of its own logged in to the stand-in as the user (a session besides Client's).
+        /// </summary>
+        public VimClient NewClient(string user)
+        {
             var specMap = new Dictionary<string, string> {
-                { "uri", "http://127.0.0.1:" + port + "/sdk" }, { "username", "admin" }, { "locale", "en_US" } };
-            Client = VimClient.CreateInstance();
-            Client.StartUp(specMap, new string[0], (message, args) => { });
-            Client.Service.InitializeTransport(Client.GetAnonymousLoginSpec(specMap));
+                { "uri", _url }, { "username", user }, { "locale", "en_US" } };
+            VimClient client = VimClient.CreateInstance();
+            client.StartUp(specMap, new string[0], (message, args) => { });
+            client.Service.InitializeTransport(client.GetAnonymousLoginSpec(specMap));
             SecureString password = new SecureString();
             foreach (char c in "secret")
             {
@@ -50,12 +59,13 @@ namespace VpxClient.Tests.StandIn
             SynchronizationContext.SetSynchronizationContext(null);
             try
             {
-                Assert.Equal(0, Client.Login(specMap, password));
+                Assert.Equal(0, client.Login(specMap, password));
             }
             finally
             {
                 SynchronizationContext.SetSynchronizationContext(saved);
             }
+            return client;
         }
 
         public VimClient Client { get; private set; }

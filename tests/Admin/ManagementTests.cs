@@ -1,0 +1,182 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EvteTo.Vim.Ui.Framework;
+using QuabeVia;
+using Vmomi;
+using VmomiSupport;
+using VpxClient.Admin.SystemLogs;
+using VpxClient.Alarm;
+using VpxClient.Eam;
+using VpxClient.Host.SystemLog;
+using VpxClient.SolutionManager;
+using VpxClient.TaskScheduler;
+using VpxClient.Tests.StandIn;
+using VpxClientCommon.WizardFramework;
+using Xunit;
+using static VpxClient.Tests.Wizards.WizardTests;
+
+namespace VpxClient.Tests.Admin
+{
+    /// <summary>
+    /// The management jobs through the client's own views, wizards and commands against the
+    /// server stand-in: system logs and log bundles, scheduled tasks, editing an alarm, the
+    /// solutions and their agents, and the events of a change. Message boxes are off (their
+    /// default answer is taken).
+    /// </summary>
+    public class ManagementTests : IDisposable
+    {
+        readonly StandInSession _session = new StandInSession();
+        readonly Service _service;
+
+        public ManagementTests()
+        {
+            _service = _session.Client.Service;
+            VpxClient.Common.Globals.Vmomi.Initialize(_session.Client.Service);
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+        }
+
+        T Entity<T>(string suid) where T : ManagedObject
+        {
+            return (T)_service.ManagedObjects[suid];
+        }
+
+        static T Child<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                T found = c as T ?? Child<T>(c);
+                if (found != null)
+                {
+                    return found;
+                }
+            }
+            return null;
+        }
+
+        [Fact]
+        public void TheSystemLogsViewShowsTheServersLog()
+        {
+            using (SystemLogs view = new SystemLogs())
+            {
+                view.VimContext = _session.ContextOf(_service.ServiceInstanceContent.RootFolder);
+                ListView log = Child<LogList>(view);
+                StandInSession.WaitFor(() => log.Items.Cast<ListViewItem>().Any(i => i.Text.EndsWith("[admin] User admin logged in")));
+            }
+        }
+
+        [Fact]
+        public void ALogBundleTheServerMakesIsDownloadedWithTheSessionsCookie()
+        {
+            Task task = _service.ServiceInstanceContent.DiagnosticManager.GenerateLogBundles(true, null);
+            StandInSession.WaitFor(() => task.GetInfo().State_ == TaskInfo.State.success);
+            DiagnosticManager.BundleInfo bundle = ((DiagnosticManager.BundleInfoArray)task.GetInfo().Result).Cast<DiagnosticManager.BundleInfo>().Single();
+            string url = bundle.Url.Replace("*", _service.ConnectionInfo.Url.Host);
+            string path = Path.GetTempFileName();
+            try
+            {
+                BackgroundDownloadManager.DownloadFile(url, _service.SessionCookie, path, null, null);
+                byte[] bytes = File.ReadAllBytes(path);
+                Assert.Equal(new byte[] { 0x1f, 0x8b }, bytes.Take(2));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
+        public void AScheduledSnapshotIsCreatedRunAndRemovedAsTheClientDoesIt()
+        {
+            var vm = Entity<VirtualMachine>("VirtualMachine:vm-23");
+            using (WzMakeSnapshot wizard = new WzMakeSnapshot())
+            {
+                wizard.IsScheduling = true;
+                wizard.VimContext = new VimContextImpl() { Service = _service };
+                var messages = new System.Text.StringBuilder();
+                var listener = new MessageListener(messages);
+                System.Diagnostics.Trace.Listeners.Add(listener);
+                bool ran = Run(wizard, w =>
+                {
+                    Find<VpxClientCommon.NavView>(Shown(w), "mNavView").SelectedObject = vm;
+                    Click(w, "btnNext");
+                    Find<TextBox>(Shown(w), "mSnapshotName").Text = "nightly";
+                    Click(w, "btnNext");
+                    Find<TextBox>(Shown(w), "mTextName").Text = "nightly snapshot";
+                    Click(w, "btnNext");
+                    Click(w, "btnNext");
+                });
+                System.Diagnostics.Trace.Listeners.Remove(listener);
+                Assert.True(ran, messages.ToString());
+
+                // As File > New > Scheduled Task does once its wizard has run.
+                Vmomi.Scheduler.ScheduledTask scheduled = _service.ServiceInstanceContent.ScheduledTaskManager.Create(
+                    wizard.ManagedTaskEntity, wizard.ScheduledTaskSpec);
+                Vmomi.Scheduler.ScheduledTaskInfo info = scheduled.GetInfo();
+                Assert.Equal("nightly snapshot", info.Name);
+
+                // The scheduled tasks list's Run; its Remove asks first (No by default), then removes.
+                info.ScheduledTask.Run();
+                StandInSession.WaitFor(() => vm.GetSnapshot() != null && scheduled.GetInfo().State == TaskInfo.State.success);
+                Assert.False(VpxClient.Common.Util.Helper.DestroyScheduledTask(new ArrayList { scheduled.GetInfo() }));
+                Assert.Equal(1, _service.ServiceInstanceContent.ScheduledTaskManager.GetScheduledTask().Count);
+                scheduled.Remove();
+                Assert.Equal(0, _service.ServiceInstanceContent.ScheduledTaskManager.GetScheduledTask().Count);
+            }
+        }
+
+        [Fact]
+        public void AnAlarmOfTheServerOpensForEditingWithItsSetting()
+        {
+            Folder root = _service.ServiceInstanceContent.RootFolder;
+            Vmomi.Alarm.AlarmInfo info = root.GetDeclaredAlarmState().Cast<Vmomi.Alarm.AlarmState>()
+                .Select(s => s.Alarm.GetInfo()).First(i => i.Name == "Virtual machine power state");
+            VpxClient.Common.Globals.Vmomi.CreateAlarmCounterIDs();
+            using (AlarmEdit form = new AlarmEdit(root, info, info.Entity, new VpxClient.Alarm.Configuration.Impl.AlarmConfigurationImpl()))
+            {
+                Assert.Equal(5, ((NumericUpDown)form.Controls.Find("mNumFreq", true).Single()).Value);
+                Assert.Equal(0, ((NumericUpDown)form.Controls.Find("mNumTol", true).Single()).Value);
+            }
+        }
+
+        [Fact]
+        public void TheSolutionsManagerShowsTheServersSolutionAndItsAgentsMachine()
+        {
+            using (SolutionTreeView tree = new SolutionTreeView())
+            {
+                tree.VimContext = _session.ContextOf(_service.ServiceInstanceContent.RootFolder);
+                StandInSession.WaitFor(() => tree.Tree.Nodes.Count == 1 && tree.Tree.Nodes[0].Nodes.Count == 1);
+                Assert.Equal("Lab monitor", tree.Tree.Nodes[0].Nodes[0].Text);
+            }
+
+            // The solution's agents, as its virtual machines tab finds them.
+            global::Eam.EsxAgentManager eam = EamService.CreateEsxAgentManagerInstance(_service);
+            global::Eam.Agency agency = eam.QueryAgency().Cast<global::Eam.Agency>().Single();
+            Assert.Equal("lab.monitor", agency.QuerySolutionId());
+            global::Eam.Agent agent = agency.QueryAgent().Cast<global::Eam.Agent>().Single();
+            Assert.Same(Entity<VirtualMachine>("VirtualMachine:vm-23"),
+                _service.ManagedObjects[typeof(VirtualMachine), agent.QueryRuntime().Vm.Id]);
+        }
+
+        [Fact]
+        public void ANewFolderIsLoggedWithItsMessageInTheEventsOfItsDatacenter()
+        {
+            using (VpxClient.EventList events = new VpxClient.EventList())
+            {
+                events.VimContext = _session.ContextOf(Entity<Datacenter>("Datacenter:datacenter-2"));
+                VpxClient.Common.UiCommands.Folder.CreateFolder(Entity<Folder>("Folder:group-v3"));
+                StandInSession.WaitFor(() => events.Items.Cast<ListViewItem>()
+                    .Any(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text.StartsWith("Folder.createFolder: "))));
+            }
+        }
+
+        public void Dispose()
+        {
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            VpxClient.Common.Globals.Vmomi.Reset();
+            _session.Dispose();
+        }
+    }
+}
