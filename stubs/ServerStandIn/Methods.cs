@@ -372,6 +372,7 @@ namespace ServerStandIn {
          DefineSnapshot();
          DefineEnvironment();
          DefineDvs();
+         DefineQuery();
       }
 
       // ---- sessions

@@ -74,7 +74,7 @@ namespace ServerStandIn {
 
       private static void Answer(Methods methods, HttpListenerContext context) {
          try {
-            if (methods.AnswerFolder(context)) {
+            if (methods.AnswerFolder(context) || methods.AnswerQuery(context)) {
                return;
             }
             if (context.Request.Url.AbsolutePath.StartsWith("/nfc/")) {

@@ -60,17 +60,5 @@ namespace VpxClient.Tests.Search
             Assert.Null(QueryUtils.ValueForTagInNode(Element("<join/>"), "expr", true));
             Assert.Empty(constraint.ParameterSpec);
         }
-
-        [Fact]
-        public void TheEmbeddedMetadataLoads()
-        {
-            ConstraintSource source = new ConstraintSource_EmbeddedResourceImpl();
-            Assert.Empty(source.ConstraintsFor(null));
-            Assert.Empty(source.ConstraintsFor("VirtualMachine"));
-            Assert.Empty(source.TypeMappings);
-            Assert.Empty(source.PropertyMappings);
-            Assert.Empty(source.TypeRelationships);
-            Assert.Empty(source.XQueryFunctions);
-        }
     }
 }

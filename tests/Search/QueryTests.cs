@@ -18,8 +18,8 @@ namespace VpxClient.Tests.Search
     /// <summary>
     /// A search through the search service's own code: constraints become the query text the
     /// query service is sent, and the answer's items become results with their properties. The
-    /// metadata (which the product reads from resources it does not ship) is given here: virtual
-    /// machines, their name (searched as text) and power state.
+    /// metadata is the test's own: virtual machines, their name (searched as text) and power
+    /// state.
     /// </summary>
     public class QueryTests
     {

@@ -1,0 +1,48 @@
+using System.Collections.Generic;
+using System.Linq;
+using EvteTo.VimServices;
+using EvteTo.VimServices.Search;
+using QuabeVia;
+using VpxClient.Tests.StandIn;
+using Xunit;
+using MetaVmomi = VmomiSupport.MetaTypes.Vmomi;
+
+namespace VpxClient.Tests.Search
+{
+    /// <summary>
+    /// A search through the search service of the logged-in connection, as the search screens
+    /// make it: it logs in to the query service with a clone ticket of the session and sends the
+    /// query its shipped metadata writes, to the query service that the queryService option
+    /// names (the stand-in serves it on its own port).
+    /// </summary>
+    public class StandInSearchTests : System.IDisposable
+    {
+        readonly StandInSession _session = new StandInSession();
+
+        [Fact]
+        public void ASearchByNameFindsTheVirtualMachine()
+        {
+            VmomiSupport.Service service = _session.Client.Service;
+            // As the program hands its command line on at its start.
+            QuabeVia.Utils.CommandLine.SetCommandLineArgs(new[] { "-queryService", service.ConnectionInfo.Url.Authority });
+            SearchService search = VmomiSupport.ServiceManager.MultiServiceGroupFor(service).SearchService;
+
+            QuerySpec query = search.Factory.NewQuerySpec();
+            query.Constraint = search.Factory.NewConstraint(typeof(Vmomi.VirtualMachine), "web");
+            ResponseSpec response = search.Factory.NewResponseSpec();
+            response.MaxResultsCount = 60;
+            response.PropertiesToRetrieve = new List<PropertyPath> { MetaVmomi.VirtualMachine.PropertyPath.Name };
+            ResultsRequest found = search.Factory.NewSearch(query, response).Results.RetrievePage();
+
+            Assert.Null(found.Error);
+            ResultItem item = Assert.Single(found.ResultsPage.Results);
+            Assert.Same(service.ManagedObjects["VirtualMachine:vm-21"], item.MatchedObject);
+            Assert.Equal("web-01", item.Properties.Single(p => p.Descriptor.Name == "name").Value);
+        }
+
+        public void Dispose()
+        {
+            _session.Dispose();
+        }
+    }
+}
