@@ -12,6 +12,7 @@ using QuabeVia;
 using QuabeVia.Utils;
 using VimSearchUI;
 using VimSearchUI.CustomColumnHandlers;
+using VimSearchUI.HostedTypes;
 using VimSearchUI.Result;
 using VimSearchUI.Registry;
 using VimSearchUI.Resources;
@@ -241,6 +242,17 @@ namespace VpxClient.Tests.SearchUI
                 Assert.Equal(30, groups[0].ResultsCount);
                 Assert.True(dropDown.EnableMoreItems);
             }
+        }
+
+        [Fact]
+        public void AnEverythingSearchKeepsTheObjectsOfEachKindAndNoOthers()
+        {
+            // A result is shown when its kind is the kind searched, or any kind for Everything;
+            // an object of no kind (a datacenter falls to Everything's own) is not.
+            IHostedType everything = HostedTypeManager.GetHostedType(SearchableType.Everything);
+            Assert.True(HostedTypeManager.GetHostedType(SearchableType.VM).IsRelativeTo(everything));
+            Assert.False(HostedTypeManager.GetHostedType(SearchableType.Host).IsRelativeTo(HostedTypeManager.GetHostedType(SearchableType.VM)));
+            Assert.False(HostedTypeManager.GetHostedType(typeof(Vmomi.Datacenter)).IsRelativeTo(everything));
         }
     }
 }

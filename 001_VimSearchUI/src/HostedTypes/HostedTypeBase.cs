@@ -104,19 +104,20 @@ namespace VimSearchUI.HostedTypes
       /// Checks if two hosted types are related.
       /// </summary>
       /// <returns>True if two hosted types are instances of the same type 
-      /// or the target is Datacenter and the current one is not</returns>
+      /// or the target is Everything and the current one is not</returns>
       public bool IsRelativeTo(IHostedType targetType)
       {
-         // Types are related when both are the same non-Datacenter type, or when the target is
-         // Datacenter and this type is not. A Datacenter is never related to anything.
+         // Types are related when both are the same type other than Everything, or when the
+         // target is Everything and this type is not. An object of Everything's own type (one no
+         // other type takes) is never related to anything.
          return (
-                   targetType.SearchableType != SearchableType.Datacenter 
-                && this.mSearchableType != SearchableType.Datacenter 
+                   targetType.SearchableType != SearchableType.Everything 
+                && this.mSearchableType != SearchableType.Everything 
                 && this.mSearchableType == targetType.SearchableType
              ) || 
              (
-                targetType.SearchableType == SearchableType.Datacenter 
-                && this.mSearchableType != SearchableType.Datacenter
+                targetType.SearchableType == SearchableType.Everything 
+                && this.mSearchableType != SearchableType.Everything
              );
       }
 
