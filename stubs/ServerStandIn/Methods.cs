@@ -375,6 +375,7 @@ namespace ServerStandIn {
          DefineEnvironment();
          DefineDvs();
          DefineSms();
+         DefineQuery();
       }
 
       // ---- sessions
