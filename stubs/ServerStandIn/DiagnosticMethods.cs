@@ -20,7 +20,7 @@ namespace ServerStandIn {
       private const string BundlePath = "/diagnostics/";
 
       private readonly Dictionary<string, byte[]> mBundles = new Dictionary<string, byte[]>();
-      private readonly HashSet<string> mTickets = new HashSet<string>();
+      private readonly HashSet<string> mServiceTickets = new HashSet<string>();
 
       private void DefineDiagnostics() {
          On("DiagnosticManager.QueryDescriptions", c => new List<object> { LogDescriptor(c.Arg<ManagedObject>("host")) });
@@ -48,7 +48,7 @@ namespace ServerStandIn {
          });
          On("SessionManager.AcquireGenericServiceTicket", c => {
             string ticket = Guid.NewGuid().ToString();
-            mTickets.Add(ticket);
+            mServiceTickets.Add(ticket);
             return Data.New(typeof(SessionManager.GenericServiceTicket), "id", ticket);
          });
       }
@@ -102,7 +102,7 @@ namespace ServerStandIn {
          }
          byte[] body;
          lock (mStore.Lock) {
-            bool allowed = context.Request.Cookies.Cast<Cookie>().Any(k => mSessions.ContainsKey(k.Value) || mTickets.Contains(k.Value));
+            bool allowed = context.Request.Cookies.Cast<Cookie>().Any(k => mSessions.ContainsKey(k.Value) || mServiceTickets.Contains(k.Value));
             mBundles.TryGetValue(context.Request.Url.AbsolutePath.Substring(BundlePath.Length), out body);
             context.Response.StatusCode = !allowed ? 403 : body == null ? 404 : 200;
          }

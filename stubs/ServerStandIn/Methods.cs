@@ -371,6 +371,7 @@ namespace ServerStandIn {
          DefineEnvironment();
          DefineDvs();
          DefineSms();
+         DefineQuery();
          DefineAdmin();
          DefineSchedule();
          DefineDiagnostics();
