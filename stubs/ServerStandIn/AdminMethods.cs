@@ -2,9 +2,12 @@
 // authorization manager; its privilege list is the privileges of the data file's administrator
 // role), the permissions an entity holds (its permission property follows them), the users and
 // groups of the user directory (the data file's <user> elements), custom attribute definitions
-// and values, the sessions' message of the day, and the list of sessions as the sessions view
-// reads it (element by element). Each change logs its event, a plain event with its message; a
-// call not defined here gets the NotSupported fault (Methods.Dispatch).
+// and values, licensing (no licence is held: no feature is licensed, a host uses none), the
+// service directory (the server itself), and the sessions: their logins and logouts, message of
+// the day, and list as the sessions view reads it (element by element). Each change logs its
+// event, a plain event with its message, and so does each change made elsewhere that runs no
+// task (Changed, which Methods.Dispatch calls); a call not defined here gets the NotSupported
+// fault (Methods.Dispatch).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -273,8 +276,9 @@ namespace ServerStandIn {
       /// </summary>
       private List<object> RolePrivileges(ManagedObject authorization, object ids) {
          List<string> known = Privileges(authorization);
-         foreach (string id in Store.Items(ids).Cast<string>().Where(id => !known.Contains(id))) {
-            throw Fault<Vmomi.Fault.InvalidArgument>("The privilege " + id + " does not exist", "invalidProperty", "privIds");
+         string unknown = Store.Items(ids).Cast<string>().FirstOrDefault(id => !known.Contains(id));
+         if (unknown != null) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("The privilege " + unknown + " does not exist", "invalidProperty", "privIds");
          }
          return known.Where(id => id.StartsWith(SystemGroup + ".") || Store.Items(ids).Contains(id)).Cast<object>().ToList();
       }
