@@ -156,7 +156,7 @@ namespace ServerStandIn {
          if (c.Method.ReturnType == typeof(Task)) {
             return RunTask(c, handler);
          }
-         return Data.Convert(handler(c), c.Method.ReturnType);
+         return Data.Convert(Changed(c, key, handler), c.Method.ReturnType);
       }
 
       private static MethodFault Fault<T>(string message, params object[] pairs) where T : MethodFault {
@@ -179,14 +179,10 @@ namespace ServerStandIn {
          // ---- service instance and sessions
          On("ServiceInstance.RetrieveContent", c => mStore.Get(c.Target, "content"));
          On("ServiceInstance.CurrentTime", c => DateTime.UtcNow);
-         On("ServiceInstance.RetrieveInternalContent", c => Data.New(typeof(InternalServiceInstanceContent)));
+         On("ServiceInstance.RetrieveInternalContent", c => Data.New(typeof(InternalServiceInstanceContent),
+            "serviceDirectory", mStore.Find<ServiceDirectory>()));
          On("SessionManager.Login", c => Login(c));
          On("SessionManager.Logout", c => Logout(c.Session));
-         On("SessionManager.TerminateSession", c => {
-            foreach (string id in Store.Items(c["sessionId"]).Cast<string>().Where(mSessions.ContainsKey).ToList()) {
-               Logout(mSessions[id]);
-            }
-         });
 
          // ---- property collector
          On("Core.PropertyCollector.RetrieveContents", c => Store.Items(c["specSet"]).Cast<PC.FilterSpec>()
@@ -376,6 +372,10 @@ namespace ServerStandIn {
          DefineDvs();
          DefineSms();
          DefineQuery();
+         DefineAdmin();
+         DefineSchedule();
+         DefineDiagnostics();
+         DefineExtensions();
       }
 
       // ---- sessions
