@@ -52,14 +52,16 @@ namespace VpxClient.SolutionManager
       }
 
       /// <summary>
-      /// Subscribes to the service group so servers connected later get their own node and
-      /// extension query.
+      /// Gives each server of the service group its node and extension query, and subscribes to
+      /// the group so servers connected later get theirs.
       /// </summary>
       public override void OnFirstVimContext() {
          VmomiSupport.MultiServiceGroup mServiceGroup =
             VmomiSupport.ServiceManager.MultiServiceGroupFor(mVimContext.Service);
-         if (mServiceGroup != null)
+         if (mServiceGroup != null) {
             mServiceGroup.ServiceAddRemoveListeners += OnServicesAddedOrRemoved;
+            OnServicesAddedOrRemoved(new VmomiSupport.ServiceAddRemoveEventArgs(mServiceGroup.ParticipatingServices, true));
+         }
          base.OnFirstVimContext();
       }
 

@@ -39,10 +39,27 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// The endpoints the service directory lists; null when there is no directory.
+      /// The endpoints the service directory of the first service lists, read on first use; with
+      /// no directory (a server standing alone), that service's own endpoint.
       /// </summary>
       public ServiceDirectory.ServiceEndpointArray VimServiceEndpoints {
-         get { return mEndpoints; }
+         get {
+            Service[] services = ParticipatingServices;
+            if (mEndpoints == null && services.Length > 0) {
+               VcService vc = services[0] as VcService;
+               ServiceDirectory directory = vc != null ? vc.InternalContent.ServiceDirectory : null;
+               if (directory != null) {
+                  mEndpoints = directory.QueryServiceEndpointList();
+               } else {
+                  ServiceDirectory.ServiceEndpoint own = ServiceDirectory.ServiceEndpoint.NewInstance();
+                  own.InstanceUuid = services[0].ServiceInstanceContent.About.InstanceUuid;
+                  own.Protocol = QuabeVia.Utils.TypeOps.ServerGivenEnumName(ServiceDirectory.ServiceProtocol.vim);
+                  own.Url = services[0].Url.ToString();
+                  mEndpoints = new ServiceDirectory.ServiceEndpointArray(new ServiceDirectory.ServiceEndpoint[] { own });
+               }
+            }
+            return mEndpoints;
+         }
          internal set { mEndpoints = value; }
       }
 

@@ -250,20 +250,20 @@ namespace VpxClientCommon
 
       /// <summary>
       /// Makes the view of the tab viewId as vcp says, places it in the view and gives it the
-      /// view's context.
+      /// view's context before its Init (which may read it).
       /// </summary>
       public virtual ViewEx AddView(ViewID viewId, ViewConstructorProp vcp)
       {
          ViewEx view = vcp.CreateView();
          view.ViewID = viewId;
          PlaceView(view);
-         view.Init(null, this, 0);
-         view.PostInit();
          ManagedVimComponent component = view as ManagedVimComponent;
          if (component != null && mVimContext != null)
          {
             component.VimContext = mVimContext;
          }
+         view.Init(null, this, 0);
+         view.PostInit();
          if (vcp.InitialViewID != ViewID.None)
          {
             view.SetActiveView(vcp.InitialViewID);
