@@ -702,7 +702,6 @@ namespace VpxClient.Alarm
             // mButtonOK
             // 
             resources.ApplyResources(this.mButtonOK, "mButtonOK");
-            this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.mButtonOK.Name = "mButtonOK";
             this.mButtonOK.Click += new System.EventHandler(this.OnOk);
             // 
@@ -984,8 +983,9 @@ namespace VpxClient.Alarm
 
             if (!ValidateSettings())
             {
-                // DialogResult is reset because the OK button's DialogResult would otherwise close
-                // the form even though validation failed.
+                // The dialog stays open. The OK button carries no DialogResult: this handler closes
+                // the dialog itself (under Mono a button's DialogResult closes a modal form at once,
+                // before its Click handler runs, whatever the handler resets).
                 DialogResult = DialogResult.None;
                 return;
             }

@@ -728,11 +728,7 @@ namespace VpxClientCommon
          }
          else
          {
-            item = AddItem(element, null);
-            if (item != null)
-            {
-               mDataObjectRows[id] = item;
-            }
+            AddItem(element, null);
          }
       }
 
@@ -754,7 +750,8 @@ namespace VpxClientCommon
 
       /// <summary>
       /// Adds a row for tag, its cells made by AddSubItems from obj (the changes that brought the
-      /// object in; null for an element of a data object array, which the row's tag holds).
+      /// object in; null for an element of a data object array, which the row's tag holds). The
+      /// row of an element is kept by the element's id, so the array's updates find it.
       /// </summary>
       public virtual ListViewItem AddItem(object tag, object obj)
       {
@@ -765,6 +762,10 @@ namespace VpxClientCommon
             return null;
          }
          m_dictionary[tag] = item;
+         if (mListsDataObjectArray)
+         {
+            mDataObjectRows[GetItemID(tag) ?? tag] = item;
+         }
          DoCustomDisplayItemBasedOnTags(item);
          if (CacheFilteredItems)
          {

@@ -93,8 +93,8 @@ namespace VpxClient.Alarm.Trigger.Event
             Close();
          }
          else {
-            // The OK button carries DialogResult.OK, so the form would close on click; resetting
-            // to None keeps the dialog open after a failed check.
+            // The dialog stays open after a failed check; the OK button carries no DialogResult,
+            // as under Mono it would close the modal form before this handler runs.
             DialogResult = DialogResult.None;
          }
       }
@@ -172,7 +172,6 @@ namespace VpxClient.Alarm.Trigger.Event
          // 
          // mButtonOk
          // 
-         this.mButtonOk.DialogResult = System.Windows.Forms.DialogResult.OK;
          resources.ApplyResources(this.mButtonOk, "mButtonOk");
          this.mButtonOk.Name = "mButtonOk";
          this.mButtonOk.UseVisualStyleBackColor = true;

@@ -1,0 +1,83 @@
+using System.Linq;
+using System.Windows.Forms;
+using Vmomi.Alarm;
+using VpxClient.Tests.StandIn;
+using Xunit;
+
+namespace VpxClient.Tests.Alarms
+{
+    /// <summary>
+    /// Alarms of the inventory's root against the server stand-in: the Alarms tab's definitions
+    /// list follows the alarms declared there as the server adds and removes them; the new alarm
+    /// dialog's editors hold a definition the user must finish.
+    /// </summary>
+    public class AlarmsTests : IClassFixture<StandInSession>
+    {
+        readonly StandInSession _session;
+
+        public AlarmsTests(StandInSession session)
+        {
+            _session = session;
+        }
+
+        [Fact]
+        public void ARemovedAlarmLeavesTheList()
+        {
+            var root = _session.Client.Service.ServiceInstanceContent.RootFolder;
+            AlarmSpec spec = AlarmSpec.NewInstance();
+            spec.Name = "Host state";
+            // Declared on the root (beside the alarms the server has there) and on its hosts.
+            spec.Expression = StateAlarmExpression.NewInstance();
+            ((StateAlarmExpression)spec.Expression).Type = typeof(Vmomi.HostSystem);
+            Vmomi.Alarm.Alarm alarm = _session.Client.Service.ServiceInstanceContent.AlarmManager.Create(root, spec);
+
+            using (AlarmDefinitionList list = new AlarmDefinitionList())
+            {
+                list.VimContext = _session.ContextOf(root);
+                int declared = root.GetDeclaredAlarmState().Count;
+                StandInSession.WaitFor(() => list.Items.Count == declared);
+
+                alarm.Remove();
+                StandInSession.WaitFor(() => list.Items.Count == declared - 1);
+            }
+        }
+
+        [Fact]
+        public void AnAlarmsTriggerConditionsStayOpenAfterTheMessageOnAConditionWithoutArgument()
+        {
+            // As the new alarm dialog opens them for a custom event, with a condition not filled in.
+            var comparisons = new EventAlarmExpression.ComparisonArray();
+            var condition = EventAlarmExpression.Comparison.NewInstance();
+            condition.Operator = "equals";
+            comparisons.Append(condition);
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            bool openAfterOk = false;
+            try
+            {
+                using (var dialog = new VpxClient.Alarm.Trigger.Event.TriggerConditionsEdit(null, comparisons, true))
+                using (Timer timer = new Timer { Interval = 200 })
+                {
+                    int ticks = 0;
+                    timer.Tick += delegate
+                    {
+                        if (++ticks == 1)
+                        {
+                            ((Button)dialog.Controls.Find("mButtonOk", true).Single()).PerformClick();
+                            return;
+                        }
+                        timer.Stop();
+                        openAfterOk = dialog.Visible;
+                        dialog.DialogResult = DialogResult.Cancel;
+                    };
+                    dialog.Shown += delegate { timer.Start(); };
+                    dialog.ShowDialog();
+                }
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+            Assert.True(openAfterOk);
+        }
+    }
+}
