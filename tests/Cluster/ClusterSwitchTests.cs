@@ -93,6 +93,24 @@ namespace VpxClient.Tests.Cluster
             Assert.Same(dvs, inventory.Topology.DvsOf(staging()));
         }
 
+        [Fact]
+        public void TheSwitchWizardsDataReadsTheSwitchsUplinkPortgroups()
+        {
+            // As the switch's Add Host wizard reads the switch: its configuration's paths, the
+            // uplink port groups among them, in one retrieval.
+            var dvs = (DistributedVirtualSwitch)_client.Service.ManagedObjects[typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch), "dvs-15"];
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                var info = new VpxClient.DVS.DVSWizard.Data.DvsDataSet { Dvs = dvs }.DvsInfo;
+                Assert.IsType<Vmomi.Dvs.DistributedVirtualPortgroupArray>(info.UplinkPortgroup);
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+        }
+
         public void Dispose()
         {
             _session.Dispose();

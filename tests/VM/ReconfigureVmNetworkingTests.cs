@@ -66,6 +66,29 @@ namespace VpxClient.Tests.VM
             Assert.Equal("network-14", NicBacking(vm).Network.Id);
         }
 
+        [Fact]
+        public void AnAdapterMovedToADistributedPortgroupGetsItsPort()
+        {
+            var vm = (VirtualMachine)_client.Service.ManagedObjects["VirtualMachine:vm-21"];
+            var source = (Network)_client.Service.ManagedObjects["Network:network-13"];
+            var dest = (Network)_client.Service.ManagedObjects[typeof(Vmomi.Dvs.DistributedVirtualPortgroup), "dvportgroup-16"];
+            var vms = new VirtualMachineArray();
+            vms.Append(vm);
+
+            var helper = new ReconfigureVmNetworking();
+            var done = new ManualResetEvent(false);
+            StringBuilder errors = null;
+            helper.OnMassReconfigureCompleted += e => { errors = e; done.Set(); };
+            helper.MassReconfigureVmNetworking(vms, false, source, dest);
+
+            Assert.True(done.WaitOne(10000), "The reconfiguration did not end.");
+            Assert.Equal("", errors.ToString());
+            var nic = vm.GetConfig().Hardware.Device.Cast<Vmomi.Vm.Device.VirtualDevice>()
+                .OfType<Vmomi.Vm.Device.VirtualEthernetCard>().Single();
+            var port = ((Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo)nic.Backing).Port;
+            Assert.Equal(((Vmomi.Dvs.DistributedVirtualPortgroup)dest).GetKey(), port.PortgroupKey);
+        }
+
         public void Dispose()
         {
             _session.Dispose();

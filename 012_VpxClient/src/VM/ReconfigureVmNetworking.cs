@@ -164,6 +164,7 @@ namespace VpxClient
          {
             Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo dvBacking =
                Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo.NewInstance();
+            dvBacking.Port = Vmomi.Dvs.PortConnection.NewInstance();
             dvBacking.Port.PortgroupKey = portgroupKey;
             dvBacking.Port.SwitchUuid = dvsUuid;
             device.Backing = dvBacking;

@@ -116,7 +116,8 @@ namespace QuabeVia.Utils {
 
       /// <summary>
       /// Types the untyped arrays (ArrayOfManagedObjectReference) among a read object's property
-      /// values as the object's property declares them, so that a datastore list is a DatastoreArray.
+      /// values as the object's property declares them, so that a datastore list is a DatastoreArray;
+      /// a dotted path (config.uplinkPortgroup) is followed through the data objects' fields.
       /// </summary>
       public static void TypeArrays(object read) {
          PropertyCollector.ObjectContent content = read as PropertyCollector.ObjectContent;
@@ -135,12 +136,18 @@ namespace QuabeVia.Utils {
 
       private static object Typed(ManagedObject mo, string name, object val) {
          ArrayObject array = val as ArrayObject;
-         MethodInfo accessor = mo == null || array == null || name == null || name.Contains(".") ? null
-            : VmomiSupport.Service.FindAccessor(mo.GetType(), name);
-         if (accessor == null || accessor.ReturnType.IsInstanceOfType(val) || !typeof(ArrayObject).IsAssignableFrom(accessor.ReturnType)) {
+         string[] segments = name == null ? null : name.Split('.');
+         MethodInfo accessor = mo == null || array == null || name == null ? null
+            : VmomiSupport.Service.FindAccessor(mo.GetType(), segments[0]);
+         Type type = accessor == null ? null : accessor.ReturnType;
+         for (int i = 1; type != null && i < segments.Length; i++) {
+            PropertyInfo field = FieldOf(type, segments[i]);
+            type = field == null ? null : field.PropertyType;
+         }
+         if (type == null || type.IsInstanceOfType(val) || !typeof(ArrayObject).IsAssignableFrom(type)) {
             return val;
          }
-         ArrayObject typed = (ArrayObject)Activator.CreateInstance(accessor.ReturnType);
+         ArrayObject typed = (ArrayObject)Activator.CreateInstance(type);
          foreach (object element in array) {
             typed.Append(element);
          }
