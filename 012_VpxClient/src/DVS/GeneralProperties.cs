@@ -64,6 +64,14 @@ namespace VpxClient.DVS
          mDescriptionBox.TextChanged += delegate { OnPropertyChanged(); };
          mNameBox.TextChanged += delegate { OnPropertyChanged(); };
          mUplinkCount.ValueChanged += delegate { ResizeUplinks((int)mUplinkCount.Value); };
+         // A number typed and left is taken, as on Windows (Mono's box can drop the first edit
+         // after the count was set).
+         mUplinkCount.Validated += delegate {
+            decimal typed;
+            if (decimal.TryParse(mUplinkCount.Text, out typed)) {
+               mUplinkCount.Value = Math.Max(mUplinkCount.Minimum, Math.Min(mUplinkCount.Maximum, typed));
+            }
+         };
          mUplinkList.AfterLabelEdit += delegate(object sender, LabelEditEventArgs e) {
             if (e.Label != null) {
                // The edit is applied after this handler; the change is told once it is.

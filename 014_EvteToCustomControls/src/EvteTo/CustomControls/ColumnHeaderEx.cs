@@ -99,10 +99,12 @@ namespace EvteTo.CustomControls
          }
          if (mStripImages.Count == 0)
          {
-            int width = mColumnImage.Width / mColumnImageCount;
-            for (int i = 0; i < mColumnImageCount && width > 0; i++)
+            // A strip narrower than its count (a blank image) gives each image a slice of it.
+            int width = Math.Max(1, mColumnImage.Width / mColumnImageCount);
+            for (int i = 0; i < mColumnImageCount; i++)
             {
-               mStripImages.Add(mColumnImage.Clone(new Rectangle(i * width, 0, width, mColumnImage.Height), mColumnImage.PixelFormat));
+               int x = Math.Min(i * width, mColumnImage.Width - width);
+               mStripImages.Add(mColumnImage.Clone(new Rectangle(x, 0, width, mColumnImage.Height), mColumnImage.PixelFormat));
             }
          }
          return index < mStripImages.Count ? mStripImages[index] : null;

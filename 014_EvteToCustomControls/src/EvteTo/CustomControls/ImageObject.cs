@@ -1,8 +1,9 @@
 namespace EvteTo.CustomControls
 {
    /// <summary>
-   /// A cell that shows one of the images of its column. When CanToggle is set a click switches it
-   /// between the first two images; each click raises ImageClicked.
+   /// A cell that shows one of the images of its column. When CanToggle is set a click (or
+   /// ToggleImage) switches it between the first two images; each click and toggle raises
+   /// ImageClicked.
    /// </summary>
    public class ImageObject : ObjectEx
    {
@@ -31,6 +32,7 @@ namespace EvteTo.CustomControls
          {
             ImageIndex = (ImageIndex + 1) % count;
             Invalidate();
+            RaiseImageClicked();
          }
       }
 
@@ -43,7 +45,18 @@ namespace EvteTo.CustomControls
          {
             return;
          }
-         ToggleImage();
+         if (mCanToggle)
+         {
+            ToggleImage();
+         }
+         else
+         {
+            RaiseImageClicked();
+         }
+      }
+
+      private void RaiseImageClicked()
+      {
          if (ImageClicked != null)
          {
             ImageClicked(this);

@@ -26,6 +26,7 @@ namespace EvteTo.CustomControls
       private ulong mMaxMB = 1024 * 1024;
       private ulong mIncrement = 4;
       private bool mSetting;
+      private ulong mValueMB;
       private DisplayModes mDisplayMode = DisplayModes.Slider;
 
       public event ValueChangedEventHandler ValueChanged;
@@ -113,7 +114,8 @@ namespace EvteTo.CustomControls
             {
                clamped += mIncrement;
             }
-            bool changed = (ulong)mBox.Value != clamped;
+            bool changed = mValueMB != clamped;
+            mValueMB = clamped;
             mSetting = true;
             try
             {

@@ -8,9 +8,10 @@ namespace EvteTo.CustomControls
    /// <summary>
    /// A text box for a whole number between Min and Max. It takes only digits (and a minus sign
    /// when Min is below zero). When the entry is left, or DoValidation is called, the text is
-   /// checked: a blank box shows Default (unless DontShowDefaultIfBlankText) or is reported
-   /// Empty, a value outside Min..Max or not a number is reported Violation, and OnInputCompleted
-   /// tells the result.
+   /// checked: a blank box is reported Empty, a value outside Min..Max or not a number is reported
+   /// Violation, and OnInputCompleted tells the result. Once left, a blank box shows Default
+   /// (unless DontShowDefaultIfBlankText) and a number past Max shows Max; DoValidation puts a
+   /// blank box at Default before its check.
    /// </summary>
    public class NumericTextBox<T> : TextBox where T : struct, IComparable<T>, IConvertible
    {
@@ -154,18 +155,27 @@ namespace EvteTo.CustomControls
          e.Handled = true;
       }
 
+      /// <summary>
+      /// Tells the form how the text stands, then puts a blank box at Default (unless
+      /// DontShowDefaultIfBlankText) and a number past Max at Max.
+      /// </summary>
       protected override void OnValidating(CancelEventArgs e)
       {
          base.OnValidating(e);
          if (!e.Cancel && Enabled && Visible)
          {
+            if (OnInputCompleted != null)
+            {
+               OnInputCompleted(this, Check());
+            }
+            T value;
             if (Text.Trim().Length == 0 && !mDontShowDefaultIfBlankText)
             {
                Value = mDefault;
             }
-            if (OnInputCompleted != null)
+            else if (TryParse(Text, out value) && value.CompareTo(mMax) > 0)
             {
-               OnInputCompleted(this, Check());
+               Value = mMax;
             }
          }
       }

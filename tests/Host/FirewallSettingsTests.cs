@@ -1,0 +1,49 @@
+using System.Collections;
+using System.Drawing;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EvteTo.CustomControls;
+using VpxClient.HostConfig;
+using Xunit;
+
+namespace VpxClient.Tests.Host
+{
+    /// <summary>
+    /// The host's Security Profile > Firewall Properties dialog: a rule set's check, toggled by a
+    /// click on it or by the space bar, is what OK sends.
+    /// </summary>
+    public class FirewallSettingsTests
+    {
+        static void Raise(Control control, string handler, object args)
+        {
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(control, new[] { args });
+        }
+
+        [Fact]
+        public void ARuleSetsCheckToggledByTheSpaceBarOrAClickIsSent()
+        {
+            Vmomi.Host.Ruleset ssh = Vmomi.Host.Ruleset.NewInstance();
+            ssh.Key = "sshServer";
+            ssh.Label = "SSH Server";
+            using (FormSecurityProfile form = new FormSecurityProfile(FormSecurityProfile.Mode.FirewallSettings))
+            {
+                form.Init(null, new Hashtable { { ssh.Key, ssh } });
+                form.Show();
+                ListViewEx list = (ListViewEx)form.Controls.Find("listServices", true).Single();
+                ListViewItem row = list.Items.Cast<ListViewItem>().Single(i => ((ItemInfo)i.Tag).Tag == ssh);
+                row.Selected = true;
+
+                Raise(list, "OnKeyDown", new KeyEventArgs(Keys.Space));
+                Assert.Contains(ssh, form.EnabledServices.Cast<object>());
+
+                // The check's image (blank here) is where a click toggles it.
+                Rectangle glyph, box, image, text;
+                list.GetObject(row.SubItems[0]).Layout(list.GetSubItemBounds(row, 0), out glyph, out box, out image, out text);
+                Point center = new Point(image.X + image.Width / 2, image.Y + image.Height / 2);
+                Raise(list, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
+                Assert.DoesNotContain(ssh, form.EnabledServices.Cast<object>());
+            }
+        }
+    }
+}
