@@ -159,6 +159,7 @@ namespace ServerStandIn {
 
       private static MethodFault Fault<T>(string message, params object[] pairs) where T : MethodFault {
          MethodFault f = (MethodFault)Activator.CreateInstance(typeof(T), message);
+         Data.Set(f, "faultMessage", new List<object> { Data.New(typeof(LocalizableMessage), "key", typeof(T).Name, "message", message) });
          for (int i = 0; i + 1 < pairs.Length; i += 2) {
             Data.Set(f, (string)pairs[i], pairs[i + 1]);
          }

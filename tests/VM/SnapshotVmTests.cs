@@ -41,6 +41,21 @@ namespace VpxClient.Tests.VM
             Assert.Equal(VirtualMachine.PowerState.poweredOn, tree.State);
         }
 
+        [Fact]
+        public void ARevertWithNoSnapshotTellsItsWatcherTheServersMessage()
+        {
+            var vm = (VirtualMachine)_client.Service.ManagedObjects["VirtualMachine:vm-21"];
+            TaskInfo failed = null;
+
+            VpxClientCommon.TaskMonitor.Watch(vm.RevertToCurrentSnapshot(null, null),
+                tm => failed = tm.TaskInfo, VpxClientCommon.TaskMonitor.Options.Silent);
+
+            StandInSession.WaitFor(() => failed != null);
+            Assert.Equal(TaskInfo.State.error, failed.State_);
+            Assert.IsType<Vmomi.Fault.NotFound>(failed.Error);
+            Assert.Equal("The virtual machine has no current snapshot", failed.Error.Message);
+        }
+
         public void Dispose()
         {
             VpxClient.Common.Globals.Vmomi.Reset();

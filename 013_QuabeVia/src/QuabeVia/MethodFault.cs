@@ -21,8 +21,17 @@ namespace QuabeVia {
       protected MethodFault(SerializationInfo info, StreamingContext context) : base(info, context) {
       }
 
+      /// <summary>
+      /// The server's text of the fault: the fault string of the reply, else the message the fault
+      /// itself carries (a task's fault is read as a data object, with no fault string).
+      /// </summary>
       public override string Message {
-         get { return mFaultMessage ?? base.Message; }
+         get {
+            if (mFaultMessage == null && mFaultMessages != null && mFaultMessages.Count > 0 && mFaultMessages[0].Message != null) {
+               return mFaultMessages[0].Message;
+            }
+            return mFaultMessage ?? base.Message;
+         }
       }
 
       /// <summary>

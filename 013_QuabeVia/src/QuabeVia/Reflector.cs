@@ -27,6 +27,10 @@ namespace QuabeVia {
                typeof(MethodNameArray), typeof(ManagedObjectArray), typeof(MethodFaultArray) }) {
             mArrayTypes[ArrayObject.ElementTypeOf(arrayType)] = arrayType;
          }
+         // The field every fault has: its messages, which carry its text where a fault is a value
+         // (a failed task's error) rather than the reply's fault.
+         AddFields(typeof(MethodFault), new List<ReflectorFieldInfo> { new ReflectorFieldInfo("faultMessage",
+            src => ((MethodFault)src).FaultMessage, (dst, value) => ((MethodFault)dst).FaultMessage = (global::Vmomi.LocalizableMessageArray)value) });
       }
 
       public void AddConstructor(Type type, ReflectorConstructor constructor) {
