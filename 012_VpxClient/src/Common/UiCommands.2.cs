@@ -928,14 +928,23 @@ namespace VpxClient.Common
                 {
                     bool needWarning = true;
                     bool disconnect = false;
-                    // The callback runs after this method has returned, so disconnect and
-                    // needWarning are set too late for any code here to use them.
+                    // The callback runs after this method has returned: the hosts are disconnected
+                    // there, after the warning when one of them is in a cluster with HA.
                     IsHostInDasCluster(hosts, delegate(bool result)
                     {
-                        disconnect = result; //the sync notifier is saying we might have a cluster
-                        if(disconnect)
+                        disconnect = !result;
+                        if(result) //the sync notifier is saying we might have a cluster
                         {
                             disconnect = (Dialogs.ShowWarning(Localization.Resource.GetString("UICommand.HostSystem.DisconnectHADasCluster"), Localization.Resource.GetString("UICommand.HostSystem.DisconnectHADasClusterCaption"), MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2) == DialogResult.Yes);
+                        }
+                        if (!disconnect)
+                        {
+                            return;
+                        }
+                        foreach (Vmomi.ManagedEntity obj in hosts)
+                        {
+                            Vmomi.HostSystem host = obj as Vmomi.HostSystem ?? obj.Service.Inventory.HostFor[(Vmomi.ComputeResource)obj];
+                            host.Disconnect(new QuabeVia.MethodInvocationReturnHandler(OnTaskCreated));
                         }
                     });
                 }
