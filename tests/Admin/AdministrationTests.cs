@@ -5,11 +5,13 @@ using System.Windows.Forms;
 using QuabeVia;
 using Vmomi;
 using VmomiSupport;
+using EvteTo.CustomControls;
 using VpxClient.Admin;
 using VpxClient.Common.UICommands;
 using VpxClient.Common.Util;
 using VpxClient.Licensing.InMemoryModel;
 using VpxClient.Licensing.InMemoryModel.Impl;
+using VpxClient.SolutionManager;
 using VpxClient.Tests.StandIn;
 using VpxClient.VCConfig;
 using Xunit;
@@ -205,6 +207,33 @@ namespace VpxClient.Tests.Admin
             Assert.Empty(faults);
             Assert.DoesNotContain(editor.Licenses, l => !VpxClient.Licensing.Util.IsEvaluationLicense(l));
             Assert.Throws<Vmomi.Fault.InvalidArgument>(() => editor.DecodeLicense("AAAAA-BBBBB-CCCCC-DDDDD-EEEEE"));
+        }
+
+        [Fact]
+        public void LicensingAndTheSolutionsManagerListTheServerLoggedInTo()
+        {
+            var faults = new List<LicenseEditorFault>();
+            var licensing = new LicenseEntityViewImpl(_session.Client.Service);
+            licensing.AddVcEntities(faults);
+            Assert.Single(licensing.VCList);
+            Assert.Empty(faults);
+
+            using (SolutionTreeView solutions = new SolutionTreeView())
+            {
+                solutions.VimContext = _session.ContextOf(_session.Client.Service.ServiceInstanceContent.RootFolder);
+                Assert.Equal(1, solutions.Tree.Nodes.Count);
+            }
+        }
+
+        [Fact]
+        public void TheSessionsTabOpens()
+        {
+            using (AdminPropView admin = new AdminPropView())
+            {
+                admin.VimContext = _session.ContextOf(_session.Client.Service.ServiceInstanceContent.RootFolder);
+                admin.SetActiveView(ViewID.SESSIONS_VIEW);
+                Assert.IsType<SessionsView>(admin.GetActiveVimView());
+            }
         }
 
         public void Dispose()

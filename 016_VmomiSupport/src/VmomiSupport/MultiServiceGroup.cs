@@ -39,15 +39,24 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// The endpoints the service directory lists (the first service's, read on first use); null
-      /// when there is no directory.
+      /// The endpoints the service directory of the first service lists, read on first use; with
+      /// no directory (a server standing alone), that service's own endpoint.
       /// </summary>
       public ServiceDirectory.ServiceEndpointArray VimServiceEndpoints {
          get {
             Service[] services = ParticipatingServices;
-            VcService first = services.Length == 0 ? null : services[0] as VcService;
-            if (mEndpoints == null && first != null && first.InternalContent.ServiceDirectory != null) {
-               mEndpoints = first.InternalContent.ServiceDirectory.QueryServiceEndpointList();
+            if (mEndpoints == null && services.Length > 0) {
+               VcService vc = services[0] as VcService;
+               ServiceDirectory directory = vc != null ? vc.InternalContent.ServiceDirectory : null;
+               if (directory != null) {
+                  mEndpoints = directory.QueryServiceEndpointList();
+               } else {
+                  ServiceDirectory.ServiceEndpoint own = ServiceDirectory.ServiceEndpoint.NewInstance();
+                  own.InstanceUuid = services[0].ServiceInstanceContent.About.InstanceUuid;
+                  own.Protocol = QuabeVia.Utils.TypeOps.ServerGivenEnumName(ServiceDirectory.ServiceProtocol.vim);
+                  own.Url = services[0].Url.ToString();
+                  mEndpoints = new ServiceDirectory.ServiceEndpointArray(new ServiceDirectory.ServiceEndpoint[] { own });
+               }
             }
             return mEndpoints;
          }
