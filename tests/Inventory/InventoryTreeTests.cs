@@ -10,6 +10,8 @@ namespace VpxClient.Tests.Inventory
     /// <summary>
     /// The main window's inventory tree after login: the navigation view set up as the inventory
     /// view sets it up, given the logged-in connection's inventory, in each of its tree styles.
+    /// A compute resource's node stands for its root pool (a drop on a cluster goes into it) and
+    /// a standalone host's for the host (ContainedHostIfNonClusterCompRes).
     /// </summary>
     public class InventoryTreeTests : IClassFixture<StandInSession>
     {
@@ -63,6 +65,17 @@ namespace VpxClient.Tests.Inventory
                 "web-01", "db-01", "build-01", "test-01", "linux-template", "app-db-01");
             Holds(Tree(TreeStyles.Datastores), "Datacenters/Lab", "datastore1", "shared-nfs");
             Holds(Tree(TreeStyles.Networks), "Datacenters/Lab", "VM Network", "Storage Network", "dSwitch-01", "dPortGroup-01");
+        }
+
+        [Fact]
+        public void AComputeResourceStandsForItsRootPoolAndAStandaloneHostAndASwitchHoldsItsPortGroups()
+        {
+            List<string> hosts = Tree(TreeStyles.Physical);
+            Assert.Contains("Datacenters/Lab/Cluster-01/Production", hosts);
+            Assert.Contains("Datacenters/Lab/Cluster-01/web-01", hosts);
+            Assert.Contains("Datacenters/Lab/host-03.lab.test/test-01", hosts);
+            Assert.DoesNotContain(hosts, path => path.EndsWith("/Resources") || path.EndsWith("host-03.lab.test/host-03.lab.test"));
+            Assert.Contains("Datacenters/Lab/dSwitch-01/dPortGroup-01", Tree(TreeStyles.Networks));
         }
 
         [Fact]

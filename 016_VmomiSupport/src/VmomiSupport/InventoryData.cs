@@ -170,12 +170,15 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// The nodes of the entities, in their order; null for one not in the inventory.
+      /// The nodes of the entities that are in the inventory, in their order.
       /// </summary>
       public InventoryTreeNode[] GetNodes(IEnumerable entities) {
          List<InventoryTreeNode> nodes = new List<InventoryTreeNode>();
          foreach (ManagedObject entity in entities) {
-            nodes.Add(mTopology.Find(entity));
+            InventoryTreeNode node = mTopology.Find(entity);
+            if (node != null) {
+               nodes.Add(node);
+            }
          }
          return nodes.ToArray();
       }

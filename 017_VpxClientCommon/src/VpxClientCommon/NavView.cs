@@ -276,11 +276,14 @@ namespace VpxClientCommon
 
       /// <summary>
       /// Builds the tree again from the inventory, keeping the selection and the expanded nodes
-      /// where the entity is still shown.
+      /// where the entity is still shown. A tree that keeps its state (Serializable, not only for
+      /// picking) always has a selection: an entity no longer shown (removed, or not of this tree
+      /// style) hands it to the node that held it, else to the first node.
       /// </summary>
       public void RefreshTree()
       {
          ManagedObject selected = SelectedObject;
+         ManagedObject selectedParent = mTree.SelectedNode == null ? null : NavViewUtils.ToManagedObject(mTree.SelectedNode.Parent);
          Dictionary<ManagedObject, TreeViewEx.CheckBoxStateEx> checks = new Dictionary<ManagedObject, TreeViewEx.CheckBoxStateEx>();
          List<ManagedObject> expanded = new List<ManagedObject>();
          foreach (KeyValuePair<ManagedObject, TreeNode> entry in mNodes)
@@ -343,6 +346,10 @@ namespace VpxClientCommon
          if (selected != null && mNodes.TryGetValue(selected, out keep))
          {
             mTree.SelectedNode = keep;
+         }
+         else if (mSerializable && !mSelectionOnlyMode && mTree.Nodes.Count > 0)
+         {
+            mTree.SelectedNode = selectedParent != null && mNodes.TryGetValue(selectedParent, out keep) ? keep : mTree.Nodes[0];
          }
          else if (selected != null)
          {
@@ -411,9 +418,36 @@ namespace VpxClientCommon
                   AddChildren(into, child);
                }
             }
+            else if (node.Entity is ComputeResource && child.Entity is ResourcePool)
+            {
+               // A compute resource stands for its root pool, whose contents hang from it.
+               AddChildren(into, child);
+            }
+            else if (node.Entity is ComputeResource && !(node.Entity is ClusterComputeResource))
+            {
+               // A compute resource outside a cluster stands for its host.
+            }
+            else if (child.Entity is Vmomi.Dvs.DistributedVirtualPortgroup &&
+                     node.Entity.Service.Inventory.Topology.DvsOf((Vmomi.Dvs.DistributedVirtualPortgroup)child.Entity) != null)
+            {
+               // A port group hangs from its switch.
+            }
             else if (Shows(child))
             {
                AddNode(into, child);
+            }
+         }
+         if (node.Entity is DistributedVirtualSwitch)
+         {
+            VmomiSupport.Inventory.Topology topology = node.Entity.Service.Inventory.Topology;
+            foreach (Vmomi.Dvs.DistributedVirtualPortgroup portgroup in
+                     topology.AllDescendentsOfType<Vmomi.Dvs.DistributedVirtualPortgroup>(topology.Root))
+            {
+               TopologyNode portgroupNode = topology.GetNode(portgroup);
+               if (topology.DvsOf(portgroup) == node.Entity && portgroupNode != null && Shows(portgroupNode))
+               {
+                  AddNode(into, portgroupNode);
+               }
             }
          }
          if (mTreeStyle == TreeStyles.Physical && node.Entity is ResourcePool)
@@ -575,12 +609,13 @@ namespace VpxClientCommon
       #region Selection, renaming and dragging
 
       /// <summary>
-      /// The entity selected, while the tree has the focus (or ignoreFocus).
+      /// The entity selected, whether or not the tree has the focus: the views and toolbars beside
+      /// the tree ask for it while the focus is on them.
       /// </summary>
       public override ArrayList GetCurrSelectionObject(bool ignoreFocus)
       {
          ManagedObject selected = SelectedObject;
-         if (selected == null || !(ignoreFocus || mTree.Focused))
+         if (selected == null)
          {
             return null;
          }
@@ -608,6 +643,59 @@ namespace VpxClientCommon
             return false;
          }
          DoBeginEdit(mTree.SelectedNode);
+         return true;
+      }
+
+      /// <summary>
+      /// Removes the selected entity (Edit > Remove), while the tree has the focus, as the tree's
+      /// context menu removes one of its kind; otherwise the caller asks its other view. The root
+      /// folder and a distributed switch's uplink port group are not removed.
+      /// </summary>
+      public override bool DoRemove()
+      {
+         ManagedObject selected = SelectedObject;
+         if (selected == null || !mTree.Focused || mSelectionOnlyMode ||
+             selected == selected.Service.Inventory.Root.ManagedObject)
+         {
+            return false;
+         }
+         ArrayList entities = new ArrayList(1);
+         entities.Add(selected);
+         if (selected is VirtualMachine)
+         {
+            VpxClient.Common.UiCommands.VirtualMachine.RemoveMulti(entities, false);
+         }
+         else if (selected is VirtualApp)
+         {
+            VpxClient.Common.UiCommands.VirtualApp.RemoveFromInventory((VirtualApp)selected);
+         }
+         else if (selected is Vmomi.Dvs.DistributedVirtualPortgroup)
+         {
+            Vmomi.Dvs.DistributedVirtualPortgroup portgroup = (Vmomi.Dvs.DistributedVirtualPortgroup)selected;
+            if (Util.Helper.IsUplinkPortGroup(portgroup))
+            {
+               return false;
+            }
+            Util.Helper.DestroyDvPortGroups(new List<Vmomi.Dvs.DistributedVirtualPortgroup>(new[] { portgroup }));
+         }
+         else if (selected is Network)
+         {
+            // The network menu's Remove takes distributed port groups only.
+            return false;
+         }
+         else if (selected is Datastore)
+         {
+            VpxClient.Common.UiCommands.Datastore.RemoveMulti(entities);
+         }
+         else if (selected is HostSystem || (selected is ComputeResource && !(selected is ClusterComputeResource)))
+         {
+            // A host outside a cluster is its compute resource's node, which removes it.
+            VpxClient.Common.UiCommands.HostSystem.Remove(entities);
+         }
+         else
+         {
+            VpxClient.Common.Util.Helper.DestroyManagedEntity(entities);
+         }
          return true;
       }
 
