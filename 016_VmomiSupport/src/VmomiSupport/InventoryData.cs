@@ -60,6 +60,25 @@ namespace VmomiSupport {
       private readonly List<KeyValuePair<ManagedObject, string>> mNameReservations =
          new List<KeyValuePair<ManagedObject, string>>();
 
+      /// <summary>
+      /// The client string table's key of the name a new child of each kind gets.
+      /// </summary>
+      private static readonly Dictionary<string, string> sNewChildNameKeys = new Dictionary<string, string> {
+         { "Folder", "Toolbars.DatacenterToolbar.NewFolder" },
+         { "Datacenter", "Toolbars.DatacenterFolderToolbar.NewDatacenter" },
+         { "VirtualMachine", "Toolbars.HostSystemToolbar.NewVM" },
+      };
+      private static StringResourceRepository sStrings;
+
+      private static StringResourceRepository Strings {
+         get {
+            if (sStrings == null) {
+               sStrings = new StringResourceRepository("VpxClient.vpxClientStrings", typeof(InventoryData).Assembly);
+            }
+            return sStrings;
+         }
+      }
+
       public InventoryData(Service service) {
          mService = service;
          mTopology = new Topology(this);
@@ -184,16 +203,22 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// Reserves, for a child about to be made under parent, the name of its type (such as
-      /// "Folder") made unique among parent's children and the names reserved under it.
+      /// Reserves, for a child about to be made under parent, the name its kind gets (the client
+      /// string table's text of the command that makes one, such as the New Folder button's) made
+      /// unique among parent's children and the names reserved under it. The kind is the type's
+      /// name: the callers give Vmomi.Folder, UiCommands.Datacenter, Vmomi.VirtualMachine.
       /// </summary>
       public string ReserveUniqueNameForNewChild(ManagedObject parent, Type childType) {
-         return ReserveUniqueNameForNewChild(parent, childType.Name);
+         string key;
+         return ReserveUniqueNameForNewChild(parent,
+            sNewChildNameKeys.TryGetValue(childType.Name, out key) ? Strings.GetString(key) : childType.Name);
       }
 
       /// <summary>
       /// Reserves, for a child about to be made under parent, baseName, or the first of
-      /// baseName2, baseName3 ... that no child of parent bears and no reservation holds.
+      /// baseName2, baseName3 ... that no child of parent bears and no reservation holds. The
+      /// reservation ends when the child comes into the inventory under that name (or is
+      /// discarded).
       /// </summary>
       public string ReserveUniqueNameForNewChild(ManagedObject parent, string baseName) {
          List<string> taken = new List<string>();
@@ -356,6 +381,9 @@ namespace VmomiSupport {
          List<ManagedEntity> removedEntities = new List<ManagedEntity>();
          foreach (InventoryTreeNode node in added) {
             addedEntities.Add(node.Entity);
+            lock (mNameReservations) {
+               mNameReservations.Remove(new KeyValuePair<ManagedObject, string>(node.Parent, node.Name));
+            }
          }
          foreach (InventoryTreeNode node in changed.Keys) {
             if (!added.Contains(node)) {
