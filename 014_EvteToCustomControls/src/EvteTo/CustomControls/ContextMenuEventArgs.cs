@@ -6,7 +6,7 @@ namespace EvteTo.CustomControls
 {
    /// <summary>
    /// A ListViewEx is about to show its context menu for Item (null on empty space) at Location,
-   /// in client coordinates.
+   /// in screen coordinates.
    /// </summary>
    public class ContextMenuEventArgs : EventArgs
    {

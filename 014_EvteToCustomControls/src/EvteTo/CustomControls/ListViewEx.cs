@@ -2659,14 +2659,14 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Shows the menu for item at pt; lists with their own menus override it.
+      /// Shows the menu for item at pt (screen coordinates); lists with their own menus override it.
       /// </summary>
       public virtual void DoContextMenu(ListViewItem item, Point pt)
       {
       }
 
       /// <summary>
-      /// Shows the menu for the empty part of the list at pt.
+      /// Shows the menu for the empty part of the list at pt (the list's coordinates).
       /// </summary>
       public virtual void DoDefaultContextMenu(Point pt)
       {
@@ -2689,11 +2689,11 @@ namespace EvteTo.CustomControls
          mContextMenuItem = item;
          if (ShowingContextMenu != null)
          {
-            ShowingContextMenu(this, new ContextMenuEventArgs(item, e.Location));
+            ShowingContextMenu(this, new ContextMenuEventArgs(item, PointToScreen(e.Location)));
          }
          if (item != null)
          {
-            DoContextMenu(item, e.Location);
+            DoContextMenu(item, PointToScreen(e.Location));
          }
          else
          {
