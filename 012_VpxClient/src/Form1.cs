@@ -14,6 +14,7 @@ namespace VpxClient {
    using VpxClientCommon.Util;
    using MainMenus = EvteTo.VIClient.Plugins2.ExtensionPoints.Menus.Main;
    using MenuCommands = EvteTo.Vim.Ui.Framework.ComponentId.MainMenus;
+   using Helper = VpxClient.Common.Util.Helper;
 
    /// <summary>
    /// The main window of a session: the main view (home page, inventory and the views of the other
@@ -44,6 +45,10 @@ namespace VpxClient {
       Dictionary<string, ToolStripMenuItem> mMenusById = new Dictionary<string, ToolStripMenuItem>();
       List<ManagedVimComponent> mSubComponents = new List<ManagedVimComponent>();
       List<ToolStripItem> mHomeMenuItems = new List<ToolStripItem>();
+      /// <summary>
+      /// The inventory views' entries each inventory menu holds now.
+      /// </summary>
+      Dictionary<ToolStripMenuItem, List<ToolStripItem>> mInventoryEntries = new Dictionary<ToolStripMenuItem, List<ToolStripItem>>();
       ToolStripMenuItem mBackItem;
       ToolStripMenuItem mForwardItem;
 
@@ -185,14 +190,19 @@ namespace VpxClient {
 
          ToolStripMenuItem view = AddMenu(mMainMenu.Items, "View", MainMenus.View);
          view.DropDownOpening += delegate { FillViewMenu(view); };
-         mBackItem = AddItem(view.DropDownItems, "View.Back", delegate { ClientHistory.TheHistory.NavigateBack(); });
-         mBackItem.ShortcutKeys = Keys.Alt | Keys.Left;
-         mForwardItem = AddItem(view.DropDownItems, "View.Forward", delegate { ClientHistory.TheHistory.NavigateForward(); });
-         mForwardItem.ShortcutKeys = Keys.Alt | Keys.Right;
+         mBackItem = AddItem(view.DropDownItems, "View.Back", delegate { ClientHistory.TheHistory.NavigateBack(); },
+            Keys.Alt | Keys.Left);
+         mForwardItem = AddItem(view.DropDownItems, "View.Forward", delegate { ClientHistory.TheHistory.NavigateForward(); },
+            Keys.Alt | Keys.Right);
          view.DropDownItems.Add(new ToolStripSeparator());
-         AddMenu(view.DropDownItems, "View.Inventory", MainMenus.View_Inventory);
+         AddItem(view.DropDownItems, "View.Home", delegate { mMainView.SetActiveView(ViewID.HomePage); });
+         ToolStripMenuItem viewInventory = AddMenu(view.DropDownItems, "View.Inventory", MainMenus.View_Inventory);
+         FillInventoryMenu(viewInventory);
+         viewInventory.DropDownOpening += delegate { FillInventoryMenu(viewInventory); };
 
-         AddMenu(mMainMenu.Items, "Inventory", MainMenus.Inventory);
+         ToolStripMenuItem inventory = AddMenu(mMainMenu.Items, "Inventory", MainMenus.Inventory);
+         FillInventoryMenu(inventory);
+         inventory.DropDownOpening += delegate { FillInventoryMenu(inventory); };
 
          ToolStripMenuItem admin = AddMenu(mMainMenu.Items, "Administration", MainMenus.Administration);
          AddCommand(admin, "Administration.CustomAttributes", MenuCommands.Admin_CustomAttributes);
@@ -228,10 +238,15 @@ namespace VpxClient {
          return menu;
       }
 
-      ToolStripMenuItem AddItem(ToolStripItemCollection parent, string name, EventHandler click) {
+      /// <summary>
+      /// An item; its shortcut keys are set before it is added, as the toolkit takes an item's
+      /// shortcut when it is added to its menu.
+      /// </summary>
+      ToolStripMenuItem AddItem(ToolStripItemCollection parent, string name, EventHandler click, Keys shortcutKeys = Keys.None) {
          ToolStripMenuItemEx item = new ToolStripMenuItemEx();
          item.Name = "mi" + name.Replace(".", "");
          item.Text = Resource.GetString("Main.Menu." + name);
+         item.ShortcutKeys = shortcutKeys;
          item.Click += click;
          parent.Add(item);
          return item;
@@ -252,13 +267,74 @@ namespace VpxClient {
          foreach (ToolStripItem item in menu.DropDownItems) {
             string commandId = item.Tag as string;
             if (commandId != null) {
-               item.Enabled = loader != null && loader.VerifyIfMethodExists(commandId);
+               item.Enabled = loader != null && loader.VerifyIfMethodExists(commandId) && CanInvoke(commandId);
             }
             ToolStripMenuItem subMenu = item as ToolStripMenuItem;
             if (subMenu != null && subMenu.HasDropDownItems) {
                EnableCommands(subMenu);
             }
          }
+      }
+
+      /// <summary>
+      /// Whether the command's handler can act on the selection and the view shown now: the type
+      /// checks of the handler (MenuHandler) and of the context menus that offer the same command,
+      /// with Helper's rules of when a command is shown.
+      /// </summary>
+      bool CanInvoke(string commandId) {
+         object selected = GetFirstSelectedObject();
+         ManagedObject mo = selected as ManagedObject;
+         VimView view = GetActiveView();
+         switch (commandId) {
+            case MenuCommands.File_New_Datacenter:
+               return FolderOf(mo, typeof(Vmomi.Datacenter)) && Helper.ShowNewDatacenterCommandInFolder(mo);
+            case MenuCommands.File_New_Folder:
+               return mo is Vmomi.Datacenter ? Helper.ShowNewFolderCommandInDatacenter(mo) :
+                  mo is Vmomi.Folder && Helper.ShowNewFolderCommandInFolder(mo);
+            case MenuCommands.File_New_Cluster:
+               return mo is Vmomi.Datacenter ? Helper.ShowNewClusterCommandInDatacenter(mo) :
+                  FolderOf(mo, typeof(Vmomi.ComputeResource)) && Helper.ShowNewClusterCommandInFolder(mo);
+            case MenuCommands.File_New_Host:
+               return mo is Vmomi.Datacenter ? Helper.ShowAddHostCommandInDatacenter(mo) :
+                  mo is Vmomi.ClusterComputeResource ? Helper.ShowAddHostCommandInCluster(mo) :
+                  FolderOf(mo, typeof(Vmomi.ComputeResource)) && Helper.ShowAddHostCommandInFolder(mo);
+            case MenuCommands.File_New_ResourcePool:
+               return Helper.GetRootResPool(mo) is Vmomi.ResourcePool;
+            case MenuCommands.File_New_VM:
+            case MenuCommands.File_New_VApp:
+            case MenuCommands.File_New_Alarm:
+            case MenuCommands.File_New_Permission:
+               return mo is Vmomi.ManagedEntity;
+            case MenuCommands.File_Export_OvfTemplate:
+               return mo is Vmomi.VirtualMachine || mo is Vmomi.VirtualApp;
+            case MenuCommands.File_Export_List:
+               return view != null && view.Selectable(false) is ListViewEx;
+            case MenuCommands.File_Export_Maps:
+            case MenuCommands.File_Print_MapsPreview:
+            case MenuCommands.File_Print_Execute:
+               return view != null && (view.ViewID == ViewID.Maps || view.ViewID == ViewID.Inventory &&
+                  mMainView.InventoryView.PropView.ActiveViewID == ViewID.Maps);
+            case MenuCommands.File_Report_HostSummary:
+               return Helper.CanEnableHostSummaryReporting(Helper.ContainedHostIfNonClusterCompRes(mo));
+            case MenuCommands.File_Report_Performance:
+               return Helper.CanEnablePerformanceReporting(Helper.ContainedHostIfNonClusterCompRes(mo));
+            case MenuCommands.Edit_Remove:
+               return view != null && selected != null && !(mo != null && Helper.IsRootNode(mo));
+            case MenuCommands.Edit_Rename:
+               return view != null && selected != null;
+            case MenuCommands.Admin_Session_Terminate:
+               return GetActiveAdminView() is VpxClient.Admin.SessionsView;
+            default:
+               return true;
+         }
+      }
+
+      /// <summary>
+      /// Whether mo is a folder that holds entities of that type.
+      /// </summary>
+      static bool FolderOf(ManagedObject mo, Type childType) {
+         VmomiSupport.FolderNode node = mo is Vmomi.Folder ? mo.Service.Inventory.GetNode(mo) as VmomiSupport.FolderNode : null;
+         return node != null && node.FolderType == childType;
       }
 
       void InvokeCommand(string commandId) {
@@ -273,6 +349,28 @@ namespace VpxClient {
          } catch (Exception e) {
             Dialogs.ShowException(e);
          }
+      }
+
+      /// <summary>
+      /// An inventory menu lists the inventory views (Helper.GetInventoryMenuEntries, with their
+      /// shortcut keys), before the plug-ins' items; they are read again each time it opens, as
+      /// their checks follow the tree.
+      /// </summary>
+      void FillInventoryMenu(ToolStripMenuItem menu) {
+         List<ToolStripItem> entries;
+         if (mInventoryEntries.TryGetValue(menu, out entries)) {
+            foreach (ToolStripItem item in entries) {
+               menu.DropDownItems.Remove(item);
+            }
+         }
+         entries = new List<ToolStripItem>();
+         foreach (ToolStripItem item in Helper.GetInventoryMenuEntries().Items) {
+            entries.Add(item);
+         }
+         for (int i = 0; i < entries.Count; i++) {
+            menu.DropDownItems.Insert(i, entries[i]);
+         }
+         mInventoryEntries[menu] = entries;
       }
 
       /// <summary>

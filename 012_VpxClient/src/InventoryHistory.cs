@@ -60,12 +60,20 @@ namespace VpxClient
 
       public void AddToHistory(ViewID viewId, ManagedObject obj)
       {
-         // Navigating from history selects an object, which reports back here. The flag swallows
-         // exactly that one call, so the revisited entry is not re-added and forward entries
-         // survive.
+         // Navigating from history switches the view and selects an object, which report back
+         // here. While it navigates they add nothing, so the revisited entry is not re-added and
+         // forward entries survive.
          if (mNavigating)
          {
-            mNavigating = false;
+            return;
+         }
+
+         // The object selected on entering a view completes the view's entry.
+         HistoryEntry current = mHistory.Count == 0 ? null : (HistoryEntry)mHistory[mHistoryMarker];
+         if (current != null && current.ManagedObject == null && obj != null && current.ViewID == viewId)
+         {
+            mHistory.RemoveRange(mHistoryMarker + 1, mHistory.Count - 1 - mHistoryMarker);
+            current.ManagedObject = obj;
             return;
          }
 
@@ -157,13 +165,15 @@ namespace VpxClient
       {
          // Switches the main view only when the entry's view differs from the current one, then
          // selects the object. Without an inventory view of its own the history uses the main
-         // view's.
+         // view's, which is current only while it is shown.
          VimInventoryView inventory = mInventoryView ?? Common.Globals.TheApp.MainView.InventoryView;
-         if (inventory == null || inventory.InventoryViewType != place.ViewID || place.ManagedObject == null)
+         if (inventory == null || inventory.InventoryViewType != place.ViewID || place.ManagedObject == null ||
+             Common.Globals.TheApp.GetActiveView() != inventory)
             Common.Globals.TheApp.MainView.SetActiveView(place.ViewID);
 
          if (place.ManagedObject != null)
             (mInventoryView ?? Common.Globals.TheApp.MainView.InventoryView).NavView.SelectedObject = place.ManagedObject;
+         mNavigating = false;
       }
 
       // Private variables

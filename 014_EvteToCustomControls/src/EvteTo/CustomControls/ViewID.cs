@@ -17,7 +17,10 @@ namespace EvteTo.CustomControls
       TasksEvents = 9,
       SESSIONS_VIEW = 10,
       HomePage = 11,
-      Home = 12,
+      /// <summary>
+      /// The home page too: the navigation bar's Home button and its history entry name it so.
+      /// </summary>
+      Home = HomePage,
       ALARMS = Alarms,
       Performance = 13,
       Tree = 14,

@@ -1,0 +1,81 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using EvteTo.CustomControls;
+using EvteTo.Vim.Ui.Framework;
+using VpxClient.Common;
+using VpxClient.Toolbars;
+using VpxClient.Tests.StandIn;
+using Xunit;
+
+namespace VpxClient.Tests.Inventory
+{
+    /// <summary>
+    /// The main window as the UI builds it once logged in to the server stand-in (BuildForm1, then
+    /// the session's context), with the hosts and clusters inventory opened from the home page.
+    /// </summary>
+    public class MainWindowTests : IDisposable
+    {
+        readonly StandInSession _session = new StandInSession();
+        readonly Form1 _main = new Form1();
+        readonly InventoryView _inventory;
+
+        public MainWindowTests()
+        {
+            Globals.Vmomi.Initialize(_session.Client.Service);
+            _main.DllPath = typeof(UI).Assembly.Location;
+            _main.BuildForm1();
+            _main.VimContext = new VimContextImpl() { Service = _session.Client.Service, Data = new DynamicPropertySetImpl() };
+            _main.Show();
+            _inventory = (InventoryView)_main.SetActiveView(ViewID.VI_MAIN_INVENTORY_VMONLY);
+        }
+
+        QuabeVia.ManagedObject Entity(string id)
+        {
+            return _session.Client.Service.ManagedObjects[id];
+        }
+
+        [Fact]
+        public void AVirtualMachinesToolbarStaysWhenItsViewShowsAnotherTab()
+        {
+            _main.NavigateTo(Entity("VirtualMachine:vm-23"));
+            InventoryToolbarContainer toolbars = _inventory.Controls.OfType<InventoryToolbarContainer>().Single();
+            StandInSession.WaitFor(() => toolbars.Controls.OfType<VirtualMachineToolbar>().Any());
+
+            // A click on the Summary tab: the focus leaves the tree, the tab's view is shown.
+            VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)_inventory.PropView.ContainedView;
+            ButtonEx summary = tabs.GetButton(ViewID.VirtualMachine_Summary);
+            summary.Select();
+            tabs.ButtonClicked(summary);
+            Application.DoEvents();
+            Assert.NotEmpty(toolbars.Controls.OfType<VirtualMachineToolbar>());
+        }
+
+        [Fact]
+        public void TheFileMenuOffersANewClusterForADatacenterButNotForAVirtualMachine()
+        {
+            ToolStripMenuItem file = (ToolStripMenuItem)_main.MainMenuStrip.Items["miFile"];
+            ToolStripMenuItem fileNew = (ToolStripMenuItem)file.DropDownItems["miFileNew"];
+            ToolStripItem newCluster = fileNew.DropDownItems["miFileNewCluster"];
+
+            _main.NavigateTo(Entity("Datacenter:datacenter-2"));
+            file.ShowDropDown();
+            file.HideDropDown();
+            Assert.True(newCluster.Enabled);
+
+            _main.NavigateTo(Entity("VirtualMachine:vm-23"));
+            file.ShowDropDown();
+            file.HideDropDown();
+            Assert.False(newCluster.Enabled);
+        }
+
+        public void Dispose()
+        {
+            _main.Dispose();
+            Globals.TheApp = null;
+            Globals.TheNavView = null;
+            Globals.Vmomi.Reset();
+            _session.Dispose();
+        }
+    }
+}
