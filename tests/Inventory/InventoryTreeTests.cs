@@ -76,6 +76,15 @@ namespace VpxClient.Tests.Inventory
             Assert.Contains("Datacenters/Lab/host-03.lab.test/test-01", hosts);
             Assert.DoesNotContain(hosts, path => path.EndsWith("/Resources") || path.EndsWith("host-03.lab.test/host-03.lab.test"));
             Assert.Contains("Datacenters/Lab/dSwitch-01/dPortGroup-01", Tree(TreeStyles.Networks));
+
+            // Showing the standalone host (as a list's double click does) selects its node.
+            using (NavView nav = new NavView())
+            {
+                nav.TreeStyle = TreeStyles.Physical;
+                nav.AddInventory(_session.Client.Service.Inventory);
+                nav.SelectedObject = _session.Client.Service.ManagedObjects["HostSystem:host-41"];
+                Assert.Same(_session.Client.Service.ManagedObjects["ComputeResource:domain-s10"], nav.SelectedObject);
+            }
         }
 
         [Fact]

@@ -176,7 +176,8 @@ namespace VpxClientCommon
       }
 
       /// <summary>
-      /// The entity of the selected node; setting it selects the entity's node if the tree shows it.
+      /// The entity of the selected node; setting it selects the node that shows the entity, if the
+      /// tree shows it.
       /// </summary>
       public ManagedObject SelectedObject
       {
@@ -196,7 +197,12 @@ namespace VpxClientCommon
                return;
             }
             TreeNode node;
-            if (mNodes.TryGetValue(value, out node) && mTree.SelectedNode != node)
+            if (!mNodes.TryGetValue(value, out node) && value.Service.Inventory.GetParent(value) is ComputeResource)
+            {
+               // A root pool and a host outside a cluster are shown by their compute resource's node.
+               mNodes.TryGetValue(value.Service.Inventory.GetParent(value), out node);
+            }
+            if (node != null && mTree.SelectedNode != node)
             {
                mTree.SelectedNode = node;
             }
