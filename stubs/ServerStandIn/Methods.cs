@@ -135,7 +135,9 @@ namespace ServerStandIn {
          if (c.Method == null) {
             throw Fault<Vmomi.Fault.NotSupported>("The operation " + c.Operation + " is not supported");
          }
-         string key = c.Method.DeclaringType.FullName.Replace('+', '.').Substring("Vmomi.".Length) + "." + c.Method.Name;
+         // A method of the server API is keyed below Vmomi, one of another API (Sms) by its full name.
+         string type = c.Method.DeclaringType.FullName.Replace('+', '.');
+         string key = (type.StartsWith("Vmomi.") ? type.Substring("Vmomi.".Length) : type) + "." + c.Method.Name;
          if (c.Session == null && !sOpen.Contains(key)) {
             throw Fault<Vmomi.Fault.NoPermission>("The session is not authenticated", "object", c.Target,
                "privilegeId", "System.View");
@@ -154,11 +156,12 @@ namespace ServerStandIn {
          if (c.Method.ReturnType == typeof(Task)) {
             return RunTask(c, handler);
          }
-         return Data.Convert(handler(c), c.Method.ReturnType);
+         return Data.Convert(Changed(c, key, handler), c.Method.ReturnType);
       }
 
       private static MethodFault Fault<T>(string message, params object[] pairs) where T : MethodFault {
          MethodFault f = (MethodFault)Activator.CreateInstance(typeof(T), message);
+         Data.Set(f, "faultMessage", new List<object> { Data.New(typeof(LocalizableMessage), "key", typeof(T).Name, "message", message) });
          for (int i = 0; i + 1 < pairs.Length; i += 2) {
             Data.Set(f, (string)pairs[i], pairs[i + 1]);
          }
@@ -177,14 +180,10 @@ namespace ServerStandIn {
          // ---- service instance and sessions
          On("ServiceInstance.RetrieveContent", c => mStore.Get(c.Target, "content"));
          On("ServiceInstance.CurrentTime", c => DateTime.UtcNow);
-         On("ServiceInstance.RetrieveInternalContent", c => Data.New(typeof(InternalServiceInstanceContent)));
+         On("ServiceInstance.RetrieveInternalContent", c => Data.New(typeof(InternalServiceInstanceContent),
+            "serviceDirectory", mStore.Find<ServiceDirectory>()));
          On("SessionManager.Login", c => Login(c));
          On("SessionManager.Logout", c => Logout(c.Session));
-         On("SessionManager.TerminateSession", c => {
-            foreach (string id in Store.Items(c["sessionId"]).Cast<string>().Where(mSessions.ContainsKey).ToList()) {
-               Logout(mSessions[id]);
-            }
-         });
 
          // ---- property collector
          On("Core.PropertyCollector.RetrieveContents", c => Store.Items(c["specSet"]).Cast<PC.FilterSpec>()
@@ -372,6 +371,12 @@ namespace ServerStandIn {
          DefineSnapshot();
          DefineEnvironment();
          DefineDvs();
+         DefineSms();
+         DefineQuery();
+         DefineAdmin();
+         DefineSchedule();
+         DefineDiagnostics();
+         DefineExtensions();
       }
 
       // ---- sessions
