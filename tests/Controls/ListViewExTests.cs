@@ -1,7 +1,13 @@
+using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
+using EvteTo.Vim.Ui.Framework;
+using VpxClient.Common;
+using VpxClient.Tests.StandIn;
 using ColumnStyle = EvteTo.CustomControls.ColumnStyle;
 using Xunit;
 
@@ -9,7 +15,8 @@ namespace VpxClient.Tests.Controls
 {
     /// <summary>
     /// The list most screens are built from: rows made as the screens make them (AddItem,
-    /// AddTextSubItem, AddChildItem, AddCategory), sorted by a column, edited in place, checked.
+    /// AddTextSubItem, AddChildItem, AddCategory), sorted by a column, edited in place, checked,
+    /// a link in them followed.
     /// </summary>
     public class ListViewExTests
     {
@@ -188,6 +195,58 @@ namespace VpxClient.Tests.Controls
             list.BeforeCheckBoxStateChanged += (s, e) => e.Cancel = true;
             list.SetCheckBoxState(nic1, CheckBoxState.Unchecked, true);
             Assert.Equal(CheckBoxState.Checked, list.GetCheckBoxState(nic1));
+        }
+
+        static IEnumerable<Control> AllControls(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
+        }
+
+        [Fact]
+        public void AClickOnAVirtualMachinesHostLinkShowsTheHost()
+        {
+            // The main window as the UI builds it, on a datacenter's Virtual Machines tab.
+            using (StandInSession session = new StandInSession())
+            {
+                Form1 main = new Form1();
+                try
+                {
+                    Globals.Vmomi.Initialize(session.Client.Service);
+                    Globals.TheEnumTranslator = new EnumTranslatorImpl();
+                    main.DllPath = typeof(UI).Assembly.Location;
+                    main.BuildForm1();
+                    main.VimContext = new VimContextImpl() { Service = session.Client.Service, Data = new DynamicPropertySetImpl() };
+                    main.Show();
+                    InventoryView inventory = (InventoryView)main.SetActiveView(ViewID.VI_MAIN_INVENTORY_VMONLY);
+                    main.NavigateTo(session.Client.Service.ManagedObjects["Datacenter:datacenter-2"]);
+                    VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)inventory.PropView.ContainedView;
+                    tabs.ButtonClicked(tabs.GetButton(ViewID.VIRTUAL_MACHINES));
+                    VMList list = null;
+                    TextObject hostLink = null;
+                    StandInSession.WaitFor(() =>
+                    {
+                        list = AllControls(main).OfType<VMList>().FirstOrDefault(l => l.Visible);
+                        hostLink = list == null ? null : list.Items.Cast<ListViewItem>()
+                            .Select(i => (TextObject)list.GetObject(i.SubItems[3])).FirstOrDefault(o => o.LinkData != null);
+                        return hostLink != null;
+                    });
+
+                    Rectangle text = hostLink.GetTextRectangle();
+                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list,
+                        new object[] { new MouseEventArgs(MouseButtons.Left, 1, text.X + 4, text.Y + text.Height / 2, 0) });
+
+                    Assert.IsType<Vmomi.HostSystem>(hostLink.LinkData);
+                    Assert.Same(hostLink.LinkData, inventory.NavView.SelectedObject);
+                }
+                finally
+                {
+                    main.Dispose();
+                    Globals.TheApp = null;
+                    Globals.TheNavView = null;
+                    Globals.TheEnumTranslator = null;
+                    Globals.Vmomi.Reset();
+                }
+            }
         }
     }
 }

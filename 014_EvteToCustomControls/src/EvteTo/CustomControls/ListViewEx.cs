@@ -2747,11 +2747,31 @@ namespace EvteTo.CustomControls
          bool isLink = textObject != null && (textObject.HasLink || textObject.LinkData != null || column != null && column.LinkLabel);
          if (isLink && enabled && text.Contains(e.Location))
          {
-            textObject.OnLinkClicked();
-            LinkObject link = textObject as LinkObject;
-            if (link != null)
+            // The link's handlers read its Tag as the header of the clicked column, and that
+            // header's Tag as the cell's own tag (the key it was added with); both come back after.
+            object cellTag = textObject.Tag;
+            object columnTag = column != null ? column.Tag : null;
+            if (column != null)
             {
-               OnLinkLabelClicked(link);
+               column.Tag = cellTag ?? columnTag;
+               textObject.Tag = column;
+            }
+            try
+            {
+               textObject.OnLinkClicked();
+               LinkObject link = textObject as LinkObject;
+               if (link != null)
+               {
+                  OnLinkLabelClicked(link);
+               }
+            }
+            finally
+            {
+               textObject.Tag = cellTag;
+               if (column != null)
+               {
+                  column.Tag = columnTag;
+               }
             }
          }
       }

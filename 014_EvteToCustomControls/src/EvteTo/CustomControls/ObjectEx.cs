@@ -60,7 +60,8 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// The caller's object for the cell.
+      /// The caller's object for the cell; while its link's click is handled, the header of its
+      /// column, whose Tag is then the cell's object (see ListViewEx.OnMouseClick).
       /// </summary>
       public object Tag
       {
