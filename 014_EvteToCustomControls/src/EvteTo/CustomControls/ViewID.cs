@@ -84,7 +84,10 @@ namespace EvteTo.CustomControls
       VirtualMachineConsoleObject = 64,
       CPUVIEW = 65,
       ResourcePoolMemoryView = 66,
-      AlarmDefinitions = 67,
+      /// <summary>
+      /// The alarms view's Definitions tab too: an alarm definition's link names it so.
+      /// </summary>
+      AlarmDefinitions = AlarmsDefinitions,
       VM_HTML = 68,
       VirtualMachine_Summary = 69,
       VM_ResourceAllocation = 70,
