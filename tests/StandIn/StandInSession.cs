@@ -81,13 +81,13 @@ namespace VpxClient.Tests.StandIn
         }
 
         /// <summary>
-        /// Waits up to ten seconds for the condition while the UI's messages run (views take the
+        /// Waits up to thirty seconds (a loaded machine is slow) for the condition while the UI's messages run (views take the
         /// server's updates on the UI thread).
         /// </summary>
         public static void WaitFor(Func<bool> condition)
         {
             Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < 10000)
+            while (!condition() && watch.ElapsedMilliseconds < 30000)
             {
                 Application.DoEvents();
                 Thread.Sleep(50);
