@@ -41,7 +41,8 @@ namespace ServerStandIn {
 
       /// <summary>
       /// The type of a wire name, or of an API type's name below Vmomi (such as
-      /// Cluster.ConfigInfoEx, nested types joined by dots); null when there is none.
+      /// Cluster.ConfigInfoEx, nested types joined by dots), or of a full type name (such as
+      /// Sps.Profile.ProfileManager, where wire names repeat); null when there is none.
       /// </summary>
       public static Type TypeOf(string name) {
          Type t;
@@ -49,9 +50,10 @@ namespace ServerStandIn {
             return t;
          }
          Assembly api = typeof(Vmomi.ServiceInstance).Assembly;
-         string full = "Vmomi." + name;
-         for (int dot = full.Length; t == null && dot > 0; dot = full.LastIndexOf('.', dot - 1)) {
-            t = api.GetType(full.Substring(0, dot) + full.Substring(dot).Replace('.', '+'));
+         foreach (string full in new[] { "Vmomi." + name, name }) {
+            for (int dot = full.Length; t == null && dot > 0; dot = full.LastIndexOf('.', dot - 1)) {
+               t = api.GetType(full.Substring(0, dot) + full.Substring(dot).Replace('.', '+'));
+            }
          }
          return t;
       }

@@ -2,7 +2,9 @@
 // switch's ports are those of its port groups, each group's number of ports, keyed in order across
 // the groups (the first group's from 0); the virtual machines a group lists are connected to its
 // first ports, one each. The switch's calls select them by the criteria the client gives; the
-// switch manager offers the switch version of the server's own product.
+// switch manager offers the switch version of the server's own product, and the hosts whose
+// product has that version. A switch's reconfiguration also adds and removes its host members
+// and port mirroring sessions; its network resource pools are kept by their keys.
 using System.Collections.Generic;
 using System.Linq;
 using QuabeVia;
@@ -29,6 +31,96 @@ namespace ServerStandIn {
             return new List<object> { Data.New(typeof(Vmomi.Dvs.ProductSpec),
                "version", Data.Get(about, "version"), "build", Data.Get(about, "build")) };
          });
+         On("Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec", c => CompatibleHosts(null, true,
+               (string)Data.Get(c["switchProductSpec"], "version"))
+            .Select(h => mStore.Get(h, "config.product"))
+            .GroupBy(p => Data.Get(p, "productLineId") + "/" + Data.Get(p, "version"))
+            .Select(g => Data.New(typeof(Vmomi.Dvs.HostProductSpec), "productLineId", Data.Get(g.First(), "productLineId"),
+               "version", Data.Get(g.First(), "version"))).ToList());
+         On("Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForNewDvs", c => CompatibleHosts(c.Arg<ManagedObject>("container"),
+            (bool)c["recursive"], (string)Data.Get(c["switchProductSpec"], "version")));
+         On("Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForExistingDvs", c => CompatibleHosts(c.Arg<ManagedObject>("container"),
+            (bool)c["recursive"], (string)(mStore.Get(c.Arg<ManagedObject>("dvs"), "config.productInfo.version")
+               ?? mStore.Get(mStore.Find<ServiceInstance>(), "content.about.version"))));
+         On("DistributedVirtualSwitch.EnableNetworkResourceManagement", c => mStore.Set(c.Target, "config.networkResourceManagementEnabled",
+            c["enable"]));
+         On("DistributedVirtualSwitch.AddNetworkResourcePool", c => ChangeResourcePools(c.Target, c["configSpec"], true));
+         On("DistributedVirtualSwitch.UpdateNetworkResourcePool", c => ChangeResourcePools(c.Target, c["configSpec"], false));
+         On("DistributedVirtualSwitch.RemoveNetworkResourcePool", c => {
+            List<object> keys = Store.Items(c["key"]);
+            mStore.Set(c.Target, "networkResourcePool", Store.Items(mStore.Get(c.Target, "networkResourcePool"))
+               .Where(p => !keys.Contains(Data.Get(p, "key"))).ToList());
+         });
+      }
+
+      /// <summary>
+      /// The hosts below the container (all, when none is given; only its own with recursive
+      /// off) whose product has the version, when one is given.
+      /// </summary>
+      private List<ManagedObject> CompatibleHosts(ManagedObject container, bool recursive, string version) {
+         return mStore.Objects.OfType<HostSystem>().Cast<ManagedObject>()
+            .Where(h => container == null ? mStore.Get(h, "parent") != null
+               : recursive ? h != container && mStore.IsBelow(h, container) : mStore.Get(h, "parent") == container)
+            .Where(h => version == null || (string)mStore.Get(h, "config.product.version") == version).ToList();
+      }
+
+      /// <summary>
+      /// Applies a switch's config spec: its fields by name, then its host members and its port
+      /// mirroring sessions, each added, edited or removed as its operation says.
+      /// </summary>
+      private void ReconfigureDvs(ManagedObject dvs, object spec) {
+         Reconfigure(dvs, "config", spec);
+         object config = mStore.Get(dvs, "config");
+         List<object> members = Store.Items(Data.Get(config, "host"));
+         foreach (object m in Store.Items(Data.Get(spec, "host"))) {
+            ManagedObject host = Data.Get(m, "host") as ManagedObject;
+            members.RemoveAll(x => Data.Get(x, "config.host") == host);
+            if (System.Convert.ToString(Data.Get(m, "operation")) != "remove") {
+               members.Add(Data.New(typeof(Vmomi.Dvs.HostMember), "status", "up", "config", Data.New(typeof(Vmomi.Dvs.HostMember.ConfigInfo),
+                  "host", host, "maxProxySwitchPorts", Data.Get(m, "maxProxySwitchPorts"), "backing", Data.Copy(Data.Get(m, "backing")))));
+            }
+         }
+         if (Store.Items(Data.Get(spec, "host")).Count > 0) {
+            Data.Set(config, "host", members);
+            mStore.Set(dvs, "summary.hostMember", members.Select(x => Data.Get(x, "config.host")).ToList());
+         }
+         if (Data.Field(config.GetType(), "vspanSession") != null && Store.Items(Data.Get(spec, "vspanConfigSpec")).Count > 0) {
+            List<object> sessions = Store.Items(Data.Get(config, "vspanSession"));
+            foreach (object v in Store.Items(Data.Get(spec, "vspanConfigSpec"))) {
+               object session = Data.Copy(Data.Get(v, "vspanSession"));
+               string op = System.Convert.ToString(Data.Get(v, "operation"));
+               if (op == "add") {
+                  Data.Set(session, "key", "session-" + (sessions.Count + 1));
+               }
+               sessions.RemoveAll(x => (string)Data.Get(x, "key") == (string)Data.Get(session, "key"));
+               if (op != "remove") {
+                  sessions.Add(session);
+               }
+            }
+            Data.Set(config, "vspanSession", sessions);
+         }
+         mStore.Touch(dvs, "config");
+      }
+
+      /// <summary>
+      /// Adds network resource pools (keyed anew) or replaces those of the specs' keys.
+      /// </summary>
+      private void ChangeResourcePools(ManagedObject dvs, object specs, bool add) {
+         List<object> pools = Store.Items(mStore.Get(dvs, "networkResourcePool"));
+         foreach (object spec in Store.Items(specs)) {
+            object pool = pools.FirstOrDefault(p => (string)Data.Get(p, "key") == (string)Data.Get(spec, "key"));
+            if (add == (pool != null)) {
+               throw add ? Fault<Vmomi.Fault.AlreadyExists>("The network resource pool " + Data.Get(spec, "key") + " already exists")
+                  : Fault<Vmomi.Fault.NotFound>("The network resource pool " + Data.Get(spec, "key") + " was not found");
+            }
+            if (add) {
+               pool = Data.New(typeof(Vmomi.Dvs.NetworkResourcePool), "key", "NRP-" + (pools.Count + 1));
+               pools.Add(pool);
+            }
+            Data.Merge(spec, pool);
+            Data.Set(pool, "configVersion", (System.Convert.ToInt32(Data.Get(pool, "configVersion") ?? "0") + 1).ToString());
+         }
+         mStore.Set(dvs, "networkResourcePool", pools);
       }
 
       /// <summary>
@@ -50,15 +142,16 @@ namespace ServerStandIn {
          bool? uplink = (bool?)Data.Get(criteria, "uplinkPort");
          bool? inside = (bool?)Data.Get(criteria, "inside");
          ManagedObject scope = Data.Get(criteria, "scope") as ManagedObject;
+         // An empty list is no list given: the binding reads an absent array as an empty one.
          List<object> groupKeys = Store.Items(Data.Get(criteria, "portgroupKey"));
          List<object> keys = Store.Items(Data.Get(criteria, "portKey"));
          List<object> hosts = Store.Items(Data.Get(criteria, "host"));
          return ports.Where(p => (connected == null || connected == (p.Vm != null))
             && uplink != true
-            && (Data.Get(criteria, "portgroupKey") == null || groupKeys.Contains(mStore.Get(p.Group, "key")) == (inside ?? true))
-            && (Data.Get(criteria, "portKey") == null || keys.Contains(p.Key))
+            && (groupKeys.Count == 0 || groupKeys.Contains(mStore.Get(p.Group, "key")) == (inside ?? true))
+            && (keys.Count == 0 || keys.Contains(p.Key))
             && (scope == null || (p.Vm != null && (p.Vm == scope || mStore.IsBelow(p.Vm, scope))))
-            && (Data.Get(criteria, "host") == null || (p.Vm != null && hosts.Contains(mStore.Get(p.Vm, "runtime.host"))))).ToList();
+            && (hosts.Count == 0 || (p.Vm != null && hosts.Contains(mStore.Get(p.Vm, "runtime.host"))))).ToList();
       }
 
       private object DvPortData(ManagedObject dvs, DvPort p) {

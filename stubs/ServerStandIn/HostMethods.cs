@@ -140,8 +140,8 @@ namespace ServerStandIn {
          On("Option.OptionManager.QueryView", c => Store.Items(mStore.Get(c.Target, "setting"))
             .Where(v => c["name"] == null || ((string)Data.Get(v, "key")).StartsWith((string)c["name"])).ToList());
          On("Option.OptionManager.UpdateValues", c => UpdateOptions(c.Target, c["changedValue"]));
-         On("Host.CpuSchedulerSystem.EnableHyperThreading", c => mStore.Set(c.Target, "hyperthreadInfo.config", true));
-         On("Host.CpuSchedulerSystem.DisableHyperThreading", c => mStore.Set(c.Target, "hyperthreadInfo.config", false));
+         On("Host.CpuSchedulerSystem.EnableHyperThreading", c => SetHyperThreading(c.Target, true));
+         On("Host.CpuSchedulerSystem.DisableHyperThreading", c => SetHyperThreading(c.Target, false));
          On("Host.AutoStartManager.Reconfigure", c => {
             object config = mStore.Get(c.Target, "config");
             object spec = c["spec"];
@@ -164,11 +164,42 @@ namespace ServerStandIn {
                mStore.Touch(c.Target, "config");
             }
          });
-         On("HostSystem.UpdateSystemResources", c => mStore.Set(c.Target, "systemResources", Data.Copy(c["resourceInfo"])));
+         On("HostSystem.UpdateSystemResources", c => {
+            object root = mStore.Get(c.Target, "systemResources");
+            object info = c["resourceInfo"];
+            if (!ReplaceResource(root, info)) {
+               throw Fault<Vmomi.Fault.NotFound>("The host has no resource pool " + Data.Get(info, "key"));
+            }
+            mStore.Touch(c.Target, "systemResources");
+         });
       }
 
 
       // ---- the host and its managers
+
+      /// <summary>
+      /// The hyperthreading to have after the next reboot, as the scheduler and the host's
+      /// config give it.
+      /// </summary>
+      private void SetHyperThreading(ManagedObject scheduler, bool on) {
+         mStore.Set(scheduler, "hyperthreadInfo.config", on);
+         HostConfig(scheduler, "cpuScheduler", "hyperThread", Data.Copy(mStore.Get(scheduler, "hyperthreadInfo")));
+      }
+
+      /// <summary>
+      /// Puts the resource info's configuration on the node of the same key in the host's tree of
+      /// system resource pools; false when there is none.
+      /// </summary>
+      private static bool ReplaceResource(object node, object info) {
+         if (node == null) {
+            return false;
+         }
+         if ((string)Data.Get(node, "key") == (string)Data.Get(info, "key")) {
+            Data.Set(node, "config", Data.Copy(Data.Get(info, "config")));
+            return true;
+         }
+         return Store.Items(Data.Get(node, "child")).Any(child => ReplaceResource(child, info));
+      }
 
       /// <summary>
       /// The host whose configManager names the manager in the field.

@@ -114,7 +114,9 @@ namespace ServerStandIn {
             SoapRequest request = serializer.ReadRequest(envelope);
             lock (mStore.Lock) {
                Session session;
-               mSessions.TryGetValue(key ?? "", out session);
+               if (!mSessions.TryGetValue(key ?? "", out session)) {
+                  mSessions.TryGetValue(HeaderSession(envelope) ?? "", out session);
+               }
                Call c = new Call { Session = session, Target = request.Target, Operation = request.Operation,
                   Method = request.Method, Args = request.Args };
                object result = Dispatch(c);
@@ -135,7 +137,10 @@ namespace ServerStandIn {
          if (c.Method == null) {
             throw Fault<Vmomi.Fault.NotSupported>("The operation " + c.Operation + " is not supported");
          }
-         string key = c.Method.DeclaringType.FullName.Replace('+', '.').Substring("Vmomi.".Length) + "." + c.Method.Name;
+         // The server's own types are named below Vmomi, those of the services it serves beside
+         // it (Vsm, Sps) in full.
+         string type = c.Method.DeclaringType.FullName.Replace('+', '.');
+         string key = (type.StartsWith("Vmomi.") ? type.Substring("Vmomi.".Length) : type) + "." + c.Method.Name;
          if (c.Session == null && !sOpen.Contains(key)) {
             throw Fault<Vmomi.Fault.NoPermission>("The session is not authenticated", "object", c.Target,
                "privilegeId", "System.View");
@@ -248,7 +253,7 @@ namespace ServerStandIn {
             object config = Data.Get(c["spec"], "configSpec");
             ManagedObject dvs = New(config is Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec
                ? typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch) : typeof(DistributedVirtualSwitch), "dvs", (string)Data.Get(config, "name"), c.Target);
-            Reconfigure(dvs, "config", config);
+            ReconfigureDvs(dvs, config);
             string uuid = Guid.NewGuid().ToString();
             foreach (string path in new[] { "uuid", "config.uuid", "summary.uuid" }) {
                mStore.Set(dvs, path, uuid);
@@ -278,7 +283,7 @@ namespace ServerStandIn {
          });
 
          // ---- clusters, hosts, pools
-         On("ComputeResource.ReconfigureEx", c => Reconfigure(c.Target, "configurationEx", c["spec"]));
+         On("ComputeResource.ReconfigureEx", c => ReconfigureComputeResource(c.Target, c["spec"]));
          On("ClusterComputeResource.AddHost", c => {
             RefuseKey(c["license"]);
             return NewHost(c.Target, c["spec"], (bool)c["asConnected"]);
@@ -357,7 +362,7 @@ namespace ServerStandIn {
             return Data.New(c.Method.ReturnType);
          });
          On("Datastore.ExitMaintenanceMode", c => mStore.Set(c.Target, "summary.maintenanceMode", "normal"));
-         On("DistributedVirtualSwitch.Reconfigure", c => Reconfigure(c.Target, "config", c["spec"]));
+         On("DistributedVirtualSwitch.Reconfigure", c => ReconfigureDvs(c.Target, c["spec"]));
          On("DistributedVirtualSwitch.AddPortgroups", c => {
             foreach (object spec in Store.Items(c["spec"])) {
                NewPortgroup(c.Target, spec);
@@ -372,6 +377,13 @@ namespace ServerStandIn {
          DefineSnapshot();
          DefineEnvironment();
          DefineDvs();
+         DefineChecker();
+         DefineCluster();
+         DefineCustomization();
+         DefineStorageDrs();
+         DefineVsm();
+         DefineProfile();
+         DefineSps();
       }
 
       // ---- sessions
@@ -615,7 +627,7 @@ namespace ServerStandIn {
 
       private ManagedObject NewComputeResource(Type type, string idPrefix, ManagedObject folder, string name, object spec) {
          ManagedObject cr = New(type, idPrefix, name, folder);
-         Reconfigure(cr, "configurationEx", spec);
+         ReconfigureComputeResource(cr, spec);
          New(typeof(ResourcePool), "resgroup", "Resources", cr);
          EnvironmentBrowserOf(cr);
          return cr;

@@ -369,7 +369,7 @@ namespace ServerStandIn {
       /// A value as the wire writes it: a type attribute names the wire type where it is not the
       /// declared one; a managed object is its id; a data object has an element per field.
       /// </summary>
-      private object ReadValue(XElement e, Type type) {
+      public object ReadValue(XElement e, Type type) {
          string wireType = (string)e.Attribute("type");
          if (wireType != null) {
             type = Data.TypeOf(wireType) ?? sXsdTypes[wireType];

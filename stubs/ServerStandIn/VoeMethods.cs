@@ -29,10 +29,21 @@ namespace ServerStandIn {
       /// </summary>
       private const string Thumbprint = "00:00:00:00:00:00:00:00:00:00:00:00:00:00:00:00:00:00:00:00";
 
+      private int mPort;
+
       /// <summary>
-      /// The port the stand-in listens on, for the transfer addresses of the leases.
+      /// The port the stand-in listens on, for the transfer addresses of the leases and the
+      /// addresses of the extensions it serves itself.
       /// </summary>
-      public int Port;
+      public int Port {
+         get { return mPort; }
+         set {
+            mPort = value;
+            lock (mStore.Lock) {
+               ServeExtensions();
+            }
+         }
+      }
 
       /// <summary>
       /// An import or export lease: its entity and, by device key, the machine and disk its
@@ -487,8 +498,12 @@ namespace ServerStandIn {
                content.Add(system(vm, false));
             }
          }
+         // The OVF namespace is the default one as well, declared last: the elements are written
+         // with plain names (as OVF packages write them, and as readers that match names expect)
+         // and the attributes, which need a prefix, as ovf:.
          XElement envelope = new XElement(sOvf + "Envelope", new XAttribute(XNamespace.Xmlns + "ovf", sOvf.NamespaceName),
-            new XAttribute(XNamespace.Xmlns + "rasd", rasd.NamespaceName), references, diskSection, networkSection, content);
+            new XAttribute(XNamespace.Xmlns + "rasd", rasd.NamespaceName), new XAttribute("xmlns", sOvf.NamespaceName),
+            references, diskSection, networkSection, content);
          string text = "<?xml version=\"1.0\" encoding=\"UTF-8\"?>\n" + envelope.ToString();
          return Data.New(typeof(OvfManager.CreateDescriptorResult), "ovfDescriptor", text, "includeImageFiles", false);
       }

@@ -1,0 +1,162 @@
+// Stand-in for the management server (see Program.cs): profiles and their compliance. A host
+// profile is made from a reference host (or from an exported profile), named, and attached to
+// hosts and clusters; its managers find the profiles attached to an entity. The stand-in's host
+// profiles hold no sub-profiles or policies (its hosts' settings are not captured), so a check
+// finds nothing to fail: a connected host (a cluster: all its hosts connected) complies, any other
+// is unknown. A storage profile's checks are in SpsMethods.cs. Each check's results are kept, the
+// latest per profile and entity, for the compliance queries, and the profile's own status is the
+// worst of its entities'.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using QuabeVia;
+using Vmomi;
+
+namespace ServerStandIn {
+   internal partial class Methods {
+      private readonly List<object> mCompliance = new List<object>();
+
+      private void DefineProfile() {
+         On("Profile.Host.ProfileManager.CreateProfile", c => CreateHostProfile(c.Target, c["createSpec"]));
+         On("Profile.ProfileManager.FindAssociatedProfile", c => Store.Items(mStore.Get(c.Target, "profile")).Cast<ManagedObject>()
+            .Where(p => Store.Items(mStore.Get(p, "entity")).Contains(c["entity"])).ToList());
+         // The stand-in's profiles have no sub-profiles, policies or expressions to describe.
+         On("Profile.Host.ProfileManager.QueryProfileMetadata", c => new List<object>());
+         On("Profile.ProfileManager.QueryPolicyMetadata", c => new List<object>());
+         On("Profile.ComplianceManager.QueryExpressionMetadata", c => new List<object>());
+         On("Profile.Profile.RetrieveDescription", c => Data.New(typeof(Vmomi.Profile.Profile.Description)));
+         On("Profile.Profile.AssociateEntities", c => {
+            List<object> entities = Store.Items(mStore.Get(c.Target, "entity"));
+            entities.AddRange(Store.Items(c["entity"]).Where(e => !entities.Contains(e)));
+            mStore.Set(c.Target, "entity", entities);
+         });
+         On("Profile.Profile.DissociateEntities", c => {
+            List<object> gone = c["entity"] == null ? Store.Items(mStore.Get(c.Target, "entity")) : Store.Items(c["entity"]);
+            mStore.Set(c.Target, "entity", Store.Items(mStore.Get(c.Target, "entity")).Where(e => !gone.Contains(e)).ToList());
+            mCompliance.RemoveAll(r => Data.Get(r, "profile") == c.Target && gone.Contains(Data.Get(r, "entity")));
+            ProfileStatus(c.Target);
+         });
+         On("Profile.Profile.CheckCompliance", c => CheckCompliance(new List<object> { c.Target }, c["entity"]));
+         On("Profile.ComplianceManager.CheckCompliance", c => CheckCompliance(Store.Items(c["profile"]), c["entity"]));
+         On("Profile.ComplianceManager.QueryComplianceStatus", c => mCompliance
+            .Where(r => c["profile"] == null || Store.Items(c["profile"]).Contains(Data.Get(r, "profile")))
+            .Where(r => c["entity"] == null || Store.Items(c["entity"]).Contains(Data.Get(r, "entity"))).Select(Data.Copy).ToList());
+         On("Profile.Profile.Destroy", c => DestroyProfile(c.Target));
+         On("Profile.Host.HostProfile.Update", c => {
+            object config = mStore.Get(c.Target, "config");
+            if (Data.Get(c["config"], "name") != null && (string)Data.Get(c["config"], "name") != (string)mStore.Get(c.Target, "name")) {
+               ProfileName(mStore.Find<Vmomi.Profile.Host.ProfileManager>(), (string)Data.Get(c["config"], "name"));
+            }
+            Data.Merge(c["config"], config);
+            mStore.Set(c.Target, "name", Data.Get(config, "name"));
+            mStore.Set(c.Target, "config", config);
+            mStore.Set(c.Target, "modifiedTime", DateTime.UtcNow);
+         });
+         On("Profile.Host.HostProfile.UpdateReferenceHost", c => mStore.Set(c.Target, "referenceHost", c["host"]));
+         On("Profile.Host.HostProfile.ExportProfile", c => SpecXml("config", mStore.Get(c.Target, "config"),
+            typeof(Vmomi.Profile.Host.HostProfile.ConfigInfo)).ToString(SaveOptions.DisableFormatting));
+      }
+
+      /// <summary>
+      /// A new host profile of the spec's name: taken from its host, or read from the exported
+      /// profile it gives.
+      /// </summary>
+      private ManagedObject CreateHostProfile(ManagedObject manager, object spec) {
+         string name = (string)Data.Get(spec, "name");
+         ProfileName(manager, name);
+         object config;
+         string exported = (string)Data.Get(spec, "profileConfigString");
+         if (exported != null) {
+            try {
+               config = mStore.ReadValue(XElement.Parse(exported), typeof(Vmomi.Profile.Host.HostProfile.ConfigInfo));
+            } catch (Exception e) when (e is System.Xml.XmlException || e is FormatException || e is InvalidCastException) {
+               throw Fault<Vmomi.Fault.InvalidArgument>("The text is not an exported host profile: " + e.Message,
+                  "invalidProperty", "profileConfigString");
+            }
+         } else {
+            config = Data.New(typeof(Vmomi.Profile.Host.HostProfile.ConfigInfo),
+               "applyProfile", Data.New(typeof(Vmomi.Profile.Host.HostApplyProfile), "enabled", true));
+         }
+         Data.Set(config, "name", name);
+         Data.Set(config, "annotation", Data.Get(spec, "annotation"));
+         ManagedObject profile = mStore.Create(typeof(Vmomi.Profile.Host.HostProfile), "profile", name, null);
+         DateTime now = DateTime.UtcNow;
+         mStore.Set(profile, "config", config);
+         mStore.Set(profile, "referenceHost", Data.Get(spec, "host") ?? Data.Get(spec, "validatorHost"));
+         mStore.Set(profile, "createdTime", now);
+         mStore.Set(profile, "modifiedTime", now);
+         mStore.Set(profile, "complianceStatus", "unknown");
+         mStore.Set(profile, "entity", new List<object>());
+         mStore.Append(manager, "profile", profile);
+         return profile;
+      }
+
+      private void ProfileName(ManagedObject manager, string name) {
+         if (string.IsNullOrEmpty(name)) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("A profile needs a name", "invalidProperty", "name");
+         }
+         ManagedObject same = Store.Items(mStore.Get(manager, "profile")).Cast<ManagedObject>()
+            .FirstOrDefault(p => (string)mStore.Get(p, "name") == name);
+         if (same != null) {
+            throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.", "name", name, "object", same);
+         }
+      }
+
+      private void DestroyProfile(ManagedObject profile) {
+         foreach (ManagedObject manager in mStore.Objects.Where(m => Store.Items(mStore.Get(m, "profile")).Contains(profile)).ToList()) {
+            mStore.RemoveItem(manager, "profile", profile);
+         }
+         mCompliance.RemoveAll(r => Data.Get(r, "profile") == profile);
+         mStore.Remove(new[] { profile });
+      }
+
+      /// <summary>
+      /// Checks the profiles against the entities given (or, with none given, those each is
+      /// attached to): a task whose result holds one result a profile and entity.
+      /// </summary>
+      private ArrayObject CheckCompliance(List<object> profiles, object entities) {
+         List<object> results = new List<object>();
+         foreach (ManagedObject profile in profiles.Cast<ManagedObject>()) {
+            IEnumerable<object> checkedEntities = entities == null ? Store.Items(mStore.Get(profile, "entity")) : Store.Items(entities);
+            foreach (ManagedObject entity in checkedEntities.Cast<ManagedObject>()) {
+               object result = profile is Sps.Profile.StorageProfile ? StorageCompliance(profile, entity, null)
+                  : Data.New(typeof(Vmomi.Profile.ComplianceResult), "profile", profile, "entity", entity, "checkTime", DateTime.UtcNow,
+                     "complianceStatus", ProfileHostsOf(entity).Count > 0 && ProfileHostsOf(entity).All(h =>
+                        Convert.ToString(mStore.Get(h, "runtime.connectionState")) == "connected") ? "compliant" : "unknown");
+               KeepCompliance(result);
+               results.Add(result);
+            }
+            ProfileStatus(profile);
+         }
+         return Data.ToArray(typeof(Vmomi.Profile.ComplianceResultArray), results);
+      }
+
+      /// <summary>
+      /// The hosts a profile checks on the entity: the host, or a cluster's hosts.
+      /// </summary>
+      private List<ManagedObject> ProfileHostsOf(ManagedObject entity) {
+         return entity is HostSystem ? new List<ManagedObject> { entity }
+            : Store.Items(mStore.Get(entity, "host")).OfType<HostSystem>().Cast<ManagedObject>().ToList();
+      }
+
+      /// <summary>
+      /// Keeps the result in place of the earlier one of its profile, entity and disk.
+      /// </summary>
+      private void KeepCompliance(object result) {
+         mCompliance.RemoveAll(r => Data.Get(r, "profile") == Data.Get(result, "profile") && Data.Get(r, "entity") == Data.Get(result, "entity")
+            && Equals(Data.Get(r, "vmDisk.diskKey"), Data.Get(result, "vmDisk.diskKey")) && r.GetType() == result.GetType());
+         mCompliance.Add(result);
+      }
+
+      /// <summary>
+      /// The profile's status: not compliant when an entity is not, compliant when all are.
+      /// </summary>
+      private void ProfileStatus(ManagedObject profile) {
+         List<string> states = mCompliance.Where(r => Data.Get(r, "profile") == profile)
+            .Select(r => Convert.ToString(Data.Get(r, "complianceStatus"))).ToList();
+         mStore.Set(profile, "complianceStatus", states.Contains("nonCompliant") ? "nonCompliant"
+            : states.Count > 0 && states.All(s => s == "compliant") ? "compliant" : "unknown");
+      }
+   }
+}
