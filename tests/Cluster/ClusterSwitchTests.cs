@@ -39,7 +39,7 @@ namespace VpxClient.Tests.Cluster
         {
             var cluster = (ClusterComputeResource)_client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
             var before = (Vmomi.Cluster.ConfigInfoEx)cluster.GetConfigurationEx();
-            Assert.False(before.DrsConfig.Enabled);
+            Assert.Equal(Vmomi.Cluster.DrsConfigInfo.DrsBehavior.fullyAutomated, before.DrsConfig.DefaultVmBehavior);
 
             // Started as the new cluster wizard starts it, from a client-made config (one read
             // from the server has no option array when the cluster has no DRS options).

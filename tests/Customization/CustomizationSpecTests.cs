@@ -1,0 +1,74 @@
+using System.Linq;
+using System.Windows.Forms;
+using Vmomi;
+using VpxClient.ImageCustomization;
+using VpxClient.Tests.StandIn;
+using Xunit;
+using Cust = Vmomi.Vm.Customization;
+
+namespace VpxClient.Tests.Customization
+{
+    /// <summary>
+    /// Guest customization specifications against the server stand-in's specification manager
+    /// (empty at the start), and the Linux time zone page of the specification wizard.
+    /// </summary>
+    public class CustomizationSpecTests : IClassFixture<StandInSession>
+    {
+        readonly StandInSession _session;
+
+        public CustomizationSpecTests(StandInSession session)
+        {
+            _session = session;
+        }
+
+        static CustomizationSpecItem LinuxSpec(string name, string timeZone)
+        {
+            var prep = Cust.LinuxPrep.NewInstance();
+            var hostName = Cust.FixedName.NewInstance();
+            hostName.Name = "web";
+            prep.HostName = hostName;
+            prep.Domain = "lab.test";
+            prep.TimeZone = timeZone;
+            prep.HwClockUTC = true;
+            var spec = Cust.Specification.NewInstance();
+            spec.Identity = prep;
+            spec.GlobalIPSettings = Cust.GlobalIPSettings.NewInstance();
+            var item = CustomizationSpecItem.NewInstance();
+            item.Info = CustomizationSpecInfo.NewInstance();
+            item.Info.Name = name;
+            item.Info.Type = "Linux";
+            item.Spec = spec;
+            return item;
+        }
+
+        [Fact]
+        public void AnExportedSpecificationImportsAsACopyUnderANewName()
+        {
+            CustomizationSpecManager manager = _session.Client.Service.ServiceInstanceContent.CustomizationSpecManager;
+            manager.Create(LinuxSpec("linux-web", "Europe/Berlin"));
+
+            // Export gives the specification's XML; importing it where the name is taken adds a copy.
+            string xml = manager.SpecItemToXml(manager.Get("linux-web"));
+            Utilities.CreateCustomizationSpec(manager, xml, null, null);
+
+            Assert.Equal(new[] { "linux-web", "linux-web(2)" }, manager.GetInfo().Cast<CustomizationSpecInfo>().Select(i => i.Name));
+            var copy = (Cust.LinuxPrep)manager.Get("linux-web(2)").Spec.Identity;
+            Assert.Equal("Europe/Berlin", copy.TimeZone);
+            Assert.Equal("web", ((Cust.FixedName)copy.HostName).Name);
+        }
+
+        [Fact]
+        public void TheTimeZonePageOffersTheLinuxZonesWithTheSpecificationsOneSelected()
+        {
+            using (var wizard = new WzCustomize(LinuxSpec("tz", "America/Argentina/Buenos_Aires")))
+            using (var page = new WzCustomizeLinuxTimezone(wizard))
+            {
+                var areas = (ComboBox)page.Controls.Find("mComboArea", true).Single();
+                var locations = (ListBox)page.Controls.Find("mListLocations", true).Single();
+                Assert.Contains("Europe", areas.Items.Cast<object>().Select(a => a.ToString()));
+                Assert.Equal("America", areas.SelectedItem.ToString());
+                Assert.Equal("Argentina/Buenos_Aires", locations.SelectedItem.ToString());
+            }
+        }
+    }
+}

@@ -1,0 +1,59 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Vmomi;
+using VpxClient.Tests.StandIn;
+using Xunit;
+
+namespace VpxClient.Tests.VM
+{
+    /// <summary>
+    /// A machine's Edit Settings dialog, opened as the Edit Settings command opens it, against the
+    /// server stand-in: web-01 (vm-21) is powered on, with a network card that is connected and
+    /// connects at power on.
+    /// </summary>
+    public class EditVmSettingsTests : IClassFixture<StandInSession>
+    {
+        readonly StandInSession _session;
+
+        public EditVmSettingsTests(StandInSession session)
+        {
+            _session = session;
+        }
+
+        [Fact]
+        public void TheNetworkCardsPageShowsItsConnection()
+        {
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
+            Exception failure = null;
+            bool connected = false, startConnected = false, canDisconnect = false;
+            using (var editor = new VpxClient.VMConfig.ConfigEditor(vm, new System.Collections.ArrayList()))
+            {
+                editor.VIService = vm.Service;
+                editor.Shown += (s, e) => editor.BeginInvoke(new MethodInvoker(() =>
+                {
+                    try
+                    {
+                        var hardware = (ListView)editor.Controls.Find("mListViewHardware", true).Single();
+                        hardware.Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("Network adapter")).Selected = true;
+                        var connectedBox = (CheckBox)editor.Controls.Find("mChkConnected", true).Single(c => c.Parent.Parent.Visible);
+                        var startBox = (CheckBox)editor.Controls.Find("mChkStartConnected", true).Single(c => c.Parent.Parent.Visible);
+                        connected = connectedBox.Checked;
+                        canDisconnect = connectedBox.Enabled;
+                        startConnected = startBox.Checked;
+                    }
+                    catch (Exception x)
+                    {
+                        failure = x;
+                    }
+                    editor.Close();
+                }));
+                editor.Run(null);
+            }
+            Assert.Null(failure);
+            Assert.True(connected);
+            Assert.True(canDisconnect);
+            Assert.True(startConnected);
+        }
+    }
+}
