@@ -1,0 +1,105 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Vmomi;
+using VpxClient.Common.Localization;
+using VpxClient.HostConfig;
+using VpxClient.Tests.StandIn;
+using Xunit;
+
+namespace VpxClient.Tests.Host
+{
+    /// <summary>
+    /// Pages of the host's configuration tab, opened by their links as a user opens them, against
+    /// the server stand-in, whose hosts each have their configuration managers: host-01 (host-31)
+    /// has a SATA and a SCSI adapter and hyperthreading; host-02 (host-32) keeps time from
+    /// ntp.lab.test; the hosts hold back resources for the system.
+    /// </summary>
+    public class HostManagersTests : IClassFixture<StandInSession>
+    {
+        readonly StandInSession _session;
+
+        public HostManagersTests(StandInSession session)
+        {
+            _session = session;
+        }
+
+        HostSystem Host(string id)
+        {
+            return (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:" + id];
+        }
+
+        /// <summary>
+        /// The tab on the host, with the page of the link whose text the key gives opened.
+        /// </summary>
+        VpxClient.HostConfig.HostConfig Open(HostSystem host, string linkKey)
+        {
+            var config = new VpxClient.HostConfig.HostConfig();
+            config.VimContext = _session.ContextOf(host);
+            string text = Resource.GetString(linkKey);
+            Label link = null;
+            StandInSession.WaitFor(() => (link = All<Label>(config).FirstOrDefault(l => l.Text.Trim() == text)) != null);
+            typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty });
+            return config;
+        }
+
+        static T[] All<T>(Control parent) where T : Control
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => (c is T ? new[] { (T)c } : new T[0]).Concat(All<T>(c))).ToArray();
+        }
+
+        [Fact]
+        public void TheSecondHostsTimeIsShownAndItsPropertiesOpen()
+        {
+            HostSystem host = Host("host-32");
+            using (var config = Open(host, "HostConfig.TimeConfiguration"))
+            {
+                StandInSession.WaitFor(() => All<ConfigSummaryRow>(config).Any(r => r.RowValue != null && r.RowValue.Contains("ntp.lab.test")));
+            }
+            using (var form = new TimeConfigurationForm(host.GetConfigManager(), null, host, DateTime.Now))
+            {
+                Assert.True(form.Controls.Find("mDateTimeGroupBox", true).Single().Enabled);
+            }
+        }
+
+        [Fact]
+        public void TheStorageAdaptersPageListsTheHostsAdapters()
+        {
+            using (var config = Open(Host("host-31"), "HostConfig.HostConfig.StorageAdapter"))
+            {
+                StandInSession.WaitFor(() => All<ListView>(config).Any(l => l.Name == "mSCSIAdaptersList"
+                    && l.Items.Cast<ListViewItem>().Select(i => i.Text).Intersect(new[] { "vmhba0", "vmhba1" }).Count() == 2));
+            }
+        }
+
+        [Fact]
+        public void TheProcessorsPropertiesAreOfferedForTheHyperthreadedHost()
+        {
+            using (var config = Open(Host("host-31"), "HostConfig.HostConfig.Processor"))
+            {
+                StandInSession.WaitFor(() => All<LinkLabel>(config).Any(l => l.Name == "mLinkProperties" && l.Enabled));
+            }
+        }
+
+        [Fact]
+        public void TheSystemResourceAllocationShowsWhatTheSystemHoldsBack()
+        {
+            using (var config = Open(Host("host-41"), "HostConfig.HostConfig.SystemResAlloc"))
+            {
+                StandInSession.WaitFor(() => All<TreeView>(config).Any(t => t.Name == "mTreeResourcePools" && t.Nodes.Count == 1
+                    && t.Nodes[0].Nodes.Cast<TreeNode>().Any(n => n.Text == "system"))
+                    && All<Label>(config).Single(l => l.Name == "mSysCPU").Text != "-");
+            }
+        }
+
+        [Fact]
+        public void TheHostsRunAProductThatDistributedSwitchesSupport()
+        {
+            var service = (VmomiSupport.VcService)_session.Client.Service;
+            service.FetchHostProductSpec();
+            Assert.Equal("5.0.0", service.HostProductSpecsForDvs.Cast<Vmomi.Dvs.HostProductSpec>().Single().Version);
+            Assert.True(VpxClient.DVS.Util.IsDvsSupportedForHost(service.Inventory.GetNode<VmomiSupport.HostSystemNode>(Host("host-41"))));
+        }
+    }
+}
