@@ -1,0 +1,86 @@
+using System;
+using System.Linq;
+using System.Windows.Forms;
+using Vmomi;
+using VpxClient.Cluster.ClusterProperties.General;
+using VpxClient.Tests.StandIn;
+using Xunit;
+
+namespace VpxClient.Tests.Cluster
+{
+    /// <summary>
+    /// A cluster's settings and DRS against the server stand-in: a cluster made as the new cluster
+    /// wizard makes it, then saved again by its Edit Settings dialog's editor; and Run DRS on
+    /// Cluster-01, which has no load to balance.
+    /// </summary>
+    public class ClusterSettingsTests : IDisposable
+    {
+        readonly StandInSession _session = new StandInSession();
+
+        /// <summary>
+        /// Runs the command and closes any error box it shows, giving the box's text (null when
+        /// none is shown).
+        /// </summary>
+        static string ErrorShownBy(Action command)
+        {
+            string shown = null;
+            using (var closer = new Timer { Interval = 200 })
+            {
+                closer.Tick += (s, e) =>
+                {
+                    foreach (Form box in Application.OpenForms.OfType<VpxClient.Common.Controls.DialogBox>().ToList())
+                    {
+                        shown = box.Text;
+                        box.Close();
+                    }
+                };
+                closer.Start();
+                command();
+            }
+            return shown;
+        }
+
+        [Fact]
+        public void ANewClustersPowerManagementIsKeptAndItsSettingsSaveAgain()
+        {
+            var hostFolder = (Folder)_session.Client.Service.ManagedObjects["Folder:group-h4"];
+            var spec = Vmomi.Cluster.ConfigSpecEx.NewInstance();
+            spec.DrsConfig = Vmomi.Cluster.DrsConfigInfo.NewInstance();
+            spec.DrsConfig.Enabled = true;
+            spec.DpmConfig = Vmomi.Cluster.DpmConfigInfo.NewInstance();
+            spec.DpmConfig.Enabled = false;
+            spec.DpmConfig.DefaultDpmBehavior = Vmomi.Cluster.DpmConfigInfo.DpmBehavior.automated;
+            ClusterComputeResource cluster = hostFolder.CreateClusterEx("Cluster-02", spec);
+            Assert.Equal(Vmomi.Cluster.DpmConfigInfo.DpmBehavior.automated,
+                ((Vmomi.Cluster.ConfigInfoEx)cluster.GetConfigurationEx()).DpmConfigInfo.DefaultDpmBehavior);
+
+            // Edit Settings, then OK: the dialog hands its per-host power page to the editor and saves.
+            var editor = new IClusterEditorImpl();
+            bool ready = false;
+            editor.EditorDataReady += () => ready = true;
+            editor.Initialize(cluster);
+            StandInSession.WaitFor(() => ready);
+            var perHost = new VpxClient.Cluster.ClusterProperties.DRS.DpmPerHostsControl();
+            perHost.Attach(editor.ClusterDpmHostsEditor, editor.ClusterDpmEditor, editor.ClusterConfigInfo);
+            editor.ClusterDPMHostEditor = perHost;
+            bool saved = false;
+            Assert.Null(ErrorShownBy(() => saved = editor.Reconfigure()));
+            Assert.True(saved);
+            Task reconfigure = cluster.GetRecentTask().Cast<Task>().Last();
+            Assert.Equal(TaskInfo.State.success, reconfigure.GetInfo().State_);
+        }
+
+        [Fact]
+        public void RunningDrsOnTheIdleClusterLeavesNoRecommendations()
+        {
+            var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
+            Assert.Null(ErrorShownBy(() => VpxClient.Common.UiCommands.Cluster.RefreshRecommendations(cluster)));
+            Assert.Empty(cluster.GetRecommendation());
+        }
+
+        public void Dispose()
+        {
+            _session.Dispose();
+        }
+    }
+}
