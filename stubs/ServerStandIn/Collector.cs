@@ -92,7 +92,8 @@ namespace ServerStandIn {
             List<object> props = new List<object>();
             foreach (string path in o.Value) {
                object value = Read(session, o.Key, path);
-               if (value != null) {
+               // As the server does, an unset property (an empty array is one) is left out.
+               if (value != null && !(value is ArrayObject && ((ArrayObject)value).Count == 0)) {
                   props.Add(Data.New(typeof(Vmomi.DynamicProperty), "name", new PropertyPath(null, path), "val", value));
                }
             }

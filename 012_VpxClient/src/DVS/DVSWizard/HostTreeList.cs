@@ -79,9 +79,9 @@ namespace VpxClient.DVS.DVSWizard {
 
          if (mHosts != null && mHosts.Count > 0) {
             Loading = true;
-            // In AddHosts mode only NICs on no switch are listed, so the switch UUID is never
-            // compared and is not fetched.
-            if (mOpType != OperationType.AddHostToDVS)
+            // Only managing a switch's hosts compares NICs with the switch's UUID: adding hosts
+            // lists NICs on no switch, and a switch being created has no UUID yet.
+            if (mOpType == OperationType.ManageHosts)
                mDvsUuid = DvsWizardMediator.GetDvsUuid();
 
             mHostsDataMI = DvsWizardMediator.CreateAddHostFilters(mHosts);

@@ -1,0 +1,101 @@
+using System.Linq;
+using System.Windows.Forms;
+using Vmomi;
+using VpxClient.DVS;
+using VpxClient.DVS.DVSWizard;
+using VpxClient.Tests.StandIn;
+using VpxClientCommon.WizardFramework;
+using Xunit;
+using static VpxClient.Tests.Wizards.WizardTests;
+
+namespace VpxClient.Tests.Cluster
+{
+    /// <summary>
+    /// The distributed switch of the server stand-in, dSwitch-01 (dvs-15): host-01 and host-02 are
+    /// its members, its port group has 128 ports of which db-01 uses one, and it mirrors ports and
+    /// shares its uplinks among kinds of traffic, as the server's own switch does.
+    /// </summary>
+    public class SwitchTests : IClassFixture<StandInSession>
+    {
+        readonly StandInSession _session;
+
+        public SwitchTests(StandInSession session)
+        {
+            _session = session;
+        }
+
+        DistributedVirtualSwitch Switch()
+        {
+            return (DistributedVirtualSwitch)_session.Client.Service.ManagedObjects[typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch), "dvs-15"];
+        }
+
+        [Fact]
+        public void ThePortsTabListsTheSwitchsPorts()
+        {
+            using (var view = new PortsView())
+            {
+                view.VimContext = _session.ContextOf(Switch());
+                var list = (ListView)view.Controls.Find("mPortListViewex", true).Single();
+                StandInSession.WaitFor(() => list.Items.Count == 128
+                    && list.Items.Cast<ListViewItem>().Any(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == "db-01")));
+            }
+        }
+
+        [Fact]
+        public void TheNewSwitchWizardOffersTheDatacentersHosts()
+        {
+            var network = (Folder)_session.Client.Service.ManagedObjects["Folder:group-n6"];
+            using (var wizard = new DVSWizard(OperationType.CreateDVS))
+            {
+                // As the network folder's New Distributed Switch command opens it.
+                wizard.VimContext = new EvteTo.Vim.Ui.Framework.VimContextImpl { Service = _session.Client.Service };
+                wizard.ManagedEntity = _session.Client.Service.Inventory.DatacenterFor[network];
+                wizard.TargetFolder = network;
+                string[] hosts = null;
+                Run(wizard, w =>
+                {
+                    Click(w, "btnNext");
+                    Click(w, "btnNext");
+                    TocWzPage page = Shown(w);
+                    Assert.IsType<SelectHostsPage>(page);
+                    var list = Find<HostTreeList>(page, "mHostTreeList");
+                    StandInSession.WaitFor(() => (hosts = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray())
+                        .Contains("host-03.lab.test"));
+                    Click(w, "BtnCancel");
+                });
+                Assert.Contains("host-01.lab.test", hosts);
+                Assert.Contains("host-02.lab.test", hosts);
+            }
+        }
+
+        [Fact]
+        public void AddingAHostToTheSwitchOffersTheHostThatIsNoMember()
+        {
+            using (var wizard = new DVSWizard(OperationType.AddHostToDVS))
+            {
+                // As the switch's Add Host command opens it.
+                wizard.VimContext = new EvteTo.Vim.Ui.Framework.VimContextImpl { Service = _session.Client.Service };
+                wizard.ManagedEntity = Switch();
+                string[] hosts = null;
+                Run(wizard, w =>
+                {
+                    var list = Find<HostTreeList>(Shown(w), "mHostTreeList");
+                    StandInSession.WaitFor(() => (hosts = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray())
+                        .Contains("host-03.lab.test"));
+                    Click(w, "BtnCancel");
+                });
+            }
+        }
+
+        [Fact]
+        public void TheSwitchOffersPortMirroringAndResourceAllocation()
+        {
+            using (var form = new FormEditDVS(Switch()))
+            {
+                Assert.Contains("mTabDVMirror", form.Controls.Find("mTabControl", true).Single().Controls.Cast<Control>().Select(c => c.Name));
+            }
+            var node = (VmomiSupport.DVSNode)_session.Client.Service.Inventory.GetNode(Switch());
+            Assert.True(VpxClient.DVS.ResourceManagement.Util.IsNetworkResourceManagemementSupported(node.Capability));
+        }
+    }
+}
