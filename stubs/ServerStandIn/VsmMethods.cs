@@ -44,8 +44,11 @@ namespace ServerStandIn {
          });
          On("Vsm.VServiceManager.UpdateDependency", c => {
             object dependency = Dependency((string)Data.Get(c["dependencyInfo"], "entityKey"), (string)Data.Get(c["dependencyInfo"], "id"));
+            // A field the update leaves unset keeps its value.
             foreach (string field in new[] { "vServiceType", "name", "description", "required" }) {
-               Data.Set(dependency, field, Data.Get(c["dependencyInfo"], field));
+               if (Data.Get(c["dependencyInfo"], field) != null) {
+                  Data.Set(dependency, field, Data.Get(c["dependencyInfo"], field));
+               }
             }
          });
          On("Vsm.VServiceManager.ReconfigureDependency", c =>
