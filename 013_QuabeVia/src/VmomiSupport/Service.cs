@@ -82,13 +82,15 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// Points the service at the spec's URL and adds the spec's cookie, if any, for it.
+      /// Points the service at the spec's URL (its connection info names it) and adds the spec's
+      /// cookie, if any, for it.
       /// </summary>
       public virtual void EstablishConnection(ConnectionSpec spec) {
          if (spec == null || spec.Url == null || !spec.Url.IsAbsoluteUri) {
             throw new ArgumentException("The connection spec names no absolute URL", "spec");
          }
          mUrl = spec.Url;
+         ConnectionInfo = new ConnectionInfo(mUrl, null);
          if (spec.Cookie != null) {
             Cookie cookie = new Cookie(spec.Cookie.Name, spec.Cookie.Value);
             mCookies.Add(mUrl, cookie);
