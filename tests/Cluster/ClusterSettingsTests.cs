@@ -55,6 +55,8 @@ namespace VpxClient.Tests.Cluster
                 ((Vmomi.Cluster.ConfigInfoEx)cluster.GetConfigurationEx()).DpmConfigInfo.DefaultDpmBehavior);
 
             // Edit Settings, then OK: the dialog hands its per-host power page to the editor and saves.
+            // The editor names the cluster from the inventory, which has it once the update came.
+            StandInSession.WaitFor(() => _session.Client.Service.Inventory.Topology.NameOf(cluster) == "Cluster-02");
             var editor = new IClusterEditorImpl();
             bool ready = false;
             editor.EditorDataReady += () => ready = true;

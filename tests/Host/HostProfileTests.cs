@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using Vmomi;
 using VpxClient.HostProfile;
@@ -37,18 +38,27 @@ namespace VpxClient.Tests.Host
             var profile = (HostProfileType)manager.CreateProfile(spec);
             Assert.Same(host, profile.GetReferenceHost());
 
-            // Attached as the attach dialog does; the cluster's compliance view checks it.
+            // Attached as the attach dialog does, and checked once from the profile, as its
+            // compliance view's Check Compliance does.
             profile.AssociateEntities(new ManagedEntityArray(new ManagedEntity[] { cluster }));
             Assert.Same(profile, manager.FindAssociatedProfile(cluster).Cast<Vmomi.Profile.Profile>().Single());
+            Task check = profile.CheckCompliance(new ManagedEntityArray(new ManagedEntity[] { cluster }));
+            StandInSession.WaitFor(() => check.GetInfo().State_ == TaskInfo.State.success);
+            Assert.Equal("compliant", profile.GetComplianceStatus());
+
+            // The cluster's compliance view shows the result it queries, then checks again. Each
+            // answer updates the view once; the test waits for both, so none is still on its
+            // way when the session ends.
+            var updates = new List<Vmomi.Profile.ComplianceResult.Status>();
             using (var compliance = new EntityComplianceControl())
             {
+                compliance.ComplianceStatusUpdateEvent += status => updates.Add(status);
                 compliance.PopulateEntityData(new ManagedEntityArray(new ManagedEntity[] { cluster }), manager);
-                StandInSession.WaitFor(() =>
-                {
-                    compliance.CheckComplianceOnAllEntities();
-                    return profile.GetComplianceStatus() == "compliant";
-                });
+                StandInSession.WaitFor(() => updates.Count == 1);
+                compliance.CheckComplianceOnAllEntities();
+                StandInSession.WaitFor(() => updates.Count == 2);
             }
+            Assert.All(updates, status => Assert.Equal(Vmomi.Profile.ComplianceResult.Status.compliant, status));
 
             VpxClient.Common.UiCommands.HostProfiles.CloneProfile(profile, null, true, null);
             var clone = manager.GetProfile().Cast<HostProfileType>().Single(p => p != profile);
