@@ -99,8 +99,7 @@ namespace ServerStandIn {
             List<object> props = new List<object>();
             foreach (string path in o.Value) {
                object value = Read(session, o.Key, path);
-               // As the server does, an unset property (an empty array is one) is left out.
-               if (value != null && !(value is ArrayObject && ((ArrayObject)value).Count == 0)) {
+               if (value != null) {
                   props.Add(Data.New(typeof(Vmomi.DynamicProperty), "name", new PropertyPath(null, path), "val", value));
                }
             }

@@ -55,6 +55,8 @@ namespace VpxClient.Tests.Cluster
                 Run(wizard, w =>
                 {
                     Click(w, "btnNext");
+                    // The version page offers Next once the server's switch versions are read.
+                    StandInSession.WaitFor(() => w.NextEnabled);
                     Click(w, "btnNext");
                     TocWzPage page = Shown(w);
                     Assert.IsType<SelectHostsPage>(page);

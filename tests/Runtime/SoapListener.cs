@@ -60,29 +60,38 @@ namespace VpxClient.Tests.Runtime
                 {
                     return;
                 }
-                Received received = new Received();
-                using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                // A request still open when the test disposes the listener fails here; the
+                // thread ends quietly rather than end the test run.
+                try
                 {
-                    received.Body = reader.ReadToEnd();
+                    Received received = new Received();
+                    using (StreamReader reader = new StreamReader(context.Request.InputStream, Encoding.UTF8))
+                    {
+                        received.Body = reader.ReadToEnd();
+                    }
+                    received.SoapAction = context.Request.Headers["SOAPAction"];
+                    received.ContentType = context.Request.ContentType;
+                    received.Cookie = context.Request.Headers["Cookie"];
+                    lock (Requests)
+                    {
+                        Requests.Add(received);
+                    }
+                    Reply reply = _reply(received);
+                    context.Response.StatusCode = reply.Status;
+                    context.Response.ContentType = "text/xml; charset=utf-8";
+                    if (reply.SetCookie != null)
+                    {
+                        context.Response.Headers.Add("Set-Cookie", reply.SetCookie);
+                    }
+                    byte[] body = Encoding.UTF8.GetBytes(reply.Body ?? "");
+                    context.Response.ContentLength64 = body.Length;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
                 }
-                received.SoapAction = context.Request.Headers["SOAPAction"];
-                received.ContentType = context.Request.ContentType;
-                received.Cookie = context.Request.Headers["Cookie"];
-                lock (Requests)
+                catch (Exception)
                 {
-                    Requests.Add(received);
+                    return;
                 }
-                Reply reply = _reply(received);
-                context.Response.StatusCode = reply.Status;
-                context.Response.ContentType = "text/xml; charset=utf-8";
-                if (reply.SetCookie != null)
-                {
-                    context.Response.Headers.Add("Set-Cookie", reply.SetCookie);
-                }
-                byte[] body = Encoding.UTF8.GetBytes(reply.Body ?? "");
-                context.Response.ContentLength64 = body.Length;
-                context.Response.OutputStream.Write(body, 0, body.Length);
-                context.Response.Close();
             }
         }
 

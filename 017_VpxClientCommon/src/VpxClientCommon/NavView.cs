@@ -45,6 +45,9 @@ namespace VpxClientCommon
       private bool mAutoExpandAll;
       private bool mCanShowVMs = true;
       private bool mNeedsRefresh;
+      // The thread that made the tree: before its handle exists, an update from another thread
+      // (InvokeRequired is false then) waits for the handle rather than touch the tree.
+      private readonly System.Threading.Thread mOwner = System.Threading.Thread.CurrentThread;
 
       private readonly List<ManagedEntity> mRoots = new List<ManagedEntity>();
       private readonly List<InventoryData> mInventories = new List<InventoryData>();
@@ -851,7 +854,7 @@ namespace VpxClientCommon
                TellRemoved(removedNodes);
             }
          }
-         if (!InvokeRequired)
+         if (!InvokeRequired && (IsHandleCreated || System.Threading.Thread.CurrentThread == mOwner))
          {
             RefreshTree();
          }
