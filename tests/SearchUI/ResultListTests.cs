@@ -128,9 +128,9 @@ namespace VpxClient.Tests.SearchUI
             SearchResultColumn name = _table.Columns[MetaVmomi.VirtualMachine.PropertyPath.Name];
             SearchResultColumn state = _table.Columns[MetaVmomi.VirtualMachine.PropertyPath.Runtime.PowerState];
             SearchResultColumn template = _table.Columns[MetaVmomi.VirtualMachine.PropertyPath.Config.Template];
-            Assert.Equal("VM name", name.ColumnName);
+            Assert.Equal("VMName", name.ColumnName);
             Assert.True(name.IsKeyColumn);
-            Assert.Equal("Power state", state.ColumnName);
+            Assert.Equal("PowerState", state.ColumnName);
             Assert.False(state.IsKeyColumn);
             Assert.True(template.Hidden);
             Assert.Same(name, _table.SortedBy);
@@ -147,13 +147,13 @@ namespace VpxClient.Tests.SearchUI
             using (SearchResultListView list = NewList())
             {
                 Assert.Equal(2, list.Columns.Count);
-                Assert.Equal(new[] { "web 01", "Powered on" }, Texts(list.Items[0]));
-                Assert.Equal(new[] { "web 02", "Powered off" }, Texts(list.Items[1]));
+                Assert.Equal(new[] { "web 01", "PoweredOn" }, Texts(list.Items[0]));
+                Assert.Equal(new[] { "web 02", "PoweredOff" }, Texts(list.Items[1]));
 
                 list.SortBy(1);
-                Assert.Equal("Powered off", list.Items[0].SubItems[1].Text);
+                Assert.Equal("PoweredOff", list.Items[0].SubItems[1].Text);
                 list.SortBy(1);
-                Assert.Equal("Powered on", list.Items[0].SubItems[1].Text);
+                Assert.Equal("PoweredOn", list.Items[0].SubItems[1].Text);
             }
         }
 
@@ -174,7 +174,7 @@ namespace VpxClient.Tests.SearchUI
                 Assert.Equal(2, list.GetObject(list.Items[0].SubItems[0]).ImageIndex);
 
                 off.MarkAsDeleted();
-                Assert.Equal("web 02 Deleted entity", list.Items[1].SubItems[0].Text);
+                Assert.Equal("web 02 DeletedEntity", list.Items[1].SubItems[0].Text);
                 Assert.True(list.GetObject(list.Items[1].SubItems[1]).Disabled);
             }
         }

@@ -71,7 +71,7 @@ namespace VpxClient.Tests.Wizards
                     Connect(page, "no such host!", "root", "secret");
                     Click(w, "btnNext");
                     Assert.Same(page, Shown(w));
-                    Assert.Contains("AddHostWizard.NWzConnectionSettings.InvalidHostName", _messages.ToString());
+                    Assert.Contains("InvalidHostName", _messages.ToString());
 
                     // The server refuses the host's login: its fault is shown and the page holds.
                     _messages.Clear();

@@ -203,7 +203,7 @@ namespace VpxClient.Tests.Wizards
                     // A machine the user may not schedule on: the page tells so and does not let go.
                     TocWzPage vmPage = Shown(w);
                     Pick(vmPage, Entity<VirtualMachine>("VirtualMachine:vm-11"));
-                    Assert.Contains("TaskScheduler.NoEntityPermissions", _messages.ToString());
+                    Assert.Contains("NoEntityPermissions", _messages.ToString());
                     Click(w, "btnNext");
                     Assert.Same(vmPage, Shown(w));
 

@@ -1,0 +1,231 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Security;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using EvteTo.Vim.Client;
+using EvteTo.Vim.Ui.Framework;
+using QuabeVia.Soap;
+using Vmomi;
+using VpxClient.Tests.Runtime;
+using VpxClient.Tests.StandIn;
+using VpxClient.VMConfig;
+using VpxClientCommon.WizardFramework;
+using Xunit;
+using static VpxClient.Tests.Wizards.WizardTests;
+
+namespace VpxClient.Tests.Strings
+{
+    /// <summary>
+    /// The new virtual machine wizard on the stand-in's host-03, opened as File > New > Virtual
+    /// Machine opens it (UiCommands.VirtualMachine.NewVM), and driven as a user would to its network
+    /// page, whose link the page places at its text's "{0}".
+    /// </summary>
+    public class NewVmWizardTests : IDisposable
+    {
+        readonly StandInSession _session = new StandInSession();
+        readonly SoapListener _front;
+        readonly VimClient _client;
+        readonly StringBuilder _messages = new StringBuilder();
+        readonly TraceListener _listener;
+
+        public NewVmWizardTests()
+        {
+            // The client talks to the stand-in through a front that passes every call on (see Answer).
+            _front = new SoapListener(Answer);
+            var specMap = new Dictionary<string, string> {
+                { "uri", _front.Url.ToString() }, { "username", "admin" }, { "locale", "en_US" } };
+            _client = VimClient.CreateInstance();
+            _client.StartUp(specMap, new string[0], (message, args) => { });
+            _client.Service.InitializeTransport(_client.GetAnonymousLoginSpec(specMap));
+            SecureString password = new SecureString();
+            foreach (char c in "secret")
+            {
+                password.AppendChar(c);
+            }
+            SynchronizationContext saved = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            try
+            {
+                Assert.Equal(0, _client.Login(specMap, password));
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(saved);
+            }
+
+            // With message boxes off the messages go to the log, which the test reads.
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            _listener = new MessageListener(_messages);
+            Trace.Listeners.Add(_listener);
+        }
+
+        /// <summary>
+        /// The stand-in does not answer an environment browser's QueryConfigOptionDescriptor, which
+        /// the wizard asks once a host is chosen: the front answers it as the server does, from the
+        /// stand-in's own answers (the browser's configuration option, for its compute resource's
+        /// hosts). Every other call goes on to the stand-in.
+        /// </summary>
+        SoapListener.Reply Answer(SoapListener.Received received)
+        {
+            SoapSerializer serializer = new SoapSerializer(_session.Client.Service);
+            SoapRequest q = serializer.ReadRequest(received.Body);
+            if (q.Operation == "QueryConfigOptionDescriptor")
+            {
+                EnvironmentBrowser browser = (EnvironmentBrowser)q.Target;
+                Vmomi.Vm.ConfigOption option = browser.QueryConfigOption(null, null);
+                Folder hosts = ((Datacenter)_session.Client.Service.ManagedObjects["Datacenter:datacenter-2"]).GetHostFolder();
+                ComputeResource owner = hosts.GetChildEntity().OfType<ComputeResource>()
+                    .First(cr => cr.GetEnvironmentBrowser().Equals(browser));
+                Vmomi.Vm.ConfigOptionDescriptor descriptor = Vmomi.Vm.ConfigOptionDescriptor.NewInstance();
+                descriptor.Key = option.Version;
+                descriptor.Host = owner.GetHost();
+                descriptor.CreateSupported = true;
+                descriptor.DefaultConfigOption = true;
+                Vmomi.Vm.ConfigOptionDescriptorArray descriptors = new Vmomi.Vm.ConfigOptionDescriptorArray();
+                descriptors.Append(descriptor);
+                return new SoapListener.Reply { Body = serializer.WriteResponse(q, descriptors) };
+            }
+            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(_session.Client.Service.ConnectionInfo.Url);
+            request.Method = "POST";
+            request.ContentType = received.ContentType;
+            request.Headers["SOAPAction"] = received.SoapAction;
+            if (received.Cookie != null)
+            {
+                request.Headers["Cookie"] = received.Cookie;
+            }
+            byte[] body = Encoding.UTF8.GetBytes(received.Body);
+            using (Stream stream = request.GetRequestStream())
+            {
+                stream.Write(body, 0, body.Length);
+            }
+            HttpWebResponse response;
+            try
+            {
+                response = (HttpWebResponse)request.GetResponse();
+            }
+            catch (WebException e)
+            {
+                response = (HttpWebResponse)e.Response;
+            }
+            using (response)
+            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
+            {
+                return new SoapListener.Reply { Status = (int)response.StatusCode, Body = reader.ReadToEnd(),
+                    SetCookie = response.Headers["Set-Cookie"] };
+            }
+        }
+
+        /// <summary>
+        /// What the user gives each page on the way: a name and the datacenter's machine folder, the
+        /// host (its compute resource, as the page's tree lists it), its datastore; the other pages
+        /// keep what they offer.
+        /// </summary>
+        void Fill(TocWzPage page, ComputeResource host)
+        {
+            if (page is NWzNewTypePage)
+            {
+                // The custom path: on the typical one the wizard does not set the guest OS before
+                // the network page (PageList.CurrentlyBefore is false for the CPU page that path
+                // leaves out), which the page then reads.
+                Find<RadioButton>(page, "btnDetailed").Checked = true;
+            }
+            else if (page is NWzNameLocPage)
+            {
+                Find<Control>(page, "txtName").Text = "new-01";
+                Datacenter lab = (Datacenter)_client.Service.ManagedObjects["Datacenter:datacenter-2"];
+                Find<VpxClientCommon.NavView>(page, "mNavFolders").SelectedObject = lab.GetVmFolder();
+            }
+            else if (page is NWzHostClusterPage)
+            {
+                Find<VpxClientCommon.NavView>(page, "navHosts").SelectedObject = host;
+            }
+            else if (page is NWzDatastorePage)
+            {
+                // The host's datastore, once the page lists it, as the user clicks it.
+                ListView datastores = Find<VpxClient.VMMigration.UserControlDatastoresAndStoragePods>(page, "mCtrlDatastoresAndPods").PodList;
+                Wait(() => datastores.Items.Count > 0);
+                datastores.Items[0].Selected = true;
+            }
+        }
+
+        /// <summary>
+        /// Waits up to ten seconds for the condition while the UI's messages run.
+        /// </summary>
+        static bool Wait(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return condition();
+        }
+
+        [Fact]
+        public void TheNewVirtualMachineWizardReachesItsNetworkPage()
+        {
+            ComputeResource host = (ComputeResource)_client.Service.ManagedObjects["ComputeResource:domain-s10"];
+            var pages = new List<string>();
+            TocWzPage reached = null;
+            string link = null;
+            using (NWz wizard = new NWz(NWzModes.Normal))
+            {
+                // As UiCommands.VirtualMachine.NewVM sets it up (SetNewVmWizardCommonContext).
+                wizard.VimContext = new VimContextImpl() { Service = _client.Service };
+                wizard.StartupManagedEntity = host.GetHost()[0];
+                wizard.ShowWelcomePage = true;
+                bool finished = Run(wizard, w =>
+                {
+                    for (int i = 0; i < 12 && !(Shown(w) is NWzTypicalNICPage); i++)
+                    {
+                        TocWzPage page = Shown(w);
+                        pages.Add(page.GetType().Name);
+                        Fill(page, host);
+                        if (!Wait(() => wizard.NextEnabled))
+                        {
+                            break;
+                        }
+                        Click(w, "btnNext");
+                        if (!Wait(() => Shown(w) != page))
+                        {
+                            break;
+                        }
+                    }
+                    reached = Shown(w);
+                    if (reached is NWzTypicalNICPage)
+                    {
+                        LinkLabel adapter = Find<LinkLabel>(reached, "linkAdapter");
+                        link = adapter.Text.Substring(adapter.LinkArea.Start, adapter.LinkArea.Length);
+                    }
+                    Click(w, "BtnCancel");
+                });
+                Assert.False(finished);
+            }
+            Assert.True(reached is NWzTypicalNICPage,
+                "Pages: " + string.Join(", ", pages) + "; stopped on " + reached + "; messages: " + _messages);
+            // No message reached the user (the client's debug assertions, logged as warnings, are
+            // none); the page's link covers the knowledge base text its text's "{0}" takes.
+            Assert.DoesNotContain(_messages.ToString().Split('\n'), l => l.StartsWith("[") && !l.Contains("Assert Triggered"));
+            Assert.Equal(VpxClient.Common.Localization.Resource.GetString("HWz.EthernetConnectionPage.EvteToKB"), link);
+        }
+
+        public void Dispose()
+        {
+            Trace.Listeners.Remove(_listener);
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            if (_client.Service != null)
+            {
+                _client.Service.Dispose();
+            }
+            _front.Dispose();
+            _session.Dispose();
+        }
+    }
+}
