@@ -1,6 +1,6 @@
 // Stand-in for the management server (see Program.cs): the environment browsers. Each compute
 // resource has one, and each virtual machine names its host's. A browser answers the virtual
-// hardware a machine may have (the data file's configOption), what its compute resource offers
+// hardware a machine may have (the data file's configOption, its one descriptor), what its compute resource offers
 // a machine (its hosts' datastores and networks, their processors and memory, its root pool's
 // runtime), and its hosts' capabilities; its datastore browser looks at those datastores.
 using System.Collections.Generic;
@@ -22,6 +22,10 @@ namespace ServerStandIn {
             }
          }
          On("EnvironmentBrowser.QueryConfigOption", c => mStore.ReadData("configOption", typeof(Vmomi.Vm.ConfigOption)));
+         // The one configuration option it offers, the default, for its compute resource's hosts.
+         On("EnvironmentBrowser.QueryConfigOptionDescriptor", c => new List<object> {
+            Data.New(typeof(Vmomi.Vm.ConfigOptionDescriptor), "key", Data.Get(mStore.ReadData("configOption", typeof(Vmomi.Vm.ConfigOption)), "version"),
+               "host", HostsOf(c.Target), "createSupported", true, "defaultConfigOption", true) });
          On("EnvironmentBrowser.QueryConfigTarget", c => ConfigTarget(c.Target, c.Arg<ManagedObject>("host")));
          On("EnvironmentBrowser.QueryTargetCapabilities", c =>
             Data.Copy(mStore.Get(c.Arg<ManagedObject>("host") ?? HostsOf(c.Target).FirstOrDefault(), "capability")));

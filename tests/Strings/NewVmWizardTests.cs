@@ -1,18 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Security;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using EvteTo.Vim.Client;
 using EvteTo.Vim.Ui.Framework;
-using QuabeVia.Soap;
 using Vmomi;
-using VpxClient.Tests.Runtime;
 using VpxClient.Tests.StandIn;
 using VpxClient.VMConfig;
 using VpxClientCommon.WizardFramework;
@@ -29,96 +24,17 @@ namespace VpxClient.Tests.Strings
     public class NewVmWizardTests : IDisposable
     {
         readonly StandInSession _session = new StandInSession();
-        readonly SoapListener _front;
         readonly VimClient _client;
         readonly StringBuilder _messages = new StringBuilder();
         readonly TraceListener _listener;
 
         public NewVmWizardTests()
         {
-            // The client talks to the stand-in through a front that passes every call on (see Answer).
-            _front = new SoapListener(Answer);
-            var specMap = new Dictionary<string, string> {
-                { "uri", _front.Url.ToString() }, { "username", "admin" }, { "locale", "en_US" } };
-            _client = VimClient.CreateInstance();
-            _client.StartUp(specMap, new string[0], (message, args) => { });
-            _client.Service.InitializeTransport(_client.GetAnonymousLoginSpec(specMap));
-            SecureString password = new SecureString();
-            foreach (char c in "secret")
-            {
-                password.AppendChar(c);
-            }
-            SynchronizationContext saved = SynchronizationContext.Current;
-            SynchronizationContext.SetSynchronizationContext(null);
-            try
-            {
-                Assert.Equal(0, _client.Login(specMap, password));
-            }
-            finally
-            {
-                SynchronizationContext.SetSynchronizationContext(saved);
-            }
-
+            _client = _session.Client;
             // With message boxes off the messages go to the log, which the test reads.
             VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
             _listener = new MessageListener(_messages);
             Trace.Listeners.Add(_listener);
-        }
-
-        /// <summary>
-        /// The stand-in does not answer an environment browser's QueryConfigOptionDescriptor, which
-        /// the wizard asks once a host is chosen: the front answers it as the server does, from the
-        /// stand-in's own answers (the browser's configuration option, for its compute resource's
-        /// hosts). Every other call goes on to the stand-in.
-        /// </summary>
-        SoapListener.Reply Answer(SoapListener.Received received)
-        {
-            SoapSerializer serializer = new SoapSerializer(_session.Client.Service);
-            SoapRequest q = serializer.ReadRequest(received.Body);
-            if (q.Operation == "QueryConfigOptionDescriptor")
-            {
-                EnvironmentBrowser browser = (EnvironmentBrowser)q.Target;
-                Vmomi.Vm.ConfigOption option = browser.QueryConfigOption(null, null);
-                Folder hosts = ((Datacenter)_session.Client.Service.ManagedObjects["Datacenter:datacenter-2"]).GetHostFolder();
-                ComputeResource owner = hosts.GetChildEntity().OfType<ComputeResource>()
-                    .First(cr => cr.GetEnvironmentBrowser().Equals(browser));
-                Vmomi.Vm.ConfigOptionDescriptor descriptor = Vmomi.Vm.ConfigOptionDescriptor.NewInstance();
-                descriptor.Key = option.Version;
-                descriptor.Host = owner.GetHost();
-                descriptor.CreateSupported = true;
-                descriptor.DefaultConfigOption = true;
-                Vmomi.Vm.ConfigOptionDescriptorArray descriptors = new Vmomi.Vm.ConfigOptionDescriptorArray();
-                descriptors.Append(descriptor);
-                return new SoapListener.Reply { Body = serializer.WriteResponse(q, descriptors) };
-            }
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(_session.Client.Service.ConnectionInfo.Url);
-            request.Method = "POST";
-            request.ContentType = received.ContentType;
-            request.Headers["SOAPAction"] = received.SoapAction;
-            if (received.Cookie != null)
-            {
-                request.Headers["Cookie"] = received.Cookie;
-            }
-            byte[] body = Encoding.UTF8.GetBytes(received.Body);
-            using (Stream stream = request.GetRequestStream())
-            {
-                stream.Write(body, 0, body.Length);
-            }
-            HttpWebResponse response;
-            try
-            {
-                response = (HttpWebResponse)request.GetResponse();
-            }
-            catch (WebException e)
-            {
-                response = (HttpWebResponse)e.Response;
-            }
-            using (response)
-            using (StreamReader reader = new StreamReader(response.GetResponseStream()))
-            {
-                return new SoapListener.Reply { Status = (int)response.StatusCode, Body = reader.ReadToEnd(),
-                    SetCookie = response.Headers["Set-Cookie"] };
-            }
         }
 
         /// <summary>
@@ -220,11 +136,6 @@ namespace VpxClient.Tests.Strings
         {
             Trace.Listeners.Remove(_listener);
             VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
-            if (_client.Service != null)
-            {
-                _client.Service.Dispose();
-            }
-            _front.Dispose();
             _session.Dispose();
         }
     }

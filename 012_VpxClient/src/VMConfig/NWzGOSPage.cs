@@ -275,12 +275,9 @@ namespace VpxClient.VMConfig {
             } // if( os.SupportedForCreate )
          } // foreach( GuestOsDescriptor os in allOptions.GuestOSDescriptor )
 
-         // Only indices strictly between 0 and Count - 1 are accepted, so a default at the first
-         // or last descriptor is ignored and replaced by the first supported entry below. For
-         // example, with 10 descriptors only indices 1 to 8 are used.
-         if ((allOptions.GuestOSDefaultIndex > 0) &&
+         if ((allOptions.GuestOSDefaultIndex >= 0) &&
              (allOptions.GuestOSDefaultIndex <
-                allOptions.GuestOSDescriptor.Count - 1)) {
+                allOptions.GuestOSDescriptor.Count)) {
 
             mDefaultGOS = allOptions.GuestOSDescriptor[
                               allOptions.GuestOSDefaultIndex];
