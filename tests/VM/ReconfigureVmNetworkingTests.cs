@@ -37,32 +37,36 @@ namespace VpxClient.Tests.VM
             return (Vmomi.Vm.Device.VirtualEthernetCard.NetworkBackingInfo)nic.Backing;
         }
 
+        /// <summary>
+        /// Moves the machine's adapters on source to dest as the networking migration does, and
+        /// gives the errors it reports once it has ended.
+        /// </summary>
+        static string Move(VirtualMachine vm, Network source, Network dest)
+        {
+            var vms = new VirtualMachineArray();
+            vms.Append(vm);
+            var helper = new ReconfigureVmNetworking();
+            var done = new ManualResetEvent(false);
+            StringBuilder errors = null;
+            helper.OnMassReconfigureCompleted += e => { errors = e; done.Set(); };
+            helper.MassReconfigureVmNetworking(vms, false, source, dest);
+            Assert.True(done.WaitOne(10000), "The reconfiguration did not end.");
+            return errors.ToString();
+        }
+
         [Fact]
         public void AdaptersOnTheSourceNetworkMoveToTheDestination()
         {
             var vm = (VirtualMachine)_client.Service.ManagedObjects["VirtualMachine:vm-21"];
             var source = (Network)_client.Service.ManagedObjects["Network:network-13"];
             var dest = (Network)_client.Service.ManagedObjects["Network:network-14"];
-            var vms = new VirtualMachineArray();
-            vms.Append(vm);
 
-            var helper = new ReconfigureVmNetworking();
-            var done = new ManualResetEvent(false);
-            StringBuilder errors = null;
-            helper.OnMassReconfigureCompleted += e => { errors = e; done.Set(); };
-            helper.MassReconfigureVmNetworking(vms, false, source, dest);
-
-            Assert.True(done.WaitOne(10000), "The reconfiguration did not end.");
-            Assert.Equal("", errors.ToString());
+            Assert.Equal("", Move(vm, source, dest));
             Assert.Equal("network-14", NicBacking(vm).Network.Id);
             Assert.Equal("Storage Network", NicBacking(vm).DeviceName);
 
             // Adapters on another network than the source are left alone: nothing is asked.
-            done.Reset();
-            helper = new ReconfigureVmNetworking();
-            helper.OnMassReconfigureCompleted += e => { errors = e; done.Set(); };
-            helper.MassReconfigureVmNetworking(vms, false, source, source);
-            Assert.True(done.WaitOne(10000), "The reconfiguration did not end.");
+            Move(vm, source, source);
             Assert.Equal("network-14", NicBacking(vm).Network.Id);
         }
 
@@ -72,17 +76,8 @@ namespace VpxClient.Tests.VM
             var vm = (VirtualMachine)_client.Service.ManagedObjects["VirtualMachine:vm-21"];
             var source = (Network)_client.Service.ManagedObjects["Network:network-13"];
             var dest = (Network)_client.Service.ManagedObjects[typeof(Vmomi.Dvs.DistributedVirtualPortgroup), "dvportgroup-16"];
-            var vms = new VirtualMachineArray();
-            vms.Append(vm);
 
-            var helper = new ReconfigureVmNetworking();
-            var done = new ManualResetEvent(false);
-            StringBuilder errors = null;
-            helper.OnMassReconfigureCompleted += e => { errors = e; done.Set(); };
-            helper.MassReconfigureVmNetworking(vms, false, source, dest);
-
-            Assert.True(done.WaitOne(10000), "The reconfiguration did not end.");
-            Assert.Equal("", errors.ToString());
+            Assert.Equal("", Move(vm, source, dest));
             var nic = vm.GetConfig().Hardware.Device.Cast<Vmomi.Vm.Device.VirtualDevice>()
                 .OfType<Vmomi.Vm.Device.VirtualEthernetCard>().Single();
             var port = ((Vmomi.Vm.Device.VirtualEthernetCard.DistributedVirtualPortBackingInfo)nic.Backing).Port;
