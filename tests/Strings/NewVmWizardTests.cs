@@ -40,18 +40,12 @@ namespace VpxClient.Tests.Strings
         /// <summary>
         /// What the user gives each page on the way: a name and the datacenter's machine folder, the
         /// host (its compute resource, as the page's tree lists it), its datastore; the other pages
-        /// keep what they offer.
+        /// keep what they offer (the typical path, whose guest OS page sets the guest OS the network
+        /// page reads).
         /// </summary>
         void Fill(TocWzPage page, ComputeResource host)
         {
-            if (page is NWzNewTypePage)
-            {
-                // The custom path: on the typical one the wizard does not set the guest OS before
-                // the network page (PageList.CurrentlyBefore is false for the CPU page that path
-                // leaves out), which the page then reads.
-                Find<RadioButton>(page, "btnDetailed").Checked = true;
-            }
-            else if (page is NWzNameLocPage)
+            if (page is NWzNameLocPage)
             {
                 Find<Control>(page, "txtName").Text = "new-01";
                 Datacenter lab = (Datacenter)_client.Service.ManagedObjects["Datacenter:datacenter-2"];

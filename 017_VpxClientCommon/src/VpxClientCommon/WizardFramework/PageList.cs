@@ -189,12 +189,14 @@ namespace VpxClientCommon.WizardFramework
       }
 
       /// <summary>
-      /// True when the current page comes before page in the thread.
+      /// True when the current page comes before page in the thread; a page the thread leaves out
+      /// (the typical new VM path's CPU page) by its place in the list.
       /// </summary>
       public bool CurrentlyBefore(TocWzPage page)
       {
          TocWzPage current = CurrentPage;
-         return current != null && current != page && IsBefore(current, page);
+         return current != null && current != page
+            && (IsReachable(page) ? IsBefore(current, page) : mCurrent < mList.IndexOf(page));
       }
 
       public void JumpTo(TocWzPage page)
