@@ -22889,7 +22889,6 @@ namespace VmomiSupport.Reflection {
       }
       private static void Define904(IReflector r) {
          List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
-         fields.Add(new ReflectorFieldInfo("clientTag", new ReflectorFieldGetter(Get904__ClientTag), new ReflectorFieldSetter(Set904__ClientTag)));
          fields.Add(new ReflectorFieldInfo("device", new ReflectorFieldGetter(Get904__Device), new ReflectorFieldSetter(Set904__Device)));
          fields.Add(new ReflectorFieldInfo("fileOperation", new ReflectorFieldGetter(Get904__FileOperation_), new ReflectorFieldSetter(Set904__FileOperation_)));
          fields.Add(new ReflectorFieldInfo("operation", new ReflectorFieldGetter(Get904__Operation_), new ReflectorFieldSetter(Set904__Operation_)));
