@@ -218,6 +218,8 @@ namespace VpxClient.Tests.SearchUI
                 Assert.True(groups[0].Bottom <= groups[1].Top);
 
                 SearchResultItem db = Find<SearchResultItem>(groups[1])[0];
+                // Its name column is found by an entity's name path.
+                Assert.Equal("db 01", Find<Label>(db)[0].Text);
                 typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(db, new object[] { EventArgs.Empty });
                 SimpleSearchResultControl.NavigationWrapper target = Assert.IsType<SimpleSearchResultControl.NavigationWrapper>(closedBy);
                 Assert.Same(_service.ManagedObjects["VirtualMachine:vm-3"], target.TargetItem);

@@ -4,9 +4,10 @@ namespace QuabeVia {
    /// <summary>
    /// A dotted path to a property, such as "runtime.status", read from objects of the provider
    /// type. The meta types build paths by appending the resolver and a wire name to their own
-   /// path. Two paths are equal when their text is and they are read from the same type, or
-   /// one of them does not say from which (as the paths in a server's reply do): "name" of a
-   /// virtual machine is not "name" of its host.
+   /// path. Two paths are equal when their text is and they are read from the same type (or one
+   /// derived from the other: "name" of any managed entity is a VM's "name"), or one of them does
+   /// not say from which (as the paths in a server's reply do): "name" of a virtual machine is not
+   /// "name" of its host.
    /// </summary>
    public class PropertyPath {
       protected readonly Type _Provider;
@@ -289,7 +290,7 @@ namespace QuabeVia {
       public override bool Equals(object obj) {
          PropertyPath other = obj as PropertyPath;
          return !ReferenceEquals(other, null) && other._Path == _Path
-            && (other._Provider == null || _Provider == null || other._Provider == _Provider);
+            && (other._Provider == null || _Provider == null || other._Provider.IsAssignableFrom(_Provider) || _Provider.IsAssignableFrom(other._Provider));
       }
 
       public override int GetHashCode() {
