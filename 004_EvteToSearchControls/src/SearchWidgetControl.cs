@@ -262,13 +262,14 @@ namespace EvteTo.SearchControls {
          int height = ClientSize.Height - Padding.Vertical;
          int x = Padding.Left;
          mTypeButton.Visible = mSupportAdditionalTypes;
-         if (mTypeButton.Visible) {
+         // Visible reads false while the widget is not on screen yet, so the flags decide.
+         if (mSupportAdditionalTypes) {
             mTypeButton.SetBounds(x, Padding.Top, height + 8, height);
             x = mTypeButton.Right + GAP;
          }
          int right = ClientSize.Width - Padding.Right;
          mSearchButton.Visible = mShowSearch;
-         if (mSearchButton.Visible) {
+         if (mShowSearch) {
             mSearchButton.SetBounds(right - height, Padding.Top, height, height);
             right = mSearchButton.Left - GAP;
          }
