@@ -197,12 +197,14 @@ namespace VpxClient {
          view.DropDownItems.Add(new ToolStripSeparator());
          AddItem(view.DropDownItems, "View.Home", delegate { mMainView.SetActiveView(ViewID.HomePage); });
          ToolStripMenuItem viewInventory = AddMenu(view.DropDownItems, "View.Inventory", MainMenus.View_Inventory);
-         FillInventoryMenu(viewInventory);
-         viewInventory.DropDownOpening += delegate { FillInventoryMenu(viewInventory); };
+         FillInventoryMenu(viewInventory, true);
+         viewInventory.DropDownOpening += delegate { FillInventoryMenu(viewInventory, GetActiveView() is InventoryView); };
+         viewInventory.DropDownClosed += delegate { mInventoryEntries[viewInventory].ForEach(item => item.Enabled = true); };
 
          ToolStripMenuItem inventory = AddMenu(mMainMenu.Items, "Inventory", MainMenus.Inventory);
-         FillInventoryMenu(inventory);
-         inventory.DropDownOpening += delegate { FillInventoryMenu(inventory); };
+         FillInventoryMenu(inventory, true);
+         inventory.DropDownOpening += delegate { FillInventoryMenu(inventory, GetActiveView() is InventoryView); };
+         inventory.DropDownClosed += delegate { mInventoryEntries[inventory].ForEach(item => item.Enabled = true); };
 
          ToolStripMenuItem admin = AddMenu(mMainMenu.Items, "Administration", MainMenus.Administration);
          AddCommand(admin, "Administration.CustomAttributes", MenuCommands.Admin_CustomAttributes);
@@ -354,9 +356,10 @@ namespace VpxClient {
       /// <summary>
       /// An inventory menu lists the inventory views (Helper.GetInventoryMenuEntries, with their
       /// shortcut keys), before the plug-ins' items; they are read again each time it opens, as
-      /// their checks follow the tree.
+      /// their checks follow the tree. Their handler acts only in the inventory view, so an open
+      /// menu offers them only there; closed, they keep their shortcut keys working.
       /// </summary>
-      void FillInventoryMenu(ToolStripMenuItem menu) {
+      void FillInventoryMenu(ToolStripMenuItem menu, bool offered) {
          List<ToolStripItem> entries;
          if (mInventoryEntries.TryGetValue(menu, out entries)) {
             foreach (ToolStripItem item in entries) {
@@ -365,6 +368,7 @@ namespace VpxClient {
          }
          entries = new List<ToolStripItem>();
          foreach (ToolStripItem item in Helper.GetInventoryMenuEntries().Items) {
+            item.Enabled = offered;
             entries.Add(item);
          }
          for (int i = 0; i < entries.Count; i++) {
