@@ -88,6 +88,14 @@ namespace VpxClient.Tests.Inventory
         }
 
         [Fact]
+        public void APoolsNodeHoldsItsMachinesAsAPoolsSummaryCountsThem()
+        {
+            VmomiSupport.Service service = _session.Client.Service;
+            Assert.True(VpxClient.Common.Util.Helper.HasEntityOfType(
+                service.Inventory.GetNode(service.ManagedObjects["ResourcePool:resgroup-20"]), typeof(Vmomi.VirtualMachine)));
+        }
+
+        [Fact]
         public void TheTreeBuiltAgainOnAnInventoryChangeKeepsItsExpandedNodes()
         {
             using (NavView nav = new NavView())

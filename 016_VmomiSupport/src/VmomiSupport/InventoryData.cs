@@ -517,6 +517,19 @@ namespace VmomiSupport {
       }
 
       /// <summary>
+      /// The nodes of the virtual machines in a resource pool; none for another entity.
+      /// </summary>
+      internal List<InventoryTreeNode> MachineNodesIn(ManagedEntity pool) {
+         List<InventoryTreeNode> nodes = new List<InventoryTreeNode>();
+         if (pool is ResourcePool) {
+            foreach (VirtualMachine vm in VirtualMachinesIn((ResourcePool)pool, false)) {
+               nodes.Add(mTopology.Find(vm));
+            }
+         }
+         return nodes;
+      }
+
+      /// <summary>
       /// The virtual machines in a resource pool, or on a host.
       /// </summary>
       internal IList<VirtualMachine> VirtualMachinesOn(ManagedEntity poolOrHost) {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Vmomi;
 
 namespace VmomiSupport {
@@ -52,8 +53,11 @@ namespace VmomiSupport {
 
       public List<InventoryTreeNode> childNodes {
          get {
+            // A pool's machines are its children too, as the hosts' tree shows them (their parent
+            // is a folder).
+            List<InventoryTreeNode> machines = mOwner.MachineNodesIn(Entity);
             lock (mChildren) {
-               return new List<InventoryTreeNode>(mChildren);
+               return new List<InventoryTreeNode>(mChildren).Union(machines).ToList();
             }
          }
       }
