@@ -552,16 +552,21 @@ namespace VpxClient {
       /// <summary>
       /// Shows the entity in the inventory: the inventory view comes to the front (the hosts and
       /// clusters tree when it is not there yet, or when changeTreeStyle asks for the tree that
-      /// holds the entity by its kind), the entity is selected in the tree, and the tab of viewID,
-      /// its nested tab and the object inside it are shown when the entity's views have them.
+      /// holds the entity by its kind, or the tree shown holds none of its kind), the entity is
+      /// selected in the tree, and the tab of viewID, its nested tab and the object inside it are
+      /// shown when the entity's views have them.
       /// </summary>
       void NavigateTo(ManagedObject entity, ViewID viewID, ViewID nestedViewID, object selectionObj, bool changeTreeStyle) {
          if (entity == null || mMainView == null) {
             return;
          }
          try {
-            if (!(mMainView.GetActiveView() is InventoryView) || changeTreeStyle) {
-               mMainView.SetActiveView(InventoryViewFor(entity, changeTreeStyle));
+            // A tree that shows no entities of its kind (a host in the VMs tree) gives way too.
+            VpxClientCommon.VimNavView shown = mMainView.GetActiveView() is InventoryView ?
+               mMainView.InventoryView.NavView as VpxClientCommon.VimNavView : null;
+            bool byKind = changeTreeStyle || shown != null && !shown.EntityTypePotentiallyBelongsInView(entity);
+            if (shown == null || byKind) {
+               mMainView.SetActiveView(InventoryViewFor(entity, byKind));
             }
             VimInventoryView inventory = mMainView.InventoryView;
             if (inventory == null || inventory.NavView == null) {

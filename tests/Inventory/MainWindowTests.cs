@@ -69,6 +69,16 @@ namespace VpxClient.Tests.Inventory
             Assert.False(newCluster.Enabled);
         }
 
+        [Fact]
+        public void AHostShownFromTheVirtualMachinesTreeOpensInTheHostsTree()
+        {
+            // As a search result or a permission's entity is shown.
+            _main.SetActiveView(ViewID.VI_MAIN_INVENTORY_VMTEMPLATEONLY);
+            _main.NavigateTo(Entity("HostSystem:host-31"));
+            Assert.Equal(ViewID.VI_MAIN_INVENTORY_VMONLY, _main.MainView.InventoryView.InventoryViewType);
+            Assert.Same(Entity("HostSystem:host-31"), _main.MainView.InventoryView.NavView.SelectedObject);
+        }
+
         public void Dispose()
         {
             _main.Dispose();

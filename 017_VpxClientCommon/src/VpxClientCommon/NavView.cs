@@ -578,12 +578,43 @@ namespace VpxClientCommon
       }
 
       /// <summary>
-      /// Whether entities of the entity's type are shown by this view.
+      /// Whether entities of the entity's type are shown by this view (and its tree style).
       /// </summary>
       public bool EntityTypePotentiallyBelongsInView(ManagedObject entity)
       {
          InventoryTypes type = NodeType(entity);
-         return !mHiddenTypes.Contains(type) && Passes(type);
+         return !mHiddenTypes.Contains(type) && Passes(type) && StyleHolds(type);
+      }
+
+      /// <summary>
+      /// Whether the tree style holds entities of the type: a datacenter is in each, the others
+      /// under the folders of their kind (the hosts' tree holds the machines too).
+      /// </summary>
+      private bool StyleHolds(InventoryTypes type)
+      {
+         switch (type)
+         {
+            case InventoryTypes.Datacenter:
+            case InventoryTypes.DatacenterFolder:
+               return true;
+            case InventoryTypes.VirtualMachine:
+            case InventoryTypes.Template:
+            case InventoryTypes.VirtualApp:
+               return StyleShows(InventoryTypes.VirtualMachineFolder) || StyleShows(InventoryTypes.ComputeResourceFolder);
+            case InventoryTypes.Datastore:
+            case InventoryTypes.StoragePod:
+               return StyleShows(InventoryTypes.DatastoreFolder);
+            case InventoryTypes.Network:
+            case InventoryTypes.DistributedVirtualSwitch:
+            case InventoryTypes.DVPortGroup:
+               return StyleShows(InventoryTypes.NetworkFolder);
+            case InventoryTypes.VirtualMachineFolder:
+            case InventoryTypes.DatastoreFolder:
+            case InventoryTypes.NetworkFolder:
+               return StyleShows(type);
+            default:
+               return StyleShows(InventoryTypes.ComputeResourceFolder);
+         }
       }
 
       public void ExpandNodeIfRepresented(ManagedObject entity)
