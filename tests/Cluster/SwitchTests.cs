@@ -54,8 +54,9 @@ namespace VpxClient.Tests.Cluster
                 string[] hosts = null;
                 Run(wizard, w =>
                 {
-                    Click(w, "btnNext");
                     // The version page offers Next once the server's switch versions are read.
+                    StandInSession.WaitFor(() => w.NextEnabled);
+                    Click(w, "btnNext");
                     StandInSession.WaitFor(() => w.NextEnabled);
                     Click(w, "btnNext");
                     TocWzPage page = Shown(w);
