@@ -18,8 +18,9 @@ namespace VpxClient.Tests.Strings
 {
     /// <summary>
     /// The new virtual machine wizard on the stand-in's host-03, opened as File > New > Virtual
-    /// Machine opens it (UiCommands.VirtualMachine.NewVM), and driven as a user would to its network
-    /// page, whose link the page places at its text's "{0}".
+    /// Machine opens it (UiCommands.VirtualMachine.NewVM), and driven as a user would past its network
+    /// page, whose link the page places at its text's "{0}", to Finish; the machine it describes is
+    /// created.
     /// </summary>
     public class NewVmWizardTests : IDisposable
     {
@@ -79,7 +80,7 @@ namespace VpxClient.Tests.Strings
         }
 
         [Fact]
-        public void TheNewVirtualMachineWizardReachesItsNetworkPage()
+        public void TheNewVirtualMachineWizardGoesPastItsNetworkPageAndItsMachineIsCreated()
         {
             ComputeResource host = (ComputeResource)_client.Service.ManagedObjects["ComputeResource:domain-s10"];
             var pages = new List<string>();
@@ -109,17 +110,29 @@ namespace VpxClient.Tests.Strings
                         }
                     }
                     reached = Shown(w);
-                    if (reached is NWzTypicalNICPage)
+                    if (!(reached is NWzTypicalNICPage))
                     {
-                        LinkLabel adapter = Find<LinkLabel>(reached, "linkAdapter");
-                        link = adapter.Text.Substring(adapter.LinkArea.Start, adapter.LinkArea.Length);
+                        Click(w, "BtnCancel");
+                        return;
                     }
-                    Click(w, "BtnCancel");
+                    LinkLabel adapter = Find<LinkLabel>(reached, "linkAdapter");
+                    link = adapter.Text.Substring(adapter.LinkArea.Start, adapter.LinkArea.Length);
+                    // On past the network page to Finish, keeping what the pages offer.
+                    for (int i = 0; i < 6 && w.Visible; i++)
+                    {
+                        TocWzPage page = Shown(w);
+                        Click(w, "btnNext");
+                        Wait(() => !w.Visible || Shown(w) != page);
+                    }
                 });
-                Assert.False(finished);
+                Assert.True(reached is NWzTypicalNICPage,
+                    "Pages: " + string.Join(", ", pages) + "; stopped on " + reached + "; messages: " + _messages);
+                Assert.True(finished, "messages: " + _messages);
+                // As UiCommands.VirtualMachine.NewVMCore creates the machine from what the wizard gives.
+                Task task = wizard.OutFolder.CreateVm(wizard.OutConfig, wizard.OutResPool, wizard.OutPinHost);
+                StandInSession.WaitFor(() => task.GetInfo().State_ != TaskInfo.State.running && task.GetInfo().State_ != TaskInfo.State.queued);
+                Assert.Equal(TaskInfo.State.success, task.GetInfo().State_);
             }
-            Assert.True(reached is NWzTypicalNICPage,
-                "Pages: " + string.Join(", ", pages) + "; stopped on " + reached + "; messages: " + _messages);
             // No message reached the user (the client's debug assertions, logged as warnings, are
             // none); the page's link covers the knowledge base text its text's "{0}" takes.
             Assert.DoesNotContain(_messages.ToString().Split('\n'), l => l.StartsWith("[") && !l.Contains("Assert Triggered"));
