@@ -581,6 +581,8 @@ namespace ServerStandIn {
 
       private void Destroy(ManagedObject entity) {
          List<ManagedObject> gone = mStore.Subtree(entity);
+         // A host's machines leave the inventory with it, as the server removes them.
+         gone.AddRange(mStore.Objects.OfType<VirtualMachine>().Where(vm => gone.Contains(mStore.Get(vm, "runtime.host") as ManagedObject)).ToList());
          mStore.Unlink(entity);
          mStore.Remove(gone);
       }
