@@ -179,6 +179,7 @@ namespace VpxClientCommon.Toolbars
       private void Arrange()
       {
          DoAutoArrangeButtons();
+         RecalcSize(0);
          FitWidth();
       }
 
