@@ -32,6 +32,22 @@ namespace VpxClient.Tests.Host
             }
         }
 
+        [Fact]
+        public void EveryPageLinkShowsWithinItsPanel()
+        {
+            var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-31"];
+            using (var config = new VpxClient.HostConfig.HostConfig())
+            {
+                config.VimContext = _session.ContextOf(host);
+                StandInSession.WaitFor(() => config.Controls.OfType<VpxClient.HostConfig.Processors>().Any());
+                var panels = config.Controls.OfType<EvteTo.CustomControls.SlidePanel>().ToArray();
+                var links = panels.SelectMany(p => p.Controls.OfType<Label>().Select(l => new { Panel = p, Link = l })).ToArray();
+                Assert.Contains(links, x => x.Link.Text.Trim() == "SystemResAlloc");
+                Assert.All(links, x => Assert.True(x.Link.Bottom <= x.Panel.Height, x.Link.Text));
+                Assert.False(panels[0].Bounds.IntersectsWith(panels[1].Bounds));
+            }
+        }
+
         static string[] Texts(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c.Text }.Concat(Texts(c))).ToArray();

@@ -295,6 +295,9 @@ namespace VpxClient.HostConfig
          // link comes first. The traverser's indexes and the default selection both depend on this
          // order.
          InitSoftwareContents();
+         mHardwarePanel.ShrinkWrap();
+         mSoftwarePanel.ShrinkWrap();
+         mSoftwarePanel.Top = mHardwarePanel.Bottom + 8;
 
          // only retain selection if the hostsystem hasn't changed.
          if ((mCurrentVisiblePage != null) && (bRetainSelection))
