@@ -63,6 +63,9 @@ namespace VpxClient.Tests.Cluster
                     var list = Find<HostTreeList>(page, "mHostTreeList");
                     StandInSession.WaitFor(() => (hosts = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray())
                         .Contains("host-03.lab.test"));
+                    // Each host has a check box to choose it by.
+                    var host = list.Items.Cast<ListViewItem>().First(i => i.Text == "host-01.lab.test");
+                    Assert.True(((EvteTo.CustomControls.TextObject)list.GetObject(host.SubItems[0])).CheckboxVisible);
                     Click(w, "BtnCancel");
                 });
                 Assert.Contains("host-01.lab.test", hosts);

@@ -562,7 +562,14 @@ namespace EvteTo.CustomControls
       private TextObject CreateTextObject(int col, string text)
       {
          // Any text cell may be given a link (LinkData); a cell of a link column is always one.
-         return new LinkObject(text);
+         // A cell of a column with check boxes starts with its box unchecked.
+         LinkObject obj = new LinkObject(text);
+         ColumnHeaderEx column = GetColumnHeader(col);
+         if (column != null && column.HasCheckBox)
+         {
+            obj.CheckBoxState = CheckBoxState.Unchecked;
+         }
+         return obj;
       }
 
       private void EnsureSubItems(ListViewItem item, int col)
