@@ -67,5 +67,37 @@ namespace VpxClient.Tests.Host
             profile.DissociateEntities(new ManagedEntityArray(new ManagedEntity[] { cluster }));
             Assert.Empty(manager.FindAssociatedProfile(cluster));
         }
+
+        [Fact]
+        public void TheHomeViewsProfileOpensItsAttachDialog()
+        {
+            var service = _session.Client.Service;
+            Vmomi.Profile.Host.ProfileManager manager = service.ServiceInstanceContent.HostProfileManager;
+            var spec = HostProfileType.HostBasedConfigSpec.NewInstance();
+            spec.Name = "Unattached";
+            spec.Host = (HostSystem)service.ManagedObjects["HostSystem:host-31"];
+            spec.Enabled = true;
+            var profile = (HostProfileType)manager.CreateProfile(spec);
+            try
+            {
+                using (var view = new HostProfileView())
+                {
+                    view.VimContext = new EvteTo.Vim.Ui.Framework.VimContextImpl { Service = service };
+                    // The view's tag of the profile is what its Attach command hands the dialog.
+                    var tags = (IDictionary<HostProfileType, ListProfileTag>)typeof(HostProfileView)
+                        .GetField("mProfileTags", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(view);
+                    ListProfileTag tag = null;
+                    StandInSession.WaitFor(() => tags.TryGetValue(profile, out tag) && tag.AssociatedEntities != null);
+                    Assert.Empty(tag.AssociatedEntities);
+                    using (new FormAssociateEntityWithProfile(tag.HostProfile, tag.AssociatedEntities))
+                    {
+                    }
+                }
+            }
+            finally
+            {
+                profile.Destroy();
+            }
+        }
     }
 }

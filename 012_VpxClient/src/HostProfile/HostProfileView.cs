@@ -105,6 +105,7 @@ namespace VpxClient.HostProfile
          pSpec.PathSet.Append(Vmomi.Profile.Host.HostProfile.PropertyPath.CreatedTime);
          pSpec.PathSet.Append(Vmomi.Profile.Host.HostProfile.PropertyPath.ModifiedTime);
          pSpec.PathSet.Append(Vmomi.Profile.Host.HostProfile.PropertyPath.ReferenceHost);
+         pSpec.PathSet.Append(Vmomi.Profile.Host.HostProfile.PropertyPath.Entity);
          filterSpec.PropSet.Append(pSpec);
          try
          {
@@ -141,6 +142,12 @@ namespace VpxClient.HostProfile
                   if (chg.Name == Vmomi.Profile.Host.HostProfile.PropertyPath.ReferenceHost)
                   {
                      tag.ReferenceHost = chg.Val as Vmomi.HostSystem;
+                  }
+                  else if (chg.Name == Vmomi.Profile.Host.HostProfile.PropertyPath.Entity)
+                  {
+                     // The entities the profile is attached to (none is an empty list), which the
+                     // attach/detach form starts from.
+                     tag.AssociatedEntities = chg.Val as Vmomi.ManagedEntityArray ?? new Vmomi.ManagedEntityArray();
                   }
                   else if (chg.Val == null)
                   {
