@@ -316,6 +316,9 @@ namespace VpxClient.VMConfig
             // Replaces any importer left from an earlier attempt. The stream is parsed once here
             // and closed in the finally block.
             mNWz.OvfImporter = new OvfImporter(ovfReader, mNWz.mInDatacenter);
+            // The wizard's server parses the descriptor (no datacenter is chosen before the name
+            // page, which hands the importer the manager of the one chosen).
+            mNWz.OvfImporter.OvfManager = mNWz.VimContext.Service.ServiceInstanceContent.OvfManager;
             string locale = System.Threading.Thread.CurrentThread.CurrentCulture.IetfLanguageTag;
             List<MethodFault> errors;
             if (mNWz.OvfImporter.ParseDescriptor(inOvf, locale,
