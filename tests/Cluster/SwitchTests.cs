@@ -58,8 +58,9 @@ namespace VpxClient.Tests.Cluster
                     // The version page offers Next once the server's switch versions are read.
                     StandInSession.WaitFor(() => w.NextEnabled);
                     Click(w, "btnNext");
+                    // On a loaded machine the hosts page shows a moment after Next.
+                    StandInSession.WaitFor(() => Shown(w) is SelectHostsPage);
                     TocWzPage page = Shown(w);
-                    Assert.IsType<SelectHostsPage>(page);
                     var list = Find<HostTreeList>(page, "mHostTreeList");
                     StandInSession.WaitFor(() => (hosts = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray())
                         .Contains("host-03.lab.test"));
