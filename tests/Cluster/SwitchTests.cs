@@ -59,11 +59,15 @@ namespace VpxClient.Tests.Cluster
                     Click(w, "btnNext");
                     StandInSession.WaitFor(() => w.NextEnabled);
                     Click(w, "btnNext");
+                    // On a loaded machine the hosts page shows a moment after Next.
+                    StandInSession.WaitFor(() => Shown(w) is SelectHostsPage);
                     TocWzPage page = Shown(w);
-                    Assert.IsType<SelectHostsPage>(page);
                     var list = Find<HostTreeList>(page, "mHostTreeList");
                     StandInSession.WaitFor(() => (hosts = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray())
                         .Contains("host-03.lab.test"));
+                    // Each host has a check box to choose it by.
+                    var host = list.Items.Cast<ListViewItem>().First(i => i.Text == "host-01.lab.test");
+                    Assert.True(((EvteTo.CustomControls.TextObject)list.GetObject(host.SubItems[0])).CheckboxVisible);
                     Click(w, "BtnCancel");
                 });
                 Assert.Contains("host-01.lab.test", hosts);
