@@ -388,7 +388,6 @@ namespace VpxClient
          // 
          // mButtonOk
          // 
-         this.mButtonOk.DialogResult = System.Windows.Forms.DialogResult.OK;
          resources.ApplyResources(this.mButtonOk, "mButtonOk");
          this.mButtonOk.Name = "mButtonOk";
          this.mButtonOk.Click += new System.EventHandler(this.mButtonOk_Click);
@@ -762,9 +761,8 @@ namespace VpxClient
       } // mCheckNamesBtn_Click
       //---------------------------------------------------------------
       private void mButtonOk_Click(object sender, System.EventArgs e) {
-         // The OK button's DialogResult would close the dialog at once. It is cleared so the
-         // dialog closes only from OkButtonValidateCallback after validation passes.
-         DialogResult = DialogResult.None;
+         // The OK button carries no DialogResult (Mono closes a modal form as soon as one is set):
+         // the dialog closes only from OkButtonValidateCallback after validation passes.
          BeginValidateUsers (new ActiveDirectoryValidator.CompletedHandler(OkButtonValidateCallback));
       } // mButtonOk_Click
       //---------------------------------------------------------------

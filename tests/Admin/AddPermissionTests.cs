@@ -29,5 +29,49 @@ namespace VpxClient.Tests.Admin
                 Assert.Equal("Read-only", roles.SelectedItem);
             }
         }
+
+        [Fact]
+        public void TheUserPickersOkKeepsTheDialogOpenOnAnUnknownUserAndHandsOnAKnownOne()
+        {
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            bool openAfterUnknown = false;
+            try
+            {
+                using (FrmAclAddUser dialog = new FrmAclAddUser(_session.Client.Service, false))
+                using (Timer timer = new Timer { Interval = 2000 })
+                {
+                    Control user = null;
+                    Button ok = null;
+                    int ticks = 0;
+                    dialog.Shown += delegate
+                    {
+                        user = dialog.Controls.Find("mTxtUser", true).Single();
+                        ok = (Button)dialog.Controls.Find("mButtonOk", true).Single();
+                        user.Text = "nobody";
+                        ok.PerformClick();
+                        timer.Start();
+                    };
+                    timer.Tick += delegate
+                    {
+                        if (++ticks == 1)
+                        {
+                            openAfterUnknown = dialog.Visible;
+                            user.Text = "operator";
+                            ok.PerformClick();
+                            return;
+                        }
+                        timer.Stop();
+                        dialog.DialogResult = DialogResult.Cancel;
+                    };
+                    Assert.Equal(DialogResult.OK, dialog.ShowDialog());
+                    Assert.Equal(new[] { "operator" }, dialog.Users);
+                }
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+            Assert.True(openAfterUnknown);
+        }
     }
 }

@@ -197,6 +197,16 @@ namespace VpxClient.Tests.Controls
             Assert.Equal(CheckBoxState.Checked, list.GetCheckBoxState(nic1));
         }
 
+        [Fact]
+        public void ARowOfACheckBoxColumnShowsAnUncheckedBoxItsOtherCellsNone()
+        {
+            // As the switch's Add Host wizard lists a host: its name column has the check box.
+            ListViewEx list = NewList(new ColumnHeaderEx { HasCheckBox = true }, new ColumnHeaderEx());
+            ListViewItem host = AddRow(list, "host-03", "");
+            Assert.Equal(CheckBoxState.Unchecked, list.GetCheckBoxState(host));
+            Assert.False(((TextObject)list.GetObject(host.SubItems[1])).CheckboxVisible);
+        }
+
         static IEnumerable<Control> AllControls(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));

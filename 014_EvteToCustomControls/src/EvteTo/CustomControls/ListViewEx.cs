@@ -561,8 +561,15 @@ namespace EvteTo.CustomControls
 
       private TextObject CreateTextObject(int col, string text)
       {
-         // Any text cell may be given a link (LinkData); a cell of a link column is always one.
-         return new LinkObject(text);
+         // Any text cell may be given a link (LinkData); a cell of a link column is always one. A
+         // cell of a check box column shows its box, unchecked, until its list sets it or hides it.
+         LinkObject obj = new LinkObject(text);
+         ColumnHeaderEx column = GetColumnHeader(col);
+         if (column != null && column.HasCheckBox)
+         {
+            obj.CheckBoxState = CheckBoxState.Unchecked;
+         }
+         return obj;
       }
 
       private void EnsureSubItems(ListViewItem item, int col)
