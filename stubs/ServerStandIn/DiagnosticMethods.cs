@@ -1,8 +1,9 @@
 // Stand-in for the management server (see Program.cs): its diagnostics. The stand-in's log is the
 // record of the events it has logged, oldest first, one line each (a host's log: those about the
 // host); the diagnostic manager describes and pages it, and makes log bundles, each a .tgz holding
-// the log, which the stand-in then serves at /diagnostics/ to the session that made it or to a
-// ticket the session acquired (SessionManager.AcquireGenericServiceTicket).
+// the log, which the stand-in then serves at /diagnostics/: the server's own bundle as the client
+// fetches it (with no cookie), a host's to the session that made it or to a ticket the session
+// acquired (SessionManager.AcquireGenericServiceTicket).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -93,8 +94,8 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// Serves a bundle the diagnostic manager made, to a session's cookie or a ticket; true when
-      /// the request was for one.
+      /// Serves a bundle the diagnostic manager made: the server's to any request, a host's to a
+      /// session's cookie or a ticket; true when the request was for one.
       /// </summary>
       public bool AnswerBundle(HttpListenerContext context) {
          if (!context.Request.Url.AbsolutePath.StartsWith(BundlePath)) {
@@ -102,8 +103,10 @@ namespace ServerStandIn {
          }
          byte[] body;
          lock (mStore.Lock) {
-            bool allowed = context.Request.Cookies.Cast<Cookie>().Any(k => mSessions.ContainsKey(k.Value) || mServiceTickets.Contains(k.Value));
-            mBundles.TryGetValue(context.Request.Url.AbsolutePath.Substring(BundlePath.Length), out body);
+            string file = context.Request.Url.AbsolutePath.Substring(BundlePath.Length);
+            bool allowed = file.EndsWith("-" + ServerLog + ".tgz")
+               || context.Request.Cookies.Cast<Cookie>().Any(k => mSessions.ContainsKey(k.Value) || mServiceTickets.Contains(k.Value));
+            mBundles.TryGetValue(file, out body);
             context.Response.StatusCode = !allowed ? 403 : body == null ? 404 : 200;
          }
          if (context.Response.StatusCode == 200) {

@@ -68,7 +68,7 @@ namespace VpxClient.Tests.Admin
         }
 
         [Fact]
-        public void ALogBundleTheServerMakesIsDownloadedWithTheSessionsCookie()
+        public void ALogBundleTheServerMakesIsDownloadedAsTheClientFetchesIt()
         {
             Task task = _service.ServiceInstanceContent.DiagnosticManager.GenerateLogBundles(true, null);
             StandInSession.WaitFor(() => task.GetInfo().State_ == TaskInfo.State.success);
@@ -77,7 +77,8 @@ namespace VpxClient.Tests.Admin
             string path = Path.GetTempFileName();
             try
             {
-                BackgroundDownloadManager.DownloadFile(url, _service.SessionCookie, path, null, null);
+                // The server's own bundle item (ServiceLogsDownloadItem) sends no cookie.
+                BackgroundDownloadManager.DownloadFile(url, null, path, null, null);
                 byte[] bytes = File.ReadAllBytes(path);
                 Assert.Equal(new byte[] { 0x1f, 0x8b }, bytes.Take(2));
             }

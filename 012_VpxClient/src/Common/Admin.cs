@@ -24,7 +24,7 @@ namespace VpxClient.Common {
                     Control actView = Globals.TheApp.MainView.GetActiveView();
                     if (actView is VpxClientCommon.ViewData)
                     {
-                        items = (actView as VpxClientCommon.ViewData).GetCurrSelectionObject(true).ToArray();
+                        items = (actView as VpxClientCommon.ViewData).GetCurrSelectionObject(true)?.ToArray();
                     }
                     else if (actView is AdvancedSearchView)
                     {
