@@ -123,6 +123,35 @@ namespace VpxClient.Tests.Admin
                 StandInSession.WaitFor(() => vm.GetSnapshot() != null && scheduled.GetInfo().State == TaskInfo.State.success);
                 Assert.False(VpxClient.Common.Util.Helper.DestroyScheduledTask(new ArrayList { scheduled.GetInfo() }));
                 Assert.Equal(1, _service.ServiceInstanceContent.ScheduledTaskManager.GetScheduledTask().Count);
+
+                // The list's Properties opens the task's wizard again; its Finish reconfigures it.
+                using (Timer timer = new Timer { Interval = 200 })
+                {
+                    timer.Tick += delegate
+                    {
+                        TocWizard edit = Application.OpenForms.OfType<TocWizard>().FirstOrDefault(f => f.Visible);
+                        if (edit == null) return;
+                        timer.Stop();
+                        Find<VpxClientCommon.NavView>(Shown(edit), "mNavView").SelectedObject = vm;
+                        Click(edit, "btnNext");
+                        Click(edit, "btnNext");
+                        Find<TextBox>(Shown(edit), "mTextName").Text = "weekly snapshot";
+                        Click(edit, "btnNext");
+                        Click(edit, "btnNext");
+                    };
+                    timer.Start();
+                    VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+                    try
+                    {
+                        VpxClient.Common.Util.TaskScheduler.RescheduleTask(info);
+                    }
+                    finally
+                    {
+                        VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+                    }
+                }
+                info = scheduled.GetInfo();
+                Assert.Equal("weekly snapshot", info.Name);
                 scheduled.Remove();
                 Assert.Equal(0, _service.ServiceInstanceContent.ScheduledTaskManager.GetScheduledTask().Count);
             }

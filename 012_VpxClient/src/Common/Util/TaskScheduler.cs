@@ -106,12 +106,6 @@ namespace VpxClient.Common.Util
                      wizard.IsScheduling = true;
                      if (wizard.Run( null ))
                      {
-                        // Both properties are cleared right after the wizard returns, so the
-                        // comparison below sees a null entity and compares ManagedObject against
-                        // TaskObject.
-                        wizard.ScheduledTaskSpec = null;
-                        wizard.ManagedTaskEntity = null;
-
                         // did the user change the entity/target on the new schedule?
                         bool entityTarget = wizard.ManagedTaskEntity != null;
                         bool targetsChanged = false;
