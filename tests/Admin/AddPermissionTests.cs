@@ -38,30 +38,36 @@ namespace VpxClient.Tests.Admin
             try
             {
                 using (FrmAclAddUser dialog = new FrmAclAddUser(_session.Client.Service, false))
-                using (Timer timer = new Timer { Interval = 2000 })
+                using (Timer timer = new Timer { Interval = 500 })
                 {
-                    Control user = null;
-                    Button ok = null;
-                    int ticks = 0;
-                    dialog.Shown += delegate
-                    {
-                        user = dialog.Controls.Find("mTxtUser", true).Single();
-                        ok = (Button)dialog.Controls.Find("mButtonOk", true).Single();
-                        user.Text = "nobody";
-                        ok.PerformClick();
-                        timer.Start();
-                    };
+                    Control user = dialog.Controls.Find("mTxtUser", true).Single();
+                    Button ok = (Button)dialog.Controls.Find("mButtonOk", true).Single();
+                    int step = 0;
+                    dialog.Shown += delegate { timer.Start(); };
+                    // The user types and presses OK once the dialog takes input: after the domain
+                    // list has arrived, and after each validation has ended.
                     timer.Tick += delegate
                     {
-                        if (++ticks == 1)
+                        if (!user.Enabled)
                         {
-                            openAfterUnknown = dialog.Visible;
-                            user.Text = "operator";
-                            ok.PerformClick();
                             return;
                         }
-                        timer.Stop();
-                        dialog.DialogResult = DialogResult.Cancel;
+                        switch (step++)
+                        {
+                            case 0:
+                                user.Text = "nobody";
+                                ok.PerformClick();
+                                break;
+                            case 1:
+                                openAfterUnknown = dialog.Visible;
+                                user.Text = "operator";
+                                ok.PerformClick();
+                                break;
+                            default:
+                                timer.Stop();
+                                dialog.DialogResult = DialogResult.Cancel;
+                                break;
+                        }
                     };
                     Assert.Equal(DialogResult.OK, dialog.ShowDialog());
                     Assert.Equal(new[] { "operator" }, dialog.Users);
