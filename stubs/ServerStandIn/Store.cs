@@ -352,14 +352,14 @@ namespace ServerStandIn {
 
       /// <summary>
       /// The value of the elements: all of them as a typed array for an array type, else the
-      /// first. Empty elements make an empty array.
+      /// first. Empty elements make an empty array; one that names its type is an object without fields.
       /// </summary>
       private object ReadValues(List<XElement> elements, Type type) {
          if (!typeof(ArrayObject).IsAssignableFrom(type)) {
             return ReadValue(elements[0], type);
          }
          ArrayObject array = (ArrayObject)Activator.CreateInstance(type);
-         foreach (XElement e in elements.Where(e => e.HasElements || e.Value.Trim().Length > 0)) {
+         foreach (XElement e in elements.Where(e => e.HasElements || e.Value.Trim().Length > 0 || e.Attribute("type") != null)) {
             array.Append(ReadValue(e, array.ElementType));
          }
          return array;

@@ -11,7 +11,7 @@ namespace Vmomi.Vm.Device {
       protected global::Vmomi.Vm.Device.VirtualDevice.ConnectInfo mConnectable;
       protected int? mControllerKey;
       protected global::Vmomi.Description mDeviceInfo;
-      protected int mKey;
+      protected int mKey = -1;
       protected int? mUnitNumber;
       [global::QuabeVia.FilteredAsAttribute("backing")]
       [global::QuabeVia.OptionalAttribute()]
