@@ -55,5 +55,46 @@ namespace VpxClient.Tests.VM
             Assert.True(canDisconnect);
             Assert.True(startConnected);
         }
+
+        [Fact]
+        public void AddOnARunningMachineOpensTheAddHardwareWizard()
+        {
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
+            Exception failure = null;
+            bool wizardShown = false;
+            using (var editor = new VpxClient.VMConfig.ConfigEditor(vm, new System.Collections.ArrayList()))
+            {
+                editor.VIService = vm.Service;
+                editor.Shown += (s, e) => editor.BeginInvoke(new MethodInvoker(() =>
+                {
+                    // The wizard runs modally inside the click; it is cancelled once it shows.
+                    var timer = new Timer { Interval = 200 };
+                    timer.Tick += (ts, te) =>
+                    {
+                        Form wizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "HWz" && f.Visible);
+                        if (wizard != null)
+                        {
+                            timer.Stop();
+                            wizardShown = true;
+                            wizard.Close();
+                        }
+                    };
+                    timer.Start();
+                    try
+                    {
+                        ((Button)editor.Controls.Find("btnAdd", true).Single()).PerformClick();
+                    }
+                    catch (Exception x)
+                    {
+                        failure = x;
+                    }
+                    timer.Stop();
+                    editor.Close();
+                }));
+                editor.Run(null);
+            }
+            Assert.Null(failure);
+            Assert.True(wizardShown);
+        }
     }
 }
