@@ -42,13 +42,13 @@ namespace VpxClient.Tests.Admin
                 {
                     Control user = dialog.Controls.Find("mTxtUser", true).Single();
                     Button ok = (Button)dialog.Controls.Find("mButtonOk", true).Single();
-                    int step = 0;
+                    int step = 0, waited = 0;
                     dialog.Shown += delegate { timer.Start(); };
                     // The user types and presses OK once the dialog takes input: after the domain
-                    // list has arrived, and after each validation has ended.
+                    // list has arrived, and after each validation has ended (a minute at most).
                     timer.Tick += delegate
                     {
-                        if (!user.Enabled)
+                        if (!user.Enabled && ++waited < 120)
                         {
                             return;
                         }
