@@ -67,6 +67,8 @@ namespace VpxClient.Tests.Layout
 
                     Find<Control>(namePage, "txtName").Text = "clone-01";
                     Click(w, "btnNext");
+                    // The name page checks the name with the server before the host page shows.
+                    Wait(() => Shown(w) is NWzHostClusterPage);
                     hostPage = Shown(w);
                     Find<VpxClientCommon.NavView>(hostPage, "navHosts").SelectedObject = host;
                     resultShown = Wait(() => Find<Control>(hostPage, "mUserControlCompatibility").Visible);
