@@ -54,13 +54,15 @@ namespace VpxClient.Tests.Cluster
                 string[] hosts = null;
                 Run(wizard, w =>
                 {
-                    // The version page offers Next once the server's switch versions are read.
-                    StandInSession.WaitFor(() => w.NextEnabled);
-                    Click(w, "btnNext");
-                    StandInSession.WaitFor(() => w.NextEnabled);
-                    Click(w, "btnNext");
-                    // On a loaded machine the hosts page shows a moment after Next.
-                    StandInSession.WaitFor(() => Shown(w) is SelectHostsPage);
+                    // Next on each page once it offers it (the version page once the server's
+                    // switch versions are read) and its next page shows, up to the hosts page.
+                    for (int i = 0; i < 3 && !(Shown(w) is SelectHostsPage); i++)
+                    {
+                        TocWzPage before = Shown(w);
+                        StandInSession.WaitFor(() => w.NextEnabled);
+                        Click(w, "btnNext");
+                        StandInSession.WaitFor(() => Shown(w) != before);
+                    }
                     TocWzPage page = Shown(w);
                     var list = Find<HostTreeList>(page, "mHostTreeList");
                     StandInSession.WaitFor(() => (hosts = list.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray())
