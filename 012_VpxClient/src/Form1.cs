@@ -196,15 +196,9 @@ namespace VpxClient {
             Keys.Alt | Keys.Right);
          view.DropDownItems.Add(new ToolStripSeparator());
          AddItem(view.DropDownItems, "View.Home", delegate { mMainView.SetActiveView(ViewID.HomePage); });
-         ToolStripMenuItem viewInventory = AddMenu(view.DropDownItems, "View.Inventory", MainMenus.View_Inventory);
-         FillInventoryMenu(viewInventory, true);
-         viewInventory.DropDownOpening += delegate { FillInventoryMenu(viewInventory, GetActiveView() is InventoryView); };
-         viewInventory.DropDownClosed += delegate { mInventoryEntries[viewInventory].ForEach(item => item.Enabled = true); };
+         AddInventoryMenu(AddMenu(view.DropDownItems, "View.Inventory", MainMenus.View_Inventory));
 
-         ToolStripMenuItem inventory = AddMenu(mMainMenu.Items, "Inventory", MainMenus.Inventory);
-         FillInventoryMenu(inventory, true);
-         inventory.DropDownOpening += delegate { FillInventoryMenu(inventory, GetActiveView() is InventoryView); };
-         inventory.DropDownClosed += delegate { mInventoryEntries[inventory].ForEach(item => item.Enabled = true); };
+         AddInventoryMenu(AddMenu(mMainMenu.Items, "Inventory", MainMenus.Inventory));
 
          ToolStripMenuItem admin = AddMenu(mMainMenu.Items, "Administration", MainMenus.Administration);
          AddCommand(admin, "Administration.CustomAttributes", MenuCommands.Admin_CustomAttributes);
@@ -359,6 +353,12 @@ namespace VpxClient {
       /// their checks follow the tree. Their handler acts only in the inventory view, so an open
       /// menu offers them only there; closed, they keep their shortcut keys working.
       /// </summary>
+      void AddInventoryMenu(ToolStripMenuItem menu) {
+         FillInventoryMenu(menu, true);
+         menu.DropDownOpening += delegate { FillInventoryMenu(menu, GetActiveView() is InventoryView); };
+         menu.DropDownClosed += delegate { mInventoryEntries[menu].ForEach(item => item.Enabled = true); };
+      }
+
       void FillInventoryMenu(ToolStripMenuItem menu, bool offered) {
          List<ToolStripItem> entries;
          if (mInventoryEntries.TryGetValue(menu, out entries)) {

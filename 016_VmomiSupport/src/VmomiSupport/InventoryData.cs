@@ -519,14 +519,8 @@ namespace VmomiSupport {
       /// <summary>
       /// The nodes of the virtual machines in a resource pool; none for another entity.
       /// </summary>
-      internal List<InventoryTreeNode> MachineNodesIn(ManagedEntity pool) {
-         List<InventoryTreeNode> nodes = new List<InventoryTreeNode>();
-         if (pool is ResourcePool) {
-            foreach (VirtualMachine vm in VirtualMachinesIn((ResourcePool)pool, false)) {
-               nodes.Add(mTopology.Find(vm));
-            }
-         }
-         return nodes;
+      internal InventoryTreeNode[] MachineNodesIn(ManagedEntity pool) {
+         return pool is ResourcePool ? GetNodes(VirtualMachinesIn((ResourcePool)pool, false)) : new InventoryTreeNode[0];
       }
 
       /// <summary>

@@ -55,7 +55,7 @@ namespace VmomiSupport {
          get {
             // A pool's machines are its children too, as the hosts' tree shows them (their parent
             // is a folder).
-            List<InventoryTreeNode> machines = mOwner.MachineNodesIn(Entity);
+            InventoryTreeNode[] machines = mOwner.MachineNodesIn(Entity);
             lock (mChildren) {
                return new List<InventoryTreeNode>(mChildren).Union(machines).ToList();
             }
