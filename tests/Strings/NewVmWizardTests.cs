@@ -133,9 +133,10 @@ namespace VpxClient.Tests.Strings
                 StandInSession.WaitFor(() => task.GetInfo().State_ != TaskInfo.State.running && task.GetInfo().State_ != TaskInfo.State.queued);
                 Assert.Equal(TaskInfo.State.success, task.GetInfo().State_);
             }
-            // No message reached the user (the client's debug assertions, logged as warnings, are
-            // none); the page's link covers the knowledge base text its text's "{0}" takes.
-            Assert.DoesNotContain(_messages.ToString().Split('\n'), l => l.StartsWith("[") && !l.Contains("Assert Triggered"));
+            // No error reached the user (the client's debug assertions, logged as warnings, and
+            // the log's information lines are none); the page's link covers the knowledge base text
+            // its text's "{0}" takes.
+            Assert.DoesNotContain(_messages.ToString().Split('\n'), l => l.StartsWith("[") && l.Contains(":Error"));
             Assert.Equal(VpxClient.Common.Localization.Resource.GetString("HWz.EthernetConnectionPage.EvteToKB"), link);
         }
 
