@@ -437,7 +437,7 @@ namespace ServerStandIn {
          Task task = (Task)mStore.Create(typeof(Task), "task", null, null);
          string description = WireTypeOf(c.Target) + "." + char.ToLowerInvariant(c.Operation[0]) + c.Operation.Substring(1);
          DateTime now = DateTime.UtcNow;
-         object info = Data.New(typeof(TaskInfo), "key", IdOf(task), "task", task, "name", c.Operation,
+         object info = Data.New(typeof(TaskInfo), "key", IdOf(task), "task", task,
             "descriptionId", description, "entity", entity, "entityName", entityName,
             "state", error == null ? "success" : "error", "cancelled", false, "cancelable", false, "error", error,
             "result", result, "progress", 100, "reason", Data.New(typeof(TaskReasonUser), "userName", UserOf(c.Session)),
