@@ -92,11 +92,21 @@ namespace VpxClient.Tests.Admin
         [Fact]
         public void AddPermissionFindsTheDirectorysUsersAndGroupsAndRefusesAnUnknownName()
         {
-            ActiveDirectoryValidator validator = ActiveDirectoryValidator.BeginValidate("operator;nobody", "Operators", null, _service, null);
-            StandInSession.WaitFor(() => validator.IsDone);
-            Assert.True(validator.IsFailedUsernamePresented);
-            Assert.False(validator.IsFailedGroupPresented);
-            Assert.Equal("nobody", validator.FailedVerifyString);
+            // As the Add Permission dialog starts it: on the UI thread, whose context runs the replies.
+            System.Threading.SynchronizationContext previous = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                ActiveDirectoryValidator validator = ActiveDirectoryValidator.BeginValidate("operator;nobody", "Operators", null, _service, null);
+                StandInSession.WaitFor(() => validator.IsDone);
+                Assert.True(validator.IsFailedUsernamePresented);
+                Assert.False(validator.IsFailedGroupPresented);
+                Assert.Equal("nobody", validator.FailedVerifyString);
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(previous);
+            }
         }
 
         [Fact]

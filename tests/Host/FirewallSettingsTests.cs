@@ -29,6 +29,8 @@ namespace VpxClient.Tests.Host
             using (FormSecurityProfile form = new FormSecurityProfile(FormSecurityProfile.Mode.FirewallSettings))
             {
                 form.Init(null, new Hashtable { { ssh.Key, ssh } });
+                // As the Security Profile page sets it before the form shows.
+                form.Capability = Vmomi.Host.Capability.NewInstance();
                 form.Show();
                 ListViewEx list = (ListViewEx)form.Controls.Find("listServices", true).Single();
                 ListViewItem row = list.Items.Cast<ListViewItem>().Single(i => ((ItemInfo)i.Tag).Tag == ssh);

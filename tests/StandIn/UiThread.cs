@@ -17,6 +17,9 @@ namespace VpxClient.Tests.StandIn
     /// thread's message loop runs them. The tests run on whichever pool thread xunit gives them,
     /// so that control is made anew on each test's thread, whose waits run its messages. The
     /// start-up tests, which run the program's own message loop, keep Windows Forms' own.
+    /// An exception thrown while a window handles a message goes, as in the program, to a
+    /// thread-exception handler (without one, Mono ends every message loop of the process, the
+    /// next test's dialog among them); the test it was thrown in fails with it.
     /// </summary>
     public sealed class UiThreadAttribute : BeforeAfterTestAttribute
     {
@@ -26,12 +29,26 @@ namespace VpxClient.Tests.StandIn
         [ThreadStatic]
         static Control _control;
 
+        static bool _handling;
+
+        static Exception _threadException;
+
+        static bool StartsTheProgram(MethodInfo test)
+        {
+            return test.DeclaringType.GetCustomAttributesData().Any(a => a.AttributeType == typeof(TraitAttribute)
+                && (string)a.ConstructorArguments[1].Value == "StartUp");
+        }
+
         public override void Before(MethodInfo methodUnderTest)
         {
-            if (methodUnderTest.DeclaringType.GetCustomAttributesData().Any(a => a.AttributeType == typeof(TraitAttribute)
-                && (string)a.ConstructorArguments[1].Value == "StartUp"))
+            if (StartsTheProgram(methodUnderTest))
             {
                 return;
+            }
+            if (!_handling)
+            {
+                Application.ThreadException += (sender, e) => _threadException = _threadException ?? e.Exception;
+                _handling = true;
             }
             if (_control == null)
             {
@@ -40,6 +57,21 @@ namespace VpxClient.Tests.StandIn
                 _ = _control.Handle;
             }
             InvokeControl.SetValue(null, _control);
+            _threadException = null;
+        }
+
+        public override void After(MethodInfo methodUnderTest)
+        {
+            if (StartsTheProgram(methodUnderTest))
+            {
+                return;
+            }
+            Exception thrown = _threadException;
+            _threadException = null;
+            if (thrown != null)
+            {
+                throw new Exception("A window's message handler threw", thrown);
+            }
         }
     }
 }
