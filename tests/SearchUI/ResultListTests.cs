@@ -227,6 +227,37 @@ namespace VpxClient.Tests.SearchUI
         }
 
         [Fact]
+        public void TheQuickSearchDropDownClosesOnEscapeAndOnAClickOutsideIt()
+        {
+            ObjectFactory.NewType<ExternalResource>(new VpxClient.Search.ResourcesImpl.ExternalResourceImpl());
+            AddResult("vm-1", "web 01", Vmomi.VirtualMachine.PowerState.poweredOn, false);
+
+            using (Form window = new Form())
+            using (SimpleSearchResultControl dropDown = new SimpleSearchResultControl(300, _criteria))
+            {
+                // As the main window shows it: beside the search box, which keeps the focus.
+                TextBox box = new TextBox();
+                window.Controls.Add(box);
+                window.Controls.Add(dropDown);
+                dropDown.AppendResults(_builder.Result, true);
+                int closed = 0;
+                dropDown.Closed += (sender, e) => { Assert.Same(dropDown, sender); closed++; };
+
+                Message onResult = Message.Create(Find<SearchResultItem>(dropDown)[0].Handle, 0x0201, IntPtr.Zero, IntPtr.Zero);
+                Application.FilterMessage(ref onResult);
+                Assert.Equal(0, closed);
+
+                Message outside = Message.Create(window.Handle, 0x0201, IntPtr.Zero, IntPtr.Zero);
+                Application.FilterMessage(ref outside);
+                Assert.Equal(1, closed);
+
+                Message escape = Message.Create(box.Handle, 0x0100, (IntPtr)Keys.Escape, IntPtr.Zero);
+                Application.FilterMessage(ref escape);
+                Assert.Equal(2, closed);
+            }
+        }
+
+        [Fact]
         public void TheQuickSearchShowsThirtyResultsAndOffersTheRest()
         {
             ObjectFactory.NewType<ExternalResource>(new VpxClient.Search.ResourcesImpl.ExternalResourceImpl());

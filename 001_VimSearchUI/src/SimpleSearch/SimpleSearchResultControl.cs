@@ -15,10 +15,11 @@ namespace VimSearchUI.SimpleSearch
    /// The drop-down of the quick search under the search box: the results grouped by what they
    /// matched, the count, a spinner while the search runs, and the links to all results and to
    /// the advanced search. It grows with its results up to the height its host allows, then
-   /// scrolls. Choosing a result or a link (or Escape) closes it: Closed is raised with a
-   /// NavigationWrapper telling where to go, or with the control itself.
+   /// scrolls. Choosing a result or a link closes it, and so do Escape and a mouse button pressed
+   /// outside it: Closed is raised with a NavigationWrapper telling where to go, or with the
+   /// control itself.
    /// </summary>
-   public class SimpleSearchResultControl : UserControl, ISimpleResultsView
+   public class SimpleSearchResultControl : UserControl, ISimpleResultsView, IMessageFilter
    {
       /// <summary>
       /// Where the host goes when the drop-down closes: the chosen object, or (TargetItem null)
@@ -27,7 +28,11 @@ namespace VimSearchUI.SimpleSearch
       public class NavigationWrapper
       {
          private readonly Vmomi.ManagedEntity mTargetItem;
-         private readonly SimpleSearchCriteria mCriteria;
+         private const int WM_KEYDOWN = 0x0100;
+      private const int WM_LBUTTONDOWN = 0x0201;
+      private const int WM_RBUTTONDOWN = 0x0204;
+
+      private readonly SimpleSearchCriteria mCriteria;
          private readonly bool mPopulateAdvancedSearch;
          private readonly bool mFireSearch;
 
@@ -64,6 +69,10 @@ namespace VimSearchUI.SimpleSearch
          }
       }
 
+      private const int WM_KEYDOWN = 0x0100;
+      private const int WM_LBUTTONDOWN = 0x0201;
+      private const int WM_RBUTTONDOWN = 0x0204;
+
       private readonly SimpleSearchCriteria mCriteria;
       private readonly SimpleSearchResultController mController;
       private int mMaxHeight = int.MaxValue;
@@ -86,6 +95,7 @@ namespace VimSearchUI.SimpleSearch
          ControllerManager.BindController<ISimpleResultsView>(this, mController);
          EnableSpinner = true;
          FitHeight();
+         Application.AddMessageFilter(this);
       }
 
       public bool DoneSearching
@@ -143,14 +153,19 @@ namespace VimSearchUI.SimpleSearch
          Height = Math.Min(height, mMaxHeight);
       }
 
-      protected override bool ProcessCmdKey(ref Message msg, Keys keyData)
+      /// <summary>
+      /// The search box keeps the focus while the drop-down is shown, so the drop-down reads the
+      /// window's messages for Escape and for a mouse button pressed outside it.
+      /// </summary>
+      bool IMessageFilter.PreFilterMessage(ref Message m)
       {
-         if (keyData == Keys.Escape)
+         Control target = Control.FromHandle(m.HWnd);
+         if (m.Msg == WM_KEYDOWN && (Keys)(int)m.WParam == Keys.Escape
+             || (m.Msg == WM_LBUTTONDOWN || m.Msg == WM_RBUTTONDOWN) && target != this && !Contains(target))
          {
             OnClosed(this);
-            return true;
          }
-         return base.ProcessCmdKey(ref msg, keyData);
+         return false;
       }
 
       private void LinkShowAll_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
@@ -233,6 +248,7 @@ namespace VimSearchUI.SimpleSearch
          if (disposing)
          {
             mImageAnimator.Stop();
+            Application.RemoveMessageFilter(this);
          }
          base.Dispose(disposing);
       }

@@ -330,6 +330,7 @@ namespace VpxClient.Home {
             mSimpleSearchWidget.SearchSpec = mSearchController.CreateSearchSpec();
             mSimpleSearchWidget.SearchExecuted += new EventHandler<SimpleSearchEventArgs>(SimpleSearchExecuted);
             mSimpleSearchWidget.AdvancedOptionsSelected += new EventHandler(SimpleSearchWidgetMoreOptions);
+            mSimpleSearchWidget.SearchTextChanged += new EventHandler<SearchTextChangedEventArgs>(SimpleSearchTextChanged);
          }
 
          // Resize the navigation toolbar
@@ -1137,6 +1138,15 @@ namespace VpxClient.Home {
          }
 
          DestroyResultWindow();
+      }
+
+      /// <summary>
+      /// Clearing the search box closes the results.
+      /// </summary>
+      void SimpleSearchTextChanged(object sender, SearchTextChangedEventArgs e) {
+         if (!e.IsCustomText && mSearchResults != null) {
+            DestroyResultWindow();
+         }
       }
 
       void SimpleSearchWidgetMoreOptions(object sender, EventArgs e) {
