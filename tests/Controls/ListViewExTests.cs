@@ -212,10 +212,11 @@ namespace VpxClient.Tests.Controls
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
         }
 
-        [Fact]
-        public void AClickOnAVirtualMachinesHostLinkShowsTheHost()
+        /// <summary>
+        /// The main window as the UI builds it, in Hosts and Clusters, on the object given.
+        /// </summary>
+        static void InMainWindow(string id, System.Action<Form1, InventoryView> test)
         {
-            // The main window as the UI builds it, on a datacenter's Virtual Machines tab.
             using (StandInSession session = new StandInSession())
             {
                 Form1 main = new Form1();
@@ -228,25 +229,8 @@ namespace VpxClient.Tests.Controls
                     main.VimContext = new VimContextImpl() { Service = session.Client.Service, Data = new DynamicPropertySetImpl() };
                     main.Show();
                     InventoryView inventory = (InventoryView)main.SetActiveView(ViewID.VI_MAIN_INVENTORY_VMONLY);
-                    main.NavigateTo(session.Client.Service.ManagedObjects["Datacenter:datacenter-2"]);
-                    VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)inventory.PropView.ContainedView;
-                    tabs.ButtonClicked(tabs.GetButton(ViewID.VIRTUAL_MACHINES));
-                    VMList list = null;
-                    TextObject hostLink = null;
-                    StandInSession.WaitFor(() =>
-                    {
-                        list = AllControls(main).OfType<VMList>().FirstOrDefault(l => l.Visible);
-                        hostLink = list == null ? null : list.Items.Cast<ListViewItem>()
-                            .Select(i => (TextObject)list.GetObject(i.SubItems[3])).FirstOrDefault(o => o.LinkData != null);
-                        return hostLink != null;
-                    });
-
-                    Rectangle text = hostLink.GetTextRectangle();
-                    typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list,
-                        new object[] { new MouseEventArgs(MouseButtons.Left, 1, text.X + 4, text.Y + text.Height / 2, 0) });
-
-                    Assert.IsType<Vmomi.HostSystem>(hostLink.LinkData);
-                    Assert.Same(hostLink.LinkData, inventory.NavView.SelectedObject);
+                    main.NavigateTo(session.Client.Service.ManagedObjects[id]);
+                    test(main, inventory);
                 }
                 finally
                 {
@@ -257,6 +241,70 @@ namespace VpxClient.Tests.Controls
                     Globals.Vmomi.Reset();
                 }
             }
+        }
+
+        static void Click(ListViewEx list, int x, int y)
+        {
+            typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list,
+                new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, 0) });
+        }
+
+        [Fact]
+        public void AClickOnAVirtualMachinesHostLinkShowsTheHost()
+        {
+            // On a datacenter's Virtual Machines tab.
+            InMainWindow("Datacenter:datacenter-2", (main, inventory) =>
+            {
+                VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)inventory.PropView.ContainedView;
+                tabs.ButtonClicked(tabs.GetButton(ViewID.VIRTUAL_MACHINES));
+                VMList list = null;
+                TextObject hostLink = null;
+                StandInSession.WaitFor(() =>
+                {
+                    list = AllControls(main).OfType<VMList>().FirstOrDefault(l => l.Visible);
+                    hostLink = list == null ? null : list.Items.Cast<ListViewItem>()
+                        .Select(i => (TextObject)list.GetObject(i.SubItems[3])).FirstOrDefault(o => o.LinkData != null);
+                    return hostLink != null;
+                });
+
+                Rectangle text = hostLink.GetTextRectangle();
+                Click(list, text.X + 4, text.Y + text.Height / 2);
+
+                Assert.IsType<Vmomi.HostSystem>(hostLink.LinkData);
+                Assert.Same(hostLink.LinkData, inventory.NavView.SelectedObject);
+            });
+        }
+
+        [Fact]
+        public void AClickOnOneLinkOfADrsHistoryRowShowsItsObject()
+        {
+            // A cluster's DRS history: "web-01 from host-02 to host-01", each name a link.
+            InMainWindow("ClusterComputeResource:domain-c7", (main, inventory) =>
+            {
+                VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)inventory.PropView.ContainedView;
+                tabs.ButtonClicked(tabs.GetButton(ViewID.DRSGroup));
+                VpxClientCommon.ViewData drs = AllControls(main).OfType<VpxClient.Cluster.Migration.RecommendationsFaultsHistoryView>().First(v => v.Visible);
+                drs.ButtonClicked(drs.GetButton(ViewID.DrsMigrationHistory));
+                VpxClient.Cluster.Migration.MigrationHistoryList list = null;
+                StandInSession.WaitFor(() =>
+                {
+                    list = AllControls(main).OfType<VpxClient.Cluster.Migration.MigrationHistoryList>().FirstOrDefault(l => l.Visible);
+                    return list != null && list.Items.Count > 0;
+                });
+                TextObject action = (TextObject)list.GetObject(list.Items[0].SubItems[0]);
+                Assert.Equal(3, action.Links.Count);
+                LinkLabel.Link source = action.Links[1];
+
+                Rectangle text = action.GetTextRectangle();
+                using (Graphics g = list.CreateGraphics())
+                {
+                    string before = action.DisplayText.Substring(0, source.Start + source.Length / 2);
+                    Click(list, text.X + (int)g.MeasureString(before, list.Font).Width, text.Y + text.Height / 2);
+                }
+
+                Assert.Same(main.VimContext.Service.ManagedObjects["HostSystem:host-32"], source.LinkData);
+                Assert.Same(source.LinkData, inventory.NavView.SelectedObject);
+            });
         }
     }
 }

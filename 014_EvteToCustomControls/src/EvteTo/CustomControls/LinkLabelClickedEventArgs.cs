@@ -9,10 +9,12 @@ namespace EvteTo.CustomControls
    public class LinkLabelClickedEventArgs : EventArgs
    {
       private readonly TextObject mLink;
+      private readonly LinkLabel.Link mClickedLink;
 
-      public LinkLabelClickedEventArgs(TextObject link)
+      public LinkLabelClickedEventArgs(TextObject link, LinkLabel.Link clickedLink)
       {
          mLink = link;
+         mClickedLink = clickedLink;
       }
 
       /// <summary>
@@ -24,11 +26,11 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// The same cell, for handlers that read its LinkData.
+      /// The link clicked among the cell's Links (null for a cell without them).
       /// </summary>
-      public TextObject Link
+      public LinkLabel.Link Link
       {
-         get { return mLink; }
+         get { return mClickedLink; }
       }
 
       /// <summary>

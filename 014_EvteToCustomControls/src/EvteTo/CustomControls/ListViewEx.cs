@@ -2754,6 +2754,13 @@ namespace EvteTo.CustomControls
          bool isLink = textObject != null && (textObject.HasLink || textObject.LinkData != null || column != null && column.LinkLabel);
          if (isLink && enabled && text.Contains(e.Location))
          {
+            // In a cell with several links, the one under the mouse is followed; a click beside
+            // them follows none.
+            LinkLabel.Link clickedLink = LinkAt(item, textObject, text, e.X);
+            if (textObject.Links.Count > 0 && clickedLink == null)
+            {
+               return;
+            }
             // The link's handlers read its Tag as the header of the clicked column, and that
             // header's Tag as the cell's own tag (the key it was added with); both come back after.
             object cellTag = textObject.Tag;
@@ -2765,7 +2772,7 @@ namespace EvteTo.CustomControls
             }
             try
             {
-               textObject.OnLinkClicked();
+               textObject.OnLinkClicked(clickedLink);
                LinkObject link = textObject as LinkObject;
                if (link != null)
                {
@@ -2781,6 +2788,27 @@ namespace EvteTo.CustomControls
                }
             }
          }
+      }
+
+      /// <summary>
+      /// The one of the cell's Links drawn at x (in the text bounds, as DrawText draws it), or null.
+      /// </summary>
+      private LinkLabel.Link LinkAt(ListViewItem item, TextObject textObject, Rectangle text, int x)
+      {
+         using (Graphics g = CreateGraphics())
+         using (StringFormat sf = new StringFormat(StringFormatFlags.NoWrap))
+         {
+            foreach (LinkLabel.Link link in textObject.Links)
+            {
+               sf.SetMeasurableCharacterRanges(new[] { new CharacterRange(link.Start, link.Length) });
+               RectangleF bounds = g.MeasureCharacterRanges(textObject.DisplayText, ItemFont(item, item.Tag as ItemInfo), text, sf)[0].GetBounds(g);
+               if (x >= bounds.Left && x < bounds.Right)
+               {
+                  return link;
+               }
+            }
+         }
+         return null;
       }
 
       private void ClickCheckBox(ListViewItem item, ObjectEx obj)

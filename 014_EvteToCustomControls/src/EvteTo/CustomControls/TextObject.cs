@@ -249,10 +249,10 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// The link of the cell was clicked: raises LinkLabelClicked, and the list's own handling
-      /// for a LinkObject.
+      /// The link of the cell was clicked (clickedLink, the one of its Links under the mouse):
+      /// raises LinkLabelClicked, and the list's own handling for a LinkObject.
       /// </summary>
-      public void OnLinkClicked()
+      public void OnLinkClicked(LinkLabel.Link clickedLink)
       {
          if (Disabled)
          {
@@ -260,7 +260,7 @@ namespace EvteTo.CustomControls
          }
          if (LinkLabelClicked != null)
          {
-            LinkLabelClicked(this, new LinkLabelClickedEventArgs(this));
+            LinkLabelClicked(this, new LinkLabelClickedEventArgs(this, clickedLink));
          }
       }
    }
