@@ -814,15 +814,22 @@ namespace ServerStandIn {
                   }
                }
                List<object> devices = Store.Items(Data.Get(hardware, "device"));
+               Dictionary<object, object> newKeys = new Dictionary<object, object>();
                foreach (object change in Store.Items(Data.Get(spec, "deviceChange"))) {
                   object device = Data.Get(change, "device");
                   devices.RemoveAll(d => Equals(Data.Get(d, "key"), Data.Get(device, "key")));
                   if (Convert.ToString(Data.Get(change, "operation")) != "remove") {
                      if ((int)Data.Get(device, "key") < 0) {
+                        newKeys[Data.Get(device, "key")] = 4000 + devices.Count;
                         Data.Set(device, "key", 4000 + devices.Count);
+                        NameNewDevice(vm, change, devices);
                      }
                      devices.Add(device);
                   }
+               }
+               // A device on a controller added with it is put on the controller's new key.
+               foreach (object d in devices.Where(d => Data.Get(d, "controllerKey") != null && newKeys.ContainsKey(Data.Get(d, "controllerKey")))) {
+                  Data.Set(d, "controllerKey", newKeys[Data.Get(d, "controllerKey")]);
                }
                Data.Set(hardware, "device", devices);
             }
@@ -843,6 +850,51 @@ namespace ServerStandIn {
          if (ds != null) {
             SetDatastore(vm, ds);
          }
+      }
+
+      // The labels the server gives the devices that a reconfigure adds, by kind: {0} is the
+      // number, the first free from 1 (a SCSI controller's is its bus, a PCI device's from 0).
+      private static readonly Dictionary<Type, string> sDeviceLabels = new Dictionary<Type, string> {
+         { typeof(Vmomi.Vm.Device.VirtualDisk), "Hard disk {0}" }, { typeof(Vmomi.Vm.Device.VirtualEthernetCard), "Network adapter {0}" },
+         { typeof(Vmomi.Vm.Device.VirtualCdrom), "CD/DVD drive {0}" }, { typeof(Vmomi.Vm.Device.VirtualFloppy), "Floppy drive {0}" },
+         { typeof(Vmomi.Vm.Device.VirtualSerialPort), "Serial port {0}" }, { typeof(Vmomi.Vm.Device.VirtualParallelPort), "Parallel port {0}" },
+         { typeof(Vmomi.Vm.Device.VirtualSCSIController), "SCSI controller {0}" }, { typeof(Vmomi.Vm.Device.VirtualUSBController), "USB controller" },
+         { typeof(Vmomi.Vm.Device.VirtualPCIPassthrough), "PCI device {0}" } };
+
+      /// <summary>
+      /// As the server does, a device that a reconfigure adds gets its label, and a disk file that
+      /// it creates its name, after the machine's configuration file in its folder, on the
+      /// datastore the client names (or the machine's): "[datastore] vm/vm.vmdk", else vm_1.vmdk …
+      /// </summary>
+      private void NameNewDevice(ManagedObject vm, object change, List<object> devices) {
+         object device = Data.Get(change, "device");
+         string format = sDeviceLabels.Where(l => l.Key.IsInstanceOfType(device)).Select(l => l.Value).FirstOrDefault();
+         if (format != null) {
+            List<object> labels = devices.Select(d => Data.Get(d, "deviceInfo.label")).ToList();
+            int n = device is Vmomi.Vm.Device.VirtualPCIPassthrough ? 0 : 1;
+            while (format.Contains("{0}") && labels.Contains(string.Format(format, n))) {
+               n++;
+            }
+            Data.Set(device, "deviceInfo", Data.New(typeof(Description), "label", string.Format(format,
+               device is Vmomi.Vm.Device.VirtualSCSIController ? Data.Get(device, "busNumber") : n), "summary", ""));
+         }
+         object backing = Data.Get(device, "backing");
+         string file = Data.Get(backing, "fileName") as string;
+         if (!(device is Vmomi.Vm.Device.VirtualDisk) || file == null || Convert.ToString(Data.Get(change, "fileOperation")) != "create"
+               || file.Substring(file.IndexOf(']') + 1).Trim() != "") {
+            return;
+         }
+         string vmx = (string)mStore.Get(vm, "config.files.vmPathName") ?? "", within = vmx.Substring(vmx.IndexOf(']') + 1).Trim();
+         string ds = file.StartsWith("[") ? file.Substring(1, file.IndexOf(']') - 1) : vmx.StartsWith("[") ? vmx.Substring(1, vmx.IndexOf(']') - 1) : "";
+         string folder = within.Contains("/") ? within.Substring(0, within.LastIndexOf('/')) : (string)mStore.Get(vm, "name");
+         string name = within.Contains("/") ? Path.GetFileNameWithoutExtension(within) : (string)mStore.Get(vm, "name");
+         List<object> files = devices.Select(d => Data.Get(d, "backing.fileName")).ToList();
+         int i = 0;
+         while (files.Contains(file = "[" + ds + "] " + folder + "/" + name + (i == 0 ? "" : "_" + i) + ".vmdk")) {
+            i++;
+         }
+         Data.Set(backing, "fileName", file);
+         Data.Set(backing, "datastore", mStore.Objects.OfType<Datastore>().FirstOrDefault(d => (string)mStore.Get(d, "name") == ds));
       }
    }
 }
