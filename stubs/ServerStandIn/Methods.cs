@@ -797,7 +797,8 @@ namespace ServerStandIn {
 
       /// <summary>
       /// Applies a config spec to the machine's config: the fields of the same name, the CPU and
-      /// memory sizes, the device changes by device key; then its summary and datastore follow.
+      /// memory sizes, the device changes by device key; then its summary, resource configuration
+      /// and datastore follow.
       /// </summary>
       private void ReconfigureVm(ManagedObject vm, object spec) {
          object config = mStore.Get(vm, "config");
@@ -838,6 +839,8 @@ namespace ServerStandIn {
             }
          }
          mStore.Touch(vm, "config");
+         mStore.Set(vm, "resourceConfig", Data.New(typeof(ResourceConfigSpec), "entity", vm,
+            "cpuAllocation", Data.Copy(Data.Get(config, "cpuAllocation")), "memoryAllocation", Data.Copy(Data.Get(config, "memoryAllocation"))));
          foreach (string[] f in new[] { new[] { "numCpu", "hardware.numCPU" }, new[] { "memorySizeMB", "hardware.memoryMB" },
                new[] { "annotation", "annotation" }, new[] { "template", "template" } }) {
             if (Data.Get(config, f[1]) != null) {

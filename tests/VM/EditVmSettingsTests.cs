@@ -57,6 +57,40 @@ namespace VpxClient.Tests.VM
         }
 
         [Fact]
+        public void TheResourcesPageShowsTheMachinesCpuAllocation()
+        {
+            // build-01 (vm-23) has two virtual CPUs at normal shares: 2000.
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            Exception failure = null;
+            bool enabled = false;
+            int shares = 0;
+            using (var editor = new VpxClient.VMConfig.ConfigEditor(vm, new System.Collections.ArrayList()))
+            {
+                editor.VIService = vm.Service;
+                editor.Shown += (s, e) => editor.BeginInvoke(new MethodInvoker(() =>
+                {
+                    try
+                    {
+                        var tabs = (TabControl)editor.Controls.Find("tabs", true).Single();
+                        tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "tabResources");
+                        var cpu = (VpxClient.VMConfig.ResAlloc)editor.Controls.Find("mResAlloc", true).Single(c => c.Visible);
+                        enabled = cpu.Enabled;
+                        shares = cpu.SharesValue;
+                    }
+                    catch (Exception x)
+                    {
+                        failure = x;
+                    }
+                    editor.Close();
+                }));
+                editor.Run(null);
+            }
+            Assert.Null(failure);
+            Assert.True(enabled);
+            Assert.Equal(2000, shares);
+        }
+
+        [Fact]
         public void AddOnARunningMachineOpensTheAddHardwareWizard()
         {
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
