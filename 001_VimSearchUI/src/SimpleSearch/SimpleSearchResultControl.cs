@@ -28,11 +28,7 @@ namespace VimSearchUI.SimpleSearch
       public class NavigationWrapper
       {
          private readonly Vmomi.ManagedEntity mTargetItem;
-         private const int WM_KEYDOWN = 0x0100;
-      private const int WM_LBUTTONDOWN = 0x0201;
-      private const int WM_RBUTTONDOWN = 0x0204;
-
-      private readonly SimpleSearchCriteria mCriteria;
+         private readonly SimpleSearchCriteria mCriteria;
          private readonly bool mPopulateAdvancedSearch;
          private readonly bool mFireSearch;
 
