@@ -46,11 +46,10 @@ namespace VpxClient.Tests.VM
             var vms = new VirtualMachineArray();
             vms.Append(vm);
             var helper = new ReconfigureVmNetworking();
-            var done = new ManualResetEvent(false);
             StringBuilder errors = null;
-            helper.OnMassReconfigureCompleted += e => { errors = e; done.Set(); };
+            helper.OnMassReconfigureCompleted += e => errors = e;
             helper.MassReconfigureVmNetworking(vms, false, source, dest);
-            Assert.True(done.WaitOne(10000), "The reconfiguration did not end.");
+            StandInSession.WaitFor(() => errors != null);
             return errors.ToString();
         }
 
