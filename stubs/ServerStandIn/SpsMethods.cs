@@ -33,6 +33,12 @@ namespace ServerStandIn {
       private readonly List<DiskProfile> mDiskProfiles = new List<DiskProfile>();
 
       private void DefineSps() {
+         // The data file's capabilities: labels on the objects, descriptions and datastores in storageCapability.
+         foreach (object info in Store.Items(mStore.ReadData("storageCapability", typeof(Sps.Datastore.StorageLabelCapability.InformationArray)))) {
+            ManagedObject capability = (ManagedObject)Data.Get(info, "capability");
+            mCapabilityDescriptions[capability] = (string)Data.Get(info, "description");
+            mCapabilityDatastores[capability] = Store.Items(Data.Get(info, "datastore"));
+         }
          On("Sps.StorageProfileServer.QueryServerGuid", c => mStore.Get(mStore.Find<ServiceInstance>(), "content.about.instanceUuid"));
 
          // ---- capabilities

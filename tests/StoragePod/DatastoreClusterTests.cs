@@ -1,7 +1,12 @@
 using System;
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using ListViewEx = EvteTo.CustomControls.ListViewEx;
 using Vmomi;
 using VpxClient.StoragePBM;
+using VpxClient.StoragePBM.CreateStorageProfileWizard;
 using VpxClient.StoragePod;
 using VpxClient.StoragePod.EditStoragePodWizard.Rules;
 using VpxClient.Tests.StandIn;
@@ -66,6 +71,31 @@ namespace VpxClient.Tests.StoragePod
             StandInSession.WaitFor(() => listed != null);
             Assert.Equal(new[] { "Gold" }, StoragePbmUtil.GetCustomLabelsFromProfileConfig(listed[profile]).Cast<string>());
             Assert.Equal(new[] { "ds-12" }, profile.QueryMatchingDatastore(null).Cast<Datastore>().Select(d => d.Id));
+        }
+
+        [Fact]
+        public void TheNewProfilesCapabilitiesPageListsTheServersCapabilitiesAndAClickChoosesOne()
+        {
+            using (var form = new Form())
+            {
+                // As the create storage profile wizard's capabilities page sets it up when it shows.
+                var control = new SelectStorageCapabilityControl();
+                form.Controls.Add(control);
+                form.Show();
+                control.SetService(_session.Client.Service);
+                StandInSession.WaitFor(() => !control.StorageCapabilitiesLoading);
+                var list = (ListViewEx)control.Controls.Find("mCapabilitiesList", true).Single();
+                Assert.Equal(new[] { "Fast", "Shared" }, list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(t => t));
+
+                // A click on the check box of Fast chooses it.
+                ListViewItem fast = list.Items.Cast<ListViewItem>().Single(i => i.SubItems[1].Text == "Fast");
+                Rectangle glyph, box, image, text;
+                list.GetObject(fast.SubItems[0]).Layout(list.GetSubItemBounds(fast, 0), out glyph, out box, out image, out text);
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0) });
+                Assert.Equal(1, control.SelectedCapabilitiesCount);
+                Assert.Equal(new[] { "Fast" }, control.SelectedCustomCapabilities.Cast<string>());
+            }
         }
 
         public void Dispose()

@@ -169,6 +169,12 @@ namespace EvteTo.CustomControls
       public bool ChangeSelectionOnRightClick { get; set; }
 
       /// <summary>
+      /// The list's check boxes are its own cells (CheckBoxObject, a check box column's); the base
+      /// list's boxes stay off, as they would take the clicks on those cells.
+      /// </summary>
+      public new bool CheckBoxes { get; set; }
+
+      /// <summary>
       /// The column that holds the expand glyphs of the row tree (the first one when null).
       /// </summary>
       public ColumnHeaderEx CollapseExpandColumn { get; set; }
@@ -2801,7 +2807,7 @@ namespace EvteTo.CustomControls
          }
          if (CheckBoxClicked != null)
          {
-            CheckBoxClicked(this);
+            CheckBoxClicked((object)checkObject ?? this);
          }
       }
 
