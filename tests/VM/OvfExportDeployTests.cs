@@ -2,13 +2,19 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EvteTo.Vim.Ui.Framework;
 using QuabeVia;
 using Vmomi;
 using VpxClient.Ovf;
 using VpxClient.Ovf.Export;
 using VpxClient.Ovf.Import;
 using VpxClient.Tests.StandIn;
+using VpxClient.VMConfig;
+using VpxClientCommon.WizardFramework;
 using Xunit;
+using static VpxClient.Tests.Wizards.WizardTests;
 
 namespace VpxClient.Tests.VM
 {
@@ -33,14 +39,19 @@ namespace VpxClient.Tests.VM
             Assert.True(progress.State == ProgressForm.State.Finished, progress.Description);
         }
 
-        [Fact]
-        public void AnExportedMachineDeploysFromItsTemplate()
+        string ExportWeb01()
         {
             var export = new ExportBackgroundWork(Entity<VirtualMachine>("VirtualMachine:vm-21"), "web-01", "Web server",
                 _directory, ExportFormat.Ovf, false);
             export.Start();
             WaitEnd(export.ProgressData);
-            string ovf = Directory.GetFiles(_directory, "*.ovf", SearchOption.AllDirectories).Single();
+            return Directory.GetFiles(_directory, "*.ovf", SearchOption.AllDirectories).Single();
+        }
+
+        [Fact]
+        public void AnExportedMachineDeploysFromItsTemplate()
+        {
+            string ovf = ExportWeb01();
 
             var importer = new OvfImporter(new OvfFileReader(ovf), Entity<Datacenter>("Datacenter:datacenter-2"));
             List<MethodFault> faults, warnings;
@@ -57,6 +68,33 @@ namespace VpxClient.Tests.VM
             var deploy = new ImportBackgroundWork(importer, "web-02");
             WaitEnd(deploy.ProgressData);
             Assert.Equal("web-02", _session.Client.Service.Inventory.GetName(deploy.UploadedEntity));
+        }
+
+        [Fact]
+        public void ADescriptorLinkedFromTheMarketplacePageIsParsedByTheWizardsServer()
+        {
+            string ovf = ExportWeb01();
+            using (NWz wizard = new NWz(NWzModes.OvfImport))
+            {
+                // As File > Browse VA Marketplace opens it (UiCommands.VirtualMachine.DeployOvfTemplate).
+                wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
+                wizard.ForceVmtn();
+                Run(wizard, w =>
+                {
+                    TocWzPage page = Shown(w);
+                    Assert.IsType<NWzImportVmtnPage>(page);
+                    // The page's browser hands on a click on the descriptor's link; a parse error's
+                    // dialog is closed, so that the test fails instead of waiting.
+                    using (var closer = new Timer { Interval = 200, Enabled = true })
+                    {
+                        closer.Tick += (s, e) => Application.OpenForms.OfType<ShowMultipleMessages>().ToList().ForEach(f => f.Close());
+                        typeof(NWzImportVmtnPage).GetMethod("mHtmlView_Navigating", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(page, new object[] { new WebBrowserNavigatingEventArgs(new Uri(ovf), null) });
+                    }
+                    Click(w, "BtnCancel");
+                });
+                Assert.Equal("web-01", wizard.OvfParseInfo?.Name);
+            }
         }
 
         public void Dispose()

@@ -156,6 +156,9 @@ namespace VpxClient.VMConfig
                return ReturnError("NWz.FileImportPage.UrlReadError", e);
             }
             mNWz.OvfImporter = new OvfImporter(ovfReader, mNWz.mInDatacenter);
+            // The wizard's server parses the descriptor (no datacenter is chosen before the name
+            // page, which hands the importer the manager of the one chosen).
+            mNWz.OvfImporter.OvfManager = mNWz.VimContext.Service.ServiceInstanceContent.OvfManager;
             string locale = System.Threading.Thread.CurrentThread.CurrentCulture.IetfLanguageTag;
 
             List<MethodFault> errors;
