@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -74,6 +75,16 @@ namespace VpxClient.Statistics
          {
             mTable.RowStyles.Add(new RowStyle(SizeType.Percent, 100F / itemsPerColumn));
          }
+      }
+
+      /// <summary>
+      /// With AutoSize the legend grows from the size it was given (GrowOnly) to hold its header
+      /// and a text line for each row.
+      /// </summary>
+      public override Size GetPreferredSize(Size proposedSize)
+      {
+         int header = mHeader.Visible ? mHeader.PreferredHeight : 0;
+         return new Size(Math.Max(Width, mHeader.PreferredWidth), Math.Max(Height, header + mTable.RowCount * (Font.Height + 2)));
       }
 
       public void AddColumnStyle(int index, ColumnStyle style)
