@@ -66,12 +66,6 @@ namespace VpxClient.Tests.StandIn
             {
                 return;
             }
-            // The UI context that the test class's first control installed goes with the test:
-            // the runner's own awaits, posted to it, would wait for messages that no one runs.
-            if (SynchronizationContext.Current is WindowsFormsSynchronizationContext)
-            {
-                SynchronizationContext.SetSynchronizationContext(null);
-            }
             Exception thrown = _threadException;
             _threadException = null;
             if (thrown != null)
