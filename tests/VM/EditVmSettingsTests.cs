@@ -21,12 +21,13 @@ namespace VpxClient.Tests.VM
             _session = session;
         }
 
-        [Fact]
-        public void TheNetworkCardsPageShowsItsConnection()
+        /// <summary>
+        /// Opens the machine's Edit Settings dialog as the command does and, once it shows, hands
+        /// it to user; then closes it.
+        /// </summary>
+        static void Edit(VirtualMachine vm, Action<VpxClient.VMConfig.ConfigEditor> user)
         {
-            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
             Exception failure = null;
-            bool connected = false, startConnected = false, canDisconnect = false;
             using (var editor = new VpxClient.VMConfig.ConfigEditor(vm, new System.Collections.ArrayList()))
             {
                 editor.VIService = vm.Service;
@@ -34,13 +35,7 @@ namespace VpxClient.Tests.VM
                 {
                     try
                     {
-                        var hardware = (ListView)editor.Controls.Find("mListViewHardware", true).Single();
-                        hardware.Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("Network adapter")).Selected = true;
-                        var connectedBox = (CheckBox)editor.Controls.Find("mChkConnected", true).Single(c => c.Parent.Parent.Visible);
-                        var startBox = (CheckBox)editor.Controls.Find("mChkStartConnected", true).Single(c => c.Parent.Parent.Visible);
-                        connected = connectedBox.Checked;
-                        canDisconnect = connectedBox.Enabled;
-                        startConnected = startBox.Checked;
+                        user(editor);
                     }
                     catch (Exception x)
                     {
@@ -51,6 +46,23 @@ namespace VpxClient.Tests.VM
                 editor.Run(null);
             }
             Assert.Null(failure);
+        }
+
+        [Fact]
+        public void TheNetworkCardsPageShowsItsConnection()
+        {
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
+            bool connected = false, startConnected = false, canDisconnect = false;
+            Edit(vm, editor =>
+            {
+                var hardware = (ListView)editor.Controls.Find("mListViewHardware", true).Single();
+                hardware.Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("Network adapter")).Selected = true;
+                var connectedBox = (CheckBox)editor.Controls.Find("mChkConnected", true).Single(c => c.Parent.Parent.Visible);
+                var startBox = (CheckBox)editor.Controls.Find("mChkStartConnected", true).Single(c => c.Parent.Parent.Visible);
+                connected = connectedBox.Checked;
+                canDisconnect = connectedBox.Enabled;
+                startConnected = startBox.Checked;
+            });
             Assert.True(connected);
             Assert.True(canDisconnect);
             Assert.True(startConnected);
@@ -61,31 +73,16 @@ namespace VpxClient.Tests.VM
         {
             // build-01 (vm-23) has two virtual CPUs at normal shares: 2000.
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
-            Exception failure = null;
             bool enabled = false;
             int shares = 0;
-            using (var editor = new VpxClient.VMConfig.ConfigEditor(vm, new System.Collections.ArrayList()))
+            Edit(vm, editor =>
             {
-                editor.VIService = vm.Service;
-                editor.Shown += (s, e) => editor.BeginInvoke(new MethodInvoker(() =>
-                {
-                    try
-                    {
-                        var tabs = (TabControl)editor.Controls.Find("tabs", true).Single();
-                        tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "tabResources");
-                        var cpu = (VpxClient.VMConfig.ResAlloc)editor.Controls.Find("mResAlloc", true).Single(c => c.Visible);
-                        enabled = cpu.Enabled;
-                        shares = cpu.SharesValue;
-                    }
-                    catch (Exception x)
-                    {
-                        failure = x;
-                    }
-                    editor.Close();
-                }));
-                editor.Run(null);
-            }
-            Assert.Null(failure);
+                var tabs = (TabControl)editor.Controls.Find("tabs", true).Single();
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "tabResources");
+                var cpu = (VpxClient.VMConfig.ResAlloc)editor.Controls.Find("mResAlloc", true).Single(c => c.Visible);
+                enabled = cpu.Enabled;
+                shares = cpu.SharesValue;
+            });
             Assert.True(enabled);
             Assert.Equal(2000, shares);
         }
@@ -94,40 +91,31 @@ namespace VpxClient.Tests.VM
         public void AddOnARunningMachineOpensTheAddHardwareWizard()
         {
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
-            Exception failure = null;
             bool wizardShown = false;
-            using (var editor = new VpxClient.VMConfig.ConfigEditor(vm, new System.Collections.ArrayList()))
+            Edit(vm, editor =>
             {
-                editor.VIService = vm.Service;
-                editor.Shown += (s, e) => editor.BeginInvoke(new MethodInvoker(() =>
+                // The wizard runs modally inside the click; it is cancelled once it shows.
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (ts, te) =>
                 {
-                    // The wizard runs modally inside the click; it is cancelled once it shows.
-                    var timer = new Timer { Interval = 200 };
-                    timer.Tick += (ts, te) =>
+                    Form wizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "HWz" && f.Visible);
+                    if (wizard != null)
                     {
-                        Form wizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "HWz" && f.Visible);
-                        if (wizard != null)
-                        {
-                            timer.Stop();
-                            wizardShown = true;
-                            wizard.Close();
-                        }
-                    };
-                    timer.Start();
-                    try
-                    {
-                        ((Button)editor.Controls.Find("btnAdd", true).Single()).PerformClick();
+                        timer.Stop();
+                        wizardShown = true;
+                        wizard.Close();
                     }
-                    catch (Exception x)
-                    {
-                        failure = x;
-                    }
+                };
+                timer.Start();
+                try
+                {
+                    ((Button)editor.Controls.Find("btnAdd", true).Single()).PerformClick();
+                }
+                finally
+                {
                     timer.Stop();
-                    editor.Close();
-                }));
-                editor.Run(null);
-            }
-            Assert.Null(failure);
+                }
+            });
             Assert.True(wizardShown);
         }
     }
