@@ -79,6 +79,20 @@ namespace VpxClient.Tests.Inventory
             Assert.Same(Entity("HostSystem:host-31"), _main.MainView.InventoryView.NavView.SelectedObject);
         }
 
+        [Fact]
+        public void BackToAClusterShowsTheTabItWasLeftOn()
+        {
+            _main.NavigateTo(Entity("ClusterComputeResource:domain-c7"));
+            VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)_inventory.PropView.ContainedView;
+            tabs.ButtonClicked(tabs.GetButton(ViewID.DRSGroup));
+            _main.NavigateTo(Entity("HostSystem:host-32"));
+
+            VpxClient.Home.ClientHistory.TheHistory.NavigateBack();
+            Application.DoEvents();
+            Assert.Same(Entity("ClusterComputeResource:domain-c7"), _inventory.NavView.SelectedObject);
+            Assert.True(((Control)tabs.GetActiveView()).Visible);
+        }
+
         public void Dispose()
         {
             _main.Dispose();

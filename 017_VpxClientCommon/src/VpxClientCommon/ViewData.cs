@@ -856,11 +856,17 @@ namespace VpxClientCommon
 
       /// <summary>
       /// A view shown before it has its context (the chrome shows a new view, then hands it its
-      /// context) is not activated until it is shown with one.
+      /// context) is not activated until it is shown with one. Its tab that the inventory's property
+      /// view hid on leaving its object is shown again with it.
       /// </summary>
       public override void OnViewShown()
       {
          base.OnViewShown();
+         ViewEx active = GetActiveView();
+         if (active != null && active.Active && !active.Visible)
+         {
+            ShowView(active, true);
+         }
          if (mVimContext == null)
          {
             return;
