@@ -106,7 +106,7 @@ namespace ServerStandIn {
             Type type = c["moType"] as Type;
             if (Fields(c.Target).Any(f => (string)Data.Get(f, "name") == name
                   && (Data.Get(f, "managedObjectType") == null || type == null || Data.Get(f, "managedObjectType") == type))) {
-               throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.", "name", name);
+               throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.");
             }
             int key = Fields(c.Target).Select(f => (int)Data.Get(f, "key")).DefaultIfEmpty(0).Max() + 1;
             object def = Data.New(typeof(CustomFieldsManager.FieldDef), "key", key, "name", name, "managedObjectType", type);

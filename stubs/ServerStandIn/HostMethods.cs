@@ -536,7 +536,7 @@ namespace ServerStandIn {
          ManagedObject ds = mStore.Objects.OfType<Datastore>().FirstOrDefault(d => (string)mStore.Get(d, "name") == name);
          if (ds != null && ((string)mStore.Get(ds, "info.nas.remoteHost") != remoteHost
                || (string)mStore.Get(ds, "info.nas.remotePath") != remotePath)) {
-            throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.", "name", name, "object", ds);
+            throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.");
          }
          if (ds == null) {
             ds = New(typeof(Datastore), "datastore", name, mStore.Get(dc, "datastoreFolder") as ManagedObject);

@@ -559,7 +559,7 @@ namespace ServerStandIn {
       private void CheckName(ManagedObject parent, string name, ManagedObject self) {
          foreach (ManagedObject sibling in Store.Items(mStore.Get(parent, "childEntity"))) {
             if (sibling != self && (string)mStore.Get(sibling, "name") == name) {
-               throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.", "name", name, "object", sibling);
+               throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.");
             }
          }
       }

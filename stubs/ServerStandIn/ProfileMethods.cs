@@ -99,7 +99,7 @@ namespace ServerStandIn {
          ManagedObject same = Store.Items(mStore.Get(manager, "profile")).Cast<ManagedObject>()
             .FirstOrDefault(p => (string)mStore.Get(p, "name") == name);
          if (same != null) {
-            throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.", "name", name, "object", same);
+            throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.");
          }
       }
 

@@ -63,7 +63,7 @@ namespace ServerStandIn {
          ManagedObject same = Store.Items(mStore.Get(mStore.Find<ScheduledTaskManager>(), "scheduledTask")).Cast<ManagedObject>()
             .FirstOrDefault(s => s != self && (string)mStore.Get(s, "info.name") == name);
          if (same != null) {
-            throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.", "name", name, "object", same);
+            throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.");
          }
       }
 

@@ -52,7 +52,7 @@ namespace ServerStandIn {
          On("Sps.Datastore.StorageCapabilityService.CreateCustomLabelCapability", c => {
             string label = (string)c["label"];
             if (string.IsNullOrEmpty(label) || mCapabilityDatastores.Keys.Any(k => (string)mStore.Get(k, "label") == label)) {
-               throw Fault<Vmomi.Fault.DuplicateName>("The capability '" + label + "' already exists.", "name", label);
+               throw Fault<Vmomi.Fault.DuplicateName>("The capability '" + label + "' already exists.");
             }
             ManagedObject capability = mStore.Create(typeof(Sps.Datastore.CustomLabelCapability), "capability", null, null);
             mStore.Set(capability, "label", label);
@@ -221,7 +221,7 @@ namespace ServerStandIn {
          }
          ManagedObject same = StorageProfiles().FirstOrDefault(p => p != self && (string)mStore.Get(p, "name") == name);
          if (same != null) {
-            throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.", "name", name, "object", same);
+            throw Fault<Vmomi.Fault.DuplicateName>("The name '" + name + "' already exists.");
          }
       }
 
