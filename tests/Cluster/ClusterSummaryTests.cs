@@ -33,5 +33,15 @@ namespace VpxClient.Tests.Cluster
                 StandInSession.WaitFor(() => hosts.Text == "2" && vms.Text == "4" && pods.Text == "0");
             }
         }
+
+        [Fact]
+        public void TheResourceAllocationListStartsJustBelowItsViewButtons()
+        {
+            using (ResourceAllocationView allocation = new ResourceAllocationView())
+            {
+                int bottom = allocation.Buttons.Max(button => button.Bottom);
+                Assert.InRange(allocation.DockPadding.Top, bottom, bottom + 8);
+            }
+        }
     }
 }

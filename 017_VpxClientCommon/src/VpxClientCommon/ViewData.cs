@@ -1056,7 +1056,7 @@ namespace VpxClientCommon
       #region Layout and settings
 
       /// <summary>
-      /// Leaves room above the nested views for the row of buttons.
+      /// Leaves room above the nested views for the row of buttons, 2 pixels below it.
       /// </summary>
       public void SetDockPadding()
       {
@@ -1070,7 +1070,7 @@ namespace VpxClientCommon
          }
          if (bottom > 0)
          {
-            DockPadding.Top = bottom + ButtonsStartPosition.Y;
+            DockPadding.Top = bottom + 2;
          }
       }
 
