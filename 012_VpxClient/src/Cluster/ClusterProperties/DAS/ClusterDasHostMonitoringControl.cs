@@ -99,7 +99,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
          inner.FlowDirection = FlowDirection.TopDown;
          inner.WrapContents = false;
          inner.AutoSize = true;
-         inner.Dock = DockStyle.Fill;
+         inner.Location = box.DisplayRectangle.Location;
          inner.Controls.AddRange(controls);
          box.Controls.Add(inner);
          Panel holder = new Panel();
