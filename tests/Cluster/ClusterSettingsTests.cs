@@ -72,6 +72,33 @@ namespace VpxClient.Tests.Cluster
             Assert.Equal(TaskInfo.State.success, reconfigure.GetInfo().State_);
         }
 
+        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+        }
+
+        [Fact]
+        public void TheHostMonitoringPageShowsTheClustersPolicyAndKeepsAnotherChosen()
+        {
+            // As the cluster's Edit Settings dialog builds its host monitoring page.
+            var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
+            var editor = new IClusterEditorImpl();
+            bool ready = false;
+            editor.EditorDataReady += () => ready = true;
+            editor.Initialize(cluster);
+            StandInSession.WaitFor(() => ready);
+            using (var page = new VpxClient.Cluster.ClusterProperties.DAS.ClusterDasHostMonitoringControl())
+            {
+                page.Initialize(editor.ClusterDasEditor);
+                // The admission control's On and Off come before the three policies.
+                var policies = All(page).OfType<RadioButton>().Skip(2).ToList();
+                Assert.Equal(editor.ClusterDasEditor.AdmissionControlPolicy.GetChoice(), policies.FindIndex(r => r.Checked));
+
+                policies[2].Checked = true;
+                Assert.Equal(2, editor.ClusterDasEditor.AdmissionControlPolicy.GetChoice());
+            }
+        }
+
         [Fact]
         public void RunningDrsOnTheIdleClusterLeavesNoRecommendations()
         {

@@ -45,6 +45,10 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
          mRadioClusterPercentage.Text = Resource.GetString("NewClusterWizard.HAPg.ClusterPercentagePolicy");
          mRadioFailoverHost.Text = Resource.GetString("NewClusterWizard.HAPg.FailoverHostPolicy");
          mButtonFailoverHosts.Text = Resource.GetString("NewClusterWizard.HAPg.FailoverHost");
+         // The radio group binder reads each button's policy index from its Tag.
+         mRadioFailoverLevel.Tag = 0;
+         mRadioClusterPercentage.Tag = 1;
+         mRadioFailoverHost.Tag = 2;
          foreach (Control c in new Control[] { mCheckBoxHostMonitoring, mRadioAdmissionOn, mRadioAdmissionOff,
                   mRadioFailoverLevel, mRadioClusterPercentage, mRadioFailoverHost, mButtonFailoverHosts, mLabelFailoverHosts })
          {
