@@ -72,11 +72,6 @@ namespace VpxClient.Tests.Cluster
             Assert.Equal(TaskInfo.State.success, reconfigure.GetInfo().State_);
         }
 
-        static System.Collections.Generic.IEnumerable<Control> All(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
-        }
-
         [Fact]
         public void TheHostMonitoringPageShowsTheClustersPolicyAndKeepsAnotherChosen()
         {
@@ -91,7 +86,7 @@ namespace VpxClient.Tests.Cluster
             {
                 page.Initialize(editor.ClusterDasEditor);
                 // The admission control's On and Off come before the three policies.
-                var policies = All(page).OfType<RadioButton>().Skip(2).ToList();
+                var policies = VpxClient.Tests.Controls.ListViewExTests.AllControls(page).OfType<RadioButton>().Skip(2).ToList();
                 Assert.Equal(editor.ClusterDasEditor.AdmissionControlPolicy.GetChoice(), policies.FindIndex(r => r.Checked));
 
                 policies[2].Checked = true;

@@ -207,7 +207,7 @@ namespace VpxClient.Tests.Controls
             Assert.False(((TextObject)list.GetObject(host.SubItems[1])).CheckboxVisible);
         }
 
-        static IEnumerable<Control> AllControls(Control parent)
+        internal static IEnumerable<Control> AllControls(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c)));
         }
