@@ -125,7 +125,6 @@ namespace VpxClient
          this.mButtonRemove.Click += new EventHandler(OnRemoveClick);
          resources.ApplyResources(this.mButtonRemove, "mButtonRemove");
          this.mButtonOk.Name = "mButtonOk";
-         this.mButtonOk.DialogResult = DialogResult.OK;
          this.mButtonOk.Click += new EventHandler(OnOkClick);
          resources.ApplyResources(this.mButtonOk, "mButtonOk");
          this.mButtonCancel.Name = "mButtonCancel";
@@ -242,7 +241,6 @@ namespace VpxClient
                   def = CustomFieldsMgr.AddCustomField(name, EditsEntity ? mEntity.GetType() : null, service);
                   if (def == null)
                   {
-                     DialogResult = DialogResult.None;
                      return;
                   }
                   row.Tag = def;
@@ -265,11 +263,11 @@ namespace VpxClient
                vm.Reconfigure(spec);
                mNotes = notes;
             }
+            DialogResult = DialogResult.OK;
          }
          catch (Exception ex)
          {
             Dialogs.ShowException(ex);
-            DialogResult = DialogResult.None;
          }
       }
    }

@@ -87,7 +87,6 @@ namespace VpxClient
          // mBtnOk
          // 
          resources.ApplyResources(this.mBtnOk, "mBtnOk");
-         this.mBtnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.mBtnOk.Name = "mBtnOk";
          this.mBtnOk.Click += new System.EventHandler(this.mBtnOk_Click);
          // 
@@ -125,12 +124,14 @@ namespace VpxClient
 
       private void mBtnOk_Click(object sender, EventArgs e)
       {
-         // A blank or whitespace-only reason is rejected. Setting DialogResult to None keeps the
-         // dialog open despite the OK button's own DialogResult.
+         // A blank or whitespace-only reason is rejected and keeps the dialog open.
          if (mReason.Text.Trim() == String.Empty)
          {
-            DialogResult = DialogResult.None;
             Dialogs.ShowError(Resource.GetString("vpxClient.FormHostShutdownReboot.ReasonToProceed"));
+         }
+         else
+         {
+            DialogResult = DialogResult.OK;
          }
       }
 

@@ -125,7 +125,6 @@ namespace VpxClient
             // mBtnOk
             // 
             resources.ApplyResources(this.mBtnOk, "mBtnOk");
-            this.mBtnOk.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.mBtnOk.Name = "mBtnOk";
             this.mBtnOk.Click += new System.EventHandler(this.OnOk);
             // 
@@ -548,18 +547,14 @@ namespace VpxClient
         }
 
         /// <summary>
-        /// DialogResult is reset to None on failure, so the OK button's DialogResult does not close
-        /// the form.
+        /// Closes with OK once the settings are valid; otherwise the dialog stays open.
         /// </summary>
         private void OnOk(object sender, EventArgs e)
         {
             mBtnOk.Focus();
 
-            DialogResult = DialogResult.OK;
-
             if (!ValidateSettings() || !mCanExit)
             {
-                DialogResult = DialogResult.None;
                 return;
             }
 
@@ -576,6 +571,7 @@ namespace VpxClient
             GetControlsValues(mCPUResAlloc, mCPUResAllocControl);
             GetControlsValues(mMemoryResAlloc, mMemoryResAllocControl);
 
+            DialogResult = DialogResult.OK;
             Close();
         }
 

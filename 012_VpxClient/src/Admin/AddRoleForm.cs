@@ -97,7 +97,6 @@ namespace VpxClient.Admin
 			// okButton
 			// 
 			resources.ApplyResources(this.okButton, "okButton");
-			this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.okButton.Name = "okButton";
 			this.okButton.Click += new System.EventHandler(this.okButton_Click);
 			// 
@@ -183,8 +182,8 @@ namespace VpxClient.Admin
 		#endregion
 
       /// <summary>
-      /// okButton's DialogResult is OK, so the click closes the dialog unless this handler resets
-      /// it. The name is passed untrimmed. A name of only whitespace cannot reach this point
+      /// The dialog closes with OK once the role is added, and stays open otherwise. The name is
+      /// passed untrimmed. A name of only whitespace cannot reach this point
       /// because OK is disabled for it.
       /// </summary>
       private void okButton_Click(object sender, System.EventArgs e)
@@ -197,11 +196,9 @@ namespace VpxClient.Admin
          this.Cursor = Cursors.WaitCursor;
 
          bool success = Authorization.AddRoleUnique (name, PrivIds, mService);
-         if (!success)
+         if (success)
          {
-            // If the role is not added, DialogResult None keeps the dialog open so the user can
-            // change the name or privileges.
-            DialogResult = DialogResult.None;
+            DialogResult = DialogResult.OK;
          }
 
          this.Cursor = Cursors.Arrow;

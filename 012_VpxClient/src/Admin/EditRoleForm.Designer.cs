@@ -112,7 +112,6 @@ namespace VpxClient.Admin
          // okButton
          // 
          resources.ApplyResources(this.okButton, "okButton");
-         this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.okButton.Name = "okButton";
          this.okButton.Click += new System.EventHandler(this.okButton_Click);
          // 
@@ -217,10 +216,9 @@ namespace VpxClient.Admin
               privIds,
              mService );
 
-         if ( ! success )
+         if ( success )
          {
-            // don't close the form, stay here for the user to see the error message.
-            DialogResult = DialogResult.None; 
+            DialogResult = DialogResult.OK;
          }
       }//okButton_Click
 

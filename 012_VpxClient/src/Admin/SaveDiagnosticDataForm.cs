@@ -147,7 +147,6 @@ namespace VpxClient.Admin
 			// okButton
 			// 
 			resources.ApplyResources(this.okButton, "okButton");
-			this.okButton.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.okButton.Name = "okButton";
 			this.okButton.Click += new System.EventHandler(this.okButton_Click);
 			// 
@@ -335,27 +334,23 @@ namespace VpxClient.Admin
 			// reported.
 			if(!mIncludeVcLog && count == 0)
 			{
-				// okButton returns OK by default, so setting None keeps the dialog open for
-				// correction.
-				DialogResult = DialogResult.None;
 				VpxClientCommon.Util.Dialogs.ShowWarning(Common.Localization.Resource.GetString("Admin.SaveDiagnosticDataForm.NoSelections"), this.Text, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 			}
 			else
 				if (mSelectedPath == String.Empty)
 				{
-					DialogResult = DialogResult.None;
 					VpxClientCommon.Util.Dialogs.ShowWarning(Common.Localization.Resource.GetString("Admin.SaveDiagnosticDataForm.EmptyString"), this.Text, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 				}
 				else
 					if(!System.IO.Directory.Exists(mSelectedPath))
 					{
-						DialogResult = DialogResult.None;
 						VpxClientCommon.Util.Dialogs.ShowWarning(Common.Localization.Resource.GetString("Admin.SaveDiagnosticDataForm.IncorrectPath"), this.Text, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1);
 					}
 					else
 					{
 						// This fixes Bug 202615 - Cancel -> re-export needs to remember last used path
 						sLastGoodPath = mSelectedPath;
+						DialogResult = DialogResult.OK;
 					}
 		}
 

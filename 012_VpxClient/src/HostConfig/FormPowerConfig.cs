@@ -105,20 +105,14 @@ namespace VpxClient.HostConfig
          }
       }
 
-      /// <summary>Apply all changes made by user.</summary>
+      /// <summary>Apply all changes made by user. A failure is shown by the base's OK handler,
+      /// which keeps the dialog open so the user can retry or cancel.</summary>
       protected override void ApplyChanges() {
-         try {
-            // If old policy was different from the new one, send the reconfigure power policy request
-            if (null != mSelectedPolicy && null != mCurrentPolicy && mSelectedPolicy.Key != mCurrentPolicy.Key) {
-               // A request is sent only when a policy is selected and its key differs from the
-               // current one; re-choosing the current policy sends nothing.
-               mPowerSystem.ConfigurePolicy(mSelectedPolicy.Key);
-            }
-         } catch (Exception exception) {
-            Dialogs.ShowException(exception);
-            // Setting DialogResult to None keeps the dialog open after a failed apply, so the user
-            // can retry or cancel.
-            DialogResult = DialogResult.None;
+         // If old policy was different from the new one, send the reconfigure power policy request
+         if (null != mSelectedPolicy && null != mCurrentPolicy && mSelectedPolicy.Key != mCurrentPolicy.Key) {
+            // A request is sent only when a policy is selected and its key differs from the
+            // current one; re-choosing the current policy sends nothing.
+            mPowerSystem.ConfigurePolicy(mSelectedPolicy.Key);
          }
       }
 

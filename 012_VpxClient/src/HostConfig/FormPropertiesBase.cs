@@ -32,8 +32,8 @@ namespace VpxClient.HostConfig
 			this.AcceptButton = this.mButtonOK;
 			// Cancel to form
 			this.CancelButton = this.mButtonCancel;
-			// The OK button carries DialogResult.OK from the designer, so the form closes after
-			// this handler unless the handler resets DialogResult to None.
+			// The OK button carries no DialogResult: the handler closes the form with OK once
+			// validation and apply have passed.
 			this.mButtonOK.Click += new EventHandler(OnOk);
 
          mHelpID = string.Empty;
@@ -143,7 +143,6 @@ namespace VpxClient.HostConfig
 			this.mButtonOK.AccessibleName = resources.GetString("mButtonOK.AccessibleName");
 			this.mButtonOK.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("mButtonOK.Anchor")));
 			this.mButtonOK.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("mButtonOK.BackgroundImage")));
-			this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.mButtonOK.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("mButtonOK.Dock")));
 			this.mButtonOK.Enabled = ((bool)(resources.GetObject("mButtonOK.Enabled")));
 			this.mButtonOK.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("mButtonOK.FlatStyle")));
@@ -265,13 +264,12 @@ namespace VpxClient.HostConfig
 		        {
 		            Cursor = Cursors.WaitCursor;
 		            ApplyChanges();
+		            DialogResult = DialogResult.OK;
 		        }
 		        catch (Exception ex)
 		        {
+		            // A failed apply keeps the dialog open, so the user's edits are not lost.
 		            VpxClientCommon.Util.Dialogs.ShowException(ex);
-		            // Resetting to None keeps the dialog open after a failed apply, so the user's
-		            // edits are not lost.
-		            DialogResult = DialogResult.None;
 		        }
 		        finally
 		        {
@@ -279,9 +277,6 @@ namespace VpxClient.HostConfig
 		        }
                              
 		    }
-		    else {
-				DialogResult = DialogResult.None;
-			}
 		}
 
 		private void mButtonHelp_Click(object sender, EventArgs e)

@@ -133,7 +133,6 @@ namespace VpxClient.ImageCustomization {
          // mOKBtn
          // 
          resources.ApplyResources(this.mOKBtn, "mOKBtn");
-         this.mOKBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.mOKBtn.Name = "mOKBtn";
          this.mOKBtn.Click += new System.EventHandler(this.mOKBtn_Click);
          // 
@@ -190,14 +189,12 @@ namespace VpxClient.ImageCustomization {
       }
       #endregion
       /// <summary>
-      /// mOKBtn has DialogResult OK, so the form would close on click. Resetting to None keeps it
-      /// open when the name is empty or whitespace only.
+      /// Closes with OK unless the name is empty or whitespace only, which keeps the dialog open.
       /// </summary>
       private void mOKBtn_Click(object sender, System.EventArgs e) {
          if (mName.Text.Trim().Length == 0) {
             string message = Resource.GetString("ImageCustomization.CustomizationSpecificationManager.NameRequired");
             VpxClientCommon.Util.Dialogs.ShowError(message);
-            DialogResult = System.Windows.Forms.DialogResult.None;
             return;
          }
 

@@ -249,9 +249,6 @@ namespace VpxClient.ImageLibrary
                 Dialogs.ShowError(Resource.GetString(
                     "vpxClient.ImageLibrary.EditMedia.BlankMediaNameErr"));
                 this.mTextName.Focus();
-                // mButtonOK has DialogResult OK, so without this reset the form would close
-                // despite the error.
-                this.DialogResult = DialogResult.None;
                 return;
             }
 
@@ -461,7 +458,6 @@ namespace VpxClient.ImageLibrary
             // mButtonOK
             // 
             resources.ApplyResources(this.mButtonOK, "mButtonOK");
-            this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.mButtonOK.Name = "mButtonOK";
             this.mButtonOK.UseVisualStyleBackColor = true;
             this.mButtonOK.Click += new System.EventHandler(this.mButtonOK_Click);

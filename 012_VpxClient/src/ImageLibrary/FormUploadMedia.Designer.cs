@@ -80,7 +80,6 @@ namespace VpxClient.ImageLibrary
          // mButtonOK
          // 
          resources.ApplyResources(this.mButtonOK, "mButtonOK");
-         this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.mButtonOK.Name = "mButtonOK";
          this.mButtonOK.UseVisualStyleBackColor = true;
          this.mButtonOK.Click += new System.EventHandler(this.mButtonOK_Click);

@@ -626,9 +626,6 @@ namespace VpxClient.ImageLibrary
          // If validation fails, don't let the dialog close
          if (!ValidateInput())
          {
-            // The button's DialogResult is OK, so it must be reset to None to keep the form open
-            // on failure.
-            this.DialogResult = DialogResult.None;
             return;
          }
 

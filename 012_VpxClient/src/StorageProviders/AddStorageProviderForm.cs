@@ -58,9 +58,6 @@ namespace VpxClient.StorageProviders {
       public AddStorageProviderForm() {
          InitializeComponent();
          SetInitialControlStates();
-         // OK sets no result of its own: a modal form that is given one closes at once (Mono),
-         // before the registration task has ended; OnRegisterTaskComplete sets OK.
-         ((Button)AcceptButton).DialogResult = DialogResult.None;
       }
 
       public AddStorageProviderForm(StorageManager manager, List<ProviderInfo> registeredProviders)
@@ -73,15 +70,22 @@ namespace VpxClient.StorageProviders {
       }
 
       protected override void ApplyChanges() {
-         // Keeps the dialog open while registration runs asynchronously. Only a successful task
-         // sets OK and closes it.
-         DialogResult = DialogResult.None;
-
          VpxDebug.Assert(mStorageManager != null, "Storage manager not initialized!");
 
          if (mStorageManager != null) {
             mStorageManager.RegisterProvider(CreateProviderSpec(), OnRegisterProviderCalled);
          }
+      }
+
+      /// <summary>
+      /// The dialog stays open while registration runs asynchronously: only a successful task
+      /// (which sets the provider) closes it with OK.
+      /// </summary>
+      protected override void OnFormClosing(FormClosingEventArgs e) {
+         if (DialogResult == DialogResult.OK && mProvider == null) {
+            e.Cancel = true;
+         }
+         base.OnFormClosing(e);
       }
 
       /// <summary>

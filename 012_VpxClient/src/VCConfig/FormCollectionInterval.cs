@@ -223,7 +223,6 @@ namespace VpxClient.VCConfig
         // mButtonOK
         // 
         resources.ApplyResources(this.mButtonOK, "mButtonOK");
-        this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
         this.mButtonOK.Name = "mButtonOK";
         this.mButtonOK.Click += new System.EventHandler(this.mButtonOK_Click);
         // 
@@ -346,11 +345,11 @@ namespace VpxClient.VCConfig
          {
             bool bol = mComboBoxIntervalDuration.Enabled;
             bol = mComboKeepForTime.Enabled;
+            this.DialogResult = DialogResult.OK;
          }
          catch (Exception ex)
          {
             VpxClientCommon.Util.Dialogs.ShowException(ex, this.Text);
-            this.DialogResult = DialogResult.None;
          }
       }
 

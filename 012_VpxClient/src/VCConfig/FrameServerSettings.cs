@@ -131,9 +131,8 @@ namespace VpxClient.VCConfig
         {
             if (mVcSettings != null)
             {
-                // OK's designer DialogResult would close the form at once; clearing it keeps the
-                // dialog open until the asynchronous save reports back through OnSaveFinished.
-                DialogResult = DialogResult.None;
+                // The dialog stays open until the asynchronous save reports back through
+                // OnSaveFinished.
                 mVcSettings.BeginSave(OnSaveFinished);
             }
             else
@@ -148,12 +147,7 @@ namespace VpxClient.VCConfig
             {
                 DialogResult = DialogResult.OK;
             }
-            else
-            {
-                // A failed save leaves DialogResult at None so the dialog stays open and the user
-                // can correct the data.
-                DialogResult = DialogResult.None;
-            }
+            // A failed save leaves the dialog open so the user can correct the data.
             // Runs after both success and failure, so license reports are refreshed whenever
             // licensing was modified, even if the save then failed.
             RefreshLicenseReports();
@@ -347,7 +341,6 @@ namespace VpxClient.VCConfig
             // mButtonOK
             // 
             resources.ApplyResources(this.mButtonOK, "mButtonOK");
-            this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.mButtonOK.Name = "mButtonOK";
             this.mButtonOK.Click += new System.EventHandler(this.ButtonOK_Click);
             // 

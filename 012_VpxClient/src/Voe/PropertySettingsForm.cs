@@ -189,9 +189,9 @@ namespace VpxClient.Voe
       }
 
       /// <summary>
-      /// Clicking btOk would close the dialog with OK, so each failure sets DialogResult to None to
-      /// keep the dialog open. The ID checks run before the property is built, so bad IDs are
-      /// reported before any type or expression errors.
+      /// Closes the dialog with OK once every check passes; each failure keeps the dialog open. The
+      /// ID checks run before the property is built, so bad IDs are reported before any type or
+      /// expression errors.
       /// </summary>
       private void btOk_Click(object sender, EventArgs e)
       {
@@ -199,7 +199,6 @@ namespace VpxClient.Voe
          {
             cbClassID.SelectAll();
             cbClassID.Focus();
-            this.DialogResult = DialogResult.None;
             VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("vpxClient.PropertySettingsForm.InvalidClassID"));
             return;
          }
@@ -208,7 +207,6 @@ namespace VpxClient.Voe
          {
             tbID.SelectAll();
             tbID.Focus();
-            this.DialogResult = DialogResult.None;
             VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("vpxClient.PropertySettingsForm.InvalidID"));
             return;
          }
@@ -219,7 +217,6 @@ namespace VpxClient.Voe
          {
             tbID.SelectAll();
             tbID.Focus();
-            this.DialogResult = DialogResult.None;
             VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("vpxClient.PropertySettingsForm.IDCannotBeEmpty"));
             return;
          }
@@ -228,7 +225,6 @@ namespace VpxClient.Voe
          {
             tbInstanceID.SelectAll();
             tbInstanceID.Focus();
-            this.DialogResult = DialogResult.None;
             VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("vpxClient.PropertySettingsForm.InvalidInstanceID"));
             return;
          }
@@ -251,7 +247,6 @@ namespace VpxClient.Voe
             }
             catch (EditVApp.UiProperty.InvalidType)
             {
-               this.DialogResult = DialogResult.None;
                tbStaticType.SelectAll();
                tbStaticType.Focus();
                VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("vpxClient.PropertySettingsForm.InvalidType"));
@@ -259,7 +254,6 @@ namespace VpxClient.Voe
             }
             catch (EditVApp.UiProperty.InvalidDefaultValue)
             {
-               this.DialogResult = DialogResult.None;
                tbDefaultValue.SelectAll();
                tbDefaultValue.Focus();
                VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("vpxClient.PropertySettingsForm.InvalidDefaultValue"));
@@ -278,7 +272,6 @@ namespace VpxClient.Voe
             }
             catch (EditVApp.UiProperty.InvalidExpression)
             {
-               this.DialogResult = DialogResult.None;
                tbDynamicExpression.SelectAll();
                tbDynamicExpression.Focus();
                VpxClientCommon.Util.Dialogs.ShowError(Resource.GetString("vpxClient.PropertySettingsForm.InvalidExpression"));
@@ -292,8 +285,9 @@ namespace VpxClient.Voe
          {
             string errorMessage = Resource.GetString("vpxClient.PropertySettingsForm.DuplicateName");
             VpxClientCommon.Util.Dialogs.ShowError(String.Format(errorMessage, mProperty.GetFullyQualifiedId()));
-            this.DialogResult = DialogResult.None;
+            return;
          }
+         this.DialogResult = DialogResult.OK;
       }
 
       /// <summary>
@@ -378,7 +372,6 @@ namespace VpxClient.Voe
          this.SuspendLayout();
 
          resources.ApplyResources(btOk, "btOk");
-         btOk.DialogResult = DialogResult.OK;
          btOk.Name = "btOk";
          btOk.UseVisualStyleBackColor = true;
          btOk.Click += new EventHandler(btOk_Click);

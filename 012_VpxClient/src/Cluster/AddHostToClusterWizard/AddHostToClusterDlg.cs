@@ -145,7 +145,6 @@ namespace VpxClient.Cluster.AddHostToClusterWizard
          this.mButtonOK.AccessibleName = resources.GetString("mButtonOK.AccessibleName");
          this.mButtonOK.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("mButtonOK.Anchor")));
          this.mButtonOK.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("mButtonOK.BackgroundImage")));
-         this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.mButtonOK.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("mButtonOK.Dock")));
          this.mButtonOK.Enabled = ((bool)(resources.GetObject("mButtonOK.Enabled")));
          this.mButtonOK.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("mButtonOK.FlatStyle")));
@@ -291,12 +290,6 @@ namespace VpxClient.Cluster.AddHostToClusterWizard
 				DialogResult = DialogResult.OK;
 				mHost = (Vmomi.HostSystem)((ItemInfo)mHostView.List.SelectedItems[0].Tag).Tag;
 				Close();
-			}
-			else
-			{
-				// The OK button's own DialogResult would close the form; None keeps it open while
-				// nothing is selected.
-				DialogResult = DialogResult.None;
 			}
       }
    }

@@ -96,10 +96,9 @@ namespace VpxClient.DVS.DVMirror
 
       #region Event handlers
       /// <summary>
-      /// The OK button's DialogResult closes the form. Each failed check resets it to None so the
-      /// dialog stays open. Checks run in order: blank name, duplicate name, no source, no
-      /// destination, and only the first failure is shown. Without changes the form closes without
-      /// filling the config.
+      /// The form closes with OK once the checks pass; a failed check keeps the dialog open. Checks
+      /// run in order: blank name, duplicate name, no source, no destination, and only the first
+      /// failure is shown. Without changes the form closes without filling the config.
       /// </summary>
       private void mBtnOK_Click(object sender, EventArgs e)
       {
@@ -111,7 +110,6 @@ namespace VpxClient.DVS.DVMirror
                Dialogs.ShowError(
                   Resource.GetString("DVS.DVMirror.BlankNameError"),
                   Resource.GetString("DVS.DVMirror.BlankNameErrorCaption"));
-               this.DialogResult = DialogResult.None;
                return;
             }
 
@@ -123,7 +121,6 @@ namespace VpxClient.DVS.DVMirror
                Dialogs.ShowError(
                    Resource.GetString("DVS.DVMirror.DuplicateNameError"),
                    Resource.GetString("DVS.DVMirror.DuplicateNameErrorCaption"));
-               this.DialogResult = DialogResult.None;
                return;
             }
 
@@ -132,7 +129,6 @@ namespace VpxClient.DVS.DVMirror
                Dialogs.ShowError(
                    Resource.GetString("DVS.DVMirror.SourceNotSpecifiedError"),
                    Resource.GetString("DVS.DVMirror.SourceNotSpecifiedErrorCaption"));
-               this.DialogResult = DialogResult.None;
                return;
             }
 
@@ -141,7 +137,6 @@ namespace VpxClient.DVS.DVMirror
                Dialogs.ShowError(
                    Resource.GetString("DVS.DVMirror.DestinationNotSpecifiedError"),
                    Resource.GetString("DVS.DVMirror.DestinationNotSpecifiedErrorCaption"));
-               this.DialogResult = DialogResult.None;
                return;
             }
 
@@ -156,6 +151,7 @@ namespace VpxClient.DVS.DVMirror
             this.DVMirrorSessionConfig.SourcePortTransmitted = this.mSourcePortsSelectionControl.GetConfiguredVspanPorts(TrafficDirection.Egress);
             this.DVMirrorSessionConfig.DestinationPort = this.mDestinationPortsSelectionControl.GetConfiguredVspanPorts(TrafficDirection.NA);
          }
+         this.DialogResult = DialogResult.OK;
       }
 
       /// <summary>
@@ -305,7 +301,6 @@ namespace VpxClient.DVS.DVMirror
           // mBtnOK
           // 
           resources.ApplyResources(this.mBtnOK, "mBtnOK");
-          this.mBtnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
           this.mBtnOK.Name = "mBtnOK";
           this.mBtnOK.UseVisualStyleBackColor = true;
           this.mBtnOK.Click += new System.EventHandler(this.mBtnOK_Click);

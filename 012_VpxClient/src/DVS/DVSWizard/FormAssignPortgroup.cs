@@ -80,14 +80,12 @@ namespace VpxClient.DVS.DVSWizard {
          if (items.Count == 0) {
             // no items selected
             Dialogs.ShowError(Resource.GetString("DVSWizard.AssignPortgroups.NoPortgroupSelected"));
-            // The OK button carries DialogResult.OK. Resetting the result to None is what keeps
-            // the modal dialog open.
-            this.DialogResult = DialogResult.None; // Don't close
             return;
          }
 
          // Taking items[0] is enough because MultiSelect is false. SubItems[0] is the name column.
          mSelectedPortgroup = items[0].SubItems[0].Text;
+         this.DialogResult = DialogResult.OK;
       }
 
       private void mPortgroupsList_DoubleClick(object sender, EventArgs e) {
@@ -139,7 +137,6 @@ namespace VpxClient.DVS.DVSWizard {
          // mButtonOK
          // 
          resources.ApplyResources(this.mButtonOK, "mButtonOK");
-         this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.mButtonOK.Name = "mButtonOK";
          this.mButtonOK.Click += new System.EventHandler(this.mButtonOK_Click);
          // 

@@ -37,8 +37,7 @@ namespace VpxClient.DVS.ResourceManagement
          this.mLimits.OnInputCompleted 
             += new EvteTo.CustomControls.OnInputCompleted(mLimits_OnInputCompleted);
 
-         // The designer gives mBtnOK a DialogResult of OK. This handler sets None to keep the
-         // dialog open when validation fails.
+         // mBtnOK carries no DialogResult: this handler sets OK once validation passes.
          this.mBtnOK.Click += new EventHandler(mBtnOK_Click);
       }
 
@@ -607,7 +606,6 @@ namespace VpxClient.DVS.ResourceManagement
          // 
          // mBtnOK
          // 
-         this.mBtnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
          resources.ApplyResources(this.mBtnOK, "mBtnOK");
          this.mBtnOK.Name = "mBtnOK";
          this.mBtnOK.UseVisualStyleBackColor = true;

@@ -326,10 +326,6 @@ namespace VpxClient.HostConfig.DVS
                            Util.GetHostManagementVnicTypeString(mCapabilities),
                            vSwitch.Name);
                         Dialogs.ShowError(msg, Resource.GetString("Common.Util.Error"));
-                        // The OK button's DialogResult is OK, so the form would close on return
-                        // from this handler. Resetting it to None keeps the dialog open after the
-                        // error.
-                        this.DialogResult = DialogResult.None;
                         return;
                      }
                   }
@@ -350,7 +346,6 @@ namespace VpxClient.HostConfig.DVS
                            Util.GetHostManagementVnicTypeString(mCapabilities),
                            dvsname);
                         Dialogs.ShowError(msg, Resource.GetString("Common.Util.Error"));
-                        DialogResult = DialogResult.None;
                         return;
                      }
                   }
@@ -361,13 +356,13 @@ namespace VpxClient.HostConfig.DVS
                if (!ConfirmPnicRemoval(pnic.Device, switchName, dvsname))
                {
                   // The user declined, so the dialog stays open and SelectedPnic is left unset.
-                  DialogResult = DialogResult.None;
                   return;
                }
             }
             // Set only when every check passes. The caller reads it through SelectedPnic after OK.
             mSelectedPnic = pnic;
          }
+         DialogResult = DialogResult.OK;
       }
 
       private bool ConfirmPnicRemoval(string pnicDevice, string switchName, string dvsName)
@@ -428,7 +423,6 @@ namespace VpxClient.HostConfig.DVS
          // mOKButton
          // 
          resources.ApplyResources(this.mOKButton, "mOKButton");
-         this.mOKButton.DialogResult = global::System.Windows.Forms.DialogResult.OK;
          this.mOKButton.Name = "mOKButton";
          this.mOKButton.Click += new global::System.EventHandler(this.mOKButton_Click);
          // 

@@ -679,9 +679,6 @@ namespace VpxClient.HostConfig.DVS
                                                               EthernetVSwitches.Util.GetHostManagementVnicTypeString(
                                                               mCapabilities));
                             Dialogs.ShowError(warningMsg, this.Text);
-                            // mOKButton carries DialogResult.OK, so without resetting to None the
-                            // dialog would close even though nothing was applied.
-                            this.DialogResult = DialogResult.None;
                             return; // ah Ok, don't proceed to close the form.
                         }
                     }
@@ -694,6 +691,7 @@ namespace VpxClient.HostConfig.DVS
             {
                 Dialogs.ShowException(exc);
             }
+            this.DialogResult = DialogResult.OK;
         }
 
         private void AddPnicToProxySwitch(string pNicDevice, Vmomi.Host.HostProxySwitch.Specification spec)

@@ -43,7 +43,6 @@ namespace VpxClient.HostConfig.DVS
             // mOKButton
             // 
             resources.ApplyResources(this.mOKButton, "mOKButton");
-            this.mOKButton.DialogResult = System.Windows.Forms.DialogResult.OK;
             this.mOKButton.Name = "mOKButton";
             this.mOKButton.Click += new System.EventHandler(this.mOKButton_Click);
             // 
@@ -122,8 +121,7 @@ namespace VpxClient.HostConfig.DVS
         #endregion
 
       /// <summary>
-      /// mOKButton's DialogResult is OK, so a click closes the dialog unless its Click handler sets
-      /// DialogResult back to None.
+      /// mOKButton carries no DialogResult: its Click handler sets OK once its check passes.
       /// </summary>
       private System.Windows.Forms.Button mOKButton;
       private System.Windows.Forms.Button mCancelButton;

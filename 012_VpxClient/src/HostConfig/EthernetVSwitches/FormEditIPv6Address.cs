@@ -92,14 +92,13 @@ namespace VpxClient.HostConfig.EthernetVSwitches
       }
       
       /// <summary>
-      /// The OK button carries DialogResult.OK, which would close the dialog. Resetting to None
-      /// keeps it open after a failed validation.
+      /// Closes with OK once validation passes; a failed validation keeps the dialog open.
       /// </summary>
       private void OnOk(object sender, EventArgs e)
       {
-         if (!ValidateForm())
+         if (ValidateForm())
          {
-            this.DialogResult = DialogResult.None;
+            this.DialogResult = DialogResult.OK;
          }
       }
 

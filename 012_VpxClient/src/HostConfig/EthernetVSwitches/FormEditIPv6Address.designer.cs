@@ -92,7 +92,6 @@ namespace VpxClient.HostConfig.EthernetVSwitches
           // mButtonOK
           // 
           resources.ApplyResources(this.mButtonOK, "mButtonOK");
-          this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
           this.mButtonOK.Name = "mButtonOK";
           // 
           // mButtonCancel

@@ -638,7 +638,6 @@ namespace VpxClient.HostConfig.iSCSIInitiators
          // mOkBtn
          // 
          resources.ApplyResources(this.mOkBtn, "mOkBtn");
-         this.mOkBtn.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.mOkBtn.Name = "mOkBtn";
          this.mOkBtn.Click += new System.EventHandler(this.mOkBtn_Click);
          // 
@@ -795,9 +794,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
                // Validate input fields, fail if none of them had opportunity to lose focus:
                if (!mOkBtn.Focused)
                {
-                  // The OK button's DialogResult would otherwise close the form. Setting None
-                  // keeps the form open, and the return skips the Close call at the end.
-                  DialogResult = DialogResult.None;
+                  // The return skips the Close call at the end, so the form stays open.
                   return;
                }
 
@@ -1033,6 +1030,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
          }
          // Reached when nothing changed, after a save, and after a shown error. It is not reached
          // after a failed focus validation.
+         DialogResult = DialogResult.OK;
          Close();
       }
 

@@ -12,7 +12,7 @@ namespace VpxClient.Ovf.Export
 {
    /// <summary>
    /// Modal dialog that gathers the export name, description, folder and package format. The OK
-   /// button closes it with DialogResult.OK unless the click handler resets that result.
+   /// button's click handler closes it with DialogResult.OK once the export is confirmed.
    /// </summary>
    public class ExportToOvfTemplateForm : Form
    {
@@ -272,8 +272,7 @@ namespace VpxClient.Ovf.Export
             DialogResult result = Dialogs.ShowYesNoQs(message, title);
             if (result == DialogResult.No)
             {
-               // Resetting the result keeps the dialog open so the user can change the name.
-               DialogResult = DialogResult.None; // so it doesn't exit,
+               // The dialog stays open so the user can change the name.
                mNameTextBox.SelectAll();
                mNameTextBox.Focus();
                return;
@@ -285,6 +284,7 @@ namespace VpxClient.Ovf.Export
          // Preferences are stored only once the export is confirmed, so cancelling keeps the
          // previous choices.
          SetLastFormat(item);
+         DialogResult = DialogResult.OK;
       }
 
       private void ExportTemplate_Load(object sender, EventArgs e)
@@ -390,7 +390,6 @@ namespace VpxClient.Ovf.Export
          // mOkButton
          // 
          resources.ApplyResources(this.mOkButton, "mOkButton");
-         this.mOkButton.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.mOkButton.Name = "mOkButton";
          this.mOkButton.UseVisualStyleBackColor = true;
          this.mOkButton.Click += new System.EventHandler(this.mOkButton_Click);

@@ -439,9 +439,6 @@ namespace VpxClient.Voe.IpPoolConfig
 
          control.Focus();
          Dialogs.ShowError(message);
-         // mOk has DialogResult OK, so the form would close after this handler. Setting None keeps
-         // it open, so every failed check must reach this line or set None itself.
-         this.DialogResult = System.Windows.Forms.DialogResult.None;
       }
 
       private void mOk_Click(object sender, EventArgs e)
@@ -529,7 +526,6 @@ namespace VpxClient.Voe.IpPoolConfig
          // shown an error.
          if(!ConfirmNetworkAssociationOverrides())
          {
-            this.DialogResult = System.Windows.Forms.DialogResult.None;
             return;
          }
 
@@ -557,6 +553,7 @@ namespace VpxClient.Voe.IpPoolConfig
          mIpPool.DnsSearchPath = this.mDnsSearchPath.Text.Trim();
          mIpPool.HttpProxy = this.mHttpProxyTextBox.Text.Trim();
          mIpPool.NetworkAssociation = mAssociations.NetworkAssociations;
+         this.DialogResult = System.Windows.Forms.DialogResult.OK;
       }
 
       private void mHelpButton_Click(object sender, EventArgs e)
@@ -649,7 +646,6 @@ namespace VpxClient.Voe.IpPoolConfig
          // mOk
          // 
          resources.ApplyResources(this.mOk, "mOk");
-         this.mOk.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.mOk.Name = "mOk";
          this.mOk.UseVisualStyleBackColor = true;
          this.mOk.Click += new System.EventHandler(this.mOk_Click);

@@ -121,7 +121,6 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
 			// mButtonOK
 			// 
 			resources.ApplyResources(this.mButtonOK, "mButtonOK");
-			this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.mButtonOK.Name = "mButtonOK";
 			this.mButtonOK.Click += new System.EventHandler(this.mButtonOK_Click);
 			// 
@@ -205,20 +204,17 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
                 //Limit the maximum of VM in the rule
                 string errMsg = string.Format(Resource.GetString("Rules.ClusterDrsRuleAddVmForm.MoreThenVM"),this.mMaximumCheckedCount); 
                 VpxClientCommon.Util.Dialogs.ShowError(errMsg, this.Text);
-                // The OK button's DialogResult would close the form; None keeps it open so the
-                // user can correct the selection.
-                this.DialogResult = DialogResult.None;
             }
             else if (mMinimumCheckedCount >= 0 && mMinimumCheckedCount > checkedCount)
             {
             //Limit the minimum of the VM in the rule
                 string errMsg = string.Format(Resource.GetString("Rules.ClusterDrsRuleAddVmForm.AtLeastVM"), this.mMinimumCheckedCount);
                 VpxClientCommon.Util.Dialogs.ShowError(errMsg, this.Text);
-                this.DialogResult = DialogResult.None;
             }
             else
             {
                 ApplyCheckBoxes();
+                this.DialogResult = DialogResult.OK;
             }
         }
 

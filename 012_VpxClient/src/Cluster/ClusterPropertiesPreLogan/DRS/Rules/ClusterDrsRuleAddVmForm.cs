@@ -142,7 +142,6 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules
 			this.mButtonOK.AccessibleName = resources.GetString("mButtonOK.AccessibleName");
 			this.mButtonOK.Anchor = ((System.Windows.Forms.AnchorStyles)(resources.GetObject("mButtonOK.Anchor")));
 			this.mButtonOK.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("mButtonOK.BackgroundImage")));
-			this.mButtonOK.DialogResult = System.Windows.Forms.DialogResult.OK;
 			this.mButtonOK.Dock = ((System.Windows.Forms.DockStyle)(resources.GetObject("mButtonOK.Dock")));
 			this.mButtonOK.Enabled = ((bool)(resources.GetObject("mButtonOK.Enabled")));
 			this.mButtonOK.FlatStyle = ((System.Windows.Forms.FlatStyle)(resources.GetObject("mButtonOK.FlatStyle")));
@@ -345,7 +344,6 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules
 								"Rules.ClusterDrsRuleAddVmForm.MoreThenVM"), 
 								mMaximumCheckedCount);
 				Dialogs.ShowError(message,Text);
-				DialogResult = DialogResult.None;
 				return;
 			}
 			if (mMinimumCheckedCount >= 0 && 
@@ -355,10 +353,10 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules
 												"Rules.ClusterDrsRuleAddVmForm.AtLeastVM"),
 												mMinimumCheckedCount);
 				Dialogs.ShowError(message,Text);
-				DialogResult = DialogResult.None;
 				return;
 			}
 			ApplyCheckBoxes();
+			DialogResult = DialogResult.OK;
 		}
 
 		/// <summary>
