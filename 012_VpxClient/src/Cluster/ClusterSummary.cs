@@ -2337,8 +2337,8 @@ namespace VpxClient.Cluster {
       }
 
       /// <summary>
-      /// The parent must be a ViewEx. The summary view is activated first, then its recommendations
-      /// subview.
+      /// The parent must be a ViewEx. The cluster's DRS tab is activated first, then its
+      /// recommendations subview.
       /// </summary>
       private void mLinkLabelRecommendations_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
          ((ViewEx)(ViewData)this.Parent)
@@ -2347,7 +2347,8 @@ namespace VpxClient.Cluster {
       }
 
       /// <summary>
-      /// The parent must be a ViewEx. The summary view is activated first, then its faults subview.
+      /// The parent must be a ViewEx. The cluster's DRS tab is activated first, then its faults
+      /// subview.
       /// </summary>
       private void mLinkLabelDrsFaults_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e) {
          ((ViewEx)(ViewData)this.Parent)

@@ -67,7 +67,10 @@ namespace EvteTo.CustomControls
       MonTasks = 51,
       NullView = 52,
       Search = 53,
-      ClusterSummaryView = 54,
+      /// <summary>
+      /// A cluster's DRS tab too: the summary's recommendations and faults links name it so.
+      /// </summary>
+      ClusterSummaryView = DRSGroup,
       VMMks = 55,
       MainNetworkMap = 56,
       DatastoresView = 57,
@@ -205,8 +208,11 @@ namespace EvteTo.CustomControls
       EventsTasksAlarmsGroup = 180,
       HostProfileCompliance = 181,
       DatastoresAndDatastoreClustersView = 182,
-      ClusterSummaryRecommendationView = 183,
-      ClusterSummaryFaultsView = 184,
+      /// <summary>
+      /// The DRS tab's recommendations and faults views too, as the summary's links name them.
+      /// </summary>
+      ClusterSummaryRecommendationView = DrsMigrations,
+      ClusterSummaryFaultsView = DrsMigrationFaults,
       NONE = None,
       EXPLORER = 185,
       VmwTasks_FaultsView = 186,
