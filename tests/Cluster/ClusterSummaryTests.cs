@@ -43,5 +43,19 @@ namespace VpxClient.Tests.Cluster
                 Assert.InRange(allocation.DockPadding.Top, bottom, bottom + 8);
             }
         }
+
+        [Fact]
+        public void TheCpuSharesOfTheRootPoolsChildrenAddUpWithoutTheRootPool()
+        {
+            var root = (ResourcePool)_session.Client.Service.ManagedObjects["ResourcePool:resgroup-8"];
+            using (CPUView cpu = new CPUView())
+            {
+                cpu.VimContext = _session.ContextOf(root);
+                ResourceAllocationList list = cpu.Controls.OfType<ResourceAllocationList>().Single();
+                StandInSession.WaitFor(() => list.Items.Count >= 4);
+                Assert.DoesNotContain("Resources", list.Items.Cast<ListViewItem>().Select(item => item.Text));
+                Assert.InRange(list.Items.Cast<ListViewItem>().Sum(item => int.Parse(item.SubItems[5].Text)), 97, 100);
+            }
+        }
     }
 }

@@ -458,7 +458,8 @@ namespace VpxClientCommon
 
       /// <summary>
       /// Where the filter starts: the history collector the list shows, else the object, with
-      /// TraversalSpecs (and the secondary traversal from the objects they reach).
+      /// TraversalSpecs (and the secondary traversal from the objects they reach). An object
+      /// with TraversalSpecs is skipped: the list holds what they reach, not the object itself.
       /// </summary>
       protected virtual PropertyCollector.ObjectSpecArray ObjectSpecs
       {
@@ -473,7 +474,7 @@ namespace VpxClientCommon
             PropertyCollector.ObjectSpec spec = PropertyCollector.ObjectSpec.NewInstance();
             spec.Obj = source;
             spec.SelectSet = mHistoryCollector != null ? new PropertyCollector.SelectionSpecArray() : TraversalSpecs;
-            spec.Skip = false;
+            spec.Skip = spec.SelectSet.Count > 0;
             AddSecondaryTraversal(spec.SelectSet);
             specs.Append(spec);
             return specs;
