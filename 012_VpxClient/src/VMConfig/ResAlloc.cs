@@ -10,7 +10,8 @@ namespace VpxClient.VMConfig
    /// The resource allocation control of a machine or a pool, for CPU or memory: the shares
    /// (a level, or a custom number), the reservation (a track bar with a spin box, and whether
    /// it may grow into the parent's), the limit (the same, or unlimited) and, for memory, a
-   /// box to reserve all of the guest memory. ArrangeControls chooses which rows show.
+   /// box to reserve all of the guest memory. ArrangeControls chooses which rows show, and
+   /// whether a check box in the title allows them to be changed.
    /// Each track bar and its spin box follow each other; a value typed outside the range
    /// raises CanExit(false) until it is corrected.
    /// </summary>
@@ -20,6 +21,7 @@ namespace VpxClient.VMConfig
       private const int cLabelWidth = 90;
 
       private GroupBox mGroupBox;
+      private CheckBox mChkAllowModification;
       private CheckBox mChkReserveAll;
       private Label mLblShares;
       private ComboBox mCmbShares;
@@ -37,6 +39,7 @@ namespace VpxClient.VMConfig
       private Label mReservationMark;
 
       private bool mSynchronizing;
+      private bool mShowAllowModification;
       private bool mShowReserveAll = true;
       private bool mShowShares = true;
       private bool mShowReservation = true;
@@ -71,6 +74,7 @@ namespace VpxClient.VMConfig
       private void InitializeComponent()
       {
          mGroupBox = new GroupBox();
+         mChkAllowModification = new CheckBox();
          mChkReserveAll = new CheckBox();
          mLblShares = new Label();
          mCmbShares = new ComboBox();
@@ -88,6 +92,11 @@ namespace VpxClient.VMConfig
          mReservationMark = new Label();
          SuspendLayout();
          mGroupBox.SuspendLayout();
+
+         mChkAllowModification.AutoSize = true;
+         mChkAllowModification.Location = new Point(6, 0);
+         mChkAllowModification.Name = "mChkAllowModification";
+         mChkAllowModification.CheckedChanged += new EventHandler(OnAllowModificationChanged);
 
          mChkReserveAll.AutoSize = true;
          mChkReserveAll.Name = "mChkReserveAll";
@@ -145,9 +154,9 @@ namespace VpxClient.VMConfig
          mChkUnlimited.CheckedChanged += new EventHandler(OnUnlimitedChanged);
 
          mGroupBox.Controls.AddRange(new Control[] {
-            mChkReserveAll, mLblShares, mCmbShares, mSpinShares, mLblReservation, mTrackReservation,
-            mSpinReservation, mLblReservationUnits, mChkExpandable, mReservationMark, mLblLimit, mTrackLimit,
-            mSpinLimit, mLblLimitUnits, mChkUnlimited });
+            mChkAllowModification, mChkReserveAll, mLblShares, mCmbShares, mSpinShares, mLblReservation,
+            mTrackReservation, mSpinReservation, mLblReservationUnits, mChkExpandable, mReservationMark, mLblLimit,
+            mTrackLimit, mSpinLimit, mLblLimitUnits, mChkUnlimited });
          mGroupBox.Dock = DockStyle.Fill;
          mGroupBox.Name = "mGroupBox";
          Controls.Add(mGroupBox);
@@ -175,16 +184,18 @@ namespace VpxClient.VMConfig
 
       /// <summary>
       /// Shows the rows asked for, in this order: reserve all, shares, reservation, limit; with
-      /// noFrame the group box draws no frame and title (a wizard page shows the bare rows).
+      /// allowModification the title is a check box that allows the rows to be changed (a
+      /// scheduled task changes only the settings ticked).
       /// </summary>
-      public void ArrangeControls(bool noFrame, bool reserveAll, bool shares, bool reservation, bool limit)
+      public void ArrangeControls(bool allowModification, bool reserveAll, bool shares, bool reservation, bool limit)
       {
+         mShowAllowModification = allowModification;
          mShowReserveAll = reserveAll;
          mShowShares = shares;
          mShowReservation = reservation;
          mShowLimit = limit;
-         mGroupBox.Text = noFrame ? string.Empty : mGroupBox.Text;
-         mGroupBox.FlatStyle = noFrame ? FlatStyle.Flat : FlatStyle.Standard;
+         mChkAllowModification.Visible = allowModification;
+         mGroupBox.Text = allowModification ? string.Empty : mChkAllowModification.Text;
          int row = 0;
          mChkReserveAll.Visible = reserveAll;
          if (reserveAll)
@@ -223,7 +234,7 @@ namespace VpxClient.VMConfig
 
       private void Rearrange()
       {
-         ArrangeControls(mGroupBox.FlatStyle == FlatStyle.Flat, mShowReserveAll, mShowShares, mShowReservation, mShowLimit);
+         ArrangeControls(mShowAllowModification, mShowReserveAll, mShowShares, mShowReservation, mShowLimit);
       }
 
       /// <summary>
@@ -240,8 +251,12 @@ namespace VpxClient.VMConfig
 
       public string GroupBoxName
       {
-         get { return mGroupBox.Text; }
-         set { mGroupBox.Text = value; }
+         get { return mChkAllowModification.Text; }
+         set
+         {
+            mChkAllowModification.Text = value;
+            mGroupBox.Text = mShowAllowModification ? string.Empty : value;
+         }
       }
 
       public string Units
@@ -625,12 +640,34 @@ namespace VpxClient.VMConfig
       public bool LimitModificationAllowed() { return mLimitAllowed; }
 
       /// <summary>
+      /// The title's check box allows or forbids the change of the rows shown.
+      /// </summary>
+      private void OnAllowModificationChanged(object sender, EventArgs e)
+      {
+         bool allow = mChkAllowModification.Checked;
+         mReserveAllAllowed = mShowReserveAll ? allow : mReserveAllAllowed;
+         mSharesAllowed = mShowShares ? allow : mSharesAllowed;
+         mReservationAllowed = mShowReservation ? allow : mReservationAllowed;
+         mLimitAllowed = mShowLimit ? allow : mLimitAllowed;
+         UpdateResourceAllocationControlsState();
+         if (mShowReserveAll && ReserveAllChanged != null)
+         {
+            ReserveAllChanged(this, e);
+         }
+      }
+
+      /// <summary>
       /// Enables each control as the rights and the boxes allow: reserving all memory fixes the
       /// reservation and the limit, unlimited frees the limit.
       /// </summary>
       public void UpdateResourceAllocationControlsState()
       {
          bool reserveAll = mShowReserveAll && mChkReserveAll.Checked;
+         if (mShowAllowModification)
+         {
+            mChkAllowModification.Checked = (mShowReserveAll && mReserveAllAllowed) || (mShowShares && mSharesAllowed)
+               || (mShowReservation && mReservationAllowed) || (mShowLimit && mLimitAllowed);
+         }
          mChkReserveAll.Enabled = mReserveAllAllowed;
          mCmbShares.Enabled = mSharesAllowed;
          mSpinShares.Enabled = mSharesAllowed && mSharesValueEnabled;
