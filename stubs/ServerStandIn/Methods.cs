@@ -285,7 +285,7 @@ namespace ServerStandIn {
             RefuseKey(c["license"]);
             return NewHost(c.Target, c["spec"], (bool)c["asConnected"]);
          });
-         On("ClusterComputeResource.MoveHostInto", c => MoveHost(c.Arg<ManagedObject>("host"), c.Target));
+         On("ClusterComputeResource.MoveHostInto", c => MoveHost(c.Arg<ManagedObject>("host"), c.Target, c.Arg<ManagedObject>("resourcePool")));
          On("ClusterComputeResource.MoveInto", c => {
             foreach (ManagedObject host in Store.Items(c["host"])) {
                MoveHost(host, c.Target);
@@ -645,14 +645,24 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// Moves a host into a cluster; a standalone host's compute resource goes with it.
+      /// Moves a host into a cluster; a standalone host's compute resource goes with it, the
+      /// machines of its pools into the pool given (else the cluster's root pool), and its
+      /// machines take the cluster's environment browser.
       /// </summary>
-      private void MoveHost(ManagedObject host, ManagedObject cluster) {
+      private void MoveHost(ManagedObject host, ManagedObject cluster, ManagedObject pool = null) {
          ManagedObject old = mStore.Get(host, "parent") as ManagedObject;
          mStore.Unlink(host);
          mStore.Link(host, cluster);
-         if (old != null && !(old is ClusterComputeResource) && Store.Items(mStore.Get(old, "host")).Count == 0) {
-            Destroy(old);
+         if (old != null && !(old is ClusterComputeResource)) {
+            foreach (ManagedObject vm in Store.Items(mStore.Get(host, "vm")).Cast<ManagedObject>().ToList()) {
+               if (mStore.IsBelow(mStore.Get(vm, "resourcePool") as ManagedObject, old)) {
+                  SetPool(vm, pool ?? mStore.Get(cluster, "resourcePool") as ManagedObject);
+               }
+               SetEnvironmentBrowser(vm, host);
+            }
+            if (Store.Items(mStore.Get(old, "host")).Count == 0) {
+               Destroy(old);
+            }
          }
       }
 
