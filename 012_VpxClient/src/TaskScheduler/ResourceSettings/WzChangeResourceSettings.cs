@@ -354,7 +354,6 @@ namespace VpxClient.TaskScheduler.ResourceSettings
         /*==========================================================================*/
         protected override void SetTaskAction()
         {
-            mMethodAction = new MethodAction();
             if (mScheduledTaskInfo.Entity is VirtualMachine)
                 SetVmTaskAction();
             else if (mScheduledTaskInfo.Entity is ResourcePool)

@@ -6,10 +6,10 @@ namespace VpxClientCommon.SchedulableWizardFramework
    /// <summary>
    /// A wizard whose work can be scheduled as a task. With IsScheduling set, the schedule page
    /// (task name, description, when to run) is threaded in before the last page, and finishing
-   /// builds ScheduledTaskSpec from it: the action comes from SetTaskAction (mMethodAction), the
-   /// task's entity from SetTaskManagedEntity (mManagedEntity) or its object from
-   /// SetTaskManagedObject (mManagedObject). A wizard given the spec of an existing task starts
-   /// from it (InitFromScheduledTaskSpec).
+   /// builds ScheduledTaskSpec from it: the action comes from SetTaskAction (mMethodAction, made
+   /// here for a new task), the task's entity from SetTaskManagedEntity (mManagedEntity) or its
+   /// object from SetTaskManagedObject (mManagedObject). A wizard given the spec of an existing
+   /// task starts from it (InitFromScheduledTaskSpec).
    /// </summary>
    public class SchedulableTocWizard : TocWizard
    {
@@ -185,6 +185,10 @@ namespace VpxClientCommon.SchedulableWizardFramework
          }
          SetTaskManagedEntity();
          SetTaskManagedObject();
+         if (mMethodAction == null)
+         {
+            mMethodAction = new Vmomi.Action.MethodAction();
+         }
          SetTaskAction();
          Vmomi.Scheduler.ScheduledTaskSpec spec = new Vmomi.Scheduler.ScheduledTaskSpec();
          mPageSchedule.FillSpec(spec);
