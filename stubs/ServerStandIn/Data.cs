@@ -190,7 +190,8 @@ namespace ServerStandIn {
 
       /// <summary>
       /// Applies a spec to an info object: each field the spec sets goes to the info's field of the
-      /// same wire name; data objects are merged field by field, anything else replaced.
+      /// same wire name; data objects are merged field by field into one of their type, anything
+      /// else replaced.
       /// </summary>
       public static void Merge(object spec, object info) {
          foreach (KeyValuePair<string, PropertyInfo> f in Fields(spec.GetType())) {
@@ -201,7 +202,7 @@ namespace ServerStandIn {
             }
             object current = target.GetValue(info, null);
             Type plain = Nullable.GetUnderlyingType(target.PropertyType) ?? target.PropertyType;
-            if (value is DataObject && current is DataObject) {
+            if (value is DataObject && value.GetType().IsInstanceOfType(current)) {
                Merge(value, current);
             } else if (value is DataObject && plain.IsClass && !plain.IsInstanceOfType(value)
                   && typeof(DataObject).IsAssignableFrom(plain) && !plain.IsAbstract) {

@@ -9,11 +9,12 @@ namespace QuabeVia {
    /// </summary>
    [Serializable]
    public class DataObject : VIObject, IDataObject {
-      private static readonly Dictionary<Type, PropertyInfo[]> sArrayFields = new Dictionary<Type, PropertyInfo[]>();
+      private static readonly Dictionary<Type, PropertyInfo[]> sCreatedFields = new Dictionary<Type, PropertyInfo[]>();
 
       /// <summary>
       /// A new instance of type, which must be a data object type that can be created. Its array
-      /// fields hold empty arrays, for the caller to append to; an object built with new, as the
+      /// fields hold empty arrays, for the caller to append to, and its required data object
+      /// fields new instances, for the caller to fill; an object built with new, as the
       /// reflector maps build those read from a reply, keeps them null.
       /// </summary>
       public static DataObject New(Type type) {
@@ -21,8 +22,9 @@ namespace QuabeVia {
             throw new ArgumentException("Not a data object type: " + type, "type");
          }
          DataObject obj = (DataObject)Activator.CreateInstance(type, true);
-         foreach (PropertyInfo p in ArrayFieldsOf(type)) {
-            p.SetValue(obj, Activator.CreateInstance(p.PropertyType, true), null);
+         foreach (PropertyInfo p in CreatedFieldsOf(type)) {
+            p.SetValue(obj, typeof(ArrayObject).IsAssignableFrom(p.PropertyType)
+               ? Activator.CreateInstance(p.PropertyType, true) : New(p.PropertyType), null);
          }
          return obj;
       }
@@ -48,22 +50,25 @@ namespace QuabeVia {
       }
 
       /// <summary>
-      /// The fields (FilteredAs properties) of type that hold a typed array and can be set.
+      /// The fields (FilteredAs properties) of type that can be set and hold a typed array or a
+      /// required data object.
       /// </summary>
-      private static PropertyInfo[] ArrayFieldsOf(Type type) {
-         lock (sArrayFields) {
+      private static PropertyInfo[] CreatedFieldsOf(Type type) {
+         lock (sCreatedFields) {
             PropertyInfo[] fields;
-            if (!sArrayFields.TryGetValue(type, out fields)) {
+            if (!sCreatedFields.TryGetValue(type, out fields)) {
                List<PropertyInfo> list = new List<PropertyInfo>();
                foreach (PropertyInfo p in type.GetProperties(BindingFlags.Public | BindingFlags.Instance)) {
                   if (p.CanWrite && p.GetIndexParameters().Length == 0
-                        && typeof(ArrayObject).IsAssignableFrom(p.PropertyType) && !p.PropertyType.IsAbstract
+                        && (typeof(ArrayObject).IsAssignableFrom(p.PropertyType)
+                           || typeof(DataObject).IsAssignableFrom(p.PropertyType) && !p.IsDefined(typeof(OptionalAttribute), true))
+                        && !p.PropertyType.IsAbstract
                         && p.IsDefined(typeof(FilteredAsAttribute), true)) {
                      list.Add(p);
                   }
                }
                fields = list.ToArray();
-               sArrayFields[type] = fields;
+               sCreatedFields[type] = fields;
             }
             return fields;
          }
