@@ -198,7 +198,7 @@ namespace ServerStandIn {
          "VirtualApp.UpdateVAppConfig", "VirtualMachine.Unregister", "VirtualMachine.MarkAsTemplate",
          "VirtualMachine.MarkAsVirtualMachine", "VirtualMachine.ShutdownGuest", "VirtualMachine.StandbyGuest",
          "VirtualMachine.RebootGuest", "HostSystem.DisableAdmin", "HostSystem.EnableAdmin", "HostSystem.UpdateFlags",
-         "HostSystem.UpdateSystemResources", "Datastore.EnterMaintenanceMode", "Alarm.AlarmManager.Create",
+         "HostSystem.UpdateIpmi", "HostSystem.UpdateSystemResources", "Datastore.EnterMaintenanceMode", "Alarm.AlarmManager.Create",
          "Alarm.Alarm.Reconfigure", "Alarm.Alarm.Remove", "Alarm.AlarmManager.SetAlarmActionsEnabled",
          "Option.OptionManager.UpdateValues", "IpPoolManager.CreateIpPool", "IpPoolManager.UpdateIpPool",
          "IpPoolManager.DestroyIpPool", "FileManager.MakeDirectory", "Sms.StorageManager.RegisterProvider",

@@ -1,7 +1,8 @@
 // Stand-in for the management server (see Program.cs): the datastores' files. Each datastore holds
 // a small tree of folders and files in memory, at first each virtual machine's configuration
-// file and disk descriptors in the folder its path names. The datastore browsers search it, the
-// file and disk managers make folders in it and move, copy and delete its entries, and
+// file and disk descriptors in the folder its path names, and the files the data file names (an
+// ISO image). The datastore browsers search it, the file and disk managers make folders in it and
+// move, copy and delete its entries, and
 // /folder/<path>?dcPath=<datacenter>&dsName=<datastore> reads (GET) and writes (PUT) a file's
 // bytes for a logged-in session. Nothing reaches a real disk.
 using System;
@@ -51,6 +52,14 @@ namespace ServerStandIn {
             }
             foreach (ManagedObject vm in mStore.Objects.OfType<VirtualMachine>().ToList()) {
                SeedVmFiles(vm);
+            }
+            // The other files the data file names, by their paths.
+            foreach (string path in Store.Items(mStore.ReadData("datastoreFile", typeof(StringArray))).Cast<string>()) {
+               ManagedObject ds;
+               List<string> parts;
+               if (ParsePath(path, null, out ds, out parts) && parts.Count > 0) {
+                  Walk(mDsRoots[ds], parts.Take(parts.Count - 1), true).Children[parts.Last()] = new DsEntry { Name = parts.Last() };
+               }
             }
             mStore.Set(mStore.Find<ServiceInstance>(), "content.virtualDiskManager",
                mStore.Create(typeof(VirtualDiskManager), "virtualDiskManager", null, null));

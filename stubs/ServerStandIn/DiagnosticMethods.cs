@@ -109,13 +109,20 @@ namespace ServerStandIn {
             mBundles.TryGetValue(file, out body);
             context.Response.StatusCode = !allowed ? 403 : body == null ? 404 : 200;
          }
+         Reply(context, "application/x-gzip", body);
+         return true;
+      }
+
+      /// <summary>
+      /// Ends the response: with the body, when its status is 200 (OK).
+      /// </summary>
+      private static void Reply(HttpListenerContext context, string contentType, byte[] body) {
          if (context.Response.StatusCode == 200) {
-            context.Response.ContentType = "application/x-gzip";
+            context.Response.ContentType = contentType;
             context.Response.ContentLength64 = body.Length;
             context.Response.OutputStream.Write(body, 0, body.Length);
          }
          context.Response.OutputStream.Close();
-         return true;
       }
    }
 }

@@ -4,7 +4,8 @@
 // first ports, one each. The switch's calls select them by the criteria the client gives; the
 // switch manager offers the switch version of the server's own product, and the hosts whose
 // product has that version. A switch's reconfiguration also adds and removes its host members
-// and port mirroring sessions; its network resource pools are kept by their keys.
+// and port mirroring sessions; its network resource pools are kept by their keys. A port's config
+// is its group's default port setting, inherited, until a reconfiguration of the port gives it its own.
 using System.Collections.Generic;
 using System.Linq;
 using QuabeVia;
@@ -20,6 +21,11 @@ namespace ServerStandIn {
          public ManagedObject Group;
          public ManagedObject Vm;
       }
+
+      /// <summary>
+      /// The configs of the ports that a reconfiguration changed, by switch id and port key.
+      /// </summary>
+      private readonly Dictionary<string, object> mPortConfigs = new Dictionary<string, object>();
 
       private void DefineDvs() {
          On("DistributedVirtualSwitch.FetchPortKeys", c => DvPorts(c.Target, c["criteria"]).Select(p => p.Key).ToList());
@@ -46,6 +52,11 @@ namespace ServerStandIn {
             c["enable"]));
          On("DistributedVirtualSwitch.AddNetworkResourcePool", c => ChangeResourcePools(c.Target, c["configSpec"], true));
          On("DistributedVirtualSwitch.UpdateNetworkResourcePool", c => ChangeResourcePools(c.Target, c["configSpec"], false));
+         On("DistributedVirtualSwitch.ReconfigurePort", c => {
+            foreach (object spec in Store.Items(c["port"])) {
+               ReconfigurePort(c.Target, spec);
+            }
+         });
          On("DistributedVirtualSwitch.RemoveNetworkResourcePool", c => {
             List<object> keys = Store.Items(c["key"]);
             mStore.Set(c.Target, "networkResourcePool", Store.Items(mStore.Get(c.Target, "networkResourcePool"))
@@ -114,13 +125,71 @@ namespace ServerStandIn {
                   : Fault<Vmomi.Fault.NotFound>("The network resource pool " + Data.Get(spec, "key") + " was not found");
             }
             if (add) {
-               pool = Data.New(typeof(Vmomi.Dvs.NetworkResourcePool), "key", "NRP-" + (pools.Count + 1));
+               pool = Data.New(typeof(Vmomi.Dvs.NetworkResourcePool), "key", "NRP-" + (pools.Count + 1), "configVersion", "0");
                pools.Add(pool);
             }
+            // The pool keeps its key, and its version counts up from its own, whatever the spec
+            // holds there (a new pool's spec leaves both empty).
+            string key = (string)Data.Get(pool, "key");
+            int version = System.Convert.ToInt32(Data.Get(pool, "configVersion") ?? "0");
             Data.Merge(spec, pool);
-            Data.Set(pool, "configVersion", (System.Convert.ToInt32(Data.Get(pool, "configVersion") ?? "0") + 1).ToString());
+            Data.Set(pool, "key", key);
+            Data.Set(pool, "configVersion", (version + 1).ToString());
          }
          mStore.Set(dvs, "networkResourcePool", pools);
+      }
+
+      /// <summary>
+      /// The port's config: the one a reconfiguration of the port left, else its port group's
+      /// default port setting (GroupSetting).
+      /// </summary>
+      private object PortConfig(ManagedObject dvs, DvPort p) {
+         object config;
+         return mPortConfigs.TryGetValue(IdOf(dvs) + "/" + p.Key, out config) ? Data.Copy(config)
+            : Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort.ConfigInfo), "configVersion", "1", "setting", GroupSetting(p.Group));
+      }
+
+      /// <summary>
+      /// A copy of the port group's default port setting, each of its policies inherited.
+      /// </summary>
+      private object GroupSetting(ManagedObject group) {
+         object setting = Data.Copy(mStore.Get(group, "config.defaultPortConfig"));
+         foreach (object policy in setting == null ? new object[0] : Data.Fields(setting.GetType()).Values.Select(f => f.GetValue(setting, null))) {
+            if (policy is InheritablePolicy) {
+               Data.Set(policy, "inherited", true);
+            }
+         }
+         return setting;
+      }
+
+      /// <summary>
+      /// Applies a port's config spec to its config: its name, description and the policies its
+      /// setting gives (a policy it marks inherited is its port group's again); the version counts up.
+      /// </summary>
+      private void ReconfigurePort(ManagedObject dvs, object spec) {
+         string key = (string)Data.Get(spec, "key");
+         DvPort port = DvPorts(dvs, null).FirstOrDefault(x => x.Key == key);
+         if (port == null) {
+            throw Fault<Vmomi.Fault.NotFound>("The port " + key + " was not found");
+         }
+         object config = PortConfig(dvs, port);
+         object inherited = GroupSetting(port.Group);
+         foreach (string field in new[] { "name", "description" }) {
+            if (Data.Get(spec, field) != null) {
+               Data.Set(config, field, Data.Get(spec, field));
+            }
+         }
+         object setting = Data.Get(config, "setting");
+         if (Data.Get(spec, "setting") != null && setting != null) {
+            Data.Merge(Data.Get(spec, "setting"), setting);
+            foreach (KeyValuePair<string, System.Reflection.PropertyInfo> f in Data.Fields(setting.GetType())) {
+               if (true.Equals(Data.Get(f.Value.GetValue(setting, null), "inherited"))) {
+                  f.Value.SetValue(setting, Data.Copy(Data.Get(inherited, f.Key)), null);
+               }
+            }
+         }
+         Data.Set(config, "configVersion", (System.Convert.ToInt32(Data.Get(config, "configVersion") ?? "0") + 1).ToString());
+         mPortConfigs[IdOf(dvs) + "/" + key] = config;
       }
 
       /// <summary>
@@ -167,7 +236,7 @@ namespace ServerStandIn {
          return Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort), "key", p.Key, "dvsUuid", mStore.Get(dvs, "uuid"),
             "portgroupKey", mStore.Get(p.Group, "key"), "proxyHost", p.Vm == null ? null : mStore.Get(p.Vm, "runtime.host"),
             "connectee", connectee,
-            "config", Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort.ConfigInfo), "configVersion", "1"),
+            "config", PortConfig(dvs, p),
             "state", Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort.State),
                "runtimeInfo", Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort.RuntimeInfo), "linkUp", linkUp, "blocked", false),
                "stats", Data.New(typeof(Vmomi.Dvs.PortStatistics))));

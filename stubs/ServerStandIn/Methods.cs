@@ -120,6 +120,7 @@ namespace ServerStandIn {
                Call c = new Call { Session = session, Target = request.Target, Operation = request.Operation,
                   Method = request.Method, Args = request.Args };
                object result = Dispatch(c);
+               SyncAlarms();
                newKey = c.NewKey;
                return serializer.WriteResponse(request, result);
             }
@@ -266,7 +267,10 @@ namespace ServerStandIn {
             NewHost(cr, c["spec"], (bool)c["addConnected"]);
             return cr;
          });
-         On("Folder.MoveInto", c => MoveInto(c.Target, c["list"]));
+         On("Folder.MoveInto", c => {
+            MoveInto(c.Target, c["list"]);
+            SumPods();
+         });
          On("Folder.UnregisterAndDestroy", c => Destroy(c.Target));
          On("Datacenter.PowerOnVm", c => {
             // Each machine is powered on by a task of its own, which the result names as attempted.
@@ -296,7 +300,10 @@ namespace ServerStandIn {
          On("HostSystem.EnterStandbyMode", c => HostState(c.Target, "powerState", "standBy"));
          On("HostSystem.ExitStandbyMode", c => HostState(c.Target, "powerState", "poweredOn"));
          On("HostSystem.Shutdown", c => HostState(c.Target, "powerState", "poweredOff"));
-         On("HostSystem.Reboot", c => HostState(c.Target, "powerState", "poweredOn"));
+         On("HostSystem.Reboot", c => {
+            HostState(c.Target, "powerState", "poweredOn");
+            ActivatePassthru(c.Target);
+         });
          On("HostSystem.Disconnect", c => HostState(c.Target, "connectionState", "disconnected"));
          On("HostSystem.Reconnect", c => HostState(c.Target, "connectionState", "connected"));
          On("HostSystem.DisableAdmin", c => mStore.Set(c.Target, "config.adminDisabled", true));
@@ -387,6 +394,8 @@ namespace ServerStandIn {
          DefineVsm();
          DefineProfile();
          DefineSps();
+         DefineAlarms();
+         DefineHostPages();
       }
 
       // ---- sessions
@@ -478,6 +487,7 @@ namespace ServerStandIn {
             p.SetValue(e, arg, null);
          }
          mEvents.Insert(0, new Logged { Item = e, Entity = entity });
+         TriggerOnEvent(entity, e);
          foreach (History h in mHistories) {
             Refresh(h);
          }
@@ -507,7 +517,7 @@ namespace ServerStandIn {
       /// </summary>
       private List<object> Items(History h) {
          return (h.Tasks ? mTasks : mEvents).Where(l => h.Entity == null || l.Entity == h.Entity
-            || !h.SelfOnly && l.Entity != null && mStore.IsBelow(l.Entity, h.Entity)).Select(l => l.Item).ToList();
+            || !h.SelfOnly && l.Entity != null && mStore.WasBelow(l.Entity, h.Entity)).Select(l => l.Item).ToList();
       }
 
       private void Refresh(History h) {
@@ -797,8 +807,8 @@ namespace ServerStandIn {
 
       /// <summary>
       /// Applies a config spec to the machine's config: the fields of the same name, the CPU and
-      /// memory sizes, the device changes by device key; then its summary, resource configuration
-      /// and datastore follow.
+      /// memory sizes, the device changes by device key; then its summary, resource configuration,
+      /// datastore and networks follow.
       /// </summary>
       private void ReconfigureVm(ManagedObject vm, object spec) {
          object config = mStore.Get(vm, "config");
@@ -806,6 +816,7 @@ namespace ServerStandIn {
             return;
          }
          object hardware = Data.Get(config, "hardware");
+         List<ManagedObject> networks = AdapterNetworks(vm);
          if (spec != null) {
             Data.Merge(spec, config);
             if (hardware != null) {
@@ -853,6 +864,7 @@ namespace ServerStandIn {
          if (ds != null) {
             SetDatastore(vm, ds);
          }
+         FollowAdapters(vm, networks);
       }
 
       // The labels the server gives the devices that a reconfigure adds, by kind: {0} is the

@@ -75,7 +75,8 @@ namespace ServerStandIn {
 
       private static void Answer(Methods methods, HttpListenerContext context) {
          try {
-            if (methods.AnswerFolder(context) || methods.AnswerQuery(context) || methods.AnswerBundle(context)) {
+            if (methods.AnswerFolder(context) || methods.AnswerQuery(context) || methods.AnswerBundle(context)
+                  || methods.AnswerCatalog(context)) {
                return;
             }
             if (context.Request.Url.AbsolutePath.StartsWith("/nfc/")) {

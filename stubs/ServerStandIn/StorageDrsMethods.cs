@@ -2,7 +2,8 @@
 // storage resource manager applies a Storage DRS spec to the pod's configuration (its pod settings
 // field by field, its machines' settings added, edited or removed by machine, or the whole
 // configuration replaced when the spec is not a modification). There is no load on the stand-in's
-// datastores, so refreshing a pod's recommendations leaves none.
+// datastores, so refreshing a pod's recommendations leaves none. A pod's summary (capacity, free
+// space) is the sum of its datastores', at start and after each move into a folder.
 using System.Collections.Generic;
 using System.Linq;
 using QuabeVia;
@@ -10,10 +11,28 @@ using QuabeVia;
 namespace ServerStandIn {
    internal partial class Methods {
       private void DefineStorageDrs() {
+         lock (mStore.Lock) {
+            SumPods();
+         }
          On("StorageResourceManager.ConfigureStorageDrsForPod", c => ConfigureStorageDrs(c.Arg<ManagedObject>("pod"), c["spec"],
             (bool)c["modify"]));
          On("StorageResourceManager.RefreshRecommendation", c => mStore.Set(c.Arg<ManagedObject>("pod"),
             "podStorageDrsEntry.recommendation", new List<object>()));
+      }
+
+      /// <summary>
+      /// Each pod's capacity and free space: those of the datastores it holds, added up.
+      /// </summary>
+      private void SumPods() {
+         foreach (ManagedObject pod in mStore.Objects.OfType<Vmomi.StoragePod>().ToList()) {
+            List<ManagedObject> members = Store.Items(mStore.Get(pod, "childEntity")).OfType<Vmomi.Datastore>().Cast<ManagedObject>().ToList();
+            foreach (string field in new[] { "capacity", "freeSpace" }) {
+               long sum = members.Sum(ds => System.Convert.ToInt64(mStore.Get(ds, "summary." + field) ?? 0L));
+               if (!Equals(mStore.Get(pod, "summary." + field), sum)) {
+                  mStore.Set(pod, "summary." + field, sum);
+               }
+            }
+         }
       }
 
       private void ConfigureStorageDrs(ManagedObject pod, object spec, bool modify) {

@@ -34,6 +34,7 @@ namespace ServerStandIn {
          new Dictionary<ManagedObject, Dictionary<string, int>>();
       private readonly Dictionary<string, ManagedObject> mById = new Dictionary<string, ManagedObject>();
       private readonly Dictionary<Type, XElement> mDefaults = new Dictionary<Type, XElement>();
+      private readonly Dictionary<ManagedObject, ManagedObject> mFormerParent = new Dictionary<ManagedObject, ManagedObject>();
       private int mVersion;
       private int mNextId = 1000;
 
@@ -232,6 +233,21 @@ namespace ServerStandIn {
       }
 
       /// <summary>
+      /// Whether the object is, or was when it was removed, below the ancestor: a removed object's
+      /// parents are those it had then.
+      /// </summary>
+      public bool WasBelow(ManagedObject mo, ManagedObject ancestor) {
+         for (int depth = 0; mo != null && depth < 64; depth++) {
+            if (mo == ancestor) {
+               return true;
+            }
+            ManagedObject parent;
+            mo = Exists(mo) ? Get(mo, "parent") as ManagedObject : mFormerParent.TryGetValue(mo, out parent) ? parent : null;
+         }
+         return false;
+      }
+
+      /// <summary>
       /// The nearest object of the type at or above the entity.
       /// </summary>
       public T Above<T>(ManagedObject mo) where T : ManagedObject {
@@ -244,10 +260,14 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// Removes the objects and every reference to them from the array properties of the others.
+      /// Removes the objects and every reference to them from the array properties of the others;
+      /// their parents are remembered (WasBelow).
       /// </summary>
       public void Remove(IEnumerable<ManagedObject> gone) {
          HashSet<ManagedObject> set = new HashSet<ManagedObject>(gone);
+         foreach (ManagedObject mo in set.Where(mo => Get(mo, "parent") is ManagedObject)) {
+            mFormerParent[mo] = (ManagedObject)Get(mo, "parent");
+         }
          foreach (ManagedObject mo in set) {
             mObjects.Remove(mo);
             mProps.Remove(mo);

@@ -65,22 +65,9 @@ namespace ServerStandIn {
          });
 
          // ---- alarms
-         On("Alarm.AlarmManager.Create", c => {
-            object spec = c["spec"];
-            Type type = Data.Get(Data.Get(spec, "expression"), "type") as Type ?? typeof(ManagedEntity);
-            ManagedObject alarm = NewAlarm(c.Arg<ManagedObject>("entity"), spec);
-            DeclareStates(alarm, c.Arg<ManagedObject>("entity"), type);
-            return alarm;
-         });
-         On("Alarm.Alarm.Remove", c => {
-            foreach (ManagedObject mo in mStore.Objects.ToList()) {
-               List<object> states = Store.Items(mStore.Get(mo, "declaredAlarmState"));
-               if (states.Any(s => Data.Get(s, "alarm") == c.Target)) {
-                  mStore.Set(mo, "declaredAlarmState", states.Where(s => Data.Get(s, "alarm") != c.Target).ToList());
-               }
-            }
-            mStore.Remove(new[] { c.Target });
-         });
+         // The states of the alarms on the entities follow after each call (AlarmMethods.cs).
+         On("Alarm.AlarmManager.Create", c => NewAlarm(c.Arg<ManagedObject>("entity"), c["spec"]));
+         On("Alarm.Alarm.Remove", c => mStore.Remove(new[] { c.Target }));
          On("Alarm.Alarm.Reconfigure", c => {
             object info = Data.Copy(mStore.Get(c.Target, "info"));
             Data.Merge(c["spec"], info);
@@ -180,7 +167,7 @@ namespace ServerStandIn {
             "statePath", statePath);
          object spec = Data.New(typeof(Vmomi.Alarm.AlarmSpec), "name", name, "description", name, "enabled", true,
             "expression", expression, "setting", Data.New(typeof(Vmomi.Alarm.AlarmSetting), "toleranceRange", 0, "reportingFrequency", 300));
-         DeclareStates(NewAlarm(entity, spec), entity, type);
+         NewAlarm(entity, spec);
       }
 
       private ManagedObject NewAlarm(ManagedObject entity, object spec) {
@@ -189,21 +176,6 @@ namespace ServerStandIn {
          Data.Merge(spec, info);
          mStore.Set(alarm, "info", info);
          return alarm;
-      }
-
-      /// <summary>
-      /// The alarm's state (green, not triggered) on the entity and on each entity of the type
-      /// below it.
-      /// </summary>
-      private void DeclareStates(ManagedObject alarm, ManagedObject entity, Type type) {
-         foreach (ManagedObject mo in mStore.Subtree(entity)) {
-            if (mo != entity && !type.IsInstanceOfType(mo) || Data.PropType(mo.GetType(), "declaredAlarmState") == null) {
-               continue;
-            }
-            mStore.Append(mo, "declaredAlarmState", Data.New(typeof(Vmomi.Alarm.AlarmState),
-               "key", IdOf(alarm) + "." + IdOf(mo), "entity", mo, "alarm", alarm, "overallStatus", "green",
-               "time", DateTime.UtcNow, "acknowledged", false));
-         }
       }
 
       // ---- performance counters
