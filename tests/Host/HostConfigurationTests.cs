@@ -9,7 +9,7 @@ namespace VpxClient.Tests.Host
     /// <summary>
     /// The host's configuration tab against the server stand-in (host-01 has a "Stand-in CPU" of
     /// 2 packages and 16 threads): the page of its first link, processors, shows the host's
-    /// hardware.
+    /// hardware. Its performance tab's advanced chart has a legend row for each counter drawn.
     /// </summary>
     public class HostConfigurationTests : IClassFixture<StandInSession>
     {
@@ -29,6 +29,19 @@ namespace VpxClient.Tests.Host
                 config.VimContext = _session.ContextOf(host);
                 StandInSession.WaitFor(() => config.Controls.OfType<VpxClient.HostConfig.Processors>().Any()
                     && Texts(config).Contains("Stand-in CPU"));
+            }
+        }
+
+        [Fact]
+        public void TheAdvancedChartsLegendListsTheCountersItDraws()
+        {
+            var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-31"];
+            using (var view = new VpxClient.Performance.PerformanceView())
+            {
+                view.VimContext = _session.ContextOf(host);
+                var legend = view.Controls.OfType<VpxClient.Performance.LegendList>().Single();
+                StandInSession.WaitFor(() => legend.Items.Count > 0);
+                Assert.Contains(legend.Items.Cast<ListViewItem>(), i => i.SubItems[2].Text == "usagemhz");
             }
         }
 

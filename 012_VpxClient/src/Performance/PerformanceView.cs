@@ -543,6 +543,7 @@ namespace VpxClient.Performance
                {
                   mLegend.AddTextSubItem(item, null, col, texts[col]);
                }
+               mLegend.Items.Add(item);
             }
          }
          finally
