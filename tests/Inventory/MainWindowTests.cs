@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
@@ -7,12 +8,14 @@ using VpxClient.Common;
 using VpxClient.Toolbars;
 using VpxClient.Tests.StandIn;
 using Xunit;
+using static VpxClient.Tests.Wizards.WizardTests;
 
 namespace VpxClient.Tests.Inventory
 {
     /// <summary>
     /// The main window as the UI builds it once logged in to the server stand-in (BuildForm1, then
-    /// the session's context), with the hosts and clusters inventory opened from the home page.
+    /// the session's context), with the hosts and clusters inventory opened from the home page,
+    /// and the wizards it opens: File > Export > System Logs.
     /// </summary>
     public class MainWindowTests : IDisposable
     {
@@ -91,6 +94,31 @@ namespace VpxClient.Tests.Inventory
             Application.DoEvents();
             Assert.Same(Entity("ClusterComputeResource:domain-c7"), _inventory.NavView.SelectedObject);
             Assert.True(((Control)tabs.GetActiveView()).Visible);
+        }
+
+        static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        }
+
+        [Fact]
+        public void ExportSystemLogsTakesTheHostsCheckedOnItsSourcePage()
+        {
+            QuabeVia.ManagedObject host = Entity("HostSystem:host-31");
+            using (var wizard = new VpxClient.Admin.SystemLogs.ExportSystemLogsWizard(_session.Client.Service))
+            {
+                Run(wizard, w =>
+                {
+                    // A click on the box of host-01, in Cluster-01.
+                    var tree = Find<VpxClient.Maps.CheckboxNavView>(Shown(w), "mCheckboxNavView").NavTree;
+                    Func<TreeNode> node = () => Nodes(tree.Nodes).FirstOrDefault(n => VpxClientCommon.NavViewUtils.ToManagedObject(n) == host);
+                    StandInSession.WaitFor(() => node() != null);
+                    tree.SetNodeCheckedState(node(), true);
+                    Click(w, "btnNext");
+                    Click(w, "BtnCancel");
+                });
+                Assert.Equal(new[] { host }, wizard.SourceEntities.Cast<QuabeVia.ManagedObject>());
+            }
         }
 
         public void Dispose()

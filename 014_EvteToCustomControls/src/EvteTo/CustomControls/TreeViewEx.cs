@@ -21,13 +21,13 @@ namespace EvteTo.CustomControls
       {
          NoCheckBox = 0,
          NoCheckbox = NoCheckBox,
-         checkedBoxOnly = NoCheckBox,
          Unknown = NoCheckBox,
          Unchecked = 1,
          UncheckedEx = Unchecked,
          Checked = 2,
          CHECKED = Checked,
          CheckedEx = Checked,
+         checkedBoxOnly = Checked,
          On = Checked,
          UncheckedDisabled = 3,
          Indeterminate = 4,
@@ -100,7 +100,7 @@ namespace EvteTo.CustomControls
 
       /// <summary>
       /// A parent with some children checked shows Indeterminate; when cleared, a parent shows
-      /// Checked as soon as one child is.
+      /// Checked only once all its children are (a checked parent stands for its whole subtree).
       /// </summary>
       public bool PropagateUpAsIndeterminateAndAllowParentOnlyCheck { get; set; }
 
@@ -336,7 +336,7 @@ namespace EvteTo.CustomControls
             }
             else
             {
-               state = PropagateUpAsIndeterminateAndAllowParentOnlyCheck ? CheckBoxStateEx.Indeterminate : CheckBoxStateEx.Checked;
+               state = PropagateUpAsIndeterminateAndAllowParentOnlyCheck ? CheckBoxStateEx.Indeterminate : CheckBoxStateEx.Unchecked;
             }
             SetCheckBoxStateEx(parent, state);
             parent = parent.Parent;
