@@ -562,9 +562,9 @@ namespace VpxClient
                m_detailsView.Path = mEventList.ManagedObject;
 
                m_detailsView.ShowEvent(eventToDisplay, 
-                  mEventList.GetColumnText(item, (int) EventList.EventColumnIndex.Description),
-                  item.SubItems[(int) EventList.EventColumnIndex.Time].Text,
                   eventType,
+                  mEventList.GetColumnText(item, (int) EventList.EventColumnIndex.User),
+                  item.SubItems[(int) EventList.EventColumnIndex.Time].Text,
                   mEventList.GetColumnText(item, (int) EventList.EventColumnIndex.Task),
                   entity,
                   targetIDText);

@@ -15,7 +15,7 @@ namespace VpxClient.Tests.Inventory
     /// <summary>
     /// The main window as the UI builds it once logged in to the server stand-in (BuildForm1, then
     /// the session's context), with the hosts and clusters inventory opened from the home page,
-    /// and the wizards it opens: File > Export > System Logs.
+    /// and the views and wizards it opens: the events' details, File > Export > System Logs.
     /// </summary>
     public class MainWindowTests : IDisposable
     {
@@ -118,6 +118,24 @@ namespace VpxClient.Tests.Inventory
                     Click(w, "BtnCancel");
                 });
                 Assert.Equal(new[] { host }, wizard.SourceEntities.Cast<QuabeVia.ManagedObject>());
+            }
+        }
+
+        [Fact]
+        public void AnEventsDetailsShowItsTypeUserAndTime()
+        {
+            using (var form = new Form())
+            using (var view = new EventView())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                view.VimContext = _session.ContextOf(Entity("Datacenter:datacenter-2"));
+                VpxClient.Common.UiCommands.Folder.CreateFolder((Vmomi.Folder)Entity("Folder:group-v3"));
+                StandInSession.WaitFor(() => view.EventList.Items.Count > 0);
+                ListViewItem item = view.EventList.Items[0];
+                item.Selected = true;
+                Assert.Equal(new[] { item.SubItems[1].Text, "admin", item.SubItems[2].Text },
+                    new[] { "_lblEventType", "_lblEventUser", "_lblEventTime" }.Select(n => Find<Label>(view, n).Text));
             }
         }
 
