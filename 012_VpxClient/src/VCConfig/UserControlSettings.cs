@@ -24,11 +24,12 @@ namespace VpxClient.VCConfig
       // The type of each option's value as the server gave it, so a changed value goes back as such.
       private readonly Dictionary<string, Type> mValueTypes = new Dictionary<string, Type>();
 
-      private readonly NumericalField mConnectionTimeout = new NumericalField(0);
+      // The numeric boxes take their fields' ranges when bound: these are the page's own.
+      private readonly NumericalField mConnectionTimeout = new NumericalField(5, 5, 180);
       private readonly IBooleanImpl mEnableQueryLimit = new IBooleanImpl(false);
       private readonly NumericalField mQuerySizeLimit = new NumericalField(0);
       private readonly IBooleanImpl mEnableValidation = new IBooleanImpl(false);
-      private readonly NumericalField mValidationPeriod = new NumericalField(0);
+      private readonly NumericalField mValidationPeriod = new NumericalField(1, 1, 72);
       private readonly SimpleSingleSelection mLoggingOptions = new SimpleSingleSelection(typeof(Choice));
 
       private ListBox mListPages;
