@@ -1063,7 +1063,7 @@ namespace VpxClientCommon
          int bottom = 0;
          foreach (ButtonEx button in Buttons)
          {
-            if (button.Visible)
+            if (button.VisibleSet)
             {
                bottom = Math.Max(bottom, button.Bottom);
             }

@@ -21,6 +21,7 @@ namespace EvteTo.CustomControls
       private int mImageCount = 1;
       private readonly List<ViewIDObject> mViewIDs = new List<ViewIDObject>();
       private bool mHot;
+      private bool mVisibleSet = true;
 
       public event ButtonClickedEventHandler ButtonClicked;
 
@@ -107,6 +108,21 @@ namespace EvteTo.CustomControls
       public List<ViewIDObject> ViewIDs
       {
          get { return mViewIDs; }
+      }
+
+      /// <summary>
+      /// Whether the code shows the button (its own Visible): Visible reads false as well while
+      /// what holds the button is not shown.
+      /// </summary>
+      public bool VisibleSet
+      {
+         get { return mVisibleSet; }
+      }
+
+      protected override void SetVisibleCore(bool value)
+      {
+         mVisibleSet = value;
+         base.SetVisibleCore(value);
       }
 
       /// <summary>
