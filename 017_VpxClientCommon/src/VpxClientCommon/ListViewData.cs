@@ -507,7 +507,7 @@ namespace VpxClientCommon
       /// </summary>
       public virtual void AddItems()
       {
-         if (mManagedObject == null && mHistoryCollector == null)
+         if (mManagedObject == null && mHistoryCollector == null && VIService == null)
          {
             return;
          }
@@ -524,7 +524,9 @@ namespace VpxClientCommon
       private void CreateListFilter(PropertyCollector.FilterSpec spec)
       {
          DestroyFilter();
-         Service service = (mHistoryCollector ?? mManagedObject).Service;
+         // A list with no object lists the objects of its ObjectSpecs on its context's connection.
+         ManagedObject source = mHistoryCollector ?? mManagedObject;
+         Service service = source != null ? source.Service : VIService;
          if (service == null || service.UpdatesManager == null)
          {
             Loading = false;
@@ -920,7 +922,7 @@ namespace VpxClientCommon
       public override void DoRefresh()
       {
          base.DoRefresh();
-         if (mManagedObject != null)
+         if (mManagedObject != null || VIService != null)
          {
             ResetItems();
          }
