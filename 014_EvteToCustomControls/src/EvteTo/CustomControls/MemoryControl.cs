@@ -5,7 +5,7 @@ using System.Windows.Forms;
 namespace EvteTo.CustomControls
 {
    /// <summary>
-   /// A memory size chooser in MB: a slider and a box between MinMB and MaxMB, moving by
+   /// A memory size chooser in MB: a slider between MinMB and MaxMB and a box, moving by
    /// Increment. The guest's minimum, maximum and recommended sizes (and the hot-add range) are
    /// shown beside it. Every change raises ValueChanged.
    /// </summary>
@@ -101,14 +101,15 @@ namespace EvteTo.CustomControls
       public bool ShowLinuxText { get; set; }
 
       /// <summary>
-      /// The size chosen, kept within MinMB..MaxMB and to a multiple of Increment.
+      /// The size chosen, kept at least MinMB and to a multiple of Increment; a size above MaxMB
+      /// stays for the page to refuse.
       /// </summary>
       public ulong ValueMB
       {
          get { return (ulong)mBox.Value; }
          set
          {
-            ulong clamped = Math.Min(Math.Max(value, mMinMB), mMaxMB);
+            ulong clamped = Math.Max(value, mMinMB);
             clamped -= clamped % mIncrement;
             if (clamped < mMinMB)
             {
@@ -140,7 +141,6 @@ namespace EvteTo.CustomControls
          try
          {
             mBox.Minimum = mMinMB;
-            mBox.Maximum = mMaxMB;
             mBox.Increment = mIncrement;
             mSlider.Minimum = (int)Math.Min(int.MaxValue, mMinMB / mIncrement);
             mSlider.Maximum = (int)Math.Min(int.MaxValue, Math.Max(mMinMB, mMaxMB) / mIncrement);
