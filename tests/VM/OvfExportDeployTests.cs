@@ -21,7 +21,8 @@ namespace VpxClient.Tests.VM
     /// <summary>
     /// Export to an OVF template and deployment from it, as the export dialog and the deploy
     /// wizard run them, against the server stand-in: web-01 (vm-21) is exported to a folder,
-    /// and the package written there is deployed again as a new machine in Cluster-01.
+    /// and the package written there is deployed again as a new machine in Cluster-01. The
+    /// template linux-template (vm-25) converts to a machine through the deploy wizard's host page.
     /// </summary>
     public class OvfExportDeployTests : IDisposable
     {
@@ -94,6 +95,26 @@ namespace VpxClient.Tests.VM
                     Click(w, "BtnCancel");
                 });
                 Assert.Equal("web-01", wizard.OvfParseInfo?.Name);
+            }
+        }
+
+        [Fact]
+        public void ATemplateConvertsToAMachineOnAHostOfItsDatacenter()
+        {
+            // As a template's Convert to Virtual Machine runs it (Utilities.ConvertToVirtualMachine).
+            using (var wizard = new VpxClient.VmTemplateOps.VmTemplateConvertToVmWizard(Entity<VirtualMachine>("VirtualMachine:vm-25")))
+            {
+                wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
+                wizard.DeploySubmode = NWzDeploySubmodes.MarkAsVm;
+                Assert.True(Run(wizard, w =>
+                {
+                    // host-03, a standalone host without resource pools of its own.
+                    Find<VpxClientCommon.NavView>(Shown(w), "navHosts").SelectedObject = Entity<ComputeResource>("ComputeResource:domain-s10");
+                    Click(w, "btnNext");
+                    Assert.IsType<NWzSummaryPage>(Shown(w));
+                    Click(w, "btnNext");
+                }));
+                Assert.Equal(Entity<ResourcePool>("ResourcePool:resgroup-9"), wizard.OutResPool);
             }
         }
 

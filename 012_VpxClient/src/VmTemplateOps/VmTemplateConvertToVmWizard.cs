@@ -15,12 +15,18 @@ namespace VpxClient.VmTemplateOps
          : base(NWzModes.Deploy, vmTemplate)
       {
          Text = Resource.GetString("VmTemplateOps.VmTemplateConvertToVmWizard.Caption");
+         // The skipped name and location page would set it: the host/cluster page lists its hosts.
+         mOutDatacenter = vmTemplate.Service.Inventory.DatacenterFor[vmTemplate];
       }
 
       protected override void ReviseThread()
       {
          base.ReviseThread();
          mPages.SkipPage(mPageNameLoc);
+         // Where the resource pool page is skipped (a host without pools), the page before it
+         // goes on to the summary as well, not to the datastore and customization pages.
+         mPages.Rethread(mPageDatastore, mPageSummary);
+         mPages.SkipPage(mPageDatastore);
          mPages.Rethread(mPageResGrp, mPageSummary);
       }
    }
