@@ -508,7 +508,7 @@ namespace VpxClientCommon
       /// </summary>
       public virtual void AddItems()
       {
-         if (mManagedObject == null && mHistoryCollector == null)
+         if (mManagedObject == null && mHistoryCollector == null && VIService == null)
          {
             return;
          }
@@ -525,7 +525,9 @@ namespace VpxClientCommon
       private void CreateListFilter(PropertyCollector.FilterSpec spec)
       {
          DestroyFilter();
-         Service service = (mHistoryCollector ?? mManagedObject).Service;
+         // A list with no object lists the objects of its ObjectSpecs on its context's connection.
+         ManagedObject source = mHistoryCollector ?? mManagedObject;
+         Service service = source != null ? source.Service : VIService;
          if (service == null || service.UpdatesManager == null)
          {
             Loading = false;
@@ -921,7 +923,7 @@ namespace VpxClientCommon
       public override void DoRefresh()
       {
          base.DoRefresh();
-         if (mManagedObject != null)
+         if (mManagedObject != null || VIService != null)
          {
             ResetItems();
          }
