@@ -28,7 +28,6 @@ namespace EvteTo.CustomControls
       UserRestricted = Normal,
       Integer = Normal,
       RW = Normal,
-      Selectable = Normal,
       AllTypes = Normal,
       NormalTextBox = Normal,
       SingleLine = Normal,
@@ -47,6 +46,7 @@ namespace EvteTo.CustomControls
       /// <summary>A drop-down list of the values the row offers.</summary>
       ComboBox = 2,
       List = ComboBox,
+      Selectable = ComboBox,
       Combo = ComboBox,
       ComboBoxDropDownList = ComboBox,
       TextWithCombo = ComboBox,

@@ -28,9 +28,12 @@ namespace VpxClient.Alarm.Trigger.MetricState {
       public MetricStateTriggerView() {
          mTriggerList = new MetricStateTriggerList();
          mTriggerList.Dock = DockStyle.Fill;
-         // Trigger type, condition, warning, its duration, alert, its duration.
-         for (int i = 0; i < 6; i++) {
+         mTriggerList.EnableSubitemSelection = true;
+         // Trigger type, condition, warning, its duration, alert, its duration: each editable in place.
+         foreach (string caption in new string[] { "type", "condition", "warning", "warning duration", "alert", "alert duration" }) {
             ColumnHeaderEx column = new ColumnHeaderEx();
+            column.Text = caption;
+            column.CanEdit = true;
             mTriggerList.Columns.Add(column);
             mTriggerList.ColumnsEx.Add(column);
          }
