@@ -15,7 +15,7 @@ namespace EvteTo.CustomControls.GridViewEx.Data
       public FilterableBindingList(IBindingList source)
       {
          mSource = source;
-         mSource.ListChanged += delegate { ApplyFilter(); };
+         mSource.ListChanged += OnSourceListChanged;
          ApplyFilter();
       }
 
@@ -25,6 +25,23 @@ namespace EvteTo.CustomControls.GridViewEx.Data
          set
          {
             mFilter = value;
+            ApplyFilter();
+         }
+      }
+
+      /// <summary>
+      /// A changed item is passed on as the change of its row (a grid would otherwise write the
+      /// edited value back while rebuilding, changing the item again); other changes refilter.
+      /// </summary>
+      private void OnSourceListChanged(object sender, ListChangedEventArgs e)
+      {
+         int index = e.ListChangedType == ListChangedType.ItemChanged ? IndexOf(mSource[e.NewIndex]) : -1;
+         if (index >= 0)
+         {
+            ResetItem(index);
+         }
+         else
+         {
             ApplyFilter();
          }
       }
