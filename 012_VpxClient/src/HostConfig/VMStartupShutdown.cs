@@ -319,14 +319,14 @@ namespace VpxClient.HostConfig
                if (mAutoStartCfg != null)
                {
                   // The dialog edits a value clone, so Cancel leaves the cached configuration
-                  // untouched; only on OK does the edited copy replace it and redraw the page
-                  // without waiting for the server update.
+                  // untouched; on OK the edited copy replaces it, and the server's update of the
+                  // configuration redraws the page (a redraw here too would fill the startup
+                  // order list twice at once).
                   AutoStartManager.Config newAutoStartCfg = mAutoStartCfg.ValueClone() as AutoStartManager.Config;
                   dlg.Init(mManagedObject as Vmomi.HostSystem, mAutoStartManager, newAutoStartCfg);
                   if (dlg.ShowDialog() == DialogResult.OK)
                   {
                      mAutoStartCfg = newAutoStartCfg;
-                     PopulateDetails();
                   }
                }
             }
