@@ -79,9 +79,8 @@ namespace VpxClient.DVS.DVSWizard {
 
          if (mHosts != null && mHosts.Count > 0) {
             Loading = true;
-            // Only managing a switch's hosts compares NICs with the switch's UUID: adding hosts
-            // lists NICs on no switch, and a switch being created has no UUID yet.
-            if (mOpType == OperationType.ManageHosts)
+            // A switch being created has no UUID yet, and lists only NICs on no switch.
+            if (mOpType != OperationType.CreateDVS)
                mDvsUuid = DvsWizardMediator.GetDvsUuid();
 
             mHostsDataMI = DvsWizardMediator.CreateAddHostFilters(mHosts);
@@ -151,8 +150,9 @@ namespace VpxClient.DVS.DVSWizard {
                ListItemInfo childInfo = new ListItemInfo();
                childInfo.HostInfo = itemInfo.HostInfo;
                childInfo.PNic = pNic;
-               // AddHosts lists only free NICs; other modes list every NIC with a device name.
-               if (mOpType != OperationType.AddHostToDVS || 
+               // A new switch lists only free NICs (its wizard migrates no virtual adapters);
+               // adding or managing hosts lists every NIC with a device name.
+               if (mOpType != OperationType.CreateDVS || 
                    itemInfo.HostInfo.GetSwitchOfPnic(pNic.Device) == null) {
                   object sw = itemInfo.HostInfo.GetSwitchOfPnic(pNic.Device);
                   if (sw is Vmomi.Host.VirtualSwitch)
@@ -179,7 +179,7 @@ namespace VpxClient.DVS.DVSWizard {
          }
 
          // Only hosts whose NICs can be changed are expanded when managing.
-         if (mOpType != OperationType.AddHostToDVS && itemInfo.HostInfo.HasConfigNetworkPrivilege) {
+         if (mOpType != OperationType.CreateDVS && itemInfo.HostInfo.HasConfigNetworkPrivilege) {
             ExpandItem(parentItem);
          }
          Invalidate();
