@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
 using VpxClient.Common;
@@ -175,9 +176,9 @@ namespace VpxClient.StoragePod
          }
          else
          {
-            // Inaccessible datastores start ticked and cannot be toggled, so IsItemSelected sees
-            // them only if Checked maps to On or Off, and no handler is attached, so they never
-            // raise DatastoreCheckBoxStateChanged.
+            // Inaccessible datastores start ticked (On) and cannot be toggled, so IsItemSelected
+            // counts them, and no handler is attached, so they never raise
+            // DatastoreCheckBoxStateChanged.
             datastoreCheckBox = AddCheckboxSubItem(datastoreListViewItem, dsData.Datastore, (int)ColumnsId.CheckBox, CheckBoxState.Checked);
             datastoreCheckBox.CanToggle = false;
             datastoreListViewItem.ForeColor = System.Drawing.SystemColors.GrayText;
@@ -275,6 +276,14 @@ namespace VpxClient.StoragePod
          EndUpdate();
       }
 
+      /// <summary>
+      /// Every datastore row: those shown and those the connection status filter hides.
+      /// </summary>
+      public IEnumerable<ListViewItem> AllItems
+      {
+         get { return Items.Cast<ListViewItem>().Concat(GetCachedItems().Cast<ListViewItem>()); }
+      }
+
       public bool IsItemSelected(ListViewItem item)
       {
          bool selected = false;
@@ -283,8 +292,8 @@ namespace VpxClient.StoragePod
             CheckBoxObject cb = item.SubItems[0].Tag as CheckBoxObject;
             if (cb != null)
             {
-               // A datastore is considered selected if it is on or off
-               selected = cb.CheckBoxState == CheckBoxState.On || cb.CheckBoxState == CheckBoxState.Off;
+               // A datastore is considered selected if it is on
+               selected = cb.CheckBoxState == CheckBoxState.On;
             }
          }
          return selected;
@@ -292,7 +301,7 @@ namespace VpxClient.StoragePod
 
       public bool IsDatastoreSelected()
       {
-         foreach (ListViewItem item in Items)
+         foreach (ListViewItem item in AllItems)
          {
             if (IsItemSelected(item))
             {
@@ -305,7 +314,7 @@ namespace VpxClient.StoragePod
       public Vmomi.ManagedEntityArray GetSelectedDatastores()
       {
          Vmomi.ManagedEntityArray datastores = new Vmomi.ManagedEntityArray();
-         foreach (ListViewItem item in Items)
+         foreach (ListViewItem item in AllItems)
          {
             if (IsItemSelected(item))
             {
@@ -324,7 +333,7 @@ namespace VpxClient.StoragePod
       public int GetSelectedDatastoreCount()
       {
          int count = 0;
-         foreach (ListViewItem item in Items)
+         foreach (ListViewItem item in AllItems)
          {
             if (IsItemSelected(item))
             {

@@ -695,7 +695,7 @@ namespace VpxClient.StoragePod.NewStoragePodWizard
 
          if (mDatastoresListViewEx.SelectedItems !=null)
          {
-            foreach (ListViewItem item in mDatastoresListViewEx.Items)
+            foreach (ListViewItem item in mDatastoresListViewEx.AllItems)
             {
                if (mDatastoresListViewEx.IsItemSelected(item))
                {

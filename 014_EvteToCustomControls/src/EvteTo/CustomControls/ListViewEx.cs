@@ -3184,9 +3184,13 @@ namespace EvteTo.CustomControls
          return key != null && mCache.TryGetValue(key, out item) ? item : null;
       }
 
+      /// <summary>
+      /// The rows the filter hides (those of the row cache, or of the rows the list had when
+      /// filtering began, that the list does not show).
+      /// </summary>
       public IEnumerable GetCachedItems()
       {
-         return mCacheOrder.ToList();
+         return (mCacheOrder.Count > 0 ? mCacheOrder : mUnfiltered ?? mCacheOrder).Where(item => item.ListView != this).ToList();
       }
 
       /// <summary>
