@@ -95,6 +95,20 @@ namespace VpxClient.Tests.Cluster
         }
 
         [Fact]
+        public void TheDrsRulesListTheClustersVirtualMachinesFoundThroughItsPools()
+        {
+            // The machines' parent is their folder; they belong to the cluster through its pools.
+            var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
+            var editor = new IClusterEditorImpl();
+            bool ready = false;
+            editor.EditorDataReady += () => ready = true;
+            editor.Initialize(cluster);
+            StandInSession.WaitFor(() => ready);
+            Assert.Contains("web-01", editor.ClusterRulesEditor.GetDrsMachinesCollection()
+                .Cast<VpxClient.Cluster.ClusterProperties.DRS.Rules.DrsMachine>().Select(m => m.GetDisplayName()));
+        }
+
+        [Fact]
         public void RunningDrsOnTheIdleClusterLeavesNoRecommendations()
         {
             var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];

@@ -90,8 +90,12 @@ namespace VmomiSupport.Inventory {
          return EntitiesOfType<T>(entity, containment).Count;
       }
 
+      /// <summary>
+      /// The entities of type T anywhere below entity, with the virtual machines of the pools and
+      /// hosts below it (a compute resource's or pool's machines, whose parents are their folders).
+      /// </summary>
       public IList<T> AllDescendentsOfType<T>(ManagedObject entity) where T : ManagedEntity {
-         return EntitiesOfType<T>(entity, ContainmentType.Recursive);
+         return EntitiesOfType<T>(entity, ContainmentType.Traversal);
       }
 
       /// <summary>
