@@ -82,6 +82,10 @@ namespace VpxClient.HostProfile.CreateHostProfileWizard {
          if (managedObject == null) {
             return;
          }
+         if (mNavView.NodeType(sender.SelectedNode) == Inventory.Types.StandAloneComputeResource) {
+            // A standalone host's node is its compute resource's, as in the main tree.
+            managedObject = mParent.Service.Inventory.HostFor[managedObject as Vmomi.ComputeResource];
+         }
 
          if (!(managedObject is Vmomi.HostSystem) &&
             mNavView.NodeType(sender.SelectedNode) != Inventory.Types.Cluster) {
