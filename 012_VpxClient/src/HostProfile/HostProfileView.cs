@@ -265,7 +265,11 @@ namespace VpxClient.HostProfile
          DynamicPropertySetImpl data = new DynamicPropertySetImpl();
          if (tag != null)
          {
+            // The profile is the object its tabs show; they read its tag and the managers.
+            data.AddProperty(profile);
             data.AddProperty(tag);
+            data.AddProperty(VimContext.Service.ServiceInstanceContent.HostProfileManager);
+            data.AddProperty(VimContext.Service.ServiceInstanceContent.ComplianceManager);
             context.Data = data;
             mHostProfilePropView.VimContext = context;
             mHostProfilePropView.Visible = true;

@@ -1056,14 +1056,16 @@ namespace VpxClientCommon
       #region Layout and settings
 
       /// <summary>
-      /// Leaves room above the nested views for the row of buttons, 2 pixels below it.
+      /// Leaves room above the nested views for the row of buttons, 2 pixels below it. While the
+      /// view is hidden its buttons read as hidden too, and count (as DoAutoArrangeButtons places
+      /// them).
       /// </summary>
       public void SetDockPadding()
       {
          int bottom = 0;
          foreach (ButtonEx button in Buttons)
          {
-            if (button.Visible)
+            if (button.Visible || button.Parent == null || !button.Parent.Visible)
             {
                bottom = Math.Max(bottom, button.Bottom);
             }
