@@ -21,6 +21,7 @@ namespace ServerStandIn {
             ManagedObject manager;
             if (!mEvcManagers.TryGetValue(c.Target, out manager)) {
                manager = mEvcManagers[c.Target] = mStore.Create(typeof(Vmomi.Cluster.TransitionalEVCManager), "evcmanager", null, null);
+               mStore.Set(manager, "evcState", EvcState(c.Target));
             }
             return manager;
          });
