@@ -265,13 +265,18 @@ namespace VpxClient.HostProfile
          DynamicPropertySetImpl data = new DynamicPropertySetImpl();
          if (tag != null)
          {
-            // The profile is the object its tabs show; they read its tag and the managers.
-            data.AddProperty(profile);
-            data.AddProperty(tag);
-            data.AddProperty(VimContext.Service.ServiceInstanceContent.HostProfileManager);
-            data.AddProperty(VimContext.Service.ServiceInstanceContent.ComplianceManager);
-            context.Data = data;
-            mHostProfilePropView.VimContext = context;
+            // A profile shown already keeps its tabs, which follow it themselves.
+            if (mHostProfilePropView.ManagedObject != profile)
+            {
+               // The profile is the object its tabs show; they read its tag and the managers.
+               data.AddProperty(profile);
+               data.AddProperty(tag);
+               data.AddProperty(VimContext.Service.ServiceInstanceContent.HostProfileManager);
+               data.AddProperty(VimContext.Service.ServiceInstanceContent.ComplianceManager);
+               context.Data = data;
+               mHostProfilePropView.VimContext = context;
+            }
+            mHostProfilePropView.HeaderText = tag.Name;
             mHostProfilePropView.Visible = true;
             mHostProfilesFolderPropView.Visible = false;
          }
