@@ -229,7 +229,7 @@ namespace ServerStandIn {
             return XmlConvert.ToDateTime(text, XmlDateTimeSerializationMode.Utc);
          }
          if (type == typeof(Type)) {
-            return TypeOf(text);
+            return TypeOf(text) ?? Type.GetType(text);
          }
          if (type == typeof(PropertyPath)) {
             return new PropertyPath(null, text);

@@ -1,11 +1,12 @@
 // Stand-in for the management server (see Program.cs): profiles and their compliance. A host
 // profile is made from a reference host (or from an exported profile), named, and attached to
-// hosts and clusters; its managers find the profiles attached to an entity. The stand-in's host
-// profiles hold no sub-profiles or policies (its hosts' settings are not captured), so a check
-// finds nothing to fail: a connected host (a cluster: all its hosts connected) complies, any other
-// is unknown. A storage profile's checks are in SpsMethods.cs. Each check's results are kept, the
-// latest per profile and entity, for the compliance queries, and the profile's own status is the
-// worst of its entities'.
+// hosts and clusters; its managers find the profiles attached to an entity. A host profile made
+// from a host holds the host's settings as its policies (ProfilePolicyMethods.cs): a connected
+// host (a cluster: each of its hosts) complies when its settings are the profile's, fails with a
+// failure a setting that differs, and is unknown when not connected. Checking entities checks each
+// against those of the profiles that are attached to it (a host: also to its cluster). A storage
+// profile's checks are in SpsMethods.cs. Each check's results are kept, the latest per profile and
+// entity, for the compliance queries, and the profile's own status is the worst of its entities'.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,9 +22,8 @@ namespace ServerStandIn {
          On("Profile.Host.ProfileManager.CreateProfile", c => CreateHostProfile(c.Target, c["createSpec"]));
          On("Profile.ProfileManager.FindAssociatedProfile", c => Store.Items(mStore.Get(c.Target, "profile")).Cast<ManagedObject>()
             .Where(p => Store.Items(mStore.Get(p, "entity")).Contains(c["entity"])).ToList());
-         // The stand-in's profiles have no sub-profiles, policies or expressions to describe.
-         On("Profile.Host.ProfileManager.QueryProfileMetadata", c => new List<object>());
-         On("Profile.ProfileManager.QueryPolicyMetadata", c => new List<object>());
+         DefineProfilePolicies();
+         // The stand-in's profiles have no compliance expressions to describe.
          On("Profile.ComplianceManager.QueryExpressionMetadata", c => new List<object>());
          On("Profile.Profile.RetrieveDescription", c => Data.New(typeof(Vmomi.Profile.Profile.Description)));
          On("Profile.Profile.AssociateEntities", c => {
@@ -37,8 +37,8 @@ namespace ServerStandIn {
             mCompliance.RemoveAll(r => Data.Get(r, "profile") == c.Target && gone.Contains(Data.Get(r, "entity")));
             ProfileStatus(c.Target);
          });
-         On("Profile.Profile.CheckCompliance", c => CheckCompliance(new List<object> { c.Target }, c["entity"]));
-         On("Profile.ComplianceManager.CheckCompliance", c => CheckCompliance(Store.Items(c["profile"]), c["entity"]));
+         On("Profile.Profile.CheckCompliance", c => CheckCompliance(new List<object> { c.Target }, c["entity"], false));
+         On("Profile.ComplianceManager.CheckCompliance", c => CheckCompliance(Store.Items(c["profile"]), c["entity"], true));
          On("Profile.ComplianceManager.QueryComplianceStatus", c => mCompliance
             .Where(r => c["profile"] == null || Store.Items(c["profile"]).Contains(Data.Get(r, "profile")))
             .Where(r => c["entity"] == null || Store.Items(c["entity"]).Contains(Data.Get(r, "entity"))).Select(Data.Copy).ToList());
@@ -76,7 +76,8 @@ namespace ServerStandIn {
             }
          } else {
             config = Data.New(typeof(Vmomi.Profile.Host.HostProfile.ConfigInfo),
-               "applyProfile", Data.New(typeof(Vmomi.Profile.Host.HostApplyProfile), "enabled", true));
+               "applyProfile", HostApplyProfileOf((ManagedObject)Data.Get(spec, "host")),
+               "defaultComplyProfile", Data.New(typeof(Vmomi.Profile.ComplianceProfile)));
          }
          Data.Set(config, "name", name);
          Data.Set(config, "annotation", Data.Get(spec, "annotation"));
@@ -113,23 +114,41 @@ namespace ServerStandIn {
 
       /// <summary>
       /// Checks the profiles against the entities given (or, with none given, those each is
-      /// attached to): a task whose result holds one result a profile and entity.
+      /// attached to), where attached says: a host profile against the entities among them it is
+      /// attached to. With no profiles given, each entity is checked against those attached to it. A task
+      /// whose result holds one result a profile and entity.
       /// </summary>
-      private ArrayObject CheckCompliance(List<object> profiles, object entities) {
+      private ArrayObject CheckCompliance(List<object> profiles, object entities, bool attached) {
          List<object> results = new List<object>();
+         if (profiles.Count == 0) {
+            profiles = Store.Items(entities).Cast<ManagedObject>().SelectMany(ProfilesOf).Distinct().Cast<object>().ToList();
+         }
          foreach (ManagedObject profile in profiles.Cast<ManagedObject>()) {
             IEnumerable<object> checkedEntities = entities == null ? Store.Items(mStore.Get(profile, "entity")) : Store.Items(entities);
-            foreach (ManagedObject entity in checkedEntities.Cast<ManagedObject>()) {
-               object result = profile is Sps.Profile.StorageProfile ? StorageCompliance(profile, entity, null)
-                  : Data.New(typeof(Vmomi.Profile.ComplianceResult), "profile", profile, "entity", entity, "checkTime", DateTime.UtcNow,
-                     "complianceStatus", ProfileHostsOf(entity).Count > 0 && ProfileHostsOf(entity).All(h =>
-                        Convert.ToString(mStore.Get(h, "runtime.connectionState")) == "connected") ? "compliant" : "unknown");
+            foreach (ManagedObject entity in checkedEntities.Cast<ManagedObject>().Where(e => !attached || !(profile is Vmomi.Profile.Host.HostProfile) || ProfilesOf(e).Contains(profile))) {
+               object result = profile is Sps.Profile.StorageProfile ? StorageCompliance(profile, entity, null) : HostCompliance(profile, entity);
                KeepCompliance(result);
                results.Add(result);
             }
             ProfileStatus(profile);
          }
          return Data.ToArray(typeof(Vmomi.Profile.ComplianceResultArray), results);
+      }
+
+      /// <summary>
+      /// A host profile's check of a host or a cluster's hosts: unknown unless each is connected,
+      /// else not compliant (named as the program's API type names it) with a failure a setting
+      /// that differs from the profile's.
+      /// </summary>
+      private object HostCompliance(ManagedObject profile, ManagedObject entity) {
+         List<ManagedObject> hosts = ProfileHostsOf(entity);
+         List<string> failures = hosts.SelectMany(h => DateTimeFailures(profile, h)
+            .Select(f => hosts.Count > 1 ? mStore.Get(h, "name") + ": " + f : f)).ToList();
+         string status = hosts.Count == 0 || hosts.Any(h => Convert.ToString(mStore.Get(h, "runtime.connectionState")) != "connected")
+            ? "unknown" : failures.Count > 0 ? Vmomi.Profile.ComplianceResult.Status.noncompliant.ToString() : "compliant";
+         return Data.New(typeof(Vmomi.Profile.ComplianceResult), "profile", profile, "entity", entity, "checkTime", DateTime.UtcNow,
+            "complianceStatus", status, "failure", failures.Select(f => Data.New(typeof(Vmomi.Profile.ComplianceResult.ComplianceFailure),
+               "message", Data.New(typeof(LocalizableMessage), "key", "profile.compliance.failure", "message", f))).ToList());
       }
 
       /// <summary>
@@ -150,13 +169,15 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// The profile's status: not compliant when an entity is not, compliant when all are.
+      /// The profile's status: not compliant (as its results name it) when an entity is not,
+      /// compliant when all are.
       /// </summary>
       private void ProfileStatus(ManagedObject profile) {
          List<string> states = mCompliance.Where(r => Data.Get(r, "profile") == profile)
             .Select(r => Convert.ToString(Data.Get(r, "complianceStatus"))).ToList();
-         mStore.Set(profile, "complianceStatus", states.Contains("nonCompliant") ? "nonCompliant"
-            : states.Count > 0 && states.All(s => s == "compliant") ? "compliant" : "unknown");
+         string failed = states.FirstOrDefault(s => s.Equals("nonCompliant", StringComparison.OrdinalIgnoreCase));
+         mStore.Set(profile, "complianceStatus", failed
+            ?? (states.Count > 0 && states.All(s => s == "compliant") ? "compliant" : "unknown"));
       }
    }
 }

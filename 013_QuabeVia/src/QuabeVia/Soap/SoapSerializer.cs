@@ -325,7 +325,11 @@ namespace QuabeVia.Soap {
             return StringOps.UncapFirstChar(value.ToString());
          }
          if (value is Type) {
-            return mNames.WireNameOf((Type)value);
+            // A type's name as the wire names types: an xsd type by its own name, an array ArrayOfX.
+            Type t = (Type)value;
+            string xsd;
+            return sXsdNames.TryGetValue(t, out xsd) ? xsd : IsArrayType(t)
+               ? "ArrayOf" + StringOps.CapFirstChar(ElementNameOf(ArrayObject.ElementTypeOf(t))) : mNames.WireNameOf(t);
          }
          if (value is MethodName) {
             return ((MethodName)value).WireName;
@@ -581,7 +585,8 @@ namespace QuabeVia.Soap {
             return Enum.Parse(type, text, true);
          }
          if (type == typeof(Type)) {
-            return mNames.TypeOf(text);
+            Type element = text.StartsWith("ArrayOf") ? TypeOfWireName(text.Substring("ArrayOf".Length), true) : null;
+            return element != null ? mReflector.ArrayTypeOf(element) : TypeOfWireName(text, true);
          }
          if (type == typeof(PropertyPath)) {
             return new PropertyPath(null, text);

@@ -7,5 +7,12 @@ namespace Vmomi.Host {
       public static new global::Vmomi.Host.ConfigSpec NewInstance() {
          return (global::Vmomi.Host.ConfigSpec)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Host.ConfigSpec));
       }
+      protected global::Vmomi.Host.DateTimeConfig mDatetimeConfig;
+      [global::QuabeVia.FilteredAsAttribute("datetimeConfig")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.Host.DateTimeConfig DatetimeConfig {
+         get { return this.mDatetimeConfig; }
+         set { this.mDatetimeConfig = value; }
+      }
    }
 }

@@ -11,6 +11,7 @@ namespace Vmomi.Profile {
       protected global::Vmomi.Profile.PolicyArray mPolicy;
       protected string mProfileTypeName;
       protected string mProfileVersion;
+      protected global::Vmomi.Profile.ApplyProfilePropertyArray mProperty;
       [global::QuabeVia.FilteredAsAttribute("enabled")]
       public bool Enabled {
          get { return this.mEnabled; }
@@ -33,6 +34,12 @@ namespace Vmomi.Profile {
       public string ProfileVersion {
          get { return this.mProfileVersion; }
          set { this.mProfileVersion = value; }
+      }
+      [global::QuabeVia.FilteredAsAttribute("property")]
+      [global::QuabeVia.OptionalAttribute()]
+      public global::Vmomi.Profile.ApplyProfilePropertyArray Property {
+         get { return this.mProperty; }
+         set { this.mProperty = value; }
       }
    }
    [System.Serializable]

@@ -6529,11 +6529,12 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Profile.ComplianceResult.ComplianceFailureArray(capacity);
       }
       private static void Define206(IReflector r) {
-         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(4);
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(5);
          fields.Add(new ReflectorFieldInfo("enabled", new ReflectorFieldGetter(Get206__Enabled), new ReflectorFieldSetter(Set206__Enabled)));
          fields.Add(new ReflectorFieldInfo("policy", new ReflectorFieldGetter(Get206__Policy), new ReflectorFieldSetter(Set206__Policy)));
          fields.Add(new ReflectorFieldInfo("profileTypeName", new ReflectorFieldGetter(Get206__ProfileTypeName), new ReflectorFieldSetter(Set206__ProfileTypeName)));
          fields.Add(new ReflectorFieldInfo("profileVersion", new ReflectorFieldGetter(Get206__ProfileVersion), new ReflectorFieldSetter(Set206__ProfileVersion)));
+         fields.Add(new ReflectorFieldInfo("property", new ReflectorFieldGetter(Get206__Property), new ReflectorFieldSetter(Set206__Property)));
          r.AddFields(typeof(global::Vmomi.Profile.ApplyProfile), fields);
          r.AddConstructor(typeof(global::Vmomi.Profile.ApplyProfile), new ReflectorConstructor(Create206));
          r.AddArrayConstructor(typeof(global::Vmomi.Profile.ApplyProfileArray), new ReflectorArrayConstructor(CreateArrayOf206));
@@ -6561,6 +6562,12 @@ namespace VmomiSupport.Reflection {
       }
       private static void Set206__ProfileVersion(object dst, object fieldValue) {
          ((global::Vmomi.Profile.ApplyProfile)dst).ProfileVersion = (string)fieldValue;
+      }
+      private static object Get206__Property(object src) {
+         return ((global::Vmomi.Profile.ApplyProfile)src).Property;
+      }
+      private static void Set206__Property(object dst, object fieldValue) {
+         ((global::Vmomi.Profile.ApplyProfile)dst).Property = (global::Vmomi.Profile.ApplyProfilePropertyArray)fieldValue;
       }
       private static object Create206() {
          return new global::Vmomi.Profile.ApplyProfile();
@@ -13989,7 +13996,16 @@ namespace VmomiSupport.Reflection {
          return new global::Vmomi.Host.ConfigManager();
       }
       private static void Define595(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(1);
+         fields.Add(new ReflectorFieldInfo("datetimeConfig", new ReflectorFieldGetter(Get595__DatetimeConfig), new ReflectorFieldSetter(Set595__DatetimeConfig)));
+         r.AddFields(typeof(global::Vmomi.Host.ConfigSpec), fields);
          r.AddConstructor(typeof(global::Vmomi.Host.ConfigSpec), new ReflectorConstructor(Create595));
+      }
+      private static object Get595__DatetimeConfig(object src) {
+         return ((global::Vmomi.Host.ConfigSpec)src).DatetimeConfig;
+      }
+      private static void Set595__DatetimeConfig(object dst, object fieldValue) {
+         ((global::Vmomi.Host.ConfigSpec)dst).DatetimeConfig = (global::Vmomi.Host.DateTimeConfig)fieldValue;
       }
       private static object Create595() {
          return new global::Vmomi.Host.ConfigSpec();
