@@ -40,6 +40,19 @@ namespace VpxClient.Tests.Cluster
             return shown;
         }
 
+        /// <summary>
+        /// The cluster's editor as its Edit Settings dialog starts it, once its data is read.
+        /// </summary>
+        static IClusterEditorImpl OpenEditor(ClusterComputeResource cluster)
+        {
+            var editor = new IClusterEditorImpl();
+            bool ready = false;
+            editor.EditorDataReady += () => ready = true;
+            editor.Initialize(cluster);
+            StandInSession.WaitFor(() => ready);
+            return editor;
+        }
+
         [Fact]
         public void ANewClustersPowerManagementIsKeptAndItsSettingsSaveAgain()
         {
@@ -57,11 +70,7 @@ namespace VpxClient.Tests.Cluster
             // Edit Settings, then OK: the dialog hands its per-host power page to the editor and saves.
             // The editor names the cluster from the inventory, which has it once the update came.
             StandInSession.WaitFor(() => _session.Client.Service.Inventory.Topology.NameOf(cluster) == "Cluster-02");
-            var editor = new IClusterEditorImpl();
-            bool ready = false;
-            editor.EditorDataReady += () => ready = true;
-            editor.Initialize(cluster);
-            StandInSession.WaitFor(() => ready);
+            var editor = OpenEditor(cluster);
             var perHost = new VpxClient.Cluster.ClusterProperties.DRS.DpmPerHostsControl();
             perHost.Attach(editor.ClusterDpmHostsEditor, editor.ClusterDpmEditor, editor.ClusterConfigInfo);
             editor.ClusterDPMHostEditor = perHost;
@@ -77,11 +86,7 @@ namespace VpxClient.Tests.Cluster
         {
             // As the cluster's Edit Settings dialog builds its host monitoring page.
             var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
-            var editor = new IClusterEditorImpl();
-            bool ready = false;
-            editor.EditorDataReady += () => ready = true;
-            editor.Initialize(cluster);
-            StandInSession.WaitFor(() => ready);
+            var editor = OpenEditor(cluster);
             using (var page = new VpxClient.Cluster.ClusterProperties.DAS.ClusterDasHostMonitoringControl())
             {
                 page.Initialize(editor.ClusterDasEditor);
@@ -99,11 +104,7 @@ namespace VpxClient.Tests.Cluster
         {
             // The machines' parent is their folder; they belong to the cluster through its pools.
             var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
-            var editor = new IClusterEditorImpl();
-            bool ready = false;
-            editor.EditorDataReady += () => ready = true;
-            editor.Initialize(cluster);
-            StandInSession.WaitFor(() => ready);
+            var editor = OpenEditor(cluster);
             Assert.Contains("web-01", editor.ClusterRulesEditor.GetDrsMachinesCollection()
                 .Cast<VpxClient.Cluster.ClusterProperties.DRS.Rules.DrsMachine>().Select(m => m.GetDisplayName()));
         }
