@@ -1056,7 +1056,8 @@ namespace VpxClientCommon
       #region Layout and settings
 
       /// <summary>
-      /// Leaves room above the nested views for the row of buttons, 2 pixels below it.
+      /// Leaves room above the nested views for the row of buttons, 2 pixels below it. A button
+      /// counts unless the code hid it: while the view is hidden its buttons read as hidden too.
       /// </summary>
       public void SetDockPadding()
       {
