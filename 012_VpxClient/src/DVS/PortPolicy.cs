@@ -358,7 +358,7 @@ namespace VpxClient.DVS
          inner.FlowDirection = FlowDirection.TopDown;
          inner.WrapContents = false;
          inner.AutoSize = true;
-         inner.Dock = DockStyle.Fill;
+         inner.Location = c.Panel.DisplayRectangle.Location;
          c.Override = new CheckBox();
          c.Override.Text = Resource.GetString("DVS.PortPolicy.Override");
          c.Override.AutoSize = true;
@@ -403,7 +403,7 @@ namespace VpxClient.DVS
          FlowLayoutPanel inner = new FlowLayoutPanel();
          inner.FlowDirection = FlowDirection.TopDown;
          inner.AutoSize = true;
-         inner.Dock = DockStyle.Fill;
+         inner.Location = box.DisplayRectangle.Location;
          enabled = new CheckBox();
          enabled.Text = Resource.GetString("DVS.Diagram.Popups.Enabled");
          enabled.AutoSize = true;
@@ -444,6 +444,7 @@ namespace VpxClient.DVS
       {
          FlowLayoutPanel buttons = new FlowLayoutPanel();
          buttons.AutoSize = true;
+         buttons.WrapContents = false;
          ListBox[] targets = { mActiveUplinks, mStandbyUplinks, mUnusedUplinks };
          string[] keys = { "DVS.Diagram.Popups.FormPopupDetails.ActiveUplinkPorts", "DVS.Diagram.Popups.FormPopupDetails.StandbyUplinkPorts",
             "DVS.PortPolicy.UnusedUplinkPorts" };
