@@ -62,6 +62,18 @@ namespace VpxClient.VMMigration
 
          mPictHostIcon.Image = mImageList.Images[Images.Host];
       }
+
+      /// <summary>
+      /// The label is as wide as given and as high as its text wrapped to that width, measured.
+      /// </summary>
+      private static void SizeIssueLabel( Label label, int width )
+      {
+         using( Graphics g = label.CreateGraphics() )
+         {
+            SizeF textSize = g.MeasureString( label.Text, label.Font, width );
+            label.Size = new Size( width, (int)Math.Ceiling( textSize.Height ) );
+         }
+      }
       #endregion
 
       #region public Methods
@@ -81,18 +93,15 @@ namespace VpxClient.VMMigration
             pictError.Image = mImageList.Images[Images.Warning];
          
          Label labelIssue = new Label();
-         labelIssue.AutoSize = true;
          labelIssue.Location = new Point( pictError.Right + H_MARGIN, pictError.Top );
-         // Wraps the label to the control's width, less 8 pixels on the right; a height of 0
-         // leaves height unlimited. For example, width 300 with the icon's right edge at 40 gives
-         // a maximum width of 252.
-         int maxWidth = Width - (pictError.Right + 8 );
-         labelIssue.MaximumSize = new Size( maxWidth, 0 );
          labelIssue.Text = FaultParser.GetFullText( issue );
 
          SuspendLayout();
          Controls.Add( pictError );
          Controls.Add( labelIssue );
+         // Wraps the label to the control's width, less 8 pixels on the right. For example, width
+         // 300 with the icon's right edge at 40 gives a width of 252.
+         SizeIssueLabel( labelIssue, Width - (pictError.Right + 8 ) );
          // The next row starts below this label's real bottom, so a wrapped label pushes later
          // rows down.
          y = labelIssue.Bottom + H_MARGIN;
@@ -121,8 +130,7 @@ namespace VpxClient.VMMigration
 
             p.Location = new Point( p.Location.X, relocate_y );
             l.Location = new Point( p.Right + H_MARGIN, relocate_y );
-            int maxWidth = Width - (p.Right + 8 );
-            l.MaximumSize = new Size( maxWidth, 0 );
+            SizeIssueLabel( l, Width - (p.Right + 8 ) );
 
             relocate_y = l.Bottom + H_MARGIN;
             // Kept in step so issues added after a resize land below the relaid rows.
