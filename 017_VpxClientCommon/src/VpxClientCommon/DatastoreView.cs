@@ -153,7 +153,7 @@ namespace VpxClientCommon
       {
          if (!mDelayResizing && mResizeVertical)
          {
-            Height = mList.HeaderControlHeight + mList.ItemHeight * mList.Items.Count + 10;
+            Height = mList.HeaderControlHeight + mList.ItemHeight * mList.Items.Count + SystemInformation.HorizontalScrollBarHeight + 10;
          }
       }
 
