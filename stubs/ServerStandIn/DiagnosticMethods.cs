@@ -42,7 +42,9 @@ namespace ServerStandIn {
                systems.Insert(0, null);
             }
             return Data.ToArray(typeof(DiagnosticManager.BundleInfoArray), systems.Select(host => {
-               string file = "bundle-" + (mBundles.Count + 1) + "-" + (host == null ? ServerLog : (string)mStore.Get(host, "name")) + ".tgz";
+               // The number leads: the client names a download after the address serving it and
+               // the file name's first word, and this address serves every bundle.
+               string file = (mBundles.Count + 1) + "-" + (host == null ? ServerLog : (string)mStore.Get(host, "name")) + ".tgz";
                mBundles[file] = Bundle(LogDescriptor(host), LogLines(host));
                return Data.New(typeof(DiagnosticManager.BundleInfo), "system", host, "url", "http://*:" + Port + BundlePath + file);
             }).ToList());
