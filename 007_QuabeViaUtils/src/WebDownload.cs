@@ -37,7 +37,9 @@ namespace QuabeVia.Utils {
 
         public WebDownload(Uri uri) {
             try {
-                _request = WebRequestPatch.CreateHttpWebRequest(uri);
+                // Mono's remoting makes no HttpWebRequest of the patch's https proxy (null): the
+                // request is then the runtime's own.
+                _request = WebRequestPatch.CreateHttpWebRequest(uri) ?? (HttpWebRequest) WebRequest.Create(uri);
             }
             catch (Exception e) {
                 Log.Trace(e, String.Format("Failed to create web request {0}", uri));
