@@ -122,7 +122,7 @@ namespace VpxClient.Tests.Inventory
         }
 
         [Fact]
-        public void AnEventsDetailsShowItsTypeUserAndTime()
+        public void AnEventsDetailsShowItsTypeUserTimeAndTarget()
         {
             using (var form = new Form())
             using (var view = new EventView())
@@ -134,8 +134,8 @@ namespace VpxClient.Tests.Inventory
                 StandInSession.WaitFor(() => view.EventList.Items.Count > 0);
                 ListViewItem item = view.EventList.Items[0];
                 item.Selected = true;
-                Assert.Equal(new[] { item.SubItems[1].Text, "admin", item.SubItems[2].Text },
-                    new[] { "_lblEventType", "_lblEventUser", "_lblEventTime" }.Select(n => Find<Label>(view, n).Text));
+                Assert.Equal(new[] { item.SubItems[1].Text, "admin", item.SubItems[2].Text, "Lab" },
+                    new[] { "_lblEventType", "_lblEventUser", "_lblEventTime", "_lblEventTarget" }.Select(n => Find<Label>(view, n).Text));
             }
         }
 

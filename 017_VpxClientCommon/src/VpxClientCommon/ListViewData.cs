@@ -1454,7 +1454,8 @@ namespace VpxClientCommon
       /// </summary>
       public string GetColumnLinkLabelText(ListViewItem item, int col)
       {
-         return GetColumnText(item, col);
+         TextObject obj = item == null || col < 0 || col >= item.SubItems.Count ? null : GetObject(item.SubItems[col]) as TextObject;
+         return obj != null ? obj.LinkLabelText : string.Empty;
       }
 
       /// <summary>
