@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -9,6 +10,7 @@ using VpxClient.StoragePBM;
 using VpxClient.StoragePBM.CreateStorageProfileWizard;
 using VpxClient.StoragePod;
 using VpxClient.StoragePod.EditStoragePodWizard.Rules;
+using VpxClient.StoragePod.NewStoragePodWizard;
 using VpxClient.Tests.StandIn;
 using Xunit;
 
@@ -95,6 +97,29 @@ namespace VpxClient.Tests.StoragePod
                     new object[] { new MouseEventArgs(MouseButtons.Left, 1, box.X + box.Width / 2, box.Y + box.Height / 2, 0) });
                 Assert.Equal(1, control.SelectedCapabilitiesCount);
                 Assert.Equal(new[] { "Fast" }, control.SelectedCustomCapabilities.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void TheNewDatastoreClustersShowNoneChoiceListsTheDatastoresAnotherChoiceHid()
+        {
+            using (var wizard = new NewPodWizard(Entity<Folder>("Folder:group-s5"), Entity<Datacenter>("Datacenter:datacenter-2")))
+            {
+                Control page = (Control)typeof(NewPodWizard).GetField("mDatastoresPage", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wizard);
+                var list = (DatastoresListViewEx)page.Controls.Find("mDatastoresListViewEx", true).Single();
+                var show = (ComboBox)page.Controls.Find("mShowDatastoresComboBox", true).Single();
+                // As the page fills the list from its retrieval: datastore1 partially connected, shared-nfs fully.
+                list.PopulateListViewEx(new List<DatastoresListViewEx.DatastoreListViewData> {
+                    new DatastoresListViewEx.DatastoreListViewData { Datastore = Entity<Datastore>("Datastore:ds-11"), DatastoreName = "datastore1",
+                        Accessible = true, ConnectionStatus = VpxClient.StoragePod.Util.DATASTORE_PARTIALLY_CONNECTED },
+                    new DatastoresListViewEx.DatastoreListViewData { Datastore = Entity<Datastore>("Datastore:ds-12"), DatastoreName = "shared-nfs",
+                        Accessible = true, ConnectionStatus = VpxClient.StoragePod.Util.DATASTORE_FULLY_CONNECTED } });
+                Func<string[]> shown = () => list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+
+                show.SelectedIndex = 0;
+                Assert.Equal(new[] { "shared-nfs" }, shown());
+                show.SelectedIndex = 2;
+                Assert.Equal(new[] { "datastore1", "shared-nfs" }, shown());
             }
         }
 

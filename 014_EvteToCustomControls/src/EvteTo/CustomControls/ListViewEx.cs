@@ -3468,11 +3468,12 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Empties the list and the row cache; the list is filled again by its refresh.
+      /// Shows every row again: those of the row cache, or those the list had when filtering began.
       /// </summary>
       public void DoResetItems()
       {
-         RemoveItems(true);
+         Filtered = false;
+         AddAllItemsFromCache();
       }
 
       /// <summary>
