@@ -93,9 +93,20 @@ namespace ServerStandIn {
          return found;
       }
 
-      public List<PC.ObjectContent> Retrieve(Session session, PC.FilterSpec spec) {
+      /// <summary>
+      /// The objects the specs reach, each once, with the paths of every spec that reaches it.
+      /// </summary>
+      public List<PC.ObjectContent> Retrieve(Session session, IEnumerable<PC.FilterSpec> specs) {
+         Dictionary<ManagedObject, List<string>> selected = new Dictionary<ManagedObject, List<string>>();
+         foreach (KeyValuePair<ManagedObject, List<string>> o in specs.SelectMany(Select)) {
+            List<string> paths;
+            if (!selected.TryGetValue(o.Key, out paths)) {
+               selected[o.Key] = paths = new List<string>();
+            }
+            paths.AddRange(o.Value.Where(p => !paths.Contains(p)));
+         }
          List<PC.ObjectContent> contents = new List<PC.ObjectContent>();
-         foreach (KeyValuePair<ManagedObject, List<string>> o in Select(spec)) {
+         foreach (KeyValuePair<ManagedObject, List<string>> o in selected) {
             List<object> props = new List<object>();
             foreach (string path in o.Value) {
                object value = Read(session, o.Key, path);

@@ -190,8 +190,8 @@ namespace ServerStandIn {
          On("SessionManager.Logout", c => Logout(c.Session));
 
          // ---- property collector
-         On("Core.PropertyCollector.RetrieveContents", c => Store.Items(c["specSet"]).Cast<PC.FilterSpec>()
-            .SelectMany(s => mCollector.Retrieve(c.Session, s)).ToList());
+         On("Core.PropertyCollector.RetrieveContents", c => mCollector.Retrieve(c.Session,
+            Store.Items(c["specSet"]).Cast<PC.FilterSpec>()));
          On("Core.PropertyCollector.CreateFilter", c => mCollector.CreateFilter(c.Session, c.Arg<PC.FilterSpec>("spec")));
          On("Core.PropertyCollector.WaitForUpdates", c => mCollector.WaitForUpdates(c.Session));
          On("Core.PropertyCollector.CancelWaitForUpdates", c => mCollector.CancelWait(c.Session));
