@@ -94,6 +94,22 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
+        public void ADeviceMarkedInThePassthroughDialogIsWhatItsOkSends()
+        {
+            // As the passthrough page opens the dialog on a device of host-01.
+            HostSystem host = Host("host-31");
+            var devices = host.GetHardware().PciDevice;
+            using (var form = new FormPassthroughConfiguration())
+            {
+                form.Init(devices, null, null, host.GetConfigManager().PciPassthruSystem.GetPciPassthruInfo());
+                form.MarkDevice(devices[0]);
+                Assert.Equal(1, form.EditedDevices.Count);
+                Assert.Equal(devices[0].Id, form.EditedDevices[0].Id);
+                Assert.True(form.EditedDevices[0].PassthruEnabled);
+            }
+        }
+
+        [Fact]
         public void TheHostsRunAProductThatDistributedSwitchesSupport()
         {
             var service = (VmomiSupport.VcService)_session.Client.Service;

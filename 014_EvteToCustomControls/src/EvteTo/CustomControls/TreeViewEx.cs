@@ -222,8 +222,8 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Checks or clears node (and, with PropagateUp, its children and the states of its
-      /// parents).
+      /// Checks or clears node through SetCheckedStateForNodeAndDescendents, which trees override
+      /// to follow the change (with PropagateUp, also the states of its parents).
       /// </summary>
       public void SetNodeCheckedState(TreeNode node, bool check)
       {
@@ -243,14 +243,15 @@ namespace EvteTo.CustomControls
                NotifyPropagatedChanges(node, before);
             }
          }
-         else if (GetCheckBoxStateEx(node) != CheckBoxStateEx.NoCheckBox)
+         else
          {
-            SetCheckBoxStateEx(node, state);
+            SetCheckedStateForNodeAndDescendents(node, state);
          }
       }
 
       /// <summary>
-      /// Gives node and every node under it the state (nodes without a box keep none).
+      /// Gives node the state (a node without a box keeps none, a disabled one takes only a
+      /// disabled state) and, with PropagateUp, every node under it.
       /// </summary>
       protected virtual void SetCheckedStateForNodeAndDescendents(TreeNode node, CheckBoxStateEx state)
       {
@@ -259,14 +260,18 @@ namespace EvteTo.CustomControls
             return;
          }
          CheckBoxStateEx current = GetCheckBoxStateEx(node);
-         if (current != CheckBoxStateEx.NoCheckBox && current != CheckBoxStateEx.UncheckedDisabled
-             && current != CheckBoxStateEx.CheckedDisabled)
+         if (current != CheckBoxStateEx.NoCheckBox && ((current != CheckBoxStateEx.UncheckedDisabled
+             && current != CheckBoxStateEx.CheckedDisabled) || state == CheckBoxStateEx.UncheckedDisabled
+             || state == CheckBoxStateEx.CheckedDisabled))
          {
             SetCheckBoxStateEx(node, state);
          }
-         foreach (TreeNode child in node.Nodes)
+         if (PropagateUp)
          {
-            SetCheckedStateForNodeAndDescendents(child, state);
+            foreach (TreeNode child in node.Nodes)
+            {
+               SetCheckedStateForNodeAndDescendents(child, state);
+            }
          }
       }
 

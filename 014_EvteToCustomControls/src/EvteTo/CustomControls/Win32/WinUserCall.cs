@@ -57,11 +57,20 @@ namespace EvteTo.CustomControls.Win32
          return SendMessage(hWnd, msg, new IntPtr(wParam), new IntPtr(lParam));
       }
 
+      /// <summary>
+      /// Without the Windows call, an item's state image set on a TreeViewEx is its check box.
+      /// </summary>
       public static IntPtr SendMessage(IntPtr hWnd, TreeViewMessages msg, int wParam, ref TVITEM item)
       {
          if (!IsWindows)
          {
-            return IntPtr.Zero;
+            TreeViewEx tree = Control.FromHandle(hWnd) as TreeViewEx;
+            if (tree == null || msg != TreeViewMessages.SetItem || item.stateMask != (uint)TreeViewStates.StateImageMask)
+            {
+               return IntPtr.Zero;
+            }
+            tree.SetCheckBoxStateEx(TreeNode.FromHandle(tree, item.hItem), (TreeViewEx.CheckBoxStateEx)(item.state >> 12));
+            return new IntPtr(1);
          }
          try
          {
