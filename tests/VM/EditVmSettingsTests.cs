@@ -88,6 +88,28 @@ namespace VpxClient.Tests.VM
         }
 
         [Fact]
+        public void AMemorySizeBelowTheMinimumIsLeftForTheMemoryPageToRefuse()
+        {
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            bool refused = false;
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                Edit(vm, editor =>
+                {
+                    var memory = (EvteTo.CustomControls.MemoryControl)editor.Controls.Find("mMemoryControl", true).Single();
+                    memory.ValueMB = memory.MinMB - 2;
+                    refused = !((VpxClient.VMConfig.HPMemory)memory.Parent).Deactivate();
+                });
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+            Assert.True(refused);
+        }
+
+        [Fact]
         public void AddOnARunningMachineOpensTheAddHardwareWizard()
         {
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];

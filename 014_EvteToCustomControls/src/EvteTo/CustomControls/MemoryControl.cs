@@ -101,27 +101,21 @@ namespace EvteTo.CustomControls
       public bool ShowLinuxText { get; set; }
 
       /// <summary>
-      /// The size chosen, kept at least MinMB and to a multiple of Increment; a size above MaxMB
-      /// stays for the page to refuse.
+      /// The size chosen; a size outside MinMB..MaxMB or off a multiple of Increment stays for the
+      /// page to refuse.
       /// </summary>
       public ulong ValueMB
       {
          get { return (ulong)mBox.Value; }
          set
          {
-            ulong clamped = Math.Max(value, mMinMB);
-            clamped -= clamped % mIncrement;
-            if (clamped < mMinMB)
-            {
-               clamped += mIncrement;
-            }
-            bool changed = mValueMB != clamped;
-            mValueMB = clamped;
+            bool changed = mValueMB != value;
+            mValueMB = value;
             mSetting = true;
             try
             {
-               mBox.Value = clamped;
-               mSlider.Value = (int)Math.Min((ulong)mSlider.Maximum, Math.Max((ulong)mSlider.Minimum, clamped / mIncrement));
+               mBox.Value = value;
+               mSlider.Value = (int)Math.Min((ulong)mSlider.Maximum, Math.Max((ulong)mSlider.Minimum, value / mIncrement));
             }
             finally
             {
@@ -140,7 +134,6 @@ namespace EvteTo.CustomControls
          mSetting = true;
          try
          {
-            mBox.Minimum = mMinMB;
             mBox.Increment = mIncrement;
             mSlider.Minimum = (int)Math.Min(int.MaxValue, mMinMB / mIncrement);
             mSlider.Maximum = (int)Math.Min(int.MaxValue, Math.Max(mMinMB, mMaxMB) / mIncrement);
