@@ -43,6 +43,22 @@ namespace VpxClient.Tests.Alarms
         }
 
         [Fact]
+        public void TheEventTriggersOfferTheServersEventsOfTheMonitoredType()
+        {
+            // As the alarm dialog's event trigger view fills its list from the server's event
+            // descriptions; the first event of a datacenter's, by name, is the new trigger's.
+            using (var list = new VpxClient.Alarm.Trigger.Event.EventTriggerList())
+            {
+                list.Service = _session.Client.Service;
+                list.SetEventDetails(_session.Client.Service.ServiceInstanceContent.EventManager.GetDescription().EventInfo);
+                list.MonitorObjectType = VpxClient.Alarm.MonitorObjectType.Datacenter;
+                ListViewItem row = list.AddDefaultItem();
+                Assert.Equal(typeof(Vmomi.Event.GeneralEvent),
+                    ((EventAlarmExpression)((EvteTo.CustomControls.ItemInfo)row.Tag).Tag).EventType);
+            }
+        }
+
+        [Fact]
         public void AnAlarmsTriggerConditionsStayOpenAfterTheMessageOnAConditionWithoutArgument()
         {
             // As the new alarm dialog opens them for a custom event, with a condition not filled in.

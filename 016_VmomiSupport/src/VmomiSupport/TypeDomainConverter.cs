@@ -40,17 +40,17 @@ namespace VmomiSupport {
       }
 
       /// <summary>
-      /// The name by which the service's API names type.
+      /// The name by which the service's API names type ("vim.event.TaskEvent").
       /// </summary>
       public string ToVmodlTypeName(Type type) {
-         return type == null ? null : mService.SoapServiceInfo.NameMap.WireNameOf(type);
+         return type == null ? null : mService.SoapServiceInfo.NameMap.VmodlNameOf(type);
       }
 
       /// <summary>
-      /// The wire (WSDL) name of type, as ToVmodlTypeName gives it.
+      /// The wire (WSDL) name of type ("TaskEvent").
       /// </summary>
       public string ToWsdlTypeName(Type type) {
-         return ToVmodlTypeName(type);
+         return type == null ? null : mService.SoapServiceInfo.NameMap.WireNameOf(type);
       }
 
       /// <summary>

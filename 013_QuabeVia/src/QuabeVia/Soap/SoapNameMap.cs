@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using QuabeVia.Soap.Interfaces;
+using QuabeVia.Utils;
 
 namespace QuabeVia.Soap {
    /// <summary>
@@ -67,6 +69,24 @@ namespace QuabeVia.Soap {
             name = outer.Name + name;
          }
          return name;
+      }
+
+      /// <summary>
+      /// The API's own name of type: the API named by the version that introduced it ("vim" of
+      /// "vim.version.version1"), its namespaces below the first with a small first letter, the
+      /// types it is nested in and its name ("vim.event.TaskEvent"); a type of no version is
+      /// named by its wire name.
+      /// </summary>
+      internal string VmodlNameOf(Type type) {
+         VmodlVersionAttribute version = (VmodlVersionAttribute)Attribute.GetCustomAttribute(type, typeof(VmodlVersionAttribute));
+         if (version == null || type.Namespace == null) {
+            return WireNameOf(type);
+         }
+         string name = version.Version.Substring(0, version.Version.IndexOf('.'));
+         foreach (string space in type.Namespace.Split('.').Skip(1)) {
+            name += "." + StringOps.UncapFirstChar(space);
+         }
+         return name + "." + type.FullName.Substring(type.Namespace.Length + 1).Replace('+', '.');
       }
 
       /// <summary>
