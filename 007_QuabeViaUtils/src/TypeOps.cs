@@ -1,4 +1,6 @@
 using System;
+using System.Reflection;
+using System.Xml.Serialization;
 
 namespace QuabeVia.Utils
 {
@@ -9,13 +11,16 @@ namespace QuabeVia.Utils
     public static class TypeOps
     {
         /// <summary>
-        /// The server's name of value, such as "poweredOn"; null for null.
+        /// The server's name of value, such as "poweredOn", or the name its XmlEnum attribute
+        /// gives ("nonCompliant" of noncompliant); null for null.
         /// </summary>
         public static string ServerGivenEnumName(this Enum value)
         {
             if (value == null)
                 return null;
-            return StringOps.UncapFirstChar(value.ToString());
+            FieldInfo field = value.GetType().GetField(value.ToString());
+            XmlEnumAttribute wire = field == null ? null : (XmlEnumAttribute)Attribute.GetCustomAttribute(field, typeof(XmlEnumAttribute));
+            return wire != null ? wire.Name : StringOps.UncapFirstChar(value.ToString());
         }
 
         /// <summary>

@@ -137,7 +137,7 @@ namespace ServerStandIn {
 
       /// <summary>
       /// A host profile's check of a host or a cluster's hosts: unknown unless each is connected,
-      /// else not compliant (named as the program's API type names it) with a failure a setting
+      /// else not compliant (nonCompliant, as the server spells it) with a failure a setting
       /// that differs from the profile's.
       /// </summary>
       private object HostCompliance(ManagedObject profile, ManagedObject entity) {
@@ -145,7 +145,7 @@ namespace ServerStandIn {
          List<string> failures = hosts.SelectMany(h => DateTimeFailures(profile, h)
             .Select(f => hosts.Count > 1 ? mStore.Get(h, "name") + ": " + f : f)).ToList();
          string status = hosts.Count == 0 || hosts.Any(h => Convert.ToString(mStore.Get(h, "runtime.connectionState")) != "connected")
-            ? "unknown" : failures.Count > 0 ? Vmomi.Profile.ComplianceResult.Status.noncompliant.ToString() : "compliant";
+            ? "unknown" : failures.Count > 0 ? "nonCompliant" : "compliant";
          return Data.New(typeof(Vmomi.Profile.ComplianceResult), "profile", profile, "entity", entity, "checkTime", DateTime.UtcNow,
             "complianceStatus", status, "failure", failures.Select(f => Data.New(typeof(Vmomi.Profile.ComplianceResult.ComplianceFailure),
                "message", Data.New(typeof(LocalizableMessage), "key", "profile.compliance.failure", "message", f))).ToList());
@@ -169,15 +169,13 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// The profile's status: not compliant (as its results name it) when an entity is not,
-      /// compliant when all are.
+      /// The profile's status: not compliant when an entity is not, compliant when all are.
       /// </summary>
       private void ProfileStatus(ManagedObject profile) {
          List<string> states = mCompliance.Where(r => Data.Get(r, "profile") == profile)
             .Select(r => Convert.ToString(Data.Get(r, "complianceStatus"))).ToList();
-         string failed = states.FirstOrDefault(s => s.Equals("nonCompliant", StringComparison.OrdinalIgnoreCase));
-         mStore.Set(profile, "complianceStatus", failed
-            ?? (states.Count > 0 && states.All(s => s == "compliant") ? "compliant" : "unknown"));
+         mStore.Set(profile, "complianceStatus", states.Contains("nonCompliant") ? "nonCompliant"
+            : (states.Count > 0 && states.All(s => s == "compliant") ? "compliant" : "unknown"));
       }
    }
 }

@@ -15,8 +15,8 @@ namespace QuabeVia.Soap {
    /// &lt;_this type="WireType"&gt;id&lt;/_this&gt;, then each argument as an element named
    /// by its parameter; a reply holds the result as returnval elements, one per element of an
    /// array. Data objects are written field by field in wire order through the reflector maps,
-   /// arrays as repeated elements, managed objects as their reference, enums as their name with
-   /// a small first letter; xsi:type names the type wherever it differs from the declared one.
+   /// arrays as repeated elements, managed objects as their reference, enums by the server's
+   /// name of the value (TypeOps); xsi:type names the type wherever it differs from the declared one.
    /// </summary>
    public class SoapSerializer {
       private const string EnvelopeNs = "http://schemas.xmlsoap.org/soap/envelope/";
@@ -322,7 +322,7 @@ namespace QuabeVia.Soap {
             return DateTimeOps.ToString((DateTime)value);
          }
          if (value is Enum) {
-            return StringOps.UncapFirstChar(value.ToString());
+            return TypeOps.ServerGivenEnumName((Enum)value);
          }
          if (value is Type) {
             // A type's name as the wire names types: an xsd type by its own name, an array ArrayOfX.

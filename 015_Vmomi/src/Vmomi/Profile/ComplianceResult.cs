@@ -80,6 +80,7 @@ namespace Vmomi.Profile {
       }
       public enum Status {
          compliant,
+         [System.Xml.Serialization.XmlEnum("nonCompliant")]
          noncompliant,
          unknown,
       }
