@@ -9,11 +9,14 @@
 // Each inventory entity is a document of its type: its properties as the wire names them, a
 // managed object as a link (xlink:href="urn:vmomi:<type>:<id>:<server uuid>", which is also its
 // own @qs:id), and a virtual machine's ancestorRp the pools it is below. A query is read as far as
-// the client's searches write it: let clauses that define sets (/<type>, /vim25:* or $<set>,
-// filtered by [predicates] of xhive:fts(path, 'terms'), path="value" or path = $<set>/path, in
-// parentheses or not), one for clause over a set (its first N with [fn:position() = (0 to N)])
-// and the return clause's item, whose {$target/@qs:id}, {data($target/path)} and {$target/path}
-// are filled for each entity. Anything else is refused.
+// the client's searches write it: let clauses that define sets (/<type>, /vim25:*, $<set> or a
+// set in parentheses, filtered by [predicates] of xhive:fts(path, 'terms'), path="value",
+// path!="value" (either path may be lower-case(path)) or path = $<set>/path, in parentheses or
+// not, joined by and; sets joined by intersect), one for clause over a set (its first N with
+// [fn:position() = (0 to N)]), the lets that follow it (sets of each entity of the for clause, its
+// $target) and the return clause's item, whose {$target/@qs:id}, {data($target/path)} and
+// {$target/path} (or those of a set of the entity) are filled for each entity. Anything else is
+// refused.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -33,7 +36,7 @@ namespace ServerStandIn {
       private const string QueryCookieName = "qs_session";
       private static readonly XNamespace XLink = "http://www.w3.org/1999/xlink";
 
-      private static readonly Regex sQueryToken = new Regex(@"\s*(""(?:[^""]|"""")*""|'(?:[^']|'')*'|[()\[\],=]|[\w$@:/.]+)");
+      private static readonly Regex sQueryToken = new Regex(@"\s*(""(?:[^""]|"""")*""|'(?:[^']|'')*'|!=|[()\[\],=]|/vim25:\*|[\w$@:/.-]+)");
 
       private readonly Dictionary<string, Session> mTickets = new Dictionary<string, Session>();
       private readonly HashSet<string> mQuerySessions = new HashSet<string>();
@@ -138,6 +141,7 @@ namespace ServerStandIn {
       private string RunQuery(string query) {
          Dictionary<string, List<ManagedObject>> sets = new Dictionary<string, List<ManagedObject>>();
          List<ManagedObject> targets = null;
+         List<Match> targetLets = new List<Match>();
          StringBuilder items = new StringBuilder();
          foreach (string text in query.Split('\n')) {
             string line = text.Trim();
@@ -146,6 +150,8 @@ namespace ServerStandIn {
                continue;
             } else if ((m = Regex.Match(line, @"^let \$(\w+) := (.*)$")).Success && targets == null) {
                sets[m.Groups[1].Value] = SetOf(m.Groups[2].Value, sets);
+            } else if (m.Success) {
+               targetLets.Add(m);
             } else if ((m = Regex.Match(line, @"^for \$target in \$(\w+)(?:\[fn:position\(\) = \(0 to (\d+)\)\])?$")).Success
                   && sets.ContainsKey(m.Groups[1].Value)) {
                targets = sets[m.Groups[1].Value];
@@ -154,8 +160,14 @@ namespace ServerStandIn {
                }
             } else if ((m = Regex.Match(line, @"^return (<item .*</item>)$")).Success && targets != null) {
                foreach (ManagedObject target in targets) {
-                  items.Append(Regex.Replace(m.Groups[1].Value, @"\{(data\()?\$target/([^{}()]+)\)?\}",
-                     f => Fill(target, f.Groups[2].Value, f.Groups[1].Success)));
+                  // The for clause's own lets are the sets of this target.
+                  Dictionary<string, List<ManagedObject>> bound = new Dictionary<string, List<ManagedObject>>(sets);
+                  bound["target"] = new List<ManagedObject> { target };
+                  foreach (Match let in targetLets) {
+                     bound[let.Groups[1].Value] = SetOf(let.Groups[2].Value, bound);
+                  }
+                  items.Append(Regex.Replace(m.Groups[1].Value, @"\{(data\()?\$(\w+)/([^{}()]+)\)?\}",
+                     f => Fill(Bound(bound, f.Groups[2].Value), f.Groups[3].Value, f.Groups[1].Success)));
                }
                return items.ToString();
             } else {
@@ -165,12 +177,19 @@ namespace ServerStandIn {
          throw new FormatException("The query has no return clause");
       }
 
+      private static List<ManagedObject> Bound(Dictionary<string, List<ManagedObject>> sets, string name) {
+         if (!sets.ContainsKey(name)) {
+            throw new FormatException("The query service stand-in knows no set $" + name);
+         }
+         return sets[name];
+      }
+
       /// <summary>
-      /// An item's enclosed expression: the text of the values at the entity's path, or (raw) each
-      /// value as an element named by the path's last step.
+      /// An item's enclosed expression: the text of the values at the entities' path, or (raw)
+      /// each value as an element named by the path's last step.
       /// </summary>
-      private string Fill(ManagedObject target, string path, bool data) {
-         List<object> values = Values(target, path);
+      private string Fill(List<ManagedObject> entities, string path, bool data) {
+         List<object> values = entities.SelectMany(entity => Values(entity, path)).ToList();
          string step = path.Substring(path.LastIndexOf('/') + 1);
          if (data || step.StartsWith("@", StringComparison.Ordinal)) {
             return SecurityElement.Escape(string.Join(" ", values.Select(QueryText)));
@@ -188,20 +207,48 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// The entities that a set definition (a source and its predicates) selects.
+      /// The entities that a set definition selects: sets joined by intersect.
       /// </summary>
       private List<ManagedObject> SetOf(string expr, Dictionary<string, List<ManagedObject>> sets) {
-         Match m = Regex.Match(expr, @"^(?:/vim25:\*|/(\w+)|\$(\w+))(.*)$");
-         Type type = m.Groups[1].Success ? Data.TypeOf(m.Groups[1].Value) : null;
-         if (!m.Success || (m.Groups[1].Success && type == null) || (m.Groups[2].Success && !sets.ContainsKey(m.Groups[2].Value))) {
+         List<string> tokens = sQueryToken.Matches(expr).Cast<Match>().Select(t => t.Groups[1].Value).ToList();
+         int at = 0;
+         List<ManagedObject> set = Intersection(tokens, ref at, sets);
+         if (at < tokens.Count) {
             throw new FormatException("The query service stand-in does not read the set " + expr);
          }
-         IEnumerable<ManagedObject> set = m.Groups[2].Success ? sets[m.Groups[2].Value]
-            : mStore.Objects.OfType<ManagedEntity>().Where(mo => type == null || type.IsInstanceOfType(mo));
-         List<string> tokens = sQueryToken.Matches(m.Groups[3].Value).Cast<Match>().Select(t => t.Groups[1].Value).ToList();
-         int at = 0;
-         while (at < tokens.Count) {
-            Expect(tokens, ref at, "[");
+         return set;
+      }
+
+      private List<ManagedObject> Intersection(List<string> tokens, ref int at, Dictionary<string, List<ManagedObject>> sets) {
+         List<ManagedObject> set = FilteredSet(tokens, ref at, sets);
+         while (at < tokens.Count && tokens[at] == "intersect") {
+            at++;
+            set = set.Intersect(FilteredSet(tokens, ref at, sets)).ToList();
+         }
+         return set;
+      }
+
+      /// <summary>
+      /// A source (/<type>, /vim25:*, $<set> or a parenthesized set definition) and the
+      /// [predicates] that filter it.
+      /// </summary>
+      private List<ManagedObject> FilteredSet(List<string> tokens, ref int at, Dictionary<string, List<ManagedObject>> sets) {
+         string source = at < tokens.Count ? tokens[at++] : "";
+         IEnumerable<ManagedObject> set;
+         if (source == "(") {
+            set = Intersection(tokens, ref at, sets);
+            Expect(tokens, ref at, ")");
+         } else {
+            Match m = Regex.Match(source, @"^(?:/vim25:\*|/(\w+)|\$(\w+))$");
+            Type type = m.Groups[1].Success ? Data.TypeOf(m.Groups[1].Value) : null;
+            if (!m.Success || (m.Groups[1].Success && type == null) || (m.Groups[2].Success && !sets.ContainsKey(m.Groups[2].Value))) {
+               throw new FormatException("The query service stand-in does not read the set " + source);
+            }
+            set = m.Groups[2].Success ? sets[m.Groups[2].Value]
+               : mStore.Objects.OfType<ManagedEntity>().Where(mo => type == null || type.IsInstanceOfType(mo));
+         }
+         while (at < tokens.Count && tokens[at] == "[") {
+            at++;
             Func<ManagedObject, bool> predicate = Predicate(tokens, ref at, sets);
             Expect(tokens, ref at, "]");
             set = set.Where(predicate).ToList();
@@ -217,10 +264,23 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// A parenthesized predicate, a full-text match or a comparison, true where a value of one
-      /// side equals one of the other.
+      /// Conditions joined by and.
       /// </summary>
       private Func<ManagedObject, bool> Predicate(List<string> tokens, ref int at, Dictionary<string, List<ManagedObject>> sets) {
+         Func<ManagedObject, bool> all = Condition(tokens, ref at, sets);
+         while (at < tokens.Count && tokens[at] == "and") {
+            at++;
+            Func<ManagedObject, bool> first = all, second = Condition(tokens, ref at, sets);
+            all = mo => first(mo) && second(mo);
+         }
+         return all;
+      }
+
+      /// <summary>
+      /// A parenthesized predicate, a full-text match or a comparison, true where a value of one
+      /// side equals (or, for !=, differs from) one of the other.
+      /// </summary>
+      private Func<ManagedObject, bool> Condition(List<string> tokens, ref int at, Dictionary<string, List<ManagedObject>> sets) {
          if (at < tokens.Count && tokens[at] == "(") {
             at++;
             Func<ManagedObject, bool> inner = Predicate(tokens, ref at, sets);
@@ -237,16 +297,27 @@ namespace ServerStandIn {
             return mo => Values(mo, path).Any(v => terms.IsMatch(QueryText(v)));
          }
          Func<ManagedObject, IEnumerable<string>> left = Operand(tokens, ref at, sets);
-         Expect(tokens, ref at, "=");
+         bool unequal = at < tokens.Count && tokens[at] == "!=";
+         Expect(tokens, ref at, unequal ? "!=" : "=");
          Func<ManagedObject, IEnumerable<string>> right = Operand(tokens, ref at, sets);
+         if (unequal) {
+            return mo => left(mo).Any(l => right(mo).Any(r => l != r));
+         }
          return mo => left(mo).Intersect(right(mo)).Any();
       }
 
       /// <summary>
-      /// A literal, a path of the entity, or a path of each entity of a set.
+      /// A literal, a path of the entity, a path of each entity of a set, or lower-case of one of
+      /// these (the text of its value, lower-cased; "" for none).
       /// </summary>
       private Func<ManagedObject, IEnumerable<string>> Operand(List<string> tokens, ref int at, Dictionary<string, List<ManagedObject>> sets) {
          string token = at < tokens.Count ? tokens[at++] : "";
+         if (token == "lower-case") {
+            Expect(tokens, ref at, "(");
+            Func<ManagedObject, IEnumerable<string>> text = Operand(tokens, ref at, sets);
+            Expect(tokens, ref at, ")");
+            return mo => new[] { string.Concat(text(mo)).ToLowerInvariant() };
+         }
          if (token.StartsWith("\"", StringComparison.Ordinal) || token.StartsWith("'", StringComparison.Ordinal)) {
             string value = Literal(token);
             return mo => new[] { value };
