@@ -59,6 +59,25 @@ namespace VpxClient.Tests.Alarms
         }
 
         [Fact]
+        public void AnEventAlarmOpensWithItsEventTriggers()
+        {
+            // As Edit Settings opens an alarm of the root that monitors the datacenters' events.
+            var root = _session.Client.Service.ServiceInstanceContent.RootFolder;
+            AlarmSpec spec = AlarmSpec.NewInstance();
+            spec.Name = "Datacenter events";
+            EventAlarmExpression trigger = EventAlarmExpression.NewInstance();
+            trigger.EventType = typeof(Vmomi.Event.GeneralEvent);
+            trigger.ObjectType = typeof(Vmomi.Datacenter);
+            spec.Expression = trigger;
+            spec.Setting = AlarmSetting.NewInstance();
+            using (var form = new VpxClient.Alarm.AlarmEdit(root, spec, root, new VpxClient.Alarm.Configuration.Impl.AlarmConfigurationImpl()))
+            {
+                ListView list = (ListView)form.Controls.Find("mEventTriggerList", true).Single();
+                StandInSession.WaitFor(() => list.Items.Count == 1);
+            }
+        }
+
+        [Fact]
         public void AnAlarmsTriggerConditionsStayOpenAfterTheMessageOnAConditionWithoutArgument()
         {
             // As the new alarm dialog opens them for a custom event, with a condition not filled in.

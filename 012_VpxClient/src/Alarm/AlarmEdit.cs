@@ -797,7 +797,7 @@ namespace VpxClient.Alarm
 
         /// <summary>
         /// Reads the alarm type and monitored object type from one expression and sets the combo
-        /// box, radio buttons and trigger view to match. Selecting a radio button raises
+        /// box, radio buttons and trigger view to match. Checking a radio button raises
         /// OnAlarmTypeChanged, which sets mAlarmType.
         /// </summary>
         private void InitAlarmAndMonitorObjectType(Vim.Alarm.AlarmExpression alarmExpression)
@@ -810,11 +810,11 @@ namespace VpxClient.Alarm
             switch (alarmType)
             {
                 case AlarmType.Event:
-                    mRadEventMonitor.Select();
+                    mRadEventMonitor.Checked = true;
                     SwitchAlarmView(true);
                     break;
                 case AlarmType.MetricState:
-                    mRadMetricStateMonitor.Select();
+                    mRadMetricStateMonitor.Checked = true;
                     SwitchAlarmView(false);
                     break;
             }
@@ -837,13 +837,13 @@ namespace VpxClient.Alarm
 
                 if (!mRadEventMonitor.Checked && !mRadMetricStateMonitor.Checked)
                 {
-                    mRadMetricStateMonitor.Select();
+                    mRadMetricStateMonitor.Checked = true;
                 }
             }
             else
             {
                 mRadMetricStateMonitor.Enabled = false;
-                mRadEventMonitor.Select();
+                mRadEventMonitor.Checked = true;
             }
         }
 
