@@ -430,6 +430,14 @@ namespace ServerStandIn {
       // ---- tasks, events and their collectors
 
       /// <summary>
+      /// The typed event that a change logs beside its task's, by the task's description, with
+      /// its message after the entity's name (the event types the API types hold).
+      /// </summary>
+      private static readonly Dictionary<string, (Type Type, string Message)> sChangeEvents = new Dictionary<string, (Type, string)> {
+         { "HostSystem.exitStandbyMode", (typeof(Vmomi.Event.ExitedStandbyModeEvent), "exited standby mode") },
+      };
+
+      /// <summary>
       /// Runs the change and returns its task, run to success with the change's result, or
       /// failed with the fault the change raised; the task and its event are logged.
       /// </summary>
@@ -458,6 +466,10 @@ namespace ServerStandIn {
          }
          mTasks.Insert(0, new Logged { Item = info, Entity = entity });
          LogEvent(c.Session, entity, Data.New(typeof(Vmomi.Event.TaskEvent), "info", info), "Task: " + description);
+         (Type Type, string Message) change;
+         if (error == null && sChangeEvents.TryGetValue(description, out change)) {
+            LogEvent(c.Session, entity, Data.New(change.Type), entityName + " " + change.Message);
+         }
          return task;
       }
 
