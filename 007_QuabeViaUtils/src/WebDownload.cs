@@ -37,9 +37,7 @@ namespace QuabeVia.Utils {
 
         public WebDownload(Uri uri) {
             try {
-                // Mono's remoting makes no HttpWebRequest of the patch's https proxy (null): the
-                // request is then the runtime's own.
-                _request = WebRequestPatch.CreateHttpWebRequest(uri) ?? (HttpWebRequest) WebRequest.Create(uri);
+                _request = WebRequestPatch.CreateHttpWebRequest(uri);
             }
             catch (Exception e) {
                 Log.Trace(e, String.Format("Failed to create web request {0}", uri));

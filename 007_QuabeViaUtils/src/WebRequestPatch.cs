@@ -185,7 +185,7 @@ namespace QuabeVia.Utils {
         /// </summary>
         internal static HttpWebRequest CreateProxy(CreateWR baseCreator, Uri uri) {
             HttpWebRequestProxy proxy = new HttpWebRequestProxy(baseCreator, uri);
-            HttpWebRequest request = proxy.GetTransparentProxy() as HttpWebRequest;
+            HttpWebRequest request = (HttpWebRequest) proxy.GetTransparentProxy();
             if (uri.Scheme == Uri.UriSchemeHttps) {
                 PreAuthSSL(request, uri);
             }
