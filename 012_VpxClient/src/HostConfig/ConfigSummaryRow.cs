@@ -27,6 +27,7 @@ namespace VpxClient.HostConfig
          // The warning icon stays hidden until ShowRestartWarning(true).
          mPictRestartWarning.Image = Resource.GetImage("icons/restartWarning");
          mPictRestartWarning.Visible = false;
+         mLabelWrapValue.Visible = false;
 
          LabelClipboardProvider.Apply(mLabelName);
          LabelClipboardProvider.Apply(mLabelValue);
