@@ -1,5 +1,7 @@
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
+using EvteTo.CustomControls;
 using Vmomi;
 using VpxClient.ImageCustomization;
 using VpxClient.Tests.StandIn;
@@ -68,6 +70,42 @@ namespace VpxClient.Tests.Customization
                 Assert.Contains("Europe", areas.Items.Cast<object>().Select(a => a.ToString()));
                 Assert.Equal("America", areas.SelectedItem.ToString());
                 Assert.Equal("Argentina/Buenos_Aires", locations.SelectedItem.ToString());
+            }
+        }
+
+        [Fact]
+        public void F2OrAClickOnTheSelectedSpecificationRenamesItInPlace()
+        {
+            CustomizationSpecManager manager = _session.Client.Service.ServiceInstanceContent.CustomizationSpecManager;
+            manager.Create(LinuxSpec("linux-db", "Europe/Berlin"));
+            using (var form = new Form())
+            using (var view = new CustomizationSpecificationManager())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                view.VimContext = _session.ContextOf(_session.Client.Service.ServiceInstanceContent.RootFolder);
+                var list = (ListViewEx)view.Controls.Find("mList", true).Single();
+                System.Action<string, object> raise = (handler, args) => typeof(Control).GetMethod(handler,
+                    BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list, new[] { args });
+                list.Items.Cast<ListViewItem>().Single(i => i.Text == "linux-db").Selected = true;
+
+                raise("OnKeyDown", new KeyEventArgs(Keys.F2));
+                list.Controls.OfType<TextBox>().Single().Text = "linux-app";
+                list.FinishPendingInlineEditing();
+                System.Func<string[]> names = () => manager.GetInfo().Cast<CustomizationSpecInfo>().Select(i => i.Name).ToArray();
+                Assert.Contains("linux-app", names());
+
+                // A click on the selected row renames it once no second click has come.
+                ListViewItem row = list.Items.Cast<ListViewItem>().Single(i => i.Text == "linux-app");
+                row.Selected = true;
+                var center = list.GetSubItemBounds(row, 0).Location + new System.Drawing.Size(4, 4);
+                raise("OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
+                raise("OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
+                StandInSession.WaitFor(() => list.Controls.OfType<TextBox>().Any());
+                list.Controls.OfType<TextBox>().Single().Text = "linux-db";
+                list.FinishPendingInlineEditing();
+                Assert.Contains("linux-db", names());
+                manager.Delete("linux-db");
             }
         }
     }

@@ -45,6 +45,10 @@ namespace EvteTo.CustomControls
       private StringCollection mEditList;
       private bool mEnding;
       private string mEditLabel;
+      // A click on the one selected row renames it once the double-click time has passed without
+      // a second click (a double-click opens the row).
+      private readonly Timer mRenameTimer = new Timer { Interval = SystemInformation.DoubleClickTime };
+      private bool mClickOnSelected;
 
       private ListViewItem mLastSelected;
       private bool mRestoringSelection;
@@ -132,6 +136,7 @@ namespace EvteTo.CustomControls
          DefaultInlineEditColumnIndex = -1;
          HeaderColumnsWidthProp = string.Empty;
          CategoryFont = new Font("Tahoma", 8.25F, FontStyle.Bold);
+         mRenameTimer.Tick += delegate { mRenameTimer.Stop(); DoRename(); };
       }
 
       private void SortedColumnPropInit()
@@ -2714,6 +2719,14 @@ namespace EvteTo.CustomControls
          }
       }
 
+      protected override void OnMouseDown(MouseEventArgs e)
+      {
+         mRenameTimer.Stop();
+         ListViewItem item = GetItemAt(e.X, e.Y);
+         mClickOnSelected = e.Button == MouseButtons.Left && e.Clicks == 1 && item != null && item.Selected && SelectedItems.Count == 1;
+         base.OnMouseDown(e);
+      }
+
       protected override void OnMouseClick(MouseEventArgs e)
       {
          base.OnMouseClick(e);
@@ -2794,6 +2807,10 @@ namespace EvteTo.CustomControls
                }
             }
          }
+         else if (mClickOnSelected)
+         {
+            mRenameTimer.Start();
+         }
       }
 
       /// <summary>
@@ -2869,7 +2886,9 @@ namespace EvteTo.CustomControls
       protected override void OnKeyDown(KeyEventArgs e)
       {
          base.OnKeyDown(e);
-         if (e.Handled)
+         // Mono's list search takes a function key's code for a letter's (F2 reads 'q', F5 't') and
+         // marks the key handled; it stays the list's own key.
+         if (e.Handled && (e.KeyCode < Keys.F1 || e.KeyCode > Keys.F24))
          {
             return;
          }
@@ -3749,6 +3768,7 @@ namespace EvteTo.CustomControls
          if (disposing)
          {
             EndEditing(false);
+            mRenameTimer.Dispose();
             if (mFilterControl != null)
             {
                mFilterControl.Dispose();
