@@ -11,5 +11,13 @@ namespace VpxClient.HostConfig {
          LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
       }
 
+      protected override void OnMouseUp(System.Windows.Forms.MouseEventArgs e) {
+         // A click handler may dispose the link (a rebuilt panel); Mono's link label would then
+         // still repaint it after the click.
+         if (!IsDisposed) {
+            base.OnMouseUp(e);
+         }
+      }
+
     }
 }
