@@ -1,5 +1,8 @@
+using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 using Vmomi;
 using VpxClient.HostProfile;
 using VpxClient.Tests.StandIn;
@@ -68,16 +71,58 @@ namespace VpxClient.Tests.Host
             Assert.Empty(manager.FindAssociatedProfile(cluster));
         }
 
+        HostProfileType ProfileOfHost01(string name)
+        {
+            Vmomi.Profile.Host.ProfileManager manager = _session.Client.Service.ServiceInstanceContent.HostProfileManager;
+            var spec = HostProfileType.HostBasedConfigSpec.NewInstance();
+            spec.Name = name;
+            spec.Host = (HostSystem)manager.Service.ManagedObjects["HostSystem:host-31"];
+            spec.Enabled = true;
+            return (HostProfileType)manager.CreateProfile(spec);
+        }
+
+        [Fact]
+        public void EditProfileSavesAPolicysTypedValue()
+        {
+            var profile = ProfileOfHost01("Edited");
+            var content = profile.Service.ServiceInstanceContent;
+            try
+            {
+                using (var editor = new FormApplyProfileEditor(profile, content.HostProfileManager, content.ComplianceManager,
+                    null, FormApplyProfileEditor.DialogMode.EditProfile, true))
+                {
+                    editor.Show();
+                    var list = (ListView)editor.Controls.Find("mProfileList", true).Single();
+                    StandInSession.WaitFor(() => list.Items.Count == 2);
+                    list.Items[1].Selected = true;
+                    // The date and time profile lists its policies, each with an Edit link; the NTP
+                    // servers' is followed, a server typed, and the policy's Save pressed.
+                    var edit = VpxClient.Tests.Controls.ListViewExTests.AllControls(editor).OfType<VpxClient.HostConfig.LinkButton>()
+                        .Single(l => ((ListViewItem)l.Tag).Text == "NTP servers");
+                    typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(edit, new object[] { EventArgs.Empty });
+                    var save = (Button)editor.Controls.Find("mSavePolicyBtn", true).Single();
+                    VpxClient.Tests.Controls.ListViewExTests.AllControls(save.Parent).OfType<TextBox>().Single().Text = "ntp2.lab.test";
+                    save.PerformClick();
+
+                    // OK sends the profile with the saved server.
+                    ((Button)editor.Controls.Find("mOkBtn", true).Single()).PerformClick();
+                    Func<object> servers = () => ((Vmomi.Profile.Host.HostProfile.ConfigInfo)profile.GetConfig()).ApplyProfile
+                        .Property[0].Profile[0].Policy[0].PolicyOption.Parameter[0].Value;
+                    StandInSession.WaitFor(() => ((IEnumerable)servers()).Cast<string>().SequenceEqual(new[] { "ntp2.lab.test" }));
+                }
+            }
+            finally
+            {
+                profile.Destroy();
+            }
+        }
+
         [Fact]
         public void TheHomeViewsProfileOpensItsAttachDialog()
         {
             var service = _session.Client.Service;
-            Vmomi.Profile.Host.ProfileManager manager = service.ServiceInstanceContent.HostProfileManager;
-            var spec = HostProfileType.HostBasedConfigSpec.NewInstance();
-            spec.Name = "Unattached";
-            spec.Host = (HostSystem)service.ManagedObjects["HostSystem:host-31"];
-            spec.Enabled = true;
-            var profile = (HostProfileType)manager.CreateProfile(spec);
+            var profile = ProfileOfHost01("Unattached");
             try
             {
                 using (var view = new HostProfileView())

@@ -2681,8 +2681,10 @@ namespace VpxClient.HostProfile
 
       private void mPolicyOptionSaveBtn_Click(object sender, EventArgs e)
       {
-         // Starts again from the last committed tag, dropping selections held only in the working
-         // copy, and rebuilds the fields for the current option.
+         // Saves the fields, then starts again from the tag it committed and rebuilds the fields
+         // for the current option.
+         if (!SaveSelectedPolicyOption())
+            return;
          mPolicyTagClone = mPolicyTag.Clone();
 
          string selectedOption = (string)mPolicyOptionsComboBox.SelectedItem;
