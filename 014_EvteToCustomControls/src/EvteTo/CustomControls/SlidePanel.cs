@@ -102,14 +102,15 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Makes the panel as high as the header and the lowest control it holds.
+      /// Makes the panel as high as the header and the lowest control it holds. While the panel is
+      /// not shown (its view hidden), its controls read as hidden too, and each counts.
       /// </summary>
       public void ShrinkWrap()
       {
          int bottom = HEADER_HEIGHT;
          foreach (Control control in Controls)
          {
-            if (control.Visible && control != mHeaderLink)
+            if ((control.Visible || !Visible) && control != mHeaderLink)
             {
                bottom = Math.Max(bottom, control.Bottom);
             }
