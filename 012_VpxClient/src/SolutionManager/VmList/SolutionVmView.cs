@@ -12,6 +12,8 @@ namespace VpxClient.SolutionManager.VmList {
    public class SolutionVmView : ViewData {
       public SolutionVmView() {
          InitializeComponent();
+         // The list, which fills the view, is docked last, below the check boxes docked at the top.
+         mVmList.BringToFront();
 
          // mVmList exists only after InitializeComponent, so this subscription has to come after
          // it.
