@@ -129,13 +129,18 @@ namespace EvteTo.CustomControls
             link.Text = item.Text;
             link.Enabled = item.Enabled && Enabled;
             link.Tag = item;
+            int x = ITEM_GAP;
             if (mImageList != null && item.ImageIndex >= 0 && item.ImageIndex < mImageList.Images.Count)
             {
-               link.Image = mImageList.Images[item.ImageIndex];
-               link.ImageAlign = ContentAlignment.MiddleLeft;
-               link.Padding = new Padding(mImageList.ImageSize.Width + 4, 0, 0, 0);
+               // The image stands beside the link: Mono's link label cuts the text that it draws
+               // away from its left edge (behind a padding or an image).
+               PictureBox image = new PictureBox();
+               image.Image = mImageList.Images[item.ImageIndex];
+               image.Bounds = new Rectangle(new Point(x, y), mImageList.ImageSize);
+               Controls.Add(image);
+               x += mImageList.ImageSize.Width + 4;
             }
-            link.Location = new Point(ITEM_GAP, y);
+            link.Location = new Point(x, y);
             CommandListItem clicked = item;
             link.LinkClicked += delegate
             {
