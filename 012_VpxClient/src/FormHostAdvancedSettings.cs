@@ -282,11 +282,12 @@ namespace VpxClient
 		/// </summary>
 		void FillProperties()
 		{
-         if (this.InvokeRequired)
+         if (Thread.CurrentThread == mFillPropsThread)
          {
             // We can't update the UI on this thread directly.  We invoke back to the UI thread
-            // and process it again.
-            this.Invoke(new QuabeVia.SimpleDelegate(FillProperties));
+            // and process it again. The thread is asked, not InvokeRequired: under Mono that holds
+            // only once the handle is complete, after OnHandleCreated, and Invoke then runs here.
+            this.BeginInvoke(new QuabeVia.SimpleDelegate(FillProperties));
             return;
          }
 
