@@ -96,6 +96,16 @@ namespace VpxClient.Tests.Inventory
             Assert.True(((Control)tabs.GetActiveView()).Visible);
         }
 
+        [Fact]
+        public void AnObjectsNameStandsAboveItsTabs()
+        {
+            _main.NavigateTo(Entity("ClusterComputeResource:domain-c7"));
+            VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)_inventory.PropView.ContainedView;
+            Control header = tabs.Controls.Find("mHeaderLabel", false).Single();
+            Assert.Equal("Cluster-01", header.Text);
+            Assert.InRange(header.Bottom, 1, tabs.GetButton(ViewID.Summary).Top);
+        }
+
         static IEnumerable<TreeNode> Nodes(TreeNodeCollection nodes)
         {
             return nodes.Cast<TreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));

@@ -152,8 +152,9 @@ namespace VpxClientCommon
          {
             mHeaderLabel = new Label();
             mHeaderLabel.Name = "mHeaderLabel";
-            mHeaderLabel.Height = HEADER_HEIGHT;
-            mHeaderLabel.Dock = DockStyle.Top;
+            // Placed, not docked: the dock padding keeps docked controls below the tabs.
+            mHeaderLabel.SetBounds(0, 0, Width, HEADER_HEIGHT);
+            mHeaderLabel.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right;
             mHeaderLabel.TextAlign = ContentAlignment.MiddleLeft;
             mHeaderLabel.Font = new Font(Font, FontStyle.Bold);
             mHeaderLabel.AutoEllipsis = true;
