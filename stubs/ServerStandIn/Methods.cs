@@ -431,10 +431,24 @@ namespace ServerStandIn {
 
       /// <summary>
       /// The typed event that a change logs beside its task's, by the task's description, with
-      /// its message after the entity's name (the event types the API types hold).
+      /// its message after the entity's name and the fields it takes from the call and the
+      /// entity's former name (the event types the API types hold).
       /// </summary>
-      private static readonly Dictionary<string, (Type Type, string Message)> sChangeEvents = new Dictionary<string, (Type, string)> {
-         { "HostSystem.exitStandbyMode", (typeof(Vmomi.Event.ExitedStandbyModeEvent), "exited standby mode") },
+      private static readonly Dictionary<string, (Type Type, string Message, Func<Call, string, object[]> Fields)> sChangeEvents
+            = new Dictionary<string, (Type, string, Func<Call, string, object[]>)> {
+         { "HostSystem.exitStandbyMode", (typeof(Vmomi.Event.ExitedStandbyModeEvent), "exited standby mode", null) },
+         { "HostSystem.enterStandbyMode", (typeof(Vmomi.Event.EnteredStandbyModeEvent), "entered standby mode", null) },
+         { "HostSystem.enterMaintenanceMode", (typeof(Vmomi.Event.EnteredMaintenanceModeEvent), "entered maintenance mode", null) },
+         { "HostSystem.exitMaintenanceMode", (typeof(Vmomi.Event.ExitMaintenanceModeEvent), "exited maintenance mode", null) },
+         { "HostSystem.disconnect", (typeof(Vmomi.Event.HostDisconnectedEvent), "disconnected", null) },
+         { "HostSystem.reconnect", (typeof(Vmomi.Event.HostConnectedEvent), "connected", null) },
+         { "VirtualMachine.powerOn", (typeof(Vmomi.Event.VmPoweredOnEvent), "powered on", null) },
+         { "VirtualMachine.powerOff", (typeof(Vmomi.Event.VmPoweredOffEvent), "powered off", null) },
+         { "VirtualMachine.suspend", (typeof(Vmomi.Event.VmSuspendedEvent), "suspended", null) },
+         { "VirtualMachine.reset", (typeof(Vmomi.Event.VmResettingEvent), "reset", null) },
+         { "VirtualMachine.reconfigure", (typeof(Vmomi.Event.VmReconfiguredEvent), "reconfigured", null) },
+         { "VirtualMachine.rename", (typeof(Vmomi.Event.VmRenamedEvent), "renamed",
+            (c, oldName) => new[] { "oldName", oldName, "newName", c["newName"] }) },
       };
 
       /// <summary>
@@ -466,9 +480,10 @@ namespace ServerStandIn {
          }
          mTasks.Insert(0, new Logged { Item = info, Entity = entity });
          LogEvent(c.Session, entity, Data.New(typeof(Vmomi.Event.TaskEvent), "info", info), "Task: " + description);
-         (Type Type, string Message) change;
+         (Type Type, string Message, Func<Call, string, object[]> Fields) change;
          if (error == null && sChangeEvents.TryGetValue(description, out change)) {
-            LogEvent(c.Session, entity, Data.New(change.Type), entityName + " " + change.Message);
+            LogEvent(c.Session, entity, Data.New(change.Type, change.Fields == null ? new object[0] : change.Fields(c, entityName)),
+               entityName + " " + change.Message);
          }
          return task;
       }

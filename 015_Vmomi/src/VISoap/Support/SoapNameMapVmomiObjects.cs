@@ -1179,6 +1179,18 @@ namespace VISoap.Support {
          map.AddTypeMap(typeof(global::Vmomi.Profile.ApplyProfileElement), "ApplyProfileElement");
          map.AddTypeMap(typeof(global::Vmomi.Dvs.EvtetoDistributedVirtualSwitch.IpfixConfig), "EvtetoDistributedVirtualSwitchIpfixConfig");
          map.AddTypeMap(typeof(global::Vmomi.Event.AdminPasswordNotChangedEvent), "AdminPasswordNotChangedEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.VmEvent), "VmEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.VmPoweredOnEvent), "VmPoweredOnEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.VmPoweredOffEvent), "VmPoweredOffEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.VmSuspendedEvent), "VmSuspendedEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.VmResettingEvent), "VmResettingEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.VmRenamedEvent), "VmRenamedEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.VmReconfiguredEvent), "VmReconfiguredEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.EnteredMaintenanceModeEvent), "EnteredMaintenanceModeEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.ExitMaintenanceModeEvent), "ExitMaintenanceModeEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.EnteredStandbyModeEvent), "EnteredStandbyModeEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.HostConnectedEvent), "HostConnectedEvent");
+         map.AddTypeMap(typeof(global::Vmomi.Event.HostDisconnectedEvent), "HostDisconnectedEvent");
       }
       public void FillMethodMap(ISoapMethodMap map) {
          map.AddMethod("Vmomi.ComputeResource.ReconfigureEx", "ReconfigureEx");

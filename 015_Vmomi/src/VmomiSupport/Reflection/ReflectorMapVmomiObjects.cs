@@ -1064,6 +1064,18 @@ namespace VmomiSupport.Reflection {
          Define1168(r);
          Define1169(r);
          Define1170(r);
+         Define1171(r);
+         Define1172(r);
+         Define1173(r);
+         Define1174(r);
+         Define1175(r);
+         Define1176(r);
+         Define1177(r);
+         Define1178(r);
+         Define1179(r);
+         Define1180(r);
+         Define1181(r);
+         Define1182(r);
       }
       private static void Define1(IReflector r) {
          r.AddConstructor(typeof(global::Vmomi.ComputeResource), new ReflectorConstructor(Create1));
@@ -28237,6 +28249,94 @@ namespace VmomiSupport.Reflection {
       }
       private static object Create1170() {
          return new global::Vmomi.Event.AdminPasswordNotChangedEvent();
+      }
+      private static void Define1171(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.VmEvent), new ReflectorConstructor(Create1171));
+      }
+      private static object Create1171() {
+         return new global::Vmomi.Event.VmEvent();
+      }
+      private static void Define1172(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.VmPoweredOnEvent), new ReflectorConstructor(Create1172));
+      }
+      private static object Create1172() {
+         return new global::Vmomi.Event.VmPoweredOnEvent();
+      }
+      private static void Define1173(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.VmPoweredOffEvent), new ReflectorConstructor(Create1173));
+      }
+      private static object Create1173() {
+         return new global::Vmomi.Event.VmPoweredOffEvent();
+      }
+      private static void Define1174(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.VmSuspendedEvent), new ReflectorConstructor(Create1174));
+      }
+      private static object Create1174() {
+         return new global::Vmomi.Event.VmSuspendedEvent();
+      }
+      private static void Define1175(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.VmResettingEvent), new ReflectorConstructor(Create1175));
+      }
+      private static object Create1175() {
+         return new global::Vmomi.Event.VmResettingEvent();
+      }
+      private static void Define1176(IReflector r) {
+         List<ReflectorFieldInfo> fields = new List<ReflectorFieldInfo>(2);
+         fields.Add(new ReflectorFieldInfo("oldName", new ReflectorFieldGetter(Get1176__OldName), new ReflectorFieldSetter(Set1176__OldName)));
+         fields.Add(new ReflectorFieldInfo("newName", new ReflectorFieldGetter(Get1176__NewName), new ReflectorFieldSetter(Set1176__NewName)));
+         r.AddFields(typeof(global::Vmomi.Event.VmRenamedEvent), fields);
+         r.AddConstructor(typeof(global::Vmomi.Event.VmRenamedEvent), new ReflectorConstructor(Create1176));
+      }
+      private static object Get1176__OldName(object src) {
+         return ((global::Vmomi.Event.VmRenamedEvent)src).OldName;
+      }
+      private static void Set1176__OldName(object dst, object fieldValue) {
+         ((global::Vmomi.Event.VmRenamedEvent)dst).OldName = (string)fieldValue;
+      }
+      private static object Get1176__NewName(object src) {
+         return ((global::Vmomi.Event.VmRenamedEvent)src).NewName;
+      }
+      private static void Set1176__NewName(object dst, object fieldValue) {
+         ((global::Vmomi.Event.VmRenamedEvent)dst).NewName = (string)fieldValue;
+      }
+      private static object Create1176() {
+         return new global::Vmomi.Event.VmRenamedEvent();
+      }
+      private static void Define1177(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.VmReconfiguredEvent), new ReflectorConstructor(Create1177));
+      }
+      private static object Create1177() {
+         return new global::Vmomi.Event.VmReconfiguredEvent();
+      }
+      private static void Define1178(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.EnteredMaintenanceModeEvent), new ReflectorConstructor(Create1178));
+      }
+      private static object Create1178() {
+         return new global::Vmomi.Event.EnteredMaintenanceModeEvent();
+      }
+      private static void Define1179(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.ExitMaintenanceModeEvent), new ReflectorConstructor(Create1179));
+      }
+      private static object Create1179() {
+         return new global::Vmomi.Event.ExitMaintenanceModeEvent();
+      }
+      private static void Define1180(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.EnteredStandbyModeEvent), new ReflectorConstructor(Create1180));
+      }
+      private static object Create1180() {
+         return new global::Vmomi.Event.EnteredStandbyModeEvent();
+      }
+      private static void Define1181(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.HostConnectedEvent), new ReflectorConstructor(Create1181));
+      }
+      private static object Create1181() {
+         return new global::Vmomi.Event.HostConnectedEvent();
+      }
+      private static void Define1182(IReflector r) {
+         r.AddConstructor(typeof(global::Vmomi.Event.HostDisconnectedEvent), new ReflectorConstructor(Create1182));
+      }
+      private static object Create1182() {
+         return new global::Vmomi.Event.HostDisconnectedEvent();
       }
    }
 }

@@ -1,0 +1,11 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Event {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class VmPoweredOnEvent : global::Vmomi.Event.VmEvent {
+      public static new global::Vmomi.Event.VmPoweredOnEvent NewInstance() {
+         return (global::Vmomi.Event.VmPoweredOnEvent)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Event.VmPoweredOnEvent));
+      }
+   }
+}

@@ -1,0 +1,11 @@
+// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// named by the client code, with the members that code uses.
+namespace Vmomi.Event {
+   [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
+   [System.Serializable]
+   public class VmReconfiguredEvent : global::Vmomi.Event.VmEvent {
+      public static new global::Vmomi.Event.VmReconfiguredEvent NewInstance() {
+         return (global::Vmomi.Event.VmReconfiguredEvent)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Event.VmReconfiguredEvent));
+      }
+   }
+}
