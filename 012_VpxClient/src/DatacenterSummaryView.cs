@@ -231,6 +231,8 @@ namespace VpxClient
 
             this.VIService.Inventory.Topology.ChangeListeners +=
                this.OnInventoryTopologyChange;
+            // Counted once now: the topology raises its change only when the inventory changes.
+            this.OnInventoryTopologyChange(null);
             // RemoveHandler in cleanup must pass the same entity and delegate type as this call,
             // or the handler stays registered.
             this.VIService.PermissionsManager.AddHandler((Vmomi.ManagedEntity)this.ManagedObject,

@@ -55,6 +55,17 @@ namespace VpxClient.Tests.Inventory
         }
 
         [Fact]
+        public void ADatacentersSummaryShowsItsGeneralPanelWithItsCounts()
+        {
+            _main.NavigateTo(Entity("Datacenter:datacenter-2"));
+            VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)_inventory.PropView.ContainedView;
+            tabs.ButtonClicked(tabs.GetButton(ViewID.SUMMARY));
+            SlidePanel general = Find<SlidePanel>(tabs, "mSlidePanelGeneral");
+            Label hosts = Find<Label>(tabs, "mLabelHosts");
+            StandInSession.WaitFor(() => !general.Loading && hosts.Text == "3");
+        }
+
+        [Fact]
         public void TheFileMenuOffersANewClusterForADatacenterButNotForAVirtualMachine()
         {
             ToolStripMenuItem file = (ToolStripMenuItem)_main.MainMenuStrip.Items["miFile"];
