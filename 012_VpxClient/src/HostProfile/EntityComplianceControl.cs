@@ -1399,7 +1399,7 @@ namespace VpxClient.HostProfile {
             if (cResArr != null && cResArr.Count > 0) {
                foreach (Model cRes in cResArr) {
                   foreach (Model.ComplianceFailure failure in cRes.Failure) {
-                     ListViewItem sroFailure = mComplianceFailureList.Items.Add(Util.GetLocalizedStringsForProfiles(mCatalogManager, failure.Message.Message, failure.Message.Key, string.Empty, failure.Message.Arg));
+                     ListViewItem sroFailure = new ListViewItem(Util.GetLocalizedStringsForProfiles(mCatalogManager, failure.Message.Message, failure.Message.Key, string.Empty, failure.Message.Arg));
                      // Host-profile failures go under the host category and all others under the
                      // cluster category. Categories are created on first use, so an empty category
                      // never appears.
