@@ -83,7 +83,7 @@ namespace ServerStandIn {
 
          // ---- performance counters
          On("PerformanceManager.QueryProviderSummary", c => Data.New(typeof(PerformanceManager.ProviderSummary),
-            "entity", c["entity"], "currentSupported", c["entity"] is HostSystem || c["entity"] is VirtualMachine,
+            "currentSupported", c["entity"] is HostSystem || c["entity"] is VirtualMachine,
             "summarySupported", true, "refreshRate", c["entity"] is HostSystem || c["entity"] is VirtualMachine ? RealTimeInterval : -1));
          On("PerformanceManager.QueryAvailableMetric", c => mCounters.Where(k => HasCounter(c.Arg<ManagedObject>("entity"), k))
             .Select(k => Data.New(typeof(PerformanceManager.MetricId), "counterId", k.Key, "instance", "")).ToList());
