@@ -210,6 +210,7 @@ namespace ServerStandIn {
             Data.New(typeof(Vmomi.Event.GeneralEvent), "message", c["msg"]), (string)c["msg"]));
          On("Event.EventManager.PostEvent", c => LogEvent(c.Session, null, c["eventToPost"],
             (string)Data.Get(c["eventToPost"], "fullFormattedMessage")));
+         On("Event.EventManager.RetrieveArgumentDescription", c => ArgumentsOf((string)c["eventTypeId"]));
          On("Event.EventHistoryCollector.ReadNext", c => Read(c.Target, -(int)c["maxCount"]));
          On("Event.EventHistoryCollector.ReadPrev", c => Read(c.Target, (int)c["maxCount"]));
          On("Event.EventHistoryCollector.Reset", c => { History h = HistoryOf(c.Target); h.Cursor = h.PageSize; });
@@ -519,6 +520,20 @@ namespace ServerStandIn {
             Refresh(h);
          }
          return null;
+      }
+
+      /// <summary>
+      /// The arguments of the event type named by its wire or API name ("vim.event.VmPoweredOnEvent"):
+      /// each of its fields by wire name, the wire name of the field's type its summary.
+      /// </summary>
+      private List<object> ArgumentsOf(string eventTypeId) {
+         Type type = Data.TypeOf(eventTypeId.Substring(eventTypeId.LastIndexOf('.') + 1));
+         if (type == null || !typeof(Vmomi.Event.Event).IsAssignableFrom(type)) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("No event type is named " + eventTypeId, "invalidProperty", "eventTypeId");
+         }
+         return Data.Fields(type).Select(f => Data.New(typeof(Vmomi.Event.EventDescription.EventArgDesc), "name", f.Key,
+            "description", Data.New(typeof(ElementDescription), "key", f.Key, "label", f.Key, "summary",
+               mService.TypeDomainConverter.ToWsdlTypeName(Nullable.GetUnderlyingType(f.Value.PropertyType) ?? f.Value.PropertyType)))).ToList();
       }
 
       private ManagedObject NewHistory(Type type, bool tasks, object filter) {
