@@ -172,6 +172,21 @@ namespace VpxClient.Tests.Admin
         }
 
         [Fact]
+        public void AnAlarmTriggeredOnAHostShowsWhenItWasTriggered()
+        {
+            // As the host's Alarms tab lists the server's alarm that its maintenance mode triggers.
+            HostSystem host = Entity<HostSystem>("HostSystem:host-41");
+            host.EnterMaintenanceMode(0, null);
+            using (AlarmTriggerList list = new AlarmTriggerList())
+            {
+                list.VimContext = _session.ContextOf(host);
+                StandInSession.WaitFor(() => list.Items.Count == 1);
+                Assert.Equal(((Vmomi.Alarm.AlarmState)((AlarmItemInfo)list.Items[0].Tag).Tag).Time.ToString(),
+                    ((EvteTo.CustomControls.TextObject)list.GetObject(list.Items[0].SubItems[4])).Text);
+            }
+        }
+
+        [Fact]
         public void TheSolutionsManagerShowsTheServersSolutionAndItsAgentsMachine()
         {
             using (SolutionTreeView tree = new SolutionTreeView())

@@ -648,13 +648,15 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Puts a plain text cell in column col of item.
+      /// Puts a plain text cell in column col of item: it shows the text of its sub-item, which
+      /// the lists set later.
       /// </summary>
       public TextObject AddSimpleTextSubItem(ListViewItem item, object tag, int col, string text)
       {
          TextObject obj = new TextObject(text);
          obj.Tag = tag;
-         return AttachObject(item, col, obj);
+         AttachObject(item, col, obj).MultiLineIndex = -1;
+         return obj;
       }
 
       /// <summary>
@@ -848,7 +850,7 @@ namespace EvteTo.CustomControls
          {
             obj.TextList[index] = text ?? string.Empty;
          }
-         item.SubItems[col].Text = obj.Text;
+         item.SubItems[col].Text = obj.TextList[index];
          if (invalidate)
          {
             obj.Invalidate();
