@@ -390,6 +390,9 @@ namespace VpxClient.VMMigration
          VMOps.StringArray testTypeList = TestTypesToStringArray(testTypes);
 
          ResetValidationState();
+         // A compatibility check answers for each host it may place the VM on; in a DRS cluster
+         // one good host per VM is enough (GetTestSucceeded).
+         mCompatibility = true;
 
          // The service is taken from the first non-null of VM, host and pool.
          VcService service = null;
