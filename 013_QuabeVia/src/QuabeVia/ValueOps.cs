@@ -5,7 +5,8 @@ using System.Reflection;
 namespace QuabeVia {
    /// <summary>
    /// Copies and compares the values of the bindings. Data objects and arrays are values: a copy
-   /// holds copies of them, and two are equivalent when their fields (their elements) are. Managed
+   /// holds copies of them, and two are equivalent when their fields (their elements) are; a field
+   /// kept out of serialization (a client's own tag) is no part of the value. Managed
    /// objects, faults and plain values (strings, numbers, enums, types, paths) are kept as they
    /// are and compared with Equals. A null array and an empty one are equivalent, as both are
    /// the same on the wire.
@@ -62,7 +63,7 @@ namespace QuabeVia {
                return false;
             }
             foreach (FieldInfo f in FieldsOf(a.GetType())) {
-               if (!AreEquivalent(f.GetValue(a), f.GetValue(b))) {
+               if (!f.IsNotSerialized && !AreEquivalent(f.GetValue(a), f.GetValue(b))) {
                   return false;
                }
             }

@@ -7,6 +7,7 @@ namespace Vmomi.Vm.Device {
       public static new global::Vmomi.Vm.Device.VirtualDeviceSpec NewInstance() {
          return (global::Vmomi.Vm.Device.VirtualDeviceSpec)global::QuabeVia.DataObject.New(typeof(global::Vmomi.Vm.Device.VirtualDeviceSpec));
       }
+      [System.NonSerialized]
       protected object mClientTag;
       protected global::Vmomi.Vm.Device.VirtualDevice mDevice;
       protected global::Vmomi.Vm.Device.VirtualDeviceSpec.FileOperation? mFileOperation_;
