@@ -64,8 +64,8 @@ namespace VpxClientCommon.DatastoreBrowserClient
             mCancel.Location = new Point(630, 9);
             mBottom.Dock = DockStyle.Bottom;
             mBottom.Height = 42;
-            mBottom.Controls.AddRange(new Control[] { mNameLabel, mFileName, mOk, mCancel });
             Controls.Add(mBottom);
+            mBottom.Controls.AddRange(new Control[] { mNameLabel, mFileName, mOk, mCancel });
             AcceptButton = mOk;
             CancelButton = mCancel;
             mOk.Click += delegate { Accept(); };

@@ -81,7 +81,6 @@ namespace VpxClientCommon.DatastoreBrowserClient
          mSplit.Dock = DockStyle.Fill;
          mSplit.Panel1.Controls.Add(mTree);
          mSplit.Panel2.Controls.Add(mList);
-         mSplit.SplitterDistance = 180;
 
          mToolStrip.Dock = DockStyle.Top;
          mToolStrip.GripStyle = ToolStripGripStyle.Hidden;
@@ -95,6 +94,7 @@ namespace VpxClientCommon.DatastoreBrowserClient
          Controls.Add(mSplit);
          Controls.Add(mToolStrip);
          Size = new Size(640, 400);
+         mSplit.SplitterDistance = 180;
       }
 
       #region Properties
