@@ -57,5 +57,26 @@ namespace VpxClient.Tests.Cluster
                 Assert.InRange(list.Items.Cast<ListViewItem>().Sum(item => int.Parse(item.SubItems[5].Text)), 97, 100);
             }
         }
+
+        [Fact]
+        public void TheResourceAllocationListShowsAMachinesCpuLimitAndStaticEntitlement()
+        {
+            var root = (ResourcePool)_session.Client.Service.ManagedObjects["ResourcePool:resgroup-8"];
+            var web = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
+            Vmomi.Vm.ConfigSpec spec = Vmomi.Vm.ConfigSpec.NewInstance();
+            spec.CpuAllocation = ResourceAllocationInfo.NewInstance();
+            spec.CpuAllocation.Limit = 1000;
+            Assert.Equal(TaskInfo.State.success, web.Reconfigure(spec).GetInfo().State_);
+            using (CPUView cpu = new CPUView())
+            {
+                cpu.VimContext = _session.ContextOf(root);
+                ResourceAllocationList list = cpu.Controls.OfType<ResourceAllocationList>().Single();
+                // The list's own cells, as it draws them: the limit (Max) and the static entitlement.
+                System.Func<int, string> shown = col => list.Items.Cast<ListViewItem>().Where(item => item.Text == "web-01")
+                    .Select(item => ((EvteTo.CustomControls.TextObject)list.GetObject(item.SubItems[col])).Text).SingleOrDefault();
+                StandInSession.WaitFor(() => shown(2) == "1000");
+                Assert.Equal("0", shown(6));
+            }
+        }
     }
 }

@@ -708,11 +708,12 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Puts a text cell in column col of item that sorts by the number it shows.
+      /// Puts a plain text cell in column col of item that sorts by the number it shows: it shows
+      /// the text of its sub-item, which the lists set later.
       /// </summary>
       public TextObject AddNumericSubItem(ListViewItem item, object tag, int col, string text)
       {
-         TextObject obj = AddTextSubItem(item, tag, col, text);
+         TextObject obj = AddSimpleTextSubItem(item, tag, col, text);
          ListViewSubItemEx subItem = item.SubItems[col] as ListViewSubItemEx;
          double? number = ListViewExComparer.ParseNumber(text);
          if (subItem != null && number.HasValue)
