@@ -78,6 +78,34 @@ namespace VpxClient.Tests.Alarms
         }
 
         [Fact]
+        public void AMetricTriggersWarningThatIsNoNumberIsRefused()
+        {
+            // As the new alarm dialog's triggers: a host's CPU usage above a warning of 75 %, and
+            // "abc" typed in as the warning.
+            var cpu = new VpxClient.Alarm.Configuration.Impl.MetricTriggerDefinitionImpl
+            {
+                MonitorObjectType = typeof(Vmomi.HostSystem), Name = "CPU Usage", Unit = "%", CounterId = 2,
+                MinValue = 0, MaxValue = 100, DefaultWarningValue = 75, DefaultAlertValue = 90, UiToApiValueFactor = 100
+            };
+            var configuration = new VpxClient.Alarm.Configuration.Impl.AlarmConfigurationImpl();
+            configuration.TriggerList.Triggers.Add(cpu);
+            var trigger = (MetricAlarmExpression)cpu.CreateAlarmExpression();
+            using (var view = new VpxClient.Alarm.Trigger.MetricState.MetricStateTriggerView())
+            {
+                view.AlarmConfiguration = configuration;
+                view.Service = _session.Client.Service;
+                view.SetAlarmExpression(trigger);
+                var list = view.Controls.OfType<VpxClient.Alarm.Trigger.MetricState.MetricStateTriggerList>().Single();
+                ListViewItem row = list.Items[0];
+
+                list.DoEndEdit(row, row.SubItems[2], "abc", null);
+
+                Assert.Equal("75", row.SubItems[2].Text);
+                Assert.Equal(7500, trigger.Yellow);
+            }
+        }
+
+        [Fact]
         public void AnAlarmsTriggerConditionsStayOpenAfterTheMessageOnAConditionWithoutArgument()
         {
             // As the new alarm dialog opens them for a custom event, with a condition not filled in.

@@ -1383,14 +1383,6 @@ namespace VpxClientCommon
          return CanEdit(index);
       }
 
-      /// <summary>
-      /// Whether the edited text is a valid value of the cell (text may be corrected).
-      /// </summary>
-      public virtual bool ValidateValue(ListViewItem item, object tag, ref string text)
-      {
-         return true;
-      }
-
       public virtual StringCollection GetDefaultList(object tag)
       {
          return null;

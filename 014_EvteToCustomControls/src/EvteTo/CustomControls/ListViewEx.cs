@@ -2106,7 +2106,8 @@ namespace EvteTo.CustomControls
       /// Opens the in-place editor on the cell in column col of item, unless BeforeInlineEditHint,
       /// OnBeginEdit or BeginEdit refuses. The editor is a drop-down list when the cell offers
       /// choices (its TextList, or the list GetEditDisplayText fills) or the column asks for one,
-      /// else a text box. Enter or leaving the editor commits, Escape cancels.
+      /// else a text box. Enter or leaving the editor commits, Escape cancels. The edit carries the
+      /// cell's tag, or its column's where the cell has none.
       /// </summary>
       public void CreateTextBox(ListViewItem item, int col)
       {
@@ -2123,7 +2124,7 @@ namespace EvteTo.CustomControls
          {
             return;
          }
-         object tag = obj != null ? obj.Tag : null;
+         object tag = obj != null && obj.Tag != null ? obj.Tag : GetColumnHeaderTag(col);
 
          BeforeInlineEditHintEventArgs hint = new BeforeInlineEditHintEventArgs(item, subItem, col, tag);
          if (BeforeInlineEditHint != null)
@@ -2262,6 +2263,16 @@ namespace EvteTo.CustomControls
          }
          mEditLabel = e.Label;
          return !e.CancelEdit;
+      }
+
+      /// <summary>
+      /// Whether the edited text is a valid value of the cell with tag (text may be corrected);
+      /// asked for the cells of a column with ValidateValue before the edit ends, a false keeps
+      /// the old text.
+      /// </summary>
+      public virtual bool ValidateValue(ListViewItem item, object tag, ref string text)
+      {
+         return true;
       }
 
       /// <summary>
@@ -2438,6 +2449,11 @@ namespace EvteTo.CustomControls
          }
          if (col == 0 && column != null && !column.AllowDuplicateText && DuplicateText(text.Trim(), Items.IndexOf(item)))
          {
+            return;
+         }
+         if (column != null && column.ValidateValue && !ValidateValue(item, tag, ref text))
+         {
+            Invalidate();
             return;
          }
          EscapeEdit = false;

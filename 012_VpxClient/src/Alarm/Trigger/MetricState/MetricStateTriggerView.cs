@@ -29,11 +29,14 @@ namespace VpxClient.Alarm.Trigger.MetricState {
          mTriggerList = new MetricStateTriggerList();
          mTriggerList.Dock = DockStyle.Fill;
          mTriggerList.EnableSubitemSelection = true;
-         // Trigger type, condition, warning, its duration, alert, its duration: each editable in place.
+         // Trigger type, condition, warning, its duration, alert, its duration: each editable in place,
+         // its value checked by the list; the caption is the list's tag of the column.
          foreach (string caption in new string[] { "type", "condition", "warning", "warning duration", "alert", "alert duration" }) {
             ColumnHeaderEx column = new ColumnHeaderEx();
             column.Text = caption;
+            column.Tag = caption;
             column.CanEdit = true;
+            column.ValidateValue = true;
             mTriggerList.Columns.Add(column);
             mTriggerList.ColumnsEx.Add(column);
          }
