@@ -23,6 +23,7 @@ namespace VpxClient.StoragePod.Tabs
       private QuabeVia.NotifyHandler<VmomiSupport.EntityDisabilityUpdateArgs> mDisabledMethodHandler;
 
       private readonly Dictionary<string, int> mDatastoreToVMCountMap;
+      private readonly Dictionary<string, Int64> mDatastoreToFreeSpaceMap;
       private readonly Dictionary<string, int> mVMToDiskCountMap;
       private readonly Dictionary<string, int> mVMToSnapshotCountMap;
 
@@ -35,6 +36,7 @@ namespace VpxClient.StoragePod.Tabs
          InitializeComponent();
 
          mDatastoreToVMCountMap = new Dictionary<string, int>();
+         mDatastoreToFreeSpaceMap = new Dictionary<string, Int64>();
          mVMToDiskCountMap = new Dictionary<string, int>();
          mVMToSnapshotCountMap = new Dictionary<string, int>();
 
@@ -127,11 +129,8 @@ namespace VpxClient.StoragePod.Tabs
       {
          try
          {
-            Int64 freeSpace = 0;
-            // Only the largest FreeSpace seen in this batch of updates is kept, and it starts at
-            // zero each call. A batch with no FreeSpace change therefore resets the label to zero
-            // bytes rather than keeping the earlier maximum. For example, free space of 200 GB and
-            // 350 GB in one batch shows 350 GB.
+            // Each datastore's FreeSpace is kept until it changes or the datastore leaves, and the
+            // largest of them is shown. For example, free space of 200 GB and 350 GB shows 350 GB.
             foreach (Vmomi.Core.PropertyCollector.FilterUpdate fu in fUpdates)
             {
                Vmomi.Core.PropertyCollector.ObjectUpdateArray os = fu.ObjectSet;
@@ -144,19 +143,18 @@ namespace VpxClient.StoragePod.Tabs
                      && ou.Obj != null && ou.Obj is Vmomi.Datastore
                      && mDatastoreToVMCountMap.ContainsKey(ou.Obj.Suid))
                      mDatastoreToVMCountMap.Remove(ou.Obj.Suid);
+                  if (ou.Kind_ == Vmomi.Core.PropertyCollector.ObjectUpdate.Kind.leave && ou.Obj is Vmomi.Datastore)
+                     mDatastoreToFreeSpaceMap.Remove(ou.Obj.Suid);
 
                   foreach (Vmomi.Core.PropertyCollector.Change c in ou.ChangeSet)
                   {
                      if (ShouldHandleChange(c))
                      {
-                        // FreeSpace is compared here instead of in UpdateUI because the label
-                        // needs the maximum over all datastores in the batch, not the last value
-                        // received.
+                        // FreeSpace is kept here instead of shown in UpdateUI because the label
+                        // needs the maximum over all datastores, not the last value received.
                         if (c.Name == VmomiMeta.Datastore.PropertyPath.Summary_.FreeSpace)
                         {
-                           Int64 capturedFreeSpace = (Int64)c.Val;
-                           if (capturedFreeSpace > freeSpace)
-                              freeSpace = capturedFreeSpace;
+                           mDatastoreToFreeSpaceMap[ou.Obj.Suid] = (Int64)c.Val;
                         }
                         else
                            UpdateUI(c, ou.Obj);
@@ -164,6 +162,10 @@ namespace VpxClient.StoragePod.Tabs
                   }
                }
             }
+            Int64 freeSpace = 0;
+            foreach (Int64 capturedFreeSpace in mDatastoreToFreeSpaceMap.Values)
+               if (capturedFreeSpace > freeSpace)
+                  freeSpace = capturedFreeSpace;
             mValueDSLargestFreeSpace.Text = EvteTo.CustomControls.Format.Storage(freeSpace, 2, null, null, "B", 1024L);
          }
          catch (Exception e)
@@ -185,6 +187,7 @@ namespace VpxClient.StoragePod.Tabs
          // The count maps must be cleared together with the labels. Otherwise a new pod's totals
          // would include datastores and VMs from the previous one.
          mDatastoreToVMCountMap.Clear();
+         mDatastoreToFreeSpaceMap.Clear();
          mVMToDiskCountMap.Clear();
          mVMToSnapshotCountMap.Clear();
          
