@@ -708,11 +708,12 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Puts a text cell in column col of item that sorts by the number it shows.
+      /// Puts a plain text cell in column col of item that sorts by the number it shows: it shows
+      /// the text of its sub-item, which the lists set later.
       /// </summary>
       public TextObject AddNumericSubItem(ListViewItem item, object tag, int col, string text)
       {
-         TextObject obj = AddTextSubItem(item, tag, col, text);
+         TextObject obj = AddSimpleTextSubItem(item, tag, col, text);
          ListViewSubItemEx subItem = item.SubItems[col] as ListViewSubItemEx;
          double? number = ListViewExComparer.ParseNumber(text);
          if (subItem != null && number.HasValue)
@@ -2105,7 +2106,8 @@ namespace EvteTo.CustomControls
       /// Opens the in-place editor on the cell in column col of item, unless BeforeInlineEditHint,
       /// OnBeginEdit or BeginEdit refuses. The editor is a drop-down list when the cell offers
       /// choices (its TextList, or the list GetEditDisplayText fills) or the column asks for one,
-      /// else a text box. Enter or leaving the editor commits, Escape cancels.
+      /// else a text box. Enter or leaving the editor commits, Escape cancels. The edit carries the
+      /// cell's tag, or its column's where the cell has none.
       /// </summary>
       public void CreateTextBox(ListViewItem item, int col)
       {
@@ -2122,7 +2124,7 @@ namespace EvteTo.CustomControls
          {
             return;
          }
-         object tag = obj != null ? obj.Tag : null;
+         object tag = obj != null && obj.Tag != null ? obj.Tag : GetColumnHeaderTag(col);
 
          BeforeInlineEditHintEventArgs hint = new BeforeInlineEditHintEventArgs(item, subItem, col, tag);
          if (BeforeInlineEditHint != null)
@@ -2261,6 +2263,16 @@ namespace EvteTo.CustomControls
          }
          mEditLabel = e.Label;
          return !e.CancelEdit;
+      }
+
+      /// <summary>
+      /// Whether the edited text is a valid value of the cell with tag (text may be corrected);
+      /// asked for the cells of a column with ValidateValue before the edit ends, a false keeps
+      /// the old text.
+      /// </summary>
+      public virtual bool ValidateValue(ListViewItem item, object tag, ref string text)
+      {
+         return true;
       }
 
       /// <summary>
@@ -2437,6 +2449,11 @@ namespace EvteTo.CustomControls
          }
          if (col == 0 && column != null && !column.AllowDuplicateText && DuplicateText(text.Trim(), Items.IndexOf(item)))
          {
+            return;
+         }
+         if (column != null && column.ValidateValue && !ValidateValue(item, tag, ref text))
+         {
+            Invalidate();
             return;
          }
          EscapeEdit = false;
