@@ -35,7 +35,7 @@ namespace VpxClient.Cluster
          mHostList.Columns.Add(Resource.GetString("Cluster.ClusterSummary.StatusColumn"), 200);
          mDatastoreList.Columns.Add(Resource.GetString("Cluster.ClusterSummary.NameColumn"), 400);
 
-         mCloseButton.Text = Resource.GetString("Common.Ok");
+         mCloseButton.Text = Resource.GetString("Common.OK");
          mCloseButton.DialogResult = DialogResult.OK;
          mCloseButton.Dock = DockStyle.Bottom;
          Controls.Add(tabs);

@@ -29,7 +29,7 @@ namespace VpxClient.PluginManager
          Text = Resource.GetString("PluginManager.FormRegisterExtensionFromXml.Title");
          mLabelFile.Text = Resource.GetString("PluginManager.FormRegisterExtensionFromXml.File");
          mButtonBrowse.Text = Resource.GetString("PluginManager.FormRegisterExtensionFromXml.Browse");
-         mButtonOk.Text = Resource.GetString("Common.Ok");
+         mButtonOk.Text = Resource.GetString("Common.OK");
          mButtonCancel.Text = Resource.GetString("Common.Cancel");
       }
 

@@ -44,7 +44,7 @@ namespace VpxClient.Common.Controls
          buttons.Dock = DockStyle.Bottom;
          buttons.FlowDirection = FlowDirection.RightToLeft;
          buttons.AutoSize = true;
-         mOkButton.Text = Localization.Resource.GetString("Common.Ok");
+         mOkButton.Text = Localization.Resource.GetString("Common.OK");
          mOkButton.DialogResult = DialogResult.OK;
          mCancelButton.Text = Localization.Resource.GetString("Common.Cancel");
          mCancelButton.DialogResult = DialogResult.Cancel;
