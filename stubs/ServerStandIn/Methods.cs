@@ -633,6 +633,13 @@ namespace ServerStandIn {
 
       private void Destroy(ManagedObject entity) {
          List<ManagedObject> gone = mStore.Subtree(entity);
+         // A pool's machines go to the pool above it, as the server moves them (a vApp's go with it).
+         if (entity is ResourcePool && !(entity is VirtualApp)) {
+            foreach (ManagedObject vm in gone.OfType<VirtualMachine>().ToList()) {
+               SetPool(vm, mStore.Get(entity, "parent") as ManagedObject);
+               gone.Remove(vm);
+            }
+         }
          // A host's machines leave the inventory with it, as the server removes them.
          gone.AddRange(mStore.Objects.OfType<VirtualMachine>().Where(vm => gone.Contains(mStore.Get(vm, "runtime.host") as ManagedObject)).ToList());
          mStore.Unlink(entity);

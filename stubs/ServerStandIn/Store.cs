@@ -217,15 +217,20 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// The objects whose parent chain passes through the entity, the entity first.
+      /// The objects below the entity (IsBelow), the entity first.
       /// </summary>
       public List<ManagedObject> Subtree(ManagedObject entity) {
          return mObjects.Where(mo => IsBelow(mo, entity)).ToList();
       }
 
+      /// <summary>
+      /// Whether the object's parent chain passes through the ancestor; a virtual machine is also
+      /// below its resource pool and its host (and so their cluster), as the server holds it.
+      /// </summary>
       public bool IsBelow(ManagedObject mo, ManagedObject ancestor) {
          for (int depth = 0; mo != null && depth < 64; depth++, mo = Get(mo, "parent") as ManagedObject) {
-            if (mo == ancestor) {
+            if (mo == ancestor || depth == 0 && mo is Vmomi.VirtualMachine && (IsBelow(Get(mo, "resourcePool") as ManagedObject, ancestor)
+                  || IsBelow(Get(mo, "runtime.host") as ManagedObject, ancestor))) {
                return true;
             }
          }
