@@ -245,7 +245,7 @@ namespace ServerStandIn {
                throw new FormatException("The query service stand-in does not read the set " + source);
             }
             set = m.Groups[2].Success ? sets[m.Groups[2].Value]
-               : mStore.Objects.OfType<ManagedEntity>().Where(mo => type == null || type.IsInstanceOfType(mo));
+               : mStore.Objects.OfType<ManagedEntity>().Where(mo => (type == null || type.IsInstanceOfType(mo)) && mStore.IsBelow(mo, RootFolder));
          }
          while (at < tokens.Count && tokens[at] == "[") {
             at++;
