@@ -27,6 +27,11 @@ namespace ServerStandIn {
       /// </summary>
       private readonly Dictionary<string, object> mPortConfigs = new Dictionary<string, object>();
 
+      /// <summary>
+      /// The number of the last network resource pool added: a key is never given twice.
+      /// </summary>
+      private int mLastPoolKey;
+
       private void DefineDvs() {
          On("DistributedVirtualSwitch.FetchPortKeys", c => DvPorts(c.Target, c["criteria"]).Select(p => p.Key).ToList());
          On("DistributedVirtualSwitch.FetchPorts", c => DvPorts(c.Target, c["criteria"]).Select(p => DvPortData(c.Target, p)).ToList());
@@ -114,7 +119,9 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// Adds network resource pools (keyed anew) or replaces those of the specs' keys.
+      /// Adds network resource pools (keyed anew) or replaces those of the specs' keys. A level's
+      /// shares are the switch's: high its highest share value, normal half and low a quarter of it,
+      /// as the built-in pools hold them.
       /// </summary>
       private void ChangeResourcePools(ManagedObject dvs, object specs, bool add) {
          List<object> pools = Store.Items(mStore.Get(dvs, "networkResourcePool"));
@@ -125,7 +132,7 @@ namespace ServerStandIn {
                   : Fault<Vmomi.Fault.NotFound>("The network resource pool " + Data.Get(spec, "key") + " was not found");
             }
             if (add) {
-               pool = Data.New(typeof(Vmomi.Dvs.NetworkResourcePool), "key", "NRP-" + (pools.Count + 1), "configVersion", "0");
+               pool = Data.New(typeof(Vmomi.Dvs.NetworkResourcePool), "key", "NRP-" + (++mLastPoolKey), "configVersion", "0");
                pools.Add(pool);
             }
             // The pool keeps its key, and its version counts up from its own, whatever the spec
@@ -135,6 +142,12 @@ namespace ServerStandIn {
             Data.Merge(spec, pool);
             Data.Set(pool, "key", key);
             Data.Set(pool, "configVersion", (version + 1).ToString());
+            string level = System.Convert.ToString(Data.Get(pool, "allocationInfo.shares.level"));
+            int part = level == "high" ? 1 : level == "normal" ? 2 : level == "low" ? 4 : 0;
+            object high = mStore.Get(dvs, "capability.featuresSupported.networkResourceManagementCapability.networkResourcePoolHighShareValue");
+            if (part > 0 && high != null) {
+               Data.Set(Data.Get(pool, "allocationInfo.shares"), "shares", System.Convert.ToInt32(high) / part);
+            }
          }
          mStore.Set(dvs, "networkResourcePool", pools);
       }
