@@ -25,7 +25,7 @@ namespace ServerStandIn {
          DefineProfilePolicies();
          // The stand-in's profiles have no compliance expressions to describe.
          On("Profile.ComplianceManager.QueryExpressionMetadata", c => new List<object>());
-         On("Profile.Profile.RetrieveDescription", c => Data.New(typeof(Vmomi.Profile.Profile.Description)));
+         On("Profile.Profile.RetrieveDescription", c => ProfileDescription(c.Target));
          On("Profile.Profile.AssociateEntities", c => {
             List<object> entities = Store.Items(mStore.Get(c.Target, "entity"));
             entities.AddRange(Store.Items(c["entity"]).Where(e => !entities.Contains(e)));

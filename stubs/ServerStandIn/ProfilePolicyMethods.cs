@@ -4,8 +4,10 @@
 // the profiles and policies (profileMetadata, policyMetadata). A host complies when its settings
 // are the profile's; executing the profile for a host gives the date and time configuration it
 // asks, which applying (to a host in maintenance mode) sets through the host's date and time
-// system. A host's answer file holds what its profile asks (none of these policies asks for input),
-// so it is valid where a profile applies to the host.
+// system. A profile's description holds a line a policy, its label and value. A host's answer file
+// holds what its profile asks (none of these policies asks for input), so it is valid where a
+// profile applies to the host; each host's file is kept as the client updates it (from its answers
+// or from a file it exported) and exported as the data file writes it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -64,6 +66,30 @@ namespace ServerStandIn {
          object dateTime = Data.New(typeof(ApplyProfile), "enabled", true, "profileTypeName", "dateTime", "policy", policies);
          return Data.New(typeof(Vmomi.Profile.Host.HostApplyProfile), "enabled", true, "property", new List<object> {
             Data.New(typeof(ApplyProfileProperty), "propertyName", "dateTime", "profile", new List<object> { dateTime }) });
+      }
+
+      /// <summary>
+      /// A profile's description: a section for each profile of its settings, titled as the data
+      /// file describes that profile, with a line a policy: the policy's label and its value.
+      /// </summary>
+      private object ProfileDescription(ManagedObject profile) {
+         List<object> profiles = Store.Items(mStore.ReadData("profileMetadata", typeof(ProfileMetadataArray)));
+         List<object> policies = Store.Items(mStore.ReadData("policyMetadata", typeof(PolicyMetadataArray)));
+         List<object> sections = new List<object>();
+         foreach (object applied in Store.Items(mStore.Get(profile, "config.applyProfile.property")).SelectMany(p => Store.Items(Data.Get(p, "profile")))) {
+            string type = (string)Data.Get(applied, "profileTypeName");
+            object about = profiles.FirstOrDefault(m => (string)Data.Get(m, "profileTypeName") == type);
+            List<object> lines = new List<object>();
+            foreach (object policy in Store.Items(Data.Get(applied, "policy"))) {
+               string id = (string)Data.Get(policy, "id");
+               object label = Data.Get(policies.FirstOrDefault(m => (string)Data.Get(m, "id.key") == id), "id.label") ?? id;
+               string value = string.Join(", ", Store.Items(Data.Get(policy, "policyOption.parameter")).Select(k => Text(Data.Get(k, "value"))));
+               lines.Add(Data.New(typeof(LocalizableMessage), "key", "profile.policy." + id, "message", label + ": " + value));
+            }
+            sections.Add(Data.New(typeof(Vmomi.Profile.Profile.Description.Section), "description", Data.Copy(Data.Get(about, "description"))
+               ?? Data.New(typeof(ExtendedElementDescription), "key", type, "label", type, "summary", type), "message", lines));
+         }
+         return Data.New(typeof(Vmomi.Profile.Profile.Description), "section", sections);
       }
 
       /// <summary>
