@@ -18,6 +18,11 @@ using Vmomi.Profile;
 namespace ServerStandIn {
    internal partial class Methods {
       /// <summary>
+      /// The answer file of each host that has one.
+      /// </summary>
+      private readonly Dictionary<ManagedObject, object> mAnswerFiles = new Dictionary<ManagedObject, object>();
+
+      /// <summary>
       /// The date and time policies: the policy, its option, its parameter, and the setting's path
       /// in the host's date and time information and in a date and time configuration.
       /// </summary>
@@ -32,6 +37,13 @@ namespace ServerStandIn {
          On("Profile.Host.ProfileManager.QueryAnswerFileStatus", c => AnswerFileStatus(c["host"]));
          On("Profile.Host.ProfileManager.CheckAnswerFileStatus", c => Data.ToArray(typeof(Vmomi.Profile.Host.AnswerFileStatusResultArray),
             AnswerFileStatus(c["host"])));
+         On("Profile.Host.ProfileManager.UpdateAnswerFile", c => { mAnswerFiles[c.Arg<ManagedObject>("host")] = AnswerFileOf(c["configSpec"]); });
+         On("Profile.Host.ProfileManager.ExportAnswerFile", c => {
+            object file;
+            mAnswerFiles.TryGetValue(c.Arg<ManagedObject>("host"), out file);
+            return SpecXml("answerFile", file ?? Data.New(typeof(Vmomi.Profile.Host.AnswerFile)), typeof(Vmomi.Profile.Host.AnswerFile))
+               .ToString(System.Xml.Linq.SaveOptions.DisableFormatting);
+         });
          On("Profile.Host.HostProfile.Execute", c => Data.New(typeof(Vmomi.Profile.Host.ExecuteResult), "status", "success",
             "configSpec", Data.New(typeof(Vmomi.Host.ConfigSpec), "datetimeConfig", DateTimeConfigOf(c.Target))));
          On("Profile.Host.ProfileManager.GenerateConfigTaskList", c => Data.New(typeof(Vmomi.Profile.Host.ProfileManager.ConfigTaskList),
@@ -53,6 +65,22 @@ namespace ServerStandIn {
 
       private ManagedObject DateTimeSystemOf(ManagedObject host) {
          return mStore.Get(host, "configManager.dateTimeSystem") as ManagedObject;
+      }
+
+      /// <summary>
+      /// The answer file a spec gives: its answers, or the file it holds as exported.
+      /// </summary>
+      private object AnswerFileOf(object spec) {
+         string exported = Data.Get(spec, "answerFileConfigString") as string;
+         if (exported == null) {
+            return Data.New(typeof(Vmomi.Profile.Host.AnswerFile), "userInput", Data.Copy(Data.Get(spec, "userInput")));
+         }
+         try {
+            return mStore.ReadValue(System.Xml.Linq.XElement.Parse(exported), typeof(Vmomi.Profile.Host.AnswerFile));
+         } catch (Exception e) when (e is System.Xml.XmlException || e is FormatException || e is InvalidCastException) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("The text is not an exported answer file: " + e.Message,
+               "invalidProperty", "answerFileConfigString");
+         }
       }
 
       /// <summary>
