@@ -78,6 +78,13 @@ namespace ServerStandIn {
          On("VirtualDiskManager.CopyVirtualDisk", c => CopyFile(c, "sourceName", "sourceDatacenter", "destName", "destDatacenter", false));
          On("Host.StorageSystem.RetrieveDiskPartitionInfo", c => Store.Items(c["devicePath"]).Cast<string>()
             .Select(path => DiskPartitions(c.Target, path)).ToList());
+         // No disk holds a copy of a volume to mount again.
+         On("Host.StorageSystem.QueryUnresolvedVmfsVolume", c => new List<object>());
+         On("Host.StorageSystem.ComputeDiskPartitionInfo", c => Data.New(typeof(Vmomi.Host.DiskPartitionInfo), "deviceName", c["devicePath"],
+            "spec", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partitionFormat", c["partitionFormat"],
+               "partition", Store.Items(Data.Get(c["layout"], "partition")).Where(r => Data.Get(r, "partition") != null)
+                  .Select(r => Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Partition), "partition", Data.Get(r, "partition"), "logical", false)).ToList()),
+            "layout", Data.Copy(c["layout"])));
       }
 
       /// <summary>
@@ -113,6 +120,40 @@ namespace ServerStandIn {
          return Data.New(typeof(Vmomi.Host.DiskPartitionInfo), "deviceName", devicePath,
             "spec", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partition", partitions),
             "layout", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Layout), "total", Data.Copy(Data.Get(lun, "capacity")), "partition", ranges));
+      }
+
+      /// <summary>
+      /// The host's disks on which no volume of the host has an extent.
+      /// </summary>
+      private List<object> FreeDisks(ManagedObject storageSystem) {
+         List<object> used = Store.Items(Data.Get(mStore.Get(storageSystem, "fileSystemVolumeInfo"), "mountInfo"))
+            .SelectMany(m => Store.Items(Data.Get(m, "volume.extent"))).Select(e => Data.Get(e, "diskName")).ToList();
+         return Store.Items(Data.Get(mStore.Get(storageSystem, "storageDeviceInfo"), "scsiLun")).OfType<Vmomi.Host.ScsiDisk>()
+            .Where(d => !used.Contains(Data.Get(d, "canonicalName"))).Select(Data.Copy).ToList();
+      }
+
+      /// <summary>
+      /// How a VMFS volume of the version can be made on a free disk: one partition over the disk
+      /// from block 2048 (GPT for VMFS 5, else MBR), the volume's head extent.
+      /// </summary>
+      private List<object> VmfsCreateOptions(ManagedObject storageSystem, string devicePath, int version) {
+         object disk = FreeDisks(storageSystem).FirstOrDefault(d => (string)Data.Get(d, "devicePath") == devicePath);
+         if (disk == null) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("No free disk has the path " + devicePath, "invalidProperty", "devicePath");
+         }
+         int blockSize = (int)Data.Get(disk, "capacity.blockSize");
+         object range = Data.New(typeof(Vmomi.Host.DiskPartitionInfo.PartitionBlockRange), "partition", 1, "type", "vmfs",
+            "start", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", 2048L),
+            "end", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", (long)Data.Get(disk, "capacity.block") - 1));
+         return new List<object> { Data.New(typeof(Vmomi.Host.VmfsDatastoreOption),
+            "info", Data.New(typeof(Vmomi.Host.VmfsDatastoreOption.SingleExtentInfo), "partitionFormatChange", false, "vmfsExtent", range,
+               "layout", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Layout), "total", Data.Copy(Data.Get(disk, "capacity")),
+                  "partition", new List<object> { Data.Copy(range) })),
+            "spec", Data.New(typeof(Vmomi.Host.VmfsDatastoreCreateSpec),
+               "partition", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partitionFormat", version >= 5 ? "gpt" : "mbr",
+                  "partition", new List<object> { Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Partition), "partition", 1, "logical", false) }),
+               "vmfs", Data.New(typeof(Vmomi.Host.VmfsVolume.Specification), "majorVersion", version, "volumeName", "", "blockSizeMb", 1,
+                  "extent", Data.New(typeof(Vmomi.Host.ScsiDisk.Partition), "diskName", Data.Get(disk, "canonicalName"), "partition", 1)))) };
       }
 
       private ManagedObject NewBrowser(IEnumerable<ManagedObject> datastores) {

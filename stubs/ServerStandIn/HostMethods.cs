@@ -102,6 +102,11 @@ namespace ServerStandIn {
             HostConfig(c.Target, "storageSystem", "storageDevice", info);
          });
          On("Host.DatastoreSystem.CreateNasDatastore", c => CreateNasDatastore(c.Target, c["spec"]));
+         On("Host.DatastoreSystem.QueryAvailableDisksForVmfs", c => FreeDisks(mStore.Get(HostOf(c.Target, "datastoreSystem"),
+            "configManager.storageSystem") as ManagedObject));
+         On("Host.DatastoreSystem.QueryVmfsDatastoreCreateOptions", c => VmfsCreateOptions(mStore.Get(HostOf(c.Target, "datastoreSystem"),
+            "configManager.storageSystem") as ManagedObject, (string)c["devicePath"], Convert.ToInt32(c["vmfsMajorVersion"] ?? 5)));
+         On("Host.DatastoreSystem.CreateVmfsDatastore", c => CreateVmfsDatastore(c.Target, c["spec"]));
          On("Host.DatastoreSystem.RemoveDatastore", c => RemoveDatastore(c.Target, c.Arg<ManagedObject>("datastore")));
          On("Host.DatastoreSystem.ConfigureDatastorePrincipal", c => mStore.Set(HostOf(c.Target, "datastoreSystem"),
             "config.datastorePrincipal", c["userName"]));
@@ -550,8 +555,52 @@ namespace ServerStandIn {
                "freeSpace", capacity, "maxFileSize", 2199023255552L, "nas", nas));
             mStore.Append(dc, "datastore", ds);
          }
+         Mount(dss, ds, Data.Get(spec, "accessMode"), "info.nas");
+         return ds;
+      }
+
+      /// <summary>
+      /// Makes a VMFS volume on a free disk of the host (as the create options give it: one
+      /// partition over the disk) and mounts it as a datastore of its datacenter, whose files
+      /// the datastore browsers reach.
+      /// </summary>
+      private ManagedObject CreateVmfsDatastore(ManagedObject dss, object spec) {
+         ManagedObject host = HostOf(dss, "datastoreSystem");
+         ManagedObject dc = mStore.Above<Datacenter>(host);
+         string name = (string)Data.Get(spec, "vmfs.volumeName");
+         object extent = Data.Copy(Data.Get(spec, "vmfs.extent"));
+         object disk = FreeDisks(mStore.Get(host, "configManager.storageSystem") as ManagedObject)
+            .FirstOrDefault(d => (string)Data.Get(d, "canonicalName") == (string)Data.Get(extent, "diskName"));
+         if (disk == null) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("The disk " + Data.Get(extent, "diskName") + " is not free", "invalidProperty", "spec.vmfs.extent");
+         }
+         ManagedObject ds = New(typeof(Datastore), "datastore", name, mStore.Get(dc, "datastoreFolder") as ManagedObject);
+         string url = "/vmfs/volumes/" + IdOf(ds);
+         long capacity = ((long)Data.Get(disk, "capacity.block") - 2048) * (int)Data.Get(disk, "capacity.blockSize");
+         int version = (int)Data.Get(spec, "vmfs.majorVersion");
+         object vmfs = Data.New(typeof(Vmomi.Host.VmfsVolume), "type", "VMFS", "name", name, "capacity", capacity,
+            "blockSizeMb", Data.Get(spec, "vmfs.blockSizeMb") ?? 1, "majorVersion", version, "version", version + ".54",
+            "uuid", Guid.NewGuid().ToString(), "extent", new List<object> { extent });
+         mStore.Set(ds, "summary", Data.New(typeof(Datastore.Summary), "datastore", ds, "name", name, "url", url,
+            "capacity", capacity, "freeSpace", capacity, "accessible", true, "multipleHostAccess", false, "type", "VMFS"));
+         mStore.Set(ds, "info", Data.New(typeof(Vmomi.Host.VmfsDatastoreInfo), "name", name, "url", url,
+            "freeSpace", capacity, "maxFileSize", 2199023255552L, "vmfs", vmfs));
+         mStore.Append(dc, "datastore", ds);
+         Mount(dss, ds, "readWrite", "info.vmfs");
+         mDsRoots[ds] = new DsEntry { Name = "", Folder = true };
+         mStore.Set(ds, "browser", NewBrowser(new[] { ds }));
+         mStore.Append(mStore.Get(host, "datastoreBrowser") as ManagedObject, "datastore", ds);
+         return ds;
+      }
+
+      /// <summary>
+      /// Mounts the datastore on the host of the datastore system: its mount, the lists that
+      /// hold it and the host's volumes (the volume at the datastore's path given).
+      /// </summary>
+      private void Mount(ManagedObject dss, ManagedObject ds, object accessMode, string volumePath) {
+         ManagedObject host = HostOf(dss, "datastoreSystem");
          object mount = Data.New(typeof(Vmomi.Host.MountInfo), "path", mStore.Get(ds, "summary.url"),
-            "accessMode", Data.Get(spec, "accessMode"), "mounted", true, "accessible", true);
+            "accessMode", accessMode, "mounted", true, "accessible", true);
          mStore.Append(ds, "host", Data.New(typeof(Datastore.HostMount), "key", host, "mountInfo", mount));
          mStore.Append(host, "datastore", ds);
          mStore.Append(dss, "datastore", ds);
@@ -563,11 +612,10 @@ namespace ServerStandIn {
          object volumes = mStore.Get(ss, "fileSystemVolumeInfo");
          if (volumes != null) {
             Append(volumes, "mountInfo", Data.New(typeof(Vmomi.Host.FileSystemMountInfo), "mountInfo", Data.Copy(mount),
-               "volume", Data.Copy(mStore.Get(ds, "info.nas"))));
+               "volume", Data.Copy(mStore.Get(ds, volumePath))));
             mStore.Touch(ss, "fileSystemVolumeInfo");
             HostConfig(ss, "storageSystem", "fileSystemVolume", volumes);
          }
-         return ds;
       }
 
       /// <summary>
