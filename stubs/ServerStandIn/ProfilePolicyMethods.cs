@@ -4,8 +4,10 @@
 // the profiles and policies (profileMetadata, policyMetadata). A host complies when its settings
 // are the profile's; executing the profile for a host gives the date and time configuration it
 // asks, which applying (to a host in maintenance mode) sets through the host's date and time
-// system. A host's answer file holds what its profile asks (none of these policies asks for input),
-// so it is valid where a profile applies to the host.
+// system. A profile's description holds a line a policy, its label and value. A host's answer file
+// holds what its profile asks (none of these policies asks for input), so it is valid where a
+// profile applies to the host; each host's file is kept as the client updates it (from its answers
+// or from a file it exported) and exported as the data file writes it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,6 +17,11 @@ using Vmomi.Profile;
 
 namespace ServerStandIn {
    internal partial class Methods {
+      /// <summary>
+      /// The answer file of each host that has one.
+      /// </summary>
+      private readonly Dictionary<ManagedObject, object> mAnswerFiles = new Dictionary<ManagedObject, object>();
+
       /// <summary>
       /// The date and time policies: the policy, its option, its parameter, and the setting's path
       /// in the host's date and time information and in a date and time configuration.
@@ -30,6 +37,13 @@ namespace ServerStandIn {
          On("Profile.Host.ProfileManager.QueryAnswerFileStatus", c => AnswerFileStatus(c["host"]));
          On("Profile.Host.ProfileManager.CheckAnswerFileStatus", c => Data.ToArray(typeof(Vmomi.Profile.Host.AnswerFileStatusResultArray),
             AnswerFileStatus(c["host"])));
+         On("Profile.Host.ProfileManager.UpdateAnswerFile", c => { mAnswerFiles[c.Arg<ManagedObject>("host")] = AnswerFileOf(c["configSpec"]); });
+         On("Profile.Host.ProfileManager.ExportAnswerFile", c => {
+            object file;
+            mAnswerFiles.TryGetValue(c.Arg<ManagedObject>("host"), out file);
+            return SpecXml("answerFile", file ?? Data.New(typeof(Vmomi.Profile.Host.AnswerFile)), typeof(Vmomi.Profile.Host.AnswerFile))
+               .ToString(System.Xml.Linq.SaveOptions.DisableFormatting);
+         });
          On("Profile.Host.HostProfile.Execute", c => Data.New(typeof(Vmomi.Profile.Host.ExecuteResult), "status", "success",
             "configSpec", Data.New(typeof(Vmomi.Host.ConfigSpec), "datetimeConfig", DateTimeConfigOf(c.Target))));
          On("Profile.Host.ProfileManager.GenerateConfigTaskList", c => Data.New(typeof(Vmomi.Profile.Host.ProfileManager.ConfigTaskList),
@@ -54,6 +68,22 @@ namespace ServerStandIn {
       }
 
       /// <summary>
+      /// The answer file a spec gives: its answers, or the file it holds as exported.
+      /// </summary>
+      private object AnswerFileOf(object spec) {
+         string exported = Data.Get(spec, "answerFileConfigString") as string;
+         if (exported == null) {
+            return Data.New(typeof(Vmomi.Profile.Host.AnswerFile), "userInput", Data.Copy(Data.Get(spec, "userInput")));
+         }
+         try {
+            return mStore.ReadValue(System.Xml.Linq.XElement.Parse(exported), typeof(Vmomi.Profile.Host.AnswerFile));
+         } catch (Exception e) when (e is System.Xml.XmlException || e is FormatException || e is InvalidCastException) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("The text is not an exported answer file: " + e.Message,
+               "invalidProperty", "answerFileConfigString");
+         }
+      }
+
+      /// <summary>
       /// A host profile's settings, from the host's configuration: the date and time profile.
       /// </summary>
       private object HostApplyProfileOf(ManagedObject host) {
@@ -64,6 +94,30 @@ namespace ServerStandIn {
          object dateTime = Data.New(typeof(ApplyProfile), "enabled", true, "profileTypeName", "dateTime", "policy", policies);
          return Data.New(typeof(Vmomi.Profile.Host.HostApplyProfile), "enabled", true, "property", new List<object> {
             Data.New(typeof(ApplyProfileProperty), "propertyName", "dateTime", "profile", new List<object> { dateTime }) });
+      }
+
+      /// <summary>
+      /// A profile's description: a section for each profile of its settings, titled as the data
+      /// file describes that profile, with a line a policy: the policy's label and its value.
+      /// </summary>
+      private object ProfileDescription(ManagedObject profile) {
+         List<object> profiles = Store.Items(mStore.ReadData("profileMetadata", typeof(ProfileMetadataArray)));
+         List<object> policies = Store.Items(mStore.ReadData("policyMetadata", typeof(PolicyMetadataArray)));
+         List<object> sections = new List<object>();
+         foreach (object applied in Store.Items(mStore.Get(profile, "config.applyProfile.property")).SelectMany(p => Store.Items(Data.Get(p, "profile")))) {
+            string type = (string)Data.Get(applied, "profileTypeName");
+            object about = profiles.FirstOrDefault(m => (string)Data.Get(m, "profileTypeName") == type);
+            List<object> lines = new List<object>();
+            foreach (object policy in Store.Items(Data.Get(applied, "policy"))) {
+               string id = (string)Data.Get(policy, "id");
+               object label = Data.Get(policies.FirstOrDefault(m => (string)Data.Get(m, "id.key") == id), "id.label") ?? id;
+               string value = string.Join(", ", Store.Items(Data.Get(policy, "policyOption.parameter")).Select(k => Text(Data.Get(k, "value"))));
+               lines.Add(Data.New(typeof(LocalizableMessage), "key", "profile.policy." + id, "message", label + ": " + value));
+            }
+            sections.Add(Data.New(typeof(Vmomi.Profile.Profile.Description.Section), "description", Data.Copy(Data.Get(about, "description"))
+               ?? Data.New(typeof(ExtendedElementDescription), "key", type, "label", type, "summary", type), "message", lines));
+         }
+         return Data.New(typeof(Vmomi.Profile.Profile.Description), "section", sections);
       }
 
       /// <summary>
