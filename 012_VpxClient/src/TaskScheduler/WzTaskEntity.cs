@@ -298,8 +298,9 @@ namespace VpxClient.TaskScheduler {
             return GetManagedEntity();
          }
          set {
-            // Only stored here. It reaches the tree on the next SetEntityType call.
+            // Selected in the tree now if the tree holds it, and again by SetEntityType.
             mSelectedEntity = value;
+            mNavView.SelectedObject = value;
          }
       }
 
