@@ -110,6 +110,28 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
+        public void TheStartupShutdownPropertiesShowTheDefaultShutdownAction()
+        {
+            // host-01's automatic start stops its machines with powerOff; a pick the dialog writes
+            // shows again when the dialog is opened on the same configuration.
+            HostSystem host = Host("host-31");
+            var manager = host.GetConfigManager().AutoStartManager;
+            var config = manager.GetConfig();
+            using (var form = new FormVMStartupShutdown())
+            {
+                form.Init(host, manager, config);
+                var action = (ComboBox)form.Controls.Find("mDefaultShutdownAction", true).Single();
+                Assert.Equal(1, action.SelectedIndex);
+                action.SelectedIndex = 2;
+            }
+            using (var form = new FormVMStartupShutdown())
+            {
+                form.Init(host, manager, config);
+                Assert.Equal(2, ((ComboBox)form.Controls.Find("mDefaultShutdownAction", true).Single()).SelectedIndex);
+            }
+        }
+
+        [Fact]
         public void TheHostsRunAProductThatDistributedSwitchesSupport()
         {
             var service = (VmomiSupport.VcService)_session.Client.Service;

@@ -138,17 +138,17 @@ namespace VpxClient.HostConfig
                     // action back to the config.
                     switch (mAutoStartCfg.Defaults.StopAction)
                     {
-                        case "GuestShutdown":
+                        case "guestShutdown":
                             {
                                 mDefaultShutdownAction.SelectedIndex = 0;
                                 break;
                             }
-                        case "PowerOff":
+                        case "powerOff":
                             {
                                 mDefaultShutdownAction.SelectedIndex = 1;
                                 break;
                             }
-                        case "Suspend":
+                        case "suspend":
                             {
                                 mDefaultShutdownAction.SelectedIndex = 2;
                                 break;
