@@ -205,11 +205,9 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       {
          foreach (ListViewItem listItem in mAllHostsList.SelectedItems)
          {
-            // Clone before removing: a ListViewItem still owned by one ListView cannot be added to
-            // another, so the copy carries the text and tag across.
-            var clonedItem = (ListViewItem) listItem.Clone();
+            // A new row carries the host and name across (a clone's cells stay the old row's).
             mAllHostsList.RemoveItem(listItem, true);
-            AddListViewItem(clonedItem, mFailoverHostsList);
+            AddEntityToList((HostSystem) mAllHostsList.GetItemTag(listItem), listItem.Text, mFailoverHostsList);
          }
          // Moved items arrive unselected, so a later Remove acts only on what the user picks next.
          mFailoverHostsList.SelectedItems.Clear();
@@ -220,9 +218,8 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       {
          foreach (ListViewItem listItem in mFailoverHostsList.SelectedItems)
          {
-            var clonedItem = (ListViewItem) listItem.Clone();
             mFailoverHostsList.RemoveItem(listItem, true);
-            AddListViewItem(clonedItem, mAllHostsList);
+            AddEntityToList((HostSystem) mFailoverHostsList.GetItemTag(listItem), listItem.Text, mAllHostsList);
          }
          mAllHostsList.SelectedItems.Clear();
          AlterOkButton();
