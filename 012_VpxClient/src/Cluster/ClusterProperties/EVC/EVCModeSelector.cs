@@ -105,7 +105,7 @@ namespace VpxClient.Cluster.ClusterProperties.EVC
       private void SetModeDescription()
       {
          mListViewExDescription.Items.Clear();
-         string description = ((EVCMode)mEditor.ConfigToEVCMode.SelectedItem).Description;
+         string description = (mComboBoxEVCMode.SelectedItem as EVCMode)?.Description;
          // A null or empty description leaves the list empty.
          if (false == string.IsNullOrEmpty(description))
          {
