@@ -14,6 +14,8 @@ namespace EvteTo.CustomControls.GridViewEx
       public GridViewEx()
       {
          SelectionMode = DataGridViewSelectionMode.FullRowSelect;
+         // The forms place the columns they show; a bound list adds none of its own.
+         AutoGenerateColumns = false;
          ReadOnly = false;
          RowBackgroundColorActive = SystemColors.Window;
          RowBackgroundColorInactive = SystemColors.Window;

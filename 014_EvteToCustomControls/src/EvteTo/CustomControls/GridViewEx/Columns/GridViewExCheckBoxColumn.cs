@@ -45,6 +45,18 @@ namespace EvteTo.CustomControls.GridViewEx.Columns
          {
             DataGridView.ColumnHeaderMouseClick += OnHeaderClick;
             DataGridView.CellPainting += OnCellPainting;
+            DataGridView.CellContentClick += OnCellContentClick;
+         }
+      }
+
+      /// <summary>
+      /// A tick is committed at once, so the bound row takes it before another row is clicked.
+      /// </summary>
+      private void OnCellContentClick(object sender, DataGridViewCellEventArgs e)
+      {
+         if (e.ColumnIndex == Index && e.RowIndex >= 0)
+         {
+            DataGridView.CommitEdit(DataGridViewDataErrorContexts.Commit);
          }
       }
 

@@ -8,9 +8,10 @@ namespace EvteTo.CustomControls.GridViewEx.Data
 {
    /// <summary>
    /// A binding list a grid can sort by a property (values compared as IComparable, else as
-   /// text); the sort is stable.
+   /// text); the sort is stable. A grid binds its columns to the properties of T, whatever type
+   /// the items are (a list of a base type may hold derived items with more properties).
    /// </summary>
-   public class SortableBindingList<T> : BindingList<T>
+   public class SortableBindingList<T> : BindingList<T>, ITypedList
    {
       private PropertyDescriptor mSortProperty;
       private ListSortDirection mSortDirection;
@@ -74,6 +75,16 @@ namespace EvteTo.CustomControls.GridViewEx.Data
       {
          mSorted = false;
          mSortProperty = null;
+      }
+
+      public PropertyDescriptorCollection GetItemProperties(PropertyDescriptor[] listAccessors)
+      {
+         return TypeDescriptor.GetProperties(typeof(T));
+      }
+
+      public string GetListName(PropertyDescriptor[] listAccessors)
+      {
+         return typeof(T).Name;
       }
 
       private sealed class ValueComparer : IComparer<object>
