@@ -195,6 +195,7 @@ namespace ServerStandIn {
       private static readonly HashSet<string> sChanges = new HashSet<string> {
          "Folder.CreateFolder", "Folder.CreateDatacenter", "Folder.CreateClusterEx", "Folder.CreateStoragePod",
          "ResourcePool.CreateResourcePool", "ResourcePool.UpdateConfig", "ResourcePool.MoveInto", "ResourcePool.CreateVApp",
+         "ResourcePool.UpdateChildResourceConfiguration",
          "VirtualApp.UpdateVAppConfig", "VirtualMachine.Unregister", "VirtualMachine.MarkAsTemplate",
          "VirtualMachine.MarkAsVirtualMachine", "VirtualMachine.ShutdownGuest", "VirtualMachine.StandbyGuest",
          "VirtualMachine.RebootGuest", "HostSystem.DisableAdmin", "HostSystem.EnableAdmin", "HostSystem.UpdateFlags",

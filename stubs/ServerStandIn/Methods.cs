@@ -324,6 +324,20 @@ namespace ServerStandIn {
                mStore.Set(c.Target, "summary.config", Data.Copy(mStore.Get(c.Target, "config")));
             }
          });
+         // Each child's spec is applied as its own change: a pool's as its UpdateConfig, a
+         // machine's allocations as its reconfigure.
+         On("ResourcePool.UpdateChildResourceConfiguration", c => {
+            foreach (object spec in Store.Items(c["spec"])) {
+               ManagedObject child = (ManagedObject)Data.Get(spec, "entity");
+               if (child is VirtualMachine) {
+                  ReconfigureVm(child, Data.New(typeof(Vmomi.Vm.ConfigSpec),
+                     "cpuAllocation", Data.Get(spec, "cpuAllocation"), "memoryAllocation", Data.Get(spec, "memoryAllocation")));
+               } else {
+                  Reconfigure(child, "config", spec);
+                  mStore.Set(child, "summary.config", Data.Copy(mStore.Get(child, "config")));
+               }
+            }
+         });
          On("ResourcePool.MoveInto", c => MoveInto(c.Target, c["list"]));
          On("ResourcePool.CreateVm", c => NewVm(VmFolderOf(c.Target), c["config"], c.Target, c.Arg<ManagedObject>("host")));
          On("ResourcePool.RegisterVm", c => RegisterVm(VmFolderOf(c.Target), c, c.Target));
