@@ -51,6 +51,7 @@ namespace VpxClient.VMConfig
       private bool mReserveAllAllowed = true;
       private bool mSharesAllowed = true;
       private bool mReservationAllowed = true;
+      private bool mAllowGrowEnabled = true;
       private bool mLimitAllowed = true;
       private int mMultiplier = 1;
       private Helper.ShareType mShareType = Helper.ShareType.CPU;
@@ -623,6 +624,7 @@ namespace VpxClient.VMConfig
 
       public void EnableAllowGrow(bool enable)
       {
+         mAllowGrowEnabled = enable;
          mChkExpandable.Enabled = enable && mReservationAllowed;
       }
 
@@ -673,7 +675,7 @@ namespace VpxClient.VMConfig
          mSpinShares.Enabled = mSharesAllowed && mSharesValueEnabled;
          bool reservation = mReservationAllowed && !reserveAll;
          mTrackReservation.Enabled = mSpinReservation.Enabled = reservation;
-         mChkExpandable.Enabled = reservation;
+         mChkExpandable.Enabled = reservation && mAllowGrowEnabled;
          bool limit = mLimitAllowed && !reserveAll;
          mChkUnlimited.Enabled = limit;
          mTrackLimit.Enabled = mSpinLimit.Enabled = limit && !mChkUnlimited.Checked;
