@@ -4,7 +4,9 @@
 // (the machines' HA and DRS settings, the rules, the groups, the hosts' power settings) add, edit
 // and remove their entries by key; the spec's power management settings (dpmConfig) go where the
 // configuration keeps them (dpmConfigInfo). DRS has no load to balance here, so refreshing its
-// recommendations leaves none. The cluster's EVC calls are in EvcMethods.cs.
+// recommendations leaves none. With HA on, each host has the state its HA agent reports, and the
+// cluster answers HA's runtime information (its heartbeat datastores and slots). The cluster's EVC
+// calls are in EvcMethods.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -13,7 +15,13 @@ using QuabeVia;
 namespace ServerStandIn {
    internal partial class Methods {
       private void DefineCluster() {
+         lock (mStore.Lock) {
+            foreach (ManagedObject cluster in mStore.Objects.OfType<Vmomi.ClusterComputeResource>().ToList()) {
+               DasHostStates(cluster);
+            }
+         }
          On("ClusterComputeResource.RefreshRecommendation", c => mStore.Set(c.Target, "recommendation", new List<object>()));
+         On("ClusterComputeResource.RetrieveDasAdvancedRuntimeInfo", c => DasRuntimeInfo(c.Target));
          DefineEvc();
       }
 
@@ -44,6 +52,74 @@ namespace ServerStandIn {
             }
          }
          mStore.Touch(cr, "configurationEx");
+         DasHostStates(cr);
+      }
+
+      /// <summary>
+      /// The HA state of each host of a cluster, as its agent reports it: with HA on, the first
+      /// host that is up (connected, powered on, out of maintenance mode) is the master and the
+      /// other hosts that are up are connected to it; a host in maintenance mode has its agent
+      /// uninitialized, one powered off or in standby is down, one not connected unreachable. With
+      /// HA off a host has no state.
+      /// </summary>
+      private void DasHostStates(ManagedObject cluster) {
+         if (!(cluster is Vmomi.ClusterComputeResource)) {
+            return;
+         }
+         bool on = true.Equals(mStore.Get(cluster, "configurationEx.dasConfig.enabled"));
+         bool master = false;
+         foreach (ManagedObject host in Store.Items(mStore.Get(cluster, "host")).Cast<ManagedObject>()) {
+            string state = !on ? null : Convert.ToString(mStore.Get(host, "runtime.connectionState")) != "connected" ? "fdmUnreachable"
+               : Convert.ToString(mStore.Get(host, "runtime.powerState")) != "poweredOn" ? "hostDown"
+               : true.Equals(mStore.Get(host, "runtime.inMaintenanceMode")) ? "uninitialized" : master ? "connectedToMaster" : "master";
+            master |= state == "master";
+            foreach (string path in new[] { "runtime.dasHostState", "summary.runtime.dasHostState" }) {
+               if ((string)mStore.Get(host, path + ".state") != state) {
+                  mStore.Set(host, path, state == null ? null : Data.New(typeof(Vmomi.Cluster.DasFdmHostState), "state", state));
+               }
+            }
+         }
+      }
+
+      /// <summary>
+      /// HA's runtime information of a cluster with HA on (none with it off): its heartbeat
+      /// datastores, those every host of the cluster mounts; with the failover level policy also its
+      /// slots. A slot holds the most CPU (32 MHz at least) and memory that a powered-on machine of
+      /// the cluster reserves and the most virtual CPUs one has; each powered-on machine takes a
+      /// slot. A good host (up, as DasHostStates has it) holds as many slots as its CPU and memory
+      /// fit, and the slots of the failover level's largest good hosts are kept for failover.
+      /// </summary>
+      private object DasRuntimeInfo(ManagedObject cluster) {
+         object das = mStore.Get(cluster, "configurationEx.dasConfig");
+         if (!true.Equals(Data.Get(das, "enabled"))) {
+            return null;
+         }
+         List<ManagedObject> hosts = Store.Items(mStore.Get(cluster, "host")).Cast<ManagedObject>().ToList();
+         List<object> heartbeat = hosts.Select(h => Store.Items(mStore.Get(h, "datastore"))).DefaultIfEmpty(new List<object>())
+            .Aggregate((a, b) => a.Intersect(b).ToList())
+            .Select(ds => Data.New(typeof(Vmomi.Cluster.DasAdvancedRuntimeInfo.HeartbeatDatastoreInfo), "datastore", ds)).ToList();
+         object policy = Data.Get(das, "admissionControlPolicy");
+         if (policy != null && !(policy is Vmomi.Cluster.FailoverLevelAdmissionControlPolicy)) {
+            return Data.New(typeof(Vmomi.Cluster.DasAdvancedRuntimeInfo), "heartbeatDatastoreInfo", heartbeat);
+         }
+         List<ManagedObject> vms = hosts.SelectMany(h => Store.Items(mStore.Get(h, "vm")).Cast<ManagedObject>())
+            .Where(vm => Convert.ToString(mStore.Get(vm, "runtime.powerState")) == "poweredOn").ToList();
+         long cpu = Math.Max(32, vms.Select(vm => Convert.ToInt64(mStore.Get(vm, "config.cpuAllocation.reservation") ?? 0L)).DefaultIfEmpty(0).Max());
+         long memory = vms.Select(vm => Convert.ToInt64(mStore.Get(vm, "config.memoryAllocation.reservation") ?? 0L)).DefaultIfEmpty(0).Max();
+         int vcpus = Math.Max(1, vms.Select(vm => Convert.ToInt32(mStore.Get(vm, "config.hardware.numCPU") ?? 1)).DefaultIfEmpty(1).Max());
+         List<int> slots = hosts.Where(h => (string)mStore.Get(h, "runtime.dasHostState.state") == "master"
+               || (string)mStore.Get(h, "runtime.dasHostState.state") == "connectedToMaster")
+            .Select(h => (int)Math.Min(Convert.ToInt64(mStore.Get(h, "summary.hardware.cpuMhz") ?? 0)
+                  * Convert.ToInt64(mStore.Get(h, "summary.hardware.numCpuCores") ?? 0) / cpu,
+               memory == 0 ? int.MaxValue : Convert.ToInt64(mStore.Get(h, "summary.hardware.memorySize") ?? 0L) / 1048576 / memory))
+            .OrderByDescending(n => n).ToList();
+         int failoverLevel = Convert.ToInt32(Data.Get(policy, "failoverLevel") ?? Data.Get(das, "failoverLevel") ?? 1);
+         int total = slots.Sum();
+         return Data.New(typeof(Vmomi.Cluster.DasFailoverLevelAdvancedRuntimeInfo), "heartbeatDatastoreInfo", heartbeat,
+            "slotInfo", Data.New(typeof(Vmomi.Cluster.DasFailoverLevelAdvancedRuntimeInfo.SlotInfo), "numVcpus", vcpus, "cpuMHz", (int)cpu,
+               "memoryMB", (int)memory),
+            "totalSlots", total, "usedSlots", vms.Count, "unreservedSlots", Math.Max(0, total - vms.Count - slots.Take(failoverLevel).Sum()),
+            "totalVms", vms.Count, "totalHosts", hosts.Count, "totalGoodHosts", slots.Count);
       }
 
       /// <summary>

@@ -716,6 +716,8 @@ namespace ServerStandIn {
                Destroy(old);
             }
          }
+         DasHostStates(old);
+         DasHostStates(cluster);
       }
 
       // As the server does, a host in maintenance mode has entering it disabled, one out of it leaving it.
@@ -728,6 +730,7 @@ namespace ServerStandIn {
       private void HostState(ManagedObject host, string field, object value) {
          mStore.Set(host, "runtime." + field, value);
          mStore.Set(host, "summary.runtime." + field, value);
+         DasHostStates(mStore.Get(host, "parent") as ManagedObject);
       }
 
       private void NewPortgroup(ManagedObject dvs, object spec) {
