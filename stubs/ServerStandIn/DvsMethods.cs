@@ -45,9 +45,11 @@ namespace ServerStandIn {
                "version", Data.Get(g.First(), "version"))).ToList());
          On("Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForNewDvs", c => CompatibleHosts(c.Arg<ManagedObject>("container"),
             (bool)c["recursive"], (string)Data.Get(c["switchProductSpec"], "version")));
+         // Hosts already members of the switch are not offered again.
          On("Dvs.DistributedVirtualSwitchManager.QueryCompatibleHostForExistingDvs", c => CompatibleHosts(c.Arg<ManagedObject>("container"),
             (bool)c["recursive"], (string)(mStore.Get(c.Arg<ManagedObject>("dvs"), "config.productInfo.version")
-               ?? mStore.Get(mStore.Find<ServiceInstance>(), "content.about.version"))));
+               ?? mStore.Get(mStore.Find<ServiceInstance>(), "content.about.version")))
+            .Except(Store.Items(mStore.Get(c.Arg<ManagedObject>("dvs"), "config.host")).Select(m => Data.Get(m, "config.host") as ManagedObject)).ToList());
          On("DistributedVirtualSwitch.EnableNetworkResourceManagement", c => mStore.Set(c.Target, "config.networkResourceManagementEnabled",
             c["enable"]));
          On("DistributedVirtualSwitch.AddNetworkResourcePool", c => ChangeResourcePools(c.Target, c["configSpec"], true));
