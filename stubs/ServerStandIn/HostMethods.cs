@@ -428,12 +428,20 @@ namespace ServerStandIn {
          return device;
       }
 
+      /// <summary>
+      /// Applies a spec to a kernel adapter; one it puts on a distributed switch's port leaves its
+      /// port group (the server gives it none), one it puts on a port group leaves the switch's port.
+      /// </summary>
       private static void EditVnic(object ni, string field, string device, object spec) {
          object vnic = Named(ni, field, "device", device);
          Data.Merge(spec, Data.Get(vnic, "spec"));
          if (Data.Get(spec, "portgroup") != null) {
             Named(ni, "portgroup", "spec.name", (string)Data.Get(spec, "portgroup"));
             Data.Set(vnic, "portgroup", Data.Get(spec, "portgroup"));
+            Data.Set(Data.Get(vnic, "spec"), "distributedVirtualPort", null);
+         } else if (Data.Get(spec, "distributedVirtualPort") != null) {
+            Data.Set(vnic, "portgroup", "");
+            Data.Set(Data.Get(vnic, "spec"), "portgroup", "");
          }
       }
 
@@ -442,9 +450,12 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// A network config's changes, each by its change operation (add, edit, remove); with the
-      /// replace mode the switches, port groups and adapters it does not name go. The devices of
-      /// new kernel adapters are collected.
+      /// A network config's changes, each by its change operation (add, edit, remove), applied as
+      /// one: the additions and edits of switches, port groups and adapters first, then the
+      /// removals of adapters, port groups and switches, so that an adapter the config moves off a
+      /// port group has left it when the config removes the group. With the replace mode the
+      /// switches, port groups and adapters it does not name go. The devices of new kernel
+      /// adapters are collected.
       /// </summary>
       private static void UpdateNetworkConfig(object ni, object config, string mode, List<object> devices) {
          if (mode == "replace") {
@@ -452,30 +463,39 @@ namespace ServerStandIn {
                Data.Set(ni, field, null);
             }
          }
-         foreach (object vs in Store.Items(Data.Get(config, "vswitch"))) {
+         string[][] nics = { new[] { "vnic", "vmk" }, new[] { "consoleVnic", "vswif" } };
+         foreach (object vs in Store.Items(Data.Get(config, "vswitch")).Where(vs => Operation(vs, mode) != "remove")) {
             string name = (string)Data.Get(vs, "name");
             switch (Operation(vs, mode)) {
                case "add": AddSwitch(ni, name, Data.Get(vs, "spec")); break;
-               case "remove": RemoveSwitch(ni, name); break;
                default: EditSwitch(ni, name, Data.Get(vs, "spec")); break;
             }
          }
-         foreach (object pg in Store.Items(Data.Get(config, "portgroup"))) {
+         foreach (object pg in Store.Items(Data.Get(config, "portgroup")).Where(pg => Operation(pg, mode) != "remove")) {
             object spec = Data.Get(pg, "spec");
             switch (Operation(pg, mode)) {
                case "add": AddPortGroup(ni, spec); break;
-               case "remove": RemovePortGroup(ni, (string)Data.Get(spec, "name")); break;
                default: EditPortGroup(ni, (string)Data.Get(spec, "name"), spec); break;
             }
          }
-         foreach (string[] f in new[] { new[] { "vnic", "vmk" }, new[] { "consoleVnic", "vswif" } }) {
-            foreach (object vnic in Store.Items(Data.Get(config, f[0]))) {
+         foreach (string[] f in nics) {
+            foreach (object vnic in Store.Items(Data.Get(config, f[0])).Where(vnic => Operation(vnic, mode) != "remove")) {
                switch (Operation(vnic, mode)) {
                   case "add": devices.Add(AddVnic(ni, f[0], f[1], (string)Data.Get(vnic, "portgroup"), Data.Get(vnic, "spec"))); break;
-                  case "remove": RemoveVnic(ni, f[0], (string)Data.Get(vnic, "device")); break;
                   default: EditVnic(ni, f[0], (string)Data.Get(vnic, "device"), Data.Get(vnic, "spec")); break;
                }
             }
+         }
+         foreach (string[] f in nics) {
+            foreach (object vnic in Store.Items(Data.Get(config, f[0])).Where(vnic => Operation(vnic, mode) == "remove")) {
+               RemoveVnic(ni, f[0], (string)Data.Get(vnic, "device"));
+            }
+         }
+         foreach (object pg in Store.Items(Data.Get(config, "portgroup")).Where(pg => Operation(pg, mode) == "remove")) {
+            RemovePortGroup(ni, (string)Data.Get(Data.Get(pg, "spec"), "name"));
+         }
+         foreach (object vs in Store.Items(Data.Get(config, "vswitch")).Where(vs => Operation(vs, mode) == "remove")) {
+            RemoveSwitch(ni, (string)Data.Get(vs, "name"));
          }
          if (Data.Get(config, "ipV6Enabled") != null) {
             Data.Set(ni, "atBootIpV6Enabled", Data.Get(config, "ipV6Enabled"));

@@ -257,6 +257,9 @@ namespace ServerStandIn {
             foreach (string path in new[] { "uuid", "config.uuid", "summary.uuid" }) {
                mStore.Set(dvs, path, uuid);
             }
+            // As the server does, it makes the switch's uplink port group with it (no ports of its own here).
+            mStore.Set(dvs, "config.uplinkPortgroup", new List<object> { NewPortgroup(dvs, Data.New(typeof(Vmomi.Dvs.DistributedVirtualPortgroup.ConfigSpec),
+               "name", mStore.Get(dvs, "name") + "-DVUplinks", "numPorts", 0)) });
             return dvs;
          });
          On("Folder.CreateVm", c => NewVm(c.Target, c["config"], c.Arg<ManagedObject>("pool"), c.Arg<ManagedObject>("host")));
@@ -733,7 +736,7 @@ namespace ServerStandIn {
          DasHostStates(mStore.Get(host, "parent") as ManagedObject);
       }
 
-      private void NewPortgroup(ManagedObject dvs, object spec) {
+      private ManagedObject NewPortgroup(ManagedObject dvs, object spec) {
          ManagedObject pg = New(typeof(Vmomi.Dvs.DistributedVirtualPortgroup), "dvportgroup", (string)Data.Get(spec, "name"),
             mStore.Get(dvs, "parent") as ManagedObject);
          Reconfigure(pg, "config", spec);
@@ -745,6 +748,7 @@ namespace ServerStandIn {
          if (dc != null) {
             mStore.Append(dc, "network", pg);
          }
+         return pg;
       }
 
       private static void RefuseKey(object key) {
