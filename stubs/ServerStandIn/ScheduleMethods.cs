@@ -2,7 +2,9 @@
 // A scheduled task holds the spec it was made or reconfigured with; it runs when Run asks (the
 // stand-in keeps no clock of its own to start it), and its action, a method of the entity (or
 // object) it is on, then runs as that call would, with the spec's arguments in order. Each change
-// logs its event; a call not defined here gets the NotSupported fault (Methods.Dispatch).
+// logs its event; a call not defined here gets the NotSupported fault (Methods.Dispatch). A task's
+// info holds its next run time, as its scheduler gives it, when the task is made or reconfigured
+// and after each run.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +23,7 @@ namespace ServerStandIn {
             string name = (string)Data.Get(c["spec"], "name");
             CheckScheduleName(name, c.Target);
             Data.Merge(c["spec"], info);
+            Data.Set(info, "nextRunTime", NextRunTime(info));
             mStore.Set(c.Target, "info", info);
             Log(c, (ManagedObject)Data.Get(info, "entity"), "Scheduled task " + Data.Get(info, "name") + " reconfigured");
          });
@@ -43,6 +46,7 @@ namespace ServerStandIn {
             Task task = result as Task;
             Data.Set(info, "prevRunTime", DateTime.UtcNow);
             Data.Set(info, "state", failed || task != null && Convert.ToString(mStore.Get(task, "info.state")) == "error" ? "error" : "success");
+            Data.Set(info, "nextRunTime", NextRunTime(info));
             mStore.Set(c.Target, "info", info);
          });
       }
@@ -53,10 +57,36 @@ namespace ServerStandIn {
          object info = Data.New(typeof(ScheduledTaskInfo), "scheduledTask", schedule, "entity", entity, "taskObject", taskObject,
             "state", "queued");
          Data.Merge(c["spec"], info);
+         Data.Set(info, "nextRunTime", NextRunTime(info));
          mStore.Set(schedule, "info", info);
          mStore.Append(c.Target, "scheduledTask", schedule);
          Log(c, entity, "Scheduled task " + Data.Get(info, "name") + " created");
          return schedule;
+      }
+
+      /// <summary>
+      /// When an enabled task runs next, by its scheduler (its hour and minute are UTC): a daily
+      /// scheduler's time on the first day to come, then every interval days after the last run; a
+      /// weekly one's on the next of the days it names. None for a task not enabled, or a scheduler
+      /// of another kind or of no day.
+      /// </summary>
+      private static DateTime? NextRunTime(object info) {
+         DailyTaskScheduler daily = Data.Get(info, "scheduler") as DailyTaskScheduler;
+         WeeklyTaskScheduler weekly = daily as WeeklyTaskScheduler;
+         DateTime now = DateTime.UtcNow;
+         DateTime? prev = Data.Get(info, "prevRunTime") as DateTime?;
+         if (daily == null || false.Equals(Data.Get(info, "enabled"))) {
+            return null;
+         }
+         int step = weekly == null && prev != null ? Math.Max(1, daily.Interval) : 1;
+         DateTime at = (prev ?? now).Date.AddHours(daily.Hour).AddMinutes(daily.Minute).AddDays(weekly == null && prev != null ? step : 0);
+         for (int days = 0; days < 8 * step; days++, at = at.AddDays(step)) {
+            if (at > now && (weekly == null || new[] { weekly.Sunday, weekly.Monday, weekly.Tuesday, weekly.Wednesday, weekly.Thursday,
+                  weekly.Friday, weekly.Saturday }[(int)at.DayOfWeek])) {
+               return at;
+            }
+         }
+         return null;
       }
 
       private void CheckScheduleName(string name, ManagedObject self) {
