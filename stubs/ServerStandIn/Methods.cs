@@ -63,11 +63,13 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// A logged event or task info, with the entity it is about.
+      /// A logged event or task info, with the entity it is about and, for a virtual machine, the
+      /// resource pool and host it was on then.
       /// </summary>
       private class Logged {
          public object Item;
          public ManagedObject Entity;
+         public ManagedObject[] Placement = new ManagedObject[0];
       }
 
       /// <summary>
@@ -462,6 +464,7 @@ namespace ServerStandIn {
       private Task RunTask(Call c, Func<Call, object> handler) {
          ManagedObject entity = c.Target is ManagedEntity ? c.Target : null;
          string entityName = (string)mStore.Get(entity, "name");
+         ManagedObject[] placement = PlacementOf(entity);
          object result = null;
          MethodFault error = null;
          try {
@@ -469,6 +472,8 @@ namespace ServerStandIn {
          } catch (MethodFault f) {
             error = f;
          }
+         // A machine's task and events are below where it was and where it is now.
+         placement = placement.Concat(PlacementOf(entity)).Distinct().ToArray();
          Task task = (Task)mStore.Create(typeof(Task), "task", null, null);
          string description = WireTypeOf(c.Target) + "." + char.ToLowerInvariant(c.Operation[0]) + c.Operation.Substring(1);
          DateTime now = DateTime.UtcNow;
@@ -482,12 +487,12 @@ namespace ServerStandIn {
          if (entity != null && mStore.Exists(entity) && Data.PropType(entity.GetType(), "recentTask") != null) {
             mStore.Append(entity, "recentTask", task);
          }
-         mTasks.Insert(0, new Logged { Item = info, Entity = entity });
-         LogEvent(c.Session, entity, Data.New(typeof(Vmomi.Event.TaskEvent), "info", info), "Task: " + description);
+         mTasks.Insert(0, new Logged { Item = info, Entity = entity, Placement = placement });
+         LogEvent(c.Session, entity, Data.New(typeof(Vmomi.Event.TaskEvent), "info", info), "Task: " + description, placement);
          (Type Type, string Message, Func<Call, string, object[]> Fields) change;
          if (error == null && sChangeEvents.TryGetValue(description, out change)) {
             LogEvent(c.Session, entity, Data.New(change.Type, change.Fields == null ? new object[0] : change.Fields(c, entityName)),
-               entityName + " " + change.Message);
+               entityName + " " + change.Message, placement);
          }
          return task;
       }
@@ -496,7 +501,7 @@ namespace ServerStandIn {
       /// Logs the event about the entity, with the entity and those above it as its arguments,
       /// and shows it to the event collectors.
       /// </summary>
-      private object LogEvent(Session session, ManagedObject entity, object e, string message) {
+      private object LogEvent(Session session, ManagedObject entity, object e, string message, ManagedObject[] placement = null) {
          mEventKey++;
          Data.Set(e, "key", mEventKey);
          Data.Set(e, "chainId", mEventKey);
@@ -517,7 +522,7 @@ namespace ServerStandIn {
             }
             p.SetValue(e, arg, null);
          }
-         mEvents.Insert(0, new Logged { Item = e, Entity = entity });
+         mEvents.Insert(0, new Logged { Item = e, Entity = entity, Placement = placement ?? PlacementOf(entity) });
          TriggerOnEvent(entity, e);
          foreach (History h in mHistories) {
             Refresh(h);
@@ -558,11 +563,21 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// The items the collector covers, newest first.
+      /// The items the collector covers, newest first: with recursion (all, children) those of the
+      /// entity's descendants too, a machine's also below the pool and host it was on.
       /// </summary>
       private List<object> Items(History h) {
          return (h.Tasks ? mTasks : mEvents).Where(l => h.Entity == null || l.Entity == h.Entity
-            || !h.SelfOnly && l.Entity != null && mStore.WasBelow(l.Entity, h.Entity)).Select(l => l.Item).ToList();
+            || !h.SelfOnly && l.Entity != null && (mStore.WasBelow(l.Entity, h.Entity)
+               || l.Placement.Any(p => mStore.WasBelow(p, h.Entity)))).Select(l => l.Item).ToList();
+      }
+
+      /// <summary>
+      /// A virtual machine's resource pool and host, where it has them.
+      /// </summary>
+      private ManagedObject[] PlacementOf(ManagedObject entity) {
+         return entity is VirtualMachine && mStore.Exists(entity) ? new[] { mStore.Get(entity, "resourcePool") as ManagedObject,
+            mStore.Get(entity, "runtime.host") as ManagedObject }.Where(p => p != null).ToArray() : new ManagedObject[0];
       }
 
       private void Refresh(History h) {
