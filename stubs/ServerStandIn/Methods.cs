@@ -711,6 +711,7 @@ namespace ServerStandIn {
       private ManagedObject NewHost(ManagedObject cr, object spec, bool connected) {
          ManagedObject host = New(typeof(HostSystem), "host", (string)Data.Get(spec, "hostName"), cr);
          HostState(host, "connectionState", connected ? "connected" : "disconnected");
+         AttachClusterProfiles(host);
          return host;
       }
 
@@ -736,6 +737,7 @@ namespace ServerStandIn {
          }
          DasHostStates(old);
          DasHostStates(cluster);
+         AttachClusterProfiles(host);
       }
 
       // As the server does, a host in maintenance mode has entering it disabled, one out of it leaving it.

@@ -1,6 +1,7 @@
 // Stand-in for the management server (see Program.cs): profiles and their compliance. A host
 // profile is made from a reference host (or from an exported profile), named, and attached to
-// hosts and clusters; its managers find the profiles attached to an entity. A host profile made
+// hosts and clusters (a host profile attached to a cluster is attached to each of its hosts, and to
+// a host that joins it later); its managers find the profiles attached to an entity. A host profile made
 // from a host holds the host's settings as its policies (ProfilePolicyMethods.cs): a connected
 // host (a cluster: each of its hosts) complies when its settings are the profile's, fails with a
 // failure a setting that differs, and is unknown when not connected. Checking entities checks each
@@ -28,7 +29,8 @@ namespace ServerStandIn {
          On("Profile.Profile.RetrieveDescription", c => Data.New(typeof(Vmomi.Profile.Profile.Description)));
          On("Profile.Profile.AssociateEntities", c => {
             List<object> entities = Store.Items(mStore.Get(c.Target, "entity"));
-            entities.AddRange(Store.Items(c["entity"]).Where(e => !entities.Contains(e)));
+            entities.AddRange(Store.Items(c["entity"]).SelectMany(e => c.Target is Vmomi.Profile.Host.HostProfile && e is ClusterComputeResource
+               ? new[] { e }.Concat(Store.Items(mStore.Get((ManagedObject)e, "host"))) : new[] { e }).Distinct().Where(e => !entities.Contains(e)));
             mStore.Set(c.Target, "entity", entities);
          });
          On("Profile.Profile.DissociateEntities", c => {
@@ -91,6 +93,17 @@ namespace ServerStandIn {
          mStore.Set(profile, "entity", new List<object>());
          mStore.Append(manager, "profile", profile);
          return profile;
+      }
+
+      /// <summary>
+      /// Attaches a host that joins a cluster to the host profiles attached to the cluster.
+      /// </summary>
+      private void AttachClusterProfiles(ManagedObject host) {
+         ManagedObject cluster = mStore.Get(host, "parent") as ClusterComputeResource;
+         foreach (ManagedObject profile in mStore.Objects.OfType<Vmomi.Profile.Host.HostProfile>().Where(p => cluster != null
+               && Store.Items(mStore.Get(p, "entity")).Contains(cluster) && !Store.Items(mStore.Get(p, "entity")).Contains(host)).ToList()) {
+            mStore.Append(profile, "entity", host);
+         }
       }
 
       private void ProfileName(ManagedObject manager, string name) {
