@@ -63,11 +63,13 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// A logged event or task info, with the entity it is about.
+      /// A logged event or task info, with the entity it is about and, for a virtual machine, the
+      /// resource pool and host it was on then.
       /// </summary>
       private class Logged {
          public object Item;
          public ManagedObject Entity;
+         public ManagedObject[] Placement = new ManagedObject[0];
       }
 
       /// <summary>
@@ -257,6 +259,9 @@ namespace ServerStandIn {
             foreach (string path in new[] { "uuid", "config.uuid", "summary.uuid" }) {
                mStore.Set(dvs, path, uuid);
             }
+            // As the server does, it makes the switch's uplink port group with it (no ports of its own here).
+            mStore.Set(dvs, "config.uplinkPortgroup", new List<object> { NewPortgroup(dvs, Data.New(typeof(Vmomi.Dvs.DistributedVirtualPortgroup.ConfigSpec),
+               "name", mStore.Get(dvs, "name") + "-DVUplinks", "numPorts", 0)) });
             return dvs;
          });
          On("Folder.CreateVm", c => NewVm(c.Target, c["config"], c.Arg<ManagedObject>("pool"), c.Arg<ManagedObject>("host")));
@@ -473,6 +478,7 @@ namespace ServerStandIn {
       private Task RunTask(Call c, Func<Call, object> handler) {
          ManagedObject entity = c.Target is ManagedEntity ? c.Target : null;
          string entityName = (string)mStore.Get(entity, "name");
+         ManagedObject[] placement = PlacementOf(entity);
          object result = null;
          MethodFault error = null;
          try {
@@ -480,6 +486,8 @@ namespace ServerStandIn {
          } catch (MethodFault f) {
             error = f;
          }
+         // A machine's task and events are below where it was and where it is now.
+         placement = placement.Concat(PlacementOf(entity)).Distinct().ToArray();
          Task task = (Task)mStore.Create(typeof(Task), "task", null, null);
          string description = WireTypeOf(c.Target) + "." + char.ToLowerInvariant(c.Operation[0]) + c.Operation.Substring(1);
          DateTime now = DateTime.UtcNow;
@@ -493,12 +501,12 @@ namespace ServerStandIn {
          if (entity != null && mStore.Exists(entity) && Data.PropType(entity.GetType(), "recentTask") != null) {
             mStore.Append(entity, "recentTask", task);
          }
-         mTasks.Insert(0, new Logged { Item = info, Entity = entity });
-         LogEvent(c.Session, entity, Data.New(typeof(Vmomi.Event.TaskEvent), "info", info), "Task: " + description);
+         mTasks.Insert(0, new Logged { Item = info, Entity = entity, Placement = placement });
+         LogEvent(c.Session, entity, Data.New(typeof(Vmomi.Event.TaskEvent), "info", info), "Task: " + description, placement);
          (Type Type, string Message, Func<Call, string, object[]> Fields) change;
          if (error == null && sChangeEvents.TryGetValue(description, out change)) {
             LogEvent(c.Session, entity, Data.New(change.Type, change.Fields == null ? new object[0] : change.Fields(c, entityName)),
-               entityName + " " + change.Message);
+               entityName + " " + change.Message, placement);
          }
          return task;
       }
@@ -507,7 +515,7 @@ namespace ServerStandIn {
       /// Logs the event about the entity, with the entity and those above it as its arguments,
       /// and shows it to the event collectors.
       /// </summary>
-      private object LogEvent(Session session, ManagedObject entity, object e, string message) {
+      private object LogEvent(Session session, ManagedObject entity, object e, string message, ManagedObject[] placement = null) {
          mEventKey++;
          Data.Set(e, "key", mEventKey);
          Data.Set(e, "chainId", mEventKey);
@@ -528,7 +536,7 @@ namespace ServerStandIn {
             }
             p.SetValue(e, arg, null);
          }
-         mEvents.Insert(0, new Logged { Item = e, Entity = entity });
+         mEvents.Insert(0, new Logged { Item = e, Entity = entity, Placement = placement ?? PlacementOf(entity) });
          TriggerOnEvent(entity, e);
          foreach (History h in mHistories) {
             Refresh(h);
@@ -569,11 +577,21 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// The items the collector covers, newest first.
+      /// The items the collector covers, newest first: with recursion (all, children) those of the
+      /// entity's descendants too, a machine's also below the pool and host it was on.
       /// </summary>
       private List<object> Items(History h) {
          return (h.Tasks ? mTasks : mEvents).Where(l => h.Entity == null || l.Entity == h.Entity
-            || !h.SelfOnly && l.Entity != null && mStore.WasBelow(l.Entity, h.Entity)).Select(l => l.Item).ToList();
+            || !h.SelfOnly && l.Entity != null && (mStore.WasBelow(l.Entity, h.Entity)
+               || l.Placement.Any(p => mStore.WasBelow(p, h.Entity)))).Select(l => l.Item).ToList();
+      }
+
+      /// <summary>
+      /// A virtual machine's resource pool and host, where it has them.
+      /// </summary>
+      private ManagedObject[] PlacementOf(ManagedObject entity) {
+         return entity is VirtualMachine && mStore.Exists(entity) ? new[] { mStore.Get(entity, "resourcePool") as ManagedObject,
+            mStore.Get(entity, "runtime.host") as ManagedObject }.Where(p => p != null).ToArray() : new ManagedObject[0];
       }
 
       private void Refresh(History h) {
@@ -714,6 +732,7 @@ namespace ServerStandIn {
       private ManagedObject NewHost(ManagedObject cr, object spec, bool connected) {
          ManagedObject host = New(typeof(HostSystem), "host", (string)Data.Get(spec, "hostName"), cr);
          HostState(host, "connectionState", connected ? "connected" : "disconnected");
+         AttachClusterProfiles(host);
          return host;
       }
 
@@ -737,6 +756,9 @@ namespace ServerStandIn {
                Destroy(old);
             }
          }
+         DasHostStates(old);
+         DasHostStates(cluster);
+         AttachClusterProfiles(host);
       }
 
       // As the server does, a host in maintenance mode has entering it disabled, one out of it leaving it.
@@ -749,9 +771,10 @@ namespace ServerStandIn {
       private void HostState(ManagedObject host, string field, object value) {
          mStore.Set(host, "runtime." + field, value);
          mStore.Set(host, "summary.runtime." + field, value);
+         DasHostStates(mStore.Get(host, "parent") as ManagedObject);
       }
 
-      private void NewPortgroup(ManagedObject dvs, object spec) {
+      private ManagedObject NewPortgroup(ManagedObject dvs, object spec) {
          ManagedObject pg = New(typeof(Vmomi.Dvs.DistributedVirtualPortgroup), "dvportgroup", (string)Data.Get(spec, "name"),
             mStore.Get(dvs, "parent") as ManagedObject);
          Reconfigure(pg, "config", spec);
@@ -763,6 +786,7 @@ namespace ServerStandIn {
          if (dc != null) {
             mStore.Append(dc, "network", pg);
          }
+         return pg;
       }
 
       private static void RefuseKey(object key) {
