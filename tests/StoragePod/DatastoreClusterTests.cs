@@ -123,6 +123,48 @@ namespace VpxClient.Tests.StoragePod
             }
         }
 
+        [Fact]
+        public void TheStorageRecommendationsFormShowsTheRecommendationForANewDiskInTheDatastoreCluster()
+        {
+            Vmomi.StoragePod pod = Entity<Folder>("Folder:group-s5").CreateStoragePod("Pod-01");
+            Assert.Equal(TaskInfo.State.success, pod.MoveInto(new ManagedEntityArray(new ManagedEntity[] { Entity<Datastore>("Datastore:ds-11") }))
+                .GetInfo().State_);
+            // As Edit Settings asks for a new disk placed in the datastore cluster.
+            var disk = new Vmomi.StorageDrs.PodSelectionSpec.DiskLocator { DiskId = -100 };
+            var spec = new Vmomi.StorageDrs.StoragePlacementSpec {
+                Type = "reconfigure", Vm = Entity<VirtualMachine>("VirtualMachine:vm-21"),
+                PodSelectionSpec = new Vmomi.StorageDrs.PodSelectionSpec { InitialVmConfig = new Vmomi.StorageDrs.PodSelectionSpec.VmPodConfigArray(
+                    new[] { new Vmomi.StorageDrs.PodSelectionSpec.VmPodConfig { StoragePod = pod,
+                        Disk = new Vmomi.StorageDrs.PodSelectionSpec.DiskLocatorArray(new[] { disk }) } }) },
+                ConfigSpec = new Vmomi.Vm.ConfigSpec() };
+            Vmomi.StorageDrs.StoragePlacementResult result = _session.Client.Service.ServiceInstanceContent.StorageResourceManager.RecommendDatastores(spec);
+
+            using (var form = new StoragePlacementRecommendationsForm(result))
+            {
+                form.MutuallyExclusiveMode = true;
+                form.StorageInitialPlacementMode = true;
+                // The view's check of a row selects it; each selection the list tells of once. A
+                // selection that raised its before-select again without end would overflow the stack.
+                var list = (ListViewEx)form.Controls.Find("mDRSRecommendationsList", true).Single();
+                int selectionChanges = 0;
+                list.ItemSelectionChangedEx += e => {
+                    if (++selectionChanges > 100) throw new InvalidOperationException("the list's selection keeps changing");
+                };
+                form.Show();
+                Func<bool[]> checks = () => list.Items.Cast<ListViewItem>().Select(i => i.Tag).OfType<VpxClient.Cluster.Migration.RecommendationItem>()
+                    .Select(r => r.IsChecked).ToArray();
+                StandInSession.WaitFor(() => checks().Length > 0 || selectionChanges > 100);
+                Assert.InRange(selectionChanges, 1, 100);
+
+                // The one recommendation, datastore1 for the disk, is checked, its row selected as
+                // the view shows a checked row.
+                Assert.Equal(new[] { true }, checks());
+                ListViewItem row = list.SelectedItems.Cast<ListViewItem>().Single();
+                var action = (Vmomi.StorageDrs.StoragePlacementAction)((VpxClient.Cluster.Migration.RecommendationItem)row.Tag).ItemAction;
+                Assert.Equal("ds-11", action.Destination.Id);
+            }
+        }
+
         public void Dispose()
         {
             _session.Dispose();

@@ -52,6 +52,7 @@ namespace EvteTo.CustomControls
 
       private ListViewItem mLastSelected;
       private bool mRestoringSelection;
+      private bool mInBeforeSelect;
       private ItemSelectionChangedEventArgs mItemSelectionChangedEventArgs;
       private ListViewItem mContextMenuItem;
 
@@ -1983,7 +1984,9 @@ namespace EvteTo.CustomControls
 
       protected override void OnSelectedIndexChanged(EventArgs e)
       {
-         if (mRestoringSelection)
+         // A selection that a BeforeSelect handler makes belongs to the change it is told of: it
+         // raises nothing itself, and the selection the handler leaves is the one recorded.
+         if (mRestoringSelection || mInBeforeSelect)
          {
             return;
          }
@@ -1993,16 +1996,24 @@ namespace EvteTo.CustomControls
             ListViewCancelEventArgs before = new ListViewCancelEventArgs(mLastSelected, current);
             if (BeforeSelect != null)
             {
-               BeforeSelect(this, before);
+               mInBeforeSelect = true;
+               try
+               {
+                  BeforeSelect(this, before);
+               }
+               finally
+               {
+                  mInBeforeSelect = false;
+               }
             }
             if (before.Cancel)
             {
                RestoreSelection(mLastSelected);
                return;
             }
-            mLastSelected = current;
+            mLastSelected = SelectedItems.Count > 0 ? SelectedItems[0] : null;
             base.OnSelectedIndexChanged(e);
-            OnAfterSelectionChanged(this, new ListViewEventArgs(current));
+            OnAfterSelectionChanged(this, new ListViewEventArgs(mLastSelected));
             return;
          }
          base.OnSelectedIndexChanged(e);
