@@ -678,8 +678,23 @@ namespace ServerStandIn {
          mStore.Remove(gone);
       }
 
+      /// <summary>
+      /// Moves the entities below the target; as the server does, a vApp's start order loses an
+      /// entity that leaves it and gains one that enters it, in a group of its own after the last
+      /// (with the server's default start and stop settings).
+      /// </summary>
       private void MoveInto(ManagedObject target, object list) {
          foreach (ManagedObject mo in Store.Items(list)) {
+            foreach (ManagedObject vapp in new[] { mStore.Get(mo, mo is VirtualMachine ? "resourcePool" : "parent"), target }.OfType<VirtualApp>().Distinct()) {
+               List<object> entities = Store.Items(mStore.Get(vapp, "vAppConfig.entityConfig"));
+               entities.RemoveAll(e => Equals(Data.Get(e, "key"), mo));
+               if (vapp == target) {
+                  entities.Add(Data.New(typeof(Vmomi.VApp.EntityConfigInfo), "key", mo, "tag", mStore.Get(mo, "name"),
+                     "startOrder", entities.Select(e => Convert.ToInt32(Data.Get(e, "startOrder") ?? 0)).DefaultIfEmpty().Max() + 1,
+                     "startDelay", 120, "waitingForGuest", false, "startAction", "powerOn", "stopDelay", 120, "stopAction", "powerOff"));
+               }
+               mStore.Set(vapp, "vAppConfig.entityConfig", entities);
+            }
             if (mo is VirtualMachine && target is ResourcePool) {
                SetPool(mo, target);
             } else {
