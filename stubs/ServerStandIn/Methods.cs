@@ -377,6 +377,15 @@ namespace ServerStandIn {
          On("VirtualMachine.Relocate", c => Relocate(c.Target, Data.Get(c["spec"], "pool") as ManagedObject,
             Data.Get(c["spec"], "host") as ManagedObject, Data.Get(c["spec"], "datastore") as ManagedObject));
          On("VirtualMachine.Unregister", c => Destroy(c.Target));
+         // As the server does, the machine's hardware version is raised to the one asked, else the
+         // host's newest (that of the configuration option the environment browsers offer).
+         On("VirtualMachine.UpgradeVirtualHardware", c => {
+            string version = (string)c["version"] ?? (string)Data.Get(mStore.ReadData("configOption", typeof(Vmomi.Vm.ConfigOption)), "version");
+            if (string.CompareOrdinal((string)mStore.Get(c.Target, "config.version"), version) >= 0) {
+               throw Fault<Vmomi.Fault.InvalidState>("The virtual machine's hardware is already at version " + version);
+            }
+            mStore.Set(c.Target, "config.version", version);
+         });
 
          // ---- datastores and networks
          On("Datastore.Refresh", c => null);
