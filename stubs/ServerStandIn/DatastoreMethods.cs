@@ -134,9 +134,10 @@ namespace ServerStandIn {
 
       /// <summary>
       /// How a VMFS volume of the version can be made on a free disk: one partition over the disk
-      /// from block 2048 (GPT for VMFS 5, else MBR), the volume's head extent.
+      /// from block 2048 (GPT for VMFS 5, else MBR), the volume's head extent; with extend, how
+      /// the partition is added to a volume as its new extent.
       /// </summary>
-      private List<object> VmfsCreateOptions(ManagedObject storageSystem, string devicePath, int version) {
+      private List<object> VmfsCreateOptions(ManagedObject storageSystem, string devicePath, int version, bool extend = false) {
          object disk = FreeDisks(storageSystem).FirstOrDefault(d => (string)Data.Get(d, "devicePath") == devicePath);
          if (disk == null) {
             throw Fault<Vmomi.Fault.InvalidArgument>("No free disk has the path " + devicePath, "invalidProperty", "devicePath");
@@ -145,15 +146,17 @@ namespace ServerStandIn {
          object range = Data.New(typeof(Vmomi.Host.DiskPartitionInfo.PartitionBlockRange), "partition", 1, "type", "vmfs",
             "start", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", 2048L),
             "end", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", (long)Data.Get(disk, "capacity.block") - 1));
+         object partition = Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partitionFormat", version >= 5 ? "gpt" : "mbr",
+            "partition", new List<object> { Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Partition), "partition", 1, "logical", false) });
+         object extent = Data.New(typeof(Vmomi.Host.ScsiDisk.Partition), "diskName", Data.Get(disk, "canonicalName"), "partition", 1);
          return new List<object> { Data.New(typeof(Vmomi.Host.VmfsDatastoreOption),
             "info", Data.New(typeof(Vmomi.Host.VmfsDatastoreOption.SingleExtentInfo), "partitionFormatChange", false, "vmfsExtent", range,
                "layout", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Layout), "total", Data.Copy(Data.Get(disk, "capacity")),
                   "partition", new List<object> { Data.Copy(range) })),
-            "spec", Data.New(typeof(Vmomi.Host.VmfsDatastoreCreateSpec),
-               "partition", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partitionFormat", version >= 5 ? "gpt" : "mbr",
-                  "partition", new List<object> { Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Partition), "partition", 1, "logical", false) }),
-               "vmfs", Data.New(typeof(Vmomi.Host.VmfsVolume.Specification), "majorVersion", version, "volumeName", "", "blockSizeMb", 1,
-                  "extent", Data.New(typeof(Vmomi.Host.ScsiDisk.Partition), "diskName", Data.Get(disk, "canonicalName"), "partition", 1)))) };
+            "spec", extend ? Data.New(typeof(Vmomi.Host.VmfsDatastoreExtendSpec), "partition", partition, "extent", new List<object> { extent })
+               : Data.New(typeof(Vmomi.Host.VmfsDatastoreCreateSpec), "partition", partition,
+                  "vmfs", Data.New(typeof(Vmomi.Host.VmfsVolume.Specification), "majorVersion", version, "volumeName", "", "blockSizeMb", 1,
+                     "extent", extent))) };
       }
 
       private ManagedObject NewBrowser(IEnumerable<ManagedObject> datastores) {

@@ -107,6 +107,13 @@ namespace ServerStandIn {
          On("Host.DatastoreSystem.QueryVmfsDatastoreCreateOptions", c => VmfsCreateOptions(mStore.Get(HostOf(c.Target, "datastoreSystem"),
             "configManager.storageSystem") as ManagedObject, (string)c["devicePath"], Convert.ToInt32(c["vmfsMajorVersion"] ?? 5)));
          On("Host.DatastoreSystem.CreateVmfsDatastore", c => CreateVmfsDatastore(c.Target, c["spec"]));
+         // Each extent spans the rest of its disk (as the volumes are made here), so none can grow:
+         // a datastore is increased by a free disk as a new extent.
+         On("Host.DatastoreSystem.QueryVmfsDatastoreExpandOptions", c => new List<object>());
+         On("Host.DatastoreSystem.QueryVmfsDatastoreExtendOptions", c => VmfsCreateOptions(mStore.Get(HostOf(c.Target, "datastoreSystem"),
+            "configManager.storageSystem") as ManagedObject, (string)c["devicePath"],
+            Convert.ToInt32(mStore.Get(c.Arg<ManagedObject>("datastore"), "info.vmfs.majorVersion")), true));
+         On("Host.DatastoreSystem.ExtendVmfsDatastore", c => ExtendVmfsDatastore(c.Target, c.Arg<ManagedObject>("datastore"), c["spec"]));
          On("Host.DatastoreSystem.RemoveDatastore", c => RemoveDatastore(c.Target, c.Arg<ManagedObject>("datastore")));
          On("Host.DatastoreSystem.ConfigureDatastorePrincipal", c => mStore.Set(HostOf(c.Target, "datastoreSystem"),
             "config.datastorePrincipal", c["userName"]));
@@ -610,6 +617,42 @@ namespace ServerStandIn {
          mDsRoots[ds] = new DsEntry { Name = "", Folder = true };
          mStore.Set(ds, "browser", NewBrowser(new[] { ds }));
          mStore.Append(mStore.Get(host, "datastoreBrowser") as ManagedObject, "datastore", ds);
+         return ds;
+      }
+
+      /// <summary>
+      /// Adds the spec's extents, free disks of the host each spanned from block 2048 (as the
+      /// extend options give them), to the datastore's VMFS volume: its capacity and free space
+      /// grow by theirs, on the datastore and on each host's mount of it.
+      /// </summary>
+      private ManagedObject ExtendVmfsDatastore(ManagedObject dss, ManagedObject ds, object spec) {
+         ManagedObject host = HostOf(dss, "datastoreSystem");
+         List<object> free = FreeDisks(mStore.Get(host, "configManager.storageSystem") as ManagedObject);
+         object vmfs = mStore.Get(ds, "info.vmfs");
+         if (vmfs == null) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("The datastore is not a VMFS datastore", "invalidProperty", "datastore");
+         }
+         foreach (object extent in Store.Items(Data.Get(spec, "extent"))) {
+            object disk = free.FirstOrDefault(d => (string)Data.Get(d, "canonicalName") == (string)Data.Get(extent, "diskName"));
+            if (disk == null) {
+               throw Fault<Vmomi.Fault.InvalidArgument>("The disk " + Data.Get(extent, "diskName") + " is not free", "invalidProperty", "spec.extent");
+            }
+            long added = ((long)Data.Get(disk, "capacity.block") - 2048) * (int)Data.Get(disk, "capacity.blockSize");
+            Append(vmfs, "extent", Data.Copy(extent));
+            Data.Set(vmfs, "capacity", (long)Data.Get(vmfs, "capacity") + added);
+            foreach (string path in new[] { "info.freeSpace", "summary.capacity", "summary.freeSpace" }) {
+               mStore.Set(ds, path, Convert.ToInt64(mStore.Get(ds, path)) + added);
+            }
+         }
+         foreach (object mount in Store.Items(mStore.Get(ds, "host"))) {
+            ManagedObject ss = mStore.Get((ManagedObject)Data.Get(mount, "key"), "configManager.storageSystem") as ManagedObject;
+            object volumes = mStore.Get(ss, "fileSystemVolumeInfo");
+            foreach (object m in Store.Items(Data.Get(volumes, "mountInfo")).Where(m => (string)Data.Get(m, "mountInfo.path") == (string)mStore.Get(ds, "summary.url"))) {
+               Data.Set(m, "volume", Data.Copy(vmfs));
+               mStore.Touch(ss, "fileSystemVolumeInfo");
+               HostConfig(ss, "storageSystem", "fileSystemVolume", volumes);
+            }
+         }
          return ds;
       }
 
