@@ -23,6 +23,7 @@ namespace ServerStandIn {
                SyncNetwork(ns);
             }
             foreach (ManagedObject ss in mStore.Objects.OfType<Vmomi.Host.StorageSystem>().ToList()) {
+               PlugStoreTopology(mStore.Get(ss, "storageDeviceInfo"));
                HostConfig(ss, "storageSystem", "storageDevice", mStore.Get(ss, "storageDeviceInfo"));
                HostConfig(ss, "storageSystem", "fileSystemVolume", mStore.Get(ss, "fileSystemVolumeInfo"));
             }
@@ -92,12 +93,24 @@ namespace ServerStandIn {
          On("Host.StorageSystem.UpdateScsiLunDisplayName", c => {
             object info = mStore.Get(c.Target, "storageDeviceInfo");
             Data.Set(Named(info, "scsiLun", "uuid", (string)c["lunUuid"]), "displayName", c["displayName"]);
+            PlugStoreTopology(info);
             mStore.Touch(c.Target, "storageDeviceInfo");
             HostConfig(c.Target, "storageSystem", "storageDevice", info);
          });
          On("Host.StorageSystem.UpdateSoftwareInternetScsiEnabled", c => {
             object info = mStore.Get(c.Target, "storageDeviceInfo");
             Data.Set(info, "softwareInternetScsiEnabled", c["enabled"]);
+            mStore.Touch(c.Target, "storageDeviceInfo");
+            HostConfig(c.Target, "storageSystem", "storageDevice", info);
+         });
+         // The multipathing's policies are the data file's; a disk's policy is set as given.
+         On("Host.StorageSystem.QueryPathSelectionPolicyOptions", c => mStore.ReadData("pathSelectionPolicyOption",
+            typeof(Vmomi.Host.PathSelectionPolicyOptionArray)));
+         On("Host.StorageSystem.QueryStorageArrayTypePolicyOptions", c => mStore.ReadData("storageArrayTypePolicyOption",
+            typeof(Vmomi.Host.StorageArrayTypePolicyOptionArray)));
+         On("Host.StorageSystem.SetMultipathLunPolicy", c => {
+            object info = mStore.Get(c.Target, "storageDeviceInfo");
+            Data.Set(Named(Data.Get(info, "multipathInfo"), "lun", "id", (string)c["lunId"]), "policy", Data.Copy(c["policy"]));
             mStore.Touch(c.Target, "storageDeviceInfo");
             HostConfig(c.Target, "storageSystem", "storageDevice", info);
          });
@@ -211,6 +224,45 @@ namespace ServerStandIn {
             return true;
          }
          return Store.Items(Data.Get(node, "child")).Any(child => ReplaceResource(child, info));
+      }
+
+      // The transport of a path's target, by its adapter's kind.
+      private static readonly Dictionary<Type, Type> sTransports = new Dictionary<Type, Type> {
+         { typeof(Vmomi.Host.BlockHba), typeof(Vmomi.Host.BlockAdapterTargetTransport) },
+         { typeof(Vmomi.Host.ParallelScsiHba), typeof(Vmomi.Host.ParallelScsiTargetTransport) } };
+
+      /// <summary>
+      /// The plug-store topology of a host's storage, as its multipath info gives each disk's
+      /// paths: a path named adapter:Cc:Tt:Ll runs through that adapter to the disk the logical
+      /// unit's id names (which becomes its lun), each adapter lists its paths, and the native
+      /// multipathing plug-in claims them all.
+      /// </summary>
+      private static void PlugStoreTopology(object info) {
+         List<object> devices = new List<object>(), paths = new List<object>(), adapterPaths = new List<object>();
+         foreach (object lu in Store.Items(Data.Get(info, "multipathInfo.lun"))) {
+            object disk = Named(info, "scsiLun", "canonicalName", (string)Data.Get(lu, "id"));
+            Data.Set(lu, "lun", Data.Copy(disk));
+            List<object> lunPaths = Store.Items(Data.Get(lu, "path")).Select(p => {
+               string name = (string)Data.Get(p, "name");
+               string[] n = name.Split(':');
+               object hba = Named(info, "hostBusAdapter", "device", n[0]);
+               return Data.New(typeof(Vmomi.Host.PlugStoreTopology.Path), "key", "key-vim.host.PlugStoreTopology.Path-" + name, "name", name,
+                  "channelNumber", int.Parse(n[1].Substring(1)), "targetNumber", int.Parse(n[2].Substring(1)), "lunNumber", int.Parse(n[3].Substring(1)),
+                  "adapter", Data.New(typeof(Vmomi.Host.PlugStoreTopology.Adapter), "adapter", Data.Copy(hba)),
+                  "target", Data.New(typeof(Vmomi.Host.PlugStoreTopology.Target), "transport", Data.New(sTransports[hba.GetType()])));
+            }).ToList();
+            object device = Data.New(typeof(Vmomi.Host.PlugStoreTopology.Device), "key", "key-vim.host.PlugStoreTopology.Device-" + Data.Get(disk, "uuid"),
+               "lun", Data.Copy(disk), "path", lunPaths);
+            devices.Add(device);
+            paths.AddRange(lunPaths);
+            adapterPaths.AddRange(lunPaths.Select(p => { object copy = Data.Copy(p); Data.Set(copy, "device", device); return copy; }));
+         }
+         if (devices.Count > 0) {
+            Data.Set(info, "plugStoreTopology", Data.New(typeof(Vmomi.Host.PlugStoreTopology), "device", devices,
+               "adapter", Store.Items(Data.Get(info, "hostBusAdapter")).Select(hba => Data.New(typeof(Vmomi.Host.PlugStoreTopology.Adapter),
+                  "adapter", Data.Copy(hba), "path", adapterPaths.Where(p => Equals(Data.Get(p, "adapter.adapter.key"), Data.Get(hba, "key"))).ToList())).ToList(),
+               "plugin", new List<object> { Data.New(typeof(Vmomi.Host.PlugStoreTopology.Plugin), "name", "NMP", "claimedPath", paths) }));
+         }
       }
 
       /// <summary>
