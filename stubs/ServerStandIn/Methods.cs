@@ -377,6 +377,15 @@ namespace ServerStandIn {
          On("VirtualMachine.Relocate", c => Relocate(c.Target, Data.Get(c["spec"], "pool") as ManagedObject,
             Data.Get(c["spec"], "host") as ManagedObject, Data.Get(c["spec"], "datastore") as ManagedObject));
          On("VirtualMachine.Unregister", c => Destroy(c.Target));
+         // As the server does, the machine's hardware version is raised to the one asked, else the
+         // host's newest (that of the configuration option the environment browsers offer).
+         On("VirtualMachine.UpgradeVirtualHardware", c => {
+            string version = (string)c["version"] ?? (string)Data.Get(mStore.ReadData("configOption", typeof(Vmomi.Vm.ConfigOption)), "version");
+            if (string.CompareOrdinal((string)mStore.Get(c.Target, "config.version"), version) >= 0) {
+               throw Fault<Vmomi.Fault.InvalidState>("The virtual machine's hardware is already at version " + version);
+            }
+            mStore.Set(c.Target, "config.version", version);
+         });
 
          // ---- datastores and networks
          On("Datastore.Refresh", c => null);
@@ -678,8 +687,23 @@ namespace ServerStandIn {
          mStore.Remove(gone);
       }
 
+      /// <summary>
+      /// Moves the entities below the target; as the server does, a vApp's start order loses an
+      /// entity that leaves it and gains one that enters it, in a group of its own after the last
+      /// (with the server's default start and stop settings).
+      /// </summary>
       private void MoveInto(ManagedObject target, object list) {
          foreach (ManagedObject mo in Store.Items(list)) {
+            foreach (ManagedObject vapp in new[] { mStore.Get(mo, mo is VirtualMachine ? "resourcePool" : "parent"), target }.OfType<VirtualApp>().Distinct()) {
+               List<object> entities = Store.Items(mStore.Get(vapp, "vAppConfig.entityConfig"));
+               entities.RemoveAll(e => Equals(Data.Get(e, "key"), mo));
+               if (vapp == target) {
+                  entities.Add(Data.New(typeof(Vmomi.VApp.EntityConfigInfo), "key", mo, "tag", mStore.Get(mo, "name"),
+                     "startOrder", entities.Select(e => Convert.ToInt32(Data.Get(e, "startOrder") ?? 0)).DefaultIfEmpty().Max() + 1,
+                     "startDelay", 120, "waitingForGuest", false, "startAction", "powerOn", "stopDelay", 120, "stopAction", "powerOff"));
+               }
+               mStore.Set(vapp, "vAppConfig.entityConfig", entities);
+            }
             if (mo is VirtualMachine && target is ResourcePool) {
                SetPool(mo, target);
             } else {
