@@ -251,9 +251,9 @@ namespace ServerStandIn {
             (string)c["name"], c["spec"]));
          On("Folder.CreateStoragePod", c => New(typeof(StoragePod), "group-p", (string)c["name"], c.Target));
          On("Folder.CreateDistributedVirtualSwitch", c => {
+            // As the server does, it makes a switch of its own type, whatever config spec it is given.
             object config = Data.Get(c["spec"], "configSpec");
-            ManagedObject dvs = New(config is Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec
-               ? typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch) : typeof(DistributedVirtualSwitch), "dvs", (string)Data.Get(config, "name"), c.Target);
+            ManagedObject dvs = New(typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch), "dvs", (string)Data.Get(config, "name"), c.Target);
             ReconfigureDvs(dvs, config);
             string uuid = Guid.NewGuid().ToString();
             foreach (string path in new[] { "uuid", "config.uuid", "summary.uuid" }) {
