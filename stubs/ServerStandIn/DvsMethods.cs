@@ -3,9 +3,10 @@
 // the groups (the first group's from 0); the virtual machines a group lists are connected to its
 // first ports, one each. The switch's calls select them by the criteria the client gives; the
 // switch manager offers the switch version of the server's own product, and the hosts whose
-// product has that version. A switch's reconfiguration also adds and removes its host members
-// and port mirroring sessions; its network resource pools are kept by their keys. A port's config
-// is its group's default port setting, inherited, until a reconfiguration of the port gives it its own.
+// product has that version. A switch's reconfiguration also adds and removes its host members,
+// port mirroring sessions and private VLAN entries; its network resource pools are kept by their
+// keys. A port's config is its group's default port setting, inherited, until a reconfiguration of
+// the port gives it its own.
 using System.Collections.Generic;
 using System.Linq;
 using QuabeVia;
@@ -83,8 +84,9 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// Applies a switch's config spec: its fields by name, then its host members and its port
-      /// mirroring sessions, each added, edited or removed as its operation says.
+      /// Applies a switch's config spec: its fields by name, then its host members, its port
+      /// mirroring sessions and its private VLAN entries, each added, edited or removed as its
+      /// operation says.
       /// </summary>
       private void ReconfigureDvs(ManagedObject dvs, object spec) {
          Reconfigure(dvs, "config", spec);
@@ -116,6 +118,18 @@ namespace ServerStandIn {
                }
             }
             Data.Set(config, "vspanSession", sessions);
+         }
+         // A private VLAN entry is keyed by its secondary id (a primary's own entry has the primary's).
+         if (Data.Field(config.GetType(), "pvlanConfig") != null && Store.Items(Data.Get(spec, "pvlanConfigSpec")).Count > 0) {
+            List<object> entries = Store.Items(Data.Get(config, "pvlanConfig"));
+            foreach (object p in Store.Items(Data.Get(spec, "pvlanConfigSpec"))) {
+               object entry = Data.Copy(Data.Get(p, "pvlanEntry"));
+               entries.RemoveAll(x => Equals(Data.Get(x, "secondaryVlanId"), Data.Get(entry, "secondaryVlanId")));
+               if (System.Convert.ToString(Data.Get(p, "operation")) != "remove") {
+                  entries.Add(entry);
+               }
+            }
+            Data.Set(config, "pvlanConfig", entries);
          }
          mStore.Touch(dvs, "config");
       }
