@@ -782,6 +782,12 @@ namespace ServerStandIn {
          mStore.Set(pg, "config.key", IdOf(pg));
          mStore.Set(pg, "config.distributedVirtualSwitch", dvs);
          mStore.Append(dvs, "portgroup", pg);
+         // As the server does, the group is on its switch's member hosts, and they on it.
+         List<object> hosts = Store.Items(mStore.Get(dvs, "config.host")).Select(m => Data.Get(m, "config.host")).ToList();
+         mStore.Set(pg, "host", hosts);
+         foreach (ManagedObject host in hosts) {
+            mStore.Append(host, "network", pg);
+         }
          ManagedObject dc = mStore.Above<Datacenter>(dvs);
          if (dc != null) {
             mStore.Append(dc, "network", pg);
