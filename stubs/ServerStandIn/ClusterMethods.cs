@@ -4,9 +4,9 @@
 // (the machines' HA and DRS settings, the rules, the groups, the hosts' power settings) add, edit
 // and remove their entries by key; the spec's power management settings (dpmConfig) go where the
 // configuration keeps them (dpmConfigInfo). DRS has no load to balance here, so refreshing its
-// recommendations leaves none. With HA on, each host has the state its HA agent reports, and the
-// cluster answers HA's runtime information (its heartbeat datastores and slots). The cluster's EVC
-// calls are in EvcMethods.cs.
+// recommendations leaves none. With HA on, each host has the state its HA agent reports
+// (reconfiguring a host for HA sets it anew), and the cluster answers HA's runtime information (its
+// heartbeat datastores and slots). The cluster's EVC calls are in EvcMethods.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +21,7 @@ namespace ServerStandIn {
             }
          }
          On("ClusterComputeResource.RefreshRecommendation", c => mStore.Set(c.Target, "recommendation", new List<object>()));
+         On("HostSystem.ReconfigureDAS", c => DasHostStates(mStore.Get(c.Target, "parent") as ManagedObject));
          On("ClusterComputeResource.RetrieveDasAdvancedRuntimeInfo", c => DasRuntimeInfo(c.Target));
          DefineEvc();
       }
