@@ -3,10 +3,11 @@
 // policy of another kind replaces the one there; the spec's changes to the configuration's lists
 // (the machines' HA and DRS settings, the rules, the groups, the hosts' power settings) add, edit
 // and remove their entries by key; the spec's power management settings (dpmConfig) go where the
-// configuration keeps them (dpmConfigInfo). DRS has no load to balance here, so refreshing its
-// recommendations leaves none. With HA on, each host has the state its HA agent reports
-// (reconfiguring a host for HA sets it anew), and the cluster answers HA's runtime information (its
-// heartbeat datastores and slots). The cluster's EVC calls are in EvcMethods.cs.
+// configuration keeps them (dpmConfigInfo). DRS, when it is not fully automated, recommends a
+// migration that evens the hosts' loads, which applying carries out. With HA on, each host has the
+// state its HA agent reports (reconfiguring a host for HA sets it anew), and the cluster answers
+// HA's runtime information (its heartbeat datastores and slots). The cluster's EVC calls are in
+// EvcMethods.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -14,13 +15,19 @@ using QuabeVia;
 
 namespace ServerStandIn {
    internal partial class Methods {
+      /// <summary>
+      /// The number of the last DRS recommendation made: a key is never given twice.
+      /// </summary>
+      private int mLastDrsKey;
+
       private void DefineCluster() {
          lock (mStore.Lock) {
             foreach (ManagedObject cluster in mStore.Objects.OfType<Vmomi.ClusterComputeResource>().ToList()) {
                DasHostStates(cluster);
             }
          }
-         On("ClusterComputeResource.RefreshRecommendation", c => mStore.Set(c.Target, "recommendation", new List<object>()));
+         On("ClusterComputeResource.RefreshRecommendation", c => mStore.Set(c.Target, "recommendation", DrsRecommendations(c.Target)));
+         On("ClusterComputeResource.ApplyRecommendation", c => ApplyDrsRecommendation(c, (string)c["key"]));
          On("HostSystem.ReconfigureDAS", c => DasHostStates(mStore.Get(c.Target, "parent") as ManagedObject));
          On("ClusterComputeResource.RetrieveDasAdvancedRuntimeInfo", c => DasRuntimeInfo(c.Target));
          DefineEvc();
@@ -121,6 +128,57 @@ namespace ServerStandIn {
                "memoryMB", (int)memory),
             "totalSlots", total, "usedSlots", vms.Count, "unreservedSlots", Math.Max(0, total - vms.Count - slots.Take(failoverLevel).Sum()),
             "totalVms", vms.Count, "totalHosts", hosts.Count, "totalGoodHosts", slots.Count);
+      }
+
+      /// <summary>
+      /// DRS's recommendations for a cluster with DRS on and not fully automated: a host's load is
+      /// the CPU its powered-on machines use. Of the hosts that are up, the most loaded one's machine
+      /// whose move leaves the loads nearest even (the smaller one of two) is recommended to move to
+      /// the least loaded one; there is none when no move makes them more even.
+      /// </summary>
+      private List<object> DrsRecommendations(ManagedObject cluster) {
+         List<object> recommendations = new List<object>();
+         object drs = mStore.Get(cluster, "configurationEx.drsConfig");
+         if (!true.Equals(Data.Get(drs, "enabled")) || Convert.ToString(Data.Get(drs, "defaultVmBehavior")) == "fullyAutomated") {
+            return recommendations;
+         }
+         Func<ManagedObject, long> usage = vm => Convert.ToInt64(mStore.Get(vm, "summary.quickStats.overallCpuUsage") ?? 0L);
+         var hosts = Store.Items(mStore.Get(cluster, "host")).Cast<ManagedObject>()
+            .Where(h => Convert.ToString(mStore.Get(h, "runtime.connectionState")) == "connected"
+               && Convert.ToString(mStore.Get(h, "runtime.powerState")) == "poweredOn" && !true.Equals(mStore.Get(h, "runtime.inMaintenanceMode")))
+            .Select(h => new { Host = h, Vms = Store.Items(mStore.Get(h, "vm")).Cast<ManagedObject>()
+               .Where(vm => Convert.ToString(mStore.Get(vm, "runtime.powerState")) == "poweredOn").ToList() })
+            .OrderBy(h => h.Vms.Sum(usage)).ToList();
+         long gap = hosts.Count < 2 ? 0 : hosts.Last().Vms.Sum(usage) - hosts.First().Vms.Sum(usage);
+         ManagedObject move = hosts.Count < 2 ? null : hosts.Last().Vms.Where(vm => usage(vm) > 0 && usage(vm) < gap)
+            .OrderBy(vm => Math.Abs(gap - 2 * usage(vm))).ThenBy(usage).FirstOrDefault();
+         if (move != null) {
+            recommendations.Add(Data.New(typeof(Vmomi.Cluster.Recommendation), "key", (++mLastDrsKey).ToString(), "rating", 3,
+               "reasonText", "Even the hosts' CPU loads", "target", cluster, "action", new List<object> {
+                  Data.New(typeof(Vmomi.Cluster.MigrationAction), "type", "MigrationV1", "target", move, "drsMigration",
+                     Data.New(typeof(Vmomi.Cluster.DrsMigration), "source", hosts.Last().Host, "destination", hosts.First().Host)) }));
+         }
+         return recommendations;
+      }
+
+      /// <summary>
+      /// Carries out a current recommendation of the cluster: each machine is migrated by a task of
+      /// its own, and the migration goes in the cluster's DRS history.
+      /// </summary>
+      private void ApplyDrsRecommendation(Call c, string key) {
+         object recommendation = Store.Items(mStore.Get(c.Target, "recommendation")).FirstOrDefault(r => (string)Data.Get(r, "key") == key);
+         if (recommendation == null) {
+            throw Fault<Vmomi.Fault.InvalidArgument>("The recommendation " + key + " is not current", "invalidProperty", "key");
+         }
+         foreach (object action in Store.Items(Data.Get(recommendation, "action")).OfType<Vmomi.Cluster.MigrationAction>()) {
+            ManagedObject vm = (ManagedObject)Data.Get(action, "target");
+            RunTask(new Call { Session = c.Session, Target = vm, Operation = "Migrate" }, x => {
+               SetHost(vm, (ManagedObject)Data.Get(action, "drsMigration.destination"));
+               return null;
+            });
+            mStore.Append(c.Target, "actionHistory", Data.New(typeof(Vmomi.Cluster.ActionHistory), "action", action, "time", DateTime.UtcNow));
+         }
+         mStore.RemoveItem(c.Target, "recommendation", recommendation);
       }
 
       /// <summary>
