@@ -6,7 +6,8 @@
 // configuration keeps them (dpmConfigInfo). DRS, when it is not fully automated, recommends a
 // migration that evens the hosts' loads, which applying carries out. With HA on, each host has the
 // state its HA agent reports (reconfiguring a host for HA sets it anew), and the cluster answers
-// HA's runtime information (its heartbeat datastores and slots). The cluster's EVC calls are in
+// HA's runtime information (its heartbeat datastores and slots). A resource pool's unreserved CPU
+// and memory follow its reservation and what is reserved below it. The cluster's EVC calls are in
 // EvcMethods.cs.
 using System;
 using System.Collections.Generic;
@@ -179,6 +180,65 @@ namespace ServerStandIn {
             mStore.Append(c.Target, "actionHistory", Data.New(typeof(Vmomi.Cluster.ActionHistory), "action", action, "time", DateTime.UtcNow));
          }
          mStore.RemoveItem(c.Target, "recommendation", recommendation);
+      }
+
+      /// <summary>
+      /// Each resource pool's CPU and memory use (summary.runtime, and runtime, which the server
+      /// keeps alike): reserved is what its child pools (an expandable one at least what is reserved
+      /// below it) and its powered-on machines reserve; unreserved, for a pool or a machine, is its
+      /// reservation (a root pool's, its maximum usage) less that, and with an expandable
+      /// reservation what its parent has unreserved too. A value is set only where it changed.
+      /// </summary>
+      private void SumPools() {
+         foreach (ManagedObject pool in mStore.Objects.OfType<Vmomi.ResourcePool>().Where(p => mStore.Get(p, "summary.runtime") != null).ToList()) {
+            if (mStore.Get(pool, "runtime") == null) {
+               mStore.Set(pool, "runtime", Data.Copy(mStore.Get(pool, "summary.runtime")));
+            }
+            foreach (string kind in new[] { "cpu", "memory" }) {
+               long used = PoolReservationUsed(pool, kind), free = PoolUnreserved(pool, kind);
+               foreach (string path in new[] { "summary.runtime.", "runtime." }) {
+                  foreach (KeyValuePair<string, long> f in new Dictionary<string, long> {
+                        { "reservationUsed", used }, { "unreservedForPool", free }, { "unreservedForVm", free } }) {
+                     if (!Equals(mStore.Get(pool, path + kind + "." + f.Key), f.Value)) {
+                        mStore.Set(pool, path + kind + "." + f.Key, f.Value);
+                     }
+                  }
+               }
+            }
+         }
+      }
+
+      /// <summary>
+      /// A pool's reservation, a root pool's its maximum usage.
+      /// </summary>
+      private long PoolReservation(ManagedObject pool, string kind) {
+         return mStore.Get(pool, "parent") is Vmomi.ResourcePool ? Reserved(pool, kind)
+            : Convert.ToInt64(mStore.Get(pool, "summary.runtime." + kind + ".maxUsage") ?? 0L);
+      }
+
+      /// <summary>
+      /// A pool's or machine's reservation in the unit of the pools' usage: memory in bytes (it is
+      /// set in MB), CPU in MHz.
+      /// </summary>
+      private long Reserved(ManagedObject entity, string kind) {
+         return Convert.ToInt64(mStore.Get(entity, "config." + kind + "Allocation.reservation") ?? 0L) * (kind == "memory" ? 1048576 : 1);
+      }
+
+      private bool Expandable(ManagedObject pool, string kind) {
+         return true.Equals(mStore.Get(pool, "config." + kind + "Allocation.expandableReservation"));
+      }
+
+      private long PoolReservationUsed(ManagedObject pool, string kind) {
+         return Store.Items(mStore.Get(pool, "resourcePool")).Cast<ManagedObject>()
+               .Sum(p => Expandable(p, kind) ? Math.Max(PoolReservation(p, kind), PoolReservationUsed(p, kind)) : PoolReservation(p, kind))
+            + Store.Items(mStore.Get(pool, "vm")).Cast<ManagedObject>()
+               .Where(vm => Convert.ToString(mStore.Get(vm, "runtime.powerState")) == "poweredOn").Sum(vm => Reserved(vm, kind));
+      }
+
+      private long PoolUnreserved(ManagedObject pool, string kind) {
+         ManagedObject parent = mStore.Get(pool, "parent") as ManagedObject;
+         return Math.Max(0, PoolReservation(pool, kind) - PoolReservationUsed(pool, kind))
+            + (parent is Vmomi.ResourcePool && Expandable(pool, kind) ? PoolUnreserved(parent, kind) : 0);
       }
 
       /// <summary>

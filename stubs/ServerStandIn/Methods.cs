@@ -122,6 +122,7 @@ namespace ServerStandIn {
                Call c = new Call { Session = session, Target = request.Target, Operation = request.Operation,
                   Method = request.Method, Args = request.Args };
                object result = Dispatch(c);
+               SumPools();
                SyncAlarms();
                newKey = c.NewKey;
                return serializer.WriteResponse(request, result);
