@@ -122,6 +122,7 @@ namespace ServerStandIn {
                Call c = new Call { Session = session, Target = request.Target, Operation = request.Operation,
                   Method = request.Method, Args = request.Args };
                object result = Dispatch(c);
+               SumPools();
                SyncAlarms();
                newKey = c.NewKey;
                return serializer.WriteResponse(request, result);
@@ -251,9 +252,9 @@ namespace ServerStandIn {
             (string)c["name"], c["spec"]));
          On("Folder.CreateStoragePod", c => New(typeof(StoragePod), "group-p", (string)c["name"], c.Target));
          On("Folder.CreateDistributedVirtualSwitch", c => {
+            // As the server does, it makes a switch of its own type, whatever config spec it is given.
             object config = Data.Get(c["spec"], "configSpec");
-            ManagedObject dvs = New(config is Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigSpec
-               ? typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch) : typeof(DistributedVirtualSwitch), "dvs", (string)Data.Get(config, "name"), c.Target);
+            ManagedObject dvs = New(typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch), "dvs", (string)Data.Get(config, "name"), c.Target);
             ReconfigureDvs(dvs, config);
             string uuid = Guid.NewGuid().ToString();
             foreach (string path in new[] { "uuid", "config.uuid", "summary.uuid" }) {
@@ -806,6 +807,12 @@ namespace ServerStandIn {
          mStore.Set(pg, "config.key", IdOf(pg));
          mStore.Set(pg, "config.distributedVirtualSwitch", dvs);
          mStore.Append(dvs, "portgroup", pg);
+         // As the server does, the group is on its switch's member hosts, and they on it.
+         List<object> hosts = Store.Items(mStore.Get(dvs, "config.host")).Select(m => Data.Get(m, "config.host")).ToList();
+         mStore.Set(pg, "host", hosts);
+         foreach (ManagedObject host in hosts) {
+            mStore.Append(host, "network", pg);
+         }
          ManagedObject dc = mStore.Above<Datacenter>(dvs);
          if (dc != null) {
             mStore.Append(dc, "network", pg);
