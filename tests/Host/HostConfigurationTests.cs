@@ -9,7 +9,8 @@ namespace VpxClient.Tests.Host
     /// <summary>
     /// The host's configuration tab against the server stand-in (host-01 has a "Stand-in CPU" of
     /// 2 packages and 16 threads): the page of its first link, processors, shows the host's
-    /// hardware. Its performance tab's advanced chart has a legend row for each counter drawn.
+    /// hardware. Its performance tab's advanced chart has a legend row for each counter drawn. A
+    /// disk's partition row names the partition's type (a VMFS partition's "vmfs").
     /// </summary>
     public class HostConfigurationTests : IClassFixture<StandInSession>
     {
@@ -30,6 +31,12 @@ namespace VpxClient.Tests.Host
                 StandInSession.WaitFor(() => config.Controls.OfType<VpxClient.HostConfig.Processors>().Any()
                     && Texts(config).Contains("Stand-in CPU"));
             }
+        }
+
+        [Fact]
+        public void APartitionRowNamesItsVmfsType()
+        {
+            Assert.Equal("vmfs", VpxClient.HostConfig.DatastoresAndVolumes.Util.BlockType2String("vmfs"));
         }
 
         [Fact]
