@@ -105,6 +105,7 @@ namespace VpxClient
 
          this.mPropagate.Location = new System.Drawing.Point(8, 36);
          this.mPropagate.Size = new System.Drawing.Size(240, 20);
+         this.mPropagate.Text = "mPropagate";
 
          this.rolePrivilegeControl.Location = new System.Drawing.Point(8, 62);
          this.rolePrivilegeControl.Size = new System.Drawing.Size(380, 300);
@@ -135,6 +136,7 @@ namespace VpxClient
          this.ShowInTaskbar = false;
          this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
          this.Name = "FrmAclEdit";
+         this.Text = "FrmAclEdit";
          this.ResumeLayout(false);
       }
 

@@ -7,8 +7,8 @@ namespace VpxClient.Tests.Admin
 {
     /// <summary>
     /// The add permission dialog (File > New > Add Permission, a permissions tab's Add Permission)
-    /// against the server stand-in, whose roles are Administrator, Read-only and the roles made
-    /// from them.
+    /// and the edit dialog of a permissions tab's rules against the server stand-in, whose roles
+    /// are Administrator, Read-only and the roles made from them.
     /// </summary>
     public class AddPermissionTests : IClassFixture<StandInSession>
     {
@@ -27,6 +27,16 @@ namespace VpxClient.Tests.Admin
                 ComboBox roles = (ComboBox)dialog.Controls.Find("mRoleList", true).Single();
                 Assert.Contains("Administrator", roles.Items.Cast<object>());
                 Assert.Equal("Read-only", roles.SelectedItem);
+            }
+        }
+
+        [Fact]
+        public void TheEditDialogHasATitleAndItsPropagateBoxACaption()
+        {
+            using (FrmAclEdit dialog = new FrmAclEdit(_session.Client.Service))
+            {
+                Assert.NotEqual("", dialog.Text);
+                Assert.NotEqual("", dialog.Controls.OfType<CheckBox>().Single().Text);
             }
         }
 
