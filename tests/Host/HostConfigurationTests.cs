@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Vmomi;
 using VpxClient.Tests.StandIn;
@@ -59,6 +61,27 @@ namespace VpxClient.Tests.Host
                 Assert.All(links, x => Assert.True(x.Link.Bottom <= x.Panel.Height, x.Link.Text));
                 Assert.False(panels[0].Bounds.IntersectsWith(panels[1].Bounds));
             }
+        }
+
+        [Fact]
+        public void TheStorageDetailsCapacityLegendGivesEachSizeItsUnitOnce()
+        {
+            // As a VMFS datastore's details fill it: the sizes as Format.Storage writes them, and GB.
+            System.Func<string, int[]> drawn = units =>
+            {
+                using (var capacity = new EvteTo.CustomControls.DiskCapacity { Size = new Size(150, 80), Units = units, MaxCapacity = 500, UsedCapacity = 200,
+                    MaxCapacityString = "500.00 GB", UsedCapacityString = "200.00 GB", FreeCapacityString = "300.00 GB" })
+                using (var bitmap = new Bitmap(150, 80))
+                {
+                    using (Graphics g = Graphics.FromImage(bitmap))
+                    {
+                        typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(capacity, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 150, 80)) });
+                    }
+                    return Enumerable.Range(0, 150 * 80).Select(i => bitmap.GetPixel(i % 150, i / 150).ToArgb()).ToArray();
+                }
+            };
+            Assert.Equal(drawn(null), drawn("GB"));
         }
 
         static string[] Texts(Control parent)

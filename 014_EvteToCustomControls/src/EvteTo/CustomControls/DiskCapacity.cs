@@ -49,8 +49,8 @@ namespace EvteTo.CustomControls
          {
             if (!string.IsNullOrEmpty(line))
             {
-               string text = string.IsNullOrEmpty(Units) ? line : line + " " + Units;
-               TextRenderer.DrawText(e.Graphics, text, Font, new Point(2, y), ForeColor);
+               // The texts come with their unit (Format.Storage gives it).
+               TextRenderer.DrawText(e.Graphics, line, Font, new Point(2, y), ForeColor);
                y += lineHeight;
             }
          }
