@@ -1423,6 +1423,29 @@ namespace VpxClientCommon
          return true;
       }
 
+      /// <summary>
+      /// Removes the selected rows that CanRemoveItem lets go (the alarm editor's trigger, condition
+      /// and action lists delete through it); true when one was removed.
+      /// </summary>
+      public override bool DoDelete()
+      {
+         bool removed = false;
+         foreach (ListViewItem item in new ArrayList(SelectedItems))
+         {
+            if (CanRemoveItem(item))
+            {
+               object tag = GetItemTag(item);
+               if (tag != null)
+               {
+                  m_dictionary.Remove(tag);
+               }
+               RemoveItem(item, true);
+               removed = true;
+            }
+         }
+         return removed;
+      }
+
       protected virtual bool CompareTag(ListViewItem item, object tag)
       {
          return Equals(GetItemTag(item), tag);
