@@ -170,6 +170,64 @@ namespace VpxClient.Tests.Controls
             Assert.Equal("community", item.SubItems[1].Text);
         }
 
+        static void Mouse(ListViewEx list, string handler, ListViewItem item, int col)
+        {
+            Rectangle cell = list.GetSubItemBounds(item, col);
+            typeof(Control).GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(list,
+                new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + cell.Width / 2, cell.Y + cell.Height / 2, 0) });
+        }
+
+        [Fact]
+        public void RenameEditsTheCellAClickSelected()
+        {
+            // As a pool's Resource Allocation tab: its Reservation cell clicked, then Rename.
+            using (Form form = new Form())
+            {
+                ListViewEx list = NewList(new ColumnHeaderEx { CanEdit = true, Width = 80 }, new ColumnHeaderEx { CanEdit = true, Width = 80 });
+                list.EnableSubitemSelection = true;
+                form.Controls.Add(list);
+                ListViewItem pool = AddRow(list, "Production", "0");
+                form.Show();
+                Mouse(list, "OnMouseDown", pool, 1);
+                pool.Selected = true;
+
+                Assert.True(list.DoRename());
+                list.EditControl.Text = "500";
+                list.EndEditing(true);
+
+                Assert.Equal("Production", pool.SubItems[0].Text);
+                Assert.Equal("500", pool.SubItems[1].Text);
+            }
+        }
+
+        [Fact]
+        public void AClickOnADropDownCellOpensItsListAndItsPickIsCommitted()
+        {
+            // As a datastore cluster's virtual machine settings: rename off, the automation level a
+            // drop-down cell whose pick the settings take.
+            using (Form form = new Form())
+            {
+                ListViewEx list = NewList(new ColumnHeaderEx { Width = 80 }, new ColumnHeaderEx { CanEdit = true, Width = 120 });
+                list.EnableRename = false;
+                form.Controls.Add(list);
+                ListViewItem vm = list.AddItem("build-01", -1);
+                list.AddTextSubItem(vm, new StringCollection { "automated", "manual", "default (automated)" }, 2, "level", 1);
+                list.Items.Add(vm);
+                string picked = null;
+                list.CBSelectedChangedCommited += (s, e) => picked = ((ComboBox)s).Text;
+                form.Show();
+
+                Mouse(list, "OnMouseClick", vm, 1);
+                ComboBox combo = Assert.IsAssignableFrom<ComboBox>(list.EditControl);
+                combo.SelectedIndex = 1;
+                typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(combo,
+                    new object[] { System.EventArgs.Empty });
+
+                Assert.Equal("manual", picked);
+                Assert.Equal("manual", vm.SubItems[1].Text);
+            }
+        }
+
         [Fact]
         public void CheckingAParentChecksItsChildrenAndAParentShowsWhetherSomeChildrenAreChecked()
         {

@@ -230,6 +230,10 @@ namespace EvteTo.CustomControls
       public bool EnableSetRedraw { get; set; }
       public bool EnableShowInView { get; set; }
       public bool EnableShowInViewColor { get; set; }
+
+      /// <summary>
+      /// A click selects the cell under it (SubitemSelectionIndex, its column), which Rename edits.
+      /// </summary>
       public bool EnableSubitemSelection { get; set; }
       public bool EndDrag { get; set; }
       public bool EndTrack { get; set; }
@@ -2503,7 +2507,8 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Starts an in-place edit of the selected row (Rename); false when there is none to edit.
+      /// Starts an in-place edit of the selected row (Rename): of its selected cell where sub-item
+      /// selection is on, else of the default column; false when there is none to edit.
       /// </summary>
       public virtual bool DoRename()
       {
@@ -2511,7 +2516,8 @@ namespace EvteTo.CustomControls
          {
             return false;
          }
-         int col = DefaultInlineEditColumnIndex >= 0 ? DefaultInlineEditColumnIndex : 0;
+         int col = EnableSubitemSelection && SubitemSelectionIndex >= 0 ? SubitemSelectionIndex
+                   : DefaultInlineEditColumnIndex >= 0 ? DefaultInlineEditColumnIndex : 0;
          CreateTextBox(SelectedItems[0], col);
          return mEditor != null;
       }
@@ -2754,6 +2760,12 @@ namespace EvteTo.CustomControls
          mRenameTimer.Stop();
          ListViewItem item = GetItemAt(e.X, e.Y);
          mClickOnSelected = e.Button == MouseButtons.Left && e.Clicks == 1 && item != null && item.Selected && SelectedItems.Count == 1;
+         if (EnableSubitemSelection && item != null)
+         {
+            // The cell clicked (left or right) is the one Rename and F2 edit.
+            SubitemSelectionIndex = ColumnAt(item, e.X);
+            Invalidate();
+         }
          base.OnMouseDown(e);
       }
 
@@ -2835,6 +2847,16 @@ namespace EvteTo.CustomControls
                {
                   column.Tag = columnTag;
                }
+            }
+         }
+         else if (enabled && textObject != null && textObject.TextList.Count > 1 && column != null && column.CanEdit)
+         {
+            // A drop-down cell opens its list on the click; its pick ends the edit.
+            CreateTextBox(item, col);
+            ComboBox combo = mEditor as ComboBox;
+            if (combo != null)
+            {
+               combo.DroppedDown = true;
             }
          }
          else if (mClickOnSelected)
@@ -3764,6 +3786,11 @@ namespace EvteTo.CustomControls
             }
             Rectangle text = new Rectangle(rcSubItem.X + 2, rcSubItem.Y, Math.Max(0, rcSubItem.Width - 4), rcSubItem.Height);
             TextRenderer.DrawText(g, subItem.Text, subitemInfo.m_font, text, subitemInfo.m_foreColor, flags);
+         }
+
+         if (selected && EnableSubitemSelection && col == SubitemSelectionIndex)
+         {
+            ControlPaint.DrawFocusRectangle(g, rcSubItem);
          }
       }
 
