@@ -334,6 +334,30 @@ namespace VpxClient.Tests.Controls
         }
 
         [Fact]
+        public void AVirtualMachineListHasAColumnForEachCustomAttributeOfMachines()
+        {
+            // Owner, set on web-01's Summary, on a datacenter's Virtual Machines tab.
+            InMainWindow("Datacenter:datacenter-2", (main, inventory) =>
+            {
+                VmomiSupport.VcService service = (VmomiSupport.VcService)main.VimContext.Service;
+                Vmomi.CustomFieldsManager fields = service.ServiceInstanceContent.CustomFieldsManager;
+                Vmomi.CustomFieldsManager.FieldDef owner = fields.AddFieldDefinition("Owner", typeof(Vmomi.VirtualMachine), null, null);
+                fields.SetField((Vmomi.ManagedEntity)service.ManagedObjects["VirtualMachine:vm-21"], owner.Key, "alice");
+                StandInSession.WaitFor(() => service.CustomFields.Count > 0);
+
+                VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)inventory.PropView.ContainedView;
+                tabs.ButtonClicked(tabs.GetButton(ViewID.VIRTUAL_MACHINES));
+                StandInSession.WaitFor(() =>
+                {
+                    VMList list = AllControls(main).OfType<VMList>().FirstOrDefault(l => l.Visible);
+                    ColumnHeader column = list == null ? null : list.Columns.Cast<ColumnHeader>().FirstOrDefault(c => c.Text == "Owner");
+                    return column != null && list.Items.Cast<ListViewItem>().Any(i => i.Text == "web-01"
+                        && i.SubItems.Count > column.Index && i.SubItems[column.Index].Text == "alice");
+                });
+            });
+        }
+
+        [Fact]
         public void AClickOnOneLinkOfADrsHistoryRowShowsItsObject()
         {
             // A cluster's DRS history: "web-01 from host-02 to host-01", each name a link.

@@ -73,7 +73,7 @@ namespace VpxClientCommon
       private bool mRequestsPartialUpdates;
       private bool mListsDataObjectArray;
       private bool mMultiServerEnabled;
-      private bool mCanHaveCustomColumns = true;
+      private bool mCanHaveCustomColumns;
       private bool mPopulatingList;
       private bool mPopulatingListComplete = true;
       private bool mIsDisposing;
@@ -292,6 +292,7 @@ namespace VpxClientCommon
          if (mo != null)
          {
             WatchServices(mo.Service);
+            AddCustomFieldColumns(mo.Service as VcService);
             AddItems();
             if (mo.Service != null && mo.Service.Inventory != null && mo.Service != mTopologyService)
             {
@@ -375,6 +376,10 @@ namespace VpxClientCommon
          set { mListsDataObjectArray = value; }
       }
 
+      /// <summary>
+      /// The list shows a column for each custom attribute of its objects; the lists that can
+      /// say so.
+      /// </summary>
       public bool CanHaveCustomColumns
       {
          get { return mCanHaveCustomColumns; }
@@ -423,6 +428,7 @@ namespace VpxClientCommon
 
       private PropertyCollector.PropertySpecArray WithWholeViewProperties(PropertyCollector.PropertySpecArray specs)
       {
+         WithCustomValues(specs);
          ReadOnlySet<PropertyPath> whole = WholeViewPropertySet;
          if (whole == null || whole.Count == 0 || mListedTypes == null || mListedTypes.Length == 0)
          {
@@ -851,10 +857,18 @@ namespace VpxClientCommon
       }
 
       /// <summary>
-      /// One property of the row's object changed; the lists override it for their columns.
+      /// One property of the row's object changed; the lists override it for their columns. Its
+      /// custom values fill the custom attribute columns.
       /// </summary>
       protected virtual void UpdateItem(ListViewItem item, PropertyCollector.Change change)
       {
+         if (change.Name == VmomiSupport.MetaTypes.Vmomi.ManagedEntity.PropertyPath.CustomValue)
+         {
+            Vmomi.DynamicProperty prop = Vmomi.DynamicProperty.NewInstance();
+            prop.Name = change.Name;
+            prop.Val = change.Val;
+            UpdateCustomSubitems(item, prop);
+         }
       }
 
       /// <summary>
@@ -1655,6 +1669,67 @@ namespace VpxClientCommon
             widths.Add((ex != null && ex.Hidden ? ex.WidthEx : c.Width).ToString(System.Globalization.CultureInfo.InvariantCulture));
          }
          return string.Join(",", widths.ToArray());
+      }
+
+      /// <summary>
+      /// A list that can have custom columns gets one for each custom field definition of the
+      /// objects it lists (of any type, or of one of ListedTypes), named as the definition.
+      /// </summary>
+      private void AddCustomFieldColumns(VcService service)
+      {
+         if (!mCanHaveCustomColumns || service == null || mListedTypes == null)
+         {
+            return;
+         }
+         foreach (Vmomi.CustomFieldsManager.FieldDef def in service.CustomFields)
+         {
+            if (!Array.Exists(mListedTypes, t => IsEntityType(t) && (def.ManagedObjectType == null || def.ManagedObjectType.IsAssignableFrom(t))))
+            {
+               continue;
+            }
+            ColumnHeaderEx column = null;
+            for (int col = 0; col < Columns.Count && column == null; col++)
+            {
+               ColumnHeaderEx c = GetColumnHeader(col);
+               Vmomi.CustomFieldsManager.FieldDef shown = c != null && c.Custom ? c.Tag as Vmomi.CustomFieldsManager.FieldDef : null;
+               column = shown != null && shown.Key == def.Key ? c : null;
+            }
+            column = column ?? AddCustomColumn(def);
+            if (column != null)
+            {
+               column.Tag = def;
+               column.Text = def.Name;
+            }
+         }
+      }
+
+      private static bool IsEntityType(Type type)
+      {
+         return typeof(Vmomi.ManagedEntity).IsAssignableFrom(type);
+      }
+
+      /// <summary>
+      /// The objects listed are read with their custom values while the list has custom columns.
+      /// </summary>
+      private void WithCustomValues(PropertyCollector.PropertySpecArray specs)
+      {
+         bool custom = false;
+         for (int col = 0; col < Columns.Count; col++)
+         {
+            custom |= CustomColumn(col);
+         }
+         if (!custom || mListedTypes == null)
+         {
+            return;
+         }
+         foreach (PropertyCollector.PropertySpec spec in specs)
+         {
+            if (spec.All != true && IsEntityType(spec.Type) && Array.IndexOf(mListedTypes, spec.Type) >= 0
+                && spec.PathSet != null && !spec.PathSet.Contains(VmomiSupport.MetaTypes.Vmomi.ManagedEntity.PropertyPath.CustomValue))
+            {
+               spec.PathSet.Append(VmomiSupport.MetaTypes.Vmomi.ManagedEntity.PropertyPath.CustomValue);
+            }
+         }
       }
 
       /// <summary>
