@@ -11,7 +11,8 @@ namespace VpxClient.Tests.Host
     /// <summary>
     /// The host's configuration tab against the server stand-in (host-01 has a "Stand-in CPU" of
     /// 2 packages and 16 threads): the page of its first link, processors, shows the host's
-    /// hardware. Its performance tab's advanced chart has a legend row for each counter drawn.
+    /// hardware. Its performance tab's advanced chart has a legend row for each counter drawn. Its
+    /// security profile shows an open port whole; its storage details' legend gives sizes one unit.
     /// </summary>
     public class HostConfigurationTests : IClassFixture<StandInSession>
     {
@@ -61,6 +62,38 @@ namespace VpxClient.Tests.Host
                 Assert.All(links, x => Assert.True(x.Link.Bottom <= x.Panel.Height, x.Link.Text));
                 Assert.False(panels[0].Bounds.IntersectsWith(panels[1].Bounds));
             }
+        }
+
+        [Fact]
+        public void TheSecurityProfilesOpenPortsShowWhole()
+        {
+            // SSH Server's rule (port 22, TCP) ticked in the firewall settings.
+            var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-31"];
+            Vmomi.Host.FirewallSystem firewall = host.GetConfigManager().FirewallSystem;
+            firewall.EnableRuleset("sshServer");
+            try
+            {
+                using (var config = new VpxClient.HostConfig.HostConfig())
+                {
+                    config.VimContext = _session.ContextOf(host);
+                    StandInSession.WaitFor(() => config.Controls.OfType<VpxClient.HostConfig.Processors>().Any());
+                    Label link = config.Controls.OfType<EvteTo.CustomControls.SlidePanel>().SelectMany(p => p.Controls.OfType<Label>())
+                        .Single(l => l.Text.Trim() == "SecurityProfile");
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { System.EventArgs.Empty });
+                    Label ports = null;
+                    StandInSession.WaitFor(() => (ports = Labels(config).FirstOrDefault(l => l.Text == "22 (TCP)")) != null);
+                    Assert.True(ports.Right <= ports.Parent.ClientSize.Width);
+                }
+            }
+            finally
+            {
+                firewall.DisableRuleset("sshServer");
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Label> Labels(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => (c is Label ? new[] { (Label)c } : new Label[0]).Concat(Labels(c)));
         }
 
         [Fact]
