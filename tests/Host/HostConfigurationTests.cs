@@ -1,4 +1,6 @@
+using System.Drawing;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Vmomi;
 using VpxClient.Tests.StandIn;
@@ -9,7 +11,8 @@ namespace VpxClient.Tests.Host
     /// <summary>
     /// The host's configuration tab against the server stand-in (host-01 has a "Stand-in CPU" of
     /// 2 packages and 16 threads): the page of its first link, processors, shows the host's
-    /// hardware. Its performance tab's advanced chart has a legend row for each counter drawn. A
+    /// hardware. Its performance tab's advanced chart has a legend row for each counter drawn. Its
+    /// security profile shows an open port whole; its storage details' legend gives sizes one unit. A
     /// disk's partition row names the partition's type (a VMFS partition's "vmfs").
     /// </summary>
     public class HostConfigurationTests : IClassFixture<StandInSession>
@@ -66,6 +69,59 @@ namespace VpxClient.Tests.Host
                 Assert.All(links, x => Assert.True(x.Link.Bottom <= x.Panel.Height, x.Link.Text));
                 Assert.False(panels[0].Bounds.IntersectsWith(panels[1].Bounds));
             }
+        }
+
+        [Fact]
+        public void TheSecurityProfilesOpenPortsShowWhole()
+        {
+            // SSH Server's rule (port 22, TCP) ticked in the firewall settings.
+            var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-31"];
+            Vmomi.Host.FirewallSystem firewall = host.GetConfigManager().FirewallSystem;
+            firewall.EnableRuleset("sshServer");
+            try
+            {
+                using (var config = new VpxClient.HostConfig.HostConfig())
+                {
+                    config.VimContext = _session.ContextOf(host);
+                    StandInSession.WaitFor(() => config.Controls.OfType<VpxClient.HostConfig.Processors>().Any());
+                    Label link = config.Controls.OfType<EvteTo.CustomControls.SlidePanel>().SelectMany(p => p.Controls.OfType<Label>())
+                        .Single(l => l.Text.Trim() == "SecurityProfile");
+                    typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { System.EventArgs.Empty });
+                    Label ports = null;
+                    StandInSession.WaitFor(() => (ports = Labels(config).FirstOrDefault(l => l.Text == "22 (TCP)")) != null);
+                    Assert.True(ports.Right <= ports.Parent.ClientSize.Width);
+                }
+            }
+            finally
+            {
+                firewall.DisableRuleset("sshServer");
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<Label> Labels(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => (c is Label ? new[] { (Label)c } : new Label[0]).Concat(Labels(c)));
+        }
+
+        [Fact]
+        public void TheStorageDetailsCapacityLegendGivesEachSizeItsUnitOnce()
+        {
+            // As a VMFS datastore's details fill it: the sizes as Format.Storage writes them, and GB.
+            System.Func<string, int[]> drawn = units =>
+            {
+                using (var capacity = new EvteTo.CustomControls.DiskCapacity { Size = new Size(150, 80), Units = units, MaxCapacity = 500, UsedCapacity = 200,
+                    MaxCapacityString = "500.00 GB", UsedCapacityString = "200.00 GB", FreeCapacityString = "300.00 GB" })
+                using (var bitmap = new Bitmap(150, 80))
+                {
+                    using (Graphics g = Graphics.FromImage(bitmap))
+                    {
+                        typeof(Control).GetMethod("OnPaint", BindingFlags.NonPublic | BindingFlags.Instance)
+                            .Invoke(capacity, new object[] { new PaintEventArgs(g, new Rectangle(0, 0, 150, 80)) });
+                    }
+                    return Enumerable.Range(0, 150 * 80).Select(i => bitmap.GetPixel(i % 150, i / 150).ToArgb()).ToArray();
+                }
+            };
+            Assert.Equal(drawn(null), drawn("GB"));
         }
 
         static string[] Texts(Control parent)
