@@ -258,6 +258,26 @@ namespace VpxClient.Tests.SearchUI
         }
 
         [Fact]
+        public void TheQuickSearchDropDownsLinkToTheFullSearchLiesInsideIt()
+        {
+            ObjectFactory.NewType<ExternalResource>(new VpxClient.Search.ResourcesImpl.ExternalResourceImpl());
+            AddResult("vm-1", "web 01", Vmomi.VirtualMachine.PowerState.poweredOn, false);
+
+            using (Form window = new Form())
+            using (SimpleSearchResultControl dropDown = new SimpleSearchResultControl(200, _criteria))
+            {
+                window.Controls.Add(dropDown);
+                window.Show();
+                dropDown.AppendResults(_builder.Result, true);
+                foreach (LinkLabel link in Find<LinkLabel>(dropDown))
+                {
+                    Rectangle bounds = dropDown.RectangleToClient(link.RectangleToScreen(link.ClientRectangle));
+                    Assert.True(dropDown.ClientRectangle.Contains(bounds), link.Name + " at " + bounds + " runs out of " + dropDown.ClientRectangle);
+                }
+            }
+        }
+
+        [Fact]
         public void TheQuickSearchShowsThirtyResultsAndOffersTheRest()
         {
             ObjectFactory.NewType<ExternalResource>(new VpxClient.Search.ResourcesImpl.ExternalResourceImpl());

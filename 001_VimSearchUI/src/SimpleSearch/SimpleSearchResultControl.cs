@@ -295,8 +295,7 @@ namespace VimSearchUI.SimpleSearch
          // mLinkAdvanced
          // 
          this.mLinkAdvanced.AutoSize = true;
-         this.mLinkAdvanced.Anchor = AnchorStyles.Top | AnchorStyles.Right;
-         this.mLinkAdvanced.Location = new Point(120, 22);
+         this.mLinkAdvanced.Location = new Point(3, 40);
          this.mLinkAdvanced.Name = "mLinkAdvanced";
          this.mLinkAdvanced.Text = InternalResource.SimpleSearchAdvanced;
          this.mLinkAdvanced.LinkClicked += new LinkLabelLinkClickedEventHandler(this.LinkAdvanced_LinkClicked);
@@ -308,7 +307,7 @@ namespace VimSearchUI.SimpleSearch
          this.mPanelBottom.Controls.Add(this.mLinkShowAll);
          this.mPanelBottom.Controls.Add(this.mLinkAdvanced);
          this.mPanelBottom.Dock = DockStyle.Bottom;
-         this.mPanelBottom.Height = 40;
+         this.mPanelBottom.Height = 58;
          this.mPanelBottom.Name = "mPanelBottom";
          // 
          // SimpleSearchResultControl
