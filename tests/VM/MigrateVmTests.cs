@@ -1,7 +1,10 @@
+using EvteTo.Vim.Ui.Framework;
 using Vmomi;
 using VpxClient.Tests.StandIn;
 using VpxClient.VMMigration;
+using VpxClientCommon;
 using Xunit;
+using static VpxClient.Tests.Wizards.WizardTests;
 using TestType = Vmomi.Vm.Check.TestType;
 
 namespace VpxClient.Tests.VM
@@ -54,6 +57,32 @@ namespace VpxClient.Tests.VM
             var toHost = Run(validator, () => validator.CheckRelocate(TestType.hostTests, TestType.datastoreTests));
             Assert.False(toHost.Succeeded);
             Assert.IsType<Vmomi.Fault.InvalidDatastore>(toHost.Results[0][0].Error[0]);
+        }
+
+        [Fact]
+        public void AHostPickedOnTheResourcePoolPageIsTheDestinationHost()
+        {
+            Vmomi.HostSystem host = null;
+            using (var wizard = new MigrationWizard())
+            {
+                wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
+                wizard.Initialize(new VirtualMachineArray(new[] { Entity<VirtualMachine>("VirtualMachine:vm-21") }), null, null, null);
+                wizard.Migrate = true;
+                Wizards.WizardTests.Run(wizard, w =>
+                {
+                    // Change host; the DRS cluster as destination; host-02 on the resource pool page.
+                    Click(w, "btnNext");
+                    Find<NavView>(Shown(w), "mNavView").SelectedObject = Entity<ClusterComputeResource>("ClusterComputeResource:domain-c7");
+                    StandInSession.WaitFor(() => w.NextEnabled);
+                    Click(w, "btnNext");
+                    Assert.IsType<MigrationWizardResourcePool>(Shown(w));
+                    Find<NavView>(Shown(w), "mNavView").SelectedObject = Entity<HostSystem>("HostSystem:host-32");
+                    StandInSession.WaitFor(() => w.NextEnabled);
+                    wizard.GetWizardOutput(null, out host, out _, out _, out _, out _, out _, out bool hot);
+                    Click(w, "BtnCancel");
+                });
+            }
+            Assert.Same(Entity<HostSystem>("HostSystem:host-32"), host);
         }
     }
 }

@@ -1413,6 +1413,12 @@ namespace VpxClient.VMMigration
 
       private void mPagePool_HostSystemSelected(object source, NavViewEventArgs args)
       {
+         // A host picked here is the destination host, as one picked on the cluster page is.
+         if (this.HostSystem != args.HostSystem)
+         {
+            this.HostSystem = args.HostSystem;
+            FetchEnvironmentBrowser(args.ComputeResource, args.HostSystem);
+         }
          OnResourcePoolChanged(args.ResourcePool);
          VpxDebug.Assert(args.ResourcePool != null);
       }
