@@ -106,5 +106,32 @@ namespace VpxClient.Tests.Cluster
             var node = (VmomiSupport.DVSNode)_session.Client.Service.Inventory.GetNode(Switch());
             Assert.True(VpxClient.DVS.ResourceManagement.Util.IsNetworkResourceManagemementSupported(node.Capability));
         }
+
+        [Fact]
+        public void ThePrivateVlanTabOpensOnTheFirstPrimaryWithItsSecondaries()
+        {
+            var config = new Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigInfo();
+            config.PvlanConfig = new Vmomi.Dvs.EvtetoDistributedVirtualSwitch.PvlanMapEntryArray();
+            foreach (int[] ids in new[] { new[] { 100, 100 }, new[] { 100, 101 }, new[] { 200, 200 } })
+            {
+                var entry = Vmomi.Dvs.EvtetoDistributedVirtualSwitch.PvlanMapEntry.NewInstance();
+                entry.PrimaryVlanId = ids[0];
+                entry.SecondaryVlanId = ids[1];
+                entry.PvlanType = ids[0] == ids[1] ? "promiscuous" : "isolated";
+                config.PvlanConfig.Append(entry);
+            }
+            using (var form = new Form())
+            {
+                // The tab is set up when it is first shown, as Edit Settings does.
+                var control = new PvlanControl();
+                form.Controls.Add(control);
+                form.Show();
+                control.Init(form, null, config, null);
+                var primaries = (ListView)control.Controls.Find("mListPrimaryPvlanIds", true).Single();
+                var secondaries = (ListView)control.Controls.Find("mListSecondaries", true).Single();
+                Assert.Equal("100", primaries.SelectedItems.Cast<ListViewItem>().Single().Text);
+                Assert.Equal(new[] { "100", "101", "NewItem" }, secondaries.Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
+        }
     }
 }

@@ -74,7 +74,6 @@ namespace VpxClient.DVS
          {
             mConfigInfo = configInfo;
 
-            bool showFirstPrimary = true;
             foreach (Vmomi.Dvs.EvtetoDistributedVirtualSwitch.PvlanMapEntry entry in mConfigInfo.PvlanConfig)
             {
                List<Vmomi.Dvs.EvtetoDistributedVirtualSwitch.PvlanMapEntry> existingSecondaries = null;
@@ -87,14 +86,6 @@ namespace VpxClient.DVS
                   ListViewItem item = mListPrimaryPvlanIds.AddItem(txt, 0);
                   mListPrimaryPvlanIds.SetItemTag(item, entry.PrimaryVlanId);
                   mListPrimaryPvlanIds.Items.Add(item);
-
-                  // Only the first primary seen in the config is selected, so its secondaries are
-                  // shown on open.
-                  if (showFirstPrimary)
-                  {
-                     mListPrimaryPvlanIds.SelectItem(entry.PrimaryVlanId);
-                     showFirstPrimary = false;
-                  }
                }
                else
                {
@@ -109,6 +100,14 @@ namespace VpxClient.DVS
          {
             ListViewItem item = mListPrimaryPvlanIds.AddItem(NEW_ITEM, 0);
             mListPrimaryPvlanIds.Items.Add(item);
+         }
+
+         // Only the first primary seen in the config is selected, so its secondaries are shown on
+         // open. Selecting it lists its secondaries and takes the last row for the placeholder,
+         // so it comes once the map and the list are full.
+         if (mConfigInfo != null && mConfigInfo.PvlanConfig.Count > 0)
+         {
+            mListPrimaryPvlanIds.SelectItem(mConfigInfo.PvlanConfig[0].PrimaryVlanId);
          }
       }
 
