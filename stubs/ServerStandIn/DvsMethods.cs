@@ -3,10 +3,10 @@
 // the groups (the first group's from 0); the virtual machines a group lists are connected to its
 // first ports, one each. The switch's calls select them by the criteria the client gives; the
 // switch manager offers the switch version of the server's own product, and the hosts whose
-// product has that version. A switch's reconfiguration also adds and removes its host members,
-// port mirroring sessions and private VLAN entries; its network resource pools are kept by their
-// keys. A port's config is its group's default port setting, inherited, until a reconfiguration of
-// the port gives it its own.
+// product has that version. A switch's reconfiguration also adds and removes its host members (on
+// its port groups), port mirroring sessions and private VLAN entries; its network resource pools
+// are kept by their keys. A port's config is its group's default port setting, inherited, until a
+// reconfiguration of the port gives it its own.
 using System.Collections.Generic;
 using System.Linq;
 using QuabeVia;
@@ -95,9 +95,21 @@ namespace ServerStandIn {
          foreach (object m in Store.Items(Data.Get(spec, "host"))) {
             ManagedObject host = Data.Get(m, "host") as ManagedObject;
             members.RemoveAll(x => Data.Get(x, "config.host") == host);
-            if (System.Convert.ToString(Data.Get(m, "operation")) != "remove") {
+            bool joins = System.Convert.ToString(Data.Get(m, "operation")) != "remove";
+            if (joins) {
                members.Add(Data.New(typeof(Vmomi.Dvs.HostMember), "status", "up", "config", Data.New(typeof(Vmomi.Dvs.HostMember.ConfigInfo),
                   "host", host, "maxProxySwitchPorts", Data.Get(m, "maxProxySwitchPorts"), "backing", Data.Copy(Data.Get(m, "backing")))));
+            }
+            // As the server does, a host that joins the switch is on its port groups, and they on
+            // it; one that leaves is on them no more.
+            foreach (ManagedObject pg in Store.Items(mStore.Get(dvs, "portgroup")).Cast<ManagedObject>()) {
+               if (!joins) {
+                  mStore.RemoveItem(pg, "host", host);
+                  mStore.RemoveItem(host, "network", pg);
+               } else if (!Store.Items(mStore.Get(pg, "host")).Contains(host)) {
+                  mStore.Append(pg, "host", host);
+                  mStore.Append(host, "network", pg);
+               }
             }
          }
          if (Store.Items(Data.Get(spec, "host")).Count > 0) {
