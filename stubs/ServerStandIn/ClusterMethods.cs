@@ -7,8 +7,8 @@
 // migration that evens the hosts' loads, which applying carries out. With HA on, each host has the
 // state its HA agent reports (reconfiguring a host for HA sets it anew), and the cluster answers
 // HA's runtime information (its heartbeat datastores and slots). A resource pool's unreserved CPU
-// and memory follow its reservation and what is reserved below it. The cluster's EVC calls are in
-// EvcMethods.cs.
+// and memory follow its reservation and what is reserved below it; a root pool's reservation is its
+// cluster's or host's effective capacity. The cluster's EVC calls are in EvcMethods.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -186,8 +186,9 @@ namespace ServerStandIn {
       /// Each resource pool's CPU and memory use (summary.runtime, and runtime, which the server
       /// keeps alike): reserved is what its child pools (an expandable one at least what is reserved
       /// below it) and its powered-on machines reserve; unreserved, for a pool or a machine, is its
-      /// reservation (a root pool's, its maximum usage) less that, and with an expandable
-      /// reservation what its parent has unreserved too. A value is set only where it changed.
+      /// reservation less that, and with an expandable reservation what its parent has unreserved
+      /// too. A root pool's reservation (config and summary.config) is its compute resource's
+      /// effective capacity. A value is set only where it changed.
       /// </summary>
       private void SumPools() {
          foreach (ManagedObject pool in mStore.Objects.OfType<Vmomi.ResourcePool>().Where(p => mStore.Get(p, "summary.runtime") != null).ToList()) {
@@ -196,6 +197,14 @@ namespace ServerStandIn {
             }
             foreach (string kind in new[] { "cpu", "memory" }) {
                long used = PoolReservationUsed(pool, kind), free = PoolUnreserved(pool, kind);
+               if (!(mStore.Get(pool, "parent") is Vmomi.ResourcePool)) {
+                  long capacity = PoolReservation(pool, kind) / (kind == "memory" ? 1048576 : 1);
+                  foreach (string path in new[] { "config.", "summary.config." }) {
+                     if (!Equals(mStore.Get(pool, path + kind + "Allocation.reservation"), capacity)) {
+                        mStore.Set(pool, path + kind + "Allocation.reservation", capacity);
+                     }
+                  }
+               }
                foreach (string path in new[] { "summary.runtime.", "runtime." }) {
                   foreach (KeyValuePair<string, long> f in new Dictionary<string, long> {
                         { "reservationUsed", used }, { "unreservedForPool", free }, { "unreservedForVm", free } }) {
@@ -209,11 +218,16 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// A pool's reservation, a root pool's its maximum usage.
+      /// A pool's reservation; a root pool's is its compute resource's effective capacity, what its
+      /// connected hosts out of maintenance mode give: their cores at their clock, their memory.
       /// </summary>
       private long PoolReservation(ManagedObject pool, string kind) {
          return mStore.Get(pool, "parent") is Vmomi.ResourcePool ? Reserved(pool, kind)
-            : Convert.ToInt64(mStore.Get(pool, "summary.runtime." + kind + ".maxUsage") ?? 0L);
+            : Store.Items(mStore.Get(mStore.Get(pool, "parent") as ManagedObject, "host")).Cast<ManagedObject>()
+               .Where(h => Convert.ToString(mStore.Get(h, "runtime.connectionState")) == "connected"
+                  && !true.Equals(mStore.Get(h, "runtime.inMaintenanceMode")))
+               .Sum(h => kind == "memory" ? Convert.ToInt64(mStore.Get(h, "summary.hardware.memorySize") ?? 0L)
+                  : Convert.ToInt64(mStore.Get(h, "summary.hardware.cpuMhz") ?? 0) * Convert.ToInt64(mStore.Get(h, "summary.hardware.numCpuCores") ?? 0));
       }
 
       /// <summary>
