@@ -158,6 +158,42 @@ namespace VpxClient.Tests.Admin
         }
 
         [Fact]
+        public void AScheduledPowerOffOpensAsPowerOffAndStaysSoThroughItsProperties()
+        {
+            var vm = Entity<VirtualMachine>("VirtualMachine:vm-23");
+            var spec = Vmomi.Scheduler.ScheduledTaskSpec.NewInstance();
+            spec.Name = "nightly power off";
+            spec.Enabled = true;
+            spec.Scheduler = Vmomi.Scheduler.DailyTaskScheduler.NewInstance();
+            var action = Vmomi.Action.MethodAction.NewInstance();
+            action.Name = VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PowerOff;
+            spec.Action = action;
+            Vmomi.Scheduler.ScheduledTask scheduled = _service.ServiceInstanceContent.ScheduledTaskManager.Create(vm, spec);
+
+            // The list's Properties, with the task as the server gives it; each page is left as shown.
+            bool powerOffShown = false;
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    TocWizard edit = Application.OpenForms.OfType<TocWizard>().FirstOrDefault(f => f.Visible);
+                    if (edit == null) return;
+                    timer.Stop();
+                    Click(edit, "btnNext");
+                    powerOffShown = Find<RadioButton>(Shown(edit), "mRadioPoweroff").Checked;
+                    Click(edit, "btnNext");
+                    Click(edit, "btnNext");
+                    Click(edit, "btnNext");
+                };
+                timer.Start();
+                VpxClient.Common.Util.TaskScheduler.RescheduleTask(scheduled.GetInfo());
+            }
+            Assert.True(powerOffShown);
+            Assert.Equal(VmomiSupport.MetaTypes.Vmomi.VirtualMachine.PowerOff, ((Vmomi.Action.MethodAction)scheduled.GetInfo().Action).Name);
+            scheduled.Remove();
+        }
+
+        [Fact]
         public void AnAlarmOfTheServerOpensForEditingWithItsSetting()
         {
             Folder root = _service.ServiceInstanceContent.RootFolder;

@@ -85,6 +85,14 @@ namespace QuabeVia {
          return mWireName == null ? 0 : mWireName.GetHashCode();
       }
 
+      public static bool operator ==(MethodName a, MethodName b) {
+         return ReferenceEquals(a, b) || (!ReferenceEquals(a, null) && a.Equals(b));
+      }
+
+      public static bool operator !=(MethodName a, MethodName b) {
+         return !(a == b);
+      }
+
       /// <summary>
       /// The public instance method of type called name without the Async mark, or null.
       /// </summary>
