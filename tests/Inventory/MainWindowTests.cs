@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
@@ -140,6 +141,17 @@ namespace VpxClient.Tests.Inventory
                 });
                 Assert.Equal(new[] { host }, wizard.SourceEntities.Cast<QuabeVia.ManagedObject>());
             }
+        }
+
+        [Fact]
+        public void HomeMapsShowsItsInventoryTreeBesideTheMap()
+        {
+            var maps = (VpxClient.Maps.MapsPropView)_main.SetActiveView(ViewID.Maps);
+            Application.DoEvents();
+            TreeNode root = maps.NavView.NavTree.Nodes[0];
+            Rectangle node = maps.RectangleToClient(maps.NavView.NavTree.RectangleToScreen(root.Bounds));
+            Control map = maps.Controls.Find("mGraphManager", false).Single();
+            Assert.False(map.Bounds.IntersectsWith(node), "the map at " + map.Bounds + " covers the tree's node at " + node);
         }
 
         [Fact]
