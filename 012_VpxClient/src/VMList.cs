@@ -1745,10 +1745,10 @@ namespace VpxClient
             editable = false;
          }
 
-         string vmUuid = item.SubItems[(int)ColumnIdx.VmUUID].Text;
+         string notes = item.SubItems[(int)ColumnIdx.Notes].Text;
          try
          {
-            im.ShowVmMenu(pt, editable, false, vmUuid);
+            im.ShowVmMenu(pt, editable, false, notes);
          }
          finally
          {

@@ -276,6 +276,36 @@ namespace VpxClient.Tests.Controls
         }
 
         [Fact]
+        public void EditNotesFromAVirtualMachinesRowStartsFromItsNotes()
+        {
+            InMainWindow("Datacenter:datacenter-2", (main, inventory) =>
+            {
+                var spec = Vmomi.Vm.ConfigSpec.NewInstance();
+                spec.Annotation = "web front end";
+                ((Vmomi.VirtualMachine)main.VimContext.Service.ManagedObjects["VirtualMachine:vm-23"]).Reconfigure(spec);
+                VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)inventory.PropView.ContainedView;
+                tabs.ButtonClicked(tabs.GetButton(ViewID.VIRTUAL_MACHINES));
+                int notes = (int)System.Enum.Parse(typeof(VMList).GetNestedType("ColumnIdx", BindingFlags.NonPublic), "Notes");
+                VMList list = null;
+                ListViewItem row = null;
+                StandInSession.WaitFor(() =>
+                {
+                    list = AllControls(main).OfType<VMList>().FirstOrDefault(l => l.Visible);
+                    row = list == null ? null : list.Items.Cast<ListViewItem>().FirstOrDefault(i => i.SubItems[notes].Text == "web front end");
+                    return row != null;
+                });
+
+                row.Selected = true;
+                list.DoContextMenu(row, Point.Empty);
+                InventoryContextMenus menus = InventoryContextMenus.Instance;
+                menus.VmMenuStrip.Close();
+                var editNotes = (ToolStripMenuItemEx)typeof(InventoryContextMenus)
+                    .GetField("miVmEditNotes", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(menus);
+                Assert.Equal("web front end", editNotes.GetClickHandlerDataItem("notes"));
+            });
+        }
+
+        [Fact]
         public void AClickOnOneLinkOfADrsHistoryRowShowsItsObject()
         {
             // A cluster's DRS history: "web-01 from host-02 to host-01", each name a link.
