@@ -110,6 +110,31 @@ namespace VpxClient.Tests.Cluster
         }
 
         [Fact]
+        public void AnEvcModePickedAgainIsValidatedAgainFromWhatWasFound()
+        {
+            // Edit Settings > VMware EVC > Change: Penryn, Westmere, then Penryn again.
+            var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
+            var editor = OpenEditor(cluster);
+            editor.ClusterEVCEditor.Initialize(); // as the EVC page does when it loads
+            using (var form = new VpxClient.Cluster.ClusterProperties.EVC.EditEVCForm())
+            {
+                form.Initialize(editor.ClusterEVCEditor);
+                form.Show();
+                ((RadioButton)form.Controls.Find("mRadioButtonEnableIntel", true).Single()).Checked = true;
+                var modes = (ComboBox)form.Controls.Find("mComboBoxEVCMode", true).Single();
+                Control ok = form.Controls.Find("mButtonOK", true).Single();
+                foreach (string mode in new[] { "Intel Penryn Generation", "Intel Westmere Generation", "Intel Penryn Generation" })
+                {
+                    // As Mono raises a pick: the selection changes, then it is committed.
+                    modes.SelectedItem = modes.Items.Cast<object>().Single(m => m.ToString() == mode);
+                    typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(modes, new object[] { EventArgs.Empty });
+                    StandInSession.WaitFor(() => ok.Enabled);
+                }
+            }
+        }
+
+        [Fact]
         public void RunningDrsOnTheIdleClusterLeavesNoRecommendations()
         {
             var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];

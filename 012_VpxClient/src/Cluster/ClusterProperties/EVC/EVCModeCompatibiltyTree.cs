@@ -27,6 +27,10 @@ namespace VpxClient.Cluster.ClusterProperties.EVC
 
       #region Private Members
       private IClusterEVCEditor mEditor;
+      /// <summary>
+      /// The mode last given to ValidateEVCMode: the one the mode combo box holds.
+      /// </summary>
+      private EVCMode mValidatedMode;
       private System.ComponentModel.IContainer components = null;
       private EvteTo.CustomControls.ColumnHeaderEx mColumnHeaderExInvisible;
       /// <summary>
@@ -88,6 +92,7 @@ namespace VpxClient.Cluster.ClusterProperties.EVC
          System.Windows.Forms.ListViewItem item = this.AddItem(Common.Localization.Resource.GetString("EVC.CompatTree.Validating"), -1);
          item.Tag = new ItemInfo();
          this.AddChildItem(item, -1);
+         mValidatedMode = mode;
          mEditor.GetCompatIssuesForMode(mode, OnCompatIssuesRetrieved);
       }
       #endregion
@@ -124,7 +129,7 @@ namespace VpxClient.Cluster.ClusterProperties.EVC
       {
          //if user changes their mind and changes the combobox again
          //we need to make sure that this data is ignored.
-         if (result.Mode.ConfiguredMode == ((EVCMode)mEditor.ConfigToEVCMode.SelectedItem).ConfiguredMode)
+         if (result.Mode.ConfiguredMode == mValidatedMode.ConfiguredMode)
          {
             // Results for a mode that is no longer selected skip all drawing and raise no event.
             System.Collections.Generic.List<EVCCompatIssue> issueList = result.EVCCompatIssueList;
