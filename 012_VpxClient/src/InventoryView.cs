@@ -284,6 +284,31 @@ namespace VpxClient
       }
 
       /// <summary>
+      /// The types of entity the main tree shows in a tree style (the view shown).
+      /// </summary>
+      private static TreeFilters TreeFilterOf(TreeStyles style)
+      {
+         TreeFilters datacenters = TreeFilters.Datacenters | TreeFilters.DatacenterFolders;
+         switch (style)
+         {
+            case TreeStyles.Physical:
+               return datacenters | TreeFilters.ComputeResourceFolders | TreeFilters.ComputeResources |
+                  TreeFilters.HostSystems | TreeFilters.ResourcePools | TreeFilters.VirtualApps |
+                  TreeFilters.VirtualMachines | TreeFilters.Templates;
+            case TreeStyles.Virtual:
+               return datacenters | TreeFilters.VirtualMachineFolders | TreeFilters.VirtualApps |
+                  TreeFilters.VirtualMachines | TreeFilters.Templates;
+            case TreeStyles.Datastores:
+               return datacenters | TreeFilters.DatastoreFolders | TreeFilters.Datastores | TreeFilters.StoragePods;
+            case TreeStyles.Networks:
+               return datacenters | TreeFilters.NetworkFolders | TreeFilters.Networks |
+                  TreeFilters.DistributedVirtualSwitches | TreeFilters.DVPortGroup;
+            default:
+               return TreeFilters.All;
+         }
+      }
+
+      /// <summary>
       /// Init.
       /// </summary>
       public override void Init( Form main, Control parent, long styleEx )
@@ -295,6 +320,10 @@ namespace VpxClient
 
          _navView = new NavView();
          _navView.Name = this.Name + ".NavView";
+         // The tree's filter names the types its style shows; the views beside the tree read it
+         // (a datacenter's Datastores and Networks tabs, the folder a folder dropped on a
+         // datacenter goes to), so it follows the style before they are told of the change.
+         _navView.TreeStyleChanged += delegate { _navView.TreeFilter = TreeFilterOf(_navView.TreeStyle); };
          // The nav view must exist before tree and drag events can be connected, and VimContext
          // must already be set because the user options are read here.
          _navView.AutoExpandAll = this.VimContext.Service.UserOptions.IsSpecified("expAll");

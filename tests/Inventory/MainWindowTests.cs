@@ -85,6 +85,19 @@ namespace VpxClient.Tests.Inventory
         }
 
         [Fact]
+        public void ADatacenterHasItsDatastoresTabInTheDatastoresViewAndItsNetworksTabInNetworking()
+        {
+            foreach (var view in new[] { ViewID.VI_MAIN_INVENTORY_VMONLY, ViewID.VI_MAIN_INVENTORY_DATASTORESONLY, ViewID.VI_MAIN_INVENTORY_NETWORKSONLY })
+            {
+                _main.SetActiveView(view);
+                _main.NavigateTo(Entity("Datacenter:datacenter-2"));
+                VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)_main.MainView.InventoryView.PropView.ContainedView;
+                Assert.Equal(new[] { view == ViewID.VI_MAIN_INVENTORY_DATASTORESONLY, view == ViewID.VI_MAIN_INVENTORY_NETWORKSONLY },
+                    new[] { tabs.GetButton(ViewID.DATASTORES).Visible, tabs.GetButton(ViewID.NETWORKS).Visible });
+            }
+        }
+
+        [Fact]
         public void AHostShownFromTheVirtualMachinesTreeOpensInTheHostsTree()
         {
             // As a search result or a permission's entity is shown.
