@@ -456,6 +456,7 @@ namespace EvteTo.CustomControls
       #region Drag and drop
 
       private readonly System.Collections.ArrayList mDragObjects = new System.Collections.ArrayList();
+      private TreeNode mMouseDownNode;
 
       /// <summary>
       /// The objects being dragged: emptied when a drag starts, filled by the tree's owner (the
@@ -466,10 +467,20 @@ namespace EvteTo.CustomControls
          get { return mDragObjects; }
       }
 
+      protected override void OnMouseDown(MouseEventArgs e)
+      {
+         mMouseDownNode = GetNodeAt(e.Location);
+         base.OnMouseDown(e);
+      }
+
+      /// <summary>
+      /// The node dragged is the one the button went down on: Mono names the node under the
+      /// pointer once it has moved far enough, which may be another the pointer passed over.
+      /// </summary>
       protected override void OnItemDrag(ItemDragEventArgs e)
       {
          mDragObjects.Clear();
-         base.OnItemDrag(e);
+         base.OnItemDrag(mMouseDownNode != null ? new ItemDragEventArgs(e.Button, mMouseDownNode) : e);
       }
 
       #endregion
