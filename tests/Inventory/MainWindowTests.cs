@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
@@ -84,6 +85,19 @@ namespace VpxClient.Tests.Inventory
         }
 
         [Fact]
+        public void ADatacenterHasItsDatastoresTabInTheDatastoresViewAndItsNetworksTabInNetworking()
+        {
+            foreach (var view in new[] { ViewID.VI_MAIN_INVENTORY_VMONLY, ViewID.VI_MAIN_INVENTORY_DATASTORESONLY, ViewID.VI_MAIN_INVENTORY_NETWORKSONLY })
+            {
+                _main.SetActiveView(view);
+                _main.NavigateTo(Entity("Datacenter:datacenter-2"));
+                VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)_main.MainView.InventoryView.PropView.ContainedView;
+                Assert.Equal(new[] { view == ViewID.VI_MAIN_INVENTORY_DATASTORESONLY, view == ViewID.VI_MAIN_INVENTORY_NETWORKSONLY },
+                    new[] { tabs.GetButton(ViewID.DATASTORES).Visible, tabs.GetButton(ViewID.NETWORKS).Visible });
+            }
+        }
+
+        [Fact]
         public void AHostShownFromTheVirtualMachinesTreeOpensInTheHostsTree()
         {
             // As a search result or a permission's entity is shown.
@@ -140,6 +154,17 @@ namespace VpxClient.Tests.Inventory
                 });
                 Assert.Equal(new[] { host }, wizard.SourceEntities.Cast<QuabeVia.ManagedObject>());
             }
+        }
+
+        [Fact]
+        public void HomeMapsShowsItsInventoryTreeBesideTheMap()
+        {
+            var maps = (VpxClient.Maps.MapsPropView)_main.SetActiveView(ViewID.Maps);
+            Application.DoEvents();
+            TreeNode root = maps.NavView.NavTree.Nodes[0];
+            Rectangle node = maps.RectangleToClient(maps.NavView.NavTree.RectangleToScreen(root.Bounds));
+            Control map = maps.Controls.Find("mGraphManager", false).Single();
+            Assert.False(map.Bounds.IntersectsWith(node), "the map at " + map.Bounds + " covers the tree's node at " + node);
         }
 
         [Fact]
