@@ -1,8 +1,10 @@
 // Stand-in for the management server (see Program.cs): the ports of a distributed switch. A
 // switch's ports are those of its port groups, each group's number of ports, keyed in order across
 // the groups (the first group's from 0); the virtual machines a group lists are connected to its
-// first ports, one each. The switch's calls select them by the criteria the client gives; the
-// switch manager offers the switch version of the server's own product, and the hosts whose
+// first ports, one each. Each member host also has an uplink port per uplink, in the uplink port
+// group, and holds the switch's proxy switch, whose uplink adapters are on those ports. The
+// switch's calls select them by the criteria the client gives; the switch manager finds a switch by
+// its uuid and offers the switch version of the server's own product, and the hosts whose
 // product has that version. A switch's reconfiguration also adds and removes its host members
 // and port mirroring sessions; its network resource pools are kept by their keys. A port's config
 // is its group's default port setting, inherited, until a reconfiguration of the port gives it its own.
@@ -14,12 +16,16 @@ using Vmomi;
 namespace ServerStandIn {
    internal partial class Methods {
       /// <summary>
-      /// A port of a switch: its key, the port group it belongs to and the machine it connects.
+      /// A port of a switch: its key, the port group it belongs to and the machine it connects;
+      /// an uplink port's host, uplink name and the physical adapter it connects.
       /// </summary>
       private class DvPort {
          public string Key;
          public ManagedObject Group;
          public ManagedObject Vm;
+         public ManagedObject Host;
+         public string Name;
+         public string Pnic;
       }
 
       /// <summary>
@@ -33,6 +39,14 @@ namespace ServerStandIn {
       private int mLastPoolKey;
 
       private void DefineDvs() {
+         lock (mStore.Lock) {
+            foreach (ManagedObject dvs in mStore.Objects.OfType<DistributedVirtualSwitch>().ToList()) {
+               UplinkPortKeys(dvs);
+               foreach (object m in Store.Items(mStore.Get(dvs, "config.host"))) {
+                  ProxySwitch(dvs, Data.Get(m, "config.host") as ManagedObject, true, Data.Get(m, "config.backing"));
+               }
+            }
+         }
          On("DistributedVirtualSwitch.FetchPortKeys", c => DvPorts(c.Target, c["criteria"]).Select(p => p.Key).ToList());
          On("DistributedVirtualSwitch.FetchPorts", c => DvPorts(c.Target, c["criteria"]).Select(p => DvPortData(c.Target, p)).ToList());
          // A port's state is read anew at each fetch, so there is nothing to refresh.
@@ -42,6 +56,8 @@ namespace ServerStandIn {
             return new List<object> { Data.New(typeof(Vmomi.Dvs.ProductSpec),
                "version", Data.Get(about, "version"), "build", Data.Get(about, "build")) };
          });
+         On("Dvs.DistributedVirtualSwitchManager.QuerySwitchByUuid", c => mStore.Objects.OfType<DistributedVirtualSwitch>()
+            .FirstOrDefault(d => (string)mStore.Get(d, "uuid") == (string)c["uuid"]) ?? throw Fault<Vmomi.Fault.NotFound>("No switch has the uuid " + c["uuid"]));
          On("Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec", c => CompatibleHosts(null, true,
                (string)Data.Get(c["switchProductSpec"], "version"))
             .Select(h => mStore.Get(h, "config.product"))
@@ -102,6 +118,10 @@ namespace ServerStandIn {
             Data.Set(config, "host", members);
             mStore.Set(dvs, "summary.hostMember", members.Select(x => Data.Get(x, "config.host")).ToList());
          }
+         UplinkPortKeys(dvs);
+         foreach (object m in Store.Items(Data.Get(spec, "host"))) {
+            ProxySwitch(dvs, Data.Get(m, "host") as ManagedObject, System.Convert.ToString(Data.Get(m, "operation")) != "remove", Data.Get(m, "backing"));
+         }
          if (Data.Field(config.GetType(), "vspanSession") != null && Store.Items(Data.Get(spec, "vspanConfigSpec")).Count > 0) {
             List<object> sessions = Store.Items(Data.Get(config, "vspanSession"));
             foreach (object v in Store.Items(Data.Get(spec, "vspanConfigSpec"))) {
@@ -118,6 +138,45 @@ namespace ServerStandIn {
             Data.Set(config, "vspanSession", sessions);
          }
          mStore.Touch(dvs, "config");
+      }
+
+      /// <summary>
+      /// As the server does, each member host has a port of the switch's uplink port group for
+      /// each uplink name of its uplink policy; the member lists their keys.
+      /// </summary>
+      private void UplinkPortKeys(ManagedObject dvs) {
+         int count = Store.Items(mStore.Get(dvs, "config.uplinkPortPolicy.uplinkPortName")).Count;
+         foreach (object m in Store.Items(mStore.Get(dvs, "config.host"))) {
+            string host = IdOf((ManagedObject)Data.Get(m, "config.host"));
+            Data.Set(m, "uplinkPortKey", Enumerable.Range(1, count).Select(n => "uplink-" + host + "-" + n).ToList());
+         }
+      }
+
+      /// <summary>
+      /// A member host of the switch holds the switch's proxy switch, with the uplink adapters
+      /// that an adapter backing names (another backing leaves those it holds); a host that
+      /// leaves the switch holds it no more.
+      /// </summary>
+      private void ProxySwitch(ManagedObject dvs, ManagedObject host, bool member, object backing) {
+         ManagedObject ns = mStore.Get(host, "configManager.networkSystem") as ManagedObject;
+         string uuid = (string)mStore.Get(dvs, "uuid");
+         if (mStore.Get(ns, "networkInfo") == null) {
+            return;
+         }
+         ChangeNetwork(ns, ni => {
+            object proxy = Store.Items(Data.Get(ni, "proxySwitch")).FirstOrDefault(p => (string)Data.Get(p, "dvsUuid") == uuid);
+            if (!member) {
+               Data.Set(ni, "proxySwitch", Store.Items(Data.Get(ni, "proxySwitch")).Where(p => p != proxy).ToList());
+               return;
+            }
+            if (proxy == null) {
+               Append(ni, "proxySwitch", proxy = Data.New(typeof(Vmomi.Host.HostProxySwitch), "dvsUuid", uuid, "dvsName", mStore.Get(dvs, "name"),
+                  "spec", Data.New(typeof(Vmomi.Host.HostProxySwitch.Specification), "backing", Data.New(typeof(Vmomi.Dvs.HostMember.PnicBacking)))));
+            }
+            if (backing is Vmomi.Dvs.HostMember.PnicBacking) {
+               Data.Set(Data.Get(proxy, "spec"), "backing", Data.Copy(backing));
+            }
+         });
       }
 
       /// <summary>
@@ -161,7 +220,7 @@ namespace ServerStandIn {
       private object PortConfig(ManagedObject dvs, DvPort p) {
          object config;
          return mPortConfigs.TryGetValue(IdOf(dvs) + "/" + p.Key, out config) ? Data.Copy(config)
-            : Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort.ConfigInfo), "configVersion", "1", "setting", GroupSetting(p.Group));
+            : Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort.ConfigInfo), "name", p.Name, "configVersion", "1", "setting", GroupSetting(p.Group));
       }
 
       /// <summary>
@@ -219,6 +278,19 @@ namespace ServerStandIn {
                ports.Add(new DvPort { Key = ports.Count.ToString(), Group = group, Vm = i < vms.Count ? (ManagedObject)vms[i] : null });
             }
          }
+         // The members' uplink ports, named by the uplinks in order; a physical adapter is
+         // connected to the one its spec names.
+         ManagedObject uplinks = Store.Items(mStore.Get(dvs, "config.uplinkPortgroup")).FirstOrDefault() as ManagedObject;
+         List<object> names = Store.Items(mStore.Get(dvs, "config.uplinkPortPolicy.uplinkPortName"));
+         foreach (object m in Store.Items(mStore.Get(dvs, "config.host"))) {
+            List<object> uplinkKeys = Store.Items(Data.Get(m, "uplinkPortKey"));
+            for (int i = 0; i < uplinkKeys.Count; i++) {
+               string key = (string)uplinkKeys[i];
+               ports.Add(new DvPort { Key = key, Group = uplinks, Host = Data.Get(m, "config.host") as ManagedObject,
+                  Name = i < names.Count ? (string)names[i] : null, Pnic = Store.Items(Data.Get(m, "config.backing.pnicSpec"))
+                     .Where(s => (string)Data.Get(s, "uplinkPortKey") == key).Select(s => (string)Data.Get(s, "pnicDevice")).FirstOrDefault() });
+            }
+         }
          if (criteria == null) {
             return ports;
          }
@@ -230,12 +302,12 @@ namespace ServerStandIn {
          List<object> groupKeys = Store.Items(Data.Get(criteria, "portgroupKey"));
          List<object> keys = Store.Items(Data.Get(criteria, "portKey"));
          List<object> hosts = Store.Items(Data.Get(criteria, "host"));
-         return ports.Where(p => (connected == null || connected == (p.Vm != null))
-            && uplink != true
+         return ports.Where(p => (connected == null || connected == (p.Vm != null || p.Pnic != null))
+            && (uplink == null || uplink == (p.Host != null))
             && (groupKeys.Count == 0 || groupKeys.Contains(mStore.Get(p.Group, "key")) == (inside ?? true))
             && (keys.Count == 0 || keys.Contains(p.Key))
             && (scope == null || (p.Vm != null && (p.Vm == scope || mStore.IsBelow(p.Vm, scope))))
-            && (hosts.Count == 0 || (p.Vm != null && hosts.Contains(mStore.Get(p.Vm, "runtime.host"))))).ToList();
+            && (hosts.Count == 0 || hosts.Contains(p.Host ?? mStore.Get(p.Vm, "runtime.host")))).ToList();
       }
 
       private object DvPortData(ManagedObject dvs, DvPort p) {
@@ -247,9 +319,12 @@ namespace ServerStandIn {
             connectee = Data.New(typeof(Vmomi.Dvs.PortConnectee), "connectedEntity", p.Vm, "type", "vmVnic",
                "nicKey", nic == null ? null : Data.Get(nic, "key").ToString());
             linkUp = (string)System.Convert.ToString(mStore.Get(p.Vm, "runtime.powerState")) == "poweredOn";
+         } else if (p.Pnic != null) {
+            connectee = Data.New(typeof(Vmomi.Dvs.PortConnectee), "connectedEntity", p.Host, "type", "pnic", "nicKey", p.Pnic);
+            linkUp = true;
          }
          return Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort), "key", p.Key, "dvsUuid", mStore.Get(dvs, "uuid"),
-            "portgroupKey", mStore.Get(p.Group, "key"), "proxyHost", p.Vm == null ? null : mStore.Get(p.Vm, "runtime.host"),
+            "portgroupKey", mStore.Get(p.Group, "key"), "proxyHost", p.Host ?? mStore.Get(p.Vm, "runtime.host"),
             "connectee", connectee,
             "config", PortConfig(dvs, p),
             "state", Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort.State),

@@ -267,8 +267,10 @@ namespace ServerStandIn {
       /// <summary>
       /// What follows from the port groups and switch specs: each switch's port groups (by the
       /// switch name their spec gives) and physical adapters (those its bridge names), each port
-      /// group's computed policy (its switch's policy with its own over it), the host's
-      /// config.network, and the datacenter networks of the host's virtual machine port groups.
+      /// group's computed policy (its switch's policy with its own over it), each proxy switch's
+      /// physical adapters (those its backing names) and the host's member entry of its switch,
+      /// the host's config.network, and the datacenter networks of the host's virtual machine
+      /// port groups.
       /// </summary>
       private void SyncNetwork(ManagedObject ns) {
          object ni = mStore.Get(ns, "networkInfo");
@@ -295,10 +297,31 @@ namespace ServerStandIn {
             }
             Data.Set(vs, "pnic", Store.Items(Data.Get(ni, "pnic")).Where(p => nics.Contains(Data.Get(p, "device"))).Select(Data.Copy).ToList());
          }
+         List<object> proxies = Store.Items(Data.Get(ni, "proxySwitch"));
+         foreach (object ps in proxies) {
+            List<object> nics = Store.Items(Data.Get(ps, "spec.backing.pnicSpec")).Select(s => Data.Get(s, "pnicDevice")).ToList();
+            Data.Set(ps, "pnic", Store.Items(Data.Get(ni, "pnic")).Where(p => nics.Contains(Data.Get(p, "device"))).Select(Data.Copy).ToList());
+         }
          mStore.Touch(ns, "networkInfo");
          ManagedObject host = HostOf(ns, "networkSystem");
          if (host == null) {
             return;
+         }
+         // The switch's member entry of the host holds the uplink adapters of its proxy switch; an
+         // adapter that names no uplink port is given the host's first free one.
+         foreach (object ps in proxies) {
+            ManagedObject dvs = mStore.Objects.OfType<DistributedVirtualSwitch>().FirstOrDefault(d => (string)mStore.Get(d, "uuid") == (string)Data.Get(ps, "dvsUuid"));
+            object member = Store.Items(mStore.Get(dvs, "config.host")).FirstOrDefault(m => Data.Get(m, "config.host") == host);
+            if (member != null) {
+               List<object> specs = Store.Items(Data.Get(ps, "spec.backing.pnicSpec"));
+               List<object> free = Store.Items(Data.Get(member, "uplinkPortKey")).Except(specs.Select(x => Data.Get(x, "uplinkPortKey"))).ToList();
+               foreach (object x in specs.Where(x => Data.Get(x, "uplinkPortKey") == null && free.Count > 0)) {
+                  Data.Set(x, "uplinkPortKey", free[0]);
+                  free.RemoveAt(0);
+               }
+               Data.Set(Data.Get(member, "config"), "backing", Data.Copy(Data.Get(ps, "spec.backing")));
+               mStore.Touch(dvs, "config");
+            }
          }
          mStore.Set(host, "config.network", ni);
          SyncHostNetworks(host, ni);
@@ -459,8 +482,9 @@ namespace ServerStandIn {
       /// one: the additions and edits of switches, port groups and adapters first, then the
       /// removals of adapters, port groups and switches, so that an adapter the config moves off a
       /// port group has left it when the config removes the group. With the replace mode the
-      /// switches, port groups and adapters it does not name go. The devices of new kernel
-      /// adapters are collected.
+      /// switches, port groups and adapters it does not name go. A proxy switch of a distributed
+      /// switch that the host is a member of takes the spec of its edit (its uplink adapters). The
+      /// devices of new kernel adapters are collected.
       /// </summary>
       private static void UpdateNetworkConfig(object ni, object config, string mode, List<object> devices) {
          if (mode == "replace") {
@@ -475,6 +499,9 @@ namespace ServerStandIn {
                case "add": AddSwitch(ni, name, Data.Get(vs, "spec")); break;
                default: EditSwitch(ni, name, Data.Get(vs, "spec")); break;
             }
+         }
+         foreach (object ps in Store.Items(Data.Get(config, "proxySwitch"))) {
+            Data.Set(Named(ni, "proxySwitch", "dvsUuid", (string)Data.Get(ps, "uuid")), "spec", Data.Copy(Data.Get(ps, "spec")));
          }
          foreach (object pg in Store.Items(Data.Get(config, "portgroup")).Where(pg => Operation(pg, mode) != "remove")) {
             object spec = Data.Get(pg, "spec");
