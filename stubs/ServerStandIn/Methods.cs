@@ -858,7 +858,9 @@ namespace ServerStandIn {
       /// <summary>
       /// A new virtual machine in the folder from the type's defaults and the config spec, in the
       /// pool (or the root pool of the host's compute resource), on the host (or the pool's first
-      /// host), on the datastore its path names.
+      /// host), on the datastore its path names. As the server does, the files of a machine whose
+      /// path names only a datastore go in a folder there named after the machine, and a created
+      /// machine's files are on its datastore.
       /// </summary>
       private ManagedObject NewVm(ManagedObject folder, object spec, ManagedObject pool, ManagedObject host) {
          ManagedObject vm = New(typeof(VirtualMachine), "vm", (string)Data.Get(spec, "name"), folder);
@@ -866,6 +868,13 @@ namespace ServerStandIn {
          host = host ?? Store.Items(mStore.Get(mStore.Above<ComputeResource>(pool), "host")).FirstOrDefault() as ManagedObject;
          Relocate(vm, pool, host, null);
          ReconfigureVm(vm, spec);
+         if (spec != null) {
+            string path = (string)mStore.Get(vm, "config.files.vmPathName") ?? "", name = (string)mStore.Get(vm, "name");
+            if (path.StartsWith("[") && path.Substring(path.IndexOf(']') + 1).Trim() == "") {
+               mStore.Set(vm, "config.files.vmPathName", path.Substring(0, path.IndexOf(']') + 1) + " " + name + "/" + name + ".vmx");
+            }
+            SeedVmFiles(vm);
+         }
          return vm;
       }
 
