@@ -369,8 +369,15 @@ namespace ServerStandIn {
          On("VirtualMachine.MarkAsVirtualMachine", c => {
             Template(c.Target, false);
             SetPool(c.Target, c.Arg<ManagedObject>("pool"));
-            if (c["host"] != null) {
-               SetHost(c.Target, c.Arg<ManagedObject>("host"));
+            // Without a host it stays on its own where that is a host of the pool's compute
+            // resource, else it runs on that resource's first host.
+            ManagedObject host = c.Arg<ManagedObject>("host");
+            List<object> hosts = Store.Items(mStore.Get(mStore.Above<ComputeResource>(c.Arg<ManagedObject>("pool")), "host"));
+            if (host == null && hosts.Count > 0 && !hosts.Contains(mStore.Get(c.Target, "runtime.host"))) {
+               host = (ManagedObject)hosts[0];
+            }
+            if (host != null) {
+               SetHost(c.Target, host);
             }
          });
          On("VirtualMachine.Migrate", c => Relocate(c.Target, c.Arg<ManagedObject>("pool"), c.Arg<ManagedObject>("host"), null));
