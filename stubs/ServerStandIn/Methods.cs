@@ -274,6 +274,14 @@ namespace ServerStandIn {
             return cr;
          });
          On("Folder.MoveInto", c => {
+            // As the server does, a folder takes only the kinds of entity its childType names (a
+            // datastore cluster, though a folder, only where that names StoragePod).
+            List<Type> kinds = Store.Items(mStore.Get(c.Target, "childType")).Select(k => Data.TypeOf((string)k)).Where(t => t != null).ToList();
+            foreach (ManagedObject mo in Store.Items(c["list"])) {
+               if (!kinds.Any(t => t.IsInstanceOfType(mo) && (t != typeof(Folder) || mo.GetType() == typeof(Folder)))) {
+                  throw Fault<Vmomi.Fault.NotSupported>("The folder " + mStore.Get(c.Target, "name") + " cannot hold a " + WireTypeOf(mo));
+               }
+            }
             MoveInto(c.Target, c["list"]);
             SumPods();
          });
