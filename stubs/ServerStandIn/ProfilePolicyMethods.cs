@@ -68,7 +68,8 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// The answer file a spec gives: its answers, or the file it holds as exported.
+      /// The answer file a spec gives: its answers, or the file it holds as exported (a text that
+      /// is not XML, or whose root is not an answer file, is refused).
       /// </summary>
       private object AnswerFileOf(object spec) {
          string exported = Data.Get(spec, "answerFileConfigString") as string;
@@ -76,7 +77,11 @@ namespace ServerStandIn {
             return Data.New(typeof(Vmomi.Profile.Host.AnswerFile), "userInput", Data.Copy(Data.Get(spec, "userInput")));
          }
          try {
-            return mStore.ReadValue(System.Xml.Linq.XElement.Parse(exported), typeof(Vmomi.Profile.Host.AnswerFile));
+            System.Xml.Linq.XElement root = System.Xml.Linq.XElement.Parse(exported);
+            if (root.Name != "answerFile") {
+               throw new FormatException("its root is " + root.Name + ", not answerFile");
+            }
+            return mStore.ReadValue(root, typeof(Vmomi.Profile.Host.AnswerFile));
          } catch (Exception e) when (e is System.Xml.XmlException || e is FormatException || e is InvalidCastException) {
             throw Fault<Vmomi.Fault.InvalidArgument>("The text is not an exported answer file: " + e.Message,
                "invalidProperty", "answerFileConfigString");
