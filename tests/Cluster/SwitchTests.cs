@@ -12,8 +12,9 @@ namespace VpxClient.Tests.Cluster
 {
     /// <summary>
     /// The distributed switch of the server stand-in, dSwitch-01 (dvs-15): host-01 and host-02 are
-    /// its members, its port group has 128 ports of which db-01 uses one, and it mirrors ports and
-    /// shares its uplinks among kinds of traffic, as the server's own switch does.
+    /// its members, its port group has 128 ports of which db-01 uses one (and each member has an
+    /// uplink port for each of its two uplinks), and it mirrors ports and shares its uplinks among
+    /// kinds of traffic, as the server's own switch does.
     /// </summary>
     public class SwitchTests : IClassFixture<StandInSession>
     {
@@ -36,7 +37,7 @@ namespace VpxClient.Tests.Cluster
             {
                 view.VimContext = _session.ContextOf(Switch());
                 var list = (ListView)view.Controls.Find("mPortListViewex", true).Single();
-                StandInSession.WaitFor(() => list.Items.Count == 128
+                StandInSession.WaitFor(() => list.Items.Count == 128 + 4
                     && list.Items.Cast<ListViewItem>().Any(i => i.SubItems.Cast<ListViewItem.ListViewSubItem>().Any(s => s.Text == "db-01")));
             }
         }
