@@ -275,6 +275,14 @@ namespace ServerStandIn {
             return cr;
          });
          On("Folder.MoveInto", c => {
+            // As the server does, a folder takes only the kinds of entity its childType names (a
+            // datastore cluster, though a folder, only where that names StoragePod).
+            List<Type> kinds = Store.Items(mStore.Get(c.Target, "childType")).Select(k => Data.TypeOf((string)k)).Where(t => t != null).ToList();
+            foreach (ManagedObject mo in Store.Items(c["list"])) {
+               if (!kinds.Any(t => t.IsInstanceOfType(mo) && (t != typeof(Folder) || mo.GetType() == typeof(Folder)))) {
+                  throw Fault<Vmomi.Fault.NotSupported>("The folder " + mStore.Get(c.Target, "name") + " cannot hold a " + WireTypeOf(mo));
+               }
+            }
             MoveInto(c.Target, c["list"]);
             SumPods();
          });
@@ -370,8 +378,15 @@ namespace ServerStandIn {
          On("VirtualMachine.MarkAsVirtualMachine", c => {
             Template(c.Target, false);
             SetPool(c.Target, c.Arg<ManagedObject>("pool"));
-            if (c["host"] != null) {
-               SetHost(c.Target, c.Arg<ManagedObject>("host"));
+            // Without a host it stays on its own where that is a host of the pool's compute
+            // resource, else it runs on that resource's first host.
+            ManagedObject host = c.Arg<ManagedObject>("host");
+            List<object> hosts = Store.Items(mStore.Get(mStore.Above<ComputeResource>(c.Arg<ManagedObject>("pool")), "host"));
+            if (host == null && hosts.Count > 0 && !hosts.Contains(mStore.Get(c.Target, "runtime.host"))) {
+               host = (ManagedObject)hosts[0];
+            }
+            if (host != null) {
+               SetHost(c.Target, host);
             }
          });
          On("VirtualMachine.Migrate", c => Relocate(c.Target, c.Arg<ManagedObject>("pool"), c.Arg<ManagedObject>("host"), null));
@@ -889,7 +904,9 @@ namespace ServerStandIn {
       /// <summary>
       /// A new virtual machine in the folder from the type's defaults and the config spec, in the
       /// pool (or the root pool of the host's compute resource), on the host (or the pool's first
-      /// host), on the datastore its path names.
+      /// host), on the datastore its path names. As the server does, the files of a machine whose
+      /// path names only a datastore go in a folder there named after the machine, and a created
+      /// machine's files are on its datastore.
       /// </summary>
       private ManagedObject NewVm(ManagedObject folder, object spec, ManagedObject pool, ManagedObject host) {
          ManagedObject vm = New(typeof(VirtualMachine), "vm", (string)Data.Get(spec, "name"), folder);
@@ -897,6 +914,13 @@ namespace ServerStandIn {
          host = host ?? Store.Items(mStore.Get(mStore.Above<ComputeResource>(pool), "host")).FirstOrDefault() as ManagedObject;
          Relocate(vm, pool, host, null);
          ReconfigureVm(vm, spec);
+         if (spec != null) {
+            string path = (string)mStore.Get(vm, "config.files.vmPathName") ?? "", name = (string)mStore.Get(vm, "name");
+            if (path.StartsWith("[") && path.Substring(path.IndexOf(']') + 1).Trim() == "") {
+               mStore.Set(vm, "config.files.vmPathName", path.Substring(0, path.IndexOf(']') + 1) + " " + name + "/" + name + ".vmx");
+            }
+            SeedVmFiles(vm);
+         }
          return vm;
       }
 
