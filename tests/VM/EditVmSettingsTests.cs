@@ -48,6 +48,64 @@ namespace VpxClient.Tests.VM
             Assert.Null(failure);
         }
 
+        /// <summary>
+        /// Adds a CD/DVD drive on the ISO image at path through Add and the add hardware wizard, as
+        /// a user walks it: the drive type, an ISO image, the path, then Next to the end.
+        /// </summary>
+        static void AddCdrom(VpxClient.VMConfig.ConfigEditor editor, string path)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (ts, te) =>
+            {
+                Form wizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "HWz" && f.Visible);
+                if (wizard == null)
+                {
+                    return;
+                }
+                Func<string, Control> shown = name => wizard.Controls.Find(name, true).FirstOrDefault(c => c.Visible);
+                var types = (ListView)shown("mListViewDeviceTypes");
+                var iso = (RadioButton)shown("mRadioButtonIsoImage");
+                var file = shown("mTextBoxIsoImage");
+                if (types != null)
+                {
+                    types.Items.Cast<ListViewItem>().Single(i => i.Text == "Cdrom").Selected = true;
+                }
+                else if (iso != null)
+                {
+                    iso.Checked = true;
+                }
+                else if (file != null)
+                {
+                    file.Text = path;
+                }
+                ((Button)shown("btnNext")).PerformClick();
+            };
+            timer.Start();
+            try
+            {
+                ((Button)editor.Controls.Find("btnAdd", true).Single()).PerformClick();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+        }
+
+        [Fact]
+        public void ANewCdromsBackingAndNodeCanBeEdited()
+        {
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            bool backing = false, node = false;
+            Edit(vm, editor =>
+            {
+                AddCdrom(editor, "[datastore1] iso/lab-linux.iso");
+                backing = editor.Controls.Find("mGrpBacking", true).Single(c => c.Visible).Enabled;
+                node = editor.Controls.Find("mGrpNode", true).Single(c => c.Visible).Enabled;
+            });
+            Assert.True(backing);
+            Assert.True(node);
+        }
+
         [Fact]
         public void TheNetworkCardsPageShowsItsConnection()
         {

@@ -102,6 +102,7 @@ namespace VpxClient.VMConfig {
                             
                             VpxDebug.Assert(pg.Status == HardwarePage.DeviceStatus.OK,
                                 "btnAdd_Click: Can't happen, new page not OK");
+                            pg.CheckPrivileges();
 
                             DeviceTagObject dto = new DeviceTagObject(spec, pg, pg.NewDeviceName());
 
