@@ -107,6 +107,36 @@ namespace VpxClient.Tests.VM
         }
 
         [Fact]
+        public void RemovingANewCdromThatFailsItsCheckDropsItsPage()
+        {
+            // OK refuses the drive (its image does not exist); Remove drops it without checking it
+            // again, and the row above it is selected.
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            string[] before = null, after = null;
+            string selected = null;
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                Edit(vm, editor =>
+                {
+                    var hardware = (ListView)editor.Controls.Find("mListViewHardware", true).Single();
+                    before = hardware.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    AddCdrom(editor, "[datastore1] nothere.iso");
+                    ((Button)editor.Controls.Find("btnOK", true).Single()).PerformClick();
+                    ((Button)editor.Controls.Find("btnRemove", true).Single()).PerformClick();
+                    after = hardware.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    selected = hardware.SelectedItems.Cast<ListViewItem>().Select(i => i.Text).SingleOrDefault();
+                });
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+            Assert.Equal(before, after);
+            Assert.Equal(before.Last(), selected);
+        }
+
+        [Fact]
         public void TheNetworkCardsPageShowsItsConnection()
         {
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];

@@ -99,6 +99,11 @@ namespace VpxClient.VMConfig
                 }
             }
 
+            // The dropped device's page goes with it: it is not the current page any more, so
+            // moving the selection below does not ask it to deactivate (and check its settings).
+            if (mCurrentSelectedPage == dto)
+                mCurrentSelectedPage = null;
+
             // Adjust the UI
             if (li != null && mListViewHardware.SelectedItems[0] == li)
             {
