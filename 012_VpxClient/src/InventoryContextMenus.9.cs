@@ -794,6 +794,14 @@ namespace VpxClient
          ReadOnlySet<MethodName> firstDisabled = first.Service.PermissionsManager.MethodsDisabledOnEntity(first);
          bool firstOff = firstNode.PowerState == Vmomi.VirtualMachine.PowerState.poweredOff;
 
+         // The tools item names the step the machine is at, as its handler reads it: ending the
+         // install while the installer is mounted, else installing.
+         if (tools && single)
+         {
+            miVmInstallTools.Text = VpxClient.Common.Localization.Resource.GetString(first.GetRuntime().ToolsInstallerMounted
+               ? "vpxClient.InventoryContextMenus.EndEvteTo" : "vpxClient.InventoryContextMenus.InstallEvteToTools");
+         }
+
          miVmAnswerQuestion.Enabled = false;
          miGuest.Enabled = single;
          miVmConsole.Enabled = single && Helper.CheckPrivilegeOnEntity(first, PrivilegeIds.VirtualMachine.Interact.ConsoleInteract);
