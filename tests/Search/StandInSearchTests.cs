@@ -15,9 +15,14 @@ namespace VpxClient.Tests.Search
     /// query its shipped metadata writes, to the query service that the queryService option
     /// names (the stand-in serves it on its own port).
     /// </summary>
-    public class StandInSearchTests : System.IDisposable
+    public class StandInSearchTests : IClassFixture<StandInSession>
     {
-        readonly StandInSession _session = new StandInSession();
+        readonly StandInSession _session;
+
+        public StandInSearchTests(StandInSession session)
+        {
+            _session = session;
+        }
 
         [Fact]
         public void ASearchByNameFindsTheVirtualMachine()
@@ -40,9 +45,32 @@ namespace VpxClient.Tests.Search
             Assert.Equal("web-01", item.Properties.Single(p => p.Descriptor.Name == "name").Value);
         }
 
-        public void Dispose()
+        [Fact]
+        public void AnEverythingSearchShowsTheResourcePoolItFinds()
         {
-            _session.Dispose();
+            // As "VM name contains web" in Everything finds the machines' pool: the pool's row is
+            // built into the results, with its name.
+            VmomiSupport.Service service = _session.Client.Service;
+            QuabeVia.Utils.CommandLine.SetCommandLineArgs(new[] { "-queryService", service.ConnectionInfo.Url.Authority });
+            SearchService search = VmomiSupport.ServiceManager.MultiServiceGroupFor(service).SearchService;
+            QuerySpec query = search.Factory.NewQuerySpec();
+            query.Constraint = search.Factory.NewConstraint(typeof(Vmomi.ResourcePool), "Resources");
+            ResponseSpec response = search.Factory.NewResponseSpec();
+            response.MaxResultsCount = 60;
+            response.PropertiesToRetrieve = new List<PropertyPath> { MetaVmomi.ManagedEntity.PropertyPath.Name };
+            ResultsRequest found = search.Factory.NewSearch(query, response).Results.RetrievePage();
+            Assert.Null(found.Error);
+
+            var everything = VimSearchUI.Services.HostedTypeManager.GetHostedType(EvteTo.SearchControls.Configuration.SearchableType.Everything);
+            var spec = EvteTo.SearchControls.Configuration.SearchSpec.NewInstance();
+            VimSearchUI.Result.SearchResultSet results = VimSearchUI.Services.ResultManager.BuildResult(
+                new VimSearchUI.Result.Impl.ResultPageBuilderImpl(),
+                EvteTo.SearchControls.Results.Result.Factory.NewSimpleCriteria(everything.SearchObjectType, "Resources"),
+                found.ResultsPage, VimSearchUI.Common.Utils.CreateIconList(spec.Factory), VimSearchUI.Result.SearchType.Default);
+
+            VimSearchUI.Result.SearchResultRow row = Assert.Single(results.ResultTables).Rows.Cast<VimSearchUI.Result.SearchResultRow>()
+                .Single(r => r.MatchedObject.Entity == service.ManagedObjects["ResourcePool:resgroup-8"]);
+            Assert.Equal("Resources", row[MetaVmomi.ManagedEntity.PropertyPath.Name]);
         }
     }
 }

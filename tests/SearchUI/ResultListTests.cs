@@ -278,14 +278,14 @@ namespace VpxClient.Tests.SearchUI
         }
 
         [Fact]
-        public void AnEverythingSearchKeepsTheObjectsOfEachKindAndNoOthers()
+        public void AnEverythingSearchKeepsTheObjectsOfEveryKindAndAKindsSearchItsOwn()
         {
-            // A result is shown when its kind is the kind searched, or any kind for Everything;
-            // an object of no kind (a datacenter falls to Everything's own) is not.
+            // A result is shown when its kind is the kind searched, or any kind for Everything,
+            // also an object of no kind of its own (a datacenter falls to Everything's own).
             IHostedType everything = HostedTypeManager.GetHostedType(SearchableType.Everything);
             Assert.True(HostedTypeManager.GetHostedType(SearchableType.VM).IsRelativeTo(everything));
             Assert.False(HostedTypeManager.GetHostedType(SearchableType.Host).IsRelativeTo(HostedTypeManager.GetHostedType(SearchableType.VM)));
-            Assert.False(HostedTypeManager.GetHostedType(typeof(Vmomi.Datacenter)).IsRelativeTo(everything));
+            Assert.True(HostedTypeManager.GetHostedType(typeof(Vmomi.Datacenter)).IsRelativeTo(everything));
         }
     }
 }

@@ -104,12 +104,12 @@ namespace VimSearchUI.HostedTypes
       /// Checks if two hosted types are related.
       /// </summary>
       /// <returns>True if two hosted types are instances of the same type 
-      /// or the target is Everything and the current one is not</returns>
+      /// or the target is Everything</returns>
       public bool IsRelativeTo(IHostedType targetType)
       {
          // Types are related when both are the same type other than Everything, or when the
-         // target is Everything and this type is not. An object of Everything's own type (one no
-         // other type takes) is never related to anything.
+         // target is Everything, which takes every type: also an object of no type of its own (a
+         // datacenter, a cluster, a resource pool), which resolves to Everything itself.
          return (
                    targetType.SearchableType != SearchableType.Everything 
                 && this.mSearchableType != SearchableType.Everything 
@@ -117,7 +117,6 @@ namespace VimSearchUI.HostedTypes
              ) || 
              (
                 targetType.SearchableType == SearchableType.Everything 
-                && this.mSearchableType != SearchableType.Everything
              );
       }
 

@@ -17,7 +17,7 @@ namespace VimSearchUI.Result
    {
       /// <summary>
       /// Maps an entity to its result object by the first matching type; an entity of any other
-      /// kind yields null.
+      /// kind gets the plain one.
       /// </summary>
       public static IResultObject CreateResultObject(Vmomi.ManagedEntity entity)
       {
@@ -47,6 +47,10 @@ namespace VimSearchUI.Result
          else if (typeof (Vmomi.Network).IsAssignableFrom(type))
          {
             resultObject = new NetworkResultObject(entity);
+         }
+         else
+         {
+            resultObject = new ManagedEntityResultObject(entity);
          }
 
          return resultObject;
