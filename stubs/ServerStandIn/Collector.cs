@@ -52,7 +52,10 @@ namespace ServerStandIn {
          if (mo is Vmomi.View.ContainerView && path == "view") {
             return Data.ToArray(typeof(ManagedObjectArray), ContainerViewObjects(mo));
          }
-         return mStore.Get(mo, path);
+         object value = mStore.Get(mo, path);
+         // An array property that holds nothing is an empty array, as the server sends it.
+         Type type = value == null && path.IndexOf('.') < 0 ? Data.PropType(mo.GetType(), path) : null;
+         return type != null && typeof(ArrayObject).IsAssignableFrom(type) ? Data.ToArray(type, new object[0]) : value;
       }
 
       /// <summary>

@@ -35,6 +35,24 @@ namespace VpxClient.Tests.Cluster
         }
 
         [Fact]
+        public void ANewClusterWithoutDatastoresShowsItsHaState()
+        {
+            var hostFolder = (Folder)_session.Client.Service.ManagedObjects["Folder:group-h4"];
+            var spec = Vmomi.Cluster.ConfigSpecEx.NewInstance();
+            spec.DasConfig = Vmomi.Cluster.DasConfigInfo.NewInstance();
+            spec.DasConfig.Enabled = true;
+            ClusterComputeResource cluster = hostFolder.CreateClusterEx("Cluster-Z5", spec);
+            using (ClusterSummary summary = new ClusterSummary())
+            {
+                summary.VimContext = _session.ContextOf(cluster);
+                Control ha = summary.Controls.Find("mDASEnabledLabel", true).Single();
+                Control datastores = summary.Controls.Find("mTotalDatastoresLabel", true).Single();
+                Control pods = summary.Controls.Find("mNumberOfStoragePodsLabel", true).Single();
+                StandInSession.WaitFor(() => ha.Text == "On" && datastores.Text == "0" && pods.Text == "0");
+            }
+        }
+
+        [Fact]
         public void TheResourceAllocationListStartsJustBelowItsViewButtons()
         {
             using (ResourceAllocationView allocation = new ResourceAllocationView())
