@@ -24,8 +24,11 @@ namespace VpxClient.Tests.Search
             _session = session;
         }
 
-        [Fact]
-        public void ASearchByNameFindsTheVirtualMachine()
+        /// <summary>
+        /// Searches the type's objects whose name holds text, asking for their name, as the
+        /// search screens send a search.
+        /// </summary>
+        ResultsRequest Search(System.Type type, string text)
         {
             VmomiSupport.Service service = _session.Client.Service;
             // As the program hands its command line on at its start.
@@ -33,15 +36,22 @@ namespace VpxClient.Tests.Search
             SearchService search = VmomiSupport.ServiceManager.MultiServiceGroupFor(service).SearchService;
 
             QuerySpec query = search.Factory.NewQuerySpec();
-            query.Constraint = search.Factory.NewConstraint(typeof(Vmomi.VirtualMachine), "web");
+            query.Constraint = search.Factory.NewConstraint(type, text);
             ResponseSpec response = search.Factory.NewResponseSpec();
             response.MaxResultsCount = 60;
-            response.PropertiesToRetrieve = new List<PropertyPath> { MetaVmomi.VirtualMachine.PropertyPath.Name };
+            response.PropertiesToRetrieve = new List<PropertyPath> { MetaVmomi.ManagedEntity.PropertyPath.Name };
             ResultsRequest found = search.Factory.NewSearch(query, response).Results.RetrievePage();
-
             Assert.Null(found.Error);
+            return found;
+        }
+
+        [Fact]
+        public void ASearchByNameFindsTheVirtualMachine()
+        {
+            ResultsRequest found = Search(typeof(Vmomi.VirtualMachine), "web");
+
             ResultItem item = Assert.Single(found.ResultsPage.Results);
-            Assert.Same(service.ManagedObjects["VirtualMachine:vm-21"], item.MatchedObject);
+            Assert.Same(_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"], item.MatchedObject);
             Assert.Equal("web-01", item.Properties.Single(p => p.Descriptor.Name == "name").Value);
         }
 
@@ -50,16 +60,7 @@ namespace VpxClient.Tests.Search
         {
             // As "VM name contains web" in Everything finds the machines' pool: the pool's row is
             // built into the results, with its name.
-            VmomiSupport.Service service = _session.Client.Service;
-            QuabeVia.Utils.CommandLine.SetCommandLineArgs(new[] { "-queryService", service.ConnectionInfo.Url.Authority });
-            SearchService search = VmomiSupport.ServiceManager.MultiServiceGroupFor(service).SearchService;
-            QuerySpec query = search.Factory.NewQuerySpec();
-            query.Constraint = search.Factory.NewConstraint(typeof(Vmomi.ResourcePool), "Resources");
-            ResponseSpec response = search.Factory.NewResponseSpec();
-            response.MaxResultsCount = 60;
-            response.PropertiesToRetrieve = new List<PropertyPath> { MetaVmomi.ManagedEntity.PropertyPath.Name };
-            ResultsRequest found = search.Factory.NewSearch(query, response).Results.RetrievePage();
-            Assert.Null(found.Error);
+            ResultsRequest found = Search(typeof(Vmomi.ResourcePool), "Resources");
 
             var everything = VimSearchUI.Services.HostedTypeManager.GetHostedType(EvteTo.SearchControls.Configuration.SearchableType.Everything);
             var spec = EvteTo.SearchControls.Configuration.SearchSpec.NewInstance();
@@ -69,7 +70,7 @@ namespace VpxClient.Tests.Search
                 found.ResultsPage, VimSearchUI.Common.Utils.CreateIconList(spec.Factory), VimSearchUI.Result.SearchType.Default);
 
             VimSearchUI.Result.SearchResultRow row = Assert.Single(results.ResultTables).Rows.Cast<VimSearchUI.Result.SearchResultRow>()
-                .Single(r => r.MatchedObject.Entity == service.ManagedObjects["ResourcePool:resgroup-8"]);
+                .Single(r => r.MatchedObject.Entity == _session.Client.Service.ManagedObjects["ResourcePool:resgroup-8"]);
             Assert.Equal("Resources", row[MetaVmomi.ManagedEntity.PropertyPath.Name]);
         }
     }
