@@ -48,6 +48,94 @@ namespace VpxClient.Tests.VM
             Assert.Null(failure);
         }
 
+        /// <summary>
+        /// Adds a CD/DVD drive on the ISO image at path through Add and the add hardware wizard, as
+        /// a user walks it: the drive type, an ISO image, the path, then Next to the end.
+        /// </summary>
+        static void AddCdrom(VpxClient.VMConfig.ConfigEditor editor, string path)
+        {
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (ts, te) =>
+            {
+                Form wizard = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "HWz" && f.Visible);
+                if (wizard == null)
+                {
+                    return;
+                }
+                Func<string, Control> shown = name => wizard.Controls.Find(name, true).FirstOrDefault(c => c.Visible);
+                var types = (ListView)shown("mListViewDeviceTypes");
+                var iso = (RadioButton)shown("mRadioButtonIsoImage");
+                var file = shown("mTextBoxIsoImage");
+                if (types != null)
+                {
+                    types.Items.Cast<ListViewItem>().Single(i => i.Text == "Cdrom").Selected = true;
+                }
+                else if (iso != null)
+                {
+                    iso.Checked = true;
+                }
+                else if (file != null)
+                {
+                    file.Text = path;
+                }
+                ((Button)shown("btnNext")).PerformClick();
+            };
+            timer.Start();
+            try
+            {
+                ((Button)editor.Controls.Find("btnAdd", true).Single()).PerformClick();
+            }
+            finally
+            {
+                timer.Stop();
+            }
+        }
+
+        [Fact]
+        public void ANewCdromsBackingAndNodeCanBeEdited()
+        {
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            bool backing = false, node = false;
+            Edit(vm, editor =>
+            {
+                AddCdrom(editor, "[datastore1] iso/lab-linux.iso");
+                backing = editor.Controls.Find("mGrpBacking", true).Single(c => c.Visible).Enabled;
+                node = editor.Controls.Find("mGrpNode", true).Single(c => c.Visible).Enabled;
+            });
+            Assert.True(backing);
+            Assert.True(node);
+        }
+
+        [Fact]
+        public void RemovingANewCdromThatFailsItsCheckDropsItsPage()
+        {
+            // OK refuses the drive (its image does not exist); Remove drops it without checking it
+            // again, and the row above it is selected.
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            string[] before = null, after = null;
+            string selected = null;
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                Edit(vm, editor =>
+                {
+                    var hardware = (ListView)editor.Controls.Find("mListViewHardware", true).Single();
+                    before = hardware.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    AddCdrom(editor, "[datastore1] nothere.iso");
+                    ((Button)editor.Controls.Find("btnOK", true).Single()).PerformClick();
+                    ((Button)editor.Controls.Find("btnRemove", true).Single()).PerformClick();
+                    after = hardware.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                    selected = hardware.SelectedItems.Cast<ListViewItem>().Select(i => i.Text).SingleOrDefault();
+                });
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+            Assert.Equal(before, after);
+            Assert.Equal(before.Last(), selected);
+        }
+
         [Fact]
         public void TheNetworkCardsPageShowsItsConnection()
         {
