@@ -69,6 +69,22 @@ namespace VpxClient.Tests.Layout
             Assert.True(first.Top >= Screen.FromControl(_main).WorkingArea.Top, "Add Role opened at " + first);
         }
 
+        [Fact]
+        public void TheNewIpPoolDialogOpensOverTheMainWindowEachTime()
+        {
+            Rectangle first, second;
+            using (var dialog = new Voe.IpPoolConfig.EditIpPoolConfig(null, new Vmomi.VApp.IpPoolArray(), new Vmomi.NetworkArray()))
+            {
+                first = ShownBounds(dialog, null);
+            }
+            using (var dialog = new Voe.IpPoolConfig.EditIpPoolConfig(null, new Vmomi.VApp.IpPoolArray(), new Vmomi.NetworkArray()))
+            {
+                second = ShownBounds(dialog, null);
+            }
+            Assert.Equal(first, second);
+            Assert.InRange(first.Left + first.Width / 2 - (_main.Left + _main.Width / 2), -1, 1);
+        }
+
         public void Dispose()
         {
             _main.Dispose();

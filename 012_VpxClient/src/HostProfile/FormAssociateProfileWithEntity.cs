@@ -32,18 +32,16 @@ namespace VpxClient.HostProfile
          DialogsDisplayParams.SetDialogDisplayParams(this);
       }
 
-      public FormAssociateProfileWithEntity( Vmomi.ManagedEntity entity )
+      public FormAssociateProfileWithEntity( Vmomi.ManagedEntity entity ) : this()
       {
-         InitializeComponent();
          mProfileManager = entity.Service.ServiceInstanceContent.HostProfileManager;
          mEntityToBeAttached = entity;
          mHostProfileList.OnProfilesRetrieveCompleted += new HostProfileList.ProfilesRetrieved(mHostProfileList_OnProfilesRetrieveCompleted);
          mHostProfileList.OnProfileSelectionChanged += new HostProfileList.ProfileSelectionChanged(mHostProfileList_OnProfileSelectionChanged);
       }
 
-      public FormAssociateProfileWithEntity( Vmomi.ManagedEntity entity, Vmomi.Profile.Profile profile, string title)
+      public FormAssociateProfileWithEntity( Vmomi.ManagedEntity entity, Vmomi.Profile.Profile profile, string title) : this()
       {
-         InitializeComponent();
          this.Text = title;
 
          mProfileManager = entity.Service.ServiceInstanceContent.HostProfileManager;

@@ -80,6 +80,7 @@ namespace VpxClient.Voe.IpPoolConfig
       public EditIpPoolConfig(Vmomi.VApp.IpPool ipPool, Vmomi.VApp.IpPoolArray existingPools, Vmomi.NetworkArray datacenterNetworks)
       {
          this.InitializeComponent();
+         VpxClient.Common.Util.DialogsDisplayParams.SetDialogDisplayParams(this);
 
          // The setter fills the controls, so it must run after InitializeComponent.
          this.IpPool = ipPool;
