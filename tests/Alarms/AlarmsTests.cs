@@ -59,6 +59,22 @@ namespace VpxClient.Tests.Alarms
         }
 
         [Fact]
+        public void ARightClickOnAnEmptyTriggerListOffersAddTrigger()
+        {
+            // As the new alarm dialog's Triggers tab, with no trigger yet.
+            using (Form form = new Form())
+            using (var list = new VpxClient.Alarm.Trigger.Event.EventTriggerList { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(list);
+                form.Show();
+                list.DoDefaultContextMenu(new System.Drawing.Point(10, 10));
+                ToolStrip menu = list.MenuItemAddTrigger.Owner;
+                Assert.True(menu != null && menu.Visible, "no menu offers Add Trigger");
+                ((ToolStripDropDown)menu).Close();
+            }
+        }
+
+        [Fact]
         public void AnEventAlarmOpensWithItsEventTriggers()
         {
             // As Edit Settings opens an alarm of the root that monitors the datacenters' events.

@@ -1586,7 +1586,7 @@ namespace VpxClientCommon
       public virtual void DoItemDrag(object sender, ItemDragEventArgs e)
       {
          ArrayList selection = GetSelection();
-         if (selection.Count > 0)
+         if (selection != null)
          {
             DoDragDrop(selection.ToArray(), DragDropEffects.Move | DragDropEffects.Copy);
          }

@@ -912,10 +912,14 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// The tags of the selected rows.
+      /// The tags of the selected rows; null when no row is selected.
       /// </summary>
       public ArrayList GetSelection()
       {
+         if (SelectedItems.Count == 0)
+         {
+            return null;
+         }
          ArrayList list = new ArrayList();
          foreach (ListViewItem item in SelectedItems)
          {
