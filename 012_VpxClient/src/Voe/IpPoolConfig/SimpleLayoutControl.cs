@@ -31,8 +31,9 @@ namespace VpxClient.Voe.IpPoolConfig {
       // The x-position of the label text on the panel
       private const int LABEL_PLACEMENT_X = 6;
 
-      // The height of a label
-      private const int LABEL_HEIGHT = 13;
+      // The height of a label: a line of the font as the platform measures it (13 on Windows; a
+      // shorter label shows no text under Mono, which measures 14)
+      private static readonly int LABEL_HEIGHT = TextRenderer.MeasureText("X", Control.DefaultFont).Height;
 
       // The width of the label
       private const int LABEL_WIDTH = 130;
@@ -41,7 +42,7 @@ namespace VpxClient.Voe.IpPoolConfig {
       private const int VALUE_PLACEMENT_X = 136;
 
       // The height of a value text line
-      private const int VALUE_HEIGHT = 13;
+      private static readonly int VALUE_HEIGHT = LABEL_HEIGHT;
 
       // Distance to leave between elements and the bottom of the control
       private const int VERTICAL_GAP = 10;
@@ -143,8 +144,8 @@ namespace VpxClient.Voe.IpPoolConfig {
          } finally {
             // Placing None moves Y past the last element and resets the placement to None, so the
             // next Populate starts at the top with no stray offset. Example: a title and one
-            // label/value row place the title at Y 0 and the row at 16; this step brings Y to 29,
-            // giving a height of 39.
+            // label/value row (of 13) place the title at Y 0 and the row at 16; this step brings Y
+            // to 29, giving a height of 39.
             NextLocation(Placement.None);
             Height = mCurrentLocation.Y + VERTICAL_GAP;
             ResumeLayout();
