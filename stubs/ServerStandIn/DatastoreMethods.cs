@@ -90,7 +90,8 @@ namespace ServerStandIn {
       /// <summary>
       /// The partition table of a host's disk: one VMFS partition for each extent that a volume
       /// of the host has on it, in the order of their numbers, laid one after the other from
-      /// block 2048, each the volume's capacity shared among its extents.
+      /// block 2048, each the volume's capacity shared among its extents; the table is GPT under
+      /// a VMFS 5 volume, else MBR, and "unknown" on a disk without partitions.
       /// </summary>
       private object DiskPartitions(ManagedObject storageSystem, string devicePath) {
          object lun = Store.Items(Data.Get(mStore.Get(storageSystem, "storageDeviceInfo"), "scsiLun"))
@@ -100,11 +101,13 @@ namespace ServerStandIn {
          }
          int blockSize = (int)Data.Get(lun, "capacity.blockSize");
          var extents = new SortedDictionary<int, long>();
+         string format = "unknown";
          foreach (object mount in Store.Items(Data.Get(mStore.Get(storageSystem, "fileSystemVolumeInfo"), "mountInfo"))) {
             object volume = Data.Get(mount, "volume");
             List<object> parts = Store.Items(Data.Get(volume, "extent")).Cast<object>().ToList();
             foreach (object part in parts.Where(p => (string)Data.Get(p, "diskName") == (string)Data.Get(lun, "canonicalName"))) {
                extents[(int)Data.Get(part, "partition")] = (long)Data.Get(volume, "capacity") / parts.Count / blockSize;
+               format = Convert.ToInt32(Data.Get(volume, "majorVersion")) >= 5 ? "gpt" : "mbr";
             }
          }
          var ranges = new List<object>();
@@ -118,7 +121,7 @@ namespace ServerStandIn {
             start += extent.Value;
          }
          return Data.New(typeof(Vmomi.Host.DiskPartitionInfo), "deviceName", devicePath,
-            "spec", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partition", partitions),
+            "spec", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partitionFormat", format, "partition", partitions),
             "layout", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Layout), "total", Data.Copy(Data.Get(lun, "capacity")), "partition", ranges));
       }
 
