@@ -110,5 +110,33 @@ namespace VpxClient.Tests.Inventory
                 Assert.True(lab.IsExpanded && lab.Nodes.Cast<TreeNode>().All(n => n.Nodes.Count == 0 || n.IsExpanded));
             }
         }
+
+        [Fact]
+        public void AListsRowsDroppedOnANodeAreWhatTheDropMoves()
+        {
+            // web-01 and db-01 dragged from a Virtual Machines tab onto Production, after a drag
+            // of build-01 in the tree.
+            VmomiSupport.Service service = _session.Client.Service;
+            object[] rows = { service.ManagedObjects["VirtualMachine:vm-21"], service.ManagedObjects["VirtualMachine:vm-22"] };
+            using (Form form = new Form { Size = new System.Drawing.Size(400, 600) })
+            using (NavView nav = new NavView { Dock = DockStyle.Fill })
+            {
+                nav.Behavior = Options.ShowDCNodes | Options.ShowVMNodes;
+                nav.TreeStyle = TreeStyles.Physical;
+                form.Controls.Add(nav);
+                nav.AddInventory(service.Inventory);
+                form.Show();
+                nav.NavTree.ExpandAll();
+                TreeNode pool = nav.NavTree.Nodes[0].Nodes[0].Nodes[0].Nodes.Cast<TreeNode>().First(n => n.Text == "Production");
+                nav.NavTree.DragObjects.Add(service.ManagedObjects["VirtualMachine:vm-23"]);
+                object[] dropped = null;
+                nav.OnDrop += (view, dragged, target) => dropped = view.NavTree.DragObjects.ToArray();
+
+                System.Drawing.Point at = nav.NavTree.PointToScreen(new System.Drawing.Point(pool.Bounds.X + 2, pool.Bounds.Y + 2));
+                typeof(Control).GetMethod("OnDragDrop", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(nav.NavTree, new object[] { new DragEventArgs(new DragEventData(rows), 0, at.X, at.Y, DragDropEffects.Move, DragDropEffects.Move) });
+                Assert.Equal(rows, dropped);
+            }
+        }
     }
 }

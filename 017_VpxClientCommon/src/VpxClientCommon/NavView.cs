@@ -21,8 +21,9 @@ namespace VpxClientCommon
    /// Virtual: virtual machines, Datastores, Networks; any other style: all four). The tree
    /// follows the inventory's changes and keeps its selection (and, with check boxes, each
    /// entity's check state). Each node's Tag is its NodeInfo; the tree is told of each node added.
-   /// A label edited (DoBeginEdit) renames the entity; a node dragged onto another is told to
-   /// OnDrop; an entity the inventory loses is told to OnRemoveManagedObject.
+   /// A label edited (DoBeginEdit) renames the entity; a node, or a list's rows (DragEventData),
+   /// dragged onto a node is told to OnDrop, the tree's DragObjects holding what is dragged; an
+   /// entity the inventory loses is told to OnRemoveManagedObject.
    /// </summary>
    public class NavView : ViewData, VimNavView
    {
@@ -809,6 +810,13 @@ namespace VpxClientCommon
          object dragged = DraggedObject(e.Data);
          if (target != null && dragged != null && dragged != target && OnDrop != null)
          {
+            // A list's rows are handed on as the tree's own drag hands on its objects.
+            VpxClient.DragEventData rows = e.Data as VpxClient.DragEventData;
+            if (rows != null)
+            {
+               mTree.DragObjects.Clear();
+               mTree.DragObjects.AddRange(rows.Objects);
+            }
             OnDrop(this, dragged, target);
          }
       }
