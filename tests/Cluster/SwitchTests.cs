@@ -1,4 +1,5 @@
 using System.Linq;
+using EvteTo.CustomControls;
 using System.Windows.Forms;
 using Vmomi;
 using VpxClient.DVS;
@@ -131,6 +132,33 @@ namespace VpxClient.Tests.Cluster
                 var secondaries = (ListView)control.Controls.Find("mListSecondaries", true).Single();
                 Assert.Equal("100", primaries.SelectedItems.Cast<ListViewItem>().Single().Text);
                 Assert.Equal(new[] { "100", "101", "NewItem" }, secondaries.Items.Cast<ListViewItem>().Select(i => i.Text));
+            }
+        }
+
+        [Fact]
+        public void APrivateVlanAddedInItsPlaceholderRowCanBeRemoved()
+        {
+            using (var form = new Form())
+            {
+                var control = new PvlanControl();
+                form.Controls.Add(control);
+                form.Show();
+                control.Init(form, null, null, null);
+                var primaries = (ListViewEx)control.Controls.Find("mListPrimaryPvlanIds", true).Single();
+                var secondaries = (ListViewEx)control.Controls.Find("mListSecondaries", true).Single();
+                bool AddedCanBeRemoved(ListViewEx list, string id, string remove)
+                {
+                    // The placeholder row selected and its ID typed in, as a click on it does.
+                    list.Items[list.Items.Count - 1].Selected = true;
+                    list.CreateTextBox(list.Items.Count - 1, 0);
+                    list.EditControl.Text = id;
+                    list.EndEditing(true);
+                    return control.Controls.Find(remove, true).Single().Enabled;
+                }
+
+                Assert.True(AddedCanBeRemoved(primaries, "100", "mButtonRemovePrimary"));
+                Assert.True(AddedCanBeRemoved(secondaries, "101", "mButtonRemoveSecondary"));
+                Assert.Equal("101", secondaries.SelectedItems.Cast<ListViewItem>().Single().Text);
             }
         }
     }

@@ -296,6 +296,8 @@ namespace VpxClient.DVS
       {
          ListViewItem blankItem = mListPrimaryPvlanIds.AddItem(NEW_ITEM, 0);
          mListPrimaryPvlanIds.Items.Add(blankItem);
+         // The selected row, the placeholder until now, is the new primary: Remove follows it.
+         mButtonRemovePrimary.Enabled = mListPrimaryPvlanIds.SelectedItems.Count > 0;
       }
 
       private void mButtonRemovePrimary_Click(object sender, EventArgs e)
@@ -506,6 +508,8 @@ namespace VpxClient.DVS
             mListSecondaries.SetItemTag(blankItem, mPrimaryId);
             mListSecondaries.AddTextSubItem(blankItem, mPvlanPortTypes, 0, "", 1);
             mListSecondaries.Items.Add(blankItem);
+            // The selected row, the placeholder until now, is the new secondary: Remove follows it.
+            mListSecondaries_SelectedIndexChanged(mListSecondaries, EventArgs.Empty);
          }
       }
 
