@@ -257,16 +257,17 @@ namespace ServerStandIn {
 
       /// <summary>
       /// Applies array update specs to the list in the info's field: an entry added (a new rule
-      /// gets the next free key), edited (the spec's info merged into it) or removed, by key.
+      /// gets the next free key), edited (the spec's info, or its field named, merged into it) or
+      /// removed, by key.
       /// </summary>
-      private static void UpdateList(object info, string field, object changes, string key) {
+      private static void UpdateList(object info, string field, object changes, string key, string infoField = "info") {
          if (changes == null || Data.Field(info.GetType(), field) == null) {
             return;
          }
          List<object> items = Store.Items(Data.Get(info, field));
          foreach (object change in Store.Items(changes)) {
             string operation = Convert.ToString(Data.Get(change, "operation"));
-            object entry = Data.Copy(Data.Get(change, "info"));
+            object entry = Data.Copy(Data.Get(change, infoField));
             object id = operation == "remove" ? Data.Get(change, "removeKey") : Data.Get(entry, key);
             object old = items.FirstOrDefault(i => Equals(Data.Get(i, key), id));
             items.Remove(old);

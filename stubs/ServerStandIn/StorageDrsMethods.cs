@@ -1,7 +1,7 @@
 // Stand-in for the management server (see Program.cs): Storage DRS of the datastore clusters. The
 // storage resource manager applies a Storage DRS spec to the pod's configuration (its pod settings
-// field by field, its rules added, edited or removed by key as a cluster's are, its machines'
-// settings added, edited or removed by machine, or the whole
+// field by field, its rules and advanced options added, edited or removed by key as a cluster's
+// rules are, its machines' settings added, edited or removed by machine, or the whole
 // configuration replaced when the spec is not a modification). There is no load on the stand-in's
 // datastores, so refreshing a pod's recommendations leaves none. A pod's summary (capacity, free
 // space) is the sum of its datastores', at start and after each move into a folder. Placing a
@@ -157,6 +157,7 @@ namespace ServerStandIn {
          if (Data.Get(spec, "podConfigSpec") != null) {
             Data.Merge(Data.Get(spec, "podConfigSpec"), Data.Get(config, "podConfig"));
             UpdateList(Data.Get(config, "podConfig"), "rule", Data.Get(spec, "podConfigSpec.rule"), "key");
+            UpdateList(Data.Get(config, "podConfig"), "option", Data.Get(spec, "podConfigSpec.option"), "key", "option");
          }
          List<object> vms = Store.Items(Data.Get(config, "vmConfig"));
          foreach (object change in Store.Items(Data.Get(spec, "vmConfigSpec"))) {
