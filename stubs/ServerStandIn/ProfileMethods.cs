@@ -62,7 +62,8 @@ namespace ServerStandIn {
 
       /// <summary>
       /// A new host profile of the spec's name: taken from its host, or read from the exported
-      /// profile it gives.
+      /// profile it gives (a text that is not XML, or whose root is not what an export writes, is
+      /// refused).
       /// </summary>
       private ManagedObject CreateHostProfile(ManagedObject manager, object spec) {
          string name = (string)Data.Get(spec, "name");
@@ -71,7 +72,11 @@ namespace ServerStandIn {
          string exported = (string)Data.Get(spec, "profileConfigString");
          if (exported != null) {
             try {
-               config = mStore.ReadValue(XElement.Parse(exported), typeof(Vmomi.Profile.Host.HostProfile.ConfigInfo));
+               XElement root = XElement.Parse(exported);
+               if (root.Name != "config") {
+                  throw new FormatException("its root is " + root.Name + ", not config");
+               }
+               config = mStore.ReadValue(root, typeof(Vmomi.Profile.Host.HostProfile.ConfigInfo));
             } catch (Exception e) when (e is System.Xml.XmlException || e is FormatException || e is InvalidCastException) {
                throw Fault<Vmomi.Fault.InvalidArgument>("The text is not an exported host profile: " + e.Message,
                   "invalidProperty", "profileConfigString");
