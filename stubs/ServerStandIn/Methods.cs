@@ -376,15 +376,11 @@ namespace ServerStandIn {
             SetPool(c.Target, null);
          });
          On("VirtualMachine.MarkAsVirtualMachine", c => {
+            ManagedObject pool = c.Arg<ManagedObject>("pool");
+            ManagedObject host = c.Arg<ManagedObject>("host")
+               ?? PoolHost(pool, mStore.Get(c.Target, "runtime.host") as ManagedObject, Store.Items(mStore.Get(c.Target, "datastore")));
             Template(c.Target, false);
-            SetPool(c.Target, c.Arg<ManagedObject>("pool"));
-            // Without a host it stays on its own where that is a host of the pool's compute
-            // resource, else it runs on that resource's first host.
-            ManagedObject host = c.Arg<ManagedObject>("host");
-            List<object> hosts = Store.Items(mStore.Get(mStore.Above<ComputeResource>(c.Arg<ManagedObject>("pool")), "host"));
-            if (host == null && hosts.Count > 0 && !hosts.Contains(mStore.Get(c.Target, "runtime.host"))) {
-               host = (ManagedObject)hosts[0];
-            }
+            SetPool(c.Target, pool);
             if (host != null) {
                SetHost(c.Target, host);
             }
@@ -899,6 +895,20 @@ namespace ServerStandIn {
          if (ds != null) {
             SetDatastore(vm, ds);
          }
+      }
+
+      /// <summary>
+      /// The host that a machine on the datastores runs on in the pool when none is given: its own
+      /// where that is a host of the pool's compute resource, else that resource's first host that
+      /// has the datastores (the InvalidDatastore fault where none has).
+      /// </summary>
+      private ManagedObject PoolHost(ManagedObject pool, ManagedObject own, IEnumerable<object> datastores) {
+         List<object> hosts = Store.Items(mStore.Get(mStore.Above<ComputeResource>(pool), "host"));
+         if (hosts.Count == 0 || hosts.Contains(own)) {
+            return own;
+         }
+         return hosts.Cast<ManagedObject>().FirstOrDefault(h => datastores.All(Store.Items(mStore.Get(h, "datastore")).Contains))
+            ?? throw Fault<Vmomi.Fault.InvalidDatastore>("No host of the resource pool's compute resource has the virtual machine's datastores");
       }
 
       /// <summary>
