@@ -949,16 +949,31 @@ namespace ServerStandIn {
 
       private ManagedObject CloneVm(ManagedObject source, ManagedObject folder, string name, object spec) {
          CheckName(folder, name, null);
+         object location = Data.Get(spec, "location");
+         ManagedObject pool = Data.Get(location, "pool") as ManagedObject ?? mStore.Get(source, "resourcePool") as ManagedObject;
+         ManagedObject ds = Data.Get(location, "datastore") as ManagedObject ?? Store.Items(mStore.Get(source, "datastore")).FirstOrDefault() as ManagedObject;
+         ManagedObject host = Data.Get(location, "host") as ManagedObject
+            ?? PoolHost(pool, mStore.Get(source, "runtime.host") as ManagedObject, new[] { ds }.Where(d => d != null));
          ManagedObject vm = mStore.Create(typeof(VirtualMachine), "vm", null, folder);
          foreach (string prop in mStore.PropNames(source).Except(new[] { "parent", "resourcePool", "datastore", "recentTask" }).ToList()) {
             mStore.Set(vm, prop, Data.Copy(mStore.Get(source, prop)));
          }
          SetName(vm, name);
-         object location = Data.Get(spec, "location");
-         Relocate(vm, Data.Get(location, "pool") as ManagedObject ?? mStore.Get(source, "resourcePool") as ManagedObject,
-            Data.Get(location, "host") as ManagedObject ?? mStore.Get(source, "runtime.host") as ManagedObject,
-            Data.Get(location, "datastore") as ManagedObject ?? Store.Items(mStore.Get(source, "datastore")).FirstOrDefault() as ManagedObject);
+         Relocate(vm, pool, host, ds);
+         // As the server does, the clone's files (its configuration file and disks) go in a folder
+         // of its name on the datastore chosen.
+         if (ds != null && mStore.Get(vm, "config.files") != null) {
+            string files = "[" + mStore.Get(ds, "name") + "] " + name + "/" + name;
+            mStore.Set(vm, "config.files.vmPathName", files + ".vmx");
+            int n = 0;
+            foreach (object backing in Store.Items(mStore.Get(vm, "config.hardware.device")).OfType<Vmomi.Vm.Device.VirtualDisk>()
+                  .Select(d => Data.Get(d, "backing")).Where(b => b != null && Data.Field(b.GetType(), "fileName") != null)) {
+               Data.Set(backing, "fileName", files + (n++ == 0 ? "" : "_" + (n - 1)) + ".vmdk");
+               Data.Set(backing, "datastore", ds);
+            }
+         }
          ReconfigureVm(vm, Data.Get(spec, "config"));
+         SeedVmFiles(vm);
          Template(vm, true.Equals(Data.Get(spec, "template")));
          if (true.Equals(Data.Get(spec, "template"))) {
             SetPool(vm, null);
