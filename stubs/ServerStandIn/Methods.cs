@@ -376,15 +376,11 @@ namespace ServerStandIn {
             SetPool(c.Target, null);
          });
          On("VirtualMachine.MarkAsVirtualMachine", c => {
+            ManagedObject pool = c.Arg<ManagedObject>("pool");
+            ManagedObject host = c.Arg<ManagedObject>("host")
+               ?? PoolHost(pool, mStore.Get(c.Target, "runtime.host") as ManagedObject, Store.Items(mStore.Get(c.Target, "datastore")));
             Template(c.Target, false);
-            SetPool(c.Target, c.Arg<ManagedObject>("pool"));
-            // Without a host it stays on its own where that is a host of the pool's compute
-            // resource, else it runs on that resource's first host.
-            ManagedObject host = c.Arg<ManagedObject>("host");
-            List<object> hosts = Store.Items(mStore.Get(mStore.Above<ComputeResource>(c.Arg<ManagedObject>("pool")), "host"));
-            if (host == null && hosts.Count > 0 && !hosts.Contains(mStore.Get(c.Target, "runtime.host"))) {
-               host = (ManagedObject)hosts[0];
-            }
+            SetPool(c.Target, pool);
             if (host != null) {
                SetHost(c.Target, host);
             }
@@ -902,6 +898,20 @@ namespace ServerStandIn {
       }
 
       /// <summary>
+      /// The host that a machine on the datastores runs on in the pool when none is given: its own
+      /// where that is a host of the pool's compute resource, else that resource's first host that
+      /// has the datastores (the InvalidDatastore fault where none has).
+      /// </summary>
+      private ManagedObject PoolHost(ManagedObject pool, ManagedObject own, IEnumerable<object> datastores) {
+         List<object> hosts = Store.Items(mStore.Get(mStore.Above<ComputeResource>(pool), "host"));
+         if (hosts.Count == 0 || hosts.Contains(own)) {
+            return own;
+         }
+         return hosts.Cast<ManagedObject>().FirstOrDefault(h => datastores.All(Store.Items(mStore.Get(h, "datastore")).Contains))
+            ?? throw Fault<Vmomi.Fault.InvalidDatastore>("No host of the resource pool's compute resource has the virtual machine's datastores");
+      }
+
+      /// <summary>
       /// A new virtual machine in the folder from the type's defaults and the config spec, in the
       /// pool (or the root pool of the host's compute resource), on the host (or the pool's first
       /// host), on the datastore its path names. As the server does, the files of a machine whose
@@ -939,16 +949,31 @@ namespace ServerStandIn {
 
       private ManagedObject CloneVm(ManagedObject source, ManagedObject folder, string name, object spec) {
          CheckName(folder, name, null);
+         object location = Data.Get(spec, "location");
+         ManagedObject pool = Data.Get(location, "pool") as ManagedObject ?? mStore.Get(source, "resourcePool") as ManagedObject;
+         ManagedObject ds = Data.Get(location, "datastore") as ManagedObject ?? Store.Items(mStore.Get(source, "datastore")).FirstOrDefault() as ManagedObject;
+         ManagedObject host = Data.Get(location, "host") as ManagedObject
+            ?? PoolHost(pool, mStore.Get(source, "runtime.host") as ManagedObject, new[] { ds }.Where(d => d != null));
          ManagedObject vm = mStore.Create(typeof(VirtualMachine), "vm", null, folder);
          foreach (string prop in mStore.PropNames(source).Except(new[] { "parent", "resourcePool", "datastore", "recentTask" }).ToList()) {
             mStore.Set(vm, prop, Data.Copy(mStore.Get(source, prop)));
          }
          SetName(vm, name);
-         object location = Data.Get(spec, "location");
-         Relocate(vm, Data.Get(location, "pool") as ManagedObject ?? mStore.Get(source, "resourcePool") as ManagedObject,
-            Data.Get(location, "host") as ManagedObject ?? mStore.Get(source, "runtime.host") as ManagedObject,
-            Data.Get(location, "datastore") as ManagedObject ?? Store.Items(mStore.Get(source, "datastore")).FirstOrDefault() as ManagedObject);
+         Relocate(vm, pool, host, ds);
+         // As the server does, the clone's files (its configuration file and disks) go in a folder
+         // of its name on the datastore chosen.
+         if (ds != null && mStore.Get(vm, "config.files") != null) {
+            string files = "[" + mStore.Get(ds, "name") + "] " + name + "/" + name;
+            mStore.Set(vm, "config.files.vmPathName", files + ".vmx");
+            int n = 0;
+            foreach (object backing in Store.Items(mStore.Get(vm, "config.hardware.device")).OfType<Vmomi.Vm.Device.VirtualDisk>()
+                  .Select(d => Data.Get(d, "backing")).Where(b => b != null && Data.Field(b.GetType(), "fileName") != null)) {
+               Data.Set(backing, "fileName", files + (n++ == 0 ? "" : "_" + (n - 1)) + ".vmdk");
+               Data.Set(backing, "datastore", ds);
+            }
+         }
          ReconfigureVm(vm, Data.Get(spec, "config"));
+         SeedVmFiles(vm);
          Template(vm, true.Equals(Data.Get(spec, "template")));
          if (true.Equals(Data.Get(spec, "template"))) {
             SetPool(vm, null);
