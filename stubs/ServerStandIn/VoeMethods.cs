@@ -83,7 +83,7 @@ namespace ServerStandIn {
          On("HttpNfcLease.Abort", c => EndLease(c.Target, c.Arg<MethodFault>("fault") ?? Fault<Vmomi.Fault.OvfImportFailed>("The transfer was cancelled")));
 
          // ---- IP pools of a datacenter, numbered as they are made
-         On("IpPoolManager.QueryIpPools", c => IpPoolsOf(c["dc"]).Select(Data.Copy).ToList());
+         On("IpPoolManager.QueryIpPools", c => IpPoolsOf(c["dc"]).Select(NamedIpPool).ToList());
          On("IpPoolManager.CreateIpPool", c => {
             object pool = Data.Copy(c["pool"]);
             Data.Set(pool, "id", ++mIpPoolId);
@@ -111,6 +111,17 @@ namespace ServerStandIn {
             mIpPools[key] = new List<object>();
          }
          return mIpPools[key];
+      }
+
+      /// <summary>
+      /// A copy of the pool whose network associations name their networks as they are now named.
+      /// </summary>
+      private object NamedIpPool(object pool) {
+         object copy = Data.Copy(pool);
+         foreach (object association in Store.Items(Data.Get(copy, "networkAssociation"))) {
+            Data.Set(association, "networkName", mStore.Get((ManagedObject)Data.Get(association, "network"), "name"));
+         }
+         return copy;
       }
 
       private object IpPool(List<object> pools, object id) {
