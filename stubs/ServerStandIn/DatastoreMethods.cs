@@ -90,7 +90,8 @@ namespace ServerStandIn {
       /// <summary>
       /// The partition table of a host's disk: one VMFS partition for each extent that a volume
       /// of the host has on it, in the order of their numbers, laid one after the other from
-      /// block 2048, each the volume's capacity shared among its extents; the table is GPT under
+      /// block 2048, each the volume's capacity shared among its extents but ending by the disk's
+      /// last block (as a partition that the create options lay over the disk); the table is GPT under
       /// a VMFS 5 volume, else MBR, and "unknown" on a disk without partitions.
       /// </summary>
       private object DiskPartitions(ManagedObject storageSystem, string devicePath) {
@@ -100,6 +101,7 @@ namespace ServerStandIn {
             throw Fault<Vmomi.Fault.InvalidArgument>("No disk has the path " + devicePath, "invalidProperty", "devicePath");
          }
          int blockSize = (int)Data.Get(lun, "capacity.blockSize");
+         long blocks = (long)Data.Get(lun, "capacity.block");
          var extents = new SortedDictionary<int, long>();
          string format = "unknown";
          foreach (object mount in Store.Items(Data.Get(mStore.Get(storageSystem, "fileSystemVolumeInfo"), "mountInfo"))) {
@@ -116,7 +118,7 @@ namespace ServerStandIn {
          foreach (KeyValuePair<int, long> extent in extents) {
             ranges.Add(Data.New(typeof(Vmomi.Host.DiskPartitionInfo.PartitionBlockRange), "partition", extent.Key, "type", "vmfs",
                "start", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", start),
-               "end", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", start + extent.Value - 1)));
+               "end", Data.New(typeof(Vmomi.Host.DiskDimensions.Lba), "blockSize", blockSize, "block", Math.Min(start + extent.Value, blocks) - 1)));
             partitions.Add(Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Partition), "partition", extent.Key, "logical", false));
             start += extent.Value;
          }
