@@ -498,10 +498,11 @@ namespace ServerStandIn {
 
       /// <summary>
       /// Runs the change and returns its task, run to success with the change's result, or
-      /// failed with the fault the change raised; the task and its event are logged.
+      /// failed with the fault the change raised; the task and its event are logged, about the
+      /// entity changed (a snapshot's machine for a snapshot).
       /// </summary>
       private Task RunTask(Call c, Func<Call, object> handler) {
-         ManagedObject entity = c.Target is ManagedEntity ? c.Target : null;
+         ManagedObject entity = c.Target is ManagedEntity ? c.Target : c.Target is Vmomi.Vm.Snapshot ? VmOfSnapshot(c.Target) : null;
          string entityName = (string)mStore.Get(entity, "name");
          ManagedObject[] placement = PlacementOf(entity);
          object result = null;

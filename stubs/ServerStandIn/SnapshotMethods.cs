@@ -1,7 +1,8 @@
 // Stand-in for the management server (see Program.cs): the snapshots of virtual machines. A
 // machine's snapshot property holds its snapshot tree: a snapshot taken goes below the current
-// one and becomes current; a revert makes the snapshot current and the machine takes the power
-// state it had then; a removed snapshot's children move up to its parent (or go with it).
+// one and becomes current (a snapshot without memory is of the machine powered off); a revert
+// makes the snapshot current and the machine takes the snapshot's power state; a removed
+// snapshot's children move up to its parent (or go with it). A snapshot's tasks are its machine's.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +13,7 @@ using Vmomi.Vm;
 namespace ServerStandIn {
    internal partial class Methods {
       private void DefineSnapshot() {
-         On("VirtualMachine.CreateSnapshot", c => TakeSnapshot(c.Target, (string)c["name"], (string)c["description"]));
+         On("VirtualMachine.CreateSnapshot", c => TakeSnapshot(c.Target, (string)c["name"], (string)c["description"], true.Equals(c["memory"])));
          On("VirtualMachine.RevertToCurrentSnapshot", c => {
             ManagedObject current = Data.Get(mStore.Get(c.Target, "snapshot"), "currentSnapshot") as ManagedObject;
             if (current == null) {
@@ -30,12 +31,16 @@ namespace ServerStandIn {
          On("Vm.Snapshot.Remove", c => RemoveSnapshot(c.Target, (bool)c["removeChildren"]));
       }
 
-      private ManagedObject TakeSnapshot(ManagedObject vm, string name, string description) {
+      /// <summary>
+      /// A snapshot below the current one: with memory, of the machine's power state; without,
+      /// of a machine powered off (a revert to it powers the machine off).
+      /// </summary>
+      private ManagedObject TakeSnapshot(ManagedObject vm, string name, string description, bool memory) {
          object info = mStore.Get(vm, "snapshot") ?? Data.New(typeof(SnapshotInfo));
          ManagedObject snapshot = mStore.Create(typeof(Snapshot), "snapshot", null, null);
          object tree = Data.New(typeof(SnapshotTree), "snapshot", snapshot, "vm", vm, "name", name,
             "description", description ?? "", "createTime", DateTime.UtcNow,
-            "state", mStore.Get(vm, "runtime.powerState"), "replaySupported", false);
+            "state", memory ? mStore.Get(vm, "runtime.powerState") : "poweredOff", "replaySupported", false);
          object current = FindSnapshot(info, Data.Get(info, "currentSnapshot") as ManagedObject);
          object owner = current ?? info;
          string list = current == null ? "rootSnapshotList" : "childSnapshotList";
