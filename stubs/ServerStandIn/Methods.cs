@@ -848,9 +848,34 @@ namespace ServerStandIn {
          return mStore.Get(mStore.Above<Datacenter>(entity), "vmFolder") as ManagedObject;
       }
 
+      /// <summary>
+      /// The guests, as they ran, of machines whose running tools stopped with them.
+      /// </summary>
+      private readonly Dictionary<ManagedObject, object[]> mStoppedGuests = new Dictionary<ManagedObject, object[]>();
+
+      /// <summary>
+      /// Sets the machine's power state. Its guest runs while it does: when a machine whose tools
+      /// run stops, its tools no longer run and its guest has no address or host name (which a
+      /// server has from the running tools); when it runs again, its guest is as it was.
+      /// </summary>
       private void Power(ManagedObject vm, string state) {
+         bool wasOn = Convert.ToString(mStore.Get(vm, "runtime.powerState")) == "poweredOn";
          mStore.Set(vm, "runtime.powerState", state);
          mStore.Set(vm, "summary.runtime.powerState", state);
+         string[] guests = { "guest", "summary.guest" };
+         object[] stopped;
+         if (wasOn && state != "poweredOn" && new[] { "toolsOk", "toolsOld" }.Contains(Convert.ToString(mStore.Get(vm, "guest.toolsStatus")))) {
+            mStoppedGuests[vm] = guests.Select(g => Data.Copy(mStore.Get(vm, g))).ToArray();
+            foreach (string g in guests) {
+               mStore.Set(vm, g + ".toolsRunningStatus", "guestToolsNotRunning");
+               mStore.Set(vm, g + ".ipAddress", null);
+               mStore.Set(vm, g + ".hostName", null);
+            }
+         } else if (state == "poweredOn" && mStoppedGuests.TryGetValue(vm, out stopped)) {
+            mStoppedGuests.Remove(vm);
+            mStore.Set(vm, "guest", stopped[0]);
+            mStore.Set(vm, "summary.guest", stopped[1]);
+         }
       }
 
       private void Template(ManagedObject vm, bool template) {
