@@ -144,5 +144,37 @@ namespace VpxClient.Tests.Host
                 profile.Destroy();
             }
         }
+
+        [Fact]
+        public void AClustersComplianceTabShowsItsAttachLinkAboveTheProfileOnceItsProfileIsDetached()
+        {
+            var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
+            var entities = new ManagedEntityArray(new ManagedEntity[] { cluster });
+            var profile = ProfileOfHost01("Detached");
+            try
+            {
+                profile.AssociateEntities(entities);
+                using (var view = new ClusterProfileView())
+                {
+                    // The tab finds the profile, and its panel takes the place of the attach link's.
+                    view.VimContext = _session.ContextOf(cluster);
+                    var attached = typeof(ClusterProfileView).GetField("mHostProfile", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                    StandInSession.WaitFor(() => attached.GetValue(view) != null);
+
+                    // Detached, and the cluster shown again: the tab finds none.
+                    profile.DissociateEntities(entities);
+                    view.VimContext = _session.ContextOf(cluster);
+                    Control status = view.Controls.Find("mHPComplianceStatusLabel", true).Single();
+                    StandInSession.WaitFor(() => status.Text == VpxClient.Common.Localization.Resource.GetString("ComplianceStatus.NotApplicable"));
+                    Control warning = view.Controls["panel1"], panel = view.Controls["mProfilePanel"];
+                    Assert.True(warning.Bottom <= panel.Top && warning.Left >= panel.Left && warning.Left < panel.Right,
+                        "the attach link's panel at " + warning.Bounds + ", the profile panel at " + panel.Bounds);
+                }
+            }
+            finally
+            {
+                profile.Destroy();
+            }
+        }
     }
 }

@@ -423,12 +423,14 @@ namespace VpxClient.HostProfile
 
         /// <summary>
         /// The attach link panel is only enabled for users with profile edit rights on the root
-        /// folder. The host panel is pushed down by the panel's bottom plus 2 pixels;
-        /// HideNoHpWarning shifts it back by the same amount.
+        /// folder. The profile panel goes back below it, out of the place HideNoHpWarning gave it.
+        /// The host panel is pushed down by the panel's bottom plus 2 pixels; HideNoHpWarning
+        /// shifts it back by the same amount.
         /// </summary>
         private void ShowNoHpWarning()
         {
             mBackPanel.Visible = true;
+            mProfilePanel.Location = new Point(mProfilePanel.Location.X, panel1.Bottom + mHeightBuffer);
             Vmomi.ManagedEntity root = mVimContext.Service.ServiceInstanceContent.RootFolder;
             mBackPanel.Enabled = NSVpxHelper.Helper.CheckPrivilegeOnEntity(root, VmomiSupport.PrivilegeIds.Profile.Edit);
             mEntityPanel.Location = new Point(mEntityPanel.Location.X, mEntityPanel.Location.Y + mBackPanel.Bottom + 2);
