@@ -122,6 +122,22 @@ namespace VpxClient.Tests.Inventory
         }
 
         [Fact]
+        public void AMachinesSummaryScrollsWhenShownAfterAnotherMachinesSummaryWasScrolledDown()
+        {
+            _main.NavigateTo(Entity("VirtualMachine:vm-22"));
+            VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)_inventory.PropView.ContainedView;
+            tabs.ButtonClicked(tabs.GetButton(ViewID.VirtualMachine_Summary));
+            ScrollableControl summary = (ScrollableControl)tabs.GetActiveView();
+            summary.AutoScrollPosition = new Point(0, summary.Height * 2);
+
+            // A machine not shown before opens on its first tab, which hides the Summary.
+            _main.NavigateTo(Entity("VirtualMachine:vm-23"));
+            tabs.ButtonClicked(tabs.GetButton(ViewID.VirtualMachine_Summary));
+            Application.DoEvents();
+            Assert.True(summary.VerticalScroll.Visible);
+        }
+
+        [Fact]
         public void AnObjectsNameStandsAboveItsTabs()
         {
             _main.NavigateTo(Entity("ClusterComputeResource:domain-c7"));

@@ -1056,6 +1056,22 @@ namespace VpxClientCommon
       #region Layout and settings
 
       /// <summary>
+      /// A view that scrolls is shown again where it was scrolled to. While a view is hidden, Mono
+      /// sets its scroll bars back to 0 whenever it works them out, but leaves its controls where
+      /// they were scrolled to; shown so, the view measured its content from the scrolled-up
+      /// controls as that much shorter, and a view scrolled far down lost its scroll bar. The bars
+      /// are set back to where the controls stand (the display rectangle, less the padding).
+      /// </summary>
+      protected override void OnVisibleChanged(EventArgs e)
+      {
+         if (Visible && AutoScroll)
+         {
+            AutoScrollPosition = new Point(Padding.Left - DisplayRectangle.X, Padding.Top - DisplayRectangle.Y);
+         }
+         base.OnVisibleChanged(e);
+      }
+
+      /// <summary>
       /// Leaves room above the nested views for the row of buttons, 2 pixels below it. A button
       /// counts unless the code hid it: while the view is hidden its buttons read as hidden too.
       /// </summary>
