@@ -198,6 +198,7 @@ namespace ServerStandIn {
          "ResourcePool.UpdateChildResourceConfiguration",
          "VirtualApp.UpdateVAppConfig", "VirtualMachine.Unregister", "VirtualMachine.MarkAsTemplate",
          "VirtualMachine.MarkAsVirtualMachine", "VirtualMachine.ShutdownGuest", "VirtualMachine.StandbyGuest",
+         "VirtualMachine.MountToolsInstaller", "VirtualMachine.UnmountToolsInstaller",
          "VirtualMachine.RebootGuest", "HostSystem.DisableAdmin", "HostSystem.EnableAdmin", "HostSystem.UpdateFlags",
          "HostSystem.UpdateIpmi", "HostSystem.UpdateSystemResources", "Datastore.EnterMaintenanceMode", "Alarm.AlarmManager.Create",
          "Alarm.Alarm.Reconfigure", "Alarm.Alarm.Remove", "Alarm.AlarmManager.SetAlarmActionsEnabled",

@@ -369,6 +369,8 @@ namespace ServerStandIn {
          On("VirtualMachine.StandbyGuest", c => Power(c.Target, "suspended"));
          On("VirtualMachine.Reset", c => Power(c.Target, "poweredOn"));
          On("VirtualMachine.RebootGuest", c => Power(c.Target, "poweredOn"));
+         On("VirtualMachine.MountToolsInstaller", c => ToolsInstaller(c.Target, true));
+         On("VirtualMachine.UnmountToolsInstaller", c => ToolsInstaller(c.Target, false));
          On("VirtualMachine.Reconfigure", c => ReconfigureVm(c.Target, c["spec"]));
          On("VirtualMachine.Clone", c => CloneVm(c.Target, c.Arg<ManagedObject>("folder"), (string)c["name"], c["spec"]));
          On("VirtualMachine.MarkAsTemplate", c => {
@@ -850,6 +852,11 @@ namespace ServerStandIn {
       private void Power(ManagedObject vm, string state) {
          mStore.Set(vm, "runtime.powerState", state);
          mStore.Set(vm, "summary.runtime.powerState", state);
+      }
+
+      private void ToolsInstaller(ManagedObject vm, bool mounted) {
+         mStore.Set(vm, "runtime.toolsInstallerMounted", mounted);
+         mStore.Set(vm, "summary.runtime.toolsInstallerMounted", mounted);
       }
 
       private void Template(ManagedObject vm, bool template) {
