@@ -137,6 +137,32 @@ namespace VpxClient.Tests.VM
         }
 
         [Fact]
+        public void ADriveAddedAfterARefusedOkShowsItsNode()
+        {
+            // OK refuses the first drive (its image does not exist) and Remove drops it; the next
+            // drive takes the node it freed, and its page shows that node.
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            string node = null;
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                Edit(vm, editor =>
+                {
+                    AddCdrom(editor, "[datastore1] nothere.iso");
+                    ((Button)editor.Controls.Find("btnOK", true).Single()).PerformClick();
+                    ((Button)editor.Controls.Find("btnRemove", true).Single()).PerformClick();
+                    AddCdrom(editor, "[datastore1] iso/lab-linux.iso");
+                    node = editor.Controls.Find("mCmbIDE", true).Single(c => c.Visible).Text;
+                });
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+            Assert.Equal("IDE (0:0)", node);
+        }
+
+        [Fact]
         public void TheNetworkCardsPageShowsItsConnection()
         {
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];

@@ -475,11 +475,10 @@ namespace VpxClient.VMConfig {
          }
 
          // Short-circuit order matters: a failing FinalizeOptions skips resources and hardware,
-         // and any failure restores the snapshot and keeps the dialog open by setting DialogResult
-         // to None.
+         // and any failure keeps the dialog open by setting DialogResult to None. The spec stays
+         // the one the pages, rows and bus managers hold: each step refuses before it changes the
+         // spec, and the steps before it change it the same way again on the next OK.
          if (!FinalizeOptions() || !FinalizeResources() || !FinalizeHardware()) {
-            // copy backup content to current configspec object
-            mSpec = origSpecData;
             this.DialogResult = DialogResult.None;
             return;
          }
