@@ -298,6 +298,22 @@ namespace VpxClient.Tests.SearchUI
         }
 
         [Fact]
+        public void AnEverythingTablesPoolNameIsHeadedName()
+        {
+            // A resource pool, of no kind of its own, falls to Everything's own table; its name
+            // column is headed Name, as the kinds' own name columns are.
+            SearchObjectType everything = HostedTypeManager.GetHostedType(SearchableType.Everything).SearchObjectType;
+            SearchResultTable table = _builder.NewTable(SearchableType.Everything, Result.Factory.NewSimpleCriteria(everything, "web"), _table.Icons);
+            PropertyValue name = Value(_service.ManagedObjects["ResourcePool:resgroup-8"], MetaVmomi.ResourcePool.PropertyPath.Name, "Resources");
+            ((PropertyDescriptorInternal)name.Descriptor).ProviderType = typeof(Vmomi.ResourcePool);
+            using (SearchResultListView list = new SearchResultListView(table))
+            {
+                list.AddColumn(_builder.NewColumn(table, name.Descriptor, name.Provider, new ImmutableList<PropertyValue>(new[] { name }), 0));
+                Assert.Equal("Name", list.Columns[0].Text);
+            }
+        }
+
+        [Fact]
         public void AnEverythingSearchKeepsTheObjectsOfEveryKindAndAKindsSearchItsOwn()
         {
             // A result is shown when its kind is the kind searched, or any kind for Everything,

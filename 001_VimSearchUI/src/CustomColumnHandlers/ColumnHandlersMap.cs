@@ -476,6 +476,12 @@ namespace VimSearchUI.CustomColumnHandlers {
          mFormatterSpec.ForType(SearchableType.VMFolder)
                        .ForColumn(MetaTypes.Vmomi.CustomFieldsManager.Value.PropertyPath.Key)
                        .ApplyFormatter(new DefaultColumnHandler(String.Value));                                            
+
+         /// Targets: Everything Search, the entities of no kind of their own (a resource pool)
+         /// <ManagedEntity>.name, titled Name as the other kinds' own names are.
+         mFormatterSpec.ForType(SearchableType.Everything)
+                       .ForColumn(MetaTypes.Vmomi.ManagedEntity.PropertyPath.Name)
+                       .ApplyFormatter(new DefaultColumnHandler(String.Name));
       }
 
       /// <summary>
