@@ -49,6 +49,22 @@ namespace VpxClient.Tests.VM
         }
 
         /// <summary>
+        /// Edit with the program's message boxes off, for a user whose steps the dialog refuses.
+        /// </summary>
+        static void EditQuietly(VirtualMachine vm, Action<VpxClient.VMConfig.ConfigEditor> user)
+        {
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                Edit(vm, user);
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+        }
+
+        /// <summary>
         /// Adds a CD/DVD drive on the ISO image at path through Add and the add hardware wizard, as
         /// a user walks it: the drive type, an ISO image, the path, then Next to the end.
         /// </summary>
@@ -114,24 +130,16 @@ namespace VpxClient.Tests.VM
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
             string[] before = null, after = null;
             string selected = null;
-            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
-            try
+            EditQuietly(vm, editor =>
             {
-                Edit(vm, editor =>
-                {
-                    var hardware = (ListView)editor.Controls.Find("mListViewHardware", true).Single();
-                    before = hardware.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                    AddCdrom(editor, "[datastore1] nothere.iso");
-                    ((Button)editor.Controls.Find("btnOK", true).Single()).PerformClick();
-                    ((Button)editor.Controls.Find("btnRemove", true).Single()).PerformClick();
-                    after = hardware.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
-                    selected = hardware.SelectedItems.Cast<ListViewItem>().Select(i => i.Text).SingleOrDefault();
-                });
-            }
-            finally
-            {
-                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
-            }
+                var hardware = (ListView)editor.Controls.Find("mListViewHardware", true).Single();
+                before = hardware.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                AddCdrom(editor, "[datastore1] nothere.iso");
+                ((Button)editor.Controls.Find("btnOK", true).Single()).PerformClick();
+                ((Button)editor.Controls.Find("btnRemove", true).Single()).PerformClick();
+                after = hardware.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray();
+                selected = hardware.SelectedItems.Cast<ListViewItem>().Select(i => i.Text).SingleOrDefault();
+            });
             Assert.Equal(before, after);
             Assert.Equal(before.Last(), selected);
         }
@@ -143,22 +151,14 @@ namespace VpxClient.Tests.VM
             // drive takes the node it freed, and its page shows that node.
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
             string node = null;
-            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
-            try
+            EditQuietly(vm, editor =>
             {
-                Edit(vm, editor =>
-                {
-                    AddCdrom(editor, "[datastore1] nothere.iso");
-                    ((Button)editor.Controls.Find("btnOK", true).Single()).PerformClick();
-                    ((Button)editor.Controls.Find("btnRemove", true).Single()).PerformClick();
-                    AddCdrom(editor, "[datastore1] iso/lab-linux.iso");
-                    node = editor.Controls.Find("mCmbIDE", true).Single(c => c.Visible).Text;
-                });
-            }
-            finally
-            {
-                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
-            }
+                AddCdrom(editor, "[datastore1] nothere.iso");
+                ((Button)editor.Controls.Find("btnOK", true).Single()).PerformClick();
+                ((Button)editor.Controls.Find("btnRemove", true).Single()).PerformClick();
+                AddCdrom(editor, "[datastore1] iso/lab-linux.iso");
+                node = editor.Controls.Find("mCmbIDE", true).Single(c => c.Visible).Text;
+            });
             Assert.Equal("IDE (0:0)", node);
         }
 
@@ -206,20 +206,12 @@ namespace VpxClient.Tests.VM
         {
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
             bool refused = false;
-            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
-            try
+            EditQuietly(vm, editor =>
             {
-                Edit(vm, editor =>
-                {
-                    var memory = (EvteTo.CustomControls.MemoryControl)editor.Controls.Find("mMemoryControl", true).Single();
-                    memory.ValueMB = memory.MinMB - 2;
-                    refused = !((VpxClient.VMConfig.HPMemory)memory.Parent).Deactivate();
-                });
-            }
-            finally
-            {
-                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
-            }
+                var memory = (EvteTo.CustomControls.MemoryControl)editor.Controls.Find("mMemoryControl", true).Single();
+                memory.ValueMB = memory.MinMB - 2;
+                refused = !((VpxClient.VMConfig.HPMemory)memory.Parent).Deactivate();
+            });
             Assert.True(refused);
         }
 
