@@ -369,6 +369,8 @@ namespace ServerStandIn {
          On("VirtualMachine.StandbyGuest", c => Power(c.Target, "suspended"));
          On("VirtualMachine.Reset", c => Power(c.Target, "poweredOn"));
          On("VirtualMachine.RebootGuest", c => Power(c.Target, "poweredOn"));
+         On("VirtualMachine.MountToolsInstaller", c => ToolsInstaller(c.Target, true));
+         On("VirtualMachine.UnmountToolsInstaller", c => ToolsInstaller(c.Target, false));
          On("VirtualMachine.Reconfigure", c => ReconfigureVm(c.Target, c["spec"]));
          On("VirtualMachine.Clone", c => CloneVm(c.Target, c.Arg<ManagedObject>("folder"), (string)c["name"], c["spec"]));
          On("VirtualMachine.MarkAsTemplate", c => {
@@ -872,6 +874,11 @@ namespace ServerStandIn {
             mStore.Set(vm, "guest", stopped[0]);
             mStore.Set(vm, "summary.guest", stopped[1]);
          }
+      }
+
+      private void ToolsInstaller(ManagedObject vm, bool mounted) {
+         mStore.Set(vm, "runtime.toolsInstallerMounted", mounted);
+         mStore.Set(vm, "summary.runtime.toolsInstallerMounted", mounted);
       }
 
       private void Template(ManagedObject vm, bool template) {
