@@ -29,12 +29,14 @@ namespace VpxClient.VMRC
    /// console process of the pool, connects it to the machine with a clone ticket of the client's
    /// session, and relays the component's events. Where the component cannot be made (it is not
    /// installed, or the platform has none), InitializationSuccessful is false, the calls leave
-   /// the control as it is, and the view is told why once.
+   /// the control as it is, and the view is told why at each connect (it clears its message for
+   /// each machine it shows).
    /// </summary>
    public class VMRCControl : UserControl
    {
       private EvteToEmbeddedRemoteConsole mConsole;
       private bool mInitializationTried;
+      private string mInitializationError;
       private Size mScreenSize;
 
       public event VMRCMessageReceivedHandler VMRCMessageReceived;
@@ -82,8 +84,16 @@ namespace VpxClient.VMRC
       /// </summary>
       public void Connect(Vmomi.VirtualMachine vm)
       {
-         if (vm == null || !Initialize())
+         if (vm == null)
          {
+            return;
+         }
+         if (!Initialize())
+         {
+            if (VMRCControlMessage != null)
+            {
+               VMRCControlMessage(this, new VMRCControlMessageArgs(mInitializationError));
+            }
             return;
          }
          VmomiSupport.Service service = vm.Service;
@@ -170,10 +180,7 @@ namespace VpxClient.VMRC
          catch (Exception e)
          {
             Log.Trace("The remote console could not be made", e);
-            if (VMRCControlMessage != null)
-            {
-               VMRCControlMessage(this, new VMRCControlMessageArgs(e.Message));
-            }
+            mInitializationError = e.Message;
          }
          return mConsole != null;
       }

@@ -29,8 +29,8 @@ namespace VpxClient.VMRC
          _closeBox.Image = Common.Localization.Resource.GetImage("icons/popup-close-box");
 
          // The message panel starts collapsed at height 0 and grows by timer ticks until it
-         // reaches MAX_PANEL_HEIGHT, so UpdateMessageLabelText can test height 0 to decide whether
-         // to start sliding it open.
+         // reaches MAX_PANEL_HEIGHT, so UpdateMessageLabelText starts sliding it open while it is
+         // lower (Mono keeps a collapsed panel 1 high once it has its window).
          _panelAnimateTimer = new Timer();
          _panelAnimateTimer.Interval = ANIMATE_TIMER_DELAY;
          _panelAnimateTimer.Tick += new EventHandler(OnPanelAnimateTimerTick);
@@ -633,7 +633,7 @@ namespace VpxClient.VMRC
          // panel is collapsed elsewhere by setting its height.
          if (!labelText.Equals(""))
          {
-            if (_animatedMsgPanel.Height == 0 && !_panelAnimateTimer.Enabled)
+            if (_animatedMsgPanel.Height < MAX_PANEL_HEIGHT && !_panelAnimateTimer.Enabled)
             {
                _panelAnimateTimer.Start();
             }
