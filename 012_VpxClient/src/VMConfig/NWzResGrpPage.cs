@@ -640,9 +640,10 @@ namespace VpxClient.VMConfig
       }
       /// <summary>
       /// Runs when the placement check started by RunCloneTests or RunDeployTest finishes, and only
-      /// then sets Next to match the result. If the check itself failed on permissions, the page
-      /// shows success and lets the user go on rather than blocking on a check the user may not
-      /// run.
+      /// then sets Next to match the result: as on the host/cluster page, a pool without a host is
+      /// answered for each host it may place the machine on, and one good host is enough. If the
+      /// check itself failed on permissions, the page shows success and lets the user go on rather
+      /// than blocking on a check the user may not run.
       /// </summary>
       private void OnProvisioningCheckFinished(object sender, MigrationValidator.ProvisioningCheckArgs e) {
          if (mNWz.MigrationValidator.CloneCheckPermissionError) {
@@ -652,7 +653,7 @@ namespace VpxClient.VMConfig
          }
 
          mUserControlCompatibility.ShowValidationResults(e.Succeeded, e.Exception, e.Results);
-         mNWz.NextEnabled = e.Succeeded;
+         mNWz.NextEnabled = MigrationValidator.CheckForErrors(e.Results, 1);
       }
    }
    #endregion

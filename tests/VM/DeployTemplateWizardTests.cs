@@ -1,0 +1,57 @@
+using EvteTo.Vim.Ui.Framework;
+using Vmomi;
+using VpxClient.Tests.StandIn;
+using VpxClient.VMConfig;
+using VpxClientCommon;
+using VpxClientCommon.WizardFramework;
+using Xunit;
+using static VpxClient.Tests.Wizards.WizardTests;
+
+namespace VpxClient.Tests.VM
+{
+    /// <summary>
+    /// Deploy from Template as the template's Deploy command opens it (Utilities.DeployOrClone):
+    /// linux-template (vm-25) lies on datastore1, which host-01 of Cluster-01 (DRS on) mounts and
+    /// host-02 does not.
+    /// </summary>
+    public class DeployTemplateWizardTests : IClassFixture<StandInSession>
+    {
+        readonly StandInSession _session;
+
+        public DeployTemplateWizardTests(StandInSession session)
+        {
+            _session = session;
+        }
+
+        T Entity<T>(string suid) where T : QuabeVia.ManagedObject
+        {
+            return (T)_session.Client.Service.ManagedObjects[suid];
+        }
+
+        [Fact]
+        public void APoolOfTheDrsClusterIsTakenWhenOneOfItsHostsCanRunTheMachine()
+        {
+            TocWzPage poolPage = null;
+            using (NWz wizard = new NWz(NWzModes.Deploy, Entity<VirtualMachine>("VirtualMachine:vm-25")))
+            {
+                wizard.DeploySubmode = NWzDeploySubmodes.CloneTemplToVm;
+                wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
+                Run(wizard, w =>
+                {
+                    Find<System.Windows.Forms.Control>(Shown(w), "txtName").Text = "deployed-01";
+                    Click(w, "btnNext");
+                    StandInSession.WaitFor(() => Shown(w) is NWzHostClusterPage);
+                    Find<NavView>(Shown(w), "navHosts").SelectedObject = Entity<ClusterComputeResource>("ClusterComputeResource:domain-c7");
+                    StandInSession.WaitFor(() => w.NextEnabled);
+                    Click(w, "btnNext");
+                    StandInSession.WaitFor(() => Shown(w) is NWzResGrpPage);
+                    poolPage = Shown(w);
+                    Find<NavView>(poolPage, "navGroups").SelectedObject = Entity<ResourcePool>("ResourcePool:resgroup-20");
+                    StandInSession.WaitFor(() => w.NextEnabled);
+                    Click(w, "BtnCancel");
+                });
+            }
+            Assert.IsType<NWzResGrpPage>(poolPage);
+        }
+    }
+}
