@@ -326,7 +326,8 @@ namespace ServerStandIn {
       /// <summary>
       /// What follows from the port groups and switch specs: each switch's port groups (by the
       /// switch name their spec gives) and physical adapters (those its bridge names), each port
-      /// group's computed policy (its switch's policy with its own over it), each proxy switch's
+      /// group's computed policy (its switch's policy with its own over it) and its switch (as the
+      /// server links it; without the switch's port groups, which hold the group), each proxy switch's
       /// physical adapters (those its backing names) and the host's member entry of its switch,
       /// the host's config.network, and the datacenter networks of the host's virtual machine
       /// port groups.
@@ -338,6 +339,15 @@ namespace ServerStandIn {
          }
          List<object> switches = Store.Items(Data.Get(ni, "vswitch"));
          List<object> groups = Store.Items(Data.Get(ni, "portgroup"));
+         foreach (object vs in switches) {
+            Data.Set(vs, "portgroup", null);
+            object bridge = Data.Get(vs, "spec.bridge");
+            List<object> nics = Store.Items(Data.Get(bridge, "nicDevice"));
+            if (Data.Get(bridge, "nicDevice") is string) {
+               nics.Add(Data.Get(bridge, "nicDevice"));
+            }
+            Data.Set(vs, "pnic", Store.Items(Data.Get(ni, "pnic")).Where(p => nics.Contains(Data.Get(p, "device"))).Select(Data.Copy).ToList());
+         }
          foreach (object pg in groups) {
             object vs = switches.FirstOrDefault(s => (string)Data.Get(s, "name") == (string)Data.Get(pg, "spec.vswitchName"));
             object policy = Data.Copy(Data.Get(vs, "spec.policy")) ?? Data.New(typeof(Vmomi.Host.NetworkPolicy));
@@ -345,16 +355,11 @@ namespace ServerStandIn {
                Data.Merge(Data.Get(pg, "spec.policy"), policy);
             }
             Data.Set(pg, "computedPolicy", policy);
+            Data.Set(pg, "vswitch", Data.Copy(vs));
          }
          foreach (object vs in switches) {
             string name = (string)Data.Get(vs, "name");
             Data.Set(vs, "portgroup", groups.Where(pg => (string)Data.Get(pg, "spec.vswitchName") == name).Select(Data.Copy).ToList());
-            object bridge = Data.Get(vs, "spec.bridge");
-            List<object> nics = Store.Items(Data.Get(bridge, "nicDevice"));
-            if (Data.Get(bridge, "nicDevice") is string) {
-               nics.Add(Data.Get(bridge, "nicDevice"));
-            }
-            Data.Set(vs, "pnic", Store.Items(Data.Get(ni, "pnic")).Where(p => nics.Contains(Data.Get(p, "device"))).Select(Data.Copy).ToList());
          }
          List<object> proxies = Store.Items(Data.Get(ni, "proxySwitch"));
          foreach (object ps in proxies) {
