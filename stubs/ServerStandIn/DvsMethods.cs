@@ -5,7 +5,8 @@
 // group, and holds the switch's proxy switch, whose uplink adapters are on those ports. The
 // switch's calls select them by the criteria the client gives; the switch manager finds a switch by
 // its uuid and offers the switch version of the server's own product, and the hosts whose
-// product has that version. A switch's reconfiguration also adds and removes its host members (on
+// product has that version, and a host's config target: the switches it is a member of and their
+// port groups. A switch's reconfiguration also adds and removes its host members (on
 // its port groups), port mirroring sessions and private VLAN entries; its network resource pools
 // are kept by their keys. A port's config is its group's default port setting, inherited, until a
 // reconfiguration of the port gives it its own.
@@ -59,6 +60,21 @@ namespace ServerStandIn {
          });
          On("Dvs.DistributedVirtualSwitchManager.QuerySwitchByUuid", c => mStore.Objects.OfType<DistributedVirtualSwitch>()
             .FirstOrDefault(d => (string)mStore.Get(d, "uuid") == (string)c["uuid"]) ?? throw Fault<Vmomi.Fault.NotFound>("No switch has the uuid " + c["uuid"]));
+         // The switches the host is a member of (any, when none is given; only the switch given,
+         // when one is) and their port groups on the host, the uplink port groups marked.
+         On("Dvs.DistributedVirtualSwitchManager.QueryDvsConfigTarget", c => {
+            ManagedObject host = c.Arg<ManagedObject>("host");
+            List<ManagedObject> switches = mStore.Objects.OfType<DistributedVirtualSwitch>().Cast<ManagedObject>()
+               .Where(d => (c["dvs"] == null || d == c["dvs"]) && (host == null || Store.Items(mStore.Get(d, "summary.hostMember")).Contains(host))).ToList();
+            return Data.New(typeof(Vmomi.Dvs.DistributedVirtualSwitchManager.DvsConfigTarget),
+               "distributedVirtualSwitch", switches.Select(d => Data.New(typeof(Vmomi.Dvs.DistributedVirtualSwitchInfo),
+                  "switchName", mStore.Get(d, "name"), "switchUuid", mStore.Get(d, "uuid"), "distributedVirtualSwitch", d)).ToList(),
+               "distributedVirtualPortgroup", switches.SelectMany(d => Store.Items(mStore.Get(d, "portgroup")).Cast<ManagedObject>()
+                  .Where(pg => host == null || Store.Items(mStore.Get(pg, "host")).Contains(host))
+                  .Select(pg => Data.New(typeof(Vmomi.Dvs.DistributedVirtualPortgroupInfo), "switchName", mStore.Get(d, "name"),
+                     "switchUuid", mStore.Get(d, "uuid"), "portgroupName", mStore.Get(pg, "name"), "portgroupKey", mStore.Get(pg, "key"),
+                     "uplinkPortgroup", Store.Items(mStore.Get(d, "config.uplinkPortgroup")).Contains(pg), "portgroup", pg))).ToList());
+         });
          On("Dvs.DistributedVirtualSwitchManager.QueryDvsCompatibleHostSpec", c => CompatibleHosts(null, true,
                (string)Data.Get(c["switchProductSpec"], "version"))
             .Select(h => mStore.Get(h, "config.product"))

@@ -499,11 +499,14 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// A new kernel (or service console) adapter on the port group; its device is the first
-      /// free name of the prefix.
+      /// A new kernel (or service console) adapter on the port group, or on the distributed
+      /// switch's port its spec names (the port group then empty); its device is the first free
+      /// name of the prefix.
       /// </summary>
       private static string AddVnic(object ni, string field, string prefix, string portgroup, object spec) {
-         Named(ni, "portgroup", "spec.name", portgroup);
+         if (Data.Get(spec, "distributedVirtualPort") == null) {
+            Named(ni, "portgroup", "spec.name", portgroup);
+         }
          HashSet<string> used = new HashSet<string>(Store.Items(Data.Get(ni, field)).Select(v => (string)Data.Get(v, "device")));
          int n = 0;
          while (used.Contains(prefix + n)) {
