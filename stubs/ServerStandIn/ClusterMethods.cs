@@ -8,7 +8,8 @@
 // state its HA agent reports (reconfiguring a host for HA sets it anew), and the cluster answers
 // HA's runtime information (its heartbeat datastores and slots). A resource pool's unreserved CPU
 // and memory follow its reservation and what is reserved below it; a root pool's reservation is its
-// cluster's or host's effective capacity. The cluster's EVC calls are in EvcMethods.cs.
+// cluster's or host's effective capacity. A compute resource's summary totals are its hosts'. The
+// cluster's EVC calls are in EvcMethods.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -180,6 +181,24 @@ namespace ServerStandIn {
             mStore.Append(c.Target, "actionHistory", Data.New(typeof(Vmomi.Cluster.ActionHistory), "action", action, "time", DateTime.UtcNow));
          }
          mStore.RemoveItem(c.Target, "recommendation", recommendation);
+      }
+
+      /// <summary>
+      /// Each compute resource's (and cluster's) summary totals are its hosts': their CPU (cores at
+      /// their clock), memory and cores. A value is set only where it changed.
+      /// </summary>
+      private void SumComputeResources() {
+         foreach (ManagedObject cr in mStore.Objects.OfType<Vmomi.ComputeResource>().ToList()) {
+            List<ManagedObject> hosts = Store.Items(mStore.Get(cr, "host")).Cast<ManagedObject>().ToList();
+            Func<ManagedObject, string, long> hardware = (h, f) => Convert.ToInt64(mStore.Get(h, "summary.hardware." + f) ?? 0L);
+            foreach (KeyValuePair<string, long> f in new Dictionary<string, long> {
+                  { "totalCpu", hosts.Sum(h => hardware(h, "cpuMhz") * hardware(h, "numCpuCores")) },
+                  { "totalMemory", hosts.Sum(h => hardware(h, "memorySize")) }, { "numCpuCores", hosts.Sum(h => hardware(h, "numCpuCores")) } }) {
+               if (mStore.Get(cr, "summary") != null && Convert.ToInt64(mStore.Get(cr, "summary." + f.Key) ?? 0L) != f.Value) {
+                  mStore.Set(cr, "summary." + f.Key, f.Value);
+               }
+            }
+         }
       }
 
       /// <summary>

@@ -123,6 +123,7 @@ namespace ServerStandIn {
                   Method = request.Method, Args = request.Args };
                object result = Dispatch(c);
                SumPools();
+               SumComputeResources();
                SyncAlarms();
                newKey = c.NewKey;
                return serializer.WriteResponse(request, result);
