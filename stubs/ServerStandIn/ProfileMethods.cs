@@ -1,7 +1,8 @@
 // Stand-in for the management server (see Program.cs): profiles and their compliance. A host
 // profile is made from a reference host (or from an exported profile), named, and attached to
 // hosts and clusters (a host profile attached to a cluster is attached to each of its hosts, and to
-// a host that joins it later); its managers find the profiles attached to an entity. A host profile made
+// a host that joins it later; attaching and detaching log an event about each entity); its
+// managers find the profiles attached to an entity. A host profile made
 // from a host holds the host's settings as its policies (ProfilePolicyMethods.cs): a connected
 // host (a cluster: each of its hosts) complies when its settings are the profile's, fails with a
 // failure a setting that differs, and is unknown when not connected. Checking entities checks each
@@ -29,15 +30,19 @@ namespace ServerStandIn {
          On("Profile.Profile.RetrieveDescription", c => ProfileDescription(c.Target));
          On("Profile.Profile.AssociateEntities", c => {
             List<object> entities = Store.Items(mStore.Get(c.Target, "entity"));
-            entities.AddRange(Store.Items(c["entity"]).SelectMany(e => c.Target is Vmomi.Profile.Host.HostProfile && e is ClusterComputeResource
-               ? new[] { e }.Concat(Store.Items(mStore.Get((ManagedObject)e, "host"))) : new[] { e }).Distinct().Where(e => !entities.Contains(e)));
+            List<object> added = Store.Items(c["entity"]).SelectMany(e => c.Target is Vmomi.Profile.Host.HostProfile && e is ClusterComputeResource
+               ? new[] { e }.Concat(Store.Items(mStore.Get((ManagedObject)e, "host"))) : new[] { e }).Distinct().Where(e => !entities.Contains(e)).ToList();
+            entities.AddRange(added);
             mStore.Set(c.Target, "entity", entities);
+            LogProfileEvents(c, typeof(Vmomi.Event.ProfileAssociatedEvent), added, "attached to");
          });
          On("Profile.Profile.DissociateEntities", c => {
             List<object> gone = c["entity"] == null ? Store.Items(mStore.Get(c.Target, "entity")) : Store.Items(c["entity"]);
+            List<object> detached = Store.Items(mStore.Get(c.Target, "entity")).Where(gone.Contains).ToList();
             mStore.Set(c.Target, "entity", Store.Items(mStore.Get(c.Target, "entity")).Where(e => !gone.Contains(e)).ToList());
             mCompliance.RemoveAll(r => Data.Get(r, "profile") == c.Target && gone.Contains(Data.Get(r, "entity")));
             ProfileStatus(c.Target);
+            LogProfileEvents(c, typeof(Vmomi.Event.ProfileDissociatedEvent), detached, "detached from");
          });
          On("Profile.Profile.CheckCompliance", c => CheckCompliance(new List<object> { c.Target }, c["entity"], false));
          On("Profile.ComplianceManager.CheckCompliance", c => CheckCompliance(Store.Items(c["profile"]), c["entity"], true));
@@ -98,6 +103,16 @@ namespace ServerStandIn {
          mStore.Set(profile, "entity", new List<object>());
          mStore.Append(manager, "profile", profile);
          return profile;
+      }
+
+      /// <summary>
+      /// Logs the profile's event (attached, detached) about each entity, as the server does.
+      /// </summary>
+      private void LogProfileEvents(Call c, Type type, List<object> entities, string change) {
+         foreach (ManagedObject entity in entities.Cast<ManagedObject>()) {
+            LogEvent(c.Session, entity, Data.New(type, "profile", Data.New(typeof(Vmomi.Event.ProfileEventArgument), "profile", c.Target)),
+               "Profile " + mStore.Get(c.Target, "name") + " " + change + " " + mStore.Get(entity, "name"));
+         }
       }
 
       /// <summary>
