@@ -106,12 +106,16 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// Logs the profile's event (attached, detached) about each entity, as the server does.
+      /// Logs the profile's event (attached, detached) about each entity, as the server does; the
+      /// profile is its argument where the API type holds one (the detach event's holds none).
       /// </summary>
       private void LogProfileEvents(Call c, Type type, List<object> entities, string change) {
          foreach (ManagedObject entity in entities.Cast<ManagedObject>()) {
-            LogEvent(c.Session, entity, Data.New(type, "profile", Data.New(typeof(Vmomi.Event.ProfileEventArgument), "profile", c.Target)),
-               "Profile " + mStore.Get(c.Target, "name") + " " + change + " " + mStore.Get(entity, "name"));
+            object e = Data.New(type);
+            if (Data.Field(type, "profile") != null) {
+               Data.Set(e, "profile", Data.New(typeof(Vmomi.Event.ProfileEventArgument), "profile", c.Target));
+            }
+            LogEvent(c.Session, entity, e, "Profile " + mStore.Get(c.Target, "name") + " " + change + " " + mStore.Get(entity, "name"));
          }
       }
 
