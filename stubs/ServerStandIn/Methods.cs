@@ -961,6 +961,7 @@ namespace ServerStandIn {
             string path = (string)mStore.Get(vm, "config.files.vmPathName") ?? "", name = (string)mStore.Get(vm, "name");
             if (path.StartsWith("[") && path.Substring(path.IndexOf(']') + 1).Trim() == "") {
                mStore.Set(vm, "config.files.vmPathName", path.Substring(0, path.IndexOf(']') + 1) + " " + name + "/" + name + ".vmx");
+               mStore.Set(vm, "summary.config.vmPathName", mStore.Get(vm, "config.files.vmPathName"));
             }
             SeedVmFiles(vm);
          }
@@ -1063,7 +1064,7 @@ namespace ServerStandIn {
          mStore.Set(vm, "resourceConfig", Data.New(typeof(ResourceConfigSpec), "entity", vm,
             "cpuAllocation", Data.Copy(Data.Get(config, "cpuAllocation")), "memoryAllocation", Data.Copy(Data.Get(config, "memoryAllocation"))));
          foreach (string[] f in new[] { new[] { "numCpu", "hardware.numCPU" }, new[] { "memorySizeMB", "hardware.memoryMB" },
-               new[] { "annotation", "annotation" }, new[] { "template", "template" } }) {
+               new[] { "annotation", "annotation" }, new[] { "template", "template" }, new[] { "vmPathName", "files.vmPathName" } }) {
             if (Data.Get(config, f[1]) != null) {
                mStore.Set(vm, "summary.config." + f[0], Data.Get(config, f[1]));
             }
