@@ -27,6 +27,7 @@ namespace VpxClient.Tests.VM
             _client = _session.Client;
             // As the program does once logged in.
             VpxClient.Common.Globals.Vmomi.Initialize(_client.Service);
+            VpxClient.Common.Globals.TheEnumTranslator = new VpxClient.Common.EnumTranslatorImpl();
         }
 
         [Fact]
@@ -56,6 +57,7 @@ namespace VpxClient.Tests.VM
 
         public void Dispose()
         {
+            VpxClient.Common.Globals.TheEnumTranslator = null;
             VpxClient.Common.Globals.Vmomi.Reset();
             _session.Dispose();
         }
