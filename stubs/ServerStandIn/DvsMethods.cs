@@ -1,11 +1,12 @@
 // Stand-in for the management server (see Program.cs): the ports of a distributed switch. A
 // switch's ports are those of its port groups, each group's number of ports, keyed in order across
 // the groups (the first group's from 0); the virtual machines a group lists are connected to its
-// first ports, one each. Each member host also has an uplink port per uplink, in the uplink port
-// group, and holds the switch's proxy switch, whose uplink adapters are on those ports. The
-// switch's calls select them by the criteria the client gives; the switch manager finds a switch by
-// its uuid and offers the switch version of the server's own product, and the hosts whose
-// product has that version, and a host's config target: the switches it is a member of and their
+// first ports, one each, and a member host's kernel adapters to the ports their specs name (a new
+// one on a group takes its first free port). Each member host also has an uplink port per uplink,
+// in the uplink port group, and holds the switch's proxy switch, whose uplink adapters are on those
+// ports. The switch's calls select them by the criteria the client gives; the switch manager finds
+// a switch by its uuid and offers the switch version of the server's own product, and the hosts
+// whose product has that version, and a host's config target: the switches it is a member of and their
 // port groups. A switch's reconfiguration also adds and removes its host members (on
 // its port groups), port mirroring sessions and private VLAN entries; its network resource pools
 // are kept by their keys. A port's config is its group's default port setting, inherited, until a
@@ -19,7 +20,8 @@ namespace ServerStandIn {
    internal partial class Methods {
       /// <summary>
       /// A port of a switch: its key, the port group it belongs to and the machine it connects;
-      /// an uplink port's host, uplink name and the physical adapter it connects.
+      /// an uplink port's host, uplink name and the physical adapter it connects; the kernel (or
+      /// service console) adapter it connects, its host and its connectee type.
       /// </summary>
       private class DvPort {
          public string Key;
@@ -28,6 +30,9 @@ namespace ServerStandIn {
          public ManagedObject Host;
          public string Name;
          public string Pnic;
+         public string Vnic;
+         public ManagedObject VnicHost;
+         public string VnicType;
       }
 
       /// <summary>
@@ -320,6 +325,22 @@ namespace ServerStandIn {
                ports.Add(new DvPort { Key = ports.Count.ToString(), Group = group, Vm = i < vms.Count ? (ManagedObject)vms[i] : null });
             }
          }
+         // A member host's kernel and service console adapters are connected to the ports their
+         // specs name.
+         foreach (ManagedObject host in Store.Items(mStore.Get(dvs, "config.host")).Select(m => Data.Get(m, "config.host")).OfType<ManagedObject>()) {
+            object ni = mStore.Get(mStore.Get(host, "configManager.networkSystem") as ManagedObject, "networkInfo");
+            foreach (string field in new[] { "vnic", "consoleVnic" }) {
+               foreach (object v in Store.Items(Data.Get(ni, field))) {
+                  DvPort port = ports.FirstOrDefault(p => (string)Data.Get(v, "spec.distributedVirtualPort.switchUuid") == (string)mStore.Get(dvs, "uuid")
+                     && p.Key == (string)Data.Get(v, "spec.distributedVirtualPort.portKey"));
+                  if (port != null) {
+                     port.Vnic = (string)Data.Get(v, "device");
+                     port.VnicHost = host;
+                     port.VnicType = field == "vnic" ? "hostVmkVnic" : "hostConsoleVnic";
+                  }
+               }
+            }
+         }
          // The members' uplink ports, named by the uplinks in order; a physical adapter is
          // connected to the one its spec names.
          ManagedObject uplinks = Store.Items(mStore.Get(dvs, "config.uplinkPortgroup")).FirstOrDefault() as ManagedObject;
@@ -344,12 +365,31 @@ namespace ServerStandIn {
          List<object> groupKeys = Store.Items(Data.Get(criteria, "portgroupKey"));
          List<object> keys = Store.Items(Data.Get(criteria, "portKey"));
          List<object> hosts = Store.Items(Data.Get(criteria, "host"));
-         return ports.Where(p => (connected == null || connected == (p.Vm != null || p.Pnic != null))
+         return ports.Where(p => (connected == null || connected == (p.Vm != null || p.Pnic != null || p.Vnic != null))
             && (uplink == null || uplink == (p.Host != null))
             && (groupKeys.Count == 0 || groupKeys.Contains(mStore.Get(p.Group, "key")) == (inside ?? true))
             && (keys.Count == 0 || keys.Contains(p.Key))
             && (scope == null || (p.Vm != null && (p.Vm == scope || mStore.IsBelow(p.Vm, scope))))
-            && (hosts.Count == 0 || hosts.Contains(p.Host ?? mStore.Get(p.Vm, "runtime.host")))).ToList();
+            && (hosts.Count == 0 || hosts.Contains(p.Host ?? p.VnicHost ?? mStore.Get(p.Vm, "runtime.host")))).ToList();
+      }
+
+      /// <summary>
+      /// As the server does, an adapter spec on a port group of a switch, with no port of its
+      /// own, takes the group's first free port (a copy of the spec names it).
+      /// </summary>
+      private object WithFreePort(object spec) {
+         object dvp = Data.Get(spec, "distributedVirtualPort");
+         if (dvp == null || Data.Get(dvp, "portKey") != null) {
+            return spec;
+         }
+         ManagedObject dvs = mStore.Objects.OfType<DistributedVirtualSwitch>().FirstOrDefault(d => (string)mStore.Get(d, "uuid") == (string)Data.Get(dvp, "switchUuid"))
+            ?? throw Fault<Vmomi.Fault.NotFound>("No switch has the uuid " + Data.Get(dvp, "switchUuid"));
+         DvPort free = DvPorts(dvs, null).FirstOrDefault(p => p.Host == null && p.Vm == null && p.Vnic == null
+            && (string)mStore.Get(p.Group, "key") == (string)Data.Get(dvp, "portgroupKey"))
+            ?? throw Fault<Vmomi.Fault.NotFound>("The port group " + Data.Get(dvp, "portgroupKey") + " has no free port");
+         spec = Data.Copy(spec);
+         Data.Set(Data.Get(spec, "distributedVirtualPort"), "portKey", free.Key);
+         return spec;
       }
 
       private object DvPortData(ManagedObject dvs, DvPort p) {
@@ -364,9 +404,12 @@ namespace ServerStandIn {
          } else if (p.Pnic != null) {
             connectee = Data.New(typeof(Vmomi.Dvs.PortConnectee), "connectedEntity", p.Host, "type", "pnic", "nicKey", p.Pnic);
             linkUp = true;
+         } else if (p.Vnic != null) {
+            connectee = Data.New(typeof(Vmomi.Dvs.PortConnectee), "connectedEntity", p.VnicHost, "type", p.VnicType, "nicKey", p.Vnic);
+            linkUp = true;
          }
          return Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort), "key", p.Key, "dvsUuid", mStore.Get(dvs, "uuid"),
-            "portgroupKey", mStore.Get(p.Group, "key"), "proxyHost", p.Host ?? mStore.Get(p.Vm, "runtime.host"),
+            "portgroupKey", mStore.Get(p.Group, "key"), "proxyHost", p.Host ?? p.VnicHost ?? mStore.Get(p.Vm, "runtime.host"),
             "connectee", connectee,
             "config", PortConfig(dvs, p),
             "state", Data.New(typeof(Vmomi.Dvs.DistributedVirtualPort.State),

@@ -45,14 +45,16 @@ namespace ServerStandIn {
          });
          On("Host.NetworkSystem.AddVirtualNic", c => {
             string device = null;
-            ChangeNetwork(c.Target, ni => device = AddVnic(ni, "vnic", "vmk", (string)c["portgroup"], c["nic"]));
+            object nic = WithFreePort(c["nic"]);
+            ChangeNetwork(c.Target, ni => device = AddVnic(ni, "vnic", "vmk", (string)c["portgroup"], nic));
             return device;
          });
          On("Host.NetworkSystem.UpdateVirtualNic", c => ChangeNetwork(c.Target, ni => EditVnic(ni, "vnic", (string)c["device"], c["nic"])));
          On("Host.NetworkSystem.RemoveVirtualNic", c => ChangeNetwork(c.Target, ni => RemoveVnic(ni, "vnic", (string)c["device"])));
          On("Host.NetworkSystem.AddServiceConsoleVirtualNic", c => {
             string device = null;
-            ChangeNetwork(c.Target, ni => device = AddVnic(ni, "consoleVnic", "vswif", (string)c["portgroup"], c["nic"]));
+            object nic = WithFreePort(c["nic"]);
+            ChangeNetwork(c.Target, ni => device = AddVnic(ni, "consoleVnic", "vswif", (string)c["portgroup"], nic));
             return device;
          });
          On("Host.NetworkSystem.UpdateServiceConsoleVirtualNic", c => ChangeNetwork(c.Target,
