@@ -16,6 +16,7 @@ using Vmomi;
 using VpxClient.HostConfig.EthernetVSwitches;
 using VpxClient.Tests.StandIn;
 using Xunit;
+using static VpxClient.Tests.Wizards.WizardTests;
 
 namespace VpxClient.Tests.Host
 {
@@ -23,7 +24,8 @@ namespace VpxClient.Tests.Host
     /// The host's standard switches against the server stand-in (host-01 has vSwitch0 with vmnic0
     /// and the "VM Network" and "Management Network" port groups, vSwitch1 with vmnic1 and the
     /// "Storage Network" port group): the add network adapter dialog of a switch lists the other
-    /// switches with their adapters and networks, and moves the adapter it is given.
+    /// switches with their adapters and networks, and moves the adapter it is given; the add virtual
+    /// adapter wizard of its distributed switch sums up the new adapter's settings.
     /// </summary>
     public class HostNetworkingTests : IDisposable
     {
@@ -90,6 +92,41 @@ namespace VpxClient.Tests.Host
             Assert.Empty(Switch(info, "vSwitch0").Pnic);
             Assert.Equal(new[] { "vmnic1", "vmnic0" },
                 Switch(info, "vSwitch1").Spec.Policy.NicTeaming.NicOrder.ActiveNic.Cast<string>());
+        }
+
+        [Fact]
+        public void TheAddVirtualAdapterWizardsSummaryNamesTheNewAdaptersPortGroup()
+        {
+            var host = (HostSystem)_client.Service.ManagedObjects["HostSystem:host-31"];
+            Vmomi.Host.NetworkInfo info = _networkSystem.GetNetworkInfo();
+            Vmomi.Dvs.DistributedVirtualSwitchManager.DvsConfigTarget target =
+                _client.Service.ServiceInstanceContent.DvSwitchManager.QueryDvsConfigTarget(host, null);
+            string[] values = null;
+            // As the host's Manage Virtual Adapters dialog of dSwitch-01 opens it.
+            using (var wizard = new VpxClient.HostConfig.DVS.AddVirtualNicWizard.AddVirtualNicWizard(_networkSystem,
+                host.GetConfigManager().VirtualNicManager, info, target,
+                VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache.IscsiStatusCache.InstanceOf(
+                    typeof(VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache.VnicStatusCache))))
+            {
+                wizard.VimContext = new EvteTo.Vim.Ui.Framework.VimContextImpl { Service = _client.Service };
+                wizard.Host = host;
+                wizard.ProxySwitch = (Vmomi.Host.HostProxySwitch)info.ProxySwitch[0];
+                Run(wizard, w =>
+                {
+                    // A new VMkernel adapter (the first pages' defaults) on the switch's port group, by DHCP.
+                    Click(w, "btnNext");
+                    Click(w, "btnNext");
+                    Find<ComboBox>(Shown(w), "mComboPG").SelectedIndex = 1;
+                    StandInSession.WaitFor(() => w.NextEnabled);
+                    Click(w, "btnNext");
+                    Find<RadioButton>(Shown(w), "mDHCPRadioButton").PerformClick();
+                    Click(w, "btnNext");
+                    values = Find<ListView>(Shown(w), "mSummaryList").Items
+                        .Cast<ListViewItem>().Select(i => i.SubItems[1].Text).ToArray();
+                    Click(w, "BtnCancel");
+                });
+            }
+            Assert.Contains("dPortGroup-01", values);
         }
 
         public void Dispose()

@@ -189,10 +189,8 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard {
             mWizard.NextEnabled = mVirtualNicSettings.SettingsValid;
         }
 
-        /// <summary>
-        /// Empty on purpose, so this page adds no rows to the summary.
-        /// </summary>
         public override void AddSummaryItems(ListView listView) {
+            mVirtualNicSettings.AddSummaryItems(listView);
         }
     }
 }
