@@ -498,10 +498,11 @@ namespace ServerStandIn {
       /// <summary>
       /// Runs the change and returns its task, run to success with the change's result, or
       /// failed with the fault the change raised; the task and its event are logged, about the
-      /// entity changed (a snapshot's machine for a snapshot).
+      /// entity changed (a snapshot's machine for a snapshot, the host a host profile manager's call names).
       /// </summary>
       private Task RunTask(Call c, Func<Call, object> handler) {
-         ManagedObject entity = c.Target is ManagedEntity ? c.Target : c.Target is Vmomi.Vm.Snapshot ? VmOfSnapshot(c.Target) : null;
+         ManagedObject entity = c.Target is ManagedEntity ? c.Target : c.Target is Vmomi.Vm.Snapshot ? VmOfSnapshot(c.Target)
+            : c.Target is Vmomi.Profile.Host.ProfileManager ? c["host"] as HostSystem : null;
          string entityName = (string)mStore.Get(entity, "name");
          ManagedObject[] placement = PlacementOf(entity);
          object result = null;
