@@ -272,7 +272,7 @@ namespace ServerStandIn {
             RefuseKey(c["license"]);
             string name = (string)Data.Get(c["spec"], "hostName");
             ManagedObject cr = NewComputeResource(typeof(ComputeResource), "domain-s", c.Target, name, c["compResSpec"]);
-            NewHost(cr, c["spec"], (bool)c["addConnected"]);
+            NewHost(c.Session, cr, c["spec"], (bool)c["addConnected"]);
             return cr;
          });
          On("Folder.MoveInto", c => {
@@ -303,12 +303,12 @@ namespace ServerStandIn {
          On("ComputeResource.ReconfigureEx", c => ReconfigureComputeResource(c.Target, c["spec"]));
          On("ClusterComputeResource.AddHost", c => {
             RefuseKey(c["license"]);
-            return NewHost(c.Target, c["spec"], (bool)c["asConnected"]);
+            return NewHost(c.Session, c.Target, c["spec"], (bool)c["asConnected"]);
          });
-         On("ClusterComputeResource.MoveHostInto", c => MoveHost(c.Arg<ManagedObject>("host"), c.Target, c.Arg<ManagedObject>("resourcePool")));
+         On("ClusterComputeResource.MoveHostInto", c => MoveHost(c.Session, c.Arg<ManagedObject>("host"), c.Target, c.Arg<ManagedObject>("resourcePool")));
          On("ClusterComputeResource.MoveInto", c => {
             foreach (ManagedObject host in Store.Items(c["host"])) {
-               MoveHost(host, c.Target);
+               MoveHost(c.Session, host, c.Target);
             }
          });
          On("HostSystem.EnterMaintenanceMode", c => MaintenanceMode(c.Target, true));
@@ -770,10 +770,10 @@ namespace ServerStandIn {
          return cr;
       }
 
-      private ManagedObject NewHost(ManagedObject cr, object spec, bool connected) {
+      private ManagedObject NewHost(Session session, ManagedObject cr, object spec, bool connected) {
          ManagedObject host = New(typeof(HostSystem), "host", (string)Data.Get(spec, "hostName"), cr);
          HostState(host, "connectionState", connected ? "connected" : "disconnected");
-         AttachClusterProfiles(host);
+         AttachClusterProfiles(session, host);
          return host;
       }
 
@@ -782,7 +782,7 @@ namespace ServerStandIn {
       /// machines of its pools into the pool given (else the cluster's root pool), and its
       /// machines take the cluster's environment browser.
       /// </summary>
-      private void MoveHost(ManagedObject host, ManagedObject cluster, ManagedObject pool = null) {
+      private void MoveHost(Session session, ManagedObject host, ManagedObject cluster, ManagedObject pool = null) {
          ManagedObject old = mStore.Get(host, "parent") as ManagedObject;
          mStore.Unlink(host);
          mStore.Link(host, cluster);
@@ -799,7 +799,7 @@ namespace ServerStandIn {
          }
          DasHostStates(old);
          DasHostStates(cluster);
-         AttachClusterProfiles(host);
+         AttachClusterProfiles(session, host);
       }
 
       // As the server does, a host in maintenance mode has entering it disabled, one out of it leaving it.

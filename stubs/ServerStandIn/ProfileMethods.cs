@@ -120,13 +120,16 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// Attaches a host that joins a cluster to the host profiles attached to the cluster.
+      /// Attaches a host that joins a cluster to the host profiles attached to the cluster, each
+      /// attach logged as AssociateEntities logs it.
       /// </summary>
-      private void AttachClusterProfiles(ManagedObject host) {
+      private void AttachClusterProfiles(Session session, ManagedObject host) {
          ManagedObject cluster = mStore.Get(host, "parent") as ClusterComputeResource;
          foreach (ManagedObject profile in mStore.Objects.OfType<Vmomi.Profile.Host.HostProfile>().Where(p => cluster != null
                && Store.Items(mStore.Get(p, "entity")).Contains(cluster) && !Store.Items(mStore.Get(p, "entity")).Contains(host)).ToList()) {
             mStore.Append(profile, "entity", host);
+            LogProfileEvents(new Call { Session = session, Target = profile }, typeof(Vmomi.Event.ProfileAssociatedEvent),
+               new List<object> { host }, "attached to");
          }
       }
 
