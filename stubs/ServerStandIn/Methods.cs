@@ -779,21 +779,21 @@ namespace ServerStandIn {
 
       /// <summary>
       /// Moves a host into a cluster; a standalone host's compute resource goes with it, the
-      /// machines of its pools into the pool given (else the cluster's root pool), and its
-      /// machines take the cluster's environment browser.
+      /// machines of its old cluster's or compute resource's pools into the pool given (else the
+      /// cluster's root pool), and its machines take the cluster's environment browser.
       /// </summary>
       private void MoveHost(Session session, ManagedObject host, ManagedObject cluster, ManagedObject pool = null) {
          ManagedObject old = mStore.Get(host, "parent") as ManagedObject;
          mStore.Unlink(host);
          mStore.Link(host, cluster);
-         if (old != null && !(old is ClusterComputeResource)) {
+         if (old != null && old != cluster) {
             foreach (ManagedObject vm in Store.Items(mStore.Get(host, "vm")).Cast<ManagedObject>().ToList()) {
                if (mStore.IsBelow(mStore.Get(vm, "resourcePool") as ManagedObject, old)) {
                   SetPool(vm, pool ?? mStore.Get(cluster, "resourcePool") as ManagedObject);
                }
                SetEnvironmentBrowser(vm, host);
             }
-            if (Store.Items(mStore.Get(old, "host")).Count == 0) {
+            if (!(old is ClusterComputeResource) && Store.Items(mStore.Get(old, "host")).Count == 0) {
                Destroy(old);
             }
          }
