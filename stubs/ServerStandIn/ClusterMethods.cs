@@ -8,8 +8,8 @@
 // state its HA agent reports (reconfiguring a host for HA sets it anew), and the cluster answers
 // HA's runtime information (its heartbeat datastores and slots). A resource pool's unreserved CPU
 // and memory follow its reservation and what is reserved below it; a root pool's reservation is its
-// cluster's or host's effective capacity. A compute resource's summary totals are its hosts'. The
-// cluster's EVC calls are in EvcMethods.cs.
+// cluster's or host's effective capacity. A compute resource's summary totals, datastores and
+// networks are its hosts'. The cluster's EVC calls are in EvcMethods.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -181,6 +181,16 @@ namespace ServerStandIn {
             mStore.Append(c.Target, "actionHistory", Data.New(typeof(Vmomi.Cluster.ActionHistory), "action", action, "time", DateTime.UtcNow));
          }
          mStore.RemoveItem(c.Target, "recommendation", recommendation);
+      }
+
+      /// <summary>
+      /// A compute resource's (or cluster's) datastores and networks, as its hosts join and leave:
+      /// those of its hosts.
+      /// </summary>
+      private void HostLists(ManagedObject cr) {
+         foreach (string field in new[] { "datastore", "network" }) {
+            mStore.Set(cr, field, Store.Items(mStore.Get(cr, "host")).SelectMany(h => Store.Items(mStore.Get((ManagedObject)h, field))).Distinct().ToList());
+         }
       }
 
       /// <summary>

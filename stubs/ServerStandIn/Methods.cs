@@ -700,8 +700,12 @@ namespace ServerStandIn {
          }
          // A host's machines leave the inventory with it, as the server removes them.
          gone.AddRange(mStore.Objects.OfType<VirtualMachine>().Where(vm => gone.Contains(mStore.Get(vm, "runtime.host") as ManagedObject)).ToList());
+         ManagedObject parent = mStore.Get(entity, "parent") as ManagedObject;
          mStore.Unlink(entity);
          mStore.Remove(gone);
+         if (entity is HostSystem && parent is ComputeResource) {
+            HostLists(parent);
+         }
       }
 
       /// <summary>
@@ -793,10 +797,12 @@ namespace ServerStandIn {
                }
                SetEnvironmentBrowser(vm, host);
             }
+            HostLists(old);
             if (!(old is ClusterComputeResource) && Store.Items(mStore.Get(old, "host")).Count == 0) {
                Destroy(old);
             }
          }
+         HostLists(cluster);
          DasHostStates(old);
          DasHostStates(cluster);
          AttachClusterProfiles(session, host);
