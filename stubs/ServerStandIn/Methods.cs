@@ -272,7 +272,7 @@ namespace ServerStandIn {
             RefuseKey(c["license"]);
             string name = (string)Data.Get(c["spec"], "hostName");
             ManagedObject cr = NewComputeResource(typeof(ComputeResource), "domain-s", c.Target, name, c["compResSpec"]);
-            NewHost(cr, c["spec"], (bool)c["addConnected"]);
+            NewHost(c.Session, cr, c["spec"], (bool)c["addConnected"]);
             return cr;
          });
          On("Folder.MoveInto", c => {
@@ -303,12 +303,12 @@ namespace ServerStandIn {
          On("ComputeResource.ReconfigureEx", c => ReconfigureComputeResource(c.Target, c["spec"]));
          On("ClusterComputeResource.AddHost", c => {
             RefuseKey(c["license"]);
-            return NewHost(c.Target, c["spec"], (bool)c["asConnected"]);
+            return NewHost(c.Session, c.Target, c["spec"], (bool)c["asConnected"]);
          });
-         On("ClusterComputeResource.MoveHostInto", c => MoveHost(c.Arg<ManagedObject>("host"), c.Target, c.Arg<ManagedObject>("resourcePool")));
+         On("ClusterComputeResource.MoveHostInto", c => MoveHost(c.Session, c.Arg<ManagedObject>("host"), c.Target, c.Arg<ManagedObject>("resourcePool")));
          On("ClusterComputeResource.MoveInto", c => {
             foreach (ManagedObject host in Store.Items(c["host"])) {
-               MoveHost(host, c.Target);
+               MoveHost(c.Session, host, c.Target);
             }
          });
          On("HostSystem.EnterMaintenanceMode", c => MaintenanceMode(c.Target, true));
@@ -498,10 +498,11 @@ namespace ServerStandIn {
       /// <summary>
       /// Runs the change and returns its task, run to success with the change's result, or
       /// failed with the fault the change raised; the task and its event are logged, about the
-      /// entity changed (a snapshot's machine for a snapshot).
+      /// entity changed (a snapshot's machine for a snapshot, the host a host profile manager's call names).
       /// </summary>
       private Task RunTask(Call c, Func<Call, object> handler) {
-         ManagedObject entity = c.Target is ManagedEntity ? c.Target : c.Target is Vmomi.Vm.Snapshot ? VmOfSnapshot(c.Target) : null;
+         ManagedObject entity = c.Target is ManagedEntity ? c.Target : c.Target is Vmomi.Vm.Snapshot ? VmOfSnapshot(c.Target)
+            : c.Target is Vmomi.Profile.Host.ProfileManager ? c["host"] as HostSystem : null;
          string entityName = (string)mStore.Get(entity, "name");
          ManagedObject[] placement = PlacementOf(entity);
          object result = null;
@@ -699,8 +700,12 @@ namespace ServerStandIn {
          }
          // A host's machines leave the inventory with it, as the server removes them.
          gone.AddRange(mStore.Objects.OfType<VirtualMachine>().Where(vm => gone.Contains(mStore.Get(vm, "runtime.host") as ManagedObject)).ToList());
+         ManagedObject parent = mStore.Get(entity, "parent") as ManagedObject;
          mStore.Unlink(entity);
          mStore.Remove(gone);
+         if (entity is HostSystem && parent is ComputeResource) {
+            HostLists(parent);
+         }
       }
 
       /// <summary>
@@ -769,36 +774,38 @@ namespace ServerStandIn {
          return cr;
       }
 
-      private ManagedObject NewHost(ManagedObject cr, object spec, bool connected) {
+      private ManagedObject NewHost(Session session, ManagedObject cr, object spec, bool connected) {
          ManagedObject host = New(typeof(HostSystem), "host", (string)Data.Get(spec, "hostName"), cr);
          HostState(host, "connectionState", connected ? "connected" : "disconnected");
-         AttachClusterProfiles(host);
+         AttachClusterProfiles(session, host);
          return host;
       }
 
       /// <summary>
       /// Moves a host into a cluster; a standalone host's compute resource goes with it, the
-      /// machines of its pools into the pool given (else the cluster's root pool), and its
-      /// machines take the cluster's environment browser.
+      /// machines of its old cluster's or compute resource's pools into the pool given (else the
+      /// cluster's root pool), and its machines take the cluster's environment browser.
       /// </summary>
-      private void MoveHost(ManagedObject host, ManagedObject cluster, ManagedObject pool = null) {
+      private void MoveHost(Session session, ManagedObject host, ManagedObject cluster, ManagedObject pool = null) {
          ManagedObject old = mStore.Get(host, "parent") as ManagedObject;
          mStore.Unlink(host);
          mStore.Link(host, cluster);
-         if (old != null && !(old is ClusterComputeResource)) {
+         if (old != null && old != cluster) {
             foreach (ManagedObject vm in Store.Items(mStore.Get(host, "vm")).Cast<ManagedObject>().ToList()) {
                if (mStore.IsBelow(mStore.Get(vm, "resourcePool") as ManagedObject, old)) {
                   SetPool(vm, pool ?? mStore.Get(cluster, "resourcePool") as ManagedObject);
                }
                SetEnvironmentBrowser(vm, host);
             }
-            if (Store.Items(mStore.Get(old, "host")).Count == 0) {
+            HostLists(old);
+            if (!(old is ClusterComputeResource) && Store.Items(mStore.Get(old, "host")).Count == 0) {
                Destroy(old);
             }
          }
+         HostLists(cluster);
          DasHostStates(old);
          DasHostStates(cluster);
-         AttachClusterProfiles(host);
+         AttachClusterProfiles(session, host);
       }
 
       // As the server does, a host in maintenance mode has entering it disabled, one out of it leaving it.
