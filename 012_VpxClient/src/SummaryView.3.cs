@@ -267,16 +267,6 @@ namespace VpxClient
          {
             mFTQuickstatPoll.Enabled = Visible;
          }
-         if (Visible)
-         {
-            // The lists are emptied and filled for another machine while the view is hidden (its
-            // tab not shown), and Mono then stacks each list's header below its rows; laying them
-            // out once shown puts the header back on top.
-            mDatastoreView.List.BeginUpdate();
-            mDatastoreView.List.EndUpdate();
-            mNetworkView.List.BeginUpdate();
-            mNetworkView.List.EndUpdate();
-         }
          base.OnVisibleChanged(e);
       }
 

@@ -486,6 +486,20 @@ namespace EvteTo.CustomControls
          }
       }
 
+      /// <summary>
+      /// Once shown, the list is laid out again: a list emptied or filled while hidden (its tab not
+      /// shown) has its header stacked below its rows by Mono, which paint over it.
+      /// </summary>
+      protected override void OnVisibleChanged(EventArgs e)
+      {
+         if (Visible)
+         {
+            BeginUpdate();
+            EndUpdate();
+         }
+         base.OnVisibleChanged(e);
+      }
+
       protected override void OnResize(EventArgs e)
       {
          base.OnResize(e);
