@@ -369,7 +369,7 @@ namespace ServerStandIn {
             && (uplink == null || uplink == (p.Host != null))
             && (groupKeys.Count == 0 || groupKeys.Contains(mStore.Get(p.Group, "key")) == (inside ?? true))
             && (keys.Count == 0 || keys.Contains(p.Key))
-            && (scope == null || (p.Vm != null && (p.Vm == scope || mStore.IsBelow(p.Vm, scope))))
+            && (scope == null || new[] { p.Vm, p.Host ?? p.VnicHost }.Any(e => e != null && mStore.IsBelow(e, scope)))
             && (hosts.Count == 0 || hosts.Contains(p.Host ?? p.VnicHost ?? mStore.Get(p.Vm, "runtime.host")))).ToList();
       }
 

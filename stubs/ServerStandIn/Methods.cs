@@ -256,11 +256,11 @@ namespace ServerStandIn {
             // As the server does, it makes a switch of its own type, whatever config spec it is given.
             object config = Data.Get(c["spec"], "configSpec");
             ManagedObject dvs = New(typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch), "dvs", (string)Data.Get(config, "name"), c.Target);
-            ReconfigureDvs(dvs, config);
             string uuid = Guid.NewGuid().ToString();
             foreach (string path in new[] { "uuid", "config.uuid", "summary.uuid" }) {
                mStore.Set(dvs, path, uuid);
             }
+            ReconfigureDvs(dvs, config);
             // As the server does, it makes the switch's uplink port group with it (no ports of its own here).
             mStore.Set(dvs, "config.uplinkPortgroup", new List<object> { NewPortgroup(dvs, Data.New(typeof(Vmomi.Dvs.DistributedVirtualPortgroup.ConfigSpec),
                "name", mStore.Get(dvs, "name") + "-DVUplinks", "numPorts", 0)) });
