@@ -41,6 +41,10 @@ namespace ServerStandIn {
 
       private readonly Dictionary<ManagedObject, DsEntry> mDsRoots = new Dictionary<ManagedObject, DsEntry>();
 
+      // The layout each disk's partition spec was last computed from, by the disk's path: the spec's
+      // partitions carry only their numbers (as the API types hold them), their sectors are here.
+      private readonly Dictionary<string, object> mComputedLayouts = new Dictionary<string, object>();
+
       private void DefineDatastore() {
          lock (mStore.Lock) {
             foreach (ManagedObject ds in mStore.Objects.OfType<Datastore>().ToList()) {
@@ -80,11 +84,14 @@ namespace ServerStandIn {
             .Select(path => DiskPartitions(c.Target, path)).ToList());
          // No disk holds a copy of a volume to mount again.
          On("Host.StorageSystem.QueryUnresolvedVmfsVolume", c => new List<object>());
-         On("Host.StorageSystem.ComputeDiskPartitionInfo", c => Data.New(typeof(Vmomi.Host.DiskPartitionInfo), "deviceName", c["devicePath"],
-            "spec", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partitionFormat", c["partitionFormat"],
-               "partition", Store.Items(Data.Get(c["layout"], "partition")).Where(r => Data.Get(r, "partition") != null)
-                  .Select(r => Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Partition), "partition", Data.Get(r, "partition"), "logical", false)).ToList()),
-            "layout", Data.Copy(c["layout"])));
+         On("Host.StorageSystem.ComputeDiskPartitionInfo", c => {
+            mComputedLayouts[(string)c["devicePath"]] = Data.Copy(c["layout"]);
+            return Data.New(typeof(Vmomi.Host.DiskPartitionInfo), "deviceName", c["devicePath"],
+               "spec", Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Specification), "partitionFormat", c["partitionFormat"],
+                  "partition", Store.Items(Data.Get(c["layout"], "partition")).Where(r => Data.Get(r, "partition") != null)
+                     .Select(r => Data.New(typeof(Vmomi.Host.DiskPartitionInfo.Partition), "partition", Data.Get(r, "partition"), "logical", false)).ToList()),
+               "layout", Data.Copy(c["layout"]));
+         });
       }
 
       /// <summary>

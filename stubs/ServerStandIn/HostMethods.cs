@@ -122,8 +122,8 @@ namespace ServerStandIn {
          On("Host.DatastoreSystem.QueryVmfsDatastoreCreateOptions", c => VmfsCreateOptions(mStore.Get(HostOf(c.Target, "datastoreSystem"),
             "configManager.storageSystem") as ManagedObject, (string)c["devicePath"], Convert.ToInt32(c["vmfsMajorVersion"] ?? 5)));
          On("Host.DatastoreSystem.CreateVmfsDatastore", c => CreateVmfsDatastore(c.Target, c["spec"]));
-         // Each extent spans the rest of its disk (as the volumes are made here), so none can grow:
-         // a datastore is increased by a free disk as a new extent.
+         // A volume is made over the rest of its disk, and a datastore is increased by a free disk
+         // as a new extent: no extent is grown in place.
          On("Host.DatastoreSystem.QueryVmfsDatastoreExpandOptions", c => new List<object>());
          On("Host.DatastoreSystem.QueryVmfsDatastoreExtendOptions", c => VmfsCreateOptions(mStore.Get(HostOf(c.Target, "datastoreSystem"),
             "configManager.storageSystem") as ManagedObject, (string)c["devicePath"],
@@ -710,9 +710,10 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// Adds the spec's extents, free disks of the host each spanned from block 2048 (as the
-      /// extend options give them), to the datastore's VMFS volume: its capacity and free space
-      /// grow by theirs, on the datastore and on each host's mount of it.
+      /// Adds the spec's extents, partitions of free disks of the host, to the datastore's VMFS
+      /// volume: its capacity and free space grow by theirs, on the datastore and on each host's
+      /// mount of it. An extent is its partition as the layout last computed for its disk lays it
+      /// (else, as the extend options give it, its disk from block 2048).
       /// </summary>
       private ManagedObject ExtendVmfsDatastore(ManagedObject dss, ManagedObject ds, object spec) {
          ManagedObject host = HostOf(dss, "datastoreSystem");
@@ -726,7 +727,11 @@ namespace ServerStandIn {
             if (disk == null) {
                throw Fault<Vmomi.Fault.InvalidArgument>("The disk " + Data.Get(extent, "diskName") + " is not free", "invalidProperty", "spec.extent");
             }
-            long added = ((long)Data.Get(disk, "capacity.block") - 2048) * (int)Data.Get(disk, "capacity.blockSize");
+            object layout;
+            mComputedLayouts.TryGetValue((string)Data.Get(disk, "devicePath"), out layout);
+            object range = Store.Items(Data.Get(layout, "partition")).FirstOrDefault(r => Equals(Data.Get(r, "partition"), Data.Get(extent, "partition")));
+            long added = (Convert.ToInt64(Data.Get(range, "end.block") ?? (long)Data.Get(disk, "capacity.block") - 1)
+               - Convert.ToInt64(Data.Get(range, "start.block") ?? 2048L) + 1) * (int)Data.Get(disk, "capacity.blockSize");
             Append(vmfs, "extent", Data.Copy(extent));
             Data.Set(vmfs, "capacity", (long)Data.Get(vmfs, "capacity") + added);
             foreach (string path in new[] { "info.freeSpace", "summary.capacity", "summary.freeSpace" }) {

@@ -277,14 +277,21 @@ namespace ServerStandIn {
          });
          On("Folder.MoveInto", c => {
             // As the server does, a folder takes only the kinds of entity its childType names (a
-            // datastore cluster, though a folder, only where that names StoragePod).
+            // datastore cluster, though a folder, only where that names StoragePod; a host where it
+            // names ComputeResource, as the standalone compute resource it becomes).
             List<Type> kinds = Store.Items(mStore.Get(c.Target, "childType")).Select(k => Data.TypeOf((string)k)).Where(t => t != null).ToList();
             foreach (ManagedObject mo in Store.Items(c["list"])) {
-               if (!kinds.Any(t => t.IsInstanceOfType(mo) && (t != typeof(Folder) || mo.GetType() == typeof(Folder)))) {
+               if (!kinds.Any(t => t.IsAssignableFrom(mo is HostSystem ? typeof(ComputeResource) : mo.GetType())
+                     && (t != typeof(Folder) || mo.GetType() == typeof(Folder)))) {
                   throw Fault<Vmomi.Fault.NotSupported>("The folder " + mStore.Get(c.Target, "name") + " cannot hold a " + WireTypeOf(mo));
                }
             }
-            MoveInto(c.Target, c["list"]);
+            // A host leaves its cluster with its machines, as a standalone compute resource of its
+            // name in the folder.
+            foreach (ManagedObject host in Store.Items(c["list"]).OfType<HostSystem>()) {
+               MoveHost(c.Session, host, NewComputeResource(typeof(ComputeResource), "domain-s", c.Target, (string)mStore.Get(host, "name"), null));
+            }
+            MoveInto(c.Target, Store.Items(c["list"]).Where(mo => !(mo is HostSystem)).ToList());
             SumPods();
          });
          On("Folder.UnregisterAndDestroy", c => Destroy(c.Target));
@@ -782,9 +789,10 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// Moves a host into a cluster; a standalone host's compute resource goes with it, the
-      /// machines of its old cluster's or compute resource's pools into the pool given (else the
-      /// cluster's root pool), and its machines take the cluster's environment browser.
+      /// Moves a host into a cluster (or a new standalone compute resource); a standalone host's
+      /// compute resource goes with it, the machines of its old cluster's or compute resource's
+      /// pools into the pool given (else the cluster's root pool), and its machines take the
+      /// cluster's environment browser.
       /// </summary>
       private void MoveHost(Session session, ManagedObject host, ManagedObject cluster, ManagedObject pool = null) {
          ManagedObject old = mStore.Get(host, "parent") as ManagedObject;
@@ -1038,6 +1046,10 @@ namespace ServerStandIn {
          List<ManagedObject> networks = AdapterNetworks(vm);
          if (spec != null) {
             Data.Merge(spec, config);
+            // The spec's power operations are the configuration's defaultPowerOps.
+            if (Data.Get(spec, "powerOpInfo") != null) {
+               Data.Merge(Data.Get(spec, "powerOpInfo"), Data.Get(config, "defaultPowerOps"));
+            }
             if (hardware != null) {
                foreach (string[] f in new[] { new[] { "numCPUs", "numCPU" }, new[] { "memoryMB", "memoryMB" } }) {
                   if (Data.Get(spec, f[0]) != null) {
