@@ -25,7 +25,8 @@ namespace VpxClient.Tests.Host
     /// and the "VM Network" and "Management Network" port groups, vSwitch1 with vmnic1 and the
     /// "Storage Network" port group): the add network adapter dialog of a switch lists the other
     /// switches with their adapters and networks, and moves the adapter it is given; the add virtual
-    /// adapter wizard of its distributed switch sums up the new adapter's settings.
+    /// adapter wizard of its distributed switch sums up the new adapter's settings; the networking
+    /// page's distributed switch tab holds the proxy switch of the host shown, not the last one's.
     /// </summary>
     public class HostNetworkingTests : IDisposable
     {
@@ -127,6 +128,36 @@ namespace VpxClient.Tests.Host
                 });
             }
             Assert.Contains("dPortGroup-01", values);
+        }
+
+        [Fact]
+        public void TheDistributedSwitchTabTakesTheNextHostsProxySwitch()
+        {
+            var host01 = (HostSystem)_client.Service.ManagedObjects["HostSystem:host-31"];
+            var host02 = (HostSystem)_client.Service.ManagedObjects["HostSystem:host-32"];
+            FieldInfo dvsView = typeof(VpxClient.HostConfig.Networking).GetField("mDVSView", BindingFlags.Instance | BindingFlags.NonPublic);
+            FieldInfo hostOf = typeof(VpxClient.DVS.HostProxySwitchControl).GetField("mHost", BindingFlags.Instance | BindingFlags.NonPublic);
+            using (var config = new VpxClient.HostConfig.HostConfig())
+            {
+                // The host whose proxy switch of dSwitch-01 the networking page's switch tab shows.
+                Func<object> shown = () =>
+                {
+                    var page = config.Controls.OfType<VpxClient.HostConfig.Networking>().SingleOrDefault();
+                    var view = page == null ? null : (Control)dvsView.GetValue(page);
+                    var control = view == null ? null : VpxClient.Tests.Controls.ListViewExTests.AllControls(view)
+                        .OfType<VpxClient.DVS.HostProxySwitchControl>().SingleOrDefault();
+                    return control == null ? null : hostOf.GetValue(control);
+                };
+                // host-02's networking page, then host-01's, as the inventory's selection moves.
+                config.VimContext = _session.ContextOf(host02);
+                StandInSession.WaitFor(() => config.Controls.OfType<VpxClient.HostConfig.Processors>().Any());
+                Label link = config.Controls.OfType<SlidePanel>().SelectMany(p => p.Controls.OfType<Label>())
+                    .Single(l => l.Text.Trim() == "Networking");
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, new object[] { EventArgs.Empty });
+                StandInSession.WaitFor(() => shown() == host02);
+                config.VimContext = _session.ContextOf(host01);
+                StandInSession.WaitFor(() => shown() == host01);
+            }
         }
 
         public void Dispose()

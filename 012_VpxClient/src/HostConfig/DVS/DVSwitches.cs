@@ -13,7 +13,7 @@ namespace VpxClient.HostConfig.DVS
    /// distributed switch the host is a member of (each of its proxy switches), in the order the
    /// host lists them, or, while the host is in none, the getting started hint. The networking
    /// page hands it the network data each time that data changes; a switch's control is kept
-   /// while the host stays in that switch.
+   /// while the same host stays in that switch.
    /// </summary>
    public class DVSwitches : ViewEx
    {
@@ -62,6 +62,12 @@ namespace VpxClient.HostConfig.DVS
          get { return mData; }
          set
          {
+            if (mData != null && value != null && mData.HostNode != value.HostNode)
+            {
+               // Another host: the controls made for the last one's proxy switches go first.
+               mData = null;
+               RefreshSwitches();
+            }
             mData = value;
             RefreshSwitches();
          }
