@@ -119,6 +119,28 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
+        public void AHostsAttachDialogKeepsOkDisabledUntilAProfileIsChosen()
+        {
+            var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-32"];
+            var profile = ProfileOfHost01("Offered");
+            try
+            {
+                // As Manage Profile opens it on a host with no profile.
+                using (var form = new FormAssociateProfileWithEntity(host, null, "Attach"))
+                {
+                    form.Show();
+                    var list = (ListView)form.Controls.Find("mProfileList", true).Single();
+                    StandInSession.WaitFor(() => list.Items.Count == 1);
+                    Assert.False(((Button)form.AcceptButton).Enabled);
+                }
+            }
+            finally
+            {
+                profile.Destroy();
+            }
+        }
+
+        [Fact]
         public void TheHomeViewsProfileOpensItsAttachDialog()
         {
             var service = _session.Client.Service;

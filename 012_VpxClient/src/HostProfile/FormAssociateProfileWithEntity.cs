@@ -29,6 +29,8 @@ namespace VpxClient.HostProfile
       public FormAssociateProfileWithEntity()
       {
          InitializeComponent();
+         // Disabled until a profile is selected (see mHostProfileList_OnProfileSelectionChanged).
+         mOKBtn.Enabled = false;
          DialogsDisplayParams.SetDialogDisplayParams(this);
       }
 
