@@ -170,6 +170,43 @@ namespace VpxClient.Tests.Controls
             Assert.Equal("community", item.SubItems[1].Text);
         }
 
+        class LimitList : ListViewEx
+        {
+            // As the Resource Allocation tab: a limit cell offers Unlimited and takes up to 7
+            // characters typed in.
+            public override int GetCBEditTextMaxLength(object tag)
+            {
+                return (string)tag == "max" ? 7 : base.GetCBEditTextMaxLength(tag);
+            }
+
+            public override void GetEditDisplayText(object tag, ref string text, ref StringCollection list)
+            {
+                list.Add("Unlimited");
+            }
+        }
+
+        [Fact]
+        public void ADropDownCellWithALengthOfItsListsOwnTakesATypedValue()
+        {
+            using (Form form = new Form())
+            {
+                LimitList list = new LimitList();
+                list.Columns.Add(new ColumnHeaderEx { CanEdit = true });
+                list.Columns.Add(new ColumnHeaderEx { CanEdit = true, Tag = "max" });
+                form.Controls.Add(list);
+                ListViewItem pool = AddRow(list, "Production", "Unlimited");
+                form.Show();
+
+                list.CreateTextBox(pool, 1);
+                ComboBox combo = Assert.IsAssignableFrom<ComboBox>(list.EditControl);
+                Assert.Equal(7, combo.MaxLength);
+                combo.Text = "5000";
+                list.EndEditing(true);
+
+                Assert.Equal("5000", pool.SubItems[1].Text);
+            }
+        }
+
         static void Mouse(ListViewEx list, string handler, ListViewItem item, int col)
         {
             Rectangle cell = list.GetSubItemBounds(item, col);

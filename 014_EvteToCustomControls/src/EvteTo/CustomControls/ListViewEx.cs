@@ -2138,7 +2138,8 @@ namespace EvteTo.CustomControls
       /// <summary>
       /// Opens the in-place editor on the cell in column col of item, unless BeforeInlineEditHint,
       /// OnBeginEdit or BeginEdit refuses. The editor is a drop-down list when the cell offers
-      /// choices (its TextList, or the list GetEditDisplayText fills) or the column asks for one,
+      /// choices (its TextList, or the list GetEditDisplayText fills) or the column asks for one
+      /// (one that takes typing where GetCBEditTextMaxLength gives the cell a length of its own),
       /// else a text box. Enter or leaving the editor commits, Escape cancels. The edit carries the
       /// cell's tag, or its column's where the cell has none.
       /// </summary>
@@ -2217,7 +2218,16 @@ namespace EvteTo.CustomControls
          if (type == TextBoxType.ComboBox && list != null && list.Count > 0)
          {
             ComboBox combo = new ComboBoxEx();
-            combo.DropDownStyle = ComboBoxStyle.DropDownList;
+            int max = GetCBEditTextMaxLength(tag);
+            if (max != MaxLengthInlineEditing)
+            {
+               combo.DropDownStyle = ComboBoxStyle.DropDown;
+               combo.MaxLength = max;
+            }
+            else
+            {
+               combo.DropDownStyle = ComboBoxStyle.DropDownList;
+            }
             foreach (string entry in list)
             {
                combo.Items.Add(entry);
@@ -2325,7 +2335,9 @@ namespace EvteTo.CustomControls
       }
 
       /// <summary>
-      /// Longest text the in-place drop-down takes for the cell with tag.
+      /// Longest text typed into the in-place drop-down of the cell with tag. The list's default,
+      /// MaxLengthInlineEditing (the base's), leaves the drop-down a list to pick from; a length
+      /// of the list's own lets a value be typed in (a limit's number beside "Unlimited").
       /// </summary>
       public virtual int GetCBEditTextMaxLength(object tag)
       {
