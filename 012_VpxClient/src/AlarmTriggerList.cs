@@ -146,8 +146,6 @@ namespace VpxClient
 
       public override void DoContextMenu(ListViewItem item, Point pt)
       {
-         // The items are made anew for each menu: an item moved into another menu shows blank.
-         InitializeContextMenuItems();
          // Enabled states are recomputed on every open because they depend on the current
          // selection and privileges.
          this.mMenuItemAcknowledgeAlarm.Enabled = EnabledAlarmAcknowledging();

@@ -75,6 +75,23 @@ namespace VpxClient.Tests.Alarms
         }
 
         [Fact]
+        public void TheTriggerListsMenuOffersAddTriggerAgainOnTheSecondRightClick()
+        {
+            // As the new alarm dialog's Triggers tab, right-clicked a second time.
+            using (Form form = new Form())
+            using (var list = new VpxClient.Alarm.Trigger.Event.EventTriggerList { Dock = DockStyle.Fill })
+            {
+                form.Controls.Add(list);
+                form.Show();
+                list.DoDefaultContextMenu(new System.Drawing.Point(10, 10));
+                ((ToolStripDropDown)list.MenuItemAddTrigger.Owner).Close();
+                list.DoDefaultContextMenu(new System.Drawing.Point(10, 10));
+                Assert.True(list.MenuItemAddTrigger.Visible, "Add Trigger shows blank");
+                ((ToolStripDropDown)list.MenuItemAddTrigger.Owner).Close();
+            }
+        }
+
+        [Fact]
         public void AnEventAlarmOpensWithItsEventTriggers()
         {
             // As Edit Settings opens an alarm of the root that monitors the datacenters' events.

@@ -114,20 +114,7 @@ namespace VpxClient.HostConfig.StorageDevices {
          : base() {
          mViewType = ViewType.Unset;
 
-         InitializeContextMenuItems();
-
-         ValidateEditValue += new ListViewEditEventHandler(ValidateDisplayName);
-
-         // Only topology devices are listed types, though each row's data object is DeviceData.
-         ListedTypes = new Type[] { typeof(PlugStoreTopology.Device) };
-      }
-      #endregion Constructor
-
-      /// <summary>
-      /// The context menu items, made anew for each menu: an item moved into another menu shows
-      /// blank.
-      /// </summary>
-      private void InitializeContextMenuItems() {
+         // Initialize context menu items
          mRename = new ToolStripMenuItemEx();
          mRename.Id = (int) ColumnIndex.Name;
          mRename.Text = Resource.GetString("HostConfig.StorageDevices.Rename");
@@ -153,7 +140,13 @@ namespace VpxClient.HostConfig.StorageDevices {
          mCopyIdentifier.Id = 4;
          mCopyIdentifier.Text = Resource.GetString("HostConfig.StorageDevices.CopyIdentifier");
          mCopyIdentifier.Click += new EventHandler(mCopyIdentifier_Click);
+
+         ValidateEditValue += new ListViewEditEventHandler(ValidateDisplayName);
+
+         // Only topology devices are listed types, though each row's data object is DeviceData.
+         ListedTypes = new Type[] { typeof(PlugStoreTopology.Device) };
       }
+      #endregion Constructor
 
       #region ListViewEx Overrides
       public override void SaveHeaderProp() {
@@ -256,7 +249,6 @@ namespace VpxClient.HostConfig.StorageDevices {
       }
 
       private ContextMenuStripEx ComputeContextMenu() {
-         InitializeContextMenuItems();
          ContextMenuStripEx rightClickMenu = new ContextMenuStripEx();
          rightClickMenu.Items.AddRange(new ToolStripMenuItemEx[] {
                                           mRename

@@ -206,7 +206,7 @@ namespace VpxClient.Alarm.Trigger.MetricState {
             // DoDefaultContextMenu handles the null case with only the "new trigger" item.
             if (items != null) {
                   ContextMenuStripEx ctxMenu = new ContextMenuStripEx();
-                  ctxMenu.Items.AddRange(new ToolStripMenuItemEx[]{MenuCopy(mMenuItemNewTrigger), MenuCopy(mMenuItemRemoveTrigger)});
+                  ctxMenu.Items.AddRange(new ToolStripMenuItemEx[]{mMenuItemNewTrigger, mMenuItemRemoveTrigger});
                   AddClipboardContextMenu(ctxMenu, null, true, false);
                   // The point is converted to client coordinates here, but DoDefaultContextMenu
                   // passes it unchanged.
@@ -221,7 +221,7 @@ namespace VpxClient.Alarm.Trigger.MetricState {
             ArrayList items = GetSelection();
             if (items == null) {
                   ContextMenuStripEx ctxMenu = new ContextMenuStripEx();
-                  ctxMenu.Items.AddRange(new ToolStripMenuItemEx[]{MenuCopy(mMenuItemNewTrigger)});
+                  ctxMenu.Items.AddRange(new ToolStripMenuItemEx[]{mMenuItemNewTrigger});
                   ctxMenu.Show(this, pt);
             }
       }
@@ -517,19 +517,7 @@ namespace VpxClient.Alarm.Trigger.MetricState {
       }
       
       /// <summary>
-      /// Each context menu gets items of its own that click these (an item moved into another
-      /// menu shows blank); the view handles these items' clicks.
-      /// </summary>
-      private static ToolStripMenuItemEx MenuCopy(ToolStripMenuItemEx item) {
-         ToolStripMenuItemEx copy = new ToolStripMenuItemEx();
-         copy.Text = item.Text;
-         copy.Enabled = item.Enabled;
-         copy.Click += delegate { item.PerformClick(); };
-         return copy;
-      }
-
-      /// <summary>
-      /// The menu items are created once; the view handles their clicks.
+      /// The menu items are created once and reused by every context menu that is shown.
       /// </summary>
       private void InitializeContextMenuItems() {
          mMenuItemNewTrigger = new ToolStripMenuItemEx();
