@@ -45,6 +45,9 @@ namespace ServerStandIn {
       // partitions carry only their numbers (as the API types hold them), their sectors are here.
       private readonly Dictionary<string, object> mComputedLayouts = new Dictionary<string, object>();
 
+      // The size each extent made here was made with, by its disk's name and partition (ExtentKey).
+      private readonly Dictionary<string, long> mExtentSizes = new Dictionary<string, long>();
+
       private void DefineDatastore() {
          lock (mStore.Lock) {
             foreach (ManagedObject ds in mStore.Objects.OfType<Datastore>().ToList()) {
@@ -97,8 +100,9 @@ namespace ServerStandIn {
       /// <summary>
       /// The partition table of a host's disk: one VMFS partition for each extent that a volume
       /// of the host has on it, in the order of their numbers, laid one after the other from
-      /// block 2048, each the volume's capacity shared among its extents but ending by the disk's
-      /// last block (as a partition that the create options lay over the disk); the table is GPT under
+      /// block 2048, each the size it was made with here, else (one of the data file's volumes) the
+      /// volume's capacity left shared among such extents, but ending by the disk's last block (as
+      /// a partition that the create options lay over the disk); the table is GPT under
       /// a VMFS 5 volume, else MBR, and "unknown" on a disk without partitions.
       /// </summary>
       private object DiskPartitions(ManagedObject storageSystem, string devicePath) {
@@ -114,8 +118,12 @@ namespace ServerStandIn {
          foreach (object mount in Store.Items(Data.Get(mStore.Get(storageSystem, "fileSystemVolumeInfo"), "mountInfo"))) {
             object volume = Data.Get(mount, "volume");
             List<object> parts = Store.Items(Data.Get(volume, "extent")).Cast<object>().ToList();
+            List<object> shared = parts.Where(p => !mExtentSizes.ContainsKey(ExtentKey(p))).ToList();
+            long made = parts.Except(shared).Sum(p => mExtentSizes[ExtentKey(p)]);
             foreach (object part in parts.Where(p => (string)Data.Get(p, "diskName") == (string)Data.Get(lun, "canonicalName"))) {
-               extents[(int)Data.Get(part, "partition")] = (long)Data.Get(volume, "capacity") / parts.Count / blockSize;
+               long size;
+               extents[(int)Data.Get(part, "partition")] = (mExtentSizes.TryGetValue(ExtentKey(part), out size) ? size
+                  : ((long)Data.Get(volume, "capacity") - made) / shared.Count) / blockSize;
                format = Convert.ToInt32(Data.Get(volume, "majorVersion")) >= 5 ? "gpt" : "mbr";
             }
          }

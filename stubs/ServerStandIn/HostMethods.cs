@@ -122,8 +122,7 @@ namespace ServerStandIn {
          On("Host.DatastoreSystem.QueryVmfsDatastoreCreateOptions", c => VmfsCreateOptions(mStore.Get(HostOf(c.Target, "datastoreSystem"),
             "configManager.storageSystem") as ManagedObject, (string)c["devicePath"], Convert.ToInt32(c["vmfsMajorVersion"] ?? 5)));
          On("Host.DatastoreSystem.CreateVmfsDatastore", c => CreateVmfsDatastore(c.Target, c["spec"]));
-         // A volume is made over the rest of its disk, and a datastore is increased by a free disk
-         // as a new extent: no extent is grown in place.
+         // A datastore is increased by a free disk as a new extent: no extent is grown in place.
          On("Host.DatastoreSystem.QueryVmfsDatastoreExpandOptions", c => new List<object>());
          On("Host.DatastoreSystem.QueryVmfsDatastoreExtendOptions", c => VmfsCreateOptions(mStore.Get(HostOf(c.Target, "datastoreSystem"),
             "configManager.storageSystem") as ManagedObject, (string)c["devicePath"],
@@ -676,9 +675,9 @@ namespace ServerStandIn {
       }
 
       /// <summary>
-      /// Makes a VMFS volume on a free disk of the host (as the create options give it: one
-      /// partition over the disk) and mounts it as a datastore of its datacenter, whose files
-      /// the datastore browsers reach.
+      /// Makes a VMFS volume on a partition of a free disk of the host (its size as ExtentSize
+      /// gives it) and mounts it as a datastore of its datacenter, whose files the datastore
+      /// browsers reach.
       /// </summary>
       private ManagedObject CreateVmfsDatastore(ManagedObject dss, object spec) {
          ManagedObject host = HostOf(dss, "datastoreSystem");
@@ -692,7 +691,7 @@ namespace ServerStandIn {
          }
          ManagedObject ds = New(typeof(Datastore), "datastore", name, mStore.Get(dc, "datastoreFolder") as ManagedObject);
          string url = "/vmfs/volumes/" + IdOf(ds);
-         long capacity = ((long)Data.Get(disk, "capacity.block") - 2048) * (int)Data.Get(disk, "capacity.blockSize");
+         long capacity = ExtentSize(disk, extent);
          int version = (int)Data.Get(spec, "vmfs.majorVersion");
          object vmfs = Data.New(typeof(Vmomi.Host.VmfsVolume), "type", "VMFS", "name", name, "capacity", capacity,
             "blockSizeMb", Data.Get(spec, "vmfs.blockSizeMb") ?? 1, "majorVersion", version, "version", version + ".54",
@@ -712,8 +711,7 @@ namespace ServerStandIn {
       /// <summary>
       /// Adds the spec's extents, partitions of free disks of the host, to the datastore's VMFS
       /// volume: its capacity and free space grow by theirs, on the datastore and on each host's
-      /// mount of it. An extent is its partition as the layout last computed for its disk lays it
-      /// (else, as the extend options give it, its disk from block 2048).
+      /// mount of it. An extent's size is as ExtentSize gives it.
       /// </summary>
       private ManagedObject ExtendVmfsDatastore(ManagedObject dss, ManagedObject ds, object spec) {
          ManagedObject host = HostOf(dss, "datastoreSystem");
@@ -727,11 +725,7 @@ namespace ServerStandIn {
             if (disk == null) {
                throw Fault<Vmomi.Fault.InvalidArgument>("The disk " + Data.Get(extent, "diskName") + " is not free", "invalidProperty", "spec.extent");
             }
-            object layout;
-            mComputedLayouts.TryGetValue((string)Data.Get(disk, "devicePath"), out layout);
-            object range = Store.Items(Data.Get(layout, "partition")).FirstOrDefault(r => Equals(Data.Get(r, "partition"), Data.Get(extent, "partition")));
-            long added = (Convert.ToInt64(Data.Get(range, "end.block") ?? (long)Data.Get(disk, "capacity.block") - 1)
-               - Convert.ToInt64(Data.Get(range, "start.block") ?? 2048L) + 1) * (int)Data.Get(disk, "capacity.blockSize");
+            long added = ExtentSize(disk, extent);
             Append(vmfs, "extent", Data.Copy(extent));
             Data.Set(vmfs, "capacity", (long)Data.Get(vmfs, "capacity") + added);
             foreach (string path in new[] { "info.freeSpace", "summary.capacity", "summary.freeSpace" }) {
@@ -748,6 +742,23 @@ namespace ServerStandIn {
             }
          }
          return ds;
+      }
+
+      /// <summary>
+      /// The size of the partition that an extent being made names on its free disk, as the
+      /// layout last computed for the disk lays it (else, as the create and extend options give
+      /// it, the disk from block 2048); kept as the extent's size for the disk's partition table.
+      /// </summary>
+      private long ExtentSize(object disk, object extent) {
+         object layout;
+         mComputedLayouts.TryGetValue((string)Data.Get(disk, "devicePath"), out layout);
+         object range = Store.Items(Data.Get(layout, "partition")).FirstOrDefault(r => Equals(Data.Get(r, "partition"), Data.Get(extent, "partition")));
+         return mExtentSizes[ExtentKey(extent)] = (Convert.ToInt64(Data.Get(range, "end.block") ?? (long)Data.Get(disk, "capacity.block") - 1)
+            - Convert.ToInt64(Data.Get(range, "start.block") ?? 2048L) + 1) * (int)Data.Get(disk, "capacity.blockSize");
+      }
+
+      private static string ExtentKey(object extent) {
+         return Data.Get(extent, "diskName") + ":" + Data.Get(extent, "partition");
       }
 
       /// <summary>
