@@ -98,6 +98,8 @@ namespace VpxClient
             if (!mVimContext.Service.Inventory.IsSingleHost)
             {
                node.CustomValueChangeListeners += OnCustomValueChange;
+               // The listener tells of later changes only, so the machine's own values are taken now.
+               OnCustomValueChange(node, node.Value<CustomFieldsManager.ValueArray>("customValue"));
             }
             // This is the initial fault-tolerance state that the latency and bandwidth labels
             // compare against.

@@ -82,6 +82,35 @@ namespace VpxClient.Tests.VM
             }
         }
 
+        [Fact]
+        public void TheAnnotationsShowTheShownMachinesOwnCustomValues()
+        {
+            // Owner is set on web-01 before its Summary is shown (as after a restart); build-01 has none.
+            var service = (VmomiSupport.VcService)_session.Client.Service;
+            var web = (VirtualMachine)service.ManagedObjects["VirtualMachine:vm-21"];
+            var build = (VirtualMachine)service.ManagedObjects["VirtualMachine:vm-23"];
+            CustomFieldsManager fields = service.ServiceInstanceContent.CustomFieldsManager;
+            CustomFieldsManager.FieldDef owner = fields.AddFieldDefinition("Owner", typeof(VirtualMachine), null, null);
+            fields.SetField(web, owner.Key, "alice");
+            StandInSession.WaitFor(() => service.CustomFields.Count > 0
+                && service.Inventory.GetNode(web).Value<CustomFieldsManager.ValueArray>("customValue") != null);
+            using (Form form = new Form())
+            {
+                VMPropView view = new VMPropView() { Dock = DockStyle.Fill };
+                form.Controls.Add(view);
+                form.Show();
+                Func<VirtualMachine, string> shownOwner = vm =>
+                    view.Controls.Find("Attribute" + vm.Suid + "Owner", true).Single().Controls.Find("mLabelAttrValue", false).Single().Text;
+                view.VimContext = _session.ContextOf(web);
+                view.SetActiveView(ViewID.VirtualMachine_Summary);
+                Assert.Equal("alice", shownOwner(web));
+
+                view.VimContext = _session.ContextOf(build);
+                view.SetActiveView(ViewID.VirtualMachine_Summary);
+                Assert.Equal("", shownOwner(build));
+            }
+        }
+
         public void Dispose()
         {
             VpxClient.Common.Globals.Vmomi.Reset();
