@@ -201,6 +201,19 @@ namespace VpxClient.Tests.Inventory
             }
         }
 
+        [Fact]
+        public void AMachinesEventsShowTheirHeaderTheFirstTime()
+        {
+            _main.NavigateTo(Entity("VirtualMachine:vm-21"));
+            VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)_inventory.PropView.ContainedView;
+            tabs.ButtonClicked(tabs.GetButton(ViewID.VM_Tasks));
+            Application.DoEvents();
+            TasksEventsView tasksEvents = tabs.Controls.OfType<TasksEventsView>().Single();
+            tasksEvents.ButtonClicked(tasksEvents.GetButton(ViewID.Event));
+            Application.DoEvents();
+            Assert.True(VM.SummaryViewTests.HeaderAboveRows(tasksEvents.Controls.OfType<EventView>().Single().EventList));
+        }
+
         public void Dispose()
         {
             _main.Dispose();

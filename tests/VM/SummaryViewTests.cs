@@ -39,7 +39,7 @@ namespace VpxClient.Tests.VM
         /// Mono draws a list's header and its rows in X windows of their own, the rows' window
         /// under the header too: the header shows while its window is stacked above the rows'.
         /// </summary>
-        static bool HeaderAboveRows(ListView list)
+        internal static bool HeaderAboveRows(ListView list)
         {
             IntPtr header = WindowOf(list, "header_control"), rows = WindowOf(list, "item_control");
             IntPtr display = (IntPtr)typeof(Control).Assembly.GetType("System.Windows.Forms.XplatUIX11")

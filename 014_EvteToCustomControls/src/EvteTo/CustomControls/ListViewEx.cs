@@ -488,7 +488,9 @@ namespace EvteTo.CustomControls
 
       /// <summary>
       /// Once shown, the list is laid out again: a list emptied or filled while hidden (its tab not
-      /// shown) has its header stacked below its rows by Mono, which paint over it.
+      /// shown) has its header stacked below its rows by Mono, which paint over it. A list shown
+      /// before its view was laid out at its place (a tab shown the first time) has no height yet,
+      /// and Mono stacks its rows over the header again when they get one: it is laid out again then.
       /// </summary>
       protected override void OnVisibleChanged(EventArgs e)
       {
@@ -496,13 +498,22 @@ namespace EvteTo.CustomControls
          {
             BeginUpdate();
             EndUpdate();
+            mShownWithoutHeight = ClientSize.Height == 0;
          }
          base.OnVisibleChanged(e);
       }
 
+      private bool mShownWithoutHeight;
+
       protected override void OnResize(EventArgs e)
       {
          base.OnResize(e);
+         if (mShownWithoutHeight && ClientSize.Height > 0)
+         {
+            mShownWithoutHeight = false;
+            BeginUpdate();
+            EndUpdate();
+         }
          if (AutoSizeLastCol)
          {
             DoAutoSizeLastCol();
