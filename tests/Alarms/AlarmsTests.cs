@@ -71,20 +71,7 @@ namespace VpxClient.Tests.Alarms
                 ToolStrip menu = list.MenuItemAddTrigger.Owner;
                 Assert.True(menu != null && menu.Visible, "no menu offers Add Trigger");
                 ((ToolStripDropDown)menu).Close();
-            }
-        }
-
-        [Fact]
-        public void TheTriggerListsMenuOffersAddTriggerAgainOnTheSecondRightClick()
-        {
-            // As the new alarm dialog's Triggers tab, right-clicked a second time.
-            using (Form form = new Form())
-            using (var list = new VpxClient.Alarm.Trigger.Event.EventTriggerList { Dock = DockStyle.Fill })
-            {
-                form.Controls.Add(list);
-                form.Show();
-                list.DoDefaultContextMenu(new System.Drawing.Point(10, 10));
-                ((ToolStripDropDown)list.MenuItemAddTrigger.Owner).Close();
+                // Right-clicked a second time, the new menu shows Add Trigger, not blank.
                 list.DoDefaultContextMenu(new System.Drawing.Point(10, 10));
                 Assert.True(list.MenuItemAddTrigger.Visible, "Add Trigger shows blank");
                 ((ToolStripDropDown)list.MenuItemAddTrigger.Owner).Close();
