@@ -1067,6 +1067,15 @@ namespace ServerStandIn {
                         Data.Set(device, "key", 4000 + devices.Count);
                         NameNewDevice(vm, change, devices);
                      }
+                     // As the server does, a disk that the change gives no shares or storage I/O
+                     // allocation gets normal shares (1000) and an allocation of them without limit.
+                     if (device is Vmomi.Vm.Device.VirtualDisk && Data.Get(device, "shares") == null) {
+                        Data.Set(device, "shares", Data.New(typeof(SharesInfo), "shares", 1000, "level", "normal"));
+                     }
+                     if (device is Vmomi.Vm.Device.VirtualDisk && Data.Get(device, "storageIOAllocation") == null) {
+                        Data.Set(device, "storageIOAllocation", Data.New(typeof(Vmomi.StorageResourceManager.IOAllocationInfo),
+                           "limit", -1L, "shares", Data.Copy(Data.Get(device, "shares"))));
+                     }
                      devices.Add(device);
                   }
                }
