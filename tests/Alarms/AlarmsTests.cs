@@ -126,6 +126,34 @@ namespace VpxClient.Tests.Alarms
         }
 
         [Fact]
+        public void AMetricTriggerWithoutDurationOpensNoEditorOnItsWarningDuration()
+        {
+            // As the new alarm dialog's triggers: a counter without durations, F2 on the warning
+            // duration cell.
+            var counter = new VpxClient.Alarm.Configuration.Impl.MetricTriggerDefinitionImpl
+            {
+                MonitorObjectType = typeof(Vmomi.HostSystem), Name = "Counter 1", Unit = "%", CounterId = 1,
+                MinValue = 0, MaxValue = 100, DefaultWarningValue = 75, DefaultAlertValue = 90, UiToApiValueFactor = 100
+            };
+            var configuration = new VpxClient.Alarm.Configuration.Impl.AlarmConfigurationImpl();
+            configuration.TriggerList.Triggers.Add(counter);
+            using (Form form = new Form())
+            using (var view = new VpxClient.Alarm.Trigger.MetricState.MetricStateTriggerView { Dock = DockStyle.Fill })
+            {
+                view.AlarmConfiguration = configuration;
+                view.Service = _session.Client.Service;
+                view.SetAlarmExpression(counter.CreateAlarmExpression());
+                form.Controls.Add(view);
+                form.Show();
+                var list = view.Controls.OfType<VpxClient.Alarm.Trigger.MetricState.MetricStateTriggerList>().Single();
+
+                list.CreateTextBox(list.Items[0], 3);
+
+                Assert.Null(list.EditControl);
+            }
+        }
+
+        [Fact]
         public void AnAlarmsTriggerConditionsStayOpenAfterTheMessageOnAConditionWithoutArgument()
         {
             // As the new alarm dialog opens them for a custom event, with a condition not filled in.

@@ -323,6 +323,18 @@ namespace VpxClient.Alarm.Trigger.MetricState {
       }
 
       /// <summary>
+      /// A duration cell of a trigger without durations (its helper's DurationTextBoxType is None)
+      /// opens no editor.
+      /// </summary>
+      public override bool OnBeginEdit(ListViewItem item, ListViewItem.ListViewSubItem subItem, object tag) {
+         if (((string) tag == WARNING_DURATION_COLUMN_TAG || (string) tag == ALERT_DURATION_COLUMN_TAG)
+             && ((MonitorItemInfo) item.Tag).UiTriggerHelper.DurationTextBoxType == TextBoxType.None) {
+            return false;
+         }
+         return base.OnBeginEdit(item, subItem, tag);
+      }
+
+      /// <summary>
       /// Always returns true, because validation has already run in ValidateValue.
       /// </summary>
       public override bool OnEndEdit(ListViewItem item, string text, object tag) {
