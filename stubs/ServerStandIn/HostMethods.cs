@@ -49,7 +49,7 @@ namespace ServerStandIn {
             ChangeNetwork(c.Target, ni => device = AddVnic(ni, "vnic", "vmk", (string)c["portgroup"], nic));
             return device;
          });
-         On("Host.NetworkSystem.UpdateVirtualNic", c => ChangeNetwork(c.Target, ni => EditVnic(ni, "vnic", (string)c["device"], c["nic"])));
+         On("Host.NetworkSystem.UpdateVirtualNic", c => ChangeNetwork(c.Target, ni => EditVnic(ni, "vnic", (string)c["device"], WithFreePort(c["nic"]))));
          On("Host.NetworkSystem.RemoveVirtualNic", c => ChangeNetwork(c.Target, ni => RemoveVnic(ni, "vnic", (string)c["device"])));
          On("Host.NetworkSystem.AddServiceConsoleVirtualNic", c => {
             string device = null;
@@ -58,7 +58,7 @@ namespace ServerStandIn {
             return device;
          });
          On("Host.NetworkSystem.UpdateServiceConsoleVirtualNic", c => ChangeNetwork(c.Target,
-            ni => EditVnic(ni, "consoleVnic", (string)c["device"], c["nic"])));
+            ni => EditVnic(ni, "consoleVnic", (string)c["device"], WithFreePort(c["nic"]))));
          On("Host.NetworkSystem.RemoveServiceConsoleVirtualNic", c => ChangeNetwork(c.Target,
             ni => RemoveVnic(ni, "consoleVnic", (string)c["device"])));
          On("Host.NetworkSystem.UpdateIpRouteConfig", c => {
@@ -552,9 +552,10 @@ namespace ServerStandIn {
       /// port group has left it when the config removes the group. With the replace mode the
       /// switches, port groups and adapters it does not name go. A proxy switch of a distributed
       /// switch that the host is a member of takes the spec of its edit (its uplink adapters). The
-      /// devices of new kernel adapters are collected.
+      /// devices of new kernel adapters are collected; an adapter put on a distributed port group
+      /// without a port takes the group's first free port.
       /// </summary>
-      private static void UpdateNetworkConfig(object ni, object config, string mode, List<object> devices) {
+      private void UpdateNetworkConfig(object ni, object config, string mode, List<object> devices) {
          if (mode == "replace") {
             foreach (string field in new[] { "vnic", "consoleVnic", "portgroup", "vswitch" }) {
                Data.Set(ni, field, null);
@@ -581,8 +582,8 @@ namespace ServerStandIn {
          foreach (string[] f in nics) {
             foreach (object vnic in Store.Items(Data.Get(config, f[0])).Where(vnic => Operation(vnic, mode) != "remove")) {
                switch (Operation(vnic, mode)) {
-                  case "add": devices.Add(AddVnic(ni, f[0], f[1], (string)Data.Get(vnic, "portgroup"), Data.Get(vnic, "spec"))); break;
-                  default: EditVnic(ni, f[0], (string)Data.Get(vnic, "device"), Data.Get(vnic, "spec")); break;
+                  case "add": devices.Add(AddVnic(ni, f[0], f[1], (string)Data.Get(vnic, "portgroup"), WithFreePort(Data.Get(vnic, "spec")))); break;
+                  default: EditVnic(ni, f[0], (string)Data.Get(vnic, "device"), WithFreePort(Data.Get(vnic, "spec"))); break;
                }
             }
          }
