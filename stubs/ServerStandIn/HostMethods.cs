@@ -531,7 +531,7 @@ namespace ServerStandIn {
       private static void EditVnic(object ni, string field, string device, object spec) {
          object vnic = Named(ni, field, "device", device);
          Data.Merge(spec, Data.Get(vnic, "spec"));
-         if (Data.Get(spec, "portgroup") != null) {
+         if (!string.IsNullOrEmpty((string)Data.Get(spec, "portgroup"))) {
             Named(ni, "portgroup", "spec.name", (string)Data.Get(spec, "portgroup"));
             Data.Set(vnic, "portgroup", Data.Get(spec, "portgroup"));
             Data.Set(Data.Get(vnic, "spec"), "distributedVirtualPort", null);
