@@ -26,7 +26,8 @@ namespace VpxClient.Tests.Host
     /// "Storage Network" port group): the add network adapter dialog of a switch lists the other
     /// switches with their adapters and networks, and moves the adapter it is given; the add virtual
     /// adapter wizard of its distributed switch sums up the new adapter's settings; the networking
-    /// page's distributed switch tab holds the proxy switch of the host shown, not the last one's.
+    /// page's distributed switch tab holds the proxy switches of the host shown, not the last one's,
+    /// and scrolls to each of them.
     /// </summary>
     public class HostNetworkingTests : IDisposable
     {
@@ -135,17 +136,26 @@ namespace VpxClient.Tests.Host
         {
             var host01 = (HostSystem)_client.Service.ManagedObjects["HostSystem:host-31"];
             var host02 = (HostSystem)_client.Service.ManagedObjects["HostSystem:host-32"];
+            // host-01 is in a second switch too.
+            var member = Vmomi.Dvs.HostMember.ConfigSpec.NewInstance();
+            member.Operation = "add";
+            member.Host = host01;
+            var spec = Vmomi.DistributedVirtualSwitch.CreateSpec.NewInstance();
+            spec.ConfigSpec = Vmomi.DistributedVirtualSwitch.ConfigSpec.NewInstance();
+            spec.ConfigSpec.Name = "dSwitch-02";
+            spec.ConfigSpec.Host = new Vmomi.Dvs.HostMember.ConfigSpecArray(new[] { member });
+            ((Folder)_client.Service.ManagedObjects["Folder:group-n6"]).CreateDistributedVirtualSwitch(spec);
             FieldInfo dvsView = typeof(VpxClient.HostConfig.Networking).GetField("mDVSView", BindingFlags.Instance | BindingFlags.NonPublic);
             FieldInfo hostOf = typeof(VpxClient.DVS.HostProxySwitchControl).GetField("mHost", BindingFlags.Instance | BindingFlags.NonPublic);
             using (var config = new VpxClient.HostConfig.HostConfig())
             {
-                // The host whose proxy switch of dSwitch-01 the networking page's switch tab shows.
+                // The host whose proxy switches the networking page's switch tab shows.
                 Func<object> shown = () =>
                 {
                     var page = config.Controls.OfType<VpxClient.HostConfig.Networking>().SingleOrDefault();
                     var view = page == null ? null : (Control)dvsView.GetValue(page);
                     var control = view == null ? null : VpxClient.Tests.Controls.ListViewExTests.AllControls(view)
-                        .OfType<VpxClient.DVS.HostProxySwitchControl>().SingleOrDefault();
+                        .OfType<VpxClient.DVS.HostProxySwitchControl>().FirstOrDefault();
                     return control == null ? null : hostOf.GetValue(control);
                 };
                 // host-02's networking page, then host-01's, as the inventory's selection moves.
@@ -157,6 +167,11 @@ namespace VpxClient.Tests.Host
                 StandInSession.WaitFor(() => shown() == host02);
                 config.VimContext = _session.ContextOf(host01);
                 StandInSession.WaitFor(() => shown() == host01);
+                // Both of host-01's switches lie within the switches panel's scroll range.
+                var panel = (Panel)typeof(VpxClient.HostConfig.DVS.DVSwitches).GetField("mSwitchesPanel", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .GetValue(dvsView.GetValue(config.Controls.OfType<VpxClient.HostConfig.Networking>().Single()));
+                StandInSession.WaitFor(() => panel.Controls.Count == 2);
+                Assert.Equal(panel.Controls.Cast<Control>().Max(c => c.Bottom), panel.DisplayRectangle.Bottom);
             }
         }
 

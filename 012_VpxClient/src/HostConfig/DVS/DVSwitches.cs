@@ -246,6 +246,9 @@ namespace VpxClient.HostConfig.DVS
             mSwitchesPanel.Controls.Add(ordered[i]);
          }
          mSwitchesPanel.ResumeLayout(true);
+         // Mono counts the panel's scroll range before it docks the controls added; a second
+         // layout counts it with them in place.
+         mSwitchesPanel.PerformLayout();
          foreach (KeyValuePair<string, HostProxySwitchControl> pair in kept)
          {
             mSwitches[pair.Key] = pair.Value;
