@@ -137,14 +137,16 @@ namespace VpxClient.Tests.Controls
         public void InPlaceEditKeepsTheOldTextWhenRefusedAndTakesTheCheckedText()
         {
             RenamingList list = new RenamingList();
-            list.Columns.Add(new ColumnHeaderEx { CanEdit = true });
+            list.Columns.Add(new ColumnHeaderEx { CanEdit = true, ValidateValue = true });
             ListViewItem item = AddRow(list, "old", null);
             string ended = null;
+            list.ValidateEditValue += (s, e) => e.CancelEdit = e.Label == "bad";
             list.EndEdit += (s, e) => { if (e.Label == "taken") e.CancelEdit = true; else e.Label = e.Label.Trim(); };
             list.AfterEndEdit += (s, e) => ended = e.Label;
 
             list.DoEndEdit(item, item.SubItems[0], "   ", null);
             list.DoEndEdit(item, item.SubItems[0], "taken", null);
+            list.DoEndEdit(item, item.SubItems[0], "bad", null);
             Assert.Equal("old", item.Text);
             Assert.Null(ended);
 
@@ -241,7 +243,8 @@ namespace VpxClient.Tests.Controls
         public void AClickOnADropDownCellOpensItsListAndItsPickIsCommitted()
         {
             // As a datastore cluster's virtual machine settings: rename off, the automation level a
-            // drop-down cell whose pick the settings take.
+            // drop-down cell whose pick the settings take; as a VM's disk page, the list's check of
+            // a value (here refusing any) asked only for a column marked ValidateValue.
             using (Form form = new Form())
             {
                 ListViewEx list = NewList(new ColumnHeaderEx { Width = 80 }, new ColumnHeaderEx { CanEdit = true, Width = 120 });
@@ -252,6 +255,7 @@ namespace VpxClient.Tests.Controls
                 list.Items.Add(vm);
                 string picked = null;
                 list.CBSelectedChangedCommited += (s, e) => picked = ((ComboBox)s).Text;
+                list.ValidateEditValue += (s, e) => e.CancelEdit = true;
                 form.Show();
 
                 Mouse(list, "OnMouseClick", vm, 1);

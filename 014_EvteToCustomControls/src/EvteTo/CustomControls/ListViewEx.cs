@@ -71,7 +71,8 @@ namespace EvteTo.CustomControls
       public event ListViewEditEventHandler AfterEndEdit;
 
       /// <summary>
-      /// Raised with the text typed before the edit ends; a handler sets CancelEdit to refuse it.
+      /// Raised with the text of a cell of a column with ValidateValue before the edit ends; a
+      /// handler sets CancelEdit to refuse it.
       /// </summary>
       public event ListViewEditEventHandler ValidateEditValue;
 
@@ -2303,7 +2304,8 @@ namespace EvteTo.CustomControls
       {
          ListViewItem.ListViewSubItem subItem = m_textBoxIndex >= 0 && m_textBoxIndex < item.SubItems.Count ? item.SubItems[m_textBoxIndex] : null;
          LabelEditEventArgsEx e = new LabelEditEventArgsEx(item, subItem, text, tag);
-         if (ValidateEditValue != null)
+         ColumnHeaderEx column = GetColumnHeader(m_textBoxIndex);
+         if (ValidateEditValue != null && column != null && column.ValidateValue)
          {
             ValidateEditValue(this, e);
             if (e.CancelEdit)
