@@ -122,8 +122,12 @@ namespace VpxClient.Tests.Controls
 
         class RenamingList : ListViewEx
         {
+            public string Sent;
+
             public override bool OnEndEdit(ListViewItem item, string text, object tag)
             {
+                // As the storage device list: the name it sends is the one its check took.
+                Sent = text;
                 // As a role list refusing an empty name: shown a message, and the edit escaped.
                 if (text.Trim().Length == 0)
                 {
@@ -140,17 +144,19 @@ namespace VpxClient.Tests.Controls
             list.Columns.Add(new ColumnHeaderEx { CanEdit = true, ValidateValue = true });
             ListViewItem item = AddRow(list, "old", null);
             string ended = null;
-            list.ValidateEditValue += (s, e) => e.CancelEdit = e.Label == "bad";
-            list.EndEdit += (s, e) => { if (e.Label == "taken") e.CancelEdit = true; else e.Label = e.Label.Trim(); };
+            list.ValidateEditValue += (s, e) => { e.CancelEdit = e.Label == "bad"; e.Label = e.Label.Trim(); };
+            list.EndEdit += (s, e) => { if (e.Label == "taken") e.CancelEdit = true; else e.Label = e.Label.ToLower(); };
             list.AfterEndEdit += (s, e) => ended = e.Label;
 
+            list.DoEndEdit(item, item.SubItems[0], "bad", null);
+            Assert.Null(list.Sent);
             list.DoEndEdit(item, item.SubItems[0], "   ", null);
             list.DoEndEdit(item, item.SubItems[0], "taken", null);
-            list.DoEndEdit(item, item.SubItems[0], "bad", null);
             Assert.Equal("old", item.Text);
             Assert.Null(ended);
 
-            list.DoEndEdit(item, item.SubItems[0], " new ", null);
+            list.DoEndEdit(item, item.SubItems[0], " New ", null);
+            Assert.Equal("New", list.Sent);
             Assert.Equal("new", item.Text);
             Assert.Equal("new", ((TextObject)list.GetObject(item.SubItems[0])).TextList[0]);
             Assert.Equal("new", ended);

@@ -71,8 +71,8 @@ namespace EvteTo.CustomControls
       public event ListViewEditEventHandler AfterEndEdit;
 
       /// <summary>
-      /// Raised with the text of a cell of a column with ValidateValue before the edit ends; a
-      /// handler sets CancelEdit to refuse it.
+      /// Raised with the text of a cell of a column with ValidateValue, after ValidateValue, before
+      /// the edit ends; a handler sets CancelEdit to refuse it, or Label to the text to take.
       /// </summary>
       public event ListViewEditEventHandler ValidateEditValue;
 
@@ -2304,15 +2304,6 @@ namespace EvteTo.CustomControls
       {
          ListViewItem.ListViewSubItem subItem = m_textBoxIndex >= 0 && m_textBoxIndex < item.SubItems.Count ? item.SubItems[m_textBoxIndex] : null;
          LabelEditEventArgsEx e = new LabelEditEventArgsEx(item, subItem, text, tag);
-         ColumnHeaderEx column = GetColumnHeader(m_textBoxIndex);
-         if (ValidateEditValue != null && column != null && column.ValidateValue)
-         {
-            ValidateEditValue(this, e);
-            if (e.CancelEdit)
-            {
-               return false;
-            }
-         }
          if (EndEdit != null)
          {
             EndEdit(this, e);
@@ -2513,6 +2504,17 @@ namespace EvteTo.CustomControls
          {
             Invalidate();
             return;
+         }
+         if (column != null && column.ValidateValue && ValidateEditValue != null)
+         {
+            LabelEditEventArgsEx check = new LabelEditEventArgsEx(item, subItem, text, tag);
+            ValidateEditValue(this, check);
+            if (check.CancelEdit)
+            {
+               Invalidate();
+               return;
+            }
+            text = check.Label;
          }
          EscapeEdit = false;
          mEditLabel = text;
