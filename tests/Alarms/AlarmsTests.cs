@@ -97,24 +97,38 @@ namespace VpxClient.Tests.Alarms
             }
         }
 
+        // A host's counter in percent, with a warning of 75 and an alert of 90.
+        static VpxClient.Alarm.Configuration.Impl.MetricTriggerDefinitionImpl HostCounter(string name, int id)
+        {
+            return new VpxClient.Alarm.Configuration.Impl.MetricTriggerDefinitionImpl
+            {
+                MonitorObjectType = typeof(Vmomi.HostSystem), Name = name, Unit = "%", CounterId = id,
+                MinValue = 0, MaxValue = 100, DefaultWarningValue = 75, DefaultAlertValue = 90, UiToApiValueFactor = 100
+            };
+        }
+
+        // The new alarm dialog's trigger view, showing expression, of a configuration that holds counter.
+        VpxClient.Alarm.Trigger.MetricState.MetricStateTriggerView MetricTriggerView(
+            VpxClient.Alarm.Configuration.Impl.MetricTriggerDefinitionImpl counter, AlarmExpression expression)
+        {
+            var configuration = new VpxClient.Alarm.Configuration.Impl.AlarmConfigurationImpl();
+            configuration.TriggerList.Triggers.Add(counter);
+            var view = new VpxClient.Alarm.Trigger.MetricState.MetricStateTriggerView { Dock = DockStyle.Fill };
+            view.AlarmConfiguration = configuration;
+            view.Service = _session.Client.Service;
+            view.SetAlarmExpression(expression);
+            return view;
+        }
+
         [Fact]
         public void AMetricTriggersWarningThatIsNoNumberIsRefused()
         {
             // As the new alarm dialog's triggers: a host's CPU usage above a warning of 75 %, and
             // "abc" typed in as the warning.
-            var cpu = new VpxClient.Alarm.Configuration.Impl.MetricTriggerDefinitionImpl
-            {
-                MonitorObjectType = typeof(Vmomi.HostSystem), Name = "CPU Usage", Unit = "%", CounterId = 2,
-                MinValue = 0, MaxValue = 100, DefaultWarningValue = 75, DefaultAlertValue = 90, UiToApiValueFactor = 100
-            };
-            var configuration = new VpxClient.Alarm.Configuration.Impl.AlarmConfigurationImpl();
-            configuration.TriggerList.Triggers.Add(cpu);
+            var cpu = HostCounter("CPU Usage", 2);
             var trigger = (MetricAlarmExpression)cpu.CreateAlarmExpression();
-            using (var view = new VpxClient.Alarm.Trigger.MetricState.MetricStateTriggerView())
+            using (var view = MetricTriggerView(cpu, trigger))
             {
-                view.AlarmConfiguration = configuration;
-                view.Service = _session.Client.Service;
-                view.SetAlarmExpression(trigger);
                 var list = view.Controls.OfType<VpxClient.Alarm.Trigger.MetricState.MetricStateTriggerList>().Single();
                 ListViewItem row = list.Items[0];
 
@@ -130,19 +144,10 @@ namespace VpxClient.Tests.Alarms
         {
             // As the new alarm dialog's triggers: a counter without durations, F2 on the warning
             // duration cell.
-            var counter = new VpxClient.Alarm.Configuration.Impl.MetricTriggerDefinitionImpl
-            {
-                MonitorObjectType = typeof(Vmomi.HostSystem), Name = "Counter 1", Unit = "%", CounterId = 1,
-                MinValue = 0, MaxValue = 100, DefaultWarningValue = 75, DefaultAlertValue = 90, UiToApiValueFactor = 100
-            };
-            var configuration = new VpxClient.Alarm.Configuration.Impl.AlarmConfigurationImpl();
-            configuration.TriggerList.Triggers.Add(counter);
+            var counter = HostCounter("Counter 1", 1);
             using (Form form = new Form())
-            using (var view = new VpxClient.Alarm.Trigger.MetricState.MetricStateTriggerView { Dock = DockStyle.Fill })
+            using (var view = MetricTriggerView(counter, counter.CreateAlarmExpression()))
             {
-                view.AlarmConfiguration = configuration;
-                view.Service = _session.Client.Service;
-                view.SetAlarmExpression(counter.CreateAlarmExpression());
                 form.Controls.Add(view);
                 form.Show();
                 var list = view.Controls.OfType<VpxClient.Alarm.Trigger.MetricState.MetricStateTriggerList>().Single();
