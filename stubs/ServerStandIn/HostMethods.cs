@@ -330,7 +330,7 @@ namespace ServerStandIn {
       /// group's computed policy (its switch's policy with its own over it) and its switch (as the
       /// server links it; without the switch's port groups, which hold the group), each proxy switch's
       /// physical adapters (those its backing names) and the host's member entry of its switch,
-      /// the host's config.network, and the datacenter networks of the host's virtual machine
+      /// the route table (RouteTable), the host's config.network, and the datacenter networks of the host's virtual machine
       /// port groups.
       /// </summary>
       private void SyncNetwork(ManagedObject ns) {
@@ -367,6 +367,7 @@ namespace ServerStandIn {
             List<object> nics = Store.Items(Data.Get(ps, "spec.backing.pnicSpec")).Select(s => Data.Get(s, "pnicDevice")).ToList();
             Data.Set(ps, "pnic", Store.Items(Data.Get(ni, "pnic")).Where(p => nics.Contains(Data.Get(p, "device"))).Select(Data.Copy).ToList());
          }
+         RouteTable(ni);
          mStore.Touch(ns, "networkInfo");
          ManagedObject host = HostOf(ns, "networkSystem");
          if (host == null) {
@@ -390,6 +391,37 @@ namespace ServerStandIn {
          }
          mStore.Set(host, "config.network", ni);
          SyncHostNetworks(host, ni);
+      }
+
+      /// <summary>
+      /// The host's route table follows its kernel adapters and default gateway: a route to each
+      /// adapter's IPv4 network (its address masked by its subnet) on the adapter, and the default
+      /// route via the gateway on the first adapter whose network holds it.
+      /// </summary>
+      private static void RouteTable(object ni) {
+         List<object> routes = new List<object>();
+         System.Net.IPAddress gateway;
+         bool noDefault = !System.Net.IPAddress.TryParse((string)Data.Get(ni, "ipRouteConfig.defaultGateway") ?? "", out gateway)
+            || gateway.AddressFamily != System.Net.Sockets.AddressFamily.InterNetwork;
+         foreach (object vnic in Store.Items(Data.Get(ni, "vnic"))) {
+            System.Net.IPAddress address, mask;
+            if (!System.Net.IPAddress.TryParse((string)Data.Get(vnic, "spec.ip.ipAddress") ?? "", out address)
+                  || !System.Net.IPAddress.TryParse((string)Data.Get(vnic, "spec.ip.subnetMask") ?? "", out mask)
+                  || address.AddressFamily != System.Net.Sockets.AddressFamily.InterNetwork) {
+               continue;
+            }
+            byte[] m = mask.GetAddressBytes();
+            Func<System.Net.IPAddress, byte[]> masked = a => a.GetAddressBytes().Select((b, i) => (byte)(b & m[i])).ToArray();
+            string device = (string)Data.Get(vnic, "device");
+            routes.Add(Data.New(typeof(Vmomi.Host.IpRouteEntry), "network", new System.Net.IPAddress(masked(address)).ToString(),
+               "prefixLength", m.Sum(b => Convert.ToString(b, 2).Count(c => c == '1')), "gateway", "0.0.0.0", "deviceName", device));
+            if (!noDefault && masked(gateway).SequenceEqual(masked(address))) {
+               routes.Add(Data.New(typeof(Vmomi.Host.IpRouteEntry), "network", "0.0.0.0", "prefixLength", 0,
+                  "gateway", gateway.ToString(), "deviceName", device));
+               noDefault = true;
+            }
+         }
+         Data.Set(ni, "routeTableInfo", Data.New(typeof(Vmomi.Host.IpRouteTableInfo), "ipRoute", routes));
       }
 
       /// <summary>
