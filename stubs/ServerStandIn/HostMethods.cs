@@ -534,7 +534,7 @@ namespace ServerStandIn {
       /// <summary>
       /// A new kernel (or service console) adapter on the port group, or on the distributed
       /// switch's port its spec names (the port group then empty); its device is the first free
-      /// name of the prefix.
+      /// name of the prefix, its MTU the default (1500) where the spec gives none.
       /// </summary>
       private static string AddVnic(object ni, string field, string prefix, string portgroup, object spec) {
          if (Data.Get(spec, "distributedVirtualPort") == null) {
@@ -550,6 +550,9 @@ namespace ServerStandIn {
          Data.Set(spec, "portgroup", portgroup);
          if (Data.Get(spec, "mac") == null) {
             Data.Set(spec, "mac", "00:50:56:7" + (field == "vnic" ? "0" : "1") + ":00:" + n.ToString("x2"));
+         }
+         if (Data.Get(spec, "mtu") == null) {
+            Data.Set(spec, "mtu", 1500);
          }
          Append(ni, field, Data.New(typeof(Vmomi.Host.VirtualNic), "device", device,
             "key", "key-vim.host.VirtualNic-" + device, "portgroup", portgroup, "spec", spec));
