@@ -1076,6 +1076,14 @@ namespace ServerStandIn {
                         Data.Set(device, "storageIOAllocation", Data.New(typeof(Vmomi.StorageResourceManager.IOAllocationInfo),
                            "limit", -1L, "shares", Data.Copy(Data.Get(device, "shares"))));
                      }
+                     // A disk's shares at a preset level are the server's count of it (low 500,
+                     // normal 1000, high 2000); a custom level keeps the count sent.
+                     foreach (object shares in new[] { Data.Get(device, "shares"), Data.Get(device, "storageIOAllocation.shares") }) {
+                        string level = Convert.ToString(Data.Get(shares, "level"));
+                        if (level == "low" || level == "normal" || level == "high") {
+                           Data.Set(shares, "shares", level == "low" ? 500 : level == "normal" ? 1000 : 2000);
+                        }
+                     }
                      devices.Add(device);
                   }
                }
