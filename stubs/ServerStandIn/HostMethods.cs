@@ -92,6 +92,8 @@ namespace ServerStandIn {
          foreach (string m in new[] { "Refresh", "RescanAllHba", "RescanHba", "RescanVmfs" }) {
             On("Host.StorageSystem." + m, c => null);
          }
+         On("Host.StorageSystem.UnmountVmfsVolume", c => MountVmfsVolume(c.Target, (string)c["vmfsUuid"], false));
+         On("Host.StorageSystem.MountVmfsVolume", c => MountVmfsVolume(c.Target, (string)c["vmfsUuid"], true));
          On("Host.StorageSystem.UpdateScsiLunDisplayName", c => {
             object info = mStore.Get(c.Target, "storageDeviceInfo");
             Data.Set(Named(info, "scsiLun", "uuid", (string)c["lunUuid"]), "displayName", c["displayName"]);
@@ -853,6 +855,36 @@ namespace ServerStandIn {
             }
             Destroy(ds);
          }
+      }
+
+      /// <summary>
+      /// Marks the host's mount of the datastore of the VMFS volume of the uuid mounted (and
+      /// accessible) or not, on the datastore and in the host's volumes; the datastore stays the
+      /// host's, and is accessible while a host mounts it. One that virtual machines of the host
+      /// use stays mounted.
+      /// </summary>
+      private void MountVmfsVolume(ManagedObject ss, string uuid, bool mounted) {
+         ManagedObject host = HostOf(ss, "storageSystem");
+         ManagedObject ds = Store.Items(mStore.Get(host, "datastore")).Cast<ManagedObject>()
+            .FirstOrDefault(d => (string)mStore.Get(d, "info.vmfs.uuid") == uuid);
+         if (ds == null) {
+            throw Fault<Vmomi.Fault.NotFound>("The VMFS volume " + uuid + " is not on the host");
+         }
+         if (!mounted && Store.Items(mStore.Get(ds, "vm")).Any(vm => mStore.Get((ManagedObject)vm, "runtime.host") == host)) {
+            throw Fault<Vmomi.Fault.ResourceInUse>("The datastore is in use by virtual machines of the host",
+               "type", "datastore", "name", mStore.Get(ds, "name"));
+         }
+         object volumes = mStore.Get(ss, "fileSystemVolumeInfo");
+         foreach (object mount in Store.Items(mStore.Get(ds, "host")).Where(m => Data.Get(m, "key") == host).Select(m => Data.Get(m, "mountInfo"))
+               .Concat(Store.Items(Data.Get(volumes, "mountInfo")).Where(m => (string)Data.Get(m, "mountInfo.path") == (string)mStore.Get(ds, "summary.url"))
+                  .Select(m => Data.Get(m, "mountInfo")))) {
+            Data.Set(mount, "mounted", mounted);
+            Data.Set(mount, "accessible", mounted);
+         }
+         mStore.Touch(ds, "host");
+         mStore.Set(ds, "summary.accessible", Store.Items(mStore.Get(ds, "host")).Any(m => (bool?)Data.Get(m, "mountInfo.accessible") != false));
+         mStore.Touch(ss, "fileSystemVolumeInfo");
+         HostConfig(ss, "storageSystem", "fileSystemVolume", volumes);
       }
 
       // ---- date and time, services, firewall, options
