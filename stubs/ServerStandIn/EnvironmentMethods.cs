@@ -1,6 +1,6 @@
 // Stand-in for the management server (see Program.cs): the environment browsers. Each compute
 // resource has one, and each virtual machine names its host's. A browser answers the virtual
-// hardware a machine may have (the data file's configOption, its one descriptor), what its compute resource offers
+// hardware a machine may have (the data file's configOption, for each version its configOptionDescriptors name), what its compute resource offers
 // a machine (its hosts' datastores and networks, their processors and memory, its root pool's
 // runtime), and its hosts' capabilities; its datastore browser looks at those datastores.
 using System.Collections.Generic;
@@ -21,11 +21,16 @@ namespace ServerStandIn {
                SetEnvironmentBrowser(vm, mStore.Get(vm, "runtime.host") as ManagedObject);
             }
          }
-         On("EnvironmentBrowser.QueryConfigOption", c => mStore.ReadData("configOption", typeof(Vmomi.Vm.ConfigOption)));
-         // The one configuration option it offers, the default, for its compute resource's hosts.
-         On("EnvironmentBrowser.QueryConfigOptionDescriptor", c => new List<object> {
-            Data.New(typeof(Vmomi.Vm.ConfigOptionDescriptor), "key", Data.Get(mStore.ReadData("configOption", typeof(Vmomi.Vm.ConfigOption)), "version"),
-               "host", HostsOf(c.Target), "createSupported", true, "defaultConfigOption", true) });
+         // The option of a version the descriptors name is the data file's one as that version.
+         On("EnvironmentBrowser.QueryConfigOption", c => {
+            object option = mStore.ReadData("configOption", typeof(Vmomi.Vm.ConfigOption));
+            if (c["key"] != null && !ConfigOptionDescriptors(c.Target).Any(d => (string)Data.Get(d, "key") == (string)c["key"])) {
+               throw Fault<Vmomi.Fault.InvalidArgument>("No configuration option of key " + c["key"], "invalidProperty", "key");
+            }
+            Data.Set(option, "version", c["key"] ?? Data.Get(option, "version"));
+            return option;
+         });
+         On("EnvironmentBrowser.QueryConfigOptionDescriptor", c => ConfigOptionDescriptors(c.Target));
          On("EnvironmentBrowser.QueryConfigTarget", c => ConfigTarget(c.Target, c.Arg<ManagedObject>("host")));
          On("EnvironmentBrowser.QueryTargetCapabilities", c =>
             Data.Copy(mStore.Get(c.Arg<ManagedObject>("host") ?? HostsOf(c.Target).FirstOrDefault(), "capability")));
@@ -49,6 +54,20 @@ namespace ServerStandIn {
          if (host != null) {
             mStore.Set(vm, "environmentBrowser", EnvironmentBrowserOf(mStore.Get(host, "parent") as ManagedObject));
          }
+      }
+
+      /// <summary>
+      /// The configuration options the browser offers, for its compute resource's hosts: those of
+      /// the data file's versions, the data file's option's (the newest) the default.
+      /// </summary>
+      private List<object> ConfigOptionDescriptors(ManagedObject browser) {
+         object newest = Data.Get(mStore.ReadData("configOption", typeof(Vmomi.Vm.ConfigOption)), "version");
+         List<object> descriptors = Store.Items(mStore.ReadData("configOptionDescriptor", typeof(Vmomi.Vm.ConfigOptionDescriptorArray)));
+         foreach (object d in descriptors) {
+            Data.Set(d, "host", HostsOf(browser));
+            Data.Set(d, "defaultConfigOption", Equals(Data.Get(d, "key"), newest));
+         }
+         return descriptors;
       }
 
       private List<ManagedObject> HostsOf(ManagedObject browser) {
