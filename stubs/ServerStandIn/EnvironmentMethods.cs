@@ -24,9 +24,6 @@ namespace ServerStandIn {
          // The option of a version the descriptors name is the data file's one as that version.
          On("EnvironmentBrowser.QueryConfigOption", c => {
             object option = mStore.ReadData("configOption", typeof(Vmomi.Vm.ConfigOption));
-            if (c["key"] != null && !ConfigOptionDescriptors(c.Target).Any(d => (string)Data.Get(d, "key") == (string)c["key"])) {
-               throw Fault<Vmomi.Fault.InvalidArgument>("No configuration option of key " + c["key"], "invalidProperty", "key");
-            }
             Data.Set(option, "version", c["key"] ?? Data.Get(option, "version"));
             return option;
          });
