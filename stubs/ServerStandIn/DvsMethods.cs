@@ -5,12 +5,13 @@
 // one on a group takes its first free port). Each member host also has an uplink port per uplink,
 // in the uplink port group, and holds the switch's proxy switch, whose uplink adapters are on those
 // ports. The switch's calls select them by the criteria the client gives; the switch manager finds
-// a switch by its uuid and offers the switch version of the server's own product, and the hosts
-// whose product has that version, and a host's config target: the switches it is a member of and their
-// port groups. A switch's reconfiguration also adds and removes its host members (on
-// its port groups), port mirroring sessions and private VLAN entries; its network resource pools
-// are kept by their keys. A port's config is its group's default port setting, inherited, until a
-// reconfiguration of the port gives it its own.
+// a switch by its uuid and offers the switch versions the server makes (4.0, 4.1.0 and its own), the
+// hosts whose product's version is at least a switch version (a check of a container's hosts for one
+// faults the others), and a host's config target: the switches it is a member of and their port
+// groups. An upgrade gives a switch the version asked for. A switch's reconfiguration also adds and
+// removes its host members (on its port groups), port mirroring sessions and private VLAN entries;
+// its network resource pools are kept by their keys. A port's config is its group's default port
+// setting, inherited, until a reconfiguration of the port gives it its own.
 using System.Collections.Generic;
 using System.Linq;
 using QuabeVia;
@@ -58,11 +59,7 @@ namespace ServerStandIn {
          On("DistributedVirtualSwitch.FetchPorts", c => DvPorts(c.Target, c["criteria"]).Select(p => DvPortData(c.Target, p)).ToList());
          // A port's state is read anew at each fetch, so there is nothing to refresh.
          On("DistributedVirtualSwitch.RefreshPortState", c => null);
-         On("Dvs.DistributedVirtualSwitchManager.QuerySupportedSwitchSpec", c => {
-            object about = mStore.Get(mStore.Find<ServiceInstance>(), "content.about");
-            return new List<object> { Data.New(typeof(Vmomi.Dvs.ProductSpec),
-               "version", Data.Get(about, "version"), "build", Data.Get(about, "build")) };
-         });
+         On("Dvs.DistributedVirtualSwitchManager.QuerySupportedSwitchSpec", c => SwitchSpecs());
          On("Dvs.DistributedVirtualSwitchManager.QuerySwitchByUuid", c => mStore.Objects.OfType<DistributedVirtualSwitch>()
             .FirstOrDefault(d => (string)mStore.Get(d, "uuid") == (string)c["uuid"]) ?? throw Fault<Vmomi.Fault.NotFound>("No switch has the uuid " + c["uuid"]));
          // The switches the host is a member of (any, when none is given; only the switch given,
@@ -93,6 +90,37 @@ namespace ServerStandIn {
             (bool)c["recursive"], (string)(mStore.Get(c.Arg<ManagedObject>("dvs"), "config.productInfo.version")
                ?? mStore.Get(mStore.Find<ServiceInstance>(), "content.about.version")))
             .Except(Store.Items(mStore.Get(c.Arg<ManagedObject>("dvs"), "config.host")).Select(m => Data.Get(m, "config.host") as ManagedObject)).ToList());
+         // The hosts below the container that the filters keep, each with a fault where its product
+         // does not have the switch version asked for.
+         On("Dvs.DistributedVirtualSwitchManager.CheckCompatibility", c => {
+            ManagedObject container = Data.Get(c["hostContainer"], "container") as ManagedObject;
+            bool recursive = true.Equals(Data.Get(c["hostContainer"], "recursive"));
+            string version = (string)Data.Get(c["dvsProductSpec"], "newSwitchProductSpec.version");
+            List<ManagedObject> compatible = CompatibleHosts(container, recursive, version);
+            IEnumerable<ManagedObject> hosts = CompatibleHosts(container, recursive, null);
+            foreach (object filter in Store.Items(c["hostFilterSpec"])) {
+               List<ManagedObject> kept = filter is Vmomi.Dvs.DistributedVirtualSwitchManager.HostDvsMembershipFilter
+                  ? Store.Items(mStore.Get(Data.Get(filter, "distributedVirtualSwitch") as ManagedObject, "summary.hostMember")).Cast<ManagedObject>().ToList()
+                  : CompatibleHosts(Data.Get(filter, "hostContainer.container") as ManagedObject, true.Equals(Data.Get(filter, "hostContainer.recursive")), null);
+               bool inclusive = true.Equals(Data.Get(filter, "inclusive"));
+               hosts = hosts.Where(h => kept.Contains(h) == inclusive).ToList();
+            }
+            return hosts.Select(h => Data.New(typeof(Vmomi.Dvs.DistributedVirtualSwitchManager.CompatibilityResult), "host", h,
+               "error", compatible.Contains(h) ? null : new List<object> { Fault<Vmomi.Fault.NotSupported>("The host " + mStore.Get(h, "name")
+                  + " of version " + mStore.Get(h, "config.product.version") + " does not support switches of version " + version) })).ToList();
+         });
+         // An upgrade gives the switch the version and build asked for.
+         On("DistributedVirtualSwitch.PerformProductSpecOperation", c => {
+            if ((string)c["operation"] != "upgrade") {
+               throw Fault<Vmomi.Fault.NotSupported>("The operation " + c["operation"] + " is not supported");
+            }
+            foreach (string path in new[] { "config.productInfo", "summary.productInfo" }) {
+               object product = mStore.Get(c.Target, path) ?? Data.New(typeof(Vmomi.Dvs.ProductSpec));
+               Data.Set(product, "version", Data.Get(c["productSpec"], "version"));
+               Data.Set(product, "build", Data.Get(c["productSpec"], "build"));
+               mStore.Set(c.Target, path, product);
+            }
+         });
          On("DistributedVirtualSwitch.EnableNetworkResourceManagement", c => mStore.Set(c.Target, "config.networkResourceManagementEnabled",
             c["enable"]));
          On("DistributedVirtualSwitch.AddNetworkResourcePool", c => ChangeResourcePools(c.Target, c["configSpec"], true));
@@ -110,14 +138,24 @@ namespace ServerStandIn {
       }
 
       /// <summary>
+      /// The switch versions a server of this version makes, the oldest first: 4.0, 4.1.0 and its
+      /// own, which has its build.
+      /// </summary>
+      private List<object> SwitchSpecs() {
+         object about = mStore.Get(mStore.Find<ServiceInstance>(), "content.about");
+         return new[] { "4.0", "4.1.0", (string)Data.Get(about, "version") }.Select(v => Data.New(typeof(Vmomi.Dvs.ProductSpec),
+            "version", v, "build", v == (string)Data.Get(about, "version") ? Data.Get(about, "build") : null)).ToList();
+      }
+
+      /// <summary>
       /// The hosts below the container (all, when none is given; only its own with recursive
-      /// off) whose product has the version, when one is given.
+      /// off) whose product's version is at least the switch version, when one is given.
       /// </summary>
       private List<ManagedObject> CompatibleHosts(ManagedObject container, bool recursive, string version) {
          return mStore.Objects.OfType<HostSystem>().Cast<ManagedObject>()
             .Where(h => container == null ? mStore.Get(h, "parent") != null
                : recursive ? h != container && mStore.IsBelow(h, container) : mStore.Get(h, "parent") == container)
-            .Where(h => version == null || (string)mStore.Get(h, "config.product.version") == version).ToList();
+            .Where(h => version == null || new System.Version((string)mStore.Get(h, "config.product.version")) >= new System.Version(version)).ToList();
       }
 
       /// <summary>

@@ -261,6 +261,10 @@ namespace ServerStandIn {
                mStore.Set(dvs, path, uuid);
             }
             ReconfigureDvs(dvs, config);
+            // The switch is of the version its spec asks for (the newest, when none is asked).
+            foreach (string path in new[] { "config.productInfo", "summary.productInfo" }) {
+               mStore.Set(dvs, path, Data.Copy(Data.Get(c["spec"], "productInfo") ?? SwitchSpecs().Last()));
+            }
             // As the server does, it makes the switch's uplink port group with it (no ports of its own here).
             mStore.Set(dvs, "config.uplinkPortgroup", new List<object> { NewPortgroup(dvs, Data.New(typeof(Vmomi.Dvs.DistributedVirtualPortgroup.ConfigSpec),
                "name", mStore.Get(dvs, "name") + "-DVUplinks", "numPorts", 0)) });
