@@ -6,10 +6,11 @@
 // configuration keeps them (dpmConfigInfo). DRS, when it is not fully automated, recommends a
 // migration that evens the hosts' loads, which applying carries out. With HA on, each host has the
 // state its HA agent reports (reconfiguring a host for HA sets it anew), and the cluster answers
-// HA's runtime information (its heartbeat datastores and slots). A resource pool's unreserved CPU
-// and memory follow its reservation and what is reserved below it; a root pool's reservation is its
-// cluster's or host's effective capacity. A compute resource's summary totals, datastores and
-// networks are its hosts'. The cluster's EVC calls are in EvcMethods.cs.
+// HA's runtime information (its heartbeat datastores and slots) and keeps its summary's admission
+// control figures current. A resource pool's unreserved CPU and memory follow its reservation and
+// what is reserved below it; a root pool's reservation is its cluster's or host's effective
+// capacity. A compute resource's summary totals, datastores and networks are its hosts'. The
+// cluster's EVC calls are in EvcMethods.cs.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -94,10 +95,7 @@ namespace ServerStandIn {
       /// <summary>
       /// HA's runtime information of a cluster with HA on (none with it off): its heartbeat
       /// datastores, those every host of the cluster mounts; with the failover level policy also its
-      /// slots. A slot holds the most CPU (32 MHz at least) and memory that a powered-on machine of
-      /// the cluster reserves and the most virtual CPUs one has; each powered-on machine takes a
-      /// slot. A good host (up, as DasHostStates has it) holds as many slots as its CPU and memory
-      /// fit, and the slots of the failover level's largest good hosts are kept for failover.
+      /// slots (DasSlots), those of the failover level's largest good hosts kept for failover.
       /// </summary>
       private object DasRuntimeInfo(ManagedObject cluster) {
          object das = mStore.Get(cluster, "configurationEx.dasConfig");
@@ -112,24 +110,99 @@ namespace ServerStandIn {
          if (policy != null && !(policy is Vmomi.Cluster.FailoverLevelAdmissionControlPolicy)) {
             return Data.New(typeof(Vmomi.Cluster.DasAdvancedRuntimeInfo), "heartbeatDatastoreInfo", heartbeat);
          }
-         List<ManagedObject> vms = hosts.SelectMany(h => Store.Items(mStore.Get(h, "vm")).Cast<ManagedObject>())
+         List<ManagedObject> vms = DasPoweredOnVms(cluster);
+         object slotInfo;
+         List<int> slots = DasSlots(cluster, vms, out slotInfo);
+         int failoverLevel = Convert.ToInt32(Data.Get(policy, "failoverLevel") ?? Data.Get(das, "failoverLevel") ?? 1);
+         int total = slots.Sum();
+         return Data.New(typeof(Vmomi.Cluster.DasFailoverLevelAdvancedRuntimeInfo), "heartbeatDatastoreInfo", heartbeat,
+            "slotInfo", slotInfo,
+            "totalSlots", total, "usedSlots", vms.Count, "unreservedSlots", Math.Max(0, total - vms.Count - slots.Take(failoverLevel).Sum()),
+            "totalVms", vms.Count, "totalHosts", hosts.Count, "totalGoodHosts", slots.Count);
+      }
+
+      /// <summary>
+      /// The powered-on machines of a cluster's hosts.
+      /// </summary>
+      private List<ManagedObject> DasPoweredOnVms(ManagedObject cluster) {
+         return Store.Items(mStore.Get(cluster, "host")).Cast<ManagedObject>().SelectMany(h => Store.Items(mStore.Get(h, "vm")).Cast<ManagedObject>())
             .Where(vm => Convert.ToString(mStore.Get(vm, "runtime.powerState")) == "poweredOn").ToList();
+      }
+
+      /// <summary>
+      /// A cluster's good hosts: those up, as DasHostStates has them.
+      /// </summary>
+      private List<ManagedObject> DasGoodHosts(ManagedObject cluster) {
+         return Store.Items(mStore.Get(cluster, "host")).Cast<ManagedObject>().Where(h => (string)mStore.Get(h, "runtime.dasHostState.state") == "master"
+            || (string)mStore.Get(h, "runtime.dasHostState.state") == "connectedToMaster").ToList();
+      }
+
+      /// <summary>
+      /// HA's slots in a cluster, the good hosts' the largest first. A slot (slotInfo) holds the
+      /// most CPU (32 MHz at least) and memory that one of the powered-on machines reserves and the
+      /// most virtual CPUs one has; each of them takes a slot. A good host holds as many slots as
+      /// its CPU and memory fit.
+      /// </summary>
+      private List<int> DasSlots(ManagedObject cluster, List<ManagedObject> vms, out object slotInfo) {
          long cpu = Math.Max(32, vms.Select(vm => Convert.ToInt64(mStore.Get(vm, "config.cpuAllocation.reservation") ?? 0L)).DefaultIfEmpty(0).Max());
          long memory = vms.Select(vm => Convert.ToInt64(mStore.Get(vm, "config.memoryAllocation.reservation") ?? 0L)).DefaultIfEmpty(0).Max();
          int vcpus = Math.Max(1, vms.Select(vm => Convert.ToInt32(mStore.Get(vm, "config.hardware.numCPU") ?? 1)).DefaultIfEmpty(1).Max());
-         List<int> slots = hosts.Where(h => (string)mStore.Get(h, "runtime.dasHostState.state") == "master"
-               || (string)mStore.Get(h, "runtime.dasHostState.state") == "connectedToMaster")
+         slotInfo = Data.New(typeof(Vmomi.Cluster.DasFailoverLevelAdvancedRuntimeInfo.SlotInfo), "numVcpus", vcpus, "cpuMHz", (int)cpu,
+            "memoryMB", (int)memory);
+         return DasGoodHosts(cluster)
             .Select(h => (int)Math.Min(Convert.ToInt64(mStore.Get(h, "summary.hardware.cpuMhz") ?? 0)
                   * Convert.ToInt64(mStore.Get(h, "summary.hardware.numCpuCores") ?? 0) / cpu,
                memory == 0 ? int.MaxValue : Convert.ToInt64(mStore.Get(h, "summary.hardware.memorySize") ?? 0L) / 1048576 / memory))
             .OrderByDescending(n => n).ToList();
-         int failoverLevel = Convert.ToInt32(Data.Get(policy, "failoverLevel") ?? Data.Get(das, "failoverLevel") ?? 1);
-         int total = slots.Sum();
-         return Data.New(typeof(Vmomi.Cluster.DasFailoverLevelAdvancedRuntimeInfo), "heartbeatDatastoreInfo", heartbeat,
-            "slotInfo", Data.New(typeof(Vmomi.Cluster.DasFailoverLevelAdvancedRuntimeInfo.SlotInfo), "numVcpus", vcpus, "cpuMHz", (int)cpu,
-               "memoryMB", (int)memory),
-            "totalSlots", total, "usedSlots", vms.Count, "unreservedSlots", Math.Max(0, total - vms.Count - slots.Take(failoverLevel).Sum()),
-            "totalVms", vms.Count, "totalHosts", hosts.Count, "totalGoodHosts", slots.Count);
+      }
+
+      /// <summary>
+      /// Each cluster's HA admission control figures for its policy (summary.admissionControlInfo),
+      /// with HA on (none, and a failover level of 0, with it off): with the failover level policy,
+      /// the most of its largest good hosts that can fail with the powered-on machines' slots still
+      /// held on the others (summary.currentFailoverLevel too); with the percentage policy, the
+      /// share of the good hosts' CPU and memory that the powered-on machines do not reserve; with
+      /// failover hosts, each failover host's status: red where it cannot take failover (not
+      /// connected or in maintenance mode), yellow where machines run on it, else green. A value
+      /// is set only where it changed.
+      /// </summary>
+      private void SumAdmissionControl() {
+         foreach (ManagedObject cluster in mStore.Objects.OfType<Vmomi.ClusterComputeResource>().ToList()) {
+            object das = mStore.Get(cluster, "configurationEx.dasConfig");
+            object policy = Data.Get(das, "admissionControlPolicy");
+            List<ManagedObject> vms = DasPoweredOnVms(cluster);
+            bool on = true.Equals(Data.Get(das, "enabled"));
+            int level = 0;
+            object info = null;
+            if (on && (policy == null || policy is Vmomi.Cluster.FailoverLevelAdmissionControlPolicy)) {
+               object slotInfo;
+               List<int> slots = DasSlots(cluster, vms, out slotInfo);
+               level = Enumerable.Range(0, slots.Count).LastOrDefault(n => slots.Skip(n).Sum() >= vms.Count);
+               info = Data.New(typeof(Vmomi.Cluster.FailoverLevelAdmissionControlInfo), "currentFailoverLevel", level);
+            } else if (on && policy is Vmomi.Cluster.FailoverResourcesAdmissionControlPolicy) {
+               List<ManagedObject> hosts = DasGoodHosts(cluster);
+               Func<string, int> free = kind => {
+                  long capacity = hosts.Sum(h => kind == "memory" ? Convert.ToInt64(mStore.Get(h, "summary.hardware.memorySize") ?? 0L)
+                     : Convert.ToInt64(mStore.Get(h, "summary.hardware.cpuMhz") ?? 0) * Convert.ToInt64(mStore.Get(h, "summary.hardware.numCpuCores") ?? 0));
+                  return capacity == 0 ? 0 : (int)(Math.Max(0, capacity - vms.Sum(vm => Reserved(vm, kind))) * 100 / capacity);
+               };
+               info = Data.New(typeof(Vmomi.Cluster.FailoverResourcesAdmissionControlInfo), "currentCpuFailoverResourcesPercent", free("cpu"),
+                  "currentMemoryFailoverResourcesPercent", free("memory"));
+            } else if (on && policy is Vmomi.Cluster.FailoverHostAdmissionControlPolicy) {
+               info = Data.New(typeof(Vmomi.Cluster.FailoverHostAdmissionControlInfo), "hostStatus", Store.Items(Data.Get(policy, "failoverHosts"))
+                  .Cast<ManagedObject>().Select(h => Data.New(typeof(Vmomi.Cluster.FailoverHostAdmissionControlInfo.HostStatus), "host", h, "status",
+                     Convert.ToString(mStore.Get(h, "runtime.connectionState")) != "connected" || true.Equals(mStore.Get(h, "runtime.inMaintenanceMode")) ? "red"
+                     : Store.Items(mStore.Get(h, "vm")).Any(vm => Convert.ToString(mStore.Get((ManagedObject)vm, "runtime.powerState")) == "poweredOn") ? "yellow"
+                     : "green")).ToList());
+            }
+            object old = mStore.Get(cluster, "summary.admissionControlInfo");
+            if (info == null ? old != null : !((DataObject)info).IsEquivalent(old as DataObject)) {
+               mStore.Set(cluster, "summary.admissionControlInfo", info);
+            }
+            if (Convert.ToInt32(mStore.Get(cluster, "summary.currentFailoverLevel") ?? 0) != level) {
+               mStore.Set(cluster, "summary.currentFailoverLevel", level);
+            }
+         }
       }
 
       /// <summary>

@@ -124,6 +124,7 @@ namespace ServerStandIn {
                object result = Dispatch(c);
                SumPools();
                SumComputeResources();
+               SumAdmissionControl();
                SyncAlarms();
                newKey = c.NewKey;
                return serializer.WriteResponse(request, result);
