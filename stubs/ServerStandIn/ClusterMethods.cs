@@ -150,9 +150,7 @@ namespace ServerStandIn {
          slotInfo = Data.New(typeof(Vmomi.Cluster.DasFailoverLevelAdvancedRuntimeInfo.SlotInfo), "numVcpus", vcpus, "cpuMHz", (int)cpu,
             "memoryMB", (int)memory);
          return DasGoodHosts(cluster)
-            .Select(h => (int)Math.Min(Convert.ToInt64(mStore.Get(h, "summary.hardware.cpuMhz") ?? 0)
-                  * Convert.ToInt64(mStore.Get(h, "summary.hardware.numCpuCores") ?? 0) / cpu,
-               memory == 0 ? int.MaxValue : Convert.ToInt64(mStore.Get(h, "summary.hardware.memorySize") ?? 0L) / 1048576 / memory))
+            .Select(h => (int)Math.Min(HostCapacity(h, "cpu") / cpu, memory == 0 ? int.MaxValue : HostCapacity(h, "memory") / 1048576 / memory))
             .OrderByDescending(n => n).ToList();
       }
 
@@ -182,8 +180,7 @@ namespace ServerStandIn {
             } else if (on && policy is Vmomi.Cluster.FailoverResourcesAdmissionControlPolicy) {
                List<ManagedObject> hosts = DasGoodHosts(cluster);
                Func<string, int> free = kind => {
-                  long capacity = hosts.Sum(h => kind == "memory" ? Convert.ToInt64(mStore.Get(h, "summary.hardware.memorySize") ?? 0L)
-                     : Convert.ToInt64(mStore.Get(h, "summary.hardware.cpuMhz") ?? 0) * Convert.ToInt64(mStore.Get(h, "summary.hardware.numCpuCores") ?? 0));
+                  long capacity = hosts.Sum(h => HostCapacity(h, kind));
                   return capacity == 0 ? 0 : (int)(Math.Max(0, capacity - vms.Sum(vm => Reserved(vm, kind))) * 100 / capacity);
                };
                info = Data.New(typeof(Vmomi.Cluster.FailoverResourcesAdmissionControlInfo), "currentCpuFailoverResourcesPercent", free("cpu"),
@@ -328,8 +325,16 @@ namespace ServerStandIn {
             : Store.Items(mStore.Get(mStore.Get(pool, "parent") as ManagedObject, "host")).Cast<ManagedObject>()
                .Where(h => Convert.ToString(mStore.Get(h, "runtime.connectionState")) == "connected"
                   && !true.Equals(mStore.Get(h, "runtime.inMaintenanceMode")))
-               .Sum(h => kind == "memory" ? Convert.ToInt64(mStore.Get(h, "summary.hardware.memorySize") ?? 0L)
-                  : Convert.ToInt64(mStore.Get(h, "summary.hardware.cpuMhz") ?? 0) * Convert.ToInt64(mStore.Get(h, "summary.hardware.numCpuCores") ?? 0));
+               .Sum(h => HostCapacity(h, kind));
+      }
+
+      /// <summary>
+      /// A host's capacity in the unit of the pools' usage: its cores at their clock (MHz), its
+      /// memory (bytes).
+      /// </summary>
+      private long HostCapacity(ManagedObject host, string kind) {
+         return kind == "memory" ? Convert.ToInt64(mStore.Get(host, "summary.hardware.memorySize") ?? 0L)
+            : Convert.ToInt64(mStore.Get(host, "summary.hardware.cpuMhz") ?? 0) * Convert.ToInt64(mStore.Get(host, "summary.hardware.numCpuCores") ?? 0);
       }
 
       /// <summary>

@@ -825,6 +825,17 @@ namespace ServerStandIn {
       }
 
       /// <summary>
+      /// Refuses (ResourceInUse) to take from the host a datastore that virtual machines of the
+      /// host use.
+      /// </summary>
+      private void RefuseInUse(ManagedObject ds, ManagedObject host) {
+         if (Store.Items(mStore.Get(ds, "vm")).Any(vm => mStore.Get((ManagedObject)vm, "runtime.host") == host)) {
+            throw Fault<Vmomi.Fault.ResourceInUse>("The datastore is in use by virtual machines of the host",
+               "type", "datastore", "name", mStore.Get(ds, "name"));
+         }
+      }
+
+      /// <summary>
       /// Takes the datastore from the host; one that no host mounts any longer goes. A datastore
       /// that virtual machines of the host use stays.
       /// </summary>
@@ -833,10 +844,7 @@ namespace ServerStandIn {
          if (!Store.Items(mStore.Get(host, "datastore")).Contains(ds)) {
             throw Fault<Vmomi.Fault.NotFound>("The datastore is not mounted on the host");
          }
-         if (Store.Items(mStore.Get(ds, "vm")).Any(vm => mStore.Get((ManagedObject)vm, "runtime.host") == host)) {
-            throw Fault<Vmomi.Fault.ResourceInUse>("The datastore is in use by virtual machines of the host",
-               "type", "datastore", "name", mStore.Get(ds, "name"));
-         }
+         RefuseInUse(ds, host);
          string url = (string)mStore.Get(ds, "summary.url");
          mStore.Set(ds, "host", Store.Items(mStore.Get(ds, "host")).Where(m => Data.Get(m, "key") != host).ToList());
          mStore.RemoveItem(host, "datastore", ds);
@@ -870,9 +878,8 @@ namespace ServerStandIn {
          if (ds == null) {
             throw Fault<Vmomi.Fault.NotFound>("The VMFS volume " + uuid + " is not on the host");
          }
-         if (!mounted && Store.Items(mStore.Get(ds, "vm")).Any(vm => mStore.Get((ManagedObject)vm, "runtime.host") == host)) {
-            throw Fault<Vmomi.Fault.ResourceInUse>("The datastore is in use by virtual machines of the host",
-               "type", "datastore", "name", mStore.Get(ds, "name"));
+         if (!mounted) {
+            RefuseInUse(ds, host);
          }
          object volumes = mStore.Get(ss, "fileSystemVolumeInfo");
          foreach (object mount in Store.Items(mStore.Get(ds, "host")).Where(m => Data.Get(m, "key") == host).Select(m => Data.Get(m, "mountInfo"))
