@@ -331,6 +331,11 @@ namespace ServerStandIn {
          On("HostSystem.Reboot", c => {
             HostState(c.Target, "powerState", "poweredOn");
             ActivatePassthru(c.Target);
+            // As a host does on its restart, IPv6 takes its at-boot setting, where it has one.
+            ManagedObject ns = mStore.Get(c.Target, "configManager.networkSystem") as ManagedObject;
+            if (mStore.Get(ns, "networkInfo.atBootIpV6Enabled") != null) {
+               ChangeNetwork(ns, ni => Data.Set(ni, "ipV6Enabled", Data.Get(ni, "atBootIpV6Enabled")));
+            }
          });
          On("HostSystem.Disconnect", c => HostState(c.Target, "connectionState", "disconnected"));
          On("HostSystem.Reconnect", c => HostState(c.Target, "connectionState", "connected"));
