@@ -12,7 +12,8 @@ namespace VpxClient.Tests.Host
     /// The host's configuration tab against the server stand-in (host-01 has a "Stand-in CPU" of
     /// 2 packages and 16 threads): the page of its first link, processors, shows the host's
     /// hardware. Its performance tab's advanced chart has a legend row for each counter drawn. Its
-    /// security profile shows an open port whole; its storage details' legend gives sizes one unit. A
+    /// security profile shows an open port whole; its storage details' legend gives sizes one unit; its
+    /// storage page, once it has shown another host, enables Rescan again when a rescan ends. A
     /// disk's partition row names the partition's type (a VMFS partition's "vmfs").
     /// </summary>
     public class HostConfigurationTests : IClassFixture<StandInSession>
@@ -122,6 +123,30 @@ namespace VpxClient.Tests.Host
                 }
             };
             Assert.Equal(drawn(null), drawn("GB"));
+        }
+
+        [Fact]
+        public void TheStoragePageTakesARescanEndOfItsSecondHost()
+        {
+            var services = _session.Client.Service.ManagedObjects;
+            using (var page = new VpxClient.HostConfig.DatastoresAndVolumes.DatastoresAndVolumes())
+            {
+                HostSystem host = null;
+                foreach (string id in new[] { "HostSystem:host-31", "HostSystem:host-41" })
+                {
+                    // As the host's configuration tab hands the page each host it shows.
+                    host = (HostSystem)services[id];
+                    page.IsHostConnected = true;
+                    page.HostConfigManager = host.GetConfigManager();
+                    page.VimContext = _session.ContextOf(host);
+                }
+                var rescan = (Control)typeof(VpxClient.HostConfig.DatastoresAndVolumes.DatastoresAndVolumes)
+                    .GetField("mLinkBtnRescan", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(page);
+                StandInSession.WaitFor(() => rescan.Enabled);
+                rescan.Enabled = false;
+                VpxClient.HostConfig.StorageRescanRequestManager.RescanVmfs(host.GetConfigManager().StorageSystem);
+                StandInSession.WaitFor(() => rescan.Enabled);
+            }
         }
 
         static string[] Texts(Control parent)

@@ -78,16 +78,11 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
 
          mDatastoreListEventHander = new VpxClientCommon.DatastoreList.OnItemAdded(DatastoreListItemAdded);
          mDatastoreView.List.ItemAdded += mDatastoreListEventHander;
-         mDatastoreView.List.DatastorePropertyChanged += List_DatastorePropertyChanged;
          mDatastoreView.List.SelectedIndexChanged += List_SelectedIndexChanged;
          mDatastoreView.List.BorderStyle = BorderStyle.Fixed3D;
          mDatastoreView.List.KeyUp += OnDatastoreListKeyUp;
          mDatastoreView.List.DoubleClick += DatastoreList_DoubleClick;
          mMinSize = Size;
-
-         // This is a static event, so the page stays referenced until UndoHostNodeHandlers
-         // detaches it.
-         StorageRescanRequestManager.OnHostRescanComplete += OnHostRescanComplete;
 
          IndirectlyNestedViews.Add(mDatastoreView);
 
@@ -125,6 +120,11 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
       /// references.
       /// </summary>
       protected override void RefreshManagedObjectRelatedData() {
+         // Attached on each refresh and detached by CleanupManagedObjectRelatedData
+         // (UndoHostNodeHandlers), so the page holds each once. OnHostRescanComplete is a static
+         // event, so the page stays referenced until UndoHostNodeHandlers detaches it.
+         mDatastoreView.List.DatastorePropertyChanged += List_DatastorePropertyChanged;
+         StorageRescanRequestManager.OnHostRescanComplete += OnHostRescanComplete;
          try {
             mHostSystem = (HostSystem)ManagedObject;
             Host.ConfigManager configManager = this.HostConfigManager;
@@ -245,8 +245,8 @@ PropertyCollector.PropertySpec.NewInstance();
       }
 
       /// <summary>
-      /// Returns early when there is no managed object, so the handlers attached in the constructor
-      /// stay subscribed in that case.
+      /// Returns early when there is no managed object, which RefreshManagedObjectRelatedData
+      /// attached nothing for.
       /// </summary>
       private void UndoHostNodeHandlers() {
          if (ManagedObject == null)
