@@ -17,10 +17,10 @@ namespace VimSearchUI.Result.Impl
    internal class ResultPageBuilderImpl : IResultPageBuilder
    {
       /// <summary>
-      /// Every builder shares the one SearchResultSet.Empty instance, so tables and the search type
-      /// set here persist across builders.
+      /// Every builder owns its own SearchResultSet instance, so tables and the search type
+      /// set here stay with this builder.
       /// </summary>
-      private readonly SearchResultSet _resultSet = SearchResultSet.Empty;
+      private readonly SearchResultSet _resultSet = new SearchResultSet();
 
       public SearchResultSet Result
       {
