@@ -89,6 +89,7 @@ namespace VimSearchUI.Result
       {
          OnRowsClearing();
          mInternalList.Clear();
+         mDuplicatedRows.Clear();
       }
 
       public bool Contains(SearchResultRow item)
