@@ -100,7 +100,7 @@ namespace VimSearchUI
       static void HighlightFoundText(Graphics g, Font font, StringAlignment alignment, RectangleF layoutText, string actualText, string searchText)
       {
          int fromIndex = -1;
-         while (true)
+         while (fromIndex < actualText.Length)
          {
             // An empty searchText matches at every index, so every character position gets
             // highlighted, up to the end of the string.
