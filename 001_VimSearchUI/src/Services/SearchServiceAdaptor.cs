@@ -208,9 +208,10 @@ namespace VimSearchUI.Services
             
             AsyncSearchCompletedEventArgs args;
 	            
-            // An error is posted on its own with a null result. If the page also holds rows, a
-            // second completion follows below, so subscribers can see two events for one search.
-            if (request.Error != null)
+            // An error is posted on its own with a null result only when the page holds no rows;
+            // otherwise it travels with the rows in the single completion below.
+            if (request.Error != null &&
+                (request.ResultsPage == null || request.ResultsPage.Results.Length == 0))
             {            
                args = new AsyncSearchCompletedEventArgs(null,
                searchId, request.Error,
@@ -221,9 +222,8 @@ namespace VimSearchUI.Services
             
             //if error occured, there may be a result still
 	         ResultsPage resultPage = request.ResultsPage;            
-           // The rows must be read before the length check. If Error is set and ResultsPage is
-           // null, this line throws, and the finally block still removes the request.
-           if (request.Error == null || resultPage.Results.Length > 0)
+           // A null page is treated as holding no rows.
+           if (request.Error == null || (resultPage != null && resultPage.Results.Length > 0))
             {  
                IconList icons = VimSearchUI.Common.Utils.CreateIconList(mSearchSpec.Factory);
                // The callback thread does not inherit the UI culture. It is set here so that
@@ -237,13 +237,13 @@ namespace VimSearchUI.Services
                SearchResultSet result = searchRequest.Context.ResultBuilder.Result;
                args = new AsyncSearchCompletedEventArgs(result,
                searchId,
-               null,
+               request.Error,
                bCanceled, userObj);
 
-               searchRequest.AsyncOperation.PostOperationCompleted(OnSearchFinished, args);
-               // AcceptChanges runs after the args are posted. The UI thread may therefore already
-               // be reading the same result set.
+               // AcceptChanges runs before the args are posted, so the UI thread receives a
+               // settled result set.
                result.AcceptChanges();
+               searchRequest.AsyncOperation.PostOperationCompleted(OnSearchFinished, args);
             }
 
 	      }
