@@ -17,9 +17,8 @@ namespace EvteTo.VimServices.Search {
       public override ReadOnlyList<ReturnPropertySpecInternal> DefaultReturnProperties {
          get {
             var defaultProperies = new List<ReturnPropertySpecInternal>();
-            // Expects NestedDescriptors to be set or read first. The field itself is not created
-            // here.
-            foreach (ConstraintDescriptor nested in _nestedDescriptors) {
+            // Reads NestedDescriptors, which creates an empty list when none has been set.
+            foreach (ConstraintDescriptor nested in NestedDescriptors) {
                var nestedDescriptor = nested as ConstraintDescriptorInternal;
                if (nestedDescriptor != null) {
                   // Duplicates are kept. Nested descriptors that do not implement the internal
@@ -35,7 +34,7 @@ namespace EvteTo.VimServices.Search {
          get {
             List<QueryJoin> queryJoins = new List<QueryJoin>();
             Set<Type> entityTypes = new Set<Type>();
-            foreach (ConstraintDescriptor nested in _nestedDescriptors) {
+            foreach (ConstraintDescriptor nested in NestedDescriptors) {
                var nestedDescriptor = nested as ConstraintDescriptorInternal;
                if (nestedDescriptor == null) {
                   continue;
