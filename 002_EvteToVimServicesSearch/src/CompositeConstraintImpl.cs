@@ -141,10 +141,15 @@ namespace EvteTo.VimServices.Search
             result.Owner = SearchService;
             result.Conjoiner = _conjoiner;
 
-            // This throws when no child was ever added, because the list is null.
-            foreach (Constraint constraint in _nestedConstraints)
+            // With no child ever added, the list is null and the spec has no nested descriptors.
+            bool searchTargetFixed = false;
+            foreach (Constraint constraint in _nestedConstraints ?? new List<Constraint>())
             {
                 result.NestedDescriptors.Add(constraint.Spec);
+                if (searchTargetFixed)
+                {
+                    continue;
+                }
                 var itemSearchTarget = constraint.Spec.SearchTarget;
                 if (result.SearchTarget == null)
                 {
@@ -157,7 +162,7 @@ namespace EvteTo.VimServices.Search
                 }
                 // AND keeps the most derived of two related types, for example ManagedObject
                 // followed by one subclass gives that subclass. Unrelated types fall back to a
-                // common type and stop the scan.
+                // common type that later children no longer change.
                 if (_conjoiner == ConstraintConjoiner.And)
                 {   // Compute narrowest search target
                     if (result.SearchTarget.IsAssignableFrom(itemSearchTarget))
@@ -170,7 +175,7 @@ namespace EvteTo.VimServices.Search
                         continue;
                     }
                     result.SearchTarget = ToSuitableCommonType(itemSearchTarget, result.SearchTarget);
-                    break;
+                    searchTargetFixed = true;
                 }
                 else
                 {   // Compute widest search target
