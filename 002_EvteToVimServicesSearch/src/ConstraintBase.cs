@@ -71,7 +71,8 @@ namespace EvteTo.VimServices.Search
             {
                 // Falls back to the spec's target, then to Object, so this getter never returns
                 // null. An explicit value set on the constraint takes precedence over the spec.
-                return _searchTarget ?? Spec.SearchTarget ?? typeof(Object);
+                ConstraintDescriptorInternal spec = Spec;
+                return _searchTarget ?? (spec != null ? spec.SearchTarget : null) ?? typeof(Object);
             }
             set
             {
