@@ -61,10 +61,10 @@ namespace EvteTo.VimServices.Search.Impl
    internal class CommonXQueryUtils
    {
       /// <summary>
-      /// The pattern is greedy, so a single match runs from the first "local:" name to the last
-      /// closing parenthesis on the line; only the name before the first '(' is used.
+      /// Each match runs from a "local:" name to the '(' that follows it, so every call on a line
+      /// gives its own match; only the name before the '(' is used.
       /// </summary>
-      private static readonly Regex xQueryfunctionPattern = new Regex("local:[A-Za-z_][A-Za-z_0-9]*\\(.*\\)", RegexOptions.IgnoreCase);
+      private static readonly Regex xQueryfunctionPattern = new Regex("local:[A-Za-z_][A-Za-z_0-9]*\\(", RegexOptions.IgnoreCase);
       private const char TOKEN_SEPARATOR = ':';
       public const string ALL_DOCS = "/vim25:*";
       private const string DOC = "/";
@@ -112,14 +112,22 @@ namespace EvteTo.VimServices.Search.Impl
       }
 
       /// <summary>
-      /// Calls that are already present return early. This keeps each definition from being added
-      /// twice and ends the recursion when includes form a cycle.
+      /// Calls that are already present, or still being added, return early. This keeps each
+      /// definition from being added twice and ends the recursion when includes form a cycle.
       /// </summary>
       private static void AddFunction(ConstraintSpaceInternal constraintSpace,
                                       string funcName,
                                       IDictionary<string, XQueryFunction> xQueryFunctions)
       {
-         if (xQueryFunctions.ContainsKey(funcName))
+         AddFunction(constraintSpace, funcName, xQueryFunctions, new HashSet<string>());
+      }
+
+      private static void AddFunction(ConstraintSpaceInternal constraintSpace,
+                                      string funcName,
+                                      IDictionary<string, XQueryFunction> xQueryFunctions,
+                                      HashSet<string> pending)
+      {
+         if (xQueryFunctions.ContainsKey(funcName) || !pending.Add(funcName))
          {
             return;
          }
@@ -131,7 +139,7 @@ namespace EvteTo.VimServices.Search.Impl
          {
             foreach (string includedFunc in qFunction.IncludeFunctionNames)
             {
-               AddFunction(constraintSpace, includedFunc, xQueryFunctions);
+               AddFunction(constraintSpace, includedFunc, xQueryFunctions, pending);
             }
 
             // Added only after its includes, so dependencies come first in the generated text.
