@@ -132,15 +132,15 @@ namespace EvteTo.VimServices.Search.Impl {
 
       private static List<ConditionalExpr> SubsumeSpecialReducibleConditionals(List<ConditionalExpr> conditionals,
                                                                                ConstraintConjoiner conjoiner) {
-         // Only And-ed lists are merged. Other lists are returned unchanged, stubs included.
-         if(conjoiner != ConstraintConjoiner.And || conditionals == null || conditionals.Count == 0) {
+         // Only And-ed lists are merged. Stubs are left out of every list.
+         if(conditionals == null || conditionals.Count == 0) {
             return conditionals;
          }
 
          List<ConditionalExpr> sunsumableSubExprs = new List<ConditionalExpr>(conditionals.Count);
          List<string> combinableExprs = new List<string>(conditionals.Count);
          foreach(ConditionalExpr subExpr in conditionals) {
-            if(CanBeCombinedWithOtherAndedExprs(subExpr)) {
+            if(conjoiner == ConstraintConjoiner.And && CanBeCombinedWithOtherAndedExprs(subExpr)) {
                combinableExprs.Add(subExpr.Expr);
             }
             else if (!IsUnset(subExpr)) {
