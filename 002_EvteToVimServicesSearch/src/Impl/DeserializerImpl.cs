@@ -514,7 +514,7 @@ namespace EvteTo.VimServices.Search.Impl
       {
          SearchServiceInternal searchService = _searchInstance.Source;
          IList<XmlNode> matchXmlNodes = resultSet.Results.Matches;
-         int sizeMaxPossible = matchXmlNodes.Count - starIndex;
+         int sizeMaxPossible = Math.Max(0, matchXmlNodes.Count - starIndex);
          int totalResultInPage = Math.Min(count, sizeMaxPossible);
 
          List<ResultItem> results = new List<ResultItem>(totalResultInPage);
