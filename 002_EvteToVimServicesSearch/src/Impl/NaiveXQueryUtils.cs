@@ -116,9 +116,9 @@ namespace EvteTo.VimServices.Search.Impl  {
 
             {
                 // Add iteration clause corresponding to the direct Constraint Type 
-                AddIterationClausesForLeafConstraint( constraint, clauses ) ;
+                newTypeAliases.AddRange( AddIterationClausesForLeafConstraint( constraint, clauses ) ) ;
             }
-            // Starts at the default target alias; each newly added hop moves the chain forward, so
+            // Starts at the default target alias; each hop moves the chain forward, so
             // a later hop's expression binds to the previous hop's variable.
             string docIdJoiningWith = Utils.DefaultTargetId ;
             {
@@ -132,10 +132,9 @@ namespace EvteTo.VimServices.Search.Impl  {
                     if (!clauses.Contains(cIter)) {
                         clauses.Add(cIter);
                         newTypeAliases.Add(cIter);
-                        // The alias only advances when the clause is new. A hop whose clause
-                        // already exists leaves the chain on the earlier alias.
-                        docIdJoiningWith = typeAlias;
                     }
+                    // The alias advances on every hop, whether or not its clause is new.
+                    docIdJoiningWith = typeAlias;
                 }
             }
             {
@@ -307,6 +306,8 @@ namespace EvteTo.VimServices.Search.Impl  {
         private static string TargetProviderIdFor( RelationalConstraintInternal constraint ) {
             ConstraintSpaceInternal constraintSpace = constraint.SearchService.ConstraintSpace ;
             // The alias comes from the last relation descriptor, that is the far end of the chain.
+            if ( constraint.TypeRelationSpec.Count == 0 )
+                return Utils.DefaultTargetId ;
             TypeRelationDescriptor pRelDescriptor = constraint.TypeRelationSpec[constraint.TypeRelationSpec.Count-1];
             string typeAlias = constraintSpace.DescriptorFor(pRelDescriptor.RelationshipTarget).Alias;
             return typeAlias ;
