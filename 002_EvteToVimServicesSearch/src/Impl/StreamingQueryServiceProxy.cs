@@ -76,6 +76,7 @@ namespace EvteTo.VimServices.Search.Impl
        private readonly StreamingQueryService _queryService;
        private readonly LimitedBuffer _limitedBuffer;
        private readonly System.Timers.Timer _timer;
+       private readonly object _notifyLock = new object();
        private SearchInstanceInternal _search;
        private ChunkResultListener _notifee;
 
@@ -121,6 +122,7 @@ namespace EvteTo.VimServices.Search.Impl
        private void Notify(SearchInstance search, bool completed, Exception error, ChunkResultListener notifee)
        {
            if (notifee != null)
+           lock (_notifyLock)
            {
                ResultsChunkInternal resultsChunk = new ResultsChunkImpl();
                resultsChunk.Search = search;
@@ -214,13 +216,17 @@ namespace EvteTo.VimServices.Search.Impl
                }
                Deserializer deserializer = new DeserializerImpl(Search);
                IList<ResultItem> resultItems = deserializer.Deserialize(e.ResultSet, 0, matches.Count);
-               bool needToNotify = _limitedBuffer.Add(resultItems);
-               if(needToNotify)
+               bool needToNotify;
+               lock (_notifyLock)
+               {
+                   needToNotify = _limitedBuffer.Add(resultItems);
+               }
+               if(needToNotify && !e.IsLast)
                {
                    Notify(Search, e.IsLast, e.Error, Notifee);
                }
-               // The last batch is always followed by a final chunk marked Last. After a threshold
-               // flush, that final chunk may be empty.
+               // The last batch is always followed by a final chunk marked Last. That final chunk
+               // may be empty.
                if(e.IsLast)
                {
                    Notify(Search, true, e.Error, Notifee);
