@@ -62,6 +62,7 @@ namespace EvteTo.VimServices.Search.Impl
                 _activeState.ReadSymbol(inputText, i);
             }
             _activeState.Exit();
+            _activeState.OnExitState -= OnExitState;
         }
 
         #endregion
@@ -102,6 +103,7 @@ namespace EvteTo.VimServices.Search.Impl
 
         public Token[] Analyze(string sourceText)
         {
+            _tokens.Clear();
             Run(sourceText);
 
             return Tokens;
