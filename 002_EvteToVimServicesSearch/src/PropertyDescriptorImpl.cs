@@ -127,8 +127,8 @@ namespace EvteTo.VimServices.Search
                     return cardinality == "many";
                 }
                 // Without that attribute, any IEnumerable value type counts as multiple. String
-                // implements IEnumerable, so a string property is reported as multiple here.
-                return _valueType != null && typeof(IEnumerable).IsAssignableFrom(_valueType);
+                // implements IEnumerable, but a string property is reported as single here.
+                return _valueType != null && _valueType != typeof(String) && typeof(IEnumerable).IsAssignableFrom(_valueType);
             }
         }
 
