@@ -73,8 +73,8 @@ namespace EvteTo.VimServices.Search
                 {
                     result = (RelationalConstraintDescriptorInternal) base.Spec;
                 }
-                // This throws when no nested constraint is set.
-                ConstraintDescriptor ovedSpec = _nestedConstraint.Spec;
+                // The target constraint is null when no nested constraint is set.
+                ConstraintDescriptor ovedSpec = _nestedConstraint != null ? _nestedConstraint.Spec : null;
                 result.ConstraintOnRelationshipTarget = ovedSpec;
                 if (ovedSpec is ConstraintDescriptorInternal)
                 {
