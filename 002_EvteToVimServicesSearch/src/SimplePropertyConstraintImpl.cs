@@ -59,7 +59,7 @@ namespace EvteTo.VimServices.Search
                 }
                 if (base.Spec != null)
                 {
-                    ((SearchService2)SearchService).StartupService.VIDebug.Assert(base.Spec.SearchTarget == _objectProperty.Provider,
+                    ((SearchService2)SearchService).StartupService.VIDebug.Assert(base.Spec.SearchTarget == value.Provider,
                         "Property path doesn't match the spec's search target type");
                 }
                 _objectProperty = value;
