@@ -68,14 +68,14 @@ namespace EvteTo.SearchControls
         }
 
         /// <summary>
-        /// Compares with ==, which on object is reference equality. A boxed number or an equal but
-        /// separate string will not match, and the result is -1.
+        /// Compares with object.Equals, so a boxed number or an equal but separate string matches.
+        /// An unmatched value gives -1.
         /// </summary>
         private int FindItem(object value)
         {
             for (int i = 0; i < Items.Count; i++)
             {
-                if (GetItemValue(i) == value)
+                if (object.Equals(GetItemValue(i), value))
                 {
                     return i;
                 }
