@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Net;
 using QuabeVia.Utils;
 namespace EvteTo.VimServices.Query.Impl {
@@ -6,6 +7,8 @@ namespace EvteTo.VimServices.Query.Impl {
     /// </summary>
     internal abstract class QueryCommandBase: WebCommandBase, QueryWebCommand {
         private readonly string _query;
+        private readonly List<object> _redirectedUrls = new List<object>();
+        private bool _renewingSession;
 
         protected override string QueryPath {
             get {
@@ -37,12 +40,18 @@ namespace EvteTo.VimServices.Query.Impl {
 
         /// <summary>
         /// A redirect changes the invoker URL and runs again; a 401 clears authentication and runs
-        /// again so Login renews the session. Neither case has a retry limit.
+        /// again so Login renews the session. A redirect to a URL already followed is not run again,
+        /// and the session is renewed at most once per run.
         /// </summary>
         protected override WebResult PostProcess(WebResult webResult) {
-            if (webResult.RedirectedUrl != null) {
+            if (webResult.RedirectedUrl != null && !_redirectedUrls.Contains(webResult.RedirectedUrl)) {
                 Invoker.Url = webResult.RedirectedUrl;
-                return Execute();
+                _redirectedUrls.Add(webResult.RedirectedUrl);
+                try {
+                    return Execute();
+                } finally {
+                    _redirectedUrls.Remove(webResult.RedirectedUrl);
+                }
             }
             // Takes the response from the WebException so the status checks below can see it;
             // errors other than null-match and unauthorized are rethrown.
@@ -53,9 +62,14 @@ namespace EvteTo.VimServices.Query.Impl {
                    throw webResult.Error;
                }
             }
-            if (Utils.IsSessionUnauthorizedResponse(webResult.Response)) {
+            if (Utils.IsSessionUnauthorizedResponse(webResult.Response) && !_renewingSession) {
                 Invoker.Authenticated = false;
-                return Execute();
+                _renewingSession = true;
+                try {
+                    return Execute();
+                } finally {
+                    _renewingSession = false;
+                }
             }
             return base.PostProcess(webResult);
         }
