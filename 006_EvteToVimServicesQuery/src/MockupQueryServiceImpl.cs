@@ -72,7 +72,7 @@ namespace EvteTo.VimServices.Query
 		
 		public ResultSet Query(string query, int maxResult, LanguageId method)
 		{
-			return mResponseElements[0];
+			return mResponseElements.Count > 0 ? mResponseElements[0] : Utils.NewEmptyResultSet();
 		}
 		
 		public void Login(){}
