@@ -28,7 +28,7 @@ namespace QuabeVia.Utils
                 {
                     // Seeds the cache with assemblies already loaded, so the resolver returns them
                     // instead of loading a second copy from disk.
-                    _loadedDlls[asm.GetName()] = asm;
+                    _loadedDlls[KeyFor(asm.GetName())] = asm;
                 }
                 catch (ArgumentException e)
                 {
@@ -37,7 +37,7 @@ namespace QuabeVia.Utils
             }
             foreach (Assembly asm in loadedReflectionOnlyAssemblies)
             {
-                _loadedReflectionOnlyDlls[asm.GetName()] = asm;
+                _loadedReflectionOnlyDlls[KeyFor(asm.GetName())] = asm;
             }
             // AddSystemHooks removes the handlers before adding them, so calling it twice still
             // leaves one subscription per event.
@@ -125,7 +125,7 @@ namespace QuabeVia.Utils
 
         private static void CurrentDomain_AssemblyLoad(object sender, AssemblyLoadEventArgs args)
         {
-            _loadedDlls[args.LoadedAssembly.GetName()] = args.LoadedAssembly;
+            _loadedDlls[KeyFor(args.LoadedAssembly.GetName())] = args.LoadedAssembly;
         }
 
         private enum MatchStrength
@@ -154,13 +154,13 @@ namespace QuabeVia.Utils
             Assembly foundPartial = null;
             Assembly result = null;
 
-            AssemblyName name = new AssemblyName(args.Name);
+            AssemblyName name = KeyFor(new AssemblyName(args.Name));
             if (_loadedReflectionOnlyDlls.TryGetValue(name, out result))
                 return result;
 
             // Stores null before probing so a recursive resolve of the same name during the load
-            // returns null instead of recursing; the null stays cached, so a failed name is never
-            // probed again.
+            // returns null instead of recursing; a found assembly replaces it, a failure removes it,
+            // so the name is probed again once the paths change.
             _loadedReflectionOnlyDlls[name] = null;
 
             // 1. look in the pathlist for a dll with a matching name.  Load it (in reflection only)
@@ -177,7 +177,7 @@ namespace QuabeVia.Utils
                     MatchStrength strength = AssemblyMatchesName(result, name);
                     switch (strength)
                     {
-                        case MatchStrength.Strong: return result;
+                        case MatchStrength.Strong: return _loadedReflectionOnlyDlls[name] = result;
                         // Keeps only the first weak match in path order and keeps searching for a
                         // strong one.
                         case MatchStrength.Weak: if (foundPartial == null) foundPartial = result; break;
@@ -186,24 +186,25 @@ namespace QuabeVia.Utils
                 catch (Exception e) { error = error ?? e; }
             }
             // 3. if we found a partial match, accept it.
-            if (foundPartial != null) return foundPartial;
+            if (foundPartial != null) return _loadedReflectionOnlyDlls[name] = foundPartial;
 
             // 4. Use the normal assembly loader (but reflection only)
 
 
-            try { return Assembly.ReflectionOnlyLoad(name.FullName); }
+            try { return _loadedReflectionOnlyDlls[name] = Assembly.ReflectionOnlyLoad(name.FullName); }
             catch (Exception e)
             {
                 bool shortNameMatch = false;
                 // If the full name fails, the short name alone is tried; error records the
                 // full-name failure only when this retry fails too and no probing error occurred
                 // earlier.
-                try { return Assembly.ReflectionOnlyLoad(name.Name); }
+                try { return _loadedReflectionOnlyDlls[name] = Assembly.ReflectionOnlyLoad(name.Name); }
                 catch (Exception) { shortNameMatch = true; }
                 if (shortNameMatch && error == null) error = e;
             }
             if (error != null)
                 Log.Trace(string.Format("Error reflection only loading type: {0}, ignoring", name), error);
+            _loadedReflectionOnlyDlls.Remove(name);
             return null;
         }
 
@@ -227,14 +228,14 @@ namespace QuabeVia.Utils
             string shortName = GetShortName(args.Name);
             if (_viPlugins != null && shortName == "VIPlugins")
                 return _viPlugins;
-            AssemblyName name = new AssemblyName(args.Name);
+            AssemblyName name = KeyFor(new AssemblyName(args.Name));
             string dllName = shortName + ".dll";
             Assembly result = null;
             if (_loadedDlls.TryGetValue(name, out result))
                 return result;
 
-            // Same recursion guard as the reflection-only handler: a name that fails once resolves
-            // to null from the cache afterwards.
+            // Same recursion guard as the reflection-only handler: it holds only while the name is
+            // probed.
             _loadedDlls[name] = null;
 
             if (!string.IsNullOrEmpty(_mainAppPath))
@@ -257,6 +258,7 @@ namespace QuabeVia.Utils
                 }
             }
 
+            _loadedDlls.Remove(name);
             return null;
         }
 
@@ -350,6 +352,26 @@ namespace QuabeVia.Utils
         
         private static SyncMap<AssemblyName, Assembly> _loadedDlls = new SyncMap<AssemblyName, Assembly>();
         private static SyncMap<AssemblyName, Assembly> _loadedReflectionOnlyDlls = new SyncMap<AssemblyName, Assembly>();
+
+        private static readonly Dictionary<string, AssemblyName> _nameKeys = new Dictionary<string, AssemblyName>(StringComparer.OrdinalIgnoreCase);
+
+        /// <summary>
+        /// Returns one shared AssemblyName instance per full name, so the maps above find
+        /// equal names under the same key.
+        /// </summary>
+        private static AssemblyName KeyFor(AssemblyName name)
+        {
+            lock (_nameKeys)
+            {
+                AssemblyName key;
+                if (!_nameKeys.TryGetValue(name.FullName, out key))
+                {
+                    key = name;
+                    _nameKeys[name.FullName] = key;
+                }
+                return key;
+            }
+        }
 
         private static string[] PathList
         {
