@@ -86,7 +86,7 @@ namespace QuabeVia.Utils
          /// Matches name=value pairs; a pair with an empty name or empty value is skipped, and a
          /// trailing &amp; is optional.
          /// </summary>
-         private static readonly Regex VAR_REGEX = new Regex(@"(?<name>[^=]+)=(?<value>[^&]+)&?", RegexOptions.Compiled);
+         private static readonly Regex VAR_REGEX = new Regex(@"(?<name>[^=&]+)=(?<value>[^&]+)&?", RegexOptions.Compiled);
 
          private string _mor;
          private string _queryString;
