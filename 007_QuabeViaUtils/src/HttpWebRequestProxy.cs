@@ -313,15 +313,18 @@ private HttpWebRequest _original;
             if (r==null)
                 return null;
             //replay history
-            foreach (var item in _invokeHistory)
+            lock (_historyLock)
             {
-                try
+                foreach (var item in _invokeHistory)
                 {
-                    ApplyHistoryItem(r,item);
-                }
-                catch (Exception ex)
-                {
-                    Log.Trace(ex);
+                    try
+                    {
+                        ApplyHistoryItem(r,item);
+                    }
+                    catch (Exception ex)
+                    {
+                        Log.Trace(ex);
+                    }
                 }
             }
             //copy header
@@ -437,12 +440,17 @@ private HttpWebRequest _original;
         {
             // Once SSL handling has stopped, calls are no longer recorded. _invokeHistory is null
             // by then.
-            if (!proxy._sslCheckRequired)
+            bool record;
+            lock (proxy._historyLock)
+            {
+                record = proxy._sslCheckRequired;
+                if (record)
+                    proxy._invokeHistory.Add(new KeyValuePair<string, object[]>(GetMethodSignature(mi), args));
+            }
+            if (!record)
                 return OnSimpleInvoke(proxy, mi, args);
-            proxy._invokeHistory.Add(new KeyValuePair<string, object[]>(GetMethodSignature(mi), args));
-            // The call is made through OnSimpleInvoke and then again directly on the request. Both
-            // calls apply to the live request.
-            var res = OnSimpleInvoke(proxy, mi, args);
+            // The call is made once, directly on the live request.
+            InvokeResult res = default(InvokeResult);
             try
             {
                 res.ReturnValue = mi.Invoke(proxy._original, args);
@@ -577,12 +585,17 @@ private HttpWebRequest _original;
 
         private bool _sslCheckRequired = true;
         private List<KeyValuePair<string, object[]>> _invokeHistory = new List<KeyValuePair<string, object[]>>();
+        private readonly object _historyLock = new object();
 
         private void StopSSLHandling()
         {
-            _sslCheckRequired=false;
-            _invokeHistory.Clear();
-            _invokeHistory = null;
+            lock (_historyLock)
+            {
+                _sslCheckRequired=false;
+                if (_invokeHistory != null)
+                    _invokeHistory.Clear();
+                _invokeHistory = null;
+            }
         }
 
     }
