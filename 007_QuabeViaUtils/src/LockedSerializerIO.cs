@@ -101,8 +101,11 @@ namespace QuabeVia.Utils
             }
             catch (Exception e)
             {
-               // Deserialization errors are swallowed, so unreadable content gives a fresh object.
-               string.Format("Error occured deserializing {0} \n{1}", _fileName, e);
+               // Unreadable content releases the file and is reported to the caller.
+               string message = string.Format("Error occured deserializing {0} \n{1}", _fileName, e);
+               _stream.Close();
+               _stream = null;
+               throw new InvalidDataException(message, e);
             }
          }
          if (_obj == null)
@@ -144,15 +147,19 @@ namespace QuabeVia.Utils
          }
          try
          {
+            // Serialize first so a failure there leaves the file as it was.
+            MemoryStream buffer = new MemoryStream();
+            Serializer.Serialize(buffer, _obj);
             // Rewind and truncate so a shorter document leaves no old bytes behind.
             _stream.Seek(0, SeekOrigin.Begin);
             _stream.SetLength(0);
-            Serializer.Serialize(_stream, _obj);
+            buffer.WriteTo(_stream);
+            _stream.Flush();
          }
          catch (Exception e)
          {
-            // Serialization errors are swallowed; the file may be left truncated or partial.
-            string.Format("Error occured saving {0} \n{1}", _fileName, e);
+            // Errors are passed on to the caller.
+            throw new IOException(string.Format("Error occured saving {0} \n{1}", _fileName, e), e);
          }
       }
 
