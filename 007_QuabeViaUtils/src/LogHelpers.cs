@@ -212,7 +212,7 @@ namespace QuabeVia.Utils
             }
 
             messageText = GetString(obj);
-            if (enabled == null)
+            if (enabled == null && messageText != null)
             {
                 LogToFile(messageText);
             }
@@ -327,9 +327,18 @@ namespace QuabeVia.Utils
         {
             if (enabled == true)
             {
-                if (!_thread.IsAlive)
+                lock (_queueLock)
                 {
-                    _thread.Start();
+                    if (!_thread.IsAlive)
+                    {
+                        if ((_thread.ThreadState & System.Threading.ThreadState.Unstarted) == 0)
+                        {
+                            _thread = new Thread(new ThreadStart(ThreadMain));
+                            _thread.IsBackground = true;
+                            _thread.Name = "LoggerThread";
+                        }
+                        _thread.Start();
+                    }
                 }
             }
             else
@@ -339,7 +348,7 @@ namespace QuabeVia.Utils
 
             if (enabled == false || enabled == null)
             {
-                if (_thread.IsAlive)
+                if (_thread.IsAlive && _thread != Thread.CurrentThread)
                 {
                     _thread.Join();
                 }
@@ -394,6 +403,11 @@ namespace QuabeVia.Utils
                 sw.Stop();
             }
             sw.Stop();
+            // Disabled after the file could not be written: the thread ends without trying again.
+            if (Enabled == false)
+            {
+                return;
+            }
             lock (_logLock)
             {
                 using (FileStream fs = new FileStream(FileName, FileMode.Append))
@@ -427,7 +441,7 @@ namespace QuabeVia.Utils
         }
         /// <summary>
         /// Retries up to 30 times, a second apart. If all fail, logging is disabled, which also
-        /// joins the logger thread.
+        /// ends the logger thread.
         /// </summary>
         void LogToFile(string line)
         {
