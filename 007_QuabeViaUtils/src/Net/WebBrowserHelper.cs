@@ -9,8 +9,8 @@ namespace QuabeVia.Utils.Net
     public class WebBrowserHelper
     {
         /// <summary>
-        /// Layout of the 32-bit ANSI cache entry with fixed 4-byte pointers; it is wrong for a
-        /// 64-bit process.
+        /// Layout of the 32-bit ANSI cache entry with fixed 4-byte pointers; in a 64-bit process
+        /// ReadEntry takes the two string pointers from their 64-bit offsets.
         /// </summary>
         [StructLayout(LayoutKind.Explicit, Size = 80)]
         struct INTERNET_CACHE_ENTRY_INFOA
@@ -88,7 +88,7 @@ namespace QuabeVia.Utils.Net
             EntryPoint = "GetUrlCacheEntryInfoA",
             CallingConvention = CallingConvention.StdCall)]
         private static extern bool GetUrlCacheEntryInfo(
-            [MarshalAs(UnmanagedType.LPTStr)] string lpszUrlName,
+            [MarshalAs(UnmanagedType.LPStr)] string lpszUrlName,
             System.IntPtr lpCacheEntryInfo,
             ref int lpdwNextCacheEntryInfoBufferSize);
 
@@ -103,6 +103,17 @@ namespace QuabeVia.Utils.Net
         private const int ERROR_NO_MORE_ITEMS = 259;
         private const int ERROR_INSUFFICIENT_BUFFER = 122;
         private const int ERROR_FILE_NOT_FOUND = 2;
+
+        private static INTERNET_CACHE_ENTRY_INFOA ReadEntry(IntPtr buffer)
+        {
+            INTERNET_CACHE_ENTRY_INFOA info = (INTERNET_CACHE_ENTRY_INFOA)Marshal.PtrToStructure(buffer, typeof(INTERNET_CACHE_ENTRY_INFOA));
+            if (IntPtr.Size == 8)
+            {
+                info.lpszSourceUrlName = Marshal.ReadIntPtr(buffer, 8);
+                info.lpszLocalFileName = Marshal.ReadIntPtr(buffer, 16);
+            }
+            return info;
+        }
 
         /// <summary>
         /// Clears the wininet cache by exact match
@@ -134,7 +145,7 @@ namespace QuabeVia.Utils.Net
                 {
                     // Reads only the fixed header; the strings it points to sit in the same buffer
                     // after the struct.
-                    INTERNET_CACHE_ENTRY_INFOA info = (INTERNET_CACHE_ENTRY_INFOA)Marshal.PtrToStructure(buffer, typeof(INTERNET_CACHE_ENTRY_INFOA));
+                    INTERNET_CACHE_ENTRY_INFOA info = ReadEntry(buffer);
 
                     bool succ = DeleteUrlCacheEntry(info.lpszSourceUrlName);
                     if (!succ)
@@ -190,7 +201,7 @@ namespace QuabeVia.Utils.Net
                     {
                         do
                         {
-                            INTERNET_CACHE_ENTRY_INFOA info = (INTERNET_CACHE_ENTRY_INFOA)Marshal.PtrToStructure(buffer, typeof(INTERNET_CACHE_ENTRY_INFOA));
+                            INTERNET_CACHE_ENTRY_INFOA info = ReadEntry(buffer);
                             // Matching is a case-sensitive substring test on the source URL.
                             string urlEntry = Marshal.PtrToStringAnsi(info.lpszSourceUrlName);
                             bool succ;
