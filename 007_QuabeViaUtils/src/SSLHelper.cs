@@ -28,7 +28,10 @@ namespace QuabeVia.Utils {
                                 X509Certificate certificate,
                                 X509Chain chain,
                                 SslPolicyErrors sslPolicyErrors) {
-                            // Throws NullReferenceException if no SSLValidator has been set.
+                            // Falls back to the default policy check if no SSLValidator has been set.
+                            if (WebRequestPatch.SSLValidator == null) {
+                                return sslPolicyErrors == SslPolicyErrors.None;
+                            }
                             return WebRequestPatch.SSLValidator.ValidateCertificateCallback(sender, certificate, chain, sslPolicyErrors);
                         };
                         using (SslStream sslStream = new SslStream(tcpClient.GetStream(), false, callback)) {
