@@ -111,7 +111,7 @@ namespace QuabeVia.Utils {
 			try
 			{
 				int numBytes = resp.sourceStream.EndRead(result);
-				// Zero bytes means the peer closed; the loop ends without closing either side.
+				// Zero bytes means the peer closed; the loop ends and closes both sides.
 				if (numBytes > 0)
 				{
 					// Write is synchronous inside the callback, so a slow target holds up reads in
@@ -122,6 +122,12 @@ namespace QuabeVia.Utils {
 					resp.sourceStream.BeginRead(resp.buffer, 0, BUFFER_LENGTH,
 					                            new AsyncCallback(ProcessRead),
 					                            resp);
+				}
+				else
+				{
+					resp.sourceStream.Close();
+					resp.targetStream.Close();
+					resp.targetClient.Close();
 				}
 			}
 			catch (Exception ex)
