@@ -124,11 +124,12 @@ namespace QuabeVia.Utils
         {
             bool skipQuoted = ((options & SearchOptions.SkipQuotedSegments) != 0 );
             var step = (endIndex < startIndex)? -1: 1;
+            if (s.Length == 0)
+                return -1;
             if (skipQuoted)
             {
                 int quotesOpen = 0;
-                // In quoted mode, an empty string gives startIndex 0 and endIndex -1, so pos
-                // starts at 0 and the loop indexes past the end.
+                // An empty string returns -1 before this loop is reached.
                 for (var pos = startIndex; pos != endIndex+step; pos += step)
                 {
                     var ch = s[pos];
@@ -143,8 +144,6 @@ namespace QuabeVia.Utils
                 }
                 return -1;
             } 
-            if (s.Length == 0)
-                return -1;
             return step > 0
                 ? s.IndexOf(c, startIndex, endIndex - startIndex + 1)
                 : s.LastIndexOf(c, startIndex, startIndex - endIndex + 1);
@@ -156,6 +155,8 @@ namespace QuabeVia.Utils
             bool skipQuoted = ((options & SearchOptions.SkipQuotedSegments) != 0);
             var step = (endIndex < startIndex) ? -1 : 1;
             delim = '\0';
+            if (s.Length == 0)
+                return -1;
             if (skipQuoted)
             {
                 int quotesOpen = 0;
@@ -175,8 +176,6 @@ namespace QuabeVia.Utils
                 }
                 return -1;
             }
-            if (s.Length == 0)
-                return -1;
             return step > 0
                 ? s.IndexOfAny(charsLookedFor, startIndex, endIndex - startIndex + 1)
                 : s.LastIndexOfAny(charsLookedFor, startIndex, startIndex - endIndex + 1);
@@ -191,7 +190,7 @@ namespace QuabeVia.Utils
 
         public static string RemoveLastWord(string s, string delims)
         {
-            int delimPos = s.IndexOfAny(delims.ToCharArray());
+            int delimPos = s.LastIndexOfAny(delims.ToCharArray());
             if (delimPos > -1)
             {
                 return s.Substring(0, delimPos );
@@ -201,7 +200,7 @@ namespace QuabeVia.Utils
 
         public static string RemoveLastWord(string s, string delims, out string lastWord,out char delimFound)
         {
-            int delimPos = s.IndexOfAny(delims.ToCharArray());
+            int delimPos = s.LastIndexOfAny(delims.ToCharArray());
             if (delimPos > -1)
             {
                 delimFound = s[delimPos];
