@@ -84,10 +84,13 @@ namespace QuabeVia.Utils
 
       public T[] ToArray()
       {
-         // Count is read outside the lock, so a concurrent add can overflow the array in CopyTo.
-         T[] array = new T[Count];
-         CopyTo(array, 0);
-         return array;
+         // Count is read under the same lock as the copy, so the array always fits.
+         using (Lock.ReaderLock)
+         {
+            T[] array = new T[mCollection.Count];
+            mCollection.CopyTo(array, 0);
+            return array;
+         }
       }
 
       // Adding or removing an item from the collection invalidates this iterator
