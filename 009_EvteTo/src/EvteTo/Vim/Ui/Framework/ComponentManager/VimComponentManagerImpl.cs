@@ -192,6 +192,13 @@ namespace EvteTo.Vim.Ui.Framework.ComponentManager
                     }
                 }
 
+                bool removalAccepted = componentInfo == null || componentInfo.ParentComponent == null || componentInfo.ParentComponent.RemoveComponent(child);
+
+                if (!removalAccepted)
+                {
+                    return true;
+                }
+
                 foreach (ManagedVimComponent item in children)
                 {
                     ManagedComponentInfo itemComponentInfo = null;
@@ -215,7 +222,7 @@ namespace EvteTo.Vim.Ui.Framework.ComponentManager
                     {
                         // A component with a parent is unregistered only if the parent accepts the
                         // removal; otherwise it stays registered.
-                        if (componentInfo.ParentComponent.RemoveComponent(child))
+                        if (removalAccepted)
                         {
                             this._components.Remove(componentInfo.FullyQualifiedId);
                             this._componentInfo.Remove(child);
