@@ -136,7 +136,7 @@ namespace VpxClient {
                 // The match on principal text ignores case; the first match wins and null is
                 // returned when none matches.
                 if (String.Compare(item.Text, username, true) == 0) {
-                    return (ManagedEntity) ((ItemInfo) item.Tag).Tag;
+                    return ((AuthorizationManager.Permission) ((ItemInfo) item.Tag).Tag).Entity;
                 }
             }
             return null;
@@ -238,7 +238,7 @@ namespace VpxClient {
                 if (id == "definedIn") {
                     // Passing the inverse tells navigation to add extra nodes when the target's
                     // type may not belong in the current nav view.
-                    bool onlyExtraNodes = Globals.TheNavView.EntityTypePotentiallyBelongsInView(moToNavigateTo);
+                    bool onlyExtraNodes = Globals.TheNavView != null && Globals.TheNavView.EntityTypePotentiallyBelongsInView(moToNavigateTo);
                     Globals.TheApp.NavigateTo(moToNavigateTo, ViewID.Permissions, !onlyExtraNodes);
                 }
             }
