@@ -245,9 +245,12 @@ namespace VpxClient.AddHostWizard
         private List<string> GetVmNameList(Vim.Host.ConnectInfo info)
         {
             List<string> vmNameList = new List<string>();
+            if (info.Vm == null)
+                return vmNameList;
             foreach (Vim.Vm.Summary vm in info.Vm)
             {
-                vmNameList.Add(vm.Config.Name);
+                if (vm.Config != null)
+                    vmNameList.Add(vm.Config.Name);
             }
             vmNameList.Sort();
             return vmNameList;
