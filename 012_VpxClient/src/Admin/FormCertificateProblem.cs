@@ -484,9 +484,9 @@ namespace VpxClient.Admin
 			// resource text.
 			if (mDownloadItem != null)
 				mTextBoxHost.Text = mDownloadItem.SourceName;
-			// The text always comes from the SSL policy flags, so a dialog built with the first
-			// constructor shows "None" here.
-			mTextBoxErrorText.Text = GetProblemMessage2();
+			// The text comes from the problem code when one was given, otherwise from the SSL
+			// policy flags.
+			mTextBoxErrorText.Text = mCertificateProblem != 0 ? GetProblemMessage() : GetProblemMessage2();
 		}
 
 
