@@ -682,6 +682,8 @@ namespace VpxClient.Admin {
 				}
 				if (itemsToDownload.Count > 0) {
 					mDownloadItems = itemsToDownload;
+					mButtonClose.Enabled = false;
+					mButtonRetry.Enabled = false;
 					StartDownloadThread();
 				}
 			}
