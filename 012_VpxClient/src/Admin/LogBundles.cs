@@ -221,7 +221,7 @@ namespace VpxClient.Admin
             else // success
             {
                item.DownloadStatus = EnumDownloadStatus.Complete;
-               item.TargetFolder = Path.Combine(DownloadItemFactory.DownloadFolder, sClientSubfolder);
+               item.TargetFolder = DownloadItemFactory.DownloadFolder;
             }
 
             download.AddExternalItem(item);

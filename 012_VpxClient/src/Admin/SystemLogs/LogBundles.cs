@@ -278,9 +278,9 @@ namespace VpxClient.Admin.SystemLogs
          {
             DownloadItemFactory.Service = mService;
             clientLogsItem = new DownloadItem(Resource.GetString("vpxClient.Title"));
-            // This must match the subfolder that PackageClient writes to, namely the download
-            // folder plus sClientSubfolder.
-            clientLogsItem.TargetFolder = System.IO.Path.Combine(DownloadItemFactory.DownloadFolder, sClientSubfolder);
+            // PackageClient writes the zip into the download folder and deletes its staging
+            // subfolder, so the item points at the download folder.
+            clientLogsItem.TargetFolder = DownloadItemFactory.DownloadFolder;
             clientLogsItem.DownloadStatus = EnumDownloadStatus.Waiting;
             mDownloadForm.AddExternalItem(clientLogsItem);
          }
