@@ -87,7 +87,7 @@ namespace VpxClient.Admin
 
             // Compares trimmed text, so an edit that only adds outer whitespace makes no server
             // call and restores the box.
-            if (messageNow != m_originalMessage)
+            if (messageNow != (m_originalMessage ?? String.Empty))
             {
                // Tell the VI Client Service about the new message
                mService.ServiceInstanceContent.SessionManager.UpdateMessage(
@@ -127,7 +127,7 @@ namespace VpxClient.Admin
          {
             // Note VirtualCenter sometimes sends us message strings with "/n" for
             // linefeeds.  Convert those to System.Environment.NewLine
-            m_originalMessage = message.Replace("\n", Environment.NewLine);
+            m_originalMessage = message.Replace("\r\n", "\n").Replace("\n", Environment.NewLine);
             // The box shows exactly the baseline, so OK starts disabled. If message is null,
             // Replace throws and the previous baseline is kept.
             mMessageTextBox.Text = m_originalMessage;
