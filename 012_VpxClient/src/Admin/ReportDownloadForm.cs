@@ -112,7 +112,9 @@ namespace VpxClient.Admin
          {
             if (e.Error != null)
             {
-               throw e.Error;
+               MessageBox.Show(this, e.Error.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+               Close();
+               return;
             }
 
             // Overwrites any existing file at the destination.
