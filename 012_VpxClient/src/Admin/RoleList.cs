@@ -138,6 +138,7 @@ namespace VpxClient.Admin
             InventoryContextMenus.BeforeShowingContextMenu -= this.OnBeforeShowingContextMenu;
 
             // connect our rename method to the event
+            cm.RoleRename.Click -= new EventHandler(OnRename);
             cm.RoleRename.Click += new EventHandler(OnRename);
          }
       }
