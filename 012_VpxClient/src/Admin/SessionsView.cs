@@ -237,10 +237,11 @@ namespace VpxClient.Admin
                {
                   foreach (PropertyCollector.Change change in update.ChangeSet)
                   {
-                     // A null value is only meaningful for a remove; other changes without a value
-                     // carry nothing to apply.
+                     // A null value is only meaningful for a remove or indirect remove; other changes
+                     // without a value carry nothing to apply.
                      if (change.Val == null && change.Op_ !=
-                        PropertyCollector.Change.Op.remove)
+                        PropertyCollector.Change.Op.remove && change.Op_ !=
+                        PropertyCollector.Change.Op.indirectRemove)
                         continue;
 
                      if (change.Name ==
