@@ -170,7 +170,7 @@ namespace VpxClient.Admin.SystemLogs
                 if (response == null || kStream == null)
                     return;
 
-                using (FileStream fileStream = new FileStream(targetPath, FileMode.OpenOrCreate, FileAccess.Write, FileShare.None))
+                using (FileStream fileStream = new FileStream(targetPath, FileMode.Create, FileAccess.Write, FileShare.None))
                 {
                     int bytesRead = 0;
                     // Read returns 0 only at the end of the stream; each write uses only the bytes
