@@ -62,7 +62,12 @@ namespace VpxClient.Admin.SystemLogs
                   return result.Value;
                }
                // no decision here; defer to the validator that was registered before
-               return previousCallback != null && previousCallback(sender, certificate, chain, sslPolicyErrors);
+               if (previousCallback != null)
+               {
+                  return previousCallback(sender, certificate, chain, sslPolicyErrors);
+               }
+               // with no earlier validator, apply the standard chain and name validation
+               return sslPolicyErrors == SslPolicyErrors.None;
             };
          }
       }
@@ -103,7 +108,7 @@ namespace VpxClient.Admin.SystemLogs
                      return true;
                   }
                   // A mismatched thumbprint is not rejected here; the decision passes to the
-                  // previous validator, and with none registered the connection is refused.
+                  // previous validator, and with none registered the standard validation decides.
                   return null;
                }
             }
@@ -707,15 +712,20 @@ namespace VpxClient.Admin.SystemLogs
             wd.ConnetionTimeoutSecs = host.Entity.Service.DefaultAsyncTimeoutSecs;
             // ResponseStream is read after the cookie and timeout are set, so the request is
             // presumably sent only at this point.
-            StreamReader reader = new StreamReader(wd.ResponseStream);
-            XmlReaderSettings settings = new XmlReaderSettings();
-            // DTDs are ignored and external resolution is off, so a response from the host cannot
-            // pull in outside entities.
-            settings.DtdProcessing = DtdProcessing.Ignore;
-            settings.XmlResolver = null;
-            XmlReader xmlReader = XmlReader.Create(reader, settings);
-            XmlSerializer serializer = new XmlSerializer(typeof(ManifestXml));
-            ManifestXml m = ((ManifestXml)serializer.Deserialize(xmlReader));
+            ManifestXml m;
+            using (StreamReader reader = new StreamReader(wd.ResponseStream))
+            {
+               XmlReaderSettings settings = new XmlReaderSettings();
+               // DTDs are ignored and external resolution is off, so a response from the host cannot
+               // pull in outside entities.
+               settings.DtdProcessing = DtdProcessing.Ignore;
+               settings.XmlResolver = null;
+               using (XmlReader xmlReader = XmlReader.Create(reader, settings))
+               {
+                  XmlSerializer serializer = new XmlSerializer(typeof(ManifestXml));
+                  m = ((ManifestXml)serializer.Deserialize(xmlReader));
+               }
+            }
 
             // When the response lists no manifests, any previous list is kept, and
             // SupportsManifests reflects that old count.
