@@ -461,7 +461,7 @@ namespace VpxClient.Admin.SystemLogs
 				mTextBoxHost.Text = mDownloadItem.SourceName;
 
 			// set the error message text
-			mTextBoxErrorText.Text = GetProblemMessage2();
+			mTextBoxErrorText.Text = (mCertificateProblem != 0) ? GetProblemMessage() : GetProblemMessage2();
 		}
 
 		private string GetProblemMessage()
