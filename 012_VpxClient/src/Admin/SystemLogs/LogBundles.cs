@@ -43,7 +43,7 @@ namespace VpxClient.Admin.SystemLogs
          {
             if (mDownloadItemFactory == null)
             {
-               // The factory is built once, on first use, and kept afterwards. The spec must
+               // The factory is built on first use and kept until the next export. The spec must
                // already carry a download path at that point.
                VpxDebug.Assert(!string.IsNullOrEmpty(mSpec.DownloadPath));
                mDownloadItemFactory = new DownloadItemFactory(mUserSelectedName, mSpec.DownloadPath, mService);
@@ -88,6 +88,7 @@ namespace VpxClient.Admin.SystemLogs
             if (exportSystemLogsWizard.Run(mOwnerForm))
             {
                mSpec = exportSystemLogsWizard.Spec;
+               mDownloadItemFactory = null;
             }
          }
          if (mSpec != null)
