@@ -358,6 +358,9 @@ namespace VpxClient.Admin.SystemLogs
          // therefore forced off again afterwards.
          this.chkPerformanceData.Checked = false;
          this.Wizard.NextEnabled = false;
+
+         // Drops the previous selection's data so a later return always re-collects.
+         this.mEntitiesData = null;
       }
 
       private void PopulateUI(List<EntityData> entitiesData, List<Exception> errors)
