@@ -135,7 +135,7 @@ namespace VpxClient.Alarm.Action
         {
             Vmomi.Alarm.AlarmTriggeringAction alarmTriggeringAction = (Vmomi.Alarm.AlarmTriggeringAction)((AlarmActionItemInfo)item.Tag).Tag;
             Vmomi.Alarm.AlarmTriggeringAction.TransitionSpec tSpec = null;
-            for (int i = 0; i < alarmTriggeringAction.TransitionSpecs.Count; i++)
+            for (int i = 0; alarmTriggeringAction.TransitionSpecs != null && i < alarmTriggeringAction.TransitionSpecs.Count; i++)
             {
                 if (alarmTriggeringAction.TransitionSpecs[i].StartState == startState && alarmTriggeringAction.TransitionSpecs[i].FinalState == finalState)
                 {
@@ -160,6 +160,10 @@ namespace VpxClient.Alarm.Action
                     tSpec = new Vmomi.Alarm.AlarmTriggeringAction.TransitionSpec();
                     tSpec.StartState = startState;
                     tSpec.FinalState = finalState;
+                    if (alarmTriggeringAction.TransitionSpecs == null)
+                    {
+                        alarmTriggeringAction.TransitionSpecs = new Vmomi.Alarm.AlarmTriggeringAction.TransitionSpecArray();
+                    }
                     alarmTriggeringAction.TransitionSpecs.Append(tSpec);
                 }
 
