@@ -366,14 +366,14 @@ namespace VpxClient.Alarm.Trigger.MetricState
 
         /// <summary>
         /// Any conversion failure, including a value too large for an int, is reported as false. A
-        /// null string converts to 0 and succeeds.
+        /// null string is also reported as false.
         /// </summary>
         private static bool TryConvertValueString(string valueString, out int value)
         {
             try
             {
                 value = Convert.ToInt32(valueString);
-                return true;
+                return valueString != null;
             }
             catch (Exception)
             {
