@@ -165,6 +165,10 @@ namespace VpxClient.Alarm.XmlMetadata
                ShowError(string.Format("Cannot load trigger {0} - {1}",
                   xmlTriggers[i].nameResourceId, mErrorMessage));
             }
+            else
+            {
+               mErrorMessage = string.Empty;
+            }
          }
 
          return true;
@@ -295,7 +299,7 @@ namespace VpxClient.Alarm.XmlMetadata
                                              ? null
                                              : xmlTrigger.defaultAlertState;
          // The path is resolved against the meta type for the same object name. A name that does
-         // not resolve gives a null root, and GetPropertyPath dereferences it.
+         // not resolve gives a null root, for which GetPropertyPath returns null.
          stateTrigger.StatePath = GetPropertyPath(GetObjectMetaType(xmlTrigger.monitorObjectType),
                                                   xmlTrigger.statePath);
 
@@ -462,6 +466,10 @@ namespace VpxClient.Alarm.XmlMetadata
       /// </summary>
       private static PropertyPath GetPropertyPath(Type root, string property)
       {
+         if (root == null)
+         {
+            return null;
+         }
          Type pathType = root;
          PropertyInfo p = pathType.GetProperty("PropertyPath", BindingFlags.Public | BindingFlags.Static);
          Object path = p.GetValue(null, null);
