@@ -133,6 +133,7 @@ namespace VpxClient
                     }
                     instance.ShowAlarmMenu(pt, isRenameEnabled);
                     InventoryContextMenus.BeforeShowingContextMenu -= new InventoryContextMenus.BeforeShowingContextMenuDelegate(this.OnBeforeShowingContextMenu);
+                    instance.AlarmRename.Click -= new EventHandler(this.OnRename);
                     if (isRenameEnabled)
                     {
                         // The rename click handler is attached only after the menu has been shown,
