@@ -203,9 +203,9 @@ namespace VpxClient {
          this.SuspendLayout();
 
          if(show) {
-            // The visible check keeps repeated show updates from pushing the controls down again.
-            if(!this.mAlarmActionsWarning.Visible) {
-               this.mAlarmActionsWarning.Show();
+            // The position check keeps repeated show updates from pushing the controls down again.
+            this.mAlarmActionsWarning.Show();
+            if(this.mLblView.Location.Y == this.INITIAL_LOCATION.Y) {
 
                this.mLblView.Location = new Point(mLblView.Location.X, mLblView.Location.Y + this.mAlarmActionsWarning.Size.Height + WARNING_BOTTOM_PADDING);
                this.mBtnTriggeredAlarms.Location = new Point(mBtnTriggeredAlarms.Location.X, mBtnTriggeredAlarms.Location.Y + this.mAlarmActionsWarning.Size.Height + WARNING_BOTTOM_PADDING);
