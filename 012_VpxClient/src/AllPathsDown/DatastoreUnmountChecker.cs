@@ -450,12 +450,13 @@ namespace VpxClient.AllPathsDown
                      } else {
                         GetHostVM();
                      }
-                     // Only the first Vm property is used; if none is found, the check is never
-                     // finished.
+                     // Only the first Vm property is used; if none is found, nothing is
+                     // registered.
                      return;
                   }
                }
             }
+            CheckRegisteredVM();
          }
       }
 
