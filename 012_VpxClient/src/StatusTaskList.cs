@@ -428,6 +428,7 @@ namespace VpxClient
              TaskReasonAlarm taskReasonAlarm = (TaskReasonAlarm)taskReason;
              text = taskReasonAlarm.AlarmName;
              if (taskReasonAlarm.Entity != null) {
+                linkTarget = taskReasonAlarm.Entity;
                 linkText = taskReasonAlarm.Entity.Guid;
              }
              reasonType = "alarm";

@@ -389,10 +389,10 @@ namespace VpxClient.AuditTrail {
                         spec.Time.EndTime = (DateTime)propertyCriterion.TokenCriteria[1].Value;
                      }
                      else {
-                        // "On" maps to the day before the value up to the value itself. A value of
-                        // midnight on day D gives a range from midnight on D-1 to midnight on D.
-                        spec.Time.BeginTime = ((DateTime)propertyCriterion.TokenCriteria[1].Value).AddDays(-1);
-                        spec.Time.EndTime = ((DateTime)propertyCriterion.TokenCriteria[1].Value);
+                        // "On" maps to the whole day of the value: the picker's value on day D, at
+                        // any time of day, gives a range from midnight on D to midnight on D+1.
+                        spec.Time.BeginTime = ((DateTime)propertyCriterion.TokenCriteria[1].Value).Date;
+                        spec.Time.EndTime = ((DateTime)propertyCriterion.TokenCriteria[1].Value).Date.AddDays(1);
                      }
                   }
                }
@@ -406,7 +406,7 @@ namespace VpxClient.AuditTrail {
       /// page leaves the list unchanged.
       /// </summary>
       void mNextButton_Click(object sender, EventArgs e) {
-         if (!mSearching && mCurrentSearchResults != null) {
+         if (!mSearching && mCurrentSearchResults != null && mCurrentSearchResults.CurrenPage != null) {
             Vmomi.TaskInfoArray newPage = mCurrentSearchResults.ReadNextPage();
             if (newPage.Count > 0) {
                AddItems(newPage);
@@ -415,7 +415,7 @@ namespace VpxClient.AuditTrail {
       }
 
       void mPreviousButton_Click(object sender, EventArgs e) {
-         if (!mSearching && mCurrentSearchResults != null) {
+         if (!mSearching && mCurrentSearchResults != null && mCurrentSearchResults.CurrenPage != null) {
             Vmomi.TaskInfoArray newPage = mCurrentSearchResults.ReadPreviousPage();
             if (newPage.Count > 0) {
                AddItems(newPage);
@@ -596,6 +596,7 @@ namespace VpxClient.AuditTrail {
                // related object is known.
                string linkPropKey = "reason";
                string linkData = "";
+               QuabeVia.ManagedObject linkMo = null;
                Vmomi.TaskReason reason = t.Reason;
 
                if (reason is Vmomi.TaskReasonUser) {
@@ -606,6 +607,7 @@ namespace VpxClient.AuditTrail {
                   status = alarmReason.AlarmName;
                   if (alarmReason.Entity != null) {
                      linkData = alarmReason.Entity.Guid;
+                     linkMo = alarmReason.Entity;
                   }
                   linkPropKey = "alarm";
                }
@@ -614,6 +616,7 @@ namespace VpxClient.AuditTrail {
                   status = reasonSchedule.Name;
                   if (reasonSchedule.ScheduledTask != null) {
                      linkData = reasonSchedule.ScheduledTask.Guid;
+                     linkMo = reasonSchedule.ScheduledTask;
                   }
                   linkPropKey = "scheduledTask";
                }
@@ -622,6 +625,7 @@ namespace VpxClient.AuditTrail {
                 (int)AuditTrailSearchResultsListColumns.TASK_REASON, status);
                if (linkData.Length > 0) {
                   tobj.LinkLabelText = linkData;
+                  tobj.LinkData = linkMo;
                   tobj.LinkLabelClicked += new LinkLabelClickedEventHandler(OnLinkLabelClicked);
                }
 
