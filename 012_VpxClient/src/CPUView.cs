@@ -22,6 +22,7 @@ namespace VpxClient
       ColumnHeaderEx          m_cpuSharesColumn;
       private System.ComponentModel.IContainer components;
       ColumnHeaderEx m_cpuStaticEntitlementColumn;
+      private bool m_entitlementHiddenByView;
 
       private void InitializeComponent()
       {
@@ -714,9 +715,10 @@ namespace VpxClient
          m_cpuStaticEntitlementColumn.CanShowHide = isInDrsCluster;
          // Index 6 is the static entitlement column's position in the Columns.AddRange order, so
          // reordering that list breaks this. A column the user has already hidden is left hidden.
-         if(!m_cpuList.ColumnHidden(6)) {
+         if(!isInDrsCluster ? !m_cpuList.ColumnHidden(6) : m_entitlementHiddenByView) {
             m_cpuList.HideColumn(6,
                !isInDrsCluster);
+            m_entitlementHiddenByView = !isInDrsCluster;
          }
 
          m_cpuList.Select();

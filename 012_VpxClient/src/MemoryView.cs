@@ -30,6 +30,7 @@ namespace VpxClient
 		/// </summary>
 		private System.ComponentModel.IContainer components = null;
 		private EvteTo.CustomControls.ColumnHeaderEx m_memStaticEntitlementColumn;
+		private bool m_entitlementHiddenByView;
 
         private void InitializeComponent()
         {
@@ -710,8 +711,11 @@ namespace VpxClient
 			// Index 6 is the static-entitlement column's position in the Columns array built by
 			// InitializeComponent; reordering those columns breaks this. A column the user already
 			// hid stays hidden, and outside a load-balanced cluster a shown one gets hidden.
-			if (!m_memoryList.ColumnHidden(6))
+			if (!isInDrsCluster ? !m_memoryList.ColumnHidden(6) : m_entitlementHiddenByView)
+			{
 			    m_memoryList.HideColumn(6, !isInDrsCluster);
+			    m_entitlementHiddenByView = !isInDrsCluster;
+			}
 
 			m_memoryList.Select();
 		}
