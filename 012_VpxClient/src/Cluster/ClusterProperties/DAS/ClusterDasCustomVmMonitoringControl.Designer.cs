@@ -34,6 +34,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
          InitializeComponent();
 
          this.InitEventHandlers();
+         this.mNumericUpDownSpecTWindow.Enabled = this.mRadioButtonSpecific.Checked;
       }
 
       /// <summary>
@@ -84,6 +85,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
          if (mfw < 0)
          {
             this.mRadioButtonUndefined.Checked = true;
+            this.mNumericUpDownSpecTWindow.Enabled = false;
          }
          else
          {
