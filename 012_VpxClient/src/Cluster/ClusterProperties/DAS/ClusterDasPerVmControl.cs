@@ -225,6 +225,10 @@ namespace VpxClient.Cluster.ClusterProperties.DAS {
          if (tag == ISOLATION_COLUMN) {
             foreach (ListViewItem item in mListViewVmOptions.SelectedItems) {
                int vmIndex = (int)((EvteTo.CustomControls.ItemInfo)item.Tag).Tag;
+               // A fault-tolerant VM keeps its fixed isolation response.
+               if (IsFtVm(vmIndex)) {
+                  continue;
+               }
                // VcKey turns the display label back into the server enum name that the editor
                // stores.
                string response = (string)DasResponseLookup.Response.VcKey(label);
