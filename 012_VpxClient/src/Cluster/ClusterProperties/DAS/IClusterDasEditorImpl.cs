@@ -119,7 +119,7 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
                   mFailoverHosts = new Dictionary<HostSystem, string>();
                   foreach (HostSystem host in hostPolicy.FailoverHosts)
                   {
-                     mFailoverHosts.Add(host, mAllHosts[host]);
+                     mFailoverHosts.Add(host, mAllHosts != null ? mAllHosts[host] : null);
                   }
                   mFailoverHostsMofified = false;
                }
@@ -243,11 +243,11 @@ namespace VpxClient.Cluster.ClusterProperties.DAS
       /// </summary>
       private void SetAdvancedOptions(OptionValueArray advancedOptions)
       {
-         AdvancedOptions.Clear();
-
          // The framework will clone when appending.
          OptionValueArray optionsClone = 
             (OptionValueArray)advancedOptions.ValueClone();
+
+         AdvancedOptions.Clear();
          foreach(OptionValue option in optionsClone)
          {
             string value = (null==option.Value) ? null : option.Value.ToString();
