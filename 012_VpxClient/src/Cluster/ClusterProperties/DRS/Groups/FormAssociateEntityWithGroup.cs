@@ -283,7 +283,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Groups {
                 Vmomi.VirtualMachine vm = entity as Vmomi.VirtualMachine;
                 imageIndex = 0;// normal vm icon
                 // A primary FT VM gets image 1. Any other VM keeps image 0.
-                if (mEditor.FtEditor.IsPrimaryVm(vm)) {
+                if ((null != mFtEditor) && mFtEditor.IsPrimaryVm(vm)) {
                     imageIndex = 1;
                 }
                 //Note: secondaryVms will have 2 (not used yet);
