@@ -122,8 +122,13 @@ namespace VpxClient.Cluster.ClusterProperties.DRS
          {
             if (hostConfig.Key == host)
             {
-               // Enabled must be set on every entry whose Key matches; .Value throws on null.
-               if (hostConfig.Enabled.Value)
+               // An unset Enabled flag counts as enabled, as in DpmAutomation.EnumFromDpmBehavior;
+               // with no behavior either, the entry follows the cluster default.
+               if (!hostConfig.Enabled.HasValue && !hostConfig.Behavior.HasValue)
+               {
+                  return DpmAutomation.Level.Default;
+               }
+               if (hostConfig.Enabled != false)
                {
                   if (hostConfig.Behavior == DpmConfigInfo.DpmBehavior.automated)
                   {

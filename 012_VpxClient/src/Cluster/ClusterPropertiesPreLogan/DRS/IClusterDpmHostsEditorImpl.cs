@@ -156,7 +156,13 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS
         {
            if (hci.Key == host )
            {
-              if (hci.Enabled.Value) 
+              // An unset Enabled flag counts as enabled, as in DpmAutomation.EnumFromDpmBehavior;
+              // with no behavior either, the entry follows the group default.
+              if (!hci.Enabled.HasValue && !hci.Behavior.HasValue)
+              {
+                 return DpmAutomation.Level.Default;
+              }
+              if (hci.Enabled != false) 
               {
                  if (hci.Behavior == Vmomi.Cluster.DpmConfigInfo.DpmBehavior.automated) 
                  {
