@@ -1005,6 +1005,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
          ShowFtHostGroups(showFtHosts);
          EnableFtHostGroups(enableFtHosts);
          PopulateVmToHostRuleInfo();
+         UpdateButtonOKEnabled();
       }
 
       #endregion
@@ -1028,13 +1029,12 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
       #region mHostGroupsComboBox_SelectedIndexChanged
 
       /// <summary>
-      /// While the FT combo is enabled, its list is kept as all host groups minus the selected one.
+      /// The FT combo list is kept as all host groups minus the selected one.
       /// The previous host group is added back at the end, and the new one is removed.
       /// </summary>
       private void mHostGroupsComboBox_SelectedIndexChanged(object sender, EventArgs e)
       {
          PopulateVmToHostRuleInfo();
-         if (mFtHostGroupsComboBox.Enabled)
          {
             // Readd previously selected host so, it's available for ft.
             if (!string.IsNullOrEmpty(mCurrentHostGroupSelected))
@@ -1047,9 +1047,9 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules
             {
                mFtHostGroupsComboBox.Items.Remove(newHostGroupSelected);
             }
-            if (mFtHostGroupsComboBox.Items.Count > 0)
+            if (mFtHostGroupsComboBox.Enabled && mFtHostGroupsComboBox.Items.Count > 0)
             {
-               // Every host change resets the FT selection to the first entry.
+               // While enabled, every host change resets the FT selection to the first entry.
                mFtHostGroupsComboBox.SelectedIndex = 0;
             }
             mCurrentHostGroupSelected = newHostGroupSelected;
