@@ -118,7 +118,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules {
         // attachments might be inplicitly resolved if the drs machine is
         // attached to multiple rules.
         public bool CanAttachToRule(DrsRuleVm drsRule) {
-            return AttachedToRule(drsRule);
+            return !AttachedToRule(drsRule);
         }
 
         public String GetDisplayName() {
