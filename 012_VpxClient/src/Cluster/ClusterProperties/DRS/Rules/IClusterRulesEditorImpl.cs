@@ -72,7 +72,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Rules {
                   DrsRuleVmHost hostRule = (DrsRuleVmHost)rule;
                   String vmGroupName = hostRule.VmGroupName;
                   String affineHostGroupName = hostRule.AffinityHostGroupName;
-                  String antiAffineHostGroupName = hostRule.AffinityHostGroupName;
+                  String antiAffineHostGroupName = hostRule.AntiAffinityHostGroupName;
                   String ftHostGroupName = hostRule.FtHostGroupName; 
 
                   if(String.Equals(vmGroupName, groupName) || String.Equals(affineHostGroupName, groupName)
