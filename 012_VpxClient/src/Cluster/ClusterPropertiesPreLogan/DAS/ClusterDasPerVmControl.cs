@@ -88,11 +88,11 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DAS
 
                 coll.AddRange(DasPrioritiesLookup.Priorities.ValuesArray());
 
-                // A null value means the VM has no setting of its own, so the medium priority is
-                // shown.
+                // A null value means the VM has no setting of its own, so it follows the
+                // cluster-wide restart priority.
                 if (priorityValue == null) {
                     priorityValue = QuabeVia.Utils.TypeOps.ServerGivenEnumName(
-                        Vmomi.Cluster.DasVmSettings.RestartPriority.medium);
+                        Vmomi.Cluster.DasVmSettings.RestartPriority.clusterRestartPriority);
                 }
 
                 // VcVal turns the server value into its display string, because the list holds
