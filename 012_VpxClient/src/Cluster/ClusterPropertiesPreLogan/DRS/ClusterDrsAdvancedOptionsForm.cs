@@ -348,9 +348,9 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS {
       }
 
       private void mButtonCancel_Click(object sender, System.EventArgs e) {
-         // This is the same array object the setter received, so after Cancel it holds no entries
-         // rather than the original set.
-         mOptions.Clear();
+         // Detaches from the array the setter received, so the caller's original set is kept and
+         // AdvancedOptions holds no entries after Cancel.
+         mOptions = new Option.OptionValueArray();
       }
 
       //
@@ -383,7 +383,7 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS {
             return mOptions;
          }
          set {
-            // Stores the caller's array itself, so OK and Cancel both change that same object.
+            // Stores the caller's array itself, so OK changes that same object.
             mOptions = value;
             FillListView();
          }
