@@ -60,6 +60,7 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS
             // The rate slider can only be used when power management is not Disabled. The Off
             // button's handler keeps this in step afterwards.
             mThresholdTrackBar.Enabled = (mEditor.Automation.GetChoice() != (int) DpmAutomation.Level.Disabled);
+            mThresholdTrackBar.Value = mEditor.DPMRate.GetChoice();
             base.OnLoad(e);
         }
 
