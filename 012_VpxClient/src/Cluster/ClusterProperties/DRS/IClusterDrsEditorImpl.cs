@@ -21,7 +21,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS
          {
             // Only used to determine whether or not to extend the array before passing it back to
             // the VM. This can be used to delete options from the db.
-            this.AdvancedOptions = info.Option;
+            this.AdvancedOptions = (null != info.Option) ? info.Option : new Vmomi.Option.OptionValueArray();
             // The setter runs before this snapshot is taken, so on this first load the snapshot is
             // still null. Options with an empty value are dropped, and only non-empty ones become
             // the baseline for later sets.

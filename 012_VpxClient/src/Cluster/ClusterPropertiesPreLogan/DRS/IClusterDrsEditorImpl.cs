@@ -19,7 +19,7 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS
          if(null != info)
          {
             // Stored as a copy, so later changes to info.Option do not reach the editor.
-            AdvancedOptions= info.Option;
+            AdvancedOptions= (null != info.Option) ? info.Option : new Vmomi.Option.OptionValueArray();
 
             if(null != info.Enabled)
             {
