@@ -349,6 +349,13 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules
                 return;
             }
 
+            // Only a new rule can change its type after its machines were added.
+            if (null == mDrsRule && !GetRuleAffinity() && mListBoxMachines.Items.Count > 2)
+            {
+                ShowAntiAffinityWarning();
+                return;
+            }
+
             // Changes to an existing rule are written here. New rules are built afterwards by the
             // caller through CreateRuleInfo.
             if (null != mDrsRule)
