@@ -107,7 +107,7 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules
 
         public bool CanAttachToRule(DrsRule drsRule)
         {
-            return AttachedToRule(drsRule);
+            return !AttachedToRule(drsRule);
         }
 
         public string GetDisplayName()
