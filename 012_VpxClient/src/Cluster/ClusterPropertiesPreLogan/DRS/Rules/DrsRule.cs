@@ -523,10 +523,17 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules
 
             if (antiAffinityDrsMachines.Count > 1)
             {
-                DrsMachine a1 = antiAffinityDrsMachines[0] as DrsMachine;
-                DrsMachine a2 = antiAffinityDrsMachines[1] as DrsMachine;
+                int sharedCount = 0;
 
-                if (affinityDrsMachines.Contains(a1) && affinityDrsMachines.Contains(a2))
+                foreach (DrsMachine a in antiAffinityDrsMachines)
+                {
+                    if (affinityDrsMachines.Contains(a))
+                    {
+                        sharedCount++;
+                    }
+                }
+
+                if (sharedCount > 1)
                 {
                     return true;
                 }
