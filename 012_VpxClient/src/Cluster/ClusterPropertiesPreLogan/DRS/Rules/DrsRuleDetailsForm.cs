@@ -323,9 +323,8 @@ namespace VpxClient.Cluster.ClusterPropertiesPreLogan.DRS.Rules
         {
             mButtonGoToRule_UpdateEnabled();
 
-            // Selection alone sets the destination, so closing with a conflict row selected still
-            // returns it.
-            mGoToRule = GetSelectedRule();
+            // Selection alone does not set the destination; only Go To Rule does.
+            mGoToRule = null;
         }
 
         private void mButtonGoToRule_Click(object sender, System.EventArgs e)
