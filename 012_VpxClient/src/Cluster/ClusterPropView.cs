@@ -96,10 +96,9 @@ namespace VpxClient.Cluster
          // several.
          SuspendLayout();
          string tabText = Resource.GetString("ClusterPropView.AddTab.Migrations");
-         // Checks for DrsConfig but not for Enabled: if Enabled has no value, .Value throws. The
-         // Migrations tab is found by its localized caption, so it must match the text
-         // AddTabButtons used for it.
-         if (cNode.DrsConfig != null && cNode.DrsConfig.Enabled.Value)
+         // An unset Enabled counts as off. The Migrations tab is found by its localized caption,
+         // so it must match the text AddTabButtons used for it.
+         if (cNode.DrsConfig != null && cNode.DrsConfig.Enabled == true)
             PutTabBack(tabText);
          else
             RemoveTab(tabText);

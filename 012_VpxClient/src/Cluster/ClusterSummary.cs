@@ -810,9 +810,8 @@ namespace VpxClient.Cluster {
       /* ----------------- STORAGE_DRS_END ----------------*/
       private void SetDPMConfigValues(Vmomi.Cluster.DpmConfigInfo dpmConfig) {
          String automationLevel = VpxClient.Common.Localization.Resource.GetString("Cluster.ClusterDPMSummary.Off");
-         // Enabled is read with .Value, so it must be present whenever DefaultDpmBehavior is set.
-         // Any behavior other than automated or manual stays "Off".
-         if ((dpmConfig.DefaultDpmBehavior != null) && (dpmConfig.Enabled.Value)) {
+         // An unset Enabled counts as off. Any behavior other than automated or manual stays "Off".
+         if ((dpmConfig.DefaultDpmBehavior != null) && (dpmConfig.Enabled == true)) {
             if (dpmConfig.DefaultDpmBehavior == Vmomi.Cluster.DpmConfigInfo.DpmBehavior.automated) {
                automationLevel = VpxClient.Common.Localization.Resource.GetString("Cluster.ClusterDPMSummary.Automatic");
             }
@@ -1231,9 +1230,9 @@ namespace VpxClient.Cluster {
 
          // The only caller passes a non-null config, which VmotionRate below relies on.
          if (drsConfigSpec != null) {
-            // Enabled must be present, since .Value is read. Any default behavior other than fully
-            // or partially automated is shown as manual.
-            if (drsConfigSpec.Enabled.Value) {
+            // An unset Enabled counts as off. Any default behavior other than fully or partially
+            // automated is shown as manual.
+            if (drsConfigSpec.Enabled == true) {
                isDRSEnabled = true;
                enabled = VpxClient.Common.Localization.Resource.GetString("Cluster.ClusterSummary.On");
                if (drsConfigSpec.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.fullyAutomated) {

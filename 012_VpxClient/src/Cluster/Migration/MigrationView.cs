@@ -132,7 +132,7 @@ namespace VpxClient.Cluster.Migration
          {
             // When DRS is disabled, the automation level stays at the NA text, but a migration
             // threshold is still shown if the rate has a value.
-            if (drsConfigSpec.Enabled.Value)
+            if (drsConfigSpec.Enabled == true)
             {
                if (drsConfigSpec.DefaultVmBehavior == Vmomi.Cluster.DrsConfigInfo.DrsBehavior.fullyAutomated)
                {
@@ -187,7 +187,7 @@ namespace VpxClient.Cluster.Migration
          // exists and DPM is enabled.
          if (dpmConfig.DefaultDpmBehavior.HasValue)
          {
-            if (dpmConfig.Enabled.Value)
+            if (dpmConfig.Enabled == true)
             {
                // A behavior other than Automated or Manual leaves the level at the Off text.
                if (dpmConfig.DefaultDpmBehavior == Vmomi.Cluster.DpmConfigInfo.DpmBehavior.automated)
