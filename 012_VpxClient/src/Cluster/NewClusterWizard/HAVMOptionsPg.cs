@@ -11,16 +11,18 @@ using QuabeVia;
 namespace VpxClient.Cluster.NewClusterWizard {
    public partial class HAVMOptionsPg : TocWzPage {
       /// <summary>
-      /// Null when built through the parameterless constructor, which still calls
-      /// InitializeDasConfigSpec and so dereferences it.
+      /// Null when built through the parameterless constructor, which therefore skips
+      /// InitializeDasConfigSpec.
       /// </summary>
       private NewClusterWizard mParent;
 
       public HAVMOptionsPg() {
          InitializeComponent();
-         // mParent is never assigned on this path, so InitializeDasConfigSpec reaches
-         // mParent.Cluster with a null parent.
-         InitializeDasConfigSpec();
+         // mParent is never assigned on this path, so InitializeDasConfigSpec only runs
+         // when a parent is present.
+         if (mParent != null) {
+            InitializeDasConfigSpec();
+         }
       }
 
       public HAVMOptionsPg(TocWizard parent)
