@@ -171,6 +171,11 @@ namespace VpxClient.Cluster.NewClusterWizardPreLogan
 
         private void InitializeDasConfigSpec()
         {
+            if (mParent == null)
+            {
+                return;
+            }
+
             mParent.Cluster.DasConfig.DefaultVmSettings.RestartPriority_ = 
                 GetServerFormatValue(((Vmomi.Cluster.DasVmSettings.RestartPriority)(Vmomi.Cluster.DasVmSettings.RestartPriority.medium)).ToString());
             mParent.Cluster.DasConfig.DefaultVmSettings.IsolationResponse_ = 
