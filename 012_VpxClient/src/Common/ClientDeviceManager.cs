@@ -80,7 +80,7 @@ namespace VpxClient.Common {
       /// </summary>
       private readonly LinkedList<ConnectionRequest> mConnectionRequests = new LinkedList<ConnectionRequest>();
       /// <summary>
-      /// True from a connect call until the console reports connected or the call throws; while
+      /// True from a connect call until the console reports a state change or the call throws; while
       /// true the queue is not advanced.
       /// </summary>
       private bool mIsConnecting;
@@ -335,11 +335,16 @@ namespace VpxClient.Common {
 
       private void mVmrc_onConnectionStateChange(VMRC_ConnectionState cs, string host, string datacenter, string vmId, bool userRequested, string reason) {
          Trace(string.Format("onConnectionStateChanged received cs: {0}, currentVm: {1}", cs, GetVmId(mCurrentVm)));
-         // Only a connected event ends the connecting phase; every other state drops the current
-         // VM, keeping mIsConnecting as it was.
+         // Any state change ends the connecting phase; every state other than connected also drops
+         // the current VM. A connect that ends so has failed: its VM is still current, so the
+         // request that started it fails here instead of starting the same connect again.
          if (cs == VMRC_ConnectionState.VMRC_CS_CONNECTED) {
             mIsConnecting = false;
          } else {
+            if (mIsConnecting) {
+               mIsConnecting = false;
+               ProcessConnectionRequests();
+            }
             mCurrentVm = null;
          }
          // Each state change retries the queue head, which either processes it or starts the next
