@@ -249,7 +249,7 @@ namespace VpxClient.Common {
          if(componentId == "VpxClient.Admin.AdminView") {
             return new VpxClient.Admin.AdminView();
          } else if(componentId == "VpxClient.TasksView") {
-            return new VpxClient.TaskView();
+            return new VpxClient.TasksView();
          } else if(componentId == "VpxClient.EventPropView") {
             return new VpxClient.EventPropView();
          } else if(componentId == "VpxClient.Maps.MapsPropView") {
