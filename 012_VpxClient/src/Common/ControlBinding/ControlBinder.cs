@@ -138,10 +138,10 @@ namespace VpxClient.Common.ControlBinding {
          System.Windows.Forms.TextBox textBox
          )
       {
-          // This binder is never added to mMediators, so UnbindAll does not reach it and the
-          // caller must call Unbind itself.
+          // This binder is added to mMediators, so UnbindAll reaches it as well.
           IDigitsBoxBinder binder = new DigitsBoxBinder();
           binder.Bind(numericalField, textBox);
+          mMediators.Add(binder);
           return binder;
       }
 
@@ -150,10 +150,11 @@ namespace VpxClient.Common.ControlBinding {
          System.Windows.Forms.TrackBar trackBar
          )
       {
-          // This binder is never added to mMediators either, so it stays hooked to the track bar
-          // and the model until the caller unbinds it.
+          // This binder is added to mMediators too, so UnbindAll unhooks it from the track bar
+          // and the model.
           ITrackBarBinder binder = new TrackBarBinder();
           binder.Bind(numericalField, trackBar);
+          mMediators.Add(binder);
           return binder;
       }
       /// <summary>
