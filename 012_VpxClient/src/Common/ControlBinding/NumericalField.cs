@@ -53,8 +53,8 @@ namespace VpxClient.Common.ControlBinding
          }
          set
          {
-            // The value is not clamped to Minimum and Maximum here; only the bound controls check
-            // the range.
+            // The value is clamped to Minimum and Maximum here before it is compared and stored.
+            value = Math.Max(mMinimum, Math.Min(mMaximum, value));
             if (value != mValue)
             {
                mValue = value;
