@@ -82,6 +82,7 @@ namespace VpxClient.Common.Controls {
                 } else {
                     mMin = Constants.Kilobyte;
                 }
+                SetUpdnRange();
             }
         }
 
@@ -99,6 +100,7 @@ namespace VpxClient.Common.Controls {
                     VpxDebug.Assert( value >= mValue, "Network Shaping max set smaller than current value" );
                     mMax = value;
                 }
+                SetUpdnRange();
             }
         }
 
