@@ -34,12 +34,12 @@ namespace VpxClient.Common.Controls
 
          /// <summary>
          /// RecommendationList must be set before adding, otherwise this throws. Each add also
-         /// appends a row to the base list view.
+         /// creates and places an item control on the list.
          /// </summary>
          public int Add(RecommendationListItem item)
          {
             int index = List.Add(item);
-            RecommendationList.AddItem();
+            RecommendationList.AddItem(item);
             return index;
          }
 
