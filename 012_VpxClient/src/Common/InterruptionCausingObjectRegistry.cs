@@ -51,9 +51,10 @@ namespace VpxClient.Common {
          private List<bool> mEnableness;
 
          public EventDisabler() {
-            // Takes the live list, not a copy, so Add or Remove calls inside the using block
+            // Takes a copy of the list, so Add or Remove calls inside the using block do not
             // change which index each saved state lines up with.
-            mInterruptCausingObjects = InterruptionCausingObjectRegistry.mInterruptCausingObjects;
+            ArrayList live = InterruptionCausingObjectRegistry.mInterruptCausingObjects;
+            mInterruptCausingObjects = live == null ? null : new ArrayList(live);
             DisableObjects();
          }
 
