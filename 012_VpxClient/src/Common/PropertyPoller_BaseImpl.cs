@@ -62,7 +62,7 @@ namespace VpxClient.Common {
                 return _enabled;
             }
 
-            // Enabling polls immediately, subject to the floor, before the timer starts. Disabling
+            // Enabling starts the timer and then polls immediately, subject to the floor. Disabling
             // calls StopPolling before the timer is stopped.
             set {
                 if(_enabled == value)
@@ -71,11 +71,12 @@ namespace VpxClient.Common {
                 _enabled = value;
 
                 if(value) {
+                    _timer.Enabled = true;
                     DoTick(PollingReason.PollerStartup);
                 } else {
                     StopPolling(); // stops whatever activity the poller is doing, if any.
+                    _timer.Enabled = false;
                 }
-                _timer.Enabled = value;
             }
         }
 
@@ -187,7 +188,7 @@ namespace VpxClient.Common {
           /// </summary>
           public override void RetrieveData()
           {
-              if (mFtEditor == null || mVmArray.Count == 0)
+              if (mFtEditor == null || mVmArray == null || mVmArray.Count == 0)
                   return;
 
               mFtEditor.Initialize(mVmArray, new FtEditorRetrieveDelegate(OnRetrieveContentComplete));
