@@ -69,9 +69,10 @@ namespace VpxClient.Common {
             args.EventType == ServiceEventType.Releasing) {
             // Remembers whether polling was on, so a later Connection event restores it only in
             // that case.
-            _wasEnabledBeforeDisconnect = Enabled;
+            _wasEnabledBeforeDisconnect |= Enabled;
             Enabled = false;
          } else if (args.EventType == ServiceEventType.Connection && _wasEnabledBeforeDisconnect) {
+            _wasEnabledBeforeDisconnect = false;
             Enabled = true;
          }
       }
