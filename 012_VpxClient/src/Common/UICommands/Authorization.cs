@@ -198,8 +198,8 @@ namespace VpxClient.Common.UICommands
       }
 
       /// <summary>
-      /// Unlike DeleteRoleMulti, the options dialog's result is not read here, and RemoveRole is
-      /// always called with true.
+      /// Unlike DeleteRoleMulti, RemoveRole is always called with true; cancelling the options
+      /// dialog leaves the role intact.
       /// </summary>
       public static void DeleteRole( AuthorizationManager.Role role, Service service )
       {
@@ -213,7 +213,8 @@ namespace VpxClient.Common.UICommands
                using (VpxClient.Admin.DeleteRoleOptionsForm dialog = new VpxClient.Admin.DeleteRoleOptionsForm())
                {
                    dialog.Init(role, service);
-                   dialog.ShowDialog();
+                   if (dialog.ShowDialog() == System.Windows.Forms.DialogResult.Cancel)
+                      return;
                }
             }
 
