@@ -717,6 +717,9 @@ namespace VpxClient.Common
                 // run the whole process in the background
                 System.Threading.ThreadPool.QueueUserWorkItem(delegate
                 {
+                    bool result = false;
+                    try
+                    {
                     QuabeVia.Utils.Set<Vmomi.ManagedEntity> entitySet = new QuabeVia.Utils.Set<Vmomi.ManagedEntity>();
                     QuabeVia.Utils.Map<VmomiSupport.Service, QuabeVia.Utils.Set<Vmomi.ManagedEntity>> perServiceEntityMap = new QuabeVia.Utils.Map<VmomiSupport.Service, QuabeVia.Utils.Set<Vmomi.ManagedEntity>>();
 
@@ -762,7 +765,13 @@ namespace VpxClient.Common
                     }
 
                     // A null master list, when nothing was retrieved, gives false.
-                    bool result = IsDasEnabled(masterListOfObjectContents);
+                    result = IsDasEnabled(masterListOfObjectContents);
+                    }
+                    catch (Exception)
+                    {
+                        // A failed server call is treated like nothing retrieved.
+                        result = false;
+                    }
 
                     notifier.Notify(result);
                 });
