@@ -713,8 +713,8 @@ namespace VpxClient.Common
          }
 
          /// <summary>
-         /// With force set, the managed-entity check is skipped. Any exception is swallowed, so a
-         /// failed edit shows nothing to the user.
+         /// With force set, the managed-entity check is skipped. Any exception is shown to the
+         /// user.
          /// </summary>
          public static void EditAnnotation(Vmomi.VirtualMachine vm, string annotation, bool force)
          {
@@ -733,8 +733,9 @@ namespace VpxClient.Common
 
                vm.Reconfigure(spec, OnTaskCreated);
             }
-            catch
+            catch (Exception e)
             {
+               Dialogs.ShowException(e);
             }
             finally
             {
