@@ -305,8 +305,11 @@ namespace VpxClient.Common
 
             public static void Add(Vmomi.StoragePod pod)
             {
+                mFolder = pod;
                 using (VpxClient.HostConfig.DatastoresAndVolumes.AddDatastoreWizard addStorageWz = new VpxClient.HostConfig.DatastoresAndVolumes.AddDatastoreWizard(null, null, false))
                 {
+                    addStorageWz.Datacenter = pod.Service.Inventory.DatacenterFor[pod];
+                    addStorageWz.OnStorageCreated += new VpxClient.HostConfig.DatastoresAndVolumes.AddDatastoreWizard.StorageCreated(wizard_OnStorageCreated);
                     addStorageWz.Run(Globals.TheApp);
                 }
             }
