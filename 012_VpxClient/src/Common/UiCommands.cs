@@ -699,7 +699,7 @@ namespace VpxClient.Common
                    }
                    else if ((childType == typeof(Vmomi.Folder) || childType == typeof(Vmomi.VirtualMachine)))
                    {
-                     if (ContainsChildFolderType<Vmomi.VirtualMachine>(dc))
+                     if (!ContainsChildFolderType<Vmomi.VirtualMachine>(dc))
                          return false;
                      return true;
                    }
