@@ -71,9 +71,8 @@ namespace VpxClient.Common
             {
                // Is this host a part of a DRS or DPM cluster
                VmomiSupport.ClusterNode cluster = (VmomiSupport.ClusterNode)parentNode;
-               // Enabled is a nullable value, so .Value throws if the cluster's DRS setting is
-               // unset.
-               if (cluster.DrsConfig.Enabled.Value)
+               // Enabled is a nullable value; an unset DRS setting counts as not enabled.
+               if (cluster.DrsConfig.Enabled.HasValue && cluster.DrsConfig.Enabled.Value)
                {
                   messageId = "Host.EnterOfflineMode.DRSCluster";
                }
