@@ -42,9 +42,10 @@ namespace VpxClient.Common.Util
             GetPowerOpSettingsAsync(vms,
                 delegate(Dictionary<Vmomi.VirtualMachine, PowerOpSettings> settingsMap)
                 {
-                    // Indexing throws KeyNotFoundException if the lookup failed or returned
-                    // nothing for this VM, because failures hand back a partial or empty map.
-                    handler(settingsMap[vm]);
+                    // Failures hand back a partial or empty map; a VM missing from it gets the
+                    // default settings.
+                    PowerOpSettings settings;
+                    handler(settingsMap.TryGetValue(vm, out settings) ? settings : new PowerOpSettings());
                 });
         }
 
@@ -70,6 +71,9 @@ namespace VpxClient.Common.Util
                 foreach (Vmomi.VirtualMachine vm in vms)
                 {
                     mObjs.Add(vm);
+                    // Each VM has the default settings until its own are loaded, so a failed
+                    // retrieval still hands back an entry for every VM.
+                    settingsMap[vm] = new PowerOpSettings();
                 }
 
                 Dictionary<Service, PropertyCollector.FilterSpec> specsByService =
@@ -91,7 +95,7 @@ namespace VpxClient.Common.Util
             {
                 Log.Trace(e);
                 // On any failure the handler still receives whatever has been loaded so far,
-                // possibly an empty map.
+                // the default settings for the rest.
                 handler(settingsMap);
             }
         }
