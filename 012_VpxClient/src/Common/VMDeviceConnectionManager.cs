@@ -269,11 +269,12 @@ namespace VpxClient.Common
             Vmomi.Task t = deviceConnectionInfo.VirtualMachineEntity.Reconfigure(cs);            
             TaskMonitor.Watch(t, TaskMonitor.Options.WaitForCompletion);
             Vmomi.TaskInfo ti = t.GetInfo();
-            // On failure only a trace is written and the CONNECTING status set by Connect is left
-            // in place; the client connect below is skipped.
+            // On failure a trace is written and the CONNECTING status set by Connect is cleared;
+            // the client connect below is skipped.
             if (ti.Error != null)
             {
                Log.Trace("Could not reconfigure VM for client : " + ti.Error.Message);
+               RemoveStatus(deviceConnectionInfo.VirtualMachineEntity, deviceConnectionInfo.VMDeviceToBeConnected.Key);
                return;
             }
          }
