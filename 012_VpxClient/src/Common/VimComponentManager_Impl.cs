@@ -194,6 +194,7 @@ namespace VpxClient.Common
          {
             ManagedComponentInfo obj = null;
             _componentInfo.TryGetValue(child, out obj);
+            bool refused = obj != null && obj.ParentComponent != null && !obj.ParentComponent.RemoveComponent(child);
 
             //
             // подчистить дочерние элементы 
@@ -205,7 +206,7 @@ namespace VpxClient.Common
             {
                ManagedComponentInfo info = null;
                _componentInfo.TryGetValue(component, out info);
-               if ( info != null && info.ParentComponent == child)
+               if ( !refused && info != null && info.ParentComponent == child)
                {
                   removedComponentIds.Add(component);
                }
@@ -232,7 +233,7 @@ namespace VpxClient.Common
                if (obj.ParentComponent != null)
                {
                   // If the parent refuses the removal, child stays registered.
-                  if (obj.ParentComponent.RemoveComponent(child))
+                  if (!refused)
                   {
                      _components.Remove(obj.FullyQualifiedId);
                      _componentInfo.Remove(child);
