@@ -225,7 +225,7 @@ namespace VpxClient.Common
                return;
             }
 
-            // All failures are swallowed, so a failed annotation update shows nothing. The finally
+            // Any failure is reported to the user in an error dialog. The finally
             // block always restores the cursor.
             try
             {
@@ -234,8 +234,9 @@ namespace VpxClient.Common
                configSpec.Annotation = annotation;
                va.UpdateVAppConfig(configSpec);
             }
-            catch
+            catch (Exception e)
             {
+               Dialogs.ShowException(e);
             }
             finally
             {
