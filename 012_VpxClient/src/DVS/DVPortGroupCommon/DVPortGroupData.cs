@@ -277,10 +277,9 @@ namespace VpxClient.DVS.DVPortGroupCommon
                         {
                             if (dp.Val == null)
                             {
-                                // Any null property value ends processing of all remaining
-                                // objects, not just this port group; groups already added stay in
-                                // the list.
-                                return;
+                                // A null property value is skipped; the remaining properties and
+                                // port groups are still processed.
+                                continue;
                             }
                             if (dp.Name == PortGroup.PropertyPath.Key)
                             {
