@@ -127,13 +127,12 @@ namespace VpxClient.DVS.DVPortGroupManageWizard
 
       public override void OnActivate()
       {
-         // This runs before base.OnActivate and, at that point, may return early, because
-         // IsCurrentPage can still be false.
-         UpdatePageNextState();
          // Revisiting this page marks the pages after it as incomplete, because the selection made
          // here may change.
          mParent.IncompletePagesFrom(this);
          base.OnActivate();
+         // This runs after base.OnActivate, so IsCurrentPage is true by then.
+         UpdatePageNextState();
       }
 
       public override void AddSummaryItems(ListView list)
@@ -444,7 +443,7 @@ namespace VpxClient.DVS.DVPortGroupManageWizard
             teamingPolicy != null
             && teamingPolicy.RollingOrder != null
             && teamingPolicy.RollingOrder.Value != null ?
-            (teamingPolicy.RollingOrder.Value.Value ? strYes : strNo)
+            (teamingPolicy.RollingOrder.Value.Value ? strNo : strYes)
             : strNoData );
          mPortGroupsList.AddTextSubItem(list_item, string.Empty, mColumnTFFallback.Index, data);
 
