@@ -85,9 +85,10 @@ namespace VpxClient.DVS.DVSUpgradeWizard {
             mCompatibilityResultArray = mi.ReturnValue as DistributedVirtualSwitchManager.CompatibilityResultArray;
          } else {
             Utils.Log.Trace(mi.Error);
+            mCompatibilityCheckFailed = true;
          }
          // The flag is set even when the call failed, so an error still unlocks the wizard; the
-         // result array then stays null and the page reports the no-hosts status.
+         // page then reports the incompatible status and keeps Next blocked.
          mHostsCompatibilityLoaded = true;
          LoadHostsCompatibilityList();
       }
@@ -241,14 +242,14 @@ namespace VpxClient.DVS.DVSUpgradeWizard {
       }
 
       private void UpdateOverallCompatibilityStatus(int incompatibleHostsCount) {
-         // An empty or missing result, which also covers a failed call, is shown as compatible and
-         // does not block the wizard.
-         if (mCompatibilityResultArray == null || mCompatibilityResultArray.Count == 0) {
+         // An empty or missing result from a successful call is shown as compatible and does not
+         // block the wizard; a failed call is shown as incompatible.
+         if (!mCompatibilityCheckFailed && (mCompatibilityResultArray == null || mCompatibilityResultArray.Count == 0)) {
             mCompatStatusImage.Image = Resource.GetImage("icons/" + "status-green");
             mCompatStatusLabel.Text =
                Resource.GetString("DVSUpgradeWizard.HostsCompatCheckPage.HostCompatibilityStatus.CompatibleNoHosts");
             mIncompatibleHostsFound = false;
-         } else if (incompatibleHostsCount > 0) {
+         } else if (mCompatibilityCheckFailed || incompatibleHostsCount > 0) {
             mCompatStatusLabel.Text =
                Resource.GetString("DVSUpgradeWizard.HostsCompatCheckPage.HostCompatibilityStatus.Incompatible");
             mCompatStatusImage.Image = Resource.GetImage("icons/" + "status-red");
@@ -533,6 +534,7 @@ namespace VpxClient.DVS.DVSUpgradeWizard {
       private bool mHostsCompatibilityLoaded;
       private bool mHostsPropertiesLoaded;
       private bool mIncompatibleHostsFound;
+      private bool mCompatibilityCheckFailed;
       private MethodInvocation mRetrieveHostsCompatibilityMethodInvocation;
       private MethodInvocation mRetrieveHostsPropsMethodInvocation;
       private System.ComponentModel.IContainer components;
