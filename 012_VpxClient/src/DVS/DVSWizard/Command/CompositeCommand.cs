@@ -118,12 +118,11 @@ namespace VpxClient.DVS.DVSWizard.Command
             CommandTreeNode commandNode = mCommandsQueue.Dequeue();
             try
             {
-               // The state is set to Executing and the count raised only after Execute returns. A
-               // command that calls its handler synchronously would therefore lower the count
-               // first and then be marked Executing.
-               commandNode.Command.Execute(CommandReturnHandler, commandNode.InputArgs);
+               // The state is set to Executing and the count raised before Execute is called, so a
+               // command that calls its handler synchronously is handled in the right order.
                commandNode.CommandState = CommandState.Executing;
                ++mNumExecutingCommands;
+               commandNode.Command.Execute(CommandReturnHandler, commandNode.InputArgs);
             }
             catch (System.Exception e)
             {
@@ -134,11 +133,13 @@ namespace VpxClient.DVS.DVSWizard.Command
             }
          }
 
-         // HasPendingCommands also counts nodes that were never queued, such as children of a
-         // failed parent. After any failure the final callback may never fire.
-         if (mNumExecutingCommands == 0 && !HasPendingCommands() && mReturnHandler != null)
+         // Children are queued only when their parent finishes, so once nothing is executing or
+         // queued no further command can run; nodes skipped after a failed parent are not waited on.
+         if (mNumExecutingCommands == 0 && mCommandsQueue.Count == 0 && mReturnHandler != null)
          {
-            mReturnHandler(this, mResult, DvsUpdateCommandArgs.Empty);
+            DvsUpdateCommandReturnHandler returnHandler = mReturnHandler;
+            mReturnHandler = null;
+            returnHandler(this, mResult, DvsUpdateCommandArgs.Empty);
          }
       }
 
