@@ -482,8 +482,12 @@ namespace VpxClient.DVS.DVSWizard.Data
                {
                   // Reads the DvsInfo property, which may load synchronously and return null on
                   // failure.
-                  DvsInfo.UplinkPortsByHost[host]
-                     = (Vmomi.Dvs.DistributedVirtualPortArray)mi.ReturnValue;
+                  DvsInfo dvsInfo = DvsInfo;
+                  if (dvsInfo != null)
+                  {
+                     dvsInfo.UplinkPortsByHost[host]
+                        = (Vmomi.Dvs.DistributedVirtualPortArray)mi.ReturnValue;
+                  }
                }
                
                // Removed before the mediator is notified so a retry from the handler starts a new
