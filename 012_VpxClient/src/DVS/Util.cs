@@ -795,7 +795,7 @@ namespace VpxClient.DVS
             {
                // Switches whose name or uuid equals switchId are skipped, so only vnics in use
                // elsewhere are listed.
-               if (vswitch.Name != switchId)
+               if (vswitch.Name != switchId && vswitch.Portgroup != null)
                {
                   foreach (Vmomi.Host.PortGroup pg in vswitch.Portgroup)
                   {

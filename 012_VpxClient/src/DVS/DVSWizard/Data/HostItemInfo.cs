@@ -113,6 +113,7 @@ namespace VpxClient.DVS.DVSWizard.Data
             // map; vnics not added above are skipped here.
             if (NetworkInfo.Vswitch != null) {
                foreach (Vmomi.Host.VirtualSwitch vSwitch in NetworkInfo.Vswitch) {
+                  if (vSwitch.Portgroup == null) continue;
                   foreach (Vmomi.Host.PortGroup pg in vSwitch.Portgroup) {
                      Vmomi.Host.VirtualNic vNic = null;
                      VpxClient.HostConfig.EthernetVSwitches.Util.PortGroupType pgType = VpxClient.HostConfig.EthernetVSwitches.Util.GetPortGroupVnic(pg, NetworkInfo, ref vNic, null);
