@@ -78,8 +78,8 @@ namespace VpxClient.DVS.DVSWizard.Data {
       public MethodInvocation GetHosts(Vmomi.ManagedEntity entity) {
          try {
             // A new query is needed only when there is no result and none pending. If a call is
-            // still pending, mHostsMI is passed on and HostsRetrieved ignores it because it is the
-            // current call, so the real callback reports it later.
+            // still pending, mHostsMI is passed on and nothing is reported now, so the real
+            // callback reports it later.
             bool hostsMINeedNewQuery = (mHosts == null && mHostsMI == null);
             switch (DvsWizardMediator.DvsWizardConfiguration.OpType) {
                case OperationType.CreateDVS: {
@@ -97,8 +97,11 @@ namespace VpxClient.DVS.DVSWizard.Data {
                      }
                   }
                   // Reached with a cached or pending result, or when the entity is not a
-                  // datacenter. With no cached hosts this reports null hosts.
-                  HostsRetrieved(mHostsMI);
+                  // datacenter. A pending result is reported by its callback; with no cached hosts
+                  // this reports null hosts.
+                  if (mHostsMI == null) {
+                     HostsRetrieved(mHostsMI);
+                  }
                   break;
                }
                case OperationType.AddHostToDVS: {
@@ -109,7 +112,7 @@ namespace VpxClient.DVS.DVSWizard.Data {
                      // passed in is different.
                      mHostsMI = Service.ServiceInstanceContent.DvSwitchManager.QueryCompatibleHostForExistingDvs(
                            dc, true, entity as Vmomi.DistributedVirtualSwitch, HostsRetrieved);
-                  } else {
+                  } else if (mHostsMI == null) {
                      HostsRetrieved(mHostsMI);
                   }
                   break;
