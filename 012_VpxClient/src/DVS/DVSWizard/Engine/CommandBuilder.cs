@@ -39,9 +39,9 @@ namespace VpxClient.DVS.DVSWizard.Engine
             DvsCreateCommand dvsCreateCommand = new DvsCreateCommand(folder, createSpec);
             this.mRootCompositeCommand.AddCommand(dvsCreateCommand, null);
             // A create registers under the folder Guid, because the switch does not exist yet. The
-            // object returned is a separate instance from the one queued.
+            // object returned is the same instance as the one queued.
             this.mCommandsMap[folder.Guid] = dvsCreateCommand;
-            return new DvsCreateCommand(folder, createSpec);
+            return dvsCreateCommand;
         }
         public IDvsUpdateCommand CreateDVPortgroupCreateCommand(Folder folder, Vmomi.Dvs.DistributedVirtualPortgroup.ConfigSpecArray portgroupConfig)
         {
