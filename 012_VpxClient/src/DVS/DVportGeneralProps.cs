@@ -72,6 +72,8 @@ namespace VpxClient.DVS
 
             }
          }
+
+         mIsConfigDirty = false;
       }
 
       /// <summary>
