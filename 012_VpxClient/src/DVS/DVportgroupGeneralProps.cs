@@ -169,7 +169,7 @@ namespace VpxClient.DVS {
             cfgSpec.Name = mNameTxt.Text;
             cfgSpec.Description = mDescTxt.Text;
             cfgSpec.NumPorts = Convert.ToInt32(mNumPortsUpDn.Value);
-            cfgSpec.Policy = mVmwPolicy;
+            cfgSpec.Policy = mVmwPolicy ?? mCfgInfo.Policy;
             // port binding type
             switch (mCmbPortBinding.SelectedIndex) {
                case 0:
@@ -233,7 +233,7 @@ namespace VpxClient.DVS {
       private void mPortConfigResetChk_CheckedChanged(object sender, EventArgs e) {
          mIsConfigDirty = true;
          // Written straight into the shared policy, so GetChanges sends it through cfgSpec.Policy.
-         mVmwPolicy.PortConfigResetAtDisconnect = mPortConfigResetChk.Checked;
+         (mVmwPolicy ?? mCfgInfo.Policy).PortConfigResetAtDisconnect = mPortConfigResetChk.Checked;
       }
 
       private void mNumPortsUpDn_ValueAutocorrected(object sender, EvteTo.CustomControls.StringEventArgs e) {
