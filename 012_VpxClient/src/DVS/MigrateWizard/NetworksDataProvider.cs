@@ -148,6 +148,10 @@ namespace VpxClient.DVS.MigrateWizard
          }
          else
          {
+            mDvsList.Clear();
+            mDVPortgroupList.Clear();
+            mNetworkList.Clear();
+
             Vmomi.Core.PropertyCollector.ObjectContentArray objContArray = mi.ReturnValue as Vmomi.Core.PropertyCollector.ObjectContentArray;
 
             if (objContArray != null)
