@@ -99,6 +99,16 @@ namespace VpxClient.DVS.MigrateWizard
                mDestination = migrationDestination;
                LoadHostsOnDestinationNetwork();
             }
+            else if (mLoadVirtualMachinesMI == null && mLoadHostsMI == null)
+            {
+               // Nothing was started, so completion is reported at once with a null id.
+               mLoadVMsAsyncId = null;
+               MergeResuls();
+               if (mVirtualMachinesLoadedCallback != null)
+               {
+                  mVirtualMachinesLoadedCallback(null, null);
+               }
+            }
          }
          // Returns null when the cached results were reported synchronously.
          return mLoadVMsAsyncId;
@@ -380,6 +390,11 @@ namespace VpxClient.DVS.MigrateWizard
 
          // Get the virtual machines list from the returned result
          var result = mi.ReturnValue as Vmomi.Core.PropertyCollector.ObjectContentArray;
+         if (result == null)
+         {
+            NotifyAsyncCallComplete(mLoadVirtualMachinesMI, null);
+            return;
+         }
 
          // The result mixes VM, host and portgroup objects; hosts and portgroups are mapped first
          // so VM properties can be resolved against them.
