@@ -177,7 +177,7 @@ namespace VpxClient.DVS
             // Pnic may not have a mapping to uplink (in some cases, wizard may produce this setting).
             String uplink = pnicSpec.UplinkPortKey;
             // A key with no fetched port is shown as the raw port key.
-            if (mUplinkPortKeyToNameMap.ContainsKey(pnicSpec.UplinkPortKey))
+            if (pnicSpec.UplinkPortKey != null && mUplinkPortKeyToNameMap.ContainsKey(pnicSpec.UplinkPortKey))
             {
               uplink = mUplinkPortKeyToNameMap[pnicSpec.UplinkPortKey];
             }
