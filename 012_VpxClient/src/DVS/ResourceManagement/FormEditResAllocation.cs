@@ -112,6 +112,7 @@ namespace VpxClient.DVS.ResourceManagement
                // The custom share count is compared only when the level is custom. A count left
                // over from another level does not count as a change.
                if (this.mResourcePool.AllocationInfo_.Limit == allocInfo.Limit &&
+                  this.mResourcePool.AllocationInfo_.Shares != null &&
                   this.mResourcePool.AllocationInfo_.Shares.Level_ == allocInfo.Shares.Level_ &&
                   (allocInfo.Shares.Level_ != SharesInfo.Level.custom ||
                   this.mResourcePool.AllocationInfo_.Shares.Shares == allocInfo.Shares.Shares) &&
