@@ -242,7 +242,7 @@ namespace VpxClient.DVS.ResourceManagement
       bool IsItemModified(ListViewItem selectedItem)
       {
          var currentResPool = selectedItem.SubItems[COL_RESOURCE_POOL_NAME].Text;
-         var originalResPool = string.Empty; // if resource pool cannot be determined, Unassigned is used
+         var originalResPool = mResourcePoolsMapper.UnassignedName; // if resource pool cannot be determined, Unassigned is used
          var pgInfo = mListViewPortgroups.GetItemTag(selectedItem) as PortGroupBindingInfo;
          if (pgInfo != null && pgInfo.NetworkResourcePoolKey != null)
          {
