@@ -612,7 +612,7 @@ namespace VpxClient.DVS
       {
          if (vlanTrunkRange != null && vlanTrunkRange.Count > 0) 
          {
-            string displayVlanValue = Resource.GetString("DvPort.VLANAccess");
+            string displayVlanValue = Resource.GetString("DvPort.VLANTrunk");
             string displayVlan = FormatVlanTrunkRange(vlanTrunkRange);
             return System.String.Format(Vlan, displayVlanValue, displayVlan);
          }
