@@ -239,7 +239,7 @@ namespace VpxClient.DVS
                         }
                     }
                     // This drops the trailing comma. For example, "1-10,20," becomes "1-10,20".
-                    mTextVLANTrunkRange.Text = vlanRange.Substring(0, vlanRange.LastIndexOf(","));
+                    mTextVLANTrunkRange.Text = vlanRange.TrimEnd(',');
                }
             }
             else if (mPortConfigPolicy.Vlan is EvtetoDistributedVirtualSwitch.PvlanSpec)
