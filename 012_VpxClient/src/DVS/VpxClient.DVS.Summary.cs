@@ -590,7 +590,10 @@ namespace VpxClient.DVS
             mNumHostsLbl.Text = mSummary.HostMember.Count.ToString();
          else
             mNumHostsLbl.Text = "0";
-         mNumVMLbl.Text = mSummary.Vm.Count.ToString();
+         if (mSummary.Vm != null)
+            mNumVMLbl.Text = mSummary.Vm.Count.ToString();
+         else
+            mNumVMLbl.Text = "0";
 
          if (firstTimeTotalPortRefresh || AvailablePortsUpdatePeriodElapsed())
          {
