@@ -237,9 +237,10 @@ namespace VpxClient
             dcMenus.VimContext = ConstructVimContextFrom(selection);    // Update available commands before showing the menu.
             dcMenus.ShowDatacenterMenu(pt);
             InventoryContextMenus.BeforeShowingContextMenu -= OnBeforeShowingContextMenu;
+            dcMenus.DatacenterRename.Click -= OnRename;
 
             // Rename is wired only for a single selection on a visible, editable column. The
-            // handler is added on every menu display and never removed.
+            // handler from an earlier menu display is removed first.
             if (SubitemSelectionIndex != -1 && !ColumnHidden(SubitemSelectionIndex) && CanEdit(SubitemSelectionIndex) && selection.Count == 1)
             {
                dcMenus.DatacenterRename.Click += OnRename;
