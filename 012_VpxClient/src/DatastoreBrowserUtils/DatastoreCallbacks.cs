@@ -25,6 +25,8 @@ namespace VpxClient.DatastoreBrowserUtils
    /// </summary>
    public class DatastoreCallbacks
    {
+      private static EventHandler s_datastoreRenameHandler;
+      private static EventHandler s_storagePodRenameHandler;
       #region RegisterVM callback
 
       public static void RegisterVMCallback(Form parentForm, string pathName, bool asTemplate, Service service)
@@ -87,16 +89,22 @@ namespace VpxClient.DatastoreBrowserUtils
             InventoryContextMenus.BeforeShowingContextMenu -=
                new InventoryContextMenus.BeforeShowingContextMenuDelegate(datastoreList.OnBeforeShowingContextMenu);
 
+            if (s_datastoreRenameHandler != null)
+            {
+               c.DatastoreRename.Click -= s_datastoreRenameHandler;
+               s_datastoreRenameHandler = null;
+            }
             // Rename is wired only for a single selection with the name column visible, since it
             // edits column 0 of the first selected item.
             if (!datastoreList.ColumnHidden(0) && selection.Count <= 1)
             {
-               // Each menu opening adds another anonymous Click handler to the shared rename item.
-               c.DatastoreRename.Click +=
+               // The Click handler is kept so the next menu opening detaches it from the shared rename item.
+               s_datastoreRenameHandler =
                    delegate(object sender, EventArgs e)
                    {
                       datastoreList.CreateTextBox(datastoreList.SelectedItems[0], 0);
                    };
+               c.DatastoreRename.Click += s_datastoreRenameHandler;
 
             }
          }
@@ -113,13 +121,19 @@ namespace VpxClient.DatastoreBrowserUtils
             InventoryContextMenus.BeforeShowingContextMenu -=
                new InventoryContextMenus.BeforeShowingContextMenuDelegate(datastoreList.OnBeforeShowingContextMenu);
 
+            if (s_storagePodRenameHandler != null)
+            {
+               c.StoragePodRename.Click -= s_storagePodRenameHandler;
+               s_storagePodRenameHandler = null;
+            }
             if (!datastoreList.ColumnHidden(0) && selection.Count <= 1)
             {
-               c.StoragePodRename.Click +=
+               s_storagePodRenameHandler =
                    delegate(object sender, EventArgs e)
                    {
                       datastoreList.CreateTextBox(datastoreList.SelectedItems[0], 0);
                    };
+               c.StoragePodRename.Click += s_storagePodRenameHandler;
             }
          }
       }
