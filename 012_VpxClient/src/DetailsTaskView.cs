@@ -777,6 +777,8 @@ namespace VpxClient
             _pnlTaskDetails.Visible = false;
             _pnlEventHeader.Visible = true;
             _pnlDescSection.Visible = true;
+            _lblDescription.Visible = true;
+            _pnlDescription.Visible = true;
             _pnlEventHeader.ResumeLayout();
             _staticScroll.Visible = true;
             _activeEvent = evt;
@@ -1248,6 +1250,7 @@ namespace VpxClient
             VpxDebug.Assert(targetLink != null && targetLink.Length > 0);
             linkLabel.Links.Clear();
             linkLabel.Links.Add(0, target.Length, targetLink);
+            linkLabel.Enabled = true;
             ManagedObject mo = mVimContext.Service.ManagedObjects[targetLink];
             // The link is disabled up front when the target no longer exists, matching the check
             // done on click.
