@@ -288,6 +288,7 @@ namespace VpxClient.DevTools {
          // Finish the last tab visit
          // make sure this works only when selection hasn't changed
          if (current.CurrTabIndex == current.FinalTabIndex &&
+            current == mViewTravs.First &&
             current.CurrTabIndex != mStartingTabIndex &&
             SelectionChangeRepeater.Settings.NumMaxCycles > 0 &&
             mNavTree.SelectedNode == mStartingNode) {
