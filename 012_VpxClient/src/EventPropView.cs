@@ -125,7 +125,9 @@ namespace VpxClient
                DockPadding.Top = DOCK_PADDING;
             }
 
-            m_eventToolbar.Location = new Point(0,0);
+            if (m_eventToolbar != null) {
+               m_eventToolbar.Location = new Point(0,0);
+            }
          }
       }
       #endregion VimContextSpec
