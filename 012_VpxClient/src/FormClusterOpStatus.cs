@@ -73,7 +73,8 @@ namespace VpxClient {
          }
 
          // The Loading flag stops a second load from starting while one is still running. It is
-         // cleared only in PopulateIssues, together with re-enabling the refresh link.
+         // cleared in PopulateIssues, or in EndLoading after a failed load, together with
+         // re-enabling the refresh link.
          if (mListViewIssues.Loading) {
             return;
          }
@@ -123,6 +124,13 @@ namespace VpxClient {
                       PopulateData();
                    } catch (Exception e) {
                       QuabeVia.Utils.Log.Trace(e);
+                      try {
+                         if (!IsDisposed) {
+                            BeginInvoke(new MethodInvoker(EndLoading));
+                         }
+                      } catch (InvalidOperationException) {
+                         // The dialog closed before the loading state could be cleared.
+                      }
                    }
                 }));
          });
@@ -170,6 +178,14 @@ namespace VpxClient {
 
          SetActiveState(hasData);
 
+         mListViewIssues.Loading = false;
+         mLinkLabelRefresh.Enabled = true;
+      }
+
+      /// <summary>
+      /// Clears the loading state and re-enables the refresh link after a failed load.
+      /// </summary>
+      private void EndLoading() {
          mListViewIssues.Loading = false;
          mLinkLabelRefresh.Enabled = true;
       }
