@@ -109,9 +109,9 @@ public class FormConsole : System.Windows.Forms.Form, VimCommon.ManagedVimCompon
          mVmNode.DataChangeListeners -= new VmomiSupport.InventoryNodeChangeHandler(mVmNode_InventoryTreeNodeChanged);
       }
 
-      // VimContext may already be null here if it was never set, in which case this access fails
-      // before cleanup.
-      if (VimContext.Service != null) {
+      // VimContext may already be null here if it was never set, so it is checked before its
+      // service is used.
+      if (VimContext != null && VimContext.Service != null) {
          VimContext.Service.Inventory.Topology.ChangeListeners -= new VmomiSupport.Inventory.TopologyChangeListener(Topology_ChangeListeners);
       }
 
@@ -219,7 +219,7 @@ public class FormConsole : System.Windows.Forms.Form, VimCommon.ManagedVimCompon
       // on the pending form later on this UI thread, after current messages are handled.
       if (sFormPendingInitVMMenu != null) {
          // Defer initializing the menus until our window messages have been processed.
-         SynchronizationContext.Current.Post((a) => sFormPendingInitVMMenu.InitVMMenu(), null);
+         SynchronizationContext.Current.Post((a) => { if (sFormPendingInitVMMenu != null) sFormPendingInitVMMenu.InitVMMenu(); }, null);
       }
    }
 
