@@ -648,6 +648,7 @@ namespace VpxClient
 					}
 
 					Vmomi.Option.OptionValueArray tempArray = new Vmomi.Option.OptionValueArray();
+					ArrayList originalValues = new ArrayList();
 
 					foreach (Vmomi.Option.OptionValue supTemp in mOpVal)
 					{
@@ -656,6 +657,7 @@ namespace VpxClient
 						if(supTemp.Value.ToString() !=
 							mProps[supTemp.Key].ToString())
 						{
+							originalValues.Add(supTemp.Value);
 							if(mProps[supTemp.Key] is int)
 							{
 								supTemp.Value = mProps[supTemp.Key] ;
@@ -684,6 +686,11 @@ namespace VpxClient
                }
                catch(Vmomi.Fault.InvalidArgument iae)
                {
+                  int index = 0;
+                  foreach (Vmomi.Option.OptionValue changed in tempArray)
+                  {
+                     changed.Value = originalValues[index++];
+                  }
                   ErrorInfo error = new ErrorInfo();
                   if(tempArray.Count > 1)
                   {
