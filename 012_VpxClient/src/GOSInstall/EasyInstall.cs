@@ -349,6 +349,9 @@ namespace VpxClient.GOSInstall
                 if (success && mAddedCDs >= 0) {
                     Vmomi.Task pwrOnTask = mVm.PowerOn(null);
                     TaskMonitor.Watch(pwrOnTask);
+                    if (pwrOnTask.GetInfo().State_ != TaskInfo.State.success) {
+                        success = false;
+                    }
                     // The drive is connected to client media only after power-on, because
                     // client-side device connections attach to a running VM.
                     if (pwrOnTask.GetInfo().State_ == TaskInfo.State.success) {
@@ -664,6 +667,13 @@ namespace VpxClient.GOSInstall
 
             Vmomi.Vm.ConfigInfo vmCfg = vm.GetConfig();
 
+            foreach (Vmomi.Vm.Device.VirtualDevice ctrlDev in vmCfg.Hardware.Device) {
+                if (ctrlDev is Vmomi.Vm.Device.VirtualIDEController) {
+                    Vmomi.Vm.Device.VirtualIDEController ideCtrl = ctrlDev as Vmomi.Vm.Device.VirtualIDEController;
+                    ideController[ideCtrl.BusNumber] = ideCtrl.Key;
+                }
+            }
+
             // Find the existing CD-ROMs and create a free map
             foreach (Vmomi.Vm.Device.VirtualDevice dev in vmCfg.Hardware.Device) {
                 if (dev is Vmomi.Vm.Device.VirtualCdrom) {
@@ -671,8 +681,8 @@ namespace VpxClient.GOSInstall
                     foreach (Vmomi.Vm.Device.VirtualDevice dev2 in vmCfg.Hardware.Device) {
                         if (dev2 is Vmomi.Vm.Device.VirtualIDEController) {
                             Vmomi.Vm.Device.VirtualIDEController ctrl = dev2 as Vmomi.Vm.Device.VirtualIDEController;
-                            // The controller key per bus is recorded only while scanning CD
-                            // drives, so a VM with no CD drives leaves both entries at 0.
+                            // The controller key per bus is also recorded in the loop above, so
+                            // a VM with no CD drives still gets both entries set.
                             ideController[ctrl.BusNumber] = ctrl.Key;
                             if (ctrl.Key == cd.ControllerKey) {
                                 freeMap[ctrl.BusNumber, (int)cd.UnitNumber] = false;
