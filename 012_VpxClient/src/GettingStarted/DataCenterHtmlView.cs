@@ -217,6 +217,10 @@ namespace VpxClient.GettingStarted
             if (!IsDisposed)
             {
                UserModeChangeListeners -= new OnUserModeChange(DataCenterHtmlView_UserModeChange);
+               if (VpxClient.Common.Globals.TheNavView != null)
+               {
+                  VpxClient.Common.Globals.TheNavView.TreeStyleChanged -= new EventHandler(TheNavView_TreeStyleChanged);
+               }
                RemovePermissionHandlers();
             }
          }
