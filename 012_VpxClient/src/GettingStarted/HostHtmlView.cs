@@ -365,7 +365,15 @@ namespace VpxClient.GettingStarted
          // must cache the D.M. and redo required commands to force them
          // to update state .
 
-         HostSystem host = (HostSystem)mManagedObject;
+         HostSystem host = mManagedObject as HostSystem;
+         if (mManagedObject is ComputeResource)
+         {
+            host = base.VIService.Inventory.HostFor[mManagedObject as ComputeResource] as HostSystem;
+         }
+         if (host == null)
+         {
+            return;
+         }
          HostSystemNode hNode = host.Service.Inventory.GetNode<HostSystemNode>(host);
          bool hasChanged = false;
 
