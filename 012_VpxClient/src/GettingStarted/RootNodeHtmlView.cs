@@ -374,6 +374,9 @@ namespace VpxClient.GettingStarted {
 
 	  if(mDisposed == false) {
 	      HtmlViewBase.UserModeChangeListeners -= new HtmlViewBase.OnUserModeChange(RootNodeHtmlView_UserModeChange);
+	      if (Globals.TheNavView != null) {
+	          Globals.TheNavView.TreeStyleChanged -= new EventHandler(TheNavView_TreeStyleChanged);
+	      }
 	      mDisposed = true;
 	  }
           base.Dispose(disposing);
