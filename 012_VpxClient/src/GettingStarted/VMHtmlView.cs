@@ -400,6 +400,10 @@ namespace VpxClient.GettingStarted
          {
             components.Dispose();
          }
+         if ( disposing && Globals.TheNavView != null )
+         {
+            Globals.TheNavView.TreeStyleChanged -= TheNavView_TreeStyleChanged;
+         }
          base.Dispose( disposing );
       }
 
