@@ -703,11 +703,12 @@ namespace VpxClient.Home
          if(disposing)
          {
             // unhook from the callback
-            var serviceGroup = ServiceManager.MultiServiceGroupFor(mContext.Service);
+            var serviceGroup = mContext != null ? ServiceManager.MultiServiceGroupFor(mContext.Service) : null;
             // Detach from every service in the current group, the same set
             // OnServicesAddedOrRemoved attached to.
             if (serviceGroup != null)
             {
+               serviceGroup.ServiceAddRemoveListeners -= OnServicesAddedOrRemoved;
                foreach (var service in serviceGroup.ParticipatingServices)
                {
                   service.EventListeners -= OnServiceEvent;
