@@ -96,7 +96,7 @@ namespace VpxClient.Host.UsersGroups.Forms {
 
         mEditMode = editMode;
          
-        CreateMembershipList(groupInfo, users);
+        CreateMembershipList(mGroupInfo, users);
       }
 
       #endregion
@@ -309,7 +309,10 @@ namespace VpxClient.Host.UsersGroups.Forms {
       private void mButtonOK_Click(object sender, System.EventArgs e)
       {
         // On a reserved ID the error is shown and the group info is left unchanged.
-        if (!ValidateGroupIDRange(GroupID)) return;
+        if (!ValidateGroupIDRange(GroupID)) {
+           DialogResult = DialogResult.None;
+           return;
+        }
 
          mGroupInfo.GroupName = GroupName;
          mGroupInfo.GroupID = GroupID;
