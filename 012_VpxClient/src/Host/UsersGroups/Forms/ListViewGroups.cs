@@ -134,9 +134,9 @@ namespace VpxClient.Host.UsersGroups.Forms
 
       public override Boolean DoDelete()
       {
-         // Returns true only when a handler exists; otherwise the delete is reported as not
-         // handled.
-         if (CommandRemove != null)
+         // Returns true only when a handler exists and the manage privilege is held; otherwise
+         // the delete is reported as not handled.
+         if (CommandRemove != null && ManagePrivilege)
          {
             CommandRemove(this, EventArgs.Empty);
             return true;

@@ -163,12 +163,12 @@ namespace VpxClient.Host.UsersGroups.Forms
       }
 
       /// <summary>
-      /// Returns true only when a remove handler is subscribed, which tells the caller whether the
-      /// delete was handled.
+      /// Returns true only when a remove handler is subscribed and the manage privilege is held,
+      /// which tells the caller whether the delete was handled.
       /// </summary>
       public override bool DoDelete()
       {
-         if (null != CommandRemove)
+         if (null != CommandRemove && ManagePrivilege)
          {
             CommandRemove(this, EventArgs.Empty);
             return true;
