@@ -31,7 +31,7 @@ namespace VpxClient.Host.UsersGroups.Forms
 
             public void SetMembers(ICollection<T> all, ICollection<String> memberNames)
             {
-                _list.SetMembers((System.Collections.ICollection)all, memberNames);
+                _list.SetMembers((System.Collections.IEnumerable)all, memberNames);
             }
 
             public IEnumerable<T> Added
