@@ -241,6 +241,10 @@ namespace VpxClient.Host.UsersGroups.Forms
                }
             }
          }
+         else if (users.Count > 0)
+         {
+            result = false;
+         }
          return result;
       }
 
