@@ -80,12 +80,11 @@ namespace VpxClient.Host.UsersGroups
          }
       }
       /// <summary>
-      /// Reads the cached list without fetching. Unless Users has been read first, this checks an
-      /// empty collection and returns false.
+      /// Reads the list through Users, so the members are fetched first when needed.
       /// </summary>
       public bool IsMemberOfGroup(string login)
       {
-         return (mUsers.Contains(login));
+         return (Users.Contains(login));
       }
       public bool IsDirty
       {
