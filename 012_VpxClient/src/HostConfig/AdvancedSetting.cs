@@ -50,6 +50,10 @@ namespace VpxClient.HostConfig
 
          HasRange = settings.mbHasRange;
 
+         if (settings.mRangeMin > mRangeMax)
+         {
+            RangeMax = settings.mRangeMax;
+         }
          RangeMin = settings.mRangeMin;
          RangeMax = settings.mRangeMax;
          Default = settings.mDefault;
