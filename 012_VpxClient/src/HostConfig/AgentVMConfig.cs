@@ -76,9 +76,8 @@ namespace VpxClient.HostConfig
 			try
 			{
 				ConfigManager configManager = HostConfigManager;
-				// Without a config manager, no filter is created and the subsystem fields keep
-				// their earlier values. SetLinkState still runs, so the link reflects whatever
-				// they hold.
+				// Without a config manager, no filter is created and the subsystem fields stay
+				// null from the cleanup. SetLinkState still runs, so the link is disabled.
 				if (configManager != null)
 				{
 					HostSystem host= (HostSystem)ManagedObject;
@@ -111,6 +110,12 @@ namespace VpxClient.HostConfig
 		protected override void CleanupManagedObjectRelatedData()
 		{			
 			// Set these to null.
+			mDatastore = null;
+			mNetwork = null;
+			mNetworks = null;
+			mDatastoreSystem = null;
+			mNetworkSystem = null;
+			mEsxAgentHostMgr = null;
 			mRowAgentDatastore.RowValue = sNoData;
 			mRowAgentNetwork.RowValue = sNoData;
 
