@@ -18,9 +18,9 @@ namespace VpxClient.HostConfig
             // If either argument is null or not an AutoPowerInfo, the pair counts as equal.
             if(virtualMachine1 != null && virtualMachine2 != null) 
             {
-                // Subtracts x from y, so entries sort in descending StartOrder. With x=1 and y=3
-                // the result is 2, which places x after y.
-                return virtualMachine2.StartOrder - virtualMachine1.StartOrder;
+                // Subtracts y from x, so entries sort in ascending StartOrder. With x=1 and y=3
+                // the result is -2, which places x before y.
+                return virtualMachine1.StartOrder - virtualMachine2.StartOrder;
             }
             else 
             {
