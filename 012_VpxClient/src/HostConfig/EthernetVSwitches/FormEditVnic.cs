@@ -346,18 +346,18 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                            new MethodInvocationReturnHandler(VpxClient.Common.Util.AsyncError.Handler));
                      }
                   }
-                  // The HA flag is applied through the vsphereReplication NIC type.
+                  // The HA flag is applied through the management NIC type.
                   if (mVNicConfig.HAEnabled != mVirtualNicSettings.EnableHA)
                   {
                      if (mVirtualNicSettings.EnableHA)
                      {
-                        mParent.VnicManager.SelectVnic(QuabeVia.Utils.TypeOps.ServerGivenEnumName(VirtualNicManager.NicType.vSphereReplication),
+                        mParent.VnicManager.SelectVnic(QuabeVia.Utils.TypeOps.ServerGivenEnumName(VirtualNicManager.NicType.management),
                            mVnic.Device,
                            new MethodInvocationReturnHandler(VpxClient.Common.Util.AsyncError.Handler));
                      }
                      else
                      {
-                        mParent.VnicManager.DeselectVnic(QuabeVia.Utils.TypeOps.ServerGivenEnumName(VirtualNicManager.NicType.vSphereReplication),
+                        mParent.VnicManager.DeselectVnic(QuabeVia.Utils.TypeOps.ServerGivenEnumName(VirtualNicManager.NicType.management),
                            mVnic.Device,
                            new MethodInvocationReturnHandler(VpxClient.Common.Util.AsyncError.Handler));
                      }

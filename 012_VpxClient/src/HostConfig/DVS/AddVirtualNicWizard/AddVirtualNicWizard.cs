@@ -521,7 +521,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard {
                              }
                              if ( mEnableHA ) {
                                 mVnicManager.SelectVnic(
-                                    TypeOps.ServerGivenEnumName(VVi.Host.VirtualNicManager.NicType.vSphereReplication),
+                                    TypeOps.ServerGivenEnumName(VVi.Host.VirtualNicManager.NicType.management),
                                     nicName,
                                     new QuabeVia.MethodInvocationReturnHandler(VpxClient.Common.Util.AsyncError.Handler));
                              }

@@ -702,7 +702,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard
                      }
                      if (this.mEnableHACommunication)
                      {
-                        this.mVnicManager.SelectVnic(TypeOps.ServerGivenEnumName(Vmomi.Host.VirtualNicManager.NicType.vSphereHA), result.VnicDevice[0], VpxClient.Common.Util.AsyncError.Handler);
+                        this.mVnicManager.SelectVnic(TypeOps.ServerGivenEnumName(Vmomi.Host.VirtualNicManager.NicType.management), result.VnicDevice[0], VpxClient.Common.Util.AsyncError.Handler);
                      }
                   }
                }
