@@ -215,6 +215,10 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard
                      netConfig.Vswitch.Append(vsCfg);
                   }
                }
+               else
+               {
+                  netConfig.Vswitch = null;
+               }
             }
          }
          return result;
