@@ -334,17 +334,17 @@ namespace VpxClient.HostConfig.DVS
                {
                   HostProxySwitch dvSwitch = swObject as HostProxySwitch;
                   switchName = dvSwitch.DvsName;
-                  if (1 == mProxySwitch.Pnic.Count)
-                  {   // going to remove the last pnic from this switch
-                     if (VpxClient.DVS.Util.IsDvSwitchBackingVnic (mProxySwitch.DvsUuid, vnic))
+                  if (1 == dvSwitch.Pnic.Count)
+                  {   // going to remove the last pnic from the source switch
+                     if (VpxClient.DVS.Util.IsDvSwitchBackingVnic (dvSwitch.DvsUuid, vnic))
                      {
                         // the switch is backing a management network.  Alert the user and allow or disallow it.
                         //show an error message that will will break the management network.
                         string msg = string.Format(
                            Resource.GetString("DVS.Util.ErrorRemoveOnlyPnicFromDvSwitchForMgmtVnic"),
-                           dvsname,
+                           Helper.UnescapeSpecialCharacters(switchName),
                            Util.GetHostManagementVnicTypeString(mCapabilities),
-                           dvsname);
+                           Helper.UnescapeSpecialCharacters(switchName));
                         Dialogs.ShowError(msg, Resource.GetString("Common.Util.Error"));
                         return;
                      }
