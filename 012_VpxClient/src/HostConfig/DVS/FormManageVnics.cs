@@ -681,12 +681,13 @@ namespace VpxClient.HostConfig.DVS
             if (info.Type == PortGroupType.vMotion)
             {
                // Check we aren't moving the only vMotion port, bug 860258
+               VNicConfig currentConfig = GetVNicConfig(info.VNic.Device, this.mVnicManagerInfo);
                VNicConfig desiredConfig = GetVNicConfig(info.VNic.Device, this.mVnicManagerInfo);
                // Clearing vMotion and HA on a copy models the adapter leaving this switch. The
-               // same config is passed as both arguments, so the warning reflects only that loss.
+               // current config is compared with that copy, so the warning reflects only that loss.
                desiredConfig.VMotionEnabled = false;
                desiredConfig.HAEnabled = false;
-               string warningMessage = ConstructVNicConfigChangeWarning(desiredConfig, desiredConfig, this.mHost, true, true);
+               string warningMessage = ConstructVNicConfigChangeWarning(currentConfig, desiredConfig, this.mHost, true, true);
                if (!String.IsNullOrEmpty(warningMessage))
                {
                   if (DialogResult.No == Dialogs.ShowWarning(warningMessage, Resource.GetString("Common.Util.Warning"), MessageBoxButtons.YesNo, MessageBoxDefaultButton.Button2))

@@ -342,7 +342,7 @@ namespace VpxClient.HostConfig.DVS.AddVirtualNicWizard
                if (info.Type == Util.PortGroupType.vMotion)
                {
                    Util.VNicConfig curVnicCfg = Util.GetVNicConfig(info.VNic.Device, addNicWizard.VnicManagerInfo);
-                   Util.VNicConfig newVnicCfg = curVnicCfg;
+                   Util.VNicConfig newVnicCfg = Util.GetVNicConfig(info.VNic.Device, addNicWizard.VnicManagerInfo);
                    newVnicCfg.VMotionEnabled = false;
                    newVnicCfg.HAEnabled = false;
 
