@@ -361,6 +361,7 @@ namespace VpxClient.HostConfig.DVS
 
 
                string portKey = mTextBoxPort.Text.Trim();
+               mVnicConfig.Spec.DistributedVirtualPort.PortKey = portKey;
 
                PortCriteria portCriteria = new PortCriteria();
                // The query asks for this one key with Connected set to false. The vnic's own
