@@ -559,6 +559,7 @@ namespace VpxClient.HostConfig.DVS
                 networkConfig.ProxySwitch = new Vmomi.Host.HostProxySwitch.ConfigArray();
                 networkConfig.Vswitch = new Vmomi.Host.VirtualSwitch.ConfigArray();
                 networkConfig.Pnic = new Vmomi.Host.PhysicalNic.ConfigArray();
+                this.mSwitchToConfigSpecMap.Clear();
 
                 Vmomi.Host.HostProxySwitch proxySwitch = null;
                 Vmomi.Host.VirtualSwitch vSwitch = null;
