@@ -159,10 +159,10 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
 
          if(mStorageSystem != storageSystem) {
             mStorageSystem           = storageSystem;
-            mStorageDeviceInfo       = storageInfo;
-            mDatastoreItemInfo = info;
-            mVolumeInfo              = fsvInfo;
          }
+         mStorageDeviceInfo       = storageInfo;
+         mDatastoreItemInfo = info;
+         mVolumeInfo              = fsvInfo;
          // The cast throws if fsv is not a VmfsVolume. Nothing is rendered when the volume or the
          // device info is missing.
          VmfsVolume localVolume = Helper.FindVmfsVolume(((VmfsVolume)mDatastoreItemInfo.fsv).Uuid, mVolumeInfo);
@@ -303,9 +303,13 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
          mBrokenFailoverPaths.Text = datastoreData.DeadPaths;
          mDisabledFailoverPaths.Text =  datastoreData.DisabledPaths;
 
-         // Rows are appended from the current offset. With two extents, the rows sit at 0 and 16,
+         // Earlier rows are removed and rows start at the top. With two extents, the rows sit at 0 and 16,
          // the offset becomes 32, and after the 8-pixel gap the total row sits at 40, so the panel
          // becomes 56 high.
+         while (mExtentsPanel.Controls.Count > 0) {
+            mExtentsPanel.Controls[0].Dispose();
+         }
+         mExtentHeight = 0;
          foreach (KeyValuePair<string, long> kvp in datastoreData.Extents) {
             AddExtent(kvp.Key, kvp.Value);
          }
