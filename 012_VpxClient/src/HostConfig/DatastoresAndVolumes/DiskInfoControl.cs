@@ -578,7 +578,12 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
          {
             // For a create step, the marked set is the spec's extent list plus the extent of its
             // VMFS spec.
-            partArray = ((Vmomi.Host.VmfsDatastoreCreateSpec)vmfsOption.Spec).Extent;
+            partArray = new Vmomi.Host.ScsiDisk.PartitionArray();
+            foreach (Vmomi.Host.ScsiDisk.Partition specPart in
+                  ((Vmomi.Host.VmfsDatastoreCreateSpec)vmfsOption.Spec).Extent)
+            {
+               partArray.Append(specPart);
+            }
             partArray.Append(((Vmomi.Host.VmfsDatastoreCreateSpec)vmfsOption.Spec).Vmfs.Extent);
          }
 
