@@ -621,9 +621,9 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
                         long tempNumBlocks;
                         for (i = 0 ; i < mInfo.VmfsExtent.Count ; ++i) {
                             tempNumBlocks = Util.GetNumberOfBlocks(mInfo.VmfsExtent[i]);
-                            // Strictly greater, so a request that exactly fills this range moves
-                            // on to the next range with zero blocks left instead of trimming here.
-                            if (tempNumBlocks > requestNumBlocks) { // fits in this block range
+                            // Greater or equal, so a request that exactly fills this range ends
+                            // here and the ranges after it are removed.
+                            if (tempNumBlocks >= requestNumBlocks) { // fits in this block range
                                 // remove all block ranges after this one
                                 mInfo.VmfsExtent[i].End.Block = Util.GetEndBlockAddress(mInfo.VmfsExtent[i].Start.Block, requestNumBlocks);
                                 for (int j = 0 ; j < option.Info_.Layout.Partition.Count ; ++j) {
