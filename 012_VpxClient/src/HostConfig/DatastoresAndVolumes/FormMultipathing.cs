@@ -245,7 +245,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
             return;
          }
 
-         // A null return here would throw on the Count test below, because only errors are handled
+         // A null return is treated like an empty array below, because only errors are handled
          // above.
          mPathSelectionPolicies = mi.ReturnValue as PathSelectionPolicyOptionArray;   
 
@@ -258,7 +258,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
          mComboPathPolicy.Items.Clear();
          // An empty option array means the classic host model. The fields are switched to the
          // short classic keys so GetPathSelectionPolicyLabel and ChangePSP use them from here on.
-         if (mPathSelectionPolicies.Count > 0) {
+         if (mPathSelectionPolicies != null && mPathSelectionPolicies.Count > 0) {
             mPathSelectionPolicyMap.Clear();
             foreach (PathSelectionPolicyOption policyOption in mPathSelectionPolicies) {
                string policyOptionText;
@@ -1142,7 +1142,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
 
             // Host-supplied options mean the combo text must be mapped back to the policy key.
             // Sending the label would set an unknown policy.
-            if (mPathSelectionPolicies.Count > 0) {
+            if (mPathSelectionPolicies != null && mPathSelectionPolicies.Count > 0) {
                // If the list is filled then this host supports the new API
                // for PSPs and we need to use the full key.
                if (mPathSelectionPolicyMap.ContainsKey(selectedItemText)) {
@@ -1165,8 +1165,8 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
             // only set policy if different
             if (policy.Policy != mLu.Policy.Policy) {
                Cursor = Cursors.WaitCursor;
-               // The result arrives in OnPathUpdated, which only resets the cursor and traces
-               // errors. The list refreshes when the host's MultipathStateInfo or
+               // The result arrives in OnPathUpdated, which resets the cursor and traces and
+               // shows errors. The list refreshes when the host's MultipathStateInfo or
                // StorageDeviceInfo changes through the filter in CreateFilter.
                mStorageSystem.SetMultipathLunPolicy(mLu.Id,
                                                     policy,
@@ -1333,6 +1333,7 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes {
       private void OnPathUpdated(MethodInvocation method) {
          if (method.Error != null) {
             Log.Trace(method.Error.Message);
+            Dialogs.ShowException(method.Error);
          }
          Cursor = Cursors.Default;
       }
