@@ -1065,7 +1065,19 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
             }
 
             // pick one object and get the corresponding InventoryTreeNode array
-            ManagedObject dObject = distanceObjects[0];
+            ManagedObject dObject = null;
+            foreach (ManagedObject obj in distanceObjects)
+            {
+                if (obj != null)
+                {
+                    dObject = obj;
+                    break;
+                }
+            }
+            if (dObject == null)
+            {
+                return dict;
+            }
             
             InventoryTreeNode[] nodes = dObject.Service.Inventory.GetNodes(distanceObjects);
             if (nodes == null)
