@@ -89,8 +89,8 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
             }
          }
 
-          // This line needs FsvInfo to be non-null. If the fetch above failed, it throws here.
-          if (mParent.VolumeTypeList == null) {
+          // This line needs FsvInfo to be non-null. If the fetch above failed, the list stays unset.
+          if (mParent.VolumeTypeList == null && mParent.FsvInfo != null) {
               mParent.VolumeTypeList = mParent.FsvInfo.VolumeTypeList;
           }
 
@@ -103,19 +103,21 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
           if (mParent.Capabilities != null && mParent.Capabilities.LocalDatastoreSupported)
           {
               this.staticDiskLUNButtonText.Text = Resource.GetString("StorageTypePg.LocalDatastore");
-              this.mLocalDatastoreRadioButton.Checked = true;
+              if (mDiskLUNRadioButton.Checked) {
+                  this.mLocalDatastoreRadioButton.Checked = true;
+              }
               controls[0, 0] = mLocalDatastoreRadioButton;
               // The disk description label is not added for local, so its text set above is never
               // shown in this case.
               controls[0, 1] = null;
           }
-          if (mParent.VolumeTypeList.Contains("nfs"))
+          if (mParent.VolumeTypeList != null && mParent.VolumeTypeList.Contains("nfs"))
           {
               this.staticNASButtonText.Text = Resource.GetString("StorageTypePg.NASDatastore");
               controls[1, 0] = mNetworkFileSystemRadioButton;
               controls[1, 1] = staticNASButtonText;
           }
-          if (mParent.VolumeTypeList.Contains("cifs"))
+          if (mParent.VolumeTypeList != null && mParent.VolumeTypeList.Contains("cifs"))
           {
               this.staticCIFSButtonText.Text = Resource.GetString("StorageTypePg.CIFSDatastore");
               controls[2, 0] = mCIFSRadioButton;
