@@ -89,6 +89,33 @@ namespace VpxClient.Tests.Admin
         }
 
         [Fact]
+        public void ABundleDownloadedAgainReplacesTheEarlierLongerFile()
+        {
+            Task task = _service.ServiceInstanceContent.DiagnosticManager.GenerateLogBundles(true, null);
+            StandInSession.WaitFor(() => task.GetInfo().State_ == TaskInfo.State.success);
+            DiagnosticManager.BundleInfo bundle = ((DiagnosticManager.BundleInfoArray)task.GetInfo().Result).Cast<DiagnosticManager.BundleInfo>().Single();
+            string url = bundle.Url.Replace("*", _service.ConnectionInfo.Url.Host);
+            string first = Path.GetTempFileName();
+            string path = Path.GetTempFileName();
+            try
+            {
+                BackgroundDownloadManager.DownloadFile(url, null, first, null, null);
+                byte[] expected = File.ReadAllBytes(first);
+                // A retry downloads into the same target, which still holds an earlier, longer file.
+                File.WriteAllBytes(path, new byte[expected.Length + 4096]);
+                DownloadItem item = new DownloadItem("server") { SourceUrl = url, TargetPath = path };
+                new BackgroundDownloadManager(null).StartDownloadThread(new ArrayList { item }).Join();
+                Assert.Equal(EnumDownloadStatus.Complete, item.DownloadStatus);
+                Assert.Equal(expected, File.ReadAllBytes(path));
+            }
+            finally
+            {
+                File.Delete(first);
+                File.Delete(path);
+            }
+        }
+
+        [Fact]
         public void AScheduledSnapshotIsCreatedRunAndRemovedAsTheClientDoesIt()
         {
             var vm = Entity<VirtualMachine>("VirtualMachine:vm-23");
