@@ -135,6 +135,27 @@ namespace VpxClient.Tests.Cluster
         }
 
         [Fact]
+        public void AHostsPowerSettingWithoutItsEnabledFlagIsListedByItsBehavior()
+        {
+            // A host's power management override as an API client may add it, without its Enabled
+            // flag, which then counts as enabled.
+            var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
+            HostSystem host = cluster.GetHost().Cast<HostSystem>().First();
+            var hostSpec = Vmomi.Cluster.DpmHostConfigSpec.NewInstance();
+            hostSpec.Operation_ = Vmomi.Option.ArrayUpdateSpec.Operation.add;
+            hostSpec.Info = Vmomi.Cluster.DpmHostConfigInfo.NewInstance();
+            hostSpec.Info.Key = host;
+            hostSpec.Info.Behavior = Vmomi.Cluster.DpmConfigInfo.DpmBehavior.automated;
+            var spec = Vmomi.Cluster.ConfigSpecEx.NewInstance();
+            spec.DpmHostConfigSpec = new Vmomi.Cluster.DpmHostConfigSpecArray(new[] { hostSpec });
+            Assert.Equal(TaskInfo.State.success, cluster.ReconfigureEx(spec, true).GetInfo().State_);
+
+            var editor = OpenEditor(cluster);
+            Assert.Equal(VpxClient.Cluster.ClusterProperties.DRS.DpmAutomation.Level.Automated,
+                editor.ClusterDpmHostsEditor.Hosts.Single(h => h.Host == host).AutomationLevel);
+        }
+
+        [Fact]
         public void RunningDrsOnTheIdleClusterLeavesNoRecommendations()
         {
             var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
