@@ -96,5 +96,34 @@ namespace VpxClient.Tests.Cluster
                 Assert.Equal("0", shown(6));
             }
         }
+
+        [Fact]
+        public void TheStaticEntitlementColumnComesBackInALoadBalancedCluster()
+        {
+            // The CPU and memory views show the standalone host's pool, where the column is hidden,
+            // then the root pool of a cluster with DRS on.
+            var hostFolder = (Folder)_session.Client.Service.ManagedObjects["Folder:group-h4"];
+            var spec = Vmomi.Cluster.ConfigSpecEx.NewInstance();
+            spec.DrsConfig = Vmomi.Cluster.DrsConfigInfo.NewInstance();
+            spec.DrsConfig.Enabled = true;
+            ClusterComputeResource cluster = hostFolder.CreateClusterEx("Cluster-Z7", spec);
+            ResourcePool clusterRoot = cluster.GetResourcePool();
+            var standaloneRoot = (ResourcePool)_session.Client.Service.ManagedObjects["ResourcePool:resgroup-9"];
+            StandInSession.WaitFor(() => VpxClientCommon.Util.InventoryCommon.IsInDrsCluster(clusterRoot));
+            using (CPUView cpu = new CPUView())
+            using (MemoryView memory = new MemoryView())
+            {
+                foreach (VpxClientCommon.ViewData view in new VpxClientCommon.ViewData[] { cpu, memory })
+                {
+                    ResourceAllocationList list = view.Controls.OfType<ResourceAllocationList>().Single();
+                    view.VimContext = _session.ContextOf(standaloneRoot);
+                    view.ViewActivated();
+                    Assert.True(list.ColumnHidden(6));
+                    view.VimContext = _session.ContextOf(clusterRoot);
+                    view.ViewActivated();
+                    Assert.False(list.ColumnHidden(6));
+                }
+            }
+        }
     }
 }
