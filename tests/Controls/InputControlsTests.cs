@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using EvteTo.CustomControls;
+using VpxClient.Common.Controls;
 using VpxClient.DVS;
 using Xunit;
 
@@ -9,7 +10,7 @@ namespace VpxClient.Tests.Controls
 {
     /// <summary>
     /// The number boxes of the settings dialogs as they are left: a machine's memory size, a
-    /// client setting, a new switch's uplink port count.
+    /// client setting, a new switch's uplink port count, a network shaping peak.
     /// </summary>
     public class InputControlsTests
     {
@@ -69,6 +70,29 @@ namespace VpxClient.Tests.Controls
                 form.ValidateChildren();
 
                 Assert.Equal(new[] { "1", "2", "3", "4" }, general.UplinkPortPolicy.UplinkPortName.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void APeakBandwidthTypedBelowTheAverageIsHeldAtTheAverage()
+        {
+            using (Form form = new Form())
+            {
+                // As the network shaping page sets up its peak box, then raises its minimum to the
+                // average, 50 Mbps.
+                BandwidthControl peak = new BandwidthControl();
+                form.Controls.Add(peak);
+                form.Controls.Add(new TextBox());
+                form.Show();
+                peak.Maximum = 4398046510080;
+                peak.Minimum = 1024;
+                peak.Value = 100 * 1048576;
+                peak.Minimum = 50 * 1048576;
+
+                peak.Controls.OfType<NumericUpDown>().Single().Controls.OfType<TextBox>().Single().Text = "10";
+                form.ValidateChildren();
+
+                Assert.Equal(50 * 1048576L, peak.Value);
             }
         }
     }
