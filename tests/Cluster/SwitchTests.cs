@@ -110,6 +110,38 @@ namespace VpxClient.Tests.Cluster
         }
 
         [Fact]
+        public void ThePortGroupsToManageShowFailbackOnWhereTheRollingOrderIsOff()
+        {
+            string failback = null;
+            using (var wizard = new VpxClient.DVS.DVPortGroupManageWizard.ManagePortGroupWizard())
+            {
+                // As the switch's Manage Port Groups command opens it.
+                wizard.VimContext = new EvteTo.Vim.Ui.Framework.VimContextImpl { Service = _session.Client.Service };
+                wizard.ManagedEntity = Switch();
+                Run(wizard, w =>
+                {
+                    // The teaming category chosen (once the switch is read), then the port groups
+                    // to change: dPortGroup-01, whose rolling order is off.
+                    VpxClient.DVS.DVPortGroupManageWizard.PolicyCategorySelector teaming = null;
+                    StandInSession.WaitFor(() => (teaming = Shown(w).Controls.Find("mPolicySelectorPanel", true).Single().Controls
+                        .OfType<VpxClient.DVS.DVPortGroupManageWizard.PolicyCategorySelector>()
+                        .FirstOrDefault(c => c.Title == VpxClient.DVS.DVPortGroupCommon.PortPolicyCatalog.TeamingTitle)) != null);
+                    Find<CheckBox>(teaming, "mPolicySelectorChkBox").Checked = true;
+                    StandInSession.WaitFor(() => w.NextEnabled);
+                    Click(w, "btnNext");
+                    TocWzPage page = Shown(w);
+                    var list = Find<ListViewEx>(page, "mPortGroupsList");
+                    var column = (ColumnHeader)page.GetType().GetField("mColumnTFFallback",
+                        System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(page);
+                    StandInSession.WaitFor(() => list.Items.Count == 1);
+                    failback = list.Items[0].SubItems[column.Index].Text;
+                    Click(w, "BtnCancel");
+                });
+            }
+            Assert.Equal(VpxClient.Common.Localization.Resource.GetString("BWz.Tables.CompliantYes"), failback);
+        }
+
+        [Fact]
         public void ThePrivateVlanTabOpensOnTheFirstPrimaryWithItsSecondaries()
         {
             var config = new Vmomi.Dvs.EvtetoDistributedVirtualSwitch.ConfigInfo();
