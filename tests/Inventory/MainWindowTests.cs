@@ -202,6 +202,37 @@ namespace VpxClient.Tests.Inventory
         }
 
         [Fact]
+        public void AnEventsTargetLinkOpensAfterAnEventOfARemovedMachineWasShown()
+        {
+            using (var form = new Form())
+            using (var view = new EventView())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                view.VimContext = _session.ContextOf(Entity("Datacenter:datacenter-2"));
+                // An event about build-01 (powered off, so it can be removed) and one about the datacenter Lab.
+                var build = (Vmomi.VirtualMachine)Entity("VirtualMachine:vm-23");
+                build.Rename("build-02");
+                VpxClient.Common.UiCommands.Folder.CreateFolder((Vmomi.Folder)Entity("Folder:group-v3"));
+                System.Func<string, ListViewItem> about = target => view.EventList.Items.Cast<ListViewItem>()
+                    .FirstOrDefault(i => view.EventList.GetColumnLinkLabelText(i, (int)EventList.EventColumnIndex.Target) == target);
+                StandInSession.WaitFor(() => about("VirtualMachine:vm-23") != null && about("Datacenter:datacenter-2") != null);
+                ListViewItem renamed = about("VirtualMachine:vm-23");
+                ListViewItem lab = about("Datacenter:datacenter-2");
+                // The machine is removed after its event was listed.
+                build.Destroy();
+                StandInSession.WaitFor(() => !_session.Client.Service.Inventory.Topology.Exists(build));
+                LinkLabelEx link = Find<LinkLabelEx>(view, "_lblEventTarget");
+                renamed.Selected = true;
+                Assert.False(link.Enabled);
+                renamed.Selected = false;
+                lab.Selected = true;
+                Assert.Equal("Lab", link.Text);
+                Assert.True(link.Enabled);
+            }
+        }
+
+        [Fact]
         public void AMachinesEventsShowTheirHeaderTheFirstTime()
         {
             _main.NavigateTo(Entity("VirtualMachine:vm-21"));
