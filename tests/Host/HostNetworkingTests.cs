@@ -25,7 +25,8 @@ namespace VpxClient.Tests.Host
     /// and the "VM Network" and "Management Network" port groups, vSwitch1 with vmnic1 and the
     /// "Storage Network" port group): the add network adapter dialog of a switch lists the other
     /// switches with their adapters and networks, and moves the adapter it is given; the add virtual
-    /// adapter wizard of its distributed switch sums up the new adapter's settings; the networking
+    /// adapter wizard of its distributed switch sums up the new adapter's settings and turns on the HA
+    /// traffic ticked for it; the networking
     /// page's distributed switch tab holds the proxy switches of the host shown, not the last one's,
     /// and scrolls to each of them.
     /// </summary>
@@ -129,6 +130,51 @@ namespace VpxClient.Tests.Host
                 });
             }
             Assert.Contains("dPortGroup-01", values);
+        }
+
+        [Fact]
+        public void TheAddVirtualAdapterWizardTurnsOnHATrafficOnTheNewAdapter()
+        {
+            var host = (HostSystem)_client.Service.ManagedObjects["HostSystem:host-31"];
+            Vmomi.Host.NetworkInfo info = _networkSystem.GetNetworkInfo();
+            Vmomi.Host.VirtualNicManager vnicManager = host.GetConfigManager().VirtualNicManager;
+            Vmomi.Dvs.DistributedVirtualSwitchManager.DvsConfigTarget target =
+                _client.Service.ServiceInstanceContent.DvSwitchManager.QueryDvsConfigTarget(host, null);
+            string[] before = info.Vnic.Cast<Vmomi.Host.VirtualNic>().Select(v => v.Device).ToArray();
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                using (var wizard = new VpxClient.HostConfig.DVS.AddVirtualNicWizard.AddVirtualNicWizard(_networkSystem,
+                    vnicManager, info, target,
+                    VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache.IscsiStatusCache.InstanceOf(
+                        typeof(VpxClient.HostConfig.iSCSIInitiators.IscsiStatusCache.VnicStatusCache))))
+                {
+                    wizard.VimContext = new EvteTo.Vim.Ui.Framework.VimContextImpl { Service = _client.Service };
+                    wizard.Host = host;
+                    wizard.ProxySwitch = (Vmomi.Host.HostProxySwitch)info.ProxySwitch[0];
+                    Run(wizard, w =>
+                    {
+                        // A new VMkernel adapter on the switch's port group, by DHCP, with HA ticked.
+                        Click(w, "btnNext");
+                        Click(w, "btnNext");
+                        Find<ComboBox>(Shown(w), "mComboPG").SelectedIndex = 1;
+                        StandInSession.WaitFor(() => w.NextEnabled);
+                        Find<CheckBox>(Shown(w), "mCheckboxHA").Checked = true;
+                        Click(w, "btnNext");
+                        Find<RadioButton>(Shown(w), "mDHCPRadioButton").PerformClick();
+                        Click(w, "btnNext");
+                        Click(w, "btnNext");
+                    });
+                }
+                string added = _networkSystem.GetNetworkInfo().Vnic.Cast<Vmomi.Host.VirtualNic>()
+                    .Select(v => v.Device).Single(d => !before.Contains(d));
+                // As the host's adapter pages read it back.
+                StandInSession.WaitFor(() => Util.GetVNicConfig(added, vnicManager.GetInfo()).HAEnabled);
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
         }
 
         [Fact]
