@@ -132,6 +132,39 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
+        public void TheStartupOrderListsTheMachineThatStartsFirstFirst()
+        {
+            // Two of host-01's machines set to start automatically, the first listed second.
+            HostSystem host = Host("host-31");
+            var manager = host.GetConfigManager().AutoStartManager;
+            var config = manager.GetConfig();
+            VirtualMachine[] vms = host.GetVm().Cast<VirtualMachine>().Take(2).ToArray();
+            config.PowerInfo = new Vmomi.Host.AutoStartManager.AutoPowerInfoArray();
+            for (int i = 0; i < vms.Length; i++)
+            {
+                var info = Vmomi.Host.AutoStartManager.AutoPowerInfo.NewInstance();
+                info.Key = vms[i];
+                info.StartOrder = vms.Length - i;
+                info.StartAction = "powerOn";
+                info.StartDelay = -1;
+                info.StopAction = "systemDefault";
+                info.StopDelay = -1;
+                info.WaitForHeartbeat = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.systemDefault;
+                config.PowerInfo.Append(info);
+            }
+            using (var form = new FormVMStartupShutdown())
+            {
+                form.Init(host, manager, config);
+                var list = (EvteTo.CustomControls.ListViewEx)form.Controls.Find("mList", true).Single();
+                Func<int[]> orders = () => list.Items.Cast<ListViewItem>()
+                    .Select(i => list.GetItemTag(i) as Vmomi.Host.AutoStartManager.AutoPowerInfo)
+                    .Where(a => a != null && a.StartOrder > 0).Select(a => a.StartOrder).ToArray();
+                StandInSession.WaitFor(() => orders().Length == 2);
+                Assert.Equal(new[] { 1, 2 }, orders());
+            }
+        }
+
+        [Fact]
         public void TheHostsRunAProductThatDistributedSwitchesSupport()
         {
             var service = (VmomiSupport.VcService)_session.Client.Service;
