@@ -73,7 +73,7 @@ namespace VpxClient {
          }
 
          // The Loading flag stops a second load from starting while one is still running. It is
-         // cleared in PopulateIssues, or in EndLoading after a failed load, together with
+         // cleared in EndLoading, after the issues are populated or a load fails, together with
          // re-enabling the refresh link.
          if (mListViewIssues.Loading) {
             return;
@@ -178,12 +178,11 @@ namespace VpxClient {
 
          SetActiveState(hasData);
 
-         mListViewIssues.Loading = false;
-         mLinkLabelRefresh.Enabled = true;
+         EndLoading();
       }
 
       /// <summary>
-      /// Clears the loading state and re-enables the refresh link after a failed load.
+      /// Clears the loading state and re-enables the refresh link after a load, failed or not.
       /// </summary>
       private void EndLoading() {
          mListViewIssues.Loading = false;

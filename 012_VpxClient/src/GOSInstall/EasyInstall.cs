@@ -349,9 +349,6 @@ namespace VpxClient.GOSInstall
                 if (success && mAddedCDs >= 0) {
                     Vmomi.Task pwrOnTask = mVm.PowerOn(null);
                     TaskMonitor.Watch(pwrOnTask);
-                    if (pwrOnTask.GetInfo().State_ != TaskInfo.State.success) {
-                        success = false;
-                    }
                     // The drive is connected to client media only after power-on, because
                     // client-side device connections attach to a running VM.
                     if (pwrOnTask.GetInfo().State_ == TaskInfo.State.success) {
@@ -383,6 +380,8 @@ namespace VpxClient.GOSInstall
                                 mSendCADHandler();
                             }
                         }
+                    } else {
+                        success = false;
                     }
                 }
 			}
@@ -681,9 +680,6 @@ namespace VpxClient.GOSInstall
                     foreach (Vmomi.Vm.Device.VirtualDevice dev2 in vmCfg.Hardware.Device) {
                         if (dev2 is Vmomi.Vm.Device.VirtualIDEController) {
                             Vmomi.Vm.Device.VirtualIDEController ctrl = dev2 as Vmomi.Vm.Device.VirtualIDEController;
-                            // The controller key per bus is also recorded in the loop above, so
-                            // a VM with no CD drives still gets both entries set.
-                            ideController[ctrl.BusNumber] = ctrl.Key;
                             if (ctrl.Key == cd.ControllerKey) {
                                 freeMap[ctrl.BusNumber, (int)cd.UnitNumber] = false;
                                 currentExistingCdsCount++;
