@@ -274,7 +274,10 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard
 						return false;
 					}
 				}
+			}
 
+			foreach (Vmomi.Host.VirtualSwitch vSwitch in this.mvSwitches)
+			{
 				foreach (PhysicalNic pnic in vSwitch.Pnic)
 				foreach (PhysicalNic sl in mPnicArr)
 				{
@@ -284,6 +287,12 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard
 						// matching adapter.
 						Vmomi.Host.VirtualSwitch.Specification spec;
 						spec = (Vmomi.Host.VirtualSwitch.Specification) vSwitch.Spec;
+						if (spec.Bridge is Vmomi.Host.VirtualSwitch.SimpleBridge)
+						{
+							Vmomi.Host.VirtualSwitch.BondBridge bond = Vmomi.Host.VirtualSwitch.BondBridge.NewInstance();
+							bond.NicDevice.Append(((Vmomi.Host.VirtualSwitch.SimpleBridge) spec.Bridge).NicDevice);
+							spec.Bridge = bond;
+						}
 						VpxDebug.Assert(spec.Bridge is Vmomi.Host.VirtualSwitch.BondBridge);
 						Vmomi.Host.VirtualSwitch.BondBridge bridge = 
 							(Vmomi.Host.VirtualSwitch.BondBridge) spec.Bridge;
