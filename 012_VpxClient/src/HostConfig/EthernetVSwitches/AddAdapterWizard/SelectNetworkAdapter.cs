@@ -362,6 +362,8 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard
 				}
 
 				VmomiSDKHost.PortGroup.Specification pgSpec;
+				Dictionary<string, VmomiSDKHost.PortGroup.Specification> pgSpecs =
+					new Dictionary<string, VmomiSDKHost.PortGroup.Specification>();
 				foreach (VmomiSDKHost.PhysicalNic pnic in selectedAdapters) {
 					String device = pnic.Device;
 					bondBridge.NicDevice.Append(device);
@@ -386,10 +388,13 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard
 					// Add to portgroups of this vswitch
 					foreach (VmomiSDKHost.PortGroup pg in mvSwitch.Portgroup) {
 						// Only port groups that define their own nic order are changed. Each
-						// selected device is appended to a copy of that order, and the copy
-						// replaces any earlier entry in PgUpdates.
+						// selected device is appended to one copy of that order per port group,
+						// and the copy replaces any earlier entry in PgUpdates.
 						if (pg.Spec.Policy.NicTeaming != null && pg.Spec.Policy.NicTeaming.NicOrder != null) {
-							pgSpec = (VmomiSDKHost.PortGroup.Specification) pg.Spec.ValueClone();
+							if (!pgSpecs.TryGetValue(pg.Spec.Name, out pgSpec)) {
+								pgSpec = (VmomiSDKHost.PortGroup.Specification) pg.Spec.ValueClone();
+								pgSpecs[pg.Spec.Name] = pgSpec;
+							}
 							pgSpec.Policy.NicTeaming.NicOrder.ActiveNic.Append(device);
 							// If we already have specs for this pg, let's use that
 							// so that new nic device isn't lost.
