@@ -208,6 +208,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddNetworkingWizard
 		private void LayoutSwitches()
 		{
 			int x = 0;
+			mY = 0;
 
 			for (int i=0; i< mSwitches.Count; i++)
 			{
