@@ -153,10 +153,10 @@ namespace VpxClient.HostConfig.EthernetVSwitches
             {
                item = new ListViewItem();
                mAdapterList.SetItemTag(item, nic);
-               this.mAdapterList.AddSubItem(item, nic.Device, 0);
                this.mAdapterList.SetItemTag(item, nic);
                iobj = this.mAdapterList.AddImageSubItem(item, "", 0, 0);
                iobj.CanToggle = true;
+               this.mAdapterList.AddSubItem(item, nic.Device, 0);
 
                // set speed
                vSpeed = nic.LinkSpeed;
@@ -313,8 +313,8 @@ namespace VpxClient.HostConfig.EthernetVSwitches
             // First build list of existing nics on this switch
             Host.VirtualSwitch.BondBridge bridge = Host.VirtualSwitch.BondBridge.NewInstance();
             // The bridge is rebuilt as a BondBridge whatever its old type, with existing devices
-            // first and new ones after. RemoveNicFromVSwitch casts every bridge it meets to
-            // BondBridge.
+            // first and new ones after. RemoveNicFromVSwitch turns a SimpleBridge it meets into a
+            // BondBridge too.
             if (null != this.mvSwitch.Spec.Bridge)
             {
                if (this.mvSwitch.Spec.Bridge is Host.VirtualSwitch.SimpleBridge)
@@ -398,6 +398,12 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                   Host.VirtualSwitch.Specification spec = vSwitch.Spec;
 
                   // Determine the switch type of the spec
+                  if (spec.Bridge is Host.VirtualSwitch.SimpleBridge)
+                  {
+                     Host.VirtualSwitch.BondBridge bond = Host.VirtualSwitch.BondBridge.NewInstance();
+                     bond.NicDevice.Append(((Host.VirtualSwitch.SimpleBridge)spec.Bridge).NicDevice);
+                     spec.Bridge = bond;
+                  }
                   VpxDebug.Assert(spec.Bridge is Host.VirtualSwitch.BondBridge);
 
                   // Cast to a BondBridge since that's what we've added nics via
@@ -415,13 +421,19 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                   }
 
                   // If this nic is in either the active or stanby, remove it from there.
-                  if (spec.Policy.NicTeaming.NicOrder.ActiveNic.Contains(nic.Device))
+                  if (spec.Policy.NicTeaming.NicOrder == null)
+                  {
+                     // No teaming order to update.
+                  }
+                  else if (spec.Policy.NicTeaming.NicOrder.ActiveNic != null &&
+                     spec.Policy.NicTeaming.NicOrder.ActiveNic.Contains(nic.Device))
                   {
                      // The name is removed from the active list, or else from the standby list,
                      // never from both in one pass.
                      spec.Policy.NicTeaming.NicOrder.ActiveNic.Remove(nic.Device);
                   }
-                  else if (spec.Policy.NicTeaming.NicOrder.StandbyNic.Contains(nic.Device))
+                  else if (spec.Policy.NicTeaming.NicOrder.StandbyNic != null &&
+                     spec.Policy.NicTeaming.NicOrder.StandbyNic.Contains(nic.Device))
                   {
                      spec.Policy.NicTeaming.NicOrder.StandbyNic.Remove(nic.Device);
                   }
@@ -430,20 +442,23 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                   // remove the lists.
 
                   // Active is empty, set to null
-                  if (spec.Policy.NicTeaming.NicOrder.ActiveNic != null &&
+                  if (spec.Policy.NicTeaming.NicOrder != null &&
+                     spec.Policy.NicTeaming.NicOrder.ActiveNic != null &&
                      spec.Policy.NicTeaming.NicOrder.ActiveNic.Count == 0)
                   {
                      spec.Policy.NicTeaming.NicOrder.ActiveNic = null;
                   }
                   // Standby is empty, set to null
-                  if (spec.Policy.NicTeaming.NicOrder.StandbyNic != null &&
+                  if (spec.Policy.NicTeaming.NicOrder != null &&
+                     spec.Policy.NicTeaming.NicOrder.StandbyNic != null &&
                      spec.Policy.NicTeaming.NicOrder.StandbyNic.Count == 0)
                   {
                      spec.Policy.NicTeaming.NicOrder.StandbyNic = null;
                   }
 
                   // Active and standby are empty, set to null
-                  if (spec.Policy.NicTeaming.NicOrder.ActiveNic == null &&
+                  if (spec.Policy.NicTeaming.NicOrder != null &&
+                     spec.Policy.NicTeaming.NicOrder.ActiveNic == null &&
                      spec.Policy.NicTeaming.NicOrder.StandbyNic == null)
                   {
                      // Empty lists collapse to null, and NicOrder itself becomes null once both
