@@ -404,6 +404,8 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                mNetworkSystem.Service.UpdatesManager.RemoveAssociatedFilters(
                   new QuabeVia.UpdatesHandler(OnUpdate));
             }
+            mPnicStatusCache.OnQueryStatusComplete -=
+               new iSCSIInitiators.IscsiStatusCache.IscsiStatusCache.QueryStatusComplete(mIscsiStatusCache_OnQueryPnicStatusComplete);
             if (components != null)
             {
                components.Dispose();
@@ -1812,12 +1814,12 @@ namespace VpxClient.HostConfig.EthernetVSwitches
 
          // Capability limits apply after the selection rule, so they can disable buttons a
          // selection would enable.
-         if (!mCapabilities.VswitchConfigSupported)
+         if (mCapabilities != null && !mCapabilities.VswitchConfigSupported)
          {
             mAddAdapterButton.Enabled = false;
             mRemoveNetworkAdapterButton.Enabled = false;            
          }
-         if (!mCapabilities.CanSetPhysicalNicLinkSpeed)
+         if (mCapabilities != null && !mCapabilities.CanSetPhysicalNicLinkSpeed)
          {
             mEditAdapterButton.Enabled = false;
          }
@@ -1896,7 +1898,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
          }
          catch (Exception ex)
          {
-            ex.ToString();
+            Dialogs.ShowException(ex);
          }
       }
 
