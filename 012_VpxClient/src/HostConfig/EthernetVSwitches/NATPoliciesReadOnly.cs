@@ -84,9 +84,11 @@ namespace VpxClient.HostConfig.EthernetVSwitches
 			if(mService.Spec.NameService != null)
 			{
 				mDnsAutodetect.Text = mService.Spec.NameService.DnsAutoDetect ? STR_TRUE : STR_FALSE;
+				string separator = string.Empty;
 				foreach (string item in mService.Spec.NameService.DnsNameServer)
 				{
-					mDNSNameServer.Text += item;
+					mDNSNameServer.Text += separator + item;
+					separator = ", ";
 				}
 				mDNSPolicy.Text = mService.Spec.NameService.DnsPolicy;
 				mDNSRetries.Text = mService.Spec.NameService.DnsRetries.ToString();
