@@ -87,7 +87,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches {
       }
 
       public void SetVlanIdToDefault() {
-         mVLANIDComboBox.SelectedText = Util.VLAN_NONE;
+         mVLANIDComboBox.Text = Util.VLAN_NONE;
       }
  
       protected override void Dispose( bool disposing ) {

@@ -208,7 +208,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
       /// </summary>
       public void SetVlanIdToDefault()
       {
-         mVLANIDComboBox.SelectedText = VpxClient.HostConfig.EthernetVSwitches.Util.VLAN_NONE;
+         mVLANIDComboBox.Text = VpxClient.HostConfig.EthernetVSwitches.Util.VLAN_NONE;
       }
 
       /// <summary> 
