@@ -34,6 +34,9 @@ namespace VpxClient.HostConfig.EthernetVSwitches {
       public int NumPorts {
          get {
             // Adds back the 8 subtracted for display, so choosing 248 returns 256.
+            if (mPortsComboBox.SelectedItem == null) {
+               return (int)mVSwitch.Spec.NumPorts;
+            }
             return (int)mPortsComboBox.SelectedItem + 8;
          }
       }
