@@ -129,6 +129,7 @@ namespace VpxClient.HostConfig
       private void UpdateControlInfo(Vmomi.Host.AuthenticationStoreArray stoarray)
       {
          AuthStoreItem adAStore = null, localAStore = null;
+         mStores.Clear();
 
 			// If the array has several directory stores, the last one is kept.
 			foreach (Vmomi.Host.AuthenticationStore store in stoarray)
@@ -163,10 +164,10 @@ namespace VpxClient.HostConfig
 				}
 			}
 
-			// The combo is filled only on the first load, so later refreshes do not add duplicate
-			// entries.
-			if (mAuthType.Items.Count == 0)
-				mAuthType.Items.AddRange(mStores.ToArray());
+			// The combo is refilled on each load, so it holds the current store items without
+			// duplicate entries.
+			mAuthType.Items.Clear();
+			mAuthType.Items.AddRange(mStores.ToArray());
 
          SetControlState(true);
 	      if (mLocalAuth)
