@@ -271,6 +271,10 @@ namespace VpxClient.HostConfig
                return false;
             }
          }
+         else
+         {
+            UpdateChangeListFromString(listStr);
+         }
 
          // Must follow parsing, because parsing resets AllIp to false.
          if (mAllowListRadioButton.Checked)
