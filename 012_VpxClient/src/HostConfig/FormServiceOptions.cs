@@ -16,7 +16,7 @@ namespace VpxClient.HostConfig
          // string in Service.Policy_.
          mAuto = TypeOps.ServerGivenEnumName(Service.Policy.automatic);
          mManual = TypeOps.ServerGivenEnumName(Service.Policy.manual);
-         mNormal = TypeOps.ServerGivenEnumName(Service.Policy.off);
+         mNormal = TypeOps.ServerGivenEnumName(Service.Policy.on);
          mStartButton.Click += new EventHandler(mStartButton_Click);
          mStopButton.Click += new EventHandler(mStopButton_Click);
          mRestartButton.Click += new EventHandler(mRestartButton_Click);
@@ -64,7 +64,7 @@ namespace VpxClient.HostConfig
       public string Policy {
          get {
             // When no radio is checked, for example because the server policy matched none of the
-            // three names, this falls back to the "off" policy.
+            // three names, this falls back to the start-with-host policy.
             if (mAutoPolicyRadio.Checked) {
                return mAuto;
             }
