@@ -474,7 +474,7 @@ namespace VpxClient.HostConfig
         {
             ListViewItem item = mStartupOrderList.List.SelectedItems[0];
 
-            using (FormVMAutostartSettings childForm = new FormVMAutostartSettings(mAutoStartCfg.Defaults.StartDelay.Value, mAutoStartCfg.Defaults.StopDelay.Value))
+            using (FormVMAutostartSettings childForm = new FormVMAutostartSettings(mAutoStartCfg.Defaults.StartDelay ?? 0, mAutoStartCfg.Defaults.StopDelay ?? 0))
             {
                 Vmomi.Host.AutoStartManager.AutoPowerInfo ci = mStartupOrderList.List.GetItemTag(item) as Vmomi.Host.AutoStartManager.AutoPowerInfo;
                 // The dialog edits a clone, so cancelling leaves the original entry in the config
