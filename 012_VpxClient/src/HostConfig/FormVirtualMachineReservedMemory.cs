@@ -62,6 +62,9 @@ namespace VpxClient.HostConfig {
                 if (mRAMTrackBar.Minimum < 0) {
                     mRAMTrackBar.Minimum = tempTBmin;
                 }
+                if (Convert.ToDecimal(mRAMTrackBar.Maximum) > mRAMUpDn.Maximum) {
+                    mRAMUpDn.Maximum = Convert.ToDecimal(mRAMTrackBar.Maximum);
+                }
 
                 // Clamp into the track bar range, as setting Value outside it throws.
                 if (mVmInfo.VirtualMachineReserved < Convert.ToDecimal(mRAMTrackBar.Minimum)) {
@@ -109,8 +112,8 @@ namespace VpxClient.HostConfig {
         }
 
         /// <summary>
-        /// The number box allows up to 32768; the slider is clamped but the typed value stays for
-        /// ValidateForm to reject.
+        /// The number box allows up to 32768, or the slider maximum if larger; the slider is clamped
+        /// but the typed value stays for ValidateForm to reject.
         /// </summary>
         private void mRAMUpDn_ValueChanged(object sender, EventArgs e) {
             
