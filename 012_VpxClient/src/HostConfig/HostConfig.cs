@@ -1080,8 +1080,9 @@ namespace VpxClient.HostConfig
       public void GoToStoragePageAndOpenStorageWizard()
       {
          Label storageHardwareLink = null;
-         // The storage link is found by its localized text. With no match the asserts are the only
-         // check, and the code that follows dereferences the link.
+         // The storage link is found by its localized text. With no match (the user may not read
+         // the host's storage), nothing opens; the permission message shows if the privilege is
+         // missing.
          foreach (Label link in mLinkLabelList)
          {
             if (link.Text.Trim().Equals(Resource.GetString("HostConfig.HostConfig.StorageSCSISANNFS")))
@@ -1091,6 +1092,17 @@ namespace VpxClient.HostConfig
          }
 
          VpxDebug.Assert(storageHardwareLink != null, "We can't find the storage link!");
+
+         if (storageHardwareLink == null)
+         {
+            if (!Helper.CheckPrivilegeOnEntity(ManagedObject as Vmomi.ManagedEntity, VmomiSupport.PrivilegeIds.Host.Config.Storage))
+            {
+               DialogBox.ShowDialog(MessageBoxIcon.Warning, MessageBoxButtons.OK, MessageBoxDefaultButton.Button1,
+                                    Resource.GetString("HostConfig.HostConfig.NoStoragePermissionMessage"),
+                                    Resource.GetString("HostConfig.HostConfig.NoStoragePermissionCaption"));
+            }
+            return;
+         }
 
          this.UpdateLinkViewState(storageHardwareLink);
 
@@ -1274,13 +1286,13 @@ namespace VpxClient.HostConfig
          if (mConfigManager == null && mHostNode.ConnectionState == Vmomi.HostSystem.ConnectionState.connected)
          {
             Vmomi.HostSystem hostSystem = ManagedObject as Vmomi.HostSystem;
+            VmomiSupport.HostSystemNode requestNode = mHostNode;
             hostSystem.GetConfigManager(
                (pi) =>
                {
-                  // mHostNode is read inside the lambda, so it is the node current when the reply
-                  // arrives, not the one at the time of the call. The check in OnGetConfigManager
-                  // compares it against mHostNode at that time.
-                  OnGetConfigManager(pi, mHostNode);
+                  // The node is captured at the time of the call, so the check in
+                  // OnGetConfigManager compares it against mHostNode when the reply arrives.
+                  OnGetConfigManager(pi, requestNode);
                });
          }
          else
