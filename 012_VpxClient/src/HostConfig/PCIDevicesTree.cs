@@ -936,7 +936,10 @@ namespace VpxClient.HostConfig
          if(info != null && !String.IsNullOrEmpty(info.DependentDevice))
          {
             TreeNode dependent = FindDeviceNode(info.DependentDevice);
-            GetAllPtCapableChilds(dependent, bin);
+            if(dependent != null)
+            {
+               GetAllPtCapableChilds(dependent, bin);
+            }
             if(bin.ContainsKey(info))
             {
                bin.Remove(info);
