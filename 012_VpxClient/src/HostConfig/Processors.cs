@@ -145,6 +145,7 @@ namespace VpxClient.HostConfig
          mServiceTagRow.Visible = false;
          mAssetTagRow.Visible = false;
 
+         catalogManager = base.ManagedObject.Service.CatalogManager;
          mHNode = (HostSystemNode)mVimContext.Service.Inventory.GetNode(base.ManagedObject);
 
          // Without an inventory node there is nothing to subscribe to, so the page keeps the
@@ -166,7 +167,6 @@ namespace VpxClient.HostConfig
          // Stays hidden until the hyperthreading listener delivers data, which also makes the row
          // visible.
          mRowHT.Visible = mHTinfo != null;
-         catalogManager = base.ManagedObject.Service.CatalogManager;
       }
 
       private void CreateFilter()
@@ -249,7 +249,7 @@ namespace VpxClient.HostConfig
          if (oldBiosInfoY != mBiosInfoY)
          {
             mBiosInfoY = oldBiosInfoY;
-            UpdateBiosInfo(mBiosInfoY);
+            oldHardwareSummaryY = UpdateBiosInfo(mBiosInfoY);
          }
 
          // Same reconciliation for the hardware summary block, which sits below the BIOS rows.
