@@ -179,8 +179,12 @@ namespace VpxClient.HostConfig
          // new one.
          mSelectedResInfo = null;
          mSelectedResNode = null;
-         // The filter drives OnUpdates. Until the first update arrives, mRootResInfo stays as it
-         // was and the tree is not rebuilt.
+         mRootResInfo = null;
+         mSystemResInfo = null;
+         mTreeResourcePools.Nodes.Clear();
+         mAdvancedEditLink.Enabled = false;
+         // The filter drives OnUpdates. Until the first update arrives, mRootResInfo stays null
+         // and the tree stays empty.
          CreateFilter(MetaTypes.Vmomi.HostSystem.PropertyPath.SystemResources);
       }
 
@@ -232,9 +236,7 @@ namespace VpxClient.HostConfig
             bool ok = Helper.CheckPrivilegeOnEntity(mManagedObject as HostSystem, PrivilegeIds.Host.Config.Resources);
             // The root pool is never editable. SelectedNode is non-null here because
             // MakeResourceTreeNode always selects the first root node after a rebuild.
-            mAdvancedEditLink.Enabled = mTreeResourcePools.SelectedNode.Parent != null
-               && ok == true
-               && IsHostConnected;
+            mAdvancedEditLink.Enabled = CanEditNode(mTreeResourcePools.SelectedNode);
             mEditSystemReservation.Enabled = ok && IsHostConnected;
          }
          // "-" stays visible whenever no "host/system" pool is found in the tree.
