@@ -39,6 +39,7 @@ namespace VpxClient.HostConfig {
 
       void UpdatePage () {
          if (mFlags != null) {
+            this.mButtonProperties.Enabled = IsHostConnected;
             if (mFlags.BackgroundSnapshotsEnabled.Value) {
                this.mRowBackgroundSnapshot.RowValue = VpxClient.Common.Localization.Resource.GetString("enabled");
             } else {
