@@ -45,6 +45,7 @@ namespace VpxClient.HostConfig
         private EvteTo.CustomControls.ColumnHeaderEx mLunColumn;
         private EvteTo.CustomControls.ColumnHeaderEx mRuntimeNameColumn;
         private bool mIsHostConnected;
+        private int mAddedHeight;
 
         /// <summary>
         /// Returns the ListViewEx used to display the paths in the view
@@ -211,6 +212,9 @@ namespace VpxClient.HostConfig
             // leave an empty list instead of stale rows.
             mPathList.RemoveItems(false);
             mHashPathState.Clear();
+            this.mPathList.Height -= mAddedHeight;
+            this.Height -= mAddedHeight;
+            mAddedHeight = 0;
 
             if (null == mStorageSystem || null == mStorageDeviceInfo || null == mHostBusAdapter) 
             {
@@ -416,6 +420,7 @@ namespace VpxClient.HostConfig
                 int height = mPathList.GetItemRect(0, ItemBoundsPortion.Entire).Height;
                 this.mPathList.Height += height;
                 this.Height += height;
+                mAddedHeight += height;
             }
             catch (Exception e)
             {
