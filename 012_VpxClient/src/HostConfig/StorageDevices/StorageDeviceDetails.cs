@@ -307,6 +307,25 @@ namespace VpxClient.HostConfig.StorageDevices
       Vmomi.Host.PlugStoreTopology.Device mLastDevice;
 
       /// <summary>
+      /// Removes and disposes every child of the panel, along with any font set on the child itself.
+      /// </summary>
+      private static void ClearAndDisposeLabels(Control panel)
+      {
+         while (panel.Controls.Count > 0)
+         {
+            Control c = panel.Controls[0];
+            Font font = c.Font;
+            bool ownFont = !object.ReferenceEquals(font, panel.Font);
+            panel.Controls.RemoveAt(0);
+            c.Dispose();
+            if (ownFont)
+            {
+               font.Dispose();
+            }
+         }
+      }
+
+      /// <summary>
       /// Every field and both dynamic panels are cleared first, so nothing from the previous device
       /// remains. With no device or no host connection, the labels are hidden and nothing is
       /// fetched.
@@ -323,8 +342,8 @@ namespace VpxClient.HostConfig.StorageDevices
          mTextCapacity.Text = "";
          mTextPartitionFormat.Text = "";
 
-         mPanelPartition.Controls.Clear();
-         mPanelTransport.Controls.Clear();
+         ClearAndDisposeLabels(mPanelPartition);
+         ClearAndDisposeLabels(mPanelTransport);
 
          if (device == null || !isHostConnected)
          {
