@@ -120,6 +120,7 @@ namespace VpxClient.HostConfig.StorageDevices
              if (hostConfigManager == null)
              {
                  mLinkBtnRescan.Enabled = false;
+                 base.RefreshManagedObjectRelatedData();
                  return;
              }
              mStorageSystem = hostConfigManager.StorageSystem;
