@@ -378,7 +378,10 @@ namespace VpxClient.HostConfig
          {
             // The dialog is modal. Clearing mForm here stops later service updates and cleanup
             // from touching a disposed form.
-            mForm.Dispose();
+            if (mForm != null)
+            {
+               mForm.Dispose();
+            }
             mForm = null;
          }
       }
