@@ -289,7 +289,8 @@ namespace VpxClient.HostConfig.iSCSIInitiators
          if (miScsiHba.DigestCapabilities_ != null)
          {
             if ((miScsiHba.DigestCapabilities_.HeaderDigestSettable != null) &&
-                (bool)miScsiHba.DigestCapabilities_.HeaderDigestSettable)
+                (bool)miScsiHba.DigestCapabilities_.HeaderDigestSettable &&
+                (mSendTarget.DigestProperties.HeaderDigestType != null))
             {
                OptionValue headerDigest = new OptionValue();
                headerDigest.Value =
@@ -302,7 +303,8 @@ namespace VpxClient.HostConfig.iSCSIInitiators
                CreateDigestChoiceAdvancedOption(HeaderDigest, headerDigest.IsInherited);
             }
             if ((miScsiHba.DigestCapabilities_.DataDigestSettable != null) &&
-                (bool)miScsiHba.DigestCapabilities_.DataDigestSettable)
+                (bool)miScsiHba.DigestCapabilities_.DataDigestSettable &&
+                (mSendTarget.DigestProperties.DataDigestType != null))
             {
                OptionValue dataDigest = new OptionValue();
                dataDigest.Value =
@@ -432,9 +434,8 @@ namespace VpxClient.HostConfig.iSCSIInitiators
                }
             }
 
-            // Casting a null bool? throws InvalidOperationException, so every definition must
-            // report ValueIsReadonly.
-            if ((bool)def.OptionType.ValueIsReadonly)
+            // A definition that does not report ValueIsReadonly is treated as editable.
+            if (def.OptionType.ValueIsReadonly == true)
             {
                option.Readonly = true;
             }
