@@ -396,7 +396,7 @@ namespace VpxClient.HostConfig.iSCSIInitiators
             {
                 // The API version test runs first, so a parse failure skips the embedded-host
                 // check as well.
-                if (Convert.ToDouble(aboutInfo.ApiVersion) >= 4 || VpxClient.Common.Util.Helper.IsEmbeddedESXHost(host))
+                if (Convert.ToDouble(aboutInfo.ApiVersion, System.Globalization.CultureInfo.InvariantCulture) >= 4 || VpxClient.Common.Util.Helper.IsEmbeddedESXHost(host))
                 {
                     bIsCommonNicRequired = false;
                 }
