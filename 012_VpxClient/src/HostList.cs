@@ -144,13 +144,13 @@ namespace VpxClient {
                foreach (HostSystem host in selection) {
                   li = m_dictionary[host] as ListViewItem;
                   if (li != null) {
-                     // This assumes every row's Tag is a HostItemInfo with a status already set. A
-                     // null here would throw.
+                     // This assumes every row's Tag is a HostItemInfo. A null here would throw; a
+                     // status not yet set counts as not disconnected.
                      HostItemInfo hi = li.Tag as HostItemInfo;
                      
                      // The reconnect option stays on only if every listed host is disconnected.
                      // One host in any other state turns it off. The compare ignores case.
-                     if (!hi.DvsConnectionStatus.Equals(TypeOps.ServerGivenEnumName(Vmomi.Dvs.HostMember.HostComponentState.disconnected), StringComparison.InvariantCultureIgnoreCase)) {                        
+                     if (!String.Equals(hi.DvsConnectionStatus, TypeOps.ServerGivenEnumName(Vmomi.Dvs.HostMember.HostComponentState.disconnected), StringComparison.InvariantCultureIgnoreCase)) {                        
                         showDisconnected = false;
                         break;
                      }
@@ -211,6 +211,10 @@ namespace VpxClient {
                // last datastore do not carry over.
                mDatastoreToHostsMap = new Dictionary<Vmomi.Datastore, QuabeVia.ManagedObjectArray>();
             }
+         }
+
+         if (mo is Vmomi.StoragePod) {
+            mDatastoreToHostsMap = new Dictionary<Vmomi.Datastore, QuabeVia.ManagedObjectArray>();
          }
 
          // This flag must be set before the base call and GetProp, because PropertySpecs, OnUpdate
@@ -1075,9 +1079,9 @@ namespace VpxClient {
 
                      // update the mapping of hosts to our datastore
                      if (ManagedObject is Vmomi.StoragePod || ManagedObject.Service.Inventory.GetParent(ManagedObject) is Vmomi.StoragePod) {
-                        // This map is created only in SetManagedObject when the datastore sits in
-                        // a storage pod, so it is written only under the same storage-pod
-                        // condition.
+                        // This map is created only in SetManagedObject for a storage pod or a
+                        // datastore that sits in one, so it is written only under the same
+                        // storage-pod condition.
                         mDatastoreToHostsMap[datastore] = hosts;
                      }
 
