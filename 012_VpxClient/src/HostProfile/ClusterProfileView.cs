@@ -298,8 +298,8 @@ namespace VpxClient.HostProfile
             {
                 foreach (Vmomi.Core.PropertyCollector.ObjectUpdate oUpdate in update.ObjectSet)
                 {
-                    // A host leaving the traversal is dropped. Any other managed entity entering,
-                    // including the cluster itself, is added if not already present.
+                    // A host leaving the traversal is dropped. A host entering is added if not
+                    // already present; the cluster itself is never added.
                     if (oUpdate.Obj is Vmomi.HostSystem &&
                         oUpdate.Kind_ == Vmomi.Core.PropertyCollector.ObjectUpdate.Kind.leave)
                     {
@@ -307,7 +307,7 @@ namespace VpxClient.HostProfile
                         mHostsArr.Remove(oUpdate.Obj as Vmomi.ManagedEntity);
                         hostUpdated = true;
                     }
-                    else if (oUpdate.Obj is Vmomi.ManagedEntity &&
+                    else if (oUpdate.Obj is Vmomi.HostSystem &&
                         oUpdate.Kind_ == Vmomi.Core.PropertyCollector.ObjectUpdate.Kind.enter &&
                         !mHostsArr.Contains(oUpdate.Obj as Vmomi.ManagedEntity))
                     {
