@@ -261,7 +261,7 @@ namespace VpxClient.HostProfile.CreateHostProfileWizard
                if (docs.MoveNext())
                {
                   // Throws FormatException for text like "abc" and ArgumentException for an empty
-                  // value. Only FormatException is caught below.
+                  // value. These and OverflowException are caught below.
                   System.Version docVersion = new System.Version(docs.Current.Value);
                   // Example: "5.0.0" and "5.1" pass; "4.1.0" does not.
                   if (docVersion != null && docVersion.CompareTo(new System.Version("5.0.0")) >= 0)
@@ -278,6 +278,14 @@ namespace VpxClient.HostProfile.CreateHostProfileWizard
          catch (System.FormatException)
          {
             VpxDebug.Assert(false, "Invalid format for host profile version.");
+            VpxDebug.Log.Trace("Unable to parse host profile version. Assumming profile version is not 5.0.0 or later.");
+         }
+         catch (System.ArgumentException)
+         {
+            VpxDebug.Log.Trace("Unable to parse host profile version. Assumming profile version is not 5.0.0 or later.");
+         }
+         catch (System.OverflowException)
+         {
             VpxDebug.Log.Trace("Unable to parse host profile version. Assumming profile version is not 5.0.0 or later.");
          }
 
