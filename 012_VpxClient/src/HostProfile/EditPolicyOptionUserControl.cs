@@ -235,7 +235,9 @@ namespace VpxClient.HostProfile
          // One sub-option at a time. BeforeSelect commits the previous item's fields before the
          // selection moves.
          mCompositePolicyList.MultiSelect = false;
+         mCompositePolicyList.BeforeSelect -= new EvteTo.CustomControls.ListViewCancelEventHandler(mCompositePolicyList_BeforeSelect);
          mCompositePolicyList.BeforeSelect += new EvteTo.CustomControls.ListViewCancelEventHandler(mCompositePolicyList_BeforeSelect);
+         mCompositePolicyList.SelectedIndexChanged -= new EventHandler(mCompositePolicyList_SelectedIndexChanged);
          mCompositePolicyList.SelectedIndexChanged += new EventHandler(mCompositePolicyList_SelectedIndexChanged);
 
          mCompositeControlPanel.Controls.Clear();
@@ -502,7 +504,7 @@ namespace VpxClient.HostProfile
                         // The stored value is compared against the operator symbol text. If
                         // nothing matches, the first entry, "=", stays selected.
                         if (parameterData.Keys.Count > 0 &&
-                        parameterData[popMetaKV.Id.Key].ToString() == ops[i])
+                        GetParamValueAsString(popMetaKV.Type, parameterData[popMetaKV.Id.Key]) == ops[i])
                         {
                            selIndex = i;
                         }
@@ -2133,7 +2135,8 @@ namespace VpxClient.HostProfile
                         QuabeVia.StringArray sa
                            = new QuabeVia.StringArray();
 
-                        sa.Append((c as TextBox).Text);
+                        if (!String.IsNullOrEmpty((c as TextBox).Text))
+                           sa = Util.ToStringArray((c as TextBox).Text);
 
                         if (!prop.PropertyType.Name.Contains("Nullable"))
                         {
@@ -2532,7 +2535,7 @@ namespace VpxClient.HostProfile
 
                      if (control is GroupBox)
                      {
-                        error = PopulateDataObjectValues(control.Tag, control as GroupBox);
+                        error = PopulateDataObjectValues(control.Tag, control as GroupBox) || error;
                         if (!error)
                         {
                            dc.DataObjectControlMap[control as GroupBox] = control.Tag;
@@ -2628,7 +2631,7 @@ namespace VpxClient.HostProfile
                   {
                      if (control is GroupBox)
                      {
-                        error = PopulateDataObjectValues(control.Tag, control as GroupBox);
+                        error = PopulateDataObjectValues(control.Tag, control as GroupBox) || error;
                         if (!error)
                         {
                            dc.DataObjectControlMap[control as GroupBox] = control.Tag;
