@@ -1158,7 +1158,11 @@ namespace VpxClient.HostProfile {
          // noncompliant.
          Model.Status result = Model.Status.compliant;
          foreach (Vmomi.Profile.ComplianceResultArray resArr in mEntityComplianceMap.Values) {
-            String future = GetResultingComplianceResult(resArr, false).ComplianceStatus;
+            Model hostRes = GetResultingComplianceResult(resArr, false);
+            if (hostRes == null) {
+               continue;
+            }
+            String future = hostRes.ComplianceStatus;
             if (future == QuabeVia.Utils.TypeOps.ServerGivenEnumName(Model.Status.noncompliant)) {
                result = Model.Status.noncompliant;
                break;
