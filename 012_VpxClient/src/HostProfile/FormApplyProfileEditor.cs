@@ -1027,7 +1027,7 @@ namespace VpxClient.HostProfile {
              return;
          }
          if (this.UpdateAnswerFileCompleted != null) {
-             this.UpdateAnswerFileCompleted(this.mManagedEntity as Vmomi.HostSystem);
+             this.UpdateAnswerFileCompleted(this.mManagedObject as Vmomi.HostSystem);
          }
       }
       #endregion
@@ -1900,12 +1900,12 @@ namespace VpxClient.HostProfile {
             try {
                 // Compliance data is optional. Any failure leaves the maps as far as they were
                 // filled.
+                mNameToExpressionMap = new Dictionary<string, Expression>();
+                mApplyPropPathToExpressionNameMap = new Dictionary<string, string>();
                 ComplianceProfile complyProfile = mProfileConfig.DefaultComplyProfile;
                 ComplianceLocatorArray complyLocatorArray = mProfileConfig.DefaultComplyLocator;
                
                 ExpressionArray exprArray = complyProfile.Expression;
-                mNameToExpressionMap = new Dictionary<string, Expression>();
-                mApplyPropPathToExpressionNameMap = new Dictionary<string, string>();
                 foreach (Expression expr in exprArray) { 
                     mNameToExpressionMap[expr.Id] = expr;
                 }
@@ -2341,7 +2341,7 @@ namespace VpxClient.HostProfile {
                } else {                  
                   // Controls are moved out of the generated editor one by one so they stack in
                   // this panel.
-                  foreach (Control c in usr.ControlPanel.Controls) {
+                  foreach (Control c in new ArrayList(usr.ControlPanel.Controls)) {
                      c.Location = new Point(mLocationX + 5, mLocationY);
                      mLocationY += c.Height + 5;
                      mControlPanel.Controls.Add(c);
@@ -2465,7 +2465,7 @@ namespace VpxClient.HostProfile {
                  try {
                      HourglassCursor hc = new HourglassCursor();
                      using (hc) {
-                         ExecuteResult execRes = this.mHostProfile.Execute((Vmomi.HostSystem)this.mManagedEntity, mDefParamArr);
+                         ExecuteResult execRes = this.mHostProfile.Execute((Vmomi.HostSystem)this.mManagedObject, mDefParamArr);
                         spec.UserInput = execRes.RequireInput;
                      }
                  }
@@ -2473,7 +2473,7 @@ namespace VpxClient.HostProfile {
                      VpxDebug.Log.Trace(ex);
                  }
              }
-             Vmomi.Task task = mProfileManager.UpdateAnswerFile((Vmomi.HostSystem)this.mManagedEntity, spec);
+             Vmomi.Task task = mProfileManager.UpdateAnswerFile((Vmomi.HostSystem)this.mManagedObject, spec);
              TaskMonitor.Watch(task, new TaskMonitor.TaskCompletionHandler(OnUpdateAnswerFileCompleted));
              // Moving the tracker to the end and signalling lets the waiting worker leave its
              // loop.
