@@ -192,7 +192,7 @@ namespace VpxClient.HostProfile {
                mAssociatedEntitiesList.SetItemTag(item, mEntityToBeAssociated);
                mAssociatedEntitiesList.Items.Add(item);
                mEntityListViewItemMap.Add(mEntityToBeAssociated, item);
-               if (!mAssociatedEntitiesOriginal.Contains(mEntityToBeAssociated)) {
+               if (!mAssociatedEntitiesInList.Contains(mEntityToBeAssociated)) {
                   mAssociatedEntitiesInList.Append(mEntityToBeAssociated);
                }
                // Re-adding an entity undoes an earlier removal; for a cluster this covers its
