@@ -41,9 +41,10 @@ namespace VpxClient.HostProfile
          {
             this.mDescriptionTxtBox.Visible = false;
             this.label2.Visible = false;
+            int bottomMargin = this.ClientSize.Height - this.mOkBtn.Bottom;
             this.mOkBtn.Location = new Point(this.mOkBtn.Location.X, this.mDescriptionTxtBox.Location.Y);
             this.mCancelBtn.Location = new Point(this.mCancelBtn.Location.X, this.mDescriptionTxtBox.Location.Y);
-            this.Height = this.Bottom - this.mOkBtn.Bottom;
+            this.ClientSize = new Size(this.ClientSize.Width, this.mOkBtn.Bottom + bottomMargin);
          }
       }
 
