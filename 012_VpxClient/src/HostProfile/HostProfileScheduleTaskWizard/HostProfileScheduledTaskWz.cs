@@ -253,6 +253,7 @@ namespace VpxClient.HostProfile.HostProfileScheduleTaskWizard
          // Next is only enabled once a profile is selected.
          mHostProfileList.Initialize(mParent.ProfileManager, null);
          this.mParent.NextEnabled = (mHostProfileList.SelectedProfile != null);
+         mParent.Profile = mHostProfileList.SelectedProfile;
 
          // The handler is added on every activation, so returning to this page adds it again and
          // it then runs more than once per change.
