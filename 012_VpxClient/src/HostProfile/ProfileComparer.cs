@@ -55,14 +55,13 @@ namespace VpxClient.HostProfile
                }
                else
                {
-                  // When only one side has the parameter, the result is -2 whichever side it is,
-                  // so x sorts as smaller. Non-profile inputs or a missing sort spec also give -2.
-                  compareValue = -2;
+                  // When only one side has the parameter, the side that has it sorts as smaller.
+                  compareValue = (value1 != null) ? -1 : 1;
                }
             }
          }
          else
-            compareValue = -2;
+            compareValue = 0; // Non-profile inputs or a missing sort spec compare as equal.
          return compareValue;
       }
 
