@@ -65,6 +65,7 @@ namespace VpxClient.HostProfile
          // The handler is matched to remove every filter created with OnUpdate. Without this,
          // updates would keep reaching a cleaned-up view.
          VimContext.Service.UpdatesManager.RemoveAssociatedFilters(new UpdatesHandler(OnUpdate));
+         mLpTag = null;
          mEntityComplianceControl.RemoveDataChangeListeners();
          base.CleanupManagedObjectRelatedData();
       }
