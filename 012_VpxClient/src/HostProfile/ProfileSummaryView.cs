@@ -145,6 +145,7 @@ namespace VpxClient.HostProfile
          // entity, privilege and callback.
          VimContext.Service.PermissionsManager.RemoveHandler(
             VimContext.Service.ServiceInstanceContent.RootFolder, VmomiSupport.PrivilegeIds.Profile.Export, OnExportPermissionChange);
+         mLpTag = null;
          base.CleanupManagedObjectRelatedData();
       }
 
@@ -351,10 +352,15 @@ namespace VpxClient.HostProfile
          // height of 13 and 10 lines gives 10 * 15 = 150 px.
          mSummaryText.Height = mSummaryText.Lines.Length * (Convert.ToInt32(mSummaryText.Font.Height) + 2);
          // A second pass bolds each section label. Find selects the first match in the text, so
-         // the label has to be searched with exactly the localized string built above.
+         // the label is searched as the box shows it: the localized string built above, unescaped.
          foreach (Vmomi.Profile.Profile.Description.Section section in descriptionObj.Section_)
          {
-            mSummaryText.SelectionStart = mSummaryText.Find(Util.GetLocalizedStringsForProfiles(catalogManager, section.Description.Label, section.Description.MessageCatalogKeyPrefix, ".label", section.Description.MessageArg));
+            int labelIndex = mSummaryText.Find(VpxClientCommon.Util.Helper.UnescapeSpecialCharacters(Util.GetLocalizedStringsForProfiles(catalogManager, section.Description.Label, section.Description.MessageCatalogKeyPrefix, ".label", section.Description.MessageArg)));
+            if (labelIndex < 0)
+            {
+               continue;
+            }
+            mSummaryText.SelectionStart = labelIndex;
             mSummaryText.SelectionFont = new Font(mSummaryText.Font, FontStyle.Bold);
          }
 
