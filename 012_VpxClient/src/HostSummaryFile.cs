@@ -249,7 +249,12 @@ namespace VpxClient
                 tfSpec.State.Append(Vmomi.TaskInfo.State.running);
 
                 Vmomi.TaskManager taskMgr = Common.Globals.Vmomi.ServiceContent.TaskManager;
-                Vmomi.TaskInfoArray result = taskMgr.CreateCollector(tfSpec).ReadNext(1);
+                var collector = taskMgr.CreateCollector(tfSpec);
+                List<Vmomi.TaskInfo> result = new List<Vmomi.TaskInfo>();
+                for (Vmomi.TaskInfoArray page = collector.ReadNext(1); page.Count > 0; page = collector.ReadNext(1))
+                {
+                    result.Add(page[0]);
+                }
                 if (result.Count == 0)
                 {
                     mSummary.AddField(Resource.GetString("vpxClient.HostSummaryFile.ActiveTasks"),
