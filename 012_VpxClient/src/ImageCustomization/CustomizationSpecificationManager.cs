@@ -567,7 +567,7 @@ namespace VpxClient.ImageCustomization
          EnableButtons(mList.SelectedItems.Count == 1);
          if (mList.SelectedItems.Count == 1)
          {
-            mSelectedSpecification = mList.SelectedItems[0].ToString();
+            mSelectedSpecification = mList.SelectedItems[0].Text;
          }
       }
 
