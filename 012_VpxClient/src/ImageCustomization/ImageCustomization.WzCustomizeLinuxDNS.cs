@@ -69,21 +69,27 @@ namespace VpxClient.ImageCustomization {
          try {
             if (globalIP.DnsServerList.Count >= 1) {
                mTxtDNS1.NetworkAddress = globalIP.DnsServerList[0];
+            } else {
+               mTxtDNS1.NetworkAddress = "";
             }
 
             if (globalIP.DnsServerList.Count >= 2) {
                mTxtDNS2.NetworkAddress = globalIP.DnsServerList[1];
+            } else {
+               mTxtDNS2.NetworkAddress = "";
             }
 
             if (globalIP.DnsServerList.Count >= 3) {
                mTxtDNS3.NetworkAddress = globalIP.DnsServerList[2];
+            } else {
+               mTxtDNS3.NetworkAddress = "";
             }
 
             // Clearing first keeps domains from being listed twice when the page is activated
             // again.
             mList.Items.Clear();
-            // Only the first three server entries are shown, and fields for missing entries keep
-            // their previous text.
+            // Only the first three server entries are shown, and fields for missing entries are
+            // cleared.
             foreach (String domain in globalIP.DnsSuffixList) {
                mList.Items.Add(domain);
             }
