@@ -320,8 +320,8 @@ namespace VpxClient.ImageCustomization
          WINSServer2 = data.wins2;
 
          // DNS mode comes from the supplied data, not the controls. An empty dns1 and dns2 selects
-         // DHCP. Null values throw here.
-         if((data.dns1.Length == 0) && (data.dns2.Length == 0))
+         // DHCP when DHCP DNS is available for the address mode. Null values throw here.
+         if((data.dns1.Length == 0) && (data.dns2.Length == 0) && mRadioDNSDhcp.Enabled)
             mRadioDNSDhcp.Checked = true;
          else
             mRadioDNSManual.Checked = true;
@@ -653,7 +653,7 @@ namespace VpxClient.ImageCustomization
          ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(WzCustomizeNetworkAdapter));
          // Clears only the designer's default prompt text, so typed text survives re-entering the
          // box.
-         if (mDNSSuffix.Text.Equals(resources.GetString("mDNSTextBox.Text")))
+         if (mDNSSuffix.Text.Equals(resources.GetString("mDNSSuffix.Text")))
             mDNSSuffix.Text = String.Empty;
       }
 
