@@ -135,12 +135,12 @@ namespace VpxClient.ImageCustomization
                     if (cmd != DefaultPrompt)
                     {
                         // Strips at most one quote from each end, for example "a b" becomes a b.
-                        // An empty item would throw here, but the add path never stores one.
-                        if (cmd[0] == '"')
+                        // An empty item, or one left empty by the first strip, is kept as it is.
+                        if (cmd.Length > 0 && cmd[0] == '"')
                         {
                             cmd = cmd.Substring(1);
                         }
-                        if (cmd[cmd.Length - 1] == '"')
+                        if (cmd.Length > 0 && cmd[cmd.Length - 1] == '"')
                         {
                             cmd = cmd.Substring(0, (cmd.Length - 1));
                         }
@@ -168,7 +168,7 @@ namespace VpxClient.ImageCustomization
                     ListViewItem item = new ListViewItem(String.Format(format, i));
                     // Adds a quote only on a side that lacks one, so x becomes "x" and "x" stays
                     // as it is.
-                    if (cmd[0] != '"')
+                    if (cmd.Length == 0 || cmd[0] != '"')
                     {
                         cmd = '"' + cmd;
                     }
