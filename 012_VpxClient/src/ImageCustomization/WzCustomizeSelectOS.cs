@@ -79,6 +79,7 @@ namespace VpxClient.ImageCustomization
          WzCustomize wizard = (WzCustomize)mWizard;
 
          mName.Text = wizard.SpecInfo.Name;
+         mDescription.Text = wizard.SpecInfo.Description;
          mName.Select();
          // Only fills the selection on first visit, so a choice the user already made survives
          // returning to this page.
