@@ -90,6 +90,7 @@ namespace VpxClient.ImageLibrary
       private string mMediaName = "";
       private bool mFileSelectionEnabled;
       private string mFileName;
+      private LibraryListItem mPreviousLibraryItem = null; // Library selected before the current one
       #endregion
 
       #region Constructors
@@ -416,7 +417,7 @@ namespace VpxClient.ImageLibrary
          // Get the library and its supported types
          LibraryListItem item = mComboLibrary.SelectedItem as LibraryListItem;
          // Get the filters
-         string[] filters = new string[item.SupportedMediaTypes.Length];
+         string[] filters = new string[item.SupportedMediaTypes.Length + 1];
          int filtersindex = 0;
          MediaType mediaTypeSelected = mComboType.SelectedItem as MediaType;
          int filterIndex = 0;
@@ -460,7 +461,7 @@ namespace VpxClient.ImageLibrary
          // The all-files entry always follows the typed entries. Each entry is a "text|pattern"
          // pair, and the pairs are joined with '|'.
          filters[filtersindex] = Resource.GetString("vpxClient.ImageLibrary.UploadMedia.FilterAllFiles") + " (*.*)|*.*";
-         openFileDialog.Filter = string.Join("|", filters);
+         openFileDialog.Filter = string.Join("|", filters, 0, filtersindex + 1);
          openFileDialog.FilterIndex = filterIndex;
 
          openFileDialog.RestoreDirectory = false;
@@ -613,11 +614,16 @@ namespace VpxClient.ImageLibrary
                }
             }
          }
-         // Labels belong to a library, so switching drops them even when nothing is selected.
+         // Labels belong to a library, so switching away from a selected library drops them, even
+         // when nothing is selected now.
          // Clearing the text also sets the button back to Select.
-         mTextLabels.Text = string.Empty;
-         mLabels = null;
-         mCheckedLabels = null;
+         if (mPreviousLibraryItem != null)
+         {
+            mTextLabels.Text = string.Empty;
+            mLabels = null;
+            mCheckedLabels = null;
+         }
+         mPreviousLibraryItem = mComboLibrary.SelectedItem as LibraryListItem;
       }
 
       // Validates the user's input before closing the dialog
@@ -734,6 +740,7 @@ namespace VpxClient.ImageLibrary
          {
             mPoller.DetachListener(mPoller_LibraryListChanged);
          }
+         this.Dispose();
       }
 
       #endregion
