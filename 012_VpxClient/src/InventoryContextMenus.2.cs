@@ -345,8 +345,7 @@ namespace VpxClient
          InitializeComponentEx();
 
          // Bail out before the extension event and image setup when there is no selection or the
-         // first entity is not a virtual machine; the later loops cast every entity to a virtual
-         // machine.
+         // first entity is not a virtual machine.
          if (mEntities == null || mEntities.Count == 0 || !(mEntities[0] is Vmomi.VirtualMachine))
          {
             DisableTemplateMenu();
@@ -378,8 +377,14 @@ namespace VpxClient
          }
 
          // Remove the template-only items if any entity is not a template.
-         foreach (Vmomi.VirtualMachine vm in mEntities)
+         foreach (object entity in mEntities)
          {
+            Vmomi.VirtualMachine vm = entity as Vmomi.VirtualMachine;
+            if (vm == null)
+            {
+               // Other inventory types are handled by the loop below, which disables the menu.
+               continue;
+            }
             bool? isVmTemplate = vm.Service.Inventory.IsVirtualMachineTemplate(vm);
             // An unknown template status (null) counts as a template here. Only a definite "not a
             // template" removes the template-only items, and one such entity removes them for the
