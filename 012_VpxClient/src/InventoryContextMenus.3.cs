@@ -238,12 +238,15 @@ namespace VpxClient
                return;
             }
 
-            Vmomi.Host.Capability capability =
-               (((VirtualInfrastructure.ManagedObject) hs).Service.Inventory.GetNode((VirtualInfrastructure.ManagedObject) hs) as
-                VmomiSupport.HostSystemNode).Capability;
             VmomiSupport.HostSystemNode hn =
                ((VirtualInfrastructure.ManagedObject) hs).Service.Inventory.GetNode((VirtualInfrastructure.ManagedObject) hs) as
                VmomiSupport.HostSystemNode;
+            if (hn == null)
+            {
+               DisableHostMenu();
+               return;
+            }
+            Vmomi.Host.Capability capability = hn.Capability;
             // No point in checking for privileges on disabled methods; we're
             // just asking permissionsmanager to send us another privilege token.
             // Just say no and save the round-trip.
