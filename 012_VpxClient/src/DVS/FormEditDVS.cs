@@ -211,7 +211,7 @@ namespace VpxClient.DVS
                   ListViewEx lvw = control as ListViewEx;
                   if (lvw.DoProcessKey(keyData))
                   {
-                     return false;
+                     return true;
                   }
                }
             }

@@ -1499,10 +1499,10 @@ namespace VpxClient.HostProfile {
       #endregion
 
       protected override bool ProcessDialogKey(Keys keyData) {
-         // When the list view handles the key itself, false is returned and the form's own key
-         // handling, such as the accept and cancel buttons, is skipped.
+         // When the list view handles the key itself, true reports it handled and the form's own
+         // key handling, such as the accept and cancel buttons, is skipped.
          if (mProfileList.DoProcessKey(keyData)) {
-            return false;
+            return true;
          }
          return base.ProcessDialogKey(keyData);
       }

@@ -35,7 +35,7 @@ namespace VpxClient.Licensing {
       /// </summary>
       protected override bool ProcessDialogKey(Keys keyData) {
          if (mKeyListView.DoProcessKey(keyData))
-            return false;
+            return true;
 
          return base.ProcessDialogKey(keyData);
       }

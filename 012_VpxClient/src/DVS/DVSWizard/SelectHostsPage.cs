@@ -233,7 +233,7 @@ namespace VpxClient.DVS.DVSWizard
          {
             // When the tree list consumes the key, base processing is skipped so the wizard does
             // not also act on it, for example Enter moving to the next page.
-            return false;
+            return true;
          }
          return base.ProcessDialogKey(keyData);
       }

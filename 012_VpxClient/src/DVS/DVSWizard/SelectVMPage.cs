@@ -415,11 +415,11 @@ namespace VpxClient.DVS.DVSWizard
 
       protected override bool ProcessDialogKey(Keys keyData)
       {
-         // When the list consumes the key, for example during an inline combo edit, false is
+         // When the list consumes the key, for example during an inline combo edit, true is
          // returned so the wizard does not act on it too, such as Enter or Escape.
          if (mListVMs.DoProcessKey(keyData))
          {
-            return false;
+            return true;
          }
          return base.ProcessDialogKey(keyData);
       }
