@@ -22,6 +22,7 @@ namespace VpxClient.NetworkPassthrough
             // Both fields are read while the rows are built, so they are assigned first.
             this.mPnic = pNic;
             this.mHost = host;
+            InitializeComponent();
             this.InitializePnicInformation();
         }
 
