@@ -166,7 +166,8 @@ namespace VpxClient
                if (ed != null)
                {
                   // The callbacks are registered each time a portgroup is shown. They are removed
-                  // only when the free-port fetch fails with object-not-found or invalid-argument.
+                  // in cleanup, on dispose, or when the free-port fetch fails with object-not-found
+                  // or invalid-argument.
                   ed.RegisterEventCallback(typeof(VMDvsDVPgEvent), DvsPortConnected);
                   ed.RegisterEventCallback(typeof(Vmomi.Event.DvsPortDisconnectedEvent), DvsPortDisconnected);
 
@@ -222,6 +223,16 @@ namespace VpxClient
          me.Service.PermissionsManager.RemoveHandler(me, this.OnDisabledMethodChange);
          me.Service.UpdatesManager.RemoveAssociatedFilters(Updates);
 
+         if (mManagedObject is VMDvs.DistributedVirtualPortgroup)
+         {
+            EventDispatcher ed = EventDispatcher.GetInstance(VimContext);
+            if (ed != null)
+            {
+               ed.RemoveEventCallback(typeof(VMDvsDVPgEvent), DvsPortConnected);
+               ed.RemoveEventCallback(typeof(Vmomi.Event.DvsPortDisconnectedEvent), DvsPortDisconnected);
+            }
+         }
+
          base.CleanupManagedObjectRelatedData();
       }
          
@@ -242,6 +253,16 @@ namespace VpxClient
             if (mVimContext != null && mVimContext.Service != null && mVimContext.Service.UpdatesManager != null)
             {
                mVimContext.Service.UpdatesManager.RemoveAssociatedFilters(Updates);
+            }
+
+            if (mVimContext != null)
+            {
+               EventDispatcher ed = EventDispatcher.GetInstance(mVimContext);
+               if (ed != null)
+               {
+                  ed.RemoveEventCallback(typeof(VMDvsDVPgEvent), DvsPortConnected);
+                  ed.RemoveEventCallback(typeof(Vmomi.Event.DvsPortDisconnectedEvent), DvsPortDisconnected);
+               }
             }
          }
          base.Dispose(disposing);
