@@ -254,7 +254,7 @@ namespace VpxClient.Ovf.Export
          uint magicNumber = BitConverter.ToUInt32(mBuffer, 0);
          uint version = BitConverter.ToUInt32(mBuffer, 0x04);
          uint flags = BitConverter.ToUInt32(mBuffer, 0x08);
-         ulong capacity = BitConverter.ToUInt32(mBuffer, 0x0C);
+         ulong capacity = BitConverter.ToUInt64(mBuffer, 0x0C);
          ulong grainSize = BitConverter.ToUInt64(mBuffer, 0x14);
          ulong totalGrainEntries = BitConverter.ToUInt64(mBuffer, 0x40);
          if (magicNumber != VmdkParser.SPARSE_MAGICNUMBER)
