@@ -157,8 +157,8 @@ namespace VpxClient.Ovf
             return true;
          }
 
-         // if we don't have an exception for this certificate use the previous handler
-         return (null != previousCallback && previousCallback(sender, certificate, chain, policyErrors));
+         // if we don't have an exception for this certificate use the previous handler, or the default policy result when there is none
+         return (null != previousCallback) ? previousCallback(sender, certificate, chain, policyErrors) : (SslPolicyErrors.None == policyErrors);
       }
 
       static private Boolean IsAcceptedConnection(Object sender, X509Certificate certificate)
