@@ -237,6 +237,7 @@ namespace VpxClient.Ovf.Import {
                // Verify that havent missed any sha1 checks after uploading b/w two nfc lease progress updates.
                mManifestChecker.VerifyHashAsap(hashDict);
                string serverHash = r2.Headers["x-content-sha1"];
+               r2.Close();
                string clientHash = baseStream.GetTransferHash();
                // The server returns the SHA-1 of the bytes it received in x-content-sha1. A
                // mismatch fails the file even though the server answered Created.
