@@ -148,8 +148,8 @@ namespace VpxClient.Ovf.Import
          }
          catch (MethodFault ex)
          {
-            // No transporter means no lease was obtained, so there is nothing to abort.
-            if (fileTransporter == null)
+            // Without a transporter or a lease there is nothing to abort.
+            if (fileTransporter == null || fileTransporter.HttpNfcLease == null)
             {
                mProgress.ImportFailed(ex.Message);
                return;
