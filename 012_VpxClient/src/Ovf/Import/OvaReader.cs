@@ -536,11 +536,16 @@ namespace VpxClient.Ovf.Import
          byte[] buffer = new byte[512];
          int read;
 
-         // A single Read may return less than 512 bytes, which makes LooksLikeOva fail on a short
-         // network read.
+         // A single Read may return less than 512 bytes, so reads continue until the buffer is
+         // full or the stream ends.
          using( stream )
          {
-            read = stream.Read( buffer, 0, buffer.Length );
+            read = 0;
+            int n;
+            while( read < buffer.Length && ( n = stream.Read( buffer, read, buffer.Length - read ) ) > 0 )
+            {
+               read += n;
+            }
          }
 
          if( LooksLikeOvf( buffer, read ) )
