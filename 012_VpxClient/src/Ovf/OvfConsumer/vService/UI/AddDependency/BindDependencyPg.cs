@@ -168,9 +168,11 @@ namespace VpxClient.Ovf.OvfConsumer.vService.UI.AddDependency {
                mParentWizard.Target.Suid, EMPTY_CONFIGURATION, mParentWizard.SelectedProvider.EntityKey,
                  mParentWizard.SelectedProvider.Id, OnValidateBinding);
          } catch (Exception ex) {
-            // If starting the call throws, the page stays in Processing with the checkbox, Next
-            // and Back all off until the provider changes.
+            // If starting the call throws, the page is reset and the checkbox, Next and Back are
+            // turned on again.
             Dialogs.ShowException(ex);
+            mBindCheckBox.Enabled = true;
+            ResetPage();
          }
       }
 
