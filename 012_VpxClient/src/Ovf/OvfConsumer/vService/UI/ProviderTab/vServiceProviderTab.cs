@@ -28,6 +28,7 @@ namespace VpxClient.Ovf.OvfConsumer.vService.Ui.ProviderTab {
       /// </summary>
       /// <param name="solution">Solution</param>
       public void SetSolution(Vmomi.Extension solution, VmomiSupport.Service service) {
+         mQueryProviders = null;
          // The manager is recreated only when there is none yet or the service changed. If
          // creation fails, mSolution keeps its previous value and no query is issued.
          if (mVsm == null || mService != service) {
@@ -123,13 +124,13 @@ namespace VpxClient.Ovf.OvfConsumer.vService.Ui.ProviderTab {
       /// </summary>
       /// <param name="mi">The method invocation object</param>
       private void OnQueryProviders(MethodInvocation mi) {
+         // Only the invocation stored in mQueryProviders may update the page. Callbacks from any
+         // other invocation are ignored and leave the pending one in place.
+         if (mi != mQueryProviders) {
+            this.Log.Trace("Async QueryProviders mismatch");
+            return;
+         }
          try {
-            // Only the invocation stored in mQueryProviders may update the page. Callbacks from
-            // any other invocation are ignored.
-            if (mi != mQueryProviders) {
-               this.Log.Trace("Async QueryProviders mismatch");
-               return;
-            }
             // A failed query shows the not-available panel. A successful one hides it below.
             if (mi.Error != null) {
                ShowVServiceManagerNotAvailable();
