@@ -92,6 +92,10 @@ namespace VpxClient.Performance
          {
             if( components != null )
                components.Dispose();
+            if( mNode != null ) {
+               mNode.NodeRemovalListeners -= new VmomiSupport.InventoryNodeChangeHandler( this.mNode_NodeRemovalListeners );
+               mNode = null;
+            }
          }
          base.Dispose( disposing );
       }
