@@ -1568,7 +1568,9 @@ namespace VpxClient.Performance {
                     // int.Parse throws on non-numeric text, and the control throws on values
                     // outside 1 to 999.
                     mUpDownNum.Value = int.Parse(cs.TimeMeasure);
-                    mCmbBxTime.SelectedText = cs.TimeUnit;
+                    int unitIndex = Array.IndexOf(Enum.GetNames(typeof(Time)), cs.TimeUnit);
+                    if (unitIndex >= 0)
+                        mCmbBxTime.SelectedIndex = unitIndex;
                 }
                 //can be else too, so guard against a random setting in setting name string
                 else if (cs.CustomTimeType == "From")
@@ -1717,7 +1719,7 @@ namespace VpxClient.Performance {
 
         private void mCounterList_SelectedIndexChanged(object sender, System.EventArgs e) {
 			// Descriptions are fetched on the first counter selection, not during Init.
-			if (null == _perfCounterInfoRollup)
+			if (null == _perfCounterInfoRollup || null == _perfCounterInfoStats)
 				CreatePerformanceDescription();
 
 			if (mCounterList.SelectedItems.Count > 0)
@@ -1725,8 +1727,8 @@ namespace VpxClient.Performance {
 				Vmomi.PerformanceManager.CounterInfo c = (Vmomi.PerformanceManager.CounterInfo)
 					mCounterList.SelectedItems[0].Tag;
 
-				mCounterRollupType.Text = _perfCounterInfoRollup.Val(c.RollupType_);
-				mCounterStatsType.Text = _perfCounterInfoStats.Val(c.StatsType_);
+				mCounterRollupType.Text = (null != _perfCounterInfoRollup) ? _perfCounterInfoRollup.Val(c.RollupType_) : "";
+				mCounterStatsType.Text = (null != _perfCounterInfoStats) ? _perfCounterInfoStats.Val(c.StatsType_) : "";
 				mCounterDetailDescription.Text = c.NameInfo.Summary;
 			}
 			else
