@@ -304,11 +304,16 @@ namespace VpxClient.Performance {
          // NOTE: min/max assumed type long even though series is vector<int>
          Vmomi.PerformanceManager.CounterInfo PerfCounter = mCounterData.GetCounterInfo(series.Id.CounterId);
          PointF[] graphPoints;
-         // The key is the instance text followed by the counter id. A series whose key was already
-         // seen since the last WipeData reuses that earlier line object instead of building a new
-         // one.
-         if (mGraphPointsHash.Contains(GetSeriesKey(series))) {
-            line = (GraphLineInfo)mGraphPointsHash[GetSeriesKey(series)];
+         // The key is the instance text followed by the counter id. Entity-level series (empty
+         // instance) also carry their line index, so each entity keeps its own line. A series whose
+         // key was already seen since the last WipeData reuses that earlier line object instead of
+         // building a new one.
+         string seriesKey = GetSeriesKey(series);
+         if (series.Id.Instance == "") {
+            seriesKey += "#" + lineIndex.ToString();
+         }
+         if (mGraphPointsHash.Contains(seriesKey)) {
+            line = (GraphLineInfo)mGraphPointsHash[seriesKey];
             graphPoints = line.graphPoints;
          } else {
             line = new GraphLineInfo();
@@ -379,7 +384,7 @@ namespace VpxClient.Performance {
             // Colours are chosen by overall series position and wrap around once the palette runs
             // out.
             line.color = Util.DrawingConstants.chartColors[lineIndex % Util.DrawingConstants.chartColors.Length];
-            mGraphPointsHash.Add(GetSeriesKey(series), line);
+            mGraphPointsHash.Add(seriesKey, line);
             // mDrawLines keeps creation order only in stacked mode. PaintStackedLine relies on
             // that order to pair each line with the one before it.
             if (mStackedGraph) {
