@@ -108,9 +108,11 @@ namespace VpxClient.Performance
                     if( !String.IsNullOrEmpty( url ) )
                     {
                         mNavigationUri = new Uri( url + queryString );
-                        mWebBrowser.Navigate( mNavigationUri ); 
-                        // Marked completed so OnViewShown does not load the same address again.
-                        mNavigationCompleted = true;
+                        if( mWebBrowser.AllowNavigation ) {
+                            mWebBrowser.Navigate( mNavigationUri ); 
+                            // Marked completed so OnViewShown does not load the same address again.
+                            mNavigationCompleted = true;
+                        }
                         sServiceToChartServerMappings[ VimContext.Service ] = url;
                     }
                 }
@@ -127,7 +129,7 @@ namespace VpxClient.Performance
         {
             // For a datacenter the browser's visibility is left unchanged.
             if( !( ManagedObject is Datacenter ) ) {
-                mWebBrowser.Visible = true;
+                mWebBrowser.Visible = !isLegacy;
             }
             if( !isLegacy ){
                 InitializeNewCharts();
