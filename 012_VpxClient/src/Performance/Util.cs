@@ -470,9 +470,8 @@ namespace VpxClient.Performance
                             unitNameList.Add(unitName);
                         }
 
-                        // When addMetric is null, nothing leaves this loop through the final
-                        // break. It exits only once the unit list already holds three labels, or
-                        // when a new unit is met while two are already held.
+                        // The final break leaves this loop after one pass, whether or not
+                        // addMetric is set.
                         if (addMetric != null)
                         {
                             addMetric(metric);
@@ -487,10 +486,10 @@ namespace VpxClient.Performance
                                     addMetric(vmMetric);
                                 }
                             }
-                            // This exits the while loop after a single add. The while therefore
-                            // acts as a guarded if, not as a repeat.
-                            break;
                         }
+                        // This exits the while loop after a single pass. The while therefore
+                        // acts as a guarded if, not as a repeat.
+                        break;
 
                     }
                 }
@@ -794,11 +793,11 @@ namespace VpxClient.Performance
                 if (series != null)
                 {
                     // Starts from the first value, so an empty series throws and "" is returned.
-                    // Gap markers of -1 can win as the minimum and are then clamped to 0.
+                    // Gap markers of -1 are skipped; a series of only gaps yields 0.
                     double val = series.Value[0];
                     for (int i = 0; i < series.Value.Count; i++)
                     {
-                        if (series.Value[i] < val)
+                        if (series.Value[i] >= 0 && (val < 0 || series.Value[i] < val))
                         {
                             val = series.Value[i];
                         }
@@ -1365,11 +1364,14 @@ namespace VpxClient.Performance
                         if (entityName != null && entityName != string.Empty)
                         {
                             // Only metrics whose instance equals the child's display name are
-                            // taken, so a child is matched by name.
+                            // taken, so a child is matched by name. A counter requested twice for
+                            // the child is taken once.
+                            List<int> takenCounters = new List<int>();
                             foreach (PerformanceManager.MetricId childMetric in metrics)
                             {
-                                if (childMetric.Instance == entityName)
+                                if (childMetric.Instance == entityName && !takenCounters.Contains(childMetric.CounterId))
                                 {
+                                    takenCounters.Add(childMetric.CounterId);
                                     //if we found the child metric we're looking for, add it to the region
                                     //(which is simply a PerformanceManager.EntityMetricBaseArray with an entity.
                                     //PerformanceManager.EntityMetricBaseArray has a list of PerformanceManager.IntSeries's
@@ -1383,6 +1385,7 @@ namespace VpxClient.Performance
                                             {
                                                 PerformanceManager.SampleInfoArray childPerfSampleInfo = childPerEntMet.SampleInfo;
                                                 int i = 0;
+                                                int j = 0;
                                                 // Walks the parent's timestamps and fills the child
                                                 // wherever it has no sample. Timestamps within half
                                                 // a second of each other count as the same sample.
@@ -1390,19 +1393,19 @@ namespace VpxClient.Performance
                                                 {
                                                     //capture the case where a child reports no metric for a specific timestamp;
                                                     //otherwise we will end up with misaligned metrics
-                                                    if (i < childPerfSampleInfo.Count)
+                                                    if (j < childPerfSampleInfo.Count)
                                                     {
-                                                        if (Math.Round(childPerfSampleInfo[i].Timestamp.Subtract(
+                                                        if (Math.Round(childPerfSampleInfo[j].Timestamp.Subtract(
                                                                 regionSampleInfo.Timestamp).TotalSeconds) == 0)
                                                         {
                                                             i++;
+                                                            j++;
                                                             continue;
                                                         }
                                                     }
-                                                    //ok, the child missed that one, so insert holes in child sample
-                                                    //and in child metric series
+                                                    //ok, the child missed that one, so insert a hole
+                                                    //in child metric series
                                                     container.Value.Insert(i, -1);
-                                                    childPerfSampleInfo.Insert(i, regionSampleInfo);
                                                     i++;
                                                 }
 
@@ -1414,10 +1417,8 @@ namespace VpxClient.Performance
                                                 childNames.Add(entityName);
                                             }
                                         }
-                                        // After the first requested metric with this child's name
-                                        // has been handled, the remaining requested metrics are
-                                        // not checked for this child.
-                                        break;
+                                        // The remaining requested metrics are still checked for
+                                        // this child.
                                     }
 
 
