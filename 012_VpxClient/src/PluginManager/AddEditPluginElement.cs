@@ -394,8 +394,8 @@ namespace VpxClient.PluginManager {
                     // mButtonAdd_Click.
                     string locale = item.SubItems[1].Text.Trim();
                     string title = item.Text.Trim();
-                    // Two rows with the same trimmed locale make Add throw ArgumentException.
-                    localeTitleDictionary.Add(locale, title);
+                    // Two rows with the same trimmed locale keep the title of the last row.
+                    localeTitleDictionary[locale] = title;
                     // The session locale is lowercased, but the entered locale is not. For
                     // example, session "en_US" becomes "en_us" and matches locale "en", but never
                     // "EN". If several rows match, the last one sets Title and Locale.
