@@ -514,7 +514,8 @@ namespace VpxClient.PluginManager {
 
             if(proc != null && proc.ExitCode != 0) {
                if(item != null) {
-                  UpdateStatus(item, NOTINSTALLED, false);
+                  DoPost reset = () => UpdateStatus(item, NOTINSTALLED, false);
+                  BeginInvoke(reset);
                }
                return;
             }
