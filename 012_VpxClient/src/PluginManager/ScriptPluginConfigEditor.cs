@@ -16,6 +16,7 @@ namespace VpxClient.PluginManager {
    public partial class ScriptPluginConfigEditor : Form {
       private string mUrl, mConfigXml;
       private XmlDocument mConfigXmlDoc, mNewConfigXmlDoc;
+      private bool mWriteFailed;
 
       public string Url {
          get {
@@ -56,7 +57,7 @@ namespace VpxClient.PluginManager {
       private void Initialize() { 
          
          //use web client instead of WebRequest to download the page to preserver the encoding
-         this.mConfigXml = new ASCIIEncoding().GetString(new WebClient().DownloadData(this.mUrl));
+         this.mConfigXml = new StreamReader(new MemoryStream(new WebClient().DownloadData(this.mUrl)), Encoding.UTF8, true).ReadToEnd();
          this.mConfigXmlDoc = new XmlDocument();
          // With no resolver, external DTDs and entities are not fetched while loading.
          this.mConfigXmlDoc.XmlResolver = null;
@@ -172,6 +173,7 @@ namespace VpxClient.PluginManager {
             Dialogs.ShowError(Resource.GetString("PluginManager.ScriptPluginConfigEditor.EmptyUrlError"));
             mListPluginElements.SelectItem(itemDesc);
             ((Control)mListPluginElements).Focus();
+            this.mWriteFailed = true;
             return;
          }
 
@@ -196,6 +198,9 @@ namespace VpxClient.PluginManager {
          if (((ItemInfo)item.Tag).ChildItems != null) {
             foreach (ListViewItem childItem in ((ItemInfo)item.Tag).ChildItems) {
                WriteItemToXml(childItem);
+               if (this.mWriteFailed) {
+                  return;
+               }
             }
          }
       }
@@ -222,10 +227,14 @@ namespace VpxClient.PluginManager {
 
                   // Items also holds child items; starting only from top-level items writes each
                   // item once, with children reached through recursion.
+                  this.mWriteFailed = false;
                   foreach (ListViewItem item in mListPluginElements.Items) {
                      //write only top items, item.Items.Count contains all items even child items
                      if (((ItemInfo)item.Tag).ParentItem == null) {
                         WriteItemToXml(item);
+                        if (this.mWriteFailed) {
+                           return;
+                        }
                      }
                   }
 
