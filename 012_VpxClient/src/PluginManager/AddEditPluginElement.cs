@@ -412,8 +412,7 @@ namespace VpxClient.PluginManager {
                 #region Process URL
 
                 if (mTextUrl.Text.Trim() != string.Empty) {
-                    //In case we are parsing this to XML 
-                    mTextUrl.Text = mTextUrl.Text.Trim().Replace("&", "&amp;");
+                    mTextUrl.Text = mTextUrl.Text.Trim();
                     mDesc.Url = mTextUrl.Text;
                 }
 
@@ -496,7 +495,7 @@ namespace VpxClient.PluginManager {
                 }
                 try {
                     // The Uri constructor accepts only absolute URIs, so relative text is rejected
-                    // here. This check runs before the ampersands are escaped.
+                    // here.
                     new System.Uri(mTextUrl.Text.Trim());
                 } catch {
                     Dialogs.ShowError(Resource.GetString("ScriptPlugin.AddEditPluginElement.InvalidUrl"));

@@ -122,9 +122,9 @@ namespace VpxClient.PluginManager
          XmlNode newNode = configDoc.CreateNode(XmlNodeType.Element, name, null);
          if (null != value)
          {
-            // InnerXml parses value as markup, so a value must be well-formed XML content. For
-            // example, a bare "&" or "<" throws an XmlException instead of being escaped.
-            newNode.InnerXml = value;
+            // InnerText stores value as plain text, so characters such as "&" or "<" are
+            // escaped when the document is written.
+            newNode.InnerText = value;
          }
 
          if (null != attributes)
