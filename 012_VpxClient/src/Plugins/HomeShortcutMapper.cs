@@ -211,6 +211,7 @@ namespace VpxClient.Plugins
             return false;
          }
          // A context change on the shortcut reruns this method.
+         plgnHomeSCut.PluginShortcutContextChanged -= OnPluginShortcutContextChanged;
          plgnHomeSCut.PluginShortcutContextChanged += OnPluginShortcutContextChanged;
 
          if (Common.Globals.TheApp == null)
@@ -222,6 +223,10 @@ namespace VpxClient.Plugins
          // When the context's service is not mapped for this shortcut, effectiveService becomes
          // the first service of the shortcut's first entry.
          ExtensionImpl ext = _shortcutToExtensionMap.GetExtension(v as HomeShortcut, ref effectiveService);
+         if (ext == null)
+         {
+            return false;
+         }
          // Set the effective service to the vim context(useful for extension retrieving scheduled task
          // service etc.)
          if (effectiveService != v.VimContext.Service)
