@@ -308,6 +308,8 @@ namespace VpxClient.Plugins {
                      _plugins.Add(aPlugin);
                      ProcessExtensionDataAndUpdatePluginInformation(aPlugin, @extension);
                      pInfo = aPlugin;
+                  } else {
+                     continue;
                   }
                }
             }
@@ -598,7 +600,9 @@ namespace VpxClient.Plugins {
             }
             if (info is AssemblyPlugin) {
                info.PVEs.Clear();
-               info.PVEs = null;
+               if (removeFromCache) {
+                  info.PVEs = null;
+               }
             }
             ClientOnlyPlugin cOnlyInfo = info as ClientOnlyPlugin;
             if (cOnlyInfo != null) {
