@@ -515,8 +515,15 @@ namespace VpxClient.Plugins
 
             if (desc.Display == Display.None)
             {
-                WebClient client = new WebClient();
-                client.DownloadData(guiURI);
+                try
+                {
+                    WebClient client = new WebClient();
+                    client.DownloadData(guiURI);
+                }
+                catch (Exception ex)
+                {
+                    QuabeVia.Utils.Log.Trace(ex);
+                }
             }
             else if (desc.Display == Display.Window || desc.Display == Display.ModalWindow)
             {
