@@ -68,6 +68,7 @@ namespace VpxClient.Plugins
 				{
 					MultiServiceGroup msg = ServiceManager.MultiServiceGroupFor(services[0]);
 					msg.ServiceAddRemoveListeners -= OnServiceAddRemove;
+					_handlerSet = false;
 				}
 				// Remove all the associated filters
 				foreach (var service in _servicesProcessed.Keys)
@@ -469,7 +470,37 @@ namespace VpxClient.Plugins
 			}
 			else
 			{
+				foreach (var service in _servicesProcessed.Keys)
+				{
+					service.UpdatesManager.RemoveAssociatedFilters(OnUpdate);
+				}
+				_servicesProcessed.Clear();
 				PopulateLookup();
+			}
+		}
+
+		/// <summary>
+		/// Removes the tuples of the service whose extensions are no longer in the given list.
+		/// </summary>
+		private void RemoveStaleTuples(ExtensionArray extArr, Service service)
+		{
+			var current = new List<string>();
+			foreach (Extension ext in extArr)
+			{
+				current.Add(FetchExtensionUuid(ext));
+			}
+			var emptyKeys = new List<string>();
+			foreach (var entry in _lookup)
+			{
+				entry.Value.RemoveAll(t => t.Service == service && !current.Contains(FetchExtensionUuid(t.Extension)));
+				if (entry.Value.Count == 0)
+				{
+					emptyKeys.Add(entry.Key);
+				}
+			}
+			foreach (var key in emptyKeys)
+			{
+				_lookup.Remove(key);
 			}
 		}
 
@@ -493,6 +524,7 @@ namespace VpxClient.Plugins
 							if (change.Name == MetaTypes.Vmomi.ExtensionManager.PropertyPath.ExtensionList)
 							{
 								// Extensions changed
+								RemoveStaleTuples(change.Val as ExtensionArray, service);
 								newTuples = ExtractNewTuples(change.Val as ExtensionArray, service);
 							}
 							if (newTuples != null && newTuples.Count > 0 && service != null && ExtensionAddRemoveEvent != null)
@@ -535,7 +567,8 @@ namespace VpxClient.Plugins
 		{
 			foreach (var tuple in tuples)
 			{
-				if (tuple.Service == newTuple.Service && tuple.Extension.Key == newTuple.Extension.Key)
+				if (tuple.Service == newTuple.Service && tuple.Extension.Key == newTuple.Extension.Key
+						&& tuple.Extension.Version == newTuple.Extension.Version)
 				{
 					return true;
 				}
