@@ -115,8 +115,8 @@ namespace VpxClient.Plugins
         {
             get
             {
-                // Built on first read; UpdateServices adds to it directly, so it must have been
-                // read before a service is added.
+                // Built on first read from the service list; UpdateServices adds to it once it
+                // exists.
                 if (_serverInfoList == null)
                     PopulateServerInfoList();
                 return _serverInfoList;
@@ -145,9 +145,11 @@ namespace VpxClient.Plugins
             {
                 foreach (ServerInfo serverInfo in serverList)
                 {
-                    // Only the service list shrinks; the matching ServerInfo stays in the server
-                    // info list and in the shared map.
+                    // The service and its ServerInfo leave both lists; the ServerInfo stays in the
+                    // shared map.
                     hasChanged |= _serviceList.Remove(ServerInfoImpl.GetService(serverInfo));
+                    if (_serverInfoList != null)
+                        _serverInfoList.Remove(serverInfo);
                 }
             }
 
@@ -201,7 +203,8 @@ namespace VpxClient.Plugins
                 {
                     _serviceList.Add(service);
                     serverInfo = ServerInfoImpl.GetServerInfo(service);
-                    _serverInfoList.Add(serverInfo);
+                    if (_serverInfoList != null)
+                        _serverInfoList.Add(serverInfo);
                     changedServers.Add(serverInfo);
                 }
             }
