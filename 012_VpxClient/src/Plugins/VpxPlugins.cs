@@ -1034,6 +1034,10 @@ namespace VpxClient.Plugins
       public string GetName(PluginTypes.ManagedObjectReference mor)
       {
          VI.ManagedObject mo = Utils.ToManagedObject(mor);
+         if (mo == null)
+         {
+            return null;
+         }
          // The root object is shown by the root's display name, not by its inventory name.
          if (mo.Service.Inventory.Root.ManagedObject == mo)
          {
