@@ -389,8 +389,9 @@ namespace VpxClient {
       }
 
       /// <summary>
-      /// This returns null when the connection is down. Placeholder panels are built fresh for a
-      /// missing loader or missing permission. Otherwise the first cached panel of the loader's
+      /// This returns null when the connection is down. A placeholder panel is built fresh for a
+      /// missing loader, and the missing-permission placeholder is reused once cached. Otherwise
+      /// the first cached panel of the loader's
       /// type is reused and marked as accessed.
       /// </summary>
       private VimPropViewBase CreateOrRecyclePropViewFor(ManagedObject propProvider) {
@@ -425,6 +426,16 @@ namespace VpxClient {
          // The loader check comes before the permission check, so a missing loader wins over
          // missing permission.
          if (viewType == typeof(NoPermissionPropView)) {
+            foreach (VimPropViewBase cachedView in mRecycleableViews.Keys) {
+               if (cachedView.GetType() == viewType) {
+                  mRecycleableViews[cachedView].LastAccessedTime = DateTime.Now;
+                  if (!mActiveViewsList.Contains(cachedView)) {
+                     mActiveViewsList.Add(cachedView);
+                  }
+                  StartFlushTimerIfNecessary();
+                  return cachedView;
+               }
+            }
             VimPropViewBase noPermView = new NoPermissionPropView();
             InitializeNewPropView(noPermView);
             return noPermView;
