@@ -245,6 +245,7 @@ namespace VpxClient.RAS
          }
          _detailsView.NavigateEvent -= new DetailsTaskView.NavigateHandler(OnNavigate);
          _detailsView.AssistanceLink.LinkClicked -= new LinkLabelLinkClickedEventHandler(AssistanceLink_LinkClicked);
+         _detailsView.EventLongDesc.Click -= EventLongDesc_Click;
          _detailsView = null;
       }
 
@@ -291,7 +292,8 @@ namespace VpxClient.RAS
          if (!String.IsNullOrEmpty(_xmlEventDesc))
          {
             _detailsView.EventLongDesc.Visible = true;
-            _detailsView.EventLongDesc.Click += ( (sender, e) => { ShowLongDescription(); } );
+            _detailsView.EventLongDesc.Click -= EventLongDesc_Click;
+            _detailsView.EventLongDesc.Click += EventLongDesc_Click;
          }
       }
 
@@ -363,6 +365,11 @@ namespace VpxClient.RAS
             xmlEventDesc = catalog.LocalizedMessageFor( longDescKey, null );
          }
          return xmlEventDesc;
+      }
+
+      private void EventLongDesc_Click(object sender, EventArgs e)
+      {
+         ShowLongDescription();
       }
 
       private void ShowLongDescription()
