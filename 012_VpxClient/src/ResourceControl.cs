@@ -28,10 +28,11 @@ namespace VpxClient
       private bool mPrevCPUUnlimitedMax = false;
       private bool mPrevMemUnlimitedMax = false;
       /// <summary>
-      /// Starts true. Both child controls write here, so it holds whichever CanExit value was
-      /// raised last.
+      /// Starts true. Holds true only while both child controls last raised CanExit as true.
       /// </summary>
       private bool mCanExit = true;
+      private bool mCPUCanExit = true;
+      private bool mMemCanExit = true;
       private System.Windows.Forms.Label mMaxMarkLabel;
       private VpxClient.VMConfig.MemoryTriangle mMaxMarkIcon;
 
@@ -56,10 +57,9 @@ namespace VpxClient
          mCPUResAllocControl.GroupBoxName = Resource.GetString("vpxClient.ResPoolEditDlg.CPUResources");
          mMemoryResAllocControl.GroupBoxName = Resource.GetString("vpxClient.ResPoolEditDlg.MemoryResources");
 
-			// One handler serves both children, so a later event from either control overwrites an
-			// earlier one.
-			mCPUResAllocControl.CanExit += new ResAllocCanExit(OnResAllocControlCanExit);
-			mMemoryResAllocControl.CanExit += new ResAllocCanExit(OnResAllocControlCanExit);
+			// Each child keeps its own CanExit state, and the two are combined.
+			mCPUResAllocControl.CanExit += new ResAllocCanExit(OnCPUResAllocControlCanExit);
+			mMemoryResAllocControl.CanExit += new ResAllocCanExit(OnMemoryResAllocControlCanExit);
       }
 
       /// <summary>
@@ -144,7 +144,7 @@ namespace VpxClient
 		#region Properties
 
 		/// <summary>
-		/// True until a child control raises CanExit. After that it holds the last raised value.
+		/// True while neither child control last raised CanExit as false.
 		/// </summary>
 		public  bool  CanExit 
 		{
@@ -442,6 +442,18 @@ namespace VpxClient
       private void OnResAllocControlCanExit(bool canExit)
       {
          mCanExit = canExit;
+      }
+
+      private void OnCPUResAllocControlCanExit(bool canExit)
+      {
+         mCPUCanExit = canExit;
+         OnResAllocControlCanExit(mCPUCanExit && mMemCanExit);
+      }
+
+      private void OnMemoryResAllocControlCanExit(bool canExit)
+      {
+         mMemCanExit = canExit;
+         OnResAllocControlCanExit(mCPUCanExit && mMemCanExit);
       }
    }
 }
