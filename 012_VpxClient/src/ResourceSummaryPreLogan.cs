@@ -588,6 +588,8 @@ namespace VpxClient
 		/// </summary>
 		private void UndoRPSpecificExternallyRegisteredHandlers()
 		{
+			if (mManagedObject == null)
+				return;
 			Vmomi.ResourcePool rp = mManagedObject as Vmomi.ResourcePool;
 			VIService.PermissionsManager.RemoveHandler(rp, new QuabeVia.NotifyHandler<VmomiSupport.EntityDisabilityUpdateArgs>(OnDisabledMethodChange));
 			Vmomi.HostSystem host = mManagedObject.Service.Inventory.HostFor[rp];
@@ -595,7 +597,11 @@ namespace VpxClient
 			{
 				host.Service.PermissionsManager.RemoveHandler(host, new QuabeVia.NotifyHandler<VmomiSupport.EntityDisabilityUpdateArgs>(this.OnDisabledMethodChange));
 			}
-			mQuickstatPoll.Destroy();
+			if (mQuickstatPoll != null)
+			{
+				mQuickstatPoll.Destroy();
+				mQuickstatPoll = null;
+			}
 			if (mVimContext.Service.Inventory.GetNode(rp) is VmomiSupport.ResourcePoolNode)
 			{
 				VmomiSupport.ResourcePoolNode node = mVimContext.Service.Inventory.GetNode(rp) as VmomiSupport.ResourcePoolNode;
