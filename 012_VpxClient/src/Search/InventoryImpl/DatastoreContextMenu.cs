@@ -34,6 +34,7 @@ namespace VpxClient.Search.InventoryImpl
       {
          // The datastore menu shows a rename item, which is wired to inline row editing.
          InventoryMenus.ShowDatastoreMenu(location, true);
+         InventoryMenus.DatastoreRename.Click -= ResultItemRenameClicked;
          InventoryMenus.DatastoreRename.Click += ResultItemRenameClicked;
       }
    }
