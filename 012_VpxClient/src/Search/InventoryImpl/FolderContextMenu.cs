@@ -40,6 +40,7 @@ namespace VpxClient.Search.InventoryImpl
       {
          // The menu is shown first; Remove is enabled or disabled only after that.
          InventoryMenus.ShowSearchResultFolderMenu(location);
+         InventoryMenus.GroupRename.Click -= ResultItemRenameClicked;
          InventoryMenus.GroupRename.Click += ResultItemRenameClicked;
          bool disableRemoveButton = false;
          // Remove is disabled when VM folders are mixed with other folders. For example, a VM
