@@ -60,9 +60,11 @@ namespace VpxClient.Search.InventoryImpl
             // we can only need the first one.
             String note = GetVmNote(selectedRows[0]);
             InventoryMenus.ShowVmMenu(location, true, false, note);
-            // The handlers are added each time the menu is shown. Rename raises the results view's
+            // The handlers are replaced each time the menu is shown. Rename raises the results view's
             // row editor, not a dialog.
+            InventoryMenus.VmRename.Click -= ResultItemRenameClicked;
             InventoryMenus.VmRename.Click += ResultItemRenameClicked;
+            InventoryMenus.TemplateRename.Click -= ResultItemRenameClicked;
             InventoryMenus.TemplateRename.Click += ResultItemRenameClicked;
          }
       }
