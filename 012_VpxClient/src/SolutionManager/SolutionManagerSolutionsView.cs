@@ -75,11 +75,12 @@ namespace VpxClient.SolutionManager {
       /// <summary>
       /// This merges by solution key instead of rebuilding the list. Existing rows are kept and
       /// their health is re-queried, new keys get rows, and rows whose keys are gone are removed. A
-      /// null list clears the rows but leaves the health map as it is.
+      /// null list clears the rows and the health map.
       /// </summary>
       private void RefreshData() {
          if (mSolutions == null) {
             mListViewData.Items.Clear();
+            mHealthTextObjectMap.Clear();
             return;
          }
 
@@ -173,8 +174,11 @@ namespace VpxClient.SolutionManager {
          mSyncContext.Post(
             delegate(object postObj) {
                String solutionKey = solutionInfo.Solution.Key;
-               // The indexer throws if the row was removed after the request was made.
-               TextObject healthTextObj = mHealthTextObjectMap[solutionKey];
+               // The row may have been removed after the request was made.
+               TextObject healthTextObj;
+               if (!mHealthTextObjectMap.TryGetValue(solutionKey, out healthTextObj)) {
+                  return;
+               }
                if (health == "red") {
                   healthTextObj.ImageIndex = HEALTH_RED_IMAGE_INDEX;
                } else if (health == "yellow") {
