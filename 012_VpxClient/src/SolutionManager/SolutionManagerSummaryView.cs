@@ -66,16 +66,16 @@ namespace VpxClient.SolutionManager {
             // Any status other than "red", "yellow" or "green", including null, is counted as
             // unknown.
             if (status == "red")
-               ++red;
+               Interlocked.Increment(ref red);
             else if (status == "yellow")
-               ++yellow;
+               Interlocked.Increment(ref yellow);
             else if (status == "green")
-               ++green;
+               Interlocked.Increment(ref green);
             else
-               ++unknown;
+               Interlocked.Increment(ref unknown);
 
             // we are done
-            if (--remaining == 0) {
+            if (Interlocked.Decrement(ref remaining) == 0) {
                // The UI is only touched once the last callback arrives. For example, with three
                // solutions the third reply posts totals such as "1 Critical", "0 Degraded", "2
                // Normal".
@@ -114,6 +114,19 @@ namespace VpxClient.SolutionManager {
             // missing reply leaves the placeholder showing, and an extra one drives the count
             // below zero.
             solutionInfo.GetHealth(callback);
+         }
+
+         // with no solutions no callback arrives, so show the zero totals now
+         if (this.mSolutions.Count == 0) {
+            this.mRedPictureBox.Image = Vmomi.Health.Images.Red;
+            this.mRedLabel.Text = String.Format("{0} {1}", 0, Vmomi.Health.Labels.Critical);
+            this.mRedPanel.Visible = true;
+            this.mYellowPictureBox.Image = Vmomi.Health.Images.Yellow;
+            this.mYellowLabel.Text = String.Format("{0} {1}", 0, Vmomi.Health.Labels.Degraded);
+            this.mYellowPanel.Visible = true;
+            this.mGreenPictureBox.Image = Vmomi.Health.Images.Green;
+            this.mGreenLabel.Text = String.Format("{0} {1}", 0, Vmomi.Health.Labels.Normal);
+            this.mGreenPanel.Visible = true;
          }
       }
 
