@@ -71,7 +71,9 @@ namespace VpxClient.SolutionManager {
       private void mRefreshTimer_Tick(object sender, EventArgs e) {
          // Refresh solutions if the user has this tab
          // selected for more than 1 minute.
-         mTreeView.Populate();
+         if (mTreeView != null) {
+            mTreeView.Populate();
+         }
       }
 
       /// <summary>
