@@ -214,6 +214,10 @@ namespace VpxClient.SolutionManager
          mSyncContext.Post(
             delegate(object postObj)
             {
+               if (solutionInfo != mSolutionInfo)
+               {
+                  return;
+               }
                mHealthPictureBox.Image = theImage;
                mHealthLabel.Text = theLabel;
             },
