@@ -45,13 +45,9 @@ namespace VpxClient.SolutionManager
       {
          VpxDebug.Assert(mSyncContext != null);
 
-         // Skips a second background load while one is running; the flag is reset in finally even
-         // if download or parsing throws.
-         if (mPopulating)
-         {
-            return;
-         }
-
+         // Runs background loads one at a time, so a later request waits for the current one; the
+         // flag and lock are released in finally even if download or parsing throws.
+         Monitor.Enter(mPopulateLock);
          mPopulating = true;
 
          try
@@ -75,6 +71,7 @@ namespace VpxClient.SolutionManager
          finally
          {
             mPopulating = false;
+            Monitor.Exit(mPopulateLock);
          }
       }
 
@@ -159,6 +156,7 @@ namespace VpxClient.SolutionManager
       private WebBrowserProxy mWebBrowser;
 
       private bool mPopulating;
+      private readonly object mPopulateLock = new object();
       private IContainer components;
       private Service mService;
    }
