@@ -651,6 +651,7 @@ namespace VpxClient.Statistics
 		public void ResetResources()
 		{
 			this.mStatDataUsage.Value = 0;
+			this.mStatDataDemand.Value = 0;
 			this.mStatDataWorstCaseAllocation.Value = 0;
 			this.mStatDataReservation.Value = 0;
 			this.mStatDataShares.Value = 0;
@@ -660,7 +661,6 @@ namespace VpxClient.Statistics
 			// they are reset only then.
 			if (Id.Equals(ResourceID.Memory))
 			{
-				this.mStatDataDemand.Value = 0;
 				this.mStatDataOverheadReservation.Value = 0;
 				this.mStatDataOverhead.Value = 0;
 				this.mStatDataPrivate.Value = 0;
