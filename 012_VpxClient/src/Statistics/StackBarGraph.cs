@@ -365,11 +365,13 @@ namespace VpxClient.Statistics
          // A stackNumber at or beyond the current count always appends exactly one new stack, so a
          // gap in numbering does not create empty stacks.
          List<IBar> barList = null;
+         // The target stack is taken before the removal below can drop an emptied stack.
+         List<IBar> targetStack = stackNumber < mBarStacks.Count ? mBarStacks[stackNumber] : null;
 
          // Replace component if exist some with same key.
          RemoveGraphicComponent(aBar.Id);
 
-         if (stackNumber >= mBarStacks.Count)
+         if (targetStack == null)
          {
             // A new stack is added at the end of stacks list.
             barList = new List<IBar>();
@@ -377,7 +379,11 @@ namespace VpxClient.Statistics
          }
          else
          {
-            barList = mBarStacks[stackNumber];
+            barList = targetStack;
+            if (!mBarStacks.Contains(barList))
+            {
+               mBarStacks.Insert(stackNumber, barList);
+            }
          }
          // An out-of-range or negative sequence number appends to the end of the stack.
          if (sequenceNumber >= 0 && sequenceNumber < barList.Count)
