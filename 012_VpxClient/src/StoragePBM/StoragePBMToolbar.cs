@@ -111,6 +111,10 @@ namespace VpxClient.StoragePBM
                }
                break;
             case BUTTON_MANAGE_SPBM_ENABLEMENT:
+               if (VimContext == null)
+               {
+                  break;
+               }
                // Takes only the service, so this dialog does not depend on the selected profile.
                using (var enableSpbmForm = new EnableSpbmForm(VimContext.Service))
                {
