@@ -29,6 +29,8 @@ namespace VpxClient.StoragePBM {
         private ListViewItem mStorageProfilesFolderItem;
         private StorageProfile mCurrentlySelectedProfile;
         private bool mLoadingProfiles = false;
+        private Service mLoadingProfilesService;
+        private object mLoadingProfilesRequest;
         private bool mViewVisible = false;
         private static StoragePBMView _spbmViewInstance;
 
@@ -574,10 +576,13 @@ namespace VpxClient.StoragePBM {
         /// </summary>
         private void LoadStorageProfiles() {
             // return if loading, as this could be invoked  at the same time from an operation
-            if (mLoadingProfiles)
+            if (mLoadingProfiles && Object.Equals(VIService, mLoadingProfilesService))
                 return;
 
             mLoadingProfiles = true;
+            mLoadingProfilesService = VIService;
+            object request = new object();
+            mLoadingProfilesRequest = request;
 
             // try to preserve the selection
             if (mStorageProfilesTreeList.SelectedItems.Count == 1) {
@@ -593,7 +598,12 @@ namespace VpxClient.StoragePBM {
             ResetStorageProfilesTree();
 
             StoragePbmUtil.RetrieveStorageProfiles(VIService,
-                                                   OnStorageProfilesRetrieved);
+                                                   delegate(Map<StorageProfile, StorageProfile.ConfigInfo> storageProfilesConfigInfoMap) {
+                                                       // only the latest request may fill the tree
+                                                       if (request == mLoadingProfilesRequest) {
+                                                           OnStorageProfilesRetrieved(storageProfilesConfigInfoMap);
+                                                       }
+                                                   });
         }
 
         private void ResetStorageProfilesTree() {
