@@ -72,14 +72,18 @@ namespace VpxClient.StoragePBM
                   else
                   {
                      // The helper object is not kept; the lambda it is given is what drives the
-                     // rest. When it yields a null service nothing further runs, so waiting
-                     // callbacks stay chained and no new connect is started for this vCenter.
+                     // rest. When it yields a null service the waiting callbacks are answered with
+                     // null and the chain is cleared, so a later request starts a new connect.
                      var helper = new StoragePbmServiceHelper(vcService, "sps", "1.0",
                         spbmService =>
                         {
                            if (spbmService != null)
                            {
                               EstablishSpbmService(spbmService, spbmServiceHolder);
+                           }
+                           else
+                           {
+                              ReturnSpbmService(spbmServiceHolder);
                            }
                         });
                   }
@@ -381,7 +385,14 @@ namespace VpxClient.StoragePBM
          public bool SpbmServiceConnectAttempted
          {
             get { return mSpbmServiceConnectAttempted; }
-            set { mSpbmServiceConnectAttempted = value; }
+            set
+            {
+               mSpbmServiceConnectAttempted = value;
+               if (value)
+               {
+                  SubscribeForVcConnectionChanges();
+               }
+            }
          }
 
          public StorageCapabilityService StorageCapabilityService
@@ -446,7 +457,9 @@ namespace VpxClient.StoragePBM
             {
                return;
             }
-            // Subscribed on each successful init and removed when one of the handled events fires.
+            // Subscribed on each successful init and each finished attempt, at most once, and
+            // removed when one of the handled events fires.
+            mVcService.EventListeners -= OnServiceEvent;
             mVcService.EventListeners += OnServiceEvent;
          }
 
