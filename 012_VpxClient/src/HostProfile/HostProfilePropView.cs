@@ -29,8 +29,7 @@ namespace VpxClient.HostProfile
          AddTabs();
          Init(null, Parent, 0);
          SetScrollTabBtnPos(EventArgs.Empty);
-         // The handler is attached here and never detached in the shown code, so the static event
-         // keeps a reference to this view.
+         // The handler is attached here and detached in Dispose.
          VpxClient.ClientSettings.Form.OnGettingStartedTabEnabled += new VpxClient.ClientSettings.Form.GettingStartedTab (Form_OnGettingStartedTabEnabled);
          base.OnFirstVimContext();
       }
@@ -107,6 +106,7 @@ namespace VpxClient.HostProfile
       {
          if( disposing )
          {
+            VpxClient.ClientSettings.Form.OnGettingStartedTabEnabled -= new VpxClient.ClientSettings.Form.GettingStartedTab (Form_OnGettingStartedTabEnabled);
             if (components != null)
             {
                components.Dispose();

@@ -59,6 +59,7 @@ namespace VpxClient.HostProfile
       {
          if (disposing)
          {
+            VpxClient.ClientSettings.Form.OnGettingStartedTabEnabled -= new VpxClient.ClientSettings.Form.GettingStartedTab(Form_OnGettingStartedTabEnabled);
             if (components != null)
                components.Dispose();
          }

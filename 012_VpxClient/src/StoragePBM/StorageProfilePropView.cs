@@ -20,6 +20,13 @@ namespace VpxClient.StoragePBM
 			add
 			{
 				mStorageProfileChanged += value;
+				foreach (EvteTo.CustomControls.ViewEx v in Views)
+				{
+					if (v is IStorageProfileChangedCapable)
+					{
+						(v as IStorageProfileChangedCapable).StorageProfileChanged += value;
+					}
+				}
 			}
 			remove
 			{
@@ -59,7 +66,7 @@ namespace VpxClient.StoragePBM
 			SetScrollTabBtnPos(EventArgs.Empty);
 
 			// Subscribing here rather than in the constructor ties the settings hook to the first
-			// context; the handler is never removed in the code shown.
+			// context; the handler is removed in Dispose.
 			VpxClient.ClientSettings.Form.OnGettingStartedTabEnabled +=
 				OnGettingStartedTabEnabled;
 
@@ -106,8 +113,8 @@ namespace VpxClient.StoragePBM
 		{
 			base.OnControlAdded(e);
 
-			// Only handlers subscribed before the child is added are passed on; a handler added
-			// later does not reach children that are already present.
+			// Handlers subscribed before the child is added are passed on here; a handler added
+			// later is attached to the present views by the event's add accessor.
 			if (mStorageProfileChanged != null &&
 				e != null &&
 				e.Control is IStorageProfileChangedCapable)
@@ -185,6 +192,9 @@ namespace VpxClient.StoragePBM
 		{
 			if (disposing) 
 			{
+				VpxClient.ClientSettings.Form.OnGettingStartedTabEnabled -=
+					OnGettingStartedTabEnabled;
+
 				if ( components != null) 
 				{
 					components.Dispose();
