@@ -364,6 +364,7 @@ namespace VpxClient.StoragePBM
             return;
          }
          mComplianceManager = complianceManager;
+         mRefreshRequired = true;
          RefreshSummary();
       }
 
