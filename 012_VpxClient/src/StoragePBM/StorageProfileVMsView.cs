@@ -158,10 +158,11 @@ namespace VpxClient.StoragePBM {
       }
 
       private void OnStorageProfileAssociatedEntitiesRetrieved( Vmodl.ManagedEntityArray virtualMachines, Sps.Profile.VirtualMachineDiskArray virtualMachineDisks ) {
-         // If either array is null, only the loading flag is cleared here. The links stay disabled
-         // until the next VimContext set or an explicit reload.
+         // If either array is null, the loading flag is cleared and the links are enabled again
+         // so the view can be reloaded.
          if (virtualMachines == null || virtualMachineDisks == null) {
             mComplianceList.Loading = false;
+            this.SetOperationsEnabled( true );
             return;
          }
 
