@@ -459,13 +459,13 @@ namespace VpxClient.StoragePBM {
                     mRefreshToolStripMenuItem.Visible = true;
                 }
 
-                // An item click gives a location that is converted to list coordinates, while a
-                // click on empty space already uses list coordinates.
+                // The location is in screen coordinates and is converted to list coordinates, for
+                // an item click as for a click on empty space.
                 mStorageProfilesListContextMenu.Show(mStorageProfilesTreeList, Helper.PointToClient(mStorageProfilesTreeList, e.Location));
             } else {
                 mCreateProfileToolStripMenuItem.Visible = true;
                 mRefreshToolStripMenuItem.Visible = true;
-                mStorageProfilesListContextMenu.Show(mStorageProfilesTreeList, e.Location);
+                mStorageProfilesListContextMenu.Show(mStorageProfilesTreeList, Helper.PointToClient(mStorageProfilesTreeList, e.Location));
             }
         }
 

@@ -733,7 +733,7 @@ namespace VpxClient.StoragePBM
          bool privilege = StoragePbmUtil.HasUpdatePrivilege(VIService);
 
          // A click on a row offers Edit and Delete. The point is converted to client coordinates
-         // here but not in the empty-space case below.
+         // in both cases.
          if (e.Item != null)
          {
             mMenuItemEdit.Visible = true;
@@ -757,7 +757,7 @@ namespace VpxClient.StoragePBM
 
             mStorageProfilesListContextMenu.Show(
                mStorageProfilesList,
-               e.Location);
+               VpxClient.Common.Util.Helper.PointToClient(mStorageProfilesList, e.Location));
          }
       }
 
