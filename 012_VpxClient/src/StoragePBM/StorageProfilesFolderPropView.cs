@@ -22,6 +22,13 @@ namespace VpxClient.StoragePBM
          add
          {
             mStorageProfileChanged += value;
+            foreach (EvteTo.CustomControls.ViewEx view in Views)
+            {
+               if (view is IStorageProfileChangedCapable)
+               {
+                  ((IStorageProfileChangedCapable)view).StorageProfileChanged += value;
+               }
+            }
          }
          remove
          {
@@ -141,6 +148,10 @@ namespace VpxClient.StoragePBM
       /// </summary>
       protected override void Dispose(bool disposing)
       {
+         if (disposing)
+         {
+            VpxClient.ClientSettings.Form.OnGettingStartedTabEnabled -= OnGettingStartedTabEnabled;
+         }
          if (disposing && (components != null))
          {
             components.Dispose();
