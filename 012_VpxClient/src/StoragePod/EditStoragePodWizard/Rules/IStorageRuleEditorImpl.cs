@@ -247,7 +247,7 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.Rules
       /** Gets the Intra VM rule for given virtual machine */
       public StorageRule GetIntraVMRuleForVM( Vmomi.VirtualMachine vm ) {
          if ( (mViewType == ViewType.VM) && (mVirtualMachine == null) ) {
-            return null;
+            return mRuleForNotExistingVM;
          } else {
             StorageRule rule;
             mVMToStorageRulesMap.TryGetValue( vm, out rule );
