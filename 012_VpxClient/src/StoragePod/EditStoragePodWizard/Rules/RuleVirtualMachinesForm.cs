@@ -201,6 +201,7 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.Rules {
          // Only reachable in the VM view, where mPodEditors is set and the pod panel is shown.
          this.mSelectedPodEditor = this.mPodEditors[mStoragePodComboBox.SelectedIndex];
          InitBindingList();
+         SetOKButtonState();
       }
 
       void OnAllVMsCheckBoxStateChanging(object sender, EvteTo.CustomControls.GridViewEx.Columns.CheckBoxStateChangingEventArgs e) {
