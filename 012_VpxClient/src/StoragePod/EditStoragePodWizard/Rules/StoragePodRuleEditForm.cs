@@ -284,13 +284,14 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.Rules
             // binding list and both collections, and it sets mSelectedRuleType, which
             // InitPreselectedItems switches on.
             InitPreselectedItems();
+            UpdateButtonOkEnabled();
         }
 
         private void InitPreselectedItems()
         {
             if (mSelectedRuleType == PodRuleType.IntraVMAntiAffinity)
             {
-                mRuleVirtualDisks = mRule.VirtualDisks;
+                mRuleVirtualDisks = new Dictionary<int, Vmomi.Vm.Device.VirtualDiskId>(mRule.VirtualDisks);
                 PopulateVirtualDisksList();
             }
             else if (mSelectedRuleType == PodRuleType.InterVMAntiAffinity)
@@ -641,13 +642,15 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.Rules
                 }
                 else
                 {
-                    CreateRuleInfo();
-                    //if some error's found - don't close dialog - proceed with adding the rule!
-                    if (RuleNameExists(ruleName))
+                    //if the name is taken - don't close dialog and add no rule!
+                    //(an Intra VM Affinity Rule is created under any name)
+                    if (SelectedRuleType != PodRuleType.IntraVMAffinity && RuleNameExists(ruleName))
                     {
                         return;
                     }
+                    CreateRuleInfo();
                 }
+                this.DialogResult = DialogResult.OK;
                 Close();
             }
         }
@@ -684,11 +687,11 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.Rules
             // Switching type drops every chosen disk and machine, since the list only ever holds
             // one kind of item.
             SelectedRuleType = ((RuleItem)mRuleTypeComboBox.SelectedItem).RuleType;
-            UpdateButtonOkEnabled();
-            UpdateRemoveButtonEnabled();
             mBindingList.Clear();
             mRuleVirtualMachines.Clear();
             mRuleVirtualDisks.Clear();
+            UpdateButtonOkEnabled();
+            UpdateRemoveButtonEnabled();
         }
 
         private void OnEntitiesListSelectionChanged(object sender, EventArgs e)
@@ -838,7 +841,7 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.Rules
             // mButtonOK
             // 
             resources.ApplyResources(this.mButtonOK, "mButtonOK");
-            this.mButtonOK.DialogResult = DialogResult.OK;
+            this.mButtonOK.DialogResult = DialogResult.None;
             this.mButtonOK.Name = "mButtonOK";
             this.mButtonOK.Click += new EventHandler(this.OnButtonOKClick);
             // 
