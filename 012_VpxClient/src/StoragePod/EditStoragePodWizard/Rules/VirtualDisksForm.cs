@@ -310,7 +310,8 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.Rules
       private void OnStoragePodComboBoxSelectedIndexChanged(object sender, EventArgs e)
       {
          mSelectedPodEditor = mPodEditors[mStoragePodComboBox.SelectedIndex];
-         // Rows are rebuilt for the new pod, but mSelectedDisks is not cleared here.
+         // Rows are rebuilt for the new pod, and selections of the previous pod are dropped.
+         mSelectedDisks.Clear();
          InitBindingList();
       }
 
