@@ -86,8 +86,8 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
       
       /// <summary>
       /// Flags are reset because every task added here is treated as new. Adding under an existing
-      /// name replaces the entry, and the replacement has Exists false, so applying creates a new
-      /// server task rather than reconfiguring the old one.
+      /// name replaces the entry; if the old entry exists on the server, the replacement keeps its
+      /// task info and is marked for edit, so applying reconfigures the old server task.
       /// </summary>
       public void AddStorageDrsScheduleTask(StorageDrsScheduleTask task)
       {
@@ -97,14 +97,22 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
             mScheduleTasksDictionary = new Dictionary<string, StorageDrsScheduleTask>();
          }
 
+         StorageDrsScheduleTask oldTask;
+         mScheduleTasksDictionary.TryGetValue(task.Name, out oldTask);
+         Boolean oldExists = (oldTask != null) && oldTask.Exists;
+         Vmomi.Scheduler.ScheduledTaskInfo oldTaskInfo = (oldTask != null) ? oldTask.TaskInfo : null;
          task.Exists = false;
          task.MarkForDeletion = false;
          task.MarkForEdit = false;
-         StorageDrsScheduleTask oldTask;
-         mScheduleTasksDictionary.TryGetValue(task.Name, out oldTask);
          if (oldTask != null)
          {
             // This is an edit of an existing task.
+            if (oldExists)
+            {
+               task.Exists = true;
+               task.MarkForEdit = true;
+               task.TaskInfo = oldTaskInfo;
+            }
             mScheduleTasksDictionary[task.Name] = task;
          }
          else
@@ -238,7 +246,10 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
             {
                task.IoLatency = ioConfig.IoLatencyThreshold.Value;
             }
-            task.ImbalanceLatency = ioConfig.IoLoadImbalanceThreshold.Value;
+            if (ioConfig.IoLoadImbalanceThreshold != null)
+            {
+               task.ImbalanceLatency = ioConfig.IoLoadImbalanceThreshold.Value;
+            }
          }
 
          // Only a weekly scheduler fills in the days, time and TaskInfo. Without TaskInfo,
@@ -285,6 +296,11 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
             // meaning.
             DateTime universalTime = new DateTime(time.Year, DateTime.Now.Month, DateTime.Now.Day, scheduler.Hour, scheduler.Minute, 0);
             DateTime localTime = universalTime.ToLocalTime();
+            int dayShift = (localTime.Date - universalTime.Date).Days;
+            for (int i = 0; i < weekDays.Count; i++)
+            {
+               weekDays[i] = ShiftDay((DayOfWeek)weekDays[i], dayShift);
+            }
             task.Time = localTime;
             // Task Info
             task.TaskInfo = taskInfo;
@@ -302,16 +318,18 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
          Vmomi.Scheduler.WeeklyTaskScheduler scheduler = Vmomi.Scheduler.WeeklyTaskScheduler.NewInstance();
          // This overwrites the caller's Time with its UTC value. Calling it twice on the same task
          // converts the time again and shifts it a second time.
+         DateTime localStart = task.Time;
          task.Time = task.Time.ToUniversalTime();
+         int dayShift = (task.Time.Date - localStart.Date).Days;
          scheduler.Hour = task.Time.Hour;
          scheduler.Minute = task.Time.Minute;
-         scheduler.Monday = task.WeekDays.Contains(DayOfWeek.Monday);
-         scheduler.Tuesday = task.WeekDays.Contains(DayOfWeek.Tuesday);
-         scheduler.Wednesday = task.WeekDays.Contains(DayOfWeek.Wednesday);
-         scheduler.Thursday = task.WeekDays.Contains(DayOfWeek.Thursday);
-         scheduler.Friday = task.WeekDays.Contains(DayOfWeek.Friday);
-         scheduler.Saturday = task.WeekDays.Contains(DayOfWeek.Saturday);
-         scheduler.Sunday = task.WeekDays.Contains(DayOfWeek.Sunday);
+         scheduler.Monday = task.WeekDays.Contains(ShiftDay(DayOfWeek.Monday, -dayShift));
+         scheduler.Tuesday = task.WeekDays.Contains(ShiftDay(DayOfWeek.Tuesday, -dayShift));
+         scheduler.Wednesday = task.WeekDays.Contains(ShiftDay(DayOfWeek.Wednesday, -dayShift));
+         scheduler.Thursday = task.WeekDays.Contains(ShiftDay(DayOfWeek.Thursday, -dayShift));
+         scheduler.Friday = task.WeekDays.Contains(ShiftDay(DayOfWeek.Friday, -dayShift));
+         scheduler.Saturday = task.WeekDays.Contains(ShiftDay(DayOfWeek.Saturday, -dayShift));
+         scheduler.Sunday = task.WeekDays.Contains(ShiftDay(DayOfWeek.Sunday, -dayShift));
          scheduler.Interval = 1;
 
          Vmomi.StorageDrs.ConfigSpec configSpec = new Vmomi.StorageDrs.ConfigSpec();
@@ -347,6 +365,11 @@ namespace VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks
          taskSpec.Name = task.Name;
          taskSpec.Enabled = true;
          return taskSpec;
+      }
+
+      private static DayOfWeek ShiftDay(DayOfWeek day, int days)
+      {
+         return (DayOfWeek)((((int)day + days) % 7 + 7) % 7);
       }
 
       /// <summary>
