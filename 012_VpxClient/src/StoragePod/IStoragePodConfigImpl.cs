@@ -266,8 +266,8 @@ namespace VpxClient.StoragePod
             mAdvancedOptions.Append(ignoreAffinityRulesForMM);
          }
          StorageDrs.SpaceLoadBalanceConfig spaceConfig = podConfigInfo.SpaceLoadBalanceConfig;
-         // When the space config is present, its utilization threshold is cast without a null
-         // check, unlike the difference value, which falls back to 1.
+         // When the space config is present, a missing utilization threshold falls back to the
+         // default, while a missing difference value falls back to 1.
          if (spaceConfig != null)
          {
             if (spaceConfig.MinSpaceUtilizationDifference != null)
@@ -278,7 +278,14 @@ namespace VpxClient.StoragePod
             {
                 mMinSpaceDifference.Value = 1;
             }
-            mSpaceUtiliationThreshold.Value = (int)spaceConfig.SpaceUtilizationThreshold;
+            if (spaceConfig.SpaceUtilizationThreshold != null)
+            {
+               mSpaceUtiliationThreshold.Value = (int)spaceConfig.SpaceUtilizationThreshold;
+            }
+            else
+            {
+               mSpaceUtiliationThreshold.Value = Util.SPACE_UTILIZATION_DEFAULT;
+            }
          }
          // These arrays are kept for the editors, which are initialized only when the VM query
          // completes.
