@@ -591,7 +591,7 @@ namespace VpxClient.StoragePod
       private Vim.Vm.Device.VirtualDisk FindVirtualDisk(Vim.VirtualMachine vm, int diskId)
       {
          Vim.Vm.Device.VirtualDisk disk = null;
-         if(vm != null && mVmFaultInfoMap.ContainsKey(vm))
+         if(vm != null && mVmFaultInfoMap.ContainsKey(vm) && mVmFaultInfoMap[vm].VirtualDisks != null)
          {
             Vim.Vm.Device.VirtualDiskArray disks = mVmFaultInfoMap[vm].VirtualDisks;
             foreach(Vim.Vm.Device.VirtualDisk d in disks)
@@ -977,6 +977,7 @@ namespace VpxClient.StoragePod
          {
             DialogBox.ShowError(Resource.GetString("Cluster.Migration.GroupPowerOnResultForm.StaleRecommendations"),
                Resource.GetString("Cluster.Migration.GroupPowerOnResultForm.StaleRecommendations.Caption"));
+            DialogResult = DialogResult.None;
             mButtonApply.Enabled = false;
          }
       }
