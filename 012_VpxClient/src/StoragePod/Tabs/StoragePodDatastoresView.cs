@@ -342,8 +342,15 @@ namespace VpxClient.StoragePod.Tabs {
             mStorageIsRefreshing = true;
             mRefreshLinkBtn.Enabled = false;
             mDatastoreView.List.Loading = true;
+            bool refreshStarted = false;
             foreach (Vmomi.Datastore ds in ((Vmomi.Folder)mStoragePod).GetChildEntity()) {
                ds.RefreshStorageInfo(OnStorageRefreshDone);
+               refreshStarted = true;
+            }
+            if (!refreshStarted) {
+               mStorageIsRefreshing = false;
+               mDatastoreView.List.Loading = false;
+               UpdateLinkState();
             }
          }
       }
