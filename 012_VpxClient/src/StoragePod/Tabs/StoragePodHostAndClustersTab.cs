@@ -333,7 +333,7 @@ namespace VpxClient.StoragePod.Tabs
 
                   foreach (Vmomi.ManagedEntity entity in hostsFromCluster)
                   {
-                     if (entity is Vmomi.HostSystem && !hostsFromCluster.Contains(host))
+                     if (entity is Vmomi.HostSystem && !hostsFromCluster.Contains(host) && !mHostsInfoDictionary.ContainsKey(host))
                      {
                         mHostsInfoDictionary.Add(host, new List<Vmomi.Datastore>());
                      }
