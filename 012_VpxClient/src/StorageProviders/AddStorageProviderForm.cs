@@ -707,8 +707,12 @@ namespace VpxClient.StorageProviders {
                }
             }
          } catch (Exception e) {
-            if (mErrback != null) {
-               mOwner.BeginInvoke(mErrback, new Object[] { e });
+            if (mErrback != null && !mOwner.IsDisposed) {
+               try {
+                  mOwner.BeginInvoke(mErrback, new Object[] { e });
+               } catch (InvalidOperationException) {
+                  // The owner closed meanwhile, so no form remains to show the error.
+               }
             }
          }
       }
