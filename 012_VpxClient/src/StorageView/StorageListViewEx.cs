@@ -295,6 +295,11 @@ namespace VpxClient.StorageView
          if (!IsVMConnected(selected) || IsSecondaryVm(selected) || IsFtVm(selected))
             return false;
 
+         // The limit cell is editable only for VMs that pass the compatibility check.
+         if ((string)tag == ColumnsId.Limit.ToString() &&
+             !Helper.IsVmEsxVersion41Compatible(RetrieveDataItem(selected).VmInstance))
+            return false;
+
          if ((string)tag == ColumnsId.VmName.ToString())
          {
             if (!checkForPermissions)
@@ -904,8 +909,8 @@ namespace VpxClient.StorageView
                      }
                      else
                      {
-                        mStorageLimitColumn.Disabled = true;
-                        mStorageLimitColumn.CanEdit = false;
+                        mStorageLimitColumn.Disabled = false;
+                        mStorageLimitColumn.CanEdit = true;
                         limit = VpxClient.Common.Localization.Resource.GetString("Storage.DiskConfiguration.LimitIopsNotSupported");
                      }
 
