@@ -225,7 +225,7 @@ namespace VpxClient.StorageView {
             // Insert Object Set
             PropertyCollector.ObjectSpec objSpec =
                 PropertyCollector.ObjectSpec.NewInstance();
-            objSpec.Obj = mManagedObject as ResourcePool;
+            objSpec.Obj = mManagedObject;
             objSpec.Skip = false;
             objSpec.SelectSet = TraversalSpecs;
             spec.ObjectSet.Append(objSpec);
