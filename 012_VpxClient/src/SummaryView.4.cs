@@ -552,6 +552,8 @@ namespace VpxClient
          mTblLayoutGeneral.ResumeLayout();
       }
 
+      private ToolTip mStateLinkToolTip;
+
       private void RefreshPowerState(VirtualMachine.PowerState powerState, string appUrl)
       {
          // Old links are cleared because the link label is reused and may hold a link from an
@@ -579,8 +581,11 @@ namespace VpxClient
 
                   // add tooltip to the hyperlink so that users can see where they are going, which is useful for
                   // users who want to open it in the separate browser window...
-                  ToolTip toolTip = new ToolTip();
-                  toolTip.SetToolTip(mStateLinkLabel, appUrl);
+                  if (mStateLinkToolTip == null)
+                  {
+                     mStateLinkToolTip = new ToolTip();
+                  }
+                  mStateLinkToolTip.SetToolTip(mStateLinkLabel, appUrl);
                   mStateLinkLabel.Visible = true;
                   mStateLabel.Visible = false;
                }
@@ -721,7 +726,7 @@ namespace VpxClient
 
          // A missing value is treated as no install boot needed, and the power on and install boot
          // items are swapped to match.
-         mInstallBootRequired = summary.Config.InstallBootRequired ?? false;
+         mInstallBootRequired = (summary.Config != null) && (summary.Config.InstallBootRequired ?? false);
          UpdateInstallBootRequired();
 
          // Guest OS
@@ -749,7 +754,7 @@ namespace VpxClient
          // Resources group
          mLabelCpuUtilization.Text = "";
 
-         if (summary.Config.MemorySizeMB != null)
+         if (summary.Config != null && summary.Config.MemorySizeMB != null)
          {
             mLabelResourcesMemory.Text = String.Format(
                Resource.GetString("VMConfig.NWzMemoryPage.MBVar"), summary.Config.MemorySizeMB.ToString());
@@ -760,7 +765,7 @@ namespace VpxClient
          }
 
          mLabelMemUtilization.Text = "";
-         if (summary.Config.NumCpu != null)
+         if (summary.Config != null && summary.Config.NumCpu != null)
          {
                mLabelResourcesCPU.Text = summary.Config.NumCpu.ToString() + " vCPU";
          }
