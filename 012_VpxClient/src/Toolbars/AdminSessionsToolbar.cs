@@ -100,13 +100,11 @@ namespace VpxClient.Toolbars
       public override void DisableNoPrivilegeButtons()
       {
 
-         // Applies the selection rule first. When that rule leaves the button enabled, the method
-         // returns early and the privilege check below is skipped; the check then only decides
-         // whether the no-privilege tooltip is shown.
+         // Applies the selection rule first, then the privilege check below, which disables the
+         // button and shows the no-privilege tooltip when the privilege is missing.
          UpdateToolbarOnSelection();
 
-         if (mTerminateSessionButton.State != ButtonState.DISABLED
-            || this.mVimContext == null)
+         if (this.mVimContext == null)
             return;
          
          Vmomi.ManagedEntity instance =
