@@ -103,8 +103,8 @@ namespace VpxClient.Toolbars
          // New Folder
          ButtonEx button = this.GetButton(ID_NEWFOLDER);
          // Every hidden command gets the no-privilege tooltip whatever the reason, unlike
-         // ClusterToolbar, which checks the privilege first. The enabled branches only clear the
-         // tooltip and leave State as it is.
+         // ClusterToolbar, which checks the privilege first. New Folder's enabled branch sets the
+         // button back to normal; the other enabled branches only clear the tooltip.
          if (!Helper.ShowNewFolderCommandInFolder(this.ManagedObject))
          {
             button.State = ButtonState.DISABLED;
@@ -112,6 +112,7 @@ namespace VpxClient.Toolbars
          }
          else
          {
+            button.State = ButtonState.NORMAL;
             Helper.RemoveNoPrivilegeTooltip(this, button);
          }
 

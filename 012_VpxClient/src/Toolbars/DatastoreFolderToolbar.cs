@@ -62,6 +62,7 @@ namespace VpxClient.Toolbars
          }
          else
          {
+            button.State = ButtonState.NORMAL;
             Helper.RemoveNoPrivilegeTooltip(this, button);
          }
       }

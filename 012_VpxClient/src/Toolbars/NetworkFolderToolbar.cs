@@ -86,6 +86,7 @@ namespace VpxClient.Toolbars
             }
             else
             {
+                b.State = ButtonState.Normal;
                 Helper.RemoveNoPrivilegeTooltip(this, b);
             }
             #endregion
