@@ -100,6 +100,7 @@ namespace VpxClient.Toolbars
             }
             else
             {
+                button.State = EvteTo.CustomControls.ButtonState.Normal;
                 Helper.RemoveNoPrivilegeTooltip(this, button);
             }
 
