@@ -2111,7 +2111,7 @@ namespace VpxClient.Toolbars
             }
 
             // Let the user know the device is going to be exclusively allocated to this VM
-            if (!usbDevice.ClientDeviceDetails.UsbSharable)
+            if (usbDevice.ClientDeviceDetails == null || !usbDevice.ClientDeviceDetails.UsbSharable)
             {
                warningMsg = Localization.Resource.GetString("Toolbars.VirtualMachineToolbar.USB.ConfirmConnectHint");
                DialogResult res = VpxClientCommon.Util.DialogBox.ShowHintDialog(MessageBoxIcon.Asterisk,
