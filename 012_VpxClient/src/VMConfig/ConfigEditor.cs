@@ -847,6 +847,9 @@ namespace VpxClient.VMConfig
             // Guest ids are compared without regard to case, so "WinXPPro" and "winxppro" count as
             // the same descriptor.
             mGOS = _FindGOS(mSpec.GuestId, true);
+            if (null != mGOS) {
+               mGOSFamily = ConfigHelpers.FamilyFromString(mGOS.Family);
+            }
             if (null == mGOS) {
                Log.Trace("... '" + mSpec.GuestId + "' NOT FOUND. Trying 'otherGuest'.");
                string minvc = VpxClient.Common.Localization.Resource.GetString("CfgEdit.Startup.BadGOS");
@@ -859,9 +862,8 @@ namespace VpxClient.VMConfig
                if (null == mGOS) {
                   Log.Trace("... 'otherGuest' NOT FOUND either. ConfigEditor crash likely imminent.");
                } else {
-                  // The family is set here only on the fallback path. A direct match leaves
-                  // mGOSFamily as whatever it was before, which is the enum default if it was
-                  // never set.
+                  // The family is set here for the fallback descriptor. A direct match sets
+                  // mGOSFamily right after the lookup.
                   mGOSFamily = ConfigHelpers.FamilyFromString(mGOS.Family);
                }
             }
