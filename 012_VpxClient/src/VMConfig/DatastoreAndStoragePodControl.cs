@@ -1636,9 +1636,9 @@ namespace VpxClient.VMConfig
          // but private variable is not set, thus select actual SDRS state
          StorageSummaryInfo podSummary = this.GetSelectedStorageSummaryInfo(this.mStoragePodsAndDatastoresList);
 
-         // Requires a selected row in the main list. Returns without change when that row is a
+         // Returns without change when no row is selected in the main list or that row is a
          // datastore.
-         if (!(podSummary.Entity is Vmomi.StoragePod))
+         if (podSummary == null || !(podSummary.Entity is Vmomi.StoragePod))
          {
             return;
          }
