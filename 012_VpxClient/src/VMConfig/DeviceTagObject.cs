@@ -87,7 +87,7 @@ namespace VpxClient.VMConfig
 	    } else {
 	       VpxDebug.Assert(replaces.Device.DeviceInfo != null,
 			       "Replaced device has no DeviceInfo");
-	       VpxDebug.Assert(replaces.Device.DeviceInfo.Label != string.Empty,
+	       VpxDebug.Assert(replaces.Device.DeviceInfo == null || replaces.Device.DeviceInfo.Label != string.Empty,
 			       "Replaced device has an empty name");
 	       if (replaces.Device.DeviceInfo != null){
 		  label = replaces.Device.DeviceInfo.Label;
@@ -166,14 +166,14 @@ namespace VpxClient.VMConfig
             QuabeVia.Utils.Log.Trace("ConfigEditor: DeviceTagObject.SanityCheck: owner's ClientTag is not this object");
             return false;
          }
-         // With a null owner the first check passes, but reading owner.Operation_ here would then
-         // throw.
+         // With a null owner the first check passes, and both operations are then treated as
+         // null.
          bool fail = true;
          foreach (ValidSet vs in validsets)
          {
             // Each table entry is checked by Matches, so a spec is accepted only when op,
             // operation and file operation are all in the table.
-            if (vs.Matches(op, owner.Operation_, owner.FileOperation_))
+            if (vs.Matches(op, owner != null ? owner.Operation_ : null, owner != null ? owner.FileOperation_ : null))
             {
                fail = false;
                break;
@@ -183,7 +183,7 @@ namespace VpxClient.VMConfig
          {
             QuabeVia.Utils.Log.Trace("ConfigEditor: DeviceTagObject.SanityCheck failure:");
             QuabeVia.Utils.Log.Trace("   Extended op = " + Enum.GetName(typeof(DeviceOp), op));
-            if (owner.Operation_ == null)
+            if (owner == null || owner.Operation_ == null)
             {
                QuabeVia.Utils.Log.Trace("   VMODL op = null");
             }
@@ -191,7 +191,7 @@ namespace VpxClient.VMConfig
             {
                QuabeVia.Utils.Log.Trace("   VMODL op = " + Enum.GetName(typeof(VirtualDeviceSpec.Operation), owner.Operation_.Value));
             }
-            if (owner.FileOperation_ == null)
+            if (owner == null || owner.FileOperation_ == null)
             {
                QuabeVia.Utils.Log.Trace("   fileop = null");
             }
