@@ -149,11 +149,11 @@ namespace VpxClient.VMConfig {
       // ***********************************************************************
       private void mBtnOk_Click(object sender, System.EventArgs e)
       {
-         // OK closes and also disposes the form. After this, its controls can no longer be read,
-         // so the caller cannot query them once OK is pressed. Cancel relies on its DialogResult
+         // OK sets the OK dialog result and closes the form; its controls stay readable so the
+         // caller can query them and then dispose the form. Cancel relies on its DialogResult
          // and the form's CancelButton instead.
+         this.DialogResult = System.Windows.Forms.DialogResult.OK;
          this.Close();
-         this.Dispose();
       }
 
       #endregion
