@@ -52,9 +52,9 @@ namespace VpxClient.VMConfig
          get
          {
             int numDisplays = NumDisplays;
-            // Grows with the square of the display count: 2 displays need 4 times, 3 displays 9
+            // Grows linearly with the display count: 2 displays need 2 times, 3 displays 3
             // times the single-display figure.
-            return (numDisplays * numDisplays * VideoMemoryForSingleDisplayKB);
+            return (numDisplays * VideoMemoryForSingleDisplayKB);
          }
       }
       #endregion
@@ -148,7 +148,7 @@ namespace VpxClient.VMConfig
          {
             // Same formula as VideoMemoryForAllDisplaysKB, evaluated for each candidate instead of
             // the current selection.
-            var memForAllDisplays = numDisplays * numDisplays * res.Memory * cd.ColorDepth / 8 / 1024; // KB
+            var memForAllDisplays = numDisplays * res.Memory * cd.ColorDepth / 8 / 1024; // KB
             var defMemMB = KBToMB(memKB);
             var memForAllDisplaysMB = KBToMB(memForAllDisplays);
             var maxMemMB = memForAllDisplaysMB + 0.01m;
