@@ -166,9 +166,9 @@ namespace VpxClient.VMConfig {
             return;
          }
 
-         // This direct cast runs before the checked "as" conversion at the later step, so a
-         // backing of another type fails here, not in that check.
-         mBacking = ( Vm.Device.VirtualSoundCard.DeviceBackingInfo)mDevice.Backing;
+         // This conversion runs before the checked "as" conversion at the later step; a
+         // backing of another type leaves mBacking null here and is reported by that check.
+         mBacking = mDevice.Backing as Vm.Device.VirtualSoundCard.DeviceBackingInfo;
 
          if (mDevice is Vm.Device.VirtualSoundBlaster16) {
             if( mSBOption != null ) {
