@@ -562,7 +562,11 @@ namespace VpxClient.VMConfig {
             if (atapiBacking.DeviceName != mCmbDevice.Text || mCmbDevice.Text == string.Empty) {
                 // An empty combo text also forces a refill, so a new empty backing ends up with
                 // the first listed drive selected.
-                atapiBacking.DeviceName = mCmbDevice.Text;
+                if (mCmbDevice.Text == invalidCDROMComboItemText) {
+                    atapiBacking.DeviceName = invalidCDROMName;
+                } else {
+                    atapiBacking.DeviceName = mCmbDevice.Text;
+                }
                 mCE.MarkDirty(mToken);
                 PopulateDeviceCombo(atapiBacking.DeviceName);
             }
