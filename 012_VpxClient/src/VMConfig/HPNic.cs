@@ -149,7 +149,7 @@ namespace VpxClient.VMConfig {
 
          // Legacy and distributed-port backing choices are read from the Vlance option alone. The
          // count check above is what ties the other adapter types to the same backing set.
-         foreach (VI.Vm.Device.VirtualDeviceOption.BackingOption backing in mOptVlance.BackingOption_) {
+         if (mOptVlance != null) foreach (VI.Vm.Device.VirtualDeviceOption.BackingOption backing in mOptVlance.BackingOption_) {
             if (backing is VI.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption) {
                mOptLegacy = backing as VI.Vm.Device.VirtualEthernetCardOption.LegacyNetworkBackingOption;
             }
@@ -187,7 +187,7 @@ namespace VpxClient.VMConfig {
             Utils.Log.Trace("Ethernet card: Primary (Vlance) option not found");
          }
 
-         if (!mOptVlance.SupportsMorphing && mOptVmxnet == null ) {
+         if ((mOptVlance == null || !mOptVlance.SupportsMorphing) && mOptVmxnet == null ) {
             Utils.Log.Trace("Ethernet card: Neither vmxnet nor morphing Vlance found");
          }
 
