@@ -170,7 +170,7 @@ public class HPPCI : HardwarePage
                         mDevicesCmb.SelectedIndex = originalIndex;
                 }
          }
-         mDevicesCmb.Enabled = false;
+         mDevicesCmb.Enabled = true;
          mPanelReservation.Visible = !IsMemoryReservationOk();
          VpxDebug.Assert(mDevicesCmb.SelectedItem != null);
          mIsActivated = true;
