@@ -122,7 +122,10 @@ namespace VpxClient.VMConfig
          {
             mStatus = DeviceStatus.UnsupportedDevice;
          }
-         mStatus = DeviceStatus.OK;
+         else
+         {
+            mStatus = DeviceStatus.OK;
+         }
       }
 
       public override HardwareRemoveType RemoveType
