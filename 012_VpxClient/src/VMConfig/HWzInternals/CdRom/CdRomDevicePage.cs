@@ -328,8 +328,9 @@ namespace VpxClient.VMConfig.HWzInternals.CdRom {
       }
 
       private void UpdateComboBoxDrives() {
-         // The drive combo is enabled only for Host.
-         mComboBoxDrives.Enabled = (VirtualCdRomBuilder.DeviceLocations.Host == CdRom.DeviceLocation);
+         // The drive combo is enabled for Host and Client.
+         mComboBoxDrives.Enabled = (VirtualCdRomBuilder.DeviceLocations.Host == CdRom.DeviceLocation
+                                    || VirtualCdRomBuilder.DeviceLocations.Client == CdRom.DeviceLocation);
       }
 
       private void UpdateCheckBoxConnectAtPowerOn() {
