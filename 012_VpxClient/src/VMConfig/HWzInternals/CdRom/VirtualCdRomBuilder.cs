@@ -196,12 +196,12 @@ namespace VpxClient.VMConfig.HWzInternals.CdRom
             }
          }
 
-         // SCSI wins when both buses are supported, even though ScanDeviceOptions prefers the IDE
+         // IDE wins when both buses are supported, matching ScanDeviceOptions, which prefers the IDE
          // option as the device option.
-         if (ScsiSupported)
-            Bus = Buses.SCSI;
-         else if (IdeSupported)
+         if (IdeSupported)
             Bus = Buses.IDE;
+         else if (ScsiSupported)
+            Bus = Buses.SCSI;
 
          // This re-adds the Client location and the DirectAccess mode, which BuildLogicalSwitches
          // already added, using the same or a narrower condition.
@@ -212,6 +212,7 @@ namespace VpxClient.VMConfig.HWzInternals.CdRom
          // whether a local or remote passthrough option exists.
          mDeviceAccessModeSwitch.AddState(
             (int)DeviceAccessModes.DirectAccess, PassthroughBackingAvailable());
+         OnDeviceLocationChanged(this, System.EventArgs.Empty);
       }
 
 
