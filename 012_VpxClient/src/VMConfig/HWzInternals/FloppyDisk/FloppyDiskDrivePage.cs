@@ -423,8 +423,8 @@ namespace VpxClient.VMConfig.HWzInternals.FloppyDisk
                 mDiskDrivesBinder.Bind(mComboBoxDrives,
                     FloppyEditor.GetClientFloppyDrives()
                     );
-                mComboBoxDrives.DropDownStyle = ComboBoxStyle.DropDownList;
-                mComboBoxDrives.Enabled = false;
+                mComboBoxDrives.DropDownStyle = ComboBoxStyle.DropDown;
+                mComboBoxDrives.Enabled = true;
               }
             else if (mRadioButtonHost.Checked)
               {
