@@ -97,8 +97,12 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk
          // The footnote shows only for LUNs that Is2TBPlusLun reports as 2 TB or larger.
          this.DisplayFootnote = is2TBPlusLun;
          // Virtual mode is not offered for such LUNs, leaving physical as the only enabled choice.
-         // Disabling does not change which button is checked.
+         // A checked virtual button is switched to physical.
          this.mRadioButtonVirtual.Enabled = this.staticLabelVirtual.Enabled = ( !is2TBPlusLun );
+         if( is2TBPlusLun && this.mRadioButtonVirtual.Checked )
+         {
+            this.mRadioButtonPhysical.Checked = true;
+         }
       }
 
       public override void AddSummaryItems( ListView list )
