@@ -48,6 +48,7 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk
       private GroupBox     staticGroupBoxDiskProv;
       private StorageSummaryInfo mLastVmxStorage;
       private Vmomi.ManagedEntity mLastDiskStorage;
+      private bool mActivationFinished = false;
       private RadioButton    mRadBtnFlatDisk;
       private RadioButton    mRadBtnEagerlyZeroDisk;
       private RadioButton    mRadBtnThinDisk;
@@ -146,9 +147,9 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk
          Vmomi.ManagedEntity curDiskStorage = DiskBuilder.Storage;
 
          // Any change of either datastore, compared by reference rather than by value, forces a
-         // full reinitialisation. A null remembered value means the page has not finished
-         // activating yet, so the first activation always reinitialises.
-         return mLastVmxStorage == null ||
+         // full reinitialisation. Until the page has finished activating once, every activation
+         // reinitialises.
+         return !mActivationFinished ||
                 !object.ReferenceEquals(mLastVmxStorage, curVmxStorage) || 
                 mLastDiskStorage == null ||
                 !object.ReferenceEquals( mLastDiskStorage, curDiskStorage);
@@ -197,6 +198,7 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk
          // either one changed behind the page.
          mLastVmxStorage = DiskBuilder.GetVmxDatastore();
          mLastDiskStorage = DiskBuilder.Storage;
+         mActivationFinished = true;
 
          this.mTextBoxDataStore.Text   = "";
          this.mTextBoxDataStore.Tag    = null;
