@@ -188,12 +188,12 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk {
                 mThinProvisioningSwitch.Enabled =
                     IsThinProvisioningSupported(mStorageInfo);
 
-                // NFS turns both thin provisioning and eager zeroing on, and non-NFS storage
-                // clears both. This overrides whatever the user had chosen before the storage
-                // changed.
+                // NFS turns thin provisioning on, and non-NFS storage clears it. Eager zeroing
+                // is cleared either way. This overrides whatever the user had chosen before the
+                // storage changed.
                 bool nfs = IsNFS;
                 mThinProvisioningSwitch.State = nfs;
-                mEagerlyZeroSwitch.State = nfs;
+                mEagerlyZeroSwitch.State = false;
             }
         }
 
@@ -393,7 +393,9 @@ namespace VpxClient.VMConfig.HWzInternals.HardDisk {
             /*
              * Create Source and Control methods
              */
-            SplitBackingFile = mFlatVer2BackingOption.Split.DefaultValue;
+            if (mFlatVer2BackingOption != null) {
+                SplitBackingFile = mFlatVer2BackingOption.Split.DefaultValue;
+            }
             Bus = Buses.SCSI;
 
             // The LUN list must be built before InitializeBackingOptionSwitch, which enables
