@@ -36,8 +36,7 @@ namespace VpxClient.VMConfig.HWzInternals {
             }
 
             // Devices come from the original config when there is one, otherwise from the option
-            // defaults. The latter path reads parent.Options even when the earlier check found it
-            // null.
+            // defaults. Without either the device list stays empty.
             int? pciControllerId = null;
             // take pciControllerId from the PCI controller among the existing (or default) devices
             // if there was no controller find, fill pciControllerId with null
@@ -46,7 +45,7 @@ namespace VpxClient.VMConfig.HWzInternals {
 
                 devices = parent.OrigConfig.Hardware.Device;
             }
-            else {
+            else if (null != parent.Options) {
 
                 devices = parent.Options.DefaultDevice;
             }
