@@ -62,6 +62,7 @@ namespace VpxClient.VMConfig.HWzInternals.Pci
          // Binding is done in OnLoad, after the base has attached the builder, so PciBuilder is
          // available here.
          GuiMediator.Bind( PciBuilder.GetDevices(), mDevicesCmb );
+         mDevicesCmb.SelectedIndexChanged += new EventHandler( mDevicesCmb_SelectedIndexChanged );
       }
 
       public override void OnActivate()
@@ -71,6 +72,11 @@ namespace VpxClient.VMConfig.HWzInternals.Pci
          // Next stays disabled until a device is picked in the combo box.
          bool bEnable = (null != mDevicesCmb.SelectedItem);
          EnableNextPageButton(bEnable);
+      }
+
+      private void mDevicesCmb_SelectedIndexChanged( object sender, EventArgs e )
+      {
+         EnableNextPageButton( null != mDevicesCmb.SelectedItem );
       }
 
       public override void AddSummaryItems( System.Windows.Forms.ListView list )
