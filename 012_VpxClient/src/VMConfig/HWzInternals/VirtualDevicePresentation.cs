@@ -147,7 +147,9 @@ namespace VpxClient.VMConfig.HWzInternals
          }
 
          // Also show the definition ops.
-         AppendPropertyList (spec.Operation_, ref message);
+         if (null != spec.Operation_) {
+            AppendPropertyList (spec.Operation_, ref message);
+         }
 
          // Strap on the definition attributes.
          if ((null != spec.Device) && (null != spec.Device.Backing)) {
