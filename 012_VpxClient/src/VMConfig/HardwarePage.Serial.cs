@@ -363,7 +363,7 @@ namespace VpxClient.VMConfig
 
 				// The far-end choice is stored as NoRxLoss: true shows as Process, false as VM,
 				// and UpdatePipe writes the same mapping back.
-				if (pbi.NoRxLoss.Value == true)
+				if (pbi.NoRxLoss == true)
 				{
 					// true value means favor VM far-end
 					cmbFarEnd.SelectedIndex = (int)FarValues.Process;
