@@ -181,6 +181,11 @@ namespace VpxClient.VMConfig
          }
          // If the saved socket count is not in the list, the first entry is used; this throws if
          // no socket count passed the check.
+         if (mCmbSockets.Items.Count < 1)
+         {
+            VpxDebug.Assert(false, "Sockets drop-down must have at least one item.");
+            mCmbSockets.Items.Add(1);
+         }
          if (mCmbSockets.SelectedItem == null)
          {
             mCmbSockets.SelectedIndex = 0;
@@ -190,8 +195,8 @@ namespace VpxClient.VMConfig
          // know which total CPU cores combinations are acceptable yet so we
          // fill it with the maximum number of options for now.
          mCmbCoresPerSocket.Items.Clear();
-         // Cores per socket starts with every value up to the maximum; the socket selection
-         // handler then narrows it once both combos have a selection.
+         // Cores per socket starts with every value up to the maximum; it is then narrowed
+         // below once both combos have a selection.
          for (int i = 1; i <= mMaxCoresPerSocket; ++i)
          {
             mCmbCoresPerSocket.Items.Add(i);
@@ -206,6 +211,8 @@ namespace VpxClient.VMConfig
          {
             mCmbCoresPerSocket.SelectedIndex = 0;
          }
+         AdjustCoresPerSocketCombo();
+         ComputeTotalCores();
       }
 
       /// <summary>
