@@ -329,6 +329,9 @@ public class NWzDatastorePage : TocWzPage {
 						}
 					}
 				}
+				if (outDatastore != null) {
+					mCtrlDatastoresAndPods.SetSelectedDatastore(outDatastore.Entity);
+				}
 			}
 		}
 
