@@ -389,6 +389,11 @@ namespace VpxClient.VMConfig
                 return;
             }
 
+            new ComponentResourceManager(typeof(NWzNetworkMapping)).ApplyResources(mTopDescriptionLabel, "mTopDescriptionLabel");
+            mNetworkList.Visible = true;
+            mDescriptionHeaderLabel.Visible = true;
+            mDescriptionTextBox.Visible = true;
+
             mNetworkMapping = new Dictionary<string, string>();
             mImportNetworks = mNWz.OvfParseInfo.Network;
             foreach (OvfManager.NetworkInfo net in mImportNetworks)
