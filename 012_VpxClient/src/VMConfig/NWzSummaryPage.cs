@@ -588,9 +588,9 @@ namespace VpxClient.VMConfig {
          }
 
          if (this.mNWz.Mode == NWzModes.Normal) {
-            // The extra checkbox is hidden only when no guest install is chosen and its current
-            // visibility equals IsTypical. Otherwise it is shown.
-            if (this.mExtraCheckbox.Visible == this.mNWz.IsTypical && this.mNWz.EasyInstall.InstallMode == EasyInstallMode.NoInstall) {
+            // The extra checkbox is hidden only when no guest install is chosen and the wizard
+            // is not in typical mode. Otherwise it is shown.
+            if (!this.mNWz.IsTypical && this.mNWz.EasyInstall.InstallMode == EasyInstallMode.NoInstall) {
                this.mExtraCheckbox.Visible = false;
             } else {
                this.mExtraCheckbox.Visible = true;
