@@ -329,10 +329,12 @@ namespace VpxClient.VMConfig
          private void PopulateNodeOptions()
          {
             int assignedWWNs = 0;
+            int assignedPortWWNs = 0;
 
             if(mCE.OrigConfig != null)
             {
                assignedWWNs = mCE.OrigConfig.NpivNodeWorldWideName.Count;
+               assignedPortWWNs = mCE.OrigConfig.NpivPortWorldWideName.Count;
             }
 
 
@@ -348,8 +350,9 @@ namespace VpxClient.VMConfig
             for (int ii = 1; ii <= maxWWNsAllowed; ii++)
             {
                // The list never offers fewer nodes than are already assigned. With 2 assigned it
-               // shows 2..16; with none it shows 1..16.
-               if(ii >= assignedWWNs)
+               // shows 2..16; with none it shows 1..16. A count is skipped when no multiple of it
+               // within the limit reaches the number of ports already assigned.
+               if(ii >= assignedWWNs && (maxWWNsAllowed / ii) * ii >= assignedPortWWNs)
                   wwnnCmb.Items.Add(ii);
             }
 
