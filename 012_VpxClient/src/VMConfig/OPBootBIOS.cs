@@ -126,9 +126,9 @@ namespace VpxClient.VMConfig
 
          Vmomi.Vm.GuestOsDescriptor gosExt =
            ConfigHelpers.FindGOS(mCE.OutSpec.GuestId, mCE.Options, true);
-         // A guest descriptor with no recommendation falls back to BIOS, and a spec with no
-         // firmware takes on that recommendation.
-         string recFirmware = gosExt.RecommendedFirmware ?? mBios;
+         // A guest that is not listed, or a descriptor with no recommendation, falls back to BIOS,
+         // and a spec with no firmware takes on that recommendation.
+         string recFirmware = (gosExt != null ? gosExt.RecommendedFirmware : null) ?? mBios;
          if (mCE.OutSpec.Firmware == null)
          {
             mCE.OutSpec.Firmware = recFirmware;
@@ -137,7 +137,7 @@ namespace VpxClient.VMConfig
 
          mRadioBIOS.Enabled = true;
          mRadioEFI.Enabled = true;
-         if (gosExt.SupportedFirmware != null &&
+         if (gosExt != null && gosExt.SupportedFirmware != null &&
             gosExt.SupportedFirmware.Count > 0)
          {
             if (!gosExt.SupportedFirmware.Contains(curFirmware))
@@ -230,8 +230,10 @@ namespace VpxClient.VMConfig
             {
                // BootRetryDelay is held in milliseconds and the spinner shows seconds, so 30000
                // shows as 30. If the stored delay is below the spinner's minimum of 10 seconds, or
-               // above its maximum, the assignment throws.
-               numUpDownRetryPeriod.Value = mCE.OutSpec.BootOptions.BootRetryDelay.Value / 1000;
+               // above its maximum, it is clamped into that range.
+               numUpDownRetryPeriod.Value = Math.Min(numUpDownRetryPeriod.Maximum,
+                  Math.Max(numUpDownRetryPeriod.Minimum,
+                     (decimal)(mCE.OutSpec.BootOptions.BootRetryDelay.Value / 1000)));
             }
          }
 
