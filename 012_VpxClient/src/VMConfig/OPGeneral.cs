@@ -40,7 +40,7 @@ namespace VpxClient.VMConfig {
       protected int mNumOther = 0;
       /// <summary>
       /// True only when the spec's guest id matched a listed descriptor exactly, or the user picked
-      /// a family. Deactivate writes GuestId back only when this is set.
+      /// a family or version. Deactivate writes GuestId back only when this is set.
       /// </summary>
       protected bool mGuestIdRecognized = false;
       protected Vmomi.Vm.GuestOsDescriptorArray mSupportedGOSArray = new Vmomi.Vm.GuestOsDescriptorArray();
@@ -572,7 +572,12 @@ namespace VpxClient.VMConfig {
 
       private void OnVersionSelected(object sender, EventArgs e)  {
          if (mIsActivated)  {
-            mSelGOS = ((GosItem)mCmbGosVersion.SelectedItem).GOS;
+            Vmomi.Vm.GuestOsDescriptor gos = ((GosItem)mCmbGosVersion.SelectedItem).GOS;
+            // Refilling the list reselects the shown descriptor; only another choice counts.
+            if (gos != mSelGOS) {
+               mGuestIdRecognized = true;
+            }
+            mSelGOS = gos;
             // Ordinal, case-sensitive comparison. Only the two exact generic ids enable the
             // free-text guest name.
             mTxtOtherName.Enabled = mSelGOS.Id.Equals(GUESTOS_ID_OTHER) ||
