@@ -306,7 +306,7 @@ namespace VpxClient.VMConfig
 
          // throw the page if the env says it's not creating the right kind of guest
          Vmomi.Vm.GuestOsDescriptor goInfo = ConfigHelpers.FindGOS(spec.GuestId, option, true /*returnNULL*/);
-         if (!goInfo.SupportsWakeOnLan)
+         if (goInfo == null || !goInfo.SupportsWakeOnLan)
          {
             Log.Trace("OPPowerManagement: Environment shows the GOS does not support wake-on-lan, hiding that part of the page.");
             return States.NoWake;
@@ -636,7 +636,7 @@ namespace VpxClient.VMConfig
                option = sOptE1000e;
 
             VpxDebug.Assert(option != null, "Ethernet card option is null! It's neither PCNet32 nor Vmxnet nor E1000 nor E1000e");
-            supported = option.WakeOnLanEnabled.Supported;
+            supported = option != null && option.WakeOnLanEnabled.Supported;
          }
       }
 
