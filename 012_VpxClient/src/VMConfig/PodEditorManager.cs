@@ -53,7 +53,7 @@ namespace VpxClient.VMConfig
             Vmomi.StoragePod pod = GetStoragePodFromSummaryInfo(kvp.Key);
             if (pod != null) {
                if (!mPodToEditorMap.ContainsKey(pod)) {
-                  CreateAndInitPodEditor(pod, kvp.Value);
+                  CreateAndInitPodEditor(pod, GetDiskIdsFromMap(pod));
                   continue;
                }
             }
@@ -219,10 +219,16 @@ namespace VpxClient.VMConfig
 
          foreach(StorageSummaryInfo info in mPodDiskKeyDictionary.Keys) {
             Vmomi.StoragePod pod = GetStoragePodFromSummaryInfo(info);
-            // No break, so if several keys resolve to the same cluster the last one enumerated
-            // wins and the others' disks are not returned.
-            if (pod != null && pod.Id == storagePod.Id) {
-               retVal = mPodDiskKeyDictionary[info];
+            // No break, so if several keys resolve to the same cluster their disks are merged.
+            if (pod != null && pod.Id == storagePod.Id && mPodDiskKeyDictionary[info] != null) {
+               if (retVal == null) {
+                  retVal = new IntArray((int[])mPodDiskKeyDictionary[info].ToArray());
+               }
+               else {
+                  foreach (int disk in mPodDiskKeyDictionary[info]) {
+                     retVal.Append(disk);
+                  }
+               }
             }
          }
 
