@@ -14,6 +14,7 @@ using EvteTo.Vim.Client;
 using QuabeVia;
 using Vmomi;
 using VpxClient.HostConfig.EthernetVSwitches;
+using VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard;
 using VpxClient.Tests.StandIn;
 using Xunit;
 using static VpxClient.Tests.Wizards.WizardTests;
@@ -24,7 +25,10 @@ namespace VpxClient.Tests.Host
     /// The host's standard switches against the server stand-in (host-01 has vSwitch0 with vmnic0
     /// and the "VM Network" and "Management Network" port groups, vSwitch1 with vmnic1 and the
     /// "Storage Network" port group): the add network adapter dialog of a switch lists the other
-    /// switches with their adapters and networks, and moves the adapter it is given; the add virtual
+    /// switches with their adapters and networks, and moves the adapter it is given, also off a
+    /// switch with a simple bridge and no teaming order; the add adapter wizard of a switch adds
+    /// every selected adapter to a port group's own teaming order, and changes no switch when it
+    /// refuses to take the management adapter's sole uplink; the add virtual
     /// adapter wizard of its distributed switch sums up the new adapter's settings and turns on the HA
     /// traffic ticked for it; the networking
     /// page's distributed switch tab holds the proxy switches of the host shown, not the last one's,
@@ -95,6 +99,158 @@ namespace VpxClient.Tests.Host
             Assert.Empty(Switch(info, "vSwitch0").Pnic);
             Assert.Equal(new[] { "vmnic1", "vmnic0" },
                 Switch(info, "vSwitch1").Spec.Policy.NicTeaming.NicOrder.ActiveNic.Cast<string>());
+        }
+
+        [Fact]
+        public void OkMovesAnAdapterOffASwitchWithASimpleBridgeAndNoTeamingOrder()
+        {
+            Vmomi.Host.NetworkInfo info = _networkSystem.GetNetworkInfo();
+            Vmomi.Host.VirtualSwitch.Specification spec = Switch(info, "vSwitch0").Spec;
+            var bridge = Vmomi.Host.VirtualSwitch.SimpleBridge.NewInstance();
+            bridge.NicDevice = "vmnic0";
+            spec.Bridge = bridge;
+            spec.Policy.NicTeaming.NicOrder = null;
+            _networkSystem.UpdateVirtualSwitch("vSwitch0", spec);
+
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                ListViewEx adapters;
+                using (FormAddNetworkAdapter form = OpenFor("vSwitch1", out adapters))
+                {
+                    ListViewItem vmnic0 = adapters.Items.Cast<ListViewItem>().Single(i => Texts(i).Contains("vmnic0"));
+                    ((ImageObject)adapters.GetObject(vmnic0.SubItems[0])).OnImageClicked();
+                    form.Show();
+                    form.AcceptButton.PerformClick();
+                }
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+
+            info = _networkSystem.GetNetworkInfo();
+            Assert.Equal(new[] { "vmnic0", "vmnic1" },
+                Switch(info, "vSwitch1").Pnic.Cast<Vmomi.Host.PhysicalNic>().Select(p => p.Device).OrderBy(d => d));
+            Assert.Empty(Switch(info, "vSwitch0").Pnic);
+        }
+
+        /// <summary>
+        /// The add adapter wizard of the switch, run as the switch's properties dialog opens it.
+        /// </summary>
+        VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard.AddAdapterWizard NewAddAdapterWizard(string switchName)
+        {
+            var host = (HostSystem)_client.Service.ManagedObjects["HostSystem:host-31"];
+            var pciDevices = new System.Collections.Hashtable();
+            foreach (Vmomi.Host.PciDevice device in host.GetHardware().PciDevice)
+            {
+                pciDevices[device.Id] = device;
+            }
+            Vmomi.Host.NetworkInfo info = _networkSystem.GetNetworkInfo();
+            return new VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard.AddAdapterWizard(host, _networkSystem, Switch(info, switchName), info, pciDevices);
+        }
+
+        static void Tick(VpxClientCommon.WizardFramework.TocWzPage page, string device)
+        {
+            ListViewEx list = Find<ListViewEx>(page, "mAdapterList");
+            ListViewItem row = list.Items.Cast<ListViewItem>().Single(i => Texts(i).Contains(device));
+            ((ImageObject)list.GetObject(row.SubItems[0])).OnImageClicked();
+        }
+
+        [Fact]
+        public void TheAddAdapterWizardAddsEverySelectedAdapterToAPortGroupsOwnOrder()
+        {
+            // Both adapters on vSwitch0, and the Storage Network port group of the emptied vSwitch1
+            // with a teaming order of its own.
+            Vmomi.Host.NetworkInfo info = _networkSystem.GetNetworkInfo();
+            Vmomi.Host.VirtualSwitch.Specification spec1 = Switch(info, "vSwitch1").Spec;
+            spec1.Bridge = null;
+            spec1.Policy.NicTeaming.NicOrder = null;
+            _networkSystem.UpdateVirtualSwitch("vSwitch1", spec1);
+            Vmomi.Host.VirtualSwitch.Specification spec0 = Switch(info, "vSwitch0").Spec;
+            ((Vmomi.Host.VirtualSwitch.BondBridge)spec0.Bridge).NicDevice.Append("vmnic1");
+            spec0.Policy.NicTeaming.NicOrder.ActiveNic.Append("vmnic1");
+            _networkSystem.UpdateVirtualSwitch("vSwitch0", spec0);
+            Vmomi.Host.PortGroup.Specification storage = info.Portgroup.Cast<Vmomi.Host.PortGroup>()
+                .Single(p => p.Spec.Name == "Storage Network").Spec;
+            storage.Policy.NicTeaming = Vmomi.Host.NetworkPolicy.NicTeamingPolicy.NewInstance();
+            storage.Policy.NicTeaming.NicOrder = Vmomi.Host.NetworkPolicy.NicOrderPolicy.NewInstance();
+            _networkSystem.UpdatePortGroup("Storage Network", storage);
+
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                using (VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard.AddAdapterWizard wizard = NewAddAdapterWizard("vSwitch1"))
+                {
+                    Run(wizard, w =>
+                    {
+                        Tick(Shown(w), "vmnic0");
+                        Tick(Shown(w), "vmnic1");
+                        StandInSession.WaitFor(() => w.NextEnabled);
+                        Click(w, "btnNext");
+                        StandInSession.WaitFor(() => Shown(w) is SelectNicOrder);
+                        Click(w, "btnNext");
+                        Click(w, "btnNext");
+                    });
+                }
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+
+            Vmomi.Host.PortGroup group = _networkSystem.GetNetworkInfo().Portgroup.Cast<Vmomi.Host.PortGroup>()
+                .Single(p => p.Spec.Name == "Storage Network");
+            Assert.Equal(new[] { "vmnic0", "vmnic1" },
+                group.Spec.Policy.NicTeaming.NicOrder.ActiveNic.Cast<string>().OrderBy(d => d));
+        }
+
+        [Fact]
+        public void TheAddAdapterWizardChangesNoSwitchWhenItRefusesToTakeTheManagementUplink()
+        {
+            // The management adapter's port group on vSwitch1, whose sole adapter is vmnic1, and a
+            // new vSwitch2 after it.
+            Vmomi.Host.NetworkInfo info = _networkSystem.GetNetworkInfo();
+            Vmomi.Host.PortGroup.Specification management = info.Portgroup.Cast<Vmomi.Host.PortGroup>()
+                .Single(p => p.Spec.Name == "Management Network").Spec;
+            management.VswitchName = "vSwitch1";
+            _networkSystem.UpdatePortGroup("Management Network", management);
+            var vSwitch2 = Vmomi.Host.VirtualSwitch.Config.NewInstance();
+            vSwitch2.ChangeOperation = "add";
+            vSwitch2.Name = "vSwitch2";
+            vSwitch2.Spec = Switch(info, "vSwitch1").Spec;
+            vSwitch2.Spec.Bridge = null;
+            vSwitch2.Spec.Policy.NicTeaming.NicOrder = null;
+            var config = Vmomi.Host.NetworkConfig.NewInstance();
+            config.Vswitch.Append(vSwitch2);
+            _networkSystem.UpdateNetworkConfig(config, "modify");
+
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                using (VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard.AddAdapterWizard wizard = NewAddAdapterWizard("vSwitch2"))
+                {
+                    Run(wizard, w =>
+                    {
+                        Tick(Shown(w), "vmnic0");
+                        Tick(Shown(w), "vmnic1");
+                        StandInSession.WaitFor(() => w.NextEnabled);
+                        Click(w, "btnNext");
+                        StandInSession.WaitFor(() => Shown(w) is SelectNicOrder);
+                        Click(w, "btnNext");
+                        Click(w, "btnNext");
+                    });
+                }
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
+            }
+
+            info = _networkSystem.GetNetworkInfo();
+            Assert.Equal(new[] { "vmnic0" }, Switch(info, "vSwitch0").Pnic.Cast<Vmomi.Host.PhysicalNic>().Select(p => p.Device));
+            Assert.Equal(new[] { "vmnic1" }, Switch(info, "vSwitch1").Pnic.Cast<Vmomi.Host.PhysicalNic>().Select(p => p.Device));
+            Assert.Empty(Switch(info, "vSwitch2").Pnic);
         }
 
         [Fact]
