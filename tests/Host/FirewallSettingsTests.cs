@@ -11,7 +11,8 @@ namespace VpxClient.Tests.Host
 {
     /// <summary>
     /// The host's Security Profile > Firewall Properties dialog: a rule set's check, toggled by a
-    /// click on it or by the space bar, is what OK sends.
+    /// click on it or by the space bar, is what OK sends; a rule set's allowed address list,
+    /// emptied after a refused entry, is sent empty.
     /// </summary>
     public class FirewallSettingsTests
     {
@@ -45,6 +46,36 @@ namespace VpxClient.Tests.Host
                 Point center = new Point(image.X + image.Width / 2, image.Y + image.Height / 2);
                 Raise(list, "OnMouseClick", new MouseEventArgs(MouseButtons.Left, 1, center.X, center.Y, 0));
                 Assert.DoesNotContain(ssh, form.EnabledServices.Cast<object>());
+            }
+        }
+
+        [Fact]
+        public void AListClearedAfterAFailedCheckIsSentEmpty()
+        {
+            Vmomi.Host.Ruleset.IpList list = Vmomi.Host.Ruleset.IpList.NewInstance();
+            list.IpAddress.Append("192.0.2.10");
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                using (FormFirewallSetting form = new FormFirewallSetting())
+                {
+                    form.Init(list);
+                    form.Show();
+                    TextBox addresses = (TextBox)form.Controls.Find("mIpListTextBox", true).Single();
+                    // The second address is refused, then the user empties the list and accepts.
+                    addresses.Text = "192.0.2.20, 300.1.1.1";
+                    form.AcceptButton.PerformClick();
+                    Assert.Equal(DialogResult.None, form.DialogResult);
+                    addresses.Text = "";
+                    form.AcceptButton.PerformClick();
+                    Assert.Equal(DialogResult.OK, form.DialogResult);
+                    Assert.Empty(form.IpList.IpAddress);
+                    Assert.True(form.IsIpRuleChanged);
+                }
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
             }
         }
     }
