@@ -14,7 +14,8 @@ namespace VpxClient.Tests.Host
     /// hardware. Its performance tab's advanced chart has a legend row for each counter drawn. Its
     /// security profile shows an open port whole; its storage details' legend gives sizes one unit; its
     /// storage page, once it has shown another host, enables Rescan again when a rescan ends. A
-    /// disk's partition row names the partition's type (a VMFS partition's "vmfs").
+    /// disk's partition row names the partition's type (a VMFS partition's "vmfs"). The memory
+    /// page's reserved memory dialog shows a reservation above 32768 MB with its policy.
     /// </summary>
     public class HostConfigurationTests : IClassFixture<StandInSession>
     {
@@ -146,6 +147,28 @@ namespace VpxClient.Tests.Host
                 rescan.Enabled = false;
                 VpxClient.HostConfig.StorageRescanRequestManager.RescanVmfs(host.GetConfigManager().StorageSystem);
                 StandInSession.WaitFor(() => rescan.Enabled);
+            }
+        }
+
+        [Fact]
+        public void TheReservedMemoryDialogShowsAReservationAbove32768MB()
+        {
+            // A host of 64 GB whose machines reserve 40000 MB and may swap most of their memory.
+            var info = Vmomi.Host.MemoryManagerSystem.VirtualMachineReservationInfo.NewInstance();
+            info.VirtualMachineReserved = 40000;
+            info.AllocationPolicy_ = "swapMost";
+            VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = false;
+            try
+            {
+                using (var form = new VpxClient.HostConfig.FormVirtualMachineReservedMemory(null, 64L << 30, info))
+                {
+                    Assert.Equal(40000m, ((NumericUpDown)form.Controls.Find("mRAMUpDn", true).Single()).Value);
+                    Assert.True(((RadioButton)form.Controls.Find("mMostRadioBtn", true).Single()).Checked);
+                }
+            }
+            finally
+            {
+                VpxClientCommon.Util.Dialogs.PopupMessagesEnabled = true;
             }
         }
 
