@@ -168,6 +168,37 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
+        public void AHostRemovedFromTheAttachListIsAttachedAgainOnce()
+        {
+            var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-41"];
+            var profile = ProfileOfHost01("Reattached");
+            try
+            {
+                // The dialog opens on a profile attached to host-03; the host is removed, chosen
+                // in the tree and attached again, twice.
+                using (var form = new FormAssociateEntityWithProfile(profile, new ManagedEntityArray(new ManagedEntity[] { host })))
+                {
+                    form.Show();
+                    var list = (ListView)form.Controls.Find("mAssociatedEntitiesList", true).Single();
+                    Action<string> click = name => typeof(Control).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(form.Controls.Find(name, true).Single(), new object[] { EventArgs.Empty });
+                    list.Items[0].Selected = true;
+                    click("mRemoveBtn");
+                    Assert.Empty(list.Items);
+
+                    ((VpxClientCommon.NavView)form.Controls.Find("mNavView", true).Single()).SelectedObject = host;
+                    click("mAssociateBtn");
+                    click("mAssociateBtn");
+                    Assert.Equal(new[] { "host-03.lab.test" }, list.Items.Cast<ListViewItem>().Select(i => i.Text));
+                }
+            }
+            finally
+            {
+                profile.Destroy();
+            }
+        }
+
+        [Fact]
         public void AClustersComplianceTabShowsItsAttachLinkAboveTheProfileOnceItsProfileIsDetached()
         {
             var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
