@@ -165,6 +165,28 @@ namespace VpxClient.Tests.StoragePod
             }
         }
 
+        [Fact]
+        public void ADatastoreClustersHostListFollowsTheHostsThatMountItsDatastore()
+        {
+            Vmomi.StoragePod pod = Entity<Folder>("Folder:group-s5").CreateStoragePod("Pod-02");
+            Assert.Equal(TaskInfo.State.success, pod.MoveInto(new ManagedEntityArray(new ManagedEntity[] { Entity<Datastore>("Datastore:ds-11") }))
+                .GetInfo().State_);
+            // The cluster is selected directly, with no datastore of a cluster shown before; its
+            // host list takes the summaries of the hosts that mount datastore1.
+            using (var form = new Form())
+            using (var view = new VpxClient.HostView())
+            {
+                form.Controls.Add(view);
+                form.Show();
+                var list = view.Controls.OfType<VpxClient.HostList>().Single();
+                var updated = new HashSet<HostSystem>();
+                list.HostContentsUpdated += (sender, e) => updated.Add(e.Host);
+                list.VimContext = _session.ContextOf(pod);
+                var mounting = Entity<Datastore>("Datastore:ds-11").GetHost().Cast<Datastore.HostMount>().Select(m => m.Key);
+                StandInSession.WaitFor(() => updated.SetEquals(mounting));
+            }
+        }
+
         public void Dispose()
         {
             _session.Dispose();
