@@ -74,6 +74,61 @@ namespace VpxClient.Tests.Customization
         }
 
         [Fact]
+        public void EditingASpecificationKeepsItsDescription()
+        {
+            var item = LinuxSpec("linux-web", "Europe/Berlin");
+            item.Info.Description = "Web servers";
+            using (var wizard = new WzCustomize(item))
+            using (var page = new WzCustomizeSelectOS(wizard))
+            {
+                page.OnActivate();
+                Assert.Equal(VpxClientCommon.WizardFramework.PageValidationResult.Success, page.ValidateData());
+                Assert.Equal("Web servers", wizard.SpecInfo.Description);
+            }
+        }
+
+        [Fact]
+        public void TheDnsPageSavesOnlyTheServersOfSettingsThatHoldFewer()
+        {
+            var item = LinuxSpec("linux-dns", "Europe/Berlin");
+            item.Spec.GlobalIPSettings.DnsServerList = new QuabeVia.StringArray(new[] { "10.0.0.1", "10.0.0.2" });
+            item.Spec.GlobalIPSettings.DnsSuffixList = new QuabeVia.StringArray(new[] { "lab.test" });
+            using (var wizard = new WzCustomize(item))
+            using (var page = new WzCustomizeLinuxDNS(wizard))
+            {
+                page.OnActivate();
+                // Settings with one server, as a new choice of guest OS or specification brings.
+                var settings = Cust.GlobalIPSettings.NewInstance();
+                settings.DnsServerList = new QuabeVia.StringArray(new[] { "10.0.0.9" });
+                settings.DnsSuffixList = new QuabeVia.StringArray(new[] { "lab.test" });
+                wizard.SpecData.GlobalIPSettings = settings;
+                page.OnActivate();
+                Assert.Equal(VpxClientCommon.WizardFramework.PageValidationResult.Success, page.ValidateData());
+                Assert.Equal(new[] { "10.0.0.9" }, wizard.SpecData.GlobalIPSettings.DnsServerList.Cast<string>());
+            }
+        }
+
+        [Fact]
+        public void ARunOnceCommandOfOnlyAQuoteIsSavedAndSummarized()
+        {
+            var prep = Cust.Sysprep.NewInstance();
+            prep.GuiRunOnce = Cust.GuiRunOnce.NewInstance();
+            prep.GuiRunOnce.CommandList = new QuabeVia.StringArray(new[] { "\"" });
+            var item = LinuxSpec("windows-web", null);
+            item.Info.Type = "Windows";
+            item.Spec.Identity = prep;
+            using (var wizard = new WzCustomize(item))
+            using (var page = new WzCustomizeRunOnce(wizard))
+            {
+                page.OnActivate();
+                Assert.Equal(VpxClientCommon.WizardFramework.PageValidationResult.Success, page.ValidateData());
+                var summary = new ListView();
+                page.AddSummaryItems(summary);
+                Assert.Single(summary.Items.Cast<ListViewItem>());
+            }
+        }
+
+        [Fact]
         public void F2OrAClickOnTheSelectedSpecificationRenamesItInPlace()
         {
             CustomizationSpecManager manager = _session.Client.Service.ServiceInstanceContent.CustomizationSpecManager;
