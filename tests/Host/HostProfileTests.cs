@@ -119,6 +119,37 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
+        public void AProfilesSummaryShownAgainWithItsTagShowsTheProfile()
+        {
+            var profile = ProfileOfHost01("Summarized");
+            var tag = new ListProfileTag { HostProfile = profile };
+            Func<EvteTo.Vim.Ui.Framework.VimContextImpl> context = () =>
+            {
+                var c = _session.ContextOf(profile);
+                ((EvteTo.Vim.Ui.Framework.DynamicPropertySetImpl)c.Data).AddProperty(tag);
+                ((EvteTo.Vim.Ui.Framework.DynamicPropertySetImpl)c.Data).AddProperty(_session.Client.Service.ServiceInstanceContent.HostProfileManager);
+                return c;
+            };
+            try
+            {
+                using (var view = new ProfileSummaryView())
+                {
+                    Control name = view.Controls.Find("mNameLbl", true).Single();
+                    view.VimContext = context();
+                    StandInSession.WaitFor(() => name.Text == "Summarized");
+                    // Shown again with the same tag, as the profiles' list hands it on when the
+                    // profile is selected again.
+                    view.VimContext = context();
+                    StandInSession.WaitFor(() => name.Text == "Summarized");
+                }
+            }
+            finally
+            {
+                profile.Destroy();
+            }
+        }
+
+        [Fact]
         public void AHostsAttachDialogKeepsOkDisabledUntilAProfileIsChosen()
         {
             var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-32"];
