@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
 using System.Windows.Forms;
 using EvteTo.Vim.Ui.Framework;
@@ -69,6 +71,61 @@ namespace VpxClient.Tests.VM
             var deploy = new ImportBackgroundWork(importer, "web-02");
             WaitEnd(deploy.ProgressData);
             Assert.Equal("web-02", _session.Client.Service.Inventory.GetName(deploy.UploadedEntity));
+        }
+
+        [Fact]
+        public void AnArchiveAtAUrlWhoseFirstBytesComeAloneOpensAsAnArchive()
+        {
+            // As the deploy wizard's source page opens a URL (NWzImportSource): the server sends
+            // the archive's first 100 bytes alone, then the rest.
+            var export = new ExportBackgroundWork(Entity<VirtualMachine>("VirtualMachine:vm-21"), "web-01", "Web server",
+                _directory, ExportFormat.Ova, false);
+            export.Start();
+            WaitEnd(export.ProgressData);
+            byte[] ova = File.ReadAllBytes(Directory.GetFiles(_directory, "*.ova", SearchOption.AllDirectories).Single());
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            using (var listener = new HttpListener())
+            {
+                listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+                listener.Start();
+                void Send(HttpListenerResponse response)
+                {
+                    try
+                    {
+                        response.ContentLength64 = ova.Length;
+                        response.OutputStream.Write(ova, 0, 100);
+                        response.OutputStream.Flush();
+                        System.Threading.Thread.Sleep(500);
+                        response.OutputStream.Write(ova, 100, ova.Length - 100);
+                        response.Close();
+                    }
+                    catch (Exception)
+                    {
+                        // The client may close the answer once it has read what it needs.
+                    }
+                }
+                new System.Threading.Thread(() =>
+                {
+                    try
+                    {
+                        while (true)
+                        {
+                            HttpListenerContext context = listener.GetContext();
+                            new System.Threading.Thread(() => Send(context.Response)) { IsBackground = true }.Start();
+                        }
+                    }
+                    catch (Exception)
+                    {
+                        // The listener stopped.
+                    }
+                }) { IsBackground = true }.Start();
+                OvfReader reader = OvfReader.GuessReader(new Uri("http://127.0.0.1:" + port + "/web-01.ova"));
+                Assert.IsType<OvaReader>(reader);
+                reader.Dispose();
+            }
         }
 
         [Fact]
