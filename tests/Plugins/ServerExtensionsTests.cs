@@ -1,0 +1,42 @@
+using System;
+using Vmomi;
+using VpxClient.Plugins;
+using VpxClient.Tests.StandIn;
+using Xunit;
+
+namespace VpxClient.Tests.Plugins
+{
+    /// <summary>
+    /// The server extensions that the plug-in manager and its list read (ServerExtensionLookup),
+    /// as they follow the extension manager of the server stand-in.
+    /// </summary>
+    public class ServerExtensionsTests : IDisposable
+    {
+        readonly StandInSession _session = new StandInSession();
+
+        [Fact]
+        public void AnExtensionUnregisteredOnTheServerIsNoLongerListed()
+        {
+            ServerExtensionLookup lookup = ServerExtensionLookup.Instance;
+            lookup.Cleanup();
+            Vmomi.ExtensionManager manager = _session.Client.Service.ServiceInstanceContent.ExtensionManager;
+            Extension extension = Extension.NewInstance();
+            extension.Key = "com.lab.reports";
+            extension.Version = "1.0";
+            extension.Description = Description.NewInstance();
+            extension.Description.Label = "Reports";
+            extension.Description.Summary = "Reports";
+            manager.RegisterExtension(extension);
+            StandInSession.WaitFor(() => lookup.ExtensionMatchingKey("com.lab.reports").Count == 1);
+
+            manager.UnregisterExtension("com.lab.reports");
+            StandInSession.WaitFor(() => lookup.ExtensionMatchingKey("com.lab.reports").Count == 0);
+        }
+
+        public void Dispose()
+        {
+            ServerExtensionLookup.Instance.Cleanup();
+            _session.Dispose();
+        }
+    }
+}
