@@ -97,6 +97,8 @@ namespace VpxClient
         private readonly Vmomi.ResourcePool mResourcePool;
         private readonly Vmomi.ResourcePool mParentPool;
         private bool mCanExit = true;
+        private bool mCPUCanExit = true;
+        private bool mMemCanExit = true;
         private System.Windows.Forms.Button mHelpButton;
 
         #region Windows Form Designer generated code
@@ -286,8 +288,8 @@ namespace VpxClient
             mCPUResAllocControl.GroupBoxName = Resource.GetString("vpxClient.ResPoolEditDlg.CPUResources");
             mMemoryResAllocControl.GroupBoxName = Resource.GetString("vpxClient.ResPoolEditDlg.MemoryResources");
 
-            mCPUResAllocControl.CanExit += new ResAllocCanExit(OnResAllocControlCanExit);
-            mMemoryResAllocControl.CanExit += new ResAllocCanExit(OnResAllocControlCanExit);
+            mCPUResAllocControl.CanExit += new ResAllocCanExit(OnCPUResAllocControlCanExit);
+            mMemoryResAllocControl.CanExit += new ResAllocCanExit(OnMemoryResAllocControlCanExit);
         }
 
         /// <summary>
@@ -583,6 +585,18 @@ namespace VpxClient
         private void OnResAllocControlCanExit(bool canExit)
         {
             mCanExit = canExit;
+        }
+
+        private void OnCPUResAllocControlCanExit(bool canExit)
+        {
+            mCPUCanExit = canExit;
+            OnResAllocControlCanExit(mCPUCanExit && mMemCanExit);
+        }
+
+        private void OnMemoryResAllocControlCanExit(bool canExit)
+        {
+            mMemCanExit = canExit;
+            OnResAllocControlCanExit(mCPUCanExit && mMemCanExit);
         }
     }
 }
