@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using VmomiSupport;
 using VimSearchUI.Inventory;
 using VimSearchUI.Views;
@@ -12,6 +13,8 @@ namespace VpxClient.Search.InventoryImpl
    {
       private readonly Service mService;
       private readonly IResultsView mResultsView;
+      private readonly Dictionary<SearchableType, IInventoryContextMenu> mContextMenus =
+         new Dictionary<SearchableType, IInventoryContextMenu>();
 
       public InventoryFactory(Service service, IResultsView resultsView)
       {
@@ -37,7 +40,12 @@ namespace VpxClient.Search.InventoryImpl
       {
          // Other searchable types get null, so the caller has to handle a missing menu.
          IInventoryContextMenu contextMenu = null;
-         // A new menu is built, and new completion subscriptions added, on every call.
+         // One menu is built per type and reused, so its handlers on the shared menu items and its
+         // completion subscriptions are added once, not on every show.
+         if (mContextMenus.TryGetValue(matchedType, out contextMenu))
+         {
+            return contextMenu;
+         }
          switch (matchedType)
          {
             case SearchableType.VM:
@@ -56,6 +64,7 @@ namespace VpxClient.Search.InventoryImpl
                contextMenu = new DatastoreContextMenu(mService, mResultsView);
                break;
          }
+         mContextMenus[matchedType] = contextMenu;
          return contextMenu;
       }
 
