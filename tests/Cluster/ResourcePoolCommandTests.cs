@@ -69,5 +69,41 @@ namespace VpxClient.Tests.Cluster
             Assert.True(openAfterMessage);
             StandInSession.WaitFor(() => production.GetResourcePool().Cast<ResourcePool>().Any(p => p.GetName() == "Test"));
         }
+
+        [Fact]
+        public void NewResourcePoolStaysOpenOnAnInvalidCpuReservationAfterAMemoryChange()
+        {
+            var production = (ResourcePool)_session.Client.Service.ManagedObjects["ResourcePool:resgroup-20"];
+            bool openAfterOk = false;
+            using (Timer timer = new Timer { Interval = 200 })
+            {
+                timer.Tick += delegate
+                {
+                    ResPoolEditDlg dialog = Application.OpenForms.OfType<ResPoolEditDlg>().FirstOrDefault(f => f.Visible);
+                    if (dialog == null)
+                    {
+                        return;
+                    }
+                    timer.Stop();
+                    Control cpu = dialog.Controls.Find("mCPUResAllocControl", true).Single();
+                    Control memory = dialog.Controls.Find("mMemoryResAllocControl", true).Single();
+                    dialog.Controls.Find("mTxtName", true).Single().Text = "Invalid";
+                    // A reservation past the CPU's maximum is typed and left, then the memory
+                    // reservation is moved.
+                    NumericUpDown cpuReservation = (NumericUpDown)cpu.Controls.Find("mSpinReservation", true).Single();
+                    cpuReservation.Focus();
+                    cpuReservation.Text = (cpuReservation.Maximum + 1).ToString();
+                    memory.Controls.Find("mSpinReservation", true).Single().Focus();
+                    TrackBar memoryReservation = (TrackBar)memory.Controls.Find("mTrackReservation", true).Single();
+                    memoryReservation.Value = memoryReservation.Maximum;
+                    ((Button)dialog.AcceptButton).PerformClick();
+                    openAfterOk = dialog.Visible;
+                    dialog.Close();
+                };
+                timer.Start();
+                VpxClient.Common.UiCommands.ResourcePool.EditResourcePool(production, null, null);
+            }
+            Assert.True(openAfterOk);
+        }
     }
 }
