@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -266,6 +267,16 @@ namespace VpxClient.Tests.Admin
             global::Eam.Agent agent = agency.QueryAgent().Cast<global::Eam.Agent>().Single();
             Assert.Same(Entity<VirtualMachine>("VirtualMachine:vm-23"),
                 _service.ManagedObjects[typeof(VirtualMachine), agent.QueryRuntime().Vm.Id]);
+        }
+
+        [Fact]
+        public void TheSolutionsSummaryShowsZeroTotalsWhenNoSolutionIsInstalled()
+        {
+            using (SolutionManagerSummaryView summary = new SolutionManagerSummaryView())
+            {
+                summary.Solutions = new List<SolutionInfo>();
+                Assert.Equal("0 " + Health.Labels.Critical, summary.Controls.Find("mRedLabel", true).Single().Text);
+            }
         }
 
         [Fact]
