@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
@@ -10,7 +12,9 @@ using VpxClient.StoragePBM;
 using VpxClient.StoragePBM.CreateStorageProfileWizard;
 using VpxClient.StoragePod;
 using VpxClient.StoragePod.EditStoragePodWizard.Rules;
+using VpxClient.StoragePod.EditStoragePodWizard.ScheduleTasks;
 using VpxClient.StoragePod.NewStoragePodWizard;
+using VpxClient.StoragePod.Tabs;
 using VpxClient.Tests.StandIn;
 using Xunit;
 
@@ -184,6 +188,106 @@ namespace VpxClient.Tests.StoragePod
                 list.VimContext = _session.ContextOf(pod);
                 var mounting = Entity<Datastore>("Datastore:ds-11").GetHost().Cast<Datastore.HostMount>().Select(m => m.Key);
                 StandInSession.WaitFor(() => updated.SetEquals(mounting));
+            }
+        }
+
+        static StorageDrsScheduleTask NoonTask(string name, DayOfWeek day)
+        {
+            return new StorageDrsScheduleTask { Name = name, Time = DateTime.Today.AddHours(12), WeekDays = new ArrayList { day },
+                AutomationLevel = StoragePodAutomationLevel.Level.Manual, StorageDrsEnabled = true, EnableIoMetrics = true,
+                SpaceUtilization = 80, IoLatency = 15, ImbalanceLatency = 5 };
+        }
+
+        Vmomi.Scheduler.ScheduledTaskInfo[] ScheduledTasksNamed(string name)
+        {
+            var infos = new List<Vmomi.Scheduler.ScheduledTaskInfo>();
+            foreach (Vmomi.Scheduler.ScheduledTask task in _session.Client.Service.ServiceInstanceContent.ScheduledTaskManager.GetScheduledTask())
+            {
+                Vmomi.Scheduler.ScheduledTaskInfo info = task.GetInfo();
+                if (info.Name == name)
+                {
+                    infos.Add(info);
+                }
+            }
+            return infos.ToArray();
+        }
+
+        [Fact]
+        public void AScheduledTaskRemovedAndAddedAgainUnderItsNameIsReconfiguredOnTheServer()
+        {
+            Vmomi.StoragePod pod = Entity<Folder>("Folder:group-s5").CreateStoragePod("Scheduled pod");
+            var created = new IScheduleTaskEditorImpl();
+            created.Initialize(pod);
+            created.AddStorageDrsScheduleTask(NoonTask("Noon balancing", DayOfWeek.Monday));
+            created.PerformScheduledTasksChanges();
+
+            // The cluster's Edit Settings reads the task back; the user removes it and adds one of
+            // the same name for another day, then applies.
+            var settings = new IScheduleTaskEditorImpl();
+            settings.Initialize(pod);
+            StorageDrsScheduleTask read = settings.GetStorageDrsScheduleTask(ScheduledTasksNamed("Noon balancing").Single());
+            settings.InitializeStorageDrsScheduleTasks(new Dictionary<string, StorageDrsScheduleTask> { { read.Name, read } });
+            settings.RemoveStorageDrsScheduleTask(read);
+            settings.AddStorageDrsScheduleTask(NoonTask("Noon balancing", DayOfWeek.Friday));
+            settings.PerformScheduledTasksChanges();
+
+            var scheduler = (Vmomi.Scheduler.WeeklyTaskScheduler)ScheduledTasksNamed("Noon balancing").Single().Scheduler;
+            Assert.True(scheduler.Friday);
+            Assert.False(scheduler.Monday);
+        }
+
+        [Fact]
+        public void StorageDrsSettingsWithoutTheirOptionalThresholdsAreRead()
+        {
+            // A datastore cluster's settings whose space balancing names no utilization threshold.
+            var settings = new IStoragePodConfigImpl(ViewType.Pod);
+            settings.Initialize(new Vmomi.StorageDrs.ConfigInfo { PodConfig = new Vmomi.StorageDrs.PodConfigInfo {
+                Enabled = true, IoLoadBalanceEnabled = true,
+                SpaceLoadBalanceConfig = new Vmomi.StorageDrs.SpaceLoadBalanceConfig { MinSpaceUtilizationDifference = 5 } } });
+            Assert.Equal(80, settings.SpaceUtilizationThreshold.Value);
+
+            // A scheduled task of the cluster whose I/O balancing names no imbalance threshold.
+            Vmomi.StoragePod pod = Entity<Folder>("Folder:group-s5").CreateStoragePod("Pod without thresholds");
+            var action = new Vmomi.Action.MethodAction { Name = VmomiSupport.MetaTypes.Vmomi.StorageResourceManager.ConfigureStorageDrsForPod,
+                Argument = new Vmomi.Action.MethodActionArgumentArray(new[] {
+                    new Vmomi.Action.MethodActionArgument { Value = pod },
+                    new Vmomi.Action.MethodActionArgument { Value = new Vmomi.StorageDrs.ConfigSpec { PodConfigSpec = new Vmomi.StorageDrs.PodConfigSpec {
+                        IoLoadBalanceEnabled = true, IoLoadBalanceConfig = new Vmomi.StorageDrs.IoLoadBalanceConfig { IoLatencyThreshold = 15 } } } } }) };
+            var tasks = new IScheduleTaskEditorImpl();
+            tasks.Initialize(pod);
+            StorageDrsScheduleTask task = tasks.GetStorageDrsScheduleTask(new Vmomi.Scheduler.ScheduledTaskInfo { Name = "Evening", Action = action });
+            Assert.Equal(15, task.IoLatency);
+        }
+
+        [Fact]
+        public void EditingAnAntiAffinityRuleOffersOkForItsMachines()
+        {
+            Vmomi.StoragePod pod = Entity<Folder>("Folder:group-s5").CreateStoragePod("Ruled pod");
+            var rule = new StorageRule(new Vmomi.Cluster.RuleInfo { Name = "Apart", Enabled = true }, true,
+                new List<VirtualMachine> { Entity<VirtualMachine>("VirtualMachine:vm-21"), Entity<VirtualMachine>("VirtualMachine:vm-22") }, pod);
+            using (var form = new StoragePodRuleEditForm(new StringCollection { "Apart" }, ViewType.Pod, null))
+            {
+                form.EditRule(rule, new IStoragePodConfigImpl(ViewType.Pod));
+                Assert.True(((Button)form.Controls.Find("mButtonOK", true).Single()).Enabled);
+            }
+        }
+
+        [Fact]
+        public void RefreshingADatastoreClusterWithoutDatastoresEndsItsLoading()
+        {
+            Vmomi.StoragePod pod = Entity<Folder>("Folder:group-s5").CreateStoragePod("Empty pod");
+            using (var view = new StoragePodDatastoresView())
+            {
+                view.VimContext = _session.ContextOf(pod);
+                var refresh = (LinkLabel)view.Controls.Find("mRefreshLinkBtn", true).Single();
+                StandInSession.WaitFor(() => refresh.Enabled);
+                typeof(LinkLabel).GetMethod("OnLinkClicked", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(refresh, new object[] { new LinkLabelLinkClickedEventArgs(refresh.Links[0]) });
+
+                // No datastore has storage to refresh: the list leaves its loading state and
+                // Refresh can be clicked again.
+                Assert.False(((VpxClientCommon.DatastoreView)view.Controls.Find("mDatastoreView", true).Single()).List.Loading);
+                Assert.True(refresh.Enabled);
             }
         }
 
