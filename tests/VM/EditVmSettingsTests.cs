@@ -216,6 +216,19 @@ namespace VpxClient.Tests.VM
         }
 
         [Fact]
+        public void ALinuxMachinesMemoryPageKnowsItsGuestIsLinux()
+        {
+            // web-01 (vm-21) runs Other Linux (64-bit), of the Linux family.
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
+            bool linux = false;
+            Edit(vm, editor =>
+            {
+                linux = ((EvteTo.CustomControls.MemoryControl)editor.Controls.Find("mMemoryControl", true).Single()).ShowLinuxText;
+            });
+            Assert.True(linux);
+        }
+
+        [Fact]
         public void AddOnARunningMachineOpensTheAddHardwareWizard()
         {
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
