@@ -229,6 +229,58 @@ namespace VpxClient.Tests.VM
         }
 
         [Fact]
+        public void TheVideoMemoryCalculatorTakesFourDisplaysAtTheLargestResolution()
+        {
+            // Four displays of 1920x1200 at 32 bits need 4 x 9000 KB, within the card's 128 MB.
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            bool okEnabled = false;
+            string memory = null;
+            Edit(vm, editor =>
+            {
+                var hardware = (ListView)editor.Controls.Find("mListViewHardware", true).Single();
+                hardware.Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("Video card")).Selected = true;
+                ((RadioButton)editor.Controls.Find("mRadCustom", true).Single()).Checked = true;
+                var timer = new Timer { Interval = 200 };
+                timer.Tick += (ts, te) =>
+                {
+                    Form calculator = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f is VpxClient.VMConfig.FormVideoMemoryCalculator && f.Visible);
+                    if (calculator == null)
+                    {
+                        return;
+                    }
+                    timer.Stop();
+                    ((ComboBox)calculator.Controls.Find("mCmbNumDisplays", true).Single()).SelectedItem = 4;
+                    var resolutions = (ComboBox)calculator.Controls.Find("mCmbResolution", true).Single();
+                    resolutions.SelectedItem = resolutions.Items.Cast<VpxClient.VMConfig.ResolutionItem>().Single(r => r.Width == 1920 && r.Height == 1200);
+                    var depths = (ComboBox)calculator.Controls.Find("mCmbColourDepth", true).Single();
+                    depths.SelectedIndex = depths.Items.Count - 1;
+                    var ok = (Button)calculator.Controls.Find("buttonOK", true).Single();
+                    okEnabled = ok.Enabled;
+                    if (okEnabled)
+                    {
+                        ok.PerformClick();
+                    }
+                    else
+                    {
+                        calculator.Close();
+                    }
+                };
+                timer.Start();
+                try
+                {
+                    ((Button)editor.Controls.Find("mBtnVideoMemoryCalculator", true).Single()).PerformClick();
+                }
+                finally
+                {
+                    timer.Stop();
+                }
+                memory = editor.Controls.Find("mEdtMemory", true).Single().Text;
+            });
+            Assert.True(okEnabled);
+            Assert.Equal("35.16", memory);
+        }
+
+        [Fact]
         public void AddOnARunningMachineOpensTheAddHardwareWizard()
         {
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
