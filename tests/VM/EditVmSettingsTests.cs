@@ -311,5 +311,49 @@ namespace VpxClient.Tests.VM
             });
             Assert.True(wizardShown);
         }
+
+        /// <summary>
+        /// Changes the machine's configuration on the server as another client would.
+        /// </summary>
+        static void Reconfigure(VirtualMachine vm, Action<Vmomi.Vm.ConfigSpec> change)
+        {
+            Vmomi.Vm.ConfigSpec spec = Vmomi.Vm.ConfigSpec.NewInstance();
+            change(spec);
+            Assert.Equal(TaskInfo.State.success, vm.Reconfigure(spec).GetInfo().State_);
+        }
+
+        /// <summary>
+        /// Shows the Options tab and selects the page of type T there, as a user clicks its row.
+        /// </summary>
+        static T ShowOption<T>(VpxClient.VMConfig.ConfigEditor editor) where T : Control
+        {
+            var tabs = (TabControl)editor.Controls.Find("tabs", true).Single();
+            tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "tabOptions");
+            var options = (EvteTo.CustomControls.ListViewEx)editor.Controls.Find("mListOptions", true).Single();
+            ListViewItem row = options.Items.Cast<ListViewItem>().Single(i => options.GetItemTag(i) is T);
+            row.Selected = true;
+            return (T)options.GetItemTag(row);
+        }
+
+        [Fact]
+        public void TheSettingsOfAMachineWhoseGuestIsNotListedOpenWithTheirOptions()
+        {
+            // The server lists no descriptor for build-01's guest id (a guest that a newer host
+            // knows); the dialog still opens, and its boot options show.
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            Reconfigure(vm, spec => spec.GuestId = "newerGuest");
+            try
+            {
+                StandInSession.WaitFor(() => vm.GetConfig().GuestId == "newerGuest");
+                bool shown = false;
+                EditQuietly(vm, editor => shown = ShowOption<VpxClient.VMConfig.OPBootBIOS>(editor).Visible);
+                Assert.True(shown);
+            }
+            finally
+            {
+                Reconfigure(vm, spec => spec.GuestId = "otherGuest");
+                StandInSession.WaitFor(() => vm.GetConfig().GuestId == "otherGuest");
+            }
+        }
     }
 }
