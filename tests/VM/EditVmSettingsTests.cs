@@ -355,5 +355,25 @@ namespace VpxClient.Tests.VM
                 StandInSession.WaitFor(() => vm.GetConfig().GuestId == "otherGuest");
             }
         }
+
+        [Fact]
+        public void ABootRetryDelayUnderTenSecondsShowsAsTheShortestDelay()
+        {
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            Reconfigure(vm, spec =>
+            {
+                spec.BootOptions = Vmomi.Vm.BootOptions.NewInstance();
+                spec.BootOptions.BootRetryEnabled = true;
+                spec.BootOptions.BootRetryDelay = 5000;
+            });
+            StandInSession.WaitFor(() => vm.GetConfig().BootOptions.BootRetryDelay == 5000);
+            decimal delay = 0;
+            Edit(vm, editor =>
+            {
+                var page = ShowOption<VpxClient.VMConfig.OPBootBIOS>(editor);
+                delay = ((NumericUpDown)page.Controls.Find("numUpDownRetryPeriod", true).Single()).Value;
+            });
+            Assert.Equal(10, delay);
+        }
     }
 }
