@@ -44,9 +44,13 @@ namespace VpxClient.Tests.Strings
         /// keep what they offer (the typical path, whose guest OS page sets the guest OS the network
         /// page reads).
         /// </summary>
-        void Fill(TocWzPage page, ComputeResource host)
+        void Fill(TocWzPage page, ComputeResource host, bool custom = false)
         {
-            if (page is NWzNameLocPage)
+            if (page is NWzNewTypePage)
+            {
+                Find<RadioButton>(page, custom ? "btnDetailed" : "btnTypical").Checked = true;
+            }
+            else if (page is NWzNameLocPage)
             {
                 Find<Control>(page, "txtName").Text = "new-01";
                 Datacenter lab = (Datacenter)_client.Service.ManagedObjects["Datacenter:datacenter-2"];
@@ -138,6 +142,65 @@ namespace VpxClient.Tests.Strings
             // its text's "{0}" takes.
             Assert.DoesNotContain(_messages.ToString().Split('\n'), l => l.StartsWith("[") && l.Contains(":Error"));
             Assert.Equal(VpxClient.Common.Localization.Resource.GetString("HWz.EthernetConnectionPage.EvteToKB"), link);
+        }
+
+        /// <summary>
+        /// Opens the wizard on host-03 as the first case does, walks it (the typical
+        /// or the custom path) to the first page of type T and hands the wizard to user there.
+        /// </summary>
+        void WalkTo<T>(bool custom, Action<TocWizard> user) where T : TocWzPage
+        {
+            ComputeResource host = (ComputeResource)_client.Service.ManagedObjects["ComputeResource:domain-s10"];
+            using (NWz wizard = new NWz(NWzModes.Normal))
+            {
+                wizard.VimContext = new VimContextImpl() { Service = _client.Service };
+                wizard.StartupManagedEntity = host.GetHost()[0];
+                wizard.ShowWelcomePage = true;
+                Run(wizard, w =>
+                {
+                    for (int i = 0; i < 12 && !(Shown(w) is T); i++)
+                    {
+                        TocWzPage page = Shown(w);
+                        Fill(page, host, custom);
+                        if (!Wait(() => wizard.NextEnabled))
+                        {
+                            break;
+                        }
+                        Click(w, "btnNext");
+                        if (!Wait(() => Shown(w) != page))
+                        {
+                            break;
+                        }
+                    }
+                    try
+                    {
+                        Assert.IsType<T>(Shown(w));
+                        user(w);
+                    }
+                    finally
+                    {
+                        Click(w, "BtnCancel");
+                    }
+                });
+            }
+        }
+
+        [Fact]
+        public void TheSummaryShowsItsEditSettingsCheckboxAlikeOnEachVisit()
+        {
+            var shown = new List<bool>();
+            WalkTo<NWzSummaryPage>(false, w =>
+            {
+                CheckBox edit = Find<CheckBox>(Shown(w), "mExtraCheckbox");
+                shown.Add(edit.Visible);
+                for (int i = 0; i < 2; i++)
+                {
+                    Click(w, "btnBack");
+                    Click(w, "btnNext");
+                    shown.Add(edit.Visible);
+                }
+            });
+            Assert.Equal(new[] { shown[0], shown[0], shown[0] }, shown);
         }
 
         public void Dispose()
