@@ -203,6 +203,23 @@ namespace VpxClient.Tests.Strings
             Assert.Equal(new[] { shown[0], shown[0], shown[0] }, shown);
         }
 
+        [Fact]
+        public void BackOnTheCpuPageOffersOnlyTheCoresPerSocketThatMakeAnAllowedTotal()
+        {
+            // The hardware allows 1, 2, 4 or 8 virtual CPUs: with 2 sockets, 1, 2 or 4 cores each.
+            object[] cores = null;
+            WalkTo<NWzCPUPage>(true, w =>
+            {
+                TocWzPage page = Shown(w);
+                Find<ComboBox>(page, "mCmbSockets").SelectedItem = 2;
+                Click(w, "btnNext");
+                Click(w, "btnBack");
+                Assert.Same(page, Shown(w));
+                cores = Find<ComboBox>(page, "mCmbCoresPerSocket").Items.Cast<object>().ToArray();
+            });
+            Assert.Equal(new object[] { 1, 2, 4 }, cores);
+        }
+
         public void Dispose()
         {
             Trace.Listeners.Remove(_listener);
