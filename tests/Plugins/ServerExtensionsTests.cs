@@ -12,7 +12,20 @@ namespace VpxClient.Tests.Plugins
     /// </summary>
     public class ServerExtensionsTests : IDisposable
     {
-        readonly StandInSession _session = new StandInSession();
+        readonly StandInSession _session;
+
+        public ServerExtensionsTests()
+        {
+            // The lookup reads every server service of the process (VimServiceManager.AllServices)
+            // and follows the group of the first, as the program has only the one it logged in to.
+            // Services that earlier test classes left there (never logged in, or logged in to a
+            // stand-in that is gone) are ended first, so that this session's is the only one.
+            foreach (VmomiSupport.VcService left in VmomiSupport.VimServiceManager.AllServices)
+            {
+                left.Dispose();
+            }
+            _session = new StandInSession();
+        }
 
         [Fact]
         public void AnExtensionUnregisteredOnTheServerIsNoLongerListed()
