@@ -276,6 +276,10 @@ namespace VpxClient.Tests.StoragePod
         public void RefreshingADatastoreClusterWithoutDatastoresEndsItsLoading()
         {
             Vmomi.StoragePod pod = Entity<Folder>("Folder:group-s5").CreateStoragePod("Empty pod");
+            // The view is shown for a cluster the client's inventory holds, with the roles that
+            // grant its links (the server's update of the new cluster comes on its own thread).
+            StandInSession.WaitFor(() => _session.Client.Service.PermissionsManager.IsPrivilegeGrantedOnEntity(pod,
+                VmomiSupport.PrivilegeIds.Datastore.Config));
             using (var view = new StoragePodDatastoresView())
             {
                 view.VimContext = _session.ContextOf(pod);
