@@ -434,12 +434,7 @@ namespace VpxClient.DVS
                // A SimpleBridge is turned into a BondBridge first, and spec.Policy.NicTeaming is
                // used without a null check, so the spec must already carry it. Only the first
                // matching pnic is handled.
-               if (spec.Bridge is Vmomi.Host.VirtualSwitch.SimpleBridge)
-               {
-                  Vmomi.Host.VirtualSwitch.BondBridge bond = Vmomi.Host.VirtualSwitch.BondBridge.NewInstance();
-                  bond.NicDevice.Append(((Vmomi.Host.VirtualSwitch.SimpleBridge)spec.Bridge).NicDevice);
-                  spec.Bridge = bond;
-               }
+               EthernetSwitchUtil.ToBondBridge(spec);
                Vmomi.Host.VirtualSwitch.BondBridge vSwitchSpecBridge = (Vmomi.Host.VirtualSwitch.BondBridge) spec.Bridge;
                vSwitchSpecBridge.NicDevice.Remove(pnic.Device);
                // An emptied bridge becomes null rather than an empty device list.

@@ -398,12 +398,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches
                   Host.VirtualSwitch.Specification spec = vSwitch.Spec;
 
                   // Determine the switch type of the spec
-                  if (spec.Bridge is Host.VirtualSwitch.SimpleBridge)
-                  {
-                     Host.VirtualSwitch.BondBridge bond = Host.VirtualSwitch.BondBridge.NewInstance();
-                     bond.NicDevice.Append(((Host.VirtualSwitch.SimpleBridge)spec.Bridge).NicDevice);
-                     spec.Bridge = bond;
-                  }
+                  Util.ToBondBridge(spec);
                   VpxDebug.Assert(spec.Bridge is Host.VirtualSwitch.BondBridge);
 
                   // Cast to a BondBridge since that's what we've added nics via

@@ -1478,6 +1478,20 @@ namespace VpxClient.HostConfig.EthernetVSwitches
          return null;
       }
 
+      /// <summary>
+      /// Turns the spec's SimpleBridge, if it has one, into a BondBridge of the same device, so
+      /// that adapters can be taken off the bridge's device list.
+      /// </summary>
+      public static void ToBondBridge(VirtualSwitch.Specification spec)
+      {
+         if (spec.Bridge is VirtualSwitch.SimpleBridge)
+         {
+            VirtualSwitch.BondBridge bond = VirtualSwitch.BondBridge.NewInstance();
+            bond.NicDevice.Append(((VirtualSwitch.SimpleBridge)spec.Bridge).NicDevice);
+            spec.Bridge = bond;
+         }
+      }
+
       public static bool IsVSwitchBackingVnic(VirtualSwitch vSwitch, VirtualNic vNic)
       {
          if (vNic != null && vSwitch != null)

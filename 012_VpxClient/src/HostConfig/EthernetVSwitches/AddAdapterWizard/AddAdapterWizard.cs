@@ -287,12 +287,7 @@ namespace VpxClient.HostConfig.EthernetVSwitches.AddAdapterWizard
 						// matching adapter.
 						Vmomi.Host.VirtualSwitch.Specification spec;
 						spec = (Vmomi.Host.VirtualSwitch.Specification) vSwitch.Spec;
-						if (spec.Bridge is Vmomi.Host.VirtualSwitch.SimpleBridge)
-						{
-							Vmomi.Host.VirtualSwitch.BondBridge bond = Vmomi.Host.VirtualSwitch.BondBridge.NewInstance();
-							bond.NicDevice.Append(((Vmomi.Host.VirtualSwitch.SimpleBridge) spec.Bridge).NicDevice);
-							spec.Bridge = bond;
-						}
+						Util.ToBondBridge(spec);
 						VpxDebug.Assert(spec.Bridge is Vmomi.Host.VirtualSwitch.BondBridge);
 						Vmomi.Host.VirtualSwitch.BondBridge bridge = 
 							(Vmomi.Host.VirtualSwitch.BondBridge) spec.Bridge;
