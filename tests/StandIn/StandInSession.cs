@@ -60,6 +60,17 @@ namespace VpxClient.Tests.StandIn
             try
             {
                 Assert.Equal(0, client.Login(specMap, password));
+                // The inventory's first update (every node once more) comes here on the updates
+                // thread, in the program on the UI thread before anything is shown: it is taken
+                // before the test begins, as the first update of a filter made after the
+                // inventory's comes after it.
+                using (ManualResetEvent taken = new ManualResetEvent(false))
+                using (client.Service.UpdatesManager.CreateFilter(QuabeVia.Utils.PropertyCollectorOps.ToFilterSpec(
+                    new[] { client.Service.ServiceInstanceContent.RootFolder },
+                    new QuabeVia.PropertyPath(typeof(Vmomi.Folder), "name")), false, updates => taken.Set()))
+                {
+                    Assert.True(taken.WaitOne(30000));
+                }
             }
             finally
             {
