@@ -440,6 +440,7 @@ namespace VpxClient.VMConfig
          if (method.Error != null)
          {
             StoragePbmError.Handler(this, method);
+            PopulateHomeStorageProfile();
             return;
          }
          else
@@ -528,7 +529,7 @@ namespace VpxClient.VMConfig
 
       private string GetVmHomeProfileName()
       {
-         if (mVmProfile != null)
+         if (mVmProfile != null && mStorageProfilesConfigInfoMap.ContainsKey(mVmProfile))
          {
             return mStorageProfilesConfigInfoMap[mVmProfile].Name;
          }
