@@ -220,11 +220,10 @@ public class RPCpuAdvanced : VpxClient.VMConfig.GenericPage {
          String firstToken = m.Groups["first"].Value, secondToken = m.Groups["second"].Value;
          if (secondToken != string.Empty) {
             int start, end;
-            start = Convert.ToInt32(firstToken);
-            end = Convert.ToInt32(secondToken);
             // Processor numbers start at zero, so the valid range is 0 to mAffinityCount-1. With 4
             // processors, "4" is rejected.
-            if (start >= mAffinityCount || end >= mAffinityCount) {
+            if (!int.TryParse(firstToken, out start) || !int.TryParse(secondToken, out end)
+               || start >= mAffinityCount || end >= mAffinityCount) {
                String s = Resource.GetString("CfgEdit.RPCpuAdvanced.AffinityTooLarge");
                Dialogs.ShowError(mCE, String.Format(s, mAffinityCount));
                return false;
@@ -241,8 +240,7 @@ public class RPCpuAdvanced : VpxClient.VMConfig.GenericPage {
             }
          } else {
             int affinity;
-            affinity = Convert.ToInt32(firstToken);
-            if (affinity >= mAffinityCount) {
+            if (!int.TryParse(firstToken, out affinity) || affinity >= mAffinityCount) {
                String s = Resource.GetString("CfgEdit.RPCpuAdvanced.AffinityTooLarge");
                Dialogs.ShowError(mCE, String.Format(s, mAffinityCount));
                return false;
