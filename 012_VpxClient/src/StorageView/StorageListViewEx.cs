@@ -105,6 +105,11 @@ namespace VpxClient.StorageView
             {
                bool reconfigVm = false;
                Vmomi.StorageResourceManager.IOAllocationInfo allocation = diskItem.Disk.StorageIOAllocation;
+               if (allocation != null && allocation.Shares == null)
+               {
+                  allocation.Shares = Vmomi.SharesInfo.NewInstance();
+                  allocation.Shares.Level_ = Vmomi.SharesInfo.Level.normal;
+               }
                // When the disk has a storage I/O allocation, its shares are the ones edited.
                // Otherwise the disk's own shares are used.
                Vmomi.SharesInfo shares = (allocation != null) ? allocation.Shares : diskItem.Disk.Shares;

@@ -777,6 +777,11 @@ namespace VpxClient.VMConfig
 			}
 			else
 			{
+				if (diskAlloc.Shares == null)
+				{
+					diskAlloc.Shares = Vmomi.SharesInfo.NewInstance();
+					diskAlloc.Shares.Level_ = Vmomi.SharesInfo.Level.normal;
+				}
 				shares = diskAlloc.Shares;
 			}
 			int subItemIndex = e.Item.SubItems.IndexOf(e.SubItem);
