@@ -124,14 +124,14 @@ namespace VpxClient.VMMigration
                {
                   Vmomi.Host.Summary hostSummary = target.GetSummary();
                   inMaintMode = !hostSummary.Runtime.InMaintenanceMode && 
-                                hostSummary.Runtime.StandbyMode.Equals(TypeOps.ServerGivenEnumName(
-                                                                            Vmomi.HostSystem.StandbyMode.exitInProgress));
+                                hostSummary.Runtime.StandbyMode != TypeOps.ServerGivenEnumName(
+                                                                            Vmomi.HostSystem.StandbyMode.exitInProgress);
                }
                catch (Exception exception)
                {
                    QuabeVia.Utils.Log.Trace(exception);
                }
-               // use the host if it is not in maintenance mode and is leaving standby mode
+               // use the host if it is not in maintenance mode and is not leaving standby mode
                if (inMaintMode)
                {
                   HostSystemNode node = target.Service.Inventory.GetNode<HostSystemNode>(target);
