@@ -446,7 +446,7 @@ namespace VpxClient.VMMigration
             TaskBatch batch = new TaskBatch();
             batch.Title = VpxClient.Common.Strings.TaskErrorTitle_Migrate;
             // Counts every VM. A VM that matches none of the three branches below, because
-            // datastoreRelocateDone is set, never decrements the counter.
+            // datastoreRelocateDone is set, decrements the counter without adding a task.
             InitTasksCounter( mVirtualMachineArray.Count );
             foreach( Vmomi.VirtualMachine virtualMachine in mVirtualMachineArray )
             {
@@ -505,6 +505,10 @@ namespace VpxClient.VMMigration
                                       movePriority,
                                       vDiskTrackerSpecForMigrate,
                                       migrationWizard.IsAdvancedMode );
+               }
+               else
+               {
+                  UpdateTasksCounter( batch, true );
                }
             }
          }
