@@ -492,12 +492,12 @@ namespace VpxClient.VMMigration
                Vmomi.VirtualMachine vm = mVirtualMachineArray[i];
                Vmomi.Vm.RelocateSpec relocateSpec = relocateSpecs[i];
 
-               // A failure for one VM is only traced. That VM gets no task and no result, and the
-               // remaining VMs are still checked.
+               // A failure for one VM is traced and marks the run as failed. That VM gets no task
+               // and no result, and the remaining VMs are still checked.
                try
                {
-                  // VMs not on a VcService are skipped without a task. If no task starts at all,
-                  // the finished event never fires.
+                  // VMs not on a VcService are skipped without a task. If no task starts and none
+                  // failed, the finished event never fires.
                   if (vm.Service is VcService)
                   {
                      VcService vcService = vm.Service as VcService;
@@ -511,8 +511,14 @@ namespace VpxClient.VMMigration
                catch (Exception ex)
                {
                   VpxDebug.Log.Trace(ex);
+                  mException = ex;
+                  mSucceeded = false;
                }
             } // for
+            if (mRunningTasks.Count == 0 && null != mException)
+            {
+               FireProvisioningCheckFinished();
+            }
          }
       }
 
@@ -547,8 +553,14 @@ namespace VpxClient.VMMigration
             catch (Exception ex)
             {
                VpxDebug.Log.Trace(ex);
+               mException = ex;
+               mSucceeded = false;
             }
          } // for
+         if (mRunningTasks.Count == 0 && null != mException)
+         {
+            FireProvisioningCheckFinished();
+         }
       }
 
       public void CheckRelocate(params Vmomi.Vm.Check.TestType[] testTypes)
