@@ -1127,6 +1127,11 @@ namespace VpxClient.VMMigration
          Vmomi.ResourcePool resourcePool
       )
       {
+         // An alarm's migrate action has no VM, and its VM array stays null.
+         if (virtualMachine != null)
+         {
+            SetVirtualMachine(virtualMachine);
+         }
          // Migrate tasks are always treated as hot migrations.
          this.mMigrationMode = true;
          this.mResourcePool = resourcePool;
@@ -1245,7 +1250,10 @@ namespace VpxClient.VMMigration
             this.HostSystem = args.HostSystem;
             FetchEnvironmentBrowser(args.ComputeResource, args.HostSystem);
 
-            mPagePool.SetNavigationRoot(args.ComputeResource);
+            if (mPagePool != null)
+            {
+               mPagePool.SetNavigationRoot(args.ComputeResource);
+            }
          }
 
          // Picking a host on the cluster page makes the separate host page redundant.
