@@ -1124,11 +1124,10 @@ namespace VpxClient.VMMigration
             MigrationWizard migrationWizard = mWizard as MigrationWizard;
             StorageSummaryInfo ssInfo = migrationWizard.StorageSummaryInfo;
             // In basic mode a null StorageDrsEnabled or HasApplyRecommendationsPrivilege counts as
-            // accessible, so only an explicit false blocks the step. ssInfo is read without a null
-            // check; this handler is reached in basic mode after a selection has set
-            // StorageSummaryInfo.
-            sdrsSettingsAccessible = (ssInfo.StorageDrsEnabled ?? true) &&
-               (ssInfo.HasApplyRecommendationsPrivilege ?? true);
+            // accessible, so only an explicit false blocks the step. A missing StorageSummaryInfo
+            // also counts as accessible.
+            sdrsSettingsAccessible = ssInfo == null || ((ssInfo.StorageDrsEnabled ?? true) &&
+               (ssInfo.HasApplyRecommendationsPrivilege ?? true));
          }
 
          // Warnings are built only when the cluster settings are accessible, because otherwise the
