@@ -319,12 +319,13 @@ namespace VpxClient.VMMigration
       {
          VpxDebug.Assert(!(mWizard == null), "mWizard is null");
          // don't enable next button based on the test while the user is not on this page (WhatIf re-run)
+         mNextButtonEnabled = enable;
          if (mWizard.IsCurrentPage(this))
          {
             // The cached flag records the last result even when the page is not current, but the
             // wizard's Next button is only touched while this page is showing; OnActivate replays
             // the cached value on return.
-            mWizard.NextEnabled = mNextButtonEnabled = enable;
+            mWizard.NextEnabled = enable;
          }
       }
 
