@@ -200,7 +200,7 @@ namespace VpxClient.VMMigration
          FireSelectionChanged();
 
          // Next is enabled here only when the validator accepts the VM or there is no validator.
-         if (Validate(mVirtualMachine)) {
+         if (isValid && Validate(mVirtualMachine)) {
             EnableButtonNext();
          }
       }
