@@ -122,7 +122,7 @@ namespace VpxClient.VMMigration
       {
          set
          {
-            mColumnHeaderExDiskFormat.Hidden = value;
+            mColumnHeaderExDiskFormat.Hidden = !value;
          }
       }
 
@@ -2029,6 +2029,7 @@ namespace VpxClient.VMMigration
                                                        if (null != mi.Error)
                                                        {
                                                           VpxDebug.Log.Trace(mi.Error);
+                                                          DoInitialize();
                                                           return;
                                                        }
                                                        ProcessObjectContents(mi.ReturnValue as
