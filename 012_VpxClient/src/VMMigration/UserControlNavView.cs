@@ -175,7 +175,7 @@ namespace VpxClient.VMMigration
             Vmomi.ResourcePool rootPool = GetRootResourcePool(selectedHost);
             // The compute resource is found through the host's root pool rather than through the
             // host itself.
-            Vmomi.ComputeResource computeResource = rootPool.Service.Inventory.ComputeResourceFor[rootPool];
+            Vmomi.ComputeResource computeResource = (null != rootPool) ? rootPool.Service.Inventory.ComputeResourceFor[rootPool] : null;
             FireHostSystemSelected(selectedHost, computeResource, rootPool);
          }
          else if (selection is Vmomi.ComputeResource)
