@@ -110,10 +110,12 @@ namespace VpxClient {
       protected override void SetObject(QuabeVia.ManagedObject obj) {
          if (obj != null) {
             VmomiSupport.VirtualMachineNode vmNode =
-               (VmomiSupport.VirtualMachineNode)(mVimContext.Service.Inventory.GetNode(obj));
+               mVimContext.Service.Inventory.GetNode(obj) as VmomiSupport.VirtualMachineNode;
             // The listener re-runs AddRemoveTabs when the node's data changes, so the tabs follow
             // changes to the template flag.
-            vmNode.DataChangeListeners += vmNode_InventoryTreeNodeChanged;
+            if (vmNode != null) {
+               vmNode.DataChangeListeners += vmNode_InventoryTreeNodeChanged;
+            }
             AddRemoveTabs(vmNode);
          }
          base.SetObject(obj);
