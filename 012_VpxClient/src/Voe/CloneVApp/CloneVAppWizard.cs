@@ -466,6 +466,7 @@ namespace VpxClient.Voe.CloneVApp
                               , Vmomi.ResourcePool rp)
         {
             mTargetComputeResource = computeResource;
+            mEnvironmentBrowser = null;
             mTargetResourcePool = rp;
 
             if (mMigrationValidator != null)
