@@ -313,8 +313,8 @@ namespace VpxClient.Voe
          mNavView.Visible = true;
          mFolderLabel.Visible = true;
 
-         // This runs every time the page is activated with folder selection on. Each call adds
-         // inventory and subscribes SelectionChanged again.
+         // This runs every time the page is activated with folder selection on. Each call builds
+         // the tree again, for the target chosen last.
          InitializeFolderSelection();
       }
       // ------------------------------------------------------------------------
@@ -443,6 +443,8 @@ namespace VpxClient.Voe
       /// </summary>
       private void InitializeFolderSelection()
       {
+         mNavView.SelectionChanged -= mNavView_SelectionChanged;
+         mNavView.Clear();
          //set some configs of the control
          mNavView.TreeStyle = TreeStyles.Virtual;
          // The designer's wider filter is replaced here, so the tree shows only folders from the
