@@ -146,6 +146,9 @@ namespace VpxClient.Voe {
       }
 
       private void mProperties_DoubleClick(object sender, EventArgs e) {
+         if (mIsRunning) {
+            return;
+         }
          EditSelectedProperty();
       }
 

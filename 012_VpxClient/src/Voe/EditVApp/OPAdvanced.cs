@@ -208,7 +208,7 @@ namespace VpxClient.Voe.EditVApp
 
          // launch property configuration wizard
          using (PropertyConfigurationForm pcf = new PropertyConfigurationForm(
-            mEVS.Properties, networks, parentNames, enabled, false))
+            mEVS.Properties, networks, parentNames, !enabled, false))
          {
             if (DialogResult.OK == pcf.ShowDialog())
             {  // update
