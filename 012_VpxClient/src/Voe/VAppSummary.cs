@@ -137,14 +137,14 @@ namespace VpxClient.Voe
 
       void mDatastoreView_Resize(object sender, EventArgs e)
       {
-         // Shrinks or grows the resource panel so its bottom meets the datastore view's bottom.
-         // For example, a height of 300 with the view's bottom at 240 gives a trim of 60 and a new
-         // height of 240. A negative trim grows the panel instead.
-         int heightTrim = mResourceSidePanel.Height - mDatastoreView.Bottom;
-         mResourceSidePanel.Height -= heightTrim;
          // Keeps the network view stacked 8 pixels below the datastore view whenever the datastore
          // view changes size.
          mNetworkView.Location = new Point(mDatastoreView.Left, mDatastoreView.Bottom + SLIDE_PANELS_TOP_PADDING);
+         // Shrinks or grows the resource panel so its bottom meets the network view's bottom.
+         // For example, a height of 300 with the view's bottom at 240 gives a trim of 60 and a new
+         // height of 240. A negative trim grows the panel instead.
+         int heightTrim = mResourceSidePanel.Height - mNetworkView.Bottom;
+         mResourceSidePanel.Height -= heightTrim;
       }
 
       void mNetworkView_Resize(object sender, EventArgs e)
@@ -364,7 +364,7 @@ namespace VpxClient.Voe
       {
          // The list is rebuilt from scratch on every change, so earlier entries never linger.
          mChildLinksList.Items.Clear();
-         bool fVisible = links.Count > 0;
+         bool fVisible = links != null && links.Count > 0;
          if(fVisible)
          {
             foreach (VirtualApp.LinkInfo info in links)
@@ -577,15 +577,15 @@ namespace VpxClient.Voe
       {
          string notes = string.Empty;
 
+         // Replies from superseded requests are dropped.
+         if (pi != mQueryAnnotation)
+         {
+            Log.Trace("Async QueryIpPools mismatch");
+            return;
+         }
+
          try
          {
-            // Replies from superseded requests are dropped.
-            if (pi != mQueryAnnotation)
-            {
-               Log.Trace("Async QueryIpPools mismatch");
-               return;
-            }
-
             if (null != pi.Error)
             {
                Log.Trace(pi.Error);
