@@ -80,8 +80,12 @@ namespace VpxClient
       //--------------------------------------------------------------
       private void OnInitializeDomainList(QuabeVia.PropertyInvocation method) {
          QuabeVia.StringArray domainList = method.ReturnValue as QuabeVia.StringArray;
-      	foreach (string domain in domainList) {
-            mComboboxDomain.Items.Add(domain);
+         if (method.Error != null) {
+            VpxClientCommon.Util.Dialogs.ShowException(method.Error);
+         } else {
+      	   foreach (string domain in domainList) {
+               mComboboxDomain.Items.Add(domain);
+            }
          }
          // Defaults to the local server; a remembered domain that is no longer listed leaves this
          // default in place.
