@@ -202,6 +202,26 @@ namespace VpxClient.Tests.VM
         }
 
         [Fact]
+        public void AProcessorNumberOfManyDigitsIsRefusedAsTooLarge()
+        {
+            // web-01 (vm-21) runs on a host of 16 logical processors.
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-21"];
+            bool refused = false;
+            EditQuietly(vm, editor =>
+            {
+                var tabs = (TabControl)editor.Controls.Find("tabs", true).Single();
+                tabs.SelectedTab = tabs.TabPages.Cast<TabPage>().Single(t => t.Name == "tabResources");
+                var resources = (EvteTo.CustomControls.ListViewEx)editor.Controls.Find("mListRes", true).Single();
+                ListViewItem row = resources.Items.Cast<ListViewItem>().Single(i => resources.GetItemTag(i) is VpxClient.VMConfig.RPCpuAdvanced);
+                row.Selected = true;
+                var page = (VpxClient.VMConfig.RPCpuAdvanced)resources.GetItemTag(row);
+                page.Controls.Find("mTxtAffinities", true).Single().Text = "0,99999999999";
+                refused = !page.Deactivate();
+            });
+            Assert.True(refused);
+        }
+
+        [Fact]
         public void AMemorySizeBelowTheMinimumIsLeftForTheMemoryPageToRefuse()
         {
             var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
