@@ -84,5 +84,26 @@ namespace VpxClient.Tests.VM
             }
             Assert.Same(Entity<HostSystem>("HostSystem:host-32"), host);
         }
+
+        [Fact]
+        public void ACheckThatCannotStartFailsTheValidation()
+        {
+            // web-01 as a second session sees it, checked once that session has logged out.
+            var other = _session.NewClient("admin");
+            var lost = (VirtualMachine)other.Service.ManagedObjects["VirtualMachine:vm-21"];
+            var validator = new MigrationValidator();
+            validator.HostSystem = Entity<HostSystem>("HostSystem:host-32");
+            validator.VirtualMachineArray = new VirtualMachineArray(new[] { lost });
+            other.Service.Dispose();
+            var alone = Run(validator, () => validator.CheckRelocate(TestType.hostTests));
+            Assert.False(alone.Succeeded);
+            Assert.NotNull(alone.Exception);
+
+            // Beside a machine whose check passes, the run still fails.
+            validator.VirtualMachineArray = new VirtualMachineArray(new[] { Entity<VirtualMachine>("VirtualMachine:vm-21"), lost });
+            var both = Run(validator, () => validator.CheckRelocate(TestType.hostTests));
+            Assert.False(both.Succeeded);
+            Assert.NotNull(both.Exception);
+        }
     }
 }
