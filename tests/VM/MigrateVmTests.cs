@@ -105,5 +105,34 @@ namespace VpxClient.Tests.VM
             Assert.False(both.Succeeded);
             Assert.NotNull(both.Exception);
         }
+
+        [Fact]
+        public void ADestinationWhoseCheckFailsWhileTheUserIsAwayHoldsNextOnReturn()
+        {
+            bool nextOnReturn = true;
+            using (var wizard = new MigrationWizard())
+            {
+                wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
+                wizard.Initialize(new VirtualMachineArray(new[] { Entity<VirtualMachine>("VirtualMachine:vm-21") }), null, null, null);
+                wizard.Migrate = true;
+                Wizards.WizardTests.Run(wizard, w =>
+                {
+                    // Change host: the DRS cluster passes; host-03 fails, its check ending while the user is back a page.
+                    Click(w, "btnNext");
+                    var page = (MigrationWizardDest)Shown(w);
+                    Find<NavView>(page, "mNavView").SelectedObject = Entity<ClusterComputeResource>("ClusterComputeResource:domain-c7");
+                    StandInSession.WaitFor(() => w.NextEnabled);
+                    bool ended = false;
+                    page.MigrationValidator.ProvisioningCheckFinished += (s, e) => ended = true;
+                    Find<NavView>(page, "mNavView").SelectedObject = Entity<HostSystem>("HostSystem:host-41");
+                    Click(w, "btnBack");
+                    StandInSession.WaitFor(() => ended);
+                    Click(w, "btnNext");
+                    nextOnReturn = w.NextEnabled;
+                    Click(w, "BtnCancel");
+                });
+            }
+            Assert.False(nextOnReturn);
+        }
     }
 }
