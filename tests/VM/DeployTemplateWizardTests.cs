@@ -53,5 +53,32 @@ namespace VpxClient.Tests.VM
             }
             Assert.IsType<NWzResGrpPage>(poolPage);
         }
+
+        [Fact]
+        public void AVAppClonedOntoDatastore1InTheDrsClusterIsCheckedOnHost01AndPasses()
+        {
+            TocWzPage formatPage = null;
+            using (var wizard = new VpxClient.Voe.CloneVApp.CloneVAppWizard(Entity<VirtualApp>("VirtualApp:resgroup-v27")))
+            {
+                wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
+                Run(wizard, w =>
+                {
+                    // App-01 into Cluster-01 as App-02, on datastore1: the disk format page checks the
+                    // clone on a host of the cluster that mounts datastore1, and the check passes.
+                    Find<NavView>(Shown(w), "mResourceTree").SelectedObject = Entity<ClusterComputeResource>("ClusterComputeResource:domain-c7");
+                    StandInSession.WaitFor(() => w.NextEnabled);
+                    Click(w, "btnNext");
+                    Find<System.Windows.Forms.Control>(Shown(w), "mName").Text = "App-02";
+                    Click(w, "btnNext");
+                    StandInSession.WaitFor(() => Shown(w) is VpxClient.Voe.CloneVApp.DatastorePg);
+                    Find<VpxClient.VMMigration.UserControlDatastoresAndStoragePods>(Shown(w), "mDatastoreList").SetSelectedDatastore(Entity<Datastore>("Datastore:ds-11"));
+                    Click(w, "btnNext");
+                    formatPage = Shown(w);
+                    StandInSession.WaitFor(() => w.NextEnabled);
+                    Click(w, "BtnCancel");
+                });
+            }
+            Assert.IsType<VpxClient.VMMigration.DiskFormatPg>(formatPage);
+        }
     }
 }
