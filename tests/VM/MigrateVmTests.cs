@@ -23,6 +23,69 @@ namespace VpxClient.Tests.VM
             _session = session;
         }
 
+        /// <summary>
+        /// Runs the test with a main window on the connection, which the disk list reads it from.
+        /// </summary>
+        void InMainWindow(System.Action test)
+        {
+            using (var main = new Form1())
+            {
+                VpxClient.Common.Globals.TheApp = main;
+                main.VimContext = new VimContextImpl() { Service = _session.Client.Service };
+                try
+                {
+                    test();
+                }
+                finally
+                {
+                    VpxClient.Common.Globals.TheApp = null;
+                }
+            }
+        }
+
+        [Fact]
+        public void AMachineThatTakesThinDisksIsOfferedADiskFormatPerDisk()
+        {
+            InMainWindow(() =>
+            {
+                using (var wizard = new MigrationWizard())
+                {
+                    wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
+                    wizard.Initialize(new VirtualMachineArray(new[] { Entity<VirtualMachine>("VirtualMachine:vm-21") }), null, null, null);
+                    wizard.Migrate = true;
+                    Wizards.WizardTests.Run(wizard, w =>
+                    {
+                        Find<System.Windows.Forms.RadioButton>(Shown(w), "mRadBtnChangeDatastore").Checked = true;
+                        Click(w, "btnNext");
+                        var disks = Find<UserControlDiskLocator>(Shown(w), "mUserControlDiskLocator");
+                        Assert.False(((EvteTo.CustomControls.ColumnHeaderEx)Find<EvteTo.CustomControls.ListViewEx>(disks, "mListViewEx").ColumnsEx[3]).Hidden);
+                        Click(w, "BtnCancel");
+                    });
+                }
+            });
+        }
+
+        [Fact]
+        public void TheDiskListEndsItsLoadingWhenTheMachinesCannotBeRead()
+        {
+            // The machine read on a session that has ended: the server refuses the read.
+            var other = _session.NewClient("admin");
+            var vm = (VirtualMachine)other.Service.ManagedObjects["VirtualMachine:vm-21"];
+            other.Service.ServiceInstanceContent.SessionManager.Logout();
+            other.Service.Dispose();
+            InMainWindow(() =>
+            {
+                using (var disks = new UserControlDiskLocator())
+                {
+                    bool complete = false;
+                    disks.InitializeComplete += (s, e) => complete = true;
+                    disks.SetVirtualMachine(vm);
+                    StandInSession.WaitFor(() => complete);
+                    Assert.False(Find<EvteTo.CustomControls.ListViewEx>(disks, "mListViewEx").Loading);
+                }
+            });
+        }
+
         T Entity<T>(string suid) where T : QuabeVia.ManagedObject
         {
             return (T)_session.Client.Service.ManagedObjects[suid];
