@@ -1,4 +1,6 @@
 using System;
+using System.Threading;
+using System.Windows.Forms;
 using Vmomi;
 using VpxClient.Plugins;
 using VpxClient.Tests.StandIn;
@@ -30,20 +32,30 @@ namespace VpxClient.Tests.Plugins
         [Fact]
         public void AnExtensionUnregisteredOnTheServerIsNoLongerListed()
         {
-            ServerExtensionLookup lookup = ServerExtensionLookup.Instance;
-            lookup.Cleanup();
-            Vmomi.ExtensionManager manager = _session.Client.Service.ServiceInstanceContent.ExtensionManager;
-            Extension extension = Extension.NewInstance();
-            extension.Key = "com.lab.reports";
-            extension.Version = "1.0";
-            extension.Description = Description.NewInstance();
-            extension.Description.Label = "Reports";
-            extension.Description.Summary = "Reports";
-            manager.RegisterExtension(extension);
-            StandInSession.WaitFor(() => lookup.ExtensionMatchingKey("com.lab.reports").Count == 1);
+            // As the program reads it: on the UI thread, whose context runs the lookup's updates in order.
+            SynchronizationContext previous = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            try
+            {
+                ServerExtensionLookup lookup = ServerExtensionLookup.Instance;
+                lookup.Cleanup();
+                Vmomi.ExtensionManager manager = _session.Client.Service.ServiceInstanceContent.ExtensionManager;
+                Extension extension = Extension.NewInstance();
+                extension.Key = "com.lab.reports";
+                extension.Version = "1.0";
+                extension.Description = Description.NewInstance();
+                extension.Description.Label = "Reports";
+                extension.Description.Summary = "Reports";
+                manager.RegisterExtension(extension);
+                StandInSession.WaitFor(() => lookup.ExtensionMatchingKey("com.lab.reports").Count == 1);
 
-            manager.UnregisterExtension("com.lab.reports");
-            StandInSession.WaitFor(() => lookup.ExtensionMatchingKey("com.lab.reports").Count == 0);
+                manager.UnregisterExtension("com.lab.reports");
+                StandInSession.WaitFor(() => lookup.ExtensionMatchingKey("com.lab.reports").Count == 0);
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(previous);
+            }
         }
 
         public void Dispose()

@@ -84,7 +84,8 @@ namespace QuabeVia {
       }
 
       /// <summary>
-      /// Destroys every filter whose updates go to h.
+      /// Destroys every filter whose updates go to h, as its ticket's Dispose does: updates of
+      /// theirs not yet handled are dropped.
       /// </summary>
       public void RemoveAssociatedFilters(UpdatesHandler h) {
          List<FilterTicket> found = new List<FilterTicket>();
@@ -96,7 +97,7 @@ namespace QuabeVia {
             }
          }
          foreach (FilterTicket t in found) {
-            Remove(t);
+            t.Dispose();
          }
       }
 
