@@ -21,11 +21,15 @@ namespace VpxClient.Tests.Inventory
     public class MainWindowTests : IDisposable
     {
         readonly StandInSession _session = new StandInSession();
-        readonly Form1 _main = new Form1();
+        readonly System.Threading.SynchronizationContext _previous = System.Threading.SynchronizationContext.Current;
+        readonly Form1 _main;
         readonly InventoryView _inventory;
 
         public MainWindowTests()
         {
+            // As the program runs it: on the UI thread, whose context runs the views' updates in order.
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+            _main = new Form1();
             Globals.Vmomi.Initialize(_session.Client.Service);
             _main.DllPath = typeof(UI).Assembly.Location;
             _main.BuildForm1();
@@ -252,6 +256,7 @@ namespace VpxClient.Tests.Inventory
             Globals.TheNavView = null;
             Globals.Vmomi.Reset();
             _session.Dispose();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(_previous);
         }
     }
 }
