@@ -48,11 +48,8 @@ namespace VpxClient.Tests.VM
         {
             InMainWindow(() =>
             {
-                using (var wizard = new MigrationWizard())
+                using (var wizard = MigrateWeb01())
                 {
-                    wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
-                    wizard.Initialize(new VirtualMachineArray(new[] { Entity<VirtualMachine>("VirtualMachine:vm-21") }), null, null, null);
-                    wizard.Migrate = true;
                     Wizards.WizardTests.Run(wizard, w =>
                     {
                         Find<System.Windows.Forms.RadioButton>(Shown(w), "mRadBtnChangeDatastore").Checked = true;
@@ -84,6 +81,18 @@ namespace VpxClient.Tests.VM
                     Assert.False(Find<EvteTo.CustomControls.ListViewEx>(disks, "mListViewEx").Loading);
                 }
             });
+        }
+
+        /// <summary>
+        /// The migrate wizard for web-01 (vm-21), as its Migrate command opens it.
+        /// </summary>
+        MigrationWizard MigrateWeb01()
+        {
+            var wizard = new MigrationWizard();
+            wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
+            wizard.Initialize(new VirtualMachineArray(new[] { Entity<VirtualMachine>("VirtualMachine:vm-21") }), null, null, null);
+            wizard.Migrate = true;
+            return wizard;
         }
 
         T Entity<T>(string suid) where T : QuabeVia.ManagedObject
@@ -126,11 +135,8 @@ namespace VpxClient.Tests.VM
         public void AHostPickedOnTheResourcePoolPageIsTheDestinationHost()
         {
             Vmomi.HostSystem host = null;
-            using (var wizard = new MigrationWizard())
+            using (var wizard = MigrateWeb01())
             {
-                wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
-                wizard.Initialize(new VirtualMachineArray(new[] { Entity<VirtualMachine>("VirtualMachine:vm-21") }), null, null, null);
-                wizard.Migrate = true;
                 Wizards.WizardTests.Run(wizard, w =>
                 {
                     // Change host; the DRS cluster as destination; host-02 on the resource pool page.
@@ -173,11 +179,8 @@ namespace VpxClient.Tests.VM
         public void ADestinationWhoseCheckFailsWhileTheUserIsAwayHoldsNextOnReturn()
         {
             bool nextOnReturn = true;
-            using (var wizard = new MigrationWizard())
+            using (var wizard = MigrateWeb01())
             {
-                wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
-                wizard.Initialize(new VirtualMachineArray(new[] { Entity<VirtualMachine>("VirtualMachine:vm-21") }), null, null, null);
-                wizard.Migrate = true;
                 Wizards.WizardTests.Run(wizard, w =>
                 {
                     // Change host: the DRS cluster passes; host-03 fails, its check ending while the user is back a page.
