@@ -15,7 +15,7 @@ namespace VmomiSupport.Providers {
          public static LiveFilterOrderObjectSetProvider<T> NewLiveFilterOrderObjectSetProvider<T>(
             Service service, bool pollOnFirstSubscribe, Vmomi.ManagedEntity container, Type type,
             int pollingIntervalMs) where T : Vmomi.ManagedEntity {
-            MultiServiceGroup2 group = service.MultiServiceGroup as MultiServiceGroup2;
+            MultiServiceGroup2 group = service.MultiServiceGroup;
             EvteTo.VimServices.SearchService search = group != null ? group.SearchServiceFor(service) : null;
             if (search == null) {
                throw new InvalidOperationException("The service has no search service");
