@@ -75,8 +75,7 @@ namespace VpxClientCommon
                mHadVimContext = true;
                OnFirstVimContext();
             }
-            ManagedObject mo = LookupPropertyProvider(value);
-            SetObject(mo);
+            SetObject(LookupPropertyProvider(value));
             SetContextOnChildren();
             if (mManagedObject != null)
             {

@@ -147,8 +147,7 @@ namespace EvteTo.CustomControls
 
       private void UpdateInfo()
       {
-         CultureInfo c = CultureInfo.CurrentCulture;
-         mInfo.Text = string.Format(c, "{0}-{1} MB ({2} MB)", GosMinMB, GosMaxMB, GosRecMB);
+         mInfo.Text = string.Format(CultureInfo.CurrentCulture, "{0}-{1} MB ({2} MB)", GosMinMB, GosMaxMB, GosRecMB);
       }
    }
 }
