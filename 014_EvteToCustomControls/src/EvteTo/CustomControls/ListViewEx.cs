@@ -3674,7 +3674,7 @@ namespace EvteTo.CustomControls
       protected override void WndProc(ref Message m)
       {
          base.WndProc(ref m);
-         if (m.Msg == 0x0084 && mHitTestSizing != Win32.HitTestSizing.None && m.Result.ToInt32() == 1
+         if (m.Msg == ViewEx.WM_NCHITTEST && mHitTestSizing != Win32.HitTestSizing.None && m.Result.ToInt32() == ViewEx.HTCLIENT
              && ViewEx.OnSizingBorder(PointToClient(Cursor.Position), mHitTestSizing, ClientSize))
          {
             m.Result = new IntPtr((int)mHitTestSizing);

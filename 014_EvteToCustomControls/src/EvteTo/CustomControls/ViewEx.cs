@@ -18,8 +18,8 @@ namespace EvteTo.CustomControls
    {
       public const long STYLE_VIEW_FRAME = 0x1;
 
-      private const int WM_NCHITTEST = 0x0084;
-      private const int HTCLIENT = 1;
+      internal const int WM_NCHITTEST = 0x0084;
+      internal const int HTCLIENT = 1;
       private const int SIZING_BORDER = 4;
 
       private readonly ButtonExCollection mButtons;
