@@ -1,4 +1,4 @@
-// Generated in the pattern of the 008_Eam and 011_Vsm bindings: server API types
+// Generated in the pattern of the Eam and Vsm bindings: server API types
 // named by the client code, with the members that code uses.
 namespace Vmomi.Host {
    [global::QuabeVia.VmodlVersionAttribute("vim.version.version1")]
