@@ -64,12 +64,12 @@ namespace VpxClient {
             base.AddTabButton(
                Common.Localization.Resource.GetString("FarmPropView.AddTab.TasksNEvents"),
                ViewID.PropViewTasksEventsTab,
-               Helper.InitMultiViewConstructorArgs(typeof(TasksEventsView), 3));
+               Helper.InitMultiViewConstructorArgs(typeof(TasksEventsView), TabId.ShowAll));
             if (Common.ReleaseFeatures.Alarms) {
                base.AddTabButton(
                   Common.Localization.Resource.GetString("FarmPropView.AddTab.Alarms"),
                   ViewID.PropViewAlarmsTab, 
-                  Helper.InitMultiViewConstructorArgs(typeof(AlarmsView), 3));
+                  Helper.InitMultiViewConstructorArgs(typeof(AlarmsView), TabId.ShowAll));
             }
          }
          base.AddTabButton(

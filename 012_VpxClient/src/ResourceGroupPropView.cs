@@ -80,7 +80,7 @@ namespace VpxClient
                       typeof(VMView));
 
          AddTabButton(Resource.GetString("ResourceGroupPropView.AddTab.ResourceAllocation"), ViewID.ResourceAllocation,
-             Helper.InitMultiViewConstructorArgs(typeof(ResourceAllocationView), 3));
+             Helper.InitMultiViewConstructorArgs(typeof(ResourceAllocationView), VpxClientCommon.TabId.ShowAll));
 
 
          // On a single host the events tab is registered under the alarms view ID.
@@ -94,13 +94,13 @@ namespace VpxClient
          else
          {
             AddTabButton(Resource.GetString("ResourceGroupPropView.AddTab.Performance"),
-                  ViewID.ResourceGroupPerformance, Helper.InitMultiViewConstructorArgs(typeof(VpxClient.Performance.PerformancePropView), 3));
+                  ViewID.ResourceGroupPerformance, Helper.InitMultiViewConstructorArgs(typeof(VpxClient.Performance.PerformancePropView), VpxClientCommon.TabId.ShowAll));
             AddTabButton(Resource.GetString("ResourceGroupPropView.AddTab.TasksNEvents"),
-               ViewID.TasksNEvents, Helper.InitMultiViewConstructorArgs(typeof(TasksEventsView), 3));
+               ViewID.TasksNEvents, Helper.InitMultiViewConstructorArgs(typeof(TasksEventsView), VpxClientCommon.TabId.ShowAll));
             if (ReleaseFeatures.Alarms)
             {
                AddTabButton(Resource.GetString("ResourceGroupPropView.AddTab.Alarms"), ViewID.AlarmTasks,
-                  Helper.InitMultiViewConstructorArgs(typeof(AlarmsView), 3));
+                  Helper.InitMultiViewConstructorArgs(typeof(AlarmsView), VpxClientCommon.TabId.ShowAll));
             }
          }
 

@@ -88,10 +88,10 @@ namespace VpxClient
             }
             else
             {
-                AddTabButton(Resource.GetString("VmGroupPropView.AddTab.TasksNEvents"), ViewID.TasksEvents, VpxClientCommon.Util.Helper.InitMultiViewConstructorArgs(typeof(TasksEventsView), 3));
+                AddTabButton(Resource.GetString("VmGroupPropView.AddTab.TasksNEvents"), ViewID.TasksEvents, VpxClientCommon.Util.Helper.InitMultiViewConstructorArgs(typeof(TasksEventsView), TabId.ShowAll));
                 if (VpxClient.Common.ReleaseFeatures.Alarms)
                 {
-                    AddTabButton(Resource.GetString("VmGroupPropView.AddTab.Alarms"), ViewID.Alarms, VpxClientCommon.Util.Helper.InitMultiViewConstructorArgs(typeof(AlarmsView), 3));
+                    AddTabButton(Resource.GetString("VmGroupPropView.AddTab.Alarms"), ViewID.Alarms, VpxClientCommon.Util.Helper.InitMultiViewConstructorArgs(typeof(AlarmsView), TabId.ShowAll));
                 }
             }
 
