@@ -8,7 +8,7 @@ using VpxClient.Common.Localization;
 using static Vmomi.Core.PropertyCollector;
 using Vmomi.Vm.Device;
 using HostSystemMeta = VmomiSupport.MetaTypes.Vmomi.HostSystem;
-using VMPropertyPath = VmomiSupport.MetaTypes.Vmomi.VirtualMachine;
+using VirtualMachineMeta = VmomiSupport.MetaTypes.Vmomi.VirtualMachine;
 
 namespace VpxClient.AllPathsDown
 {
@@ -158,7 +158,7 @@ namespace VpxClient.AllPathsDown
          }
 
          Utilities.RetrieveContents( mHost.Service.UpdatesManager, typeof( Vmomi.VirtualMachine ),
-                                     ( (PropertyPath)VMPropertyPath.PropertyPath.Config.Hardware.Device ),
+                                     ( (PropertyPath)VirtualMachineMeta.PropertyPath.Config.Hardware.Device ),
                                      ( mVirtualMachines.ToArray() ),
                                      OnVMConfigInfoRetrieved );
       }
@@ -318,7 +318,7 @@ namespace VpxClient.AllPathsDown
          {
             foreach ( DynamicProperty dp in objectContent.PropSet )
             {
-               if ( dp.Name == (PropertyPath)VMPropertyPath.PropertyPath.Config.Hardware.Device )
+               if ( dp.Name == (PropertyPath)VirtualMachineMeta.PropertyPath.Config.Hardware.Device )
                {
                   mVMDevices.Add( ( VirtualDeviceArray ) dp.Val );
                }
