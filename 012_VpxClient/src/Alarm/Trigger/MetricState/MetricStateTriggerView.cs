@@ -124,7 +124,6 @@ namespace VpxClient.Alarm.Trigger.MetricState {
             triggers = ((Vmomi.Alarm.AndAlarmExpression)inner).Expression;
          } else if (inner is Vmomi.Alarm.OrAlarmExpression) {
             mRadAny.Checked = true;
-         mRadAny.Text = Resource.GetString("Alarm.MetricStateTriggerView.TriggerIfAny");
             triggers = ((Vmomi.Alarm.OrAlarmExpression)inner).Expression;
          }
          Clear();
