@@ -4,8 +4,6 @@ namespace VpxClient.RAS
    using System.Diagnostics;
    using System.Windows.Forms;
    using System.Xml;
-   using VmomiSupport = VmomiSupport;
-   using Vmomi = Vmomi;
    using VirtualInfrastructure = global::QuabeVia;
    using EvteTo.Vim.Client.Common.Localization;
    using VpxClientCommon.RAS;

@@ -8,7 +8,6 @@ namespace VpxClient.StoragePBM {
     using System.Text;
     using System.Drawing;
     using System.Windows.Forms;
-    using Vmomi = Vmomi;
 
     using VpxClient.Common;
     using VpxClient.Common.Localization;

@@ -1,6 +1,5 @@
 namespace VpxClient.Toolbars
 {
-    using Vmomi = Vmomi;
     using VmomiSupport;
     using System;
     using System.Windows.Forms;

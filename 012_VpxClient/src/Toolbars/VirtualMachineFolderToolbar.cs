@@ -6,8 +6,6 @@ namespace VpxClient.Toolbars
     using EvteTo.CustomControls;
     using VpxClientCommon.Toolbars;
     using EvteTo.Vim;
-    using VmomiSupport = VmomiSupport;
-    using Vmomi = Vmomi;
     using EvteTo.VIClient.Plugins2;
 
     using global::VpxClient.Common;

@@ -7,7 +7,6 @@ namespace VpxClient.VMConfig {
 
     using Vim = QuabeVia;
     using Vmodl = Vmomi;
-    using Vmomi = Vmomi;
 
    public class RPMemoryAdvanced : GenericPage {
       /////////////////////////////////////////////////////////////////////////

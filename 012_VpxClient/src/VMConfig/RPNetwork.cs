@@ -8,7 +8,6 @@ namespace VpxClient.VMConfig {
 
    using Vim = QuabeVia;
    using Vmodl = Vmomi;
-   using Vmomi = Vmomi;
 
    public class RPNetwork : GenericPage {
       /////////////////////////////////////////////////////////////////////////

@@ -5,8 +5,6 @@ namespace VpxClient.VMMigration
    using System.Drawing;
    using System.Windows.Forms;
    using QuabeVia;
-   using VmomiSupport = VmomiSupport;
-   using Vmomi = Vmomi;
    using VpxClientCommon;
    using VpxClientCommon.Util;
 

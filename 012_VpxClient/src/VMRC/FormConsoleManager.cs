@@ -6,8 +6,6 @@ namespace VpxClient.VMRC
    using QuabeVia;
    using QuabeVia.Utils;
    using EvteTo.Vim.Ui.Framework;
-   using VmomiSupport = VmomiSupport;
-   using Vmomi = Vmomi;
 
    /// <summary>
    /// Logs where the embedded console COM component is registered and the versions of its files.

@@ -4,8 +4,6 @@ namespace VpxClient.VMConfig.HWzInternals
    using System.Windows.Forms;
    using System.Security;
 
-   using Vmomi = Vmomi;
-
    using VpxClient.VMConfig.HWzInternals;
 
    /// <summary>
