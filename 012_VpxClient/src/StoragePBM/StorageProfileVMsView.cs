@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using QuabeVia;
-using EvteTo.Vim.Ui.Framework;
 using QuabeVia.Utils;
 using EvteTo.CustomControls;
 using EvteTo.Vim.Ui.Framework;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using PageValidationResult = VpxClientCommon.WizardFramework.PageValidationResult;
 using VmomiSupport;

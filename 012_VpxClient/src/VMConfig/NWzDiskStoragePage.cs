@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms.Design;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.WizardFramework;
 using VpxClientCommon.Util;
 using VpxClient.VMMigration;
 using VpxClient.VmTemplateOps;

@@ -5,7 +5,6 @@ using Vmomi;
 using VmomiSupport;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Localization;
-using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
 using VpxClient.Voe.CloneVApp;
 using VpxClientCommon.WizardFramework;

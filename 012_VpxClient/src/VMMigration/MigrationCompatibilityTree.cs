@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Vmomi;
-using Vmomi;
 using Vmomi.Vm;
 using Vmomi.Vm.Check;
 using Vmomi.Action;

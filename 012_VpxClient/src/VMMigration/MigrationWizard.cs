@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 using VpxClientCommon.WizardFramework;
 using VpxClientCommon.SchedulableWizardFramework;
-using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Localization;
 using VpxClient.StoragePod;
 using vCommon = VpxClient.Common;

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Windows.Forms.Design;
 using VpxClient.VMMigration;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
 using VpxClient.Common.Localization;
 

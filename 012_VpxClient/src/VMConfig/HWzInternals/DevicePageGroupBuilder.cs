@@ -1,6 +1,5 @@
 using VpxClientCommon;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.WizardFramework;
 using Vmomi.Vm.Device;
 
 namespace VpxClient.VMConfig.HWzInternals

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 
 using VpxClient.Common.Localization;
-using VpxClientCommon.WizardFramework;
 using VpxClient.VMConfig;
 using VpxClient.VMMigration;
 using VpxClient.Common.Controls;

@@ -10,11 +10,8 @@ using VpxClient.Common;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Controls;
 using VpxClient.Common.Util;
-using VpxClientCommon.WizardFramework;
 using VpxClient.VMMigration;
 using VpxClientCommon.WizardFramework;
-
-using Vmomi;
 
 namespace VpxClient.Voe.CloneVApp
 {
