@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 
 namespace VpxClient.SolutionManager {
-   using Vmomi = VpxClient.SolutionManager;
 
    /// <summary>
    /// Summary tab for the Solution Manager root, showing how many solutions are installed and how
@@ -46,10 +45,10 @@ namespace VpxClient.SolutionManager {
       
       private void RefreshHealth() {
          // display the placeholders
-         this.mRedPictureBox.Image = Vmomi.Health.Images.Unknown;
+         this.mRedPictureBox.Image = Health.Images.Unknown;
          // The red row doubles as the "retrieving" placeholder, and the other rows stay hidden
          // until every solution has answered.
-         this.mRedLabel.Text = Vmomi.Health.Labels.Retrieving;
+         this.mRedLabel.Text = Health.Labels.Retrieving;
          this.mYellowPanel.Visible = false;
          this.mGreenPanel.Visible = false;
          this.mUnknownPanel.Visible = false;
@@ -83,23 +82,23 @@ namespace VpxClient.SolutionManager {
                
                // modify UI in main thread
                mSyncContext.Post((postObj) => {
-                  this.mRedPictureBox.Image = Vmomi.Health.Images.Red;
-                  this.mRedLabel.Text = String.Format("{0} {1}", red, Vmomi.Health.Labels.Critical);
+                  this.mRedPictureBox.Image = Health.Images.Red;
+                  this.mRedLabel.Text = String.Format("{0} {1}", red, Health.Labels.Critical);
                   this.mRedPanel.Visible = true;
 
-                  this.mYellowPictureBox.Image = Vmomi.Health.Images.Yellow;
-                  this.mYellowLabel.Text = String.Format("{0} {1}", yellow, Vmomi.Health.Labels.Degraded);
+                  this.mYellowPictureBox.Image = Health.Images.Yellow;
+                  this.mYellowLabel.Text = String.Format("{0} {1}", yellow, Health.Labels.Degraded);
                   this.mYellowPanel.Visible = true;
 
-                  this.mGreenPictureBox.Image = Vmomi.Health.Images.Green;
-                  this.mGreenLabel.Text = String.Format("{0} {1}", green, Vmomi.Health.Labels.Normal);
+                  this.mGreenPictureBox.Image = Health.Images.Green;
+                  this.mGreenLabel.Text = String.Format("{0} {1}", green, Health.Labels.Normal);
                   this.mGreenPanel.Visible = true;
 
                   // Unknown is the only row hidden when its count is zero. Critical, degraded and
                   // normal always show, even at zero.
                   if (unknown > 0) {
-                     this.mUnknownPictureBox.Image = Vmomi.Health.Images.Unknown;
-                     this.mUnknownLabel.Text = String.Format("{0} {1}", unknown, Vmomi.Health.Labels.Unknown);
+                     this.mUnknownPictureBox.Image = Health.Images.Unknown;
+                     this.mUnknownLabel.Text = String.Format("{0} {1}", unknown, Health.Labels.Unknown);
                      this.mUnknownPanel.Visible = true;
                   } else {
                      this.mUnknownPanel.Visible = false;
@@ -118,14 +117,14 @@ namespace VpxClient.SolutionManager {
 
          // with no solutions no callback arrives, so show the zero totals now
          if (this.mSolutions.Count == 0) {
-            this.mRedPictureBox.Image = Vmomi.Health.Images.Red;
-            this.mRedLabel.Text = String.Format("{0} {1}", 0, Vmomi.Health.Labels.Critical);
+            this.mRedPictureBox.Image = Health.Images.Red;
+            this.mRedLabel.Text = String.Format("{0} {1}", 0, Health.Labels.Critical);
             this.mRedPanel.Visible = true;
-            this.mYellowPictureBox.Image = Vmomi.Health.Images.Yellow;
-            this.mYellowLabel.Text = String.Format("{0} {1}", 0, Vmomi.Health.Labels.Degraded);
+            this.mYellowPictureBox.Image = Health.Images.Yellow;
+            this.mYellowLabel.Text = String.Format("{0} {1}", 0, Health.Labels.Degraded);
             this.mYellowPanel.Visible = true;
-            this.mGreenPictureBox.Image = Vmomi.Health.Images.Green;
-            this.mGreenLabel.Text = String.Format("{0} {1}", 0, Vmomi.Health.Labels.Normal);
+            this.mGreenPictureBox.Image = Health.Images.Green;
+            this.mGreenLabel.Text = String.Format("{0} {1}", 0, Health.Labels.Normal);
             this.mGreenPanel.Visible = true;
          }
       }
