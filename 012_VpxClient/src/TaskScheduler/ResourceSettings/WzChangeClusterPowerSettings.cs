@@ -217,10 +217,10 @@ namespace VpxClient.TaskScheduler.ResourceSettings
                 }
             }
 
-            private static void AddSummaryItem(ListView listView, string text1, string text2)
+            private static void AddSummaryItem(ListView listView, string option, string value)
             {
-                ListViewItem item = new ListViewItem(text1);
-                item.SubItems.Add(text2);
+                ListViewItem item = new ListViewItem(option);
+                item.SubItems.Add(value);
                 listView.Items.Add(item);
             }
         }
