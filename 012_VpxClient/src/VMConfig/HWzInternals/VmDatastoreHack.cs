@@ -80,7 +80,7 @@ namespace VpxClient.VMConfig.HWzInternals
                Vmomi.Vm.Device.VirtualDevice.FileBackingInfo backing = device.Backing as Vmomi.Vm.Device.VirtualDevice.FileBackingInfo;
                if (backing.Datastore != null)
                {
-                  string dsName = (backing.Datastore as QuabeVia.ManagedObject).Service.Inventory.Topology.NameOf(backing.Datastore);
+                  string dsName = backing.Datastore.Service.Inventory.Topology.NameOf(backing.Datastore);
                   if (dsName != null && dsName != string.Empty)
                   {
                      GetDS3Result = dsName;
