@@ -978,7 +978,6 @@ namespace VpxClient.Plugins
    using System;
    using System.Collections.Generic;
 
-   using Vmomi = VmomiSupport;
    using VI = QuabeVia;
    using CustomControls = EvteTo.CustomControls;
 
@@ -1104,9 +1103,9 @@ namespace VpxClient.Plugins
          // The key is tried first as a ViewID name, ignoring case. Enum.Parse also accepts numeric
          // strings, so a key such as "5" maps to view id 5. When parsing fails the result is -1.
          int id = GetViClientViewId(key);
-         if (obj is global::Vmomi.HostSystem)
+         if (obj is Vmomi.HostSystem)
          {
-            obj = VpxClientCommon.Util.NavHelper.ContainedHostIfNonClusterCompRes(obj as global::Vmomi.HostSystem);
+            obj = VpxClientCommon.Util.NavHelper.ContainedHostIfNonClusterCompRes(obj as Vmomi.HostSystem);
          }
          // A key that is not a ViewID is looked up as an extension, by id and then by name.
          if (id != -1)

@@ -4,7 +4,6 @@ namespace VpxClient.Toolbars
     using System.Windows.Forms;
     using EvteTo.CustomControls;
     using EvteTo.Vim;
-    using Vmomi = VmomiSupport;
 
     using global::VpxClient.Common;
     using global::VpxClient.Common.Localization;
@@ -72,7 +71,7 @@ namespace VpxClient.Toolbars
                         global::VpxClient.Common.UiCommands.VirtualApp.PowerOff(mManagedObjects);
                         break;
                     }
-                    global::VpxClient.Common.UiCommands.VirtualApp.PowerOff((global::Vmomi.VirtualApp)mManagedObject);
+                    global::VpxClient.Common.UiCommands.VirtualApp.PowerOff((Vmomi.VirtualApp)mManagedObject);
                     break;
                 case ID_POWER_ON:
                     if (MultipleSelection)
@@ -80,7 +79,7 @@ namespace VpxClient.Toolbars
                         global::VpxClient.Common.UiCommands.VirtualApp.PowerOn(mManagedObjects);
                         break;
                     }
-                    global::VpxClient.Common.UiCommands.VirtualApp.PowerOn((global::Vmomi.VirtualApp)mManagedObject);
+                    global::VpxClient.Common.UiCommands.VirtualApp.PowerOn((Vmomi.VirtualApp)mManagedObject);
                     break;
                 case ID_SUSPEND:
                     if (MultipleSelection)
@@ -88,7 +87,7 @@ namespace VpxClient.Toolbars
                         global::VpxClient.Common.UiCommands.VirtualApp.Suspend(mManagedObjects);
                         break;
                     }
-                    global::VpxClient.Common.UiCommands.VirtualApp.Suspend((global::Vmomi.VirtualApp)mManagedObject);
+                    global::VpxClient.Common.UiCommands.VirtualApp.Suspend((Vmomi.VirtualApp)mManagedObject);
                     break;
             }
         }
@@ -108,7 +107,7 @@ namespace VpxClient.Toolbars
             canPowerOn = true; canPowerOff = true; canSuspend = true;
             foreach (ManagedObject mo in mos)
             {
-                global::Vmomi.VirtualApp virtualApp = mo as global::Vmomi.VirtualApp;
+                Vmomi.VirtualApp virtualApp = mo as Vmomi.VirtualApp;
                 if (virtualApp == null) {
                     canPowerOn = canPowerOff = canSuspend = false;
                     break;
@@ -119,9 +118,9 @@ namespace VpxClient.Toolbars
                 ReadOnlySet<MethodName> disabledMethods = virtualApp.Service.PermissionsManager.MethodsDisabledOnEntity(virtualApp);
 
                 // User level logic:checking user privilege
-                canPowerOff &= Helper.HasPrivilege(virtualApp, disabledMethods, Vmomi.MetaTypes.Vmomi.VirtualApp.PowerOff, Vmomi.PrivilegeIds.VApp.PowerOff);
-                canPowerOn &= Helper.HasPrivilege(virtualApp, disabledMethods, Vmomi.MetaTypes.Vmomi.VirtualApp.PowerOn, Vmomi.PrivilegeIds.VApp.PowerOn);
-                canSuspend &= Helper.HasPrivilege(virtualApp, disabledMethods, Vmomi.MetaTypes.Vmomi.VirtualApp.Suspend, Vmomi.PrivilegeIds.VApp.Suspend);
+                canPowerOff &= Helper.HasPrivilege(virtualApp, disabledMethods, VmomiSupport.MetaTypes.Vmomi.VirtualApp.PowerOff, VmomiSupport.PrivilegeIds.VApp.PowerOff);
+                canPowerOn &= Helper.HasPrivilege(virtualApp, disabledMethods, VmomiSupport.MetaTypes.Vmomi.VirtualApp.PowerOn, VmomiSupport.PrivilegeIds.VApp.PowerOn);
+                canSuspend &= Helper.HasPrivilege(virtualApp, disabledMethods, VmomiSupport.MetaTypes.Vmomi.VirtualApp.Suspend, VmomiSupport.PrivilegeIds.VApp.Suspend);
             }
         }
 

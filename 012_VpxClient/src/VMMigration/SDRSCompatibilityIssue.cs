@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-using Vmomi = VmomiSupport;
 
 using Debug = VpxClient.VpxDebug;
 using VpxClient.Common.Localization;
