@@ -117,7 +117,7 @@ namespace ServerStandIn {
          string format = "unknown";
          foreach (object mount in Store.Items(Data.Get(mStore.Get(storageSystem, "fileSystemVolumeInfo"), "mountInfo"))) {
             object volume = Data.Get(mount, "volume");
-            List<object> parts = Store.Items(Data.Get(volume, "extent")).Cast<object>().ToList();
+            List<object> parts = Store.Items(Data.Get(volume, "extent"));
             List<object> shared = parts.Where(p => !mExtentSizes.ContainsKey(ExtentKey(p))).ToList();
             long made = parts.Except(shared).Sum(p => mExtentSizes[ExtentKey(p)]);
             foreach (object part in parts.Where(p => (string)Data.Get(p, "diskName") == (string)Data.Get(lun, "canonicalName"))) {
@@ -367,7 +367,7 @@ namespace ServerStandIn {
       private static object Info(DsEntry e, object details, object query) {
          object info = Data.New(InfoType(e), "path", e.Name);
          if (true.Equals(Data.Get(details, "fileSize"))) {
-            Data.Set(info, "fileSize", e.Folder ? 0L : (long)e.Content.Length);
+            Data.Set(info, "fileSize", e.Folder ? 0L : e.Content.Length);
          }
          if (true.Equals(Data.Get(details, "modification"))) {
             Data.Set(info, "modification", e.Modified);

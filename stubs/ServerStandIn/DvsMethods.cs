@@ -438,7 +438,7 @@ namespace ServerStandIn {
                .FirstOrDefault(d => (string)Data.Get(d, "backing.port.portgroupKey") == (string)mStore.Get(p.Group, "key"));
             connectee = Data.New(typeof(Vmomi.Dvs.PortConnectee), "connectedEntity", p.Vm, "type", "vmVnic",
                "nicKey", nic == null ? null : Data.Get(nic, "key").ToString());
-            linkUp = (string)System.Convert.ToString(mStore.Get(p.Vm, "runtime.powerState")) == "poweredOn";
+            linkUp = System.Convert.ToString(mStore.Get(p.Vm, "runtime.powerState")) == "poweredOn";
          } else if (p.Pnic != null) {
             connectee = Data.New(typeof(Vmomi.Dvs.PortConnectee), "connectedEntity", p.Host, "type", "pnic", "nicKey", p.Pnic);
             linkUp = true;

@@ -171,7 +171,7 @@ namespace VpxClient.Tests.Admin
                 view.VimContext = _session.ContextOf(_service.ServiceInstanceContent.RootFolder);
                 SessionsListControl list = (SessionsListControl)view.Controls.Find("sessionsListControl", true).Single();
                 var other = _session.NewClient("operator");
-                string key = ((VcService)other.Service).CurrentSession.Key;
+                string key = other.Service.CurrentSession.Key;
                 StandInSession.WaitFor(() => list.GetSession(key) != null);
 
                 SessionManagement.TerminateSessions(_service, new StringArray(new[] { key }));

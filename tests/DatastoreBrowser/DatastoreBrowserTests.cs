@@ -41,7 +41,7 @@ namespace VpxClient.Tests.DatastoreBrowser
 
         VcService Service
         {
-            get { return (VcService)_client.Service; }
+            get { return _client.Service; }
         }
 
         T Entity<T>(string suid) where T : QuabeVia.ManagedObject

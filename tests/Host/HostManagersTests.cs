@@ -167,7 +167,7 @@ namespace VpxClient.Tests.Host
         [Fact]
         public void TheHostsRunAProductThatDistributedSwitchesSupport()
         {
-            var service = (VmomiSupport.VcService)_session.Client.Service;
+            var service = _session.Client.Service;
             service.FetchHostProductSpec();
             Assert.Equal("5.0.0", service.HostProductSpecsForDvs.Cast<Vmomi.Dvs.HostProductSpec>().Single().Version);
             Assert.True(VpxClient.DVS.Util.IsDvsSupportedForHost(service.Inventory.GetNode<VmomiSupport.HostSystemNode>(Host("host-41"))));

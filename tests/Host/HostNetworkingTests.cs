@@ -269,7 +269,7 @@ namespace VpxClient.Tests.Host
             {
                 wizard.VimContext = new EvteTo.Vim.Ui.Framework.VimContextImpl { Service = _client.Service };
                 wizard.Host = host;
-                wizard.ProxySwitch = (Vmomi.Host.HostProxySwitch)info.ProxySwitch[0];
+                wizard.ProxySwitch = info.ProxySwitch[0];
                 Run(wizard, w =>
                 {
                     // A new VMkernel adapter (the first pages' defaults) on the switch's port group, by DHCP.
@@ -307,7 +307,7 @@ namespace VpxClient.Tests.Host
                 {
                     wizard.VimContext = new EvteTo.Vim.Ui.Framework.VimContextImpl { Service = _client.Service };
                     wizard.Host = host;
-                    wizard.ProxySwitch = (Vmomi.Host.HostProxySwitch)info.ProxySwitch[0];
+                    wizard.ProxySwitch = info.ProxySwitch[0];
                     Run(wizard, w =>
                     {
                         // A new VMkernel adapter on the switch's port group, by DHCP, with HA ticked.

@@ -122,7 +122,7 @@ namespace VpxClient.Tests.Inventory
             VpxClient.Home.ClientHistory.TheHistory.NavigateBack();
             Application.DoEvents();
             Assert.Same(Entity("ClusterComputeResource:domain-c7"), _inventory.NavView.SelectedObject);
-            Assert.True(((Control)tabs.GetActiveView()).Visible);
+            Assert.True(tabs.GetActiveView().Visible);
         }
 
         [Fact]
@@ -131,7 +131,7 @@ namespace VpxClient.Tests.Inventory
             _main.NavigateTo(Entity("VirtualMachine:vm-22"));
             VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)_inventory.PropView.ContainedView;
             tabs.ButtonClicked(tabs.GetButton(ViewID.VirtualMachine_Summary));
-            ScrollableControl summary = (ScrollableControl)tabs.GetActiveView();
+            ScrollableControl summary = tabs.GetActiveView();
             summary.AutoScrollPosition = new Point(0, summary.Height * 2);
 
             // A machine not shown before opens on its first tab, which hides the Summary.

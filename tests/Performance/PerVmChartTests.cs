@@ -54,7 +54,7 @@ namespace VpxClient.Tests.Performance
             Assert.Null(answer.Error);
 
             PerformanceManager.EntityMetricArray data = Util.ProcessData(answer.ReturnValue, metrics, new ArrayList(), host);
-            int[] vmCounters = ((PerformanceManager.EntityMetric)data[0]).Value.Cast<PerformanceManager.MetricSeries>()
+            int[] vmCounters = data[0].Value.Cast<PerformanceManager.MetricSeries>()
                 .Where(s => s.Id.Instance == vmName).Select(s => s.Id.CounterId).OrderBy(c => c).ToArray();
             Assert.Equal(counters.OrderBy(c => c).ToArray(), vmCounters);
         }

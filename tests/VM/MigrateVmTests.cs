@@ -55,7 +55,7 @@ namespace VpxClient.Tests.VM
                         Find<System.Windows.Forms.RadioButton>(Shown(w), "mRadBtnChangeDatastore").Checked = true;
                         Click(w, "btnNext");
                         var disks = Find<UserControlDiskLocator>(Shown(w), "mUserControlDiskLocator");
-                        Assert.False(((EvteTo.CustomControls.ColumnHeaderEx)Find<EvteTo.CustomControls.ListViewEx>(disks, "mListViewEx").ColumnsEx[3]).Hidden);
+                        Assert.False(Find<EvteTo.CustomControls.ListViewEx>(disks, "mListViewEx").ColumnsEx[3].Hidden);
                         Click(w, "BtnCancel");
                     });
                 }

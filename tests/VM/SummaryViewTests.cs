@@ -86,7 +86,7 @@ namespace VpxClient.Tests.VM
         public void TheAnnotationsShowTheShownMachinesOwnCustomValues()
         {
             // Owner is set on web-01 before its Summary is shown (as after a restart); build-01 has none.
-            var service = (VmomiSupport.VcService)_session.Client.Service;
+            var service = _session.Client.Service;
             var web = (VirtualMachine)service.ManagedObjects["VirtualMachine:vm-21"];
             var build = (VirtualMachine)service.ManagedObjects["VirtualMachine:vm-23"];
             CustomFieldsManager fields = service.ServiceInstanceContent.CustomFieldsManager;
