@@ -89,8 +89,8 @@ namespace ServerStandIn {
          Data.LoadNames(api);
          ClientSpec spec = new ClientSpec();
          spec.SoapServiceInfo = new SoapServiceInfo(api);
-         spec.SoapServiceInfo.SoapServiceId = "vim25";
-         spec.SoapServiceInfo.SoapVersionId = "5.0";
+         spec.SoapServiceInfo.SoapServiceId = VmomiSupport.ServiceManager.VimServiceId;
+         spec.SoapServiceInfo.SoapVersionId = VmomiSupport.ServiceManager.VimVersionId;
          mService = new VmomiSupport.Service(spec);
          mStore = new Store(mService);
          mStore.Load(dataFile);

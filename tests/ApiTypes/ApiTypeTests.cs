@@ -21,8 +21,8 @@ namespace VpxClient.Tests.ApiTypes
         {
             ClientSpec spec = new ClientSpec();
             spec.SoapServiceInfo = new SoapServiceInfo(typeof(Vmomi.VirtualMachine).Assembly);
-            spec.SoapServiceInfo.SoapServiceId = "vim25";
-            spec.SoapServiceInfo.SoapVersionId = "5.0";
+            spec.SoapServiceInfo.SoapServiceId = VmomiSupport.ServiceManager.VimServiceId;
+            spec.SoapServiceInfo.SoapVersionId = VmomiSupport.ServiceManager.VimVersionId;
             VmomiSupport.Service service = new VmomiSupport.Service(spec);
             service.EstablishConnection(new ConnectionSpec { Url = url });
             return service;
