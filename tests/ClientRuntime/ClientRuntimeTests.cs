@@ -67,7 +67,7 @@ namespace VpxClient.Tests.ClientRuntime
             return runtime;
         }
 
-        static AuthorizationManager.Role Role(int id, params string[] privileges)
+        internal static AuthorizationManager.Role Role(int id, params string[] privileges)
         {
             AuthorizationManager.Role role = AuthorizationManager.Role.NewInstance();
             role.RoleId = id;

@@ -30,7 +30,7 @@ namespace VpxClient.Tests.Layout
                 Rectangle okBounds = settings.RectangleToClient(ok.RectangleToScreen(ok.ClientRectangle));
                 Assert.True(settings.ClientRectangle.Contains(okBounds),
                     "OK at " + okBounds + " lies outside the client area " + settings.ClientRectangle);
-                foreach (Control other in AllControls(settings).Where(c => c != ok && c.Visible && !c.Contains(ok)))
+                foreach (Control other in VpxClient.Tests.Controls.ListViewExTests.AllControls(settings).Where(c => c != ok && c.Visible && !c.Contains(ok)))
                 {
                     Rectangle bounds = settings.RectangleToClient(other.RectangleToScreen(other.ClientRectangle));
                     Assert.False(bounds.IntersectsWith(okBounds),
@@ -38,11 +38,6 @@ namespace VpxClient.Tests.Layout
                 }
                 settings.Close();
             }
-        }
-
-        static Control[] AllControls(Control parent)
-        {
-            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(AllControls(c))).ToArray();
         }
 
         public void Dispose()

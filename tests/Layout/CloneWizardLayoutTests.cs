@@ -1,8 +1,6 @@
 using System;
-using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using EvteTo.Vim.Ui.Framework;
 using Vmomi;
@@ -23,17 +21,6 @@ namespace VpxClient.Tests.Layout
     public class CloneWizardLayoutTests : IDisposable
     {
         readonly StandInSession _session = new StandInSession();
-
-        static bool Wait(Func<bool> condition)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < 10000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return condition();
-        }
 
         static void AssertApart(TocWzPage page, params string[] names)
         {

@@ -13,7 +13,7 @@ namespace VpxClient.Tests.Search
     /// </summary>
     public class MetadataTests
     {
-        static XmlElement Element(string xml)
+        internal static XmlElement Element(string xml)
         {
             XmlDocument doc = new XmlDocument();
             doc.LoadXml(xml);

@@ -12,6 +12,7 @@ using Constraint = EvteTo.VimServices.Search.Constraint;
 using Factory = EvteTo.VimServices.Search.Factory;
 using LoginSpec = EvteTo.VimServices.LoginSpec;
 using MetaVmomi = VmomiSupport.MetaTypes.Vmomi;
+using static VpxClient.Tests.Search.MetadataTests;
 
 namespace VpxClient.Tests.Search
 {
@@ -61,13 +62,6 @@ namespace VpxClient.Tests.Search
             spec.SoapServiceInfo = new QuabeVia.Soap.SoapServiceInfo(typeof(Vmomi.ServiceInstance).Assembly);
             spec.SoapServiceInfo.SoapServiceId = VmomiSupport.ServiceManager.VimServiceId;
             return spec;
-        }
-
-        static XmlElement Element(string xml)
-        {
-            XmlDocument doc = new XmlDocument();
-            doc.LoadXml(xml);
-            return doc.DocumentElement;
         }
 
         readonly VmomiSupport.Service _service = new ConnectedService();

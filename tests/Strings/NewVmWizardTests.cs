@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Windows.Forms;
 using EvteTo.Vim.Client;
 using EvteTo.Vim.Ui.Framework;
@@ -67,20 +66,6 @@ namespace VpxClient.Tests.Strings
                 Wait(() => datastores.Items.Count > 0);
                 datastores.Items[0].Selected = true;
             }
-        }
-
-        /// <summary>
-        /// Waits up to ten seconds for the condition while the UI's messages run.
-        /// </summary>
-        static bool Wait(Func<bool> condition)
-        {
-            Stopwatch watch = Stopwatch.StartNew();
-            while (!condition() && watch.ElapsedMilliseconds < 10000)
-            {
-                Application.DoEvents();
-                Thread.Sleep(50);
-            }
-            return condition();
         }
 
         [Fact]

@@ -50,8 +50,8 @@ namespace VpxClient.Tests.Wizards
                 "config.template", false, "effectiveRole", new IntArray(new[] { 1 }));
             _server.Add("VirtualMachine:vm-11", "name", "db", "parent", _server.Mo<Folder>("Folder:group-v3"),
                 "config.template", false, "effectiveRole", new IntArray(new[] { 2 }));
-            _server.Roles.Append(Role(1, "System.Read", "ScheduledTask.Create"));
-            _server.Roles.Append(Role(2, "System.Read"));
+            _server.Roles.Append(ClientRuntimeTests.Role(1, "System.Read", "ScheduledTask.Create"));
+            _server.Roles.Append(ClientRuntimeTests.Role(2, "System.Read"));
 
             _front = new SoapListener(Answer);
             var specMap = new Dictionary<string, string> {
@@ -125,15 +125,6 @@ namespace VpxClient.Tests.Wizards
             }
         }
 
-        static AuthorizationManager.Role Role(int id, params string[] privileges)
-        {
-            AuthorizationManager.Role role = AuthorizationManager.Role.NewInstance();
-            role.RoleId = id;
-            role.Name = "role" + id;
-            role.Privilege = new StringArray(privileges);
-            return role;
-        }
-
         T Entity<T>(string suid) where T : ManagedObject
         {
             return (T)_client.Service.ManagedObjects[suid];
@@ -186,6 +177,20 @@ namespace VpxClient.Tests.Wizards
         internal static void Click(TocWizard wizard, string button)
         {
             Find<Button>(wizard, button).PerformClick();
+        }
+
+        /// <summary>
+        /// Waits up to ten seconds for the condition while the UI's messages run.
+        /// </summary>
+        internal static bool Wait(Func<bool> condition)
+        {
+            Stopwatch watch = Stopwatch.StartNew();
+            while (!condition() && watch.ElapsedMilliseconds < 10000)
+            {
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+            return condition();
         }
 
         static void Pick(TocWzPage entityPage, ManagedObject entity)
