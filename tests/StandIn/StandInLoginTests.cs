@@ -1,10 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
-using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
 using System.Security;
 using System.Threading;
 using EvteTo.Vim.Client;
@@ -30,19 +27,7 @@ namespace VpxClient.Tests.StandIn
 
         public StandInLoginTests()
         {
-            string dir = Path.GetDirectoryName(typeof(StandInLoginTests).Assembly.Location);
-            string config = Path.GetFileName(Path.GetDirectoryName(dir));
-            string exe = Path.GetFullPath(Path.Combine(dir, "../../../../stubs/ServerStandIn/bin", config,
-                Path.GetFileName(dir), "ServerStandIn.exe"));
-            TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            _url = "http://127.0.0.1:" + port + "/sdk";
-            _standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) {
-                UseShellExecute = false, RedirectStandardOutput = true });
-            string line = _standIn.StandardOutput.ReadLine();
-            Assert.True(line != null && line.Contains("listening"), "The stand-in did not start: " + line);
+            _standIn = StandInSession.Start(out _url);
         }
 
         int Login(string password)

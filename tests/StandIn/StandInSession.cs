@@ -24,6 +24,17 @@ namespace VpxClient.Tests.StandIn
 
         public StandInSession()
         {
+            _standIn = Start(out _url);
+            Client = NewClient("admin");
+        }
+
+        /// <summary>
+        /// The stand-in started as the README starts it (mono stubs/ServerStandIn/.../ServerStandIn.exe
+        /// PORT), on a free local port with its shipped data file, once it listens; url is the address
+        /// of its SOAP service.
+        /// </summary>
+        internal static Process Start(out string url)
+        {
             string dir = Path.GetDirectoryName(typeof(StandInSession).Assembly.Location);
             string config = Path.GetFileName(Path.GetDirectoryName(dir));
             string exe = Path.GetFullPath(Path.Combine(dir, "../../../../stubs/ServerStandIn/bin", config,
@@ -32,12 +43,12 @@ namespace VpxClient.Tests.StandIn
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            _standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) {
+            Process standIn = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" " + port) {
                 UseShellExecute = false, RedirectStandardOutput = true });
-            string line = _standIn.StandardOutput.ReadLine();
+            string line = standIn.StandardOutput.ReadLine();
             Assert.True(line != null && line.Contains("listening"), "The stand-in did not start: " + line);
-            _url = "http://127.0.0.1:" + port + "/sdk";
-            Client = NewClient("admin");
+            url = "http://127.0.0.1:" + port + "/sdk";
+            return standIn;
         }
 
         /// <summary>
