@@ -253,6 +253,16 @@ namespace ServerStandIn {
       }
 
       /// <summary>
+      /// The entities whose figures add up to the entity's: the hosts of a compute resource, the
+      /// machines of a pool; none for any other.
+      /// </summary>
+      private IEnumerable<ManagedObject> PartsOf(ManagedObject mo) {
+         IEnumerable<object> parts = mo is ComputeResource ? Store.Items(mStore.Get(mo, "host"))
+            : mo is ResourcePool ? Store.Items(mStore.Get(mo, "vm")) : Enumerable.Empty<object>();
+         return parts.Cast<ManagedObject>();
+      }
+
+      /// <summary>
       /// A quick statistic of the entity (summed over the hosts of a compute resource, the
       /// machines of a pool).
       /// </summary>
@@ -260,9 +270,7 @@ namespace ServerStandIn {
          if (mo is HostSystem || mo is VirtualMachine) {
             return Convert.ToInt64(mStore.Get(mo, "summary.quickStats." + name) ?? 0L);
          }
-         IEnumerable<object> parts = mo is ComputeResource ? Store.Items(mStore.Get(mo, "host"))
-            : mo is ResourcePool ? Store.Items(mStore.Get(mo, "vm")) : Enumerable.Empty<object>();
-         return name.StartsWith("uptime") ? 0 : parts.Cast<ManagedObject>().Sum(p => Stat(p, name));
+         return name.StartsWith("uptime") ? 0 : PartsOf(mo).Sum(p => Stat(p, name));
       }
 
       private long MemoryUsedMB(ManagedObject mo) {
@@ -276,9 +284,7 @@ namespace ServerStandIn {
          if (mo is HostSystem) {
             return Convert.ToInt64(mStore.Get(mo, "summary.hardware.memorySize") ?? 0L) / (1024 * 1024);
          }
-         IEnumerable<object> parts = mo is ComputeResource ? Store.Items(mStore.Get(mo, "host"))
-            : mo is ResourcePool ? Store.Items(mStore.Get(mo, "vm")) : Enumerable.Empty<object>();
-         return parts.Cast<ManagedObject>().Sum(p => MemoryMB(p));
+         return PartsOf(mo).Sum(p => MemoryMB(p));
       }
 
       private long CpuCapacity(ManagedObject mo) {
@@ -291,9 +297,7 @@ namespace ServerStandIn {
             return Convert.ToInt64(mStore.Get(mo, "summary.hardware.cpuMhz") ?? 0)
                * Convert.ToInt64(mStore.Get(mo, "summary.hardware.numCpuCores") ?? 1);
          }
-         IEnumerable<object> parts = mo is ComputeResource ? Store.Items(mStore.Get(mo, "host"))
-            : mo is ResourcePool ? Store.Items(mStore.Get(mo, "vm")) : Enumerable.Empty<object>();
-         return parts.Cast<ManagedObject>().Sum(p => CpuCapacity(p));
+         return PartsOf(mo).Sum(p => CpuCapacity(p));
       }
 
       /// <summary>
