@@ -5,7 +5,7 @@ using QuabeVia.Utils;
 using QuabeVia.Utils.Collections;
 using Xunit;
 
-namespace VpxClient.Tests.Part007
+namespace VpxClient.Tests.Utils
 {
     public class CollectionTests
     {

@@ -1,7 +1,7 @@
 using QuabeVia.Utils;
 using Xunit;
 
-namespace VpxClient.Tests.Part007
+namespace VpxClient.Tests.Utils
 {
     public class CommandLineTests
     {

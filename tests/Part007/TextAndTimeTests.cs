@@ -2,7 +2,7 @@ using System;
 using QuabeVia.Utils;
 using Xunit;
 
-namespace VpxClient.Tests.Part007
+namespace VpxClient.Tests.Utils
 {
     public class TextAndTimeTests
     {

@@ -3,7 +3,7 @@ using System.Net;
 using QuabeVia.Utils;
 using Xunit;
 
-namespace VpxClient.Tests.Part007
+namespace VpxClient.Tests.Utils
 {
     public class WebRequestTests
     {
