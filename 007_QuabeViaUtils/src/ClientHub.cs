@@ -1,5 +1,4 @@
 using System;
-using QuabeVia.Utils;
 using System.Runtime.Remoting;
 using System.Runtime.Remoting.Lifetime;
 using System.Runtime.Remoting.Channels;

@@ -6,7 +6,6 @@ using Vmomi;
 using Vmomi.Fault;
 using Vmomi.Core;
 using Vmomi.Event;
-using Vmomi;
 using VpxClient.Common.Util;
 using EvteTo.CustomControls;
 using VmomiSupport;

@@ -10,7 +10,6 @@ using VpxClient.Common.Localization;
 using VpxClientCommon.Util;
 using Vmomi.Event;
 using Vmomi;
-using Vmomi;
 
 namespace VpxClient
 {

@@ -16,7 +16,6 @@ using Vmomi.Cluster;
 using Vmomi;
 using QuabeVia;
 using static Vmomi.Event.EventDescription;
-using Vmomi;
 
 namespace VpxClient {
 

@@ -7,7 +7,6 @@ using QuabeVia;
 using QuabeVia.Utils;
 using Vmomi.Core;
 using Vmomi.Dvs;
-using Vmomi;
 
 using sysdrawing = System.Drawing;
 

@@ -4,7 +4,6 @@ using QuabeVia;
 using Vmomi;
 using static Vmomi.Core.PropertyCollector;
 using Vmomi.Profile;
-using Vmomi;
 
 namespace VpxClient.HostProfile
 {

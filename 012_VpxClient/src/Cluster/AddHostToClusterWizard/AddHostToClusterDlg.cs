@@ -6,7 +6,6 @@ using QuabeVia;
 using Vmomi.Cluster;
 using VmomiCluster = Vmomi.Cluster;
 using Vmomi;
-using Vmomi;
 using VpxClient.Common.Localization;
 using VpxClient.Common.Util;
 using ColumnStyle = EvteTo.CustomControls.ColumnStyle;

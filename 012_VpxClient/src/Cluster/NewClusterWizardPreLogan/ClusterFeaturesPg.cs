@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using EvteTo.Vim;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Cluster;

@@ -3,7 +3,6 @@ using Vmomi.Cluster;
 using EvteTo.Vim;
 using VpxClient.Common;
 using VpxClient.Common.Localization;
-using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
 using VpxClientCommon.WizardFramework;
 using VpxClient.Cluster.ClusterPropertiesPreLogan.DRS;

@@ -7,7 +7,6 @@ using VpxClient.Common.Localization;
 using VpxClientCommon;
 using VpxClientCommon.SchedulableWizardFramework;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.WizardFramework;
 using VpxClient.Common;
 using VpxClient.Common.Util;
 

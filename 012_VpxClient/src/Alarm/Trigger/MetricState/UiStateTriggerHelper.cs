@@ -3,7 +3,6 @@ using QuabeVia.Utils;
 using Vmomi;
 using Vmomi.Alarm;
 using Vmomi.Event;
-using Vmomi;
 using VpxClient.Alarm.Configuration;
 using VpxClient.Common.Localization;
 

@@ -8,7 +8,6 @@ using EvteTo.CustomControls;
 using VpxClientCommon;
 using VpxClientCommon.Util;
 using VpxClientCommon.WizardFramework;
-using VpxClientCommon.WizardFramework;
 using VpxClient.Common.Util;
 
 namespace VpxClient.DVS.DVSWizard.Engine {
