@@ -14,7 +14,7 @@ namespace VpxClient.ImageLibrary
    /// working form: a library that cannot be reached. PingLibrary answers false and every other
    /// call throws ILException with the "library not accessible" message, which each caller
    /// already handles (it shows the message, marks the library disconnected, or gives up). The
-   /// transfers that report progress are in ImageLibraryClient.2.cs.
+   /// transfers that report progress are in ImageLibraryClient.Transfers.cs.
    /// </summary>
    public partial class ImageLibraryClient
    {
