@@ -1,73 +1,104 @@
-namespace VpxClient.Common.ControlBinding {
-   using System;
-   using EvteTo.CustomControls;
-      
+using System;
+using EvteTo.CustomControls;
+namespace VpxClient.Common.ControlBinding
+{
    /// <summary>
-   /// Keeps a text field and an address input equal in both directions. One binder tracks one pair
-   /// at a time.
+   /// Binds an address string field to a network address input control.
    /// </summary>
-   internal class NetworkAddressInputBinder : INetworkAddressInputBinder {
+   internal class NetworkAddressInputBinder : INetworkAddressInputBinder 
+   {
+      #region Private Fields
+      /// <summary>
+      /// The IP Address control.
+      /// </summary>
+      private NetworkAddressInput mNetworkAddressInput;
 
-      public void Bind(ITextField textField, NetworkAddressInput networkAddressInput) {
+      /// <summary>
+      /// The Address string field.
+      /// </summary>
+      private ITextField mTextField;
+      #endregion
 
+      #region Public Methods
+      /// <summary>
+      /// Binds an address string field and an IP Address control
+      /// </summary>
+      /// <param name="textField">The text field.</param>
+      /// <param name="networkAddressInput">The IP address.</param>
+      public void Bind(ITextField textField, NetworkAddressInput networkAddressInput) 
+      {
+         // assert preconditions
          VpxDebug.Assert(null != textField);
          VpxDebug.Assert(null != networkAddressInput);
-
-         // Drops the handlers of any earlier pair first, so the old controls stop writing into the
-         // new ones.
-         UnhookEvents();
-
+         
+         // core code.
          mNetworkAddressInput = networkAddressInput;
          mTextField = textField;
-
-         // The text field's value wins at bind time. It is copied before the handlers are hooked,
-         // so this copy is not echoed back.
-         mNetworkAddressInput.NetworkAddress = textField.Text;
+         // Text is copied here, so the control decides how it handles text it does not accept.
+         mNetworkAddressInput.Text = textField.Text;
 
          HookEvents();
       }
+      #endregion // Public Methods
 
-      private void HookEvents() {
-         if(null != mNetworkAddressInput ) {
-            mNetworkAddressInput.NetworkAddressChanged += new EventHandler(mNetworkAddressInput_NetworkAddressChanged);
+      #region Private Methods
+      /// <summary>
+      /// Hooks up to the necessary events.
+      /// </summary>
+      private void HookEvents() 
+      {
+         if (null != mNetworkAddressInput) 
+         {
+            mNetworkAddressInput.TextChanged += new EventHandler(mNetworkAddressInput_TextChanged);
          }
-
-         if(null != mTextField) {
+         if (null != mTextField) 
+         {
             mTextField.TextChanged += new EventHandler(mTextProperty_TextChanged);
          }
       }
 
-      private void UnhookEvents() {
-         if(null != mNetworkAddressInput ) {
-            // Removing a freshly built delegate works because delegates compare equal by target
-            // and method.
-            mNetworkAddressInput.NetworkAddressChanged -= new EventHandler(mNetworkAddressInput_NetworkAddressChanged);
+      private void UnhookEvents() 
+      {
+         if (null != mNetworkAddressInput) 
+         {
+            mNetworkAddressInput.TextChanged -= new EventHandler(mNetworkAddressInput_TextChanged);
          }
-
-         if(null != mTextField) {
+         if (null != mTextField) 
+         {
             mTextField.TextChanged -= new EventHandler(mTextProperty_TextChanged);
          }
       }
-
-      private void mNetworkAddressInput_NetworkAddressChanged(object sender, EventArgs e) {
-         if(null != mTextField && null != mNetworkAddressInput) {
-            mTextField.Text = mNetworkAddressInput.NetworkAddress;
+      
+      /// <summary>
+      /// Event handler for when the IP Address is changed.
+      /// </summary>
+      private void mNetworkAddressInput_TextChanged(object sender, EventArgs e) 
+      {
+         if ((null != mTextField) && (null != mNetworkAddressInput)) 
+         {
+            // Each side only writes when it is changed, and the loop back stops when the other
+            // side leaves its Text unchanged.
+            mTextField.Text = mNetworkAddressInput.Text;
+         }
+      }
+      /// <summary>
+      /// Event handler for when the address string field is changed.
+      /// </summary>
+      private void mTextProperty_TextChanged(object sender, EventArgs e) 
+      {
+         if ((null != mTextField) && (null != mNetworkAddressInput)) 
+         {
+            mNetworkAddressInput.Text = mTextField.Text;
          }
       }
 
-      private void mTextProperty_TextChanged(object sender, EventArgs e) {
-         if(null != mTextField && null != mNetworkAddressInput) {
-            mNetworkAddressInput.NetworkAddress = mTextField.Text;
-         }
-      }
-
+      /// <summary>
+      /// Only the handlers are removed; the fields stay set, so a second Unbind unhooks again,
+      /// which does nothing.
+      /// </summary>
       public void Unbind() {
          UnhookEvents();
-         mNetworkAddressInput = null;
-         mTextField = null;
       }
-
-      private NetworkAddressInput mNetworkAddressInput;
-      private ITextField mTextField;
+      #endregion // Private Methods
    }
 }
