@@ -1,5 +1,5 @@
 // Stand-in for the management server (see Program.cs): the extension manager and the agent
-// manager service (ESX Agent Manager, bound by 008_Eam). The extensions are the data file's; an
+// manager service (the agent manager of the Eam binding). The extensions are the data file's; an
 // extension's server that the data names at host "*" without a port is served by the stand-in
 // itself, at its own port: the agent manager's requests come there and are answered here from the
 // data file's agent manager, agencies and agents. The stand-in keeps no data for extensions, so

@@ -112,7 +112,7 @@ namespace VpxClient.Tests.Cluster
         [Fact]
         public void AnEvcModePickedAgainIsValidatedAgainFromWhatWasFound()
         {
-            // Edit Settings > VMware EVC > Change: Penryn, Westmere, then Penryn again.
+            // Edit Settings > EVC > Change: Penryn, Westmere, then Penryn again.
             var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
             var editor = OpenEditor(cluster);
             editor.ClusterEVCEditor.Initialize(); // as the EVC page does when it loads

@@ -14,7 +14,7 @@ using Xunit;
 namespace VpxClient.Tests.Runtime
 {
     /// <summary>
-    /// The binding runtime through the service binding of 011 (Vsm.VServiceManager): the SOAP
+    /// The binding runtime through the Vsm service binding (Vsm.VServiceManager): the SOAP
     /// request it writes, the reply it reads, faults, and the paths it refuses.
     /// </summary>
     public class BindingRuntimeTests
