@@ -121,6 +121,15 @@ namespace VpxClient.Tests.Search
         }
 
         [Fact]
+        public void ASlashInTheSearchTextIsSearchedAsTheServerEscapesItInNames()
+        {
+            // The server keeps "a/b" as "a%2fb"; the search text is escaped the same way, once.
+            string query = QueryText(NewSearch(_search.Factory.NewConstraint(typeof(Vmomi.VirtualMachine), "a/b"), 61));
+
+            Assert.Contains("xhive:fts(name, '*a%2fb*')", query);
+        }
+
+        [Fact]
         public void APropertyOfOneTypeIsNotTakenForTheSamePropertyOfAnother()
         {
             ConstraintSpaceInternal space = _search.ConstraintSpace;
