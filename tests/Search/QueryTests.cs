@@ -130,6 +130,30 @@ namespace VpxClient.Tests.Search
         }
 
         [Fact]
+        public void AQueryIsOptimizedWhileAnotherThreadStartsBuildingOne()
+        {
+            CompositeConstraint constraint = _search.Factory.NewCompositeConstraint();
+            constraint.Conjoiner = ConstraintConjoiner.And;
+            SimplePropertyConstraint name = _search.Factory.NewSimplePropertyConstraint();
+            name.ObjectProperty = MetaVmomi.VirtualMachine.PropertyPath.Name;
+            name.ComparisonOperator = ComparisonOperator.equals;
+            name.ComparativeValues = new object[] { "web-01" };
+            constraint.Add(name);
+            ConstraintInternal root = (ConstraintInternal)((SearchInstanceInternal)NewSearch(constraint, 61)).QuerySpec.Constraint;
+
+            QueryBuilder builder = new QueryBuilderImpl();
+            builder.BuildQuery(root);
+            // Another search's query is begun on its own thread before this one is optimized.
+            System.Threading.Thread other = new System.Threading.Thread(() => new QueryBuilderImpl());
+            other.Start();
+            other.Join();
+            builder.OptimizeQuery(root);
+
+            // Its only condition is a predicate, so the whole condition becomes one.
+            Assert.IsType<PredicateExpr>(builder.Query.TargetConstrainingSets[0].Conditional);
+        }
+
+        [Fact]
         public void APropertyOfOneTypeIsNotTakenForTheSamePropertyOfAnother()
         {
             ConstraintSpaceInternal space = _search.ConstraintSpace;

@@ -995,7 +995,8 @@ namespace EvteTo.VimServices.Search
             }
         }
 
-        // private
+        // private; each thread's own, so builders on other threads do not replace it
+        [ThreadStatic]
         private static Dictionary<ConstraintInternal, VisitContext> _contexts;
 
         // query
