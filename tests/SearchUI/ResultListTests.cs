@@ -314,6 +314,25 @@ namespace VpxClient.Tests.SearchUI
         }
 
         [Fact]
+        public void AVmsCpuCountAndUuidColumnsAreHeadedByWhatTheyHoldOnOneLine()
+        {
+            object vm = _service.ManagedObjects["VirtualMachine:vm-1"];
+            List<PropertyValue> properties = new List<PropertyValue> {
+                Value(vm, MetaVmomi.VirtualMachine.PropertyPath.Config.Hardware.NumCPU, 2),
+                Value(vm, MetaVmomi.VirtualMachine.PropertyPath.Config.Uuid, "4201") };
+            using (SearchResultListView list = new SearchResultListView(_table))
+            {
+                for (int i = 0; i < properties.Count; i++)
+                {
+                    list.AddColumn(_builder.NewColumn(_table, properties[i].Descriptor, properties[i].Provider, new ImmutableList<PropertyValue>(properties), i));
+                }
+                Assert.Equal(new[] { "CPUCount", "UUID" }, new[] { list.Columns[0].Text, list.Columns[1].Text });
+                Assert.False(((ColumnHeaderEx)list.Columns[0]).HasMultiLineText);
+                Assert.False(((ColumnHeaderEx)list.Columns[1]).HasMultiLineText);
+            }
+        }
+
+        [Fact]
         public void AnEverythingSearchKeepsTheObjectsOfEveryKindAndAKindsSearchItsOwn()
         {
             // A result is shown when its kind is the kind searched, or any kind for Everything,

@@ -68,7 +68,7 @@ namespace VimSearchUI.CustomColumnHandlers {
          /// <vm>.config.hardware.numCpu
          mFormatterSpec.ForType(SearchableType.VM)
                        .ForColumn(MetaTypes.Vmomi.VirtualMachine.PropertyPath.Config.Hardware.NumCPU)
-                       .ApplyFormatter(new MultilineColumnHandler(String.VMNotes));
+                       .ApplyFormatter(new DefaultColumnHandler(String.CPUCount));
 
          /// <vm>.config.annotation
          mFormatterSpec.ForType(SearchableType.VM)
@@ -78,7 +78,7 @@ namespace VimSearchUI.CustomColumnHandlers {
          /// <vm>.config.uuid
          mFormatterSpec.ForType(SearchableType.VM)
                        .ForColumn(MetaTypes.Vmomi.VirtualMachine.PropertyPath.Config.Uuid)
-                       .ApplyFormatter(new MultilineColumnHandler(String.VMNotes));
+                       .ApplyFormatter(new DefaultColumnHandler(String.UUID));
 
          /// <vm>.guest.ipAddress
          mFormatterSpec.ForType(SearchableType.VM)
