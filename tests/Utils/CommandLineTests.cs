@@ -18,6 +18,8 @@ namespace VpxClient.Tests.Utils
             Assert.Equal("", cl.GetFirstValue("m"));
             Assert.Null(cl.GetFirstValue("absent"));
             Assert.Null(cl.GetFirstValue("program"));
+            // The arguments before the first option (the program's path) belong to no option.
+            Assert.Equal("me", new CommandLine(new[] { "program", "-u", "me" }).GetValue("u"));
 
             Assert.True(cl.IsSpecified("M"));
             Assert.True(cl.IsSpecified(new[] { "a", "m" }));

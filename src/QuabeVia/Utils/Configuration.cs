@@ -141,8 +141,8 @@ namespace QuabeVia.Utils
                 // ToArray copies before Clear, so the stored array is unaffected by reuse of the
                 // list.
                 _items[name] = values.ToArray();
-                values.Clear();
             }
+            values.Clear();
         }
 
         /// <summary>
