@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Forms;
 using Vmomi;
+using VpxClient.Cluster.ClusterProperties.DRS.Groups;
 using VpxClient.Cluster.ClusterProperties.General;
 using VpxClient.Tests.StandIn;
 using Xunit;
@@ -161,6 +162,27 @@ namespace VpxClient.Tests.Cluster
             var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
             Assert.Null(ErrorShownBy(() => VpxClient.Common.UiCommands.Cluster.RefreshRecommendations(cluster)));
             Assert.Empty(cluster.GetRecommendation());
+        }
+
+        [Fact]
+        public void ANewDrsGroupIsAddedWithItsKindNameAndMembers()
+        {
+            // As the New Group dialog starts it: from no group, then of the kind of its pane.
+            var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
+            HostSystem host = cluster.GetHost().Cast<HostSystem>().First();
+            var vmGroup = new DrsGroup(null, false);
+            vmGroup.SetGroupName("vms-a");
+            var hostGroup = new DrsGroup(null, false);
+            hostGroup.Type = GroupType.Host;
+            hostGroup.SetGroupName("hosts-a");
+            hostGroup.AsscoaiteEntitiesWithGroup(new HostSystemArray(new[] { host }));
+
+            Vmomi.Cluster.GroupSpec vmSpec = vmGroup.BuildReconfigureSpec();
+            Assert.Equal(Vmomi.Option.ArrayUpdateSpec.Operation.add, vmSpec.Operation_);
+            Assert.Equal("vms-a", Assert.IsType<Vmomi.Cluster.VmGroup>(vmSpec.Info).Name);
+            var hostInfo = Assert.IsType<Vmomi.Cluster.HostGroup>(hostGroup.BuildReconfigureSpec().Info);
+            Assert.Equal("hosts-a", hostInfo.Name);
+            Assert.Same(host, hostInfo.Host.Cast<HostSystem>().Single());
         }
 
         public void Dispose()

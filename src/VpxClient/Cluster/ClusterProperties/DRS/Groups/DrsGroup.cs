@@ -255,16 +255,16 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Groups
       {
          Vmomi.Cluster.GroupInfo groupInfo = null;
 
-         if (mGroup is Vmomi.Cluster.VmGroup)
+         // Built by the group's kind: a new group made from null holds a plain GroupInfo.
+         if (Type.Equals(GroupType.Vm))
          {
             groupInfo = BuildVmGroupInfo();
          }
-         else if (mGroup is Vmomi.Cluster.HostGroup)
+         else if (Type.Equals(GroupType.Host))
          {
             groupInfo = BuildHostGroupInfo();
          }
 
-         // If mGroup is neither type, groupInfo stays null and the spec is sent with no Info.
          if (groupInfo != null)
          {
             groupInfo.Name = mGroup.Name;
