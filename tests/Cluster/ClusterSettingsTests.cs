@@ -185,6 +185,18 @@ namespace VpxClient.Tests.Cluster
             Assert.Same(host, hostInfo.Host.Cast<HostSystem>().Single());
         }
 
+        [Fact]
+        public void ThePerMachineDrsListShownBeforeItHasAnEditorIsEmpty()
+        {
+            using (var form = new Form())
+            {
+                var list = new VpxClient.Cluster.ClusterProperties.DRS.ListViewExDrs();
+                form.Controls.Add(list);
+                form.Show();
+                Assert.Empty(list.Items);
+            }
+        }
+
         public void Dispose()
         {
             _session.Dispose();

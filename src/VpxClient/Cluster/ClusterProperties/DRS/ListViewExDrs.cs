@@ -177,13 +177,13 @@ namespace VpxClient.Cluster.ClusterProperties.DRS
 
         public void Populate()
         {
-            // Recreated before the strings are built, because the display names come from this
-            // object and depend on the cluster default level.
-            mDrsAutomation = new DrsAutomation(mEditor.ClusterVmDefaultLevel);
-            CreateStringCollection();
-
             if (mEditor != null)
             {
+                // Recreated before the strings are built, because the display names come from this
+                // object and depend on the cluster default level.
+                mDrsAutomation = new DrsAutomation(mEditor.ClusterVmDefaultLevel);
+                CreateStringCollection();
+
                 ICollection options = mEditor.GetAutomationOptions();
 
                 RemoveCachedItems();
