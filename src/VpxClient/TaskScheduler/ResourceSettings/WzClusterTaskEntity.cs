@@ -47,9 +47,6 @@ namespace VpxClient.TaskScheduler.ResourceSettings {
       /// Configures the tree view for cluster selection the first time the page is shown.
       /// </summary>
       public override void OnActivate() {
-         // On the first activation the base runs the validity check before the type is set below.
-         // With the mask still UNKNOWN, that check fails, so Next starts disabled.
-         base.OnActivate();
          if (!mInitialized) {
             // configure parent navview & view filter
             // show properties and clusters only
@@ -62,6 +59,9 @@ namespace VpxClient.TaskScheduler.ResourceSettings {
             // Set last, so later activations only re-check the selection.
             mInitialized = true;
          }
+         // The base checks the selection once the type is set, so a cluster already picked (an
+         // edited task's) enables Next.
+         base.OnActivate();
       }
 
       /// <summary>
