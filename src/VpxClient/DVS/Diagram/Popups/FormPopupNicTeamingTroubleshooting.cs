@@ -86,8 +86,8 @@ namespace VpxClient.DVS.Diagram.Popups
       {
          get
          {
-            // False whenever load balancing is disabled, even with no warnings set.
-            return IsLoadBalancingEnabled && 
+            // True whenever load balancing is disabled, as no warning applies then.
+            return !IsLoadBalancingEnabled || 
                !(ShowIpHashBeaconProbingWarning || ShowIpHashStandbyUplinkWarning);
          }
       }
