@@ -206,10 +206,11 @@ namespace VpxClient.GettingStarted
          Topology sender = args.Sender;
          ManagedEntity root = sender.Root;
 
-         // Only direct children of the inventory root are counted, per ContainmentType.Direct.
+         // Datacenters are counted among the root's children, hosts and VMs anywhere below it,
+         // since they sit inside datacenters.
          int dcs = Utils.ChildCountOfType<Datacenter>(root, ContainmentType.Direct);
-         int hosts = Utils.ChildCountOfType<HostSystem>(root, ContainmentType.Direct);
-         int vms = Utils.ChildCountOfType<VirtualMachine>(root, ContainmentType.Direct);
+         int hosts = Utils.ChildCountOfType<HostSystem>(root, ContainmentType.Recursive);
+         int vms = Utils.ChildCountOfType<VirtualMachine>(root, ContainmentType.Recursive);
 
          ApplyEntityCounts(vms, hosts, dcs);
       }
