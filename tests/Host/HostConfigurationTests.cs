@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using Vmomi;
 using VpxClient.Tests.StandIn;
 using Xunit;
+using static VpxClient.Tests.Wizards.WizardTests;
 
 namespace VpxClient.Tests.Host
 {
@@ -13,8 +14,9 @@ namespace VpxClient.Tests.Host
     /// 2 packages and 16 threads): the page of its first link, processors, shows the host's
     /// hardware. Its performance tab's advanced chart has a legend row for each counter drawn. Its
     /// security profile shows an open port whole; its storage details' legend gives sizes one unit; its
-    /// storage page, once it has shown another host, enables Rescan again when a rescan ends. A
-    /// disk's partition row names the partition's type (a VMFS partition's "vmfs"). The memory
+    /// storage page, once it has shown another host, enables Rescan again when a rescan ends; its add
+    /// storage wizard lists a free disk on a host without resignature support and for an extent with
+    /// LVM off. A disk's partition row names the partition's type (a VMFS partition's "vmfs"). The memory
     /// page's reserved memory dialog shows a reservation above 32768 MB with its policy.
     /// </summary>
     public class HostConfigurationTests : IClassFixture<StandInSession>
@@ -147,6 +149,48 @@ namespace VpxClient.Tests.Host
                 rescan.Enabled = false;
                 VpxClient.HostConfig.StorageRescanRequestManager.RescanVmfs(host.GetConfigManager().StorageSystem);
                 StandInSession.WaitFor(() => rescan.Enabled);
+            }
+        }
+
+        [Fact]
+        public void TheAddStorageWizardListsTheFreeDiskWithoutResignatureOrLvm()
+        {
+            // host-03 has a free disk besides datastore1's.
+            var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-41"];
+            Vmomi.Host.ConfigManager manager = host.GetConfigManager();
+            var datastore = (Datastore)_session.Client.Service.ManagedObjects["Datastore:ds-11"];
+            foreach (bool extent in new[] { false, true })
+            {
+                int disks = -1;
+                using (var wizard = new VpxClient.HostConfig.DatastoresAndVolumes.AddDatastoreWizard(
+                    manager.StorageSystem, manager.DatastoreSystem, extent))
+                {
+                    // As the storage page opens it on a host without resignature support, and the
+                    // datastore's details add an extent with LVM turned off.
+                    wizard.mSupportResignature = false;
+                    wizard.DisableLVM = true;
+                    wizard.StorageInfo = manager.StorageSystem.GetStorageDeviceInfo();
+                    wizard.DiagnosticSystem = manager.DiagnosticSystem;
+                    wizard.HostSystem = host;
+                    wizard.Datacenter = _session.Client.Service.Inventory.DatacenterFor[host];
+                    if (extent)
+                    {
+                        wizard.ExtendDatastore = datastore;
+                    }
+                    Run(wizard, w =>
+                    {
+                        if (!extent)
+                        {
+                            Click(w, "btnNext");
+                        }
+                        var list = ((VpxClient.HostConfig.DatastoresAndVolumes.SelectDiskPg)Shown(w))
+                            .DiskSelector.DeviceList;
+                        Wait(() => !list.Loading && list.Items.Count > 0);
+                        disks = list.Items.Count;
+                        Click(w, "BtnCancel");
+                    });
+                }
+                Assert.Equal(1, disks);
             }
         }
 

@@ -267,6 +267,11 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
                                 new QuabeVia.MethodInvocationReturnHandler(
                                 OnQueryUnresolvedVmfsVolume));
 						}
+						else
+						{
+							LoadLuns(null);
+							HideLoading();
+						}
 					}
 					else if (mParent.Type == AddDatastoreWizard.DatastoreType.DiskOrLUNExtent
 						&& !mParent.DisableLVM)
@@ -289,6 +294,11 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
 							LoadLuns(null);
 							HideLoading();
 						}
+					}
+					else
+					{
+						LoadLuns(null);
+						HideLoading();
 					}
 				}
 				catch (System.Exception exc)
