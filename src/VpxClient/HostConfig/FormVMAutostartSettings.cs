@@ -262,13 +262,13 @@ namespace VpxClient.HostConfig
                strAction = mAPI.StopAction.ToString(); // in case prop wasn't filled -> will yield invalid string
                switch (strAction)
                {
-                  case "GuestShutdown":
+                  case "guestShutdown":
                      mShutdownActionCombo.SelectedIndex = 0;
                      break;
-                  case "PowerOff":
+                  case "powerOff":
                      mShutdownActionCombo.SelectedIndex = 1;
                      break;
-                  case "Suspend":
+                  case "suspend":
                      mShutdownActionCombo.SelectedIndex = 2;
                      break;
                }
