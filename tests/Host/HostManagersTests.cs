@@ -165,6 +165,30 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
+        public void AMachineSetToStartByDefaultStartsWithTheHostAndKeepsItsShutdownAction()
+        {
+            // A machine of host-01 that starts after 10 seconds and powers off after 30; the user
+            // sets its start to the host's default and its shutdown delay to 60 seconds.
+            var info = Vmomi.Host.AutoStartManager.AutoPowerInfo.NewInstance();
+            info.Key = Host("host-31").GetVm().Cast<VirtualMachine>().First();
+            info.StartOrder = 1;
+            info.StartAction = "powerOn";
+            info.StartDelay = 10;
+            info.StopAction = "powerOff";
+            info.StopDelay = 30;
+            info.WaitForHeartbeat = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.systemDefault;
+            using (var form = new FormVMAutostartSettings(120, 120))
+            {
+                form.AutoPowerInfo = info;
+                ((RadioButton)form.Controls.Find("mStartupUseDefaultRadio", true).Single()).Checked = true;
+                form.Controls.Find("mShutdownDelay", true).Single().Text = "60";
+                Vmomi.Host.AutoStartManager.AutoPowerInfo edited = form.AutoPowerInfo;
+                Assert.Equal(new object[] { "systemDefault", -1, "powerOff", 60 },
+                    new object[] { edited.StartAction, edited.StartDelay, edited.StopAction, edited.StopDelay });
+            }
+        }
+
+        [Fact]
         public void TheHostsRunAProductThatDistributedSwitchesSupport()
         {
             var service = _session.Client.Service;

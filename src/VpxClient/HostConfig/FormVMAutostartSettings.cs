@@ -300,7 +300,7 @@ namespace VpxClient.HostConfig
             {
                // Default mode stores -1 with a system-default heartbeat setting.
                mAPI.StartDelay = - 1;               
-               mAPI.StartAction = Action.none.ToString();
+               mAPI.StartAction = Action.systemDefault.ToString();
                mAPI.WaitForHeartbeat = Vmomi.Host.AutoStartManager.AutoPowerInfo.WaitHeartbeatSetting.systemDefault;
             }
             else
