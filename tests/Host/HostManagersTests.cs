@@ -132,7 +132,7 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
-        public void TheStartupOrderListsTheMachineThatStartsFirstFirst()
+        public void TheStartupOrderListsTheMachineThatStartsFirstFirstAndMovesItNoHigher()
         {
             // Two of host-01's machines set to start automatically, the first listed second.
             HostSystem host = Host("host-31");
@@ -160,6 +160,17 @@ namespace VpxClient.Tests.Host
                     .Select(i => list.GetItemTag(i) as Vmomi.Host.AutoStartManager.AutoPowerInfo)
                     .Where(a => a != null && a.StartOrder > 0).Select(a => a.StartOrder).ToArray();
                 StandInSession.WaitFor(() => orders().Length == 2);
+                Assert.Equal(new[] { 1, 2 }, orders());
+                // Move up on the first row, enabled again by turning automatic start off and on.
+                form.Show();
+                var autoStart = (CheckBox)form.Controls.Find("mAutoStartStopCheckBox", true).Single();
+                autoStart.Checked = true;
+                ListViewItem first = list.Items[1];
+                first.Selected = true;
+                autoStart.Checked = false;
+                autoStart.Checked = true;
+                ((Button)form.Controls.Find("mMoveUpButton", true).Single()).PerformClick();
+                Assert.Same(first, list.Items[1]);
                 Assert.Equal(new[] { 1, 2 }, orders());
             }
         }

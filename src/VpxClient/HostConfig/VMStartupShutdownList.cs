@@ -506,7 +506,6 @@ namespace VpxClient.HostConfig
         public void MoveItem(ListViewItem item, ref AutoStartManager.Config config, bool bMoveUp)
         {
             int nInitialIndex = item.Index;
-            mList.Items.Remove(item);
             if (1 == nInitialIndex)
             {
                 if (bMoveUp)
@@ -514,6 +513,7 @@ namespace VpxClient.HostConfig
                     return;
                 }
             }
+            mList.Items.Remove(item);
             if (bMoveUp)
             {
                 mList.Items.Insert(nInitialIndex - 1, item);
