@@ -132,7 +132,7 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
-        public void TheStartupOrderListsTheMachineThatStartsFirstFirstAndMovesItNoHigher()
+        public void TheStartupOrderListsTheMachineThatStartsFirstFirstAndMovesNoRowPastItsEnds()
         {
             // Two of host-01's machines set to start automatically, the first listed second.
             HostSystem host = Host("host-31");
@@ -161,16 +161,20 @@ namespace VpxClient.Tests.Host
                     .Where(a => a != null && a.StartOrder > 0).Select(a => a.StartOrder).ToArray();
                 StandInSession.WaitFor(() => orders().Length == 2);
                 Assert.Equal(new[] { 1, 2 }, orders());
-                // Move up on the first row, enabled again by turning automatic start off and on.
+                // Move up on the first row and down on the last, each enabled again by turning
+                // automatic start off and on.
                 form.Show();
                 var autoStart = (CheckBox)form.Controls.Find("mAutoStartStopCheckBox", true).Single();
                 autoStart.Checked = true;
-                ListViewItem first = list.Items[1];
-                first.Selected = true;
-                autoStart.Checked = false;
-                autoStart.Checked = true;
-                ((Button)form.Controls.Find("mMoveUpButton", true).Single()).PerformClick();
-                Assert.Same(first, list.Items[1]);
+                foreach (int index in new[] { 1, list.Items.Count - 1 })
+                {
+                    ListViewItem row = list.Items[index];
+                    row.Selected = true;
+                    autoStart.Checked = false;
+                    autoStart.Checked = true;
+                    ((Button)form.Controls.Find(index == 1 ? "mMoveUpButton" : "mMoveDownButton", true).Single()).PerformClick();
+                    Assert.Same(row, list.Items[index]);
+                }
                 Assert.Equal(new[] { 1, 2 }, orders());
             }
         }

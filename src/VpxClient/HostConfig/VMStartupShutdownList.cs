@@ -513,6 +513,10 @@ namespace VpxClient.HostConfig
                     return;
                 }
             }
+            if (!bMoveUp && mList.Items.Count - 1 == nInitialIndex)
+            {
+                return;
+            }
             mList.Items.Remove(item);
             if (bMoveUp)
             {
