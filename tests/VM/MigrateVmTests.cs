@@ -200,5 +200,31 @@ namespace VpxClient.Tests.VM
             }
             Assert.False(nextOnReturn);
         }
+
+        [Fact]
+        public void AnIssueOfTheMachineItselfIsShownUnderIt()
+        {
+            // A check result that names no host holds the machine's own issues.
+            var result = Vmomi.Vm.Check.Result.NewInstance();
+            result.Vm = Entity<VirtualMachine>("VirtualMachine:vm-21");
+            result.Error = new QuabeVia.MethodFaultArray(new QuabeVia.MethodFault[] { new Vmomi.Fault.InvalidDatastore("The machine's datastore cannot be read") });
+            using (var control = new MigrationCompatibilityUserControl())
+            {
+                control.ShowValidationResults(false, null, new System.Collections.Generic.List<Vmomi.Vm.Check.ResultArray> { new Vmomi.Vm.Check.ResultArray(new[] { result }) });
+                Assert.Contains(Descendants(control), c => c.Text == "The machine's datastore cannot be read");
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control root)
+        {
+            foreach (System.Windows.Forms.Control child in root.Controls)
+            {
+                yield return child;
+                foreach (System.Windows.Forms.Control below in Descendants(child))
+                {
+                    yield return below;
+                }
+            }
+        }
     }
 }

@@ -46,7 +46,7 @@ namespace VpxClient.VMMigration
 
       public void AddIssue (QuabeVia.MethodFault issue, Vmomi.HostSystem host, bool isError)
       {
-         // Issues without a host are dropped here and add nothing.
+         // Issues of a host are grouped under that host's name.
          if (host != null)
          {
             // The host is non-null, so it is a host critical issue (since that is the
@@ -62,6 +62,16 @@ namespace VpxClient.VMMigration
                mHostMap [host] = hostIssue;
             }
             hostIssue.AddIssue (issue, isError);
+         }
+         else
+         {
+            // An issue of the virtual machine itself names no host: it is listed under a name
+            // left empty, with its own error or warning icon.
+            HostCompatibilityIssue vmIssue = new HostCompatibilityIssue();
+            vmIssue.SetHostName(string.Empty);
+            vmIssue.Dock = DockStyle.Top;
+            mHostIssuesPanel.Controls.Add(vmIssue);
+            vmIssue.AddIssue (issue, isError);
          }
       }
 
