@@ -58,6 +58,41 @@ namespace VpxClient.Tests.Plugins
             }
         }
 
+        [Fact]
+        public void ACustomAttributeConstraintFollowsTheSelectionToAnotherEntity()
+        {
+            // The extension shows for machines whose Owner is alice: web-01's.
+            var service = _session.Client.Service;
+            VpxClient.Common.Globals.Vmomi.Initialize(service);
+            try
+            {
+                var web = (VirtualMachine)service.ManagedObjects["VirtualMachine:vm-21"];
+                var build = (VirtualMachine)service.ManagedObjects["VirtualMachine:vm-23"];
+                CustomFieldsManager fields = service.ServiceInstanceContent.CustomFieldsManager;
+                CustomFieldsManager.FieldDef owner = fields.AddFieldDefinition("Owner", typeof(VirtualMachine), null, null);
+                fields.SetField(web, owner.Key, "alice");
+                StandInSession.WaitFor(() => service.CustomFields.Count > 0
+                    && service.Inventory.GetNode(web).Value<CustomFieldsManager.ValueArray>("customValue").Count > 0);
+                var extension = new ExtensionImpl();
+                var constraint = (CustomAttributeDisplayConstraintImpl)extension.AddNewDisplayConstraint<EvteTo.VIClient.Plugins2.CustomAttributeDisplayConstraint>();
+                constraint.Attributes.Add(new System.Collections.Generic.KeyValuePair<string, string>("Owner", "alice"));
+                constraint.Extension = extension;
+
+                // build-01 is selected and its Owner set to bob: the extension hides.
+                extension.Context = new ExtensionContextImpl(build);
+                fields.SetField(build, owner.Key, "bob");
+                StandInSession.WaitFor(() => !constraint.Evaluate);
+
+                // The selection moves to web-01, with no change of its values: the extension shows.
+                extension.Context = new ExtensionContextImpl(web);
+                Assert.True(constraint.Evaluate);
+            }
+            finally
+            {
+                VpxClient.Common.Globals.Vmomi.Reset();
+            }
+        }
+
         public void Dispose()
         {
             ServerExtensionLookup.Instance.Cleanup();

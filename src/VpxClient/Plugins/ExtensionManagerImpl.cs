@@ -8,8 +8,8 @@ using EvteTo.VIClient.Plugins2;
 namespace VpxClient.Plugins {
     class CustomAttributeDisplayConstraintImpl : CustomAttributeDisplayConstraint{
         /// <summary>
-        /// Starts as true, so until a custom value change is seen, this constraint never hides the
-        /// extension.
+        /// Starts as true, so until an entity's custom values are evaluated, this constraint never
+        /// hides the extension.
         /// </summary>
         private bool _showExtension = true;
 
@@ -51,6 +51,9 @@ namespace VpxClient.Plugins {
                 treeNode = ((QuabeVia.ManagedObject)_entity).Service.Inventory.GetNode(_entity);
                 if (treeNode != null){
                     treeNode.CustomValueChangeListeners += OnCustomValueChange;
+                    // The listener tells of later changes only, so the new entity's own values
+                    // are evaluated now.
+                    EvaluateInternal(treeNode.Value<Vmomi.CustomFieldsManager.ValueArray>("customValue"));
                 }
             }
         }
