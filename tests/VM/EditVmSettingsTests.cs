@@ -395,5 +395,44 @@ namespace VpxClient.Tests.VM
             });
             Assert.Equal(10, delay);
         }
+
+        [Fact]
+        public void AnUnusedScsiControllerOfAPoweredOffMachineCanBeRemoved()
+        {
+            // build-01 (vm-23) is powered off; a SCSI controller with nothing on its bus is added to it.
+            var vm = (VirtualMachine)_session.Client.Service.ManagedObjects["VirtualMachine:vm-23"];
+            var controller = Vmomi.Vm.Device.VirtualLsiLogicController.NewInstance();
+            controller.Key = -100;
+            controller.ControllerKey = 100;
+            controller.SharedBus = Vmomi.Vm.Device.VirtualSCSIController.Sharing.noSharing;
+            Reconfigure(vm, spec => spec.DeviceChange = new[] { Change(Vmomi.Vm.Device.VirtualDeviceSpec.Operation.add, controller) });
+            Func<Vmomi.Vm.Device.VirtualDevice> added = () => vm.GetConfig().Hardware.Device.Cast<Vmomi.Vm.Device.VirtualDevice>()
+                .SingleOrDefault(d => d is Vmomi.Vm.Device.VirtualLsiLogicController);
+            StandInSession.WaitFor(() => added() != null);
+            try
+            {
+                bool removable = false;
+                Edit(vm, editor =>
+                {
+                    var hardware = (ListView)editor.Controls.Find("mListViewHardware", true).Single();
+                    hardware.Items.Cast<ListViewItem>().Single(i => i.Text.StartsWith("SCSI controller")).Selected = true;
+                    removable = ((Button)editor.Controls.Find("btnRemove", true).Single()).Enabled;
+                });
+                Assert.True(removable);
+            }
+            finally
+            {
+                Reconfigure(vm, spec => spec.DeviceChange = new[] { Change(Vmomi.Vm.Device.VirtualDeviceSpec.Operation.remove, added()) });
+                StandInSession.WaitFor(() => added() == null);
+            }
+        }
+
+        static Vmomi.Vm.Device.VirtualDeviceSpec Change(Vmomi.Vm.Device.VirtualDeviceSpec.Operation operation, Vmomi.Vm.Device.VirtualDevice device)
+        {
+            Vmomi.Vm.Device.VirtualDeviceSpec change = Vmomi.Vm.Device.VirtualDeviceSpec.NewInstance();
+            change.Operation_ = operation;
+            change.Device = device;
+            return change;
+        }
     }
 }

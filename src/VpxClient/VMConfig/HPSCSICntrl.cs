@@ -372,9 +372,9 @@ namespace VpxClient.VMConfig
       }
 
       /// <summary>
-      /// Returns true only while the VM is powered on and no device uses this bus number. The user
-      /// also needs the add/remove privilege, the device list must be writable, and the limit
-      /// checker must allow hot removal.
+      /// Returns true only while the VM is not suspended and no device uses this bus number. The
+      /// user also needs the add/remove privilege, the device list must be writable, and the limit
+      /// checker must allow the removal (hot removal, while the VM is powered on).
       /// </summary>
       public override bool
       CheckRemove()
@@ -383,7 +383,7 @@ namespace VpxClient.VMConfig
          if (mCE.mBmgrSCSI.BusInUse(ID) ||
              !mCE.Privileges.AddRemoveDevice ||
              mCE.Options.HardwareOptions.DeviceListReadonly ||
-             mCE.VMPowerState != VirtualMachine.PowerState.poweredOn ||
+             mCE.VMPowerState == VirtualMachine.PowerState.suspended ||
              !mCE.LimitChecker.IsHotRemoveAllowed(mCtlr))
          {
             return false;
