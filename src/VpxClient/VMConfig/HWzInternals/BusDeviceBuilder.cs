@@ -126,10 +126,11 @@ namespace VpxClient.VMConfig.HWzInternals {
         public ICollection GetVirtualDevices(System.Type deviceType) {
             ArrayList devices = new ArrayList();
  
-            // Leaves out specs with the Add operation, so only devices already in the output that
-            // are not being added are returned. An empty change list gives an empty collection.
+            // Leaves out specs with the Add operation, so only devices of the type already in the
+            // output that are not being added are returned. An empty change list gives an empty
+            // collection.
             foreach(VirtualDeviceSpec devSpec in (ArrayObject)VirtualContext.OutputDeviceSpecs.DeviceChange) {
-                if(VirtualDeviceSpec.Operation.add != devSpec.Operation_) {
+                if(VirtualDeviceSpec.Operation.add != devSpec.Operation_ && deviceType.IsInstanceOfType(devSpec.Device)) {
                     devices.Add(devSpec.Device);
                 }
             }
