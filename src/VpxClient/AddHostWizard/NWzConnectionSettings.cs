@@ -210,7 +210,8 @@ namespace VpxClient.AddHostWizard
             }
             catch (AsyncBlocker.InterruptedBeforeCompletionException)
             {
-               // bail on VC search cancelation
+               // bail on VC search cancelation, with the fields turned back on
+               SetControlState(true);
                return PageValidationResult.Failure;
             }
             catch (Exception e)
@@ -267,7 +268,8 @@ namespace VpxClient.AddHostWizard
          }
          catch(AsyncBlocker.InterruptedBeforeCompletionException)
          {
-            // bail on VC search cancelation
+            // bail on VC search cancelation, with the fields turned back on
+            SetControlState(true);
             return PageValidationResult.Failure;
          }
          catch(Exception e)
