@@ -211,19 +211,7 @@ namespace VpxClient.Tests.VM
             using (var control = new MigrationCompatibilityUserControl())
             {
                 control.ShowValidationResults(false, null, new System.Collections.Generic.List<Vmomi.Vm.Check.ResultArray> { new Vmomi.Vm.Check.ResultArray(new[] { result }) });
-                Assert.Contains(Descendants(control), c => c.Text == "The machine's datastore cannot be read");
-            }
-        }
-
-        static System.Collections.Generic.IEnumerable<System.Windows.Forms.Control> Descendants(System.Windows.Forms.Control root)
-        {
-            foreach (System.Windows.Forms.Control child in root.Controls)
-            {
-                yield return child;
-                foreach (System.Windows.Forms.Control below in Descendants(child))
-                {
-                    yield return below;
-                }
+                Assert.Contains(VpxClient.Tests.Controls.ListViewExTests.AllControls(control), c => c.Text == "The machine's datastore cannot be read");
             }
         }
     }
