@@ -29,29 +29,54 @@ namespace VpxClient.Tests.VM
         }
 
         [Fact]
-        public void APoolOfTheDrsClusterIsTakenWhenOneOfItsHostsCanRunTheMachine()
+        public void APoolOfTheDrsClusterIsTakenOnlyWhileOneOfItsHostsCanRunTheMachine()
         {
+            HostSystem host01 = Entity<HostSystem>("HostSystem:host-31");
             TocWzPage poolPage = null;
-            using (NWz wizard = new NWz(NWzModes.Deploy, Entity<VirtualMachine>("VirtualMachine:vm-25")))
+            bool nextAfterReselect = true;
+            try
             {
-                wizard.DeploySubmode = NWzDeploySubmodes.CloneTemplToVm;
-                wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
-                Run(wizard, w =>
+                using (NWz wizard = new NWz(NWzModes.Deploy, Entity<VirtualMachine>("VirtualMachine:vm-25")))
                 {
-                    Find<System.Windows.Forms.Control>(Shown(w), "txtName").Text = "deployed-01";
-                    Click(w, "btnNext");
-                    StandInSession.WaitFor(() => Shown(w) is NWzHostClusterPage);
-                    Find<NavView>(Shown(w), "navHosts").SelectedObject = Entity<ClusterComputeResource>("ClusterComputeResource:domain-c7");
-                    StandInSession.WaitFor(() => w.NextEnabled);
-                    Click(w, "btnNext");
-                    StandInSession.WaitFor(() => Shown(w) is NWzResGrpPage);
-                    poolPage = Shown(w);
-                    Find<NavView>(poolPage, "navGroups").SelectedObject = Entity<ResourcePool>("ResourcePool:resgroup-20");
-                    StandInSession.WaitFor(() => w.NextEnabled);
-                    Click(w, "BtnCancel");
-                });
+                    wizard.DeploySubmode = NWzDeploySubmodes.CloneTemplToVm;
+                    wizard.VimContext = new VimContextImpl() { Service = _session.Client.Service };
+                    Run(wizard, w =>
+                    {
+                        Find<System.Windows.Forms.Control>(Shown(w), "txtName").Text = "deployed-01";
+                        Click(w, "btnNext");
+                        StandInSession.WaitFor(() => Shown(w) is NWzHostClusterPage);
+                        Find<NavView>(Shown(w), "navHosts").SelectedObject = Entity<ClusterComputeResource>("ClusterComputeResource:domain-c7");
+                        StandInSession.WaitFor(() => w.NextEnabled);
+                        Click(w, "btnNext");
+                        StandInSession.WaitFor(() => Shown(w) is NWzResGrpPage);
+                        poolPage = Shown(w);
+                        NavView groups = Find<NavView>(poolPage, "navGroups");
+                        groups.SelectedObject = Entity<ResourcePool>("ResourcePool:resgroup-20");
+                        StandInSession.WaitFor(() => w.NextEnabled);
+
+                        // With host-01 in maintenance no host of the cluster can run the template
+                        // (host-02 lacks datastore1), so the check of the cluster's root pool fails.
+                        host01.EnterMaintenanceMode(0, null);
+                        bool checkDone = false;
+                        wizard.MigrationValidator.ProvisioningCheckFinished += (s, e) => checkDone = true;
+                        groups.SelectedObject = Entity<ResourcePool>("ResourcePool:resgroup-8");
+                        StandInSession.WaitFor(() => checkDone);
+                        Assert.False(w.NextEnabled);
+
+                        // The user clicks a host, then the same pool again.
+                        groups.SelectedObject = Entity<HostSystem>("HostSystem:host-32");
+                        groups.SelectedObject = Entity<ResourcePool>("ResourcePool:resgroup-8");
+                        nextAfterReselect = w.NextEnabled;
+                        Click(w, "BtnCancel");
+                    });
+                }
+            }
+            finally
+            {
+                host01.ExitMaintenanceMode(0);
             }
             Assert.IsType<NWzResGrpPage>(poolPage);
+            Assert.False(nextAfterReselect);
         }
 
         [Fact]

@@ -34,6 +34,7 @@ namespace VpxClient.VMConfig
       private System.Windows.Forms.Panel panelNavTree;
       private System.Windows.Forms.Panel panel1;
       private Vmomi.ResourcePool mSelGroup;
+      private bool mIsLastCheckSuccessful;
       #endregion
 
       #region Component Designer generated code
@@ -417,6 +418,14 @@ namespace VpxClient.VMConfig
 
          ShowOrHideVAppWarning();
       }
+
+      /// <summary>
+      /// The check handler is detached when the page is left, so the checks of other pages are
+      /// not taken for this pool's; OnActivate attaches it again.
+      /// </summary>
+      override public void OnBack() {
+         mNWz.MigrationValidator.ProvisioningCheckFinished -= OnProvisioningCheckFinished;
+      }
       #endregion
 
       #region Private Methods
@@ -456,14 +465,16 @@ namespace VpxClient.VMConfig
          if (newSel) {
             // Tests run only when the pool really changes, because an asynchronous check clears
             // the control and turns Next off until it finishes. If the pool is the same, the
-            // earlier result still holds and Next is just turned back on.
+            // earlier result still holds: Next is turned back on only if that check passed, and
+            // stays off while it is still running.
             if (mNWz.MigrationValidator.ResourcePool != mSelGroup) {
                mNWz.MigrationValidator.ResourcePool = mSelGroup;
 
                RunTests();
+               mIsLastCheckSuccessful = mNWz.NextEnabled;
             }
             else {
-               mNWz.NextEnabled = true;
+               mNWz.NextEnabled = mIsLastCheckSuccessful;
             }
          }
          else {
@@ -503,6 +514,7 @@ namespace VpxClient.VMConfig
          }
 
          mNWz.EstablishResourcePool(mSelGroup);
+         mNWz.MigrationValidator.ProvisioningCheckFinished -= OnProvisioningCheckFinished;
          return PageValidationResult.Success;
       }
 
@@ -648,12 +660,12 @@ namespace VpxClient.VMConfig
       private void OnProvisioningCheckFinished(object sender, MigrationValidator.ProvisioningCheckArgs e) {
          if (mNWz.MigrationValidator.CloneCheckPermissionError) {
              mUserControlCompatibility.ShowValidationSucceeded();
-             mNWz.NextEnabled = true;
+             mNWz.NextEnabled = mIsLastCheckSuccessful = true;
              return;
          }
 
          mUserControlCompatibility.ShowValidationResults(e.Succeeded, e.Exception, e.Results);
-         mNWz.NextEnabled = MigrationValidator.CheckForErrors(e.Results, 1);
+         mNWz.NextEnabled = mIsLastCheckSuccessful = MigrationValidator.CheckForErrors(e.Results, 1);
       }
    }
    #endregion
