@@ -646,8 +646,8 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
 					mParent.DiagnosticCreateDesc = mParent.DiagnosticSystem.QueryPartitionCreateDesc(mParent.ScsiDevice.Disk.Uuid,
 						mParent.DiagnosticType);
 
-					// An option is built only when none exists yet, and only its layout is filled
-					// in from the diagnostic create description.
+					// An option is built only when none exists yet. Its layout is filled in from
+					// the diagnostic create description of the disk chosen now, every time.
 					if (mParent.VmfsDatastoreOption == null)
 					{
 						mParent.VmfsDatastoreOption = new Vmomi.Host.VmfsDatastoreOption();
@@ -655,8 +655,8 @@ namespace VpxClient.HostConfig.DatastoresAndVolumes
 						{
 							mParent.VmfsDatastoreOption.Info_ = new Vmomi.Host.VmfsDatastoreOption.Info();
 						}
-						mParent.VmfsDatastoreOption.Info_.Layout = mParent.DiagnosticCreateDesc.Layout;
 					}
+					mParent.VmfsDatastoreOption.Info_.Layout = mParent.DiagnosticCreateDesc.Layout;
 				}
 				
 				// A row without a VMFS label holds no existing VMFS copy, so mount options do not
