@@ -270,6 +270,28 @@ namespace VpxClient.Tests.Admin
         }
 
         [Fact]
+        public void TheSolutionsMachineListTakesAQuickStatsPollBeforeAMachinesSummaryHasArrived()
+        {
+            using (VpxClient.SolutionManager.VmList.VmList list = new VpxClient.SolutionManager.VmList.VmList())
+            {
+                // build-01's row as its first update adds it, without the summary yet.
+                VirtualMachine vm = Entity<VirtualMachine>("VirtualMachine:vm-23");
+                list.AddItem(vm, new Vmomi.Core.PropertyCollector.ChangeArray());
+                Vmomi.Core.PropertyCollector.ObjectContent content = Vmomi.Core.PropertyCollector.ObjectContent.NewInstance();
+                content.Obj = vm;
+                DynamicProperty uptime = DynamicProperty.NewInstance();
+                uptime.Name = new PropertyPath(null, "summary.quickStats.uptimeSeconds");
+                uptime.Val = 60;
+                content.PropSet.Append(uptime);
+                Vmomi.Core.PropertyCollector.ObjectContentArray poll = new Vmomi.Core.PropertyCollector.ObjectContentArray();
+                poll.Append(content);
+                typeof(VpxClient.SolutionManager.VmList.VmList).GetMethod("OnQuickstatPoll",
+                    System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list, new object[] { poll });
+                Assert.Single(list.Items);
+            }
+        }
+
+        [Fact]
         public void TheSolutionsSummaryShowsZeroTotalsWhenNoSolutionIsInstalled()
         {
             using (SolutionManagerSummaryView summary = new SolutionManagerSummaryView())

@@ -329,8 +329,8 @@ namespace VpxClient.SolutionManager.VmList {
 
       /// <summary>
       /// Built-in columns are editable only for VMs that are on, off or suspended; other power
-      /// states, or an item with no info, are read-only. Exceptions are shown and treated as not
-      /// editable.
+      /// states, or an item with no info or no summary yet, are read-only. Exceptions are shown and
+      /// treated as not editable.
       /// </summary>
       public override bool CanEdit(ListViewItem item, int index) {
          try {
@@ -339,7 +339,7 @@ namespace VpxClient.SolutionManager.VmList {
             }
 
             VMItemInfo info = GetVMItemInfo(item);
-            if (info != null) {
+            if (info != null && info.Summary != null) {
                VirtualMachine.PowerState state = info.Summary.Runtime.PowerState;
                if (state == VirtualMachine.PowerState.poweredOn
                    || state == VirtualMachine.PowerState.poweredOff
@@ -1084,9 +1084,9 @@ namespace VpxClient.SolutionManager.VmList {
             return false;
          }
 
-         // Quick stats are shown only for powered-on VMs. This reads info.Summary before the null
-         // check further down, so it relies on ItemInitialized having set the summary.
-         bool vmInReadyState = info.Summary.Runtime.PowerState == VirtualMachine.PowerState.poweredOn;
+         // Quick stats are shown only for powered-on VMs; a row whose summary has not arrived yet
+         // takes none.
+         bool vmInReadyState = info.Summary != null && info.Summary.Runtime.PowerState == VirtualMachine.PowerState.poweredOn;
 
          info.OverallCpu = 0;
          info.OverallMem = 0;
