@@ -216,6 +216,33 @@ namespace VpxClient.Tests.Host
             }
         }
 
+        [Fact]
+        public void TheVirtualAdapterEditTellsTheUserWhenTheHostRejectsTheUpdate()
+        {
+            // The host's reply to an update of an adapter it does not have.
+            var host = (HostSystem)_session.Client.Service.ManagedObjects["HostSystem:host-31"];
+            Vmomi.Host.NetworkSystem network = host.GetConfigManager().NetworkSystem;
+            QuabeVia.MethodInvocation reply = null;
+            network.UpdateVirtualNic("vmk9", network.GetNetworkInfo().Vnic[0].Spec, mi => reply = mi);
+            StandInSession.WaitFor(() => reply != null && reply.Error != null);
+            string shown = null;
+            using (var form = new VpxClient.HostConfig.EthernetVSwitches.FormEditVnic(null, host, null))
+            using (Timer closer = new Timer { Interval = 100 })
+            {
+                closer.Tick += delegate
+                {
+                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f != form);
+                    if (box == null) return;
+                    shown = box.Text;
+                    box.Close();
+                };
+                closer.Start();
+                typeof(VpxClient.HostConfig.EthernetVSwitches.FormEditVnic).GetMethod("OnUpdateVnicCompleted",
+                    BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { reply });
+            }
+            Assert.Equal(VpxClient.Common.Localization.Resource.GetString("Common.Util.Error"), shown);
+        }
+
         static string[] Texts(Control parent)
         {
             return parent.Controls.Cast<Control>().SelectMany(c => new[] { c.Text }.Concat(Texts(c))).ToArray();

@@ -388,10 +388,10 @@ namespace VpxClient.HostConfig.EthernetVSwitches
 
       private void OnUpdateVnicCompleted(MethodInvocation mi)
       {
-         // A failed update is only traced, and the edited routes are then never applied.
+         // A failed update is shown to the user, and the edited routes are then not applied.
          if (mi.Error != null)
          {
-            QuabeVia.Utils.Log.Trace(mi.Error);
+            Dialogs.ShowException(mi.Error);
             return;
          }
          else
