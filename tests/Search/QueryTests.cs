@@ -75,10 +75,10 @@ namespace VpxClient.Tests.Search
             Metadata metadata = new Metadata();
             metadata.Types.Add(new TypeMappingImpl(Element(
                 "<typeMapping><type>VirtualMachine</type><alias>vm</alias><title>Virtual machine</title>" +
-                "<expr type=\"xq\">/VirtualMachine</expr></typeMapping>")));
+                "<expr type=\"xq\">/VirtualMachine</expr><expr type=\"url\">vm</expr></typeMapping>")));
             metadata.Properties.Add(new PropertyMappingImpl(Element(
                 "<propertyMapping><provider>VirtualMachine</provider><path>name</path><name>name</name>" +
-                "<title>Name</title><miscAttributes><type>string</type></miscAttributes><expr type=\"xq\">name</expr></propertyMapping>")));
+                "<title>Name</title><miscAttributes><type>string</type></miscAttributes><expr type=\"xq\">name</expr><expr type=\"url\">name</expr></propertyMapping>")));
             metadata.Properties.Add(new PropertyMappingImpl(Element(
                 "<propertyMapping><provider>VirtualMachine</provider><path>runtime.powerState</path><name>runtime.powerState</name>" +
                 "<title>State</title><miscAttributes><type>VirtualMachinePowerState</type><textSearchTarget>false</textSearchTarget></miscAttributes>" +
@@ -127,6 +127,14 @@ namespace VpxClient.Tests.Search
             string query = QueryText(NewSearch(_search.Factory.NewConstraint(typeof(Vmomi.VirtualMachine), "a/b"), 61));
 
             Assert.Contains("xhive:fts(name, '*a%2fb*')", query);
+        }
+
+        [Fact]
+        public void RunsOfSpacesInTheSearchTextAddNoWordToTheNamingQuery()
+        {
+            SearchInstanceInternal search = (SearchInstanceInternal)NewSearch(_search.Factory.NewConstraint(typeof(Vmomi.VirtualMachine), "web  01"), 61);
+
+            Assert.Equal("vm;name=*web*,*01*?propSet=name", NamingQueryUtils.ToQuery(search.QuerySpec, search.ResultsSpec));
         }
 
         [Fact]

@@ -212,7 +212,7 @@ namespace EvteTo.VimServices.Search.Impl
             // separators are the only split points.
             rawCriteria = Utils.EscapeVimEntityNameSpecialChars(rawCriteria);
             // split the raw criteria by space chars
-            String[] criteriaTokens = rawCriteria.Trim().Split(' ');
+            String[] criteriaTokens = rawCriteria.Trim().Split(new char[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             // Notation of the query string to search for chars starting or ending with given string
             String value = String.Format("*{0}*", String.Join("*,*", criteriaTokens));
             // Each distinct query property name is used once. Properties with no mapping are
