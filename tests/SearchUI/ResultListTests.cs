@@ -333,6 +333,20 @@ namespace VpxClient.Tests.SearchUI
         }
 
         [Fact]
+        public void RejectingChangesTakesOutTheAddedRowsAndPutsBackTheDeletedOnes()
+        {
+            SearchResultRow kept = AddResult("vm-1", "web 01", Vmomi.VirtualMachine.PowerState.poweredOn, false);
+            _table.AcceptChanges();
+            AddResult("vm-2", "web 02", Vmomi.VirtualMachine.PowerState.poweredOff, false);
+            _table.Rows.Remove(kept);
+
+            _table.RejectChanges();
+
+            Assert.Equal(new[] { kept }, _table.Rows);
+            Assert.Equal(SearchResultRowState.Unchanged, kept.RowState);
+        }
+
+        [Fact]
         public void AnEverythingSearchKeepsTheObjectsOfEveryKindAndAKindsSearchItsOwn()
         {
             // A result is shown when its kind is the kind searched, or any kind for Everything,

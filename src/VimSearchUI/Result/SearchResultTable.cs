@@ -145,13 +145,21 @@ namespace VimSearchUI.Result
       }
 
       /// <summary>
-      /// Only the state flags are reset here. Added rows stay in Rows and deleted rows are not put
-      /// back.
+      /// Added rows are taken out of Rows and deleted rows are put back at its end; then the state
+      /// flags are reset.
       /// </summary>
       public void RejectChanges()
       {
          foreach (SearchResultRow row in mChangedRows)
          {
+            if (row.RowState == SearchResultRowState.Added)
+            {
+               mRows.Remove(row);
+            }
+            else
+            {
+               mRows.AddRange(new SearchResultRow[] { row });
+            }
             row.RowState = SearchResultRowState.Unchanged;
          }
 
