@@ -45,6 +45,19 @@ namespace VpxClient.Tests.Search
             return found;
         }
 
+        /// <summary>
+        /// Builds the results that the results screen shows for a search of the kind.
+        /// </summary>
+        static VimSearchUI.Result.SearchResultSet Results(EvteTo.SearchControls.Configuration.SearchableType kind, ResultsRequest found, string text)
+        {
+            var hosted = VimSearchUI.Services.HostedTypeManager.GetHostedType(kind);
+            var spec = EvteTo.SearchControls.Configuration.SearchSpec.NewInstance();
+            return VimSearchUI.Services.ResultManager.BuildResult(
+                new VimSearchUI.Result.Impl.ResultPageBuilderImpl(),
+                EvteTo.SearchControls.Results.Result.Factory.NewSimpleCriteria(hosted.SearchObjectType, text),
+                found.ResultsPage, VimSearchUI.Common.Utils.CreateIconList(spec.Factory), VimSearchUI.Result.SearchType.Default);
+        }
+
         [Fact]
         public void ASearchByNameFindsTheVirtualMachine()
         {
@@ -60,18 +73,54 @@ namespace VpxClient.Tests.Search
         {
             // As "VM name contains web" in Everything finds the machines' pool: the pool's row is
             // built into the results, with its name.
-            ResultsRequest found = Search(typeof(Vmomi.ResourcePool), "Resources");
-
-            var everything = VimSearchUI.Services.HostedTypeManager.GetHostedType(EvteTo.SearchControls.Configuration.SearchableType.Everything);
-            var spec = EvteTo.SearchControls.Configuration.SearchSpec.NewInstance();
-            VimSearchUI.Result.SearchResultSet results = VimSearchUI.Services.ResultManager.BuildResult(
-                new VimSearchUI.Result.Impl.ResultPageBuilderImpl(),
-                EvteTo.SearchControls.Results.Result.Factory.NewSimpleCriteria(everything.SearchObjectType, "Resources"),
-                found.ResultsPage, VimSearchUI.Common.Utils.CreateIconList(spec.Factory), VimSearchUI.Result.SearchType.Default);
+            VimSearchUI.Result.SearchResultSet results = Results(EvteTo.SearchControls.Configuration.SearchableType.Everything,
+                Search(typeof(Vmomi.ResourcePool), "Resources"), "Resources");
 
             VimSearchUI.Result.SearchResultRow row = Assert.Single(results.ResultTables).Rows.Cast<VimSearchUI.Result.SearchResultRow>()
                 .Single(r => r.MatchedObject.Entity == _session.Client.Service.ManagedObjects["ResourcePool:resgroup-8"]);
             Assert.Equal("Resources", row[MetaVmomi.ManagedEntity.PropertyPath.Name]);
+        }
+
+        [Fact]
+        public void AMachineMigratedFromTheResultsKeepsItsRow()
+        {
+            // As the results screen shows a search for web-01 with the machine's menu on its row.
+            VmomiSupport.Service service = _session.Client.Service;
+            VimSearchUI.Result.SearchResultSet results = Results(EvteTo.SearchControls.Configuration.SearchableType.VM,
+                Search(typeof(Vmomi.VirtualMachine), "web"), "web");
+            using (VimSearchUI.SearchResultsControl view = new VimSearchUI.SearchResultsControl())
+            {
+                view.Initialize();
+                view.Populate(results);
+                var menu = new VpxClient.Search.InventoryImpl.VMContextMenu(service, view);
+                try
+                {
+                    VimSearchUI.Result.SearchResultRow row = Assert.Single(Assert.Single(results.ResultTables).Rows);
+                    bool marked = false;
+                    row.Deleted += (sender, e) => marked = true;
+
+                    ManagedObject vm = (ManagedObject)service.ManagedObjects["VirtualMachine:vm-21"];
+                    VpxClient.Common.Util.AsyncError.SilentHandler(new MethodInvocation(vm, service, MetaVmomi.VirtualMachine.Migrate,
+                        new object[] { null, null, Vmomi.VirtualMachine.MovePriority.defaultPriority, null }, null));
+
+                    Assert.False(marked);
+                }
+                finally
+                {
+                    // The menu stays on the program's completion events for good: it is taken off
+                    // them here, so the tasks of later tests do not reach this closed view.
+                    var flags = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                    var driver = typeof(VpxClient.Search.InventoryImpl.InventoryContextMenuDriver);
+                    var anyTask = typeof(VpxClientCommon.TaskMonitor).GetEvent("OnAnyTaskCompletion");
+                    anyTask.RemoveEventHandler(null, System.Delegate.CreateDelegate(anyTask.EventHandlerType, menu,
+                        driver.GetMethod("TaskMonitor_OnAnyTaskCompletion", flags)));
+                    var completed = typeof(VpxClient.Common.Util.AsyncError).GetEvent("AsyncOperationCompleted");
+                    System.Delegate handler = System.Delegate.CreateDelegate(completed.EventHandlerType, menu,
+                        driver.GetMethod("AsyncError_AsyncOperationCompleted", flags));
+                    completed.RemoveEventHandler(null, handler);
+                    completed.RemoveEventHandler(null, handler);
+                }
+            }
         }
     }
 }

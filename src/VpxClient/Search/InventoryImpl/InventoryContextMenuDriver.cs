@@ -75,12 +75,11 @@ namespace VpxClient.Search.InventoryImpl
          mApplicableMethods.Add(VmomiMeta.VirtualMachine.Reset);
          mApplicableMethods.Add(VmomiMeta.VirtualMachine.Suspend);
 
-         // We need the 3 removal tasks to pursue structural update to
+         // We need the 2 removal tasks to pursue structural update to
          // remove corresponding objects from the Visual List
          mApplicableMethods.Add(VmomiMeta.VirtualMachine.Unregister);
          mApplicableMethods.Add(VmomiMeta.VirtualMachine.Destroy);
-         // Migrate counts as deleting: the row at the old location is removed rather than
-         // refreshed.
+         // A migrated VM still exists and matches, so its row is refreshed, not removed.
          mApplicableMethods.Add(VmomiMeta.VirtualMachine.Migrate);
 
          // In VC, when I migrate a VM, the same VM is displayed in the new location
@@ -88,7 +87,6 @@ namespace VpxClient.Search.InventoryImpl
          // the new data show up incrementally.
          mDeletingMethods.Add(VmomiMeta.VirtualMachine.Unregister);
          mDeletingMethods.Add(VmomiMeta.VirtualMachine.Destroy);
-         mDeletingMethods.Add(VmomiMeta.VirtualMachine.Migrate);
 
          mApplicableMethods.Add(VmomiMeta.VirtualMachine.Reconfigure);
          mApplicableMethods.Add(VmomiMeta.VirtualMachine.MarkAsTemplate);
