@@ -88,18 +88,23 @@ namespace EvteTo.VimServices.Query
 		{
 			WebCommand command;
 			command = new ResourceQueryCommand(this, this, query);
-			WebResult result = command.Execute();
-			// A null response is turned into an exception that wraps the command's error.
-			if(result.Response != null)
+			// The result is disposed, and the reader closes the response stream, on every path.
+			using (WebResult result = command.Execute())
 			{
-				Stream respStream = result.Response.GetResponseStream();
-				StreamReader srReader = new StreamReader(respStream);
-				return srReader.ReadToEnd();
-			}
-			else
-			{
-				string err = string.Format(Strings.ResourceLookupError, query);
-				throw new Exception(err, result.Error);
+				// A null response is turned into an exception that wraps the command's error.
+				if(result.Response != null)
+				{
+					Stream respStream = result.Response.GetResponseStream();
+					using (StreamReader srReader = new StreamReader(respStream))
+					{
+						return srReader.ReadToEnd();
+					}
+				}
+				else
+				{
+					string err = string.Format(Strings.ResourceLookupError, query);
+					throw new Exception(err, result.Error);
+				}
 			}
 		}
 
