@@ -186,6 +186,20 @@ namespace VpxClient.Tests.Cluster
         }
 
         [Fact]
+        public void ARenamedDrsGroupKeepsItsRenameWhenItsSameMembersAreAssociatedAgain()
+        {
+            var cluster = (ClusterComputeResource)_session.Client.Service.ManagedObjects["ClusterComputeResource:domain-c7"];
+            var members = new HostSystemArray(new[] { cluster.GetHost().Cast<HostSystem>().First() });
+            var group = new DrsGroup(new Vmomi.Cluster.HostGroup { Name = "hosts-a", Host = members }, true);
+            group.SetGroupName("hosts-b");
+            group.AsscoaiteEntitiesWithGroup(members);
+
+            Vmomi.Cluster.GroupSpec spec = group.BuildReconfigureSpec();
+            Assert.Equal(Vmomi.Option.ArrayUpdateSpec.Operation.edit, spec.Operation_);
+            Assert.Equal("hosts-b", spec.Info.Name);
+        }
+
+        [Fact]
         public void ThePerMachineDrsListShownBeforeItHasAnEditorIsEmpty()
         {
             using (var form = new Form())

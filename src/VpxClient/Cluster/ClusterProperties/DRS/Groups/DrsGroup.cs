@@ -57,11 +57,12 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Groups
       }
 
       /// <summary>
-      /// Replaces the members only when they differ from the current ones. TagModified is set to
-      /// match, so this call can also clear a flag that SetGroupName had set earlier.
+      /// Replaces the members only when they differ from the current ones. TagModified is set
+      /// when they differ; the same members keep a flag that SetGroupName had set earlier.
       /// </summary>
       public void AsscoaiteEntitiesWithGroup(QuabeVia.ArrayObject entitiesToBeAttached)
       {
+         bool wasModified = TagModified;
          if (entitiesToBeAttached == null)
          {
             if (mEntities == null)
@@ -90,6 +91,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Groups
          {
             mEntities = entitiesToBeAttached;
          }
+         TagModified |= wasModified;
       }
 
       /// <summary>
