@@ -200,6 +200,18 @@ namespace VpxClient.Tests.Cluster
         }
 
         [Fact]
+        public void ARenamedDrsGroupMarkedForDeletionIsRemovedByTheNameItCameWith()
+        {
+            var group = new DrsGroup(new Vmomi.Cluster.VmGroup { Name = "vms-a" }, true);
+            group.SetGroupName("vms-b");
+            group.MarkedForDeletion = true;
+
+            Vmomi.Cluster.GroupSpec spec = group.BuildReconfigureSpec();
+            Assert.Equal(Vmomi.Option.ArrayUpdateSpec.Operation.remove, spec.Operation_);
+            Assert.Equal("vms-a", spec.RemoveKey);
+        }
+
+        [Fact]
         public void ThePerMachineDrsListShownBeforeItHasAnEditorIsEmpty()
         {
             using (var form = new Form())

@@ -12,6 +12,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Groups
    public class DrsGroup
    {
       private Vmomi.Cluster.GroupInfo mGroup;
+      private string mOriginalName;
 
       private bool mGroupModified;
       private bool mMarkedForDeletion;
@@ -38,6 +39,7 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Groups
          }
          else
          {
+            mOriginalName = mGroup.Name;
             if (mGroup is Vmomi.Cluster.VmGroup)
             {
                Vmomi.Cluster.VmGroup vmGroup = mGroup as Vmomi.Cluster.VmGroup;
@@ -216,10 +218,11 @@ namespace VpxClient.Cluster.ClusterProperties.DRS.Groups
          groupSpec.Info = BuildGroupInfo();
          groupSpec.Operation_ = BuildOperation();
          
-         // The server finds the group to remove by its name, so RemoveKey is the current name.
+         // The server finds the group to remove by its name, so RemoveKey is the name the group
+         // came with, not one SetGroupName gave it since.
          if (Vmomi.Option.ArrayUpdateSpec.Operation.remove == groupSpec.Operation_)
          {
-            groupSpec.RemoveKey = mGroup.Name;
+            groupSpec.RemoveKey = mOriginalName;
          }
          
          return groupSpec;        
