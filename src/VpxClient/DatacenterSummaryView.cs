@@ -321,14 +321,16 @@ namespace VpxClient
             else
             if (info.Method == PrivMeta.CreateDistributedVirtualSwitch)
             {
-               item.Visible = Common.Util.Helper.ShowCreateDVSCommandInDatacenter(datacenter);
+               // Without a navigation view there is no Networks tree style, so it is hidden.
+               item.Visible = Globals.TheNavView != null && Common.Util.Helper.ShowCreateDVSCommandInDatacenter(datacenter);
             }
             else
             if (info.Method == VmMeta.Reconfigure)
             {
-               // Shown only in the global hierarchy tree style with VM compression. The tree-style
-               // change handler calls this method again.
-               item.Visible = Globals.TheNavView.TreeStyle == TreeStyles.Physical;
+               // Shown only in the global hierarchy tree style with VM compression, or with no
+               // navigation view, as the other commands take it. The tree-style change handler
+               // calls this method again.
+               item.Visible = Globals.TheNavView == null || Globals.TheNavView.TreeStyle == TreeStyles.Physical;
             }
 
             // Queried once per item, so a permission change between items is picked up by the next

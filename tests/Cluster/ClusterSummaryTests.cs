@@ -53,6 +53,18 @@ namespace VpxClient.Tests.Cluster
         }
 
         [Fact]
+        public void TheDatacenterSummaryListsItsCommandsWithoutANavigationView()
+        {
+            var datacenter = (Datacenter)_session.Client.Service.ManagedObjects["Datacenter:datacenter-2"];
+            using (DatacenterSummaryView summary = new DatacenterSummaryView())
+            {
+                summary.VimContext = _session.ContextOf(datacenter);
+                var commands = (EvteTo.CustomControls.CommandList)summary.Controls.Find("mCommandList", true).Single();
+                Assert.True(commands.Items[commands.Items.Count - 1].Visible);
+            }
+        }
+
+        [Fact]
         public void TheResourceAllocationListStartsJustBelowItsViewButtons()
         {
             using (ResourceAllocationView allocation = new ResourceAllocationView())
