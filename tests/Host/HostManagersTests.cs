@@ -50,6 +50,18 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
+        public void AGroupWhoseMembersCannotBeReadReportsTheFailureInsteadOfAMember()
+        {
+            // The members read on a session that has ended: the server refuses the read.
+            var other = _session.NewClient("admin");
+            UserDirectory directory = other.Service.ServiceInstanceContent.UserDirectory;
+            other.Service.ServiceInstanceContent.SessionManager.Logout();
+            other.Service.Dispose();
+            var group = new VpxClient.Host.UsersGroups.GroupInfo(100, "staff", "", new VpxClient.Host.UsersGroups.GroupInfoBuilder(directory));
+            Assert.ThrowsAny<Exception>(() => group.Users);
+        }
+
+        [Fact]
         public void TheSecondHostsTimeIsShownAndItsPropertiesOpen()
         {
             HostSystem host = Host("host-32");

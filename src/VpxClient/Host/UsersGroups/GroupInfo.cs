@@ -72,7 +72,8 @@ namespace VpxClient.Host.UsersGroups
             if (mIsDirty || false == mUsersFetched)
                if (mGroupInfoBuilder != null)
                {
-                  // A failed fetch returns the exception message as the only member.
+                  // A failed fetch throws and leaves the members unfetched, so the next read
+                  // tries again.
                   mUsers = mGroupInfoBuilder.FetchUsers(this.GroupName);
                   mUsersFetched = true;
                }
@@ -168,10 +169,10 @@ namespace VpxClient.Host.UsersGroups
                userArray = mUserDirectory.RetrieveUserGroups(null,String.Empty,
                   group, null, false, true/* don't switch to 'false' */, false);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-               users.Add(ex.Message);
-               return users;
+               // The caller handles the error.
+               throw;
             }
 
             foreach (Vmomi.UserSearchResult result in userArray)
