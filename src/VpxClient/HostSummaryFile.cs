@@ -255,6 +255,7 @@ namespace VpxClient
                 {
                     result.Add(page[0]);
                 }
+                collector.Remove();
                 if (result.Count == 0)
                 {
                     mSummary.AddField(Resource.GetString("vpxClient.HostSummaryFile.ActiveTasks"),

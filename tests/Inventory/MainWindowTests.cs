@@ -177,6 +177,32 @@ namespace VpxClient.Tests.Inventory
         }
 
         [Fact]
+        public void AHostSummaryLeavesNoTaskCollectorOnTheServer()
+        {
+            // Collectors of the stand-in's own before and after the summary: any made between
+            // them is the summary's, and it must be gone.
+            Vmomi.TaskManager tasks = _session.Client.Service.ServiceInstanceContent.TaskManager;
+            Func<int> next = () =>
+            {
+                Vmomi.TaskHistoryCollector c = tasks.CreateCollector(new Vmomi.TaskFilterSpec());
+                c.Remove();
+                return int.Parse(c.Id.Substring(c.Id.LastIndexOf('-') + 1));
+            };
+            int before = next();
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), Guid.NewGuid() + ".html");
+            new HostSummaryFile(file, "html", (Vmomi.HostSystem)Entity("HostSystem:host-31"));
+            StandInSession.WaitFor(() => System.IO.File.Exists(file));
+            System.IO.File.Delete(file);
+            int after = next();
+            Assert.True(after > before + 1);
+            for (int id = before + 1; id < after; id++)
+            {
+                var made = (Vmomi.TaskHistoryCollector)_session.Client.Service.ManagedObjects["TaskHistoryCollector:task-collector-" + id];
+                Assert.ThrowsAny<Exception>(() => made.ReadNext(1));
+            }
+        }
+
+        [Fact]
         public void HomeMapsShowsItsInventoryTreeBesideTheMap()
         {
             var maps = (VpxClient.Maps.MapsPropView)_main.SetActiveView(ViewID.Maps);
