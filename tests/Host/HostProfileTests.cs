@@ -119,6 +119,19 @@ namespace VpxClient.Tests.Host
         }
 
         [Fact]
+        public void APolicyParameterMadeOfPoliciesGetsAGroupForEachOfThem()
+        {
+            // A parameter whose parts are data objects named BoolPolicy: each is edited in a
+            // group of its own, not as one check box.
+            var meta = Vmomi.Profile.ParameterMetadata.NewInstance();
+            meta.Type = typeof(Vmomi.Dvs.EvtetoDistributedVirtualSwitch.SecurityPolicy);
+            meta.Id = Vmomi.ExtendedElementDescription.NewInstance();
+            meta.Id.Label = "Security";
+            Control control = ControlGenerator.GetControl(_session.Client.Service, meta);
+            Assert.Equal(3, control.Controls.OfType<GroupBox>().Count(g => g.Tag is Vmomi.BoolPolicy));
+        }
+
+        [Fact]
         public void AProfilesSummaryShownAgainWithItsTagShowsTheProfile()
         {
             var profile = ProfileOfHost01("Summarized");

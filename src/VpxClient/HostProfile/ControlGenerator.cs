@@ -194,8 +194,9 @@ namespace VpxClient.HostProfile {
          // its first row at 23, and each later call starts 4 px below the previous row's nTop.
          int nTop = gb.Bottom - 2; //consider margin constant, 2 pixels from the top
          // This is a substring test on FullName, so Nullable types also match (their full name
-         // embeds the inner type). Int16, Int32 and Int64 all match "Int".
-         if (p.PropertyType.FullName.Contains("String") || p.PropertyType.FullName.Contains("Int") || p.PropertyType.FullName.Contains("Long") || p.PropertyType.FullName.Contains("Bool")) {
+         // embeds the inner type). Int16, Int32 and Int64 all match "Int". A data object is never
+         // a primitive, whatever its name holds (BoolPolicy, InternetScsiHba...).
+         if (!p.PropertyType.IsSubclassOf(typeof(QuabeVia.DataObject)) && (p.PropertyType.FullName.Contains("String") || p.PropertyType.FullName.Contains("Int") || p.PropertyType.FullName.Contains("Long") || p.PropertyType.FullName.Contains("Bool"))) {
 
             #region CreateLabel
             if (p.Name != "DynamicType") {
@@ -287,7 +288,7 @@ namespace VpxClient.HostProfile {
       public static Control GetTypeControl(Control gb, System.Reflection.PropertyInfo p, bool isReadOnly) {
          int nLeft = 2; //consider margin constant, 2 pixels from the left border
          int nTop = gb.Bottom - 2; //consider margin constant, 2 pixels from the top
-         if (p.PropertyType.FullName.Contains("String") || p.PropertyType.FullName.Contains("Int") || p.PropertyType.FullName.Contains("Long") || p.PropertyType.FullName.Contains("Bool")) {
+         if (!p.PropertyType.IsSubclassOf(typeof(QuabeVia.DataObject)) && (p.PropertyType.FullName.Contains("String") || p.PropertyType.FullName.Contains("Int") || p.PropertyType.FullName.Contains("Long") || p.PropertyType.FullName.Contains("Bool"))) {
 
             #region CreateLabel
             if (p.Name != "DynamicType") {
