@@ -321,8 +321,7 @@ namespace VpxClient
             else
             if (info.Method == PrivMeta.CreateDistributedVirtualSwitch)
             {
-               // Without a navigation view there is no Networks tree style, so it is hidden.
-               item.Visible = Globals.TheNavView != null && Common.Util.Helper.ShowCreateDVSCommandInDatacenter(datacenter);
+               item.Visible = Common.Util.Helper.ShowCreateDVSCommandInDatacenter(datacenter);
             }
             else
             if (info.Method == VmMeta.Reconfigure)

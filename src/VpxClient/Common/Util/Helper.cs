@@ -4643,7 +4643,9 @@ namespace VpxClient.Common.Util
             {
                 return false;
             }
+            // Without a navigation view there is no Networks tree style, so it is not shown.
             return ( 
+                Globals.TheNavView != null &&
                 Globals.TheNavView.TreeStyle == VpxClientCommon.TreeStyles.Networks &&
                 Helper.CheckPrivilegeOnEntity(
                     mo, global::VmomiSupport.PrivilegeIds.
