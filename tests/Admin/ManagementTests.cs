@@ -292,6 +292,40 @@ namespace VpxClient.Tests.Admin
         }
 
         [Fact]
+        public void TheSolutionsMachineListShowsAnInaccessibleMachineWhoseSummaryHasMemoryUseButNoConfig()
+        {
+            using (VpxClient.SolutionManager.VmList.VmList list = new VpxClient.SolutionManager.VmList.VmList())
+            {
+                // build-01's row as its first update adds it, with a summary the server sends for an inaccessible machine.
+                VirtualMachine vm = Entity<VirtualMachine>("VirtualMachine:vm-23");
+                Vmomi.Vm.Summary summary = Vmomi.Vm.Summary.NewInstance();
+                summary.Vm = vm;
+                summary.Config = null;
+                summary.Runtime = Vmomi.Vm.RuntimeInfo.NewInstance();
+                summary.Runtime.ConnectionState = VirtualMachine.ConnectionState.inaccessible;
+                summary.QuickStats_ = Vmomi.Vm.Summary.QuickStats.NewInstance();
+                summary.QuickStats_.GuestMemoryUsage = 512;
+                Vmomi.Core.PropertyCollector.Change change = Vmomi.Core.PropertyCollector.Change.NewInstance();
+                change.Name = new PropertyPath(null, "summary");
+                change.Op_ = Vmomi.Core.PropertyCollector.Change.Op.assign;
+                change.Val = summary;
+                Vmomi.Core.PropertyCollector.ChangeArray changes = new Vmomi.Core.PropertyCollector.ChangeArray();
+                changes.Append(change);
+                VpxClient.Common.Globals.TheEnumTranslator = new VpxClient.Common.EnumTranslatorImpl();
+                try
+                {
+                    list.AddItem(vm, changes);
+                }
+                finally
+                {
+                    VpxClient.Common.Globals.TheEnumTranslator = null;
+                }
+                Assert.Equal(VpxClient.Common.Localization.Resource.GetString("vpxClient.SummaryView.Unknown") + " "
+                    + VpxClient.Common.Localization.Resource.GetString("vpxClient.NavView.Inaccessible"), list.Items.Cast<ListViewItem>().Single().Text);
+            }
+        }
+
+        [Fact]
         public void TheSolutionsSummaryShowsZeroTotalsWhenNoSolutionIsInstalled()
         {
             using (SolutionManagerSummaryView summary = new SolutionManagerSummaryView())

@@ -1249,9 +1249,7 @@ namespace VpxClient.SolutionManager.VmList {
             ((LinkObject) hostObj).LinkData = summary.Runtime.Host;
          }
 
-         // This dereferences summary.Config without a null check, so a summary with quick-stats
-         // memory but no config would throw here.
-         if (summary.QuickStats_.GuestMemoryUsage != null && summary.Config.MemorySizeMB != null) {
+         if (summary.QuickStats_.GuestMemoryUsage != null && summary.Config != null && summary.Config.MemorySizeMB != null) {
             UpdateGuestMemoryUsageSubitem(curItem, (int) ColumnIdx.GuestMemory,
                (int) summary.QuickStats_.GuestMemoryUsage,
                (int) summary.Config.MemorySizeMB);
