@@ -930,21 +930,23 @@ namespace VpxClient.SolutionManager.VmList {
       /// <summary>
       /// Agents are matched to this solution by comparing each agency's solution id to the
       /// extension key. Failures are logged and leave whatever agents were found so far in the
-      /// cache.
+      /// cache. The list returned is never null, even when DoRefresh on the UI thread clears the
+      /// cache meanwhile.
       /// </summary>
-      private void RetrieveAgents() {
-         if (mCachedAgents != null) {
-            return;
+      private List<VirtualMachine> RetrieveAgents() {
+         List<VirtualMachine> cached = mCachedAgents;
+         if (cached != null) {
+            return cached;
          }
 
          // The cache is set before any remote call, so a failed query is not retried until
          // DoRefresh clears the caches.
-         mCachedAgents = new List<VirtualMachine>();
+         cached = mCachedAgents = new List<VirtualMachine>();
 
          if (mEam == null) {
             mEam = EamService.CreateEsxAgentManagerInstance(mService);
             if (mEam == null) {
-               return;
+               return cached;
             }
          }
 
@@ -963,7 +965,7 @@ namespace VpxClient.SolutionManager.VmList {
                   // whose VM is not known yet are skipped.
                   VirtualMachine vm = (VirtualMachine) mService.ManagedObjects[typeof(VirtualMachine), runtimeInfo.Vm.Id];
                   if (vm != null) {
-                     mCachedAgents.Add(vm);
+                     cached.Add(vm);
                   }
                }
             }
@@ -971,21 +973,24 @@ namespace VpxClient.SolutionManager.VmList {
          catch (Exception e) {
             base.Log.Trace("Unable to retrieve agent VMs", e);
          }
+         return cached;
       }
 
       /// <summary>
       /// Only entities that are virtual machines are kept from the extension's managed-by list; an
-      /// empty list is cached when no solution is set.
+      /// empty list is cached when no solution is set. The list returned is never null, as for
+      /// RetrieveAgents.
       /// </summary>
-      private void RetrieveManagedVms() {
-         if (mCachedManagedVms != null) {
-            return;
+      private List<VirtualMachine> RetrieveManagedVms() {
+         List<VirtualMachine> cached = mCachedManagedVms;
+         if (cached != null) {
+            return cached;
          }
 
-         mCachedManagedVms = new List<VirtualMachine>();
+         cached = mCachedManagedVms = new List<VirtualMachine>();
 
          if (mSolution == null) {
-            return;
+            return cached;
          }
 
          try {
@@ -994,49 +999,52 @@ namespace VpxClient.SolutionManager.VmList {
             foreach (ManagedEntity me in vms) {
                var vm = me as VirtualMachine;
                if (vm != null) {
-                  mCachedManagedVms.Add(vm);
+                  cached.Add(vm);
                }
             }
          }
          catch (Exception e) {
             base.Log.Trace("Unable to retrieve Managed VMs", e);
          }
+         return cached;
       }
 
-      private void RetrieveServerVm() {
-         if (mCachedServerVm != null) {
-            return;
+      private VirtualMachine RetrieveServerVm() {
+         VirtualMachine cached = mCachedServerVm;
+         if (cached != null) {
+            return cached;
          }
 
          if (mSolution != null && mSolution.ExtendedProductInfo != null) {
-            mCachedServerVm = mSolution.ExtendedProductInfo.Self as VirtualMachine;
+            cached = mCachedServerVm = mSolution.ExtendedProductInfo.Self as VirtualMachine;
          }
+         return cached;
       }
 
       /// <summary>
       /// Runs on a thread-pool thread. It only fills the per-solution caches and builds the list;
-      /// the list itself is touched only after the result is posted back to the UI thread.
+      /// the list itself is touched only after the result is posted back to the UI thread. It
+      /// adds what each Retrieve method returns, not the cache fields, which DoRefresh on the UI
+      /// thread may clear meanwhile.
       /// </summary>
       private void RetrieveVms(object state) {
          var VMs = new List<VirtualMachine>();
          try {
             if ((mShowing & Showing.Server) == Showing.Server) {
-               RetrieveServerVm();
-               if (mCachedServerVm != null) {
-                  VMs.Add(mCachedServerVm);
+               VirtualMachine serverVm = RetrieveServerVm();
+               if (serverVm != null) {
+                  VMs.Add(serverVm);
                }
             }
 
             if ((mShowing & Showing.Agents) == Showing.Agents) {
-               RetrieveAgents();
-               // RetrieveAgents always leaves mCachedAgents non-null, even when the agent manager
-               // cannot be created, so AddRange here never gets null.
-               VMs.AddRange(mCachedAgents);
+               // RetrieveAgents always returns a list, even when the agent manager cannot be
+               // created, so AddRange here never gets null.
+               VMs.AddRange(RetrieveAgents());
             }
 
             if ((mShowing & Showing.ManagedBy) == Showing.ManagedBy) {
-               RetrieveManagedVms();
-               VMs.AddRange(mCachedManagedVms);
+               VMs.AddRange(RetrieveManagedVms());
             }
          }
          finally {
