@@ -1311,7 +1311,7 @@ namespace VpxClient
          }
 
          // Guest Mem %
-         if (summary.QuickStats_.GuestMemoryUsage != null && summary.Config.MemorySizeMB != null)
+         if (summary.QuickStats_.GuestMemoryUsage != null && summary.Config != null && summary.Config.MemorySizeMB != null)
          {
             UpdateGuestMemoryUsageSubitem(item, (int)ColumnIdx.GuestMemory,
                                           (int)(summary.QuickStats_.GuestMemoryUsage),

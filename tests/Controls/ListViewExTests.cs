@@ -435,6 +435,42 @@ namespace VpxClient.Tests.Controls
         }
 
         [Fact]
+        public void AVirtualMachineListShowsAnInaccessibleMachineWhoseSummaryHasMemoryUseButNoConfig()
+        {
+            InMainWindow("Datacenter:datacenter-2", (main, inventory) =>
+            {
+                // build-01's row on a datacenter's Virtual Machines tab, added by an update with the summary the
+                // server sends for an inaccessible machine.
+                Vmomi.VirtualMachine vm = (Vmomi.VirtualMachine)main.VimContext.Service.ManagedObjects["VirtualMachine:vm-23"];
+                Vmomi.Vm.Summary summary = Vmomi.Vm.Summary.NewInstance();
+                summary.Vm = vm;
+                summary.Config = null;
+                summary.Runtime = Vmomi.Vm.RuntimeInfo.NewInstance();
+                summary.Runtime.ConnectionState = Vmomi.VirtualMachine.ConnectionState.inaccessible;
+                summary.QuickStats_ = Vmomi.Vm.Summary.QuickStats.NewInstance();
+                summary.QuickStats_.GuestMemoryUsage = 512;
+                Vmomi.Core.PropertyCollector.Change change = Vmomi.Core.PropertyCollector.Change.NewInstance();
+                change.Name = new QuabeVia.PropertyPath(null, "summary");
+                change.Op_ = Vmomi.Core.PropertyCollector.Change.Op.assign;
+                change.Val = summary;
+                Vmomi.Core.PropertyCollector.ChangeArray changes = new Vmomi.Core.PropertyCollector.ChangeArray();
+                changes.Append(change);
+                VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)inventory.PropView.ContainedView;
+                tabs.ButtonClicked(tabs.GetButton(ViewID.VIRTUAL_MACHINES));
+                VMList list = null;
+                StandInSession.WaitFor(() =>
+                {
+                    list = AllControls(main).OfType<VMList>().FirstOrDefault(l => l.Visible);
+                    return list != null && list.Items.Count > 0;
+                });
+
+                ListViewItem row = list.AddItem(vm, changes);
+                Assert.Equal(VpxClient.Common.Localization.Resource.GetString("vpxClient.SummaryView.Unknown") + " "
+                    + VpxClient.Common.Localization.Resource.GetString("vpxClient.NavView.Inaccessible"), row.Text);
+            });
+        }
+
+        [Fact]
         public void AClickOnOneLinkOfADrsHistoryRowShowsItsObject()
         {
             // A cluster's DRS history: "web-01 from host-02 to host-01", each name a link.
