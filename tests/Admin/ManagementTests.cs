@@ -298,19 +298,7 @@ namespace VpxClient.Tests.Admin
             {
                 // build-01's row as its first update adds it, with a summary the server sends for an inaccessible machine.
                 VirtualMachine vm = Entity<VirtualMachine>("VirtualMachine:vm-23");
-                Vmomi.Vm.Summary summary = Vmomi.Vm.Summary.NewInstance();
-                summary.Vm = vm;
-                summary.Config = null;
-                summary.Runtime = Vmomi.Vm.RuntimeInfo.NewInstance();
-                summary.Runtime.ConnectionState = VirtualMachine.ConnectionState.inaccessible;
-                summary.QuickStats_ = Vmomi.Vm.Summary.QuickStats.NewInstance();
-                summary.QuickStats_.GuestMemoryUsage = 512;
-                Vmomi.Core.PropertyCollector.Change change = Vmomi.Core.PropertyCollector.Change.NewInstance();
-                change.Name = new PropertyPath(null, "summary");
-                change.Op_ = Vmomi.Core.PropertyCollector.Change.Op.assign;
-                change.Val = summary;
-                Vmomi.Core.PropertyCollector.ChangeArray changes = new Vmomi.Core.PropertyCollector.ChangeArray();
-                changes.Append(change);
+                Vmomi.Core.PropertyCollector.ChangeArray changes = InaccessibleMachineSummary(vm);
                 VpxClient.Common.Globals.TheEnumTranslator = new VpxClient.Common.EnumTranslatorImpl();
                 try
                 {
@@ -323,6 +311,27 @@ namespace VpxClient.Tests.Admin
                 Assert.Equal(VpxClient.Common.Localization.Resource.GetString("vpxClient.SummaryView.Unknown") + " "
                     + VpxClient.Common.Localization.Resource.GetString("vpxClient.NavView.Inaccessible"), list.Items.Cast<ListViewItem>().Single().Text);
             }
+        }
+
+        /// <summary>
+        /// An update with the summary the server sends for an inaccessible machine: guest memory use but no config.
+        /// </summary>
+        internal static Vmomi.Core.PropertyCollector.ChangeArray InaccessibleMachineSummary(VirtualMachine vm)
+        {
+            Vmomi.Vm.Summary summary = Vmomi.Vm.Summary.NewInstance();
+            summary.Vm = vm;
+            summary.Config = null;
+            summary.Runtime = Vmomi.Vm.RuntimeInfo.NewInstance();
+            summary.Runtime.ConnectionState = VirtualMachine.ConnectionState.inaccessible;
+            summary.QuickStats_ = Vmomi.Vm.Summary.QuickStats.NewInstance();
+            summary.QuickStats_.GuestMemoryUsage = 512;
+            Vmomi.Core.PropertyCollector.Change change = Vmomi.Core.PropertyCollector.Change.NewInstance();
+            change.Name = new PropertyPath(null, "summary");
+            change.Op_ = Vmomi.Core.PropertyCollector.Change.Op.assign;
+            change.Val = summary;
+            Vmomi.Core.PropertyCollector.ChangeArray changes = new Vmomi.Core.PropertyCollector.ChangeArray();
+            changes.Append(change);
+            return changes;
         }
 
         [Fact]

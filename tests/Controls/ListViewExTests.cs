@@ -442,19 +442,7 @@ namespace VpxClient.Tests.Controls
                 // build-01's row on a datacenter's Virtual Machines tab, added by an update with the summary the
                 // server sends for an inaccessible machine.
                 Vmomi.VirtualMachine vm = (Vmomi.VirtualMachine)main.VimContext.Service.ManagedObjects["VirtualMachine:vm-23"];
-                Vmomi.Vm.Summary summary = Vmomi.Vm.Summary.NewInstance();
-                summary.Vm = vm;
-                summary.Config = null;
-                summary.Runtime = Vmomi.Vm.RuntimeInfo.NewInstance();
-                summary.Runtime.ConnectionState = Vmomi.VirtualMachine.ConnectionState.inaccessible;
-                summary.QuickStats_ = Vmomi.Vm.Summary.QuickStats.NewInstance();
-                summary.QuickStats_.GuestMemoryUsage = 512;
-                Vmomi.Core.PropertyCollector.Change change = Vmomi.Core.PropertyCollector.Change.NewInstance();
-                change.Name = new QuabeVia.PropertyPath(null, "summary");
-                change.Op_ = Vmomi.Core.PropertyCollector.Change.Op.assign;
-                change.Val = summary;
-                Vmomi.Core.PropertyCollector.ChangeArray changes = new Vmomi.Core.PropertyCollector.ChangeArray();
-                changes.Append(change);
+                Vmomi.Core.PropertyCollector.ChangeArray changes = VpxClient.Tests.Admin.ManagementTests.InaccessibleMachineSummary(vm);
                 VpxClientCommon.ViewData tabs = (VpxClientCommon.ViewData)inventory.PropView.ContainedView;
                 tabs.ButtonClicked(tabs.GetButton(ViewID.VIRTUAL_MACHINES));
                 VMList list = null;
